@@ -1,0 +1,32 @@
+namespace QuavaVan
+{
+	/// <summary>
+	/// A value type, so copies are independent. The PetItem and string fields still point to shared
+	/// objects.
+	/// </summary>
+	public struct AdditionalStoryPlayerInfo
+	{
+		public int adsi;
+		public short adsj;
+		public byte adsk;
+		public int adsl;
+		public int adsm;
+		public int adsn;
+		public short adso;
+		public short adsp;
+		public short adsq;
+		public PetItem adsr;
+		public string adss;
+		public string adst;
+	} // struct AdditionalStoryPlayerInfo
+
+	/// <summary>
+	/// Starts at 0, so a default value equals adrx.
+	/// </summary>
+	public enum AdditionalStoryType
+	{
+		adrx = 0,
+		adry = 1,
+		adrz = 2,
+	}
+} // namespace QuavaVan

@@ -1,0 +1,444 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace QuavaVan
+{
+	/// <summary>
+	/// Holds one breakdown row; values are wrapped in SafeInt and unwrapped by each getter.
+	/// </summary>
+	public class EquipBreakDownDataItem
+	{
+		private SafeInt equipId;
+
+		private SafeInt breakDownFee;
+
+		private SafeInt gainGuildGold;
+
+		private SafeInt gainGuildActive;
+
+		public EquipBreakDownDataItem(int equipId, int breakDownFee, int gainGuildGold, int gainGuildActive)
+		{
+			this.equipId = new SafeInt(equipId);
+			this.breakDownFee = new SafeInt(breakDownFee);
+			this.gainGuildGold = new SafeInt(gainGuildGold);
+			this.gainGuildActive = new SafeInt(gainGuildActive);
+		}
+
+		public int GetEquipId()
+		{
+			return this.equipId.value;
+		}
+
+		public int GetBreakDownFee()
+		{
+			return this.breakDownFee.value;
+		}
+
+		public int GetGainGuildGold()
+		{
+			return this.gainGuildGold.value;
+		}
+
+		public int GetGainGuildActive()
+		{
+			return this.gainGuildActive.value;
+		}
+	}
+
+	public class CommunityGeneralLogicData
+	{
+		public const int GuildNameLengthMax = 10;
+
+		public const int GuildAnnounceLengthMax = 20;
+
+		public const int GuildDonateNotifyMinMyContri = 20;
+
+		public const int GuildMaxAdmimCnt = 8;
+
+		public const int GuildOnlineStatusDurationMax = 45;
+
+		public const int GuildChangeNameCost = 3;
+
+		public const int GuildJobChangeOK = 0;
+
+		public const int GuildJobChangeCnt_Full = 1;
+
+		public const int GuildJobChangeTar_NotAdmin = 2;
+
+		public const int GuildJobCancelOk = 0;
+
+		public const int GuildJobCancelCnt_Full = 1;
+
+		public const int GuildJobCancelTar_NotAdmin = 2;
+
+		public const int GuildJobCancelTar_NotCoManager = 3;
+
+		public const int GuildBInStatus_invitation = 0;
+
+		public const int GuildBInStatus_appliy = 1;
+
+		public const int GuildBInStatus_admin = 2;
+
+		public const int GuildApplyReceptState_Block = 0;
+
+		public const string GuildFilePath_GuildGeneralLogicData = "Data/GuildGeneralLogicData";
+
+		public const string GuildFilePath_GuildSkillData = "Data/GuildSkillData";
+
+		private const int GuildUVIconLen = 96;
+
+		/// <summary>
+		/// One row per job and five privilege flags each; the flag meanings are decided by the code
+		/// that reads this table.
+		/// </summary>
+		public static List<bool>[] JobPrivTbl = new List<bool>[]
+		{
+			new List<bool>
+			{
+				false,
+				false,
+				false,
+				false,
+				false
+			},
+			new List<bool>
+			{
+				true,
+				true,
+				true,
+				true,
+				true
+			},
+			new List<bool>
+			{
+				false,
+				true,
+				false,
+				false,
+				true
+			},
+			new List<bool>
+			{
+				false,
+				false,
+				false,
+				false,
+				false
+			}
+		};
+
+		public static SafeList<int> guildLevelTblMin;
+
+		public static SafeList<int> guildLevelTblMax;
+
+		public static SafeList<int> guildLevelTblRewardEmblemId;
+
+		public static SafeList<int> guildLevelTblRewardCostume;
+
+		public static int guildSkillTableLen;
+
+		public static SafeList<int> guildSkillTblSellGold;
+
+		public static SafeList<int> guildSkillTblStudyGold;
+
+		public static SafeList<int> guildSkillTblStudyContri;
+
+		public static SafeList<int> guildSkillTblActiveId;
+
+		public static int[] guildSkillTblCurLevelIsActive;
+
+		public static int[] guildSkillTblNextLevelIsActive;
+
+		public static int[] guildSkillTblLevelMax;
+
+		public static int[] guildSkillTblEffectNum;
+
+		public static SafeList<int> guildSkillTblefNum;
+
+		public static SafeList<string>[] guildSkillTblEfName;
+
+		public static List<SafeList<float>>[] guildSkillTblEfValues;
+
+		public CommunityGeneralLogicData()
+		{
+		}
+
+		/// <summary>
+		/// Loads the guild level and guild skill tables. Row 0 of each file is skipped as a header,
+		/// and reading stops at the first empty line, so data rows are stored at indexes 1..n and
+		/// slot 0 stays default.
+		/// </summary>
+		public static void Init()
+		{
+			TextAsset textAsset = AssetBundleData.Load("Data/GuildGeneralLogicData") as TextAsset;
+			string[] array = textAsset.text.Split(new char[]
+			{
+				"\n"[0]
+			});
+			int i;
+			for (i = 0; i < array.Length; i++)
+			{
+				if (array[i].Length < 1)
+				{
+					break;
+				}
+			}
+			// With lines header, two rows and an empty line, i stops at 3, num is 2 and rows 1 and
+			// 2 are read.
+			int num = i - 1;
+			CommunityGeneralLogicData.guildLevelTblMin = new SafeList<int>(num + 1);
+			CommunityGeneralLogicData.guildLevelTblMax = new SafeList<int>(num + 1);
+			CommunityGeneralLogicData.guildLevelTblRewardEmblemId = new SafeList<int>(num + 1);
+			CommunityGeneralLogicData.guildLevelTblRewardCostume = new SafeList<int>(num + 1);
+			for (i = 1; i <= num; i++)
+			{
+				string[] array2 = array[i].Split(new char[]
+				{
+					"\t"[0]
+				});
+				CommunityGeneralLogicData.guildLevelTblMin[i] = int.Parse(array2[1]);
+				CommunityGeneralLogicData.guildLevelTblMax[i] = int.Parse(array2[2]);
+				// The emblem reward is always zero; the file's columns are not read for it.
+				CommunityGeneralLogicData.guildLevelTblRewardEmblemId[i] = 0;
+				CommunityGeneralLogicData.guildLevelTblRewardCostume[i] = int.Parse(array2[3]);
+			}
+			textAsset = (AssetBundleData.Load("Data/GuildSkillData") as TextAsset);
+			array = textAsset.text.Split(new char[]
+			{
+				"\n"[0]
+			});
+			for (i = 0; i < array.Length; i++)
+			{
+				if (array[i].Length < 1)
+				{
+					break;
+				}
+			}
+			num = i - 1;
+			CommunityGeneralLogicData.guildSkillTableLen = num;
+			CommunityGeneralLogicData.guildSkillTblSellGold = new SafeList<int>(num + 1);
+			CommunityGeneralLogicData.guildSkillTblStudyGold = new SafeList<int>(num + 1);
+			CommunityGeneralLogicData.guildSkillTblStudyContri = new SafeList<int>(num + 1);
+			CommunityGeneralLogicData.guildSkillTblActiveId = new SafeList<int>(num + 1);
+			CommunityGeneralLogicData.guildSkillTblCurLevelIsActive = new int[num + 1];
+			CommunityGeneralLogicData.guildSkillTblNextLevelIsActive = new int[num + 1];
+			CommunityGeneralLogicData.guildSkillTblLevelMax = new int[num + 1];
+			CommunityGeneralLogicData.guildSkillTblEffectNum = new int[num + 1];
+			CommunityGeneralLogicData.guildSkillTblefNum = new SafeList<int>(num + 1);
+			CommunityGeneralLogicData.guildSkillTblEfName = new SafeList<string>[num + 1];
+			CommunityGeneralLogicData.guildSkillTblEfValues = new List<SafeList<float>>[num + 1];
+			for (i = 1; i <= num; i++)
+			{
+				string[] array3 = array[i].Split(new char[]
+				{
+					"\t"[0]
+				});
+				CommunityGeneralLogicData.guildSkillTblSellGold[i] = int.Parse(array3[1]);
+				CommunityGeneralLogicData.guildSkillTblStudyGold[i] = int.Parse(array3[2]);
+				CommunityGeneralLogicData.guildSkillTblStudyContri[i] = int.Parse(array3[3]);
+				CommunityGeneralLogicData.guildSkillTblActiveId[i] = int.Parse(array3[4]);
+				CommunityGeneralLogicData.guildSkillTblCurLevelIsActive[i] = int.Parse(array3[5]);
+				CommunityGeneralLogicData.guildSkillTblNextLevelIsActive[i] = int.Parse(array3[6]);
+				CommunityGeneralLogicData.guildSkillTblLevelMax[i] = int.Parse(array3[7]);
+				CommunityGeneralLogicData.guildSkillTblEffectNum[i] = int.Parse(array3[8]);
+				CommunityGeneralLogicData.guildSkillTblefNum[i] = int.Parse(array3[9]);
+				CommunityGeneralLogicData.guildSkillTblEfName[i] = new SafeList<string>();
+				CommunityGeneralLogicData.guildSkillTblEfValues[i] = new List<SafeList<float>>();
+				// Each effect takes seven columns starting at column 10: a name then six floats.
+				// Effect 1 begins at column 17.
+				for (int j = 0; j < CommunityGeneralLogicData.guildSkillTblefNum[i]; j++)
+				{
+					CommunityGeneralLogicData.guildSkillTblEfName[i].Add(array3[10 + 7 * j]);
+					SafeList<float> safeList = new SafeList<float>();
+					safeList.Add(float.Parse(array3[10 + 7 * j + 1]));
+					safeList.Add(float.Parse(array3[10 + 7 * j + 2]));
+					safeList.Add(float.Parse(array3[10 + 7 * j + 3]));
+					safeList.Add(float.Parse(array3[10 + 7 * j + 4]));
+					safeList.Add(float.Parse(array3[10 + 7 * j + 5]));
+					safeList.Add(float.Parse(array3[10 + 7 * j + 6]));
+					CommunityGeneralLogicData.guildSkillTblEfValues[i].Add(safeList);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Searches from index 0, which holds the default value, so a sellGold of 0 can match the
+		/// empty slot and return its effect count.
+		/// </summary>
+		public static int GetEffectNumBySellGold(int sellGold)
+		{
+			for (int i = 0; i < CommunityGeneralLogicData.guildSkillTblSellGold.Length; i++)
+			{
+				if (CommunityGeneralLogicData.guildSkillTblSellGold[i] == sellGold)
+				{
+					return CommunityGeneralLogicData.guildSkillTblEffectNum[i];
+				}
+			}
+			return 0;
+		}
+
+		/// <summary>
+		/// Icons are 96-pixel cells filled left to right, top to bottom; index is 1-based and
+		/// values below 1 are treated as 1. Example: texture 384 gives 4 per row, so index 6 is
+		/// column 1, row 1. Corners are returned in the order bottom-left, top-right, bottom-right,
+		/// top-left.
+		/// </summary>
+		public static Vector2[] GetGuildIconUV(int index, int texureSize, int iconSize)
+		{
+			Vector2[] array = new Vector2[4];
+			if (index <= 0)
+			{
+				index = 1;
+			}
+			int num = texureSize / 96;
+			int num2 = (index - 1) % num;
+			int num3 = (index - 1) / num;
+			float num4 = 96f / texureSize;
+			float num5 = 96f / iconSize;
+			array[0] = new Vector2((float)num2 * num4, 1f - (float)(num3 + 1) * num5);
+			array[1] = new Vector2((float)(num2 + 1) * num4, 1f - (float)num3 * num5);
+			array[2] = new Vector2((float)(num2 + 1) * num4, 1f - (float)(num3 + 1) * num5);
+			array[3] = new Vector2((float)num2 * num4, 1f - (float)num3 * num5);
+			return array;
+		}
+
+		/// <summary>
+		/// Value for a level is base (slot 0) plus step (slot 3) times level minus 1: base 5, step
+		/// 2, level 4 gives 11. Throws if the skill has no such effect.
+		/// </summary>
+		public static float GetAtkIncrease(int guildSkillId, int level)
+		{
+			for (int i = 0; i < CommunityGeneralLogicData.guildSkillTblEfName[guildSkillId].Count; i++)
+			{
+				if (CommunityGeneralLogicData.guildSkillTblEfName[guildSkillId][i] == "guild_atk_increase")
+				{
+					return CommunityGeneralLogicData.guildSkillTblEfValues[guildSkillId][i][0] + (float)(level - 1) * CommunityGeneralLogicData.guildSkillTblEfValues[guildSkillId][i][3];
+				}
+			}
+			throw new MoleExceptions.InvalidStateException();
+		}
+
+		public static float GetAmmoIncrease(int guildSkillId, int level)
+		{
+			for (int i = 0; i < CommunityGeneralLogicData.guildSkillTblEfName[guildSkillId].Count; i++)
+			{
+				if (CommunityGeneralLogicData.guildSkillTblEfName[guildSkillId][i] == "guild_ammo_increase")
+				{
+					return CommunityGeneralLogicData.guildSkillTblEfValues[guildSkillId][i][0] + (float)(level - 1) * CommunityGeneralLogicData.guildSkillTblEfValues[guildSkillId][i][3];
+				}
+			}
+			throw new MoleExceptions.InvalidStateException();
+		}
+
+		public static float GetHpIncrease(int guildSkillId, int level)
+		{
+			for (int i = 0; i < CommunityGeneralLogicData.guildSkillTblEfName[guildSkillId].Count; i++)
+			{
+				if (CommunityGeneralLogicData.guildSkillTblEfName[guildSkillId][i] == "guild_hp_increase")
+				{
+					return CommunityGeneralLogicData.guildSkillTblEfValues[guildSkillId][i][0] + (float)(level - 1) * CommunityGeneralLogicData.guildSkillTblEfValues[guildSkillId][i][3];
+				}
+			}
+			throw new MoleExceptions.InvalidStateException();
+		}
+
+		public static float GetGoldIncrease(int guildSkillId, int level)
+		{
+			for (int i = 0; i < CommunityGeneralLogicData.guildSkillTblEfName[guildSkillId].Count; i++)
+			{
+				if (CommunityGeneralLogicData.guildSkillTblEfName[guildSkillId][i] == "guild_gold_increase")
+				{
+					return CommunityGeneralLogicData.guildSkillTblEfValues[guildSkillId][i][0] + (float)(level - 1) * CommunityGeneralLogicData.guildSkillTblEfValues[guildSkillId][i][3];
+				}
+			}
+			throw new MoleExceptions.InvalidStateException();
+		}
+
+		public static float GetControlDecrease(int guildSkillId, int level)
+		{
+			for (int i = 0; i < CommunityGeneralLogicData.guildSkillTblEfName[guildSkillId].Count; i++)
+			{
+				if (CommunityGeneralLogicData.guildSkillTblEfName[guildSkillId][i] == "guild_control_decrease")
+				{
+					return CommunityGeneralLogicData.guildSkillTblEfValues[guildSkillId][i][0] + (float)(level - 1) * CommunityGeneralLogicData.guildSkillTblEfValues[guildSkillId][i][3];
+				}
+			}
+			throw new MoleExceptions.InvalidStateException();
+		}
+
+		/// <summary>
+		/// Uses the second value pair of the same effect: base in slot 1, step in slot 4.
+		/// </summary>
+		public static float GetControlDecreaseSecond(int guildSkillId, int level)
+		{
+			for (int i = 0; i < CommunityGeneralLogicData.guildSkillTblEfName[guildSkillId].Count; i++)
+			{
+				if (CommunityGeneralLogicData.guildSkillTblEfName[guildSkillId][i] == "guild_control_decrease")
+				{
+					return CommunityGeneralLogicData.guildSkillTblEfValues[guildSkillId][i][1] + (float)(level - 1) * CommunityGeneralLogicData.guildSkillTblEfValues[guildSkillId][i][4];
+				}
+			}
+			throw new MoleExceptions.InvalidStateException();
+		}
+
+		public static float GetStaminaIncrease(int guildSkillId, int level)
+		{
+			for (int i = 0; i < CommunityGeneralLogicData.guildSkillTblEfName[guildSkillId].Count; i++)
+			{
+				if (CommunityGeneralLogicData.guildSkillTblEfName[guildSkillId][i] == "guild_stamina_increase")
+				{
+					return CommunityGeneralLogicData.guildSkillTblEfValues[guildSkillId][i][0] + (float)(level - 1) * CommunityGeneralLogicData.guildSkillTblEfValues[guildSkillId][i][3];
+				}
+			}
+			throw new MoleExceptions.InvalidStateException();
+		}
+
+		public static float GetMovePickIncrease(int guildSkillId, int level)
+		{
+			for (int i = 0; i < CommunityGeneralLogicData.guildSkillTblEfName[guildSkillId].Count; i++)
+			{
+				if (CommunityGeneralLogicData.guildSkillTblEfName[guildSkillId][i] == "guild_move_pick_increase")
+				{
+					return CommunityGeneralLogicData.guildSkillTblEfValues[guildSkillId][i][0] + (float)(level - 1) * CommunityGeneralLogicData.guildSkillTblEfValues[guildSkillId][i][3];
+				}
+			}
+			throw new MoleExceptions.InvalidStateException();
+		}
+
+		/// <summary>
+		/// Second value pair of the move-pick effect: slot 1 plus slot 4 per level.
+		/// </summary>
+		public static float GetMovePickIncreaseSecond(int guildSkillId, int level)
+		{
+			for (int i = 0; i < CommunityGeneralLogicData.guildSkillTblEfName[guildSkillId].Count; i++)
+			{
+				if (CommunityGeneralLogicData.guildSkillTblEfName[guildSkillId][i] == "guild_move_pick_increase")
+				{
+					return CommunityGeneralLogicData.guildSkillTblEfValues[guildSkillId][i][1] + (float)(level - 1) * CommunityGeneralLogicData.guildSkillTblEfValues[guildSkillId][i][4];
+				}
+			}
+			throw new MoleExceptions.InvalidStateException();
+		}
+
+		/// <summary>
+		/// Only job ids 0, 1 and 2 have names; any other id throws.
+		/// </summary>
+		public static int GetJobNameTextId(int jobId)
+		{
+			int result;
+			switch (jobId)
+			{
+			case 0:
+				result = 10156;
+				return result;
+			case 1:
+				result = 10157;
+				return result;
+			case 2:
+				result = 10158;
+				return result;
+			}
+			throw new MoleExceptions.InvalidStateException();
+		}
+	}
+}

@@ -1,0 +1,105 @@
+using UnityEngine;
+
+namespace QuavaVan
+{
+    /// <summary>
+    /// Tracks a whole-number amount between zero and a fixed maximum, starting full; a float copy
+    /// keeps fractional progress that the whole value drops.
+    /// </summary>
+    public class Counter
+    {
+        private SafeInt _max;
+        private SafeInt _curWhole;
+        private SafeFloat _curF;
+        public Counter(int max)
+        {
+            _max = new SafeInt(max, 1f);
+            _curWhole = new SafeInt(max, 0f);
+            _curF = new SafeFloat((float)max, 0f);
+        }
+
+        public int GetCurValueForDisplay()
+        {
+            return _curWhole.valueWithoutCheck;
+        }
+        public int GetMaxValueForDisplay()
+        {
+            return _max.valueWithoutCheck;
+        }
+
+        /// <summary>
+        /// Clamps at zero only; a negative i raises the count without checking the maximum.
+        /// </summary>
+        public void CountDown(int i)
+        {
+            float cur = _curWhole.value;
+            float curf = _curF.value;
+            cur -= i;
+            curf -= i;
+            if (cur < 0)
+            {
+                cur = 0;
+                curf = 0;
+            }
+            _curWhole.value = (int)cur;
+            _curF.value = curf;
+        }
+
+        public void CountUp(int i)
+        {
+            float max = _max.value;
+            float cur = _curWhole.value;
+            float curf = _curF.value;
+            cur += i;
+            curf += i;
+            if (cur > max)
+            {
+                cur = max;
+                curf = max;
+            }
+            _curWhole.value = (int)cur;
+            _curF.value = curf;
+        }
+
+        /// <summary>
+        /// per is a fraction of the maximum, so with max 10 and per 0.25 the count rises by 2.5:
+        /// the float copy keeps 2.5 and the whole value gets the truncated 2.
+        /// </summary>
+        public void CountUp(float per)
+        {
+            float max = _max.value;
+            float cur = _curWhole.value;
+            float curf = _curF.value;
+            cur += per * max;
+            curf += per * max;
+            // Both values are taken from the float copy, so repeated small fractions add up
+            // instead of being lost to truncation.
+            cur = curf;
+            if (cur > max)
+            {
+                cur = max;
+                curf = max;
+            }
+            if (cur < 0)
+            {
+                cur = 0;
+                curf = 0;
+            }
+            _curWhole.value = (int)cur;
+            _curF.value = curf;
+        }
+
+        /// <summary>
+        /// Compares the unchecked values, so it reads storage without the check that value applies.
+        /// </summary>
+        public bool isFull()
+        {
+            return _max.valueWithoutCheck == _curWhole.valueWithoutCheck;
+        }
+
+        public bool IsZero()
+        {
+            return 0 == _curWhole.valueWithoutCheck;
+        }
+    }
+}

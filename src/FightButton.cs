@@ -1,0 +1,67 @@
+using System;
+using UnityEngine;
+
+namespace QuavaVan
+{
+    public class FightButton : SimpleRectButtonBase
+    {
+        private const int BUTTON_PIX_WIDTH = 280;
+
+        private const int BUTTON_PIX_HEIGHT = 70;
+
+        private Action mCallback;
+
+        private Transform mOwnerTrans;
+
+        public FightButton(Transform trans, Action callback)
+            : base(trans.Find("ButtonUp"), trans.Find("ButtonDown"), 280, 70)
+        {
+            mCallback = callback;
+            mOwnerTrans = trans;
+            // Puts the button 50 units above the bottom edge of the screen, with the screen
+            // centred on 0.
+            TransformExtension.SetLocalPositionY(trans, -GlobalVars.GetScreenHeight() / 2 + 50);
+        }
+
+        public override void OnPress()
+        {
+            mCallback();
+        }
+
+        public override void OnPressDown()
+        {
+            if ((bool)GameObject.FindWithTag("MainMenuTab"))
+            {
+                GameObject gameObject = GameObject.FindWithTag("MainMenuTab");
+                gameObject.GetComponent<MonoMainMenuTab>().GetUIAudioManager().PlayButtonAudio(0);
+            }
+        }
+
+        /// <summary>
+        /// Enabled and disabled looks swap the top button's shader. The disabled look also dims it
+        /// with a fixed emission colour.
+        /// </summary>
+        public override void Enable()
+        {
+            base.Enable();
+            ((Renderer)((Component)mTopButton).GetComponent<MeshRenderer>()).material.shader = Shader.Find("lanraRa/Both Side UI Vertex Lit");
+        }
+
+        public override void Disable()
+        {
+            base.Disable();
+            ((Renderer)((Component)mTopButton).GetComponent<MeshRenderer>()).material.shader = Shader.Find("lanraRa/Both Side Vertex Lit UI With Color Effect");
+            ((Renderer)((Component)mTopButton).GetComponent<MeshRenderer>()).material.SetColor("_Emission", new Color(0.19607843f, 0.19607843f, 0.19607843f, 0f));
+        }
+
+        public void Destroy()
+        {
+            // Checked through Unity's bool conversion, so an owner that is already destroyed is
+            // skipped.
+            if ((bool)mOwnerTrans)
+            {
+                UnityEngine.Object.Destroy(((Component)mOwnerTrans).gameObject);
+            }
+        }
+    }
+}

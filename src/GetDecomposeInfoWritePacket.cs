@@ -1,0 +1,25 @@
+namespace QuavaVan
+{
+    /// <summary>
+    /// Asks the server for the decompose preview of one equipment id.
+    /// </summary>
+    public class GetDecomposeInfoWritePacket : BaseNormalPacket
+    {
+        private int _num;
+
+        public GetDecomposeInfoWritePacket(int num) : base(0x123)
+        {
+            _num = num;
+        }
+
+        public override void __nbd4fc42a21f1f860a1030e6e(WriteStream stream)
+        {
+            stream.agaa(_num);
+        }
+
+        public override void __nbd4fc42a21f1f860a1030e6e(ReadStream stream)
+        {
+            throw new MoleExceptions.InvalidStateException();
+        }
+    }
+}

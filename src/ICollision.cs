@@ -1,0 +1,22 @@
+using UnityEngine;
+
+namespace QuavaVan
+{
+	/// <summary>
+	/// The contract for any object that takes part in hit detection. It reports position, several
+	/// integer values and two flags.
+	/// </summary>
+	public interface ICollision
+	{
+		Vector3 __nbd4fc42a21f1f860a1030e6e();
+		int __nca358758f6d27e6cf4527293();
+		int __n452ba1ddef80246c48be7690();
+		int __ne77b9a9ae9e30b0dbdb6f510();
+		int __n2f0fd1e89b8de1d57292742e();
+		int __n2b4c342f5433ebe591a1da77();
+		float __n01ba4719c80b6fe911b091a7();
+		int __ndbc1b4c900ffe48d575b5da5();
+		bool __ne7cf46a078fed4fafd0b5e3a();
+		bool __n1f18d650d205d71d934c3646();
+	} // interface ICollision
+} // namespace QuavaVan

@@ -1,0 +1,12 @@
+namespace QuavaVan
+{
+	/// <summary>
+	/// Two floats and the source entity.
+	/// </summary>
+	public interface IDeadlyPoisoner
+	{
+		float __n59de9659aa68ef0274f5b310();
+		float __n323b730f87b4e7cc0948351a();
+		IEntity __n52b8ce9529783f5de541b487();
+	} // interface IDeadlyPoisoner
+} // namespace QuavaVan

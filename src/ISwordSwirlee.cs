@@ -1,0 +1,8 @@
+namespace QuavaVan {
+    /// <summary>
+    /// Target side; reports the damage value.
+    /// </summary>
+    public interface ISwordSwirlee {
+        float GetSwordSwirlDamage();
+    }
+}

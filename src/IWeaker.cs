@@ -1,0 +1,10 @@
+namespace QuavaVan {
+    /// <summary>
+    /// Chance gates the effect; duration and ratio go to Weaken.
+    /// </summary>
+    public interface IWeaker {
+        float GetWeakDuration();
+        float GetWeakRatio();
+        float GetWeakChance();
+    }
+}

@@ -1,0 +1,53 @@
+using System;
+using UnityEngine;
+
+namespace QuavaVan
+{
+    /// <summary>
+    /// 70x70 world-map button; a null callback is ignored on tap.
+    /// </summary>
+    public class InsideWorldMapFunctionButton : SimpleRectButtonBase
+    {
+        private const int UP_WIDE = 70;
+        private const int UP_HEIGHT = 70;
+        private Action _cb;
+
+        public InsideWorldMapFunctionButton(Transform tf, Action cb)
+        {
+            base.CommonInit(tf.Find("ButtonUp"), tf.Find("ButtonDown"), UP_WIDE, UP_HEIGHT);
+            this._cb = cb;
+        }
+
+        public override void OnTap()
+        {
+            if (this._cb != null)
+            {
+                this._cb();
+            }
+        }
+
+        public override void OnPress()
+        {
+            if (GameObject.FindWithTag("MainMenuTab"))
+            {
+                GameObject.FindWithTag("MainMenuTab").GetComponent<MonoMainMenuTab>().GetUIAudioManager().PlayClosedButton(0);
+            }
+        }
+
+        public override void UpButtonEnableImageEffect()
+        {
+            base.UpButtonEnableImageEffect();
+            this._upButton.GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side UI Vertex Lit");
+        }
+
+        /// <summary>
+        /// Disabled look uses the color-effect shader with a grey emission of 0.196 per channel.
+        /// </summary>
+        public override void UpButtonDisableImageEffect()
+        {
+            base.UpButtonDisableImageEffect();
+            this._upButton.GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side Vertex Lit UI With Color Effect");
+            this._upButton.GetComponent<MeshRenderer>().material.SetColor("_Emission", new Color(0.19607843f, 0.19607843f, 0.19607843f, 0f));
+        }
+    }
+}

@@ -1,0 +1,374 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace QuavaVan
+{
+    /// <summary>
+    /// Timed world-boss stage. Progress moves only forward: idle until the player enters, then the
+    /// attack phase, then battle end, which tallies kills once.
+    /// </summary>
+    public class LevelDesignWorldBoss : LevelDesignV3B
+    {
+        public const int BOSS_ESCORT_BOSSID_0 = 1;
+        public const int BOSS_ESCORT_BOSSID_1 = 2;
+        public const int BOSS_ESCORT_BOSSID_2 = 3;
+        public const int BOSS_ESCORT_BOSSID_3 = 4;
+        public const int BOSS_ESCORT_BOSSID_4 = 5;
+        public const int BOSS_ESCORT_BOSSID_5 = 6;
+        /// <summary>
+        /// Seconds between random escort waves; it also sets the first wave delay in the
+        /// constructor.
+        /// </summary>
+        private float _escortValue = 30f;
+        public int _avatarModelID;
+        public const int BOSS_ESCORT_TYPE_NUM = 4;
+        protected const int PROGRESS_IDLE = 0;
+        protected const int PROGRESS_WAIT_PLAYER_IN = 1;
+        protected const int PROGRESS_WAIT_ATTACK = 2;
+        protected const int PROGRESS_BATTLE_END = 3;
+        private const float EventThreshold_Fox0 = 300f;
+        private const float EventThreshold_Fox1 = 500f;
+        private const float EventThreshold_Fox2 = 300f;
+        private const float EventThreshold_Fox2_1 = 340f;
+        private const float CHARACTER_BORN_POS_OFFSET_FOX0_BOTTOM_VIEW = 250f;
+        private const float CHARACTER_BORN_POS_OFFSET_FOX1_BOTTOM_VIEW = 250f;
+        private const float CHARACTER_BORN_POS_OFFSET_FOX2_BOTTOM_VIEW = 250f;
+        private const float CHARACTER_BORN_POS_OFFSET_FOX3_BOTTOM_VIEW = 200f;
+        private const float CHARACTER_BORN_POS_OFFSET_FOX4_BOTTOM_VIEW = 200f;
+        private const float CHARACTER_BORN_POS_OFFSET_FOX4_HALF_VIEW = 80f;
+        private const float CHARACTER_BORN_POS_OFFSET_Z_FOX0 = -100f;
+        protected int _worldProgress;
+        protected int _worldBgState;
+        private float _leftTime;
+        public int _escortProgress;
+        private float _time2Escort;
+        private int _eventValue;
+
+        /// <summary>
+        /// nLevelType is kept as the level design ID, so GetLevelDesignID returns it rather than
+        /// nLevel.
+        /// </summary>
+        public LevelDesignWorldBoss(int nLevel, int nLevelType) : base(nLevel, nLevelType, false)
+        {
+            this._eventValue = nLevelType;
+            this._npcDeadline = -100;
+            this._npcBornBorderX = 300;
+            this._npcMinBornX = SceneData.GetMinNpcBornX(this.sceneID);
+            this._npcMaxBornX = SceneData.GetMaxNpcBornX(this.sceneID);
+            this._worldProgress = PROGRESS_IDLE;
+            this._leftTime = WorldBossGeneralLogicData.WORLD_BOSS_BATTLE_TIME;
+            this._escortProgress = PROGRESS_IDLE;
+            this._time2Escort = this._escortValue;
+            int key = nLevel;
+            // Maps the level number to a boss ID from 1 to 6. Any unlisted level falls back to ID
+            // 2, which makes it share ID 2's fire-area offset.
+            switch (key)
+            {
+                case 1501:
+                    this._avatarModelID = BOSS_ESCORT_BOSSID_0;
+                    break;
+
+                case 1502:
+                    this._avatarModelID = BOSS_ESCORT_BOSSID_1;
+                    break;
+
+                case 1503:
+                    this._avatarModelID = BOSS_ESCORT_BOSSID_2;
+                    break;
+
+                case 1511:
+                    this._avatarModelID = BOSS_ESCORT_BOSSID_3;
+                    break;
+
+                case 1512:
+                    this._avatarModelID = BOSS_ESCORT_BOSSID_4;
+                    break;
+
+                case 1513:
+                    this._avatarModelID = BOSS_ESCORT_BOSSID_5;
+                    break;
+
+                default:
+                    this._avatarModelID = BOSS_ESCORT_BOSSID_1;
+                    break;
+            }
+            // Only scenes 20 and 0x15 get a glow effect. Both use the same position and render
+            // queue.
+            if (this.sceneID == 20)
+            {
+                GameObject glow = UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("Effect/PureParticle/Boss1_Glow") as GameObject) as GameObject;
+                glow.transform.position = new Vector3(700f, 185f, 400f);
+                glow.renderer.material.renderQueue = 0xc1b;
+            }
+            else if (this.sceneID == 0x15)
+            {
+                GameObject glow = UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("Effect/PureParticle/Boss2_Glow") as GameObject) as GameObject;
+                glow.transform.position = new Vector3(700f, 185f, 400f);
+                glow.renderer.material.renderQueue = 0xc1b;
+            }
+        }
+
+        public override void UpdateLogic()
+        {
+            base.UpdateLogic();
+            // PROGRESS_WAIT_PLAYER_IN is never entered here, because idle jumps straight to
+            // PROGRESS_WAIT_ATTACK.
+            switch (this._worldProgress)
+            {
+                case PROGRESS_IDLE:
+                    if (MonoBasicLevel.levelManager.IsPlayerIn())
+                    {
+                        this._worldProgress = PROGRESS_WAIT_ATTACK;
+                        MonoBasicLevel.levelManager.GetPlayerMgr().ActivePlayerAutoMove(true, 0.7f);
+                        // Pushes the full battle time to the view before any countdown starts.
+                        this.InitEscortView(this._leftTime);
+                        MonoBasicLevel.levelManager.GetPlayerMgr().GetPlayerFacade().ActiveWeapon();
+                    }
+                    break;
+
+                case PROGRESS_WAIT_ATTACK:
+                    // The timer can go below zero by up to one frame's delta. GetLeftTimeProgress
+                    // clamps this.
+                    this._leftTime -= Time.deltaTime;
+                    this.InitEscortView(this._leftTime);
+                    if (this._leftTime <= 0f)
+                    {
+                        this._worldProgress = PROGRESS_BATTLE_END;
+                        // When time runs out, every escort still owed spawns at once.
+                        if (this._escortNumRemain > 0)
+                        {
+                            this._escortNumToTriggerBorn = this._escortNumRemain;
+                            this.SpawnEscortNpc();
+                        }
+                    }
+                    // Escort waves keep running on the frame the battle ends, because the branch
+                    // below still executes after the state change.
+                    if (this._time2Escort > 0f)
+                    {
+                        this._time2Escort -= Time.deltaTime;
+                    }
+                    else
+                    {
+                        this._time2Escort = this._escortValue;
+                        this.BoSsEscortNpcFormationBorn();
+                    }
+                    break;
+
+                case PROGRESS_BATTLE_END:
+                    // The IsLevelEnd check makes the kill tally and SetLevelEnd happen once, even
+                    // though this state stays active on later frames.
+                    if (!MonoBasicLevel.levelManager.IsLevelEnd())
+                    {
+                        // The three enemy arrays are indexed in parallel. The loop bound is the
+                        // length of the names array, so the other arrays must be at least that
+                        // long.
+                        for (int i = 0; i < LevelGeneralLogicV2.GetEnemyTypeNames().Length; i++)
+                        {
+                            LevelScorer.Add(LevelGeneralLogicV2.GetEnemyTypeIndices()[i], LevelGeneralLogicV2.GetEnemyTypeNames()[i], LevelGeneralLogicV2.GetEnemyKillCounts()[i], 0);
+                        }
+                        MonoBasicLevel.levelManager.SetLevelEnd(true);
+                    }
+                    break;
+
+                default:
+                    throw new MoleExceptions.InvalidStateException();
+            }
+        }
+
+        public override void OnKilled(float score)
+        {
+            base.OnKilled(score);
+            // The score is truncated to an int before it is added. A kill worth 2.9 adds 2.
+            this._escortProgress += (int)score;
+            SuperDebug.Log(LOG_FILTER.LV_OTHER, "Total Value is : " + this._escortProgress);
+        }
+
+        public int GetEscortProgress()
+        {
+            // Never returns below 1, even with no kills. For example, a raw total of 0 reports 1.
+            return Mathf.Clamp(this._escortProgress, 1, WorldBossGeneralLogicData.WORLD_BOSS_ESCORT_BOUND);
+        }
+
+        public int GetLeftTimeProgress()
+        {
+            // Returns elapsed seconds clamped to [1, battle time]. With a 180 s battle and 30 s
+            // left it returns 150, and with -0.5 s left it returns 180.
+            return (int)Mathf.Clamp((float)(WorldBossGeneralLogicData.WORLD_BOSS_BATTLE_TIME - this._leftTime), (float)1f, (float)((float)WorldBossGeneralLogicData.WORLD_BOSS_BATTLE_TIME));
+        }
+
+        /// <summary>
+        /// Spawns 4 groups. Each gets a random x in [200, 500) and a lane in [50, map range - 50),
+        /// with y derived from z.
+        /// </summary>
+        public void BoSsEscortNpcFormationBorn()
+        {
+            for (int i = 0; i < 4; i++)
+            {
+                int num2 = UnityEngine.Random.Range(200, 500);
+                int item = UnityEngine.Random.Range(50, MonoBasicLevel.levelManager.GetMiniMapRange() - 50);
+                List<int> monsters = new List<int>();
+                // For each group: 25% chance of 1–2 of the first monster type, 25% chance of one
+                // of the second type, 50% chance the list stays empty.
+                if (UnityEngine.Random.value > 0.5f)
+                {
+                    if (UnityEngine.Random.value > 0.5f)
+                    {
+                        // Random.Range with ints excludes the upper bound, so this yields 1 or 2.
+                        int num5 = UnityEngine.Random.Range(1, 3);
+                        for (int j = 0; j < num5; j++)
+                        {
+                            monsters.Add(0x10210100);
+                        }
+                    }
+                    else
+                    {
+                        monsters.Add(0x10240100);
+                    }
+                }
+                int triggerId = MonoBasicLevel.levelManager.GetLevelScriptActions().DanmachiTriggerNpcGroup(new Vector3((float)num2, item * LevelConstants.MOVE_ON_YZ_LINE_RATIO, (float)item), monsters, true, 32f);
+            }
+        }
+
+        protected override void OnLevelTriggerNpcEvent(NpcCreateInfoV3 npcCreateInfo, int triggerID)
+        {
+            Vector3 vector = default(Vector3);
+            float bottom = this.GetBottom();
+            float top = this.GetTop();
+            bool flag = false;
+            bool flag2 = false;
+            float num3 = 0f;
+            // Trigger 10 places bosses at fixed offsets behind the player's birth x. Trigger 2
+            // spawns behind the player by checkpoint. Any other trigger spawns ahead at a random
+            // depth.
+            switch (triggerID)
+            {
+                case 10:
+                    if (npcCreateInfo.npcId == 0x30102500)
+                    {
+                        vector.z = 400f;
+                        vector.x = this._playerBirthX - 300f;
+                        flag = false;
+                        // These three bosses also get a fire area sized by the HP-ratio threshold
+                        // of their half-view data.
+                        flag2 = true;
+                        num3 = NPC_370_Fox0_Data.GetHpRatioThresholdForHalfView(this.GetLevelDesignID());
+                    }
+                    else if (npcCreateInfo.npcId == 0x30102400)
+                    {
+                        vector.z = 300f;
+                        vector.x = this._playerBirthX - 500f;
+                        flag = false;
+                    }
+                    else if (npcCreateInfo.npcId == 0x30102600)
+                    {
+                        vector.z = 500f;
+                        vector.x = this._playerBirthX - 300f;
+                        flag = false;
+                        flag2 = true;
+                        num3 = NPC_370_Fox1_Data.GetHpRatioThresholdForHalfView(this.GetLevelDesignID());
+                    }
+                    else if (npcCreateInfo.npcId == 0x30102700)
+                    {
+                        vector.z = 430f;
+                        vector.x = this._playerBirthX - 340f;
+                        flag = false;
+                        flag2 = true;
+                        num3 = NPC_370_Fox2_Data.GetHpRatioThresholdForHalfView(this.GetLevelDesignID());
+                    }
+                    else if (npcCreateInfo.npcId == 0x30103100)
+                    {
+                        vector.z = 400f;
+                        vector.x = this._playerBirthX - 250f;
+                        flag = false;
+                    }
+                    else if (npcCreateInfo.npcId == 0x30103200)
+                    {
+                        vector.z = 400f;
+                        vector.x = this._playerBirthX - 250f;
+                        flag = false;
+                    }
+                    else if (npcCreateInfo.npcId == 0x30103300)
+                    {
+                        vector.z = 400f;
+                        vector.x = this._playerBirthX - 250f;
+                        flag = false;
+                    }
+                    else
+                    {
+                        // An unlisted NPC on trigger 10 spawns centred between bottom and top,
+                        // ahead of view.
+                        vector.z = (bottom + top) / 2f;
+                        vector.x = this.GetCenterAheadX();
+                        flag = false;
+                    }
+                    break;
+
+                case 2:
+                    vector = base.GetBirthPositionBehindPlayerByCheckpoint();
+                    flag = false;
+                    break;
+
+                default:
+                    vector.z = UnityEngine.Random.Range(bottom, top);
+                    vector.x = this.GetPlayerAheadX();
+                    flag = false;
+                    break;
+            }
+            int num5;
+            // A monsterId of 0 means no explicit monster ID, so the spawn uses the ID-less
+            // overload.
+            if (npcCreateInfo.monsterId == 0)
+            {
+                num5 = this.SpawnNpcEvenforY(npcCreateInfo.npcId, (int)vector.x, (int)vector.z, flag, npcCreateInfo.bornCountDown, npcCreateInfo.monsterLevel, npcCreateInfo.monsterWeapon, npcCreateInfo.monsterTitle, npcCreateInfo.spawnParam);
+            }
+            else
+            {
+                num5 = this.SpawnNpcEvenforYWithMonsterID(npcCreateInfo.npcId, npcCreateInfo.monsterId, (int)vector.x, (int)vector.z, flag, npcCreateInfo.bornCountDown, npcCreateInfo.monsterLevel, npcCreateInfo.monsterWeapon, npcCreateInfo.monsterTitle, npcCreateInfo.spawnParam);
+            }
+            // The escort count is stored before the born callback is registered, so
+            // OnEscortNpcBorn can read it.
+            if (npcCreateInfo.escortNum > 0)
+            {
+                this._escortNum = npcCreateInfo.escortNum;
+                this.AddTriggerOnNpcBorn(num5, new OnNpcBorn(this.OnEscortNpcBorn));
+            }
+            if (npcCreateInfo.escort_num_to_tigger_borm > 0)
+            {
+                this._escortNumRemain = npcCreateInfo.escort_num_to_tigger_borm;
+            }
+            if (npcCreateInfo.nextSpawnTriggerTriggerHpRatio > 0f)
+            {
+                this.AddListenOnTriggerNPCHpRatioDrop(num5, npcCreateInfo.nextSpawnTriggerTriggerHpRatio, npcCreateInfo.eventTriggerId, new OnTriggerNPCHpRatioDrop(this.OnRwdSpawnNpcBornNextTime));
+            }
+            // Fire areas are created only for boss IDs 1–3. The area starts 200 ahead of the boss
+            // x, or 80 ahead for ID 3.
+            if (flag2)
+            {
+                switch (this._avatarModelID)
+                {
+                    case 1:
+                        {
+                            WorldBossFireArea area = this.TryCreateNewAttackArea((int)(vector.x + 200f), num3);
+                            break;
+                        }
+                    case 2:
+                        {
+                            WorldBossFireArea area2 = this.TryCreateNewAttackArea((int)(vector.x + 200f), num3);
+                            break;
+                        }
+                    case 3:
+                        {
+                            WorldBossFireArea area3 = this.TryCreateNewAttackArea((int)(vector.x + 80f), num3);
+                            break;
+                        }
+                }
+            }
+        }
+
+        public override int GetLevelDesignID()
+        {
+            return this._eventValue;
+        }
+    }
+}

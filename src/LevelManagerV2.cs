@@ -1,0 +1,1520 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+namespace QuavaVan
+{
+	public class LevelManagerV2
+	{
+		private const int StateIntro = 0;
+
+		private const int StateRunning = 1;
+
+		private const int StatePaused = 2;
+
+		private const int StateStopped = 3;
+
+		private const int StatePvPPaused = 4;
+
+		private const int StateFinished = 5;
+
+		private const int StateScripted = 6;
+
+		private const int StateDialog = 7;
+
+		private const int StatePvPIntro = 8;
+
+		private const int StateSuspended = 9;
+
+		private const int StateReviveWait = 10;
+
+		private const int StateFrozen = 11;
+
+		private int levelId;
+
+		private int levelDifficulty;
+
+		private int levelType;
+
+		private int levelVariant;
+
+		private BaseLevelDesign levelDesign;
+
+		private byte packetFlag;
+
+		private byte packetMode;
+
+		private BasicCamera levelCamera;
+
+		private GameObject fpsIndicator;
+
+		private InLevelUIManagerV3 uiManager;
+
+		private int state;
+
+		private int savedState;
+
+		private float stateTimer;
+
+		private static float[] stateDurations;
+
+		private int minZ;
+
+		private int maxZ;
+
+		private int minX;
+
+		private int maxX;
+
+		private SceneManager sceneManager;
+
+		private PlayerManager playerManager;
+
+		private NPCManager npcManager;
+
+		private PetManager petManager;
+
+		private LevelScorer levelScorer;
+
+		private LevelDataCollector dataCollector;
+
+		private StaticObjectManager staticObjectManager;
+
+		private DynamicObjectManager dynamicObjectManager;
+
+		private ParticleManager particleManager;
+
+		private ShurikenParticleManager shurikenParticleManager;
+
+		private MixEffectManager mixEffectManager;
+
+		private AudioManager audioManager;
+
+		private List<ToCreatePatternMeta> pendingPatterns;
+
+		private bool lockLeftBound;
+
+		private UIAudioManager uiAudioManager;
+
+		private bool isPvP;
+
+		private bool secondaryModeFlag;
+
+		private bool isLeaving = false;
+
+		private bool networkFlag;
+
+		private NetworkView networkView;
+
+		private global::SafeInt bestValue;
+
+		private MonoWeaponStaticData weaponStaticData;
+
+		private LevelFinishPacket pendingFinishPacket;
+
+		private InLevelAchievementPacket pendingAchievementPacket;
+
+		private InLevelTaskPacket pendingTaskPacket;
+
+		private CommitPvPResultWritePacket pendingPvPResultPacket;
+
+		public MonoBasicLevel ahaj;
+
+		#region constructor
+
+		public LevelManagerV2() {
+			levelId = LevelGeneralLogicV2.aqhr();
+			levelDifficulty = LevelGeneralLogicV2.aqie();
+			levelType = LevelGeneralLogicV2.aqia();
+			levelVariant = LevelGeneralLogicV2.aqij();
+			packetFlag = (byte)((!LevelGeneralLogicV2.aqin()) ? 0 : 1);
+			packetMode = (byte)LevelGeneralLogicV2.znj();
+			// The random source is reseeded from its own next value before the level design is
+			// generated.
+			LDRandom.abav(LDRandom.abav());
+			LevelGeneralLogicV2.aqjm();
+			levelDesign = LevelDesignGlobalScript.GenerateLevelDesign();
+			lockLeftBound = levelDesign.__n4a35ad75f928b2364bae7003();
+			isPvP = LevelGeneralLogicV2.aqhq();
+			secondaryModeFlag = LevelGeneralLogicV2.aqhz();
+			levelScorer = new LevelScorer(LevelGeneralLogicV2.znn(), levelDesign.__nc3aefc14ee1131201d705d4d());
+			dataCollector = new LevelDataCollector();
+			levelCamera = new BasicCamera(levelDesign.agbo(), levelDesign.agbp(), levelDesign.agbq(), levelDesign.agbr());
+			if (GlobalVars.aug) {
+				fpsIndicator = (UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("Miscs/FPSIndicator")) as GameObject);
+			}
+			minZ = levelDesign.agbs();
+			maxZ = levelDesign.agbt();
+			minX = levelDesign.agbu();
+			maxX = levelDesign.agbv();
+			uiManager = new InLevelUIManagerV3(isPvP, secondaryModeFlag, levelDesign);
+			sceneManager = new SceneManager(levelDesign.agbz(), levelCamera);
+			playerManager = new PlayerManager();
+			npcManager = new NPCManager();
+			petManager = new PetManager();
+			staticObjectManager = new StaticObjectManager();
+			dynamicObjectManager = new DynamicObjectManager();
+			particleManager = new ParticleManager();
+			shurikenParticleManager = new ShurikenParticleManager();
+			mixEffectManager = new MixEffectManager();
+			audioManager = new AudioManager(levelDesign.agca());
+			uiAudioManager = new UIAudioManager(0);
+			weaponStaticData = ((AssetBundleManager.abl().apbh("Player/WeaponStaticData/WeaponStaticData") as GameObject).GetComponent<MonoWeaponStaticData>());
+			bestValue = new global::SafeInt(0);
+			this.InitializeLevel();
+		}
+
+		#endregion
+
+		private void InitializeLevel() {
+			stateDurations = levelDesign.__n42809720add7c9285d851b6b();
+			state = 0;
+			// stateDurations is static, so every LevelManagerV2 shares the array from the most
+			// recently initialised level. It needs entries at least up to index 10 (intro 0,
+			// finished 5, PvP intro 8, revive wait 10).
+			stateTimer = stateDurations[0];
+			pendingPatterns = new List<ToCreatePatternMeta>();
+			if (levelDesign.agcb() >= 0 && levelDesign.agcc() >= 0) {
+				GameObject leftBarrier = UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("Effect/LevelEffect/SurvivalBarrierEffectLeft")) as GameObject;
+				// Barriers are placed 150 units outside the design's edges. They are created only
+				// when both edge values are non-negative.
+				TransformExtension.aopq(leftBarrier.transform, (float)(levelDesign.agcb() - 150));
+				GameObject rightBarrier = UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("Effect/LevelEffect/SurvivalBarrierEffectRight")) as GameObject;
+				TransformExtension.aopq(rightBarrier.transform, (float)(levelDesign.agcc() + 150));
+			}
+			LevelGeneralLogicV2.znz(PlayerGeneralLogicV2.aqpm());
+			LevelGeneralLogicV2.znf((float)PlayerGeneralLogicV2.aabb());
+			LevelGeneralLogicV2.zoa(PetGeneralLogic.aaag());
+			LevelGeneralLogicV2.zng((float)PetGeneralLogic.aaah());
+			LevelGeneralLogicV2.aqjj();
+			LevelGeneralLogicV2.zob(DeepSeaGeneralLogic.yoo());
+		}
+
+		public void ahal() {
+			List<int> weaponList = new List<int>();
+			// A friend or community helper joins only outside PvP. In that case the main weapon,
+			// skill and partner arrays carry the ally's entry as a second element.
+			bool withFriend = !this.arpf() && (FriendGeneralLogicV2.aqek(LevelGeneralLogicV2.znq()) != null || CommunityGeneralLogic.yma(LevelGeneralLogicV2.znq()) != null);
+			int characterId = PlayerGeneralLogicV2.aqpm();
+			int armorId = EquipmentGeneralLogic.aqca(PlayerGeneralLogicV2.aabw());
+			int[] mainWeapons = EquipmentGeneralLogic.aqcd((!withFriend) ? new int[]
+			{
+				PlayerGeneralLogicV2.aabp()
+			} : new int[]
+			{
+				PlayerGeneralLogicV2.aabp(),
+				LevelGeneralLogicV2.znu()
+			});
+			int[] weaponIds = EquipmentGeneralLogic.aqcd(PlayerGeneralLogicV2.aqpi());
+			int[] pendantIds = EquipmentGeneralLogic.aqcd(PlayerGeneralLogicV2.aqpo());
+			int supportId = EquipmentGeneralLogic.aqca(CommunityGeneralLogic.apyf());
+			int[] skillIds = (!withFriend) ? new int[]
+			{
+				PlayerGeneralLogicV2.aabx()
+			} : new int[]
+			{
+				PlayerGeneralLogicV2.aabx(),
+				LevelGeneralLogicV2.znv()
+			};
+			int[] skillLevels = PlayerGeneralLogicV2.aqpx();
+			int[] skillSlots = PlayerGeneralLogicV2.aqqc();
+			int communityBonus = CommunityGeneralLogic.ymc();
+			int[] partnerIds = (!withFriend) ? new int[]
+			{
+				PlayerGeneralLogicV2.aabz()
+			} : new int[]
+			{
+				PlayerGeneralLogicV2.aabz(),
+				LevelGeneralLogicV2.znw()
+			};
+			int[] talentIds = PlayerGeneralLogicV2.aqqh();
+			int[] talentLevels = PlayerGeneralLogicV2.aqqk();
+			int[,] attributeTable = (!withFriend) ? PlayerGeneralLogicV2.aabj(null) : PlayerGeneralLogicV2.aabj(LevelGeneralLogicV2.aqhv());
+			int[,] bonusTable = PlayerGeneralLogicV2.aqpf();
+			int[,] extraTable = PlayerGeneralLogicV2.aqpl();
+			// In PvP the local player spawns 200 units deeper in z. The opponent spawns 50 units
+			// shallower, at the x given by TestPvPLevel.
+			int playerIndex = this.playerManager.ahgm(characterId, armorId, mainWeapons, weaponIds, pendantIds, supportId, skillIds, skillLevels, skillSlots, communityBonus, partnerIds, talentIds, talentLevels, attributeTable, bonusTable, extraTable, this.levelDesign.agbx(), this.levelDesign.agby() + ((!this.arpf()) ? 0 : 200), true, 0);
+			this.playerManager.ahgm(playerIndex).__nc555eab45d08845ae9f10d45();
+			weaponList.AddRange(weaponIds);
+			if (!this.arpf()) {
+				int petId = PetGeneralLogic.aaaf();
+				// No pet is spawned in levelType 500.
+				if (petId > 0 && MonoBasicLevel.levelManager.arot() != 500) {
+					this.petManager.ahfo(petId, 0, 0, this.playerManager.arri());
+				}
+			}
+			characterId = LevelGeneralLogicV2.znr();
+			armorId = EquipmentGeneralLogic.aqca(LevelGeneralLogicV2.znt());
+			mainWeapons = EquipmentGeneralLogic.aqcd(new int[]
+			{
+				LevelGeneralLogicV2.znu()
+			});
+			weaponIds = EquipmentGeneralLogic.aqcd(LevelGeneralLogicV2.aqio());
+			pendantIds = EquipmentGeneralLogic.aqcd(LevelGeneralLogicV2.aqis());
+			supportId = 0;
+			skillIds = new int[]
+			{
+				LevelGeneralLogicV2.znv()
+			};
+			skillLevels = LevelGeneralLogicV2.aqiw();
+			skillSlots = LevelGeneralLogicV2.aqja();
+			communityBonus = 0;
+			partnerIds = new int[]
+			{
+				LevelGeneralLogicV2.znw()
+			};
+			talentIds = LevelGeneralLogicV2.aqje();
+			talentLevels = LevelGeneralLogicV2.aqjh();
+			attributeTable = LevelGeneralLogicV2.aqhv();
+			bonusTable = LevelGeneralLogicV2.aqic();
+			extraTable = LevelGeneralLogicV2.aqih();
+			if (this.arpf()) {
+				playerIndex = this.playerManager.ahgn(characterId, armorId, mainWeapons, weaponIds, pendantIds, supportId, skillIds, skillLevels, skillSlots, communityBonus, partnerIds, talentIds, talentLevels, attributeTable, bonusTable, extraTable, TestPvPLevel.abqr(), this.levelDesign.agby() - 50, true, 0);
+				this.playerManager.ahgn(playerIndex).__nc555eab45d08845ae9f10d45();
+				weaponList.AddRange(weaponIds);
+			}
+			else {
+				// The second player is created with the first player's index passed in. In PvP it
+				// goes through ahgn instead.
+				playerIndex = this.playerManager.ahgm(characterId, armorId, mainWeapons, weaponIds, pendantIds, supportId, skillIds, skillLevels, skillSlots, communityBonus, partnerIds, talentIds, talentLevels, attributeTable, bonusTable, extraTable, this.levelDesign.agbx(), this.levelDesign.agby(), true, playerIndex);
+				this.playerManager.ahgm(playerIndex).__nc555eab45d08845ae9f10d45();
+				weaponList.AddRange(weaponIds);
+				this.playerManager.arrn().uaq(this.playerManager.arrn().__nbd4fc42a21f1f860a1030e6e());
+				int friendPetId = (LevelGeneralLogicV2.aqhw() != null) ? LevelGeneralLogicV2.aqhw().yqn() : 0;
+				if (friendPetId > 0 && MonoBasicLevel.levelManager.arot() != 500) {
+					this.petManager.ahfo(friendPetId, 0, 0, this.playerManager.arrk());
+				}
+			}
+			bool hasHopeWeapon = false;
+			foreach (int weaponId in weaponList) {
+				string[] tags = WeaponGeneralLogicV2.aarw(weaponId);
+				foreach (string tag in tags) {
+					// A single tagged weapon is enough. The fixed id list below is appended once
+					// so the dynamic object manager also receives those ids.
+					if (tag == "seele_hope") {
+						hasHopeWeapon = true;
+						break;
+					}
+				}
+				if (hasHopeWeapon) {
+					break;
+				}
+			}
+			if (hasHopeWeapon) {
+				weaponList.AddRange(new List<int>
+				{
+					146,
+					220,
+					244,
+					256,
+					291,
+					116
+				});
+			}
+			this.dynamicObjectManager.agvv(weaponList);
+			// The pending patterns are ordered once here with the ToCreatePatternMeta comparison.
+			// Patterns added later through ahak(float, Action) are appended and not re-sorted.
+			this.pendingPatterns.Sort(new Comparison<ToCreatePatternMeta>(ToCreatePatternMeta.ahek));
+			this.uiManager.agor();
+			this.audioManager.agvb();
+			this.levelCamera.ajm(true);
+			this.levelCamera.ajm();
+			this.petManager.ahfp();
+			this.npcManager.ahez();
+			this.levelDesign.__n36a9e7f1c95b82ffb99743e0();
+		}
+
+		public void aham() {
+			if (this.isLeaving) {
+				// While leaving, each pending packet is sent at most once and then nulled.
+				// LeaveLevel only runs on a frame where all three non-PvP packets are null. If not
+				// logged in, this frame only reconnects and the sends are retried on later frames.
+				if (this.pendingAchievementPacket != null || this.pendingTaskPacket != null || this.pendingFinishPacket != null) {
+					if (!MonoNetworkManagerV2.GetInstance().IsLogin()) {
+						MonoNetworkManagerV2.GetInstance().Connect();
+					}
+					else if (this.arpf()) {
+						RequestStatusManager.apqp(6);
+						if (this.pendingPvPResultPacket != null) {
+							MonoNetworkManagerV2.GetInstance().SendPack(this.pendingPvPResultPacket);
+							this.pendingPvPResultPacket = null;
+						}
+						this.pendingAchievementPacket = null;
+						this.pendingTaskPacket = null;
+						this.pendingFinishPacket = null;
+					}
+					else {
+						// Outside PvP the PvP result packet is dropped. The finish packet goes
+						// through RequestStatusManager instead of being sent directly.
+						this.pendingPvPResultPacket = null;
+						if (this.pendingAchievementPacket != null) {
+							MonoNetworkManagerV2.GetInstance().SendPack(this.pendingAchievementPacket);
+							this.pendingAchievementPacket = null;
+						}
+						if (this.pendingTaskPacket != null) {
+							MonoNetworkManagerV2.GetInstance().SendPack(this.pendingTaskPacket);
+							this.pendingTaskPacket = null;
+						}
+						if (this.pendingFinishPacket != null) {
+							RequestStatusManager.vks(this.pendingFinishPacket);
+							this.pendingFinishPacket = null;
+						}
+					}
+				}
+				else {
+					this.LeaveLevel();
+				}
+			}
+			else {
+				switch (this.state) {
+				case 0:
+					// When the intro ends, PvP moves to the PvP intro with its own duration. Other
+					// modes go straight to running.
+					this.stateTimer -= Time.deltaTime;
+					if (this.stateTimer <= 0f) {
+						if (this.arpf()) {
+							this.state = 8;
+							this.stateTimer = LevelManagerV2.stateDurations[8];
+						}
+						else {
+							this.state = 1;
+						}
+					}
+					this.uiManager.agov();
+					this.UpdateLeftBound();
+					this.playerManager.ahgo();
+					this.levelCamera.ajn();
+					this.particleManager.pl();
+					this.shurikenParticleManager.zk();
+					this.mixEffectManager.ot();
+					this.sceneManager.vuf();
+					this.audioManager.agve();
+					this.uiAudioManager.__nbd4fc42a21f1f860a1030e6e();
+					break;
+				case 1:
+					// Only running, scripted and PvP intro advance the level design every frame.
+					// Frozen advances it only for time-driven designs.
+					this.levelDesign.__nffe679bb831c95b67dc17819();
+					this.uiManager.agov();
+					this.SpawnPendingPatterns();
+					this.UpdateLeftBound();
+					this.playerManager.ahgo();
+					this.npcManager.ahfa();
+					this.petManager.ahfq();
+					this.dynamicObjectManager.agvv();
+					this.staticObjectManager.ahir();
+					this.levelCamera.ajn();
+					this.particleManager.pl();
+					this.shurikenParticleManager.zk();
+					this.mixEffectManager.ot();
+					this.sceneManager.vuf();
+					this.audioManager.agve();
+					this.uiAudioManager.__nbd4fc42a21f1f860a1030e6e();
+					this.levelScorer.ahdb(Time.deltaTime);
+					this.dataCollector.agyd();
+					break;
+				case 2:
+				case 7:
+					this.uiManager.agov();
+					this.npcManager.ahfa();
+					this.petManager.ahfq();
+					this.staticObjectManager.ahir();
+					this.audioManager.agve();
+					this.uiAudioManager.__nbd4fc42a21f1f860a1030e6e();
+					break;
+				case 3:
+				case 9:
+					this.uiManager.agov();
+					this.playerManager.ahgo();
+					this.npcManager.ahfa();
+					this.petManager.ahfq();
+					this.staticObjectManager.ahir();
+					this.audioManager.agve();
+					this.uiAudioManager.__nbd4fc42a21f1f860a1030e6e();
+					break;
+				case 4:
+					this.uiManager.agov();
+					this.playerManager.ahgo();
+					this.npcManager.ahfa();
+					this.petManager.ahfq();
+					this.staticObjectManager.ahir();
+					this.audioManager.agve();
+					this.uiAudioManager.__nbd4fc42a21f1f860a1030e6e();
+					break;
+				case 5:
+					// The leave sequence runs only once. After it fires, stateTimer is negative,
+					// so this block is never entered again while the effect and UI updates below
+					// keep running.
+					if (this.stateTimer >= 0f) {
+						this.stateTimer -= Time.deltaTime;
+						if (this.stateTimer < 0f) {
+							LevelGeneralLogicV2.aqit();
+							if (this.levelType == 100) {
+								this.UpdateLevelStats();
+							}
+							if (this.levelType == 401) {
+								this.UpdateInsideWorldScore();
+							}
+							this.pendingFinishPacket = this.BuildLevelFinishPacket();
+							this.pendingAchievementPacket = this.BuildAchievementPacket();
+							this.pendingTaskPacket = this.BuildTaskPacket();
+							this.pendingPvPResultPacket = this.BuildPvPResultPacket();
+							FriendGeneralLogicV2.yzo(LevelGeneralLogicV2.znq());
+							if (this.arpf()) {
+								FriendGeneralLogicV2.yzp(LevelGeneralLogicV2.znq());
+							}
+							// levelType 10 may route to the asset update scene instead of the
+							// normal return scene.
+							if (this.levelType == 10 && SceneGeneralLogic.aqrm()) {
+								SceneGeneralLogic.aagx("UpdatingAssets");
+							}
+							else {
+								SceneGeneralLogic.aagx(SceneGeneralLogicDataV2.aozg);
+							}
+							if (LevelGeneralLogicV2.aqji()) {
+								MonoMainMenuTab.SetShowMapDireclty(true);
+							}
+							this.isLeaving = true;
+						}
+					}
+					this.uiManager.agov();
+					this.levelCamera.ajn();
+					this.particleManager.pl();
+					this.shurikenParticleManager.zk();
+					this.mixEffectManager.ot();
+					this.sceneManager.vuf();
+					this.audioManager.agve();
+					this.uiAudioManager.__nbd4fc42a21f1f860a1030e6e();
+					this.staticObjectManager.ahir();
+					break;
+				case 6:
+					this.levelDesign.__nffe679bb831c95b67dc17819();
+					this.uiManager.agov();
+					this.levelCamera.ajn();
+					this.particleManager.pl();
+					this.shurikenParticleManager.zk();
+					this.mixEffectManager.ot();
+					this.sceneManager.vuf();
+					this.audioManager.agve();
+					this.uiAudioManager.__nbd4fc42a21f1f860a1030e6e();
+					break;
+				case 8:
+					this.stateTimer -= Time.deltaTime;
+					if (this.stateTimer <= 0f) {
+						this.state = 1;
+					}
+					this.levelDesign.__nffe679bb831c95b67dc17819();
+					this.uiManager.agov();
+					this.UpdateLeftBound();
+					this.playerManager.ahgo();
+					this.dynamicObjectManager.agvv();
+					this.staticObjectManager.ahir();
+					this.levelCamera.ajn();
+					this.particleManager.pl();
+					this.shurikenParticleManager.zk();
+					this.mixEffectManager.ot();
+					this.sceneManager.vuf();
+					this.audioManager.agve();
+					this.uiAudioManager.__nbd4fc42a21f1f860a1030e6e();
+					break;
+				case 10:
+					this.UpdateReviveWait();
+					this.uiManager.agov();
+					this.playerManager.ahgo();
+					this.npcManager.ahfa();
+					this.petManager.ahfq();
+					this.staticObjectManager.ahir();
+					this.audioManager.agve();
+					this.uiAudioManager.__nbd4fc42a21f1f860a1030e6e();
+					break;
+				case 11:
+					if (this.arpi()) {
+						this.levelDesign.__nffe679bb831c95b67dc17819();
+					}
+					this.uiManager.agov();
+					this.playerManager.ahgo();
+					this.npcManager.ahfa();
+					this.petManager.ahfq();
+					this.staticObjectManager.ahir();
+					this.levelCamera.ajn();
+					this.sceneManager.vuf();
+					this.audioManager.agve();
+					this.uiAudioManager.__nbd4fc42a21f1f860a1030e6e();
+					break;
+				default:
+					// Any state value outside 0-11 is rejected here.
+					throw new MoleExceptions.InvalidStateException();
+				}
+			}
+		}
+
+		#region Result Packets
+
+		private LevelFinishPacket BuildLevelFinishPacket() {
+			// The result byte is 2 when LevelGeneralLogicV2.aqji() holds, otherwise 1. The
+			// detailed record block below is filled only in the same aqji() case.
+			byte resultType = (byte)((!LevelGeneralLogicV2.aqji()) ? 1 : 2);
+			// The packet id is the level id plus a per-difficulty offset from
+			// MapGeneralLogicDataV2.wzp. levelDifficulty must be a valid index into that table.
+			LevelFinishPacket levelFinishPacket = new LevelFinishPacket((short)(this.levelId + MapGeneralLogicDataV2.wzp[this.levelDifficulty]), resultType, this.levelScorer.arpo(), this.packetFlag, (short)this.levelScorer.arqe(), this.packetMode);
+			levelFinishPacket.aehk = LevelGeneralLogicV2.znq();
+			if (LevelGeneralLogicV2.aqji()) {
+				levelFinishPacket.aehh = LevelGeneralLogicV2.znx();
+				levelFinishPacket.aehi = LevelGeneralLogicV2.zny();
+				levelFinishPacket.aehj = (short)LevelGeneralLogicV2.znz();
+				int recordCount = LevelScorer.arpm().Length;
+				int[] recordTypes = LevelScorer.arpm();
+				int[] recordIds = LevelScorer.ahdb();
+				int[] recordValues = LevelScorer.ahdc();
+				int[] recordExtras = LevelScorer.ahdd();
+				int otherCount = 0;
+				List<byte> otherTypes = new List<byte>();
+				List<short> otherIds = new List<short>();
+				List<byte> otherValues = new List<byte>();
+				List<byte> otherExtras = new List<byte>();
+				int killGroupCount = 0;
+				List<short> killIds = new List<short>();
+				List<byte> killCounts = new List<byte>();
+				// Records of type 10 are grouped by id. The first occurrence stores its own value,
+				// and each later occurrence adds exactly 1 regardless of its value. Example: ids
+				// 5, 5, 7 with values 3, 9, 1 give killIds [5, 7] and killCounts [4, 1]. All other
+				// records pass through one-to-one.
+				for (int i = 0; i < recordCount; i++) {
+					if (recordTypes[i] == 10) {
+						int existing = killIds.IndexOf((short)recordIds[i]);
+						if (existing == -1) {
+							killGroupCount++;
+							killIds.Add((short)recordIds[i]);
+							// Values are narrowed to byte and ids to short, so values above 255 or
+							// ids above 32767 wrap when packed.
+							killCounts.Add((byte)recordValues[i]);
+						}
+						else {
+							killCounts[existing] = (byte)(killCounts[existing] + 1);
+						}
+					}
+					else {
+						otherCount++;
+						otherTypes.Add((byte)recordTypes[i]);
+						otherIds.Add((short)recordIds[i]);
+						otherValues.Add((byte)recordValues[i]);
+						otherExtras.Add((byte)recordExtras[i]);
+					}
+				}
+				levelFinishPacket.aehq = (byte)otherCount;
+				levelFinishPacket.aehr = otherTypes.ToArray();
+				levelFinishPacket.aehs = otherIds.ToArray();
+				levelFinishPacket.aeht = otherValues.ToArray();
+				levelFinishPacket.aehu = otherExtras.ToArray();
+				levelFinishPacket.aeie = (byte)killGroupCount;
+				levelFinishPacket.aeif = killIds.ToArray();
+				levelFinishPacket.aeig = killCounts.ToArray();
+				if (this.levelType == 400) {
+					// A level design that is not a BaseLevelDesignExt reports 0. The float from
+					// aqwf() is truncated toward zero when cast to short.
+					levelFinishPacket.aehv = (short)((!(this.levelDesign is BaseLevelDesignExt)) ? 0f : ((this.levelDesign as BaseLevelDesignExt).aqwf()));
+					levelFinishPacket.aehw = (short)this.arpd();
+					levelFinishPacket.aehy = (short)this.levelScorer.arpp();
+					// The NPCData.bxl entry for this level's aroz() index is scaled by 1000.
+					levelFinishPacket.aehz = (int)NPCData.bxl[this.aroz()] * 1000;
+					levelFinishPacket.aeib = this.GetChallengeIds();
+					levelFinishPacket.aeia = (byte)levelFinishPacket.aeib.Length;
+				}
+			}
+			if (this.levelType == 250) {
+				levelFinishPacket.aehh = LevelGeneralLogicV2.znx();
+				levelFinishPacket.aehi = LevelGeneralLogicV2.zny();
+				levelFinishPacket.aehn = (short)LevelGeneralLogicV2.zoa();
+			}
+			else if (this.levelType == 300 || this.levelType == 310) {
+				levelFinishPacket.aeho = LevelGeneralLogicV2.zpd();
+				levelFinishPacket.aehp = LevelGeneralLogicV2.zpc();
+			}
+			else if (this.levelType == 401) {
+				// Same product as UpdateInsideWorldScore, computed here regardless of aqji().
+				// Example: arpp() 120 and aqfn() 1.5 give 180.
+				levelFinishPacket.aehh = (int)(this.levelScorer.arpp() * InsideWorldGeneralLogic.aqfn());
+			}
+			levelFinishPacket.aeij = (short)LevelGeneralLogicV2.zoc();
+			levelFinishPacket.aeic = this.bestValue.value;
+			if (this.playerManager.arrk() != null && this.playerManager.arrk().apog().Length > 0) {
+				levelFinishPacket.aeid = (short)this.playerManager.arrk().apog()[0];
+			}
+			levelFinishPacket.aeih = PetManager.arre();
+			levelFinishPacket.aeii = (short)LevelGeneralLogicV2.zob();
+			levelFinishPacket.aeik = (short)LevelGeneralLogicV2.zod();
+			levelFinishPacket.aeil = (short)LevelGeneralLogicV2.zoe();
+			levelFinishPacket.aein = (short)LevelGeneralLogicV2.zof();
+			levelFinishPacket.aeio = this.dataCollector.armt();
+			levelFinishPacket.aeip = this.dataCollector.armu();
+			return levelFinishPacket;
+		}
+
+		private List<InsideChallengeItem> GetCompletedChallenges() {
+			List<InsideChallengeItem> completed = new List<InsideChallengeItem>();
+			InsideWorldMetaData insideWorldMetaData = MapGeneralLogicV2.zqn((short)this.levelId) as InsideWorldMetaData;
+			if (insideWorldMetaData != null) {
+				List<InsideChallengeItem> challenges = insideWorldMetaData.aqgi();
+				int i = 0;
+				while (i < challenges.Count) {
+					if (InsideWorldGeneralLogic.zdo(challenges[i])) {
+						completed.Add(challenges[i]);
+					}
+					i++;
+				}
+			}
+			return completed;
+		}
+
+		private int[] GetChallengeIds() {
+			List<int> ids = new List<int>();
+			List<InsideChallengeItem> challenges = LevelGeneralLogicV2.aqhy();
+			int i = 0;
+			while (i < challenges.Count) {
+				ids.Add(challenges[i].zbh());
+				i++;
+			}
+			return ids.ToArray();
+		}
+
+		#endregion
+
+		#region Achievement and Task
+
+		private InLevelAchievementPacket BuildAchievementPacket() {
+			Dictionary<int, global::SafeInt> progress = AchievementGeneralLogic.apvo();
+			List<short> ids = new List<short>();
+			List<int> values = new List<int>();
+			// Achievement table indices run from 1 to wkl inclusive. Only ids present in the
+			// progress map are sent.
+			for (int i = 1; i <= AchievementGeneralLogicData.wkl; i++) {
+				if (progress.ContainsKey(AchievementGeneralLogicData.wkm[i])) {
+					ids.Add((short)AchievementGeneralLogicData.wkm[i]);
+					values.Add(progress[AchievementGeneralLogicData.wkm[i]].value);
+				}
+			}
+			return new InLevelAchievementPacket(ids.ToArray(), values.ToArray());
+		}
+
+		private InLevelTaskPacket BuildTaskPacket() {
+			if (LevelGeneralLogicV2.aqjp() && LevelGeneralLogicV2.aqji()) {
+				int[] weapons = PlayerGeneralLogicV2.aqpi();
+				string weaponSeries = string.Empty;
+				bool sameSeries = true;
+				for (int i = 0; i < weapons.Length; i++) {
+					int weaponId = weapons[i];
+					if (weaponId > 0) {
+						// An empty string marks "no series seen yet". Slots with id <= 0 are
+						// skipped, so an all-empty loadout still counts as one series with an
+						// empty name.
+						if (weaponSeries == string.Empty) {
+							weaponSeries = WeaponGeneralLogicV2.aapb[weaponId];
+						}
+						else if (weaponSeries != WeaponGeneralLogicV2.aapb[weaponId]) {
+							sameSeries = false;
+							break;
+						}
+					}
+				}
+				if (sameSeries) {
+					TaskGeneralLogic.aamt(1, 1013, this.levelId, 0, weaponSeries);
+				}
+				int[] pendants = PlayerGeneralLogicV2.aqpo();
+				int pendantCount = 0;
+				for (int j = 0; j < pendants.Length; j++) {
+					int pendantId = pendants[j];
+					if (pendantId > 0) {
+						pendantCount++;
+					}
+				}
+				TaskGeneralLogic.aamt(1, 1014, this.levelId, pendantCount, string.Empty);
+				TaskGeneralLogic.aamt(1, 1015, this.levelId, PlayerGeneralLogicV2.aaby(), string.Empty);
+				TaskGeneralLogic.aamt(1, 1018, this.levelId, PlayerGeneralLogicV2.aacb(), string.Empty);
+				if (!this.arnk().appn()) {
+					if (!this.aroe().appn()) {
+						TaskGeneralLogic.aamt(1, 1016, this.levelId, 0, string.Empty);
+					}
+				}
+				TaskGeneralLogic.aamt(1, 1017, this.levelId, this.levelDesign.__ne52d9c508c502347344d8c07().abbq, string.Empty);
+			}
+			Dictionary<int, global::SafeInt> progress = TaskGeneralLogic.aqtl();
+			List<short> ids = new List<short>();
+			List<int> values = new List<int>();
+			foreach (KeyValuePair<int, global::SafeInt> entry in progress) {
+				// Only task entries accepted by aqtm are reported.
+				if (TaskGeneralLogic.aqtm(entry.Key)) {
+					ids.Add((short)entry.Key);
+					values.Add(entry.Value.value);
+				}
+			}
+			return new InLevelTaskPacket(ids.ToArray(), values.ToArray());
+		}
+
+		private CommitPvPResultWritePacket BuildPvPResultPacket() {
+			// Result byte is 1 when aqjt() holds, otherwise 2.
+			byte result = (byte)((!LevelGeneralLogicV2.aqjt()) ? 2 : 1);
+			return new CommitPvPResultWritePacket(LevelGeneralLogicV2.znq(), result);
+		}
+
+		private void UpdateLevelStats() {
+			LevelGeneralLogicV2.zoc(PlayerGeneralLogicV2.aack());
+			int total = PlayerGeneralLogicV2.aaci();
+			if (LevelGeneralLogicV2.aqji()) {
+				int gained = LevelGeneralLogicV2.znx();
+				LevelGeneralLogicV2.zoe(gained);
+				total += gained;
+			}
+			LevelGeneralLogicV2.zod(total);
+		}
+
+		private void UpdateInsideWorldScore() {
+			if (LevelGeneralLogicV2.aqji()) {
+				int score = (int)(this.levelScorer.arpp() * InsideWorldGeneralLogic.aqfn());
+				LevelGeneralLogicV2.zof(score);
+			}
+		}
+
+		#endregion
+
+		#region Level Runtime
+
+		private void UpdateReviveWait() {
+			if (!MonoNetworkManagerV2.GetInstance().IsLogin()) {
+				MonoNetworkManagerV2.GetInstance().Connect();
+			}
+			if (LevelGeneralLogicV2.aqka()) {
+				this.stateTimer -= Time.deltaTime;
+				// Revive wait ends when the player's amount reaches the price or the timer runs
+				// out. The wait timer only counts down while aqka() holds.
+				if (PlayerGeneralLogicV2.aabe() >= PriceData.xog() || this.stateTimer <= 0f) {
+					LevelGeneralLogicV2.znh(false);
+					this.ahbc();
+				}
+			}
+		}
+
+		private void LeaveLevel() {
+			this.sceneManager.vug();
+			this.playerManager.ahgm();
+			this.particleManager.pn();
+			this.shurikenParticleManager.zl();
+			this.staticObjectManager.ahiq();
+			// The menu scene load is requested before the FPS indicator is destroyed. The
+			// indicator exists only when GlobalVars.aug was set at construction.
+			Application.LoadLevel("LoadingMenuV2");
+			if (GlobalVars.aug && this.fpsIndicator != null) {
+				UnityEngine.Object.Destroy(this.fpsIndicator);
+			}
+		}
+
+		public void ahar() {
+			this.npcManager.ahfd();
+			this.staticObjectManager.ahis();
+		}
+
+		public void ahak(bool won) {
+			// Ignore repeated finish calls. A second call would rebuild rewards, spawn another
+			// result dialog and reset the timer.
+			if (this.state == 5) {
+				return;
+			}
+			bool playerDown = this.arnk().apos();
+			bool isEndless = this.levelType == 500;
+			this.levelDesign.__n58f7b0780592032e4d8602a3();
+			this.state = 5;
+			// A plain loss with the player still standing, outside endless mode, gets a zero
+			// timer. Case 5 then handles it on the very next frame: 0 >= 0, subtracting deltaTime
+			// makes it negative, and the leave sequence starts. Every other outcome waits
+			// stateDurations[5] first.
+			this.stateTimer = ((!won && !playerDown && !isEndless) ? 0f : LevelManagerV2.stateDurations[5]);
+			this.staticObjectManager.ahip(won);
+			this.levelScorer.ahde();
+			this.uiManager.arkt().ageu();
+			if (won) {
+				this.playerManager.arrm().apny().ugl();
+				bool fullClear = MapGeneralLogicV2.aqkz()[this.levelId].zhs(this.levelDifficulty) == 2;
+				LevelGeneralLogicV2.znf(fullClear);
+				UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("InLevelUI_V3/WinDialog") as GameObject);
+				this.uiAudioManager.aicb(10);
+			}
+			else {
+				LevelGeneralLogicV2.aqip();
+				if (playerDown || isEndless) {
+					this.playerManager.arrm().apny().ugk();
+					// These level types show the lose dialog. All others show the quit hint dialog
+					// instead.
+					if (this.levelType == 300 || this.levelType == 310 || this.levelType == 500 || this.levelType == 801 || this.levelType == 802) {
+						UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("InLevelUI_V3/LoseDialog") as GameObject);
+						MonoBasicLevel.levelManager.arnj().agqj();
+					}
+					else if (UnityEngine.GameObject.FindWithTag("GeneralSingleButtonDialog") == null || UnityEngine.GameObject.FindWithTag("GeneralSingleButtonDialog").name != "QuitHintDialog") {
+						GameObject gameObject = UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("MenusV2/General/GeneralSingleButtonDialog")) as GameObject;
+						gameObject.name = "QuitHintDialog";
+						TransformExtension.aoqb(gameObject.transform, -1.11f);
+						gameObject.GetComponent<MonoGeneralSingleButtonDialog>().Init(10268, MiscData.xcb(), null);
+						gameObject.GetComponent<MonoGeneralSingleButtonDialog>().HideButton();
+						MonoBasicLevel.levelManager.arnj().agqi();
+					}
+				}
+				LevelScorer.ahda();
+			}
+			LevelGeneralLogicV2.zng(this.CalculateGoldReward(won));
+			LevelGeneralLogicV2.znh(this.CalculateExpReward(won));
+			LevelGeneralLogicV2.zni(this.CalculateFirstClearReward(won));
+			LevelGeneralLogicV2.znj(this.CalculatePvePoints(won));
+			LevelGeneralLogicV2.znl(this.CalculateScoreReward(won));
+			// For levelTypes 300 and 310, the world boss values are recorded only when the design
+			// really is a LevelDesignWorldBoss.
+			if (this.levelType == 300 || this.levelType == 310) {
+				LevelGeneralLogicV2.znf(false);
+				LevelDesignWorldBoss levelDesignWorldBoss = this.levelDesign as LevelDesignWorldBoss;
+				if (levelDesignWorldBoss != null) {
+					LevelGeneralLogicV2.zom(levelDesignWorldBoss.abtx());
+					LevelGeneralLogicV2.zol(levelDesignWorldBoss.aqzi());
+				}
+			}
+			else if (this.levelType == 400) {
+				LevelGeneralLogicV2.znf(this.GetCompletedChallenges());
+			}
+			else if (this.levelType == 500) {
+				LevelGeneralLogicV2.znk(this.GetEndlessScore(won));
+				LevelGeneralLogicV2.znm(this.GetEndlessValue(won));
+				LevelGeneralLogicV2.znn(this.GetEndlessBonus(won));
+			}
+			else if (this.levelType == 802) {
+				LevelGeneralLogicV2.znf(false);
+				LevelGeneralLogicV2.zno(this.GetDesignResult(won));
+			}
+			else if (this.levelType == 801) {
+				LevelGeneralLogicV2.znf(false);
+				LevelGeneralLogicV2.zno(this.GetScorerResult(won));
+			}
+			else if (this.levelType == 750) {
+				LevelGeneralLogicV2.znm(this.GetEndlessValue(won));
+			}
+			AudioData.bic();
+		}
+
+		private int CalculateGoldReward(bool won) {
+			int result = 0;
+			if (this.levelType == 300 || this.levelType == 310) {
+				LevelDesignWorldBoss levelDesignWorldBoss = this.levelDesign as LevelDesignWorldBoss;
+				if (levelDesignWorldBoss != null) {
+					result = (int)(levelDesignWorldBoss.abtx() * WorldBossGeneralLogicData.xzt);
+				}
+			}
+			else if (this.levelType == 250) {
+				int multiplier = LevelGeneralLogicV2.zou();
+				int communityLevel = CommunityGeneralLogic.yml();
+				int fullAward = MiscData.xch(communityLevel);
+				int progressAward = MiscData.xcf(communityLevel);
+				int bonusAward = MiscData.xcg(communityLevel);
+				// The cast assumes a levelType 250 stage always uses a LevelDesignV3A. Any other
+				// design type yields null here.
+				float totalWaves = (this.levelDesign as LevelDesignV3A).ardk() - 1f;
+				float ratio = (totalWaves <= 0f) ? 0f : Mathf.Min(1f, this.levelScorer.arpy() / totalWaves);
+				float bonus = this.levelScorer.arpu();
+				// ratio is waves reached over (ardk() - 1), capped at 1, and 0 when the design has
+				// one wave or fewer. A win with ratio >= 0.9 pays the full award. Otherwise the
+				// payout is (progress * ratio + bonusAward * bonus) * multiplier. Example: ardk 11
+				// and arpy 9 give ratio 0.9, which earns the full award on a win. With progress
+				// 100, ratio 0.5, bonusAward 20, bonus 1 and multiplier 2, the payout is (50 + 20)
+				// * 2 = 140.
+				result = ((!won || ratio < 0.9) ? ((int)((progressAward * ratio + bonusAward * bonus) * multiplier)) : (fullAward * multiplier));
+			}
+			else if (!this.arpf()) {
+				int baseGold = (int)(this.levelScorer.arpp() * this.playerManager.arrm().twl.value * this.levelDesign.__n7fac881506fcb40e1779538a());
+				// A loss pays half the base gold, truncated, with no design bonus. Example: base
+				// 301 becomes 150. A win adds the design's flat bonus. The value from arkk() is
+				// then added in both cases.
+				result = (!won) ? (int)(baseGold * 0.5f) : (baseGold + this.levelDesign.__n9d1e0e2d9459d06523ad13e2());
+				result += this.uiManager.arkt().arkk();
+			}
+			return result;
+		}
+
+		private int CalculateExpReward(bool won) {
+			int result = 0;
+			if (this.levelType == 300 || this.levelType == 310) {
+				LevelDesignWorldBoss levelDesignWorldBoss = this.levelDesign as LevelDesignWorldBoss;
+				if (levelDesignWorldBoss != null) {
+					result = (int)(levelDesignWorldBoss.abtx() * WorldBossGeneralLogicData.xzu);
+				}
+			}
+			else if (!this.arpf()) {
+				int baseExp = (int)(this.levelScorer.arps() * (1f + this.playerManager.arri().tkf.value));
+				// A loss halves the base exp, truncated. A win scales it by the design multiplier
+				// and adds the design's flat amount.
+				result = (!won) ? (int)(baseExp * 0.5f) : (int)(baseExp * this.levelDesign.__nc7b99f1c681eaad2096f54c0() + this.levelDesign.__nbeead77994cf573341ec17b5());
+			}
+			return result;
+		}
+
+		private int CalculateFirstClearReward(bool won) {
+			int result = 0;
+			// The first-clear reward is paid only on a win outside PvP and outside levelType 250.
+			// It also requires either levelType 10, or aqjl() together with difficulty 0.
+			if (won && this.levelType != 250 && !this.arpf() && (this.levelType == 10 || (LevelGeneralLogicV2.aqjl() && this.levelDifficulty == 0))) {
+				result = MapGeneralLogicDataV2.wyu[this.levelId].zhn(0);
+			}
+			return result;
+		}
+
+		private int CalculatePvePoints(bool won) {
+			int result = 0;
+			if (this.levelType == 250) {
+				int communityLevel = CommunityGeneralLogic.yml();
+				int pvePointLimit = MiscData.xce(communityLevel);
+				int progressAward = MiscData.xcc(communityLevel);
+				int bonusAward = MiscData.xcd(communityLevel);
+				float totalWaves = (this.levelDesign as LevelDesignV3A).ardk() - 1f;
+				float ratio = (totalWaves <= 0f) ? 0f : Mathf.Min(1f, this.levelScorer.arpy() / totalWaves);
+				float bonus = this.levelScorer.arpu();
+				// Same wave ratio and 0.9 threshold as the gold reward for levelType 250, but
+				// without a multiplier. A full result pays pvePointLimit.
+				result = ((!won || ratio < 0.9) ? ((int)(progressAward * ratio + bonusAward * bonus)) : pvePointLimit);
+			}
+			return result;
+		}
+
+		private int CalculateScoreReward(bool won) {
+			int result = 0;
+			if (won) {
+				result = (int)this.levelScorer.arpx();
+			}
+			return result;
+		}
+
+		private int GetEndlessScore(bool won) {
+			int result = 0;
+			if (won && this.levelType == 500) {
+				result = (int)this.levelScorer.arqb();
+			}
+			return result;
+		}
+
+		private int GetEndlessValue(bool won) {
+			int result = 0;
+			if (won && (this.levelType == 500 || this.levelType == 750)) {
+				result = this.levelScorer.arqd();
+			}
+			return result;
+		}
+
+		private int GetEndlessBonus(bool won) {
+			int result = 0;
+			if (won && this.levelType == 500) {
+				result = this.levelScorer.ahdh();
+			}
+			return result;
+		}
+
+		private int GetDesignResult(bool won) {
+			int result = 0;
+			if (this.levelType == 802) {
+				result = this.levelDesign.__n19e3cd7e6f87199d50a61a6f();
+			}
+			return result;
+		}
+
+		private int GetScorerResult(bool won) {
+			int result = 0;
+			if (this.levelType == 801) {
+				result = (int)this.levelScorer.arpz();
+			}
+			return result;
+		}
+
+		public void arox(bool won) {
+			// Same single-finish guard as ahak(bool). Any later win or loss report for the stage
+			// is dropped.
+			if (this.state == 5) {
+				return;
+			}
+			bool playerDown = this.arnk().apos();
+			this.levelDesign.__n58f7b0780592032e4d8602a3();
+			this.state = 5;
+			this.stateTimer = LevelManagerV2.stateDurations[5];
+			this.levelScorer.ahde();
+			this.uiManager.arkt().ageu();
+			MonoBasicLevel.levelManager.arnj().agqj();
+			if (won) {
+				this.playerManager.arrm().apny().ugl();
+				LevelGeneralLogicV2.aqjf();
+				UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("InLevelUI_V3/WinDialog") as GameObject);
+				this.uiAudioManager.aicb(10);
+			}
+			else {
+				LevelGeneralLogicV2.aqjb();
+				if (playerDown) {
+					this.playerManager.arrm().apny().ugk();
+				}
+				UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("InLevelUI_V3/LoseDialog") as GameObject);
+				this.uiAudioManager.aicb(10);
+			}
+			AudioData.bic();
+		}
+
+		public void ahau() {
+			// The suspended state stores the current state for ahav() to restore. A second suspend
+			// or freeze before restoring overwrites the stored state.
+			this.savedState = this.state;
+			this.state = 9;
+		}
+
+		public void ahav() {
+			this.state = this.savedState;
+		}
+
+		public void ahaw() {
+			this.savedState = this.state;
+			this.state = 11;
+		}
+
+		public void ahax() {
+			this.state = this.savedState;
+		}
+
+		public void ahay() {
+			if (this.arpf()) {
+				this.state = 4;
+			}
+			else {
+				this.state = 2;
+			}
+		}
+
+		public void ahaz() {
+			if (this.uiManager.arky() != null) {
+				this.uiManager.arky().__nbd4fc42a21f1f860a1030e6e();
+			}
+		}
+
+		public void ahba() {
+			this.state = 7;
+		}
+
+		public void ahbb() {
+			this.state = 1;
+			// Returning to running restarts level audio only for time-driven designs.
+			if (this.arpi()) {
+				this.audioManager.agvb();
+			}
+		}
+
+		public void ahbc() {
+			this.state = 3;
+		}
+
+		public void ahbd() {
+			this.state = 10;
+			this.stateTimer = LevelManagerV2.stateDurations[10];
+		}
+
+		public void ahbe() {
+			this.state = 6;
+		}
+
+		public void ahbf() {
+			this.state = 4;
+		}
+
+		#endregion
+
+		#region Getter
+
+		public float arnb() {
+			return this.stateTimer / LevelManagerV2.stateDurations[0];
+		}
+
+		public float aroc() {
+			// The fraction is measured against the duration of whatever state is current, so it is
+			// meaningful only for states with a configured duration.
+			return this.stateTimer / LevelManagerV2.stateDurations[this.state];
+		}
+
+		public bool arnc() {
+			return this.state == 0;
+		}
+
+		public bool arod() {
+			return this.state == 8;
+		}
+
+		public bool arog() {
+			return this.state == 1;
+		}
+
+		public bool aroi() {
+			return this.state == 2;
+		}
+
+		public bool arok() {
+			return this.state == 7;
+		}
+
+		public bool arom() {
+			return this.state == 3;
+		}
+
+		public bool aroo() {
+			return this.state == 10;
+		}
+
+		public bool aroq() {
+			return this.state == 4;
+		}
+
+		public bool aros() {
+			return this.state == 5;
+		}
+
+		public bool arou() {
+			return this.state == 6;
+		}
+
+		public bool aroy() {
+			return this.state == 11;
+		}
+
+		public bool arpa() {
+			// These are the states in which pause-aware timers (arpk) stop counting. Intro,
+			// running, finished, scripted and PvP intro keep time flowing.
+			return this.state == 2 || this.state == 7 || this.state == 4 || this.state == 3 || this.state == 9 || this.state == 10 || this.state == 11;
+		}
+
+		public bool arpc() {
+			// Like arpa(), but frozen (state 11) does not count.
+			return this.arpa() && this.state != 11;
+		}
+
+		public int arnd() {
+			return this.levelDesign.agbw();
+		}
+
+		public LevelScorer arne() {
+			return this.levelScorer;
+		}
+
+		public LevelDataCollector arnf() {
+			return this.dataCollector;
+		}
+
+		public BaseLevelDesign arng() {
+			return this.levelDesign;
+		}
+
+		public BasicCamera arnh() {
+			return this.levelCamera;
+		}
+
+		public SimpleController arni() {
+			return this.uiManager.arks();
+		}
+
+		public InLevelUIManagerV3 arnj() {
+			return this.uiManager;
+		}
+
+		public BasicPlayer arnk() {
+			return this.playerManager.arrm();
+		}
+
+		public BasicPlayer aroe() {
+			return this.playerManager.arrn();
+		}
+
+		public PlayerManager arnl() {
+			return this.playerManager;
+		}
+
+		public int arof() {
+			return this.minZ;
+		}
+
+		public int aroh() {
+			return this.maxZ;
+		}
+
+		public int aroj() {
+			return this.minX;
+		}
+
+		public int arol() {
+			return this.maxX;
+		}
+
+		/// <summary>
+		/// The half screen width uses integer division, so an odd auu() loses half a unit. The
+		/// result is truncated to int.
+		/// </summary>
+		public int aron() {
+			return (int)(this.levelCamera.apbz().x - (float)(GlobalVars.auu() / 2));
+		}
+
+		public int arop() {
+			return (int)(this.levelCamera.apbz().x + (float)(GlobalVars.auu() / 2));
+		}
+
+		public NPCManager arnm() {
+			return this.npcManager;
+		}
+
+		public PetManager arnn() {
+			return this.petManager;
+		}
+
+		public SanManager arno() {
+			// Returns null unless the design is an ILHauntedHouse.
+			if (this.levelDesign != null && this.levelDesign is ILHauntedHouse) {
+				return (this.levelDesign as ILHauntedHouse).__nf54b6bd467e5893e66a69e5e();
+			}
+			return null;
+		}
+
+		public List<ICollision> arnp() {
+			List<ICollision> collisions = new List<ICollision>();
+			List<BaseStaticObject> staticObjects = this.staticObjectManager.arsb();
+			List<ICollision> dynamicObjects = this.dynamicObjectManager.arlh();
+			int i = 0;
+			for (i = 0; i < staticObjects.Count; i++) {
+				collisions.Add(staticObjects[i]);
+			}
+			for (i = 0; i < dynamicObjects.Count; i++) {
+				collisions.Add(dynamicObjects[i]);
+			}
+			return collisions;
+		}
+
+		public StaticObjectManager arnq() {
+			return this.staticObjectManager;
+		}
+
+		public DynamicObjectManager arnr() {
+			return this.dynamicObjectManager;
+		}
+
+		public ParticleManager arns() {
+			return this.particleManager;
+		}
+
+		public ShurikenParticleManager arnt() {
+			return this.shurikenParticleManager;
+		}
+
+		public MixEffectManager arnu() {
+			return this.mixEffectManager;
+		}
+
+		public int aror() {
+			return this.levelId;
+		}
+
+		public int arot() {
+			return this.levelType;
+		}
+
+		public int arov() {
+			return this.levelVariant;
+		}
+
+		public int aroz() {
+			return this.levelDesign.__na37473f76d4814e67eb34285();
+		}
+
+		public bool arpe() {
+			return this.levelDesign.__nd41ab920863795a707bd1797();
+		}
+
+		public UIAudioManager arnv() {
+			return this.uiAudioManager;
+		}
+
+		public bool arpf() {
+			return this.isPvP;
+		}
+
+		public bool arpg() {
+			return this.secondaryModeFlag;
+		}
+
+		public bool arph() {
+			return this.networkFlag;
+		}
+
+		public NetworkView arnw() {
+			return this.networkView;
+		}
+
+		public MonoWeaponStaticData arnx() {
+			return this.weaponStaticData;
+		}
+
+		public AudioManager arny() {
+			return this.audioManager;
+		}
+
+		public int arpb() {
+			return this.uiManager.arkt().arkj();
+		}
+
+		public int arpd() {
+			return this.uiManager.arkt().arkk();
+		}
+
+		public SkinnedMeshRenderer arnz() {
+			return this.sceneManager.apqt();
+		}
+
+		public SceneWind aroa() {
+			return this.sceneManager.apqu();
+		}
+
+		#endregion
+
+		public void ahak(float value) {
+			this.levelDesign.__ncbc2e44043c8b5adad4fc1a9(value);
+		}
+
+		public void ahak(int value) {
+			// Keeps the largest value reported during the stage. It is sent as aeic in the finish
+			// packet.
+			this.bestValue.value = Mathf.Max(this.bestValue.value, value);
+		}
+
+		#region Coroutines
+
+		public void ahal(System.Action action, float delay) {
+			if (this.ahaj != null && action != null) {
+				this.ahaj.StartCoroutine(this.DelayedInvokeRoutine(action, delay));
+			}
+		}
+
+		private IEnumerator DelayedInvokeRoutine(System.Action action, float delay) {
+			// The wait goes through arpk, so a delayed action inherits the pause-aware clock. The
+			// action itself runs outside any null check; ahal(Action, float) filters a null action
+			// before starting.
+			yield return this.ahaj.StartCoroutine(this.arpk(delay));
+			action();
+			yield break;
+		}
+
+		public void ahak(System.Action action, float interval, float repeatCount = 1f) {
+			if (this.ahaj != null) {
+				if (action != null) {
+					this.ahaj.StartCoroutine(this.RepeatInvokeRoutine(action, interval, repeatCount));
+				}
+			}
+		}
+
+		private IEnumerator RepeatInvokeRoutine(System.Action action, float interval, float repeatCount) {
+			// repeatCount is a float that is decremented by 1. A value of 1 runs the action once,
+			// 0 or less never runs it, and 2.5 runs it three times (2.5, 1.5, 0.5 are all > 0).
+			while (repeatCount > 0f) {
+				yield return this.ahaj.StartCoroutine(this.arpk(interval));
+				action();
+				repeatCount -= 1f;
+			}
+			yield break;
+		}
+
+		public IEnumerator arpk(float duration) {
+			float elapsed = 0f;
+			while (elapsed < duration) {
+				// Time only accumulates while arpa() is false, so these delays freeze while the
+				// level is paused, in a dialog, stopped, suspended, waiting for revive or frozen.
+				// The duration is compared against accumulated time, not frame count.
+				if (!MonoBasicLevel.levelManager.arpa()) {
+					elapsed += Time.deltaTime;
+				}
+				yield return null;
+			}
+			yield break;
+		}
+
+		#endregion
+		
+		#region Bounds
+
+		public Vector2 ahak(Vector3 position) {
+			if (this.levelCamera.apbw()) {
+				return this.levelCamera.ajm(position);
+			}
+			// When the camera check fails, the full stage width is returned as the allowed x
+			// range.
+			return new Vector2((float)this.minX, (float)this.maxX);
+		}
+
+		public Vector3 arpj(Vector3 position) {
+			// z and x are clamped independently to the stage bounds. minX may have been raised by
+			// UpdateLeftBound.
+			if (position.z > (float)this.aroh()) {
+				position.z = (float)this.aroh();
+			}
+			else if (position.z < (float)this.arof()) {
+				position.z = (float)this.arof();
+			}
+			if (position.x > (float)this.arol()) {
+				position.x = (float)this.arol();
+			}
+			else if (position.x < (float)this.aroj()) {
+				position.x = (float)this.aroj();
+			}
+			// Height is always derived from the clamped depth, so any y passed in is discarded.
+			position.y = position.z * LevelConstants.agxh;
+			return position;
+		}
+
+		public bool ahax(float x, float z) {
+			// The visible band narrows by 0.3 per unit that z + 50 lies away from maxZ. Example:
+			// maxZ 500 and z 250 give |300 - 500| * 0.3 = 60 units of margin on each side. z must
+			// also lie strictly inside (minZ, maxZ).
+			return x - Mathf.Abs(z + 50f - this.aroh()) * 0.3f > this.aron() && x + Mathf.Abs(z + 50f - this.aroh()) * 0.3f < this.arop() && z > this.arof() && z < this.aroh();
+		}
+		#endregion
+
+		public SceneManager arob() {
+			return this.sceneManager;
+		}
+
+		public bool arpi() {
+			return this.levelDesign is LevelDesignTimeDriven;
+		}
+
+		public void ahak(float x, System.Action action) {
+			ToCreatePatternMeta toCreatePatternMeta = new ToCreatePatternMeta(x, action);
+			this.pendingPatterns.Add(toCreatePatternMeta);
+		}
+
+		private void SpawnPendingPatterns() {
+			float playerX = this.playerManager.arrm().__nbd4fc42a21f1f860a1030e6e().x;
+			int index = 0;
+			while (index < this.pendingPatterns.Count) {
+				// A pattern fires once the lead player's x has passed its trigger x. Each one runs
+				// exactly once, because it is removed right after its action is invoked.
+				if (this.pendingPatterns[index].ahek() < playerX) {
+					ToCreatePatternMeta toCreatePatternMeta = this.pendingPatterns[index];
+					toCreatePatternMeta.arqp().Invoke();
+					this.pendingPatterns.RemoveAt(index);
+					// Step back after RemoveAt so the index++ below lands on the element that just
+					// shifted into this slot. Without it, the pattern right after a fired one
+					// would be skipped until the next frame.
+					index--;
+				}
+				index++;
+			}
+		}
+
+		private void UpdateLeftBound() {
+			// The left bound only ever moves right. It trails the camera x by 960, so the player
+			// cannot walk back past ground already scrolled. Example: camera x 2000 moves minX up
+			// to 1040, and a later camera x of 1500 leaves it at 1040.
+			if (this.lockLeftBound && this.minX + 960 < this.levelCamera.apbz().x) {
+				this.minX = (int)(this.levelCamera.apbz().x - 960f);
+			}
+		}
+	}
+}

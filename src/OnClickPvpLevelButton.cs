@@ -1,0 +1,6 @@
+namespace QuavaVan {
+    /// <summary>
+    /// buttonType is a plain int with no enum attached.
+    /// </summary>
+    public delegate void OnClickPVPLevelButton(int buttonType);
+}

@@ -1,0 +1,6 @@
+namespace QuavaVan {
+    /// <summary>
+    /// Receives a single bool result.
+    /// </summary>
+    public delegate void OnContinueFunc(bool result);
+}

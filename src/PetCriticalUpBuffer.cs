@@ -1,0 +1,100 @@
+using UnityEngine;
+
+namespace QuavaVan
+{
+    /// <summary>
+    /// Timed critical boost that is applied while the virtual condition holds and withdrawn when it
+    /// fails.
+    /// </summary>
+    public class PetCriticalUpBuffer : BasePlayerBuff
+    {
+        private SafeFloat mCritcalAdd;
+
+        private bool mHasEffect;
+
+        protected AudioSource mAudioSource;
+
+        public PetCriticalUpBuffer(BasicPlayer player, float criticalAdd, float time) : base(time, player, 70)
+        {
+            mCritcalAdd = new SafeFloat(criticalAdd);
+            mHasEffect = false;
+        }
+
+        public override void __nef6cbd2161eaea7943ce8693()
+        {
+            // The sound plays only when apwa returns false.
+            if (!AudioGeneralLogicV2.apwa())
+            {
+                mAudioSource = (Object.Instantiate(
+                    AssetBundleManager.abl().apbh("Audio/Sound/WeaponEffect/Debuff")) as GameObject).GetComponent<AudioSource>();
+                mAudioSource.loop = false;
+                mAudioSource.Play();
+            }
+        }
+
+        /// <summary>
+        /// Subclasses override this gate; the base version always holds, so the boost is applied on
+        /// the first update.
+        /// </summary>
+        protected virtual bool __n83891d7fe85c33e52c8b4e58()
+        {
+            return true;
+        }
+
+        protected virtual void __n77adfc95029e73b173f60e55()
+        {
+            jyz.tsv.value += mCritcalAdd.value;
+            jyz.uar(0);
+            mHasEffect = true;
+        }
+
+        protected virtual void __nf299791cddd3d6664f667084()
+        {
+            // Floors at zero so the removal can never push tsv negative, even if tsv changed
+            // meanwhile.
+            jyz.tsv.value = Mathf.Max(0f, jyz.tsv.value - mCritcalAdd.value);
+            jyz.uce();
+            mHasEffect = false;
+        }
+
+        protected override void __n4a64a107f0cb32536e5bce6c()
+        {
+            if (jyz.apos())
+            {
+                __n68aa2e2ee5dff96e3355e6c7();
+                return;
+            }
+
+            // mHasEffect keeps the add and the remove paired, so the bonus is never stacked twice.
+            if (!mHasEffect)
+            {
+                if (__n83891d7fe85c33e52c8b4e58())
+                {
+                    __n77adfc95029e73b173f60e55();
+                }
+            }
+
+            if (mHasEffect)
+            {
+                if (!__n83891d7fe85c33e52c8b4e58())
+                {
+                    __nf299791cddd3d6664f667084();
+                }
+            }
+        }
+
+        public override void __n084fed08b978af4d7d196a74()
+        {
+            // Withdraws the bonus only if it is still applied.
+            if (mHasEffect)
+            {
+                __nf299791cddd3d6664f667084();
+            }
+
+            if (mAudioSource)
+            {
+                Object.Destroy(mAudioSource.gameObject);
+            }
+        }
+    }
+}

@@ -1,0 +1,648 @@
+using System;
+using UnityEngine;
+
+namespace QuavaVan
+{
+    /// <summary>
+    /// Player state for a rocket-launcher weapon: reads per-weapon tables by wType in the
+    /// constructor, fires through a GunFirer and drives the legacy Animation component.
+    /// </summary>
+    public class PlayerWithRPG : BasePlayerState
+    {
+        /// <summary>
+        /// Number of failed shots allowed while ammoCost is zero or less before NotifyOutOfEnergy
+        /// is raised; the counter then resets to this value.
+        /// </summary>
+        protected const int EmptyShotLimit = 3;
+
+        protected bool hasFired;
+
+        protected Counter ammoCounter;
+
+        protected global::SafeFloat fireCooldown;
+
+        protected float recoilTimer;
+
+        protected string standAnimation;
+
+        protected string runAnimation;
+
+        protected string fireAnimation;
+
+        protected string afterFireAnimation;
+
+        protected string extraFireAnimation;
+
+        protected string spareAnimation;
+
+        protected string waterStandAnimation;
+
+        protected string waterRunAnimation;
+
+        protected string hitAnimation;
+
+        protected string runHitAnimation;
+
+        protected string dieAnimation;
+
+        protected float cameraQuakeDuration;
+
+        protected float cameraQuakeDistance;
+
+        protected global::SafeFloat chargingSpeed;
+
+        protected global::SafeFloat recoilDuration;
+
+        protected global::SafeFloat blastRadius;
+
+        protected global::SafeFloat knockbackForce;
+
+        protected global::SafeInt spreadAngle;
+
+        protected int firingOffsetX;
+
+        protected int firingOffsetY;
+
+        protected global::SafeFloat projectileSpeed;
+
+        protected global::SafeFloat burnDuration;
+
+        protected global::SafeFloat chargePower;
+
+        protected global::SafeFloat chargeDamage;
+
+        protected global::SafeFloat splashDamage;
+
+        protected int emptyShotCounter;
+
+        /// <summary>
+        /// Cooldown value captured after all constructor bonuses, used as the reference when
+        /// UpdateNewChargingSpeed computes chargingSpeedScale.
+        /// </summary>
+        private float baseChargingSpeed;
+
+        /// <summary>
+        /// Ratio of the current to the base cooldown; scales recoilTimer so a faster fire rate also
+        /// shortens the recoil stand-still.
+        /// </summary>
+        private float chargingSpeedScale;
+
+        /// <summary>
+        /// World distance used both as the spawn offset of the rocket in front of the model and as
+        /// the lock-on range limit.
+        /// </summary>
+        protected float beamRange = 110f;
+
+        public PlayerWithRPG(Animation animation, Transform charModelTransform, BasicPlayer player1, GameObject weaponGameObject, int level, int elementType, int gunType, int wType, int[] specialBonus, int[] alwaysBonus)
+            : base(animation, charModelTransform, player1, level, elementType, gunType, wType, specialBonus, alwaysBonus)
+        {
+
+            standAnimation = WeaponGeneralLogicV2.RPGStandAnims[wType];
+            runAnimation = WeaponGeneralLogicV2.RPGRunAnims[wType];
+            fireAnimation = WeaponGeneralLogicV2.RPGFireAnims[wType];
+            afterFireAnimation = WeaponGeneralLogicV2.RPGAfterFireAnims[wType];
+            extraFireAnimation = WeaponGeneralLogicV2.RPGExtraFireAnims[wType];
+            waterStandAnimation = WeaponGeneralLogicV2.RPGWaterStandAnims[wType];
+            waterRunAnimation = WeaponGeneralLogicV2.RPGWaterRunAnims[wType];
+            hitAnimation = WeaponGeneralLogicV2.RPGHitAnims[wType];
+            runHitAnimation = WeaponGeneralLogicV2.RPGRunHitAnims[wType];
+            dieAnimation = "All_Die";
+
+            // Stored as seconds between shots, the reciprocal of the table value; a table value of
+            // 2 gives 0.5.
+            chargingSpeed = new global::SafeFloat(1f / WeaponGeneralLogicV2.GetRPGFireInterval(wType, elementType));
+            
+            recoilDuration = new global::SafeFloat(WeaponGeneralLogicV2.RPGRecoilDurations[wType]);
+            blastRadius = new global::SafeFloat(WeaponGeneralLogicV2.RPGBlastRadii[wType]);
+            knockbackForce = new global::SafeFloat(WeaponGeneralLogicV2.RPGKnockbackForces[wType]);
+            // Spread is truncated to a whole number of degrees after the reduction; a table spread
+            // of 10 with a 0.25 reduction gives 7.
+            spreadAngle = new global::SafeInt((int)(WeaponGeneralLogicV2.RPGSpreadAngles[wType] * (1f - player1.rpgSpreadReduction.value)));
+            projectileSpeed = new global::SafeFloat(WeaponGeneralLogicV2.RPGProjectileSpeeds[wType]);
+            burnDuration = new global::SafeFloat(WeaponGeneralLogicV2.RPGBurnDurations[wType]);
+            splashDamage = new global::SafeFloat(WeaponGeneralLogicV2.RPGSplashDamages[wType]);
+
+            firingOffsetX = (int) WeaponGeneralLogicDataV2.GetRPGFiringPos(wType).x;
+            firingOffsetY = (int) WeaponGeneralLogicDataV2.GetRPGFiringPos(wType).y;
+
+            cameraQuakeDuration = WeaponGeneralLogicDataV2.GetRPGHitMonsterRecoilDuration(wType);
+            // The hit quake distance is scaled by 1.5; a table value of 2 gives 3.
+            cameraQuakeDistance = 1.5f * WeaponGeneralLogicDataV2.GetRPGHitMonsterRecoilDistance(wType);
+
+            // The emblem bonus is added before the charge-speed multiplier, so the bonus is scaled
+            // too: (4 + 1) * (1 + 0.2) = 6.
+            chargePower = new global::SafeFloat((WeaponGeneralLogicV2.RPGChargePowers[wType] + emblemChargeBonus.value) * (1f + player.chargeSpeedBonus.value));
+            // Depends on chargePower already holding its bonus-adjusted value, so it must stay
+            // after the line above.
+            chargeDamage = new global::SafeFloat(WeaponGeneralLogicV2.RPGChargeDamageRatios[wType] * chargePower.value);
+            hasFired = false;
+            gunFirer = new GunFirer(2, weaponGameObject, 1, null);
+
+            // Capacity is at least 1 even if bonuses drive the product to zero or below; maxBullet
+            // 10 with bonuses 0.3 and 0.2 gives 15.
+            ammoCounter = new Counter((int) Mathf.Max(maxBullet.value * (1f + player.fullAmmoBonus.value + player.allAmmoBonus.value), 1f));
+            // Fire-rate bonus shortens the cooldown, with a floor of 0.05 seconds; a bonus of 1 or
+            // more would otherwise give zero or a negative interval.
+            chargingSpeed.value = Mathf.Max(0.05f, (1f - player.fireRateBonus.value) * chargingSpeed.value);       
+
+            fireCooldown = new global::SafeFloat(0f);
+            recoilTimer = 0f;
+            // Must be read after the fire-rate bonus above so later scale changes are relative to
+            // the bonus-adjusted cooldown.
+            baseChargingSpeed = chargingSpeed.value;
+            chargingSpeedScale = 1f;
+            // InitAnimation is called last because it indexes the animation names assigned above.
+            emptyShotCounter = EmptyShotLimit;
+            
+            InitAnimation();
+        }
+
+        /// <summary>
+        /// Layers rank the overlays: fire clips on 2 over water and run-hit on 1, hit on 4, and die
+        /// on 10 above everything; die clamps on its last frame.
+        /// </summary>
+        public override void InitAnimation()
+        {
+            charAnimation[fireAnimation].layer = 2;
+            charAnimation[fireAnimation].blendMode = AnimationBlendMode.Additive;
+            charAnimation[afterFireAnimation].layer = 2;
+            charAnimation[afterFireAnimation].blendMode = AnimationBlendMode.Additive;
+            charAnimation[extraFireAnimation].layer = 2;
+            charAnimation[extraFireAnimation].blendMode = AnimationBlendMode.Additive;
+            charAnimation[waterStandAnimation].layer = 1;
+            charAnimation[waterStandAnimation].blendMode = AnimationBlendMode.Additive;
+            charAnimation[waterStandAnimation].speed = 1.5f;
+            charAnimation[waterRunAnimation].layer = 1;
+            charAnimation[waterRunAnimation].blendMode = AnimationBlendMode.Additive;
+            charAnimation[waterRunAnimation].speed = 2f;
+            charAnimation[hitAnimation].layer = 4;
+            charAnimation[hitAnimation].blendMode = AnimationBlendMode.Blend;
+            charAnimation[runHitAnimation].layer = 1;
+            charAnimation[runHitAnimation].blendMode = AnimationBlendMode.Additive;
+            charAnimation[dieAnimation].wrapMode = WrapMode.ClampForever;
+            charAnimation[dieAnimation].layer = 10;
+            charAnimation[dieAnimation].blendMode = AnimationBlendMode.Blend;
+            // Randomises the first idle voice line within 0 to 7 seconds.
+            idleSoundTimer = UnityEngine.Random.value * 7f;
+        }
+
+
+        public override void Update()
+        {
+            // During recoil the base movement update is skipped and the character is forced to
+            // stand, except when dashing or dead (moveState 3).
+            if (recoilTimer > 0 && !player.isDashing())
+            {
+                if (moveState != 3)
+                {
+                    moveState = 1;
+                }
+            }
+            else
+            {
+                base.Update();
+            }
+
+            // In lock state nothing below runs: recoil does not count down, no attack happens and
+            // animations are not updated.
+            if (MonoBasicLevel.levelManager.IsLockState())
+            {
+                return;
+            }
+
+            if (recoilTimer > 0)
+            {
+                recoilTimer -= Time.deltaTime;
+            }
+
+            if (!MonoBasicLevel.levelManager.IsNotMoving())
+            {
+                if (!player.isDaoDashing())
+                {
+                    DoAttack();
+                }
+            }
+
+            // Reapplied after DoAttack because a shot fired this frame sets a new recoilTimer.
+            if (recoilTimer > 0 && moveState != 3)
+            {
+                moveState = 1;
+            }
+
+            UpdateAnimation();
+            gunFirer.Tick();
+        }
+
+        public override int GetAmmoCap()
+        {
+            return ammoCounter.GetAmmoCap();
+        }
+
+        public override int GetRemainingBulletNumberNoReload()
+        {
+            return ammoCounter.GetCount();
+        }
+
+        public override void SetAmmoCap(int ammoCap)
+        {
+            ammoCounter.SetAmmoCap(ammoCap);
+        }
+
+        public override void SetRemainingBullet(float remainingBullet)
+        {
+            ammoCounter.SetCount(remainingBullet);
+        }
+
+        public override void LoadAmmo()
+        {
+            ammoCounter.SetCount(ammoCounter.GetAmmoCap());
+        }
+
+        private void UpdateAnimation()
+        {
+            if (isAnimationLocked)
+            {
+                return;
+            }
+            // Death plays once and restarts only if the die clip has stopped; other animation
+            // logic is skipped while dead.
+            if (moveState == 3)
+            {
+                if (!charAnimation.IsPlaying(dieAnimation))
+                {
+                    charAnimation.Stop();
+                    bool flag = charAnimation.Play(dieAnimation);
+                    player.getSoundCenter().PlayUnitSound(6);
+                }
+                return;
+            }
+            if (moveState == 1)
+            {
+                charAnimation.CrossFade(standAnimation);
+            }
+            else
+            {
+                if (moveState == 2)
+                {
+                    if (charAnimation.IsPlaying(hitAnimation))
+                    {
+                        charAnimation.Stop(hitAnimation);
+                    }
+                    charAnimation.CrossFade(runAnimation, 0f);
+                }
+            }
+            if (idleSoundTimer >= 0)
+            {
+                idleSoundTimer -= UnityEngine.Time.deltaTime;
+            }
+            else
+            {
+                idleSoundTimer = UnityEngine.Random.value * 7f;
+                if (UnityEngine.Random.value < 0.5f)
+                {
+                    player.getSoundCenter().PlayUnitSound(3);
+                }
+                else
+                {
+                    player.getSoundCenter().PlayUnitSound(2);
+                }
+            }
+
+            if (player.isSpeedBuffed())
+            {
+                charAnimation[runAnimation].speed = 2.5f;
+                player.getSoundCenter().PlayUnitSound(5);
+            }
+            else
+            {
+                charAnimation[runAnimation].speed = 1.3f;
+                if (charAnimation.IsPlaying(waterStandAnimation) && charAnimation[waterStandAnimation].normalizedTime >= 1)
+                {
+                    charAnimation.Stop(waterStandAnimation);
+                }
+            }
+            // hasFired is set only on the frame a main shot fires; restarting the clip when it is
+            // already playing lets rapid shots retrigger it.
+            if (hasFired && moveState == 1)
+            {
+                if (charAnimation.IsPlaying(fireAnimation))
+                {
+                    charAnimation[fireAnimation].time = 0f;
+                }
+                else
+                {
+                    bool flag = charAnimation.Play(fireAnimation);
+                }
+            }
+            if (charAnimation.IsPlaying(fireAnimation))
+            {
+                // Near the end of the fire clip it is swapped for the after-fire clip, started
+                // slightly in.
+                if (charAnimation[fireAnimation].normalizedTime > 0.95)
+                {
+                    charAnimation.Stop(fireAnimation);
+                    bool flag = charAnimation.Play(afterFireAnimation);
+                    charAnimation[afterFireAnimation].time = 0.02f;
+                }
+            }
+            if (player.IsInWater())
+            {
+                if (moveState == 1)
+                {
+                    if (!charAnimation.IsPlaying(waterStandAnimation))
+                    {
+                        charAnimation.Play(waterStandAnimation);
+                    }
+                }
+                else
+                {
+                    if (moveState == 2 && !charAnimation.IsPlaying(waterRunAnimation))
+                    {
+                        charAnimation.Play(waterRunAnimation);
+                    }
+                }
+                player.getSoundCenter().PlayUnitSound(5);
+            }
+            if (isHit)
+            {
+                isHit = false;
+                if (moveState == 1)
+                {
+                    if (!charAnimation.IsPlaying(hitAnimation))
+                    {
+                        bool flag = charAnimation.Play(hitAnimation);
+                        // Returns early only when a standing hit animation starts; the running
+                        // case falls through to the end.
+                        return;
+                    }
+                }
+                else
+                {
+                    if (moveState == 2 && !charAnimation.IsPlaying(runHitAnimation))
+                    {
+                        bool flag = charAnimation.Play(runHitAnimation);
+                    }
+                }
+            }
+        }
+
+        private void DoAttack()
+        {
+            if (moveState == 3 || !player.CanAttack())
+            {
+                return;
+            }
+            // The extra-shot timer only advances while shots are queued; an extra shot fires once
+            // it reaches 0.1 seconds.
+            if (pendingExtraShots > 0)
+            {
+                extraShotTimer += UnityEngine.Time.deltaTime;
+            }
+            fireCooldown.value -= UnityEngine.Time.deltaTime;
+            // Cleared every attack tick so UpdateAnimation sees it only on the frame a shot is
+            // fired.
+            hasFired = false;
+            IController controller = player.getController();
+            bool flag = pendingExtraShots > 0 && extraShotTimer >= 0.1f;
+            bool isNotConsumeAmmo;
+            // isNotConsumeAmmo is true when the shot may proceed; for energy weapons it compares
+            // the shot cost ratio against the shield ratio, and it is false when ammoCost is zero
+            // or less.
+            if (!isAmmoBased)
+            {
+                if (ammoCounter.CanDecrease())
+                {
+                    if (player.ammoCost.value > 0f)
+                    {
+                        // Example: cost 1, attack 200, cap 10, ammoCost 2 gives 2 * 200 / 100 / 10
+                        // / 2 = 0.2, allowed if the shield ratio exceeds 0.2.
+                        isNotConsumeAmmo = ((1 + player.normalAmmoCost.value) * player.GetAttackValue() / 100d / ammoCounter.GetAmmoCap() / player.ammoCost.value < player.GetDaoShieldRatio());
+                    }
+                    else
+                    {
+                        isNotConsumeAmmo = false;
+                    }
+                }
+                else
+                {
+                    isNotConsumeAmmo = true;
+                }
+            }
+            else
+            {
+                isNotConsumeAmmo = true;
+            }
+            bool flag2 = isNotConsumeAmmo;
+            // An extra shot fires regardless of input, cooldown or hit state; a normal shot needs
+            // key state 2, an elapsed cooldown and no hit.
+            if (flag || (controller.GetKeyCodeData(weaponSlot + 1) == 2 && fireCooldown.value <= 0 && !isHit))
+            {
+                float magnificationRatio;
+                if (!flag2 && !flag)
+                {
+                    SetFireState(2);
+                    player.getUIPlayerEnergyShield().ShowEmpty();
+                    // Empty-shot counting applies only when ammoCost is zero or less; the early
+                    // return skips the rest of this shot.
+                    if (player.ammoCost.value <= 0f)
+                    {
+                        emptyShotCounter--;
+                        if (emptyShotCounter <= 0)
+                        {
+                            player.NotifyOutOfEnergy();
+                            emptyShotCounter = EmptyShotLimit;
+                            return;
+                        }
+                    }
+                }
+                else
+                {
+                    if (!flag)
+                    {
+                        magnificationRatio = attackDamage.value * player.damageBonus.value * player.GetDamageRatio(weaponSlot + 1);
+                        // Cooldown covers both the firing interval and the after-fire clip length,
+                        // so the follow-through finishes before the next shot.
+                        fireCooldown.value = chargingSpeed.value + charAnimation[afterFireAnimation].length;
+                        recoilTimer = recoilDuration.value * chargingSpeedScale;
+                        int nextRemainingBullet = CalculateTotalConsumingBullet(ammoCounter.GetCount(), ammoCounter.GetAmmoCap());
+                        if (ammoCounter.CanDecrease() && !isAmmoBased)
+                        {
+                            player.ChangeRemainingBulletRatio(nextRemainingBullet * player.GetAttackValue() / 100f / ammoCounter.GetAmmoCap() / player.ammoCost.value);
+                            player.setNewBullSkillTime(3, 5);
+                        }
+                        else
+                        {
+                            ammoCounter.SetCount(nextRemainingBullet);
+                            UpdateRemainingBullet();
+                        }
+                        hasFired = true;
+                        if (multiShotDamageRatio.value > 0f)
+                        {
+                            // A multi-shot ratio above zero queues two extra shots, each fired 0.1
+                            // seconds apart with a zero magnification ratio.
+                            pendingExtraShots = 2;
+                        }
+                        else
+                        {
+                            pendingExtraShots = 0;
+                        }
+                    }
+                    else
+                    {
+                        magnificationRatio = 0f;
+                        pendingExtraShots--;
+                    }
+                    extraShotTimer = 0f;
+                    DoAnimation();
+                    // Spread in degrees converted to radians; GROUND_CONST projects the angle into
+                    // the beam target angle.
+                    float rotationYAngle = UnityEngine.Random.Range(-spreadAngle.value, spreadAngle.value) * 0.017453292f;
+                    float beamTargetAngle = rotationYAngle * LevelConstants.GROUND_CONST;
+                    if (player.IsFacingRight())
+                    {
+                        if (rotationYAngle > 0f)
+                        {
+                            // Mirrors the angle for a right-facing player while keeping it within
+                            // -pi to pi.
+                            rotationYAngle = 3.1415927f - rotationYAngle;
+                            beamTargetAngle = 3.1415927f - beamTargetAngle;
+                        }
+                        else
+                        {
+                            rotationYAngle = -3.1415927f - rotationYAngle;
+                            beamTargetAngle = -3.1415927f - beamTargetAngle;
+                        }
+                    }
+                    ICollision nearestCollision = CollisionManager.GetNearestEnemyCollision(this, rotationYAngle, EntityData.GetEntityGroup(player.getPlayerEntityType()));
+                    float beamOffsetX = GlobalVars.GetBeamLength() * 2f;
+                    if (player.IsFacingRight())
+                    {
+                        beamOffsetX = -beamOffsetX;
+                    }
+                    Vector3 beamOffset = modelTransform.position;
+                    beamOffset.x += UnityEngine.Mathf.Abs(beamOffsetX) * UnityEngine.Mathf.Cos(rotationYAngle);
+                    beamOffset.z += UnityEngine.Mathf.Abs(beamOffsetX) * UnityEngine.Mathf.Sin(rotationYAngle);
+                    beamOffset.y = beamOffset.z * LevelConstants.GROUND_CONST;
+                    beamOffset -= modelTransform.position;
+                    Vector3 coord = player.getPlayerPosition();
+                    coord.x += beamOffsetX;
+                    // Lock-on only replaces the default aim point when the enemy is at or beyond
+                    // it in the facing direction.
+                    if (nearestCollision != null && ((player.IsFacingRight() && nearestCollision.getPlayerPosition().x >= coord.x) || (!player.IsFacingRight() && nearestCollision.getPlayerPosition().x <= coord.x)))
+                    {
+                        coord = nearestCollision.getPlayerPosition();
+                    }
+                    Vector3 playerBulletPosition = modelTransform.position;
+                    // The target is dropped if farther than beamRange on the x–z plane or more
+                    // than half beamRange ahead on x.
+                    if (Vector2.Distance(new Vector2(playerBulletPosition.x, modelTransform.position.z), new Vector2(coord.x, coord.z)) > beamRange)
+                    {
+                        nearestCollision = null;
+                    }
+                    if (player.IsFacingRight())
+                    {
+                        if (coord.x > modelTransform.position.x + beamRange * 0.5)
+                        {
+                            nearestCollision = null;
+                        }
+                    }
+                    else
+                    {
+                        if (coord.x < modelTransform.position.x - beamRange * 0.5)
+                        {
+                            nearestCollision = null;
+                        }
+                    }
+                    bool flag3 = false;
+                    if (nearestCollision != null)
+                    {
+                        flag3 = true;
+                    }
+                    doRPGBeam(flag3, magnificationRatio);
+                    MonoBasicLevel.levelManager.getCameraUpdate().setCameraShake(modelTransform.position, player.IsFacingRight());
+                    DoRPGDamage(beamOffset, player.IsFacingRight());
+                    SetFireState(0);
+                }
+            }
+        }
+
+        private void DoRPGDamage(Vector3 beamOffset, bool isFacingRight)
+        {
+            float num = modelTransform.position.x;
+            float num2 = modelTransform.position.y;
+            float z = modelTransform.position.z;
+            if (player.IsFacingRight())
+            {
+                // The firing offset is mirrored by facing, matching the sign used for the beam
+                // offset.
+                num -= (float)firingOffsetX;
+            }
+            else
+            {
+                num += (float)firingOffsetX;
+            }
+            num2 += (float)firingOffsetY;
+            gunFirer.fire(num, num2, z, 1f, 0f, beamOffset, isFacingRight);
+            MonoBasicLevel.levelManager.getCameraQuake().StartQuake(cameraQuakeDuration, cameraQuakeDistance);
+        }
+
+        public override void Revive(Vector3 position, bool isFacingRight)
+        {
+            base.Revive(position, isFacingRight);
+            pendingExtraShots = 0;
+            extraShotTimer = 0f;
+            recoilTimer = 0f;
+            InitAnimation();
+            // Called after InitAnimation so the revived state starts with reset extra-shot, recoil
+            // and animation state.
+            gunFirer.fire();
+        }
+
+        public override void UpdateAnimationOnly()
+        {
+            base.UpdateAnimationOnly();
+            UpdateAnimation();
+        }
+
+        public override void UpdateWhilePaused()
+        {
+            // Keeps the cooldown running while paused so a pause does not delay the next shot.
+            if (fireCooldown.value > 0f)
+            {
+                fireCooldown.value -= UnityEngine.Time.deltaTime;
+            }
+            base.UpdateWhilePaused();
+            gunFirer.Tick();
+        }
+
+        public void doRPGBeam(bool hasTarget, float magnificationRatio)
+        {
+            float num = attackDamage.value * player.GetDamageRatio(weaponSlot + 1);
+            // With no multi-shot ratio the damage uses a factor of 1 rather than 0.
+            float num2 = num * (multiShotDamageRatio.value > 0f ? multiShotDamageRatio.value : 1f);
+            float num3 = splashDamage.value * (multiShotDamageRatio.value > 0f ? multiShotDamageRatio.value : 1f);
+            // Direction sign: +1 facing left, -1 facing right, applied to spawn offset and
+            // projectile speed.
+            float num4 = !player.IsFacingRight() ? 1f : -1f;
+            BaseRPGArrow newRPGArrow = MonoBasicLevel.levelManager.getPoolManager().GetRPGBullet(modelTransform.position + new Vector3(beamRange * num4, 0f, 0f), projectileSpeed.value * num4, num2, blastRadius.value, burnDuration.value + player.burnDurationBonus.value, chargePower.value, chargeDamage.value, num3, hasTarget, player, player.getElementType(), elementPower.value, this, true, magnificationRatio);
+        }
+
+        public override void UpdateNewChargingSpeed(float newChargingSpeedValue)
+        {
+            chargingSpeed.value = newChargingSpeedValue;
+            // Example: base 0.5 and new value 0.25 give a scale of 0.5, halving later recoil
+            // durations.
+            chargingSpeedScale = newChargingSpeedValue / baseChargingSpeed;
+        }
+
+        public override float GetChargingSpeed()
+        {
+            return chargingSpeed.value;
+        }
+
+        public override void resetShieldstone()
+        {
+            hasFired = false;
+        }
+    }
+}

@@ -1,0 +1,437 @@
+using UnityEngine;
+using System;
+using System.Linq;
+
+namespace QuavaVan
+{
+	/// <summary>
+	/// Spray weapon state: reads its animations and tuning from the weapon tables by table number,
+	/// plays stance animations and fires once per cooldown while the attack input reads 2.
+	/// </summary>
+	public class PlayerWithSpray : BasePlayerState
+	{
+		/// <summary>
+		/// Used as the stance value that plays the death animation; stances 1 and 2 are the two
+		/// live stances.
+		/// </summary>
+		protected const int SPRAY_ANIMATION_COUNT = 3;
+		protected bool alertSprayStance;
+		protected Counter coolDownCounter;
+		protected SafeFloat coolDownTime;
+		protected string animationWalkToSpray;
+		protected string animationWalkSprayLoop;
+		protected string animationWalkSprayStart;
+		protected string animationWalkSprayAttack;
+		protected string animationWalkSprayAttackIn;
+		protected string animationWalkSprayAttackOut;
+		protected string animationWalkSprayEnd;
+		protected string animationBackSprayAttack;
+		protected string animationBackSprayAttackOut;
+		protected string animationBoostAttackOut;
+		protected string animationDie;
+		protected SafeFloat attackSpeed;
+		protected SafeFloat baseCoolDownTime;
+		protected SafeFloat loadTime;
+		protected SafeInt energyIncreased;
+		protected SafeFloat baseForce;
+		protected float knockBackByThrowTimes;
+		protected float knockBackByDamageTimes;
+		protected Vector3 shootOffset;
+		protected Vector2 forceMaxRatio;
+		protected Vector2 traceForceMaxRatio;
+		protected Vector2 traceAngleMaxRatio;
+		protected Vector2 restraintAfterPayForceMaxRatio;
+		protected int traceFrameNumber;
+		protected int throwSparkFrameNumber;
+		protected int interruptTime;
+		protected int interruptFrame;
+		protected int sprayAttackTimer;
+		protected string animationKey;
+
+		/// <summary>
+		/// All per-weapon tables are indexed by weaponTableNo, so every table must have an entry
+		/// for it or construction throws.
+		/// </summary>
+		public PlayerWithSpray (Animation anim, Transform modelTransform, BasicPlayer player, GameObject shootBornEffect, int star, int levelNo, int weaponNo, int weaponTableNo, int[] weaponEffectMask, int[] traceEffectWeaponTableNumbers) : base(anim, modelTransform, player, star, levelNo, weaponNo, weaponTableNo, weaponEffectMask, traceEffectWeaponTableNumbers)
+		{
+			animationWalkToSpray = WeaponGeneralLogicV2.SpecificWeaponMotion [weaponTableNo];
+			animationWalkSprayLoop = WeaponGeneralLogicV2.SpecificWeaponIdleLoop [weaponTableNo];
+			animationWalkSprayStart = WeaponGeneralLogicV2.SpecificWeaponAttackStart [weaponTableNo];
+			animationWalkSprayAttack = WeaponGeneralLogicV2.SpecificWeaponAttack [weaponTableNo];
+			animationWalkSprayAttackIn = WeaponGeneralLogicV2.SpecificWeaponLoopIn [weaponTableNo];
+			animationWalkSprayAttackOut = WeaponGeneralLogicV2.SpecificWeaponLoopOut [weaponTableNo];
+			animationWalkSprayEnd = WeaponGeneralLogicV2.SpecificWeaponEnd [weaponTableNo];
+			animationBackSprayAttack = WeaponGeneralLogicV2.SpecificWeaponBackAttack [weaponTableNo];
+			animationBackSprayAttackOut = WeaponGeneralLogicV2.SpecificWeaponBackLoopOut [weaponTableNo];
+			animationBoostAttackOut = WeaponGeneralLogicV2.SpecificWeaponSkillEnd [weaponTableNo];
+			animationDie = "All_Die";
+			ammunition = new SafeInt (WeaponGeneralLogicV2.GetBaseAmmunition (weaponTableNo, levelNo), 1f);
+			// Cooldown is the inverse of the combat rating: a rating of 4 gives 0.25 seconds
+			// between shots. A rating of zero gives an infinite cooldown.
+			baseCoolDownTime = new SafeFloat (1f / WeaponGeneralLogicV2.GetCombatRating (weaponTableNo, levelNo));
+			attackSpeed = new SafeFloat (WeaponGeneralLogicV2.SpecificBaseSpeed [weaponTableNo]);
+			loadTime = new SafeFloat (WeaponGeneralLogicV2.SpecificBaseLoading [weaponTableNo]);
+			// Energy restraint scales the charge down before truncation: a charge of 10 with
+			// restraint 0.25 gives 7.
+			energyIncreased = new SafeInt ((int)(WeaponGeneralLogicV2.SpecificEnergyCharge [weaponTableNo] * (1f - player.energyRestraint.value)));
+			baseForce = new SafeFloat (WeaponGeneralLogicV2.SpecificBaseForce [weaponTableNo]);
+			traceFrameNumber = (int)WeaponGeneralLogicDataV2.GetFrameNumbers (weaponTableNo).x;
+			throwSparkFrameNumber = (int)WeaponGeneralLogicDataV2.GetFrameNumbers (weaponTableNo).y;
+			knockBackByThrowTimes = WeaponGeneralLogicDataV2.GetKnockBackRatioByThrow (weaponTableNo);
+			// The damage knock-back ratio is scaled by 1.5 before it is passed to the screen
+			// shake.
+			knockBackByDamageTimes = 1.5f * WeaponGeneralLogicDataV2.GetKnockBackRatioByDamage (weaponTableNo);
+			shootOffset = WeaponGeneralLogicV2.SpecificPos [weaponTableNo];
+			forceMaxRatio = WeaponGeneralLogicV2.SpecificForceRatio [weaponTableNo];
+			traceForceMaxRatio = WeaponGeneralLogicV2.SpecificForceOnHit [weaponTableNo];
+			traceAngleMaxRatio = WeaponGeneralLogicV2.SpecificForceOnHitUpDown [weaponTableNo];
+			restraintAfterPayForceMaxRatio = WeaponGeneralLogicV2.SpecificForceOnPayment [weaponTableNo];
+			interruptTime = WeaponGeneralLogicV2.SpecificBaseInterruptTime [weaponTableNo];
+			interruptFrame = WeaponGeneralLogicV2.SpecificBaseInterruptFrame [weaponTableNo];
+			alertSprayStance = false;
+			gunFirer = new GunFirer (2, shootBornEffect, 1, null);
+			// Magazine size grows with the player's extra magazine ratio and is never below 1:
+			// base 4 with ratio 0.5 gives 6; base 0 still gives 1.
+			coolDownCounter = new Counter ((int)Mathf.Max (baseMagazineSize.value * (1f + player.extraMagazineSize.value), 1f));
+			coolDownTime = new SafeFloat (0f);
+			animationKey = WeaponGeneralLogicV2.SpecificWeaponType [weaponTableNumber.value];
+			// Number of empty-trigger pulls before the player is switched to another fire mode;
+			// reset to 3 after each switch.
+			sprayAttackTimer = 3;
+			SetSpecificWeaponState ();
+		}
+
+		/// <summary>
+		/// Animation states are looked up by name, so each name from the tables must exist on the
+		/// Animation component. Called again from Initialize to restore layers, blend modes and
+		/// speeds.
+		/// </summary>
+		public override void SetSpecificWeaponState ()
+		{
+			animationInstance [animationWalkSprayAttack].blendMode = AnimationBlendMode.Blend;
+			animationInstance [animationWalkSprayAttackIn].blendMode = AnimationBlendMode.Blend;
+			animationInstance [animationWalkSprayAttackOut].blendMode = AnimationBlendMode.Blend;
+			// Start, end, back attack and skill end play additively on layer 1 so they sit over
+			// the base loop without replacing it.
+			animationInstance [animationWalkSprayStart].layer = 1;
+			animationInstance [animationWalkSprayStart].blendMode = AnimationBlendMode.Additive;
+			animationInstance [animationWalkSprayEnd].layer = 1;
+			animationInstance [animationWalkSprayEnd].blendMode = AnimationBlendMode.Additive;
+			animationInstance [animationWalkSprayEnd].speed = 1.5f;
+			animationInstance [animationBackSprayAttack].layer = 1;
+			animationInstance [animationBackSprayAttack].blendMode = AnimationBlendMode.Additive;
+			animationInstance [animationBackSprayAttack].speed = 2f;
+			animationInstance [animationBackSprayAttackOut].layer = 2;
+			animationInstance [animationBackSprayAttackOut].blendMode = AnimationBlendMode.Blend;
+			animationInstance [animationBoostAttackOut].layer = 1;
+			// The skill end animation starts 0.1 seconds in.
+			animationInstance [animationBoostAttackOut].time = 0.1f;
+			animationInstance [animationBoostAttackOut].blendMode = AnimationBlendMode.Additive;
+			animationInstance [animationDie].wrapMode = WrapMode.ClampForever;
+			// Death sits on layer 10 and clamps on its last frame so it overrides every other
+			// layer and holds the pose.
+			animationInstance [animationDie].layer = 10;
+			animationInstance [animationDie].blendMode = AnimationBlendMode.Blend;
+
+			// Seconds, in the range 0 to 7, until the next random idle face expression.
+			randomDuration = UnityEngine.Random.value * 7f;
+		}
+
+		public override void ShootMiniBullet ()
+		{
+			base.ShootMiniBullet ();
+			// A locked weapon skips both firing and animation updates for this call.
+			if (MonoBasicLevel.levelManager.WeaponLocked ()) {
+				return;
+			}
+			// Firing is blocked while firing is disabled or the player is invincible, but stance
+			// animations still update.
+			if (MonoBasicLevel.levelManager.DisableFiring () == false) {
+				if (!player.isInvincible ()) {
+					Attack ();
+				}
+			}
+			AnimationFight ();
+			gunFirer.Update ();
+		}
+
+		public override int GetMagazineSize ()
+		{
+			return coolDownCounter.getMaxCounter ();
+		}
+
+		public override int GetRemainingAmmunition ()
+		{
+			return coolDownCounter.getCurCounter ();
+		}
+
+		/// <summary>
+		/// Despite its name this sets the magazine maximum, not the current count.
+		/// </summary>
+		public override void SetCurrentAmmunition (int counter)
+		{
+			coolDownCounter.setMaxCounter (counter);
+		}
+
+		/// <summary>
+		/// Despite its name this writes the counter's current value, not the cooldown timer.
+		/// </summary>
+		public override void SetCoolDownTime (float time)
+		{
+			coolDownCounter.setCurCounter (time);
+		}
+
+		/// <summary>
+		/// Refills the magazine by setting the current count to the maximum.
+		/// </summary>
+		public override void ControlAmmunition ()
+		{
+			coolDownCounter.setCurCounter (coolDownCounter.getMaxCounter ());
+		}
+
+		/// <summary>
+		/// Runs every frame the state is updated; exits early while animations are locked by
+		/// another system.
+		/// </summary>
+		protected void AnimationFight ()
+		{
+			if (animationLocked) {
+				return;
+			}
+			// Death takes priority: plays once and returns so no other animation can override it.
+			if (weaponStance == SPRAY_ANIMATION_COUNT) {
+				if (!animationInstance.IsPlaying (animationDie)) {
+					animationInstance.Stop ();
+					animationInstance.Play (animationDie);
+					player.GetFaceAnimator ().SetExpression (6);
+				}
+				return;
+			}
+			if (weaponStance == 1) {
+				if (animationInstance.IsPlaying (animationWalkSprayLoop)) {
+					animationInstance.CrossFade (animationWalkToSpray);
+				} else {
+					// When the loop is not playing, the walk-to-spray motion waits for current
+					// clips to finish rather than cutting them.
+					animationInstance.CrossFadeQueued (animationWalkToSpray, 0f, QueueMode.CompleteOthers);
+				}
+			} else if (weaponStance == 2) {
+				if (animationInstance.IsPlaying (animationWalkSprayAttack)) {
+					animationInstance.Stop (animationWalkSprayAttack);
+				}
+				if (animationInstance.IsPlaying (animationWalkSprayAttackIn)) {
+					animationInstance.Stop (animationWalkSprayAttackIn);
+				}
+				if (animationInstance.IsPlaying (animationWalkSprayAttackOut)) {
+					animationInstance.Stop (animationWalkSprayAttackOut);
+				}
+				if (animationInstance.IsPlaying (animationBackSprayAttackOut)) {
+					animationInstance.Stop (animationBackSprayAttackOut);
+				}
+				// Zero fade so the loop takes over at once after the attack clips are stopped.
+				animationInstance.CrossFade (animationWalkSprayLoop, 0.0f);
+			}
+
+			// Counts down the random idle timer; when it falls below zero a new 0-7 second wait is
+			// drawn and one of two expressions is picked with equal odds.
+			if (randomDuration >= 0) {
+				randomDuration -= Time.deltaTime;
+			} else {
+				randomDuration = UnityEngine.Random.value * 7f;
+				if (UnityEngine.Random.value < 0.5f) {
+					player.GetFaceAnimator ().SetExpression (3);
+				} else {
+					player.GetFaceAnimator ().SetExpression (2);
+				}
+			}
+
+			if (player.isInRunState ()) {
+				animationInstance [animationWalkSprayLoop].speed = 2.5f;
+				player.GetFaceAnimator ().SetExpression (5);
+			} else {
+				animationInstance [animationWalkSprayLoop].speed = 1.3f;
+				if (animationInstance.IsPlaying (animationWalkSprayEnd)) {
+					// The end animation is stopped manually once it has played through, since its
+					// wrap mode is not set here.
+					if (animationInstance [animationWalkSprayEnd].normalizedTime >= 1) {
+						animationInstance.Stop (animationWalkSprayEnd);
+					}
+				}
+			}
+
+			// Set for exactly one frame by Attack when a shot fires, so these attack animations
+			// start once per shot.
+			if (alertSprayStance) {
+				if (weaponStance == 1) {
+					animationInstance.Stop ();
+					// PlayNow starts the attack at once; the in and out clips then queue behind it
+					// in that order.
+					animationInstance.CrossFadeQueued (animationWalkSprayAttack, 0f, QueueMode.PlayNow);
+					animationInstance.CrossFadeQueued (animationWalkSprayAttackIn, 0f, QueueMode.CompleteOthers);
+					animationInstance.CrossFadeQueued (animationWalkSprayAttackOut, 0f, QueueMode.CompleteOthers);
+				} else if (weaponStance == 2) {
+					if (animationInstance.IsPlaying (animationWalkSprayStart)) {
+						animationInstance [animationWalkSprayStart].time = 0;
+					} else {
+						animationInstance.Play (animationWalkSprayStart);
+					}
+				}
+			}
+
+			if (player.isRunAttackTapped ()) {
+				if (weaponStance == 1) {
+					if (!animationInstance.IsPlaying (animationWalkSprayEnd)) {
+						animationInstance.Play (animationWalkSprayEnd);
+					}
+				} else if (weaponStance == 2) {
+					if (!animationInstance.IsPlaying (animationBackSprayAttack)) {
+						animationInstance.Play (animationBackSprayAttack);
+					}
+				}
+				player.GetFaceAnimator ().SetExpression (5);
+			}
+
+			// The hit reaction flag is consumed here, so it plays at most once per flag set.
+			if (isHitReacting) {
+				isHitReacting = false;
+				if (weaponStance == 1) {
+					if (!animationInstance.IsPlaying (animationBackSprayAttackOut)) {
+						animationInstance.Play (animationBackSprayAttackOut);
+					}
+				} else if (weaponStance == 2) {
+					if (!animationInstance.IsPlaying (animationBoostAttackOut)) {
+						animationInstance.Play (animationBoostAttackOut);
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Fires while the attack input state is 2 and the cooldown has run out. Note that Update
+		/// also decrements the cooldown, so it can run down twice per frame.
+		/// </summary>
+		private void Attack ()
+		{
+			if (weaponStance == 3 || !player.IsWeaponAction ()) {
+				return;
+			}
+			coolDownTime.value -= Time.deltaTime;
+			alertSprayStance = false;
+			IController controller = player.GetController ();
+			if (controller.GetAttackState (playerIndex + 1) == 2) {
+				if (coolDownTime.value <= 0 && isHitReacting == false) {
+					// Empty magazine without free bullets: plays the empty action and counts
+					// towards a forced fire-mode change after three tries.
+					if (coolDownCounter.isCounterZero () && !isFreeBullet) {
+						PlayWeaponAction (2);
+						player.weaponCore ().scrollReload ();
+						sprayAttackTimer--;
+						if (sprayAttackTimer <= 0) {
+							player.scrollChangeFire ();
+							sprayAttackTimer = 3;
+						}
+					} else {
+						coolDownTime.value = baseCoolDownTime.value;
+						// Free bullets leave the counter at 0; otherwise it is set to 1 instead of
+						// being decremented.
+						coolDownCounter.setCurCounter (isFreeBullet ? 0 : 1);
+						PlayReplacementMole ();
+
+						alertSprayStance = true;
+
+						// Attack is announced to the interaction system before the shot is
+						// spawned.
+						InteractiveManager.NotifyAttack (this, player, hitEffectRange.ToArray ());
+
+						Gun ();
+					}
+				}
+			}
+		}
+
+		protected override void Gun ()
+		{
+			base.Gun ();
+			PlayWeaponAction (0);
+			PlayShootEffects (player.IsFacingLeft ());
+
+			// Each extra effect string triggers its support effect once per shot; unknown strings
+			// are ignored.
+			foreach (string effect in GetExtraEffects ()) {
+				switch (effect) {
+				case "heal":
+					player.Heal ();
+					break;
+				case "sacrifice":
+					// The sacrifice effect sets attack to attack times sacrificeRatio, then adds a
+					// shield or refreshes an existing one.
+					player.scrollAttackTo (player.attack () * sacrificeRatio.value);
+					if (!player.hasShield ()) {
+						player.AddShield (sacrificeShieldValue.value, sacrificeShieldTime.value);
+					} else {
+						player.RefreshShield ();
+					}
+					break;
+				case "frosty_armor":
+					player.AddFrostArmor (frostArmorDefense.value, frostArmorDuration.value, frostSlowRatio.value, frostSlowDuration.value);
+					break;
+				case "purify":
+					player.Purify (purifyDuration.value);
+					break;
+				case "awe_bomb":
+					player.ApplyAweBomb (aweBombDamage.value, aweBombRange.value);
+					break;
+				case "light_induce":
+					MonoBasicLevel.levelManager.bulletFactory ().BirthLightInduction (player);
+					break;
+				}
+			}
+		}
+
+		private void PlayShootEffects (bool facingLeft)
+		{
+			MonoBasicLevel.levelManager.fx ().PlaySprayShootEffect (shootBornTransform.position, facingLeft, animationKey);
+			MonoBasicLevel.levelManager.shake ().shakeOnce (knockBackByThrowTimes, knockBackByDamageTimes);
+		}
+
+		public override void Initialize (Vector3 orientationVec3, bool isFreeEnergy)
+		{
+			base.Initialize (orientationVec3, isFreeEnergy);
+			SetSpecificWeaponState ();
+			gunFirer.ResetLoadingLasers ();
+		}
+
+		public override void AnimationStill ()
+		{
+			base.AnimationStill ();
+			AnimationFight ();
+		}
+
+		public override void Update ()
+		{
+			if (coolDownTime.value > 0) {
+				coolDownTime.value -= Time.deltaTime;
+			}
+			base.Update ();
+			gunFirer.Update ();
+		}
+
+		/// <summary>
+		/// This weapon reports a fixed large barrel heat value.
+		/// </summary>
+		public override int GetBarrelHeat ()
+		{
+			return 999999;
+		}
+
+		public override void SetBaseWeaponLoad (float f)
+		{
+			baseCoolDownTime.value = f;
+		}
+
+		public override float GetBaseWeaponLoad ()
+		{
+			return baseCoolDownTime.value;
+		}
+	}
+}

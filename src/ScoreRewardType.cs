@@ -1,0 +1,14 @@
+namespace QuavaVan {
+    /// <summary>
+    /// Starts at 1; default(ScoreRewardType) is an unnamed 0.
+    /// </summary>
+    public enum ScoreRewardType {
+        Daily = 1,
+        Weekly,
+        Monthly,
+        Level,
+        Arena,
+        Event,
+        Achievement,
+    }
+}

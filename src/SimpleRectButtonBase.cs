@@ -1,0 +1,348 @@
+using System;
+using UnityEngine;
+
+namespace QuavaVan
+{
+    /// <summary>
+    /// Rectangular button hit-tested in screen-percent space against the last touch only. Tap fires
+    /// on release inside the area, and holding past _longPressDelayTime fires a long press instead.
+    /// </summary>
+    public class SimpleRectButtonBase
+    {
+        private const float BUTTON_TYPE_CLICK_FREQUENCY = 0.3f;
+
+        public delegate void OnViewEquipment(int equipmentMID, int equipmentLevel, int equipmentUID);
+
+        protected Transform _buttonBorder = null;
+        protected Transform _innerRect = null;
+        protected float _topBoundaryPercent;
+        protected float _bottomBoundaryPercent;
+        protected float _leftBoundaryPercent;
+        protected float _rightBoundaryPercent;
+        protected float _radiusWidth;
+        protected float _radiusHeight;
+        protected bool _hasTouch = false;
+        protected bool _isInTouching;
+        protected bool _canProcess;
+        protected Vector3 _originalScale;
+        protected bool _isQTEButton;
+        protected DateTime _lastInvokeTime;
+        protected float _longPressDelayTime;
+        protected OnViewEquipment _viewEquipments;
+        protected float _timeSinceLastClick;
+
+        public SimpleRectButtonBase(Transform buttonBorder, Transform innerRect, int radiusWidth, int radiusHeight)
+        {
+            InitComponents(buttonBorder, innerRect, radiusWidth, radiusHeight);
+        }
+
+        protected SimpleRectButtonBase()
+        {
+
+        }
+
+        protected virtual void InitComponents(Transform buttonBorder, Transform innerRect, int radiusWidth, int radiusHeight)
+        {
+            this._radiusWidth = radiusWidth;
+            this._radiusHeight = radiusHeight;
+            _hasTouch = false;
+            _canProcess = true;
+            _isInTouching = false;
+            _isQTEButton = false;
+            _lastInvokeTime = DateTime.Now;
+            _longPressDelayTime = 0.5f;
+            _viewEquipments = null;
+            // Starting at the cooldown value lets the very first tap through without waiting.
+            _timeSinceLastClick = BUTTON_TYPE_CLICK_FREQUENCY;
+
+            this.SetComponents(buttonBorder, innerRect);
+        }
+
+        public void SetComponents(Transform buttonBorder, Transform innerRect)
+        {
+            _buttonBorder = buttonBorder;
+            _innerRect = innerRect;
+            if (_buttonBorder != null && _innerRect != null)
+            {
+                // Either transform may already be hidden at scale zero; the non-zero one supplies
+                // the rest scale that show/hide swap between.
+                if (_buttonBorder.localScale != Vector3.zero) //buttonborder一层容器，里面有个inner用来display
+                {
+                    _originalScale = _buttonBorder.localScale;
+                }
+                else
+                {
+                    _originalScale = _innerRect.localScale;
+                }
+                UnshowInnerRect();
+            }
+            else
+            {
+                _originalScale = Vector3.zero;
+            }
+            InitAreaBoundary();
+        }
+
+        protected void InitAreaBoundary()
+        {
+            if (_buttonBorder != null && _innerRect != null)
+            {
+                // World position is treated as centred on the screen: adding half the design
+                // height and dividing gives a 0..1 fraction, and the width is halved as a full
+                // size.
+                _topBoundaryPercent = (GlobalVars.GetRealHeight() / 2 + (_buttonBorder.position.y + _radiusHeight / 2)) / GlobalVars.GetRealHeight();
+                _bottomBoundaryPercent = (GlobalVars.GetRealHeight() / 2 + (_buttonBorder.position.y - _radiusHeight / 2)) / GlobalVars.GetRealHeight();
+                _leftBoundaryPercent = (GlobalVars.GetRealWidth() / 2 + (_buttonBorder.position.x - _radiusWidth / 2)) / GlobalVars.GetRealWidth();
+                _rightBoundaryPercent = (GlobalVars.GetRealWidth() / 2 + (_buttonBorder.position.x + _radiusWidth / 2)) / GlobalVars.GetRealWidth();
+
+                // The horizontal bounds are stretched about the screen centre by the
+                // background-to-screen width ratio, so that 0.5 stays 0.5.
+                _leftBoundaryPercent = (_leftBoundaryPercent - 0.5f) * GlobalVars.GetBgWidthToScreenWidthScale() + 0.5f;
+                _rightBoundaryPercent = (_rightBoundaryPercent - 0.5f) * GlobalVars.GetBgWidthToScreenWidthScale() + 0.5f;
+            }
+            else
+            {
+                _topBoundaryPercent = 0;
+                _bottomBoundaryPercent = 0;
+                _leftBoundaryPercent = 0;
+                _rightBoundaryPercent = 0;
+            }
+        }
+
+        public bool IsInputInBoundary()
+        {
+            return IsInputInBoundary(0f, 0f, 0f, 0f);
+        }
+
+        /// <summary>
+        /// The margins shift each bound inward by subtracting, and a negative value widens the
+        /// area. Always returns false while processing is disabled.
+        /// </summary>
+        public bool IsInputInBoundary(float l, float r, float d, float u)
+        {
+            if (!this._canProcess)
+            {
+                return false;
+            }
+
+            if (Input.touchCount != 0)
+            {
+                // QTE buttons read raw touch positions, while the others go through the tutorial's
+                // touch point so that tutorial input can be redirected.
+                Vector2 pos = this._isQTEButton ? Input.GetTouch(Input.touchCount - 1).position : TutorialManager.ScreenPointToTouchPoint();
+                float posXInScreenPercent = pos.x / Screen.width;
+                float posYInScreenPercent = pos.y / Screen.height;
+                if (posXInScreenPercent <= _rightBoundaryPercent - r && posXInScreenPercent >= _leftBoundaryPercent - l
+                    && posYInScreenPercent <= _topBoundaryPercent - u && posYInScreenPercent >= _bottomBoundaryPercent - d)
+                {
+                    return true;
+                }
+            }
+
+            return false;
+        }
+
+        public void DrawDebug()
+        {
+            if (this._canProcess)
+            {
+                if (_buttonBorder != null)
+                {
+                    Gizmos.color = Color.blue;
+                    Gizmos.DrawWireCube(_buttonBorder.position, new Vector3((_rightBoundaryPercent - _leftBoundaryPercent) * GlobalVars.GetRealWidth(), (_topBoundaryPercent - _bottomBoundaryPercent) * GlobalVars.GetRealHeight(), 1));
+                }
+            }
+        }
+
+        virtual public void Update()
+        {
+            if (!this._canProcess)
+            {
+                return;
+            }
+
+            // Bounds are recomputed every frame, so a moving button stays hit-testable.
+            InitAreaBoundary();
+            _timeSinceLastClick += Time.deltaTime;
+
+            if (Input.touchCount != 0)
+            {
+                Touch lastTouch = Input.GetTouch(Input.touchCount - 1);
+
+                Vector2 pos = this._isQTEButton ? Input.GetTouch(Input.touchCount - 1).position : TutorialManager.ScreenPointToTouchPoint();
+                float posXInScreenPercent = pos.x / Screen.width;
+                float posYInScreenPercent = pos.y / Screen.height;
+
+                if (posXInScreenPercent <= _rightBoundaryPercent && posXInScreenPercent >= _leftBoundaryPercent
+                    && posYInScreenPercent <= _topBoundaryPercent && posYInScreenPercent >= _bottomBoundaryPercent)
+                {
+                    _hasTouch = true;
+                    if (lastTouch.phase == TouchPhase.Ended || lastTouch.phase == TouchPhase.Canceled)
+                    {
+                        UnshowInnerRect();
+                        if (this._isInTouching && lastTouch.phase == TouchPhase.Ended)
+                        {
+                            OnTouchEnded();
+                            // The end callback always runs, but the invoke is limited to once per
+                            // BUTTON_TYPE_CLICK_FREQUENCY (0.3 s) to drop double taps.
+                            if (_timeSinceLastClick > BUTTON_TYPE_CLICK_FREQUENCY)
+                            {
+                                OnTouchInvoked();
+                                _timeSinceLastClick = 0;
+                            }
+
+                            _isInTouching = false;
+                            if (!this._isQTEButton)
+                            {
+                                TutorialManager.ProceedTutorial();
+                            }
+                        }
+                    }
+                    else if (lastTouch.phase == TouchPhase.Began)
+                    {
+                        if (!_isInTouching)
+                        {
+                            OnTouchBegan();
+                            ShowInnerRect();
+                            _isInTouching = true;
+                            _lastInvokeTime = DateTime.Now;
+                        }
+                    }
+                    else
+                    {
+                        // Moved or Stationary: once held longer than the delay, the press is
+                        // consumed as a long press and _isInTouching is cleared, so the release
+                        // that follows does not also fire a tap.
+                        TimeSpan ts = DateTime.Now - _lastInvokeTime;
+                        if (_isInTouching)
+                        {
+                            if (ts.TotalSeconds > _longPressDelayTime)
+                            {
+                                OnTouchEnded();
+                                OnLongPressInvoked();
+                                _isInTouching = false;
+                                if (!this._isQTEButton)
+                                {
+                                    TutorialManager.ProceedTutorial();
+                                }
+                            }
+                        }
+                    }
+                    return;
+                }
+
+                //try using other touch to set button not touching state when not in this buttons area
+                OnTouchEnded();
+                UnshowInnerRect();
+                _isInTouching = false;
+                _hasTouch = false;
+            }
+            else
+            {
+                UnshowInnerRect();
+                _isInTouching = false;
+            }
+        }
+
+        virtual public void OnTouchInvoked()
+        {
+            throw new MoleExceptions.AbstractFunctionException();
+        }
+
+        protected virtual void OnViewButtonTypeClick()
+        {
+            throw new MoleExceptions.AbstractFunctionException();
+        }
+
+        /// <summary>
+        /// Taken only when an equipment viewer is set and the tutorial reports training; otherwise
+        /// the long press falls back to the normal invoke.
+        /// </summary>
+        virtual public void OnLongPressInvoked()
+        {
+            if (this._viewEquipments != null)
+            {
+                if (TutorialGeneralLogic.IsInTraining())
+                {
+                    OnViewButtonTypeClick();
+                    return;
+                }
+            }
+            OnTouchInvoked();
+        }
+
+        virtual public void OnTouchEnded()
+        {}
+
+        virtual public void OnTouchBegan()
+        {}
+
+        virtual protected void UnshowInnerRect()
+        {
+            if (_buttonBorder != null && _innerRect != null)
+            {
+                this._buttonBorder.localScale = _originalScale;
+                this._innerRect.localScale = Vector3.zero;
+            }
+        }
+
+        virtual protected void ShowInnerRect()
+        {
+            if (_buttonBorder != null && _innerRect != null)
+            {
+                this._innerRect.localScale = _originalScale;
+                this._buttonBorder.localScale = Vector3.zero;
+            }
+        }
+
+        virtual public bool GetCanProcess()
+        {
+            return this._canProcess;
+        }
+
+        virtual public void SetCanProcess()
+        {
+            this._canProcess = true;
+        }
+
+        virtual public void SetCantProcess()
+        {
+            this._canProcess = false;
+            UnshowInnerRect();
+            _isInTouching = false;
+        }
+
+        /// <summary>
+        /// Returns _hasTouch, set whenever the last touch lies in the area, not the press state
+        /// held in _isInTouching.
+        /// </summary>
+        virtual public bool GetIsInTouching()
+        {
+            return this._hasTouch;
+        }
+
+        virtual public void SetIsQTEButtonTrue()
+        {
+            this._isQTEButton = true;
+        }
+
+        virtual public void SetOnViewEquipment(OnViewEquipment viewEquipments)
+        {
+            this._viewEquipments = viewEquipments;
+        }
+
+        public float GetButtonWidth()
+        {
+            return this._radiusWidth;
+        }
+
+        public float GetButtonHeight()
+        {
+            return this._radiusHeight;
+        }
+
+        virtual public void SetBattleSkillButtonEnv()
+        {
+        }
+    }
+}

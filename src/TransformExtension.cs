@@ -1,0 +1,389 @@
+using UnityEngine;
+
+namespace QuavaVan
+{
+	public static class TransformExtension
+	{
+		/// <summary>
+		/// Transform vector properties return copies, so each helper edits the copy and then
+		/// assigns it back.
+		/// </summary>
+		public static void aopq(this Transform transform, float value)
+		{
+			// Setting world position x leaves y and z unchanged.
+			Vector3 position = transform.position;
+			position.x = value;
+			transform.position = position;
+		}
+
+		public static void aopr(this Transform transform, float value)
+		{
+			Vector3 position = transform.position;
+			position.y = value;
+			transform.position = position;
+		}
+
+		public static void aops(this Transform transform, float value)
+		{
+			Vector3 position = transform.position;
+			position.z = value;
+			transform.position = position;
+		}
+
+		public static void aopt(this Transform transform, float value)
+		{
+			Vector3 position = transform.position;
+			position.x += value;
+			transform.position = position;
+		}
+
+		public static void aopu(this Transform transform, float value)
+		{
+			Vector3 position = transform.position;
+			position.y += value;
+			transform.position = position;
+		}
+
+		public static void aopv(this Transform transform, float value)
+		{
+			Vector3 position = transform.position;
+			position.z += value;
+			transform.position = position;
+		}
+
+		/// <summary>
+		/// These three move the object back by value along one world axis.
+		/// </summary>
+		public static void aopw(this Transform transform, float value)
+		{
+			transform.aopt(-value);
+		}
+
+		public static void aopx(this Transform transform, float value)
+		{
+			transform.aopu(-value);
+		}
+
+		public static void aopy(this Transform transform, float value)
+		{
+			transform.aopv(-value);
+		}
+
+		/// <summary>
+		/// These work in local space, relative to the parent, unlike the world-position helpers
+		/// above.
+		/// </summary>
+		public static void aopz(this Transform transform, float value)
+		{
+			Vector3 localPosition = transform.localPosition;
+			localPosition.x = value;
+			transform.localPosition = localPosition;
+		}
+
+		public static void aoqa(this Transform transform, float value)
+		{
+			Vector3 localPosition = transform.localPosition;
+			localPosition.y = value;
+			transform.localPosition = localPosition;
+		}
+
+		public static void aoqb(this Transform transform, float value)
+		{
+			Vector3 localPosition = transform.localPosition;
+			localPosition.z = value;
+			transform.localPosition = localPosition;
+		}
+
+		public static void aoqc(this Transform transform, float value)
+		{
+			Vector3 localPosition = transform.localPosition;
+			localPosition.x += value;
+			transform.localPosition = localPosition;
+		}
+
+		public static void aoqd(this Transform transform, float value)
+		{
+			Vector3 localPosition = transform.localPosition;
+			localPosition.y += value;
+			transform.localPosition = localPosition;
+		}
+
+		public static void aoqe(this Transform transform, float value)
+		{
+			Vector3 localPosition = transform.localPosition;
+			localPosition.z += value;
+			transform.localPosition = localPosition;
+		}
+
+		public static void aoqf(this Transform transform, float value)
+		{
+			transform.aoqc(-value);
+		}
+
+		public static void aoqg(this Transform transform, float value)
+		{
+			transform.aoqd(-value);
+		}
+
+		public static void aoqh(this Transform transform, float value)
+		{
+			transform.aoqe(-value);
+		}
+
+		/// <summary>
+		/// Scale helpers change local scale only. A value of zero on an axis collapses the object
+		/// on that axis.
+		/// </summary>
+		public static void aoqi(this Transform transform, float value)
+		{
+			Vector3 localScale = transform.localScale;
+			localScale.x = value;
+			transform.localScale = localScale;
+		}
+
+		public static void aoqj(this Transform transform, float value)
+		{
+			Vector3 localScale = transform.localScale;
+			localScale.y = value;
+			transform.localScale = localScale;
+		}
+
+		public static void aoqk(this Transform transform, float value)
+		{
+			Vector3 localScale = transform.localScale;
+			localScale.z = value;
+			transform.localScale = localScale;
+		}
+
+		public static void aoql(this Transform transform, float value)
+		{
+			Vector3 localScale = transform.localScale;
+			localScale.x += value;
+			transform.localScale = localScale;
+		}
+
+		public static void aoqm(this Transform transform, float value)
+		{
+			Vector3 localScale = transform.localScale;
+			localScale.y += value;
+			transform.localScale = localScale;
+		}
+
+		public static void aoqn(this Transform transform, float value)
+		{
+			Vector3 localScale = transform.localScale;
+			localScale.z += value;
+			transform.localScale = localScale;
+		}
+
+		public static void aoqo(this Transform transform, float value)
+		{
+			transform.aoql(-value);
+		}
+
+		public static void aoqp(this Transform transform, float value)
+		{
+			transform.aoqm(-value);
+		}
+
+		public static void aoqq(this Transform transform, float value)
+		{
+			transform.aoqn(-value);
+		}
+
+		/// <summary>
+		/// The angles are in degrees. Unity may read them back normalised, so adding to a read
+		/// value works from that form.
+		/// </summary>
+		public static void aoqr(this Transform transform, float value)
+		{
+			Vector3 localEulerAngles = transform.localEulerAngles;
+			localEulerAngles.x = value;
+			transform.localEulerAngles = localEulerAngles;
+		}
+
+		public static void aoqs(this Transform transform, float value)
+		{
+			Vector3 localEulerAngles = transform.localEulerAngles;
+			localEulerAngles.y = value;
+			transform.localEulerAngles = localEulerAngles;
+		}
+
+		public static void aoqt(this Transform transform, float value)
+		{
+			Vector3 localEulerAngles = transform.localEulerAngles;
+			localEulerAngles.z = value;
+			transform.localEulerAngles = localEulerAngles;
+		}
+
+		public static void aoqu(this Transform transform, float value)
+		{
+			Vector3 localEulerAngles = transform.localEulerAngles;
+			localEulerAngles.x += value;
+			transform.localEulerAngles = localEulerAngles;
+		}
+
+		public static void aoqv(this Transform transform, float value)
+		{
+			Vector3 localEulerAngles = transform.localEulerAngles;
+			localEulerAngles.y += value;
+			transform.localEulerAngles = localEulerAngles;
+		}
+
+		public static void aoqw(this Transform transform, float value)
+		{
+			Vector3 localEulerAngles = transform.localEulerAngles;
+			localEulerAngles.z += value;
+			transform.localEulerAngles = localEulerAngles;
+		}
+
+		public static void aoqx(this Transform transform, float value)
+		{
+			transform.aoqu(-value);
+		}
+
+		public static void aoqy(this Transform transform, float value)
+		{
+			transform.aoqv(-value);
+		}
+
+		public static void aoqz(this Transform transform, float value)
+		{
+			transform.aoqw(-value);
+		}
+
+		/// <summary>
+		/// These write raw quaternion components, not angles. Unity uses the result as given.
+		/// </summary>
+		public static void aora(this Transform transform, float value)
+		{
+			Quaternion localRotation = transform.localRotation;
+			localRotation.x = value;
+			transform.localRotation = localRotation;
+		}
+
+		public static void aorb(this Transform transform, float value)
+		{
+			Quaternion localRotation = transform.localRotation;
+			localRotation.y = value;
+			transform.localRotation = localRotation;
+		}
+
+		public static void aorc(this Transform transform, float value)
+		{
+			Quaternion localRotation = transform.localRotation;
+			localRotation.z = value;
+			transform.localRotation = localRotation;
+		}
+
+		public static void aord(this Transform transform, float value)
+		{
+			Quaternion localRotation = transform.localRotation;
+			localRotation.x += value;
+			transform.localRotation = localRotation;
+		}
+
+		public static void aore(this Transform transform, float value)
+		{
+			Quaternion localRotation = transform.localRotation;
+			localRotation.y += value;
+			transform.localRotation = localRotation;
+		}
+
+		public static void aorf(this Transform transform, float value)
+		{
+			Quaternion localRotation = transform.localRotation;
+			localRotation.z += value;
+			transform.localRotation = localRotation;
+		}
+
+		public static void aorg(this Transform transform, float value)
+		{
+			transform.aord(-value);
+		}
+
+		public static void aorh(this Transform transform, float value)
+		{
+			transform.aore(-value);
+		}
+
+		public static void aori(this Transform transform, float value)
+		{
+			transform.aorf(-value);
+		}
+
+		/// <summary>
+		/// Moving by speed times deltaTime gives a per-second rate that does not depend on frame
+		/// rate.
+		/// </summary>
+		public static void aorj(this Transform transform, float speed)
+		{
+			transform.aoqc(speed * UnityEngine.Time.deltaTime);
+		}
+
+		public static void aork(this Transform transform, float speed)
+		{
+			transform.aoqd(speed * UnityEngine.Time.deltaTime);
+		}
+
+		public static void aorl(this Transform transform, float speed)
+		{
+			transform.aoqe(speed * UnityEngine.Time.deltaTime);
+		}
+
+		/// <summary>
+		/// The added acceleration changes only the local copy of speed, so it affects this frame's
+		/// move alone.
+		/// </summary>
+		public static void aopq(this Transform transform, float speed, float acceleration)
+		{
+			speed += acceleration * Time.deltaTime;
+			transform.aorj(speed);
+		}
+
+		public static void aopr(this Transform transform, float speed, float acceleration)
+		{
+			speed += acceleration * Time.deltaTime;
+			transform.aork(speed);
+		}
+
+		public static void aops(this Transform transform, float speed, float acceleration)
+		{
+			speed += acceleration * Time.deltaTime;
+			transform.aorl(speed);
+		}
+
+		public static void aopt(this Transform transform, float x, float y)
+		{
+			// 57.29578 converts radians to degrees. Atan2(1, 1) is 0.785 radians, which becomes 45
+			// degrees about local z.
+			float angle = Mathf.Atan2(y, x) * 57.29578f;
+			transform.aoqt(angle);
+		}
+
+		public static void aopq(this Material material, float alpha)
+		{
+			// Replaces only alpha and keeps rgb. Reading material.color gives a copy each time.
+			material.color = new Color(material.color.r, material.color.g, material.color.b, alpha);
+		}
+
+		public static void aopq(this Renderer renderer, string propertyName, Color color)
+		{
+			if (renderer != null)
+			{
+				// renderer.materials gives per-renderer material instances. A null renderer is
+				// skipped quietly.
+				for (int i = 0; i < renderer.materials.Length; i++)
+				{
+					renderer.materials[i].SetColor(propertyName, color);
+				}
+			}
+		}
+
+		public static void aopq(this ParticleSystem particleSystem, float alpha)
+		{
+			// Affects particles emitted after this call, and keeps their rgb.
+			particleSystem.startColor = new Color(particleSystem.startColor.r, particleSystem.startColor.g, particleSystem.startColor.b, alpha);
+		}
+	} // static class TransformExtension
+} // namespace QuavaVan

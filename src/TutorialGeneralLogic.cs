@@ -1,0 +1,96 @@
+using System;
+using UnityEngine;
+
+namespace QuavaVan
+{
+	public class TutorialGeneralLogic
+	{
+		static int progress;
+		static public bool needTutor;
+		
+		public static void InitStatics ()
+		{
+			TutorialGeneralLogicData.InitStatics ();
+			// 201314 is the marker for "not yet in the tutorial"; LevelUpPlayer only rewrites
+			// progress while it still holds this value.
+			progress = 201314;
+			needTutor = true;
+		}
+		
+		//getter
+		public static int GetCurTutorProgress(){
+			return progress;
+		}
+		
+		public static void SetTutorProgress (int value){
+			// Progress values 7 to 9 are kept only while the story phase is 2; otherwise progress
+			// jumps straight to 10.
+			if(value >= 7 && value <= 9){
+				if(StoryGeneralLogic.GetStoryPhase() != 2){
+					value = 10;
+				}
+			}
+			
+			progress = value;
+		}
+		
+		public static void LevelUpPlayer (int newLv)
+		{
+			//not out tutorial yet
+			if(progress == 201314){
+				//pull the back specilly
+				if(newLv == 6 && MapGeneralLogicV2.HaveHeChengYu(1,0)){
+					// Reaching level 6 while MapGeneralLogicV2.HaveHeChengYu(1,0) holds puts
+					// progress at 19 instead of the level number.
+					progress = 19;
+				} else {
+					//not eqlal the back, just add
+					progress = newLv;
+				}
+			}
+			
+			//check level over the tutor
+			if(!BeyongTutor()){
+				// Level 3 or higher forces progress one past the finish mark, so BeyongTutor
+				// becomes true and the server is told.
+				if(PlayerGeneralLogicV2.GetLevel() >= 3){
+					progress = TutorialGeneralLogicData.INT_TUTOR_FINISH+1;    
+					TutorProgressChange(progress);    
+				}
+			}
+		}
+		
+		public static bool IsLeadByOfficalTutor ()
+		{
+			return progress == 0;
+		}
+		
+		public static void GoIntoTutorial ()
+		{
+			// Only progress 0 enters the tutorial, so repeated calls send one packet at most.
+			if (progress == 0 ){
+				progress = 1;
+				TutorProgressChange(progress);
+			}
+		}
+		
+		public static bool TutorFinished ()
+		{
+			return progress == TutorialGeneralLogicData.INT_TUTOR_FINISH;
+		}
+		
+		public static bool BeyongTutor ()
+		{
+			return progress > TutorialGeneralLogicData.INT_TUTOR_FINISH;
+		}
+		
+		public static void TutorProgressChange (int value)
+		{
+			SuperDebug.Log(1, "Send Tutorial Progress:" + value);
+			TutorialProgressWritePacket sendPack = new TutorialProgressWritePacket(value);
+			// The send result is ignored, so local progress stays changed even if the packet is
+			// not sent.
+			bool success = MonoNetworkManagerV2.GetInstance().SendPack(sendPack);
+		}
+	}
+}

@@ -1,0 +1,145 @@
+using System;
+using UnityEngine;
+
+namespace QuavaVan
+{
+    /// <summary>
+    /// Tutorial steps loaded from a device-specific asset; arrays are indexed 1..count.
+    /// </summary>
+    public class TutorialGeneralLogicData
+    {
+        public const string ASSET_NAME_IPAD = "Data/TutorialData_ipad";
+        public const string ASSET_NAME_IPHONE = "Data/TutorialData_iphone";
+        public const string ASSET_NAME_IPHONE5 = "Data/TutorialData_iphone5";
+        public static int count;
+        public static int[] id;
+        public static string[] name;
+        public static bool[] showTalkShadow;
+        public static string[] showTalkText;
+        public static Vector3[] showTalkPos;
+		public static bool[] haveFoucsZone;
+        public static float[] fingerX;
+        public static float[] fingerY;
+		public static float[] fingerWidth;
+		public static float[] fingerHeight;
+		public static bool[] haveFoucsZoneFigure;
+        public static Vector3[] zoneFigure;
+        public static float[] zoneFigureX;
+        public static float[] zoneFigureY;
+        public static bool[] haveZoneText;
+        public static string[] zoneText;
+		
+		public static int[] nextChapId;
+
+        /// <summary>
+        /// Device type 2 maps to iPad and 1 to iPhone; any other value, including unknown ones,
+        /// falls back to iPhone5. This differs from the fallback in StoryFigureSettingItem.
+        /// </summary>
+        private static string getTutorialResourceName()
+        {
+            if (GlobalVars.getDeviceType() == 2)
+            {
+                return "Data/TutorialData_ipad";
+            }
+            if (GlobalVars.getDeviceType() == 1)
+            {
+                return "Data/TutorialData_iphone";
+            }
+            return "Data/TutorialData_iphone5";
+        }
+
+        public static void Load()
+        {
+            TextAsset asset = AssetBundleData.Load(getTutorialResourceName()) as TextAsset;
+            string[] strArray = asset.text.Split(new char[] { '\n' });
+            int index = 0;
+            for (index = 0; index < strArray.Length; index++)
+            {
+                if (strArray[index].Length < 1)
+                {
+                    break;
+                }
+            }
+            // Header line excluded; a blank line ends the table early.
+            int num2 = index - 1;
+            count = num2;
+            id = new int[count + 1];
+            name = new string[count + 1];
+            showTalkShadow = new bool[count + 1];
+            showTalkText = new string[count + 1];
+            showTalkPos = new Vector3[count + 1];
+
+			haveFoucsZone = new bool[count + 1];
+            fingerX = new float[count + 1];
+            fingerY = new float[count + 1];
+
+			fingerWidth = new float[count + 1];
+			fingerHeight = new float[count + 1];
+			
+			haveFoucsZoneFigure = new bool[count + 1];
+            zoneFigure = new Vector3[count + 1];
+            zoneFigureX = new float[count + 1];
+            zoneFigureY = new float[count + 1];
+   
+            haveZoneText = new bool[count + 1];
+            zoneText = new string[count + 1];
+			nextChapId = new int[count + 1];
+			
+            for (index = 1; index <= count; index++)
+            {
+                string[] strArray2 = strArray[index].Split(new char[] { '\t' });
+				// Rows shorter than 18 columns are skipped and keep default values such as id 0
+				// and false flags.
+				if(strArray2.Length>=18){
+					
+	                id[index] = int.Parse(strArray2[0]);
+	
+	                name[index] = strArray2[1];
+					
+	                // Only the value 1 enables a flag; any other number reads as false. When a
+	                // flag is off, its dependent columns are not parsed and their slots keep
+	                // default values.
+	                showTalkShadow[index] = int.Parse(strArray2[2]) == 1;
+	                if (showTalkShadow[index])
+	                {
+	                    Vector3 vector = new Vector3((float) int.Parse(strArray2[3]), (float) int.Parse(strArray2[4]), 0f);
+	                    showTalkPos[index] = vector;
+	                    showTalkText[index] = strArray2[5];
+	                }
+	                haveFoucsZone[index] = int.Parse(strArray2[6]) == 1;
+	                if (haveFoucsZone[index])
+	                {
+	                    fingerX[index] = float.Parse(strArray2[7]);
+	                    fingerY[index] = float.Parse(strArray2[8]);
+	
+						fingerWidth[index] = float.Parse(strArray2[9]);
+	                   	fingerHeight[index] = float.Parse(strArray2[10]);
+						
+	                }
+	
+	                haveFoucsZoneFigure[index] = int.Parse(strArray2[11]) == 1;
+	                if (haveFoucsZoneFigure[index])
+	                {
+	                    // The figure position is parsed as integers and stored as floats, while
+	                    // the offsets in columns 14-15 allow fractional values.
+	                    zoneFigure[index] = new Vector3(int.Parse(strArray2[12]), (float) int.Parse(strArray2[13]), 0f);
+	                   	zoneFigureX[index] = float.Parse(strArray2[14]);
+	                    zoneFigureY[index] = float.Parse(strArray2[15]);
+	                }
+	
+	                haveZoneText[index] = int.Parse(strArray2[16]) == 1;
+	                if (haveZoneText[index])
+	                {
+	                    zoneText[index] = strArray2[17];
+	                }
+					
+					// Column 18 is optional; when absent, nextChapId stays 0.
+					if(strArray2.Length>=19){
+						nextChapId[index] = int.Parse(strArray2[18]);
+					}
+				}
+				
+            }
+        }
+    }
+}

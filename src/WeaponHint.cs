@@ -1,0 +1,9 @@
+namespace QuavaVan {
+    /// <summary>
+    /// None is 0, the default.
+    /// </summary>
+    public enum WeaponHint {
+        None,
+        Available,
+    }
+}
