@@ -1,0 +1,7 @@
+// Stand-in for the engine's GUISkin: a set of styles.
+namespace UnityEngine
+{
+    public class GUISkin : Object
+    {
+    }
+}

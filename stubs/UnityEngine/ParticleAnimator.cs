@@ -1,0 +1,7 @@
+// Stand-in for the engine's ParticleAnimator: keeps its settings.
+namespace UnityEngine
+{
+    public class ParticleAnimator : Component
+    {
+    }
+}
