@@ -1,7 +1,0 @@
-// Stand-in for the engine's ParticleRenderer: keeps its state, draws nothing.
-namespace UnityEngine
-{
-    public class ParticleRenderer : Renderer
-    {
-    }
-}

@@ -1,7 +1,0 @@
-// Stand-in for the engine's Rigidbody: keeps its state; no simulation.
-namespace UnityEngine
-{
-    public class Rigidbody : Component
-    {
-    }
-}
