@@ -1,0 +1,240 @@
+// Stand-in for the engine's GameObject: a live object with a name, tag, layer, active flag, a Transform
+// and components; Find by name or path, FindWithTag, and the component and message calls.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public sealed class GameObject : Object
+    {
+        internal readonly List<Component> components = new List<Component>();
+        internal bool activeFlag = true;
+        internal bool keptOnLoad;
+        internal bool isAsset;       // a loaded prefab: not in the scene, not updated, found by no Find
+        internal bool isPlaceholder; // blank art: a Find or GetComponent that finds nothing makes what is asked
+        Transform cachedTransform;
+
+        public string tag = "Untagged";
+        public int layer;
+
+        public GameObject() : this("New Game Object") { }
+
+        public GameObject(string name) : this(name, false) { }
+
+        public GameObject(string name, params Type[] components) : this(name, false)
+        {
+            foreach (Type t in components) AddComponent(t);
+        }
+
+        internal GameObject(string name, bool asset)
+        {
+            this.name = name;
+            isAsset = asset;
+            cachedTransform = new Transform();
+            cachedTransform.owner = this;
+            components.Add(cachedTransform);
+            if (!asset) StandIn.Register(this);
+        }
+
+        public Transform transform { get { return cachedTransform; } }
+
+        public GameObject gameObject { get { return this; } }
+
+        public bool activeSelf { get { return activeFlag; } }
+
+        public bool activeInHierarchy
+        {
+            get
+            {
+                for (Transform t = cachedTransform; t != null; t = t.parent)
+                    if (!t.gameObject.activeFlag) return false;
+                return true;
+            }
+        }
+
+        public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
+
+        public void SetActive(bool value)
+        {
+            if (activeFlag == value) return;
+            bool before = activeInHierarchy;
+            activeFlag = value;
+            bool after = activeInHierarchy;
+            if (before != after) StandIn.HierarchyActiveChanged(this, after);
+        }
+
+        public void SetActiveRecursively(bool state)
+        {
+            SetActive(state);
+            foreach (Transform child in cachedTransform.ChildList()) child.gameObject.SetActiveRecursively(state);
+        }
+
+        public bool CompareTag(string tag) { return this.tag == tag; }
+
+        public Component AddComponent(Type componentType) { return StandIn.AddComponent(this, componentType); }
+
+        public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
+
+        public Component AddComponent(string className)
+        {
+            Type t = StandIn.FindType(className);
+            return t == null ? null : AddComponent(t);
+        }
+
+        public Component GetComponent(Type type)
+        {
+            foreach (Component c in components)
+                if (type.IsInstanceOfType(c) && !c.isDestroyed) return c;
+            if (isPlaceholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
+                return AddComponent(type);
+            return null;
+        }
+
+        public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
+
+        public Component GetComponent(string type)
+        {
+            Type t = StandIn.FindType(type);
+            if (t != null) return GetComponent(t);
+            foreach (Component c in components) if (c.GetType().Name == type) return c;
+            return null;
+        }
+
+        public Component[] GetComponents(Type type)
+        {
+            List<Component> found = new List<Component>();
+            foreach (Component c in components) if (type.IsInstanceOfType(c) && !c.isDestroyed) found.Add(c);
+            return found.ToArray();
+        }
+
+        public T[] GetComponents<T>() { return StandIn.Cast<T>(GetComponents(typeof(T))); }
+
+        public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
+
+        public Component GetComponentInChildren(Type type, bool includeInactive)
+        {
+            Component[] all = GetComponentsInChildren(type, includeInactive);
+            if (all.Length > 0) return all[0];
+            if (isPlaceholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract) return AddComponent(type);
+            return null;
+        }
+
+        public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T)); }
+
+        public T GetComponentInChildren<T>(bool includeInactive) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
+
+        public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
+
+        public Component[] GetComponentsInChildren(Type type, bool includeInactive)
+        {
+            List<Component> found = new List<Component>();
+            CollectInChildren(type, includeInactive, found);
+            return found.ToArray();
+        }
+
+        void CollectInChildren(Type type, bool includeInactive, List<Component> found)
+        {
+            if (!includeInactive && !activeInHierarchy && !isAsset) return;
+            if (!includeInactive && !activeFlag) return;
+            foreach (Component c in components) if (type.IsInstanceOfType(c) && !c.isDestroyed) found.Add(c);
+            foreach (Transform child in cachedTransform.ChildList()) child.gameObject.CollectInChildren(type, includeInactive, found);
+        }
+
+        public T[] GetComponentsInChildren<T>() { return StandIn.Cast<T>(GetComponentsInChildren(typeof(T), false)); }
+
+        public T[] GetComponentsInChildren<T>(bool includeInactive) { return StandIn.Cast<T>(GetComponentsInChildren(typeof(T), includeInactive)); }
+
+        public Component GetComponentInParent(Type type)
+        {
+            for (Transform t = cachedTransform; t != null; t = t.parent)
+            {
+                Component c = t.gameObject.GetComponent(type);
+                if (c != null) return c;
+            }
+            return null;
+        }
+
+        public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
+
+        public Component[] GetComponentsInParent(Type type)
+        {
+            List<Component> found = new List<Component>();
+            for (Transform t = cachedTransform; t != null; t = t.parent) found.AddRange(t.gameObject.GetComponents(type));
+            return found.ToArray();
+        }
+
+        public T[] GetComponentsInParent<T>() { return StandIn.Cast<T>(GetComponentsInParent(typeof(T))); }
+
+        public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
+
+        public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
+
+        public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
+
+        public void SendMessage(string methodName, object value, SendMessageOptions options)
+        {
+            bool received = false;
+            foreach (Component c in components.ToArray())
+                if (c is MonoBehaviour mb && !mb.isDestroyed) received |= Messages.Send(mb, methodName, value);
+            if (!received && options == SendMessageOptions.RequireReceiver)
+                Debug.LogError("SendMessage " + methodName + " has no receiver on " + name);
+        }
+
+        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+        {
+            for (Transform t = cachedTransform; t != null; t = t.parent) t.gameObject.SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
+        }
+
+        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
+
+        public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
+
+        public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
+
+        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
+        {
+            if (!activeInHierarchy) return;
+            SendMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
+            foreach (Transform child in cachedTransform.ChildList()) child.gameObject.BroadcastMessage(methodName, parameter, options);
+        }
+
+        public static GameObject Find(string name)
+        {
+            if (string.IsNullOrEmpty(name)) return null;
+            if (name.Contains("/"))
+            {
+                string path = name.TrimStart('/');
+                int slash = path.IndexOf('/');
+                string first = slash < 0 ? path : path.Substring(0, slash);
+                foreach (GameObject go in StandIn.LiveObjects())
+                {
+                    if (go.transform.parent != null || go.name != first || !go.activeInHierarchy) continue;
+                    if (slash < 0) return go;
+                    Transform t = go.transform.Find(path.Substring(slash + 1));
+                    if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+                }
+                return null;
+            }
+            foreach (GameObject go in StandIn.LiveObjects())
+                if (go.name == name && go.activeInHierarchy) return go;
+            return null;
+        }
+
+        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
+
+        public static GameObject FindGameObjectWithTag(string tag)
+        {
+            foreach (GameObject go in StandIn.LiveObjects())
+                if (go.tag == tag && go.activeInHierarchy) return go;
+            return null;
+        }
+
+        public static GameObject[] FindGameObjectsWithTag(string tag)
+        {
+            List<GameObject> found = new List<GameObject>();
+            foreach (GameObject go in StandIn.LiveObjects())
+                if (go.tag == tag && go.activeInHierarchy) found.Add(go);
+            return found.ToArray();
+        }
+    }
+}

@@ -1,0 +1,387 @@
+// The engine stand-in's own entry (not Unity API): host/ and tests run frames through Frame(deltaTime);
+// it keeps the live objects, runs the messages, Invoke, coroutines, destroys and level loads; Reset clears all.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public static class StandIn
+    {
+        static readonly List<GameObject> live = new List<GameObject>();
+        static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
+        static readonly List<MonoBehaviour> startPending = new List<MonoBehaviour>();
+        static readonly List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
+        static readonly List<Coroutine> coroutines = new List<Coroutine>();
+        static readonly List<InvokeEntry> invokes = new List<InvokeEntry>();
+        static readonly Dictionary<string, Type> typesByName = new Dictionary<string, Type>();
+        internal static string pendingLevel;
+        internal static AsyncOperation pendingLevelOperation;
+
+        sealed class InvokeEntry
+        {
+            public MonoBehaviour target;
+            public string method;
+            public float at;
+            public float rate;
+        }
+
+        // Runs one frame: Start of new scripts, FixedUpdate, Update, Invoke, coroutines, LateUpdate,
+        // end-of-frame coroutines, destroys and a level load asked for during the frame.
+        public static void Frame(float deltaTime)
+        {
+            Time.Advance(deltaTime);
+            foreach (MonoBehaviour mb in startPending.ToArray())
+            {
+                if (mb.isDestroyed || !mb.isActiveAndEnabled) continue;
+                startPending.Remove(mb);
+                mb.started = true;
+                if (Messages.Call(mb, "Start", null, out bool _) is IEnumerator routine) StartCoroutine(mb, routine, "Start");
+            }
+            CallAll("FixedUpdate");
+            RunCoroutines(false, true);
+            CallAll("Update");
+            RunInvokes();
+            RunCoroutines(false, false);
+            CallAll("LateUpdate");
+            RunCoroutines(true, false);
+            RunDestroys();
+            if (pendingLevel != null) LoadPendingLevel();
+            Input.EndFrame();
+            PlayerPrefs.SaveIfChanged();
+        }
+
+        // Clears every live object, timer, coroutine and pending load, and starts the clock again (for tests).
+        public static void Reset()
+        {
+            foreach (GameObject go in live) { go.isDestroyed = true; foreach (Component c in go.components) c.isDestroyed = true; }
+            live.Clear();
+            behaviours.Clear();
+            startPending.Clear();
+            destroyQueue.Clear();
+            coroutines.Clear();
+            invokes.Clear();
+            pendingLevel = null;
+            pendingLevelOperation = null;
+            Time.Reset();
+            Input.Reset();
+            Application.ResetLevel();
+        }
+
+        static void CallAll(string message)
+        {
+            foreach (MonoBehaviour mb in behaviours.ToArray())
+                if (mb.started && !mb.isDestroyed && mb.isActiveAndEnabled) Messages.Call(mb, message, null, out bool _);
+        }
+
+        internal static List<GameObject> LiveObjects() { return new List<GameObject>(live); }
+
+        internal static void Register(GameObject go) { live.Add(go); }
+
+        internal static T[] Cast<T>(Component[] components)
+        {
+            T[] result = new T[components.Length];
+            for (int i = 0; i < components.Length; i++) result[i] = (T)(object)components[i];
+            return result;
+        }
+
+        internal static Type FindType(string name)
+        {
+            if (typesByName.TryGetValue(name, out Type found)) return found;
+            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type[] types;
+                try { types = a.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types; }
+                foreach (Type t in types)
+                    if (t != null && (t.Name == name || t.FullName == name) && typeof(Component).IsAssignableFrom(t)) { found = t; break; }
+                if (found != null) break;
+            }
+            typesByName[name] = found;
+            return found;
+        }
+
+        internal static Component AddComponent(GameObject go, Type type)
+        {
+            if (go.isDestroyed || type == null || type.IsAbstract || !typeof(Component).IsAssignableFrom(type)) return null;
+            if (type == typeof(Transform)) return go.transform;
+            Component c = (Component)Activator.CreateInstance(type, true);
+            c.owner = go;
+            go.components.Add(c);
+            if (c is MonoBehaviour mb && !go.isAsset)
+            {
+                behaviours.Add(mb);
+                if (go.activeInHierarchy) Wake(mb);
+            }
+            return c;
+        }
+
+        // Awake, then OnEnable, of a script whose object is (or has become) active.
+        static void Wake(MonoBehaviour mb)
+        {
+            if (!mb.awoken)
+            {
+                mb.awoken = true;
+                Messages.Call(mb, "Awake", null, out bool _);
+            }
+            if (mb.enabledFlag && !mb.isDestroyed)
+            {
+                Messages.Call(mb, "OnEnable", null, out bool _);
+                if (!mb.started && !startPending.Contains(mb)) startPending.Add(mb);
+            }
+        }
+
+        internal static void EnabledChanged(MonoBehaviour mb, bool enabled)
+        {
+            if (!mb.awoken) { Wake(mb); return; }
+            if (enabled)
+            {
+                Messages.Call(mb, "OnEnable", null, out bool _);
+                if (!mb.started && !startPending.Contains(mb)) startPending.Add(mb);
+            }
+            else Messages.Call(mb, "OnDisable", null, out bool _);
+        }
+
+        internal static void HierarchyActiveChanged(GameObject go, bool active)
+        {
+            if (go.isAsset) return;
+            foreach (Component c in go.components.ToArray())
+            {
+                if (!(c is MonoBehaviour mb) || mb.isDestroyed) continue;
+                if (active) Wake(mb);
+                else
+                {
+                    StopCoroutines(mb, co => true);
+                    if (mb.awoken && mb.enabledFlag) Messages.Call(mb, "OnDisable", null, out bool _);
+                }
+            }
+            foreach (Transform child in go.transform.ChildList())
+                if (child.gameObject.activeFlag) HierarchyActiveChanged(child.gameObject, active);
+        }
+
+        // Runs Awake / OnEnable of every script in a newly made tree (Instantiate) that is active.
+        static void WakeTree(GameObject go)
+        {
+            if (!go.activeInHierarchy) return;
+            foreach (Component c in go.components.ToArray())
+                if (c is MonoBehaviour mb && !mb.isDestroyed) Wake(mb);
+            foreach (Transform child in go.transform.ChildList()) WakeTree(child.gameObject);
+        }
+
+        // ---- Invoke ----
+
+        internal static void AddInvoke(MonoBehaviour target, string method, float time, float rate)
+        {
+            invokes.Add(new InvokeEntry { target = target, method = method, at = Time.time + time, rate = rate });
+        }
+
+        internal static void CancelInvoke(MonoBehaviour target, string method)
+        {
+            invokes.RemoveAll(e => e.target == (object)target && (method == null || e.method == method));
+        }
+
+        internal static bool IsInvoking(MonoBehaviour target, string method)
+        {
+            return invokes.Exists(e => e.target == (object)target && (method == null || e.method == method));
+        }
+
+        static void RunInvokes()
+        {
+            foreach (InvokeEntry e in invokes.ToArray())
+            {
+                if (!invokes.Contains(e) || e.at > Time.time) continue;
+                if (e.target.isDestroyed) { invokes.Remove(e); continue; }
+                if (e.rate > 0f) e.at += e.rate; else invokes.Remove(e);
+                Messages.Call(e.target, e.method, null, out bool _);
+            }
+        }
+
+        // ---- coroutines ----
+
+        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+        {
+            if (routine == null) return null;
+            if (owner.owner == null || !owner.owner.activeInHierarchy || owner.isDestroyed)
+            {
+                Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
+                return null;
+            }
+            Coroutine co = new Coroutine { owner = owner, root = routine, methodName = methodName };
+            co.stack.Push(routine);
+            coroutines.Add(co);
+            Step(co);
+            return co;
+        }
+
+        internal static void StopCoroutines(MonoBehaviour owner, Predicate<Coroutine> which)
+        {
+            foreach (Coroutine co in coroutines.ToArray())
+                if (co.owner == (object)owner && which(co)) { co.done = true; coroutines.Remove(co); }
+        }
+
+        static void RunCoroutines(bool endOfFrame, bool fixedUpdate)
+        {
+            foreach (Coroutine co in coroutines.ToArray())
+            {
+                if (co.done) continue;
+                if (co.owner.isDestroyed) { co.done = true; coroutines.Remove(co); continue; }
+                if (co.lastStepFrame == Time.frameCount && !(endOfFrame && co.atEndOfFrame)) continue;
+                if (co.atEndOfFrame != endOfFrame) continue;
+                if ((co.waitingFor is WaitForFixedUpdate) != fixedUpdate) continue;
+                if (co.waitingFor is Coroutine inner && !inner.done) continue;
+                if (co.waitingFor is WWW www && !www.isDone) continue;
+                if (co.waitingFor is AsyncOperation op && !op.isDone) continue;
+                if (co.resumeAt > Time.time) continue;
+                Step(co);
+            }
+        }
+
+        // Runs a coroutine to its next wait; a nested IEnumerator runs inside it, as the engine does.
+        static void Step(Coroutine co)
+        {
+            co.lastStepFrame = Time.frameCount;
+            co.waitingFor = null;
+            co.resumeAt = 0f;
+            co.atEndOfFrame = false;
+            while (!co.done)
+            {
+                IEnumerator top = co.stack.Peek();
+                bool moved;
+                try { moved = top.MoveNext(); }
+                catch (Exception e) { Debug.LogException(e); moved = false; co.stack.Clear(); }
+                if (co.done) return;
+                if (!moved)
+                {
+                    if (co.stack.Count > 0) co.stack.Pop();
+                    if (co.stack.Count == 0) { co.done = true; coroutines.Remove(co); return; }
+                    continue;
+                }
+                object y = top.Current;
+                if (y is IEnumerator nested) { co.stack.Push(nested); continue; }
+                if (y is Coroutine inner && inner.done) continue;
+                if (y is WaitForSeconds wait) co.resumeAt = Time.time + wait.seconds;
+                else if (y is WaitForEndOfFrame) co.atEndOfFrame = true;
+                co.waitingFor = y;
+                return;
+            }
+        }
+
+        // ---- destroy ----
+
+        internal static void QueueDestroy(Object obj, float t)
+        {
+            destroyQueue.Add(new KeyValuePair<Object, float>(obj, Time.time + Math.Max(0f, t)));
+        }
+
+        static void RunDestroys()
+        {
+            foreach (KeyValuePair<Object, float> d in destroyQueue.ToArray())
+            {
+                if (d.Value > Time.time) continue;
+                destroyQueue.Remove(d);
+                DestroyNow(d.Key);
+            }
+        }
+
+        internal static void DestroyNow(Object obj)
+        {
+            if (ReferenceEquals(obj, null) || obj.isDestroyed) return;
+            if (obj is GameObject go)
+            {
+                foreach (Transform child in go.transform.ChildList()) DestroyNow(child.gameObject);
+                bool wasActive = go.activeInHierarchy;
+                for (int i = go.components.Count - 1; i >= 1; i--) DestroyComponent(go.components[i], wasActive);
+                go.transform.SetParentInternal(null);
+                go.transform.isDestroyed = true;
+                live.Remove(go);
+                go.isDestroyed = true;
+            }
+            else if (obj is Transform)
+                Debug.LogError("Can't destroy Transform component of '" + obj.name + "'.");
+            else if (obj is Component c)
+                DestroyComponent(c, c.owner != null && c.owner.activeInHierarchy);
+            else
+                obj.isDestroyed = true;
+        }
+
+        static void DestroyComponent(Component c, bool active)
+        {
+            if (c.isDestroyed) return;
+            if (c is MonoBehaviour mb)
+            {
+                StopCoroutines(mb, co => true);
+                CancelInvoke(mb, null);
+                if (mb.awoken && active && mb.enabledFlag) Messages.Call(mb, "OnDisable", null, out bool _);
+                if (mb.awoken) Messages.Call(mb, "OnDestroy", null, out bool _);
+                behaviours.Remove(mb);
+                startPending.Remove(mb);
+            }
+            c.owner?.components.Remove(c);
+            c.isDestroyed = true;
+        }
+
+        // ---- levels ----
+
+        internal static void LoadPendingLevel()
+        {
+            string level = pendingLevel;
+            pendingLevel = null;
+            foreach (GameObject go in live.ToArray())
+                if (!go.isDestroyed && go.transform.parent == null && !go.keptOnLoad) DestroyNow(go);
+            Application.LevelLoaded(level);
+            if (pendingLevelOperation != null) { pendingLevelOperation.isDone = true; pendingLevelOperation = null; }
+            foreach (MonoBehaviour mb in behaviours.ToArray())
+                if (!mb.isDestroyed && mb.isActiveAndEnabled) Messages.Call(mb, "OnLevelWasLoaded", Application.loadedLevel, out bool _);
+        }
+
+        internal static void SendToAll(string message, object value)
+        {
+            foreach (MonoBehaviour mb in behaviours.ToArray())
+                if (!mb.isDestroyed && mb.owner.activeInHierarchy) Messages.Call(mb, message, value, out bool _);
+        }
+
+        // ---- Instantiate ----
+
+        internal static Object Clone(Object original, Vector3? position, Quaternion? rotation, Transform parent)
+        {
+            if (ReferenceEquals(original, null) || original.isDestroyed) throw new ArgumentException("The Object you want to instantiate is null.");
+            GameObject source = original as GameObject ?? (original as Component)?.gameObject;
+            if (source == null) return original.Copy();
+            Dictionary<object, object> map = new Dictionary<object, object>();
+            GameObject copy = CloneTree(source, map);
+            copy.name = source.name + "(Clone)";
+            foreach (KeyValuePair<object, object> pair in map)
+                if (pair.Key is Component from && !(from is Transform)) Instantiation.CopyFields(from, (Component)pair.Value, map);
+            if (parent != null) copy.transform.SetParent(parent, false);
+            if (position.HasValue) copy.transform.position = position.Value;
+            if (rotation.HasValue) copy.transform.rotation = rotation.Value;
+            WakeTree(copy);
+            return original is GameObject ? copy : (Object)map[original];
+        }
+
+        static GameObject CloneTree(GameObject source, Dictionary<object, object> map)
+        {
+            GameObject copy = new GameObject(source.name);
+            map[source] = copy;
+            map[source.transform] = copy.transform;
+            copy.tag = source.tag;
+            copy.layer = source.layer;
+            copy.activeFlag = source.activeFlag;
+            copy.isPlaceholder = source.isPlaceholder;
+            copy.transform.CopyLocal(source.transform);
+            foreach (Component c in source.components)
+            {
+                if (c is Transform || c.isDestroyed) continue;
+                Component cc = (Component)Activator.CreateInstance(c.GetType(), true);
+                cc.owner = copy;
+                copy.components.Add(cc);
+                if (cc is MonoBehaviour mb) behaviours.Add(mb);
+                if (c is Behaviour b) ((Behaviour)cc).enabledFlag = b.enabledFlag;
+                map[c] = cc;
+            }
+            foreach (Transform child in source.transform.ChildList())
+                CloneTree(child.gameObject, map).transform.SetParentInternal(copy.transform);
+            return copy;
+        }
+    }
+}

@@ -1,0 +1,5 @@
+// Stand-in for the engine's TouchPhase.
+namespace UnityEngine
+{
+    public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
+}
