@@ -1,7 +1,28 @@
-// Stand-in for the engine's MeshFilter: holds a mesh.
+// Stand-in for the engine's MeshFilter: holds the mesh that its renderer would draw.
 namespace UnityEngine
 {
     public class MeshFilter : Component
     {
+        private Mesh shared;
+        private Mesh instanced;
+        private MeshFilter instancedFor;
+
+        public Mesh sharedMesh { get { return shared; } set { shared = value; instanced = null; } }
+
+        // As in the engine, reading mesh gives this filter its own copy of the shared mesh.
+        public Mesh mesh
+        {
+            get
+            {
+                if (instanced == null || !ReferenceEquals(instancedFor, this))
+                {
+                    instanced = shared != null ? (Mesh)Instantiate(shared) : new Mesh();
+                    instancedFor = this;
+                    shared = instanced;
+                }
+                return instanced;
+            }
+            set { shared = value; instanced = value; instancedFor = this; }
+        }
     }
 }

@@ -1,7 +1,10 @@
-// Stand-in for the engine's SpriteRenderer: keeps its state, draws nothing.
+// Stand-in for the engine's SpriteRenderer: keeps its sprite and colour, draws nothing.
 namespace UnityEngine
 {
     public class SpriteRenderer : Renderer
     {
+        public Sprite sprite { get; set; }
+
+        public Color color { get; set; } = Color.white;
     }
 }

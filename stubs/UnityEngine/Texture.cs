@@ -3,5 +3,10 @@ namespace UnityEngine
 {
     public class Texture : Object
     {
+        internal int texWidth = 1;
+        internal int texHeight = 1;
+
+        public int width => texWidth;
+        public int height => texHeight;
     }
 }
