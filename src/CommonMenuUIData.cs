@@ -866,25 +866,25 @@ namespace QuavaVan
         }
 
         /// <summary>
-        /// If ScreenMode() returns none of the three known modes, the iPad value is used as the
+        /// If GetScreenMode() returns none of the three known modes, the iPad value is used as the
         /// fallback.
         /// </summary>
         public static T GetDataByScreenMode<T>(T iphoneData, T iphone5Data, T ipadData)
         {
             T result = ipadData;
-            if (GlobalVars.ScreenMode() == ScreenMode.I_PAD)
+            if (GlobalVars.GetScreenMode() == GlobalVars.ScreenMode.I_PAD)
             {
                 result = ipadData;
             }
             else
             {
-                if (GlobalVars.ScreenMode() == ScreenMode.I_PHONE)
+                if (GlobalVars.GetScreenMode() == GlobalVars.ScreenMode.I_PHONE)
                 {
                     result = iphoneData;
                 }
                 else
                 {
-                    if (GlobalVars.ScreenMode() == ScreenMode.I_PHONE_5)
+                    if (GlobalVars.GetScreenMode() == GlobalVars.ScreenMode.I_PHONE_5)
                     {
                         result = iphone5Data;
                     }

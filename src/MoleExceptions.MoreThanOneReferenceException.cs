@@ -1,0 +1,15 @@
+using System;
+
+namespace MoleExceptions
+{
+    public class MoreThanOneReferenceException : Exception
+    {
+        public MoreThanOneReferenceException()
+        {
+        }
+
+        public MoreThanOneReferenceException(string message) : base(message)
+        {
+        }
+    }
+}
