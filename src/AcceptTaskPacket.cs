@@ -21,7 +21,7 @@ namespace QuavaVan
 			this.taskIds = new short[200];
 		}
 
-		public override void __nbd4fc42a21f1f860a1030e6e(WriteStream stream)
+		public override void toSPacket(WriteStream stream)
 		{
 			stream.agaa(this.taskCount);
 			for (int i = 0; i < (int)this.taskCount; i++)
@@ -30,7 +30,7 @@ namespace QuavaVan
 			}
 		}
 
-		public override void __nbd4fc42a21f1f860a1030e6e(ReadStream stream)
+		public override void toRPacket(ReadStream stream)
 		{
 			throw new MoleExceptions.InvalidStateException();
 		}
@@ -48,6 +48,11 @@ namespace QuavaVan
 			// and the count becomes 1.
 			this.taskCount = (short)((index = this.taskCount) + 1);
 			ids[(int)index] = taskId;
+		}
+
+		public void AddTaskId(short taskId)
+		{
+			this.AddTask(taskId);
 		}
 	}
 }

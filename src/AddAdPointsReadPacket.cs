@@ -20,12 +20,12 @@ namespace QuavaVan
 			this.count = 0;
 		}
 
-		public override void __nbd4fc42a21f1f860a1030e6e(WriteStream stream)
+		public override void toSPacket(WriteStream stream)
 		{
 			throw new MoleExceptions.InvalidStateException();
 		}
 
-		public override void __nbd4fc42a21f1f860a1030e6e(ReadStream stream)
+		public override void toRPacket(ReadStream stream)
 		{
 			// The stream is asked to limit the count to 5, matching MaxCount.
 			this.count = stream.afzq(this.count, 5);

@@ -27,7 +27,7 @@ namespace QuavaVan
 			this.points = new short[5];
 		}
 
-		public override void __nbd4fc42a21f1f860a1030e6e(WriteStream stream)
+		public override void toSPacket(WriteStream stream)
 		{
 			// Writes the count and then, for each entry, its id, type and points in that order.
 			// The reader on the other end must follow this same order.
@@ -40,7 +40,7 @@ namespace QuavaVan
 			}
 		}
 
-		public override void __nbd4fc42a21f1f860a1030e6e(ReadStream stream)
+		public override void toRPacket(ReadStream stream)
 		{
 			throw new MoleExceptions.InvalidStateException();
 		}
@@ -70,6 +70,16 @@ namespace QuavaVan
 		public bool IsFull()
 		{
 			return this.count >= 5;
+		}
+
+		public void adfc(byte adType, string adId, short point)
+		{
+			this.AddEntry(adType, adId, point);
+		}
+
+		public bool adfc()
+		{
+			return this.IsFull();
 		}
 	}
 }

@@ -27,12 +27,12 @@ namespace QuavaVan
 			this.result = 0;
 		}
 
-		public override void __nbd4fc42a21f1f860a1030e6e(WriteStream stream)
+		public override void toSPacket(WriteStream stream)
 		{
 			throw new MoleExceptions.InvalidStateException();
 		}
 
-		public override void __nbd4fc42a21f1f860a1030e6e(ReadStream stream)
+		public override void toRPacket(ReadStream stream)
 		{
 			this.result = stream.afzq(this.result);
 		}

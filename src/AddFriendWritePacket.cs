@@ -12,12 +12,12 @@ namespace QuavaVan
 			this.friendId = friendId;
 		}
 
-		public override void __nbd4fc42a21f1f860a1030e6e(WriteStream stream)
+		public override void toSPacket(WriteStream stream)
 		{
 			stream.agaa(this.friendId);
 		}
 
-		public override void __nbd4fc42a21f1f860a1030e6e(ReadStream stream)
+		public override void toRPacket(ReadStream stream)
 		{
 			throw new MoleExceptions.InvalidStateException();
 		}

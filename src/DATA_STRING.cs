@@ -51,5 +51,21 @@ namespace QuavaVan
     {
       return this.buffer;
     }
+
+    public short Size { get { return this.length; } set { this.length = value; } }
+
+    public byte[] Buffer { get { return this.buffer; } }
+
+    public int MaxSize { get { return this.maxSize; } }
+
+    public byte[] getMutableRawData() { return this.GetData(); }
+
+    public int size() { return this.GetLength(); }
+
+    public byte[] aret() { return this.GetData(); }
+
+    public int adcf() { return this.GetLength(); }
+
+    public void adce(byte[] data, short vlen) { this.SetData(data, vlen); }
   }
 }

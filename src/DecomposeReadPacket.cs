@@ -19,12 +19,12 @@ namespace QuavaVan
         {
         }
 
-        public override void __nbd4fc42a21f1f860a1030e6e(WriteStream stream)
+        public override void toSPacket(WriteStream stream)
         {
             throw new MoleExceptions.InvalidStateException();
         }
 
-        public override void __nbd4fc42a21f1f860a1030e6e(ReadStream stream)
+        public override void toRPacket(ReadStream stream)
         {
             // Field order must match the server layout exactly: short, int, short, int, short,
             // then pairs.

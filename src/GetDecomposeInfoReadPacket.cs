@@ -18,12 +18,12 @@ namespace QuavaVan
         {
         }
 
-        public override void __nbd4fc42a21f1f860a1030e6e(WriteStream stream)
+        public override void toSPacket(WriteStream stream)
         {
             throw new MoleExceptions.InvalidStateException();
         }
 
-        public override void __nbd4fc42a21f1f860a1030e6e(ReadStream stream)
+        public override void toRPacket(ReadStream stream)
         {
             _retCode = stream.afzr(_retCode);
             _equipmentId = stream.afzs(_equipmentId);

@@ -246,7 +246,7 @@ namespace QuavaVan
     public void OnReceive(byte[] data)
     {
       AndroidJNI.AttachCurrentThread();
-      BaseNormalPacket baseNormalPacket = NetworkOperation.adel(data);
+      BaseNormalPacket baseNormalPacket = NetworkOperation.Unpack(data);
       if (baseNormalPacket == null)
         return;
       switch (baseNormalPacket.adhh)

@@ -791,7 +791,7 @@ namespace QuavaVan
 			GeneralPackage package = new GeneralPackage(packet);
 			// A negative result means the body could not be read for this command and length. The
 			// half-filled packet is dropped rather than returned.
-			if (package.adcl(data, length) < 0)
+			if (package.Unpack(data, length) < 0)
 			{
 				SuperDebug.LogError(1, "Error UnPack PackType: " + cmdType + " uLen: " + length);
 				return null;
@@ -830,7 +830,7 @@ namespace QuavaVan
 			GeneralPackage package = new GeneralPackage(packet);
 			// The limit passed is 32767, one less than the buffer size, so packing never uses the
 			// last byte. A result of zero or less counts as failure.
-			length = package.adck(buffer, 32767);
+			length = package.Pack(buffer, 32767);
 			if (length <= 0)
 			{
 				SuperDebug.Log(1, "Error Pack PackType: " + packet.adhh);
@@ -849,7 +849,7 @@ namespace QuavaVan
 			byte[] buffer = new byte[32768];
 			int length = 0;
 			GeneralPackage package = new GeneralPackage(packet);
-			length = package.adck(buffer, 32767);
+			length = package.Pack(buffer, 32767);
 			if (length <= 0)
 			{
 				SuperDebug.Log(1, "Error Pack PackType: " + packet.adhh);

@@ -171,7 +171,7 @@ namespace QuavaVan
     }
   }
 
-  public class WriteStream
+  public partial class WriteStream
   {
     protected byte[] _buffer;
     protected uint _bufferLen;
@@ -204,7 +204,6 @@ namespace QuavaVan
 
     public void WriteByte(byte val)
     {
-      // Widens to short, so the private overload writes two bytes, not one.
       WriteChar(val);
     }
 

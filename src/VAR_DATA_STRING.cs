@@ -42,5 +42,11 @@ namespace QuavaVan
     {
       return this.length;
     }
+
+    public short Size { get { return this.length; } }
+
+    public byte[] Text { get { return this.data; } }
+
+    public void UpdateText(byte[] data, short vlen) { this.SetData(data, vlen); }
   }
 }

@@ -1,0 +1,22 @@
+namespace QuavaVan
+{
+	/// <summary>
+	/// Sent by the server as command 220; no caller reads its body, so it is read as empty and any
+	/// bytes after the head are left.
+	/// </summary>
+	public class FetchStoreInfoReadPacket : BaseNormalPacket
+	{
+		public FetchStoreInfoReadPacket() : base(220)
+		{
+		}
+
+		public override void toSPacket(WriteStream stream)
+		{
+			throw new MoleExceptions.InvalidStateException();
+		}
+
+		public override void toRPacket(ReadStream stream)
+		{
+		}
+	}
+}

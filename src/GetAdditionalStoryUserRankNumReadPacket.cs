@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+
+namespace QuavaVan
+{
+	/// <summary>
+	/// The player's rank in one additional story and the number of ranked players. The reward items are
+	/// the game data's; the packet sends none, so the list stays empty.
+	/// </summary>
+	public class GetAdditionalStoryUserRankNumReadPacket : BaseNormalPacket
+	{
+		private AdditionalStoryType storyType;
+
+		private int rank;
+
+		private int totalNum;
+
+		private List<RankRewardItem> rewardItems;
+
+		public GetAdditionalStoryUserRankNumReadPacket() : base(246)
+		{
+		}
+
+		public override void toSPacket(WriteStream stream)
+		{
+			throw new MoleExceptions.InvalidStateException();
+		}
+
+		public override void toRPacket(ReadStream stream)
+		{
+			this.storyType = (AdditionalStoryType)stream.ReadByte((byte)0);
+			this.rank = stream.ReadInt(this.rank);
+			this.totalNum = stream.ReadInt(this.totalNum);
+			this.rewardItems = new List<RankRewardItem>();
+		}
+
+		public AdditionalStoryType StoryType
+		{
+			get { return this.storyType; }
+		}
+
+		public int Rank
+		{
+			get { return this.rank; }
+		}
+
+		public int TotalNum
+		{
+			get { return this.totalNum; }
+		}
+
+		public List<RankRewardItem> RewardItems
+		{
+			get { return this.rewardItems; }
+		}
+	}
+}

@@ -1,0 +1,62 @@
+using System;
+using ZYZ.SystemEx.NetEx.SocketsEx;
+
+namespace QuavaVan
+{
+	/// <summary>
+	/// The socket client's service: hands each socket event on to the delegate set for it; an
+	/// event whose delegate is not set is dropped.
+	/// </summary>
+	public class NetworkCallbackService : ISocketService
+	{
+		public delegate void OnRecvDelegate(byte[] data);
+
+		public delegate void OnConnectedDelegate();
+
+		public delegate void OnSendDelegate();
+
+		public delegate void OnDisconnectDelegate();
+
+		public delegate void OnExceptionDelegate(string type);
+
+		public NetworkCallbackService.OnRecvDelegate FOnRecvDelegate;
+
+		public NetworkCallbackService.OnConnectedDelegate FOnConnectedDelegate;
+
+		public NetworkCallbackService.OnSendDelegate FOnSendDelegate;
+
+		public NetworkCallbackService.OnDisconnectDelegate FOnDisconnectDelegate;
+
+		public NetworkCallbackService.OnExceptionDelegate FOnExceptionDelegate;
+
+		public void OnConnected(ConnectionEventArgs e)
+		{
+			if (this.FOnConnectedDelegate != null)
+				this.FOnConnectedDelegate();
+		}
+
+		public void OnSent(MessageEventArgs e)
+		{
+			if (this.FOnSendDelegate != null)
+				this.FOnSendDelegate();
+		}
+
+		public void OnReceived(MessageEventArgs e)
+		{
+			if (this.FOnRecvDelegate != null)
+				this.FOnRecvDelegate(e.Buffer);
+		}
+
+		public void OnDisconnected(ConnectionEventArgs e)
+		{
+			if (this.FOnDisconnectDelegate != null)
+				this.FOnDisconnectDelegate();
+		}
+
+		public void OnException(ExceptionEventArgs e)
+		{
+			if (this.FOnExceptionDelegate != null)
+				this.FOnExceptionDelegate(e.Exception.GetType().ToString());
+		}
+	}
+}

@@ -1,0 +1,46 @@
+namespace QuavaVan
+{
+	/// <summary>
+	/// The one-byte read, and the other names the packets read under, each handing on to the read
+	/// written in ProtoBaseBuf.cs.
+	/// </summary>
+	public partial class ReadStream
+	{
+		public byte ReadByte()
+		{
+			if (_offset + 1 > _bufferLen)
+				throw new MoleExceptions.InvalidStateException();
+			return _buffer[_offset++];
+		}
+
+		public byte readUInt8(byte defaultValue) { return ReadByte(defaultValue); }
+
+		public short readUInt8(short defaultValue, short maxValue) { return ReadByte((byte)defaultValue, maxValue); }
+
+		public short readInt16(short defaultValue) { return ReadShort(defaultValue); }
+
+		public short readUInt16(short defaultValue, short maxValue) { return ReadShort(defaultValue, maxValue); }
+
+		public int readInt32(int defaultValue) { return ReadInt(defaultValue); }
+
+		public long readInt64(long defaultValue) { return ReadLong(defaultValue); }
+
+		public DATA_STRING readDataString(DATA_STRING defaultValue) { return ReadString(defaultValue); }
+
+		public short ReadInt16(short defaultValue) { return ReadShort(defaultValue); }
+
+		public int ReadInt32(int defaultValue) { return ReadInt(defaultValue); }
+
+		public DATA_STRING ReadDatastring(DATA_STRING defaultValue) { return ReadString(defaultValue); }
+
+		public byte afzq(byte defaultValue) { return ReadByte(defaultValue); }
+
+		public byte afzq(byte defaultValue, short maxValue) { return ReadByte(defaultValue, maxValue); }
+
+		public short afzr(short defaultValue) { return ReadShort(defaultValue); }
+
+		public int afzs(int defaultValue) { return ReadInt(defaultValue); }
+
+		public DATA_STRING afzu(DATA_STRING defaultValue) { return ReadString(defaultValue); }
+	}
+}

@@ -1,0 +1,22 @@
+namespace QuavaVan
+{
+	/// <summary>
+	/// Sent by the server as command 120; no caller reads its body, so it is read as empty and any
+	/// bytes after the head are left.
+	/// </summary>
+	public class SetElderReadPacket : BaseNormalPacket
+	{
+		public SetElderReadPacket() : base(120)
+		{
+		}
+
+		public override void toSPacket(WriteStream stream)
+		{
+			throw new MoleExceptions.InvalidStateException();
+		}
+
+		public override void toRPacket(ReadStream stream)
+		{
+		}
+	}
+}
