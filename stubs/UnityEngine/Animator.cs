@@ -1,7 +1,103 @@
-// Stand-in for the engine's Animator: keeps its parameters and state clock, moves nothing.
+// Stand-in for the engine's Animator: keeps its parameters, layer weights and each layer's state on its own
+// clock (the game's Time); the controller that would move between states lives with the missing art.
+using System.Collections.Generic;
+using System.Text;
+
 namespace UnityEngine
 {
     public class Animator : Behaviour
     {
+        private sealed class Layer
+        {
+            public string state;
+            public float time;
+            public float weight;
+        }
+
+        private Dictionary<int, object> parameters = new Dictionary<int, object>();
+        private List<Layer> layers = new List<Layer>();
+        // Instantiate copies the fields by reference: a copy takes its own state on first use.
+        private Animator stateFor;
+        private float clockAt = float.NaN;
+
+        public float speed { get { Sync(); return clockSpeed; } set { Sync(); clockSpeed = value; } }
+        private float clockSpeed = 1f;
+
+        // Layers known so far: the base layer and any layer the game has addressed.
+        public int layerCount { get { Sync(); return layers.Count; } }
+
+        public static int StringToHash(string name)
+        {
+            // CRC-32 of the UTF-8 name.
+            uint crc = 0xFFFFFFFF;
+            foreach (byte b in Encoding.UTF8.GetBytes(name ?? string.Empty))
+            {
+                crc ^= b;
+                for (int k = 0; k < 8; k++) crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xEDB88320u : crc >> 1;
+            }
+            return (int)~crc;
+        }
+
+        public void SetInteger(string name, int value) => SetInteger(StringToHash(name), value);
+        public void SetInteger(int id, int value) { Sync(); parameters[id] = value; }
+        public void SetFloat(string name, float value) => SetFloat(StringToHash(name), value);
+        public void SetFloat(int id, float value) { Sync(); parameters[id] = value; }
+        public void SetBool(string name, bool value) => SetBool(StringToHash(name), value);
+        public void SetBool(int id, bool value) { Sync(); parameters[id] = value; }
+        public void SetTrigger(string name) => SetTrigger(StringToHash(name));
+        public void SetTrigger(int id) { Sync(); parameters[id] = true; }
+
+        public void SetLayerWeight(int layerIndex, float weight) => GetLayer(layerIndex).weight = weight;
+
+        public void Play(string stateName) => Play(stateName, -1, float.NegativeInfinity);
+        public void Play(string stateName, int layer) => Play(stateName, layer, float.NegativeInfinity);
+
+        // Moves the layer (the base layer for -1) into the state, from normalizedTime if given, else from the start.
+        public void Play(string stateName, int layer, float normalizedTime)
+        {
+            Layer l = GetLayer(layer < 0 ? 0 : layer);
+            if (l.state != stateName || !float.IsNegativeInfinity(normalizedTime))
+                l.time = float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime * AnimationState.PlaceholderLength;
+            l.state = stateName;
+        }
+
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
+        {
+            Layer l = GetLayer(layerIndex);
+            return new AnimatorStateInfo
+            {
+                stateName = l.state,
+                nameHash = l.state != null ? StringToHash(l.state) : 0,
+                normalizedTime = l.time / AnimationState.PlaceholderLength,
+                length = AnimationState.PlaceholderLength,
+            };
+        }
+
+        private Layer GetLayer(int index)
+        {
+            Sync();
+            while (layers.Count <= index) layers.Add(new Layer { weight = layers.Count == 0 ? 1f : 0f });
+            return layers[index];
+        }
+
+        // Brings the layers' clocks up to the game's clock; a disabled or inactive animator lets the time pass.
+        private void Sync()
+        {
+            if (!ReferenceEquals(stateFor, this))
+            {
+                List<Layer> own = new List<Layer>();
+                foreach (Layer l in layers) own.Add(new Layer { state = l.state, time = l.time, weight = l.weight });
+                layers = own;
+                if (layers.Count == 0) layers.Add(new Layer { weight = 1f });
+                parameters = new Dictionary<int, object>(parameters);
+                stateFor = this;
+            }
+            float now = Time.time;
+            if (float.IsNaN(clockAt) || now < clockAt) { clockAt = now; return; }
+            float dt = now - clockAt;
+            clockAt = now;
+            if (dt <= 0f || !enabled || gameObject == null || !gameObject.activeInHierarchy) return;
+            foreach (Layer l in layers) l.time += dt * clockSpeed;
+        }
     }
 }
