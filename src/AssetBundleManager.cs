@@ -152,5 +152,73 @@ namespace QuavaVan
             }
             return text + "END.\n";
         }
+
+        // The names callers use for the members above.
+        public static AssetBundleManager Instance { get { return abl(); } }
+        public static AssetBundleManager AssetBundleManagerinstance { get { return abl(); } }
+        public static AssetBundleManager s_Ins { get { return abl(); } }
+        public static AssetBundleManager GetInstance() { return abl(); }
+        public static AssetBundleManager getInstance() { return abl(); }
+        public static AssetBundleManager GetSharedInstance() { return abl(); }
+        public static AssetBundleManager GetAssetBundleManager() { return abl(); }
+        public static AssetBundleManager GetPureInstance() { return abl(); }
+        public static AssetBundleManager GetLoadedAssetBundle() { return abl(); }
+        public UnityEngine.Object LoadAsset(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object LoadResource(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object Load(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object loadAsset(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object GetSharedAsset(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object LoadResAtPath(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object loadResource(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object getAsset(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object load(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object getLocalAssetObjByName(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object LoadUIPrefabByAssetPath(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object GetAssetAtPath(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object getObject(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object LoadAssetWith(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object Get(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object loadResoure(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object loadModel(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object LoadRes(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object LoadAssetV2(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object GetGameObject(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object getAssetBundle(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object LoadSync(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object LoadFX(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object GetFakeAssetBundle(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object getPrefab(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object AssetBundleLoad(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object var_3ef(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object setupPrefab(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object TryGetAssetFromLocal(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object LoadMenuRes(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object CreateExternalAsset(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object loadAssetByName(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object LoadUITextureFromCache(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object LoadBaseAsset(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object GetResource(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object GetAsset(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object loadAssetFromBundle(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object LoadResourceSync(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object LoadResourceFromBundle(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object LoadMenuAsset(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object LoadAssetInBundle(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object InstantiateObject(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object GetLocalAsset(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object GetAssetPrefab(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object getStaticObjects(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object LoadFromEmbeddedAssetbundle(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object LoadAssetOnceSync(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object GetPetAssetPrefab(string assetName) { return apbh(assetName); }
+        public UnityEngine.Object GetAssetCache(string assetName) { return apbh(assetName); }
+        public T LoadAsset<T>(string assetName) where T : UnityEngine.Object { return apbh(assetName) as T; }
+        public T LoadEveryTimeAsset<T>(string assetName) where T : UnityEngine.Object { return apbh(assetName) as T; }
+        public bool IsFileExisted(string assetName) { return apbg(assetName); }
+        public bool IsAssetExistInBundle(string assetName) { return apbg(assetName); }
+        public bool ContainsKey(string assetName) { return apbg(assetName); }
+        public AssetBundleInfo GetAssetBundleInfo(string assetName) { return abl(assetName); }
+        public void UnLoadUnusedResources() { apbe(); }
+        public void Cleanup() { abn(); }
     }
 }

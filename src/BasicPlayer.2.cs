@@ -397,9 +397,9 @@ namespace QuavaVan
 			this.isNear = isNear;
 			// The gun-fire effect is instantiated once here and handed to the fist state, so every
 			// state that receives it uses the same instance.
-			GameObject original = AssetBundleManager.Instance().LoadAsset("Effect/GunFire/GunEffect_04") as GameObject;
+			GameObject original = AssetBundleManager.Instance.LoadAsset("Effect/GunFire/GunEffect_04") as GameObject;
 			this.ggfire = (UnityEngine.Object.Instantiate(original) as GameObject);
-			this.go = UnityEngine.Object.Instantiate(AssetBundleManager.Instance().LoadAsset(RoleUVGeneralLogic.GetModelPath(roleId)) as GameObject) as GameObject;
+			this.go = UnityEngine.Object.Instantiate(AssetBundleManager.Instance.LoadAsset(RoleUVGeneralLogic.GetModelPath(roleId)) as GameObject) as GameObject;
 			SkinnedMeshRenderer component = this.go.transform.Find("Player_Skin").GetComponent<SkinnedMeshRenderer>();
 			Mesh sharedMesh = component.sharedMesh;
 			// Makes a copy of the skinned mesh and assigns the copy back to the renderer. Later
@@ -516,11 +516,11 @@ namespace QuavaVan
 			// effect or the block effect is loaded.
 			if (this.hRed)
 			{
-				this.effect_weakProtect = (UnityEngine.Object.Instantiate(AssetBundleManager.Instance().LoadAsset("Effect/PureParticle/ParryEffect")) as GameObject);
+				this.effect_weakProtect = (UnityEngine.Object.Instantiate(AssetBundleManager.Instance.LoadAsset("Effect/PureParticle/ParryEffect")) as GameObject);
 			}
 			else
 			{
-				this.effect_weakProtect = (UnityEngine.Object.Instantiate(AssetBundleManager.Instance().LoadAsset("Effect/PureParticle/BlockEffect")) as GameObject);
+				this.effect_weakProtect = (UnityEngine.Object.Instantiate(AssetBundleManager.Instance.LoadAsset("Effect/PureParticle/BlockEffect")) as GameObject);
 			}
 			this.effect_weakProtect.transform.position = this.trans.position;
 			// The effect is placed on the player and then parented to the player's transform, so
@@ -528,7 +528,7 @@ namespace QuavaVan
 			// transparent objects.
 			this.effect_weakProtect.transform.parent = this.trans;
 			MonoBasicLevel.levelManager.GetRenderQueueManager().SetRenderQueue(this.effect_weakProtect, 3110);
-			this.sound_strikeBlocked = ((UnityEngine.Object.Instantiate(AssetBundleManager.Instance().LoadAsset("Audio/Sound/NPC/NPC370/NPC370GirlStrikeBlock")) as GameObject).GetComponent<AudioSource>());
+			this.sound_strikeBlocked = ((UnityEngine.Object.Instantiate(AssetBundleManager.Instance.LoadAsset("Audio/Sound/NPC/NPC370/NPC370GirlStrikeBlock")) as GameObject).GetComponent<AudioSource>());
 			// Looping is turned off so that the strike-blocked sound plays once for each trigger.
 			this.sound_strikeBlocked.loop = false;
 			this.InitDisplay();

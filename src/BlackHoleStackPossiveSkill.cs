@@ -66,7 +66,7 @@ namespace QuavaVan {
             duration.value = owner.possiveSkillParam_Duration.value;
             
             if (blackHole == null) {
-                blackHole = Object.Instantiate(AssetBundleManager.Instance().LoadAsset(BlackHolePath)) as GameObject;
+                blackHole = Object.Instantiate(AssetBundleManager.Instance.LoadAsset(BlackHolePath)) as GameObject;
                 blackHole.transform.position = owner.GetPos();
                 blackHole.transform.AddUpAxis(BlackHoleForwardAxis);
                 blackHole.transform.AddRightAxis(BlackHoleUpAxis);

@@ -49,7 +49,7 @@ namespace QuavaVan {
             if (furyEffect == null) {
                 furyEffect =
                     (Object.Instantiate(
-                        AssetBundleManager.Instance().LoadAsset(
+                        AssetBundleManager.Instance.LoadAsset(
                             "Effect/Particle/FurySkillEffect")) as GameObject).transform;
                 furyEffectAnimation = furyEffect.animation;
                 furyEffect.position = belongsTo.GetPos();

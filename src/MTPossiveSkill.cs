@@ -30,7 +30,7 @@ namespace QuavaVan {
             _caster = caster;
             
             MTEffect = (UnityEngine.Object.Instantiate(
-                AssetBundleManager.Instance().LoadAsset("Effect/Particle/MTEffect")) as GameObject).transform;
+                AssetBundleManager.Instance.LoadAsset("Effect/Particle/MTEffect")) as GameObject).transform;
             _effectAni = MTEffect.animation;
             MTEffect.position = this._caster.position;
             MTEffect.AddForwardAxis(1);
@@ -43,7 +43,7 @@ namespace QuavaVan {
             MTEffect.Find("P003").GetComponentInChildren<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side Vertex Lit With Color Effect For Platform Object");
 
             _audioMT = (UnityEngine.Object.Instantiate(
-                AssetBundleManager.Instance().LoadAsset("Audio/Sound/Player/Characters/MTEffect")) as
+                AssetBundleManager.Instance.LoadAsset("Audio/Sound/Player/Characters/MTEffect")) as
                 GameObject).GetComponent<AudioSource>();
             _audioMT.loop = false;
             this.isCasting = false;

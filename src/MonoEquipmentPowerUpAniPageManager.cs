@@ -59,10 +59,10 @@ namespace QuavaVan
         {
             // Awake runs before Init, so the back button exists when Init positions the title
             // relative to it.
-            UnityEngine.GameObject backButtonObject = UnityEngine.Object.Instantiate(AssetBundleManager.Instance().LoadResource("MenusV2/General/BackButton")) as UnityEngine.GameObject;
+            UnityEngine.GameObject backButtonObject = UnityEngine.Object.Instantiate(AssetBundleManager.Instance.LoadResource("MenusV2/General/BackButton")) as UnityEngine.GameObject;
             backButton = new BackButton(backButtonObject.transform, null);
             backButton.Show();
-            ring = (UnityEngine.Object.Instantiate(AssetBundleManager.Instance().LoadResource("MenusV2/Equipment/PowerEvoUpRing")) as UnityEngine.GameObject).transform;
+            ring = (UnityEngine.Object.Instantiate(AssetBundleManager.Instance.LoadResource("MenusV2/Equipment/PowerEvoUpRing")) as UnityEngine.GameObject).transform;
         }
 
         /// <summary>
@@ -276,7 +276,7 @@ namespace QuavaVan
                     }
                     else if (pulsesLeft == PULSE_COUNT)
                     {
-                        UnityEngine.GameObject particle = UnityEngine.Object.Instantiate(AssetBundleManager.Instance().LoadResource("Effect/PureParticle/PowerEvoAniParticle")) as UnityEngine.GameObject;
+                        UnityEngine.GameObject particle = UnityEngine.Object.Instantiate(AssetBundleManager.Instance.LoadResource("Effect/PureParticle/PowerEvoAniParticle")) as UnityEngine.GameObject;
                         particle.transform.position = new UnityEngine.Vector3(0f, GlobalVars.GetScreenHeight() / 2 - 380, -0.01f);
                         // A render queue of 3100 is later than Unity's default transparent queue
                         // of 3000, so the particle draws over the other transparent UI.
@@ -356,7 +356,7 @@ namespace QuavaVan
             // so the Find below locates it.
             if (UnityEngine.GameObject.Find("EquipmentPowerUpResultPageManager") == null)
             {
-                UnityEngine.Object.Instantiate(AssetBundleManager.Instance().LoadResource("MenusV2/Equipment/EquipmentPowerUpResultPageManager")).name = "EquipmentPowerUpResultPageManager";
+                UnityEngine.Object.Instantiate(AssetBundleManager.Instance.LoadResource("MenusV2/Equipment/EquipmentPowerUpResultPageManager")).name = "EquipmentPowerUpResultPageManager";
             }
             // FROM_POWER_UP_TO_POWER_UP_ANI tells the results page which screen it was opened
             // from.
@@ -416,14 +416,14 @@ namespace QuavaVan
             }
             if (useVipText)
             {
-                return UnityEngine.Object.Instantiate(AssetBundleManager.Instance().LoadResource("MenusV2/Equipment/VIPPowerUpTextAni")) as UnityEngine.GameObject;
+                return UnityEngine.Object.Instantiate(AssetBundleManager.Instance.LoadResource("MenusV2/Equipment/VIPPowerUpTextAni")) as UnityEngine.GameObject;
             }
-            return UnityEngine.Object.Instantiate(AssetBundleManager.Instance().LoadResource("MenusV2/Equipment/PowerUpTextAni")) as UnityEngine.GameObject;
+            return UnityEngine.Object.Instantiate(AssetBundleManager.Instance.LoadResource("MenusV2/Equipment/PowerUpTextAni")) as UnityEngine.GameObject;
         }
 
         private UnityEngine.GameObject CreatePetPowerUpText()
         {
-            UnityEngine.GameObject textObject = UnityEngine.Object.Instantiate(AssetBundleManager.Instance().LoadResource("MenusV2/Equipment/PetPowerUpTextAni")) as UnityEngine.GameObject;
+            UnityEngine.GameObject textObject = UnityEngine.Object.Instantiate(AssetBundleManager.Instance.LoadResource("MenusV2/Equipment/PetPowerUpTextAni")) as UnityEngine.GameObject;
             // All bonus labels start hidden, so with FeedPetEffectType.None, or any unlisted
             // value, no label is shown.
             textObject.transform.Find("Inner/P001").localScale = UnityEngine.Vector3.zero;

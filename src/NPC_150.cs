@@ -86,14 +86,14 @@ namespace QuavaVan
 			this._raceAccelerateTimer_Cd = 0f;
 			// Source 1 is the looping engine sound and starts at once unless audio is paused.
 			// Source 5 (accelerate) is one-shot and only plays when a charge starts.
-			AudioSource audioSource = (Object.Instantiate(AssetBundleManager.Instance().LoadBaseAsset("Audio/Sound/NPCEffect/MotoLoop")) as GameObject).GetComponent<AudioSource>();
+			AudioSource audioSource = (Object.Instantiate(AssetBundleManager.Instance.LoadBaseAsset("Audio/Sound/NPCEffect/MotoLoop")) as GameObject).GetComponent<AudioSource>();
 			audioSource.loop = true;
 			if (!AudioGeneralLogicV2.IsPaused())
 			{
 				audioSource.Play();
 			}
 			this._m_aAudioSource.Add(audioSource);
-			AudioSource item = (Object.Instantiate(AssetBundleManager.Instance().LoadBaseAsset("Audio/Sound/NPCEffect/MotoAccelerate")) as GameObject).GetComponent<AudioSource>();
+			AudioSource item = (Object.Instantiate(AssetBundleManager.Instance.LoadBaseAsset("Audio/Sound/NPCEffect/MotoAccelerate")) as GameObject).GetComponent<AudioSource>();
 			item.loop = false;
 			this._m_aAudioSource.Add(item);
 		}

@@ -107,7 +107,7 @@ namespace QuavaVan
 			this._throwSpeedMin = NPC_160_Data.GetThrowSpeedMin(levelId);
 			this._throwSpeed = NPC_160_Data.GetThrowSpeed(levelId);
 			// Only one audio source is added here, the looping engine sound.
-			AudioSource audioSource = (Object.Instantiate(AssetBundleManager.Instance().LoadBaseAsset("Audio/Sound/NPCEffect/MotoLoop")) as GameObject).GetComponent<AudioSource>();
+			AudioSource audioSource = (Object.Instantiate(AssetBundleManager.Instance.LoadBaseAsset("Audio/Sound/NPCEffect/MotoLoop")) as GameObject).GetComponent<AudioSource>();
 			audioSource.loop = true;
 			if (!AudioGeneralLogicV2.IsPaused())
 			{

@@ -31,7 +31,7 @@ namespace QuavaVan {
             this._caster = caster;
 
             ReviveEffect = (UnityEngine.Object.Instantiate(
-                AssetBundleManager.Instance().LoadAsset("Effect/Particle/RebornSkillEffect")) as GameObject).transform;
+                AssetBundleManager.Instance.LoadAsset("Effect/Particle/RebornSkillEffect")) as GameObject).transform;
             _effectAni = ReviveEffect.animation;
             ReviveEffect.position = _caster.position;
             ReviveEffect.AddForwardAxis(10);
@@ -46,7 +46,7 @@ namespace QuavaVan {
             isReviving = false;
 
             _audioRevive = (UnityEngine.Object.Instantiate(
-                AssetBundleManager.Instance().LoadAsset("Audio/Sound/Player/Characters/ReviveEffect")) as
+                AssetBundleManager.Instance.LoadAsset("Audio/Sound/Player/Characters/ReviveEffect")) as
                 GameObject).GetComponent<AudioSource>();
             _audioRevive.loop = false;
         }

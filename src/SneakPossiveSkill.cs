@@ -40,7 +40,7 @@ namespace QuavaVan {
             this.isDisabled = false;
             this.idleTimer = 0;
             this.talentParticle = Object.Instantiate(
-                AssetBundleManager.Instance().LoadAsset(talentParticlePrefab)) as GameObject;
+                AssetBundleManager.Instance.LoadAsset(talentParticlePrefab)) as GameObject;
             this.talentParticle.transform.renderer.materials[0].renderQueue = 3100;
         }
 

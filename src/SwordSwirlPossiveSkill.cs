@@ -12,7 +12,7 @@ namespace QuavaVan {
         public SwordSwirlPossiveSkill(Transform belongsTo) {
             this.belongsTo = belongsTo;
             this.UnTouchSkillSound = (UnityEngine.Object.Instantiate(
-                AssetBundleManager.Instance().LoadAsset("Audio/Sound/Player/Characters/UntouchEffect")) as
+                AssetBundleManager.Instance.LoadAsset("Audio/Sound/Player/Characters/UntouchEffect")) as
                 GameObject).GetComponent<AudioSource>();
             this.UnTouchSkillSound.loop = false;
         }
@@ -21,7 +21,7 @@ namespace QuavaVan {
             // A new effect is made on each Cast and never destroyed here.
             GameObject SwirlEffect =
                 (UnityEngine.Object.Instantiate(
-                    AssetBundleManager.Instance().LoadAsset("Effect/PureParticle/SwordFanParticle")) as
+                    AssetBundleManager.Instance.LoadAsset("Effect/PureParticle/SwordFanParticle")) as
                     GameObject);
             // 80 units up the y axis, above the owner's position.
             SwirlEffect.transform.position = this.belongsTo.position + new Vector3(0, 80, 0);

@@ -29,7 +29,7 @@ namespace QuavaVan {
             this._caster = caster;
 
             TouchEffect = (UnityEngine.Object.Instantiate(
-                AssetBundleManager.Instance().LoadAsset("Effect/Particle/UnTouchEffectSkill")) as GameObject).transform;
+                AssetBundleManager.Instance.LoadAsset("Effect/Particle/UnTouchEffectSkill")) as GameObject).transform;
             _effectAni = TouchEffect.animation;
             TouchEffect.position = this._caster.position;
             TouchEffect.AddForwardAxis(10);
@@ -41,7 +41,7 @@ namespace QuavaVan {
                 kTouchFlashTime1, kTouchFlashTime2, 2,new Color?(ColorSwitchOff_ut));
 
             UnTouchSkillSound = (UnityEngine.Object.Instantiate(
-                AssetBundleManager.Instance().LoadAsset("Audio/Sound/Player/Characters/UntouchEffect")) as
+                AssetBundleManager.Instance.LoadAsset("Audio/Sound/Player/Characters/UntouchEffect")) as
                 GameObject).GetComponent<AudioSource>();
             UnTouchSkillSound.loop = false;
         }
