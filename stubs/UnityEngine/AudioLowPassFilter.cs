@@ -1,4 +1,4 @@
-// Stand-in for the engine's AudioLowPassFilter: keeps its settings, filters nothing.
+// Stand-in for the engine's AudioLowPassFilter: can be switched on and off, filters nothing.
 namespace UnityEngine
 {
     public class AudioLowPassFilter : Behaviour

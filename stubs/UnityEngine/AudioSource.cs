@@ -1,7 +1,54 @@
-// Stand-in for the engine's AudioSource: keeps its state, plays nothing.
+// Stand-in for the engine's AudioSource: keeps its clip, volume and play position on the real-time clock; plays nothing.
+using System;
+
 namespace UnityEngine
 {
     public class AudioSource : Behaviour
     {
+        private bool playing;
+        private float position;
+        private float clockAt = float.NaN;
+
+        public AudioClip clip { get; set; }
+        public bool loop { get; set; }
+        public float volume { get; set; } = 1f;
+        public bool mute { get; set; }
+
+        public bool isPlaying { get { Sync(); return playing; } }
+
+        public float time { get { Sync(); return position; } set { Sync(); position = Math.Max(0f, value); } }
+
+        // Starts the clip, or goes on from where Pause left it.
+        public void Play()
+        {
+            Sync();
+            if (clip == null) return;
+            playing = true;
+        }
+
+        public void Pause() { Sync(); playing = false; }
+
+        public void Stop() { Sync(); playing = false; position = 0f; }
+
+        // Nothing sounds, so every band holds silence.
+        public void GetSpectrumData(float[] samples, int channel, FFTWindow window) { Array.Clear(samples, 0, samples.Length); }
+
+        // Audio runs on real time, not the game's scaled time; a clip that does not loop stops and rewinds at its end.
+        private void Sync()
+        {
+            float now = Time.unscaledTime;
+            if (float.IsNaN(clockAt) || now < clockAt) { clockAt = now; return; }
+            float dt = now - clockAt;
+            clockAt = now;
+            if (!playing || dt <= 0f) return;
+            float length = clip != null ? clip.length : 0f;
+            position += dt;
+            if (length <= 0f) { playing = false; position = 0f; }
+            else if (position >= length)
+            {
+                if (loop) position %= length;
+                else { playing = false; position = 0f; }
+            }
+        }
     }
 }
