@@ -15,6 +15,18 @@ namespace UnityEngine
 
         public string tag { get { return owner.tag; } set { owner.tag = value; } }
 
+        public Renderer renderer { get { return GetComponent<Renderer>(); } }
+
+        public Animation animation { get { return GetComponent<Animation>(); } }
+
+        public AudioSource audio { get { return GetComponent<AudioSource>(); } }
+
+        public ParticleEmitter particleEmitter { get { return GetComponent<ParticleEmitter>(); } }
+
+        public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
+
+        public GUIText guiText { get { return GetComponent<GUIText>(); } }
+
         public bool CompareTag(string tag) { return owner.tag == tag; }
 
         public Component GetComponent(Type type) { return owner.GetComponent(type); }

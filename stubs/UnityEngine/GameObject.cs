@@ -69,6 +69,18 @@ namespace UnityEngine
             foreach (Transform child in cachedTransform.ChildList()) child.gameObject.SetActiveRecursively(state);
         }
 
+        public Renderer renderer { get { return GetComponent<Renderer>(); } }
+
+        public Animation animation { get { return GetComponent<Animation>(); } }
+
+        public AudioSource audio { get { return GetComponent<AudioSource>(); } }
+
+        public ParticleEmitter particleEmitter { get { return GetComponent<ParticleEmitter>(); } }
+
+        public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
+
+        public GUIText guiText { get { return GetComponent<GUIText>(); } }
+
         public bool CompareTag(string tag) { return this.tag == tag; }
 
         public Component AddComponent(Type componentType) { return StandIn.AddComponent(this, componentType); }

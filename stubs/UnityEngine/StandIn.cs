@@ -105,6 +105,8 @@ namespace UnityEngine
         {
             if (go.isDestroyed || type == null || type.IsAbstract || !typeof(Component).IsAssignableFrom(type)) return null;
             if (type == typeof(Transform)) return go.transform;
+            foreach (RequireComponent required in type.GetCustomAttributes(typeof(RequireComponent), true))
+                if (required.m_Type0 != null && go.GetComponent(required.m_Type0) == null) AddComponent(go, required.m_Type0);
             Component c = (Component)Activator.CreateInstance(type, true);
             c.owner = go;
             go.components.Add(c);
@@ -253,7 +255,7 @@ namespace UnityEngine
                 if (!moved)
                 {
                     if (co.stack.Count > 0) co.stack.Pop();
-                    if (co.stack.Count == 0) { co.done = true; coroutines.Remove(co); return; }
+                    if (co.stack.Count == 0) { Finish(co); return; }
                     continue;
                 }
                 object y = top.Current;
@@ -264,6 +266,15 @@ namespace UnityEngine
                 co.waitingFor = y;
                 return;
             }
+        }
+
+        // A finished coroutine: those that wait for it go on at once, as in the engine.
+        static void Finish(Coroutine co)
+        {
+            co.done = true;
+            coroutines.Remove(co);
+            foreach (Coroutine waiting in coroutines.ToArray())
+                if (waiting.waitingFor == co && !waiting.done && !waiting.owner.isDestroyed) Step(waiting);
         }
 
         // ---- destroy ----
