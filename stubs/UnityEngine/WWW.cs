@@ -53,9 +53,14 @@ namespace UnityEngine
         }
 
         // The engine's cached bundle download; the stand-in fetches it like any other URL.
-        public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
+        public static WWW LoadFromCacheOrDownload(string url, int version) { return LoadFromCacheOrDownload(url, version, 0u); }
 
-        public static WWW LoadFromCacheOrDownload(string url, int version, uint crc) { return new WWW(url); }
+        public static WWW LoadFromCacheOrDownload(string url, int version, uint crc)
+        {
+            WWW www = new WWW(url);
+            www.fetch.ContinueWith(t => { if (www.failure == null) Caching.MarkCached(url, version); });
+            return www;
+        }
 
         public static string EscapeURL(string s) { return Uri.EscapeDataString(s ?? ""); }
 
