@@ -42,7 +42,7 @@ namespace QuavaVan
 
 		public static void SaveData()
 		{
-			LanraRaGameDataV2.Instance().SendPlayerGameDataToServer();
+			LanraRaGameDataV2.Instance.SendPlayerGameDataToServer();
 		}
 
 		public static void ResetSeenFlags()
@@ -51,7 +51,7 @@ namespace QuavaVan
 			// rather than once per key.
 			for (int i = 0; i < FactionBattleGeneralLogic.SeenFlagKeys.Length; i++)
 			{
-				LanraRaGameDataV2.Instance().ClearPlayerGameDataV2(FactionBattleGeneralLogic.SeenFlagKeys[i]);
+				LanraRaGameDataV2.Instance.ClearPlayerGameDataV2(FactionBattleGeneralLogic.SeenFlagKeys[i]);
 			}
 			FactionBattleGeneralLogic.SaveData();
 		}
@@ -72,9 +72,9 @@ namespace QuavaVan
 			FactionBattleGeneralLogic.baseRankRewardDict = new Dictionary<FactionRewardType, List<RankRewardItem>>();
 			// The flag is seeded only when absent, so a seen state stored earlier survives a
 			// reset.
-			if (!LanraRaGameDataV2.Instance().IsHasPlayerGameDataV2("HasSeenWinAni"))
+			if (!LanraRaGameDataV2.Instance.IsHasPlayerGameDataV2("HasSeenWinAni"))
 			{
-				LanraRaGameDataV2.Instance().SetPlayerGameDataV2("HasSeenWinAni", 0);
+				LanraRaGameDataV2.Instance.SetPlayerGameDataV2("HasSeenWinAni", 0);
 			}
 		}
 
@@ -110,7 +110,7 @@ namespace QuavaVan
 			// no server push.
 			if (FactionBattleGeneralLogic.HasSeenWinAnimation() != isShow)
 			{
-				LanraRaGameDataV2 gameData = LanraRaGameDataV2.Instance();
+				LanraRaGameDataV2 gameData = LanraRaGameDataV2.Instance;
 				string key = "HasSeenWinAni";
 				int value;
 				if (isShow)
@@ -262,7 +262,7 @@ namespace QuavaVan
 
 		public static bool HasSeenWinAnimation()
 		{
-			return LanraRaGameDataV2.Instance().GetPlayerGameDataV2("HasSeenWinAni") == 1;
+			return LanraRaGameDataV2.Instance.GetPlayerGameDataV2("HasSeenWinAni") == 1;
 		}
 
 		public static void SetRankListPacket(GetFactionRankListReadPacket info)

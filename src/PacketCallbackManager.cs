@@ -5,7 +5,7 @@ namespace QuavaVan
 {
 	/// <summary>
 	/// Packets come in on the socket's thread and wait here until the main thread's Update hands
-	/// them on: a reply ends the request that waits for it, and the packets the game logic keeps go
+	/// them on: a reply finishes the request that waits for it, and the packets the game logic keeps go
 	/// to it.
 	/// </summary>
 	public class PacketCallbackManager
@@ -61,7 +61,7 @@ namespace QuavaVan
 		{
 			int requestID = PacketCallbackManager.RequestOf(packet.adhh);
 			if (requestID != 0)
-				RequestStatusManager.ResetRequest(requestID);
+				RequestStatusManager.SetFinished(requestID, 0);
 			switch (packet)
 			{
 				case GetConnSvrInfoReadPacket p:
@@ -120,6 +120,8 @@ namespace QuavaVan
 			switch (packetType)
 			{
 				case 4: return 10;
+				case 87: return 12;
+				case 143: return 16;
 				case 34: return 7;
 				case 52: return 9;
 				case 63: return 29;
@@ -148,6 +150,11 @@ namespace QuavaVan
 				case 296: return 31;
 				case 298: return 32;
 				case 300: return 33;
+				case 302: return 1;
+				case 303: return 1;
+				case 304: return 2;
+				case 305: return 3;
+				case 311: return 19;
 			}
 			return 0;
 		}

@@ -13,6 +13,12 @@ namespace QuavaVan
 
 		private const int Excepted = 3;
 
+		/// <summary>The reply came and the screen that waits has not taken it yet.</summary>
+		private const int Finished = 4;
+
+		/// <summary>The reply came with an error code, kept as the request's param.</summary>
+		private const int Failed = 5;
+
 		/// <summary>
 		/// Reset walks ids 1 to 34 only, so ids 35 and 36 keep their status across
 		/// ForceResetAllRequest even though the arrays hold them.
@@ -577,5 +583,192 @@ namespace QuavaVan
 				RequestStatusManager.SetRequesting(36);
 			}
 		}
+
+		/// <summary>
+		/// A reply ends the request: Finished, or Failed with its error code kept as the request's
+		/// param, until the screen that waits takes it and resets the request.
+		/// </summary>
+		public static void SetFinished(int requestID, int errorCode)
+		{
+			if (requestID < RequestStatusManager.REQUEST_STATUS_LIST.Length)
+			{
+				RequestStatusManager.REQUEST_STATUS_LIST[requestID] = (errorCode == 0) ? 4 : 5;
+				RequestStatusManager.REQUEST_PARAM_LIST[requestID] = errorCode;
+			}
+		}
+
+		public static bool vku(int requestID)
+		{
+			return requestID < RequestStatusManager.REQUEST_STATUS_LIST.Length && RequestStatusManager.REQUEST_STATUS_LIST[requestID] == 4;
+		}
+
+		/// <summary>Failed, timed out or excepted.</summary>
+		public static bool vkv(int requestID)
+		{
+			return requestID < RequestStatusManager.REQUEST_STATUS_LIST.Length && RequestStatusManager.REQUEST_STATUS_LIST[requestID] >= 2 && RequestStatusManager.REQUEST_STATUS_LIST[requestID] != 4;
+		}
+
+		// The names the screens call these members under.
+		public static void vkt() { RequestStatusManager.ResetAllRequest(); }
+
+		public static bool vkt(int requestID) { return RequestStatusManager.IsRequesting(requestID); }
+
+		public static bool IsRequesting() { return RequestStatusManager.IsAnyRequestWaiting(); }
+
+		public static void ResetRequest() { RequestStatusManager.ResetAllRequest(); }
+
+		/// <summary>Marks the rank info request failed when the rank data came without entries.</summary>
+		public static void SetDataRequestFail(RankInfoType type) { RequestStatusManager.SetFinished(26, 1); }
+
+		public static bool CheckStatus(int requestID) { return RequestStatusManager.IsRequesting(requestID); }
+
+		public static bool CheckRequestPending(int requestID) { return RequestStatusManager.IsRequesting(requestID); }
+
+		public static bool GetSendStatusByInt(int requestID) { return RequestStatusManager.IsRequesting(requestID); }
+
+		public static bool vks(int requestID) { return RequestStatusManager.IsReady(requestID); }
+
+		public static bool IsFinished(int requestID) { return RequestStatusManager.vku(requestID); }
+
+		public static bool CheckIfFinished(int requestID) { return RequestStatusManager.vku(requestID); }
+
+		public static bool IsShouldShowFinish(int requestID) { return RequestStatusManager.vku(requestID); }
+
+		public static bool GetReceiveStatusByInt(int requestID) { return RequestStatusManager.vku(requestID); }
+
+		public static bool GetIsDataChangeByInt(int requestID) { return RequestStatusManager.vku(requestID); }
+
+		public static bool CheckIfFailed(int requestID) { return RequestStatusManager.vkv(requestID); }
+
+		public static bool IsShouldShowError(int requestID) { return RequestStatusManager.vkv(requestID); }
+
+		public static void apqm(int requestID) { RequestStatusManager.ResetRequest(requestID); }
+
+		public static void SetDone(int requestID) { RequestStatusManager.ResetRequest(requestID); }
+
+		public static void UpdateStatus(int requestID) { RequestStatusManager.ResetRequest(requestID); }
+
+		public static void SetRequestStatusWorked(int requestID) { RequestStatusManager.ResetRequest(requestID); }
+
+		public static void SetIsDataChangeByInt(int requestID) { RequestStatusManager.ResetRequest(requestID); }
+
+		public static void apqp(int requestID) { RequestStatusManager.SetRequesting(requestID); }
+
+		public static void AddRequestStatus(int requestID) { RequestStatusManager.SetRequesting(requestID); }
+
+		/// <summary>Lets a screen go on as if request 5's reply had come, for a level played without the server.</summary>
+		public static void EnterSkipNetworkRequestStatus(int requestID) { RequestStatusManager.SetFinished(requestID, 0); }
+
+		public static int apqn(int requestID) { return RequestStatusManager.GetRequestParam(requestID); }
+
+		public static int GetRequestErrorCode(int requestID) { return RequestStatusManager.GetRequestParam(requestID); }
+
+		public static bool apql() { return RequestStatusManager.IsAnyRequestWaiting(); }
+
+		public static bool Waiting() { return RequestStatusManager.IsAnyRequestWaiting(); }
+
+		public static bool IsProcessing() { return RequestStatusManager.IsAnyRequestWaiting(); }
+
+		public static bool IsConnecting() { return RequestStatusManager.IsAnyRequestWaiting(); }
+
+		public static bool IsConnection() { return RequestStatusManager.IsAnyRequestWaiting(); }
+
+		public static bool IsBusy() { return RequestStatusManager.IsAnyRequestWaiting(); }
+
+		public static bool StatusCheck() { return RequestStatusManager.IsAnyRequestWaiting(); }
+
+		public static bool InOtherRequest() { return RequestStatusManager.IsAnyRequestWaiting(); }
+
+		public static bool IsInRequestStatus() { return RequestStatusManager.IsAnyRequestWaiting(); }
+
+		public static bool CheckIsPending() { return RequestStatusManager.IsAnyRequestWaiting(); }
+
+		public static bool HasUnterminatedRequest() { return RequestStatusManager.IsAnyRequestWaiting(); }
+
+		public static bool IsAnyRequestNotDone() { return RequestStatusManager.IsAnyRequestWaiting(); }
+
+		public static bool IsShowingRequestConnecting() { return RequestStatusManager.IsAnyRequestWaiting(); }
+
+		public static bool IsWaitingUpdatePetExplorerItemStatus() { return RequestStatusManager.IsAnyRequestWaiting(); }
+
+		public static bool GetSendOrReceiveDataChangeByBool() { return RequestStatusManager.IsAnyRequestWaiting(); }
+
+		public static bool isReturned() { return !RequestStatusManager.IsAnyRequestWaiting(); }
+
+		public static void vks(LevelFinishPacket packet) { RequestStatusManager.StageEndRequest(packet); }
+
+		public static void vkx() { RequestStatusManager.RechargeStaminaRequest(); }
+
+		public static void ReceiveDailyBonus() { RequestStatusManager.WeeklyBonusRequest(); }
+
+		public static void SendSellEquipmentRequest(List<int> itemIDList) { RequestStatusManager.PackItemSellRequest(itemIDList); }
+
+		public static void RequestStageBonus(int difficulty) { RequestStatusManager.SyncStageBonusWriteRequest(difficulty); }
+
+		public static void ViewGetInfo(int userID) { RequestStatusManager.AddFriendWriteRequest(userID); }
+
+		public static void SetStatusLoginSuccess(int type, string id, string pw) { RequestStatusManager.RegisterWriteRequest(type, id, pw); }
+
+		public static void SetIsDataChangeForBadgeUpgrade(int badgeID) { RequestStatusManager.UpgradeBadgeWriteRequest(badgeID); }
+
+		public static void SendRequest(int rankType) { RequestStatusManager.SyncWorldBossRankWriteRequest(rankType); }
+
+		public static void SendExchangeItemExchangeRequest(int exchangeIndex, int isComprehensive) { RequestStatusManager.SyncWorldBossExchangeWritePacket(exchangeIndex, (byte)isComprehensive); }
+
+		public static void SendWorldBossExchangeItemExchangeRequest(int exchangeIndex) { RequestStatusManager.SyncWorldBossExchangeWritePacket(exchangeIndex, 0); }
+
+		public static void SendAdditionalStoryExchange(int index) { RequestStatusManager.GetArcadeStoreAwardRequest(index); }
+
+		public static void ReqInsideWorldId(int lineID) { RequestStatusManager.SyncInsideWorldChangeLineWritePacket(lineID); }
+
+		public static void SendGetEventRankREQ(int areaID, int rankType, int requestID) { RequestStatusManager.SyncInsideWorldRankWritePacket(areaID, rankType, requestID); }
+
+		public static void vli(int curPetID) { RequestStatusManager.SyncPetChangeCurPetWritePacket(curPetID); }
+
+		public static void SendFetchPetChangePetPacket(int curPetID) { RequestStatusManager.SyncPetChangeCurPetWritePacket(curPetID); }
+
+		public static void vlj(int petID) { RequestStatusManager.SyncPetFullPetWritePacket(petID); }
+
+		public static void FullPetSynRequest(int petID) { RequestStatusManager.SyncPetFullPetWritePacket(petID); }
+
+		public static void SendFetchPetFullSynPacket(int petID) { RequestStatusManager.SyncPetFullPetWritePacket(petID); }
+
+		public static void RequestEvolveStatus(int param) { RequestStatusManager.SyncPetEvoWritePacket(param); }
+
+		public static void SendFetchPetEvolvePacket(int param) { RequestStatusManager.SyncPetEvoWritePacket(param); }
+
+		public static void PowerUpPet(int petGUID, int[] itemIDArray) { RequestStatusManager.SyncPetFeedWritePacket(petGUID, itemIDArray); }
+
+		public static void SendFetchPetFeedPacket(int petGUID, int[] itemIDArray) { RequestStatusManager.SyncPetFeedWritePacket(petGUID, itemIDArray); }
+
+		public static void vks(StoreType type) { RequestStatusManager.SyncStoreInfoWritePacket(type); }
+
+		public static void RequestOutsourceMarket(StoreType type) { RequestStatusManager.SyncStoreInfoWritePacket(type); }
+
+		public static void SendFetchStoreInfoPacket(StoreType type) { RequestStatusManager.SyncStoreInfoWritePacket(type); }
+
+		public static void vks(RankInfoType type, int[] ids) { RequestStatusManager.SyncRankInfoWritePacket(type, ids); }
+
+		public static void SendRequest(RankInfoType type, int[] ids) { RequestStatusManager.SyncRankInfoWritePacket(type, ids); }
+
+		public static void RequestRankInfo(RankInfoType type, int[] ids) { RequestStatusManager.SyncRankInfoWritePacket(type, ids); }
+
+		public static void MarkRankingDirty(RankInfoType type, int[] ids) { RequestStatusManager.SyncRankInfoWritePacket(type, ids); }
+
+		public static void SendGetEventRankRewardREQ(RankInfoType type, int[] ids) { RequestStatusManager.SyncRankInfoWritePacket(type, ids); }
+
+		public static void ReqInsideWorldRankReward(RankInfoType type, int[] ids) { RequestStatusManager.SyncRankInfoWritePacket(type, ids); }
+
+		public static void SendFetchHighestRankPacket(RankInfoType type, int[] ids) { RequestStatusManager.SyncRankInfoWritePacket(type, ids); }
+
+		public static void RequestSeniorMarket(bool isFree) { RequestStatusManager.GetBlackMarketListWritePacket(isFree); }
+
+		public static void SendMarketExchangeRequest(int index) { RequestStatusManager.BlackMarketExchangeWritePacket(index); }
+
+		public static void SendMarketRefreshExchangeItemRequest(int index) { RequestStatusManager.BHStoreExchangeWritePacket(index); }
+
+		public static void vln(int id) { RequestStatusManager.GetDecomposeInfoWritePacket(id); }
+
+		public static void vlo(int id) { RequestStatusManager.DecomposeWritePacket(id); }
 	}
 }
