@@ -1,7 +1,8 @@
-// Stand-in for the engine's GUILayoutOption: a layout option.
+// Stand-in for the engine's GUILayoutOption: a layout option (none is made here).
 namespace UnityEngine
 {
-    public class GUILayoutOption
+    public sealed class GUILayoutOption
     {
+        internal GUILayoutOption() { }
     }
 }

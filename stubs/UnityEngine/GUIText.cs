@@ -3,5 +3,6 @@ namespace UnityEngine
 {
     public class GUIText : Behaviour
     {
+        public string text { get; set; }
     }
 }
