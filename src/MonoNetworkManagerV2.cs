@@ -194,8 +194,11 @@ namespace QuavaVan
             return;
           }
           this.connectionStatus = MonoNetworkManagerV2.CONNECTION_STATUS.CONNECTING;
-          IPAddress ipAddress1 = Dns.GetHostAddresses(this.serverAddress)[0];
-          IPEndPoint localEndPoint = new IPEndPoint(ipAddress1, this.serverPort);
+          // Until the server names the connection server, the setting GlobalVars.SERVER_HOST ("host"
+          // or "host:port") says where to connect.
+          string[] host = ((this.hasConnInfo ? this.serverAddress : GlobalVars.SERVER_HOST) + ":" + this.serverPort).Split(':');
+          IPAddress ipAddress1 = Dns.GetHostAddresses(host[0])[0];
+          IPEndPoint localEndPoint = new IPEndPoint(ipAddress1, int.Parse(host[1]));
           SocketConnector connector = this.socketClient.AddConnector("Connector Main", localEndPoint);
           connector.CompressionType = this.compressionType;
           connector.EncryptType = this.encryptType;
