@@ -12,6 +12,7 @@ namespace UnityEngine
             public Dictionary<string, Vector4> vectors = new Dictionary<string, Vector4>();
             public Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
             public Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
+            public Dictionary<string, Vector2> scales = new Dictionary<string, Vector2>();
 
             public Properties Copy() => new Properties
             {
@@ -20,6 +21,7 @@ namespace UnityEngine
                 vectors = new Dictionary<string, Vector4>(vectors),
                 textures = new Dictionary<string, Texture>(textures),
                 offsets = new Dictionary<string, Vector2>(offsets),
+                scales = new Dictionary<string, Vector2>(scales),
             };
         }
 
@@ -58,7 +60,7 @@ namespace UnityEngine
         // Only what was set is known: the shader's own property list lives with the missing art.
         public bool HasProperty(string propertyName) =>
             props.colors.ContainsKey(propertyName) || props.floats.ContainsKey(propertyName) || props.vectors.ContainsKey(propertyName)
-            || props.textures.ContainsKey(propertyName) || props.offsets.ContainsKey(propertyName);
+            || props.textures.ContainsKey(propertyName) || props.offsets.ContainsKey(propertyName) || props.scales.ContainsKey(propertyName);
 
         public void SetColor(string propertyName, Color color) { Writable().colors[propertyName] = color; }
 
@@ -78,5 +80,7 @@ namespace UnityEngine
         public void SetTextureOffset(string propertyName, Vector2 offset) { Writable().offsets[propertyName] = offset; }
 
         public Vector2 GetTextureOffset(string propertyName) => props.offsets.TryGetValue(propertyName, out Vector2 o) ? o : Vector2.zero;
+
+        public void SetTextureScale(string propertyName, Vector2 scale) { Writable().scales[propertyName] = scale; }
     }
 }
