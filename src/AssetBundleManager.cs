@@ -9,7 +9,7 @@ namespace QuavaVan
     /// </summary>
     public class AssetBundleManager
     {
-        private static AssetBundleManager instance;
+        private static AssetBundleManager sharedInstance;
         private Dictionary<string, AssetBundleInfo> infosByAsset;
         private Dictionary<string, AssetBundleInfo> infosByBundle;
         private bool initialized;
@@ -22,11 +22,11 @@ namespace QuavaVan
 
         public static AssetBundleManager abl()
         {
-            if (instance == null)
+            if (sharedInstance == null)
             {
-                instance = new AssetBundleManager();
+                sharedInstance = new AssetBundleManager();
             }
-            return instance;
+            return sharedInstance;
         }
 
         /// <summary>
@@ -155,6 +155,7 @@ namespace QuavaVan
 
         // The names callers use for the members above.
         public static AssetBundleManager Instance { get { return abl(); } }
+        public static AssetBundleManager instance { get { return abl(); } }
         public static AssetBundleManager AssetBundleManagerinstance { get { return abl(); } }
         public static AssetBundleManager s_Ins { get { return abl(); } }
         public static AssetBundleManager GetInstance() { return abl(); }

@@ -68,5 +68,9 @@ namespace QuavaVan
             
             return result;
         }
+
+        // The names callers use for the members above.
+        public static string DoDecrypt(string input) { return ConvertToString(input); }
+        public static string getHash(string input) { return ComputeMD5Hash(input); }
     }
 }
