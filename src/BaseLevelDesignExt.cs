@@ -397,14 +397,14 @@ namespace QuavaVan
 			// 0 so later countdowns use only the per-wave time.
 			argsBaseCD += this.m_CountDownBaseTime;
 			KillAllCountDown killAllCountDown = new KillAllCountDown(this, argsBaseCD, argsPreShowEvent);
-			killAllCountDown.Start();
+			killAllCountDown.StartCountDown();
 		}
 
 		public void OpenKillAllCountDownFromPreShow(float argsBaseCD, OnContinueFunc argsPreShowEvent)
 		{
 			argsBaseCD += this.m_CountDownBaseTime;
 			KillAllCountDown killAllCountDown = new KillAllCountDown(this, argsBaseCD, argsPreShowEvent, 2);
-			killAllCountDown.Start();
+			killAllCountDown.StartCountDown();
 		}
 
 		protected void FinishLevel(float argsDelay, bool argsIsSuccess)
@@ -949,7 +949,7 @@ namespace QuavaVan
 				this.RecoverPlayer(1f);
 				this.SetCountDownParameter(0f);
 				KillAllCountDown killAllCountDown = this.m_KASouvenirList[this.m_KASouvenirList.Count - 1];
-				killAllCountDown.Stop();
+				killAllCountDown.EndCountDown();
 				this.RemoveKillAllSouvenir(killAllCountDown);
 				this.m_CountDownBaseTime = 0f;
 			}
@@ -1399,7 +1399,7 @@ namespace QuavaVan
 			{
 				for (int i = 0; i < this.m_KASouvenirList.Count; i++)
 				{
-					this.m_KASouvenirList[i].Tick(deltaTime);
+					this.m_KASouvenirList[i].OnTick(deltaTime);
 				}
 				if (this.m_LevelEndCountDown != null)
 				{

@@ -53,19 +53,19 @@ namespace QuavaVan
         {
             // A left count of 0 means OnKilledAll fires once nothing of the watched kind remains.
             if (excludePassive)
-                staticLeftTrigger = exLevelDesign.RegisterStaticObjectLeftCountTrigger(0, new System.Action(OnKilledAll));
+                staticLeftTrigger = exLevelDesign.AddStaticObjectLeftCountTrigger(0, new System.Action(OnKilledAll));
             else
-                npcLeftTrigger = exLevelDesign.RegisterNpcLeftCountTrigger(0, new System.Action(OnKilledAll));
+                npcLeftTrigger = exLevelDesign.AddNpcLeftCountTrigger(0, new System.Action(OnKilledAll));
         }
 
         protected void UnregisterKillAllTrigger()
         {
             if (npcLeftTrigger != null)
-                exLevelDesign.UnregisterNpcLeftCountTrigger(npcLeftTrigger);
+                exLevelDesign.DeleteNpcLeftCountTrigger(npcLeftTrigger);
             npcLeftTrigger = null;
             
             if (staticLeftTrigger != null)
-                exLevelDesign.UnregisterStaticObjectLeftCountTrigger(staticLeftTrigger);
+                exLevelDesign.DeleteStaticObjectLeftCountTrigger(staticLeftTrigger);
             staticLeftTrigger = null;
         }
 
@@ -82,7 +82,7 @@ namespace QuavaVan
         public void StartCountDown()
         {
             SuperDebug.Log(Verbosity.Info, "KillAllCountDown..Start.");
-            exLevelDesign.RegisterKillAllCountDown(this);
+            exLevelDesign.AddKillAllSouvenir(this);
             RegisterKillAllTrigger();
             secondsForDisplay = remainSeconds;
             secondsLeft = remainSeconds;
@@ -96,7 +96,7 @@ namespace QuavaVan
             // is shown.
             exLevelDesign.OnCountDownTimeChange(secondsForDisplay);
             exLevelDesign.DisplayCountDownPanel(secondsForDisplay);
-            exLevelDesign.UnregisterKillAllCountDown(this);
+            exLevelDesign.RemoveKillAllSouvenir(this);
         }
 
         public void OnTimeOut()
