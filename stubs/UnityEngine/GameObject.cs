@@ -236,16 +236,17 @@ namespace UnityEngine
 
         public static GameObject FindGameObjectWithTag(string tag)
         {
-            foreach (GameObject go in StandIn.LiveObjects())
-                if (go.tag == tag && go.activeInHierarchy) return go;
-            return null;
+            GameObject[] found = FindGameObjectsWithTag(tag);
+            return found.Length > 0 ? found[0] : null;
         }
 
+        // A placeholder prefab's tag is unknown; the project tags a prefab with its own name, so a
+        // placeholder (or its copy) answers to a tag that is its name.
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
             List<GameObject> found = new List<GameObject>();
             foreach (GameObject go in StandIn.LiveObjects())
-                if (go.tag == tag && go.activeInHierarchy) found.Add(go);
+                if (go.activeInHierarchy && (go.tag == tag || go.isPlaceholder && go.tag == "Untagged" && go.name.Replace("(Clone)", "") == tag)) found.Add(go);
             return found.ToArray();
         }
     }

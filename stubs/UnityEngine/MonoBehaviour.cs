@@ -8,6 +8,7 @@ namespace UnityEngine
     {
         internal bool awoken;
         internal bool started;
+        internal bool enableSent;
 
         public bool useGUILayout = true;
 

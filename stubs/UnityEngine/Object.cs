@@ -11,7 +11,7 @@ namespace UnityEngine
         int instanceId = ++nextId;
         string objectName = "";
         internal bool isDestroyed;
-        internal bool destroyQueued;
+        internal bool beingDestroyed;
 
         public virtual string name { get { return objectName; } set { objectName = value; } }
 

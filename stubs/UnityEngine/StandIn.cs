@@ -126,22 +126,29 @@ namespace UnityEngine
                 mb.awoken = true;
                 Messages.Call(mb, "Awake", null, out bool _);
             }
-            if (mb.enabledFlag && !mb.isDestroyed)
-            {
-                Messages.Call(mb, "OnEnable", null, out bool _);
-                if (!mb.started && !startPending.Contains(mb)) startPending.Add(mb);
-            }
+            if (mb.enabledFlag && !mb.isDestroyed) SendEnable(mb);
+        }
+
+        // OnEnable and OnDisable come in pairs, as in the engine.
+        static void SendEnable(MonoBehaviour mb)
+        {
+            if (mb.enableSent) return;
+            mb.enableSent = true;
+            Messages.Call(mb, "OnEnable", null, out bool _);
+            if (!mb.started && !startPending.Contains(mb)) startPending.Add(mb);
+        }
+
+        static void SendDisable(MonoBehaviour mb)
+        {
+            if (!mb.enableSent) return;
+            mb.enableSent = false;
+            Messages.Call(mb, "OnDisable", null, out bool _);
         }
 
         internal static void EnabledChanged(MonoBehaviour mb, bool enabled)
         {
             if (!mb.awoken) { Wake(mb); return; }
-            if (enabled)
-            {
-                Messages.Call(mb, "OnEnable", null, out bool _);
-                if (!mb.started && !startPending.Contains(mb)) startPending.Add(mb);
-            }
-            else Messages.Call(mb, "OnDisable", null, out bool _);
+            if (enabled) SendEnable(mb); else SendDisable(mb);
         }
 
         internal static void HierarchyActiveChanged(GameObject go, bool active)
@@ -154,7 +161,7 @@ namespace UnityEngine
                 else
                 {
                     StopCoroutines(mb, co => true);
-                    if (mb.awoken && mb.enabledFlag) Messages.Call(mb, "OnDisable", null, out bool _);
+                    SendDisable(mb);
                 }
             }
             foreach (Transform child in go.transform.ChildList())
@@ -296,12 +303,13 @@ namespace UnityEngine
 
         internal static void DestroyNow(Object obj)
         {
-            if (ReferenceEquals(obj, null) || obj.isDestroyed) return;
+            if (ReferenceEquals(obj, null) || obj.isDestroyed || obj.beingDestroyed) return;
             if (obj is GameObject go)
             {
+                go.beingDestroyed = true;
                 foreach (Transform child in go.transform.ChildList()) DestroyNow(child.gameObject);
-                bool wasActive = go.activeInHierarchy;
-                for (int i = go.components.Count - 1; i >= 1; i--) DestroyComponent(go.components[i], wasActive);
+                Component[] parts = go.components.ToArray();
+                for (int i = parts.Length - 1; i >= 0; i--) if (!(parts[i] is Transform)) DestroyComponent(parts[i]);
                 go.transform.SetParentInternal(null);
                 go.transform.isDestroyed = true;
                 live.Remove(go);
@@ -310,19 +318,20 @@ namespace UnityEngine
             else if (obj is Transform)
                 Debug.LogError("Can't destroy Transform component of '" + obj.name + "'.");
             else if (obj is Component c)
-                DestroyComponent(c, c.owner != null && c.owner.activeInHierarchy);
+                DestroyComponent(c);
             else
                 obj.isDestroyed = true;
         }
 
-        static void DestroyComponent(Component c, bool active)
+        static void DestroyComponent(Component c)
         {
-            if (c.isDestroyed) return;
+            if (c.isDestroyed || c.beingDestroyed) return;
+            c.beingDestroyed = true;
             if (c is MonoBehaviour mb)
             {
                 StopCoroutines(mb, co => true);
                 CancelInvoke(mb, null);
-                if (mb.awoken && active && mb.enabledFlag) Messages.Call(mb, "OnDisable", null, out bool _);
+                SendDisable(mb);
                 if (mb.awoken) Messages.Call(mb, "OnDestroy", null, out bool _);
                 behaviours.Remove(mb);
                 startPending.Remove(mb);
