@@ -69,6 +69,15 @@ namespace UnityEngine
             Application.ResetLevel();
         }
 
+        // A live scene object that the unwritten scene holds: a blank placeholder, so a Find or
+        // GetComponent on it that finds nothing makes the child or component asked for (for host/ and tests).
+        public static GameObject Placeholder(string name)
+        {
+            GameObject go = new GameObject(name);
+            go.isPlaceholder = true;
+            return go;
+        }
+
         static void CallAll(string message)
         {
             foreach (MonoBehaviour mb in behaviours.ToArray())
