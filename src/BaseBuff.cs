@@ -30,9 +30,49 @@ public class BaseBuff {
     }
 
     protected virtual void ApplyEffect() {
+        OnUpdate();
+    }
+
+    // The buff's own steps, run by BuffManager: Begin when added, OnUpdate each frame through
+    // Core, End when it runs out or is removed, Destroy when the buffs are cleared; OnPause and
+    // OnReIn hide and bring back its effects.
+    public virtual void Begin() {
+    }
+
+    protected virtual void OnUpdate() {
         // Subclasses must override this; the base version throws on the first Core call.
         throw new AbstractFunctionException();
     }
+
+    public virtual void End() {
+    }
+
+    public virtual void Destroy() {
+    }
+
+    public virtual void OnPause() {
+    }
+
+    public virtual void OnReIn() {
+    }
+
+    public virtual int GetBuffID() {
+        return _id;
+    }
+
+    /// <summary>Ends the buff; BuffManager ends and drops it on its next update.</summary>
+    public void Remove() {
+        ForceFinish();
+    }
+
+    public float GetRemainingTime() {
+        return GetDuration();
+    }
+
+    public void __n68aa2e2ee5dff96e3355e6c7() { Remove(); }
+    public float __ndc0e9c3658a1a3ed1ec94274() { return GetRemainingTime(); }
+    public void __n4bf5122f344554c53bde2ebb(float duration) { SetDuration(duration); }
+    public void __n67586e98fad27da0b9968bc0(bool hidden) { SetHidden(hidden); }
 
     /// <summary>
     /// Infinite buffs keep their duration unchanged, so this stays false for them unless it starts

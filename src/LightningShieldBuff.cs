@@ -38,11 +38,11 @@ namespace QuavaVan
             mLightningBalls = new BaseShurikenParticle[mMaxLightningBall];
         }
 
-        public override void __nef6cbd2161eaea7943ce8693()
+        public override void Begin()
         {
         }
 
-        protected override void __n4a64a107f0cb32536e5bce6c()
+        protected override void OnUpdate()
         {
             // The end hook sets the timer to zero, so once ended neither sweeps nor ball updates
             // run again.
@@ -80,7 +80,7 @@ namespace QuavaVan
         /// Releases the balls but keeps the array slots filled; the other cleanup method also nulls
         /// them.
         /// </summary>
-        public override void __n084fed08b978af4d7d196a74()
+        public override void End()
         {
             for (int i = 0; i < mMaxLightningBall; i++)
             {
@@ -125,7 +125,7 @@ namespace QuavaVan
             }
         }
 
-        public override void __n58f7b0780592032e4d8602a3()
+        public override void Destroy()
         {
             for (int i = 0; i < mMaxLightningBall; i++)
             {
@@ -142,7 +142,7 @@ namespace QuavaVan
             return jyz;
         }
 
-        public override int __n2b4c342f5433ebe591a1da77()
+        public override int GetBuffID()
         {
             return ReducePointRatio;
         }

@@ -37,7 +37,7 @@ namespace QuavaVan
             mInvokeTimer = 0f;
         }
 
-        protected override void __n4a64a107f0cb32536e5bce6c()
+        protected override void OnUpdate()
         {
             mInvokeTimer += Time.deltaTime;
             // Strictly greater, so an interval of zero still needs one frame's deltaTime before
@@ -53,7 +53,7 @@ namespace QuavaVan
             }
         }
 
-        public override int __n2b4c342f5433ebe591a1da77()
+        public override int GetBuffID()
         {
             return mReducePointRatio;
         }

@@ -27,7 +27,7 @@ namespace QuavaVan
             mInvokeTimer = new SafeFloat(mBuffInterval);
         }
 
-        protected override void __n4a64a107f0cb32536e5bce6c()
+        protected override void OnUpdate()
         {
             // A dead owner ends the buff at once, before any timing.
             if (jyz.apos())

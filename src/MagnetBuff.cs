@@ -17,7 +17,7 @@ namespace QuavaVan
         {
         }
 
-        public override void __nef6cbd2161eaea7943ce8693()
+        public override void Begin()
         {
             if (jyz == null)
             {
@@ -27,7 +27,7 @@ namespace QuavaVan
             mEffect = MonoBasicLevel.levelManager.arnt().zk(78, jyz.__nbd4fc42a21f1f860a1030e6e() + EffectOffset, null);
         }
 
-        protected override void __n4a64a107f0cb32536e5bce6c()
+        protected override void OnUpdate()
         {
             if (mEffect == null || jyz == null)
             {
@@ -50,7 +50,7 @@ namespace QuavaVan
             }
         }
 
-        public override void __n084fed08b978af4d7d196a74()
+        public override void End()
         {
             if (mEffect != null)
             {

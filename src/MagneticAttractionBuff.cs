@@ -31,11 +31,11 @@ namespace QuavaVan
             mInvokeTimer = 5f;
         }
 
-        public override void __nef6cbd2161eaea7943ce8693()
+        public override void Begin()
         {
         }
 
-        protected override void __n4a64a107f0cb32536e5bce6c()
+        protected override void OnUpdate()
         {
             // The effect is instantiated lazily on the first update, with render queue 3100.
             if (mObjPrefab == null)
@@ -79,7 +79,7 @@ namespace QuavaVan
             }
         }
 
-        public override void __n084fed08b978af4d7d196a74()
+        public override void End()
         {
             // Zeroing the timer stops pull cycles even if the update keeps being called.
             mInvokeTimer = 0f;
@@ -90,14 +90,14 @@ namespace QuavaVan
             }
         }
 
-        public override void __n58f7b0780592032e4d8602a3()
+        public override void Destroy()
         {
             // Unlike the end hook this does not check for null before destroying.
             Object.Destroy(mObjPrefab);
             mObjPrefab = null;
         }
 
-        public override int __n2b4c342f5433ebe591a1da77()
+        public override int GetBuffID()
         {
             return 500;
         }

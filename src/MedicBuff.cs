@@ -17,7 +17,7 @@ namespace QuavaVan
             mHealTimer = new SafeFloat(10f);
         }
 
-        protected override void __n4a64a107f0cb32536e5bce6c()
+        protected override void OnUpdate()
         {
             if (jyz.apos())
             {

@@ -21,7 +21,7 @@ namespace QuavaVan
             mHealTimer = mHealCD.value;
         }
 
-        protected override void __n4a64a107f0cb32536e5bce6c()
+        protected override void OnUpdate()
         {
             if (jyz.apos())
             {

@@ -16,7 +16,7 @@ namespace QuavaVan
             mSpeed = new SafeFloat(spd);
         }
 
-        public override void __nef6cbd2161eaea7943ce8693()
+        public override void Begin()
         {
             mActionEffect =
                 MonoBasicLevel.levelManager.arnt().zk(70, new Vector3(0f, 0f, 0f), null);
@@ -27,7 +27,7 @@ namespace QuavaVan
             }
         }
 
-        protected override void __n4a64a107f0cb32536e5bce6c()
+        protected override void OnUpdate()
         {
             if (jyz.apos())
             {
@@ -45,7 +45,7 @@ namespace QuavaVan
             }
         }
 
-        public override void __n084fed08b978af4d7d196a74()
+        public override void End()
         {
             // Resets to zero rather than any earlier value, so another speed set on tsu is cleared
             // too.

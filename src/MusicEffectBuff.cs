@@ -13,7 +13,7 @@ namespace QuavaVan
         {
         }
 
-        protected override void __n4a64a107f0cb32536e5bce6c()
+        protected override void OnUpdate()
         {
             if (mBuffEffect == null)
             {
@@ -37,7 +37,7 @@ namespace QuavaVan
         /// Both cleanup methods release the effect and null it, so calling either twice is
         /// harmless.
         /// </summary>
-        public override void __n084fed08b978af4d7d196a74()
+        public override void End()
         {
             if (mBuffEffect != null)
             {
@@ -46,7 +46,7 @@ namespace QuavaVan
             }
         }
 
-        public override void __n58f7b0780592032e4d8602a3()
+        public override void Destroy()
         {
             if (mBuffEffect != null)
             {
@@ -55,11 +55,11 @@ namespace QuavaVan
             }
         }
 
-        public override void __ne52d9c508c502347344d8c07()
+        public override void OnPause()
         {
         }
 
-        public override void __nbeead77994cf573341ec17b5()
+        public override void OnReIn()
         {
         }
 

@@ -19,7 +19,7 @@ namespace QuavaVan
 
         #region implemented abstract members of BaseBuff
 
-        public override void __nef6cbd2161eaea7943ce8693()
+        public override void Begin()
         {
             // The effect is not parented to the NPC, so the update step repositions it each frame.
             GameObject buffEffectPrefab = UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("Effect/PureParticle/Temptation")) as GameObject;
@@ -36,7 +36,7 @@ namespace QuavaVan
             }
         }
 
-        protected override void __n4a64a107f0cb32536e5bce6c()
+        protected override void OnUpdate()
         {
             // Once this check on the NPC is true the buff ends itself instead of reapplying the
             // value.
@@ -53,7 +53,7 @@ namespace QuavaVan
             }
         }
 
-        public override void __n084fed08b978af4d7d196a74()
+        public override void End()
         {
             this.jql.ogc(0f);
             if (this.m_EffectTransform)

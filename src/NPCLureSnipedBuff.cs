@@ -31,7 +31,7 @@ namespace QuavaVan
 
         #region implemented abstract members of BaseBuff
 
-        public override void __nef6cbd2161eaea7943ce8693()
+        public override void Begin()
         {
             this.m_Countdown = k_SnipeDelay;
             GameObject buffEffectPrefab = UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("Effect/PureParticle/SightBead")) as GameObject;
@@ -49,7 +49,7 @@ namespace QuavaVan
             }
         }
 
-        protected override void __n4a64a107f0cb32536e5bce6c()
+        protected override void OnUpdate()
         {
             if (this.jql.__n6deee4c736ca38568070d985())
             {
@@ -83,7 +83,7 @@ namespace QuavaVan
             }
         }
 
-        public override void __n084fed08b978af4d7d196a74()
+        public override void End()
         {
             if (this.m_SightTransform != null)
             {

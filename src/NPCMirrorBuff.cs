@@ -12,7 +12,7 @@ namespace QuavaVan
         {
         }
 
-        protected override void __n4a64a107f0cb32536e5bce6c()
+        protected override void OnUpdate()
         {
             if (this.__ndc0e9c3658a1a3ed1ec94274() <= 0f)
             {
@@ -28,7 +28,7 @@ namespace QuavaVan
             this.__n084fed08b978af4d7d196a74();
         }
 
-        public override void __n084fed08b978af4d7d196a74()
+        public override void End()
         {
             MonoBasicLevel.levelManager.arns().pn(this.jql.__nbd4fc42a21f1f860a1030e6e());
             AudioSource audioSrc = (UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("Audio/Sound/Player/Weapons/ThrowAbandon")) as GameObject).GetComponent<AudioSource>();

@@ -19,11 +19,11 @@ namespace QuavaVan
 
         #region implemented abstract members of BaseBuff
 
-        protected override void __n4a64a107f0cb32536e5bce6c()
+        protected override void OnUpdate()
         {
         }
 
-        public override void __n084fed08b978af4d7d196a74()
+        public override void End()
         {
         }
 

@@ -96,7 +96,7 @@ namespace QuavaVan
 
         #region implemented abstract members of BaseBuff
 
-        public override void __nef6cbd2161eaea7943ce8693()
+        public override void Begin()
         {
             this.jql.__ne7d8059f4dab08d0644e81d8();
             this.m_SheepTransform = (UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh(this.GetModelPath())) as GameObject).transform;
@@ -124,7 +124,7 @@ namespace QuavaVan
             }
         }
 
-        protected override void __n4a64a107f0cb32536e5bce6c()
+        protected override void OnUpdate()
         {
             if (this.jql.__n6deee4c736ca38568070d985())
             {
@@ -161,7 +161,7 @@ namespace QuavaVan
             }
         }
 
-        public override void __n084fed08b978af4d7d196a74()
+        public override void End()
         {
             MonoBasicLevel.levelManager.arns().pn(this.jql.__nbd4fc42a21f1f860a1030e6e());
             // Skipped when the NPC-state check is true, the same check that makes the update end

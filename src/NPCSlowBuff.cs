@@ -24,7 +24,7 @@ namespace QuavaVan
 
         #region implemented abstract members of BaseBuff
 
-        public override void __nef6cbd2161eaea7943ce8693()
+        public override void Begin()
         {
             if (this.m_EffectType == k_EffectSlow)
             {
@@ -71,14 +71,14 @@ namespace QuavaVan
             }
         }
 
-        protected override void __n4a64a107f0cb32536e5bce6c()
+        protected override void OnUpdate()
         {
             // Speed multiplier equals 1 minus ratio times a factor from NPCData, e.g. ratio 0.5
             // and factor 0.8 give 0.6.
             this.jql.obu = 1f - this.m_SlowRatio * NPCData.cbl(MonoBasicLevel.levelManager.aroz(), this.jql.ogc((List<int>)null));
         }
 
-        public override void __n084fed08b978af4d7d196a74()
+        public override void End()
         {
             this.jql.obu = 1f;
             if (this.m_EffectType == k_EffectSlow)

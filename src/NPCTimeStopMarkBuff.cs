@@ -33,11 +33,11 @@ namespace QuavaVan
 
         #region implemented abstract members of BaseBuff
 
-        public override void __nef6cbd2161eaea7943ce8693()
+        public override void Begin()
         {
         }
 
-        protected override void __n4a64a107f0cb32536e5bce6c()
+        protected override void OnUpdate()
         {
             if (!this.jql.__ne7cf46a078fed4fafd0b5e3a())
             {
@@ -56,7 +56,7 @@ namespace QuavaVan
             }
         }
 
-        public override void __n084fed08b978af4d7d196a74()
+        public override void End()
         {
             if (this.m_Mark != null)
             {

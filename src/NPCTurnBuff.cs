@@ -27,7 +27,7 @@ namespace QuavaVan
 
         #region implemented abstract members of BaseBuff
 
-        public override void __nef6cbd2161eaea7943ce8693()
+        public override void Begin()
         {
             this.jql.__ne7d8059f4dab08d0644e81d8();
             this.jql.__n66ccdeadef729277d7d3d36f(this.m_HitBoxDistance, this.m_HitBoxHeight);
@@ -46,7 +46,7 @@ namespace QuavaVan
             this.m_AttackTimer = 80f;
         }
 
-        protected override void __n4a64a107f0cb32536e5bce6c()
+        protected override void OnUpdate()
         {
             if (this.m_SummonEffect == null)
             {
@@ -81,7 +81,7 @@ namespace QuavaVan
             }
         }
 
-        public override void __n084fed08b978af4d7d196a74()
+        public override void End()
         {
             if (this.m_SummonEffect != null)
             {

@@ -26,14 +26,14 @@ namespace QuavaVan
 
         #region implemented abstract members of BaseBuff
 
-        public override void __nef6cbd2161eaea7943ce8693()
+        public override void Begin()
         {
             // A timer of zero makes the first update pick a new direction at once.
             this.m_Timer = 0f;
             this.m_Direction = new Vector3(UnityEngine.Random.value * 200f - 100f, UnityEngine.Random.value * 200f - 100f, UnityEngine.Random.value * 200f - 100f);
         }
 
-        protected override void __n4a64a107f0cb32536e5bce6c()
+        protected override void OnUpdate()
         {
             if (this.jql.__n6deee4c736ca38568070d985())
             {
@@ -50,7 +50,7 @@ namespace QuavaVan
             this.jql.__ne6ee04203ed8830f5f46564c(this.m_Direction);
         }
 
-        public override void __n084fed08b978af4d7d196a74()
+        public override void End()
         {
             // Zero movement on removal so the NPC does not keep drifting.
             this.jql.__ne6ee04203ed8830f5f46564c(Vector3.zero);

@@ -18,11 +18,11 @@ namespace QuavaVan
 
         #region implemented abstract members of BaseBuff
 
-        public override void __nef6cbd2161eaea7943ce8693()
+        public override void Begin()
         {
         }
 
-        protected override void __n4a64a107f0cb32536e5bce6c()
+        protected override void OnUpdate()
         {
             if (this.jql.__n6deee4c736ca38568070d985())
             {
@@ -34,7 +34,7 @@ namespace QuavaVan
             this.jql.oct = this.m_HardSkinValue;
         }
 
-        public override void __n084fed08b978af4d7d196a74()
+        public override void End()
         {
             this.jql.oct = 0f;
         }

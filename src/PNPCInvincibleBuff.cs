@@ -21,15 +21,15 @@ namespace QuavaVan
 
         #region implemented abstract members of BaseBuff
 
-        public override void __nef6cbd2161eaea7943ce8693()
+        public override void Begin()
         {
         }
 
-        protected override void __n4a64a107f0cb32536e5bce6c()
+        protected override void OnUpdate()
         {
         }
 
-        public override void __n084fed08b978af4d7d196a74()
+        public override void End()
         {
         }
 

@@ -20,7 +20,7 @@ namespace QuavaVan
             mHasEffect = false;
         }
 
-        public override void __nef6cbd2161eaea7943ce8693()
+        public override void Begin()
         {
             // The sound plays only when apwa returns false.
             if (!AudioGeneralLogicV2.apwa())
@@ -57,7 +57,7 @@ namespace QuavaVan
             mHasEffect = false;
         }
 
-        protected override void __n4a64a107f0cb32536e5bce6c()
+        protected override void OnUpdate()
         {
             if (jyz.apos())
             {
@@ -83,7 +83,7 @@ namespace QuavaVan
             }
         }
 
-        public override void __n084fed08b978af4d7d196a74()
+        public override void End()
         {
             // Withdraws the bonus only if it is still applied.
             if (mHasEffect)

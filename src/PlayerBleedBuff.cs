@@ -16,7 +16,7 @@ namespace QuavaVan
             mBleedTimer = 1f;
         }
 
-        protected override void __n4a64a107f0cb32536e5bce6c()
+        protected override void OnUpdate()
         {
             if (jyz.apos())
             {

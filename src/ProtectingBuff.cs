@@ -38,7 +38,7 @@ namespace QuavaVan
             mOwnerTransform = ownerTransform;
         }
 
-        public override void __nef6cbd2161eaea7943ce8693()
+        public override void Begin()
         {
             mShieldParticle =
                 (Object.Instantiate(AssetBundleManager.abl().apbh("Effect/PureParticle/NPC130BuffParticle")) as
@@ -49,11 +49,11 @@ namespace QuavaVan
             mShieldParticle.transform.localPosition = new Vector3(0f, 90f, 3f);
         }
 
-        protected override void __n4a64a107f0cb32536e5bce6c()
+        protected override void OnUpdate()
         {
         }
 
-        public override void __n084fed08b978af4d7d196a74()
+        public override void End()
         {
             Object.Destroy(mShieldObj);
             // Stops emission before the destroy; this relies on the start hook having run first.

@@ -9,16 +9,16 @@ namespace QuavaVan
         {
         }
 
-        public override void __nef6cbd2161eaea7943ce8693()
+        public override void Begin()
         {
             jyz.uap("Effect/PureParticle/PurifyParticle", true, null);
         }
 
-        protected override void __n4a64a107f0cb32536e5bce6c()
+        protected override void OnUpdate()
         {
         }
 
-        public override void __n084fed08b978af4d7d196a74()
+        public override void End()
         {
             // Turns the particle off with the same path it was turned on with.
             jyz.uap("Effect/PureParticle/PurifyParticle", false, null);

@@ -14,13 +14,13 @@ namespace QuavaVan
             mReduceRatio = new SafeFloat(ratio);
         }
 
-        protected override void __n4a64a107f0cb32536e5bce6c()
+        protected override void OnUpdate()
         {
             // The larger value wins, so a stronger reduction already present is left alone.
             jyz.tze.value = Mathf.Max(mReduceRatio.value, jyz.tze.value);
         }
 
-        public override void __n084fed08b978af4d7d196a74()
+        public override void End()
         {
             // Resets to zero, clearing any other reduction too.
             jyz.tze.value = 0f;

@@ -22,7 +22,7 @@ namespace QuavaVan
             __n67586e98fad27da0b9968bc0(true);
         }
 
-        protected override void __n4a64a107f0cb32536e5bce6c()
+        protected override void OnUpdate()
         {
             mInvokeTimer.value -= Time.deltaTime;
             // A plain reset drops leftover frame time; an additionTime of zero or less fires on
@@ -34,7 +34,7 @@ namespace QuavaVan
             }
         }
 
-        public override void __n084fed08b978af4d7d196a74()
+        public override void End()
         {
         }
     }

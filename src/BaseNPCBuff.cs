@@ -1,0 +1,20 @@
+namespace QuavaVan
+{
+	/// <summary>
+	/// A buff on an enemy; BuffManager runs it through the steps of BaseBuff.
+	/// </summary>
+	public class BaseNPCBuff : BaseBuff
+	{
+		protected BaseNPC npc;
+
+		public BaseNPCBuff(float duration, BaseNPC npc, int id) : base(duration, id)
+		{
+			this.npc = npc;
+		}
+
+		protected BaseNPC jql
+		{
+			get { return npc; }
+		}
+	}
+}
