@@ -115,6 +115,19 @@ namespace QuavaVan
             this.MAX_HEAL.value = Mathf.Max(MAX_HEAL.value, (int)dx);
         }
 
+        // The level and its players call the collector under these names.
+        public void agyd() { this.Update(); }
+
+        public void agyd(int playerCnt) { this.CollectEnergyConsumed(playerCnt); }
+
+        public void agyd(float dx, float dy, float damage) { this.CollectDamage(dx, dy, damage); }
+
+        public void agye(float dx, float dy, float dz) { this.CollectHealing(dx, dy, dz); }
+
+        public byte armt() { return this.NeedToCollect(); }
+
+        public LevelDataCollect[] armu() { return this.GetDataCollect(); }
+
         public byte NeedToCollect()
         {
             return (byte)(!LevelGeneralLogicV2.IsNormalLevel() ? 0 : 1);
