@@ -1,0 +1,29 @@
+// Stand-in for NGUI's TweenPosition: tweens the object's local position.
+using UnityEngine;
+
+public class TweenPosition : UITweener
+{
+    public Vector3 from;
+    public Vector3 to;
+
+    public Vector3 value { get { return transform.localPosition; } set { transform.localPosition = value; } }
+
+    protected override void OnUpdate(float factor, bool isFinished)
+    {
+        value = from * (1f - factor) + to * factor;
+    }
+
+    /// <summary>Starts from the current position towards pos; a duration of 0 or less sets it at once.</summary>
+    public static TweenPosition Begin(GameObject go, float duration, Vector3 pos)
+    {
+        TweenPosition comp = UITweener.Begin<TweenPosition>(go, duration);
+        comp.from = comp.value;
+        comp.to = pos;
+        if (duration <= 0f)
+        {
+            comp.Sample(1f, true);
+            comp.enabled = false;
+        }
+        return comp;
+    }
+}
