@@ -7,9 +7,9 @@ namespace UnityEngine
     {
         private List<AnimationState> states = new List<AnimationState>();
         private List<string> queued = new List<string>();
-        // Instantiate copies the fields by reference: a copy takes its own states on first use.
-        private Animation statesFor;
-        private float clockAt = float.NaN;
+        // Instantiate copies the fields by reference: the id tells a copy to take its own states on first use.
+        private int statesFor;
+        private float clockAt = Time.time;
 
         public WrapMode wrapMode { get; set; } = WrapMode.Default;
 
@@ -117,16 +117,16 @@ namespace UnityEngine
         // Brings the clips up to the game's clock; a disabled or inactive animation lets the time pass unplayed.
         internal void Sync()
         {
-            if (!ReferenceEquals(statesFor, this))
+            if (statesFor != GetInstanceID())
             {
                 List<AnimationState> own = new List<AnimationState>();
                 foreach (AnimationState s in states) own.Add(new AnimationState(this, s));
                 states = own;
                 queued = new List<string>(queued);
-                statesFor = this;
+                statesFor = GetInstanceID();
             }
             float now = Time.time;
-            if (float.IsNaN(clockAt) || now < clockAt) { clockAt = now; return; }
+            if (now < clockAt) { clockAt = now; return; }
             float dt = now - clockAt;
             clockAt = now;
             if (dt <= 0f || !enabled || gameObject == null || !gameObject.activeInHierarchy) return;

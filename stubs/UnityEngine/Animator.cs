@@ -16,9 +16,9 @@ namespace UnityEngine
 
         private Dictionary<int, object> parameters = new Dictionary<int, object>();
         private List<Layer> layers = new List<Layer>();
-        // Instantiate copies the fields by reference: a copy takes its own state on first use.
-        private Animator stateFor;
-        private float clockAt = float.NaN;
+        // Instantiate copies the fields by reference: the id tells a copy to take its own state on first use.
+        private int stateFor;
+        private float clockAt = Time.time;
 
         public float speed { get { Sync(); return clockSpeed; } set { Sync(); clockSpeed = value; } }
         private float clockSpeed = 1f;
@@ -83,17 +83,17 @@ namespace UnityEngine
         // Brings the layers' clocks up to the game's clock; a disabled or inactive animator lets the time pass.
         private void Sync()
         {
-            if (!ReferenceEquals(stateFor, this))
+            if (stateFor != GetInstanceID())
             {
                 List<Layer> own = new List<Layer>();
                 foreach (Layer l in layers) own.Add(new Layer { state = l.state, time = l.time, weight = l.weight });
                 layers = own;
                 if (layers.Count == 0) layers.Add(new Layer { weight = 1f });
                 parameters = new Dictionary<int, object>(parameters);
-                stateFor = this;
+                stateFor = GetInstanceID();
             }
             float now = Time.time;
-            if (float.IsNaN(clockAt) || now < clockAt) { clockAt = now; return; }
+            if (now < clockAt) { clockAt = now; return; }
             float dt = now - clockAt;
             clockAt = now;
             if (dt <= 0f || !enabled || gameObject == null || !gameObject.activeInHierarchy) return;

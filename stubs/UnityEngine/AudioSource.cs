@@ -7,7 +7,7 @@ namespace UnityEngine
     {
         private bool playing;
         private float position;
-        private float clockAt = float.NaN;
+        private float clockAt = Time.unscaledTime;
 
         public AudioClip clip { get; set; }
         public bool loop { get; set; }
@@ -37,7 +37,7 @@ namespace UnityEngine
         private void Sync()
         {
             float now = Time.unscaledTime;
-            if (float.IsNaN(clockAt) || now < clockAt) { clockAt = now; return; }
+            if (now < clockAt) { clockAt = now; return; }
             float dt = now - clockAt;
             clockAt = now;
             if (!playing || dt <= 0f) return;

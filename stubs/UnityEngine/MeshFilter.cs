@@ -5,7 +5,8 @@ namespace UnityEngine
     {
         private Mesh shared;
         private Mesh instanced;
-        private MeshFilter instancedFor;
+        // Instantiate copies the fields: the id tells a copy that the instance is still the original's.
+        private int instancedFor;
 
         public Mesh sharedMesh { get { return shared; } set { shared = value; instanced = null; } }
 
@@ -14,15 +15,15 @@ namespace UnityEngine
         {
             get
             {
-                if (instanced == null || !ReferenceEquals(instancedFor, this))
+                if (instanced == null || instancedFor != GetInstanceID())
                 {
                     instanced = shared != null ? (Mesh)Instantiate(shared) : new Mesh();
-                    instancedFor = this;
+                    instancedFor = GetInstanceID();
                     shared = instanced;
                 }
                 return instanced;
             }
-            set { shared = value; instanced = value; instancedFor = this; }
+            set { shared = value; instanced = value; instancedFor = GetInstanceID(); }
         }
     }
 }

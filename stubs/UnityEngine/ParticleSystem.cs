@@ -20,13 +20,13 @@ namespace UnityEngine
         private const float Step = 0.1f;
 
         private List<Particle> particles = new List<Particle>();
-        // Instantiate copies the fields by reference: a copy takes its own particles on first use.
-        private ParticleSystem particlesFor;
+        // Instantiate copies the fields by reference: the id tells a copy to take its own particles on first use.
+        private int particlesFor;
         private bool playing = true;
         private bool paused;
         private float elapsed;
         private float toEmit;
-        private float clockAt = float.NaN;
+        private float clockAt = Time.time;
 
         public float startDelay { get; set; }
         public float startLifetime { get; set; } = PlaceholderDuration;
@@ -100,9 +100,9 @@ namespace UnityEngine
 
         private void Sync()
         {
-            if (!ReferenceEquals(particlesFor, this)) { particles = new List<Particle>(particles); particlesFor = this; }
+            if (particlesFor != GetInstanceID()) { particles = new List<Particle>(particles); particlesFor = GetInstanceID(); }
             float now = Time.time;
-            if (float.IsNaN(clockAt) || now < clockAt) { clockAt = now; return; }
+            if (now < clockAt) { clockAt = now; return; }
             float dt = now - clockAt;
             clockAt = now;
             if (dt > 0f && !paused && gameObject != null && gameObject.activeInHierarchy) Run(dt * playbackSpeed);

@@ -5,8 +5,9 @@ namespace UnityEngine
     {
         private Material[] shared = new Material[0];
         private Material[] instanced;
-        // Instantiate copies the fields: a copy then makes its own instances instead of using the original's.
-        private Renderer instancedFor;
+        // Instantiate copies the fields (and points references at the copies): the id tells a copy that the
+        // instances are still the original's.
+        private int instancedFor;
         private readonly MaterialPropertyBlock block = new MaterialPropertyBlock();
 
         public bool enabled { get; set; } = true;
@@ -34,14 +35,14 @@ namespace UnityEngine
         {
             get
             {
-                if (instanced == null || !ReferenceEquals(instancedFor, this))
+                if (instanced == null || instancedFor != GetInstanceID())
                 {
                     // A renderer of missing art has one blank material.
                     if (shared.Length == 0) shared = new[] { new Material((Shader)null) };
                     instanced = new Material[shared.Length];
                     for (int i = 0; i < shared.Length; i++) instanced[i] = shared[i] != null ? new Material(shared[i]) : null;
                     shared = (Material[])instanced.Clone();
-                    instancedFor = this;
+                    instancedFor = GetInstanceID();
                 }
                 return (Material[])instanced.Clone();
             }
@@ -51,7 +52,7 @@ namespace UnityEngine
         private void MarkInstanced()
         {
             instanced = (Material[])shared.Clone();
-            instancedFor = this;
+            instancedFor = GetInstanceID();
         }
 
         // The mesh's box in world space, or an empty box at the object when there is no mesh.

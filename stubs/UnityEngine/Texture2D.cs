@@ -77,9 +77,11 @@ namespace UnityEngine
         // Packs the textures into this one, row by row, and gives each one's place as a rect in 0..1.
         public Rect[] PackTextures(Texture2D[] textures, int padding, int maximumAtlasSize, bool makeNoLongerReadable)
         {
+            // As wide as the widest texture, and about square for the area of all of them.
             int atlasWidth = 0;
-            foreach (Texture2D t in textures) atlasWidth = Math.Max(atlasWidth, t.width);
-            atlasWidth = Math.Min(NextPowerOfTwo(atlasWidth), maximumAtlasSize);
+            double area = 0;
+            foreach (Texture2D t in textures) { atlasWidth = Math.Max(atlasWidth, t.width); area += (double)(t.width + padding) * (t.height + padding); }
+            atlasWidth = Math.Min(NextPowerOfTwo(Math.Max(atlasWidth, (int)Math.Ceiling(Math.Sqrt(area)))), maximumAtlasSize);
             var places = new List<int[]>();
             int x = 0, y = 0, rowHeight = 0;
             foreach (Texture2D t in textures)
