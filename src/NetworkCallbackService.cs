@@ -29,34 +29,34 @@ namespace QuavaVan
 
 		public NetworkCallbackService.OnExceptionDelegate FOnExceptionDelegate;
 
-		public void OnConnected(ConnectionEventArgs e)
+		public void OnConnected(SocketConnector connector)
 		{
 			if (this.FOnConnectedDelegate != null)
 				this.FOnConnectedDelegate();
 		}
 
-		public void OnSent(MessageEventArgs e)
+		public void OnSent(SocketConnector connector)
 		{
 			if (this.FOnSendDelegate != null)
 				this.FOnSendDelegate();
 		}
 
-		public void OnReceived(MessageEventArgs e)
+		public void OnReceived(SocketConnector connector, byte[] message)
 		{
 			if (this.FOnRecvDelegate != null)
-				this.FOnRecvDelegate(e.Buffer);
+				this.FOnRecvDelegate(message);
 		}
 
-		public void OnDisconnected(ConnectionEventArgs e)
+		public void OnDisconnected(SocketConnector connector)
 		{
 			if (this.FOnDisconnectDelegate != null)
 				this.FOnDisconnectDelegate();
 		}
 
-		public void OnException(ExceptionEventArgs e)
+		public void OnException(SocketConnector connector, Exception exception)
 		{
 			if (this.FOnExceptionDelegate != null)
-				this.FOnExceptionDelegate(e.Exception.GetType().ToString());
+				this.FOnExceptionDelegate(exception.GetType().ToString());
 		}
 	}
 }
