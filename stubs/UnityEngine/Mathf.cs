@@ -25,6 +25,14 @@ namespace UnityEngine
         public static int Min(int a, int b) => a < b ? a : b;
         public static float Max(float a, float b) => a > b ? a : b;
         public static int Max(int a, int b) => a > b ? a : b;
+
+        public static int Max(params int[] values)
+        {
+            if (values.Length == 0) return 0;
+            int max = values[0];
+            foreach (int v in values) if (v > max) max = v;
+            return max;
+        }
         public static float Sign(float f) => f >= 0f ? 1f : -1f;
         public static float Floor(float f) => (float)Math.Floor(f);
         public static float Ceil(float f) => (float)Math.Ceiling(f);
