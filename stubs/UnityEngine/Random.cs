@@ -17,8 +17,9 @@ namespace UnityEngine
 
         public static float Range(float min, float max) => min + (max - min) * value;
 
-        // The int form leaves max out, as in the engine; an empty range gives min.
-        public static int Range(int min, int max) => max > min ? _random.Next(min, max) : min;
+        // The int form leaves max out, as in the engine; a reversed range runs down from min, an empty one gives min.
+        public static int Range(int min, int max) =>
+            max > min ? _random.Next(min, max) : max < min ? min - _random.Next(0, min - max) : min;
 
         public static Vector2 insideUnitCircle
         {
