@@ -35,7 +35,7 @@ namespace QuavaVan
             // GetRewardCount can therefore exceed GetRewards().Count.
             for (int i = 0; ((i < 10) && (i < _rewardCount)); i++)
             {
-                _rewards.Add(RewardItem.yul(stream));
+                _rewards.Add(RewardItem.FromStream(stream));
             }
         }
 

@@ -268,7 +268,7 @@ namespace QuavaVan
 		public static void VerifyReliveRequest()
 		{
 			// Any VIP level above zero sends flag 1; zero or negative sends 0.
-			byte flag = (byte)((VIPGeneralLogic.CurVIPLevel() <= 0) ? 0 : 1);
+			byte flag = (byte)((VIPGeneralLogic.GetCurVIPLevel() <= 0) ? 0 : 1);
 			VerifyPlayerRelivePacket obj = new VerifyPlayerRelivePacket(flag);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
