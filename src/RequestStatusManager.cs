@@ -695,6 +695,8 @@ namespace QuavaVan
 
 		public static bool isReturned() { return !RequestStatusManager.IsAnyRequestWaiting(); }
 
+		public static void StartLevel(int challengeID, int stageID, bool isChallengeLevel, byte currentGear) { RequestStatusManager.StageBeginRequest(challengeID, stageID, isChallengeLevel, currentGear); }
+
 		public static void vks(LevelFinishPacket packet) { RequestStatusManager.StageEndRequest(packet); }
 
 		public static void vkx() { RequestStatusManager.RechargeStaminaRequest(); }
