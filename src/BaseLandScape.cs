@@ -1,4 +1,3 @@
-using BridgeStructure;
 using UnityEngine;
 
 namespace QuavaVan

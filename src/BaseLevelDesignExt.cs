@@ -1,4 +1,3 @@
-using MeltaTia;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,4 +1,3 @@
-using BridgeStructure;
 using System;
 using UnityEngine;
 

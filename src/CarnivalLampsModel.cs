@@ -1,4 +1,3 @@
-using BridgeStructure;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,5 +1,3 @@
-using ActorData;
-using AssetBundles;
 using QuavaVan;
 using QuavaVan.Config;
 using QuavaVan.MoleExceptions;
