@@ -4,10 +4,1588 @@ using UnityEngine;
 namespace QuavaVan
 {
     /// <summary>
-    /// Base of every enemy (the NPC_* classes): its model, hit points, state, movement, attack
-    /// timing, hits taken and death.
+    /// Base of every enemy (the NPC_* classes). It owns the spawned model, its animation, sounds,
+    /// face and hit points, and runs a state code each frame: 0 birth, 1 run, 2 attack, 3 dying,
+    /// higher codes for the subclass's own skills. Each frame the logic hook runs first and the
+    /// animation hook second. A hit goes through __nccbc7e295b64b8522d1a9776: knockback, then the
+    /// damage hook, which takes the hit points and starts the dying state once they are gone.
+    /// When the dying timer runs out the NPC asks to be released.
+    /// Subclasses written with other names for the same hooks reach them through one-line members
+    /// that hand on to the written ones.
     /// </summary>
     public class BaseNPC : ICollision, IEntity, IAttackeeV2, IAttackerV2, IEvader
     {
+        /// <summary>Face ids shown through the face manager.</summary>
+        public enum ACTION
+        {
+            NORMAL = 1,
+            IDLE = 2,
+            HIT = 3,
+            DIE = 4,
+        }
+
+        public enum NPC_STATE
+        {
+            BORN = 0,
+            ACT = 1,
+            ATTACK = 2,
+            DEATH = 3,
+            TAKE_HIT = 4,
+        }
+
+        public enum SKILL_CONSTRAINT
+        {
+            BORN = 0,
+        }
+
+        /// <summary>Indexes into the per-state durations (odo).</summary>
+        public enum SUB_SKILL_DEFINITION
+        {
+            BORN = 0,
+            RUN = 1,
+            ATTACK = 2,
+            DIE = 3,
+        }
+
+        public const int STATE_BORN = 0;
+        public const int STATE_RUN = 1;
+        public const int STATE_ATTACK = 2;
+        public const int STATE_DYING = 3;
+
+        // The spawned model and its parts.
+        public GameObject m_entity;
+        protected Transform oar;
+        protected Animation oaq;
+        protected List<AudioSource> oax;
+        protected CharacterFaceManager odx;
+        /// <summary>Hit points; arek() turns true once they are gone.</summary>
+        protected XPer oay;
+
+        // Identity.
+        protected int entityType;
+        protected int instanceId;
+        protected int npcLevel;
+        protected bool facingLeft;
+        protected bool showHpBar;
+        protected int extraSetting;
+        protected List<int> toKillSelectors;
+        protected List<int> toKillParams;
+        protected List<int> predefinedSkills;
+        protected List<int> customPosX;
+        protected List<int> customPosY;
+
+        // Values the subclass constructors set before calling ogc.
+        /// <summary>Birth time in frames.</summary>
+        protected int oba;
+        /// <summary>Hit point limit.</summary>
+        protected float obb;
+        protected float obc;
+        protected float obd;
+        protected float obe;
+        protected float obf;
+        protected float obg;
+        /// <summary>Move speed.</summary>
+        protected float obh;
+        protected float obm;
+        /// <summary>Knockback force of the NPC's own hits.</summary>
+        protected float obq;
+        /// <summary>Attack multipliers applied to knockback taken (level and pacifier).</summary>
+        protected float obv = 1f;
+        protected float obp = 1f;
+        protected float odm;
+        protected float odn;
+
+        // State.
+        /// <summary>State code.</summary>
+        protected int odp;
+        /// <summary>Time left in the current state.</summary>
+        protected float odq;
+        /// <summary>Durations of each state, indexed by state code.</summary>
+        protected float[] odo = new float[] { 0.6f, 0f, 0f, 3.4f, 0f, 0f };
+        /// <summary>Hit this frame; the animation hook plays the flinch and clears it.</summary>
+        protected bool oaz;
+        protected float odr;
+        protected float ods;
+        protected float odt;
+        protected float odu;
+        /// <summary>Unique monster row, or -1.</summary>
+        protected int ofb = -1;
+        protected ICollision odv;
+
+        protected bool m_initFlag;
+        protected float m_size = 1f;
+        protected int bodyRadius = 45;
+        protected int attackReach = 100;
+        protected int blockRadius = 30;
+        protected int bodyWidth = 90;
+        private bool toBeReleased;
+        private bool destroyed;
+
+        public BaseNPC()
+        {
+        }
+
+        /// <summary>
+        /// Spawns the model at (x, 0, y), sets up animation, sounds, face and hit points from obb.
+        /// The values the subclass sets (obb and the rest) must be in place before this call.
+        /// </summary>
+        protected void ogc(GameObject prefab, int type, int x, int y, int id, List<int> killSelectors, List<int> killParams, List<int> skills, List<int> posX, List<int> posY, bool hpBar, bool customBuff, int extra)
+        {
+            entityType = type;
+            instanceId = id;
+            toKillSelectors = killSelectors;
+            toKillParams = killParams;
+            predefinedSkills = skills;
+            customPosX = posX;
+            customPosY = posY;
+            showHpBar = hpBar;
+            extraSetting = extra;
+            m_entity = Object.Instantiate(prefab) as GameObject;
+            oar = m_entity.transform;
+            oar.position = new Vector3(x, y * LevelConstants.agxh, y);
+            oaq = m_entity.GetComponent<Animation>();
+            oax = new List<AudioSource>();
+            oay = new XPer(obb, true);
+            odx = new CharacterFaceManager();
+            odp = STATE_RUN;
+            odq = 0f;
+            ofb = UniqueIndexOf(type);
+        }
+
+        /// <summary>Forms of ogc under the names the subclasses call.</summary>
+        protected void SetupNPCData(GameObject prefab, int type, int x, int y, int id, List<int> killSelectors, List<int> killParams, List<int> skills, List<int> posX, List<int> posY, bool hpBar, bool customBuff, int extra) => ogc(prefab, type, x, y, id, killSelectors, killParams, skills, posX, posY, hpBar, customBuff, extra);
+
+        protected void Initialize(GameObject prefab, int type, int x, int y, int id, List<int> killSelectors, List<int> killParams, List<int> skills, List<int> posX, List<int> posY, bool hpBar, bool customBuff, int extra) => ogc(prefab, type, x, y, id, killSelectors, killParams, skills, posX, posY, hpBar, customBuff, extra);
+
+        /// <summary>The monster-main value for the level factor: the first predefined skill, or 0.</summary>
+        protected int ogc(List<int> skills)
+        {
+            List<int> list = skills ?? predefinedSkills;
+            return list != null && list.Count > 0 ? list[0] : 0;
+        }
+
+        protected int GetMonsterMain(List<int> skills) => ogc(skills);
+
+        private static int UniqueIndexOf(int type)
+        {
+            if (UniqueNPCData.TypeID == null)
+                return -1;
+            for (int i = 1; i < UniqueNPCData.TypeID.Count; i++)
+            {
+                if (UniqueNPCData.TypeID[i] == type)
+                    return i;
+            }
+            return -1;
+        }
+
+        /// <summary>True for a unique monster (one with a row in UniqueNPCData).</summary>
+        public bool __nd06c8c4e25bc1b0d9a54de5e() => ofb > 0;
+
+        // ---- per frame ----
+
+        /// <summary>Called by NPCManager once a frame.</summary>
+        public void UpdateSelf()
+        {
+            if (destroyed)
+                return;
+            OnUpdate();
+        }
+
+        /// <summary>
+        /// One frame: the logic hook, then the animation hook. While the level is paused nothing
+        /// moves. Once the dying timer of state 3 has run out the NPC is released.
+        /// </summary>
+        public virtual void OnUpdate()
+        {
+            if (MonoBasicLevel.levelManager != null && MonoBasicLevel.levelManager.arpa())
+                return;
+            __n4e399d0536e9eb556ea05e7c();
+            __nca6c6588fa01171b20074034();
+            oaz = false;
+            if (odp == STATE_DYING && odq <= 0f)
+                toBeReleased = true;
+        }
+
+        /// <summary>Logic hook: advances the state. The base counts down the dying timer.</summary>
+        protected virtual void __n4e399d0536e9eb556ea05e7c() => AnimationLogicManager();
+
+        /// <summary>Animation hook: starts the clips of the state.</summary>
+        protected virtual void __nca6c6588fa01171b20074034() => AnimationAttackManager();
+
+        /// <summary>Sets the clip speeds and modes; called from the state reset.</summary>
+        public virtual void __n30f3eb204192f8496e6b3b83() => SetupAnimationState();
+
+        /// <summary>Resets the state: birth (false) or straight to run (true).</summary>
+        protected virtual void __naf6e7a8f6997348343d9e0e7(bool skipBirth) => InitAnimationState(skipBirth);
+
+        private void ResetState(bool skipBirth)
+        {
+            __n30f3eb204192f8496e6b3b83();
+            if (skipBirth)
+            {
+                odp = STATE_RUN;
+            }
+            else
+            {
+                odp = STATE_BORN;
+                odq = odo[STATE_BORN];
+            }
+        }
+
+        protected void DyingUpdateState()
+        {
+            odq -= Time.deltaTime;
+        }
+
+        // ---- hits ----
+
+        /// <summary>
+        /// Takes a hit: knockback first when the hit pushes, then the damage hook. Returns false
+        /// for a dead NPC or no data.
+        /// </summary>
+        public virtual bool __nccbc7e295b64b8522d1a9776(ICollision source, AttackData data) => OnHit(source, data);
+
+        private bool TakeHit(ICollision source, AttackData data)
+        {
+            if (data == null || IsDead())
+                return false;
+            float damage = DataLogicV2.abif(this, data);
+            if (data.aqxp() != 0f)
+                __n86b0fd7a0f97f4f4c0be18e2((int)data.aqxp(), data.abgr());
+            __n0b8cdd05938091807dbc06c0(data.aqxi(), damage, data.aqxj(), data.aqxk(), data.aqxo(), data.aqxm(), data.aqxn(), data.abgp());
+            return true;
+        }
+
+        /// <summary>
+        /// Damage hook. The base takes the hit points, shows the hit face and, once they are gone,
+        /// starts the dying state. The names after it are the same hook in the subclasses' words;
+        /// each hands on to the next, and the last does the work.
+        /// </summary>
+        protected virtual void __n0b8cdd05938091807dbc06c0(bool fromLeft, float damage, AttackData.AttackFeature feature, AttackData.AttackType type, AttackData.AttackLevel level, AttackData.AttackRange range, AttackData.AttackMode mode, IEntity attacker) => OnAttacked(fromLeft, damage, feature, type, level, range, mode, attacker);
+
+        protected virtual void OnAttacked(bool fromLeft, float damage, AttackData.AttackFeature feature, AttackData.AttackType type, AttackData.AttackLevel level, AttackData.AttackRange range, AttackData.AttackMode mode, IEntity attacker) => OnBeAttacked(fromLeft, damage, feature, type, level, range, mode, attacker);
+
+        /// <summary>Takes damage from the hit points; the dying state starts when they run out.</summary>
+        protected void TakeDamage(float damage)
+        {
+            if (IsDead())
+                return;
+            oay.Sub(damage);
+            oaz = true;
+            if (odx != null)
+                odx.kji((int)ACTION.HIT);
+            if (oay.arek())
+                __n2e8646699a09ccbf73a50181(true, false);
+        }
+
+        /// <summary>Starts dying: state 3 with its duration, the die face, and the hit point bar gone.</summary>
+        public virtual void __n2e8646699a09ccbf73a50181(bool byHit, bool instant)
+        {
+            odp = STATE_DYING;
+            odq = instant ? 0f : odo[STATE_DYING];
+            if (odx != null)
+                odx.kji((int)ACTION.DIE);
+        }
+
+        /// <summary>Knockback hook.</summary>
+        public virtual void __n86b0fd7a0f97f4f4c0be18e2(int force, float angle) => AddForce(force, angle);
+
+        private void PushBack(int force, float angle)
+        {
+            if (odp == STATE_DYING)
+                return;
+            odr += force * Mathf.Cos(angle);
+            ods += force * Mathf.Sin(angle);
+        }
+
+        /// <summary>Ends the attack sign.</summary>
+        public virtual void __n48a107005a3501ec9657e995() => AttackSignExit();
+
+        public virtual void AttackSignExit()
+        {
+        }
+
+        /// <summary>The NPC's own hit on a target.</summary>
+        public virtual AttackData __n3b1b07a15d2ef91320f5ba77(ICollision target) => getAttackData(target);
+
+        private AttackData OwnHit(ICollision target)
+        {
+            Vector3 targetPos = target.__nbd4fc42a21f1f860a1030e6e();
+            Vector3 pos = __nbd4fc42a21f1f860a1030e6e();
+            return new AttackData(this, obm, targetPos.x < pos.x, obq != 0f, obq, Mathf.Atan2(targetPos.z - pos.z, targetPos.x - pos.x), AttackData.AttackFeature.None, AttackData.AttackType.Normal, AttackData.AttackSource.NPC, AttackData.AttackRange.Normal, AttackData.AttackMode.Normal, AttackData.AttackLevel.Normal);
+        }
+
+        // Further names of the damage hook. Each hands on to the next; a subclass overrides the one in its own words.
+        protected virtual void OnBeAttacked(bool fromLeft, float damage, AttackData.AttackFeature feature, AttackData.AttackType type, AttackData.AttackLevel level, AttackData.AttackRange range, AttackData.AttackMode mode, IEntity attacker) => DoDamage(fromLeft, damage, feature, type, level, range, mode, attacker);
+        protected virtual void DoDamage(bool fromLeft, float damage, AttackData.AttackFeature feature, AttackData.AttackType type, AttackData.AttackLevel level, AttackData.AttackRange range, AttackData.AttackMode mode, IEntity attacker) => OnDamaged(fromLeft, damage, feature, type, level, range, mode, attacker);
+        protected virtual void OnDamaged(bool fromLeft, float damage, AttackData.AttackFeature feature, AttackData.AttackType type, AttackData.AttackLevel level, AttackData.AttackRange range, AttackData.AttackMode mode, IEntity attacker) => StartBlink(fromLeft, damage, feature, type, level, range, mode, attacker);
+        protected virtual void StartBlink(bool fromLeft, float damage, AttackData.AttackFeature feature, AttackData.AttackType type, AttackData.AttackLevel level, AttackData.AttackRange range, AttackData.AttackMode mode, IEntity attacker) => _NPCOnHit(fromLeft, damage, feature, type, level, range, mode, attacker);
+        protected virtual void _NPCOnHit(bool fromLeft, float damage, AttackData.AttackFeature feature, AttackData.AttackType type, AttackData.AttackLevel level, AttackData.AttackRange range, AttackData.AttackMode mode, IEntity attacker) => _lightOnHitted(fromLeft, damage, feature, type, level, range, mode, attacker);
+        protected virtual void _lightOnHitted(bool fromLeft, float damage, AttackData.AttackFeature feature, AttackData.AttackType type, AttackData.AttackLevel level, AttackData.AttackRange range, AttackData.AttackMode mode, IEntity attacker) => _onBehaviourTakeDamage(fromLeft, damage, feature, type, level, range, mode, attacker);
+        protected virtual void _onBehaviourTakeDamage(bool fromLeft, float damage, AttackData.AttackFeature feature, AttackData.AttackType type, AttackData.AttackLevel level, AttackData.AttackRange range, AttackData.AttackMode mode, IEntity attacker) => dealWithDamage(fromLeft, damage, feature, type, level, range, mode, attacker);
+        protected virtual void dealWithDamage(bool fromLeft, float damage, AttackData.AttackFeature feature, AttackData.AttackType type, AttackData.AttackLevel level, AttackData.AttackRange range, AttackData.AttackMode mode, IEntity attacker) => effectAttack(fromLeft, damage, feature, type, level, range, mode, attacker);
+        protected virtual void effectAttack(bool fromLeft, float damage, AttackData.AttackFeature feature, AttackData.AttackType type, AttackData.AttackLevel level, AttackData.AttackRange range, AttackData.AttackMode mode, IEntity attacker) { TakeDamage(damage); }
+
+        // Further names of the knockback hook. Each hands on to the next; a subclass overrides the one in its own words.
+        public virtual void AddForce(int force, float angle) => ApplyKnockback(force, angle);
+        public virtual void ApplyKnockback(int force, float angle) => ObjectBeAttacked(force, angle);
+        public virtual void ObjectBeAttacked(int force, float angle) => OnHit(force, angle);
+        public virtual void OnHit(int force, float angle) => ProcessHurt(force, angle);
+        public virtual void ProcessHurt(int force, float angle) => _onStoryTakeDamage(force, angle);
+        public virtual void _onStoryTakeDamage(int force, float angle) => beAttacked(force, angle);
+        public virtual void beAttacked(int force, float angle) => doHurt(force, angle);
+        public virtual void doHurt(int force, float angle) => effectDizzyValue(force, angle);
+        public virtual void effectDizzyValue(int force, float angle) => setAttackedState(force, angle);
+        public virtual void setAttackedState(int force, float angle) => takeDamage(force, angle);
+        public virtual void takeDamage(int force, float angle) => OnBeAffected(force, angle);
+        public virtual void OnBeAffected(int force, float angle) => OnAddBuff(force, angle);
+        public virtual void OnAddBuff(int force, float angle) { PushBack(force, angle); }
+
+        // Further names of the logic hook. Each hands on to the next; a subclass overrides the one in its own words.
+        protected virtual void AnimationLogicManager() => updateIncludeState();
+        protected virtual void updateIncludeState() => _onStateMachineUpdate();
+        protected virtual void _onStateMachineUpdate() => _processActiveStateState();
+        protected virtual void _processActiveStateState() => UpdateState();
+        protected virtual void UpdateState() => NPCStateMachine();
+        protected virtual void NPCStateMachine() => _UpdateCertainThreadAction();
+        protected virtual void _UpdateCertainThreadAction() => UpdateAI();
+        protected virtual void UpdateAI() => StateUpdate();
+        protected virtual void StateUpdate()
+        {
+            if (odp == STATE_DYING)
+                DyingUpdateState();
+        }
+
+        // Further names of the animation hook. Each hands on to the next; a subclass overrides the one in its own words.
+        protected virtual void AnimationAttackManager() => animationPlayByState();
+        protected virtual void animationPlayByState() => _onStateUpdate();
+        protected virtual void _onStateUpdate() => _processForActiveState();
+        protected virtual void _processForActiveState() => UpdateRenderer();
+        protected virtual void UpdateRenderer() => IEnumerator_StateUpdator();
+        protected virtual void IEnumerator_StateUpdator() => _DoAnimAIAbnormalCertainStates();
+        protected virtual void _DoAnimAIAbnormalCertainStates() => UpdateAnimation();
+        protected virtual void UpdateAnimation() => UpdateAnimationState();
+        protected virtual void UpdateAnimationState() {  }
+
+        // Further names of the state reset. Each hands on to the next; a subclass overrides the one in its own words.
+        protected virtual void InitAnimationState(bool skipBirth) => initializeAnimationState(skipBirth);
+        protected virtual void initializeAnimationState(bool skipBirth) => _resetBaseNPC(skipBirth);
+        protected virtual void _resetBaseNPC(bool skipBirth) => InitCommonData(skipBirth);
+        protected virtual void InitCommonData(bool skipBirth) => InitStatus(skipBirth);
+        protected virtual void InitStatus(bool skipBirth) => _NPCInit(skipBirth);
+        protected virtual void _NPCInit(bool skipBirth) => Born(skipBirth);
+        protected virtual void Born(bool skipBirth) => InitState(skipBirth);
+        protected virtual void InitState(bool skipBirth) => OnInit(skipBirth);
+        protected virtual void OnInit(bool skipBirth) { ResetState(skipBirth); }
+
+        // Further names of the NPC's own hit. Each hands on to the next; a subclass overrides the one in its own words.
+        public virtual AttackData getAttackData(ICollision target) => GetAttackData(target);
+        public virtual AttackData GetAttackData(ICollision target) => monsterAttack(target);
+        public virtual AttackData monsterAttack(ICollision target) => _GetAttackData(target);
+        public virtual AttackData _GetAttackData(ICollision target) => GetCollideAttackData(target);
+        public virtual AttackData GetCollideAttackData(ICollision target) => CreateAttackData(target);
+        public virtual AttackData CreateAttackData(ICollision target) => OwnHit(target);
+
+        // Further names of taking a hit. Each hands on to the next; a subclass overrides the one in its own words.
+        public virtual bool OnHit(ICollision source, AttackData data) => OnDamaged(source, data);
+        public virtual bool OnDamaged(ICollision source, AttackData data) => TakeHit(source, data);
+
+        // Further names of the clip setup. Each hands on to the next; a subclass overrides the one in its own words.
+        public virtual void SetupAnimationState() => initAnimation();
+        public virtual void initAnimation() => initAnimations();
+        public virtual void initAnimations() => InitAnimations();
+        public virtual void InitAnimations() => _loadAnimationState();
+        public virtual void _loadAnimationState() => initAnimationParams();
+        public virtual void initAnimationParams() {  }
+
+        public bool IsDead() => oay == null || oay.arek();
+
+        public bool IsDie() => IsDead();
+
+        public bool IsAlive() => !IsDead();
+
+        public float GetHp() => oay == null ? 0f : oay.GetCurrent();
+
+        // ---- collision and entity ----
+
+        public virtual Vector3 __nbd4fc42a21f1f860a1030e6e() => oar == null ? Vector3.zero : oar.position;
+
+        public Vector3 GetPosition() => __nbd4fc42a21f1f860a1030e6e();
+
+        public virtual int __nca358758f6d27e6cf4527293() => bodyRadius;
+
+        public virtual int __n452ba1ddef80246c48be7690() => bodyRadius;
+
+        public virtual int __ne77b9a9ae9e30b0dbdb6f510() => bodyWidth;
+
+        public virtual int __n2f0fd1e89b8de1d57292742e() => blockRadius;
+
+        public virtual int __n2b4c342f5433ebe591a1da77() => attackReach;
+
+        public virtual float __n01ba4719c80b6fe911b091a7() => 1f;
+
+        public virtual int __ndbc1b4c900ffe48d575b5da5() => entityType;
+
+        public int GetEntityType() => entityType;
+
+        /// <summary>Takes part in collisions while alive.</summary>
+        public virtual bool __ne7cf46a078fed4fafd0b5e3a() => !IsDead() && !destroyed;
+
+        /// <summary>True while facing right (positive x scale).</summary>
+        public virtual bool __n1f18d650d205d71d934c3646() => oar == null || oar.localScale.x > 0f;
+
+        public bool IsFacingRight() => __n1f18d650d205d71d934c3646();
+
+        public bool IsFacingLeft() => !__n1f18d650d205d71d934c3646();
+
+        public virtual IEntity __n52b8ce9529783f5de541b487() => this;
+
+        public virtual int __nce43ee4403938454977cd110() => instanceId;
+
+        public int GetInstanceId() => instanceId;
+
+        public int GetInstanceID() => instanceId;
+
+        // ---- removal (NPCManager) ----
+
+        /// <summary>Starts removal: the model is destroyed and the NPC is released on the next check.</summary>
+        public void Destroy()
+        {
+            if (destroyed)
+                return;
+            destroyed = true;
+            toBeReleased = true;
+        }
+
+        public bool IsToBeReleased() => toBeReleased;
+
+        public bool IsToBeRemoved() => toBeReleased;
+
+        /// <summary>Destroys the model and stops the sounds.</summary>
+        public virtual void Release()
+        {
+            destroyed = true;
+            if (oax != null)
+            {
+                foreach (AudioSource source in oax)
+                {
+                    if (source != null)
+                        source.Stop();
+                }
+            }
+            if (m_entity != null)
+                Object.Destroy(m_entity);
+        }
+
+        // ---- members the subclasses and callers use that the base keeps as plain values and no-op hooks ----
+        public virtual bool __n025988bb70dbf30b6dc64ff8() { return false; }
+        protected virtual void __n03b6dc6028b1952dd32c9d44() { }
+        public virtual void __n04950f6ebfd8a69f60415b1c(int p0) { }
+        public virtual bool __n05646391b345038aa5330b36() { return false; }
+        public virtual void __n064b59039fc2d97b04d82933() { }
+        public virtual float __n0dd2f9ec55554533547ccc61() { return 0; }
+        protected virtual void __n1151f11ed415c0ac26da23db() { }
+        protected virtual void __n1b47e3acf9cd496936430df4() { }
+        protected virtual void __n1b74f2257e81bd9d3a82c574() { }
+        public virtual void __n22b41171273d13ac2bdb0b96(BaseBossSkill data) { }
+        public virtual void __n24255ef5d941493b9978f3aa(string key, int value) { }
+        public virtual bool __n25537ca1b3e6d7e7066c7690() { return false; }
+        public virtual bool __n26e7f98cfafee5b213726e22() { return false; }
+        protected virtual void __n3380453357702bf7b8146128() { }
+        public virtual bool __n430c0c4e4652189800774c57() { return false; }
+        public virtual void __n4cdcec9c5514b73321b8ae5f(float value) { }
+        public virtual bool __n4e94a349ac855273f3075374() { return false; }
+        public virtual float __n4fa6a745891da8c465f62189() { return 0; }
+        public virtual float __n575c6426fbb4ffcb5b4dc32f() { return 0; }
+        public virtual float __n57bfd1cb0adda3d94315053f() { return 0; }
+        public virtual float __n5aed7c4675fb4d97c356f668() { return 0; }
+        public virtual float __n5e2cfbf97b97eb5b62f35ad2() { return 0; }
+        protected virtual void __n6052ee2645f7d2efbb0229b5() { }
+        public virtual void __n66ccdeadef729277d7d3d36f(float hpBase, float atkBase) { }
+        public virtual void __n6ae8e5e931fc9014ac7947e0(float b, AttackData.AttackType p1) { }
+        public virtual void __n6aed3d9583fd4a13463ca873(float duration, NPCSheepBuff.SheepType sheepType) { }
+        protected virtual void __n6b7d56ef3c164c0c7c8228fd() { }
+        public virtual bool __n6ce59dd6d92067814f6e4f0a() { return false; }
+        public virtual bool __n6deee4c736ca38568070d985() { return false; }
+        public virtual void __n6f6fd8e92a9e76e81324d5db() { }
+        public virtual float __n75046585de3d1d05fdf793a3() { return 0; }
+        public virtual void __n76041893ded822cad95e7825(float p0, float p1) { }
+        public virtual bool __n79cf34b187cf095e3735e2f8() { return false; }
+        protected virtual void __n7eddc22b5fb2e3edcb7fbd4f() { }
+        protected virtual bool __n7ee0b50516caede857d357cd(int index, float duration) { return false; }
+        public virtual float __n80416d354a8d496f8fa74c5b() { return 0; }
+        public virtual void __n8f6314042f2a1bd8faa382a8(int SWORD_ATTACK, bool p1) { }
+        public virtual bool __n988af319139bfea146ca2abd() { return false; }
+        public virtual bool __n9cf3dfc3c7e7762c2089883a() { return false; }
+        protected virtual bool __na3dd7964fff3953d5db8b671() { return false; }
+        public virtual void __na54938d7f4161098f0c3961f(Vector3 newPosition) { }
+        public virtual bool __na55d69c8253f3bee6326d2ea() { return false; }
+        public virtual bool __naa891924644baa2b5f8d6179() { return false; }
+        protected virtual void __nada78395561e5ee056522d60() { }
+        public virtual void __nb8bb74ad7ace7895f89696e6(object p0) { }
+        public virtual void __nb96ee1721c1195dbddd20a9b() { }
+        public virtual float __nba3d722a88cacce18f229626() { return 0; }
+        protected virtual void __nbbd1748549b34a7a5d455ebf() { }
+        public virtual void __nc62eb9f702c5de92c10120f5() { }
+        public virtual float __ncb51b9fc96b6d21e3933df7e() { return 0; }
+        public virtual bool __nd06f5aa956644f69c80b9236() { return false; }
+        protected virtual void __nd2e51b03551aa31208530556() { }
+        protected virtual void __nd888cef627ee1175f77b7e07() { }
+        public virtual void __nd8c50d6282a1ba47f0a23430(float duration) { }
+        protected virtual void __nd9ed4910d9606dc2eba9e140() { }
+        public virtual void __ndee797400aead4c2408f98cb() { }
+        public virtual bool __ndffc5883aeb580c84ea339b2() { return false; }
+        public virtual void __ne07b7ccc462a059149c33aed() { }
+        public virtual float __ne2c768157fdf9d0fd11f3de2() { return 0; }
+        public virtual void __ne3b6962d182b62675d56be8a(float mBaseAttackRatioToLure, float mCoolDown, object p2) { }
+        public virtual void __ne7d8059f4dab08d0644e81d8() { }
+        protected virtual void __ne888e99ae9652edf96542ce7() { }
+        protected virtual void __ne8fbc046b37b15f6f6b27470() { }
+        protected virtual void __ne9619023f7ad0507ccc2f44d() { }
+        public virtual bool __neb55bbe158f7e0930600c8bc() { return false; }
+        public virtual void __ned804b775aa34afd5d7e38e5(Vector3 p0) { }
+        public virtual float __nf2a8f1265933826335a2594c() { return 0; }
+        public virtual void _activeAudioClip(int p0, bool p1) { }
+        public float[] _aiParams;
+        public int _aiState;
+        public float _AnimationCommandLeftDuration;
+        public Animator _animationController;
+        public Animator _animator;
+        public float[] _animSecond;
+        public List<int> _asList;
+        public List<int> _audios;
+        public Vector3 _baseScale;
+        public virtual void _beatBackProcess() { }
+        public bool _bloodAudio;
+        public float _buffateMulti;
+        public float _buffateRadius;
+        public float _buffateTime;
+        public virtual void _changeDetectionBody() { }
+        public bool _changeDieAnimationRandomly;
+        public float _chargeSpeed;
+        protected virtual void _createKnockedWhenStandOnCheckPoint() { }
+        public float[] _DeltaDelay;
+        public float _dieAudio;
+        public int _dieHeight;
+        public int _endScale;
+        public NPC_370_Fox1_AI _entityStateManager;
+        public int _favorNum;
+        public virtual float _getBodyMesh() { return 0; }
+        public virtual int _GetID() { return 0; }
+        public virtual float _getMonsterRes(object p0) { return 0; }
+        public virtual float _GetNTargetApproachingTime() { return 0; }
+        public virtual bool _hasTargetEntity() { return false; }
+        public float _healthBar;
+        public float _hurtValueMulti;
+        public virtual void _idleProcess() { }
+        public float _inAirHeight;
+        public float _inAirTime;
+        public virtual void _init(GameObject gameObject, int p1, int id, int type, int dropGroup, List<int> extra_drop_ids, List<int> pvp_extra_drop_ids, List<int> hcoop_extra_drop_ids, List<int> uncondition_drop_ids, List<int> element_drop_ids, bool can_entity_change, bool can_show_hp, int npcId) { }
+        public virtual void _init2(GameObject gameObject, int p1, int id, int type, int dropGroup, List<int> extra_drop_ids, List<int> pvp_extra_drop_ids, List<int> hcoop_extra_drop_ids, List<int> uncondition_drop_ids, List<int> element_drop_ids, bool can_entity_change, bool can_show_hp, int npcId) { }
+        public virtual void _InitAgent() { }
+        public virtual bool _isBeatBack() { return false; }
+        public bool _isBossRotate;
+        public virtual bool _isDieAnimationPlaying() { return false; }
+        public bool _isDizzy;
+        public bool _isHited;
+        public virtual bool _isStoryMode() { return false; }
+        public virtual bool _isTargetPlayer() { return false; }
+        public int _jumpHeight;
+        public int _lastDiePoint;
+        public int _maxHP;
+        public Transform _meshTran;
+        public float _monsterAction;
+        public virtual void _nearAttackHit() { }
+        public float _nearAttackSpeed;
+        public float _nearDamageRatio;
+        public float _nearMaintainTime;
+        public float _nearStopTime;
+        public float _nearStraightRange;
+        public float _nearXRange;
+        public float _nearZRange;
+        public float _normalActtackTimer;
+        public Transform _npctransform;
+        public float _obstacleAvoidOffset;
+        public virtual bool _obstacleCheck() { return false; }
+        public float _offsetSpeed_x;
+        public float _offsetSpeed_z;
+        protected virtual void _onEnable(bool push) { }
+        public virtual void _onRecoverFromDizzy() { }
+        public float _outAvoidOffset;
+        public virtual bool _outCheck() { return false; }
+        public int _positionRecord;
+        public virtual void _processDying() { }
+        protected virtual void _processInActiveStateState() { }
+        public float _runtimeFakeDefenseMulti;
+        public virtual void _setBeatBackState(int p0, bool p1) { }
+        public Animation _skeleton;
+        public float _startScale;
+        public int _state;
+        public float _stateMaintainTimer;
+        public float[] _stateMaintainTimerMax;
+        public float _stateTimeProcessor;
+        public float[] _subSkillDefinitions;
+        public virtual void _switchCurAnimationState() { }
+        public float _target;
+        protected virtual bool _targetCheck() { return false; }
+        public float _targetEntity;
+        public Transform _trans;
+        public Transform _transform;
+        public float _uniqueId;
+        public virtual void _updateTarget() { }
+        public float _wallAvoidOffset;
+        public virtual bool _wallCheck() { return false; }
+        public virtual void _WhenBornAtPos(Transform posToBirth) { }
+        public virtual void _WhenDuplicateBirthOccur(Transform posToBirth) { }
+        public virtual void _would_attackProcess() { }
+        public float ability_Radius;
+        protected virtual void ActBuff() { }
+        public float actionVector;
+        public GameObject actorObject;
+        public virtual void ActorReborn(bool forceWave, bool toTryRestoreMaxHp) { }
+        public virtual void ActorRebornAtPos(float aimDirctionOnRail, float newPosZ) { }
+        public int actState;
+        public float actualStateCooldownOverride;
+        public virtual void AddAttrForNPC(int eliteType, int val, float sustainTime) { }
+        public virtual void AddFrozenBuff(float sustainTime) { }
+        public virtual void AddHp(float healthCurVal, bool p1) { }
+        public virtual void addHpRecoverBuff(float p0, float sustainTime) { }
+        public float additionalDamage;
+        public virtual void AddMimicBuff(float sustainTime) { }
+        public virtual void addMorphBuff(float sustainTime, object p1) { }
+        public virtual void AddTauntHim(float sustainTime) { }
+        public virtual void AddWanderBuff() { }
+        public virtual void AddWindBuff(float sustainTime) { }
+        public virtual void adjustBossLifeAndScale(float scaleX, float scaleZ) { }
+        public float ai;
+        public int ai_state;
+        public float[] aiLocation;
+        public int aimableBodyPartId;
+        public float AIMode;
+        public float AISize;
+        public Animator ani;
+        public GameObject animatedModel;
+        public Animation animation;
+        public float animationCounter;
+        public int animationState;
+        public Animator animator;
+        public int animatorStatus;
+        public virtual float apiv() { return 0; }
+        public virtual Transform apiw() { return default; }
+        public virtual Vector3 apix() { return default; }
+        public virtual bool apjd() { return false; }
+        public virtual Vector3 apje() { return default; }
+        public virtual void apjh() { }
+        public virtual bool apjk() { return false; }
+        public virtual void applyAttack(NPC_50 p0, AttackData attackData) { }
+        public virtual Vector3 archorPos() { return default; }
+        public virtual int archorTrans() { return 0; }
+        public float armorValue;
+        public virtual bool ArtsAffector() { return false; }
+        public string ATK_TRANSITION;
+        public float atkElemReactionDmgRatio;
+        public int atkInterval;
+        public float atkPhase;
+        public float atkPhy;
+        public int atkRangeAheadPad;
+        public float atkRevise;
+        public float atkWithdrawRange;
+        public float attack_cooldown_timer_set;
+        public float attack_dim;
+        public float attack_mode_end_delta;
+        public float attack_mode_start_delta;
+        public string ATTACK_NAME;
+        public IAttackeeV2 attack_target;
+        public float attackCooldown;
+        public float attackCount;
+        public float attackMoveSpeed;
+        public IAttackeeV2 attackObj;
+        public float attackPortrayer;
+        public float attackPower;
+        public float attackRange;
+        public virtual void AttackTarget(IAttackeeV2 target) { }
+        public virtual void AttackUpdateState() { }
+        public List<int> audioObjectList;
+        public List<int> audioObjects;
+        public AudioSource audioPlayer;
+        public List<int> audios;
+        public List<int> audioSourceDict;
+        public List<int> audioSources;
+        public float backStage;
+        public float BackUpArrayOffset;
+        public virtual bool bailState() { return false; }
+        public Animation baseFlasher;
+        public float baseMoveSpeed;
+        protected virtual void BaseUpdate() { }
+        public float BEATBACK_SPEED_DECREASE_PACE;
+        public float been_attacked_rate;
+        public virtual bool beingSmashedControl() { return false; }
+        public float blowUpSpeedX;
+        public float blowUpSpeedY;
+        public float BlurArrayOffset;
+        public GameObject bodyGO;
+        public float bodyScale;
+        public bool bOnHit;
+        public bool bOnHitRetreat;
+        public float born_left_time;
+        public string BORN_NAME;
+        public int born_stage;
+        public string BORN_TRANSITION;
+        public string bornAnimationState;
+        protected virtual void BossAdditionalUpdate() { }
+        public virtual bool bottomBlock() { return false; }
+        public float bottomVec3;
+        public Transform boundBox;
+        public virtual bool BreakImmunity() { return false; }
+        public virtual bool CanBeFreeze() { return false; }
+        public virtual bool CanBeHit() { return false; }
+        protected virtual bool CanCastSkill() { return false; }
+        public virtual bool CanChangeState() { return false; }
+        protected virtual bool CanStartChase() { return false; }
+        protected virtual bool CanUseSkillSingle() { return false; }
+        public virtual void CastSkill(BaseBossSkill skill) { }
+        public virtual void changeAnimationState() { }
+        public virtual void ChangeBornOrDie() { }
+        public virtual void changeState(int STATE_NORMAL, bool p1) { }
+        protected virtual void ChangeState_FrontEnd() { }
+        protected virtual void chargeAttack() { }
+        protected virtual bool CheckBornFinished() { return false; }
+        public virtual bool checkCTRL_HIT1() { return false; }
+        public virtual bool checkCTRL_STEP1() { return false; }
+        public virtual bool checkCTRL_THROWDOWN2() { return false; }
+        public virtual bool checkCTRL_THROWUP2() { return false; }
+        protected virtual void CheckDead() { }
+        public virtual bool CheckFriendlyAttackV2() { return false; }
+        protected virtual void CheckFunc() { }
+        public virtual bool checkGND_AU3() { return false; }
+        public virtual bool checkGNDFocus() { return false; }
+        public virtual bool CheckIfByleft() { return false; }
+        public virtual bool CheckIfByRight() { return false; }
+        public virtual bool CheckIfInBattle() { return false; }
+        public virtual bool CheckIsEnteringAndContinuePreProcess() { return false; }
+        public virtual bool checkIsRightSideOnField() { return false; }
+        public virtual bool checkPAUSED() { return false; }
+        public virtual void checkShouldWander() { }
+        public virtual bool checkUNIQUE_NPC() { return false; }
+        public virtual bool checkUNIQUE_NPCData_Classification() { return false; }
+        public virtual void Chemical(int p0, int p1) { }
+        public virtual void cleanup() { }
+        public virtual void clearCallState() { }
+        protected virtual void ClearFX() { }
+        public virtual void ClearLockMark() { }
+        public virtual void clearMoveSpeed() { }
+        public virtual BaseNPC Clone() { return default; }
+        protected virtual void CommonBuiltIn1(bool isStart) { }
+        public virtual void CommonBuiltIn2(GameObject inObject, int p1, int runtimeID, int lodLevel, int entityType, List<int> config1, List<int> award1, List<int> config2, List<int> award2, List<int> extraConfig, bool inSplittingGems, bool inIsLocalPlayer, int sceneIndex, int id) { }
+        public float commState;
+        public AudioSource componentAudioSource;
+        protected virtual void ConfirmBaseTarget() { }
+        public float coolDown;
+        public int COUNT_TAKE_HIT;
+        public float criticalCoefficient;
+        public virtual void Ctor(GameObject _npcPrefab, int _type, int _campID, int _groupID, int _stateMachineID, List<int> _activeAbilities, List<int> _deadAbilities, List<int> _passiveAbilities, List<int> _commonAbilities, List<int> _defaultActiveAbilities, bool _isColliderAdded, bool _isAutoPop, int _affinityID) { }
+        public int curr_take_hit;
+        public int current_behavior_mode;
+        public float current_hp_rate;
+        public float currentMoveSpeedVX;
+        public float currentMoveSpeedVY;
+        public float currentTarget;
+        public int curState;
+        public float curStateDelay;
+        public float curStateDelayTime;
+        public float curStateTime;
+        public float damageRate;
+        public float[] deadAnimations;
+        public string deathAnimation1State;
+        public string deathAnimation2State;
+        public string deathAnimation3State;
+        public virtual void DEBUGWhenLevelChange() { }
+        public float DEFAULT_WALK_SPEED;
+        public int defPhy;
+        public float depth;
+        public virtual void DestroyEntity() { }
+        public virtual void destroySelf(bool playDie, bool playDust) { }
+        public virtual void Die(bool attacker, bool bully) { }
+        public float die_animation_distance;
+        public string DIE_NAME;
+        public string DIE_TRANSITION_1;
+        public string DIE_TRANSITION_2;
+        public bool dieAnimationIsPrimary;
+        public float dieFadeOut;
+        public float dieFlasher;
+        public float dieTime;
+        public float dirX;
+        public float dirZ;
+        public int[] DisableDissolveEntityGropDetail;
+        public float dizzy_scale;
+        public int dizzyDecreasePace;
+        public float dizzyMax;
+        public virtual void dropItems(bool isCurPlayer) { }
+        public float dummy;
+        public float DURATION_DIZZY_ANIM;
+        public float DURATION_DIZZY_PARTICLE;
+        public float DURATION_ECHO_PARTICLE;
+        public float DURATION_TAKE_HIT_ANIM;
+        public float effect;
+        public float effectCollection;
+        public float effectController;
+        protected virtual void EnableAllCollider() { }
+        public virtual void enableShieldEffect() { }
+        public virtual void endExceptionState(bool killed, bool instantKill) { }
+        public float enemy;
+        public int energyMax;
+        public int energyPerNormalHit;
+        public float energyRecoverPerSecond;
+        public float enrageCoefficient;
+        public float entityFor10PercentDamnageValue;
+        public int entityGroupDetail;
+        public virtual bool ExecUseSkill(object p0, object p1) { return false; }
+        public float faceOppositeCounter;
+        public float fAnimationMoveSpeed;
+        public string FAR_ATTACK_NAME;
+        public float fDebriTimer;
+        public virtual int fetchEnemyCollisionCenter() { return 0; }
+        protected virtual void FinalHitCalc() { }
+        public float flasher;
+        protected virtual void FlyUpdate() { }
+        public float fMoveSpeed;
+        public virtual void ForbitMove(float a) { }
+        public virtual void Freeze(float seconds) { }
+        public float full_rigidbody_distance;
+        public float full_rigidbody_pad;
+        public float full_rigidbody_ratio;
+        public float full_rigidbody_scale;
+        protected virtual void func_abc() { }
+        protected virtual void func_ac0() { }
+        public virtual float get_strike_recover_speed() { return 0; }
+        public virtual float GetActualHpValue() { return 0; }
+        public virtual float GetAimingRange() { return 0; }
+        public virtual float GetAllMillitaryAbilityRatio() { return 0; }
+        public virtual float GetAppointedOwner() { return 0; }
+        public virtual int GetArmourType() { return 0; }
+        public virtual float GetArtilleryRangeAbilityRatio() { return 0; }
+        public virtual int GetAtkType() { return 0; }
+        public virtual bool getAttackerCamp() { return false; }
+        public virtual IEntity getAttackerID() { return default; }
+        public virtual int GetAttackIdentity() { return 0; }
+        public virtual float GetAttackTarget() { return 0; }
+        public virtual float getBelongToNpcThread() { return 0; }
+        public virtual float GetBodyDirection() { return 0; }
+        public virtual Vector3 GetBodyPos() { return default; }
+        public virtual Vector3 getBorderPos() { return default; }
+        public virtual void getBuffData(int p0) { }
+        public virtual int getCntTakeHit() { return 0; }
+        public virtual Vector3 GetColliderCenter() { return default; }
+        public virtual float GetColliderDepth() { return 0; }
+        public virtual float GetColliderHeight() { return 0; }
+        public virtual float GetColliderWidth() { return 0; }
+        public virtual int getControllerChance(List<int> props_config) { return 0; }
+        public virtual IEntity GetCreator() { return default; }
+        public virtual int GetCurrentHpNum() { return 0; }
+        public virtual float GetCurrentLocation() { return 0; }
+        public virtual float GetDeadEyeOffsetType() { return 0; }
+        public virtual float getDepthScale() { return 0; }
+        public virtual float getDerivedClassifications(object p0) { return 0; }
+        public virtual float getDifficultyLevel(List<int> p0) { return 0; }
+        public virtual Renderer GetDrawer() { return default; }
+        public virtual float GetElementReaction() { return 0; }
+        public virtual IEntity getEntity() { return default; }
+        public virtual int GetEntityID() { return 0; }
+        public virtual Transform GetEntityTransform() { return default; }
+        public virtual float getExtraTags(object p0) { return 0; }
+        public virtual float GetFaction() { return 0; }
+        public virtual bool GetField() { return false; }
+        public virtual int getFinalAttackPower() { return 0; }
+        public virtual float getFinalKnockBackforce() { return 0; }
+        public virtual IEntity getForceCofactor() { return default; }
+        protected virtual float GetHitRadiusScale() { return 0; }
+        public virtual int getHP() { return 0; }
+        protected virtual Vector3 GetHPBarOffset(Transform _transform = null) { return default; }
+        public virtual int GetHpBarSafeRatio() { return 0; }
+        public virtual float GetHpValue() { return 0; }
+        public virtual float GetId() { return 0; }
+        public virtual int GetID() { return 0; }
+        public virtual float GetLevelKey(object p0) { return 0; }
+        public virtual int GetMaxHpNum() { return 0; }
+        public virtual float getMeshRenderer() { return 0; }
+        public virtual float GetMillitaryRangeAbilityRatio() { return 0; }
+        public virtual float getModeId() { return 0; }
+        public virtual Transform GetModel() { return default; }
+        public virtual float GetModelID() { return 0; }
+        public virtual Transform GetModelTransform() { return default; }
+        public virtual IEntity getModifiedID() { return default; }
+        public virtual float GetModifiedInitId(object p0) { return 0; }
+        public virtual int GetNTargetApproachingMaxRange() { return 0; }
+        public virtual float GetPartnerID() { return 0; }
+        public virtual float GetPos() { return 0; }
+        public virtual Vector3 getPosition() { return default; }
+        public virtual float GetPushDepth() { return 0; }
+        public virtual float GetPushHeight() { return 0; }
+        public virtual float GetPushWidth() { return 0; }
+        public virtual float GetRawLife() { return 0; }
+        public virtual Renderer GetReferTransform() { return default; }
+        public virtual float getRenderer() { return 0; }
+        public virtual Renderer GetRenderer() { return default; }
+        public virtual IEntity GetRuntimeID() { return default; }
+        public virtual float GetShadowScale() { return 0; }
+        public virtual SkinnedMeshRenderer GetSkinnedMeshRenderer() { return default; }
+        public virtual float GetSlaveHpCount() { return 0; }
+        public virtual float GetSlowDownRate() { return 0; }
+        public virtual int GetSlowDownValue() { return 0; }
+        public virtual int GetSortingLayer() { return 0; }
+        public virtual float GetStickerRangeAbilityRatio() { return 0; }
+        public virtual int GetStrengthenState() { return 0; }
+        public virtual float GetSupportRangeAbilityRatio() { return 0; }
+        public virtual float GetTarget() { return 0; }
+        public virtual float GetTargetCtr() { return 0; }
+        public virtual float GetTotalLifeRate() { return 0; }
+        public virtual float getTouchEffectID() { return 0; }
+        public virtual int getTrackedRadius() { return 0; }
+        public virtual Transform GetTransform() { return default; }
+        public virtual float GetTypeID() { return 0; }
+        protected virtual float getUnderAttackForce() { return 0; }
+        public virtual float GetXRetreatRange() { return 0; }
+        public virtual int getYOffset() { return 0; }
+        public virtual float GetYRetreatRange() { return 0; }
+        public bool goAfterTarget;
+        public float goAfterTargetRate;
+        public virtual void gotoSkillA() { }
+        public int h_recoil;
+        public virtual void HandleFlowerFlowering(float duration) { }
+        public virtual void HandleSheepKillParalyzeStun(float duration, NPCSheepBuff.SheepType type) { }
+        public virtual bool Has23() { return false; }
+        public virtual bool HasAttackTarget() { return false; }
+        public virtual bool HasChaseTarget() { return false; }
+        public virtual bool HasCombatTarget() { return false; }
+        public virtual bool HasDied() { return false; }
+        public virtual bool HasMoveTarget() { return false; }
+        public virtual bool HasSlipF() { return false; }
+        public virtual bool HasSlipL() { return false; }
+        public virtual bool HasSlipR() { return false; }
+        public virtual bool hasTarget() { return false; }
+        public virtual bool HasTarget() { return false; }
+        public virtual bool HasThunderEffect() { return false; }
+        public virtual bool haveFairy() { return false; }
+        public virtual bool haveShield() { return false; }
+        public virtual bool HeadForward() { return false; }
+        public float height;
+        public int HEIGHT;
+        public virtual void hide() { }
+        public virtual void HideModel() { }
+        public string HIT_NAME;
+        public float hitResetTimer;
+        public int HP;
+        public int HP_MAX;
+        public virtual void HpBarFlow() { }
+        public float hpbarInnerMesh;
+        public float hpbarInnerWidthEnd;
+        public float hpbarInnerWidthStart;
+        public int HPLimit;
+        public float HugArrayOffset;
+        public virtual void IEnumeratorStart_State() { }
+        public virtual bool IfAlive() { return false; }
+        public float in_AttackData;
+        public virtual void Init(GameObject npcVisualObject, int p1, int spawnFlag, int groupId, int featureBits, List<int> globalFeatureBits, List<int> globalFeatureValues, List<int> runEvents, List<int> dieEvents, List<int> onceBornEvents, bool dieOnScreenFar, bool dieOutsideLevel, int dieDelayFrames) { }
+        public virtual void Init(GameObject prefab, int p1, int entityFlag, int level, int levelConfigId, List<int> ids, List<int> neededTypes, List<int> weightArray, List<int> weightType, List<int> targetBarrierIds, bool isBossCopy, bool isSlave, int entityId, int id) { }
+        public virtual void Init_BaseNPC_Fields(GameObject character, int NPC_ID, int instanceID, int depth, int AttackMode, List<int> derivedClassifications, List<int> attackerClassifications, List<int> selfClassifications, List<int> disClassifications, List<int> levelOneClassifications, bool canMove, bool isImmuneSimulationCollider, int blockLayer) { }
+        public virtual void InitAppointedOwner(object p0) { }
+        protected virtual void InitBaseAudio() { }
+        public virtual void initBaseNPC(GameObject actorRef, int p1, int id, int currentTime, int seed, List<int> refreshHPPercentages, List<int> refreshSkillCDPercentages, List<int> refreshHPValues, List<int> refreshSkillCDValues, List<int> refreshAbilities, bool originalSet, bool needRefreshEquipments, int masterID) { }
+        protected virtual void InitBehaviour(bool isAlert) { }
+        public virtual void InitBornState() { }
+        protected virtual void InitEntityControllerRelated() { }
+        protected virtual void initializeEntitySwitch(bool isStarter) { }
+        public virtual void initializeState(GameObject prefab, int prefab_NPC_60, int id, int unknown, int npcSecondType, List<int> dropPoolID1, List<int> dropPoolID2, List<int> dropRateFirst, List<int> dropRateSecond, List<int> unknown2, bool isOnNPCDieExist, bool unknown3, int bornMode) { }
+        protected virtual void InitReferences() { }
+        public Animator instanceAnimator;
+        public virtual void InternalInitialize(GameObject prefab, int p1, int instanceID, int hp, int weaponStarRank, List<int> attachedWeaponIDList, List<int> buffIDList, List<int> equipmentIDList, List<int> equipmentTypeList, List<int> equipmentStarRankList, bool isStarter, bool isElite, int entityStaminaCompensation) { }
+        public virtual void InternalInitialize_290(GameObject prefab, int p1, int instanceID, int hp, int weaponStarRank, List<int> attachedWeaponIDList, List<int> buffIDList, List<int> equipmentIDList, List<int> equipmentTypeList, List<int> equipmentStarRankList, bool isStarter, bool isElite, int entityStaminaCompensation) { }
+        public virtual void interruptAttack(bool mode, bool isNormalAttack) { }
+        public int iObjectState;
+        public bool is_retreat_hurt;
+        public bool is_take_hit;
+        public bool is_take_widely;
+        public bool is_working;
+        public virtual bool IsActionProcessing() { return false; }
+        public virtual bool isActive() { return false; }
+        public virtual bool IsActive() { return false; }
+        public bool isActiveChangeDying;
+        public virtual bool isAnimationPlaying() { return false; }
+        public bool isArmorHostility;
+        public virtual bool isBackingUp() { return false; }
+        public bool isBeHit;
+        public bool isBeingBlowAway;
+        public virtual bool IsBeingHit() { return false; }
+        protected virtual bool IsBeyondRailEndLimit() { return false; }
+        public virtual bool isBlurred() { return false; }
+        public bool isBodyShow;
+        public virtual bool IsBoss() { return false; }
+        public virtual bool IsCharging() { return false; }
+        public virtual bool IsCharmed() { return false; }
+        public virtual bool isChasingPlayer() { return false; }
+        public virtual bool isCollisionWithTarget(object p0, object p1) { return false; }
+        public virtual bool isDead() { return false; }
+        public virtual bool isDeadState() { return false; }
+        public virtual bool isDieAnimationState() { return false; }
+        public virtual bool isDirRight() { return false; }
+        public virtual bool isDisAppear() { return false; }
+        protected virtual bool IsDormant() { return false; }
+        public virtual bool isDummy() { return false; }
+        public virtual bool isDying() { return false; }
+        public virtual bool IsDying() { return false; }
+        public virtual bool isElite() { return false; }
+        protected virtual bool IsElite() { return false; }
+        public virtual bool IsEnemy() { return false; }
+        public virtual bool IsEnhancedBoss() { return false; }
+        public virtual bool isEnlarged() { return false; }
+        public virtual bool IsEnlarged() { return false; }
+        public virtual bool IsEscape() { return false; }
+        public virtual bool IsFaceToLeft() { return false; }
+        public virtual bool isFacingLeft() { return false; }
+        public virtual bool IsFeverActive() { return false; }
+        public virtual bool isFiring() { return false; }
+        public virtual bool IsFirstPhase() { return false; }
+        public virtual bool isFreezing() { return false; }
+        public virtual bool isFrozen() { return false; }
+        public bool isHitSuccess;
+        public virtual bool IsHpLocked() { return false; }
+        public virtual bool isHugging() { return false; }
+        public virtual bool isIdle() { return false; }
+        public virtual bool IsIdle() { return false; }
+        public virtual bool isImmobilized() { return false; }
+        public virtual bool IsInAction() { return false; }
+        public virtual bool IsInAttack() { return false; }
+        public virtual bool IsInBattle() { return false; }
+        public virtual bool IsInBorn() { return false; }
+        public virtual bool IsInGuide() { return false; }
+        public virtual bool IsInited() { return false; }
+        public virtual bool IsLastDyingTimeTooShort() { return false; }
+        public virtual bool IsLocatedAtBarrier() { return false; }
+        public bool isMini;
+        public virtual bool isMoveBlocked() { return false; }
+        public virtual bool IsNeedToRemoveNoExternalTrigger() { return false; }
+        protected virtual bool IsNoCrash() { return false; }
+        public virtual bool isNormalDead() { return false; }
+        public virtual bool isNotActive() { return false; }
+        public virtual bool IsNoteworthy() { return false; }
+        public virtual bool IsObjectBanned() { return false; }
+        public virtual bool isOnRemainAnimationTime() { return false; }
+        public virtual bool isOnRetreat() { return false; }
+        public virtual bool IsParentPlayer() { return false; }
+        public virtual bool IsPet() { return false; }
+        public virtual bool isPetrified() { return false; }
+        public virtual bool isPhase3() { return false; }
+        public virtual bool IsPlayer() { return false; }
+        public virtual bool IsPlayerDead() { return false; }
+        public virtual bool IsPlayerSide() { return false; }
+        public virtual bool IsPushable() { return false; }
+        public virtual bool IsPushBackDisabled() { return false; }
+        public virtual bool IsRestrainingA3() { return false; }
+        public virtual bool isRetreat() { return false; }
+        public virtual bool IsShielded() { return false; }
+        public virtual bool isSkillLocked() { return false; }
+        public virtual bool IsSkillOnCooldown(object p0, object p1) { return false; }
+        public virtual bool IsSlowedDown() { return false; }
+        public bool isSTAYED;
+        public virtual bool isTauntingState() { return false; }
+        public virtual bool IsThunderBlocked() { return false; }
+        public virtual bool IsToDisplayed() { return false; }
+        public virtual bool IsToKnockback() { return false; }
+        public virtual bool isUnique() { return false; }
+        public virtual bool IsUnique() { return false; }
+        public virtual bool isUniqueNPC() { return false; }
+        public virtual bool IsVisible() { return false; }
+        public virtual bool isWorking() { return false; }
+        public bool item_param_toggle;
+        public float item_param_value;
+        public float item_uv_value;
+        protected virtual void JumpUpdate() { }
+        public float keepTime;
+        public virtual void KillPotionFromKillPotion() { }
+        public virtual void KillSelf() { }
+        public virtual void KnockBack(float a, float b) { }
+        public float knockBackForce;
+        protected virtual void LayerUpdate() { }
+        public virtual bool leftBlock() { return false; }
+        public float leftRight;
+        public float leftVec3;
+        public float lifeController;
+        public float lod_distance_ratio;
+        public int m_BirthTime;
+        public float m_Buff;
+        public bool m_cantChangeStateFlag;
+        public float m_Challenge;
+        public float m_currentHp;
+        public int m_currentState;
+        public List<int> m_damagePopups;
+        public float m_damageReduction;
+        public int m_entityId;
+        public GameObject m_HpBar;
+        public float[] m_HPBarLayout;
+        public float m_hpBarPart;
+        public float m_hpBarSys;
+        public bool m_isActive;
+        public bool m_isAttackableFlag;
+        public float m_level;
+        public float m_lowestEffectHeight;
+        public float m_maxHp;
+        public GameObject m_MonoData;
+        public int m_moveSlowPercent;
+        public bool m_normalFaced;
+        public float m_NPCStateMachine;
+        public float m_OnHit;
+        public float m_OnHurt;
+        public bool m_overBoard;
+        public int m_phase;
+        public float m_pushX;
+        public float m_pushZ;
+        public float m_Shield;
+        public List<int> m_Sound;
+        public float m_stateTimer;
+        public float m_statusEffect;
+        public float mAI;
+        public float maintainTime_max;
+        public float mAlarmRange;
+        public float mAniEvent;
+        public Animation mAnimations;
+        public Animator mAnimator;
+        public float mAnimPlayingTime;
+        public float mAniParamControl;
+        public float masterCutScene;
+        public Transform masterEntity;
+        public float materialAttenuation;
+        public virtual void MateSkillDamage(bool p0) { }
+        public float mAttack;
+        public float mAttackAniTime;
+        public float mAttackBaseMul;
+        public float mAttackFixedNum;
+        public float mAttackMulPacifierPercent;
+        public float mAttackMulPercent;
+        public float mAttackPhysAdd;
+        public float mAttackRange;
+        public float mAttackSignExitTime;
+        public float mAttackStopTime;
+        public int mAttackTime;
+        public List<int> mAudioSources;
+        public float MAX_BEATBACK_SPEED;
+        public int MAX_DIZZY_VALUE;
+        public int MAX_HEALTH;
+        public float max_retreatmode_time;
+        public float maxHp;
+        public int maxMp;
+        public float maxRunSpeed;
+        public float maxStraightRange;
+        public float maxYearningFlyRange;
+        public int mBaseArmorLevel;
+        public int mBaseAttackInterval;
+        public float mBaseBodyHeight;
+        public float mBaseBodyRadius;
+        public float mBaseBreakPower;
+        public float mBaseHPValue;
+        public float mBaseMassRatio;
+        public int mBaseMoveSpeed;
+        public float mBodyRadius;
+        protected virtual void MeleeAttack() { }
+        public virtual void MessageQueueUpdate() { }
+        public GameObject mGameObject;
+        public int mHitHeight;
+        public int mHitRadius;
+        public float mHp;
+        public int mHpBarNum;
+        public float mHurtTime;
+        public float mIdleTime;
+        public float min_retreatmode_time;
+        public float minYearningFlyRange;
+        public bool mIsOnHit;
+        public float mixingWeight_Walk;
+        public float mLevelMgr;
+        public float mMaxHP;
+        public float mModelHeight;
+        public float mMoveSpeed;
+        public Vector3 mMoveTargetPos;
+        public float mMoveTime;
+        public float mNPCMonoControl;
+        public float monoController;
+        public float monsterActor;
+        public float monsterDataBattle;
+        public float monsterPortrayer;
+        public float mOutOfControlTime;
+        public float moveBlockedDir;
+        public virtual float moveSpeed() { return 0; }
+        // FIXME moveSpeed also used as field
+        public float MoveSpeed;
+        public virtual void MoveTowardSetManual() { }
+        public float movingSpeed;
+        public float mp;
+        public float mRadius;
+        public float mRunSpdThreshold;
+        public float mShadow;
+        public float mSkillCd;
+        public float[] mSkillInterval;
+        public float mSlipFDelta;
+        public float mSlipForceX;
+        public float mSlipForceZ;
+        public float mSlipLDelta;
+        public float mSlipRDelta;
+        public int mState;
+        public float mSubTimer;
+        public bool mTryAttack;
+        public bool mTryExitAttackSign;
+        public float mValueFaces;
+        public float mViewAngle;
+        public float mViewRange;
+        public float mWalkSpdThreshold;
+        public float mWeight;
+        public string NEAR_ATTACK_NAME;
+        protected virtual bool NeedFaceTarget() { return false; }
+        protected virtual bool NeedSwitchAiToAttack() { return false; }
+        public Transform npc;
+        public float npc_to_player_offset;
+        public float npc_to_player_offset_firing;
+        public float npc_to_player_offset_retreat;
+        public Transform npcBody;
+        public virtual float NPCEntityType() { return 0; }
+        public float NPCName;
+        public float npcStatus;
+        public float npcType;
+        public float nzd;
+        public float nzf;
+        public float nzg;
+        public float nzk;
+        public float nzl;
+        public float nzm;
+        public float oam;
+        public GameObject oap;
+        public float oav;
+        public float obs;
+        public float obx;
+        public float ode;
+        public float odf;
+        public float odg;
+        public bool odh;
+        public float odi;
+        public float odj;
+        public float odk;
+        public float odl;
+        public float oec;
+        public bool oem;
+        public float oex;
+        public float oez;
+        public float ofa;
+        public virtual void offset_blinkForOneFrame() { }
+        public virtual float ogd() { return 0; }
+        public virtual float oge() { return 0; }
+        public virtual float ogf() { return 0; }
+        public virtual float ogg() { return 0; }
+        public virtual float ogh() { return 0; }
+        public virtual float ogi() { return 0; }
+        public virtual float ogl() { return 0; }
+        public virtual float ogm() { return 0; }
+        public Animator ohs;
+        public string oht;
+        public string ohu;
+        public string ohv;
+        public string ohw;
+        public string ohx;
+        public Animator oih;
+        public float[] oii;
+        public NPC_430Life2_AI oij;
+        public int oiq;
+        public virtual void oir(GameObject goNPC, int p1, int belongCampID, int modeState, int tag, List<int> comboSkillList, List<int> idleSkillList, List<int> start_idleSkillList, List<int> birthSkillList, List<int> dieSkillList, bool needBorn, bool disableReborn, int ignoreCollisionMask, int levelID) { }
+        public virtual void OnBeShadowed(float time) { }
+        public virtual void OnBeSheeped(float _time, NPCSheepBuff.SheepType _type) { }
+        public virtual void OnBlowAwayEnd() { }
+        protected virtual void OnBornStateEnter() { }
+        public virtual void OnBornStateExit(bool deleteCorpse, bool isClearField) { }
+        public virtual void OnChangeAIState(bool enterBattle, bool isCollide) { }
+        public virtual void OnCheckStateMachine() { }
+        public virtual void OnDestroy() { }
+        public virtual void OnDie(bool immediate, bool byPlayer) { }
+        public virtual void OnDirectControl(IAttackeeV2 withTarget) { }
+        public bool onHitRetreat;
+        protected virtual void OnHitRetreatUpdate() { }
+        public float only_animation_distance;
+        public float only_animation_pad;
+        protected virtual void onMDead() { }
+        protected virtual void OnNormalBirth(bool _forceWave) { }
+        public virtual void OnReceiveMessage(int _type, int _value, float _time) { }
+        public virtual void OnRecycle() { }
+        public virtual void OnRelease() { }
+        public virtual void OnSpawn() { }
+        public virtual void OnTakeDamage(bool isNormalAttack, bool isMeleeDamage) { }
+        public virtual void OnTheTaskOfDie() { }
+        public virtual void OnUseSkill(bool _isClearAutoRecoverSpellTime) { }
+        public virtual void OnUseSpell(bool _isClearAutoRecoverSpellTime, bool _isForced) { }
+        public float OPACITY_DIE;
+        public virtual void OtherEffectUpdate() { }
+        public virtual void PlayAudio(int p0, bool p1) { }
+        public virtual void PlayAudioSource(int p0, bool p1) { }
+        public virtual void playBornAnimation() { }
+        public virtual void PlayBornEffect() { }
+        protected virtual void PlayDieSE() { }
+        public float player_instance;
+        public virtual bool playerAvailable() { return false; }
+        public float playerDieVector;
+        public float playerHitVector;
+        public virtual bool PlayerIfDie() { return false; }
+        public virtual bool PlayerIfHit() { return false; }
+        protected virtual void PlaySound(int a, bool b = false) { }
+        public float proficiency;
+        public float PROFICIENCY;
+        public float protectionState;
+        public int qsy;
+        public string qsz;
+        public string qta;
+        public string qtb;
+        public string qtc;
+        public string qtd;
+        public string qte;
+        public string qtf;
+        public float qti;
+        public bool qtj;
+        public bool qtk;
+        public bool qtl;
+        public float qtn;
+        public float qto;
+        public float qtp;
+        public float qtq;
+        public float qtr;
+        public float qts;
+        public float qtt;
+        public float qtv;
+        public float qua;
+        public float qub;
+        public string qut;
+        public string quu;
+        public string quv;
+        public string quw;
+        public string qux;
+        public float qve;
+        public float qvf;
+        public float qvg;
+        public float qvh;
+        public Flasher qvm;
+        public Color qvn;
+        public GameObject qvo;
+        public float qvp;
+        public int[] qvq;
+        public int qwh;
+        public string qwi;
+        public string qwj;
+        public string qwk;
+        public string qwl;
+        public string qwm;
+        public string qwn;
+        public float qwu;
+        public float qwv;
+        public float qww;
+        public Flasher qxb;
+        public Color qxc;
+        public GameObject qxd;
+        public float qxe;
+        public int radiusForDetect;
+        protected virtual void RangeAttack() { }
+        public float raw_atk_value;
+        public float raw_def_value;
+        public int rds;
+        public string rdt;
+        public string rdu;
+        public string rdv;
+        public string rdw;
+        public string rdx;
+        public string rdy;
+        public string rdz;
+        public virtual void ReacquireTarget() { }
+        public virtual void realDead() { }
+        public virtual void Rebirth() { }
+        public float[] recover;
+        public float refreshCounter;
+        public virtual void RefreshLife() { }
+        public float reg;
+        protected virtual void RegisterCollision() { }
+        public float reh;
+        public float rei;
+        protected virtual void ReInitGameObject(bool isIdleState) { }
+        public float rej;
+        public float rek;
+        public float rel;
+        public float rem;
+        public virtual void RemoveNPCAura() { }
+        public float ren;
+        public float Research_Atk_Ceil;
+        public float Research_Atk_Floor;
+        public float Research_Def_Ceil;
+        public float Research_Def_Floor;
+        public float Research_Hp_Ceil;
+        protected virtual void Reset(bool activated) { }
+        public virtual void ResetNPC() { }
+        public virtual void ResetPosition() { }
+        public virtual void ResetSkill(bool _isClearAutoRecoverSpellTime) { }
+        public virtual void ResetTimer() { }
+        public virtual void resetYearning() { }
+        public virtual void ResumeAudioWithPitch(int i, bool p1) { }
+        public float retreat_move_dir_x;
+        public float retreat_move_dir_y;
+        public float rewardValue;
+        public int rgx;
+        public string rha;
+        public string rhb;
+        public string rhk;
+        public string rhl;
+        public string rhm;
+        public float rhn;
+        public float rho;
+        public float rhp;
+        public XPer rhq;
+        public float rhr;
+        public int rhs;
+        public bool rht;
+        public float rhu;
+        public string rhv;
+        public float rhw;
+        public GameObject rhx;
+        public float rhz;
+        public float ria;
+        public virtual bool rightBlock() { return false; }
+        public float rightVec3;
+        public float rigid_animation_distance;
+        public float rigid_animation_pad;
+        public float rigid_rigidbody_distance;
+        public float rigid_rigidbody_pad;
+        public float rigid_rigidbody_ratio;
+        public float rigid_rigidbody_scale;
+        public Transform role;
+        public string RUN_NAME;
+        public float run_speed;
+        public string RUN_TRANSITION;
+        public string runAnimationState;
+        public float runSpeed;
+        public virtual void SaveLastState() { }
+        public int score;
+        public float searchMeleeRange;
+        public float searchRange;
+        public float searchRangeY;
+        public virtual void SendBreakMessage() { }
+        public virtual void SetAnimatorInteger(string name, int value) { }
+        public virtual void SetAttackType(string paramType, int paramAttack) { }
+        protected virtual void SetCommonEffect() { }
+        protected virtual void setDefaultState(bool is_default) { }
+        public virtual void setDieState() { }
+        public virtual void setDisplayState(int p0, bool p1) { }
+        public virtual void SetLockMark() { }
+        public virtual void setStuck(bool isStuck, bool area) { }
+        public virtual void SetVisible(bool p0) { }
+        public float ShapeOffsetX;
+        public float ShapeOffsetY;
+        public int shield;
+        public int shield_vel;
+        public bool shieldEnraged;
+        public GameObject shieldObject;
+        public int shieldThresh;
+        public virtual void showHintDieDustCloud(int p0, bool p1) { }
+        protected virtual void ShowHpBar() { }
+        public float showHPBarHeight;
+        public string skillAnimationState;
+        public int skillLevel;
+        protected virtual void SkillMoveUpdate() { }
+        protected virtual void SkillOrMoveFinder() { }
+        public int slapMp;
+        public float soundEffect;
+        public float specialAtkFactor;
+        public string sPlayerBirth;
+        public string sPlayerDie1;
+        public string sPlayerDie2;
+        public string sStateAtk;
+        public string sStateRun;
+        public int stabMp;
+        public virtual void startFlee() { }
+        public int state;
+        public float stateCountdown;
+        public float[] stateDelayArray;
+        public float stateNotifier;
+        public virtual void stateToAction(string str, int target) { }
+        public float status;
+        public float stayCounter;
+        public virtual void StopAttack() { }
+        public virtual void stopSkillA() { }
+        public float stopTime_max;
+        public virtual void Stun(float a) { }
+        protected virtual void SubscribeInteractiveEvents() { }
+        public bool suffered_hurt;
+        public virtual void SwitchStatus(int Action_Status, bool p1) { }
+        public int sync_timeout;
+        public int take_dizzy_x;
+        public int take_dizzy_y;
+        public int take_hit_timeout;
+        public string TAKEARROW_NAME;
+        public float[] TakeHit_Times;
+        public IAttackeeV2 targetEntity;
+        public virtual void taunt() { }
+        public float tauntBlockedDir;
+        public float tauntPower;
+        public float tauntPower1;
+        public float tauntPower2;
+        public float ticket_uv_value;
+        public float[] timingData;
+        public List<int> transferred_audio_source_list;
+        public Transform transform;
+        public virtual void TriggerTauntEffect() { }
+        public float trueFormID;
+        public virtual void TryCastSkill(BaseBossSkill skill) { }
+        public virtual void TryToClone() { }
+        public virtual void turnNPCOrYawByItemMovement() { }
+        public virtual void underAttack(float underSpeed) { }
+        public virtual void UnderAttack(float a, NPCSheepBuff.SheepType b) { }
+        public virtual void underBlast(float underSpeed, NPCSheepBuff.SheepType sheepType) { }
+        public virtual void underBlastForce(float force, float xsp) { }
+        public virtual void underCharge(float underSpeed) { }
+        public virtual void underPurify(BaseBossSkill _skill) { }
+        public virtual void underSlip(float underSpeed) { }
+        public virtual void UnfreezeFrozenAnimation() { }
+        public float UNIQUE_NPCId;
+        public float uniqueId;
+        protected virtual void updateAI() { }
+        protected virtual void UpdateAnimator() { }
+        protected virtual void UpdateAnimatorState() { }
+        protected virtual void updateAttackTarget() { }
+        public virtual void updateBase() { }
+        protected virtual void UpdateChase() { }
+        public virtual void UpdateClone() { }
+        public virtual void UpdateColliderAreaTransform() { }
+        public virtual void UpdateConstraint(int p0, bool p1) { }
+        protected virtual void updateCurrentAnimation() { }
+        public virtual void updateDie() { }
+        protected virtual void UpdateEnemyTarget() { }
+        protected virtual void updateFindAttackTarget() { }
+        protected virtual void UpdateFlasher() { }
+        protected virtual void UpdateHPBar() { }
+        protected virtual void UpdateMinion() { }
+        protected virtual void UpdateMove() { }
+        public virtual void UpdateMovement(float deltaTime) { }
+        public virtual void UpdatePlayerLoc() { }
+        protected virtual void UpdateRadar() { }
+        protected virtual bool updateStateActually() { return false; }
+        protected virtual void UpdateStateCountdown() { }
+        protected virtual void UpdateTarget() { }
+        protected virtual void UpdateTimer() { }
+        public virtual void UpdateTimerForDield() { }
+        protected virtual void UpdateVisualMode() { }
+        public virtual void UseSkill(BaseBossSkill a) { }
+        protected virtual void useSkillVirtualFunc() { }
+        public int v_recoil;
+        public float visionChangedRatio;
+        public float visionInfo;
+        public float visionRange;
+        public virtual void WakeUpNPC() { }
+        public float walk;
+        public int walk_speed;
+        public int weight;
+        public virtual void WhenLevelChange() { }
+        public virtual void willBeBeatenForSureAudio() { }
+        public float xRange;
+        protected virtual bool yearningAttackAvailable() { return false; }
+        public bool yearningRefreshed;
+        public float zConstraint_Lowerbound;
+        public float zRange;
     }
 }

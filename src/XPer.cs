@@ -131,5 +131,11 @@ namespace QuavaVan
 			current = value;
 			_currentAmount.value = current;
 		}
+
+        // Short forms the callers use for the members above.
+        public bool arek() => IsZero();
+        public void acpn(float value) => Sub(value);
+        public float acpo() => GetCurrent();
+        public void acpr(float value) => SetCur(value);
     }
 }
