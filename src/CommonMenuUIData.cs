@@ -951,5 +951,275 @@ namespace QuavaVan
                 gameObject.SetActive(status);
             }
         }
+
+        // The names callers use for the members above.
+        public static void SetTextMesh(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void SetTextMesh(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
+        public static void TransformToString(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
+        public static void TransformToString(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void jkq(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void jkq(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
+        public static Font jkq() { return GetCommonMessageFont(); }
+        public static string jkq(Color color) { return GetColorToHexCode(color); }
+        public static void jkq(Transform tran, string content, Color color, bool applyFont, OnGetFont boldFont, bool applyColor = true) { SetLineTextMeshText(tran, content, color, applyFont, boldFont, applyColor); }
+        public static void SetLabel(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
+        public static void SetLabel(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void SetFontText(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void SetFontText(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
+        public static void SetText(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
+        public static void SetText(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void SetTextById(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
+        public static void SetTextById(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void SetTextProperties(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
+        public static void SetTextProperties(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static GameObject LoadAssetBundleClone(string path, string name) { return CreateNewObject(path, name); }
+        public static void SetActive(bool status, params GameObject[] objs) { ModifyObjectStatus(status, objs); }
+        public static GameObject LoadDialogAssetBundleClone(string path, string name) { return CreateNewObject(path, name); }
+        public static void ChangeText(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void ChangeText(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
+        public static void TextSetting(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
+        public static void TextSetting(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void ChangeTransformText(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void setTextContent(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void setTextContent(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
+        public static void SetUILabelContent(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
+        public static void SetUILabelContent(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static GameObject InstantiatePrefab(string path, string name) { return CreateNewObject(path, name); }
+        public static void SetupText(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void SetupText(Transform tran, string content) { SetLineTextMeshText(tran, content); }
+        public static void SetupText(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
+        public static void SetupTextWithFormat(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
+        public static void SetupRichText(Transform tran, string content) { SetLineTextMeshText(tran, content); }
+        public static void CommonMenuUIDataSetV3(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void CommonMenuUIDataSetV3(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
+        public static void SetLocalizedUILabel(Transform tran, string content, Color color, bool applyFont = true) { SetPartTextMeshText(tran, content, color, applyFont); }
+        public static void SetLabelState(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void CommonTextUGUIAdjust(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void CommonTextUGUIAdjust(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
+        public static void SetStrokeText(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
+        public static void SetAutoResizedTextMesh(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void SetAutoResizedTextMesh(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
+        public static void SetInstanceFontTextByID(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
+        public static void SetInstanceFontTextByID(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void setText(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
+        public static void setText(Transform tran, string content, Color color, bool applyFont = true) { SetPartTextMeshText(tran, content, color, applyFont); }
+        public static void SetupTransformText(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void SetupTransformText(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
+        public static void AddTextMesh(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
+        public static void AddTextMesh(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void HandleNewLineCharFromLocalization(Transform tran, string content) { SetLineTextMeshText(tran, content); }
+        public static void SetLabelText(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
+        public static void SetLabelText(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void SetLabelText(Transform tran, string content) { SetLineTextMeshText(tran, content); }
+        public static void ResetTransformByText(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void LoadTextMesh(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
+        public static void LoadTextMesh(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void SetupTextInFrame(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static string ColorToHex(Color color) { return GetColorToHexCode(color); }
+        public static void SetParseRichTextContent(Transform tran, string content) { SetLineTextMeshText(tran, content); }
+        public static void UpdateText(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void SetFontString(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
+        public static void SetFontString(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void ConfigText(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void SetTextWithStyle(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
+        public static void SetTextWithStyle(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void BindSimpleLabel(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
+        public static void BindSimpleLabel(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void jkr(Transform tran, string content) { SetPartTextMeshText(tran, content); }
+        public static void jkr(Transform tran, string content, Color color, bool applyFont) { SetPartTextMeshText(tran, content, color, applyFont); }
+        public static GameObject jkr(string path) { return CreateNewObject(path); }
+        public static GameObject jkr(string path, string name) { return CreateNewObject(path, name); }
+        public static GameObject GenerateDespictText(string path) { return CreateNewObject(path); }
+        public static void SetMultilineText(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static GameObject GeneratePrefabAndSetTagAndSetName(string path, string name) { return FindChildByName(path, name); }
+        public static string GetColorCode(Color color) { return GetColorToHexCode(color); }
+        public static void setTextWithLocalizationText(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void setTextWithLocalizationText(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
+        public static string getColorHexByRarity(Color color) { return GetColorToHexCode(color); }
+        public static string GetSingleColorString(Color color) { return GetColorToHexCode(color); }
+        public static void SetSimpleTextMesh(Transform tran, string content) { SetLineTextMeshText(tran, content); }
+        public static void FormatDialogText(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void FormatDialogText(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
+        public static void SetDialogText(Transform tran, string content) { SetLineTextMeshText(tran, content); }
+        public static string GetColorString(Color color) { return GetColorToHexCode(color); }
+        public static void SetRichTextLabel(Transform tran, string content) { SetLineTextMeshText(tran, content); }
+        public static void GetLocalizedMeshText(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void InitSubTitle(Transform tran, string content, Color color, bool applyFont = true) { SetPartTextMeshText(tran, content, color, applyFont); }
+        public static GameObject InstantiateMenuObject(string path) { return CreateNewObject(path); }
+        public static void SetupRichTextInFrame(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static GameObject InstantiateResourceObject(string path) { return CreateNewObject(path); }
+        public static void TextWithColorSetting(Transform tran, string content) { SetLineTextMeshText(tran, content); }
+        public static Color buttonLableColor { get { return TextColorWhite; } }
+        public static Color titleLableColor { get { return TextColorWhite; } }
+        public static Color FontColorWhite { get { return TextColorWhite; } }
+        public static Color FontColorWhiteBold { get { return TextColorWhite; } }
+        public static Color FontColorILDarkYellow { get { return TextColorDarkGray; } }
+        public static Color GrayColor { get { return TextColorDarkGray; } }
+        public static Color TEXT_COLOR_NORMAL { get { return TextColorWhite; } }
+        public static Color DEFAULT_TITLE_COLOR { get { return TextColorWhite; } }
+        public static Color DEFAULT_INNERTEXT_COLOR { get { return TextColorWhite; } }
+        public static Color DEFAULT_TIME_COLOR { get { return TextColorWhite; } }
+        public static Color boldColor { get { return TextColorWhite; } }
+        public static Color highlightColor { get { return TextColorLightGray; } }
+        public static Color TEXT_COLOR_DISABLE { get { return TextColorWhite; } }
+        public static Color darkRedColor { get { return PresetColorDarkRed; } }
+        public static Color darkWhiteColor { get { return TextColorWhite; } }
+        public static Color LightTextBgColor { get { return TextColorLightGray; } }
+        public static Color HighLightTextBgColor { get { return TextColorLightGray; } }
+        public static Color BrightTextBgColor { get { return TextColorWhite; } }
+        public static Color LightTextHighBgColor { get { return TextColorLightGray; } }
+        public static Color WHITE_COLOR { get { return TextColorWhite; } }
+        public static Color GREEN_COLOR { get { return PresetColorQuai; } }
+        public static Color GRAY_COLOR { get { return TextColorDarkGray; } }
+        public static Color COLOR_WHITE { get { return TextColorWhite; } }
+        public static Color redColor { get { return PresetColorRed; } }
+        public static Color TEXT_COLOR_HINT { get { return TextColorWhite; } }
+        public static Color highlightRedColor { get { return PresetColorRed; } }
+        public static Color DEFAULT_BUTTON_COLOR { get { return TextColorWhite; } }
+        public static Color DEFAULT_RANK_COLOR { get { return TextColorWhite; } }
+        public static Color DEFAULT_TEXT_COLOR { get { return TextColorWhite; } }
+        public static Color BlueAttentionTextColor { get { return PresetColorGrass; } }
+        public static Color RedAttentionTextColor { get { return PresetColorRed; } }
+        public static Color COLOR_TEXT_DARK { get { return TextColorDarkGray; } }
+        public static Color FontColorOrange { get { return TextColorOrange; } }
+        public static Color TEXT_COLOR { get { return TextColorWhite; } }
+        public static Color FontColorPureWhite { get { return TextColorWhite; } }
+        public static Color COLOR_TEXT_NORMAL { get { return TextColorWhite; } }
+        public static Color LESS_THAN_COLOR { get { return TextColorWhite; } }
+        public static Vector3 Scale { get { return EnemyTextScaleOrigin; } }
+        public static Color HIGHLIGHT_COLOR { get { return TextColorLightGray; } }
+        public static Color _white { get { return TextColorWhite; } }
+        public static Color TITLE_COLOR { get { return TextColorWhite; } }
+        public static Color FontColorDarkCyan { get { return TextColorDarkGray; } }
+        public static Color SCORE_FONT_COLOR { get { return TextColorWhite; } }
+        public static Color TEXT_COLOR_MOUSE_OVER { get { return TextColorWhite; } }
+        public static Color TEXT_COLOR_DEFAULT { get { return TextColorWhite; } }
+        public static Color TAB_BUTTON_COLOR { get { return TextColorWhite; } }
+        public static Color SMALL_ORANGE_FONT_COLOR { get { return TextColorOrange; } }
+        public static Color CONTENT_ORANGE_COLOR { get { return TextColorOrange; } }
+        public static Color CONTENT_RED_COLOR { get { return PresetColorRed; } }
+        public static Color CONTENT_WHITE_COLOR { get { return TextColorWhite; } }
+        public static Color CONTENT_ORANGE_DISABLE_COLOR { get { return TextColorOrange; } }
+        public static Color CONTENT_WARNING_COLOR { get { return TextColorWhite; } }
+        public static Color COLOR_BASE { get { return TextColorWhite; } }
+        public static Color COLOR_NORMAL { get { return TextColorWhite; } }
+        public static Color DarkPinkColor { get { return TextColorDarkGray; } }
+        public static Color LightGreenColor { get { return TextColorLightGray; } }
+        public static Color jctContentMainTextStyleWhite { get { return TextColorWhite; } }
+        public static Color YELLOW_FONT_COLOR { get { return PresetColorSunlight; } }
+        public static Color TitleText { get { return TextColorWhite; } }
+        public static Color contentColor { get { return TextColorWhite; } }
+        public static Color WHITE_FONT_COLOR { get { return TextColorWhite; } }
+        public static Color BLACK_FONT_COLOR { get { return PresetColorBlack; } }
+        public static Color GREEN_COLOR_2 { get { return PresetColorQuai; } }
+        public static Color GREEN_COLOR_3 { get { return PresetColorQuai; } }
+        public static Color CategoryText_CustomColorAlternative_3 { get { return TextColorWhite; } }
+        public static Color BlueTextColor { get { return PresetColorGrass; } }
+        public static Color numberColor { get { return TextColorWhite; } }
+        public static Color grayColor { get { return TextColorDarkGray; } }
+        public static Color jjp { get { return TextColorDarkGray; } }
+        public static Color jjr { get { return TextColorWhite; } }
+        public static Color jjs { get { return TextColorOrange; } }
+        public static Color jju { get { return TimeSliderRedTextColor; } }
+        public static Color jjv { get { return QuoteColor; } }
+        public static Color jjz { get { return PresetColorGrass; } }
+        public static Color jkb { get { return PresetColorSunlight; } }
+        public static Color jke { get { return PresetColorBlack; } }
+        public static Vector3 jkp { get { return EnemyTextScaleOrigin; } }
+        public static Font jkr() { return GetCommonMessageFont60(); }
+        public static Color _yellow { get { return PresetColorSunlight; } }
+        public static Color ActivityListOrder { get { return TextColorWhite; } }
+        public static Color BIG_BROWN_MIDIUM_FONT { get { return TextColorDarkGray; } }
+        public static Color BIG_DARK_BROWN_MIDIUM_FONT { get { return TextColorDarkGray; } }
+        public static Color BLACK_BIG_FONT_SIZE { get { return PresetColorBlack; } }
+        public static Color BOX_CONTENT_SIZE { get { return TextColorWhite; } }
+        public static Color button { get { return TextColorWhite; } }
+        public static Color BUTTON_SIZE { get { return TextColorWhite; } }
+        public static Color BUTTON_TEXT_STYLE { get { return TextColorWhite; } }
+        public static Color CHINESE_BUTTON_FONT_SIZE_META { get { return TextColorWhite; } }
+        public static Color COMMON_TEXT_MESH_HEIGHT { get { return TextColorWhite; } }
+        public static Color COMMON_TEXT_MESH_PARAGRAPH_WIDTH { get { return TextColorWhite; } }
+        public static Color COMMON_TEXT_MESH_WIDTH { get { return TextColorWhite; } }
+        public static Color COMMON_TEXT_MESH_WIDTH_LONG { get { return TextColorWhite; } }
+        public static Color COMMON_TEXT_MESH_WIDTH_SHORT { get { return TextColorWhite; } }
+        public static Color COMMON_TEXT_MESH_WIDTH_SUPER_SHORT { get { return TextColorWhite; } }
+        public static Color DARK_BODY { get { return TextColorDarkGray; } }
+        public static Vector3 DEFAULT_FG_SCALE { get { return Vector3.one; } }
+        public static Vector3 DEFAULT_LOCAL_SCALE { get { return Vector3.one; } }
+        public static Vector3 DEFAULT_SCALE { get { return Vector3.one; } }
+        public static Color DONUT_BLACK_FONT_SIZE { get { return PresetColorBlack; } }
+        public static Color ENABLE_TEXT_STYLE { get { return TextColorWhite; } }
+        public static Color ENHANCED_TEXT_STYLE { get { return TextColorWhite; } }
+        public static Color FONT_BIG_3 { get { return TextColorWhite; } }
+        public static Color FONT_NORMAL { get { return TextColorWhite; } }
+        public static Color FONT_SMALL_1 { get { return TextColorWhite; } }
+        public static Color FONT_TAB { get { return TextColorWhite; } }
+        public static Color FONT_TITLE { get { return TextColorWhite; } }
+        public static Color FontParam_LoginChoose { get { return TextColorWhite; } }
+        public static Color FontTextButton { get { return TextColorWhite; } }
+        public static Color FontTitle { get { return TextColorWhite; } }
+        public static Color FRAME_FONT_CONFIG_1 { get { return TextColorWhite; } }
+        public static Color FRAME_FONT_CONFIG_3 { get { return TextColorWhite; } }
+        public static Vector3 FULL_SIZE_SCALE { get { return Vector3.one; } }
+        public static Vector3 GENERAL_FG_SCALE { get { return Vector3.one; } }
+        public static Color GeneralButtonText { get { return TextColorWhite; } }
+        public static Vector3 GeneralFGScale { get { return Vector3.one; } }
+        public static Color jctBigContentMainTextStyleDarkBlack { get { return PresetColorBlack; } }
+        public static Color jctBigContentMainTextStyleDyeingToTheSameWording { get { return TextColorWhite; } }
+        public static Color jstBasicContentMainTextStyleAliceBlue { get { return PresetColorGrass; } }
+        public static Color kButtonMainTextSettings { get { return TextColorWhite; } }
+        public static Vector3 kGeneralFGScale { get { return Vector3.one; } }
+        public static Color kTitleTextSettings { get { return TextColorWhite; } }
+        public static Color L_POPUP_ITEM { get { return TextColorWhite; } }
+        public static Color LabelEventButtonStyle { get { return TextColorWhite; } }
+        public static Color LabelMainMenuBlueAlignmentRightStyle { get { return PresetColorGrass; } }
+        public static Color LIGHT_BODY { get { return TextColorLightGray; } }
+        public static Color LoadPercentStr { get { return TextColorWhite; } }
+        public static Color m_BaseInfoColor { get { return TextColorWhite; } }
+        public static Color m_ButtonStrongColor { get { return TextColorWhite; } }
+        public static Color m_HintInfoColor { get { return TextColorWhite; } }
+        public static Color m_ImprovedInfoColor { get { return TextColorWhite; } }
+        public static Color m_WarningInfoColor { get { return TextColorWhite; } }
+        public static Color MOMYCOLOR_ENDTIMER { get { return TextColorWhite; } }
+        public static Color nameV2 { get { return TextColorWhite; } }
+        public static Color normal { get { return TextColorWhite; } }
+        public static Color NORMAL_TEXT_FONT_SIZE { get { return TextColorWhite; } }
+        public static Vector3 One { get { return Vector3.one; } }
+        public static Color OrangeDarkerStyle { get { return TextColorOrange; } }
+        public static Color PURPLE_1 { get { return PresetColorRose; } }
+        public static Color PURPLE_2 { get { return PresetColorRose; } }
+        public static Color PURPLE_3 { get { return PresetColorRose; } }
+        public static Color Rarity_5 { get { return TextColorWhite; } }
+        public static Vector3 REGULAR_ITEM_SCALE { get { return Vector3.one; } }
+        public static Vector3 scaleV3one { get { return Vector3.one; } }
+        public static Color SMALL_BUFF_FONT { get { return TextColorWhite; } }
+        public static Color SMALL_BUFF_FONT_COLOR { get { return TextColorWhite; } }
+        public static Color smFontSize12GrayBlack { get { return PresetColorBlack; } }
+        public static Color smFontSize22RedBlack { get { return PresetColorBlack; } }
+        public static Color smFontSize22WhiteBlack { get { return TextColorWhite; } }
+        public static Color smFontSize22WhiteRed { get { return TextColorWhite; } }
+        public static Color STANDARD_STICKCOLOR { get { return TextColorWhite; } }
+        public static Color SUB_SIZE { get { return TextColorWhite; } }
+        public static Color TEXT_SIZE_1 { get { return TextColorWhite; } }
+        public static Color TEXT_SIZE_5 { get { return TextColorWhite; } }
+        public static Color TITLE_SIZE { get { return TextColorWhite; } }
+        public static Color TitleFontSize { get { return TextColorWhite; } }
+        public static Vector3 UIFrameScale { get { return Vector3.one; } }
+        public static Color VIPDetailPageTitle { get { return TextColorWhite; } }
+        public static Color WHITE_10_FONT_SIZE { get { return TextColorWhite; } }
+        public static Color yellowForward { get { return PresetColorSunlight; } }
+        public static Vector3 ZERO_SCALE { get { return Vector3.zero; } }
+        public static class LabelTypes { public static readonly Color DEFAULT = TextColorWhite; public static readonly Color SMALL_14 = TextColorWhite; public static readonly Color SMALLER_12 = TextColorLightGray; }
+        public static class ButtonTextType { public static readonly Color NORMAL = TextColorWhite; public static readonly Color BUTTON = TextColorWhite; }
+        public static void SetText(Transform tran, int localizationID, Color color) { SetLineTextMeshText(tran, localizationID, color, true); }
+        public static void SetLabel(Transform tran, int localizationID, Color color) { SetLineTextMeshText(tran, localizationID, color, true); }
+        public static void AddTextMesh(Transform tran, int localizationID, Color color) { SetLineTextMeshText(tran, localizationID, color, true); }
+        public static void ChangeText(Transform tran, int localizationID, Color color) { SetLineTextMeshText(tran, localizationID, color, true); }
+        public static void ChangeTransformText(Transform tran, int localizationID, Color color) { SetLineTextMeshText(tran, localizationID, color, true); }
+        public static void FormatDialogText(Transform tran, int localizationID, Color color) { SetLineTextMeshText(tran, localizationID, color, true); }
+        public static void InitSubTitle(Transform tran, int localizationID, Color color) { SetLineTextMeshText(tran, localizationID, color, true); }
+        public static void SetLocalizedUILabel(Transform tran, int localizationID, Color color) { SetLineTextMeshText(tran, localizationID, color, true); }
+        public static void UpdateText(Transform tran, int localizationID, Color color) { SetLineTextMeshText(tran, localizationID, color, true); }
+        public static void SetFontText(Transform tran, string content, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, string.Format(content, args), color, applyFont); }
     }
 }
