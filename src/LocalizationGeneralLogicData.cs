@@ -270,5 +270,68 @@ namespace QuavaVan
         {
             return ReplacePattern(GetText(textId), pattern, string.Concat(string.Empty, value));
         }
+
+        // The names callers use for the members above.
+        public static string GetTextById(int textId) { return GetText(textId); }
+        public static string GetContentById(int textId) { return GetText(textId); }
+        public static int ParseTextId(string key) { return ParseTextKey(key); }
+        public static string GetLocalizedTextContent(int textId) { return GetText(textId); }
+        public static string GetTextFromID(int textId) { return GetText(textId); }
+        public static string wvb(int textId) { return GetText(textId); }
+        public static string wvb(int textId, int lineWidth) { return GetWrappedText(textId, lineWidth); }
+        public static string GetLocalizationDescription(int textId) { return GetText(textId); }
+        public static string GetStringByKeyID(int textId) { return GetText(textId); }
+        public static string Mark_CN(int textId) { return GetText(textId); }
+        public static string GetLocalizationDescriptionLongText(int textId) { return GetText(textId); }
+        public static string NameTextidx(int textId) { return GetText(textId); }
+        public static string GetContentsData(int textId) { return GetText(textId); }
+        public static string GetContentByString(int textId) { return GetText(textId); }
+        public static string GetTextV2(int textId) { return GetText(textId); }
+        public static string ConfigLocalizationText(int textId) { return GetText(textId); }
+        public static string GetContentsById(int textId) { return GetText(textId); }
+        public static string GetTextByID(int textId) { return GetText(textId); }
+        public static string GetLocalizedString(int textId) { return GetText(textId); }
+        public static string GetStringWithId(int textId) { return GetText(textId); }
+        public static string GetValueWithIndex(int textId) { return GetText(textId); }
+        public static string GetStringByMapID(int textId) { return GetText(textId); }
+        public static string GetTextContentByID(int textId) { return GetText(textId); }
+        public static int GetID(string key) { return ParseTextKey(key); }
+        public static void SetForceUpdateAsetBundles() { LoadTextMap(); }
+        public static string GetTextContent(int textId) { return GetText(textId); }
+        public static string wve(int textId) { return GetText(textId); }
+        public static int wve(string key) { return ParseTextKey(key); }
+        public static string GetTextString(int textId) { return GetText(textId); }
+        public static string GetBossNameTextId(int textId) { return GetText(textId); }
+        public static string GetStateDescription(int textId) { return GetText(textId); }
+        public static int GetStateID(string key) { return ParseTextKey(key); }
+        public static string GetShowText(int textId) { return GetText(textId); }
+        public static string wvc(int textId) { return GetText(textId); }
+        public static string getText(int textId) { return GetText(textId); }
+        public static string GetStringWithNamedParameters(int textId, string pattern, string replacement) { return ReplacePattern(textId, pattern, replacement); }
+        public static string GetLocString(int textId) { return GetText(textId); }
+        public static string GetStringWithNamedStringParameters(int textId, string pattern, string replacement) { return ReplacePattern(textId, pattern, replacement); }
+        public static string GetTextMapContentByID(int textId) { return GetText(textId); }
+        public static string GetMultiLineContentById(int textId) { return GetText(textId); }
+        public static string _get(int textId) { return GetText(textId); }
+        public static string GetCurrentLocale(int textId) { return GetText(textId); }
+        public static string GetUIContent(int textId) { return GetUIText(textId); }
+        public static string GetString(int textId) { return GetText(textId); }
+        public static string GetStringWithLineBreak(int textId) { return GetText(textId); }
+        public static string GetTextReplaceInt(int textId, string pattern, int value) { return ReplacePattern(textId, pattern, value); }
+        public static string GetTextReplaceString(int textId, string pattern, string replacement) { return ReplacePattern(textId, pattern, replacement); }
+        public static string getTextForId(int textId) { return GetText(textId); }
+        public static string GetTextFromId(int textId) { return GetText(textId); }
+        public static string GetTextByIDOrDefault(int textId) { return GetText(textId); }
+        public static string GetFormattedTextByIDOrDefault(int textId, string pattern, string replacement) { return ReplacePattern(textId, pattern, replacement); }
+        public static string StringWithFormat(string text) { return ReplaceLineBreaks(text); }
+        public static string GetStringByID(int textId) { return GetText(textId); }
+        public static string GetTextWithID(int textId) { return GetText(textId); }
+        public static string GetFormattedText_1_params(string text, string pattern, string replacement) { return ReplacePattern(text, pattern, replacement); }
+        public static string GetReplacedString(int textId, string pattern, string replacement) { return ReplacePattern(textId, pattern, replacement); }
+        public static string GetReplacedString(int textId, string pattern, int value) { return ReplacePattern(textId, pattern, value); }
+        public static string GetStringByLoadedIndex(int textId) { return GetText(textId); }
+        public static string GetReplacedText(int textId, string pattern, string replacement) { return ReplacePattern(textId, pattern, replacement); }
+        public static string GetRealID(int textId) { return GetText(textId); }
+        public static string wve(int textId, params object[] args) { return string.Format(GetText(textId), args); }
     }
 }
