@@ -23,19 +23,21 @@ namespace QuavaVan.Tests
 
             void Tick() { count++; }
 
+            void OnDisable() { log.Add("OnDisable"); }
+
             public IEnumerator Waits()
             {
                 log.Add("begin");
                 yield return StartCoroutine(Inner());
-                log.Add("after inner " + Time.frameCount);
+                log.Add("after inner " + Time.time.ToString("F1"));
                 yield return new WaitForSeconds(0.5f);
-                log.Add("after wait " + Time.frameCount);
+                log.Add("after wait " + Time.time.ToString("F1"));
             }
 
             IEnumerator Inner()
             {
                 yield return null;
-                log.Add("inner " + Time.frameCount);
+                log.Add("inner " + Time.time.ToString("F1"));
                 throw new System.InvalidOperationException("in a coroutine");
             }
 
@@ -45,18 +47,20 @@ namespace QuavaVan.Tests
         public EngineTests() { StandIn.Reset(); }
 
         [Fact]
-        public void CoroutinesWaitAndInvokeRepeats()
+        public void CoroutinesWaitAndInvokeRuns()
         {
             Probe p = new GameObject("p").AddComponent<Probe>();
             p.StartCoroutine(p.Waits());
-            p.InvokeRepeating("Tick", 0.1f, 0.1f);
+            p.Invoke("Tick", 0.25f);
             for (int i = 0; i < 10; i++) StandIn.Frame(0.1f);
             // The inner coroutine's exception is logged and ends it; the outer goes on the same frame.
-            Assert.Equal(new[] { "begin", "Start", "inner 1", "after inner 1", "after wait 6" }, p.log);
-            Assert.Equal(10, p.count);
-            p.CancelInvoke("Tick");
+            Assert.Equal(new[] { "begin", "Start", "inner 0.1", "after inner 0.1", "after wait 0.6" }, p.log);
+            Assert.Equal(1, p.count);
+            // A coroutine stops with its object's deactivation.
+            p.StartCoroutine(p.Waits());
+            p.gameObject.SetActive(false);
             StandIn.Frame(0.1f);
-            Assert.Equal(10, p.count);
+            Assert.Equal("OnDisable", p.log[p.log.Count - 1]);
         }
 
         [Fact]

@@ -15,12 +15,8 @@ namespace UnityEngine
         static bool inLogCallback;
 
         public static string loadedLevelName { get; private set; } = "";
-        public static int loadedLevel { get; private set; }
         public static int targetFrameRate { get; set; } = -1;
-        public static bool isPlaying { get { return true; } }
-        public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
         public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
-        public static string lastOpenedURL { get; private set; }
 
         public static string dataPath
         {
@@ -42,8 +38,6 @@ namespace UnityEngine
             }
         }
 
-        public static string temporaryCachePath { get { return persistentDataPath; } }
-
         public static void LoadLevel(string name) { StandIn.pendingLevel = name; }
 
         public static AsyncOperation LoadLevelAsync(string name)
@@ -56,14 +50,11 @@ namespace UnityEngine
         internal static void LevelLoaded(string name)
         {
             loadedLevelName = name;
-            loadedLevel++;
-            Time.LevelLoaded();
         }
 
         internal static void ResetLevel()
         {
             loadedLevelName = "";
-            loadedLevel = 0;
         }
 
         public static void RegisterLogCallback(LogCallback handler) { logCallback = handler; }
@@ -77,12 +68,8 @@ namespace UnityEngine
             finally { inLogCallback = false; }
         }
 
-        // Opens nothing on this machine: the URL is recorded and logged.
-        public static void OpenURL(string url)
-        {
-            lastOpenedURL = url;
-            Console.WriteLine("OpenURL: " + url);
-        }
+        // Opens nothing on this machine: the URL is logged.
+        public static void OpenURL(string url) { Console.WriteLine("OpenURL: " + url); }
 
         // There is no screen to capture: the stand-in writes no file.
         public static void CaptureScreenshot(string filename) { }

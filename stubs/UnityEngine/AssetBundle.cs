@@ -1,6 +1,5 @@
-// Stand-in for the engine's AssetBundle: a bundle's art is not here, so it loads blank placeholders; a
-// data file that ships (see Resources) under the asked name, in any folder, loads as a TextAsset.
-using System;
+// Stand-in for the engine's AssetBundle: a bundle's art is not here, so it loads blank placeholder
+// prefabs; a data file that ships (see Resources) under the asked name, in any folder, loads as a TextAsset.
 using System.Collections.Generic;
 using System.IO;
 
@@ -11,21 +10,15 @@ namespace UnityEngine
         static Dictionary<string, string> dataFilesByName;
         readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
 
-        internal AssetBundle(string name) { this.name = name; }
+        AssetBundle(string name) { this.name = name; }
 
         public static AssetBundle CreateFromFile(string path) { return File.Exists(path) ? new AssetBundle(path) : null; }
 
-        public Object Load(string name) { return Load(name, typeof(Object)); }
-
-        public Object Load(string name, Type type)
+        public Object Load(string name)
         {
-            string key = name + "|" + type.FullName;
-            if (loaded.TryGetValue(key, out Object cached) && cached) return cached;
-            Object asset = null;
-            if (type.IsAssignableFrom(typeof(TextAsset)) && DataFiles().TryGetValue(name, out string file))
-                asset = new TextAsset(File.ReadAllBytes(file), name);
-            asset = asset ?? Resources.Placeholder(name, type);
-            loaded[key] = asset;
+            if (loaded.TryGetValue(name, out Object cached) && cached) return cached;
+            Object asset = DataFiles().TryGetValue(name, out string file) ? new TextAsset(File.ReadAllBytes(file), name) : (Object)Resources.Placeholder(name);
+            loaded[name] = asset;
             return asset;
         }
 

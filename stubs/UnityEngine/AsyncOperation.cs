@@ -3,14 +3,8 @@ namespace UnityEngine
 {
     public class AsyncOperation : YieldInstruction
     {
-        internal bool done;
+        public bool isDone { get; internal set; }
 
-        public bool isDone { get { return done; } internal set { done = value; } }
-
-        public float progress { get { return done ? 1f : 0f; } }
-
-        public bool allowSceneActivation { get; set; } = true;
-
-        public int priority { get; set; }
+        public float progress { get { return isDone ? 1f : 0f; } }
     }
 }

@@ -17,6 +17,6 @@ namespace UnityEngine
             }
         }
 
-        public bool isActiveAndEnabled { get { return enabledFlag && owner != null && owner.activeInHierarchy; } }
+        internal bool isActiveAndEnabled { get { return enabledFlag && owner != null && owner.activeInHierarchy; } }
     }
 }

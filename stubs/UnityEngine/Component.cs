@@ -27,6 +27,8 @@ namespace UnityEngine
 
         public GUIText guiText { get { return GetComponent<GUIText>(); } }
 
+        public Collider2D collider2D { get { return GetComponent<Collider2D>(); } }
+
         public bool CompareTag(string tag) { return owner.tag == tag; }
 
         public Component GetComponent(Type type) { return owner.GetComponent(type); }
@@ -35,15 +37,7 @@ namespace UnityEngine
 
         public Component GetComponent(string type) { return owner.GetComponent(type); }
 
-        public Component[] GetComponents(Type type) { return owner.GetComponents(type); }
-
-        public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
-
-        public Component GetComponentInChildren(Type type) { return owner.GetComponentInChildren(type); }
-
         public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
-
-        public T GetComponentInChildren<T>(bool includeInactive) { return owner.GetComponentInChildren<T>(includeInactive); }
 
         public Component[] GetComponentsInChildren(Type type) { return owner.GetComponentsInChildren(type); }
 
@@ -52,29 +46,5 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>() { return owner.GetComponentsInChildren<T>(); }
 
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return owner.GetComponentsInChildren<T>(includeInactive); }
-
-        public Component GetComponentInParent(Type type) { return owner.GetComponentInParent(type); }
-
-        public T GetComponentInParent<T>() { return owner.GetComponentInParent<T>(); }
-
-        public T[] GetComponentsInParent<T>() { return owner.GetComponentsInParent<T>(); }
-
-        public void SendMessage(string methodName) { owner.SendMessage(methodName); }
-
-        public void SendMessage(string methodName, object value) { owner.SendMessage(methodName, value); }
-
-        public void SendMessage(string methodName, SendMessageOptions options) { owner.SendMessage(methodName, options); }
-
-        public void SendMessage(string methodName, object value, SendMessageOptions options) { owner.SendMessage(methodName, value, options); }
-
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { owner.SendMessageUpwards(methodName, value, options); }
-
-        public void BroadcastMessage(string methodName) { owner.BroadcastMessage(methodName); }
-
-        public void BroadcastMessage(string methodName, object parameter) { owner.BroadcastMessage(methodName, parameter); }
-
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { owner.BroadcastMessage(methodName, options); }
-
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { owner.BroadcastMessage(methodName, parameter, options); }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the engine's GameObject: a live object with a name, tag, layer, active flag, a Transform
-// and components; Find by name or path, FindWithTag, and the component and message calls.
+// and components; Find by name or path, FindWithTag, and the component calls.
 using System;
 using System.Collections.Generic;
 
@@ -21,11 +21,6 @@ namespace UnityEngine
 
         public GameObject(string name) : this(name, false) { }
 
-        public GameObject(string name, params Type[] components) : this(name, false)
-        {
-            foreach (Type t in components) AddComponent(t);
-        }
-
         internal GameObject(string name, bool asset)
         {
             this.name = name;
@@ -40,6 +35,18 @@ namespace UnityEngine
 
         public GameObject gameObject { get { return this; } }
 
+        public Renderer renderer { get { return GetComponent<Renderer>(); } }
+
+        public Animation animation { get { return GetComponent<Animation>(); } }
+
+        public AudioSource audio { get { return GetComponent<AudioSource>(); } }
+
+        public ParticleEmitter particleEmitter { get { return GetComponent<ParticleEmitter>(); } }
+
+        public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
+
+        public GUIText guiText { get { return GetComponent<GUIText>(); } }
+
         public bool activeSelf { get { return activeFlag; } }
 
         public bool activeInHierarchy
@@ -52,8 +59,6 @@ namespace UnityEngine
             }
         }
 
-        public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
-
         public void SetActive(bool value)
         {
             if (activeFlag == value) return;
@@ -62,24 +67,6 @@ namespace UnityEngine
             bool after = activeInHierarchy;
             if (before != after) StandIn.HierarchyActiveChanged(this, after);
         }
-
-        public void SetActiveRecursively(bool state)
-        {
-            SetActive(state);
-            foreach (Transform child in cachedTransform.ChildList()) child.gameObject.SetActiveRecursively(state);
-        }
-
-        public Renderer renderer { get { return GetComponent<Renderer>(); } }
-
-        public Animation animation { get { return GetComponent<Animation>(); } }
-
-        public AudioSource audio { get { return GetComponent<AudioSource>(); } }
-
-        public ParticleEmitter particleEmitter { get { return GetComponent<ParticleEmitter>(); } }
-
-        public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
-
-        public GUIText guiText { get { return GetComponent<GUIText>(); } }
 
         public bool CompareTag(string tag) { return this.tag == tag; }
 
@@ -107,33 +94,15 @@ namespace UnityEngine
         public Component GetComponent(string type)
         {
             Type t = StandIn.FindType(type);
-            if (t != null) return GetComponent(t);
-            foreach (Component c in components) if (c.GetType().Name == type) return c;
-            return null;
+            return t == null ? null : GetComponent(t);
         }
 
-        public Component[] GetComponents(Type type)
+        public T GetComponentInChildren<T>()
         {
-            List<Component> found = new List<Component>();
-            foreach (Component c in components) if (type.IsInstanceOfType(c) && !c.isDestroyed) found.Add(c);
-            return found.ToArray();
+            Component[] all = GetComponentsInChildren(typeof(T), false);
+            if (all.Length > 0) return (T)(object)all[0];
+            return isPlaceholder ? GetComponent<T>() : default(T);
         }
-
-        public T[] GetComponents<T>() { return StandIn.Cast<T>(GetComponents(typeof(T))); }
-
-        public Component GetComponentInChildren(Type type) { return GetComponentInChildren(type, false); }
-
-        public Component GetComponentInChildren(Type type, bool includeInactive)
-        {
-            Component[] all = GetComponentsInChildren(type, includeInactive);
-            if (all.Length > 0) return all[0];
-            if (isPlaceholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract) return AddComponent(type);
-            return null;
-        }
-
-        public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T)); }
-
-        public T GetComponentInChildren<T>(bool includeInactive) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
 
         public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
 
@@ -146,68 +115,19 @@ namespace UnityEngine
 
         void CollectInChildren(Type type, bool includeInactive, List<Component> found)
         {
-            if (!includeInactive && !activeInHierarchy && !isAsset) return;
             if (!includeInactive && !activeFlag) return;
             foreach (Component c in components) if (type.IsInstanceOfType(c) && !c.isDestroyed) found.Add(c);
             foreach (Transform child in cachedTransform.ChildList()) child.gameObject.CollectInChildren(type, includeInactive, found);
         }
 
-        public T[] GetComponentsInChildren<T>() { return StandIn.Cast<T>(GetComponentsInChildren(typeof(T), false)); }
+        public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 
-        public T[] GetComponentsInChildren<T>(bool includeInactive) { return StandIn.Cast<T>(GetComponentsInChildren(typeof(T), includeInactive)); }
-
-        public Component GetComponentInParent(Type type)
+        public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
-            for (Transform t = cachedTransform; t != null; t = t.parent)
-            {
-                Component c = t.gameObject.GetComponent(type);
-                if (c != null) return c;
-            }
-            return null;
-        }
-
-        public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
-
-        public Component[] GetComponentsInParent(Type type)
-        {
-            List<Component> found = new List<Component>();
-            for (Transform t = cachedTransform; t != null; t = t.parent) found.AddRange(t.gameObject.GetComponents(type));
-            return found.ToArray();
-        }
-
-        public T[] GetComponentsInParent<T>() { return StandIn.Cast<T>(GetComponentsInParent(typeof(T))); }
-
-        public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-
-        public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-
-        public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
-
-        public void SendMessage(string methodName, object value, SendMessageOptions options)
-        {
-            bool received = false;
-            foreach (Component c in components.ToArray())
-                if (c is MonoBehaviour mb && !mb.isDestroyed) received |= Messages.Send(mb, methodName, value);
-            if (!received && options == SendMessageOptions.RequireReceiver)
-                Debug.LogError("SendMessage " + methodName + " has no receiver on " + name);
-        }
-
-        public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-        {
-            for (Transform t = cachedTransform; t != null; t = t.parent) t.gameObject.SendMessage(methodName, value, SendMessageOptions.DontRequireReceiver);
-        }
-
-        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-
-        public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-
-        public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
-
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-        {
-            if (!activeInHierarchy) return;
-            SendMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
-            foreach (Transform child in cachedTransform.ChildList()) child.gameObject.BroadcastMessage(methodName, parameter, options);
+            Component[] all = GetComponentsInChildren(typeof(T), includeInactive);
+            T[] result = new T[all.Length];
+            for (int i = 0; i < all.Length; i++) result[i] = (T)(object)all[i];
+            return result;
         }
 
         public static GameObject Find(string name)
@@ -232,9 +152,7 @@ namespace UnityEngine
             return null;
         }
 
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-
-        public static GameObject FindGameObjectWithTag(string tag)
+        public static GameObject FindWithTag(string tag)
         {
             GameObject[] found = FindGameObjectsWithTag(tag);
             return found.Length > 0 ? found[0] : null;

@@ -1,6 +1,6 @@
 // Stand-in for the engine's Input: there is no screen, keyboard or pad; touches, keys, buttons and axes
-// are what a test or the host gives (the stand-in-only Set* calls). Touches and key-up / key-down
-// edges last one frame.
+// are what a test or the host gives (the stand-in-only Set* calls). Touches, key-ups and button
+// presses last one frame.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -9,7 +9,6 @@ namespace UnityEngine
     {
         static readonly List<Touch> touches = new List<Touch>();
         static readonly HashSet<KeyCode> keysHeld = new HashSet<KeyCode>();
-        static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
         static readonly HashSet<KeyCode> keysUp = new HashSet<KeyCode>();
         static readonly HashSet<string> buttonsDown = new HashSet<string>();
         static readonly HashSet<string> buttonsUp = new HashSet<string>();
@@ -23,8 +22,6 @@ namespace UnityEngine
         public static Touch GetTouch(int index) { return touches[index]; }
 
         public static bool GetKey(KeyCode key) { return keysHeld.Contains(key); }
-
-        public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
 
         public static bool GetKeyUp(KeyCode key) { return keysUp.Contains(key); }
 
@@ -40,7 +37,7 @@ namespace UnityEngine
         // Stand-in only: a key pressed (held until released) or released.
         public static void SetKey(KeyCode key, bool down)
         {
-            if (down && keysHeld.Add(key)) keysDown.Add(key);
+            if (down) keysHeld.Add(key);
             if (!down && keysHeld.Remove(key)) keysUp.Add(key);
         }
 
@@ -53,7 +50,6 @@ namespace UnityEngine
         internal static void EndFrame()
         {
             touches.Clear();
-            keysDown.Clear();
             keysUp.Clear();
             buttonsDown.Clear();
             buttonsUp.Clear();

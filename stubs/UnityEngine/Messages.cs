@@ -26,8 +26,6 @@ namespace UnityEngine
             return found;
         }
 
-        internal static bool Has(MonoBehaviour target, string name) { return Candidates(target.GetType(), name).Length > 0; }
-
         // Calls the message; returns what it returns (a coroutine's IEnumerator, say).
         internal static object Call(MonoBehaviour target, string name, object value, out bool found)
         {
@@ -64,12 +62,6 @@ namespace UnityEngine
                 Debug.LogException(e);
             }
             return null;
-        }
-
-        internal static bool Send(MonoBehaviour target, string name, object value)
-        {
-            Call(target, name, value, out bool found);
-            return found;
         }
     }
 }

@@ -1,6 +1,5 @@
 // Stand-in for the engine's Object: names, ids, the null test of a destroyed object, Destroy at the end
-// of the frame, DestroyImmediate, DontDestroyOnLoad, Instantiate (a copy of the object tree) and FindObjectOfType.
-using System;
+// of the frame, DontDestroyOnLoad, Instantiate (a copy of the object tree) and FindObjectsOfType.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -52,63 +51,36 @@ namespace UnityEngine
             StandIn.QueueDestroy(obj, t);
         }
 
-        public static void DestroyImmediate(Object obj) { DestroyImmediate(obj, false); }
-
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets)
-        {
-            if (IsNull(obj)) return;
-            StandIn.DestroyNow(obj);
-        }
-
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;
-            if (go != null) go.transform.root.gameObject.keptOnLoad = true;
+            if (go == null) return;
+            Transform root = go.transform;
+            while (root.parent != null) root = root.parent;
+            root.gameObject.keptOnLoad = true;
         }
 
-        public static Object Instantiate(Object original) { return StandIn.Clone(original, null, null, null); }
+        public static Object Instantiate(Object original) { return StandIn.Clone(original, null, null); }
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
-            return StandIn.Clone(original, position, rotation, null);
+            return StandIn.Clone(original, position, rotation);
         }
 
-        public static Object Instantiate(Object original, Transform parent) { return StandIn.Clone(original, null, null, parent); }
+        public static T Instantiate<T>(T original) where T : Object { return (T)StandIn.Clone(original, null, null); }
 
-        public static T Instantiate<T>(T original) where T : Object { return (T)StandIn.Clone(original, null, null, null); }
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
+        // The live, active objects of the type (a disabled script or component counts as not there).
+        public static T[] FindObjectsOfType<T>() where T : Object
         {
-            return (T)StandIn.Clone(original, position, rotation, null);
-        }
-
-        public static Object FindObjectOfType(Type type)
-        {
-            Object[] all = FindObjectsOfType(type);
-            return all.Length > 0 ? all[0] : null;
-        }
-
-        public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-
-        public static Object[] FindObjectsOfType(Type type)
-        {
-            List<Object> found = new List<Object>();
+            List<T> found = new List<T>();
             foreach (GameObject go in StandIn.LiveObjects())
             {
                 if (!go.activeInHierarchy) continue;
-                if (type.IsInstanceOfType(go)) found.Add(go);
+                if (go is T g) found.Add(g);
                 foreach (Component c in go.components)
-                    if (type.IsInstanceOfType(c) && !(c is Behaviour b && !b.enabled)) found.Add(c);
+                    if (c is T t && !(c is Behaviour b && !b.enabled)) found.Add(t);
             }
             return found.ToArray();
-        }
-
-        public static T[] FindObjectsOfType<T>() where T : Object
-        {
-            Object[] all = FindObjectsOfType(typeof(T));
-            T[] result = new T[all.Length];
-            for (int i = 0; i < all.Length; i++) result[i] = (T)all[i];
-            return result;
         }
     }
 }

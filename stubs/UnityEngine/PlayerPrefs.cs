@@ -80,12 +80,6 @@ namespace UnityEngine
 
         public static void DeleteKey(string key) { if (Values.Remove(key)) changed = true; }
 
-        public static void DeleteAll()
-        {
-            Values.Clear();
-            changed = true;
-        }
-
         public static void Save()
         {
             try

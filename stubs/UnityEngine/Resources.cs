@@ -1,8 +1,8 @@
 // Stand-in for the engine's Resources. Data files ship under Application.dataPath + "/Resources/", that
 // is "<app base directory>/Assets/Resources/<path>.<ext>" (ext .txt, .bytes, .json, .xml or .csv, or the
 // path as given; env STANDIN_DATA_PATH moves the Assets folder): Load of such a path gives a TextAsset
-// holding the file. Any other path is art, which is not here: Load gives a blank placeholder of the asked
-// type (untyped, or asked as a GameObject: an empty prefab named after the path, see GameObject.isPlaceholder).
+// holding the file. Any other path is art, which is not here: Load gives a blank placeholder prefab, an
+// empty GameObject named after the path (see GameObject.isPlaceholder).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -16,56 +16,29 @@ namespace UnityEngine
 
         internal static string DataFolder { get { return Path.Combine(Application.dataPath, "Resources"); } }
 
-        public static Object Load(string path) { return Load(path, typeof(Object)); }
-
-        public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
-
-        public static Object Load(string path, Type systemTypeInstance)
+        public static Object Load(string path)
         {
             if (string.IsNullOrEmpty(path)) return null;
-            string key = path + "|" + systemTypeInstance.FullName;
-            if (loaded.TryGetValue(key, out Object cached) && cached) return cached;
-            Object asset = LoadData(path, systemTypeInstance) ?? Placeholder(path, systemTypeInstance);
-            loaded[key] = asset;
+            if (loaded.TryGetValue(path, out Object cached) && cached) return cached;
+            string file = FindDataFile(Path.Combine(DataFolder, path));
+            Object asset = file != null ? new TextAsset(File.ReadAllBytes(file), Path.GetFileNameWithoutExtension(file)) : (Object)Placeholder(path);
+            loaded[path] = asset;
             return asset;
         }
 
-        // A TextAsset of the data file at the path, if the file ships and the asked type takes it.
-        internal static TextAsset LoadData(string path, Type type)
-        {
-            if (!type.IsAssignableFrom(typeof(TextAsset))) return null;
-            string file = FindDataFile(Path.Combine(DataFolder, path));
-            return file == null ? null : new TextAsset(File.ReadAllBytes(file), Path.GetFileNameWithoutExtension(path));
-        }
-
-        internal static string FindDataFile(string pathWithoutExtension)
+        static string FindDataFile(string pathWithoutExtension)
         {
             foreach (string ext in dataExtensions)
                 if (File.Exists(pathWithoutExtension + ext)) return pathWithoutExtension + ext;
             return File.Exists(pathWithoutExtension) ? pathWithoutExtension : null;
         }
 
-        // A blank asset of the asked type; a prefab (or an untyped asset) is an empty GameObject.
-        internal static Object Placeholder(string path, Type type)
+        // A blank prefab: an empty GameObject, outside the scene, named after the last part of the path.
+        internal static GameObject Placeholder(string path)
         {
-            string name = path.Substring(path.LastIndexOf('/') + 1);
-            if (type == typeof(Object) || type == typeof(GameObject))
-            {
-                GameObject prefab = new GameObject(name, true);
-                prefab.isPlaceholder = true;
-                return prefab;
-            }
-            if (typeof(Component).IsAssignableFrom(type))
-            {
-                GameObject prefab = new GameObject(name, true);
-                prefab.isPlaceholder = true;
-                return prefab.GetComponent(type);
-            }
-            if (type == typeof(TextAsset) || type.IsAbstract || type.GetConstructor(Type.EmptyTypes) == null && type.GetConstructor(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null)
-                return null;
-            Object blank = (Object)Activator.CreateInstance(type, true);
-            blank.name = name;
-            return blank;
+            GameObject prefab = new GameObject(path.Substring(path.LastIndexOf('/') + 1), true);
+            prefab.isPlaceholder = true;
+            return prefab;
         }
 
         public static Object[] FindObjectsOfTypeAll(Type type)
@@ -80,11 +53,6 @@ namespace UnityEngine
             return found.ToArray();
         }
 
-        public static AsyncOperation UnloadUnusedAssets()
-        {
-            AsyncOperation done = new AsyncOperation();
-            done.isDone = true;
-            return done;
-        }
+        public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDone = true }; }
     }
 }

@@ -24,11 +24,10 @@ namespace UnityEngine
             public MonoBehaviour target;
             public string method;
             public float at;
-            public float rate;
         }
 
         // Runs one frame: Start of new scripts, FixedUpdate, Update, Invoke, coroutines, LateUpdate,
-        // end-of-frame coroutines, destroys and a level load asked for during the frame.
+        // destroys and a level load asked for during the frame.
         public static void Frame(float deltaTime)
         {
             Time.Advance(deltaTime);
@@ -40,12 +39,10 @@ namespace UnityEngine
                 if (Messages.Call(mb, "Start", null, out bool _) is IEnumerator routine) StartCoroutine(mb, routine, "Start");
             }
             CallAll("FixedUpdate");
-            RunCoroutines(false, true);
             CallAll("Update");
             RunInvokes();
-            RunCoroutines(false, false);
+            RunCoroutines();
             CallAll("LateUpdate");
-            RunCoroutines(true, false);
             RunDestroys();
             if (pendingLevel != null) LoadPendingLevel();
             Input.EndFrame();
@@ -69,6 +66,10 @@ namespace UnityEngine
             Application.ResetLevel();
         }
 
+        // The phone sends the app to the background (true) or brings it back (false): OnApplicationPause
+        // to every active script, as the engine does (for host/ and tests).
+        public static void Pause(bool paused) { SendToAll("OnApplicationPause", paused); }
+
         // A live scene object that the unwritten scene holds: a blank placeholder, so a Find or
         // GetComponent on it that finds nothing makes the child or component asked for (for host/ and tests).
         public static GameObject Placeholder(string name)
@@ -87,13 +88,6 @@ namespace UnityEngine
         internal static List<GameObject> LiveObjects() { return new List<GameObject>(live); }
 
         internal static void Register(GameObject go) { live.Add(go); }
-
-        internal static T[] Cast<T>(Component[] components)
-        {
-            T[] result = new T[components.Length];
-            for (int i = 0; i < components.Length; i++) result[i] = (T)(object)components[i];
-            return result;
-        }
 
         internal static Type FindType(string name)
         {
@@ -188,19 +182,9 @@ namespace UnityEngine
 
         // ---- Invoke ----
 
-        internal static void AddInvoke(MonoBehaviour target, string method, float time, float rate)
+        internal static void AddInvoke(MonoBehaviour target, string method, float time)
         {
-            invokes.Add(new InvokeEntry { target = target, method = method, at = Time.time + time, rate = rate });
-        }
-
-        internal static void CancelInvoke(MonoBehaviour target, string method)
-        {
-            invokes.RemoveAll(e => e.target == (object)target && (method == null || e.method == method));
-        }
-
-        internal static bool IsInvoking(MonoBehaviour target, string method)
-        {
-            return invokes.Exists(e => e.target == (object)target && (method == null || e.method == method));
+            invokes.Add(new InvokeEntry { target = target, method = method, at = Time.time + time });
         }
 
         static void RunInvokes()
@@ -208,9 +192,8 @@ namespace UnityEngine
             foreach (InvokeEntry e in invokes.ToArray())
             {
                 if (!invokes.Contains(e) || e.at > Time.time) continue;
-                if (e.target.isDestroyed) { invokes.Remove(e); continue; }
-                if (e.rate > 0f) e.at += e.rate; else invokes.Remove(e);
-                Messages.Call(e.target, e.method, null, out bool _);
+                invokes.Remove(e);
+                if (!e.target.isDestroyed) Messages.Call(e.target, e.method, null, out bool _);
             }
         }
 
@@ -221,7 +204,7 @@ namespace UnityEngine
             if (routine == null) return null;
             if (owner.owner == null || !owner.owner.activeInHierarchy || owner.isDestroyed)
             {
-                Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
+                Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
                 return null;
             }
             Coroutine co = new Coroutine { owner = owner, root = routine, methodName = methodName };
@@ -237,15 +220,13 @@ namespace UnityEngine
                 if (co.owner == (object)owner && which(co)) { co.done = true; coroutines.Remove(co); }
         }
 
-        static void RunCoroutines(bool endOfFrame, bool fixedUpdate)
+        static void RunCoroutines()
         {
             foreach (Coroutine co in coroutines.ToArray())
             {
                 if (co.done) continue;
                 if (co.owner.isDestroyed) { co.done = true; coroutines.Remove(co); continue; }
-                if (co.lastStepFrame == Time.frameCount && !(endOfFrame && co.atEndOfFrame)) continue;
-                if (co.atEndOfFrame != endOfFrame) continue;
-                if ((co.waitingFor is WaitForFixedUpdate) != fixedUpdate) continue;
+                if (co.lastStepFrame == Time.frameCount) continue;
                 if (co.waitingFor is Coroutine inner && !inner.done) continue;
                 if (co.waitingFor is WWW www && !www.isDone) continue;
                 if (co.waitingFor is AsyncOperation op && !op.isDone) continue;
@@ -260,7 +241,6 @@ namespace UnityEngine
             co.lastStepFrame = Time.frameCount;
             co.waitingFor = null;
             co.resumeAt = 0f;
-            co.atEndOfFrame = false;
             while (!co.done)
             {
                 IEnumerator top = co.stack.Peek();
@@ -278,7 +258,6 @@ namespace UnityEngine
                 if (y is IEnumerator nested) { co.stack.Push(nested); continue; }
                 if (y is Coroutine inner && inner.done) continue;
                 if (y is WaitForSeconds wait) co.resumeAt = Time.time + wait.seconds;
-                else if (y is WaitForEndOfFrame) co.atEndOfFrame = true;
                 co.waitingFor = y;
                 return;
             }
@@ -339,7 +318,7 @@ namespace UnityEngine
             if (c is MonoBehaviour mb)
             {
                 StopCoroutines(mb, co => true);
-                CancelInvoke(mb, null);
+                invokes.RemoveAll(e => e.target == (object)mb);
                 SendDisable(mb);
                 if (mb.awoken) Messages.Call(mb, "OnDestroy", null, out bool _);
                 behaviours.Remove(mb);
@@ -359,8 +338,6 @@ namespace UnityEngine
                 if (!go.isDestroyed && go.transform.parent == null && !go.keptOnLoad) DestroyNow(go);
             Application.LevelLoaded(level);
             if (pendingLevelOperation != null) { pendingLevelOperation.isDone = true; pendingLevelOperation = null; }
-            foreach (MonoBehaviour mb in behaviours.ToArray())
-                if (!mb.isDestroyed && mb.isActiveAndEnabled) Messages.Call(mb, "OnLevelWasLoaded", Application.loadedLevel, out bool _);
         }
 
         internal static void SendToAll(string message, object value)
@@ -371,7 +348,7 @@ namespace UnityEngine
 
         // ---- Instantiate ----
 
-        internal static Object Clone(Object original, Vector3? position, Quaternion? rotation, Transform parent)
+        internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
         {
             if (ReferenceEquals(original, null) || original.isDestroyed) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject source = original as GameObject ?? (original as Component)?.gameObject;
@@ -381,7 +358,6 @@ namespace UnityEngine
             copy.name = source.name + "(Clone)";
             foreach (KeyValuePair<object, object> pair in map)
                 if (pair.Key is Component from && !(from is Transform)) Instantiation.CopyFields(from, (Component)pair.Value, map);
-            if (parent != null) copy.transform.SetParent(parent, false);
             if (position.HasValue) copy.transform.position = position.Value;
             if (rotation.HasValue) copy.transform.rotation = rotation.Value;
             WakeTree(copy);

@@ -7,15 +7,11 @@ namespace UnityEngine
     {
         readonly byte[] content;
 
-        public TextAsset() : this(new byte[0], "") { }
-
         internal TextAsset(byte[] content, string name)
         {
             this.content = content;
             this.name = name;
         }
-
-        public byte[] bytes { get { return content; } }
 
         public string text
         {

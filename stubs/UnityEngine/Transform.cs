@@ -1,11 +1,10 @@
 // Stand-in for the engine's Transform: the parent / children tree, local and world position, rotation
 // and scale (world values are composed through the parents), Find by name and by path.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         Transform parentTransform;
         readonly List<Transform> children = new List<Transform>();
@@ -32,71 +31,35 @@ namespace UnityEngine
             if (p != null) p.children.Add(this);
         }
 
+        // A new parent keeps the world position, rotation and scale, as in the engine.
         public Transform parent
         {
             get { return parentTransform; }
-            set { SetParent(value, true); }
-        }
-
-        public void SetParent(Transform p) { SetParent(p, true); }
-
-        public void SetParent(Transform p, bool worldPositionStays)
-        {
-            if (p == parentTransform) return;
-            for (Transform t = p; t != null; t = t.parentTransform) if (t == this) return;
-            Vector3 pos = position;
-            Quaternion rot = rotation;
-            Vector3 scale = lossyScale;
-            bool wasActive = gameObject.activeInHierarchy;
-            SetParentInternal(p);
-            if (worldPositionStays)
+            set
             {
+                if (value == parentTransform) return;
+                for (Transform t = value; t != null; t = t.parentTransform) if (t == this) return;
+                Vector3 pos = position;
+                Quaternion rot = rotation;
+                Vector3 scale = LossyScale();
+                bool wasActive = gameObject.activeInHierarchy;
+                SetParentInternal(value);
                 position = pos;
                 rotation = rot;
-                Vector3 ps = p == null ? new Vector3(1f, 1f, 1f) : p.lossyScale;
+                Vector3 ps = value == null ? new Vector3(1f, 1f, 1f) : value.LossyScale();
                 localScl = new Vector3(Div(scale.x, ps.x), Div(scale.y, ps.y), Div(scale.z, ps.z));
+                bool nowActive = gameObject.activeInHierarchy;
+                if (wasActive != nowActive && gameObject.activeFlag) StandIn.HierarchyActiveChanged(gameObject, nowActive);
             }
-            bool nowActive = gameObject.activeInHierarchy;
-            if (wasActive != nowActive && gameObject.activeFlag) StandIn.HierarchyActiveChanged(gameObject, nowActive);
         }
 
         static float Div(float a, float b) { return b == 0f ? a : a / b; }
 
-        public Transform root
-        {
-            get
-            {
-                Transform t = this;
-                while (t.parentTransform != null) t = t.parentTransform;
-                return t;
-            }
-        }
+        Vector3 LossyScale() { return parentTransform == null ? localScl : Vector3.Scale(parentTransform.LossyScale(), localScl); }
 
         public int childCount { get { return children.Count; } }
 
         public Transform GetChild(int index) { return children[index]; }
-
-        public IEnumerator GetEnumerator() { return ChildList().GetEnumerator(); }
-
-        public bool IsChildOf(Transform p)
-        {
-            for (Transform t = this; t != null; t = t.parentTransform) if (t == p) return true;
-            return false;
-        }
-
-        public void DetachChildren()
-        {
-            foreach (Transform child in ChildList()) child.SetParent(null, true);
-        }
-
-        public int GetSiblingIndex() { return parentTransform == null ? 0 : parentTransform.children.IndexOf(this); }
-
-        public void SetAsLastSibling()
-        {
-            if (parentTransform == null) return;
-            parentTransform.children.Remove(this);
-            parentTransform.children.Add(this);
-        }
 
         // Finds a child by name, or a descendant by a path of names ("a/b/c").
         public Transform Find(string name)
@@ -146,30 +109,6 @@ namespace UnityEngine
 
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 
-        public Vector3 lossyScale
-        {
-            get { return parentTransform == null ? localScl : Vector3.Scale(parentTransform.lossyScale, localScl); }
-        }
-
-        public Vector3 right { get { return rotation * new Vector3(1f, 0f, 0f); } set { rotation = FromTo(new Vector3(1f, 0f, 0f), value); } }
-
-        public Vector3 up { get { return rotation * new Vector3(0f, 1f, 0f); } set { rotation = FromTo(new Vector3(0f, 1f, 0f), value); } }
-
-        public Vector3 forward { get { return rotation * new Vector3(0f, 0f, 1f); } set { rotation = FromTo(new Vector3(0f, 0f, 1f), value); } }
-
-        static Quaternion FromTo(Vector3 from, Vector3 to)
-        {
-            Vector3 axis = Vector3.Cross(from, to);
-            float angle = Vector3.Angle(from, to);
-            if (axis.sqrMagnitude < 1e-12f) axis = angle > 90f ? Orthogonal(from) : new Vector3(0f, 0f, 1f);
-            return Quaternion.AngleAxis(angle, axis.normalized);
-        }
-
-        static Vector3 Orthogonal(Vector3 v)
-        {
-            return System.Math.Abs(v.x) < 0.9f ? Vector3.Cross(v, new Vector3(1f, 0f, 0f)).normalized : Vector3.Cross(v, new Vector3(0f, 1f, 0f)).normalized;
-        }
-
         public Vector3 TransformPoint(Vector3 p)
         {
             Vector3 local = localRot * Vector3.Scale(localScl, p) + localPos;
@@ -183,62 +122,8 @@ namespace UnityEngine
             return new Vector3(Div(v.x, localScl.x), Div(v.y, localScl.y), Div(v.z, localScl.z));
         }
 
-        public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
+        // Turns by the Euler angles about the object's own axes.
+        public void Rotate(Vector3 eulerAngles) { localRot = localRot * Quaternion.Euler(eulerAngles); }
 
-        public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
-
-        public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
-
-        public void Translate(Vector3 translation, Space relativeTo)
-        {
-            position = position + (relativeTo == Space.World ? translation : TransformDirection(translation));
-        }
-
-        public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z), Space.Self); }
-
-        public void Translate(float x, float y, float z, Space relativeTo) { Translate(new Vector3(x, y, z), relativeTo); }
-
-        public void Rotate(Vector3 eulerAngles) { Rotate(eulerAngles, Space.Self); }
-
-        public void Rotate(Vector3 eulerAngles, Space relativeTo)
-        {
-            Quaternion q = Quaternion.Euler(eulerAngles);
-            if (relativeTo == Space.Self) localRot = localRot * q;
-            else rotation = q * rotation;
-        }
-
-        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
-
-        public void Rotate(float x, float y, float z, Space relativeTo) { Rotate(new Vector3(x, y, z), relativeTo); }
-
-        public void Rotate(Vector3 axis, float angle) { Rotate(axis, angle, Space.Self); }
-
-        public void Rotate(Vector3 axis, float angle, Space relativeTo)
-        {
-            Quaternion q = Quaternion.AngleAxis(angle, axis);
-            if (relativeTo == Space.Self) localRot = localRot * q;
-            else rotation = q * rotation;
-        }
-
-        public void RotateAround(Vector3 point, Vector3 axis, float angle)
-        {
-            Quaternion q = Quaternion.AngleAxis(angle, axis);
-            position = point + q * (position - point);
-            rotation = q * rotation;
-        }
-
-        public void LookAt(Transform target) { LookAt(target.position); }
-
-        public void LookAt(Vector3 worldPosition)
-        {
-            Vector3 dir = worldPosition - position;
-            if (dir.sqrMagnitude < 1e-12f) return;
-            Quaternion look = FromTo(new Vector3(0f, 0f, 1f), dir.normalized);
-            Vector3 upNow = look * new Vector3(0f, 1f, 0f);
-            Vector3 wantUp = Vector3.Cross(dir.normalized, Vector3.Cross(new Vector3(0f, 1f, 0f), dir.normalized));
-            if (wantUp.sqrMagnitude > 1e-12f) look = FromTo(upNow, wantUp.normalized) * look;
-            rotation = look;
-        }
     }
-
 }

@@ -1,60 +1,41 @@
-// Stand-in for the engine's WWW: real HTTP through .NET (a file URL or a path reads the file); a
-// coroutine that yields it waits until it is done. Art fetched this way (texture, asset bundle) is a
-// blank placeholder.
+// Stand-in for the engine's WWW: a real HTTP GET through .NET (a file URL or a path reads the file);
+// a coroutine that yields it waits until it is done.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
+using System.Text;
 using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-    public class WWW : IDisposable
+    public class WWW
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
         readonly Task fetch;
         byte[] data = new byte[0];
         string failure;
-        float fraction;
-        AssetBundle bundle;
 
-        public WWW(string url) : this(url, (byte[])null, null) { }
-
-        public WWW(string url, byte[] postData) : this(url, postData, null) { }
-
-        public WWW(string url, byte[] postData, Dictionary<string, string> headers)
+        public WWW(string url)
         {
-            this.url = url;
-            fetch = Task.Run(() => Fetch(url, postData, headers));
+            fetch = Task.Run(() => Fetch(url));
         }
-
-        public string url { get; private set; }
 
         public bool isDone { get { return fetch.IsCompleted; } }
 
-        public float progress { get { return isDone ? 1f : fraction; } }
+        public float progress { get { return isDone ? 1f : 0f; } }
 
         public string error { get { return isDone ? failure : null; } }
 
-        public byte[] bytes { get { Wait(); return data; } }
-
-        public string text { get { Wait(); return System.Text.Encoding.UTF8.GetString(data); } }
-
-        public Texture2D texture { get { Wait(); return new Texture2D(); } }
-
-        public AssetBundle assetBundle
+        public string text
         {
             get
             {
-                Wait();
-                if (failure != null) return null;
-                return bundle ?? (bundle = new AssetBundle(url));
+                fetch.Wait();
+                return Encoding.UTF8.GetString(data);
             }
         }
 
-        // The engine's cached bundle download; the stand-in fetches it like any other URL.
-        public static WWW LoadFromCacheOrDownload(string url, int version) { return LoadFromCacheOrDownload(url, version, 0u); }
-
+        // The engine's cached bundle download: fetched like any other URL, and counted as cached once done.
         public static WWW LoadFromCacheOrDownload(string url, int version, uint crc)
         {
             WWW www = new WWW(url);
@@ -64,44 +45,20 @@ namespace UnityEngine
 
         public static string EscapeURL(string s) { return Uri.EscapeDataString(s ?? ""); }
 
-        public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s ?? ""); }
-
-        public void Dispose() { }
-
-        void Wait()
-        {
-            try { fetch.Wait(); } catch (AggregateException) { }
-        }
-
-        void Fetch(string address, byte[] postData, Dictionary<string, string> headers)
+        void Fetch(string address)
         {
             try
             {
                 if (string.IsNullOrEmpty(address)) throw new ArgumentException("empty URL");
-                if (address.StartsWith("file://", StringComparison.OrdinalIgnoreCase) || !address.Contains("://"))
+                if (address.StartsWith("file://", StringComparison.OrdinalIgnoreCase)) data = File.ReadAllBytes(new Uri(address).LocalPath);
+                else if (!address.Contains("://")) data = File.ReadAllBytes(address);
+                else
                 {
-                    string path = address.StartsWith("file://", StringComparison.OrdinalIgnoreCase) ? new Uri(address).LocalPath : address;
-                    data = File.ReadAllBytes(path);
-                    return;
-                }
-                HttpRequestMessage request = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, address);
-                if (postData != null)
-                {
-                    request.Content = new ByteArrayContent(postData);
-                    request.Content.Headers.TryAddWithoutValidation("Content-Type", "application/x-www-form-urlencoded");
-                }
-                if (headers != null)
-                    foreach (KeyValuePair<string, string> h in headers)
-                        if (!request.Headers.TryAddWithoutValidation(h.Key, h.Value) && request.Content != null)
-                        {
-                            request.Content.Headers.Remove(h.Key);
-                            request.Content.Headers.TryAddWithoutValidation(h.Key, h.Value);
-                        }
-                using (HttpResponseMessage response = client.SendAsync(request).GetAwaiter().GetResult())
-                {
-                    fraction = 0.5f;
-                    data = response.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
-                    if (!response.IsSuccessStatusCode) failure = (int)response.StatusCode + " " + response.ReasonPhrase;
+                    using (HttpResponseMessage response = client.GetAsync(address).GetAwaiter().GetResult())
+                    {
+                        data = response.Content.ReadAsByteArrayAsync().GetAwaiter().GetResult();
+                        if (!response.IsSuccessStatusCode) failure = (int)response.StatusCode + " " + response.ReasonPhrase;
+                    }
                 }
             }
             catch (Exception e)

@@ -16,7 +16,6 @@ namespace UnityEngine
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object waitingFor;
         internal float resumeAt;
-        internal bool atEndOfFrame;
         internal int lastStepFrame = -1;
         internal bool done;
     }
@@ -26,13 +25,5 @@ namespace UnityEngine
         internal float seconds;
 
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
-    }
-
-    public sealed class WaitForEndOfFrame : YieldInstruction
-    {
-    }
-
-    public sealed class WaitForFixedUpdate : YieldInstruction
-    {
     }
 }
