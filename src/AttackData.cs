@@ -2,7 +2,7 @@ namespace QuavaVan
 {
     /// <summary>
     /// One hit handed from an attacker to an attackee: who dealt it, how much, which way it came
-    /// from, whether it pushes and how hard and at which angle, and the kind of attack it is.
+    /// from, whether it shows a hit, how hard it pushes and at which angle, and the kind of attack it is.
     /// </summary>
     public class AttackData
     {
@@ -324,8 +324,8 @@ namespace QuavaVan
         private IEntity attacker;
         private float damage;
         private bool fromLeft;
-        private bool hasForce;
-        private float force;
+        private bool showHit;
+        private float stagger;
         private float angle;
         private AttackFeature feature;
         private AttackType type;
@@ -334,24 +334,24 @@ namespace QuavaVan
         private AttackMode mode;
         private AttackLevel level;
 
-        public AttackData(IEntity attacker, float damage, bool fromLeft, bool hasForce, float force, float angle, AttackFeature feature, AttackType type, AttackSource source, AttackRange range, AttackMode mode, AttackLevel level)
+        public AttackData(IEntity attacker, float physDamage, bool IsDirHorLeft, bool showHit, float stagger, float pushDir, AttackFeature feature, AttackType type, AttackSource src, AttackRange range, AttackMode mode, AttackLevel level)
         {
             this.attacker = attacker;
-            this.damage = damage;
-            this.fromLeft = fromLeft;
-            this.hasForce = hasForce;
-            this.force = force;
-            this.angle = angle;
+            this.damage = physDamage;
+            this.fromLeft = IsDirHorLeft;
+            this.showHit = showHit;
+            this.stagger = stagger;
+            this.angle = pushDir;
             this.feature = feature;
             this.type = type;
-            this.source = source;
+            this.source = src;
             this.range = range;
             this.mode = mode;
             this.level = level;
         }
 
         public AttackData(AttackData other)
-            : this(other.attacker, other.damage, other.fromLeft, other.hasForce, other.force, other.angle, other.feature, other.type, other.source, other.range, other.mode, other.level)
+            : this(other.attacker, other.damage, other.fromLeft, other.showHit, other.stagger, other.angle, other.feature, other.type, other.source, other.range, other.mode, other.level)
         {
         }
 
@@ -363,10 +363,10 @@ namespace QuavaVan
 
         public bool aqxi() => fromLeft;
 
-        public bool abgq() => hasForce;
+        public bool abgq() => showHit;
 
-        /// <summary>The knockback force; zero when the hit does not push.</summary>
-        public float aqxp() => hasForce ? force : 0f;
+        /// <summary>The knockback (stagger) force.</summary>
+        public float aqxp() => stagger;
 
         public float abgr() => angle;
 
@@ -381,5 +381,20 @@ namespace QuavaVan
         public AttackMode aqxn() => mode;
 
         public AttackLevel aqxo() => level;
+
+        // The same members under the names other callers use.
+        public float GetDamage() => damage;
+
+        public void SetDamage(float value) => damage = value;
+
+        public float GetStaggerRatio() => stagger;
+
+        public void SetStaggerRatio(float value) => stagger = value;
+
+        public void SetDirection(bool isLeft) => fromLeft = isLeft;
+
+        public void SetDirection(float pushAngle) => angle = pushAngle;
+
+        public bool IsFacingLeft() => fromLeft;
     }
 }
