@@ -1516,5 +1516,338 @@ namespace QuavaVan
 				this.minX = (int)(this.levelCamera.apbz().x - 960f);
 			}
 		}
+
+		#region Call forms
+
+		// The level's classes reach the manager's parts under these names.
+
+		public BasicPlayer GetPlayer() { return this.arnk(); }
+		public BasicPlayer getLocalPlayer() { return this.arnk(); }
+		public BasicPlayer GetPlayerEntity() { return this.arnk(); }
+		public BasicPlayer getPlayerController() { return this.arnk(); }
+		public BasicPlayer getMsManager() { return this.arnk(); }
+		public BasicPlayer GetMainPlayer() { return this.arnk(); }
+		public BasicPlayer getCurrentPlayer() { return this.arnk(); }
+		public BasicPlayer GetLocalPlayer() { return this.arnk(); }
+		public BasicPlayer GetMainCharacter() { return this.arnk(); }
+		public BasicPlayer GetMainChar() { return this.arnk(); }
+		public BasicPlayer GetLocalCharacter() { return this.arnk(); }
+		public BasicPlayer GetClientPlayer() { return this.arnk(); }
+		public BasicPlayer GetActivePlayer() { return this.arnk(); }
+		public BasicPlayer getPlayerEntity() { return this.arnk(); }
+		public BasicPlayer getPlayer() { return this.arnk(); }
+		public BasicPlayer GetPlayerLead() { return this.arnk(); }
+		public BasicPlayer GetMainHeroAgent() { return this.arnk(); }
+		public BasicPlayer GetClipPlayer() { return this.arnk(); }
+		public BasicPlayer GetPlayerController() { return this.arnk(); }
+		public BasicPlayer GetThrongPosition() { return this.arnk(); }
+
+		public BasicPlayer getPlayer2() { return this.aroe(); }
+		public BasicPlayer GetRightHeroAgent() { return this.aroe(); }
+
+		public PlayerManager GetPlayerManager() { return this.arnl(); }
+		public PlayerManager GetPlayerMgr() { return this.arnl(); }
+		public PlayerManager GetLevelState() { return this.arnl(); }
+		public PlayerManager GetPlayerPool() { return this.arnl(); }
+
+		public NPCManager GetNpcManager() { return this.arnm(); }
+		public NPCManager GetNPCManager() { return this.arnm(); }
+		public NPCManager getNpcManager() { return this.arnm(); }
+		public NPCManager GetNPCMgr() { return this.arnm(); }
+		public NPCManager GetNPCPool() { return this.arnm(); }
+		public NPCManager GetEnemyManager() { return this.arnm(); }
+		public NPCManager monsterCreaturesManager() { return this.arnm(); }
+		public NPCManager GetEntityManager() { return this.arnm(); }
+		public NPCManager GetCharacterManager() { return this.arnm(); }
+
+		public DynamicObjectManager GetDynamicObjectManager() { return this.arnr(); }
+		public DynamicObjectManager getDynamicObjectManager() { return this.arnr(); }
+		public DynamicObjectManager DynamicObjectManager() { return this.arnr(); }
+		public DynamicObjectManager func_acb() { return this.arnr(); }
+		public DynamicObjectManager GetDynamicEntityManager() { return this.arnr(); }
+		public DynamicObjectManager GetEntityController() { return this.arnr(); }
+		public DynamicObjectManager GetNpcModelFactory() { return this.arnr(); }
+		public DynamicObjectManager bulletFactory() { return this.arnr(); }
+		public DynamicObjectManager getAreaPool() { return this.arnr(); }
+		public DynamicObjectManager getBulletManager() { return this.arnr(); }
+		public DynamicObjectManager GetPoolManager() { return this.arnr(); }
+		public DynamicObjectManager getPoolManager() { return this.arnr(); }
+		public DynamicObjectManager GetGameItemManager() { return this.arnr(); }
+		public DynamicObjectManager GetFlightNpcManager() { return this.arnr(); }
+		public DynamicObjectManager GetDynamicObjectFactory() { return this.arnr(); }
+		public DynamicObjectManager GetLevelExplosionManager() { return this.arnr(); }
+		public DynamicObjectManager GetEffectFactory() { return this.arnr(); }
+		public DynamicObjectManager GetLevelExplosionDataSource() { return this.arnr(); }
+		public DynamicObjectManager getDynamicCreationManager() { return this.arnr(); }
+		public DynamicObjectManager GetBarrierController() { return this.arnr(); }
+		public DynamicObjectManager GetBarrierPool() { return this.arnr(); }
+		public DynamicObjectManager GetBarrierDCManager() { return this.arnr(); }
+		public DynamicObjectManager GetMonsterDCManager() { return this.arnr(); }
+		public DynamicObjectManager GetMonsterGenerator() { return this.arnr(); }
+		public DynamicObjectManager GetLevelAttackManager() { return this.arnr(); }
+		public DynamicObjectManager GetLevelBarrierDataSource() { return this.arnr(); }
+		public DynamicObjectManager GetMatcher() { return this.arnr(); }
+
+		public StaticObjectManager GetLevelUtil() { return this.arnq(); }
+		public StaticObjectManager GetChestManager() { return this.arnq(); }
+		public StaticObjectManager GetObjectMgr() { return this.arnq(); }
+		public StaticObjectManager GetDropManager() { return this.arnq(); }
+
+		public ParticleManager GetParticleManager() { return this.arns(); }
+		public ParticleManager GetParticlePool() { return this.arns(); }
+		public ParticleManager GetParticleController() { return this.arns(); }
+		public ParticleManager GetParticleCtrl() { return this.arns(); }
+		public ParticleManager GetSfxController() { return this.arns(); }
+		public ParticleManager getWorldSfxSystem() { return this.arns(); }
+		public ParticleManager GetEffectManager() { return this.arns(); }
+		public ParticleManager getEffectManager() { return this.arns(); }
+		public ParticleManager getCachedObject() { return this.arns(); }
+		public ParticleManager GetShadowManager() { return this.arns(); }
+		public ParticleManager GetShadowParticlesManager() { return this.arns(); }
+		public ParticleManager GetShadowParticleManager() { return this.arns(); }
+		public ParticleManager GetBulletFeedbackParticleManager() { return this.arns(); }
+		public ParticleManager GetParticleFactory() { return this.arns(); }
+		public ParticleManager GetLevelEffectDataSource() { return this.arns(); }
+		public ParticleManager GetLevelShootEffectDataSource() { return this.arns(); }
+		public ParticleManager GetShadowPS() { return this.arns(); }
+		public ParticleManager GetFx() { return this.arns(); }
+		public ParticleManager fx() { return this.arns(); }
+		public ParticleManager GetFxManager() { return this.arns(); }
+		public ParticleManager getVFXController() { return this.arns(); }
+
+		public ShurikenParticleManager GetShurikenParticleManager() { return this.arnt(); }
+		public ShurikenParticleManager GetShurikenManager() { return this.arnt(); }
+		public ShurikenParticleManager GetShurikenPool() { return this.arnt(); }
+		public ShurikenParticleManager GetShurikenParticleCtrl() { return this.arnt(); }
+		public ShurikenParticleManager GetShurikenParticlePool() { return this.arnt(); }
+		public ShurikenParticleManager GetLevelShurikenParticleManager() { return this.arnt(); }
+		public ShurikenParticleManager GetFxHandler() { return this.arnt(); }
+		public ShurikenParticleManager getParticleManager() { return this.arnt(); }
+
+		public MixEffectManager GetMultiEffectController() { return this.arnu(); }
+		public MixEffectManager GetEffectsManager() { return this.arnu(); }
+
+		public BasicCamera GetCameraController() { return this.arnh(); }
+		public BasicCamera GetCameraControler() { return this.arnh(); }
+		public BasicCamera GetCameraShaker() { return this.arnh(); }
+		public BasicCamera GetMainCamera() { return this.arnh(); }
+		public BasicCamera GetCameraCtrl() { return this.arnh(); }
+		public BasicCamera GetCameraManager() { return this.arnh(); }
+		public BasicCamera GetInteractiveCameraManager() { return this.arnh(); }
+		public BasicCamera GetLevelCamera() { return this.arnh(); }
+		public BasicCamera getCameraUpdate() { return this.arnh(); }
+		public BasicCamera getCameraQuake() { return this.arnh(); }
+		public BasicCamera GetCameraMover() { return this.arnh(); }
+		public BasicCamera GetMonoWorldCamera() { return this.arnh(); }
+		public BasicCamera GetCameraAnimationManager() { return this.arnh(); }
+		public BasicCamera GetLevelCameraManager() { return this.arnh(); }
+		public BasicCamera getScreenControl() { return this.arnh(); }
+		public BasicCamera shake() { return this.arnh(); }
+		public BasicCamera GetLevelController() { return this.arnh(); }
+
+		public InLevelUIManagerV3 GetLevelMainUI() { return this.arnj(); }
+		public InLevelUIManagerV3 GetUIManager() { return this.arnj(); }
+		public InLevelUIManagerV3 getInLevelUIManager() { return this.arnj(); }
+		public InLevelUIManagerV3 GetDamageTextManager() { return this.arnj(); }
+		public InLevelUIManagerV3 GetHud() { return this.arnj(); }
+		public InLevelUIManagerV3 getHUDUIManager() { return this.arnj(); }
+		public InLevelUIManagerV3 GetExecutionManager() { return this.arnj(); }
+		public InLevelUIManagerV3 GetShrinkableBar() { return this.arnj(); }
+		public InLevelUIManagerV3 GetUIDamageNumberActor() { return this.arnj(); }
+		public InLevelUIManagerV3 GetMonoLevelDesignManager() { return this.arnj(); }
+		public InLevelUIManagerV3 GetPostEffect() { return this.arnj(); }
+
+		public AudioManager GetAudioManager() { return this.arny(); }
+		public AudioManager getBgm() { return this.arny(); }
+		public AudioManager GetSoundManager() { return this.arny(); }
+		public AudioManager getSoundManager() { return this.arny(); }
+		public AudioManager getAudioManager() { return this.arny(); }
+		public AudioManager GetAudioRegister() { return this.arny(); }
+
+		public LevelScorer getLevelScorer() { return this.arne(); }
+		public LevelScorer GetCurLevelStatistics() { return this.arne(); }
+		public LevelScorer GetStatistics() { return this.arne(); }
+		public LevelScorer GetLevelStatistics() { return this.arne(); }
+		public LevelScorer getMLManager() { return this.arne(); }
+		public LevelScorer GetMonsterTideDirector() { return this.arne(); }
+		public LevelScorer getBattleMode() { return this.arne(); }
+
+		public BaseLevelDesign GetLevelDesign() { return this.arng(); }
+		public BaseLevelDesign GetLevelMap() { return this.arng(); }
+		public BaseLevelDesign GetLevelLogic() { return this.arng(); }
+		public BaseLevelDesign GetLevelScriptActions() { return this.arng(); }
+		public BaseLevelDesign GetCurrentLevelConfig() { return this.arng(); }
+		public BaseLevelDesign getLevelConfig() { return this.arng(); }
+		public BaseLevelDesign GetFactionCounter() { return this.arng(); }
+
+		public SceneManager GetCurrentMap() { return this.arob(); }
+		public SceneManager getSceneInteractiveController() { return this.arob(); }
+		public SceneManager GetEnvironmentManager() { return this.arob(); }
+		public SceneManager GetDecorationHandler() { return this.arob(); }
+		public SceneManager getMap() { return this.arob(); }
+
+		public SceneWind GetSceneWindObjectManager() { return this.aroa(); }
+
+		public SanManager GetSanManager() { return this.arno(); }
+
+		public List<ICollision> getOtherNPCs() { return this.arnp(); }
+
+		public int GetLevelId() { return this.aror(); }
+		public int getCurrentLevelID() { return this.aror(); }
+		public int GetCurrentLevelId() { return this.aror(); }
+		public int GetLevelID() { return this.aror(); }
+		public int LevelId() { return this.aror(); }
+		public int getCurrLevelID() { return this.aror(); }
+		public int getNPC_LevelId() { return this.aror(); }
+		public int getLevelID() { return this.aror(); }
+		public int getLevelId() { return this.aror(); }
+		public int GetFightLevelID() { return this.aror(); }
+		public int getNodeId() { return this.aror(); }
+
+		public int getLevelIndex() { return this.aroz(); }
+		public int GetMonsterLevel() { return this.aroz(); }
+		public int GetLevelGUID() { return this.aroz(); }
+		public int GetStageLevel() { return this.aroz(); }
+
+		public int GetDifficulty() { return this.levelDifficulty; }
+
+		public int getLevelType() { return this.arot(); }
+		public int GetLevelType() { return this.arot(); }
+
+		public int GetSceneID() { return this.levelDesign.agbz(); }
+
+		public bool IsPaused() { return this.arpa(); }
+		public bool isPaused() { return this.arpa(); }
+		public bool IsLevelPaused() { return this.arpa(); }
+		public bool isPausing() { return this.arpa(); }
+		public bool IsLevelPause() { return this.arpa(); }
+		public bool IsGamePaused() { return this.arpa(); }
+		public bool IsWorldPause() { return this.arpa(); }
+		public bool IsPause() { return this.arpa(); }
+		public bool IsGamePause() { return this.arpa(); }
+		public bool isPause() { return this.arpa(); }
+		public bool MonsterPaused() { return this.arpa(); }
+		public bool IsPauseLogicLevel() { return this.arpa(); }
+		public bool IsMapLogicPause() { return this.arpa(); }
+		public bool IsNodeTimePause() { return this.arpa(); }
+		public bool isPausingByNPCReview() { return this.arpa(); }
+
+		public bool isStarted() { return this.arog(); }
+		public bool IsStarted() { return this.arog(); }
+		public bool IsBattleStart() { return this.arog(); }
+
+		public bool IsLevelEnd() { return this.aros(); }
+		public bool IsLevelEnded() { return this.aros(); }
+		public bool IsGameOver() { return this.aros(); }
+		public bool isStageClear() { return this.aros(); }
+
+		public bool IsMultiplayer() { return this.arpf(); }
+		public bool IsVersusLevel() { return this.arpf(); }
+		public bool isPVPMode() { return this.arpf(); }
+		public bool isTrialLevel() { return this.arpf(); }
+
+		public bool IsInDialog() { return this.arok(); }
+
+		public bool isPauseDialog() { return this.aroi(); }
+
+		public int GetMinZ() { return this.arof(); }
+		public int getMapBottom() { return this.arof(); }
+		public int GetMapBottom() { return this.arof(); }
+		public int DownLineZ() { return this.arof(); }
+		public int getMinimumZ() { return this.arof(); }
+		public int GetMapSouthernLimit() { return this.arof(); }
+		public int GetMoveAreaZ_Low() { return this.arof(); }
+		public int GetLevelBatlleAreaZMin() { return this.arof(); }
+		public int getCameraZMin() { return this.arof(); }
+		public int GetMainCameraMinZPos() { return this.arof(); }
+		public int get24ControllerLowerScope() { return this.arof(); }
+		public int GetMinimumPosZ() { return this.arof(); }
+		public int GetLevelMinZ() { return this.arof(); }
+		public int GetBackwardZ() { return this.arof(); }
+		public int getMapMinDistance() { return this.arof(); }
+		public int GetCameraBottom() { return this.arof(); }
+
+		public int GetMaxZ() { return this.aroh(); }
+		public int getMapUpper() { return this.aroh(); }
+		public int GetMapTop() { return this.aroh(); }
+		public int UpLineZ() { return this.aroh(); }
+		public int getMaximumZ() { return this.aroh(); }
+		public int GetMapNorthernLimit() { return this.aroh(); }
+		public int GetMoveAreaZ_Hgh() { return this.aroh(); }
+		public int GetLevelBatlleAreaZMax() { return this.aroh(); }
+		public int getCameraZMax() { return this.aroh(); }
+		public int GetMainCameraMaxZPos() { return this.aroh(); }
+		public int get24ControllerUpperScope() { return this.aroh(); }
+		public int GetMaximumPosZ() { return this.aroh(); }
+		public int GetLevelMaxZ() { return this.aroh(); }
+		public int GetForwardZ() { return this.aroh(); }
+		public int getMapMaxDistance() { return this.aroh(); }
+		public int GetCameraTop() { return this.aroh(); }
+
+		public int GetMinX() { return this.aroj(); }
+		public int getMapLeft() { return this.aroj(); }
+		public int GetMapLeft() { return this.aroj(); }
+		public int GetLevelMinX() { return this.aroj(); }
+		public int getMapBeginPosX() { return this.aroj(); }
+		public int GetLeftBorderX() { return this.aroj(); }
+		public int GetScrollingX_Low() { return this.aroj(); }
+		public int getYOfBottomRoad() { return this.aroj(); }
+
+		public int GetMaxX() { return this.arol(); }
+		public int getMapRight() { return this.arol(); }
+		public int GetMapRight() { return this.arol(); }
+		public int GetLevelMaxX() { return this.arol(); }
+		public int getMapEndPosX() { return this.arol(); }
+		public int GetRightBorderX() { return this.arol(); }
+		public int GetScrollingX_Hgh() { return this.arol(); }
+		public int getYOfTopRoad() { return this.arol(); }
+
+		public int getVisibleXMin() { return this.aron(); }
+		public int getCameraXMin() { return this.aron(); }
+		public int GetCameraLeft() { return this.aron(); }
+		public int GetCameraXLeftBoundary() { return this.aron(); }
+		public int GetMapLeftEdger() { return this.aron(); }
+		public int GetMinArea() { return this.aron(); }
+
+		public int getVisibleXMax() { return this.arop(); }
+		public int getCameraXMax() { return this.arop(); }
+		public int GetCameraRight() { return this.arop(); }
+		public int GetCameraXRightBoundary() { return this.arop(); }
+		public int GetMaxArea() { return this.arop(); }
+
+		public BasicPlayer currentPlayer { get { return this.arnk(); } }
+		public SimpleController inputManager { get { return this.arni(); } }
+		public InLevelUIManagerV3 levelHud { get { return this.arnj(); } }
+		public MonoBasicLevel CoroutineHost { get { return this.ahaj; } }
+		public MonoBasicLevel coroutineRunner { get { return this.ahaj; } }
+		public MonoBasicLevel mActivity { get { return this.ahaj; } }
+		public MonoBasicLevel coroutineHandler { get { return this.ahaj; } }
+		public MonoBasicLevel m_GameEntityManager { get { return this.ahaj; } }
+		public int mapLeftBound { get { return this.aroj(); } }
+		public int mapRightBound { get { return this.arol(); } }
+		public int viewLeftBound { get { return this.aron(); } }
+		public int CameraLeft { get { return this.aron(); } }
+		public int viewRightBound { get { return this.arop(); } }
+
+		public void DelayCall(System.Action action, float delay) { this.ahal(action, delay); }
+		public void SetTimer(System.Action action, float delay) { this.ahal(action, delay); }
+		public void delayInvoke(System.Action action, float delay) { this.ahal(action, delay); }
+		public void setParameterUpdateCountdown(System.Action action, float delay) { this.ahal(action, delay); }
+		public IEnumerator WaitSeconds(float duration) { return this.arpk(duration); }
+		public IEnumerator Delay(float duration) { return this.arpk(duration); }
+		public Vector2 GetWalkRangeX(Vector3 position) { return this.ahak(position); }
+		public Vector2 GetStageBoundX(Vector3 position) { return this.ahak(position); }
+		public Vector2 get24ControllerXScope(Vector3 position) { return this.ahak(position); }
+		public Vector2 getPlayerfieldXRange(Vector3 position) { return this.ahak(position); }
+		public Vector2 getCameraHorizontalArea(Vector3 position) { return this.ahak(position); }
+		public Vector2 GetLimitedRangeTByRoomID(Vector3 position) { return this.ahak(position); }
+		public bool IsCollisionActivated(float x, float z) { return this.ahax(x, z); }
+		public void SetLevelFinish(bool won) { this.ahak(won); }
+		public void SetLevelEnd(bool won) { this.ahak(won); }
+		public void pause() { this.ahay(); }
+		public void resume() { this.ahbb(); }
+
+		#endregion
+
 	}
 }
