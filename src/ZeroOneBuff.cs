@@ -1,0 +1,21 @@
+namespace QuavaVan
+{
+	/// <summary>
+	/// A passive buff the player's costume or passive properties switch on; it stays while the
+	/// player lives, and the player's own logic reads that it is there.
+	/// </summary>
+	public class ZeroOneBuff : BasePlayerBuff
+	{
+		public ZeroOneBuff(BasicPlayer player) : base(9999999f, player, 77)
+		{
+		}
+
+		protected override void OnUpdate()
+		{
+			if (!player.IsAlive())
+			{
+				Remove();
+			}
+		}
+	}
+}
