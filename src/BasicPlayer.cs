@@ -1402,7 +1402,6 @@ namespace QuavaVan {
 		public bool txt;
 		public float txu;
 		public SafeInt txv = new SafeInt(0);
-		public SafeInt txw = new SafeInt(0);
 		public float tyd;
 		public float tye;
 		public BaseParticle tyf;
@@ -1425,13 +1424,6 @@ namespace QuavaVan {
 		public SafeFloat tyz = new SafeFloat(0);
 		public SafeFloat tzb = new SafeFloat(0);
 		public SafeFloat tze = new SafeFloat(0);
-		public int tzh;
-		public int[] tzi;
-		public int[] tzj;
-		public int[] tzk;
-		public int[] tzm;
-		public int[] tzn;
-		public int[] tzo;
 		public int tzw;
 		public List<GameObject> tzx;
 		public float tzz;
@@ -1488,5 +1480,14 @@ namespace QuavaVan {
 		public BuffManager tiu { get { return buffManager; } set { buffManager = value; } }
 		public CVManager tiv { get { return cvManager; } set { cvManager = value; } }
 		public CharacterFaceManager txh { get { return faceManager; } set { faceManager = value; } }
+		public SafeInt txw { get { return roleLevel; } set { roleLevel = value; } }
+		public int tzh { get { return roleId; } set { roleId = value; } }
+		public int[] tzi { get { return costumeIds; } set { costumeIds = value; } }
+		public int[] tzj { get { return weaponIds; } set { weaponIds = value; } }
+		public int[] tzk { get { return possiveIds; } set { possiveIds = value; } }
+		public int[] tzm { get { return wepSkillIds; } set { wepSkillIds = value; } }
+		public int[] tzn { get { return posiSkillIds; } set { posiSkillIds = value; } }
+		public int[] tzo { get { return masterSkillIds; } set { masterSkillIds = value; } }
+		public int[] tzq { get { return costumeStars; } set { costumeStars = value; } }
 	}
 }

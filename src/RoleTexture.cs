@@ -56,6 +56,8 @@ namespace QuavaVan
         public List<int> nearGunGrenadeList = new List<int>();
 
         public Vector2[] LogoUV = new Vector2[4];
+        /// <summary>The UV corners of the face the sniper pose shows.</summary>
+        public Vector2[] LoginFacePath = new Vector2[4];
 
         public RoleTexture(int avatarId, int[] equipmentMayaGroups, int weaponId)
         {
