@@ -1489,5 +1489,43 @@ namespace QuavaVan {
 		public int[] tzn { get { return posiSkillIds; } set { posiSkillIds = value; } }
 		public int[] tzo { get { return masterSkillIds; } set { masterSkillIds = value; } }
 		public int[] tzq { get { return costumeStars; } set { costumeStars = value; } }
+
+		// The player's members as the other parts call them, handing on to the ones written.
+		public Vector3 GetPosition() { return __nbd4fc42a21f1f860a1030e6e(); }
+		public Vector3 getPosition() { return __nbd4fc42a21f1f860a1030e6e(); }
+		public Vector3 GetPos() { return __nbd4fc42a21f1f860a1030e6e(); }
+		public Vector3 GetCurrentLocation() { return __nbd4fc42a21f1f860a1030e6e(); }
+		public Vector3 GetAvatarPosition() { return __nbd4fc42a21f1f860a1030e6e(); }
+		public Vector3 GetViewObjPosition() { return __nbd4fc42a21f1f860a1030e6e(); }
+		public Vector3 getPositionXYZ() { return __nbd4fc42a21f1f860a1030e6e(); }
+		public Vector3 audioManager_getPosition() { return __nbd4fc42a21f1f860a1030e6e(); }
+		public bool IsDead() { return apos(); }
+		public bool IsAlive() { return !apos(); }
+		public bool IsActive() { return !apos(); }
+		public int GetEntityID() { return __nce43ee4403938454977cd110(); }
+		public int GetInstanceID() { return __nce43ee4403938454977cd110(); }
+		public int GetPlayerID() { return __nce43ee4403938454977cd110(); }
+		public int _GetID() { return __nce43ee4403938454977cd110(); }
+		public int GetActorCamp() { return __ndbc1b4c900ffe48d575b5da5(); }
+		public int GetCamp() { return __ndbc1b4c900ffe48d575b5da5(); }
+		public int GetEntityCamp() { return __ndbc1b4c900ffe48d575b5da5(); }
+		public int GetFaction() { return __ndbc1b4c900ffe48d575b5da5(); }
+		public int GetAttackPerspective() { return __ndbc1b4c900ffe48d575b5da5(); }
+		public int __n2b4c342f5433ebe591a1da77() { return __ndbc1b4c900ffe48d575b5da5(); }
+		public bool IsAlly() { return appd(); }
+		public bool IsMainPlayer() { return isHost; }
+		public bool isMainPlayer() { return isHost; }
+		public bool IsFaceRight() { return __n1f18d650d205d71d934c3646(); }
+		public bool isFacingRight() { return __n1f18d650d205d71d934c3646(); }
+		public bool IsOnSpriteLeft() { return !__n1f18d650d205d71d934c3646(); }
+		public bool IsFacingLeft() { return !__n1f18d650d205d71d934c3646(); }
+		public bool isFaceToLeft() { return !__n1f18d650d205d71d934c3646(); }
+		public GameObject GetModel() { return apof(); }
+		public GameObject GetPLBody() { return apof(); }
+		public Transform GetPLHips() { return apnw(); }
+		public Renderer GetPLBodySkin() { return apof().GetComponentInChildren<SkinnedMeshRenderer>(); }
+		public BasePlayerState[] GetPlayerStates() { return apoa(); }
+		public BasePlayerState apnl() { return tir; }
+		public BasePlayerState getCurrentDynamicPlayerState() { return tir; }
 	}
 }
