@@ -1,4 +1,4 @@
-// Stand-in for NGUI's TweenAlpha: tweens the alpha of the object's widget, text mesh or renderer material.
+// Stand-in for NGUI's TweenAlpha: tweens the alpha of the object's text mesh, widget or renderer material.
 using UnityEngine;
 
 public class TweenAlpha : UITweener
@@ -6,32 +6,32 @@ public class TweenAlpha : UITweener
     public float from = 1f;
     public float to = 1f;
 
-    /// <summary>The alpha of the object's UIWidget, else its TextMesh, else its renderer's material.</summary>
+    /// <summary>The alpha of the object's TextMesh, else its UIWidget, else its renderer's material.</summary>
     public virtual float value
     {
         get
         {
-            UIWidget widget = GetComponent<UIWidget>();
-            if (widget != null) return widget.alpha;
             TextMesh mesh = GetComponent<TextMesh>();
             if (mesh != null) return mesh.color.a;
+            UIWidget widget = GetComponent<UIWidget>();
+            if (widget != null) return widget.alpha;
             Renderer r = GetComponent<Renderer>();
             return r != null ? r.material.color.a : 1f;
         }
         set
         {
-            UIWidget widget = GetComponent<UIWidget>();
-            if (widget != null)
-            {
-                widget.alpha = value;
-                return;
-            }
             TextMesh mesh = GetComponent<TextMesh>();
             if (mesh != null)
             {
                 Color c = mesh.color;
                 c.a = value;
                 mesh.color = c;
+                return;
+            }
+            UIWidget widget = GetComponent<UIWidget>();
+            if (widget != null)
+            {
+                widget.alpha = value;
                 return;
             }
             Renderer r = GetComponent<Renderer>();
