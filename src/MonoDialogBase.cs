@@ -15,6 +15,11 @@ namespace QuavaVan
             return state;
         }
 
+        public int GetStage()
+        {
+            return state;
+        }
+
         public void SetState(int state)
         {
             this.state = state;

@@ -31,6 +31,12 @@ namespace QuavaVan
         protected OnViewEquipment _viewEquipments;
         protected float _timeSinceLastClick;
 
+        // The faces under the names the subclasses use: the up face is the border shown at rest,
+        // the down face the inner rect shown while pressed; both rest at the one original scale.
+        protected Transform _upButton { get { return _buttonBorder; } }
+        protected Transform _downButton { get { return _innerRect; } }
+        protected Vector3 _downBaseScale { get { return _originalScale; } }
+
         public SimpleRectButtonBase(Transform buttonBorder, Transform innerRect, int radiusWidth, int radiusHeight)
         {
             InitComponents(buttonBorder, innerRect, radiusWidth, radiusHeight);
@@ -56,6 +62,16 @@ namespace QuavaVan
             _timeSinceLastClick = BUTTON_TYPE_CLICK_FREQUENCY;
 
             this.SetComponents(buttonBorder, innerRect);
+        }
+
+        protected void CommonInit(Transform upButton, Transform downButton, int radiusWidth, int radiusHeight)
+        {
+            InitComponents(upButton, downButton, radiusWidth, radiusHeight);
+        }
+
+        protected void Init(Transform upButton, Transform downButton, int radiusWidth, int radiusHeight)
+        {
+            InitComponents(upButton, downButton, radiusWidth, radiusHeight);
         }
 
         public void SetComponents(Transform buttonBorder, Transform innerRect)
@@ -246,7 +262,21 @@ namespace QuavaVan
 
         virtual public void OnTouchInvoked()
         {
-            throw new MoleExceptions.AbstractFunctionException();
+            OnTap();
+        }
+
+        /// <summary>
+        /// A tap released inside the area; each button sets what it does.
+        /// </summary>
+        virtual public void OnTap()
+        {
+        }
+
+        /// <summary>
+        /// A touch that began inside the area; the buttons play their press sound here.
+        /// </summary>
+        virtual public void OnPress()
+        {
         }
 
         protected virtual void OnViewButtonTypeClick()
@@ -275,7 +305,9 @@ namespace QuavaVan
         {}
 
         virtual public void OnTouchBegan()
-        {}
+        {
+            OnPress();
+        }
 
         virtual protected void UnshowInnerRect()
         {
@@ -343,6 +375,53 @@ namespace QuavaVan
 
         virtual public void SetBattleSkillButtonEnv()
         {
+        }
+
+        virtual public void UpdateUVs()
+        {
+        }
+
+        virtual public void UpButtonEnableImageEffect()
+        {
+        }
+
+        virtual public void UpButtonDisableImageEffect()
+        {
+        }
+
+        /// <summary>
+        /// Enabled look: the up face at rest, the down face hidden.
+        /// </summary>
+        protected virtual void _CommonEnableState()
+        {
+            UnshowInnerRect();
+        }
+
+        /// <summary>
+        /// Disabled look: the down face stays shown, as if held.
+        /// </summary>
+        protected virtual void _CommonDisableState()
+        {
+            ShowInnerRect();
+        }
+
+        public void SwitchButtonToEnableState()
+        {
+            SetCanProcess();
+            _CommonEnableState();
+            UpButtonEnableImageEffect();
+        }
+
+        public void SwitchButtonToDisableState()
+        {
+            SetCantProcess();
+            _CommonDisableState();
+            UpButtonDisableImageEffect();
+        }
+
+        public void SetButtonToGrayButton()
+        {
+            UpButtonDisableImageEffect();
         }
     }
 }
