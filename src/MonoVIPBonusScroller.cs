@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+namespace QuavaVan
+{
+    public class MonoVIPBonusScroller : MonoBehaviour
+    {
+    }
+}
