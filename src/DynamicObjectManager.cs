@@ -1,0 +1,263 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace QuavaVan
+{
+	/// <summary>
+	/// Holds the level's dynamic objects (areas, shots, traps): it steps them each frame, tears
+	/// down the ones that are finished, answers which ones stand, and makes the ones that the level
+	/// design places.
+	/// </summary>
+	public class DynamicObjectManager
+	{
+		private List<BaseDynamicObject> dynamicObjects;
+
+		private List<int> preloadedWeaponIds;
+
+		private List<int> wideFireIds;
+
+		private int nextObjectId;
+
+		public DynamicObjectManager()
+		{
+			this.dynamicObjects = new List<BaseDynamicObject>();
+			this.preloadedWeaponIds = new List<int>();
+			this.wideFireIds = new List<int>();
+			this.nextObjectId = 1;
+		}
+
+		#region objects
+
+		public T Add<T>(T dynamicObject) where T : BaseDynamicObject
+		{
+			if (dynamicObject != null)
+			{
+				this.dynamicObjects.Add(dynamicObject);
+			}
+			return dynamicObject;
+		}
+
+		private int NextId()
+		{
+			return this.nextObjectId++;
+		}
+
+		/// <summary>
+		/// The weapons of the stage's players, whose objects the stage will make.
+		/// </summary>
+		public void agvv(List<int> weaponIds)
+		{
+			foreach (int weaponId in weaponIds)
+			{
+				if (!this.preloadedWeaponIds.Contains(weaponId))
+				{
+					this.preloadedWeaponIds.Add(weaponId);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The frame step: every object steps and syncs its sounds with the pause; finished ones
+		/// are torn down and dropped.
+		/// </summary>
+		public void agvv()
+		{
+			for (int i = 0; i < this.dynamicObjects.Count; i++)
+			{
+				BaseDynamicObject dynamicObject = this.dynamicObjects[i];
+				if (dynamicObject.__nab897fbdedfa502b2d839b6a())
+				{
+					dynamicObject.__n064b59039fc2d97b04d82933();
+					this.dynamicObjects.RemoveAt(i);
+					i--;
+					continue;
+				}
+				dynamicObject.__nc555eab45d08845ae9f10d45();
+				dynamicObject.__nace2f803026668b66bf08686();
+			}
+		}
+
+		public List<BaseDynamicObject> arlg()
+		{
+			return this.dynamicObjects;
+		}
+
+		public List<BaseDynamicObject> arms()
+		{
+			return this.dynamicObjects;
+		}
+
+		public List<ICollision> arlh()
+		{
+			List<ICollision> collisions = new List<ICollision>(this.dynamicObjects.Count);
+			for (int i = 0; i < this.dynamicObjects.Count; i++)
+			{
+				collisions.Add(this.dynamicObjects[i]);
+			}
+			return collisions;
+		}
+
+		/// <summary>
+		/// The standing objects of the given types; an owner id of -1 takes every owner.
+		/// </summary>
+		public List<BaseDynamicObject> agvv(int[] objectTypes, int ownerId)
+		{
+			List<BaseDynamicObject> found = new List<BaseDynamicObject>();
+			for (int i = 0; i < this.dynamicObjects.Count; i++)
+			{
+				BaseDynamicObject dynamicObject = this.dynamicObjects[i];
+				if (System.Array.IndexOf(objectTypes, dynamicObject.__ndbc1b4c900ffe48d575b5da5()) < 0)
+				{
+					continue;
+				}
+				if (ownerId != -1 && dynamicObject.__na768f894220cdae2ac798d95() != ownerId)
+				{
+					continue;
+				}
+				found.Add(dynamicObject);
+			}
+			return found;
+		}
+
+		/// <summary>
+		/// The prefab of a dynamic object id.
+		/// </summary>
+		public Object agvz(int objectId)
+		{
+			return AssetBundleManager.abl().apbh(DynamicObjectData.GetObjPathByID(objectId));
+		}
+
+		private static GameObject LoadPrefab(string path)
+		{
+			return AssetBundleManager.abl().apbh(path) as GameObject;
+		}
+
+		#endregion
+
+		#region what the level design places
+
+		/// <summary>
+		/// A gas cloud at x, z that lasts the given seconds.
+		/// </summary>
+		public EnvGas agvv(int x, int z, float duration)
+		{
+			return this.Add(new EnvGas(LoadPrefab("DynamicObject/Gas"), x, z, 1, 0f, duration));
+		}
+
+		/// <summary>
+		/// A gas cloud that comes after a delay.
+		/// </summary>
+		public EnvGas agvv(int x, int z, float duration, float delay)
+		{
+			return this.Add(new EnvGas(LoadPrefab("DynamicObject/Gas"), x, z, 1, 0f, delay + duration));
+		}
+
+		/// <summary>
+		/// A fire ring at x, z that burns for the given seconds.
+		/// </summary>
+		public NPCFireArea armb(int x, int z, float duration)
+		{
+			return this.Add(new NPCFireArea(LoadPrefab("DynamicObject/FireArea"), x, z, this.NextId(), 0f, duration, 100f, null));
+		}
+
+		public NPCFireArea armc(int x, int z, float duration, float delay)
+		{
+			return this.Add(new NPCFireArea(LoadPrefab("DynamicObject/FireArea"), x, z, this.NextId(), 0f, delay + duration, 100f, null));
+		}
+
+		public FrozenArea agvv(int x, int z, float startBurstTime, float freezeDuration, float range)
+		{
+			return this.Add(new FrozenArea(LoadPrefab("Effect/PureParticle/FrozenParticle"), x, z, this.NextId(), startBurstTime, freezeDuration, range));
+		}
+
+		/// <summary>
+		/// A boss's thunder at x, z with the given power, radius and stiff time.
+		/// </summary>
+		public BossElectThunder armm(int x, int z, float power, float radius, float stiffTime)
+		{
+			return this.Add(new BossElectThunder(LoadPrefab("DynamicObject/BossThunder"), x, z, 0, power, radius, stiffTime));
+		}
+
+		/// <summary>
+		/// Thunders at random points of the screen.
+		/// </summary>
+		public void arlk(int count)
+		{
+			for (int i = 0; i < count; i++)
+			{
+				int x = Random.Range(MonoBasicLevel.levelManager.aron(), MonoBasicLevel.levelManager.arop());
+				int z = Random.Range(MonoBasicLevel.levelManager.arof(), MonoBasicLevel.levelManager.aroh());
+				this.armm(x, z, 2500f, 100f, 120f);
+			}
+		}
+
+		/// <summary>
+		/// A batch of thunders: one more for each batch number.
+		/// </summary>
+		public void arln(int batchNumber)
+		{
+			this.arlk(batchNumber + 1);
+		}
+
+		/// <summary>
+		/// A wide fire from x across the lane: lit for the duration after the start burst time,
+		/// and the player is safe for the character safe time.
+		/// </summary>
+		public WideFireArea agvv(int x, float duration, float startBurstTime, float characterSafeTime)
+		{
+			WideFireArea wideFire = this.Add(new WideFireArea(LoadPrefab("DynamicObject/ArrowFireArea"), x, MonoBasicLevel.levelManager.arof(), 0f, duration, startBurstTime, characterSafeTime));
+			this.wideFireIds.Add(wideFire.__nce43ee4403938454977cd110());
+			return wideFire;
+		}
+
+		/// <summary>
+		/// Ends the wide fire of the given index.
+		/// </summary>
+		public void arlo(int index)
+		{
+			if (index < 0 || index >= this.wideFireIds.Count)
+			{
+				return;
+			}
+			int id = this.wideFireIds[index];
+			this.wideFireIds.RemoveAt(index);
+			for (int i = 0; i < this.dynamicObjects.Count; i++)
+			{
+				if (this.dynamicObjects[i] is WideFireArea && this.dynamicObjects[i].__nce43ee4403938454977cd110() == id)
+				{
+					this.dynamicObjects[i].__n064b59039fc2d97b04d82933();
+					this.dynamicObjects.RemoveAt(i);
+					break;
+				}
+			}
+		}
+
+		public WorldBossFireArea agvv(int forceLevel, float targetProgress)
+		{
+			int x = (int)(MonoBasicLevel.levelManager.aroj() + (MonoBasicLevel.levelManager.arol() - MonoBasicLevel.levelManager.aroj()) * targetProgress);
+			return this.Add(new WorldBossFireArea(LoadPrefab("DynamicObject/ArrowFireArea"), x, MonoBasicLevel.levelManager.arof(), forceLevel));
+		}
+
+		public FactionBase agvv(int x, int z, FactionID factionID)
+		{
+			return this.Add(new FactionBase(LoadPrefab("DynamicObject/FactionBase"), factionID, x, z, 1));
+		}
+
+		/// <summary>
+		/// A missile from behind the player, from the left faction's side or the right's.
+		/// </summary>
+		public BackMissle agvv(bool leftFaction, float damageRate)
+		{
+			Vector3 playerPosition = MonoBasicLevel.levelManager.arnk().__nbd4fc42a21f1f860a1030e6e();
+			float x = leftFaction ? MonoBasicLevel.levelManager.aron() : MonoBasicLevel.levelManager.arop();
+			return this.Add(new BackMissle(LoadPrefab("DynamicObject/BackMissle"), (int)playerPosition.z, x, playerPosition.y, !leftFaction, damageRate));
+		}
+
+		public SanPosionWayArea armk(int x, int z, float lifeTime, float sanHitAmount, float range, BaseNPC owner)
+		{
+			return this.Add(new SanPosionWayArea(LoadPrefab("DynamicObject/EmptyParticleObject"), x, z, this.NextId(), lifeTime, sanHitAmount, range, owner));
+		}
+
+		#endregion
+	}
+}
