@@ -387,6 +387,66 @@ namespace QuavaVan
         {
             return kStopOverAttackValues[LevelToIndex(level)];
         }
+
+        // Members the callers read that the table lacked.
+        public static float apfj(int p0) => 1f;
+        public static float apfk(int id) => 1f;
+        public static int apfl(int id) => 1;
+        public static int apfm(int id) => 1;
+        public static readonly Vector2[] DieFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] DieFacePositionsX = new float[] { 1f };
+        public static readonly int[] DieFacePositionsY = new int[] { 0 };
+        public static readonly Vector2[] FlapFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] FlapFacePositionsX = new float[] { 1f };
+        public static readonly int[] FlapFacePositionsY = new int[] { 0 };
+        public static SafeFloat fre = new SafeFloat(1f);
+        public static SafeFloat frf = new SafeFloat(1f);
+        public static SafeFloat frg = new SafeFloat(1f);
+        public static SafeFloat frh = new SafeFloat(1f);
+        public static float fri = 1f;
+        public static float frj = 1f;
+        public static SafeFloat frk = new SafeFloat(1f);
+        public static float frl = 1f;
+        public static float frm = 1f;
+        public static float frn = 1f;
+        public static SafeFloat fro = new SafeFloat(1f);
+        public static float frp = 1f;
+        public static float frq = 1f;
+        public static float frr = 1f;
+        public static float frs = 1f;
+        public static float frt = 1f;
+        public static float fru = 1f;
+        public static float frv = 1f;
+        public static SafeFloat frw = new SafeFloat(1f);
+        public static int frx = 1;
+        public static SafeFloat fry = new SafeFloat(1f);
+        public static float frz = 1f;
+        public static readonly Vector2[] ftb = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] ftc = NPCData.Levels(1f);
+        public static readonly int[] ftd = NPCData.LevelsInt(0);
+        public static readonly Vector2[] fte = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] ftf = NPCData.Levels(1f);
+        public static readonly int[] ftg = NPCData.LevelsInt(0);
+        public static readonly Vector2[] fth = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] fti = NPCData.Levels(1f);
+        public static readonly int[] ftj = NPCData.LevelsInt(0);
+        public static float ftk(int p0) => 1f;
+        public static float ftm(int id) => 1f;
+        public static float ftn(int id) => 1f;
+        public static float fto(int id) => 1f;
+        public static float ftp(int id) => 1f;
+        public static float ftq(int id) => 1f;
+        public static float ftr(int id) => 1f;
+        public static float fts(int id) => 1f;
+        public static float ftt(int id) => 1f;
+        public static float ftu(int id) => 1f;
+        public static float ftv(int id) => 1f;
+        public static readonly Vector2[] HIT_IDLE_00 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] HIT_IDLE_FOREVER_PATH_00 = new float[] { 1f };
+        public static readonly int[] HIT_IDLE_SEQ_PATH_00 = new int[] { 0 };
+        public static readonly Vector2[] NORMAL_IDLE_00 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] NORMAL_IDLE_FOREVER_PATH_00 = new float[] { 1f };
+        public static readonly int[] NORMAL_IDLE_SEQ_PATH_00 = new int[] { 0 };
     }
 
     /// <summary>
@@ -733,6 +793,65 @@ namespace QuavaVan
         public static float kapply_silence_range = 95f;
         public static float kapply_silence_motion_time = 1f;
         public static int kapply_silence_energy = 200;
+
+        // Members the callers read that the table lacked.
+        public static float apfn(int p0) => 1f;
+        public static float apfo(int levelID) => 1f;
+        public static int apfp(int levelID) => 1;
+        public static int apfq(int levelID) => 1;
+        public static readonly Vector2[] DieFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] DieFacePositionsX = new float[] { 1f };
+        public static readonly int[] DieFacePositionsY = new int[] { 0 };
+        public static readonly Vector2[] FlapFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] FlapFacePositionsX = new float[] { 1f };
+        public static readonly int[] FlapFacePositionsY = new int[] { 0 };
+        public static SafeFloat fuu = new SafeFloat(1f);
+        public static SafeFloat fuv = new SafeFloat(1f);
+        public static SafeFloat fuw = new SafeFloat(1f);
+        public static SafeFloat fux = new SafeFloat(1f);
+        public static float fuy = 1f;
+        public static float fuz = 1f;
+        public static SafeFloat fva = new SafeFloat(1f);
+        public static float fvb = 1f;
+        public static float fvc = 1f;
+        public static float fvd = 1f;
+        public static SafeFloat fve = new SafeFloat(1f);
+        public static float fvf = 1f;
+        public static float fvg = 1f;
+        public static float fvh = 1f;
+        public static float fvi = 1f;
+        public static float fvj = 1f;
+        public static float fvk = 1f;
+        public static float fvl = 1f;
+        public static SafeFloat fvm = new SafeFloat(1f);
+        public static int fvn = 1;
+        public static SafeFloat fvo = new SafeFloat(1f);
+        public static readonly Vector2[] fwq = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] fwr = NPCData.Levels(1f);
+        public static readonly int[] fws = NPCData.LevelsInt(0);
+        public static readonly Vector2[] fwt = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] fwu = NPCData.Levels(1f);
+        public static readonly int[] fwv = NPCData.LevelsInt(0);
+        public static readonly Vector2[] fww = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] fwx = NPCData.Levels(1f);
+        public static readonly int[] fwy = NPCData.LevelsInt(0);
+        public static float fwz(int p0) => 1f;
+        public static float fxb(int levelID) => 1f;
+        public static float fxc(int levelID) => 1f;
+        public static float fxd(int levelID) => 1f;
+        public static float fxe(int levelID) => 1f;
+        public static float fxf(int levelID) => 1f;
+        public static float fxg(int levelID) => 1f;
+        public static float fxh(int levelID) => 1f;
+        public static float fxi(int levelID) => 1f;
+        public static float fxj(int levelID) => 1f;
+        public static float fxk(int levelID) => 1f;
+        public static readonly Vector2[] HIT_IDLE_00 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] HIT_IDLE_FOREVER_PATH_00 = new float[] { 1f };
+        public static readonly int[] HIT_IDLE_SEQ_PATH_00 = new int[] { 0 };
+        public static readonly Vector2[] NORMAL_IDLE_00 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] NORMAL_IDLE_FOREVER_PATH_00 = new float[] { 1f };
+        public static readonly int[] NORMAL_IDLE_SEQ_PATH_00 = new int[] { 0 };
     }
 
     /// <summary>
@@ -956,6 +1075,22 @@ namespace QuavaVan
         {
             0
         };
+
+        // Members the callers read that the table lacked.
+        public static float apfr(int p0) => 1f;
+        public static readonly Vector2[] DieFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] DieFacePositionsX = new float[] { 1f };
+        public static readonly int[] DieFacePositionsY = new int[] { 0 };
+        public static readonly Vector2[] FlapFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] FlapFacePositionsX = new float[] { 1f };
+        public static readonly int[] FlapFacePositionsY = new int[] { 0 };
+        public static float fzp(int p0) => 1f;
+        public static readonly Vector2[] HIT_IDLE_00 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] HIT_IDLE_FOREVER_PATH_00 = new float[] { 1f };
+        public static readonly int[] HIT_IDLE_SEQ_PATH_00 = new int[] { 0 };
+        public static readonly Vector2[] NORMAL_IDLE_00 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] NORMAL_IDLE_FOREVER_PATH_00 = new float[] { 1f };
+        public static readonly int[] NORMAL_IDLE_SEQ_PATH_00 = new int[] { 0 };
     }
 
     /// <summary>
@@ -1163,6 +1298,22 @@ namespace QuavaVan
         {
             0
         };
+
+        // Members the callers read that the table lacked.
+        public static float apfs(int p0) => 1f;
+        public static readonly Vector2[] DieFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] DieFacePositionsX = new float[] { 1f };
+        public static readonly int[] DieFacePositionsY = new int[] { 0 };
+        public static readonly Vector2[] FlapFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] FlapFacePositionsX = new float[] { 1f };
+        public static readonly int[] FlapFacePositionsY = new int[] { 0 };
+        public static float gca(int p0) => 1f;
+        public static readonly Vector2[] HIT_IDLE_00 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] HIT_IDLE_FOREVER_PATH_00 = new float[] { 1f };
+        public static readonly int[] HIT_IDLE_SEQ_PATH_00 = new int[] { 0 };
+        public static readonly Vector2[] NORMAL_IDLE_00 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] NORMAL_IDLE_FOREVER_PATH_00 = new float[] { 1f };
+        public static readonly int[] NORMAL_IDLE_SEQ_PATH_00 = new int[] { 0 };
     }
 
     /// <summary>

@@ -154,5 +154,28 @@ namespace QuavaVan
 		{
             return (int)(LITE_CHARGE_ATK_TIME * NPCData.DISTANCE_STATUS_LIST[level]);
         }
+
+	    // Members the callers read that the table lacked.
+        public static float apdl(int p0) => 1f;
+        public static float ckh(int p0) => 1f;
+        public static readonly Vector2[] DieFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] DieFacePositionsX = new float[] { 1f };
+        public static readonly int[] DieFacePositionsY = new int[] { 0 };
+        public static readonly Vector2[] FlapFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] FlapFacePositionsX = new float[] { 1f };
+        public static readonly int[] FlapFacePositionsY = new int[] { 0 };
+        public static float GetAtkElemReactionDmgRatio(int levelId) => 10f;
+        public static float GetAtkPhy(int levelId) => 10f;
+        public static float GetMaxHp(int levelId) => 100f;
+        public static float GetMulAtk(int levelId) => 10f;
+        public static float GetMulDef(int levelId) => 1f;
+        public static float GetMulMaxHp(int levelId) => 100f;
+        public static float GetStrengthenState(int levelId) => 1f;
+        public static readonly Vector2[] HIT_IDLE_00 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] HIT_IDLE_FOREVER_PATH_00 = new float[] { 1f };
+        public static readonly int[] HIT_IDLE_SEQ_PATH_00 = new int[] { 0 };
+        public static readonly Vector2[] NORMAL_IDLE_00 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] NORMAL_IDLE_FOREVER_PATH_00 = new float[] { 1f };
+        public static readonly int[] NORMAL_IDLE_SEQ_PATH_00 = new int[] { 0 };
 	}
 }

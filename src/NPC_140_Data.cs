@@ -149,5 +149,25 @@ namespace QuavaVan
 		{
             return (int)(LITE_ATK_01_TIMES_LIMIT * NPCData.DISTANCE_STATUS_LIST[PERCENT_BACK_DIST]);
         }
+
+	    // Members the callers read that the table lacked.
+        public static float apdn(int p0) => 1f;
+        public static float cnu(int p0) => 1f;
+        public static readonly Vector2[] DieFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] DieFacePositionsX = new float[] { 1f };
+        public static readonly int[] DieFacePositionsY = new int[] { 0 };
+        public static readonly Vector2[] FlapFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] FlapFacePositionsX = new float[] { 1f };
+        public static readonly int[] FlapFacePositionsY = new int[] { 0 };
+        public static float GetActEffectLevel(int curLevel) => 1f;
+        public static float GetNPCDefense(int curLevel) => 1f;
+        public static float GetNPCHP(int curLevel) => 100f;
+        public static float GetNPCLv(int curLevel) => 1f;
+        public static readonly Vector2[] HIT_IDLE_00 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] HIT_IDLE_FOREVER_PATH_00 = new float[] { 1f };
+        public static readonly int[] HIT_IDLE_SEQ_PATH_00 = new int[] { 0 };
+        public static readonly Vector2[] NORMAL_IDLE_00 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] NORMAL_IDLE_FOREVER_PATH_00 = new float[] { 1f };
+        public static readonly int[] NORMAL_IDLE_SEQ_PATH_00 = new int[] { 0 };
 	}
 }

@@ -210,5 +210,28 @@ namespace QuavaVan
         {
             return (int)(ATTACK1_MAIN_LOGIC_DELAY_TIME * NPCData.bxl[level]);
         }
+
+        // Members the callers read that the table lacked.
+        public static readonly float[] _310_C10_UV = NPCData.Levels(1f);
+        public static readonly float[] _310_C10_UV_RANGE = NPCData.Levels(1f);
+        public static float apeh(int p0) => 1f;
+        public static readonly Vector2[] DieFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] DieFacePositionsX = new float[] { 1f };
+        public static readonly int[] DieFacePositionsY = new int[] { 0 };
+        public static float dyf(int p0) => 1f;
+        public static readonly Vector2[] FlapFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] FlapFacePositionsX = new float[] { 1f };
+        public static readonly int[] FlapFacePositionsY = new int[] { 0 };
+        public static float getNPC310AttackValueCeil(int levelID) => 10f;
+        public static float getNPC310AttackValueFloor(int levelID) => 10f;
+        public static float getNPC310Defense(int levelID) => 1f;
+        public static float getNPC310DefenseValueCeil(int levelID) => 1f;
+        public static float getNPC310Health(int levelID) => 100f;
+        public static readonly Vector2[] HIT_IDLE_00 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] HIT_IDLE_FOREVER_PATH_00 = new float[] { 1f };
+        public static readonly int[] HIT_IDLE_SEQ_PATH_00 = new int[] { 0 };
+        public static readonly Vector2[] NORMAL_IDLE_00 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] NORMAL_IDLE_FOREVER_PATH_00 = new float[] { 1f };
+        public static readonly int[] NORMAL_IDLE_SEQ_PATH_00 = new int[] { 0 };
     }
 }

@@ -178,5 +178,30 @@ namespace QuavaVan
         {
             return (int)(SHOOT_BACK_ANIMATOR_SPEED_UNIT * NPCData.bxl[level]);
         }
+
+        // Members the callers read that the table lacked.
+        public static float apek(int p0) => 1f;
+        public static float CD_LASER(int levelId) => 1f;
+        public static float DAMAGE_GROUND(int levelId) => 10f;
+        public static float DAMAGE_LASER(int levelId) => 10f;
+        public static readonly Vector2[] DieFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] DieFacePositionsX = new float[] { 1f };
+        public static readonly int[] DieFacePositionsY = new int[] { 0 };
+        public static float edt(int p0) => 1f;
+        public static float edu(int p0) => 1f;
+        public static float EXPERIENCE(int levelId) => 1f;
+        public static readonly Vector2[] FlapFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] FlapFacePositionsX = new float[] { 1f };
+        public static readonly int[] FlapFacePositionsY = new int[] { 0 };
+        public static float FRAGMENT_LIFE_RATE(int levelId) => 100f;
+        public static readonly Vector2[] HIT_IDLE_00 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] HIT_IDLE_FOREVER_PATH_00 = new float[] { 1f };
+        public static readonly int[] HIT_IDLE_SEQ_PATH_00 = new int[] { 0 };
+        public static Color laserColor = Color.white;
+        public static readonly Vector2[] NORMAL_IDLE_00 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] NORMAL_IDLE_FOREVER_PATH_00 = new float[] { 1f };
+        public static readonly int[] NORMAL_IDLE_SEQ_PATH_00 = new int[] { 0 };
+        public static float SHIELD_NORMAL_LIFE(int levelId) => 100f;
+        public static readonly float[] shieldDecorateUVs = NPCData.Levels(1f);
     }
 }

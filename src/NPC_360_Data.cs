@@ -178,5 +178,29 @@ namespace QuavaVan
         {
             return (int)(ATTACK1_ANIMATOR_SPEED_UNIT * NPCData.bxl[level]);
         }
+
+        // Members the callers read that the table lacked.
+        public static float apem(int p0) => 1f;
+        public static readonly Vector2[] DieFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] DieFacePositionsX = new float[] { 1f };
+        public static readonly int[] DieFacePositionsY = new int[] { 0 };
+        public static float eho(int nextPlaceID) => 1f;
+        public static float ehp(int nextPlaceID) => 100f;
+        public static float ehq(int nextPlaceID) => 1f;
+        public static float ehr(int nextPlaceID) => 1f;
+        public static float ehs(int nextPlaceID) => 1f;
+        public static float eht(int nextPlaceID) => 1f;
+        public static float ehu(int nextPlaceID) => 1f;
+        public static float ehv(int p0) => 1f;
+        public static float ehw(int nextPlaceID) => 1f;
+        public static readonly Vector2[] FlapFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] FlapFacePositionsX = new float[] { 1f };
+        public static readonly int[] FlapFacePositionsY = new int[] { 0 };
+        public static readonly Vector2[] HIT_IDLE_00 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] HIT_IDLE_FOREVER_PATH_00 = new float[] { 1f };
+        public static readonly int[] HIT_IDLE_SEQ_PATH_00 = new int[] { 0 };
+        public static readonly Vector2[] NORMAL_IDLE_00 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] NORMAL_IDLE_FOREVER_PATH_00 = new float[] { 1f };
+        public static readonly int[] NORMAL_IDLE_SEQ_PATH_00 = new int[] { 0 };
     }
 }

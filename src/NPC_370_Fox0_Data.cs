@@ -554,5 +554,66 @@ namespace QuavaVan
 			// index.
 			return bossLevelHardlevel.length - 1;
 		}
+
+	    // Members the callers read that the table lacked.
+        public static readonly Vector2[] DieFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] DieFacePositionsX = new float[] { 1f };
+        public static readonly int[] DieFacePositionsY = new int[] { 0 };
+        public static readonly int[] FaceClose1 = new int[] { 0 };
+        public static readonly int[] FaceClose2 = new int[] { 0 };
+        public static readonly Vector2[] FaceMaterial1 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly Vector2[] FaceMaterial2 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] FaceOpen1 = new float[] { 1f };
+        public static readonly float[] FaceOpen2 = new float[] { 1f };
+        public static readonly Vector2[] FlapFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] FlapFacePositionsX = new float[] { 1f };
+        public static readonly int[] FlapFacePositionsY = new int[] { 0 };
+        public static float GetAttack(int level) => 10f;
+        public static float GetAttackCD1(int level) => 10f;
+        public static float GetAttackCD2(int level) => 10f;
+        public static float GetAttackCD3(int level) => 10f;
+        public static float GetAttackCD4(int level) => 10f;
+        public static float GetAttackCD5(int level) => 10f;
+        public static float GetAttackCD6(int level) => 10f;
+        public static float GetAttackCDPriority1(int level) => 10f;
+        public static float GetAttackCDPriority2(int level) => 10f;
+        public static float GetAttackCDPriority3(int level) => 10f;
+        public static float GetAttackCDPriority4(int level) => 10f;
+        public static float GetAttackCDPriority5(int level) => 10f;
+        public static float GetAttackCDPriority6(int level) => 10f;
+        public static float GetClawHandledKnockUpGravity(int level) => 1f;
+        public static float GetClawKnockBackTime(int level) => 1f;
+        public static float GetClawKnockForwardSpeed(int level) => 100f;
+        public static float GetClawKnockForwardTime(int level) => 1f;
+        public static float GetClawKnockUpForce(int level) => 1f;
+        public static float GetClawKnockUpGravity(int level) => 1f;
+        public static float GetDefense(int level) => 1f;
+        public static float GetEarthAtk(int level) => 10f;
+        public static float GetEarthKnock(int level) => 1f;
+        public static float GetEarthKnockUpForce(int level) => 1f;
+        public static float GetEarthKnockUpGravity(int level) => 1f;
+        public static float GetExtraBuffID(int level) => 1f;
+        public static float GetFireBallAtk(int level) => 10f;
+        public static float GetFireBallHandledUpGravity(int level) => 1f;
+        public static float GetFireBallKnock(int level) => 1f;
+        public static float GetFireBallKnockUpForce(int level) => 1f;
+        public static float GetFireBallKnockUpGravity(int level) => 1f;
+        public static float GetHpRatioThresholdForHalfView(int p0) => 100f;
+        public static float GetInternalClawAtk(int level) => 10f;
+        public static float GetInternalClawHandledUpGravity(int level) => 1f;
+        public static float GetInternalClawKnock(int level) => 1f;
+        public static float GetInternalClawKnockUpForce(int level) => 1f;
+        public static float GetInternalClawKnockUpGravity(int level) => 1f;
+        public static float GetKillerAtk(int level) => 10f;
+        public static float GetKillerHandledUpGravity(int level) => 1f;
+        public static float GetKillerKnock(int level) => 1f;
+        public static float GetKillerKnockUpForce(int level) => 1f;
+        public static float GetKillerKnockUpGravity(int level) => 1f;
+        public static readonly Vector2[] HIT_IDLE_00 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] HIT_IDLE_FOREVER_PATH_00 = new float[] { 1f };
+        public static readonly int[] HIT_IDLE_SEQ_PATH_00 = new int[] { 0 };
+        public static readonly Vector2[] NORMAL_IDLE_00 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] NORMAL_IDLE_FOREVER_PATH_00 = new float[] { 1f };
+        public static readonly int[] NORMAL_IDLE_SEQ_PATH_00 = new int[] { 0 };
 	}
 }

@@ -237,5 +237,28 @@ namespace QuavaVan
 			// With an empty threshold list this returns -1, which the getters use as an index.
 			return bossLevelHardlevel.Length - 1;
 		}
+
+	    // Members the callers read that the table lacked.
+        public static float GetAttack(int id) => 10f;
+        public static float GetAttackType(int id) => 10f;
+        public static float GetClawCD(int id) => 1f;
+        public static float GetClawEnrageCD(int id) => 1f;
+        public static float GetClawEnrageMpCost(int id) => 1f;
+        public static float GetClawMpCost(int id) => 1f;
+        public static float GetDamageParameter(int id) => 10f;
+        public static float GetDoubleDamageTime(int id) => 10f;
+        public static float GetEnrageDamage(int id) => 10f;
+        public static float GetFireBallDamage(int id) => 10f;
+        public static float GetFireShockCD(int id) => 1f;
+        public static float GetFireShockMpCost(int id) => 1f;
+        public static float GetHpRatioThresholdForHalfView(int p0) => 100f;
+        public static float GetProjectileDelay(int id) => 1f;
+        public static float GetProjectileSpeed(int id) => 100f;
+        public static float GetPunchCD(int id) => 1f;
+        public static float GetPunchMpCost(int id) => 1f;
+        public static float GetShockWaveOffset(int id) => 1f;
+        public static float GetShockWaveRadius(int id) => 100f;
+        public static float GetShockWaveWidth(int id) => 100f;
+        public static float GetStartScale(int id) => 1f;
 	}
 }

@@ -48,8 +48,8 @@ namespace QuavaVan
                     EarthBurstIterateInfo info = new EarthBurstIterateInfo();
                     // Missing keys read through SimpleJSON's AsFloat come back as 0, so a step
                     // with no "startTime" starts at time 0.
-                    info.SetStartTime(earthBurstInfo[i]["typeInfo"][j]["startTime"].AsFloat);
-                    info.SetBurstWaitTime(earthBurstInfo[i]["typeInfo"][j]["burstWaitTime"].AsFloat);
+                    info.omm(earthBurstInfo[i]["typeInfo"][j]["startTime"].AsFloat);
+                    info.omn(earthBurstInfo[i]["typeInfo"][j]["burstWaitTime"].AsFloat);
                     List<Vector3> posList = new List<Vector3>();
                     for (int k = 0; k < earthBurstInfo[i]["typeInfo"][j]["positions"].Count; k++)
                     {
@@ -59,7 +59,7 @@ namespace QuavaVan
                     }
                     // Each step gets a new position list, so steps never share a list with each
                     // other.
-                    info.SetPositions(posList);
+                    info.omm(posList);
                     earthBurstIterateInfos[i].Add(info);
                 }
             }
@@ -474,5 +474,8 @@ namespace QuavaVan
             // hardest tuning and never run past the end.
             return bossLevelHardLevels.length - 1;
         }
+
+        // Members the callers read that the table lacked.
+        public static float GetHpRatioThresholdForHalfView(int p0) => 100f;
     }
 }

@@ -367,5 +367,34 @@ namespace QuavaVan
         {
             return secondSetting;
         }
+
+        // Members the callers read that the table lacked.
+        public static float apet(int p0) => 1f;
+        public static float cooldownTime(int levelId) => 1f;
+        public static readonly Vector2[] DieFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] DieFacePositionsX = new float[] { 1f };
+        public static readonly int[] DieFacePositionsY = new int[] { 0 };
+        public static float eze(int p0) => 1f;
+        public static void eze(Dictionary<int, int> presets, float first, float second) => Setup(presets, first, second);
+        public static readonly Vector2[] FlapFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] FlapFacePositionsX = new float[] { 1f };
+        public static readonly int[] FlapFacePositionsY = new int[] { 0 };
+        public static readonly Vector2[] HIT_IDLE_00 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] HIT_IDLE_FOREVER_PATH_00 = new float[] { 1f };
+        public static readonly int[] HIT_IDLE_SEQ_PATH_00 = new int[] { 0 };
+        public static float immunoCooldown(int chance) => 1f;
+        public static readonly Vector2[] NORMAL_IDLE_00 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] NORMAL_IDLE_FOREVER_PATH_00 = new float[] { 1f };
+        public static readonly int[] NORMAL_IDLE_SEQ_PATH_00 = new int[] { 0 };
+        public static float reclaimChainsCallback(int chance) => 1f;
+        public static float reclaimChainsCooldown(int levelId) => 1f;
+        public static float reclaimChainsCooldown() => 1f;
+        public static bool reclaimChainsDuration(int p0) => false;
+        public static float reclaimChainsMinDist(int levelId) => 100f;
+        public static int reclaimChainsMth(int chance) => 1;
+        public static float reclaimChainsRadius(int chance) => 100f;
+        public static float reclaimChainsTimes(int levelId) => 1f;
+        public static float reclaimChainsTimesRate(int chance) => 1f;
+        public static bool validParam(int chance) => false;
     }
 }

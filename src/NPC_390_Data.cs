@@ -382,5 +382,32 @@ namespace QuavaVan
         {
             return secondSetting;
         }
+
+        // Members the callers read that the table lacked.
+        public static float apey(int p0) => 1f;
+        public static bool apez(int p0) => false;
+        public static int apfb(int p0) => 1;
+        public static readonly Vector2[] DieFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] DieFacePositionsX = new float[] { 1f };
+        public static readonly int[] DieFacePositionsY = new int[] { 0 };
+        public static float fbr(int p0) => 1f;
+        public static void fbr(Dictionary<int, int> presets, float first, float second) => Setup(presets, first, second);
+        public static float fbr() => 1f;
+        public static float fbs(int id) => 1f;
+        public static float fbs() => 1f;
+        public static float fbt(int id) => 1f;
+        public static float fbv(int p0) => 1f;
+        public static float fbw(int p0) => 1f;
+        public static float fbx(int p0) => 1f;
+        public static float fby(int p0) => 1f;
+        public static readonly Vector2[] FlapFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] FlapFacePositionsX = new float[] { 1f };
+        public static readonly int[] FlapFacePositionsY = new int[] { 0 };
+        public static readonly Vector2[] HIT_IDLE_00 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] HIT_IDLE_FOREVER_PATH_00 = new float[] { 1f };
+        public static readonly int[] HIT_IDLE_SEQ_PATH_00 = new int[] { 0 };
+        public static readonly Vector2[] NORMAL_IDLE_00 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] NORMAL_IDLE_FOREVER_PATH_00 = new float[] { 1f };
+        public static readonly int[] NORMAL_IDLE_SEQ_PATH_00 = new int[] { 0 };
     }
 }

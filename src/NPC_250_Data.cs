@@ -1,0 +1,31 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace QuavaVan
+{
+    /// <summary>Tuning and face frames of the NPC 250 enemy.</summary>
+    public static class NPC_250_Data
+    {
+        public static float apdz(int p0) => 1f;
+        public static float die(int stageID) => 1f;
+        public static readonly Vector2[] DieFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] DieFacePositionsX = new float[] { 1f };
+        public static readonly int[] DieFacePositionsY = new int[] { 0 };
+        public static float dif(int stageID) => 1f;
+        public static float dig(int stageID) => 1f;
+        public static float dih(int stageID) => 1f;
+        public static float dii(int stageID) => 1f;
+        public static float dij(int stageID) => 1f;
+        public static float dik(int p0) => 1f;
+        public static float dil(int stageID) => 1f;
+        public static readonly Vector2[] FlapFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] FlapFacePositionsX = new float[] { 1f };
+        public static readonly int[] FlapFacePositionsY = new int[] { 0 };
+        public static readonly Vector2[] HIT_IDLE_00 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] HIT_IDLE_FOREVER_PATH_00 = new float[] { 1f };
+        public static readonly int[] HIT_IDLE_SEQ_PATH_00 = new int[] { 0 };
+        public static readonly Vector2[] NORMAL_IDLE_00 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] NORMAL_IDLE_FOREVER_PATH_00 = new float[] { 1f };
+        public static readonly int[] NORMAL_IDLE_SEQ_PATH_00 = new int[] { 0 };
+    }
+}

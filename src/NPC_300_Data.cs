@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace QuavaVan
+{
+    /// <summary>Tuning and face frames of the NPC 300 enemy.</summary>
+    public static class NPC_300_Data
+    {
+        public static float apee(int id) => 1f;
+        public static readonly Vector2[] DieFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] DieFacePositionsX = new float[] { 1f };
+        public static readonly int[] DieFacePositionsY = new int[] { 0 };
+        public static Vector2 dsz = Vector2.zero;
+        public static Vector3 dta = Vector3.zero;
+        public static Vector3 dtb = Vector3.zero;
+        public static float dtw(int id) => 1f;
+        public static float dtw() => 1f;
+        public static float dtx(int id) => 1f;
+        public static float dty(int id) => 1f;
+        public static float dtz(int id) => 1f;
+        public static float dua(int id) => 1f;
+        public static float dub(int p0) => 1f;
+        public static float duc(int p0) => 1f;
+        public static float dud(int p0) => 1f;
+        public static float due(int p0) => 1f;
+        public static readonly Vector2[] FlapFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] FlapFacePositionsX = new float[] { 1f };
+        public static readonly int[] FlapFacePositionsY = new int[] { 0 };
+        public static readonly Vector2[] HIT_IDLE_00 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] HIT_IDLE_FOREVER_PATH_00 = new float[] { 1f };
+        public static readonly int[] HIT_IDLE_SEQ_PATH_00 = new int[] { 0 };
+        public static readonly Vector2[] NORMAL_IDLE_00 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
+        public static readonly float[] NORMAL_IDLE_FOREVER_PATH_00 = new float[] { 1f };
+        public static readonly int[] NORMAL_IDLE_SEQ_PATH_00 = new int[] { 0 };
+    }
+}
