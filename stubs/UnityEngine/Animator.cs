@@ -19,12 +19,47 @@ namespace UnityEngine
         // Instantiate copies the fields by reference: the id tells a copy to take its own state on first use.
         private int stateFor;
         private float clockAt = Time.time;
+        // The animator's own time, and the layers' times when recording began, for playback.
+        private float animatorTime;
+        private float[] recordedTimes;
+        private bool playback;
 
         public float speed { get { Sync(); return clockSpeed; } set { Sync(); clockSpeed = value; } }
         private float clockSpeed = 1f;
 
         // Layers known so far: the base layer and any layer the game has addressed.
         public int layerCount { get { Sync(); return layers.Count; } }
+
+        // -1 while nothing has been recorded, as in the engine.
+        public float recorderStartTime { get; private set; } = -1f;
+        public float recorderStopTime { get; private set; } = -1f;
+        public float playbackTime { get; set; } = -1f;
+
+        public void StartRecording(int frameCount)
+        {
+            Sync();
+            recorderStartTime = animatorTime;
+            recorderStopTime = -1f;
+            recordedTimes = new float[layers.Count];
+            for (int i = 0; i < layers.Count; i++) recordedTimes[i] = layers[i].time;
+        }
+
+        public void StopRecording()
+        {
+            Sync();
+            if (recordedTimes != null) recorderStopTime = animatorTime;
+        }
+
+        // While playing back, the layers stand still and are read at playbackTime within the recording.
+        public void StartPlayback()
+        {
+            Sync();
+            if (recordedTimes == null) return;
+            playback = true;
+            playbackTime = recorderStartTime;
+        }
+
+        public void StopPlayback() { Sync(); playback = false; }
 
         public static int StringToHash(string name)
         {
@@ -64,11 +99,13 @@ namespace UnityEngine
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
             Layer l = GetLayer(layerIndex);
+            float time = playback && layerIndex < recordedTimes.Length
+                ? recordedTimes[layerIndex] + (playbackTime - recorderStartTime) : l.time;
             return new AnimatorStateInfo
             {
                 stateName = l.state,
                 nameHash = l.state != null ? StringToHash(l.state) : 0,
-                normalizedTime = l.time / AnimationState.PlaceholderLength,
+                normalizedTime = time / AnimationState.PlaceholderLength,
                 length = AnimationState.PlaceholderLength,
             };
         }
@@ -97,6 +134,8 @@ namespace UnityEngine
             float dt = now - clockAt;
             clockAt = now;
             if (dt <= 0f || !enabled || gameObject == null || !gameObject.activeInHierarchy) return;
+            if (playback) return;
+            animatorTime += dt * clockSpeed;
             foreach (Layer l in layers) l.time += dt * clockSpeed;
         }
     }

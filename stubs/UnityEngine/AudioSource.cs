@@ -8,6 +8,8 @@ namespace UnityEngine
         private bool playing;
         private float position;
         private float clockAt = Time.unscaledTime;
+        // Seconds still to wait before a delayed start.
+        private float delayLeft;
 
         public AudioClip clip { get; set; }
         public bool loop { get; set; }
@@ -24,7 +26,17 @@ namespace UnityEngine
             Sync();
             if (clip == null) return;
             playing = true;
+            delayLeft = 0f;
         }
+
+        // Starts after a delay counted in samples of the output rate.
+        public void Play(ulong delay)
+        {
+            Play();
+            if (playing) delayLeft = delay / (float)OutputSampleRate;
+        }
+
+        private const int OutputSampleRate = 44100;
 
         public void Pause() { Sync(); playing = false; }
 
@@ -41,6 +53,10 @@ namespace UnityEngine
             float dt = now - clockAt;
             clockAt = now;
             if (!playing || dt <= 0f) return;
+            float wait = Math.Min(delayLeft, dt);
+            delayLeft -= wait;
+            dt -= wait;
+            if (dt <= 0f) return;
             float length = clip != null ? clip.length : 0f;
             position += dt;
             if (length <= 0f) { playing = false; position = 0f; }
