@@ -1,6 +1,5 @@
 // Stand-in for the SimpleJSON library: a JSON parser and writer with the node tree, indexers and As* conversions that src/ uses.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text;
@@ -11,13 +10,13 @@ namespace SimpleJSON
     /// One value of a JSON tree. Indexing a key or index that is not there gives a node that equals
     /// null, reads as empty / 0 / false, and joins the tree when something is assigned to it.
     /// </summary>
-    public abstract class JSONNode : IEnumerable
+    public abstract class JSONNode
     {
         public virtual JSONNode this[string key] { get { return new JSONLazyCreator(null); } set { } }
 
-        public virtual JSONNode this[int index] { get { return new JSONLazyCreator(null); } set { } }
+        public virtual JSONNode this[int index] { get { return new JSONLazyCreator(null); } }
 
-        public virtual string Value { get { return string.Empty; } set { } }
+        public virtual string Value { get { return string.Empty; } }
 
         public virtual int Count { get { return 0; } }
 
@@ -27,11 +26,8 @@ namespace SimpleJSON
 
         public virtual bool ContainsKey(string key) { return false; }
 
-        public virtual IEnumerable<JSONNode> Childs { get { yield break; } }
-
-        public IEnumerator GetEnumerator() { return Childs.GetEnumerator(); }
-
-        public virtual int AsInt
+        /// <summary>The value as a number; text that is no number gives 0. Setting it makes the value that number.</summary>
+        public int AsInt
         {
             get
             {
@@ -39,32 +35,27 @@ namespace SimpleJSON
                 double d;
                 return double.TryParse(Value, NumberStyles.Float, CultureInfo.InvariantCulture, out d) ? (int)d : 0;
             }
-            set { Value = value.ToString(CultureInfo.InvariantCulture); }
+            set { SetNumber(value.ToString(CultureInfo.InvariantCulture)); }
         }
 
-        public virtual float AsFloat
+        public float AsFloat
         {
             get { return float.TryParse(Value, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : 0f; }
-            set { Value = value.ToString("R", CultureInfo.InvariantCulture); }
+            set { SetNumber(value.ToString("R", CultureInfo.InvariantCulture)); }
         }
 
-        public virtual double AsDouble
-        {
-            get { return double.TryParse(Value, NumberStyles.Float, CultureInfo.InvariantCulture, out double d) ? d : 0.0; }
-            set { Value = value.ToString("R", CultureInfo.InvariantCulture); }
-        }
+        /// <summary>An object or array keeps its children: only a single value becomes the number.</summary>
+        internal virtual void SetNumber(string text) { }
 
-        public virtual bool AsBool
+        /// <summary>"true" or "false"; otherwise any text but "" and "0" counts as true.</summary>
+        public bool AsBool
         {
             get
             {
                 if (bool.TryParse(Value, out bool b)) return b;
                 return !string.IsNullOrEmpty(Value) && Value != "0";
             }
-            set { Value = value ? "true" : "false"; }
         }
-
-        public JSONArray AsArray { get { return this as JSONArray; } }
 
         public JSONClass AsObject { get { return this as JSONClass; } }
 
@@ -117,8 +108,6 @@ namespace SimpleJSON
             }
             sb.Append('"');
         }
-
-        public static JSONNode Parse(string json) { return new JSONParser(json).ParseDocument(); }
     }
 
     public class JSONArray : JSONNode
@@ -127,25 +116,12 @@ namespace SimpleJSON
 
         public override JSONNode this[int index]
         {
-            get
-            {
-                if (index < 0 || index >= list.Count) return new JSONLazyCreator(this);
-                return list[index];
-            }
-            set
-            {
-                if (index < 0 || index >= list.Count) list.Add(value);
-                else list[index] = value;
-            }
+            get { return index < 0 || index >= list.Count ? new JSONLazyCreator(null) : list[index]; }
         }
-
-        public override JSONNode this[string key] { get { return new JSONLazyCreator(this); } set { list.Add(value); } }
 
         public override int Count { get { return list.Count; } }
 
         public override void Add(string key, JSONNode item) { list.Add(item); }
-
-        public override IEnumerable<JSONNode> Childs { get { return list; } }
 
         internal override void Write(StringBuilder sb)
         {
@@ -182,11 +158,7 @@ namespace SimpleJSON
 
         public override JSONNode this[int index]
         {
-            get { return index < 0 || index >= items.Count ? new JSONLazyCreator(this) : items[index].Value; }
-            set
-            {
-                if (index >= 0 && index < items.Count) items[index] = new KeyValuePair<string, JSONNode>(items[index].Key, value);
-            }
+            get { return index < 0 || index >= items.Count ? new JSONLazyCreator(null) : items[index].Value; }
         }
 
         public override int Count { get { return items.Count; } }
@@ -200,14 +172,6 @@ namespace SimpleJSON
             int i = IndexOf(key);
             if (i >= 0) items[i] = new KeyValuePair<string, JSONNode>(key, item);
             else items.Add(new KeyValuePair<string, JSONNode>(key, item));
-        }
-
-        public override IEnumerable<JSONNode> Childs
-        {
-            get
-            {
-                foreach (KeyValuePair<string, JSONNode> kv in items) yield return kv.Value;
-            }
         }
 
         internal override void Write(StringBuilder sb)
@@ -232,21 +196,22 @@ namespace SimpleJSON
 
         public JSONData(string value) { data = value; quoted = true; }
 
-        public JSONData(float value) { data = value.ToString("R", CultureInfo.InvariantCulture); }
-
-        public JSONData(double value) { data = value.ToString("R", CultureInfo.InvariantCulture); }
-
-        public JSONData(bool value) { data = value ? "true" : "false"; }
-
         public JSONData(int value) { data = value.ToString(CultureInfo.InvariantCulture); }
 
         internal JSONData(string value, bool quoted) { data = value; this.quoted = quoted; }
 
-        public override string Value { get { return data; } set { data = value; quoted = true; } }
+        public override string Value { get { return data; } }
+
+        internal override void SetNumber(string text)
+        {
+            data = text;
+            quoted = false;
+        }
 
         internal override void Write(StringBuilder sb)
         {
-            if (quoted || data == null) WriteString(sb, data ?? string.Empty);
+            if (data == null) sb.Append("null");
+            else if (quoted) WriteString(sb, data);
             else sb.Append(data);
         }
     }
@@ -263,15 +228,9 @@ namespace SimpleJSON
 
         private void Set(JSONNode value)
         {
-            if (parent == null) return;
+            if (ReferenceEquals(parent, null)) return;
             parent.Add(key, value);
             parent = null;
-        }
-
-        public override JSONNode this[int index]
-        {
-            get { return new JSONLazyCreator(this); }
-            set { JSONArray a = new JSONArray(); a.Add(value); Set(a); }
         }
 
         public override JSONNode this[string key]
@@ -282,26 +241,22 @@ namespace SimpleJSON
 
         public override void Add(string key, JSONNode item)
         {
-            if (key == null) { JSONArray a = new JSONArray(); a.Add(item); Set(a); }
-            else { JSONClass c = new JSONClass(); c.Add(key, item); Set(c); }
+            JSONNode node;
+            if (key == null) node = new JSONArray();
+            else node = new JSONClass();
+            node.Add(key, item);
+            Set(node);
         }
 
-        public override string Value { get { return string.Empty; } set { Set(new JSONData(value)); } }
-
-        public override int AsInt { get { return 0; } set { Set(new JSONData(value)); } }
-
-        public override float AsFloat { get { return 0f; } set { Set(new JSONData(value)); } }
-
-        public override double AsDouble { get { return 0.0; } set { Set(new JSONData(value)); } }
-
-        public override bool AsBool { get { return false; } set { Set(new JSONData(value)); } }
+        internal override void SetNumber(string text) { Set(new JSONData(text, false)); }
 
         internal override void Write(StringBuilder sb) { sb.Append("null"); }
     }
 
     public static class JSON
     {
-        public static JSONNode Parse(string json) { return JSONNode.Parse(json); }
+        /// <summary>The tree of a JSON text (comments allowed); null for an empty text; a FormatException for bad text.</summary>
+        public static JSONNode Parse(string json) { return new JSONParser(json).ParseDocument(); }
     }
 
     internal class JSONParser
