@@ -24,13 +24,13 @@ namespace ZYZ.SystemEx.NetEx.SocketsEx
             MessageBufferSize = messageBufferSize;
         }
 
-        public CallbackThreadType CallbackThreadType { get; private set; }
+        internal CallbackThreadType CallbackThreadType { get; private set; }
 
-        public DelimiterType DelimiterType { get; private set; }
+        internal DelimiterType DelimiterType { get; private set; }
 
-        public int SocketBufferSize { get; private set; }
+        internal int SocketBufferSize { get; private set; }
 
-        public int MessageBufferSize { get; private set; }
+        internal int MessageBufferSize { get; private set; }
 
         internal ISocketService Service { get; private set; }
 

@@ -24,9 +24,9 @@ namespace ZYZ.SystemEx.NetEx.SocketsEx
             EndPoint = endPoint;
         }
 
-        public string Name { get; private set; }
+        internal string Name { get; private set; }
 
-        public IPEndPoint EndPoint { get; private set; }
+        internal IPEndPoint EndPoint { get; private set; }
 
         public CompressionType CompressionType { get; set; }
 
@@ -38,7 +38,7 @@ namespace ZYZ.SystemEx.NetEx.SocketsEx
         /// <summary>Milliseconds between connect attempts.</summary>
         public int ReconnectAttemptInterval { get; set; }
 
-        public bool Connected { get { Socket s = socket; return s != null && s.Connected; } }
+        internal bool Connected { get { Socket s = socket; return s != null && s.Connected; } }
 
         internal bool Running { get { Thread t = worker; return t != null && t.IsAlive; } }
 
