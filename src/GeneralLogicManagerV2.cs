@@ -1,0 +1,86 @@
+using UnityEngine;
+
+namespace QuavaVan
+{
+    /// <summary>
+    /// Starts, reloads, saves and ends the game's logic as a whole: the local profile, the data
+    /// tables, the chosen server and the way back to the login screen.
+    /// </summary>
+    public class GeneralLogicManagerV2
+    {
+        public const string PROMOTION_NOTICE_ID_LIST_KEY = "PromotionNoticeIDList";
+
+        /// <summary>Gives the device its id for the platform's statistics, once.</summary>
+        public static void InitUID()
+        {
+            if (!LanraRaGameDataV2.acqd().acqd("UUID"))
+            {
+                LanraRaGameDataV2.acqd().acqd("UUID", GlobalVars.apch());
+                LanraRaGameDataV2.acqd().arem();
+            }
+        }
+
+        /// <summary>Makes the local profile: every missing saved value gets its default.</summary>
+        public static void InitLocalCustomUser()
+        {
+            PlayerGeneralLogicV2.aaay();
+        }
+
+        /// <summary>Loads the text and data tables again, after new data has arrived.</summary>
+        public static void ReloadAllLogicManagerData()
+        {
+            LocalizationGeneralLogicData.LoadTextMap();
+            ServerGeneralLogicData.Load();
+            EquipmentGeneralLogicData.Init();
+            CostumeGeneralLogicV2.yno();
+            PossiveGeneralLogicV2.aadl();
+            MaterialGeneralLogic.Init();
+        }
+
+        public static void zak()
+        {
+            ReloadAllLogicManagerData();
+        }
+
+        /// <summary>Writes the saved game data out; the app may be ended after this.</summary>
+        public static void ClearAllLogicData()
+        {
+            LanraRaGameDataV2.acqd().arem();
+        }
+
+        public static void SetnowServerId(int serverId)
+        {
+            ServerGeneralLogic.SetCurrentServer(serverId);
+        }
+
+        public static void ResetPromotionNoticeIDList(string idList)
+        {
+            LanraRaGameDataV2.acqd().acqd(PROMOTION_NOTICE_ID_LIST_KEY, idList);
+        }
+
+        public static void SavePromotionNoticeIDList()
+        {
+            LanraRaGameDataV2.acqd().arem();
+        }
+
+        /// <summary>Saves and goes back to the game's entry, which leads to the login screen.</summary>
+        public static void restartToLogin()
+        {
+            ClearAllLogicData();
+            Application.LoadLevel("GameEntryScene");
+        }
+
+        public static void QuitGame()
+        {
+            ClearAllLogicData();
+            Application.Quit();
+        }
+
+        // The names callers use for the members above.
+        public static void gotoLoginUI() { restartToLogin(); }
+        public static void StartReturnBtnFunction() { restartToLogin(); }
+        public static void quitGame() { QuitGame(); }
+        public static void ExitGame() { QuitGame(); }
+        public static void ExitCallBack() { QuitGame(); }
+    }
+}
