@@ -26,7 +26,7 @@ namespace Facebook
         /// <summary>Answers as a sign-in the player cancelled: no error, and still not signed in.</summary>
         public static void Login(string scope, FacebookDelegate callback)
         {
-            if (callback != null) callback(new FBResult(string.Empty, null));
+            if (callback != null) callback(new FBResult(null));
         }
 
         public static void Logout()
@@ -40,7 +40,7 @@ namespace Facebook
         /// <summary>Shares nothing; a callback gets the error that no player is signed in.</summary>
         public static void Feed(string toId, string link, string linkName, string linkCaption, string linkDescription, string picture, string mediaSource, string actionName, string actionLink, string reference, Dictionary<string, string[]> properties, FacebookDelegate callback)
         {
-            if (callback != null) callback(new FBResult(string.Empty, "Not signed in"));
+            if (callback != null) callback(new FBResult("Not signed in"));
         }
     }
 }
