@@ -61,6 +61,19 @@ namespace QuavaVan
             m_interruptSource = 0;
         }
 
+        /// <summary>Forms of Initialize under the names the bosses call.</summary>
+        protected void InitBoss(GameObject entity, int id, int serverId, int entityId, int level, List<int> boundBox, List<int> actuator, List<int> attack, List<int> damage, List<int> controller, bool isFlipped, bool hpBar, int targetPole, int bossType) => Initialize(entity, id, serverId, entityId, level, boundBox, actuator, attack, damage, controller, isFlipped, hpBar, targetPole, bossType);
+
+        protected void oir(GameObject entity, int id, int serverId, int entityId, int level, List<int> boundBox, List<int> actuator, List<int> attack, List<int> damage, List<int> controller, bool isFlipped, bool hpBar, int targetPole, int bossType) => Initialize(entity, id, serverId, entityId, level, boundBox, actuator, attack, damage, controller, isFlipped, hpBar, targetPole, bossType);
+
+        protected void CommonBuiltIn2(GameObject entity, int id, int serverId, int entityId, int level, List<int> boundBox, List<int> actuator, List<int> attack, List<int> damage, List<int> controller, bool isFlipped, bool hpBar, int targetPole, int bossType) => Initialize(entity, id, serverId, entityId, level, boundBox, actuator, attack, damage, controller, isFlipped, hpBar, targetPole, bossType);
+
+        protected void Init(GameObject entity, int id, int serverId, int entityId, int level, List<int> boundBox, List<int> actuator, List<int> attack, List<int> damage, List<int> controller, bool isFlipped, bool hpBar, int targetPole, int bossType) => Initialize(entity, id, serverId, entityId, level, boundBox, actuator, attack, damage, controller, isFlipped, hpBar, targetPole, bossType);
+
+        protected void _Created(GameObject theNPCPrefab, int p1, int npcId, int weaponId, int sublevelId, List<int> list1, List<int> list2, List<int> list3, List<int> list4, List<int> list5, bool canRotAppearance, bool hasNeighBorLink, int aiType, int level) => Initialize(theNPCPrefab, p1, npcId, weaponId, sublevelId, list1, list2, list3, list4, list5, canRotAppearance, hasNeighBorLink, aiType, level);
+
+        protected void InitBase(GameObject gameObject, int p1, int eliteRank, int initWayPath, int birthType, List<int> prefixTypeList, List<int> eliteLevelList, List<int> mstTypeList, List<int> mstLevelList, List<int> mstTalentList, bool isActived, bool isDead, int uniqueId, int levelID) => Initialize(gameObject, p1, eliteRank, initWayPath, birthType, prefixTypeList, eliteLevelList, mstTypeList, mstLevelList, mstTalentList, isActived, isDead, uniqueId, levelID);
+
         #region - Message -
 
         public override void OnUpdate()

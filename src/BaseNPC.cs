@@ -398,19 +398,19 @@ namespace QuavaVan
         public virtual void _loadAnimationState() => initAnimationParams();
         public virtual void initAnimationParams() {  }
 
-        public bool IsDead() => oay == null || oay.arek();
+        public virtual bool IsDead() => oay == null || oay.arek();
 
-        public bool IsDie() => IsDead();
+        public virtual bool IsDie() => IsDead();
 
-        public bool IsAlive() => !IsDead();
+        public virtual bool IsAlive() => !IsDead();
 
-        public float GetHp() => oay == null ? 0f : oay.GetCurrent();
+        public virtual float GetHp() => oay == null ? 0f : oay.GetCurrent();
 
         // ---- collision and entity ----
 
         public virtual Vector3 __nbd4fc42a21f1f860a1030e6e() => oar == null ? Vector3.zero : oar.position;
 
-        public Vector3 GetPosition() => __nbd4fc42a21f1f860a1030e6e();
+        public virtual Vector3 GetPosition() => __nbd4fc42a21f1f860a1030e6e();
 
         public virtual int __nca358758f6d27e6cf4527293() => bodyRadius;
 
@@ -426,7 +426,7 @@ namespace QuavaVan
 
         public virtual int __ndbc1b4c900ffe48d575b5da5() => entityType;
 
-        public int GetEntityType() => entityType;
+        public virtual int GetEntityType() => entityType;
 
         /// <summary>Takes part in collisions while alive.</summary>
         public virtual bool __ne7cf46a078fed4fafd0b5e3a() => !IsDead() && !destroyed;
@@ -434,22 +434,22 @@ namespace QuavaVan
         /// <summary>True while facing right (positive x scale).</summary>
         public virtual bool __n1f18d650d205d71d934c3646() => oar == null || oar.localScale.x > 0f;
 
-        public bool IsFacingRight() => __n1f18d650d205d71d934c3646();
+        public virtual bool IsFacingRight() => __n1f18d650d205d71d934c3646();
 
-        public bool IsFacingLeft() => !__n1f18d650d205d71d934c3646();
+        public virtual bool IsFacingLeft() => !__n1f18d650d205d71d934c3646();
 
         public virtual IEntity __n52b8ce9529783f5de541b487() => this;
 
         public virtual int __nce43ee4403938454977cd110() => instanceId;
 
-        public int GetInstanceId() => instanceId;
+        public virtual int GetInstanceId() => instanceId;
 
-        public int GetInstanceID() => instanceId;
+        public virtual int GetInstanceID() => instanceId;
 
         // ---- removal (NPCManager) ----
 
         /// <summary>Starts removal: the model is destroyed and the NPC is released on the next check.</summary>
-        public void Destroy()
+        public virtual void Destroy()
         {
             if (destroyed)
                 return;
@@ -457,9 +457,9 @@ namespace QuavaVan
             toBeReleased = true;
         }
 
-        public bool IsToBeReleased() => toBeReleased;
+        public virtual bool IsToBeReleased() => toBeReleased;
 
-        public bool IsToBeRemoved() => toBeReleased;
+        public virtual bool IsToBeRemoved() => toBeReleased;
 
         /// <summary>Destroys the model and stops the sounds.</summary>
         public virtual void Release()
@@ -477,7 +477,8 @@ namespace QuavaVan
                 Object.Destroy(m_entity);
         }
 
-        // ---- members the subclasses and callers use that the base keeps as plain values and no-op hooks ----
+        // ---- members the subclasses and callers use. Those that name a value above are properties over
+        // it; the rest the base keeps as plain values and no-op hooks. ----
         public virtual bool __n025988bb70dbf30b6dc64ff8() { return false; }
         protected virtual void __n03b6dc6028b1952dd32c9d44() { }
         public virtual void __n04950f6ebfd8a69f60415b1c(int p0) { }
@@ -580,8 +581,8 @@ namespace QuavaVan
         public virtual void _idleProcess() { }
         public float _inAirHeight;
         public float _inAirTime;
-        public virtual void _init(GameObject gameObject, int p1, int id, int type, int dropGroup, List<int> extra_drop_ids, List<int> pvp_extra_drop_ids, List<int> hcoop_extra_drop_ids, List<int> uncondition_drop_ids, List<int> element_drop_ids, bool can_entity_change, bool can_show_hp, int npcId) { }
-        public virtual void _init2(GameObject gameObject, int p1, int id, int type, int dropGroup, List<int> extra_drop_ids, List<int> pvp_extra_drop_ids, List<int> hcoop_extra_drop_ids, List<int> uncondition_drop_ids, List<int> element_drop_ids, bool can_entity_change, bool can_show_hp, int npcId) { }
+        protected void _init(GameObject gameObject, int p1, int id, int type, int dropGroup, List<int> extra_drop_ids, List<int> pvp_extra_drop_ids, List<int> hcoop_extra_drop_ids, List<int> uncondition_drop_ids, List<int> element_drop_ids, bool can_entity_change, bool can_show_hp, int npcId) => ogc(gameObject, p1, id, type, dropGroup, extra_drop_ids, pvp_extra_drop_ids, hcoop_extra_drop_ids, uncondition_drop_ids, element_drop_ids, can_entity_change, can_show_hp, npcId);
+        protected void _init2(GameObject gameObject, int p1, int id, int type, int dropGroup, List<int> extra_drop_ids, List<int> pvp_extra_drop_ids, List<int> hcoop_extra_drop_ids, List<int> uncondition_drop_ids, List<int> element_drop_ids, bool can_entity_change, bool can_show_hp, int npcId) => ogc(gameObject, p1, id, type, dropGroup, extra_drop_ids, pvp_extra_drop_ids, hcoop_extra_drop_ids, uncondition_drop_ids, element_drop_ids, can_entity_change, can_show_hp, npcId);
         public virtual void _InitAgent() { }
         public virtual bool _isBeatBack() { return false; }
         public bool _isBossRotate;
@@ -592,7 +593,7 @@ namespace QuavaVan
         public virtual bool _isTargetPlayer() { return false; }
         public int _jumpHeight;
         public int _lastDiePoint;
-        public int _maxHP;
+        public int _maxHP { get => (int)obb; set => obb = value; }
         public Transform _meshTran;
         public float _monsterAction;
         public virtual void _nearAttackHit() { }
@@ -604,7 +605,7 @@ namespace QuavaVan
         public float _nearXRange;
         public float _nearZRange;
         public float _normalActtackTimer;
-        public Transform _npctransform;
+        public Transform _npctransform { get => oar; set => oar = value; }
         public float _obstacleAvoidOffset;
         public virtual bool _obstacleCheck() { return false; }
         public float _offsetSpeed_x;
@@ -620,17 +621,17 @@ namespace QuavaVan
         public virtual void _setBeatBackState(int p0, bool p1) { }
         public Animation _skeleton;
         public float _startScale;
-        public int _state;
+        public int _state { get => odp; set => odp = value; }
         public float _stateMaintainTimer;
         public float[] _stateMaintainTimerMax;
         public float _stateTimeProcessor;
-        public float[] _subSkillDefinitions;
+        public float[] _subSkillDefinitions { get => odo; set => odo = value; }
         public virtual void _switchCurAnimationState() { }
         public float _target;
         protected virtual bool _targetCheck() { return false; }
         public float _targetEntity;
-        public Transform _trans;
-        public Transform _transform;
+        public Transform _trans { get => oar; set => oar = value; }
+        public Transform _transform { get => oar; set => oar = value; }
         public float _uniqueId;
         public virtual void _updateTarget() { }
         public float _wallAvoidOffset;
@@ -641,10 +642,10 @@ namespace QuavaVan
         public float ability_Radius;
         protected virtual void ActBuff() { }
         public float actionVector;
-        public GameObject actorObject;
+        public GameObject actorObject { get => m_entity; set => m_entity = value; }
         public virtual void ActorReborn(bool forceWave, bool toTryRestoreMaxHp) { }
         public virtual void ActorRebornAtPos(float aimDirctionOnRail, float newPosZ) { }
-        public int actState;
+        public int actState { get => odp; set => odp = value; }
         public float actualStateCooldownOverride;
         public virtual void AddAttrForNPC(int eliteType, int val, float sustainTime) { }
         public virtual void AddFrozenBuff(float sustainTime) { }
@@ -664,8 +665,8 @@ namespace QuavaVan
         public float AIMode;
         public float AISize;
         public Animator ani;
-        public GameObject animatedModel;
-        public Animation animation;
+        public GameObject animatedModel { get => m_entity; set => m_entity = value; }
+        public Animation animation { get => oaq; set => oaq = value; }
         public float animationCounter;
         public int animationState;
         public Animator animator;
@@ -723,7 +724,7 @@ namespace QuavaVan
         public float blowUpSpeedX;
         public float blowUpSpeedY;
         public float BlurArrayOffset;
-        public GameObject bodyGO;
+        public GameObject bodyGO { get => m_entity; set => m_entity = value; }
         public float bodyScale;
         public bool bOnHit;
         public bool bOnHitRetreat;
@@ -776,21 +777,20 @@ namespace QuavaVan
         public virtual void clearMoveSpeed() { }
         public virtual BaseNPC Clone() { return default; }
         protected virtual void CommonBuiltIn1(bool isStart) { }
-        public virtual void CommonBuiltIn2(GameObject inObject, int p1, int runtimeID, int lodLevel, int entityType, List<int> config1, List<int> award1, List<int> config2, List<int> award2, List<int> extraConfig, bool inSplittingGems, bool inIsLocalPlayer, int sceneIndex, int id) { }
         public float commState;
         public AudioSource componentAudioSource;
         protected virtual void ConfirmBaseTarget() { }
         public float coolDown;
         public int COUNT_TAKE_HIT;
         public float criticalCoefficient;
-        public virtual void Ctor(GameObject _npcPrefab, int _type, int _campID, int _groupID, int _stateMachineID, List<int> _activeAbilities, List<int> _deadAbilities, List<int> _passiveAbilities, List<int> _commonAbilities, List<int> _defaultActiveAbilities, bool _isColliderAdded, bool _isAutoPop, int _affinityID) { }
+        protected void Ctor(GameObject _npcPrefab, int _type, int _campID, int _groupID, int _stateMachineID, List<int> _activeAbilities, List<int> _deadAbilities, List<int> _passiveAbilities, List<int> _commonAbilities, List<int> _defaultActiveAbilities, bool _isColliderAdded, bool _isAutoPop, int _affinityID) => ogc(_npcPrefab, _type, _campID, _groupID, _stateMachineID, _activeAbilities, _deadAbilities, _passiveAbilities, _commonAbilities, _defaultActiveAbilities, _isColliderAdded, _isAutoPop, _affinityID);
         public int curr_take_hit;
         public int current_behavior_mode;
         public float current_hp_rate;
         public float currentMoveSpeedVX;
         public float currentMoveSpeedVY;
         public float currentTarget;
-        public int curState;
+        public int curState { get => odp; set => odp = value; }
         public float curStateDelay;
         public float curStateDelayTime;
         public float curStateTime;
@@ -974,8 +974,8 @@ namespace QuavaVan
         public virtual void HideModel() { }
         public string HIT_NAME;
         public float hitResetTimer;
-        public int HP;
-        public int HP_MAX;
+        public int HP { get => (int)GetHp(); set => oay.SetCur(value); }
+        public int HP_MAX { get => (int)obb; set => obb = value; }
         public virtual void HpBarFlow() { }
         public float hpbarInnerMesh;
         public float hpbarInnerWidthEnd;
@@ -985,21 +985,20 @@ namespace QuavaVan
         public virtual void IEnumeratorStart_State() { }
         public virtual bool IfAlive() { return false; }
         public float in_AttackData;
-        public virtual void Init(GameObject npcVisualObject, int p1, int spawnFlag, int groupId, int featureBits, List<int> globalFeatureBits, List<int> globalFeatureValues, List<int> runEvents, List<int> dieEvents, List<int> onceBornEvents, bool dieOnScreenFar, bool dieOutsideLevel, int dieDelayFrames) { }
-        public virtual void Init(GameObject prefab, int p1, int entityFlag, int level, int levelConfigId, List<int> ids, List<int> neededTypes, List<int> weightArray, List<int> weightType, List<int> targetBarrierIds, bool isBossCopy, bool isSlave, int entityId, int id) { }
-        public virtual void Init_BaseNPC_Fields(GameObject character, int NPC_ID, int instanceID, int depth, int AttackMode, List<int> derivedClassifications, List<int> attackerClassifications, List<int> selfClassifications, List<int> disClassifications, List<int> levelOneClassifications, bool canMove, bool isImmuneSimulationCollider, int blockLayer) { }
+        protected void Init(GameObject npcVisualObject, int p1, int spawnFlag, int groupId, int featureBits, List<int> globalFeatureBits, List<int> globalFeatureValues, List<int> runEvents, List<int> dieEvents, List<int> onceBornEvents, bool dieOnScreenFar, bool dieOutsideLevel, int dieDelayFrames) => ogc(npcVisualObject, p1, spawnFlag, groupId, featureBits, globalFeatureBits, globalFeatureValues, runEvents, dieEvents, onceBornEvents, dieOnScreenFar, dieOutsideLevel, dieDelayFrames);
+        protected void Init_BaseNPC_Fields(GameObject character, int NPC_ID, int instanceID, int depth, int AttackMode, List<int> derivedClassifications, List<int> attackerClassifications, List<int> selfClassifications, List<int> disClassifications, List<int> levelOneClassifications, bool canMove, bool isImmuneSimulationCollider, int blockLayer) => ogc(character, NPC_ID, instanceID, depth, AttackMode, derivedClassifications, attackerClassifications, selfClassifications, disClassifications, levelOneClassifications, canMove, isImmuneSimulationCollider, blockLayer);
         public virtual void InitAppointedOwner(object p0) { }
         protected virtual void InitBaseAudio() { }
-        public virtual void initBaseNPC(GameObject actorRef, int p1, int id, int currentTime, int seed, List<int> refreshHPPercentages, List<int> refreshSkillCDPercentages, List<int> refreshHPValues, List<int> refreshSkillCDValues, List<int> refreshAbilities, bool originalSet, bool needRefreshEquipments, int masterID) { }
+        protected void initBaseNPC(GameObject actorRef, int p1, int id, int currentTime, int seed, List<int> refreshHPPercentages, List<int> refreshSkillCDPercentages, List<int> refreshHPValues, List<int> refreshSkillCDValues, List<int> refreshAbilities, bool originalSet, bool needRefreshEquipments, int masterID) => ogc(actorRef, p1, id, currentTime, seed, refreshHPPercentages, refreshSkillCDPercentages, refreshHPValues, refreshSkillCDValues, refreshAbilities, originalSet, needRefreshEquipments, masterID);
         protected virtual void InitBehaviour(bool isAlert) { }
         public virtual void InitBornState() { }
         protected virtual void InitEntityControllerRelated() { }
         protected virtual void initializeEntitySwitch(bool isStarter) { }
-        public virtual void initializeState(GameObject prefab, int prefab_NPC_60, int id, int unknown, int npcSecondType, List<int> dropPoolID1, List<int> dropPoolID2, List<int> dropRateFirst, List<int> dropRateSecond, List<int> unknown2, bool isOnNPCDieExist, bool unknown3, int bornMode) { }
+        protected void initializeState(GameObject prefab, int prefab_NPC_60, int id, int unknown, int npcSecondType, List<int> dropPoolID1, List<int> dropPoolID2, List<int> dropRateFirst, List<int> dropRateSecond, List<int> unknown2, bool isOnNPCDieExist, bool unknown3, int bornMode) => ogc(prefab, prefab_NPC_60, id, unknown, npcSecondType, dropPoolID1, dropPoolID2, dropRateFirst, dropRateSecond, unknown2, isOnNPCDieExist, unknown3, bornMode);
         protected virtual void InitReferences() { }
         public Animator instanceAnimator;
-        public virtual void InternalInitialize(GameObject prefab, int p1, int instanceID, int hp, int weaponStarRank, List<int> attachedWeaponIDList, List<int> buffIDList, List<int> equipmentIDList, List<int> equipmentTypeList, List<int> equipmentStarRankList, bool isStarter, bool isElite, int entityStaminaCompensation) { }
-        public virtual void InternalInitialize_290(GameObject prefab, int p1, int instanceID, int hp, int weaponStarRank, List<int> attachedWeaponIDList, List<int> buffIDList, List<int> equipmentIDList, List<int> equipmentTypeList, List<int> equipmentStarRankList, bool isStarter, bool isElite, int entityStaminaCompensation) { }
+        protected void InternalInitialize(GameObject prefab, int p1, int instanceID, int hp, int weaponStarRank, List<int> attachedWeaponIDList, List<int> buffIDList, List<int> equipmentIDList, List<int> equipmentTypeList, List<int> equipmentStarRankList, bool isStarter, bool isElite, int entityStaminaCompensation) => ogc(prefab, p1, instanceID, hp, weaponStarRank, attachedWeaponIDList, buffIDList, equipmentIDList, equipmentTypeList, equipmentStarRankList, isStarter, isElite, entityStaminaCompensation);
+        protected void InternalInitialize_290(GameObject prefab, int p1, int instanceID, int hp, int weaponStarRank, List<int> attachedWeaponIDList, List<int> buffIDList, List<int> equipmentIDList, List<int> equipmentTypeList, List<int> equipmentStarRankList, bool isStarter, bool isElite, int entityStaminaCompensation) => ogc(prefab, p1, instanceID, hp, weaponStarRank, attachedWeaponIDList, buffIDList, equipmentIDList, equipmentTypeList, equipmentStarRankList, isStarter, isElite, entityStaminaCompensation);
         public virtual void interruptAttack(bool mode, bool isNormalAttack) { }
         public int iObjectState;
         public bool is_retreat_hurt;
@@ -1111,12 +1110,12 @@ namespace QuavaVan
         public float leftVec3;
         public float lifeController;
         public float lod_distance_ratio;
-        public int m_BirthTime;
+        public int m_BirthTime { get => oba; set => oba = value; }
         public float m_Buff;
         public bool m_cantChangeStateFlag;
         public float m_Challenge;
-        public float m_currentHp;
-        public int m_currentState;
+        public float m_currentHp { get => GetHp(); set => oay.SetCur(value); }
+        public int m_currentState { get => odp; set => odp = value; }
         public List<int> m_damagePopups;
         public float m_damageReduction;
         public int m_entityId;
@@ -1128,7 +1127,7 @@ namespace QuavaVan
         public bool m_isAttackableFlag;
         public float m_level;
         public float m_lowestEffectHeight;
-        public float m_maxHp;
+        public float m_maxHp { get => obb; set => obb = value; }
         public GameObject m_MonoData;
         public int m_moveSlowPercent;
         public bool m_normalFaced;
@@ -1140,38 +1139,38 @@ namespace QuavaVan
         public float m_pushX;
         public float m_pushZ;
         public float m_Shield;
-        public List<int> m_Sound;
+        public List<AudioSource> m_Sound { get => oax; set => oax = value; }
         public float m_stateTimer;
         public float m_statusEffect;
         public float mAI;
         public float maintainTime_max;
         public float mAlarmRange;
         public float mAniEvent;
-        public Animation mAnimations;
+        public Animation mAnimations { get => oaq; set => oaq = value; }
         public Animator mAnimator;
-        public float mAnimPlayingTime;
+        public float mAnimPlayingTime { get => odt; set => odt = value; }
         public float mAniParamControl;
         public float masterCutScene;
         public Transform masterEntity;
         public float materialAttenuation;
         public virtual void MateSkillDamage(bool p0) { }
         public float mAttack;
-        public float mAttackAniTime;
-        public float mAttackBaseMul;
-        public float mAttackFixedNum;
-        public float mAttackMulPacifierPercent;
-        public float mAttackMulPercent;
-        public float mAttackPhysAdd;
-        public float mAttackRange;
+        public float mAttackAniTime { get => obd; set => obd = value; }
+        public float mAttackBaseMul { get => obg; set => obg = value; }
+        public float mAttackFixedNum { get => obm; set => obm = value; }
+        public float mAttackMulPacifierPercent { get => obp; set => obp = value; }
+        public float mAttackMulPercent { get => obv; set => obv = value; }
+        public float mAttackPhysAdd { get => obf; set => obf = value; }
+        public float mAttackRange { get => obe; set => obe = value; }
         public float mAttackSignExitTime;
         public float mAttackStopTime;
-        public int mAttackTime;
-        public List<int> mAudioSources;
+        public int mAttackTime { get => (int)obc; set => obc = value; }
+        public List<AudioSource> mAudioSources { get => oax; set => oax = value; }
         public float MAX_BEATBACK_SPEED;
         public int MAX_DIZZY_VALUE;
-        public int MAX_HEALTH;
+        public int MAX_HEALTH { get => (int)obb; set => obb = value; }
         public float max_retreatmode_time;
-        public float maxHp;
+        public float maxHp { get => obb; set => obb = value; }
         public int maxMp;
         public float maxRunSpeed;
         public float maxStraightRange;
@@ -1187,10 +1186,10 @@ namespace QuavaVan
         public float mBodyRadius;
         protected virtual void MeleeAttack() { }
         public virtual void MessageQueueUpdate() { }
-        public GameObject mGameObject;
+        public GameObject mGameObject { get => m_entity; set => m_entity = value; }
         public int mHitHeight;
         public int mHitRadius;
-        public float mHp;
+        public float mHp { get => GetHp(); set => oay.SetCur(value); }
         public int mHpBarNum;
         public float mHurtTime;
         public float mIdleTime;
@@ -1199,9 +1198,9 @@ namespace QuavaVan
         public bool mIsOnHit;
         public float mixingWeight_Walk;
         public float mLevelMgr;
-        public float mMaxHP;
+        public float mMaxHP { get => obb; set => obb = value; }
         public float mModelHeight;
-        public float mMoveSpeed;
+        public float mMoveSpeed { get => obh; set => obh = value; }
         public Vector3 mMoveTargetPos;
         public float mMoveTime;
         public float mNPCMonoControl;
@@ -1209,7 +1208,7 @@ namespace QuavaVan
         public float monsterActor;
         public float monsterDataBattle;
         public float monsterPortrayer;
-        public float mOutOfControlTime;
+        public float mOutOfControlTime { get => odu; set => odu = value; }
         public float moveBlockedDir;
         public virtual float moveSpeed() { return 0; }
         // FIXME moveSpeed also used as field
@@ -1223,13 +1222,13 @@ namespace QuavaVan
         public float mSkillCd;
         public float[] mSkillInterval;
         public float mSlipFDelta;
-        public float mSlipForceX;
-        public float mSlipForceZ;
+        public float mSlipForceX { get => odr; set => odr = value; }
+        public float mSlipForceZ { get => ods; set => ods = value; }
         public float mSlipLDelta;
         public float mSlipRDelta;
-        public int mState;
-        public float mSubTimer;
-        public bool mTryAttack;
+        public int mState { get => odp; set => odp = value; }
+        public float mSubTimer { get => odq; set => odq = value; }
+        public bool mTryAttack { get => oaz; set => oaz = value; }
         public bool mTryExitAttackSign;
         public float mValueFaces;
         public float mViewAngle;
@@ -1291,7 +1290,6 @@ namespace QuavaVan
         public float[] oii;
         public NPC_430Life2_AI oij;
         public int oiq;
-        public virtual void oir(GameObject goNPC, int p1, int belongCampID, int modeState, int tag, List<int> comboSkillList, List<int> idleSkillList, List<int> start_idleSkillList, List<int> birthSkillList, List<int> dieSkillList, bool needBorn, bool disableReborn, int ignoreCollisionMask, int levelID) { }
         public virtual void OnBeShadowed(float time) { }
         public virtual void OnBeSheeped(float _time, NPCSheepBuff.SheepType _type) { }
         public virtual void OnBlowAwayEnd() { }
@@ -1499,9 +1497,9 @@ namespace QuavaVan
         public string sStateRun;
         public int stabMp;
         public virtual void startFlee() { }
-        public int state;
+        public int state { get => odp; set => odp = value; }
         public float stateCountdown;
-        public float[] stateDelayArray;
+        public float[] stateDelayArray { get => odo; set => odo = value; }
         public float stateNotifier;
         public virtual void stateToAction(string str, int target) { }
         public float status;
@@ -1528,7 +1526,7 @@ namespace QuavaVan
         public float ticket_uv_value;
         public float[] timingData;
         public List<int> transferred_audio_source_list;
-        public Transform transform;
+        public Transform transform { get => oar; set => oar = value; }
         public virtual void TriggerTauntEffect() { }
         public float trueFormID;
         public virtual void TryCastSkill(BaseBossSkill skill) { }
@@ -1587,5 +1585,455 @@ namespace QuavaVan
         public bool yearningRefreshed;
         public float zConstraint_Lowerbound;
         public float zRange;
+        public virtual void __n0ad8e0b335efc1a90ca24b03(Vector3 p0) { }
+        public virtual bool __n58e19a2d939dc4bbd0cebf51() { return false; }
+        public virtual float __n63423999811162719c22b4c7() { return 0; }
+        public virtual void __n641ef384dbbd35bbdb32e748() { }
+        public virtual bool __n817a8eb3e78d86de4f46ae08() { return false; }
+        public virtual bool __n9b72cde5046c103643401df8() { return false; }
+        public virtual void __n9c8da284a123a4581f1a382a() { }
+        public virtual void __nae965099cdcae8a879067353(Transform p0) { }
+        public virtual void __naec2c7763994784a0e7b98e6() { }
+        public virtual float __nd243d708714f4b44c7bcd4db() { return 0; }
+        public virtual void __nd7fc808ff16cc2c88d1d4116() { }
+        public virtual void __ne6ee04203ed8830f5f46564c(Vector3 p0) { }
+        public virtual bool __nfc0cd1c95f1e3e68be2e3669() { return false; }
+        public float __ring;
+        public float _actorBrainState;
+        public Animator _AnimatorPara;
+        public float _attackAtkValue;
+        public float _attackKnockOff;
+        public float[] _attackStateSpeedArr;
+        public float _aW;
+        public float _aX;
+        public float _aY;
+        public float _aZ;
+        public Transform _body;
+        public int _bodyAtkValue;
+        public bool _bodyBeingHit;
+        public GameObject _bodyScaleRoot;
+        public string _bornStateStringHashName;
+        public virtual bool _CanPlaySkillAnim(int p0, float p1) { return false; }
+        public virtual bool _DeadDelayCounter() { return false; }
+        public float _deltaTime;
+        public string _dieStateStringHashName;
+        public float _dynamicSpeedFactor;
+        public SafeFloat _earthKnockUpGravity;
+        public virtual IAttackeeV2 _Enemy() { return default; }
+        public float _eventBaseNPCSizeDynamics;
+        public List<int> _extraAudioSources;
+        public float _extraBuffId;
+        public virtual IEntity _GetAttackerElementConstraintMask() { return default; }
+        public int _globalCalm;
+        public float _gravity;
+        public virtual bool _HasEnemyTarget() { return false; }
+        public float _hitResistanceFactor;
+        public float _hp;
+        public int _HPPointMax;
+        public virtual void _InitBornStateCondition() { }
+        public int _initState;
+        public float _invincibleState;
+        public virtual bool _IsBorning() { return false; }
+        public bool _isInjured;
+        public virtual bool _IsNPCDead() { return false; }
+        public virtual bool _IsNPCDying() { return false; }
+        public virtual bool _IsToTheLeft() { return false; }
+        public List<int> _m_aAudioSource;
+        public Vector3 _modelScale;
+        public GameObject _monoModel;
+        public Transform _monoModelTransform;
+        public int _monsterId;
+        public int _monsterLvlId;
+        public BasicPlayer _npcTarget;
+        public float _onHit;
+        public bool _onHitDirectionRetreat;
+        public float _onHitFixedCounterSpeedFactor;
+        public bool _onHitHasNoDirection;
+        public float _onHitImpactEnergyLoseSpeed;
+        public float _onHitImpulseX;
+        public float _onHitImpulseY;
+        public float _onHitResistance;
+        public float _onKill;
+        public float _onScreenFarDistance;
+        public BasicPlayer _player;
+        public virtual void _PlayOneShotSfx(int p0, bool p1) { }
+        public float[] _rotateScaleDuration;
+        public float _runMaxSpeed;
+        public string _runStateStringHashName;
+        public float _runTorque;
+        public float _runTorqueCurVal;
+        public float _runTorqueCurValZ;
+        public int _smallMonsterFaceOffset;
+        public float _trackingMaxSpeed;
+        public float _trackingMaxSpeedScale;
+        public int _visualMode;
+        public float _visualModeMaxDuration;
+        public float actEffectLevel;
+        public virtual IAttackeeV2 apiy() { return default; }
+        public virtual float apja() { return 0; }
+        public virtual bool apji() { return false; }
+        public virtual float apjp() { return 0; }
+        public virtual bool apki() { return false; }
+        public virtual float aplq() { return 0; }
+        public float arrowRange;
+        public virtual void Attack() { }
+        public float attackEnterDistance;
+        public float attackExitDistance;
+        public float attackForce;
+        public float attackInterval;
+        public Vector3 attackMove;
+        public float attackRadius;
+        public float attackTimer;
+        public float audioEngineLoop;
+        public List<int> audioList;
+        public int baseAtk;
+        public float baseHp;
+        public float basePointBackUp;
+        public float basePointFrontUp;
+        public float basePointRight;
+        public bool bHeavyDeath;
+        public Vector3 birthMove;
+        public float bodyDepth;
+        public float bodyHeight;
+        public string bornStateName;
+        public float buffManager;
+        public virtual void CalcAgentPath() { }
+        public virtual bool CanHitSummons() { return false; }
+        public virtual bool CanNotExecuteCalcMove() { return false; }
+        public virtual bool CanNotSwitchAiToAttack() { return false; }
+        public virtual bool CanNotSwitchAiToDying() { return false; }
+        public virtual bool CanNotSwitchAiToDyingV2() { return false; }
+        public virtual bool CheckSkillCondition(object p0, object p1) { return false; }
+        public int coins;
+        public int curHurtState;
+        public float curSuperArmor;
+        public float curUniqueNPCID;
+        public virtual void CutIntoSegments(bool isLeaderNpc) { }
+        public float damageDone;
+        public List<int> damageNumbers;
+        public float damageNumberSpacing;
+        public string deadStateName;
+        public float depthScale;
+        public string dieStateName;
+        public virtual void DoAutoAttack() { }
+        public virtual void DoReplicate() { }
+        public virtual void DoShoot() { }
+        public float dropCtrl;
+        public float[] effect_box;
+        public virtual void EnterGoodState(int p0, bool p1) { }
+        public float experience;
+        public float faceRoot;
+        public float farAttackDelay;
+        public float farAttackPower;
+        public float farAttackSpeed;
+        public float fAttackRange;
+        public float fCatchTime;
+        public float fDebriDelayTime;
+        public float fDebriDis;
+        public float fDebriForce;
+        public float fDebriMaxSpeed;
+        public float fDebriXZScale;
+        public float fHitSpeedX;
+        public float fHitSpeedY;
+        public float fightIdleTimer;
+        public float firepower;
+        public float flyingSpeed;
+        public float fObjectStateTimer;
+        public virtual void FollowPlayer(bool isClient) { }
+        public bool forbidAttack;
+        public float forceRate;
+        public float forceResistance;
+        public float forceX;
+        public float forceZ;
+        public float freezeModifier;
+        public float freezeTimeRate;
+        public float fRunSpeed;
+        protected void func_aa7(GameObject npcPrefab, int p1, int levelCreationIndex, int npcCreationIndex, int entityId, List<int> battleEventIdList, List<int> battleEvent2IdList, List<int> attrIdList, List<int> attrModifierIdList, List<int> attrModifier2IdList, bool is_limit, bool is_limit_x, int limit_xxx) => ogc(npcPrefab, p1, levelCreationIndex, npcCreationIndex, entityId, battleEventIdList, battleEvent2IdList, attrIdList, attrModifierIdList, attrModifier2IdList, is_limit, is_limit_x, limit_xxx);
+        public virtual bool func_bc6() { return false; }
+        public virtual float func_bc9() { return 0; }
+        public float fWeight;
+        public virtual float GetAttackIndex() { return 0; }
+        public virtual IEntity GetAttackType() { return default; }
+        public virtual Vector3 GetAvatarPosition() { return default; }
+        public virtual float GetBulletStiffTime() { return 0; }
+        public virtual int GetDifficulty(List<int> p0) { return 0; }
+        public virtual int GetDifficultyLevel(List<int> p0) { return 0; }
+        public virtual IEntity GetEntityId() { return default; }
+        public virtual float GetHitImpactEnergy() { return 0; }
+        public virtual float GetHorizontalImpactPower() { return 0; }
+        public virtual int GetIncomeIndex(object p0) { return 0; }
+        public virtual float GetLife() { return 0; }
+        public virtual float GetWeaponBaseDamage() { return 0; }
+        public float globalSpeedScale;
+        public float groundDamage;
+        public virtual bool HasStrongerForceV2Processing() { return false; }
+        public bool hitLastFrame;
+        public float hitSoundPlayer;
+        public int iAttack;
+        public float iDefense;
+        public int iExp;
+        protected void initFromTargetObject(GameObject target, int p1, int rank, int tid, int randseed, List<int> props_config, List<int> order_config, List<int> deco_config, List<int> controller_params, List<int> shield_params, bool controlled, bool dummy, int uid) => ogc(target, p1, rank, tid, randseed, props_config, order_config, deco_config, controller_params, shield_params, controlled, dummy, uid);
+        public virtual bool IsAnimatorLocked() { return false; }
+        public virtual bool IsAnimatorPaused() { return false; }
+        public virtual bool IsAttackBlocked() { return false; }
+        public virtual bool IsBlownAway() { return false; }
+        public virtual bool IsBodyOnLadder() { return false; }
+        public virtual bool IsBusy() { return false; }
+        public virtual bool isClosedDistanceWithMeleeForward() { return false; }
+        public virtual bool isClosedDistanceWithMeleeRage() { return false; }
+        public virtual bool isClosedDistanceWithRange() { return false; }
+        public bool IsCloseRaged;
+        public bool isDebriHitter;
+        public virtual bool IsFaceLeft() { return false; }
+        public virtual bool IsFleeing() { return false; }
+        public virtual bool IsFrozen() { return false; }
+        public bool isHit;
+        public bool isHitCritical;
+        public bool isHitRetreat;
+        public virtual bool IsImmobile() { return false; }
+        public bool isInAttackRange;
+        public virtual bool IsInBirthStage() { return false; }
+        public virtual bool IsInDieState() { return false; }
+        public virtual bool IsInDyingStage() { return false; }
+        public virtual bool IsInNormalBirthingStage() { return false; }
+        public virtual bool IsInTide() { return false; }
+        public virtual bool IsMovable() { return false; }
+        public virtual bool IsMovementLocked() { return false; }
+        public virtual bool IsOnLevelDoor() { return false; }
+        public virtual bool IsOutOfBackUpBound() { return false; }
+        public virtual bool IsOutOfFrontUpBound() { return false; }
+        public virtual bool IsOutOfRightBound() { return false; }
+        public virtual bool IsPaused() { return false; }
+        public virtual bool IsPlayerValid() { return false; }
+        public virtual bool IsPositionLocked() { return false; }
+        public virtual bool IsPowerObjectLock() { return false; }
+        public virtual bool IsRage() { return false; }
+        public virtual bool IsRemoved() { return false; }
+        public virtual bool isStatic() { return false; }
+        public virtual bool IsStopByFreeze() { return false; }
+        public virtual bool IsStunned() { return false; }
+        public virtual bool IsSubDummyInited() { return false; }
+        public virtual bool IsTargetAvailable() { return false; }
+        public virtual bool IsTargetOnRoad() { return false; }
+        public virtual bool IsTriggerDieState() { return false; }
+        public virtual bool IsUltra() { return false; }
+        public bool isUniqueMonster;
+        public virtual bool IsWandering() { return false; }
+        public virtual void Kill() { }
+        public float killDelay;
+        public float laserCooldown;
+        public float life;
+        public Vector3 lockedOffsetRawVectorFromTarget;
+        public float lootLevel;
+        public float m_AcceleratedSpeed;
+        public float m_ActivateMoveLimit;
+        public Vector3 m_aimOffsetMelee;
+        public Vector3 m_aimOffsetMeleeTeleport;
+        public Vector3 m_aimOffsetRapid;
+        public float m_AimRange;
+        public float m_AimTarget;
+        public Animator m_Animator;
+        public List<int> m_AudioSourceList;
+        public string m_BornStateName;
+        public float m_CharacterFaces;
+        public float m_Countdown;
+        public int m_DamageDropCoin;
+        public string m_DieStateName;
+        public string m_DieStateName2;
+        public string m_DieStateName3;
+        public float m_Difficulties;
+        public float m_DropCoins;
+        public float m_DropItemByWeights;
+        public float m_DropItems;
+        public float m_EffectManager;
+        public float m_FleeOffset;
+        public bool m_FrozenFlag;
+        public string m_HitStateName;
+        public bool m_IsOnHit;
+        public float m_JumpForce;
+        public float m_LevelParamList;
+        public float m_MassCoefficient;
+        public float m_MaterialCoefficientByLevel;
+        public float m_MaxHp;
+        public GameObject m_ModelController;
+        public int m_MoveSpeed;
+        public float m_OnHitAddSpeedX;
+        public float m_OnHitAddSpeedZ;
+        public bool m_OnHitRetreat;
+        public float m_Radius;
+        public Transform m_RigidTransform;
+        public float m_RootMaterial;
+        public float m_RunMoveLimit;
+        public float m_RunMoveSpeed;
+        public string m_RunStateName;
+        public float m_SkillSheild;
+        public float m_SkillShieldLimit;
+        public int m_State;
+        public float m_StiffController;
+        public float[] m_TimeOffsetForStateInfo;
+        public float m_UniqueID;
+        public float m_WanderOffset;
+        public float mAccelerationX;
+        public float mAccelerationZ;
+        public Transform mainRoot;
+        public float mAnimNextState;
+        public float[] mAnimPlayingStateList;
+        public int mAnimState;
+        public float mass;
+        public float mAttackFuryMul;
+        public float mAttackVariChange;
+        public float maxHP;
+        public float maxLife;
+        public int maxSpeed;
+        public int mCurrentSkillState;
+        public float metal_attack;
+        public float mFsmStateMachine;
+        public bool mHasHitEffectFeedback;
+        public float minOnHitTheta;
+        public Animator mNPCAnimator;
+        public Transform mNPCTransform;
+        public float moveDestNodePostbirth;
+        public IAttackeeV2 moveDestTarget;
+        public float moveSpeedCoef;
+        public float mResistanceAdd;
+        public List<int> mSoundList;
+        public float mSpeed;
+        public float mSpeedMulVari;
+        public float mUnitStatus;
+        public float mVelocityX;
+        public float mVelocityZ;
+        public virtual bool NeedBeyondRailEndCheck() { return false; }
+        public Vector3 noBirthMove;
+        public float normalLife;
+        protected void nzn(GameObject gameObject, int p1, int id, int group, int index, List<int> listA, List<int> listB, List<int> listC, List<int> listD, List<int> listE, bool flagA, bool flagB, int option) => ogc(gameObject, p1, id, group, index, listA, listB, listC, listD, listE, flagA, flagB, option);
+        public virtual void nzs() { }
+        public float obi;
+        public float obk;
+        public float obl;
+        public float obu;
+        public float obz;
+        public float oct;
+        public float ocz;
+        public float ody;
+        public float odz;
+        public float oea;
+        public float oeb;
+        public Object oed;
+        public string ohy;
+        public bool ohz;
+        protected void oia(GameObject a, int p1, int b, int g, int r, List<int> w, List<int> x, List<int> y, List<int> z, List<int> p9, bool by, bool p11, int go) => ogc(a, p1, b, g, r, w, x, y, z, p9, by, p11, go);
+        public int oik;
+        public virtual int oit() { return 0; }
+        public virtual void OnDodgeStageUpdate() { }
+        public virtual void OnStateReset() { }
+        public virtual void opl(float shakeTime) { }
+        public virtual void opm(int clawID) { }
+        public virtual void opn() { }
+        public virtual void opn(int soundID) { }
+        public virtual void opo() { }
+        public virtual void opp() { }
+        public virtual void opq() { }
+        public virtual void opr() { }
+        public virtual void oqz(float shakeTime) { }
+        public virtual void oqz() { }
+        public virtual void ora(int clawID) { }
+        public virtual void ora() { }
+        public virtual void orb() { }
+        public virtual void orb(int soundID) { }
+        public virtual void pcw(float over) { }
+        public int pd;
+        public float physical_defence;
+        public virtual void PlayBirthEffect() { }
+        public virtual bool PlayerIsGod() { return false; }
+        public virtual void PrepareBundle() { }
+        public float qtu;
+        public float qtw;
+        public float qtx;
+        public float qty;
+        protected void quc(GameObject NPCModel, int p1, int entityId, int Level, int _deadeffect, List<int> resID, List<int> animID, List<int> latestID, List<int> forgeID, List<int> drawing, bool _animatorenable, bool _rotate180, int _NPCWeapid) => ogc(NPCModel, p1, entityId, Level, _deadeffect, resID, animID, latestID, forgeID, drawing, _animatorenable, _rotate180, _NPCWeapid);
+        public float qva;
+        public float qvc;
+        protected void qvr(GameObject NPCModel, int p1, int entityId, int Level, int _deadeffect, List<int> resID, List<int> animID, List<int> latestID, List<int> forgeID, List<int> drawing, bool _animatorenable, bool _rotate180, int _NPCWeapid) => ogc(NPCModel, p1, entityId, Level, _deadeffect, resID, animID, latestID, forgeID, drawing, _animatorenable, _rotate180, _NPCWeapid);
+        public float qwq;
+        public float qws;
+        protected void qxf(GameObject NPCModel, int p1, int entityId, int Level, int _deadeffect, List<int> resID, List<int> animID, List<int> latestID, List<int> forgeID, List<int> drawing, bool _animatorenable, bool _rotate180, int _NPCWeapid) => ogc(NPCModel, p1, entityId, Level, _deadeffect, resID, animID, latestID, forgeID, drawing, _animatorenable, _rotate180, _NPCWeapid);
+        public virtual bool ready() { return false; }
+        public virtual void RecoverPercentHP(float _ResPercent, bool p1) { }
+        public virtual void RemoveSwirl(BossElectSwirl p0) { }
+        public virtual void ReportEvent(int p0, int p1) { }
+        public virtual void ResetHitDirection() { }
+        public virtual void ResetHitState() { }
+        public virtual void RetreatDuringBattle() { }
+        public float rhc;
+        public float rhd;
+        public float rhe;
+        public float rhf;
+        public float rhh;
+        public float rhi;
+        public float rhj;
+        public GameObject ring0;
+        public float rootMotionManager;
+        public Transform rootTransform;
+        public string runStateName;
+        public virtual void SetNPCState(int p0, bool p1) { }
+        public virtual void SetState(int p0, bool p1) { }
+        public GameObject showRoot;
+        public float sightRange;
+        public float spiritvisionNativeEffect;
+        public int stage;
+        public float[] STAGE_COUNTDOWN;
+        public virtual void StartAttack() { }
+        public virtual void StartBirthWave() { }
+        public virtual void StartBorn() { }
+        public float[] stateDurations;
+        public Animation stateSoundPlayer;
+        public float stateTimer;
+        public float statusCtrl;
+        public virtual void StopPushing() { }
+        public virtual void StopSound(int p0) { }
+        public string TAG_BIRTH_STAGE;
+        public string TAG_DIE_LOOP;
+        public string TAG_DIE_START;
+        public string TAG_PREPARE_STAGE;
+        public float targetInterface;
+        public float triggerRadius;
+        public virtual void TryImprovingMovingWeight() { }
+        public virtual void TryStopRootMotion(int p0) { }
+        public virtual void UpdateBundle() { }
+        public virtual void UpdateDeath() { }
+        public virtual void UpdateDieEffect() { }
+        public virtual void UpdateHitMove() { }
+        public virtual void UpdateInAttackArea() { }
+        public virtual void UpdateTowardRatioZ(int p0) { }
+        public float validRadius;
+        public List<int> var_1b1;
+        public float var_388;
+        public float var_390;
+        public float var_394_118;
+        public float var_3A0;
+        public float var_3B0;
+        public string var_3d8;
+        public string var_3dc;
+        public string var_3e0;
+        public float var_3e4;
+        public float var_3ec;
+        public float var_3fc;
+        public float var_404;
+        public float var_40c;
+        public float var_410_86;
+        public float var_418;
+        public float var_424_89;
+        public float[] var_436;
+        public string var_468;
+        public string var_484;
+        public string var_488;
+        public Vector3 vBlownSpeed;
+        public float velocity;
+        public float velocityX;
+        public float velocityZ;
+        public float voicePlayer;
+        public Vector3 vPowerObjectSpeed;
+        public Vector3 vTideSpeed;
+        public float waveCountdown;
     }
 }
