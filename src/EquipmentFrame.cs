@@ -1,9 +1,380 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace QuavaVan
 {
-    public class EquipmentFrame : SimpleRectButtonBase
+    /// <summary>
+    /// Equipment tile: the icon of one equipment, by its uid or its master id, with the layers
+    /// the boxes and pages turn on (selected, disabled, used, received, masks). A tap hands the
+    /// id to the click callback, and a long press opens the equipment view when one is set.
+    /// </summary>
+    public class EquipmentFrame : SimpleRectButtonBase, IVerticalScrollerFrame
     {
+        private const int FRAME_WIDTH = 118;
+        private const int FRAME_HEIGHT = 118;
+        private const int ROW_HEIGHT = 140;
+        private const string FRAME_PREFAB = "MenusV2/Equipment/EquipmentFrame";
+
+        // One cache of the icon sheets' materials by sheet index, under each name its users give it.
+        public static Dictionary<int, Material> iconMaterials = new Dictionary<int, Material>();
+        public static Dictionary<int, Material> aiyn = iconMaterials;
+        public static Dictionary<int, Material> EQUIP_ICON_MATERIALS = iconMaterials;
+        public static Dictionary<int, Material> AllEquipmentMaterials = new Dictionary<int, Material>();
+
+        public GameObject go;
+        public GameObject m_mainGO;
+
+        private OnClickEquipmentFrame _onClick;
+        private int _id;
+        private int _level;
+        private int _meteType;
+        private int _fid;
+        private int _combineFromUID;
+        private EquipmentMetaBase _meta;
+        private EquipmentMetaBase _matchedMeta;
+        private bool _isEnabled = true;
+
+        public EquipmentFrame(OnClickEquipmentFrame onClick) : this(onClick, 0, (GameObject)null)
+        {
+        }
+
+        public EquipmentFrame(OnClickEquipmentFrame onClick, int id) : this(onClick, id, (GameObject)null)
+        {
+        }
+
+        /// <summary>
+        /// Wraps the given frame object, or makes one from the prefab when it is null.
+        /// </summary>
+        public EquipmentFrame(OnClickEquipmentFrame onClick, int id, GameObject frameObject)
+        {
+            Build(onClick, id, null, frameObject);
+        }
+
+        public EquipmentFrame(OnClickEquipmentFrame onClick, int id, EquipmentMetaBase meta, int fid = 0)
+        {
+            this._fid = fid;
+            Build(onClick, id, meta, null);
+        }
+
+        public EquipmentFrame(OnClickEquipmentFrame onClick, int id, int level, int meteType = 0, bool showLevel = false, GameObject frameObject = null)
+        {
+            this._level = level;
+            this._meteType = meteType;
+            Build(onClick, id, null, frameObject);
+            if (showLevel)
+            {
+                CommonMenuUIData.SetLabelText(this.go.transform.Find("LevelText"), "Lv." + level);
+            }
+        }
+
+        public EquipmentFrame(OnClickEquipmentFrame onClick, int id, EquipmentMetaBase meta, GameObject frameObject, int combineFromUID)
+        {
+            this._combineFromUID = combineFromUID;
+            Build(onClick, id, meta, frameObject);
+        }
+
+        private void Build(OnClickEquipmentFrame onClick, int id, EquipmentMetaBase meta, GameObject frameObject)
+        {
+            this._onClick = onClick;
+            this._id = id;
+            this._meta = meta;
+            if (frameObject == null)
+            {
+                frameObject = UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset(FRAME_PREFAB)) as GameObject;
+            }
+            this.go = frameObject;
+            this.m_mainGO = frameObject;
+            // The tile is one object: the same transform is given as both faces, so the face swap
+            // of the base is turned off below.
+            base.CommonInit(frameObject.transform, frameObject.transform, FRAME_WIDTH, FRAME_HEIGHT);
+            // An id of zero or below is an empty slot.
+            if (id <= 0)
+            {
+                TurnEmptyWeapon();
+            }
+            else
+            {
+                SetLayer("EmptySprite", false);
+            }
+        }
+
+        protected override void ShowInnerRect()
+        {
+        }
+
+        protected override void UnshowInnerRect()
+        {
+        }
+
+        public override void OnTap()
+        {
+            if (this._isEnabled && this._onClick != null)
+            {
+                this._onClick(this._id);
+            }
+        }
+
+        public override void OnPress()
+        {
+            if (GameObject.FindWithTag("MainMenuTab"))
+            {
+                GameObject.FindWithTag("MainMenuTab").GetComponent<MonoMainMenuTab>().GetUIAudioManager().PlayOneShot(0);
+            }
+        }
+
+        protected override void OnViewButtonTypeClick()
+        {
+            this._viewEquipments(GetBaseEquipmentMID(), this._level, this._id);
+        }
+
+        private void SetLayer(string path, bool shown)
+        {
+            Transform layer = this.go.transform.Find(path);
+            if (layer != null)
+            {
+                layer.localScale = shown ? Vector3.one : Vector3.zero;
+            }
+        }
+
+        public EquipmentMetaBase GetEquipment()
+        {
+            return this._meta;
+        }
+
+        public EquipmentMetaBase GetEquipmentMeta()
+        {
+            return this._meta;
+        }
+
+        public EquipmentMetaBase GetMatchedMeta()
+        {
+            return this._matchedMeta;
+        }
+
+        /// <summary>
+        /// The meta that fills this material slot; null while the slot is unmatched.
+        /// </summary>
+        public EquipmentMetaBase GetMatchType()
+        {
+            return this._matchedMeta;
+        }
+
+
+
+        public int GetMasterID()
+        {
+            return this._meta != null ? this._meta.GetId() : this._id;
+        }
+
+        public int GetBaseEquipmentMID()
+        {
+            return GetMasterID();
+        }
+
+
+
+
+        public string GetKeyWord()
+        {
+            return "" + this._id;
+        }
+
+        public string GetFrameName()
+        {
+            return GetKeyWord();
+        }
+
+        public int GetIndex()
+        {
+            return this._id;
+        }
+
+        public int GetFrameHeight()
+        {
+            return ROW_HEIGHT;
+        }
+
+        public void TurnSelectedSprite()
+        {
+            SetLayer("SelectedSprite", true);
+        }
+
+        public void ResetSelectStateSelf()
+        {
+            SetLayer("SelectedSprite", false);
+        }
+
+        public void TurnDisableState()
+        {
+            this._isEnabled = false;
+            SetLayer("DisableLayer", true);
+        }
+
+        public void TurnEnableState()
+        {
+            this._isEnabled = true;
+            SetLayer("DisableLayer", false);
+        }
+
+        public void DOWNGRADE()
+        {
+            SetLayer("DowngradeLayer", true);
+        }
+
+        public void DeactiveBaseMainImage()
+        {
+            SetLayer("BaseEnableLayer", false);
+        }
+
+        public void ActiveBaseEnableLayer()
+        {
+            SetLayer("BaseEnableLayer", true);
+        }
+
+        public void ReplaceNotificationWithUsedSprite()
+        {
+            SetLayer("NotificationSprite", false);
+            SetLayer("UsedSprite", true);
+        }
+
+        public void TurnBlueLayerState()
+        {
+            SetLayer("BlueLayer", true);
+        }
+
+        public void TurnEmptyWeapon()
+        {
+            SetLayer("Icon", false);
+            SetLayer("EmptySprite", true);
+        }
+
+        public void TurnReceivedState()
+        {
+            SetLayer("ReceivedSprite", true);
+        }
+
+        public void ShowMask()
+        {
+            SetLayer("Mask", true);
+        }
+
+        public void ShowMaterialMask()
+        {
+            SetLayer("MaterialMask", true);
+        }
+
+        public void Show()
+        {
+            this.go.transform.localScale = Vector3.one;
+        }
+
+        public void aiyy()
+        {
+            Show();
+        }
+
+        public void SetViewEquipmentCallBack(OnViewEquipment viewEquipment)
+        {
+            base.SetOnViewEquipment(viewEquipment);
+        }
+
+        public void SetCallBack(OnViewEquipment viewEquipment)
+        {
+            base.SetOnViewEquipment(viewEquipment);
+        }
+
+        public void SetViewEquipAction(OnViewEquipment viewEquipment)
+        {
+            base.SetOnViewEquipment(viewEquipment);
+        }
+
+        public void SetDetailInfoCallBack(OnViewEquipment viewEquipment)
+        {
+            base.SetOnViewEquipment(viewEquipment);
+        }
+
+        public void CheckButtonDown()
+        {
+            Update();
+        }
+
+        public void ManualUpdate()
+        {
+            Update();
+        }
+
+        public void UpdateDisplay()
+        {
+            Update();
+        }
+
+        public Transform GetTransform()
+        {
+            return this.go.transform;
+        }
+
+        public Transform __ndbc1b4c900ffe48d575b5da5()
+        {
+            return GetTransform();
+        }
+
+        public Transform GetExtIcon()
+        {
+            return this.go.transform;
+        }
+
+        public GameObject GetGameObject()
+        {
+            return this.go;
+        }
+
+        public GameObject GetRoot()
+        {
+            return this.go;
+        }
+
+        public GameObject __n68aa2e2ee5dff96e3355e6c7()
+        {
+            return this.go;
+        }
+
+        public void SetParent(Transform parent)
+        {
+            this.go.transform.parent = parent;
+        }
+
+        public void AttachTo(Transform parent)
+        {
+            SetParent(parent);
+        }
+
+        public void __n084fed08b978af4d7d196a74(Transform parent)
+        {
+            SetParent(parent);
+        }
+
+        public void Destroy()
+        {
+            if (this.go != null)
+            {
+                UnityEngine.Object.Destroy(this.go);
+            }
+        }
+
+        public void DestroyView()
+        {
+            Destroy();
+        }
+
+        public void Dispose()
+        {
+            Destroy();
+        }
+
+        public void __n7cb7c4547cf2653590d7a9ac()
+        {
+            Destroy();
+        }
     }
 }

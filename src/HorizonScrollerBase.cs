@@ -98,7 +98,7 @@ namespace QuavaVan
                     this.mTouching = false;
                     this.mPrevTouchPos = INIT_TOUCH_POS;
                 }
-                vector = TutorialManager.GetTouchPos();
+                vector = TutorialManager.GetValidTouchPosition();
                 // Converts pixels to a centered design-space coordinate; for example x 0 maps to
                 // -width/2 and Screen.width maps to +width/2.
                 x = vector.x / Screen.width * GlobalVars.GetScreenWidth() - GlobalVars.GetScreenWidth() / 2f;

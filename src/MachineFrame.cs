@@ -134,7 +134,7 @@ namespace QuavaVan
             // TutorialManager.
             Touch touch = Input.GetTouch(Input.touchCount - 1);
 
-            Vector2 mouse = TutorialManager.GetScreenTouchPosition();
+            Vector2 mouse = TutorialManager.GetValidTouchPosition();
             // The position is divided by the screen size so it can be compared with the fractional
             // bounds.
             float mouse_x = mouse.x / Screen.width;

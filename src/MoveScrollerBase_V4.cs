@@ -185,7 +185,7 @@ namespace QuavaVan
                     _touchAnchorPos = DEFAULT_POS;
                 }
 
-                Vector2 touchPos = TutorialManager.GetTouchPosition();
+                Vector2 touchPos = TutorialManager.GetValidTouchPosition();
                 currX = touchPos.x / Screen.width * GlobalVars.UI_WIDTH - GlobalVars.UI_WIDTH / 2f;
                 currY = touchPos.y / Screen.height * GlobalVars.UI_HEIGHT - GlobalVars.UI_HEIGHT / 2f;
 

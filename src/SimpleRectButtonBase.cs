@@ -145,7 +145,7 @@ namespace QuavaVan
             {
                 // QTE buttons read raw touch positions, while the others go through the tutorial's
                 // touch point so that tutorial input can be redirected.
-                Vector2 pos = this._isQTEButton ? Input.GetTouch(Input.touchCount - 1).position : TutorialManager.ScreenPointToTouchPoint();
+                Vector2 pos = this._isQTEButton ? Input.GetTouch(Input.touchCount - 1).position : TutorialManager.GetValidTouchPosition();
                 float posXInScreenPercent = pos.x / Screen.width;
                 float posYInScreenPercent = pos.y / Screen.height;
                 if (posXInScreenPercent <= _rightBoundaryPercent - r && posXInScreenPercent >= _leftBoundaryPercent - l
@@ -185,7 +185,7 @@ namespace QuavaVan
             {
                 Touch lastTouch = Input.GetTouch(Input.touchCount - 1);
 
-                Vector2 pos = this._isQTEButton ? Input.GetTouch(Input.touchCount - 1).position : TutorialManager.ScreenPointToTouchPoint();
+                Vector2 pos = this._isQTEButton ? Input.GetTouch(Input.touchCount - 1).position : TutorialManager.GetValidTouchPosition();
                 float posXInScreenPercent = pos.x / Screen.width;
                 float posYInScreenPercent = pos.y / Screen.height;
 
@@ -210,7 +210,7 @@ namespace QuavaVan
                             _isInTouching = false;
                             if (!this._isQTEButton)
                             {
-                                TutorialManager.ProceedTutorial();
+                                TutorialManager.ResumeFullScreenIfStepActive();
                             }
                         }
                     }
@@ -239,7 +239,7 @@ namespace QuavaVan
                                 _isInTouching = false;
                                 if (!this._isQTEButton)
                                 {
-                                    TutorialManager.ProceedTutorial();
+                                    TutorialManager.ResumeFullScreenIfStepActive();
                                 }
                             }
                         }
@@ -258,6 +258,28 @@ namespace QuavaVan
                 UnshowInnerRect();
                 _isInTouching = false;
             }
+        }
+
+        // The per-frame poll under the names the screens call it by.
+        public void OnTouchUpdate() { Update(); }
+        public void OnUpdate() { Update(); }
+        public void MyUpdate() { Update(); }
+        public void UpdateDisplay() { Update(); }
+        public void updateInfo() { Update(); }
+        public void DetectDoublePress() { Update(); }
+        public void TouchDetection() { Update(); }
+        public void CheckButtonDown() { Update(); }
+        public void RecalculateIfNeeded() { Update(); }
+        public void ManualUpdate() { Update(); }
+        public void CheckTouch() { Update(); }
+        public void HandleInput() { Update(); }
+        public void HandleTouch() { Update(); }
+        public void ListenToPressBack() { Update(); }
+        public void __n452ba1ddef80246c48be7690() { Update(); }
+
+        virtual public void UpdateButton()
+        {
+            Update();
         }
 
         virtual public void OnTouchInvoked()
@@ -285,14 +307,14 @@ namespace QuavaVan
         }
 
         /// <summary>
-        /// Taken only when an equipment viewer is set and the tutorial reports training; otherwise
+        /// Taken only when an equipment viewer is set and the player is past the tutorial; otherwise
         /// the long press falls back to the normal invoke.
         /// </summary>
         virtual public void OnLongPressInvoked()
         {
             if (this._viewEquipments != null)
             {
-                if (TutorialGeneralLogic.IsInTraining())
+                if (TutorialGeneralLogic.BeyongTutor())
                 {
                     OnViewButtonTypeClick();
                     return;

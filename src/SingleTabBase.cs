@@ -58,7 +58,7 @@ namespace QuavaVan
 			if (Input.touchCount != 0)
 			{
 				Touch theTouch = Input.GetTouch(Input.touchCount - 1);
-				Vector2 correctMousePosition = TutorialManager.GetCorrectMousePosition();
+				Vector2 correctMousePosition = TutorialManager.GetValidTouchPosition();
 				float mouseX = correctMousePosition.x / (float)Screen.width;
 				float mouseY = correctMousePosition.y / (float)Screen.height;
 				if (mouseX <= this.m_rightFrameTab && mouseX >= this.m_leftFrameTab && mouseY <= this.m_topFrameTab && mouseY >= this.m_bottomFrameTab)
@@ -73,7 +73,7 @@ namespace QuavaVan
 							{
 								this.OnTabTap(this.m_index);
 								this.m_isPressed = false;
-								TutorialManager.onAnyUIPressed();
+								TutorialManager.ResumeFullScreenIfStepActive();
 							}
 						}
 					}

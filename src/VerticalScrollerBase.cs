@@ -82,7 +82,7 @@ namespace QuavaVan
                     this.mTouching = false;
                     this.mPrevTouchPos = INIT_TOUCH_POS;
                 }
-                vector = TutorialManager.GetTouchPos();
+                vector = TutorialManager.GetValidTouchPosition();
                 // Maps pixel coordinates to centered design units: the screen middle is 0 on both
                 // axes.
                 x = vector.x / Screen.width * GlobalVars.GetScreenWidth() - GlobalVars.GetScreenWidth() / 2f;

@@ -86,7 +86,7 @@ namespace QuavaVan
                     this.m_startPointBuff = INVALID_POINT;
                 }
 
-                Vector2 correctMousePosition = TutorialManager.GetCorrectMousePosition();
+                Vector2 correctMousePosition = TutorialManager.GetValidTouchPosition();
                 // Converts the touch from pixels to logic units centred on the screen. For
                 // example, a screen 1080 wide with a logic width of 640 maps x = 540 to 0 and x =
                 // 0 to -320.
