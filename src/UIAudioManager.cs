@@ -173,6 +173,29 @@ namespace QuavaVan
             }
         }
          
+        // The one-shot play under the names the menus call it by.
+        public void aicb(int audioType) { PlayOneShot(audioType); }
+        public void aicc(int audioType) { PlayOneShot(audioType); }
+        public void Play(int audioType) { PlayOneShot(audioType); }
+        public void PlayAudio(int audioType) { PlayOneShot(audioType); }
+        public void PlayButtonAudio(int audioType) { PlayOneShot(audioType); }
+        public void PlayButtonClip(int audioType) { PlayOneShot(audioType); }
+        public void PlayClosedButton(int audioType) { PlayOneShot(audioType); }
+        public void PlayCommonIconSelectAudio(int audioType) { PlayOneShot(audioType); }
+        public void PlaySE(int audioType) { PlayOneShot(audioType); }
+        public void PlaySound(int audioType) { PlayOneShot(audioType); }
+        public void PlaySoundEffect(int audioType) { PlayOneShot(audioType); }
+        public void PlayTab(int audioType) { PlayOneShot(audioType); }
+        public void PlayUIAudio(int audioType) { PlayOneShot(audioType); }
+        public void PlayUIAudioEvent(int audioType) { PlayOneShot(audioType); }
+        public void PlayUIClip(int audioType) { PlayOneShot(audioType); }
+        public void PlayUISfx(int audioType) { PlayOneShot(audioType); }
+        public void PlayUISound(int audioType) { PlayOneShot(audioType); }
+        public void PlayGeneralPressSfx() { PlayOneShot(0); }
+        public void aicb() { ReloadMuteSettings(); }
+        public void aicf() { StopAudioBGM(); }
+        public void Pause() { StopAudioBGM(); }
+
         public void PlayOneShotUIMenu(int audioType)
         {
             bool isMute;
