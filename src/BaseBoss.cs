@@ -185,7 +185,7 @@ namespace QuavaVan
                 {
                     m_hpBarPart.OnUpdate();
                 }
-                m_Buff.OnUpdate();
+                m_Buff.Update();
                 if (m_Challenge != null)
                 {
                     m_Challenge.OnUpdate();

@@ -47,6 +47,66 @@ namespace QuavaVan
             DIE = 3,
         }
 
+        /// <summary>A part of the NPC with its own timer, counted down each update.</summary>
+        public class TimedPart
+        {
+            public float time;
+
+            public void OnUpdate()
+            {
+                if (time > 0f)
+                    time -= Time.deltaTime;
+            }
+
+            public void TimeUpdate() => OnUpdate();
+        }
+
+        /// <summary>The boss hit point bar's segment level.</summary>
+        public class HpBarPart
+        {
+            public int level;
+
+            public void OnUpdate()
+            {
+            }
+
+            public void OnChangeLevel(int newLevel) => level = newLevel;
+        }
+
+        /// <summary>The NPC's state as others see it: caged or not, its hit point limit.</summary>
+        public class StateMachine
+        {
+            private readonly BaseNPC owner;
+            public bool caged;
+
+            public StateMachine(BaseNPC owner)
+            {
+                this.owner = owner;
+            }
+
+            public bool inCage() => caged;
+
+            public float GetMaxHp() => owner.obb;
+
+            public float GetGuardedAttack() => owner.obm;
+        }
+
+        /// <summary>Marks a hit for a number of refreshes.</summary>
+        public class HitMarker
+        {
+            private int frames;
+
+            public void OnHit(int count) => frames = count;
+
+            public bool IsOnHit() => frames > 0;
+
+            public void Refresh()
+            {
+                if (frames > 0)
+                    frames--;
+            }
+        }
+
         public const int STATE_BORN = 0;
         public const int STATE_RUN = 1;
         public const int STATE_ATTACK = 2;
@@ -147,6 +207,10 @@ namespace QuavaVan
             oax = new List<AudioSource>();
             oay = new XPer(obb, true);
             odx = new CharacterFaceManager();
+            oec = new BuffManager();
+            m_NPCStateMachine = new StateMachine(this);
+            m_OnHit = new HitMarker();
+            m_OnHurt = new HitMarker();
             odp = STATE_RUN;
             odq = 0f;
             ofb = UniqueIndexOf(type);
@@ -709,7 +773,7 @@ namespace QuavaVan
         public List<int> audioObjectList;
         public List<int> audioObjects;
         public AudioSource audioPlayer;
-        public List<int> audios;
+        public List<AudioSource> audios { get => oax; set => oax = value; }
         public List<int> audioSourceDict;
         public List<int> audioSources;
         public float backStage;
@@ -977,7 +1041,7 @@ namespace QuavaVan
         public int HP { get => (int)GetHp(); set => oay.SetCur(value); }
         public int HP_MAX { get => (int)obb; set => obb = value; }
         public virtual void HpBarFlow() { }
-        public float hpbarInnerMesh;
+        public Mesh hpbarInnerMesh;
         public float hpbarInnerWidthEnd;
         public float hpbarInnerWidthStart;
         public int HPLimit;
@@ -1111,9 +1175,9 @@ namespace QuavaVan
         public float lifeController;
         public float lod_distance_ratio;
         public int m_BirthTime { get => oba; set => oba = value; }
-        public float m_Buff;
+        public BuffManager m_Buff { get => oec; set => oec = value; }
         public bool m_cantChangeStateFlag;
-        public float m_Challenge;
+        public TimedPart m_Challenge;
         public float m_currentHp { get => GetHp(); set => oay.SetCur(value); }
         public int m_currentState { get => odp; set => odp = value; }
         public List<int> m_damagePopups;
@@ -1121,8 +1185,8 @@ namespace QuavaVan
         public int m_entityId;
         public GameObject m_HpBar;
         public float[] m_HPBarLayout;
-        public float m_hpBarPart;
-        public float m_hpBarSys;
+        public HpBarPart m_hpBarPart;
+        public object m_hpBarSys;
         public bool m_isActive;
         public bool m_isAttackableFlag;
         public float m_level;
@@ -1131,17 +1195,17 @@ namespace QuavaVan
         public GameObject m_MonoData;
         public int m_moveSlowPercent;
         public bool m_normalFaced;
-        public float m_NPCStateMachine;
-        public float m_OnHit;
-        public float m_OnHurt;
+        public StateMachine m_NPCStateMachine;
+        public HitMarker m_OnHit;
+        public HitMarker m_OnHurt;
         public bool m_overBoard;
         public int m_phase;
         public float m_pushX;
         public float m_pushZ;
-        public float m_Shield;
+        public TimedPart m_Shield;
         public List<AudioSource> m_Sound { get => oax; set => oax = value; }
         public float m_stateTimer;
-        public float m_statusEffect;
+        public TimedPart m_statusEffect;
         public float mAI;
         public float maintainTime_max;
         public float mAlarmRange;
@@ -1266,7 +1330,8 @@ namespace QuavaVan
         public float odj;
         public float odk;
         public float odl;
-        public float oec;
+        /// <summary>The NPC's buffs.</summary>
+        protected BuffManager oec;
         public bool oem;
         public float oex;
         public float oez;

@@ -127,7 +127,7 @@ namespace QuavaVan {
 					keepTime = .5f;
 				}
 
-				m_Buff.OnUpdate();
+				m_Buff.Update();
 
 				if (m_Shield != null) {
 					m_Shield.TimeUpdate();
