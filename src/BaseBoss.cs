@@ -599,7 +599,7 @@ namespace QuavaVan
                 269484032
             };
             // The wanted velocity is replaced by what ForwardCollisionTest allows.
-            Vector3 _moveStep = CollisionManager.ForwardCollisionTest(this, disabled_bits, new Vector3(dirX, 0, dirZ));
+            Vector3 _moveStep = CollisionManager.kjt(this, disabled_bits, new Vector3(dirX, 0, dirZ));
             dirX = _moveStep.x;
             dirZ = _moveStep.z;
             // Slow effects scale the step. Slow-down value 0.5 at rate 1 with 20% move slow gives

@@ -117,5 +117,11 @@ namespace QuavaVan
 			}
 			return true;
 		}
+
+		// Short forms the callers use for the tests above.
+		public static bool nkw(int entityTag, int assignation) { return MatchAssignation(entityTag, assignation); }
+		public static bool nkq(int entityTag, int[] args) { return EntityHasTag(entityTag, args); }
+		public static bool nkr(int entityTag, int[] args) { return EntityHasTagFlag(entityTag, args); }
+		public static bool IsNPCFamilyByType(int entityTag, int assignation) { return MatchAssignation(entityTag, assignation); }
 	}
 }

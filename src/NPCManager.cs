@@ -419,7 +419,7 @@ public class NPCManager {
         // Keeps nudging the spawn point by a random offset of up to 100 units until it leaves the
         // barrier region. There is no retry limit, and the int casts drop fractions, so small
         // offsets can round to zero.
-        while (CollisionManager.IsInBarrierRegion(xPos, yPos)) {            //如果出生在ObjectBarrier
+        while (CollisionManager.kjt(xPos, yPos)) {            //如果出生在ObjectBarrier
             Vector2       offset      = UnityEngine.Random.insideUnitCircle * 100;
             xPos += (int)offset.x;
             yPos += (int)offset.y;
@@ -431,7 +431,7 @@ public class NPCManager {
         
         // After the loop above this is always true; the else branch below is reached only if the
         // barrier check changes between the two calls.
-        if (!CollisionManager.IsInBarrierRegion(xPos, yPos)) {
+        if (!CollisionManager.kjt(xPos, yPos)) {
             BaseNPC created = null;
 
             // The id must match a case exactly; any other value throws, including ids whose low 8
@@ -1136,6 +1136,19 @@ public class NPCManager {
         // back.
         return npc.IsToDisplayed() && !npc.IsToKnockback();
     }
+    // Short forms the callers use for the members above.
+    public void ahfa() { UpdateNPC(); }
+    public void ahez() { InitLivingNPCs(); }
+    public void ahfd() { RestartFlowMachine(); }
+    public List<BaseNPC> arqq() { return GetLivingNPC(); }
+    public List<BaseNPC> arqs() { return GetLivingNPCCopy(); }
+    public BaseNPC arqt() { return GetRandomLivingNPC(); }
+    public int arqv() { return GetAliveNPCNetCount(); }
+    public BaseNPC ahex(int npcId) { return GetLivingNPCById(npcId); }
+    public BaseNPC ahex(System.Predicate<BaseNPC> condition) { return GetRandomLivingNPC(condition); }
+    public int ahex(int npcId, int xPos, int yPos, bool isFacingLeft, List<int> toKillSelectors, List<int> toKillParams, int extraSetting) { return CreateNPC(npcId, xPos, yPos, isFacingLeft, toKillSelectors, toKillParams, extraSetting); }
+    public int ahex(int npcId, int xPos, int yPos, bool isFacingLeft, List<int> toKillSelectors, List<int> toKillParams, List<int> predifinedSkills, List<int> customNPCPosX, List<int> customNPCPosY, bool enableDelayedCreate, int extraSetting) { return CreateNPC(npcId, xPos, yPos, isFacingLeft, toKillSelectors, toKillParams, predifinedSkills, customNPCPosX, customNPCPosY, enableDelayedCreate, extraSetting); }
+
         #endregion
 
 }

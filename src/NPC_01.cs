@@ -271,7 +271,7 @@ namespace QuavaVan
             else if (HasSlipF())
                 targetPos = _transform.position + mSlipFDelta;
 
-            CollisionManager.NPCCollider(this, targetPos);
+            CollisionManager.kjs(this, targetPos);
         }
 
         protected override void OnAttacked(
