@@ -20,7 +20,7 @@ namespace QuavaVan
         public static Dictionary<int, Material> iconMaterials = new Dictionary<int, Material>();
         public static Dictionary<int, Material> aiyn = iconMaterials;
         public static Dictionary<int, Material> EQUIP_ICON_MATERIALS = iconMaterials;
-        public static Dictionary<int, Material> AllEquipmentMaterials = new Dictionary<int, Material>();
+        public static Dictionary<int, Material> AllEquipmentMaterials = iconMaterials;
 
         public GameObject go;
         public GameObject m_mainGO;

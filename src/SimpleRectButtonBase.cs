@@ -395,6 +395,9 @@ namespace QuavaVan
             return this._radiusHeight;
         }
 
+        public float arvp() { return GetButtonWidth(); }
+        public float arvo() { return GetButtonHeight(); }
+
         virtual public void SetBattleSkillButtonEnv()
         {
         }
