@@ -1,0 +1,10 @@
+namespace QuavaVan
+{
+    /// <summary>The three playable roles.</summary>
+    public enum ROLE_TYPE
+    {
+        FIRST = 1,
+        SECOND = 2,
+        THIRD = 3
+    }
+}
