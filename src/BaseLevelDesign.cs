@@ -909,6 +909,362 @@ public class BaseLevelDesign {
     public static void AddPteroDestroyCount (Dictionary<int, int> m_Range) {
         NPC_390_Data.fbr (m_Range, NPC390_PTERO_MIN_POSITION, NPC390_PTERO_MAX_POSITION);
     }
+
+    #region Level flow
+
+    // The lane, the stage and the player's start. The designs set them up in their
+    // constructors; the level manager reads them when it builds the level.
+
+    /// <summary>
+    /// The stage's right edge.
+    /// </summary>
+    protected int agat = 100000;
+    /// <summary>
+    /// The lane's far depth.
+    /// </summary>
+    protected int agau = 720;
+    /// <summary>
+    /// The lane's near depth.
+    /// </summary>
+    protected int agav = 80;
+    /// <summary>
+    /// The right limit of the camera's centre.
+    /// </summary>
+    protected int agax = 100000;
+    /// <summary>
+    /// The first x past the right edge.
+    /// </summary>
+    protected int agba = 100001;
+    /// <summary>
+    /// Whether the stage scrolls: the left bound then follows the camera.
+    /// </summary>
+    protected bool agbb;
+    /// <summary>
+    /// The player's start x and z.
+    /// </summary>
+    protected int agbc = 100;
+    protected int agbd = 400;
+    /// <summary>
+    /// The scene id.
+    /// </summary>
+    protected int agbe;
+    /// <summary>
+    /// The hard level that indexes the NPC tables; entry 0 of those tables is empty.
+    /// </summary>
+    protected int agbf = 1;
+    /// <summary>
+    /// The music of the stage.
+    /// </summary>
+    protected int agbh;
+    /// <summary>
+    /// The hp and attack factors of the hard difficulty.
+    /// </summary>
+    protected float agbj = 1f;
+    protected float agbk = 1f;
+
+    private float m_PauseTime;
+    private float m_CountDownShown;
+
+    /// <summary>
+    /// Seconds of the level's states: intro 0, finished 5, PvP intro 8 and revive wait 10 are
+    /// counted down; the other states are not timed.
+    /// </summary>
+    private static readonly float[] STATE_DURATIONS = new float[] {2f, 1f, 1f, 1f, 1f, 3f, 1f, 1f, 3f, 1f, 10f, 1f};
+
+    public virtual float[] __n42809720add7c9285d851b6b () {
+        return (float[])STATE_DURATIONS.Clone ();
+    }
+
+    public virtual bool __n4a35ad75f928b2364bae7003 () {
+        return agbb;
+    }
+
+    /// <summary>
+    /// Whether every bonus of the stage's scorer is on offer.
+    /// </summary>
+    public virtual bool __nc3aefc14ee1131201d705d4d () {
+        return false;
+    }
+
+    // The camera's centre x limits and its lane.
+    public virtual float agbo () {
+        return agbu () + GlobalVars.auu () / 2;
+    }
+
+    public virtual float agbp () {
+        return agax - GlobalVars.auu () / 2;
+    }
+
+    public virtual float agbq () {
+        return agbs ();
+    }
+
+    public virtual float agbr () {
+        return agbt ();
+    }
+
+    public virtual int agbs () {
+        return agav;
+    }
+
+    public virtual int agbt () {
+        return agau;
+    }
+
+    public virtual int agbu () {
+        return agbc;
+    }
+
+    public virtual int agbv () {
+        return agat;
+    }
+
+    public virtual int agbw () {
+        return agba;
+    }
+
+    public virtual int agbx () {
+        return agbc;
+    }
+
+    public virtual int agby () {
+        return agbd;
+    }
+
+    public virtual int agbz () {
+        return agbe;
+    }
+
+    public virtual int agca () {
+        return agbh;
+    }
+
+    /// <summary>
+    /// The survival barriers' edges; a negative edge means the stage has none.
+    /// </summary>
+    public virtual int agcb () {
+        return m_BorderLeft;
+    }
+
+    public virtual int agcc () {
+        return m_BorderRight;
+    }
+
+    /// <summary>
+    /// Sets the player's start.
+    /// </summary>
+    protected void __n7cb7c4547cf2653590d7a9ac (int x, int z) {
+        agbc = x;
+        agbd = z;
+    }
+
+    public virtual int __na37473f76d4814e67eb34285 () {
+        return agbf;
+    }
+
+    public int NPCLevelType {
+        get { return __na37473f76d4814e67eb34285 (); }
+    }
+
+    // The stage's rewards: factors on the scorer's gold and exp, and flat amounts on top.
+    public virtual float __n7fac881506fcb40e1779538a () {
+        return 1f;
+    }
+
+    public virtual float __nc7b99f1c681eaad2096f54c0 () {
+        return 1f;
+    }
+
+    public virtual int __n9d1e0e2d9459d06523ad13e2 () {
+        return 0;
+    }
+
+    public virtual int __nbeead77994cf573341ec17b5 () {
+        return 0;
+    }
+
+    /// <summary>
+    /// The design's own result, which some level types report.
+    /// </summary>
+    public virtual int __n19e3cd7e6f87199d50a61a6f () {
+        return 0;
+    }
+
+    public virtual bool __nd41ab920863795a707bd1797 () {
+        return false;
+    }
+
+    public virtual bool __nbe6554d953b60391e44550af () {
+        return false;
+    }
+
+    /// <summary>
+    /// The coins the stage asks for; 0 when it asks for none.
+    /// </summary>
+    public virtual int __n1041c8358b05357711c5ed04 () {
+        return 0;
+    }
+
+    /// <summary>
+    /// The hp below which the stage keeps its player from falling; 0 keeps nothing.
+    /// </summary>
+    public virtual float __nfbc5bc32805d29f815000497 () {
+        return 0f;
+    }
+
+    /// <summary>
+    /// The stage's length.
+    /// </summary>
+    protected virtual int __n064b59039fc2d97b04d82933 () {
+        return agat;
+    }
+
+    /// <summary>
+    /// Places the stage's final destination.
+    /// </summary>
+    public virtual void __nce43ee4403938454977cd110 () {
+    }
+
+    /// <summary>
+    /// A value that the level reports to its design.
+    /// </summary>
+    public virtual void __ncbc2e44043c8b5adad4fc1a9 (float value) {
+    }
+
+    /// <summary>
+    /// The seconds that the stage's countdown shows.
+    /// </summary>
+    protected virtual void __n0c296b7a09a3625de8b2f018 (float secondsLeft) {
+        m_CountDownShown = secondsLeft;
+    }
+
+    // The waves' boss alert and encounter.
+    protected virtual void __n90b2d5f2ccd3e9e445f92d77 () {
+        SuperDebug.Log (10, "Boss alert.");
+    }
+
+    protected virtual void __n7c6348f7ea8a4e831aafe688 () {
+        SuperDebug.Log (10, "Encounter.");
+    }
+
+    protected Vector3 __n9652595f37edd08c51dfa265 () {
+        return GetOperatorPosition ();
+    }
+
+    // The level manager starts, steps and ends the design through these.
+    public virtual void __n36a9e7f1c95b82ffb99743e0 () {
+        BaseStartPreShow ();
+    }
+
+    public virtual void __nffe679bb831c95b67dc17819 () {
+        BaseUpdate ();
+    }
+
+    public virtual void __n58f7b0780592032e4d8602a3 () {
+        BaseSaveDataBeforeEndPreShow ();
+    }
+
+    public virtual LevelDesignGatheredData __ne52d9c508c502347344d8c07 () {
+        LevelDesignGatheredData data = BaseGetLevelDesignGatheredData ();
+        return (data != null) ? data : GatherLevelDesignDataForChapter ();
+    }
+
+    public virtual void BaseStartPreShow () {
+    }
+
+    public virtual void BaseUpdate () {
+    }
+
+    public virtual void BaseSaveDataBeforeEndPreShow () {
+    }
+
+    public virtual LevelDesignGatheredData BaseGetLevelDesignGatheredData () {
+        return null;
+    }
+
+    public virtual int BaseGetMonsterBossTotalCount () {
+        return 0;
+    }
+
+    public virtual int BaseGetMonsterTotalCount () {
+        return 0;
+    }
+
+    public virtual int GetTowerLevelItemHealingID () {
+        return 0;
+    }
+
+    public virtual int GetTowerLevelItemAmmoID () {
+        return 0;
+    }
+
+    /// <summary>
+    /// Ends the level with a win or a loss.
+    /// </summary>
+    public virtual void SetLevelResult (bool isSuccess) {
+        MonoBasicLevel.levelManager.ahak (isSuccess);
+    }
+
+    protected void EndLevelDesignPreShow () {
+        BaseSaveDataBeforeEndPreShow ();
+    }
+
+    /// <summary>
+    /// The seconds of calm before the next spawns, as the countdown shows them.
+    /// </summary>
+    protected void SetPauseTime (float pauseTime) {
+        m_PauseTime = pauseTime;
+    }
+
+    protected float GetPauseTime () {
+        return m_PauseTime;
+    }
+
+    protected virtual void OnIsNearToBornChanged (bool isNearToBorn) {
+    }
+
+    protected int GetValidRangeMin () {
+        return agbs ();
+    }
+
+    protected int GetValidRangeMax () {
+        return agbt ();
+    }
+
+    protected virtual Vector3 GetOperatorPosition () {
+        return MonoBasicLevel.levelManager.arnk ().__nbd4fc42a21f1f860a1030e6e ();
+    }
+
+    public virtual bool IsOperatorDead () {
+        return MonoBasicLevel.levelManager.arnk ().apos ();
+    }
+
+    /// <summary>
+    /// Drops a text bubble near x, z, within the random range, for the given seconds.
+    /// </summary>
+    protected void DropMessage (int x, int z, float randomRange, float duration) {
+        GenerateOpinionBubble (0, duration);
+    }
+
+    // The stage's shared settings, which the stage data carries.
+    public static void agbn (float value) { SetMaxPower (value); }
+    public static void agbo (float value) { SetMaxSecondBulletLength (value); }
+    public static void agbp (float value) { SetMinSecondBulletLength (value); }
+    public static void agbq (float value) { SetPowerRetainPercent (value); }
+    public static void agbr (float value) { SetFriendHasHeartBrokenRate (value); }
+    public static void agbs (float value) { SetUnParticularActionBase (value); }
+    public static void agbt (float value) { SetMinDistForUnParticularAction (value); }
+    public static void agbu (float value) { SetMaxDistForUnParticularAction (value); }
+    public static void agbv (float value) { SetDistRatioForUnParticularAction (value); }
+    public static void agbw (float value) { SetListAmeliorationRate (value); }
+    public static void agbx (float value) { SetBattleListAmeliorationRate (value); }
+    public static void agby (float value) { SetScourceOfExplosiveBomb (value); }
+    public static void agbz (float value) { SetScourceOfPterodactyl (value); }
+    public static void agca (float value) { SetScourceOfParasite (value); }
+    public static void agcb (float value) { SetScourceOfDecommissionedLand (value); }
+    public static void agcc (float value) { SetScourceOfAbandonedRobot (value); }
+
+    #endregion
 }
 
 }
