@@ -107,6 +107,19 @@ namespace QuavaVan
             }
         }
 
+        /// <summary>A weapon's base damage.</summary>
+        public class WeaponDamage
+        {
+            private readonly float atk;
+
+            public WeaponDamage(float atk)
+            {
+                this.atk = atk;
+            }
+
+            public float GetAtk() => atk;
+        }
+
         public const int STATE_BORN = 0;
         public const int STATE_RUN = 1;
         public const int STATE_ATTACK = 2;
@@ -766,7 +779,7 @@ namespace QuavaVan
         public float attackMoveSpeed;
         public IAttackeeV2 attackObj;
         public float attackPortrayer;
-        public float attackPower;
+        public float attackPower { get => obm; set => obm = value; }
         public float attackRange;
         public virtual void AttackTarget(IAttackeeV2 target) { }
         public virtual void AttackUpdateState() { }
@@ -1828,7 +1841,8 @@ namespace QuavaVan
         public virtual float GetHorizontalImpactPower() { return 0; }
         public virtual int GetIncomeIndex(object p0) { return 0; }
         public virtual float GetLife() { return 0; }
-        public virtual float GetWeaponBaseDamage() { return 0; }
+        /// <summary>The damage of the NPC's weapon: its own attack.</summary>
+        public virtual WeaponDamage GetWeaponBaseDamage() => new WeaponDamage(obm);
         public float globalSpeedScale;
         public float groundDamage;
         public virtual bool HasStrongerForceV2Processing() { return false; }

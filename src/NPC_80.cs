@@ -52,7 +52,14 @@ namespace QuavaVan
         #endregion
         #endregion
 
-        public NPC_80(GameObject theNPCPrefab,
+        public NPC_80(GameObject theNPCPrefab, int npcId, int weaponId, bool born, int sublevelId, List<int> list1, List<int> list2, List<int> list3, List<int> list4, List<int> list5, bool canRotAppearance, bool hasNeighBorLink, int aiType)
+            : this(806355200, theNPCPrefab, npcId, weaponId, born, sublevelId, list1, list2, list3, list4, list5, canRotAppearance, hasNeighBorLink, aiType)
+        {
+        }
+
+        /// <summary>The boss of the given type; NPC_90 is this boss under its own type.</summary>
+        protected NPC_80(int npcType,
+            GameObject theNPCPrefab,
             int npcId,
             int weaponId,
             bool born,
@@ -99,7 +106,7 @@ namespace QuavaVan
 
             // The config statics must be set before _Created and _NPCInit, because the AI and
             // actions created in _NPCInit read them.
-            this._Created(theNPCPrefab, 806355200, npcId, weaponId, sublevelId, list1, list2, list3, list4, list5, canRotAppearance, hasNeighBorLink, aiType, level);
+            this._Created(theNPCPrefab, npcType, npcId, weaponId, sublevelId, list1, list2, list3, list4, list5, canRotAppearance, hasNeighBorLink, aiType, level);
             this._NPCInit(born);
             // This shoot sound is appended after whatever _Created added to mSoundList.
             // DoAction_ThrowGalaxy plays index 4, which relies on that ordering.
