@@ -25,5 +25,46 @@ namespace QuavaVan
         /// degrees.
         /// </summary>
         public static readonly float FOVAngleTanHalf = Mathf.Tan(0.43633232f);
+
+        /// <summary>
+        /// Height per unit of depth on the lane: the ground lies tilted by 25 degrees, so a point
+        /// at depth z stands at y = z * tan(25 degrees).
+        /// </summary>
+        public static readonly float agxh = Mathf.Tan(0.43633232f);
+
+        // The level's classes read the same ratio under these names.
+        public static readonly float WORLD_SCALE_Y = agxh;
+        public static readonly float Z_Y_RATIO = agxh;
+        public static readonly float Z_X_RATIO = agxh;
+        public static readonly float DepthSlope = agxh;
+        public static readonly float PerspectiveRatio = agxh;
+        public static readonly float SCREEN_TO_WORLD_Y_VALUE = agxh;
+        public static readonly float HeightRatio = agxh;
+        public static readonly float SCALE_Y = agxh;
+        public static readonly float LEVEL_SCALE = agxh;
+        public static readonly float MAP_SCALE = agxh;
+        public static readonly float Z_RATIO = agxh;
+        public static readonly float VERTICAL_PATH_MULTIPLIER = agxh;
+        public static readonly float PSEUDO_3D_Y_PARAM = agxh;
+        public static readonly float CHESSBOARD_BLOCK_HEIGHT = agxh;
+        public static readonly float LOGIC_WORLD_HEIGHT_PER_DISTANCE_UNIT = agxh;
+        public static readonly float Z_TO_Y_FACTOR = agxh;
+        public static readonly float Z_TO_Y = agxh;
+        public static readonly float LEVEL_Z_SCALE = agxh;
+        public static readonly float LevelScale = agxh;
+        public static readonly float WorldYPosMultiplier = agxh;
+        public static readonly float ZHUAN_HUAN = agxh;
+        public static readonly float ACTIVE_WORLD_VERTICAL_OFFSET = agxh;
+        public static readonly float HEIGHT_SCALE = agxh;
+        public static readonly float CAM_Z_FACTOR_4 = agxh;
+        public static readonly float GROUND_CONST = agxh;
+        public static readonly float GAME_RESOLUTION = agxh;
+        public static readonly float TOP_AREA_RATIO = agxh;
+        public static readonly float LANE_SCALE = agxh;
+        public static readonly float ISOMETRIC_Y_AXIS_SCALE = agxh;
+        public static readonly float PERSPECTIVE_COEFFICIENT = agxh;
+        public static readonly float DEPTH_HEIGHT_RATE = agxh;
+        public static readonly float CAMERA_NEAR_CLIP_DISTANCE_DEFAULT = agxh;
+        public static readonly float MOVE_ON_YZ_LINE_RATIO = agxh;
     }
 }

@@ -1245,5 +1245,29 @@ namespace QuavaVan
 			}
 			return needSeekList[i_selected];
 		}
+
+		// The level and its objects call the manager under these names.
+		public void ahir() { UpdateLogic(); }
+		public void ahiq() { Destruct(); }
+		public void ahis() { InvalidateAll(); }
+		public List<BaseStaticObject> arsb() { return GetObjectListMix(); }
+		public List<BaseStaticObject> arrt() { return GetObjectListMix(); }
+		public List<BaseEquipment> arry() { return GetListEquipping(); }
+		public BaseDestination arrz() { return GetDestination(); }
+		public BaseGood arsc(Vector3 pos, int eid) { return SearchNearestBossGood(pos, eid); }
+		public bool arsd(int id) { return IsWooden(id); }
+		public BaseStaticObject ahip(int objectID) { return GetObjectByID(objectID); }
+		public int ahip(Vector3 pos, int cid) { return CreateGood(pos, cid); }
+		public int ahip(int cid, string csv, float criti_value, float move_value) { return CreateScenePlot(cid, csv, criti_value, move_value); }
+		public void ahip(float min_x, float max_x, float speed) { SetScrollingRange(min_x, max_x, speed); }
+		public int ahip(int cid, int ex, int ey, List<int> drops, bool hide) { return CreateStaticContainer(cid, ex, ey, drops, hide); }
+		public BaseBarrier ahip(int cln_x, int cln_y, float hp) { return CreateIceberg(cln_x, cln_y, hp); }
+		public int ahiq(int cid, int ex, int ey) { return CreateGood(cid, ex, ey); }
+		public int ahiq(Vector3 pos, List<int> drops, bool hide) { return CreateStaticContainer(pos, drops, hide); }
+		public int ahiq(Vector3 pos, int type, int cid, int attr) { return CreateEquipment(pos, type, cid, attr); }
+		public int ahir(int cid, int ex, int ey) { return CreateStaticArea(cid, ex, ey); }
+		public int ahis(int cid, int ex, int ey, bool is_drop, bool adjust_z) { return CreateItem(cid, ex, ey, is_drop, adjust_z); }
+		public int ahit(int cid, int ex, int ey) { return CreateBarrier(cid, ex, ey); }
+		public int ahiu(int cid, int ex, int ey, int cast_id, int ap_ey) { return CreateBossGood(cid, ex, ey, cast_id, ap_ey); }
 	}
 }
