@@ -1,9 +1,110 @@
 using System;
-using UnityEngine;
+using System.Collections.Generic;
 
 namespace QuavaVan
 {
+    /// <summary>
+    /// One line of an event's reward table: its number, its kind (1 and 2 are rank rewards, 3 a
+    /// point reward, 4 a level reward), the rank, points and level it asks for, and its rewards.
+    /// </summary>
     public class RankRewardItem
     {
+        private int _no;
+        private int _type;
+        private int _rank;
+        private int _point;
+        private int _level;
+        private int _unlockId;
+        private List<RewardItem> _rewardItems;
+
+        public RankRewardItem(int no, int type, int rank, int point, int level, List<RewardItem> rewardItems, int unlockId = 0)
+        {
+            this._no = no;
+            this._type = type;
+            this._rank = rank;
+            this._point = point;
+            this._level = level;
+            this._rewardItems = rewardItems ?? new List<RewardItem>();
+            this._unlockId = unlockId;
+        }
+
+        /// <summary>
+        /// By rank, best first: rank 1 sorts before rank 2.
+        /// </summary>
+        public static int Compare(RankRewardItem a, RankRewardItem b)
+        {
+            return a._rank.CompareTo(b._rank);
+        }
+
+        public static int zcf(RankRewardItem a, RankRewardItem b)
+        {
+            return Compare(a, b);
+        }
+
+        public static int CompareLv(RankRewardItem a, RankRewardItem b)
+        {
+            return a._level.CompareTo(b._level);
+        }
+
+        public int GetNo()
+        {
+            return this._no;
+        }
+
+        public int GetCondition()
+        {
+            return this._type;
+        }
+
+        public int GetRank()
+        {
+            return this._rank;
+        }
+
+        public int GetMinPoint()
+        {
+            return this._point;
+        }
+
+        public int GetLevel()
+        {
+            return this._level;
+        }
+
+        public int GetRankRewundUnlockid()
+        {
+            return this._unlockId;
+        }
+
+        public List<RewardItem> GetRewardItems()
+        {
+            return this._rewardItems;
+        }
+
+        public List<RewardItem> RewardItems
+        {
+            get { return this._rewardItems; }
+        }
+
+        // The kind under the names the events' logic reads it by.
+        public int zca() { return GetCondition(); }
+        public int GetItemType() { return GetCondition(); }
+        public int GetRankNumber() { return GetCondition(); }
+        public int GetRewardType() { return GetCondition(); }
+        public int GetCodeType() { return GetCondition(); }
+
+        public int zcc() { return GetRank(); }
+
+        // The points asked for, under the names the events' logic reads them by.
+        public int zcb() { return GetMinPoint(); }
+        public int GetMinLevelCount() { return GetMinPoint(); }
+        public int GetCounts() { return GetMinPoint(); }
+
+        // The rewards under the names the panels read them by.
+        public List<RewardItem> GetItems() { return GetRewardItems(); }
+        public List<RewardItem> GetReward() { return GetRewardItems(); }
+        public List<RewardItem> GetItemRewardList() { return GetRewardItems(); }
+        public List<RewardItem> GetRewardItem() { return GetRewardItems(); }
+        public List<RewardItem> GetRewardList() { return GetRewardItems(); }
     }
 }
