@@ -3,7 +3,7 @@ namespace QuavaVan {
     /// Target side of imprisonment; canBreak is passed straight through from the imprisoner.
     /// </summary>
     public interface IImprisonee {
-        bool IsImprisoned();
-        void Imprison(float duration, bool canBreak);
+        bool __nd2b626dae0c97499d0cc2bdc();
+        void __n57a811f1ed181bb2fd2786c1(float duration, bool canBreak);
     }
 }

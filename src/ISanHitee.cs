@@ -3,6 +3,6 @@ namespace QuavaVan {
     /// Takes the amount an ISanHiter reports.
     /// </summary>
     public interface ISanHitee {
-        void HitSan(float amount);
+        void __n7845cbb5ec4799754c2dc06c(float amount);
     }
 }

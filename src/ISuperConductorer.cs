@@ -3,6 +3,6 @@ namespace QuavaVan {
     /// Single trigger method with no arguments or result.
     /// </summary>
     public interface ISuperConductorer {
-        void SuperConduct();
+        void __nff195b3d9f51c9bacaeff317();
     }
 }

@@ -3,6 +3,6 @@ namespace QuavaVan {
     /// AbuseWeapon takes the duration and ratio an IWeaponAbuser reports.
     /// </summary>
     public interface IWeaponAbusee {
-        void AbuseWeapon(float duration, float ratio);
+        void __n0dd16990a6bfdafcbce408f4(float duration, float ratio);
     }
 }
