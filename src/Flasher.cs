@@ -230,5 +230,12 @@ namespace QuavaVan
         {
             return this.pauseTime;
         }
+
+        public void aozw(int count) { StartFlash(count); }
+        public bool aozx() { return IsFlashing(); }
+        public void mp() { Update(); }
+        public void OnBegin(int count) { StartFlash(count); }
+        public void OnUpdate() { Update(); }
+        public void OnEnd() { Stop(); }
     }
 }
