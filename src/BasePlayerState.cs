@@ -2885,5 +2885,23 @@ namespace QuavaVan
         }
 
         #endregion Method
+
+        // The state's members as the player and the weapons call them, handing on to the ones written.
+        public void Init() { __n30f3eb204192f8496e6b3b83(); }
+        public void Enter(Vector3 position, bool withAnimation) { __n58f7b0780592032e4d8602a3(position, withAnimation); }
+        public void Activate() { __n4d42da678ad4a71319c4d360(); }
+        public int GetWeaponId() { return __n17ad7c180b87fe33a4031ee9(); }
+        public int getItemID() { return __n17ad7c180b87fe33a4031ee9(); }
+        public void SetSpeedFactor(float factor) { tgk(factor); }
+
+        /// <summary>The state's per-frame step: its effects, then each of its timers.</summary>
+        public virtual void Update()
+        {
+            __n8af9015d11cf6d63d0346cbd();
+            __n429656d3ef216beed8389f42();
+            __nf904fc98684571dae80b719e();
+            __n9227dbfb7b5d2c275b2413a3();
+            __n54a4c5f72d2f5905651d1487();
+        }
     }
 }

@@ -1432,7 +1432,7 @@ namespace QuavaVan {
 		public bool uad;
 		public GameObject uae;
 		public AudioSource uaf;
-		public SafeFloat uag = new SafeFloat(0);
+		public SafeFloat uag = new SafeFloat(-1f);
 		public Dictionary<string, GameObject> uah;
 		public bool uai;
 		public Dictionary<string, int> uaj;
@@ -1527,5 +1527,109 @@ namespace QuavaVan {
 		public BasePlayerState[] GetPlayerStates() { return apoa(); }
 		public BasePlayerState apnl() { return tir; }
 		public BasePlayerState getCurrentDynamicPlayerState() { return tir; }
+
+		/// <summary>Folds the passive and costume properties into the player's stats.</summary>
+		public void SetupEquipment(int[] possiveIds, int[] possiveLevels, int[,] possiveRolls, int[] costumeIds, int[] costumeLevels, int[,] costumeRolls)
+		{
+			uap(possiveIds, possiveLevels, possiveRolls, costumeIds, costumeLevels, costumeRolls);
+		}
+
+		/// <summary>
+		/// The weapon state of one slot, chosen by the weapon's kind; an unknown kind gives the
+		/// empty-handed state. The slot's row of the property level map is handed to the state.
+		/// </summary>
+		public BasePlayerState SetupEquipment(int weaponId, int skillId, int star, int slot, int[,] propLevelMap)
+		{
+			int[] levels = new int[propLevelMap.GetLength(1)];
+			for (int i = 0; i < levels.Length; i++)
+			{
+				levels[i] = propLevelMap[slot, i];
+			}
+			int[] abilities = new int[levels.Length];
+			string kind = weaponId > 0 ? WeaponGeneralLogicV2.aapc[weaponId] : string.Empty;
+			switch (kind)
+			{
+				case "pistol_1": return new PlayerWithPistol(ani, trans, this, ggfire, slot, star, skillId, weaponId, abilities, levels);
+				case "pistol_2": return new PlayerWithPistol_2(ani, trans, this, ggfire, slot, star, skillId, weaponId, abilities, levels);
+				case "shotgun_1": return new PlayerWithShotgun(ani, trans, this, ggfire, slot, star, skillId, weaponId, abilities, levels);
+				case "autogun_1": return new PlayerWithAutogun(ani, trans, this, ggfire, slot, star, skillId, weaponId, abilities, levels);
+				case "autogun_2": return new PlayerWithAutogun_2(ani, trans, this, ggfire, slot, star, skillId, weaponId, usingCostumeId, abilities, levels);
+				case "sniper_1": return new PlayerWithSniper(ani, trans, this, ggfire, slot, star, skillId, weaponId, abilities, levels);
+				case "rpg_1": return new PlayerWithRPG(ani, trans, this, ggfire, slot, star, skillId, weaponId, abilities, levels);
+				case "near_1": return new PlayerWithNear(ani, trans, this, ggfire, slot, star, skillId, weaponId, abilities, levels);
+				case "near_2": return new PlayerWithZigZaw(ani, trans, this, ggfire, slot, star, skillId, weaponId, usingCostumeId, abilities, levels);
+				case "near_3": return new PlayerWithWhip(ani, trans, this, ggfire, slot, star, skillId, weaponId, abilities, levels);
+				case "spray_1": return new PlayerWithSpray(ani, trans, this, ggfire, slot, star, skillId, weaponId, abilities, levels);
+				case "throw_1": return new PlayerWithThrow(ani, trans, this, ggfire, slot, star, skillId, weaponId, abilities, levels);
+				default: return new PlayerWithNull(ani, trans, this, slot, 0);
+			}
+		}
+
+		// The costume, passive and skill values are all folded in by SetupEquipment and the weapon
+		// states; these steps of the constructor have nothing of their own left to do.
+		public void InitCostumeAndPossive(int[] costumeIds, int[] costumeStars, int[] possiveIds, int[] possiveStars) { }
+		public void InitSkills() { }
+		public void InitMasterSkills() { }
+		public void InitPassiveEffects() { }
+		public void InitCombatValues() { }
+		public void OnWeaponStateChanged(int weaponId) { }
+
+		/// <summary>A player enters facing right; an enemy player faces left.</summary>
+		public bool IsEnterWithAnimation()
+		{
+			return !appd();
+		}
+
+		/// <summary>Adds ammo to the weapon in hand.</summary>
+		public void __n730cf5cef8fe9097fe1f450c(float ratio)
+		{
+			tir.__n730cf5cef8fe9097fe1f450c(ratio);
+		}
+
+		/// <summary>
+		/// The player's per-frame step: knockback, the halt and burn countdowns, the flashers, the
+		/// buffs, the face, the weapon in hand and the player's cooldowns.
+		/// </summary>
+		public void Tick()
+		{
+			float dt = Time.deltaTime;
+			ubs();
+			ucu();
+			ucw();
+			ubx();
+			tiu.Update();
+			if (txh != null)
+			{
+				txh.__nbd4fc42a21f1f860a1030e6e();
+			}
+			if (!apos() && tir != null)
+			{
+				tir.Update();
+			}
+			__n94190f0fcbf8b25e62422658();
+			tqr -= dt;
+			tqn -= dt;
+			tsp -= dt;
+			if (uag.value >= 0f)
+			{
+				uag.value += dt;
+			}
+		}
+
+		/// <summary>The share of damage the player's weapons add on top; none for a player.</summary>
+		public virtual float __n91eec9f9e2ad2a65cee124b7()
+		{
+			return 0f;
+		}
+
+		/// <summary>Called once the level has placed the player; a player has nothing more to start.</summary>
+		public virtual void __nc555eab45d08845ae9f10d45()
+		{
+		}
+
+		/// <summary>The per-frame step of what a kind of player shows besides the player itself.</summary>
+		protected virtual void __n94190f0fcbf8b25e62422658()
+		{
+		}
 	}
 }

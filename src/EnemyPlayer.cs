@@ -17,7 +17,7 @@ namespace QuavaVan
 			return PlayerData.imf(MonoBasicLevel.levelManager.arpf(), true);
 		}
 
-		protected override void __n0d58af34649ab99d843cdfc2()
+		protected override void InitAttribute()
 		{
 			float levelHp = PlayerGeneralLogicV2.aqpr(this.txw.value);
 			float costumeHp = CostumeGeneralLogicV2.ynp(this.tzi[0], this.tzm[0]) * (1f + CostumeGeneralLogicV2.apyq(this.tzi[0], this.tzq[0]));
