@@ -1,6 +1,6 @@
 // Part of the engine stand-in (not Unity API): Instantiate's copy of a component's field values, as the
-// engine copies what it serializes (public fields of serializable types; references into the copied tree
-// point at the copies). The stand-in components of stubs/ copy all their fields.
+// engine copies what it serializes (public or [SerializeField] fields of serializable types; references
+// into the copied tree point at the copies). The stand-in components of stubs/ copy all their fields.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -18,7 +18,7 @@ namespace UnityEngine
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (f.IsInitOnly && !engineType) continue;
-                    if (!engineType && !(f.IsPublic && !f.IsNotSerialized)) continue;
+                    if (!engineType && !(f.IsPublic && !f.IsNotSerialized || f.IsDefined(typeof(SerializeField), false))) continue;
                     if (!engineType && !Serializable(f.FieldType)) continue;
                     f.SetValue(to, CopyValue(f.GetValue(from), map, engineType));
                 }
