@@ -1,0 +1,27 @@
+namespace QuavaVan
+{
+    /// <summary>What a role adds to the player: HP and experience, from RoleGeneralLogicData.</summary>
+    public class RoleGeneralLogic
+    {
+        public static float aqre(int roleId)
+        {
+            return RoleGeneralLogicData.hpBonus[roleId];
+        }
+
+        public static float GetExpBonus(int roleId)
+        {
+            return RoleGeneralLogicData.expBonus[roleId];
+        }
+
+        /// <summary>True for another existing role than the one leading the team (the saved RoleIID).</summary>
+        public static bool CheckIf1RoleIsInAnyTeamButNotOnVanguard(int roleId)
+        {
+            return roleId >= 1 && roleId <= RoleGeneralLogicData.xov && roleId != LanraRaGameDataV2.acqd().arep("RoleIID");
+        }
+
+        // The names callers use for the members above.
+        public static float aaet(int roleId) { return aqre(roleId); }
+        public static int GetRoleBaseHPIncrease(int roleId) { return (int)aqre(roleId); }
+        public static int GetRoleRandomPlusMaXHP(int roleId) { return (int)aqre(roleId); }
+    }
+}
