@@ -1025,7 +1025,6 @@ namespace QuavaVan {
 		public SafeFloat threatRatioMaximum;
 		public SafeFloat thunderEnableTime;
 		public int tia;
-		public int tib;
 		public bool tih;
 		public float tii;
 		public SafeInt timeAddNpcRage;
@@ -1631,5 +1630,6 @@ namespace QuavaVan {
 		protected virtual void __n94190f0fcbf8b25e62422658()
 		{
 		}
+		public int tib { get { return bitMask; } set { bitMask = value; } }
 	}
 }

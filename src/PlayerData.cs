@@ -78,8 +78,8 @@ namespace QuavaVan
 		public static float iml(bool isPvp) { return isPvp ? PVP_REDUCTION : 0f; }
 		public static float imm(bool isPvp) { return isPvp ? PVP_REDUCTION : 0f; }
 
-		/// <summary>The scale of an enemy player's values and health in PvP.</summary>
-		public static float imf(bool isPvp, bool isEnemy) { return 1f; }
+		/// <summary>The share of damage an enemy player adds in PvP, and the scale of its health.</summary>
+		public static float imf(bool isPvp, bool isEnemy) { return 0f; }
 		public static float img(bool isEnemy) { return 1f; }
 	}
 }
