@@ -1,0 +1,11 @@
+namespace QuavaVan
+{
+    /// <summary>The fox bosses' skill: the flame, with its cooldown, starting timer and range.</summary>
+    public class NPC_370_Fox_Flame : BaseBossSkill
+    {
+        public NPC_370_Fox_Flame(BaseBoss boss, int index, float cooldown, float timer, float range)
+            : base(boss, index, cooldown, timer, range)
+        {
+        }
+    }
+}
