@@ -1589,7 +1589,7 @@ namespace QuavaVan {
 		/// The player's per-frame step: knockback, the halt and burn countdowns, the flashers, the
 		/// buffs, the face, the weapon in hand and the player's cooldowns.
 		/// </summary>
-		public void Tick()
+		public void FrameUpdate()
 		{
 			float dt = Time.deltaTime;
 			ubs();
@@ -1631,5 +1631,107 @@ namespace QuavaVan {
 		{
 		}
 		public int tib { get { return bitMask; } set { bitMask = value; } }
+
+		// How the player takes the effects the level's entities put on it (the interfaces above).
+		// Each effect the player has a buff for adds that buff; the player's weapon in hand answers
+		// for what the player does to others.
+		public AttackData __n3b1b07a15d2ef91320f5ba77(ICollision target)
+		{
+			IAttackerV2 weapon = tir as IAttackerV2;
+			return weapon == null ? null : weapon.__n3b1b07a15d2ef91320f5ba77(target);
+		}
+
+		public int __na768f894220cdae2ac798d95() { return tir.__na768f894220cdae2ac798d95(); }
+		public float __n39ba007e4f3123afdea23f20() { return tir.__n39ba007e4f3123afdea23f20(); }
+		public float __n60734cbaf376719209137b4a() { return tir.__n60734cbaf376719209137b4a(); }
+		public float __nf54b6bd467e5893e66a69e5e() { return tir.__nf54b6bd467e5893e66a69e5e(); }
+		public float __n3e6b344042971bc7334681df() { return tir.__n3e6b344042971bc7334681df(); }
+		public bool __nd68f7bf845d67f3870c38017(float resistance) { return tir.__nd68f7bf845d67f3870c38017(resistance); }
+		public bool __n18950c8fb8da7e567b5db7cd(float chance) { return tir.__n18950c8fb8da7e567b5db7cd(chance); }
+		public bool __n433b4a8a8f6146424ec91f28() { return tir.__n433b4a8a8f6146424ec91f28(); }
+		public float __n0c296b7a09a3625de8b2f018() { return tir.__n0c296b7a09a3625de8b2f018(); }
+		public float __n2981239c2245de27d531e29c() { return tir.__n2981239c2245de27d531e29c(); }
+		public void __n488dd18b3472bf98987028cf(ISummonee summonee) { tir.__n488dd18b3472bf98987028cf(summonee); }
+
+		/// <summary>Heals by a share of the player's health.</summary>
+		public void __ne8546cc76760ca144478fd5a(float ratio, bool showEffect)
+		{
+			if (apos())
+			{
+				return;
+			}
+			tio.AddPer(ratio);
+			if (showEffect)
+			{
+				uby();
+			}
+		}
+
+		/// <summary>Heals by an amount of health.</summary>
+		public void __n951a5261ad98036aba4de65a(float amount, bool showEffect)
+		{
+			if (apos())
+			{
+				return;
+			}
+			tio.Add(amount);
+			if (showEffect)
+			{
+				uby();
+			}
+		}
+
+		public void __n71e44ad13a62c1ea8c843189(float atkScale, float defScale, float duration) { tiu.jpd(new FightingBuff(this, atkScale, defScale, duration)); }
+		public bool __n864eaceabbeec03b16ec5ee4() { return tiu.apgz(15); }
+		public void __nddc33e37775dda87f02e504e(float damagePerSec, float duration, int attackerId) { if (!apos()) tiu.jpd(new FireBuff(this, damagePerSec, duration, attackerId)); }
+		public void __n8d7f7d4d96368539325e532f(float ratio, float duration) { if (!apos()) tiu.jpd(new FragileBuff(this, ratio, duration)); }
+		public bool __n01570302732b5458e82bf2b3() { return tiu.apgz(11); }
+		public void __ndf5a59a3fc11519aaa5e9566(float duration) { if (!apos()) tiu.jpd(new FreezeBuff(this, duration)); }
+		public bool __n988af319139bfea146ca2abd() { return tiu.apgz(3); }
+		public void __na784a056866de4b77e188393(float duration, float ratio) { tiu.jpd(new ProtectingBuff(trans, ratio, duration, false)); }
+		public bool IsProtected() { return tiu.apgz(16); }
+
+		/// <summary>Damage the player takes because it is fragile, weak or frozen is taken as an attack.</summary>
+		public void __n537587babf76979b6002f99f(ICollision source, AttackData attack) { __nccbc7e295b64b8522d1a9776(source, attack); }
+		public void __n3e60aa79a49adc360cb6fd1b(ICollision source, AttackData attack) { __nccbc7e295b64b8522d1a9776(source, attack); }
+		public void __n5c6037e17112ad2502ced33a(ICollision source, AttackData attack) { __nccbc7e295b64b8522d1a9776(source, attack); }
+		public bool __n9b72cde5046c103643401df8() { return !apos(); }
+
+		/// <summary>Regeneration when hit heals by this share of health; the player has none of its own.</summary>
+		public float __nd8f68e8a6cc3911d489ff301() { return 0f; }
+		public void __n6f8fa5feb9d88713c8bae7c3() { __ne8546cc76760ca144478fd5a(__nd8f68e8a6cc3911d489ff301(), false); }
+
+		// The player resists none of these effects beyond what its buffs do.
+		public float __nea46a36dd6711d4b9757a4a3(bool includeBuff) { return 0f; }
+		public float __n29562390b2d654a415390612(bool includeBuff) { return 0f; }
+		public float __nb733dd90414d2265835f29ce(bool includeBuff) { return 0f; }
+		public float __n70e34c863b2cd26829ca7eaf(bool includeBuff) { return 0f; }
+		public float __n7c2f2290b282a9630f38a244(bool includeBuff) { return 0f; }
+		public float __nf9535535516e208e35e9c0e7(bool includeBuff) { return 0f; }
+		public float __n3da5c199770b6698291ece54(bool includeBuff) { return 0f; }
+		public float __ne9d820f42392d4d569ee57d5(bool includeBuff) { return 0f; }
+		public float __nd4ba2394ffbd157c87ffc31a(bool includeBuff) { return 0f; }
+		public float __ndd6af8bada4675afa01944c6(bool includeBuff) { return 0f; }
+		public float __naf2c6f1512d1cabedeaf129e() { return 0f; }
+		public float __nac9e61d54eb6967e212c06aa() { return 0f; }
+		public float __nd4ea3fc5537ce615543ea44f() { return 0f; }
+
+		// Effects the player has no state for: it is never weakened, sheeped, slowed, stimulated,
+		// blinded, bled, pulled into a black hole or shielded by ice, and takes them without change.
+		public bool __nf36a1756634f1e6665ec124d() { return false; }
+		public bool IsWeakened() { return false; }
+		public bool __nc2af9027bdd4ca217729bb92() { return false; }
+		public void __n16fdec6a5a7d083d56c1b1c8(float duration, float ratio) { }
+		public void __n5d35afa8160ff7c78041b274(float duration, NPCSheepBuff.SheepType sheepType) { }
+		public void __nf1833f8544fdcd7c59e04a15(float duration, float ratio, int stackCount) { }
+		public void __n101e92e312f838d36a0367f8(float duration, float ratio) { }
+		public void __n70b8a1eedb165e0b9517ce29(float duration) { }
+		public void __ne0c06eba2f471b2fd8b6b4c8(float damage, float duration, IEntity source) { }
+		public void __n372e4987009545e435e6f1e8(float force, float duration, Vector3 center, float range, IEntity source, float damage) { }
+		public void __nbd6e29718aa3b7dd0d1df56c(ICollision source) { }
+		public void __nc1d6126f82e0c9693fa673c4(ICollision source) { }
+		public void __n54468dbf4fa476a33fda4626(float duration, float ratio) { }
+		public void __n995f369b6790e697e0b4e94c(ICollision collision) { }
+		public void __nd7fc808ff16cc2c88d1d4116() { }
 	}
 }

@@ -3,6 +3,6 @@ namespace QuavaVan {
     /// EnterLightField takes the duration and ratio an ILightFielder reports.
     /// </summary>
     public interface ILightFieldee {
-        void EnterLightField(float duration, float ratio);
+        void __n54468dbf4fa476a33fda4626(float duration, float ratio);
     }
 }

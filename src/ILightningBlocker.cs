@@ -4,7 +4,7 @@ namespace QuavaVan {
     /// probability.
     /// </summary>
     public interface ILightningBlocker {
-        void BlockLightning(ICollision collision);
-        float GetLightningBlockChance();
+        void __n995f369b6790e697e0b4e94c(ICollision collision);
+        float __n1fb3b094d8104b358a60785f();
     }
 }
