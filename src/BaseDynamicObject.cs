@@ -80,9 +80,9 @@ namespace QuavaVan
             objectTransform.aopr(objectTransform.position.z * LevelConstants.agxh);
         }
 
-        protected virtual void __nca6c6588fa01171b20074034() => throw new AbstractFunctionException();
+        protected virtual void __nca6c6588fa01171b20074034() => _UpdateVFX();
 
-        protected virtual void __n4e399d0536e9eb556ea05e7c() => throw new AbstractFunctionException();
+        protected virtual void __n4e399d0536e9eb556ea05e7c() => _Update();
 
         public int __ndbc1b4c900ffe48d575b5da5() => objectType;
 
@@ -90,14 +90,16 @@ namespace QuavaVan
         /// Returns Vector3.zero once the transform has been destroyed, so callers polling after
         /// teardown get the origin rather than an exception.
         /// </summary>
-        public virtual Vector3 __nbd4fc42a21f1f860a1030e6e() => (Object)objectTransform == (Object)null ? Vector3.zero : objectTransform.position;
+        public virtual Vector3 __nbd4fc42a21f1f860a1030e6e() => GetPosition();
 
-        public virtual bool __nab897fbdedfa502b2d839b6a() => throw new AbstractFunctionException();
+        public virtual bool __nab897fbdedfa502b2d839b6a() => IsToBeRemoved();
 
         /// <summary>
         /// Destroys the root object, clears the owner and stops and frees every cached sound.
         /// </summary>
-        public virtual void __n064b59039fc2d97b04d82933()
+        public virtual void __n064b59039fc2d97b04d82933() => Destroy();
+
+        private void TearDown()
         {
             Object.Destroy((Object)rootObject);
             ownerId = -1;
@@ -127,9 +129,9 @@ namespace QuavaVan
         /// </summary>
         public virtual int __nca358758f6d27e6cf4527293() => throw new InvalidStateException();
 
-        public virtual int __n452ba1ddef80246c48be7690() => throw new InvalidStateException();
+        public virtual int __n452ba1ddef80246c48be7690() => GetHeight();
 
-        public virtual int __ne77b9a9ae9e30b0dbdb6f510() => throw new InvalidStateException();
+        public virtual int __ne77b9a9ae9e30b0dbdb6f510() => GetWidth();
 
         public virtual int __n2b4c342f5433ebe591a1da77() => throw new InvalidStateException();
 
@@ -139,11 +141,11 @@ namespace QuavaVan
         /// True while the object faces right, meaning positive x scale. It also returns true after
         /// the transform is gone.
         /// </summary>
-        public virtual bool __n1f18d650d205d71d934c3646() => (Object)objectTransform == (Object)null || (double)objectTransform.localScale.x > 0.0;
+        public virtual bool __n1f18d650d205d71d934c3646() => IsRightFaced();
 
         public virtual float __n01ba4719c80b6fe911b091a7() => 1f;
 
-        public virtual IEntity __n52b8ce9529783f5de541b487() => (IEntity)null;
+        public virtual IEntity __n52b8ce9529783f5de541b487() => GetOwner();
 
         public virtual int __n2f0fd1e89b8de1d57292742e() => 0;
 
@@ -255,5 +257,415 @@ namespace QuavaVan
                 }
             }
         }
+
+        /// <summary>The root object's transform, under the name the subclasses use.</summary>
+        public Transform transform => objectTransform;
+
+        // Names the subclasses give this hook; __n52b8ce9529783f5de541b487 hands on to the first and each to the next.
+        public virtual IEntity GetOwner() => GetAttacker();
+        public virtual IEntity GetAttacker() => GetWeaponOwner();
+        public virtual IEntity GetWeaponOwner() => GetEntityCaster();
+        public virtual IEntity GetEntityCaster() => GetMaster();
+        public virtual IEntity GetMaster() => _GetEntityOwner();
+        public virtual IEntity _GetEntityOwner() => null;
+
+        // Names the subclasses give this hook; __nab897fbdedfa502b2d839b6a hands on to the first and each to the next.
+        public virtual bool IsToBeRemoved() => IsFinished();
+        public virtual bool IsFinished() => ShouldDestroy();
+        public virtual bool ShouldDestroy() => CheckToBeDeleted();
+        public virtual bool CheckToBeDeleted() => IsToBeRemove();
+        public virtual bool IsToBeRemove() => IsCanBeRecycle();
+        public virtual bool IsCanBeRecycle() => _IsDead();
+        public virtual bool _IsDead() => IsDead();
+        public virtual bool IsDead() => throw new AbstractFunctionException();
+
+        // Names the subclasses give this hook; __n4e399d0536e9eb556ea05e7c hands on to the first and each to the next.
+        protected virtual void _Update() => OnUpdate();
+        protected virtual void OnUpdate() => Update();
+        public virtual void Update() => UpdatePosition();
+        protected virtual void UpdatePosition() => CheckInteractable();
+        protected virtual void CheckInteractable() => UpdateBehaviour();
+        protected virtual void UpdateBehaviour() => Core();
+        protected virtual void Core() => _Tick0();
+        protected virtual void _Tick0() => _BattleFixedUpdate();
+        protected virtual void _BattleFixedUpdate() => _OnUpdate();
+        protected virtual void _OnUpdate() => throw new AbstractFunctionException();
+
+        // Names the subclasses give this hook; __nca6c6588fa01171b20074034 hands on to the first and each to the next.
+        protected virtual void _UpdateVFX() => UpdateView();
+        protected virtual void UpdateView() => UpdateEffects();
+        protected virtual void UpdateEffects() => LateCore();
+        protected virtual void LateCore() => HandleAngularVelocity();
+        protected virtual void HandleAngularVelocity() => _Tick1();
+        protected virtual void _Tick1() => OnLateUpdate();
+        public virtual void OnLateUpdate() => throw new AbstractFunctionException();
+
+        // Names the subclasses give this hook; __n064b59039fc2d97b04d82933 hands on to the first and each to the next.
+        public virtual void Destroy() => OnRelease();
+        public virtual void OnRelease() => ResetGameEntityLogic();
+        public virtual void ResetGameEntityLogic() => OnDestroy();
+        public virtual void OnDestroy() => DestroySelf();
+        public virtual void DestroySelf() => OnRemoved();
+        public virtual void OnRemoved() => Deinit();
+        public virtual void Deinit() => Cleanup();
+        public virtual void Cleanup() => PostEntityDestory();
+        public virtual void PostEntityDestory() => RemoveEntity();
+        public virtual void RemoveEntity() => TearDown();
+
+        // Names the subclasses give this hook; __ne77b9a9ae9e30b0dbdb6f510 hands on to the first and each to the next.
+        public virtual int GetWidth() => throw new InvalidStateException();
+
+        // Names the subclasses give this hook; __n452ba1ddef80246c48be7690 hands on to the first and each to the next.
+        public virtual int GetHeight() => throw new InvalidStateException();
+
+        // Names the subclasses give this hook; __nbd4fc42a21f1f860a1030e6e hands on to the first and each to the next.
+        public virtual Vector3 GetPosition() => (Object)objectTransform == (Object)null ? Vector3.zero : objectTransform.position;
+
+        // Names the subclasses give this hook; __n1f18d650d205d71d934c3646 hands on to the first and each to the next.
+        public virtual bool IsRightFaced() => (Object)objectTransform == (Object)null || (double)objectTransform.localScale.x > 0.0;
+
+        // Members the subclasses override and their callers use, in the subclasses' own words.
+        public virtual AttackData __n3b1b07a15d2ef91320f5ba77(ICollision collision) { return default; }
+        protected virtual void __n4035dc9b43ed6ea1464a92b4() { }
+        public virtual float __n5692a83b2b71e9efce4fa23a() { return 0; }
+        public virtual float __n57589bce2c19b8f1fe68accf() { return 0; }
+        public virtual void __n68aa2e2ee5dff96e3355e6c7() { }
+        public virtual float __n7991e5727f4e5f4d6d8e679e() { return 0; }
+        public virtual float __n7b8cedd02dc269dabcb39249() { return 0; }
+        public virtual void __n7c6348f7ea8a4e831aafe688() { }
+        public virtual float __n7fac881506fcb40e1779538a() { return 0; }
+        public virtual bool __n8cbe9b40a9caad8751f0d148() { return false; }
+        public virtual float __n8f11b05da785e43e713d0377() { return 0; }
+        public virtual float __na54ea6ca6463b21207d1c74c() { return 0; }
+        public virtual float __nae1a37cd03b1a14adcd21616() { return 0; }
+        public virtual float __nc7b99f1c681eaad2096f54c0() { return 0; }
+        public virtual float __nd164c52bd61f51fbc290533b() { return 0; }
+        public virtual float __nd41ab920863795a707bd1797() { return 0; }
+        public float[] _animation;
+        public AudioSource _audioThrowEffect;
+        public virtual void _BeforeDestorySetProperty() { }
+        public float _breakChargingDecayDelay;
+        public List<int> _bulletKillEvents;
+        protected virtual void _CastGameObjectA() { }
+        public virtual void _DestroyThrowBatchFromFactory() { }
+        public virtual void _EnterBattleMapBattle() { }
+        public GameObject _entityObject;
+        public virtual IEntity _GetAttacker() { return default; }
+        public virtual int _GetDefaultTimeSliceXCenter() { return 0; }
+        public virtual int _GetDefaultTimeSliceZ() { return 0; }
+        public virtual int _GetEntityOwnerId() { return 0; }
+        public virtual float _GetHorizontalSlideSpeed() { return 0; }
+        public virtual int _GetID() { return 0; }
+        public virtual int _GetSkillId() { return 0; }
+        public virtual int _GetStaticCircleGridDepth() { return 0; }
+        public virtual int _GetStaticCircleGridHeight() { return 0; }
+        public virtual int _GetStaticCircleGridWidth() { return 0; }
+        public virtual float _GetStaticCircleRadius() { return 0; }
+        protected virtual void _Init() { }
+        public virtual bool _IsLeft() { return false; }
+        public bool _isRemoved;
+        protected virtual void _LateEnterBattleMap() { }
+        public virtual void _OnAddToCompletionTerminator() { }
+        protected virtual void _OnFirstUpdate() { }
+        public IEntity _owner;
+        public float _ownerID;
+        public float _ownerRefPlayer;
+        public virtual void _Remove() { }
+        public Transform _rootTransform;
+        public virtual void _SetThrowBatchFactoryFullCacheFlag() { }
+        public int _staticId;
+        public int _throwType;
+        public Transform _transform;
+        public virtual void Activate() { }
+        public virtual void Active() { }
+        public virtual int addAttackerToOwner() { return 0; }
+        public virtual void AddSound(string[] p0) { }
+        public virtual void AddSound(string p0, bool p1) { }
+        public float[] animation;
+        public float[] animationMap;
+        public float[] animations;
+        public virtual bool attachableToPlayer() { return false; }
+        public float AttackCrit;
+        public float attackDelay;
+        public virtual int attackOwnerIfExists() { return 0; }
+        public float AttackPhy;
+        public float attackScale;
+        public AudioSource audio;
+        public AudioSource audioSource;
+        public int avatarStatus;
+        public float baseDamage;
+        public float BattleInfo;
+        public float belongToState;
+        public float blowRate;
+        public float body_clip_start_position;
+        public float bodyguardArea;
+        public float bodyHp;
+        public virtual AttackData buildAttackData(ICollision other) { return default; }
+        public virtual bool canUse() { return false; }
+        public Animation charAnimation;
+        public Transform charTransform;
+        public virtual float ColliderHoldTime() { return 0; }
+        public float[] COLOR_LIST;
+        public int configId;
+        public virtual void ctor(GameObject obj, int model, float p2, float p3, int skillId, bool p5, bool isForeground) { }
+        public int curHp;
+        public float curHpRecoverTime;
+        public bool deathFlag;
+        public virtual bool DeathFlag() { return false; }
+        public virtual void destroy() { }
+        public virtual int DestroyDelay() { return 0; }
+        public virtual void destroyEffect() { }
+        public virtual void DestroyEntity() { }
+        public virtual int DestroyInfluenceDelayFrames() { return 0; }
+        public virtual void DestroyObject() { }
+        public virtual void DestroyProjectile() { }
+        public virtual void destroySelf() { }
+        public float DieTime;
+        public bool disabled;
+        public float disasterRadius;
+        public float disasterValue;
+        public virtual void doBoom_ClientOnly() { }
+        public virtual void DoKilled() { }
+        public virtual void doUpdate() { }
+        public virtual bool EnableUpdateDynamicObject() { return false; }
+        public float endEventT;
+        public float EnergyRecoveryRatioOnAttack;
+        public float EntityConfigV2;
+        public float entityData;
+        public GameObject entityGo;
+        public int entityRoot;
+        protected virtual void Explode() { }
+        public float ExplodeRadius;
+        public virtual void ExplodeWithoutDamage() { }
+        public float extraHitBonus;
+        public List<int> failAction_Success;
+        protected virtual void FindRemovalTarget() { }
+        public int fixedDeltaPowerAdd;
+        protected virtual void FixedUpdate() { }
+        public virtual void FixedUpdatePosition() { }
+        public int floatingObject;
+        public virtual void FlyTo(Vector3 target, float speed) { }
+        public int for_platform;
+        public virtual void ForceFinalize() { }
+        public GameObject gameObject;
+        public virtual AttackData GetAttackData(ICollision oppo) { return default; }
+        public virtual int getAttackLevel() { return 0; }
+        public virtual int getBreakType() { return 0; }
+        public virtual int GetBulletType() { return 0; }
+        public virtual IEntity getCaster() { return default; }
+        public virtual Vector3 GetCenterPos() { return default; }
+        public virtual int GetColliInterval() { return 0; }
+        public virtual int GetColliRange() { return 0; }
+        public virtual int getCtrlPriority() { return 0; }
+        public virtual int GetCurrentHitPoints() { return 0; }
+        public virtual Vector3 GetCurrentLocation() { return default; }
+        public virtual int getCurTransit_ClientOnly() { return 0; }
+        public virtual int GetDamage() { return 0; }
+        public virtual int GetDamageBelongID() { return 0; }
+        public virtual float GetDamageMultiplier() { return 0; }
+        public virtual float GetDamageRatio() { return 0; }
+        public virtual float getDecreaseRate() { return 0; }
+        public virtual float GetDelay() { return 0; }
+        public virtual int GetDepth() { return 0; }
+        public virtual bool GetDirectIsLeft() { return false; }
+        public virtual int GetEchoDist() { return 0; }
+        public virtual int getEffectRange() { return 0; }
+        public virtual float GetEndPosition() { return 0; }
+        public virtual IEntity GetEntity() { return default; }
+        public virtual IEntity getEntityType() { return default; }
+        public virtual bool GetFacingDirection() { return false; }
+        public virtual int GetHitLimit() { return 0; }
+        public virtual int GetHpHitminusCg() { return 0; }
+        public virtual int GetHpHitplusCg() { return 0; }
+        public virtual float getId() { return 0; }
+        public virtual int GetInstanceID() { return 0; }
+        public virtual float getKillTimer() { return 0; }
+        public virtual int getMaxUseDistance() { return 0; }
+        public virtual int GetOffset() { return 0; }
+        public virtual int GetOrderID() { return 0; }
+        public virtual Vector3 getPosition() { return default; }
+        public virtual int GetPrimaryElement() { return 0; }
+        public virtual float GetRadius() { return 0; }
+        public virtual int GetReportActionType() { return 0; }
+        public virtual int GetReportElementType() { return 0; }
+        public virtual IEntity GetReporter() { return default; }
+        public virtual int GetScore() { return 0; }
+        public virtual int GetSecondaryElement() { return 0; }
+        public virtual int GetSelfPriority() { return 0; }
+        public virtual IEntity getSenderID() { return default; }
+        public virtual AttackData GetShieldAttackData(ICollision entity) { return default; }
+        public virtual float GetShieldProp() { return 0; }
+        public virtual float GetSimulatedZ() { return 0; }
+        public virtual int getSkillId() { return 0; }
+        public virtual int GetSkillLevel() { return 0; }
+        public virtual Vector3 GetStartPosition() { return default; }
+        public virtual int GetStoneId() { return 0; }
+        public virtual int GetSweepDist() { return 0; }
+        public virtual float GetTransitTimer() { return 0; }
+        public virtual int getUsageCount() { return 0; }
+        public virtual float GetVerticalCenterOffset() { return 0; }
+        public virtual int GetWeaponId() { return 0; }
+        public virtual float GetWeaponScaleV2() { return 0; }
+        public virtual void hideDisappear() { }
+        public float hitAudio;
+        public List<int> hitTypeList;
+        public Flasher hp_flasher;
+        public Flasher hurt_flasher;
+        public Color hurt_flasher_color;
+        public int HurtTimes;
+        public float id;
+        public virtual void init(GameObject projectile, int quavaVanId, int projectileId, Vector3 direction, bool isPlayerControlX, Vector2 videoInfo, Vector2 createTimeInfo, Vector2 destroyTimeInfo, int activatedTimeScale, int deadTimeScale, BasicPlayer owner, bool p11, float p12, float p13, string audioAddress, int skillIndex, BasePlayerState playerState, bool p17) { }
+        public virtual void Init(GameObject startObj, int p1, int weaponId, Vector3 startPos, bool isLeft, Vector2 targetOffset, Vector2 weaponSize, Vector2 scaleSize, int playerEffectId, int directionFlag, BasicPlayer player, bool p11, float p12, float p13, string bundleName, int skillId, BasePlayerState _playerState, bool p17) { }
+        public virtual void Init(GameObject baseOwner, int ArrowFireAreaMagicNumber, float p2, int p3, int z, bool p5, bool p6) { }
+        protected virtual void initComponents() { }
+        protected virtual void initHitCallback() { }
+        public virtual void InitStatic(GameObject bombGO, int p1, float p2, float p3, int level, bool p5, bool p6) { }
+        public virtual bool isActive() { return false; }
+        public virtual bool IsBeingRemoved() { return false; }
+        public virtual bool IsBombed() { return false; }
+        public bool isCast;
+        public bool isDead;
+        public bool isDestroied;
+        public bool isDestroyed;
+        public virtual bool IsDestroyed() { return false; }
+        public virtual bool IsFaceLeft() { return false; }
+        public virtual bool IsFaceRight() { return false; }
+        public virtual bool IsFacingLeft() { return false; }
+        public virtual bool IsFacingRight() { return false; }
+        public virtual bool isFrontFaceToRight() { return false; }
+        public virtual bool isHiding() { return false; }
+        public virtual bool IsHit() { return false; }
+        public virtual bool IsHittable() { return false; }
+        public virtual bool IsPowerImmense() { return false; }
+        public virtual bool isRecycled() { return false; }
+        public virtual bool IsRemovalStarted() { return false; }
+        public virtual bool isRemoved() { return false; }
+        public virtual bool isSticking() { return false; }
+        public virtual bool IsValid() { return false; }
+        public virtual bool IsWorking() { return false; }
+        public int kesi_ID;
+        public float kmc;
+        public Object knd;
+        public float[] kne;
+        public Transform knf;
+        public int knj;
+        public bool knk;
+        public bool knl;
+        public virtual void kno(string p0, bool p1, int p2) { }
+        public float kpw;
+        public float kve;
+        public float kvf;
+        public int kvg;
+        public float kvm;
+        public float kvp;
+        public float kxl;
+        public virtual void kye(GameObject initData, int p1, int throwerType, Vector3 position, bool isFaceRight, Vector2 minVelocityRange, Vector2 maxVelocityRange, Vector2 impulseRange, int throwerSubType, int attackTypeID, BasicPlayer masterPlayer, bool p11, float p12, float p13, string pool, int sessionId, BasePlayerState playerState, bool p17) { }
+        public virtual void kyf() { }
+        public float lfe;
+        public float lff;
+        public float lfg;
+        public float lfj;
+        public virtual void lni() { }
+        public virtual AttackData lockHitTarget(ICollision other) { return default; }
+        public virtual void lte(Vector3 target, float num4) { }
+        public virtual void lvj() { }
+        public virtual void lvk(Vector3 p0) { }
+        public virtual void lvl() { }
+        public virtual void lvm() { }
+        public float m_ActorPositionX;
+        public float m_Duration;
+        public GameObject m_goEntity;
+        public float m_iCampID;
+        public Transform m_knRectTee;
+        public float m_Player;
+        public float m_Splash;
+        public virtual void MarkForPlayerDestroy() { }
+        public float maskRemovee;
+        public float[] minerAnimationWrapper;
+        public float MineSource;
+        public int nextWingmanStatus;
+        public virtual void NotifyQuest() { }
+        public virtual void OnActivate() { }
+        public System.Action<BaseExplosion> OnCoollisionRelease;
+        public virtual void OnDeactivate() { }
+        protected virtual void OnDestroyGameObject() { }
+        public virtual void OnDrawGizmos() { }
+        public virtual void OnEchoColldedOpponent() { }
+        protected virtual void OnEnvironmentHit() { }
+        public virtual void OnHit() { }
+        public virtual void OnPhysicalBlock() { }
+        protected virtual void OnSpawn() { }
+        public System.Action<Vector3> OnSplash;
+        public IEntity owner;
+        public AudioSource pickSound;
+        public virtual void play_sound(AudioSource LaughSound) { }
+        public virtual void PlayAudio(string p0, bool p1) { }
+        public float playerState;
+        public virtual void playSound(string p0, bool p1) { }
+        public virtual void PreCacheAudio(string[] names) { }
+        public Object prefabInstance;
+        public Object prototypeObjA;
+        protected virtual void PublicUpdate() { }
+        public float Radius;
+        public virtual void ReactShuriken() { }
+        protected virtual void ReadyToHit() { }
+        protected virtual void ReceiveEvents() { }
+        public virtual float Recover() { return 0; }
+        public virtual void recycle() { }
+        public float reducePowerParameter;
+        public XPer regulator;
+        public virtual void Remove() { }
+        public virtual void reset() { }
+        public virtual float Rotate(float p0, bool p1, bool p2) { return 0; }
+        public virtual void SetAngle(float num) { }
+        public virtual void setOnTransitFunc(System.Action<int> p0) { }
+        public virtual void SetSpeed(float p0) { }
+        public virtual void SetState(object p0, int? p1) { }
+        public virtual void SetTransitState(int p0) { }
+        public virtual void SetTransitTimer(float p0) { }
+        public virtual void setupSound(string p0, string p1) { }
+        public virtual void setupSound(string p0) { }
+        public virtual void SetWidth(float p0) { }
+        public float shadow;
+        public float shieldValue;
+        public virtual bool shouldDestroyWithClearAllObjsInLevel() { return false; }
+        public virtual void showHitTrace() { }
+        public int skillId;
+        public float[] skillRange;
+        public virtual int soakBarrierByThrower() { return 0; }
+        public List<GameObject> sounds;
+        public float StaggerRatioMax;
+        public float StaggerRatioMin;
+        public float startHurtTime;
+        public int stateMask;
+        protected virtual void statusTransition_Thrown_2() { }
+        public BasicPlayer target;
+        public List<int> targetType;
+        public float tarMonster;
+        public virtual void Terminate() { }
+        public Transform thing;
+        public GameObject thingObject;
+        public float thrower;
+        public float ThrowerAnimation;
+        public float ThrowerKillValue;
+        public Transform ThrowerObject;
+        public float ThrowerPower;
+        public int towardChartID;
+        public int TYPE_ID;
+        public bool unableInit;
+        public virtual void UnInit() { }
+        protected virtual void UpdateCostume() { }
+        protected virtual void updateInternal() { }
+        protected virtual void updateLogic() { }
+        public virtual void use() { }
+        public List<int> usedSkillIds;
+        public virtual void Vanish() { }
+        public Transform view;
+        public virtual void WasDestroyed() { }
+        public float weaponEffect;
+        public float weaponId;
+        public int weaponIndex;
+        public float weaponModel;
+        public float weaponOwnerId;
     }
 }
