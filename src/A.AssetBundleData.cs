@@ -125,5 +125,8 @@ namespace QuavaVan
             GeneralLogicManagerV2.zak();
             yield break;
         }
+
+        // The names callers use for the members above.
+        public static UnityEngine.Object loadAssetAtPath4(string assetPath) { return aaj(assetPath); }
     }
 }

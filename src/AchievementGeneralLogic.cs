@@ -211,5 +211,8 @@ namespace QuavaVan
 		{
 			return AchievementGeneralLogic.missionProgressDict;
 		}
+
+        // The names callers use for the members above.
+        public static Dictionary<int, SafeInt> apvo() { return GetMissionProgressDict(); }
 	}
 }

@@ -152,5 +152,11 @@ namespace QuavaVan
             pExchangeItems.Sort(new System.Comparison<ExchangeItem>(ExchangeItem.yuc));
             AdditionalStoryGeneralLogic.exchangeItemDict[pType] = pExchangeItems;
         }
+
+        // The names callers use for the members above.
+        public static List<RankRewardItem> apvt(AdditionalStoryType pType) { return GetRankRewards(pType); }
+        public static DateTime GetAdditionalStoryEndTime(AdditionalStoryType pType) { return GetEndTime(pType); }
+        public static List<ExchangeItem> apvx(AdditionalStoryType pType) { return GetExchangeItems(pType); }
+        public static RankRewardItem GetPlayerRankRewardItem(AdditionalStoryType pType) { return GetBestRankReward(pType); }
     }
 }

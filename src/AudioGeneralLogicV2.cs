@@ -231,5 +231,11 @@ namespace QuavaVan
 				Resources.UnloadUnusedAssets();
 			}
 		}
+
+        // The names callers use for the members above.
+        public static bool IsSoundMuted() { return IsSoundMute(); }
+        public static bool IsMute() { return IsMusicMute(); }
+        public static bool isEffectiveSoundMute() { return IsSoundMute(); }
+        public static bool isMute() { return IsMusicMute(); }
 	}
 }

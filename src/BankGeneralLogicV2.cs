@@ -491,5 +491,9 @@ namespace QuavaVan
 				AccountGeneralLogic.StartCreateAccountProcess(AccountGeneralLogic.DoAccountStart, null);
 			}
 		}
+
+        // The names callers use for the members above.
+        public static IEnumerator GoToBuyMileage(int id, Action<int> doCallBack) { return SendPacketForBuyItem(id, doCallBack); }
+        public static IEnumerator ydu(int id, Action<int> doCallBack) { return SendPacketForBuyItem(id, doCallBack); }
 	}
 }

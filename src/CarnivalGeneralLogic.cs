@@ -197,5 +197,9 @@ namespace QuavaVan
 			}
 			return null;
 		}
+
+        // The names callers use for the members above.
+        public static List<RankRewardItem> apwr(int type) { return GetRankRewardsList(type); }
+        public static bool IsCarnivalStoryScoreRewardFetched(int id) { return IsRewardGotByID(id); }
 	}
 }

@@ -571,5 +571,8 @@ namespace QuavaVan
 			TimeSpan timeSpan = DateTime.Now - ChatGeneralLogic.NpcChats.Peek();
 			return timeSpan.TotalSeconds <= 10.0;
 		}
+
+        // The names callers use for the members above.
+        public static string apwx() { return GetLasetChatMsg(); }
 	}
 }

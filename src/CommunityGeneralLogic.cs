@@ -580,5 +580,9 @@ namespace QuavaVan
         {
             currentMenuDisplayIndex = menuDisplayIndex;
         }
+
+        // The names callers use for the members above.
+        public static List<MemberItem> GetMemberList(int memberSortType) { return apyi(memberSortType); }
+        public static List<BadgeItem> GetBadgeDataList(bool replaceBadgeBox) { return yma(replaceBadgeBox); }
     }
 }

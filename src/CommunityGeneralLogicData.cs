@@ -440,5 +440,11 @@ namespace QuavaVan
 			}
 			throw new MoleExceptions.InvalidStateException();
 		}
+
+        // The names callers use for the members above.
+        public static void wne() { Init(); }
+        public static Vector2[] GetUVFromIconID(int index, int texureSize, int iconSize) { return GetGuildIconUV(index, texureSize, iconSize); }
+        public static Vector2[] GetBadgeIconUVs(int index, int texureSize, int iconSize) { return GetGuildIconUV(index, texureSize, iconSize); }
+        public static float GetHPIncreaseRateByGuild(int guildSkillId, int level) { return GetHpIncrease(guildSkillId, level); }
 	}
 }

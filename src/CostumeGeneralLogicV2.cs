@@ -206,5 +206,9 @@ namespace QuavaVan
             }
             throw new MoleExceptions.InvalidStateException(string.Format(": propID not found {0}, {1}", avatarId, propID));
         }
+
+        // The names callers use for the members above.
+        public static float GetEmblemEnhanced(int avatarId, int lvl, int propID, int promotionID, int isFixedMax) { return yno(avatarId, lvl, propID, promotionID, isFixedMax); }
+        public static float GetHPIncreaseRateByCostume(int avatarId, int lvl, int propID, int promotionID, int isFixedMax) { return yno(avatarId, lvl, propID, promotionID, isFixedMax); }
     }
 }

@@ -70,5 +70,8 @@ namespace QuavaVan
 				}
 			}
 		}
+
+        // The names callers use for the members above.
+        public static void wnz() { Init(); }
 	}
 }

@@ -105,5 +105,8 @@ namespace QuavaVan
 		{
 			return DailySignInGeneralLogicData.DAILYSIGNINDATA;
 		}
+
+        // The names callers use for the members above.
+        public static SafeList<DailySignInItem> GetDailySignInList() { return GetDailySignInData(); }
 	}
 }

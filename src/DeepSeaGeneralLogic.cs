@@ -269,5 +269,11 @@ namespace QuavaVan
             // Floors the fraction to tenths, then doubles it. For example, 0.37 gives 3 × 2 = 6.
             return (Mathf.FloorToInt(yom(subStage, (int?) null) * 10f) * 2);
         }
+
+        // The names callers use for the members above.
+        public static int GetDysHardLevelOfLayer(int subStage) { return apzj(subStage); }
+        public static float GetCompleteRatio(int id, int? subStage = default) { return yom(id, subStage); }
+        public static List<RankRewardItem> GetServerRankAward(int idx) { return apzi(idx); }
+        public static List<RankPlayerItem> GetDeepSeaRankByType(int idx) { return apzg(idx); }
     }
 }

@@ -145,5 +145,13 @@ namespace QuavaVan
 			array[3] = new Vector2((float)num2 * num4 + num6, 1f - (float)num3 * num5 - num7);
 			return array;
 		}
+
+        // The names callers use for the members above.
+        public static Vector2[] GetMeshUV(int index, int texureSize, int iconSize) { return GetEmblemIconUV(index, texureSize, iconSize); }
+        public static Vector2[] GetUVForEmblemIcon(int index, int texureSize, int iconSize) { return GetEmblemIconUV(index, texureSize, iconSize); }
+        public static Vector2[] GetVIPLevelEmblemUV(int index, int texureSize, int iconSize) { return GetEmblemIconUV(index, texureSize, iconSize); }
+        public static Vector2[] wpa(int index, int texureSize, int iconSize) { return GetEmblemIconUV(index, texureSize, iconSize); }
+        public static void wpa() { Init(); }
+        public static Vector2[] GetEmblemUv(int index, int texureSize, int iconSize) { return GetEmblemIconUV(index, texureSize, iconSize); }
 	}
 }

@@ -60,5 +60,9 @@ namespace QuavaVan
 		{
 			return EquipBreakDownGeneralLogicData.EQUIPBREAKDOWN_DATA;
 		}
+
+        // The names callers use for the members above.
+        public static void InitData() { Init(); }
+        public static SafeList<EquipBreakDownDataItem> GetAllDataItems() { return GetAllItems(); }
 	}
 }

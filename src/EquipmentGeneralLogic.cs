@@ -1135,6 +1135,16 @@ namespace QuavaVan
             }
             return result;
         }
+
+        // The names callers use for the members above.
+        public static List<EquipmentMetaBase> GetEquipmentList(int[] multiArr) { return _LoadEquipmentList(multiArr); }
+        public static int[] aqcd(int[] suitIds) { return _TransfromToExcelSuitIds(suitIds); }
+        public static int CombineEquipmentID(int suitId, int slotType) { return _ValidateSuitId(suitId, slotType); }
+        public static HashSet<int> aqbh() { return GetSelectedList(); }
+        public static List<EquipmentMetaBase> GetEquipmentSet(int[] multiArr) { return _LoadEquipmentList(multiArr); }
+        public static EquipmentMetaBase GetEquipmentMetaByMIDAndLevel(int id, int level) { return _GetByIdAndLevel(id, level); }
+        public static int[] aqbf() { return _EquipmentPowerInCurChallenge(); }
+        public static List<EquipmentMetaBase> aqbe() { return GetSortedList(); }
     }
 
     /// <summary>

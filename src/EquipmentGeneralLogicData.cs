@@ -842,5 +842,13 @@ namespace QuavaVan
             }
             return filterText;
         }
+
+        // The names callers use for the members above.
+        public static Vector2[] GetMeshUV(int metaId, int width, int height) { return GetTextureUV(metaId, width, height); }
+        public static float wrp(int metaId, int skillID, int indexInSkillParam) { return GetParamValue(metaId, skillID, indexInSkillParam); }
+        public static int wrp(int metaId, int attributeId) { return GetParamIndex(metaId, attributeId); }
+        public static List<List<int>> aprt(int metaId) { return GetSlotMetaList(metaId); }
+        public static Vector2[] GetIconUV(int metaId, int width, int height) { return GetTextureUV(metaId, width, height); }
+        public static Vector2[] aprw(int metaId, int width, int height) { return GetTextureUV(metaId, width, height); }
     }
 }

@@ -468,5 +468,21 @@ namespace QuavaVan
 			}
 			return FactionID.FactionNone;
 		}
+
+        // The names callers use for the members above.
+        public static List<FactionItem> GetFaction() { return GetFactionItems(); }
+        public static GetFactionRankListReadPacket GetCachedRankListPacket() { return GetRankListPacket(); }
+        public static FactionID GetJoinedFactionID() { return GetSelectedFactionId(); }
+        public static FactionID GetFactionID() { return GetTargetFactionId(); }
+        public static bool IsFactionBattleScoreRewardFetched(int rewardId) { return IsRewardGotten(rewardId); }
+        public static FactionBattleStatus GetClientFactionBattleStatus() { return GetBattleStatus(); }
+        public static FactionID GetSignedUpFactionID() { return GetSelectedFactionId(); }
+        public static List<RankRewardItem> GetRewardList(FactionRewardType type) { return GetRankRewards(type); }
+        public static DateTime GetFactionBattleEndDate() { return GetBattleEndTime(); }
+        public static FactionID GetSelfFactionID() { return GetSelectedFactionId(); }
+        public static RankRewardItem GetRankRewardItem() { return GetTopRankReward(); }
+        public static Dictionary<FactionID, Dictionary<FactionLevelType, int>> aqcn() { return GetFactionLevelTable(); }
+        public static FactionBattleStatus GetStatus() { return GetBattleStatus(); }
+        public static DateTime GetStartBattleTime() { return GetBattleStartTime(); }
 	}
 }

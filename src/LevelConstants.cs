@@ -66,5 +66,8 @@ namespace QuavaVan
         public static readonly float DEPTH_HEIGHT_RATE = agxh;
         public static readonly float CAMERA_NEAR_CLIP_DISTANCE_DEFAULT = agxh;
         public static readonly float MOVE_ON_YZ_LINE_RATIO = agxh;
+
+        // The names callers use for the members above.
+        public static float COORD_SCALE_DISTANCE_TO_LEVEL_SCALE_MAGIC { get { return LEVEL_SCALE; } }
     }
 }

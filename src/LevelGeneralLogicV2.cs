@@ -1786,5 +1786,17 @@ namespace QuavaVan
 		{
 			return MapGeneralLogicDataV2.AllLevelMeta[LevelGeneralLogicV2.GetCurrentLevelID()].ShouldDrawDossierCard(LevelGeneralLogicV2.GetCurrentLevelMode());
 		}
+
+        // The names callers use for the members above.
+        public static EncounterData[] aqhu() { return GetMissionMonsterEncounter(); }
+        public static int GetPlayLevelType() { return GetCurrentLevelType(); }
+        public static int GetLevelID() { return GetCurrentLevelID(); }
+        public static int GetDifficulty() { return GetCurrentDifficultyLevel(); }
+        public static int GetCommunityProgress() { return GetCurrentProgress(); }
+        public static int GetAdditionalStoryCoin(AdditionalStoryType p_type) { return GetAdditionalStoryValue(p_type); }
+        public static int GetLevelType() { return GetCurrentLevelType(); }
+        public static void znf(List<InsideChallengeItem> p_value) { SetInsideChallengeItems(p_value); }
+        public static int GetCurrentLevel() { return GetCurrentLevelID(); }
+        public static List<InsideChallengeItem> aqhy() { return GetInsideChallengeItems(); }
 	}
 }

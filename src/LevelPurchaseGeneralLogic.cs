@@ -209,5 +209,8 @@ namespace QuavaVan
 		private static LevelPurchaseStageReadPacket m_levelPurchaseStageReadPacket;
 
 		private static LevelPurchaseListReadPacket m_levelPurchaseListReadPacket;
+
+        // The names callers use for the members above.
+        public static CanBePurchasedLevelMeta zpp(short p_entityId) { return GetCanBePurchasedLevelByEntityID(p_entityId); }
 	}
 }

@@ -1090,5 +1090,10 @@ namespace QuavaVan
 		private static Dictionary<int, int> levelRankMap;
 
 		private static int mapMode;
+
+        // The names callers use for the members above.
+        public static LevelMetaDataV2 GetLevelMetaData(short levelId) { return zqn(levelId); }
+        public static LevelMetaDataV2 GetAdditionalStoryLevelMetaDataByID(short levelId) { return zqn(levelId); }
+        public static LevelMetaDataV2 GetLevelMetaDataFromLevelUID(short levelId) { return zqn(levelId); }
 	}
 }

@@ -96,5 +96,9 @@ namespace QuavaVan
         {
             return mIsCanRefresher;
         }
+
+        // The names callers use for the members above.
+        public static List<ExchangeItem> GetNormalItems() { return GetItems(); }
+        public static List<ExchangeItem> GetSeniorItems() { return GetItems(); }
     }
 }

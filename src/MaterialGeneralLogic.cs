@@ -115,5 +115,8 @@ namespace QuavaVan
         {
             return (int) ((MATERIAL_SELL_SILVER_A[materialID] + ((num - 1) * MATERIAL_SELL_SILVER_B[materialID])));
         }
+
+        // The names callers use for the members above.
+        public static int AllMaterialNum { get { return MATERIAL_NUM; } }
     }
 }

@@ -427,5 +427,13 @@ namespace QuavaVan
 			return 0;
 		}
 		#endregion
+
+        // The names callers use for the members above.
+        public static int GetCurrentPetID() { return GetPetRoleId(); }
+        public static void SetPetSynReady(bool flag) { SetPetHomePasserMGFlag(flag); }
+        public static PetDataItem GetPetDataItem(int petId) { return GetPetData(petId); }
+        public static PetDataItem GetPetDataByID(int petId) { return GetPetData(petId); }
+        public static float zzp(int petId, int foodType) { return GetPetFeedExp(petId, foodType); }
+        public static PetChipDataItem GetPetChipDataItem(int petChipId) { return GetPetChip(petChipId); }
     }
 }

@@ -1469,5 +1469,12 @@ namespace QuavaVan
             int[] idArr = new int[] { GetCurrentPassive1UID(), GetCurrentPassive2UID(), GetCurrentPassive3UID() };
             return GetSkillIDs(idArr);
         }
+
+        // The names callers use for the members above.
+        public static int[] GetChallengeTeamEquipIds(int idx) { return aqpt(idx); }
+        public static int GetBattleCharacteristicGap(int roleIID, int level) { return aace(roleIID, level); }
+        public static int GetCostumeUID() { return GetCurrentCostumeUID(); }
+        public static void ChangeEquipment(EquipmentMetaBase equipment, int newUID) { aaay(equipment, newUID); }
+        public static int[] GetPetEquipIDs(int idx) { return aqpt(idx); }
     }
 }

@@ -791,6 +791,14 @@ namespace QuavaVan
             return _globalCurLevelEndTime;
         }
 
+        // The names callers use for the members above.
+        public static bool zdo(InsideChallengeItem item) { return IsChallengeSatisfy(item); }
+        public static List<ExchangeItem> aqfc() { return GetExchangeItemList(); }
+        public static void InitCommonIDs() { Init(); }
+        public static List<RankPlayerItem> GetRankPlayerListFromMonoBehaviour(int rankType, int dataType) { return GetPlayerRankingData(rankType, dataType); }
+        public static DateTime GetWorldLineEndTime() { return GetCurLevelEndTime(); }
+        public static string aqfh() { return GetRewardEventFirstPurchaseHintMsg(); }
+        public static string aqfl() { return GetRewardEventFirstPurchaseHintMsg(); }
     }
 
     /// <summary>

@@ -84,5 +84,8 @@ namespace QuavaVan
         {
             return stageInfoDataItems;
         }
+
+        // The names callers use for the members above.
+        public static List<StageInfoDataItem> xqx(int chapter) { return GetStageInfoItemsWithChapter(chapter); }
     }
 }

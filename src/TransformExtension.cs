@@ -385,5 +385,9 @@ namespace QuavaVan
 			// Affects particles emitted after this call, and keeps their rgb.
 			particleSystem.startColor = new Color(particleSystem.startColor.r, particleSystem.startColor.g, particleSystem.startColor.b, alpha);
 		}
+
+        // The names callers use for the members above.
+        public static void SetMaterialAlpha(Material material, float alpha) { aopq(material, alpha); }
+        public static void SetTextureAlpha(Material material, float alpha) { aopq(material, alpha); }
 	} // static class TransformExtension
 } // namespace QuavaVan

@@ -218,5 +218,12 @@ namespace QuavaVan {
 
             return result;
         }
+
+        // The names callers use for the members above.
+        public static int GetCurVIPLev() { return GetCurVIPLevel(); }
+        public static int GetVIPLevel() { return GetCurVIPLevel(); }
+        public static int VIPLevel() { return GetCurVIPLevel(); }
+        public static int GetVipLevel() { return GetCurVIPLevel(); }
+        public static bool HasPrivilege(int type, int level) { return HasPowerOnVIP(type, level); }
     }
 }

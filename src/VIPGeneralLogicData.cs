@@ -419,5 +419,11 @@ public class VIPGeneralLogicData {
         strToBeFormat = LocalizationGeneralLogicData.StringWithFormat("#!ALB(24)" + strToBeFormat);
         return strToBeFormat;
     }
+
+        // The names callers use for the members above.
+        public static int GetBonusValueConfig(int bonusType, int vipLevel) { return GetBonusOrder(bonusType, vipLevel); }
+        public static string GetBonusContent(int itemType, int vipLevel) { return GetFormatBonusDes(itemType, vipLevel); }
+        public static int INT_MAX_VIP_LEVEL { get { return m_VIPMaxLevel; } }
+        public static int MAX_VIP_LEVEL { get { return m_VIPMaxLevel; } }
 }
 }

@@ -79,5 +79,9 @@ namespace QuavaVan
             // meaning.
             LanraRaGameDataV2.GetInstance().SetPlayerPrefsIntValue(args, 0);
 		}
+
+        // The names callers use for the members above.
+        public static bool IsWeakGuideExist(string args) { return IsFirstTimeUsed(args); }
+        public static bool GetIsComplete(int id) { return CheckFlagWithId(id); }
 	}
 }

@@ -708,5 +708,9 @@ namespace QuavaVan
         {
             return MonoBasicLevel.levelManager.getLevelConfig().CAMERA_SHAKE_RANGE[id];
         }
+
+        // The names callers use for the members above.
+        public static float GetShakeTime(int id) { return getSkillCameraShakeTime(id); }
+        public static string GetAnimPrefix(string weaponName) { return getWeaponType(weaponName); }
     }
 }

@@ -468,7 +468,16 @@ public class WeaponGeneralLogicV2
 	    // Thrown when the weapon has no base property with this ammoId.
 	    throw new MoleExceptions.InvalidStateException(string.Format(": propID not found {0}, {1}", weaponId, ammoId));
 	}
-	
-	
+
+        // The names callers use for the members above.
+        public static string[] aarw(int id) { return GetAmmoLoadTypeNames(id); }
+        public static string[] GetWeaponTags(int id) { return GetAmmoLoadTypeNames(id); }
+        public static float aarx(int weaponId, int lv, int ammoId, int shiningLevel, int valueNum) { return AmmoInfoValueFitLevel(weaponId, lv, ammoId, shiningLevel, valueNum); }
+        public static string aquj(int id) { return GetWeaponShowPropDescribe(id); }
+        public static float GetBaseWeaponAttributes(int id) { return GetWeaponShowPropBase(id); }
+        public static SafeList<string> wNameTable { get { return Name; } }
+        public static string[] weaponId { get { return WeaponID; } }
+        public static int[] ID_TO_WEAPON_TYPE_DICT { get { return Type; } }
+        public static string[] weaponIDList { get { return WeaponID; } }
 }
 }

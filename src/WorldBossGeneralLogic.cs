@@ -421,5 +421,20 @@ namespace QuavaVan
                 return 0;
             }
         }
+
+        // The names callers use for the members above.
+        public static FriendItemV2 GetFriendIfNeedByID(int avatarId) { return GetFriendItemWithAvatarId(avatarId); }
+        public static void SetNowViewFriend(FriendItemV2 friendItem) { AddFriendItem(friendItem); }
+        public static int GetWorldBossCoin(byte coinType) { return GetWorldBossCoinCount(coinType); }
+        public static bool HasCurrentWorldBoss() { return HasBossItem(); }
+        public static BossItem GetCurrentWorldBoss() { return GetBossItem(); }
+        public static List<ExchangeItem> aqvh(byte type) { return GetWorldBossExchangeItems(type); }
+        public static BossItem GetCurBossItem() { return GetBossItem(); }
+        public static RankRewardItem GetLastRankReward() { return GetCurrentUserRankReward(); }
+        public static RankRewardItem GetNextRankReward() { return GetNextRewardItem(); }
+        public static List<RankPlayerItem> GetRankPlayerItemList(int rankingType) { return GetTotalChallengeAchievementDamageRankingList(rankingType); }
+        public static void ResetCurBossItem() { Reset(); }
+        public static void ResetBackupBossItem() { Reset(); }
+        public static bool HasCurBossItem() { return HasBossItem(); }
     }
 }

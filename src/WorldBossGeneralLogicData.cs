@@ -361,5 +361,8 @@ namespace QuavaVan
 
             return result;
         }
+
+        // The names callers use for the members above.
+        public static string GetCDTextIDByGroup(int bossLevelCycle) { return getBossLevelText(bossLevelCycle); }
     }
 }
