@@ -1268,8 +1268,8 @@ namespace QuavaVan {
 		public SafeFloat trx = new SafeFloat(0);
 		public float trz;
 		public SafeFloat tsa = new SafeFloat(0);
-		public SafeFloat tsb = new SafeFloat(0);
-		public SafeFloat tsc = new SafeFloat(0);
+		public SafeInt tsb = new SafeInt(0);
+		public SafeInt tsc = new SafeInt(0);
 		public SafeFloat tse = new SafeFloat(0);
 		public SafeFloat tsf = new SafeFloat(0);
 		public SafeFloat tsg = new SafeFloat(0);
@@ -1392,7 +1392,7 @@ namespace QuavaVan {
 		public UnTouchPossiveSkill txj;
 		public SwordSwirlPossiveSkill txk;
 		public RevivePossiveSkill txl;
-		public object txm;
+		public MTPossiveSkill txm;
 		public SneakPossiveSkill txn;
 		public WingmanPossiveSkill txo;
 		public BlackHoleStackPossiveSkill txp;
@@ -1733,5 +1733,102 @@ namespace QuavaVan {
 		public void __n54468dbf4fa476a33fda4626(float duration, float ratio) { }
 		public void __n995f369b6790e697e0b4e94c(ICollision collision) { }
 		public void __nd7fc808ff16cc2c88d1d4116() { }
+
+		// The enemy player's health bar: its object, mesh and the bar's full and empty UV x.
+		public GameObject txy;
+		public Mesh txz;
+		public float tya;
+		public float tyb;
+
+		/// <summary>The share of health the player has left.</summary>
+		public float uea()
+		{
+			return tio.GetPer();
+		}
+
+		/// <summary>Takes damage: health goes down and the player flashes.</summary>
+		public void uay(float damage)
+		{
+			if (apos())
+			{
+				return;
+			}
+			tio.Sub(damage);
+			tij.aozw(1);
+		}
+
+		/// <summary>A frontal hit while blocking is blocked: the player flashes and takes no damage.</summary>
+		public void uda(float damage)
+		{
+			til.aozw(1);
+			if (sound_strikeBlocked != null)
+			{
+				sound_strikeBlocked.Play();
+			}
+		}
+
+		/// <summary>Whether the player blocks frontal hits.</summary>
+		public bool __na3282ad884d8af48f6ae625f()
+		{
+			return tpg;
+		}
+
+		/// <summary>Whether the player shrugs knockback off; the player has no such state of its own.</summary>
+		public bool appr()
+		{
+			return false;
+		}
+
+		public void __n465a2bc90d4b81f7bbea3071()
+		{
+			tir.__n465a2bc90d4b81f7bbea3071();
+		}
+
+		/// <summary>What the player gains from a hit it lands in PvP; the player gains nothing of its own.</summary>
+		public void ubm(float damage, AttackData.AttackRange range)
+		{
+		}
+
+		/// <summary>How many of the equipped weapons, costumes and passives belong to the given suit.</summary>
+		public int uap(int suitId)
+		{
+			return CountSuit(weaponIds, suitId) + CountSuit(costumeIds, suitId) + CountSuit(possiveIds, suitId);
+		}
+
+		private static int CountSuit(int[] ids, int suitId)
+		{
+			int count = 0;
+			if (ids == null)
+			{
+				return 0;
+			}
+			for (int i = 0; i < ids.Length; i++)
+			{
+				if (ids[i] > 0 && EquipmentMetaBase.Create(ids[i], 1).GetSeriesId() == suitId)
+				{
+					count++;
+				}
+			}
+			return count;
+		}
+
+		/// <summary>Whether the whole outfit is one suit: every equipped costume and weapon of the first costume's suit.</summary>
+		public bool uap()
+		{
+			if (costumeIds == null || costumeIds.Length == 0 || costumeIds[0] <= 0)
+			{
+				return false;
+			}
+			int suit = EquipmentMetaBase.Create(costumeIds[0], 1).GetSeriesId();
+			int pieces = 0;
+			for (int i = 0; i < weaponIds.Length; i++)
+			{
+				if (weaponIds[i] > 0)
+				{
+					pieces++;
+				}
+			}
+			return uap(suit) >= pieces + 1;
+		}
 	}
 }

@@ -111,5 +111,7 @@ namespace QuavaVan {
         public bool IsCasting() {
             return this.isCasting;
         }
+
+        public void unh() { Cast(); }
     }
 }

@@ -146,5 +146,17 @@ namespace QuavaVan
 		{
 			return ((int)(c.r * 255f)).ToString("X2") + ((int)(c.g * 255f)).ToString("X2") + ((int)(c.b * 255f)).ToString("X2");
 		}
+
+		/// <summary>The star the skill in the given slot is raised to.</summary>
+		public int __n1f18d650d205d71d934c3646(int slot)
+		{
+			return GetStar();
+		}
+
+		/// <summary>The skill's second value at the given level and star.</summary>
+		public float __nef6cbd2161eaea7943ce8693(int slot, int col, int level, int star)
+		{
+			return Data == null ? 0f : Data.GetSkillValue2(slot, level, 1, star);
+		}
 	}
 }

@@ -234,6 +234,8 @@ namespace QuavaVan {
                 }
             }
         }
+
+        public void upf() { Cancel(); }
     }
 
 }

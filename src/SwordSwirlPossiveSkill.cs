@@ -64,5 +64,7 @@ namespace QuavaVan {
             }
         }
 
+
+        public void upj() { Cast(); }
     }
 }

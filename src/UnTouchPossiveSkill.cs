@@ -104,5 +104,7 @@ namespace QuavaVan {
             }
             this.TouchEffect.localScale = Vector3.zero;
         }
+
+        public void uqa() { Cast(); }
     }
 }

@@ -123,5 +123,8 @@ namespace QuavaVan {
                 idleWingmen[i].nextWingmanStatus = 0;
             }
         }
+
+        public void uqp(int wingmanIndex) { AddWingman(wingmanIndex); }
+        public void apqh() { ActiveWingmen(); }
     }
 }
