@@ -13,9 +13,9 @@ namespace QuavaVan
         protected bool m_Enable;
         protected bool canAttack;
         protected float m_CowardRange;
-        protected abstract void UpdateView();
-        protected abstract void UpdateLogic();
-        public abstract bool IsFinished();
+        protected virtual void UpdateView() { }
+        protected virtual void UpdateLogic() { }
+        public virtual bool IsFinished() { return false; }
         protected BaseStaticObject()
         {
         }
@@ -102,5 +102,94 @@ namespace QuavaVan
         {
             return this;
         }
+
+        #region The manager's side and the short forms
+
+        // Static objects are written in two forms: readable overrides (UpdateLogic, IsFinished,
+        // Destroy) and short ones (the hooks below). The short hooks fall back on the readable
+        // ones, so either form runs. The frame step is logic, then the view hook; UpdateView is
+        // left to the classes that call it themselves.
+
+        protected Animation vvx { get { return m_animation; } set { m_animation = value; } }
+        protected Transform vvy { get { return m_transform; } set { m_transform = value; } }
+        protected int vvz { get { return m_id; } set { m_id = value; } }
+        protected int vwa { get { return m_status; } set { m_status = value; } }
+        protected bool vwc { get { return m_Enable; } set { m_Enable = value; } }
+        protected bool vwd { get { return canAttack; } set { canAttack = value; } }
+
+        protected void vwg(int x, int y)
+        {
+            SetPosition(x, y);
+        }
+
+        public virtual void OnTick()
+        {
+            __nc555eab45d08845ae9f10d45();
+        }
+
+        public virtual void __nc555eab45d08845ae9f10d45()
+        {
+            __n4e399d0536e9eb556ea05e7c();
+            __nca6c6588fa01171b20074034();
+        }
+
+        protected virtual void __n4e399d0536e9eb556ea05e7c()
+        {
+            UpdateLogic();
+        }
+
+        protected virtual void __nca6c6588fa01171b20074034()
+        {
+        }
+
+        public virtual bool __nab897fbdedfa502b2d839b6a()
+        {
+            return IsFinished();
+        }
+
+        public virtual void __n064b59039fc2d97b04d82933()
+        {
+            Destroy();
+        }
+
+        public int GetObjID()
+        {
+            return m_srcId;
+        }
+
+        public int GetEntityClassID()
+        {
+            return m_id;
+        }
+
+        public virtual bool CanBeDestoryable()
+        {
+            return true;
+        }
+
+        public bool IsDestoryed()
+        {
+            return __nab897fbdedfa502b2d839b6a();
+        }
+
+        public void Destruct()
+        {
+            __n064b59039fc2d97b04d82933();
+        }
+
+        // ICollision and IEntity.
+        public virtual Vector3 __nbd4fc42a21f1f860a1030e6e() { return (m_transform == null) ? Vector3.zero : m_transform.position; }
+        public virtual int __nca358758f6d27e6cf4527293() { return GetBodyRange(); }
+        public virtual int __n452ba1ddef80246c48be7690() { return GetDefendRange(); }
+        public virtual int __ne77b9a9ae9e30b0dbdb6f510() { return GetCollisionRange(); }
+        public virtual int __n2f0fd1e89b8de1d57292742e() { return GetAttackRange(); }
+        public virtual int __n2b4c342f5433ebe591a1da77() { return GetHitRange(); }
+        public virtual float __n01ba4719c80b6fe911b091a7() { return GetWeight(); }
+        public virtual int __ndbc1b4c900ffe48d575b5da5() { return m_id; }
+        public virtual bool __ne7cf46a078fed4fafd0b5e3a() { return m_Enable && m_transform != null && !__nab897fbdedfa502b2d839b6a(); }
+        public virtual bool __n1f18d650d205d71d934c3646() { return IsFaceRight(); }
+        public virtual IEntity __n52b8ce9529783f5de541b487() { return null; }
+
+        #endregion
     }
 }

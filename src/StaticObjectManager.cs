@@ -254,27 +254,27 @@ namespace QuavaVan
 				GC.Collect();
 			for (i = 0; i < objectListContainer.Count; i++)
 			{
-				objectListContainer[i].UpdateLogic();
+				objectListContainer[i].OnTick();
 			}
 			for (i = 0; i < objectListGood.Count; i++)
 			{
-				objectListGood[i].UpdateLogic();
+				objectListGood[i].OnTick();
 			}
 			for (i = 0; i < objectListBarrier.Count; i++)
 			{
-				objectListBarrier[i].UpdateLogic();
+				objectListBarrier[i].OnTick();
 			}
 			for (i = 0; i < objectListArea.Count; i++)
 			{
-				objectListArea[i].UpdateLogic();
+				objectListArea[i].OnTick();
 			}
 			for (i = 0; i < objectListItem.Count; i++)
 			{
-				objectListItem[i].UpdateLogic();
+				objectListItem[i].OnTick();
 			}
 			for (i = 0; i < objectListSceneItem.Count; i++)
 			{
-				objectListSceneItem[i].UpdateLogic();
+				objectListSceneItem[i].OnTick();
 			}
 			// Runs after all objects have updated, so the player position read there is this
 			// frame's.
