@@ -735,7 +735,7 @@ namespace QuavaVan
         public virtual void AddWanderBuff() { }
         public virtual void AddWindBuff(float sustainTime) { }
         public virtual void adjustBossLifeAndScale(float scaleX, float scaleZ) { }
-        public float ai;
+        public BaseBossAI ai;
         public int ai_state;
         public float[] aiLocation;
         public int aimableBodyPartId;
@@ -1219,7 +1219,7 @@ namespace QuavaVan
         public List<AudioSource> m_Sound { get => oax; set => oax = value; }
         public float m_stateTimer;
         public TimedPart m_statusEffect;
-        public float mAI;
+        public BaseBossAI mAI;
         public float maintainTime_max;
         public float mAlarmRange;
         public float mAniEvent;
@@ -2024,7 +2024,6 @@ namespace QuavaVan
         public float physical_defence;
         public virtual void PlayBirthEffect() { }
         public virtual bool PlayerIsGod() { return false; }
-        public virtual void PrepareBundle() { }
         public float qtu;
         public float qtw;
         public float qtx;
@@ -2078,7 +2077,6 @@ namespace QuavaVan
         public float triggerRadius;
         public virtual void TryImprovingMovingWeight() { }
         public virtual void TryStopRootMotion(int p0) { }
-        public virtual void UpdateBundle() { }
         public virtual void UpdateDeath() { }
         public virtual void UpdateDieEffect() { }
         public virtual void UpdateHitMove() { }

@@ -72,8 +72,8 @@ public class NPCManager {
 
         // These two types are prepared once when the manager is built and updated each frame in
         // _UpdateSpecialNPC.
-        NPC_380.PrepareBundle();
-        NPC_390.PrepareBundle();
+        NPC_380.phase3Invoker();
+        NPC_390.rmb();
     }
 
 
@@ -282,8 +282,8 @@ public class NPCManager {
 
     private void _UpdateSpecialNPC() {
 
-        NPC_380.UpdateBundle();
-        NPC_390.UpdateBundle();
+        NPC_380.phase3InvokerUpdate();
+        NPC_390.rmc();
     }
 
 
@@ -1136,6 +1136,12 @@ public class NPCManager {
         // back.
         return npc.IsToDisplayed() && !npc.IsToKnockback();
     }
+    /// <summary>An NPC throws a snowball from (x, z) to (targetX, targetZ).</summary>
+    public NPCThrow Throw(BaseNPC thrower, int x, int z, int targetX, int targetZ) {
+        GameObject prefab = AssetBundleManager.GetInstance().LoadResource(DynamicObjectData.GetObjPathByID(DynamicObjectData.ID_NPC152_MERCENARY)) as GameObject;
+        return MonoBasicLevel.levelManager.arnr().Add(new NPCThrow(prefab, x, z, targetX, targetZ, _GenNPCId()));
+    }
+
     // Short forms the callers use for the members above.
     public void ahfa() { UpdateNPC(); }
     public void ahez() { InitLivingNPCs(); }

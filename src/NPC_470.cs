@@ -103,12 +103,10 @@ namespace QuavaVan
         protected virtual void InitFace() { }
         protected virtual void InitShader(bool isIndependent) { }
         public virtual bool IsAtState() { return false; }
-        public float m_ActorState;
         public int m_BaseStrengthBaisc;
         public float m_BaseStrengthGrowth;
         public int m_BaseStrengthLevel;
         public float m_BaseStrengthUpgrade;
-        public float m_BuffManager;
         public float[] m_ColorOffset;
         public int m_CurrState;
         public float m_DetectRadius;

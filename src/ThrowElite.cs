@@ -74,7 +74,7 @@ namespace QuavaVan
                 // first throw fires.
                 _ThrowTarget = null;
                 _GenThrowTime = EliteSkillData.THROW_INTERVAL;
-                GenSnowball();
+                GenSnowball_Old();
             }
 
             // The burst runs while _ThrowCnt > 0. The interval is always reset to a positive value
