@@ -237,5 +237,8 @@ namespace QuavaVan
         public void OnBegin(int count) { StartFlash(count); }
         public void OnUpdate() { Update(); }
         public void OnEnd() { Stop(); }
+        public void Run(int count) { StartFlash(count); }
+        public bool IsRunning() { return IsFlashing(); }
+        public void Reset() { Stop(); }
     }
 }

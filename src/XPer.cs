@@ -134,9 +134,10 @@ namespace QuavaVan
 
         // Short forms the callers use for the members above.
         public bool arek() => IsZero();
-        public float acpn() => GetPer();
+        public float acpn() => GetCurrent();
         public float acpp() => GetCurChange();
         public float acpq() => GetLimit();
+        public void acpq(float value) => Add(value);
         public void acpn(float value) => Sub(value);
         public float acpo() => GetCurrent();
         public void acpr(float value) => SetCur(value);
