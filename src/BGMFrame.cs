@@ -648,5 +648,10 @@ namespace QuavaVan
         #endregion
 
         private delegate void DownloadProgressHandler(float progress);
+
+        // The scroller's frame contract, answered by this frame's own name, root and height.
+        string IVerticalScrollerFrame.GetName() { return GetFrameId(); }
+        Transform IVerticalScrollerFrame.GetTransform() { return GetFrame(); }
+        int IVerticalScrollerFrame.GetItemHeight() { return GetFrameHeight(); }
     }
 }

@@ -148,5 +148,9 @@ namespace QuavaVan
 
             CommonMenuUIData.ChangeText(_btn.transform.Find("LVText"), LocalizationGeneralLogicData.GetLocalizedString(LBL_LV) + _badgeItem.GetLevel(), CommonMenuUIData.LIGHT_BODY, false);
         }
+
+        // The scroller's frame contract, answered by this frame's own name, root and height.
+        string IVerticalScrollerFrame.GetName() { return GetUniqueID(); }
+        int IVerticalScrollerFrame.GetItemHeight() { return GetRowHeight(); }
     }
 }

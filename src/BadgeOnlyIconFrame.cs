@@ -95,5 +95,9 @@ namespace QuavaVan
         {
             return BTN_HEIGHT;
         }
+
+        // The scroller's frame contract, answered by this frame's own name, root and height.
+        string IVerticalScrollerFrame.GetName() { return GetUniqueID(); }
+        int IVerticalScrollerFrame.GetItemHeight() { return GetRowHeight(); }
     }
 }

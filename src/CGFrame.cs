@@ -307,5 +307,10 @@ public class CGFrame : IVerticalScrollerFrame {
             button.__n01ba4719c80b6fe911b091a7();
         }
     }
+
+    // The scroller's frame contract, answered by this frame's own name, root and height.
+    string IVerticalScrollerFrame.GetName() { return __n1f18d650d205d71d934c3646(); }
+    Transform IVerticalScrollerFrame.GetTransform() { return __ndbc1b4c900ffe48d575b5da5(); }
+    int IVerticalScrollerFrame.GetItemHeight() { return __ne7cf46a078fed4fafd0b5e3a(); }
 }
 }

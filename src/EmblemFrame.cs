@@ -160,5 +160,10 @@ namespace QuavaVan {
         protected override void UpdatePress()
         {
         }
+
+        // The scroller's frame contract, answered by this frame's own name, root and height.
+        string IVerticalScrollerFrame.GetName() { return GetValueToString(); }
+        Transform IVerticalScrollerFrame.GetTransform() { return GetTrans(); }
+        int IVerticalScrollerFrame.GetItemHeight() { return GetValue(); }
     }
 }

@@ -180,14 +180,14 @@ namespace QuavaVan
             return "" + this._id;
         }
 
-        public string GetFrameName()
+        string IVerticalScrollerFrame.GetName()
         {
             return GetKeyWord();
         }
 
-        public int GetIndex()
+        int IVerticalScrollerFrame.GetItemHeight()
         {
-            return this._id;
+            return GetFrameHeight();
         }
 
         public int GetFrameHeight()

@@ -435,5 +435,10 @@ namespace QuavaVan {
         {
             return EXCHANGE_FRAME_HEIGHT;
         }
+
+        // The scroller's frame contract, answered by this frame's own name, root and height.
+        string IVerticalScrollerFrame.GetName() { return GetFrameTag(); }
+        Transform IVerticalScrollerFrame.GetTransform() { return GetFrameTransform(); }
+        int IVerticalScrollerFrame.GetItemHeight() { return GetPerFrameHeight(); }
     }
 }

@@ -198,5 +198,9 @@ namespace QuavaVan
                 iconFrameTransform.localScale = Vector3.one;
             }
         }
+
+        // The scroller's frame contract, answered by this frame's own name, root and height.
+        string IVerticalScrollerFrame.GetName() { return GetInitializeID(); }
+        int IVerticalScrollerFrame.GetItemHeight() { return GetFrameWidth(); }
     }
 }

@@ -2,11 +2,12 @@ using UnityEngine;
 
 namespace QuavaVan {
     /// <summary>
-    /// Minimal frame contract: a name, an index and the Transform used for placement.
+    /// Minimal frame contract: a name, the Transform used for placement and the height the frame
+    /// takes in the list.
     /// </summary>
     public interface IVerticalScrollerFrame {
-        string GetFrameName();
+        string GetName();
         Transform GetTransform();
-        int GetIndex();
+        int GetItemHeight();
     }
 }

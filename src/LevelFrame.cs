@@ -155,5 +155,10 @@ public class LevelFrame : SimpleRectButtonBase, IVerticalScrollerFrame {
     public virtual void __n9d1e0e2d9459d06523ad13e2() {
         frameObject.transform.Find("BG").localScale = Vector3.zero;
     }
+
+    // The scroller's frame contract, answered by this frame's own name, root and height.
+    string IVerticalScrollerFrame.GetName() { return __n1f18d650d205d71d934c3646(); }
+    Transform IVerticalScrollerFrame.GetTransform() { return __ndbc1b4c900ffe48d575b5da5(); }
+    int IVerticalScrollerFrame.GetItemHeight() { return __ne7cf46a078fed4fafd0b5e3a(); }
 }
 }

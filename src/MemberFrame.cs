@@ -276,5 +276,9 @@ namespace QuavaVan
             _memberFrameObject.transform.Find("TotalContributionText").localScale = Vector3.zero;
             _memberFrameObject.transform.Find("TotalProgressText").localScale = new Vector3(5.7f, 5.7f, 5.7f);
         }
+
+        // The scroller's frame contract, answered by this frame's own name, root and height.
+        string IVerticalScrollerFrame.GetName() { return GetCompareStr(); }
+        int IVerticalScrollerFrame.GetItemHeight() { return GetHeight(); }
     }
 }

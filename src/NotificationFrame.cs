@@ -288,5 +288,10 @@ public class NotificationFrame : SimpleRectButtonBase, IVerticalScrollerFrame
             GameObject.Find("NotificationBoxPageManager").GetComponent<MonoNotificationBoxPageManager>().Refresh();
         }
     }
+
+    // The scroller's frame contract, answered by this frame's own name, root and height.
+    string IVerticalScrollerFrame.GetName() { return getSortString(); }
+    Transform IVerticalScrollerFrame.GetTransform() { return getFrameTransform(); }
+    int IVerticalScrollerFrame.GetItemHeight() { return getFrameYSize(); }
 }
 }

@@ -329,5 +329,9 @@ namespace QuavaVan
                 }
             }
         }
+
+        // The scroller's frame contract, answered by this frame's own name, root and height.
+        string IVerticalScrollerFrame.GetName() { return GetOrderString(); }
+        int IVerticalScrollerFrame.GetItemHeight() { return GetFrameHeight(); }
     }
 }

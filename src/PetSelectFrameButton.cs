@@ -355,5 +355,9 @@ namespace QuavaVan
             }
         }
         #endregion
+
+        // The scroller's frame contract, answered by this frame's own name, root and height.
+        string IVerticalScrollerFrame.GetName() { return GetInitializeID(); }
+        int IVerticalScrollerFrame.GetItemHeight() { return GetFrameWidth(); }
     }
 }

@@ -117,5 +117,9 @@ namespace QuavaVan
         {
             UnityEngine.Object.Destroy(this._obj);
         }
+
+        // The scroller's frame contract, answered by this frame's own name, root and height.
+        string IVerticalScrollerFrame.GetName() { return GetKeyID(); }
+        int IVerticalScrollerFrame.GetItemHeight() { return GetHeight(); }
     }
 }

@@ -434,5 +434,9 @@ namespace QuavaVan
             }
         }
 
+        // The scroller's frame contract, answered by this frame's own name, root and height.
+        string IVerticalScrollerFrame.GetName() { return getGroupNameV3(); }
+        Transform IVerticalScrollerFrame.GetTransform() { return transform(); }
+        int IVerticalScrollerFrame.GetItemHeight() { return getGroupNoV3(); }
     }
 }

@@ -197,5 +197,10 @@ public class ServerFrame : SimpleRectButtonBase, IVerticalScrollerFrame
             GameObject.FindWithTag("ServerBoxPageManager").GetComponent<MonoServerBoxPageManager>().Destroy();
         }
     }
+
+    // The scroller's frame contract, answered by this frame's own name, root and height.
+    string IVerticalScrollerFrame.GetName() { return getSortString(); }
+    Transform IVerticalScrollerFrame.GetTransform() { return getFrameTransform(); }
+    int IVerticalScrollerFrame.GetItemHeight() { return getFrameYSize(); }
 }
 }

@@ -39,5 +39,9 @@ namespace QuavaVan
         {
             return this._obj.transform;
         }
+
+        // The scroller's frame contract, answered by this frame's own name, root and height.
+        string IVerticalScrollerFrame.GetName() { return GetKeyID(); }
+        int IVerticalScrollerFrame.GetItemHeight() { return GetHeight(); }
     }
 }

@@ -205,5 +205,9 @@ namespace QuavaVan
         {
             return _isAttentionShow;
         }
+
+        // The scroller's frame contract, answered by this frame's own name, root and height.
+        string IVerticalScrollerFrame.GetName() { return GetUniqueID(); }
+        int IVerticalScrollerFrame.GetItemHeight() { return GetRowHeight(); }
     }
 }

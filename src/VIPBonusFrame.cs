@@ -106,5 +106,8 @@ namespace QuavaVan
         {
             return FRAME_HEIGHT;
         }
+
+        // The scroller's frame contract, answered by this frame's own name, root and height.
+        int IVerticalScrollerFrame.GetItemHeight() { return GetHeight(); }
     }
 }

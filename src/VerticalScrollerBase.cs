@@ -296,5 +296,89 @@ namespace QuavaVan
         {
             this.mScrollerBottom = (int)bottom;
         }
+
+        // The per-frame drag and slide under the names the pages call it by.
+        public void Update() { Tick(); }
+        public void OnUpdate() { Tick(); }
+        public void UpdateScroll() { Tick(); }
+        public void updateInputManager() { Tick(); }
+        public void UpdateWithoutInput() { Tick(); }
+        public void __nbd4fc42a21f1f860a1030e6e() { Tick(); }
+        // Whether the list is being dragged or is still sliding: frames take no taps then.
+        public bool IsScrolling() { return IfRevised(); }
+        public bool IsMoving() { return IfRevised(); }
+        public bool isScrollering() { return IfRevised(); }
+        public bool IsControlling() { return IfRevised(); }
+        public bool CheckIsQuickMove() { return IfRevised(); }
+        public bool IsPullDownIn() { return IfRevised(); }
+        public bool IsTouching() { return IfRevised(); }
+        public bool IsClicked() { return IfRevised(); }
+        public bool arwe() { return IfRevised(); }
+        // Whether the last touch lies in the list's area: frames may take it.
+        public bool IsTouched() { return CanRevise(); }
+        public bool IsPressed() { return CanRevise(); }
+        public bool IsFocused() { return CanRevise(); }
+        public bool IsTouchInside() { return CanRevise(); }
+        public bool PointerWasClicked() { return CanRevise(); }
+        public bool IsChildInteractive() { return CanRevise(); }
+        public bool isPointMoveValid() { return CanRevise(); }
+        public bool CheckIsSlowMove() { return CanRevise(); }
+        public bool IsScrollerEnabled() { return CanRevise(); }
+        public bool IsBackToOriginal() { return CanRevise(); }
+        public bool IsAutoScrolling() { return CanRevise(); }
+        public bool HasMovedSinceLastEndMove() { return CanRevise(); }
+        public bool NeedLoadFramePicture() { return CanRevise(); }
+        public bool aola() { return CanRevise(); }
+        // The list's scroll position, to be kept and given back later.
+        public float GetCurrentPos() { return GetCurTouchPos(); }
+        public float GetCurrentPosition() { return GetCurTouchPos(); }
+        public float GetScrollPosition() { return GetCurTouchPos(); }
+        public float GetScrollerPosition() { return GetCurTouchPos(); }
+        public float GetScrollingPosition() { return GetCurTouchPos(); }
+        public float GetPosY() { return GetCurTouchPos(); }
+        public float GetCurrentPosY() { return GetCurTouchPos(); }
+        public float GetVerticalPosition() { return GetCurTouchPos(); }
+        public float arwf() { return GetCurTouchPos(); }
+        // Moving the list to a kept position, clamped to its range.
+        public float MoveDirectlyTo(float y) { return ScrollerTransform(y); }
+        public float ScrollTo(float y) { return ScrollerTransform(y); }
+        public float SetScrollPosition(float y) { return ScrollerTransform(y); }
+        public float SetPosition(float y) { return ScrollerTransform(y); }
+        public float JumpToAppointedPosY(float y) { return ScrollerTransform(y); }
+        public float SetCurrentPosition(float y) { return ScrollerTransform(y); }
+        public float RestrictScroller(float y) { return ScrollerTransform(y); }
+        public float ScrollerAutoScroll(float y) { return ScrollerTransform(y); }
+        public float AddItemVerticallyAtPositionByForce(float y) { return ScrollerTransform(y); }
+        public float aokz(float y) { return ScrollerTransform(y); }
+        // Removing every frame before the list is filled again.
+        public void Clear() { Reset(); }
+        public void ClearFrames() { Reset(); }
+        public void ClearAllFrames() { Reset(); }
+        public void ScrollerClearTargets() { Reset(); }
+        public void ClearFrame() { Reset(); }
+        public void aolb() { Reset(); }
+        // Whether a frame of that name is in the list already.
+        public bool Contains(string name) { return HaveFrame(name); }
+        public bool ContainsFrame(string name) { return HaveFrame(name); }
+        public bool FindScrollFrameById(string name) { return HaveFrame(name); }
+        public bool ScrollerITargetExist(string name) { return HaveFrame(name); }
+        public bool isThisFrameAlreadyHere(string name) { return HaveFrame(name); }
+        public bool Add(string name) { return HaveFrame(name); }
+        public bool aokz(string name) { return HaveFrame(name); }
+        public bool IsScrollerFrameExisted(int id) { return HaveFrame("" + id); }
+        // Adding a frame at a place in the list.
+        public void AddScrollerFrame(IVerticalScrollerFrame item, Vector3 localPos) { AddFrame(item, localPos); }
+        public void ScrollerAddTarget(IVerticalScrollerFrame item, Vector3 localPos) { AddFrame(item, localPos); }
+        public void AddItem(IVerticalScrollerFrame item, Vector3 localPos) { AddFrame(item, localPos); }
+        public void SetLocalPos(IVerticalScrollerFrame item, Vector3 localPos) { AddFrame(item, localPos); }
+        public void SetFramePosition(IVerticalScrollerFrame item, Vector3 localPos) { AddFrame(item, localPos); }
+        public void aokz(IVerticalScrollerFrame item, Vector3 localPos) { AddFrame(item, localPos); }
+        // Drawing the touch area in the editor.
+        public void DrawGizmos() { Gizmos(); }
+        public void OnDrawGizmos() { Gizmos(); }
+        public void DrawRectangle() { Gizmos(); }
+        public void DrawDebugLine() { Gizmos(); }
+        public void DrawLime() { Gizmos(); }
+        public void arwg() { Gizmos(); }
     }
 }
