@@ -1830,5 +1830,20 @@ namespace QuavaVan {
 			}
 			return uap(suit) >= pieces + 1;
 		}
+
+		/// <summary>The multiplier of the gold a level gives.</summary>
+		public SafeFloat twl = new SafeFloat(1f);
+
+		public int[] apnk() { return weaponIds; }
+		public int[] apno() { return weaponStars; }
+		public int[] apns() { return posiSkillIds; }
+		public int apnp() { return roleId; }
+		public SneakPossiveSkill apok() { return txn; }
+
+		/// <summary>Whether the weapon slot holds a weapon.</summary>
+		public bool apon(int slot)
+		{
+			return slot >= 0 && slot < weaponIds.Length && weaponIds[slot] > 0;
+		}
 	}
 }
