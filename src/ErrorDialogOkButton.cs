@@ -3,7 +3,23 @@ using UnityEngine;
 
 namespace QuavaVan
 {
-    public class ErrorDialogOkButton : SimpleRectButtonBase
+    /// <summary>
+    /// The error dialog's OK button: a tap runs the dialog's close callback and closes it.
+    /// </summary>
+    public class ErrorDialogOkButton : GeneralDialogFunctionButton
     {
+        private Transform _button;
+
+        public ErrorDialogOkButton(Transform tf) : base(tf, null)
+        {
+            this._button = tf;
+        }
+
+        public override void OnTap()
+        {
+            MonoErrorDialog dialog = this._button.parent.GetComponent<MonoErrorDialog>();
+            dialog.CallBack();
+            dialog.Destroy();
+        }
     }
 }
