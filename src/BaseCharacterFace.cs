@@ -4,8 +4,8 @@ namespace QuavaVan
 {
 	/// <summary>
 	/// One face of a character: a run of UV frames (four corners a frame) drawn on the face quad of
-	/// its mesh. Step i shows frame timeSpanIntValues[i] for timeSpanValues[i] seconds; the face
-	/// itself is shown for faceScale seconds before the manager goes back to its default face.
+	/// its mesh. Step i shows frame timeSpanIntValues[i] from timeSpanValues[i] seconds into the
+	/// face on; the face itself is shown for faceScale seconds before the manager goes back to its default face.
 	/// faceIdentity is the face's priority: a running face is not cut short by a lower one.
 	/// </summary>
 	public class BaseCharacterFace
@@ -67,10 +67,10 @@ namespace QuavaVan
 			return corners;
 		}
 
-		/// <summary>How long the given step is shown; 0 holds the step.</summary>
+		/// <summary>When the given step starts, in seconds into the face.</summary>
 		public float GetStepTime(int step)
 		{
-			return (stepTimes == null || stepTimes.Length == 0) ? 0f : stepTimes[step % stepTimes.Length];
+			return (stepTimes == null || step >= stepTimes.Length) ? 0f : stepTimes[step];
 		}
 	}
 }

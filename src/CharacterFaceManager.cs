@@ -15,7 +15,6 @@ namespace QuavaVan
 		private readonly Mesh mesh;
 		private BaseCharacterFace current;
 		private float faceTime;
-		private float stepTime;
 		private int step;
 
 		public CharacterFaceManager(List<BaseCharacterFace> faces, int defaultFaceId, Mesh mesh)
@@ -59,7 +58,6 @@ namespace QuavaVan
 			}
 			current = face;
 			faceTime = 0f;
-			stepTime = 0f;
 			step = 0;
 			Apply();
 		}
@@ -93,16 +91,15 @@ namespace QuavaVan
 				kji(defaultFaceId);
 				return;
 			}
-			float hold = current.GetStepTime(step);
-			if (hold > 0f && current.StepCount > 1)
+			int next = step;
+			while (next + 1 < current.StepCount && current.GetStepTime(next + 1) <= faceTime)
 			{
-				stepTime += dt;
-				if (stepTime >= hold)
-				{
-					stepTime -= hold;
-					step = (step + 1) % current.StepCount;
-					Apply();
-				}
+				next++;
+			}
+			if (next != step)
+			{
+				step = next;
+				Apply();
 			}
 		}
 
