@@ -1513,7 +1513,7 @@ namespace QuavaVan {
 		public int __n2b4c342f5433ebe591a1da77() { return __ndbc1b4c900ffe48d575b5da5(); }
 		public bool IsAlly() { return appd(); }
 		public bool IsMainPlayer() { return isHost; }
-		public bool isMainPlayer() { return isHost; }
+		public bool isMainPlayer { get { return isHost; } }
 		public bool IsFaceRight() { return __n1f18d650d205d71d934c3646(); }
 		public bool isFacingRight() { return __n1f18d650d205d71d934c3646(); }
 		public bool IsOnSpriteLeft() { return !__n1f18d650d205d71d934c3646(); }
