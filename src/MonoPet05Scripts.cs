@@ -1,0 +1,10 @@
+namespace QuavaVan
+{
+    /// <summary>
+    /// The keyframe relay on Pet_05's model; the pet's clips call no events of their own, so it
+    /// only holds the pet InitState hands it.
+    /// </summary>
+    public class MonoPet05Scripts : MonoBasePetScripts
+    {
+    }
+}
