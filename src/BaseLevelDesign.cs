@@ -1264,6 +1264,13 @@ public class BaseLevelDesign {
     public static void agcb (float value) { SetScourceOfDecommissionedLand (value); }
     public static void agcc (float value) { SetScourceOfAbandonedRobot (value); }
 
+    /// <summary>
+    /// Places a static object of the given id at x, z (an item, a destination ...).
+    /// </summary>
+    public int SpawnMonsterAt (int staticObjectId, int x, int z, bool isDrop, bool adjustZ) {
+        return MonoBasicLevel.levelManager.arnq ().ahis (staticObjectId, x, z, isDrop, adjustZ);
+    }
+
     #endregion
 }
 

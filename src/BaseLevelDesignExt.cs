@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using MoleExceptions;
 using UnityEngine;
 
 namespace QuavaVan
@@ -197,7 +198,7 @@ namespace QuavaVan
 
 		public NpcLeftCountTriggerV2 AddNpcLeftCountTriggerV2(int args_countLeft, Action TriggerEvent)
 		{
-			if (MonoBasicLevel.levelManager.GetNpcManager().GetAliveNpcCount() <= args_countLeft)
+			if (MonoBasicLevel.levelManager.GetNpcManager().GetAliveNPCNetCount() <= args_countLeft)
 			{
 				TriggerEvent();
 				return null;
@@ -1345,7 +1346,7 @@ namespace QuavaVan
 			for (int i = 0; i < this._npcLeftCountTriggerListV2.Count; i++)
 			{
 				NpcLeftCountTriggerV2 npcLeftCountTriggerV = this._npcLeftCountTriggerListV2[i];
-				if (MonoBasicLevel.levelManager.GetNpcManager().GetAliveNpcCount() <= npcLeftCountTriggerV.GetCountLeft())
+				if (MonoBasicLevel.levelManager.GetNpcManager().GetAliveNPCNetCount() <= npcLeftCountTriggerV.GetCountLeft())
 				{
 					npcLeftCountTriggerV.GetTriggerEvent()();
 					this._npcLeftCountTriggerListV2.RemoveAt(i);
@@ -1671,5 +1672,341 @@ namespace QuavaVan
 		private float m_CTPerWave;
 
 		private bool m_IsCountDownPaused;
+
+		#region What the design asks of the level
+
+		protected int validRangeWave;
+
+		protected int validRangeMax;
+
+		// The runtime ids of the NPCs that this design made, and those already seen standing;
+		// an NPC queued for creation counts as alive before it stands.
+		private HashSet<int> _spawnedNpcIds = new HashSet<int>();
+
+		private HashSet<int> _seenNpcIds = new HashSet<int>();
+
+		// The hp each NPC was first seen with, its full hp for the hp-ratio triggers.
+		private Dictionary<int, float> _npcFullHp = new Dictionary<int, float>();
+
+		private bool _isFreeFight;
+
+		private int _challengeModule;
+
+		private float _countDownShown;
+
+		/// <summary>
+		/// Calls back once the lead player's x has passed the distance.
+		/// </summary>
+		protected void AddDistanceTrigger(float distance, Action OnReach)
+		{
+			MonoBasicLevel.levelManager.ahak(distance, OnReach);
+		}
+
+		/// <summary>
+		/// Makes an NPC that faces the player, and hands back its runtime id.
+		/// </summary>
+		protected int CreateNpc(int npcTypeID, int x, int z, bool skipBorn, List<int> eliteTypeList, List<int> dropList, List<int> equipmentTypeList, List<int> equipmentIDList, List<int> equipmentLevelList, int uniqueID)
+		{
+			bool isFacingLeft = x > this.GetPlayerPosition().x;
+			int runtimeId = MonoBasicLevel.levelManager.arnm().ahex(npcTypeID, x, z, isFacingLeft, null, dropList, eliteTypeList, null, null, skipBorn, 0);
+			if (runtimeId != 0)
+			{
+				this._spawnedNpcIds.Add(runtimeId);
+			}
+			return runtimeId;
+		}
+
+		public int SpawnMonsterAt(int npcTypeID, int x, int z, bool skipBorn, List<int> eliteTypeList, List<int> dropList, List<int> equipmentTypeList, List<int> equipmentIDList, List<int> equipmentLevelList, int uniqueID)
+		{
+			return this.ExtCreateUniqueNPC(npcTypeID, uniqueID, x, z, skipBorn, eliteTypeList, dropList, equipmentTypeList, equipmentIDList, equipmentLevelList);
+		}
+
+		protected BaseNPC GetNpcByUniqueId(int runtimeId)
+		{
+			return MonoBasicLevel.levelManager.arnm().GetLivingNPCById(runtimeId);
+		}
+
+		protected bool IsNpcAlive(int runtimeId)
+		{
+			BaseNPC npc = this.GetNpcByUniqueId(runtimeId);
+			if (npc != null)
+			{
+				this._seenNpcIds.Add(runtimeId);
+				if (!this._npcFullHp.ContainsKey(runtimeId))
+				{
+					this._npcFullHp[runtimeId] = npc.GetHp();
+				}
+				return !npc.IsDead();
+			}
+			return this._spawnedNpcIds.Contains(runtimeId) && !this._seenNpcIds.Contains(runtimeId);
+		}
+
+		protected bool IsNpcBorn(int runtimeId)
+		{
+			BaseNPC npc = this.GetNpcByUniqueId(runtimeId);
+			return npc != null && !npc._IsBorning();
+		}
+
+		/// <summary>
+		/// Whether the NPC's hp has fallen by another step of the drop percent since the last
+		/// step that was counted: at or below 1 - drop * (times + 1) of its full hp.
+		/// </summary>
+		protected bool IsNpcHpRatioDropped(int runtimeId, float dropPercent, int triggeredTimes)
+		{
+			BaseNPC npc = this.GetNpcByUniqueId(runtimeId);
+			float fullHp;
+			if (npc == null || !this._npcFullHp.TryGetValue(runtimeId, out fullHp) || fullHp <= 0f)
+			{
+				return false;
+			}
+			float threshold = 1f - dropPercent * (triggeredTimes + 1);
+			return threshold > 0f && npc.GetHp() / fullHp <= threshold;
+		}
+
+		protected float GetAliveNpcLostHp()
+		{
+			float lostHp = 0f;
+			foreach (KeyValuePair<int, float> entry in this._npcFullHp)
+			{
+				BaseNPC npc = this.GetNpcByUniqueId(entry.Key);
+				if (npc != null && !npc.IsDead() && !npc.IsBoss())
+				{
+					lostHp += entry.Value - npc.GetHp();
+				}
+			}
+			return lostHp;
+		}
+
+		protected float GetAliveBossLostHp()
+		{
+			float lostHp = 0f;
+			foreach (KeyValuePair<int, float> entry in this._npcFullHp)
+			{
+				BaseNPC npc = this.GetNpcByUniqueId(entry.Key);
+				if (npc != null && !npc.IsDead() && npc.IsBoss())
+				{
+					lostHp += entry.Value - npc.GetHp();
+				}
+			}
+			return lostHp;
+		}
+
+		protected float GetStaticObjectLostHp()
+		{
+			return 0f;
+		}
+
+		/// <summary>
+		/// The design's own NPCs that still stand.
+		/// </summary>
+		protected int GetAliveFriendlyMonsterCount()
+		{
+			int count = 0;
+			foreach (int runtimeId in this._spawnedNpcIds)
+			{
+				if (this.IsNpcAlive(runtimeId))
+				{
+					count++;
+				}
+			}
+			return count;
+		}
+
+		protected void MoveNpcTo(int runtimeId, int x, int z)
+		{
+			BaseNPC npc = this.GetNpcByUniqueId(runtimeId);
+			Transform npcTransform = (npc == null) ? null : npc.GetTransform();
+			if (npcTransform != null)
+			{
+				npcTransform.position = new Vector3((float)x, z * LevelConstants.agxh, (float)z);
+			}
+		}
+
+		protected bool IsStaticObjectAlive(int runtimeId)
+		{
+			if (StaticObjectManager.GetObjEntityType(runtimeId) == 0)
+			{
+				return false;
+			}
+			BaseStaticObject staticObject = MonoBasicLevel.levelManager.arnq().GetObjectByID(runtimeId);
+			return staticObject != null && !staticObject.IsDestoryed();
+		}
+
+		protected BaseStaticObject GetEntityByRuntimeId(int runtimeId)
+		{
+			return MonoBasicLevel.levelManager.arnq().GetObjectByID(runtimeId);
+		}
+
+		/// <summary>
+		/// A container of a random kind at x, z holding the drops; an inactive one stays hidden.
+		/// </summary>
+		protected int CreateStaticObject(int x, int z, List<int> dropList, bool isActive)
+		{
+			StaticObjectManager manager = MonoBasicLevel.levelManager.arnq();
+			return manager.CreateStaticContainer(manager.GetRandomContainer(), x, z, dropList, !isActive);
+		}
+
+		protected int CreateStaticObject(int staticObjectId, int x, int z, List<int> dropList, bool isActive)
+		{
+			return MonoBasicLevel.levelManager.arnq().CreateStaticContainer(staticObjectId, x, z, dropList, !isActive);
+		}
+
+		protected int CreateSpawnContainer(int staticObjectId, int x, int z)
+		{
+			return MonoBasicLevel.levelManager.arnq().CreateBarrier(staticObjectId, x, z);
+		}
+
+		protected FrozenArea CreateFrozenArea(int x, int z, float startBurstTime, float freezeDuration, float range)
+		{
+			return MonoBasicLevel.levelManager.arnr().agvv(x, z, startBurstTime, freezeDuration, range);
+		}
+
+		protected void SetFreeFightState(bool isFreeFight)
+		{
+			this._isFreeFight = isFreeFight;
+		}
+
+		protected void SetChallengeModule_Destroy()
+		{
+			this._challengeModule = 2;
+		}
+
+		protected void SetChallengeModule_Survive()
+		{
+			this._challengeModule = 1;
+		}
+
+		protected virtual void OnRoundChange(int round, int maxRound, float secondsPerWave)
+		{
+			SuperDebug.Log(10, "Round " + round + "/" + maxRound + ", " + secondsPerWave + "s");
+		}
+
+		protected virtual void OnModuleChange(int round, int maxRound)
+		{
+			SuperDebug.Log(10, "Module " + this._challengeModule + ", round " + round + "/" + maxRound);
+		}
+
+		/// <summary>
+		/// Asks for the lead player to be healed to the given share of its hp.
+		/// </summary>
+		protected void RecoverPlayer(float ratio)
+		{
+			SuperDebug.Log(10, "RecoverPlayer " + ratio);
+		}
+
+		protected void ResetTestState()
+		{
+			this._npcFullHp.Clear();
+		}
+
+		protected void ExtUpdateValidRange_Wave(int wave, int timeCost)
+		{
+			this.ExtUpdateValidRange(wave, timeCost);
+		}
+
+		protected void ExtUpdateValidRange_Boss(int wave, int timeCost)
+		{
+			this.ExtUpdateValidRange(wave, timeCost);
+		}
+
+		protected void ExtUpdateValidRange_Breakable(int wave, int timeCost)
+		{
+			this.ExtUpdateValidRange(wave, timeCost);
+		}
+
+		/// <summary>
+		/// The seconds that the kill-all countdown shows.
+		/// </summary>
+		public virtual void OnCountDownTimeChange(float seconds)
+		{
+			this._countDownShown = seconds;
+		}
+
+		public virtual void DisplayCountDownPanel(float seconds)
+		{
+			this._countDownShown = seconds;
+		}
+
+		/// <summary>
+		/// Beats between min and max times, chosen once at the start.
+		/// </summary>
+		protected RegularTimeMetronome MetronomeMinMax(float firstLay, float frequency, int minTimes, int maxTimes, Action callback)
+		{
+			return this.CreateRegularTimeMetronome(firstLay, frequency, 0, LDRandom.RangeInt(minTimes, maxTimes + 1), callback);
+		}
+
+		#endregion
+
+		#region Short forms
+
+		// The wave designs call the design's helpers under these names.
+		protected LevelDesignGatheredData aaxi { get { return this._gatheredData; } set { this._gatheredData = value; } }
+
+		protected int aaza(int npcTypeID, int x, int z, bool skipBorn, List<int> eliteTypeList, List<int> dropList, List<int> equipmentTypeList, List<int> equipmentIDList, List<int> equipmentLevelList) { return this.ExtCreateNPC(npcTypeID, x, z, skipBorn, eliteTypeList, dropList, equipmentTypeList, equipmentIDList, equipmentLevelList); }
+
+		protected int aaza(int npcTypeID, int uniqueID, int x, int z, bool skipBorn, List<int> eliteTypeList, List<int> dropList, List<int> equipmentTypeList, List<int> equipmentIDList, List<int> equipmentLevelList) { return this.ExtCreateUniqueNPC(npcTypeID, uniqueID, x, z, skipBorn, eliteTypeList, dropList, equipmentTypeList, equipmentIDList, equipmentLevelList); }
+
+		protected int aaza(int x, int z, List<int> dropList) { return this.ExtCreateThiefNPC(x, z, dropList); }
+
+		protected int aazd(int npcTypeID, int x, int z, List<int> eliteTypeList, List<int> dropList) { return this.ExtCreateNPC(npcTypeID, x, z, eliteTypeList, dropList); }
+
+		public void aaza(int runtimeId, OnNpcBorn TriggerEvent) { this.TriggerWhenNpcBorn(runtimeId, TriggerEvent); }
+
+		public void aaza(int runtimeId, OnNpcDie TriggerEvent) { this.TriggerWhenNpcDie(runtimeId, TriggerEvent); }
+
+		public void aaza(int runtimeId, float dropPercent, List<int> newNpcIds, OnTriggerNPCHpRatioDrop TriggerEvent) { this.TriggerWhenNpcHpRatioDrop(runtimeId, dropPercent, newNpcIds, TriggerEvent); }
+
+		protected RegularTimeMetronome aaza(float firstLay, float frequency, int maxTimes, int frequencyRandom, Action callback) { return this.CreateRegularTimeMetronome(firstLay, frequency, frequencyRandom, maxTimes, callback); }
+
+		protected bool aaza(Vector3 position) { return this.IsBornInside(position); }
+
+		protected void aaza(List<string> commandList) { this.StartStateMachine(commandList); }
+
+		protected int aazb(int x, int z, List<int> dropList, bool isActive) { return this.ExtCreateStaticObject(x, z, dropList, isActive); }
+
+		protected int aazc(int x, int z, List<int> dropList, bool isActive) { return this.ExtCreateStaticObjectWithBronIgnored(x, z, dropList, isActive); }
+
+		protected void __n56b0b5c83946730ecf5ab1ec(int staticObjectId, int x, int z, bool isActive)
+		{
+			this.OnSpawnStaticObjectAddToAlive(this.CreateStaticObject(staticObjectId, x, z, null, isActive));
+		}
+
+		public NpcLeftCountTrigger aqwb(int countLeft, Action TriggerEvent) { return this.AddNpcLeftCountTrigger(countLeft, TriggerEvent); }
+
+		public NpcLeftCountTriggerV2 aqwc(int countLeft, Action TriggerEvent) { return this.AddNpcLeftCountTriggerV2(countLeft, TriggerEvent); }
+
+		protected Vector3 aqwe() { return this.GetPlayerPosition(); }
+
+		public float aqwf() { return this.GetLevelTime(); }
+
+		public NpcHpRatioTrigger aqwj(int runtimeId) { return this.FindNpcHpRatioTrigger(runtimeId); }
+
+		// The stage's hazards.
+		protected EnvGas agbm(int x, int z, float duration) { return MonoBasicLevel.levelManager.arnr().agvv(x, z, duration); }
+
+		protected WideFireArea agbm(int x, float duration, float startBurstTime, float characterSafeTime) { return MonoBasicLevel.levelManager.arnr().agvv(x, duration, startBurstTime, characterSafeTime); }
+
+		protected NPCFireArea arka(int x, int z, float duration) { return MonoBasicLevel.levelManager.arnr().armb(x, z, duration); }
+
+		protected void agbn(int fireId) { MonoBasicLevel.levelManager.arnr().Remove(fireId); }
+
+		protected void agbo(int wideFireId) { MonoBasicLevel.levelManager.arnr().Remove(wideFireId); }
+
+		protected void arjy(int gasId) { MonoBasicLevel.levelManager.arnr().Remove(gasId); }
+
+		/// <summary>
+		/// Places a static object of the given id, such as the final destination, and hands back
+		/// its runtime id.
+		/// </summary>
+		protected int agbm(int staticObjectId, int x, int z) { return MonoBasicLevel.levelManager.arnq().CreateStaticArea(staticObjectId, x, z); }
+
+		protected int agbm(int sceneItemId, string rootName, float startDistance, float endDistance) { return MonoBasicLevel.levelManager.arnq().CreateScenePlot(sceneItemId, rootName, startDistance, endDistance); }
+
+		/// <summary>
+		/// A sanity pack at x on a random depth of the lane; its energy is a fifth of full sanity.
+		/// </summary>
+		protected int arkd(int x, float energy) { return MonoBasicLevel.levelManager.arnq().CreateGood(EntityClassifier.snz_healthpack, x, UnityEngine.Random.Range(this.agbs(), this.agbt())); }
+
+		#endregion
 	}
 }

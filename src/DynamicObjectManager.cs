@@ -120,6 +120,22 @@ namespace QuavaVan
 		}
 
 		/// <summary>
+		/// Tears down and drops the object of the given id.
+		/// </summary>
+		public void Remove(int objectId)
+		{
+			for (int i = 0; i < this.dynamicObjects.Count; i++)
+			{
+				if (this.dynamicObjects[i].__nce43ee4403938454977cd110() == objectId)
+				{
+					this.dynamicObjects[i].__n064b59039fc2d97b04d82933();
+					this.dynamicObjects.RemoveAt(i);
+					return;
+				}
+			}
+		}
+
+		/// <summary>
 		/// The prefab of a dynamic object id.
 		/// </summary>
 		public Object agvz(int objectId)
