@@ -128,5 +128,10 @@ namespace QuavaVan
 
         // The names callers use for the members above.
         public static UnityEngine.Object loadAssetAtPath4(string assetPath) { return aaj(assetPath); }
+        public static UnityEngine.Object Load(string assetPath) { return aaj(assetPath); }
+        public static UnityEngine.Object LoadAsset(string assetPath) { return aaj(assetPath); }
+        public static UnityEngine.Object LoadAssetDirectly(string assetPath) { return aaj(assetPath); }
+        public static UnityEngine.Object GetData(string assetPath) { return aaj(assetPath); }
+        public static UnityEngine.Object GetLoadedDataByPath(string assetPath) { return aaj(assetPath); }
     }
 }

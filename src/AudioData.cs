@@ -907,5 +907,9 @@ namespace QuavaVan
                 }
             }
         }
+
+        // The names callers use for the members above.
+        public static void bic() { initializeCutsceneAudioData(); }
+        public static string bic(int type, int index) { return MiscData.GetAvatarCVPath(type, index); }
     }
 }

@@ -237,5 +237,13 @@ namespace QuavaVan
         public static bool IsMute() { return IsMusicMute(); }
         public static bool isEffectiveSoundMute() { return IsSoundMute(); }
         public static bool isMute() { return IsMusicMute(); }
+        public static bool apwa() { return IsSoundMute(); }
+        public static bool apwb() { return IsBloodOff(); }
+        public static bool isSoundEffectOff() { return IsSoundMute(); }
+        public static bool IsSoundEffectOff() { return IsSoundMute(); }
+        public static bool IsAudioMuted() { return IsSoundMute(); }
+        public static bool IsMuteSpat() { return IsSoundMute(); }
+        public static bool IsVioceDisabled() { return IsCvMute(); }
+        public static int getCutsceneAudioTypeID(int leaderID) { return GetCvIndex(leaderID); }
 	}
 }

@@ -99,6 +99,7 @@ namespace QuavaVan
         /// released here.
         /// </summary>
         public static Dictionary<int, Material> CHARACTER_ICON_MATERIALS = new Dictionary<int, Material>();
+        public static Dictionary<int, Material> akfh { get { return CHARACTER_ICON_MATERIALS; } }
 
         /// <summary>
         /// isProvided hides the points text. Otherwise the points reflect what pairing with this

@@ -771,6 +771,12 @@ namespace QuavaVan
     {
       return MiscData.antiInvalidCCEnable;
     }
+
+        // The names callers use for the members above.
+    public static int apsq(int roleIID) { return GetAvatarCVNumber(roleIID); }
+    public static int apsr(int roleIID) { return GetAvatarDefaultCV(roleIID); }
+    public static bool apsx() { return IsCleanCacheOn(); }
+    public static string getCutsceneAudioPath(int roleIID, int cvIndex) { return GetAvatarCVPath(roleIID, cvIndex); }
   }
 
   /// <summary>

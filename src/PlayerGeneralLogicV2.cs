@@ -1471,6 +1471,7 @@ namespace QuavaVan
         }
 
         // The names callers use for the members above.
+        public static int getLeaderID() { return aabo(); }
         public static int[] GetChallengeTeamEquipIds(int idx) { return aqpt(idx); }
         public static int GetBattleCharacteristicGap(int roleIID, int level) { return aace(roleIID, level); }
         public static int GetCostumeUID() { return GetCurrentCostumeUID(); }
