@@ -106,6 +106,9 @@ namespace QuavaVan
             petFaceManager = null;
         }
         
+        public void __nca358758f6d27e6cf4527293() { DoUpdate(); }
+        public void rtq() { DestroySelf(); }
+
         public void DestroySelf()
         {
             Object.Destroy(tranGameobject.gameObject);
