@@ -13,24 +13,24 @@ public class FreeStoreItemFrame : StoreItemFrame {
 
     public FreeStoreItemFrame() {
         // Cleared first so the button is never used before it has been rebuilt below.
-        anhs = null;
-        anhp = Object.Instantiate(
+        _buyButton = null;
+        _frameObject = Object.Instantiate(
             AssetBundleManager.abl().apbh("MenusV2/Other/StoreItemFrameButton") as GameObject)
                 as GameObject;
-        CommonMenuUIData.jkq(anhp.transform.Find("NameText"), NAME_TEXT_ID, 
+        CommonMenuUIData.jkq(_frameObject.transform.Find("NameText"), NAME_TEXT_ID, 
             CommonMenuUIData.jjp, true);
-        anhp.transform.Find("DespText").localScale = Vector3.zero;
-        anhp.transform.Find("PriceText").localScale = Vector3.zero;
-        anhp.transform.Find("HintText").localScale = Vector3.zero;
-        anhs = new GeneralShortFunctionButton(anhp.transform.Find("BuyButton"), 
+        _frameObject.transform.Find("DespText").localScale = Vector3.zero;
+        _frameObject.transform.Find("PriceText").localScale = Vector3.zero;
+        _frameObject.transform.Find("HintText").localScale = Vector3.zero;
+        _buyButton = new GeneralShortFunctionButton(_frameObject.transform.Find("BuyButton"), 
             new System.Action(anak));
-        CommonMenuUIData.jkq(anhp.transform.Find("BuyButton/ButtonText"), BUTTON_TEXT_ID, 
+        CommonMenuUIData.jkq(_frameObject.transform.Find("BuyButton/ButtonText"), BUTTON_TEXT_ID, 
             CommonMenuUIData.jjr, true);
-        __n0bccb20c1e6954898629a4af(ICON_ID);
-        __n452ba1ddef80246c48be7690();
+        SetIcon(ICON_ID);
+        Update();
     }
 
-    protected override void __n0bccb20c1e6954898629a4af(int iconId) {
+    protected override void SetIcon(int iconId) {
         // Pads the id to two digits, so icon 2 loads "StoreICon02".
         string path = string.Empty + iconId;
         while (path.Length < 2) {
@@ -40,49 +40,49 @@ public class FreeStoreItemFrame : StoreItemFrame {
         Transform iconGO = (Object.Instantiate(
             AssetBundleManager.abl().apbh("MenusV2/Other/StoreICons/" + path)) 
                 as GameObject).transform;
-        iconGO.position = anhp.transform.position + 
+        iconGO.position = _frameObject.transform.position + 
             new Vector3(-338f, 1f, 1f);
         // Placed in world space first, then parented, so the icon keeps its offset from the frame.
-        iconGO.parent = anhp.transform;
+        iconGO.parent = _frameObject.transform;
     }
 
-    public override void __nbd4fc42a21f1f860a1030e6e() {
+    public override void OnTap() {
     }
 
-    public override void __nca358758f6d27e6cf4527293() {
+    public override void OnPress() {
     }
 
-    public override void __n452ba1ddef80246c48be7690() {
-        base.__n452ba1ddef80246c48be7690();
-        if (anhs != null) {
-            anhs.__n452ba1ddef80246c48be7690();
+    public override void Update() {
+        base.Update();
+        if (_buyButton != null) {
+            _buyButton.Update();
         }
     }
 
-    public override void __n7cb7c4547cf2653590d7a9ac() {
-        Object.Destroy(anhp);
+    public override void Destroy() {
+        Object.Destroy(_frameObject);
     }
 
-    public override string __n1f18d650d205d71d934c3646() {
+    public override string GetName() {
         return ITEM_ID;
     }
 
-    public override Transform __ndbc1b4c900ffe48d575b5da5() {
-        return anhp.transform;
+    public override Transform GetTransform() {
+        return _frameObject.transform;
     }
 
-    public override int __ne7cf46a078fed4fafd0b5e3a() {
+    public override int GetItemHeight() {
         return 135;
     }
 
-    protected override void __ne77b9a9ae9e30b0dbdb6f510() {
+    protected override void ShowInnerRect() {
     }
 
-    protected override void __n2f0fd1e89b8de1d57292742e() {
+    protected override void UnshowInnerRect() {
     }
 
-    public override void __n9d1e0e2d9459d06523ad13e2() {
-        anhp.transform.Find("BG").localScale = Vector3.zero;
+    public override void HideBackground() {
+        _frameObject.transform.Find("BG").localScale = Vector3.zero;
     }
 
     public void anak() {
