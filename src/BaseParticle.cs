@@ -72,6 +72,22 @@ namespace QuavaVan
         {
         }
 
+        // The members above under the names the subclasses override and call. Each hands on to
+        // the written member, so an override under either name runs.
+        protected UnityEngine.Transform oc { get { return this.particle; } set { this.particle = value; } }
+        protected bool ob { get { return this.isActive; } set { this.isActive = value; } }
+        public bool od() { return IsActive(); }
+        public int apad() { return GetParticleType(); }
+        public virtual void __nca358758f6d27e6cf4527293(UnityEngine.Vector3 position) { Spawn(position); }
+        public virtual void Spawn(UnityEngine.Vector3 position) { Activate(position); }
+        public virtual void Recollect() { Deactivate(); }
+        public virtual void Clear() { Destroy(); }
+        public virtual void __n452ba1ddef80246c48be7690() { Deactivate(); }
+        public virtual void __ne77b9a9ae9e30b0dbdb6f510() { UpdateParticle(); }
+        public virtual bool __n2f0fd1e89b8de1d57292742e() { return IsFinished(); }
+        public virtual UnityEngine.Transform __n2b4c342f5433ebe591a1da77() { return GetTransform(); }
+        public virtual void __nbd4fc42a21f1f860a1030e6e() { Clear(); }
+
         public virtual bool IsFinished()
         {
             return false;

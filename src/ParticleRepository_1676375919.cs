@@ -487,6 +487,16 @@ namespace QuavaVan
 
 		public override void UpdateParticle()
 		{
+			OnUpdate();
+		}
+
+		public virtual void OnUpdate()
+		{
+			Update();
+		}
+
+		public virtual void Update()
+		{
 			if (this.od())
 			{
 				this.remainingTime -= Time.deltaTime;
@@ -532,6 +542,35 @@ namespace QuavaVan
 		protected float remainingTime;
 
 		protected float baseScale;
+
+		// The members above under the names the subclasses override and call. Each hands on to
+		// the next, so an override under any of the names runs.
+		public static Transform Create(Transform anim_Transform, float scale) { return ApplyScale(anim_Transform, scale); }
+		public static Transform GetDefaultParams(Transform anim_Transform, float scale) { return ApplyScale(anim_Transform, scale); }
+		public static Transform qo(Transform anim_Transform, float scale) { return ApplyScale(anim_Transform, scale); }
+		public virtual void __nca358758f6d27e6cf4527293(Vector3 pos, bool faceRight) { Activate(pos, faceRight); }
+		public virtual void Activate(Vector3 pos, bool faceRight) { ResetParticle(pos, faceRight); }
+		public virtual void ResetParticle(Vector3 pos, bool faceRight) { Spawn(pos, faceRight); }
+		public void ResetParticle(Vector3 pos) { ResetParticle(pos, true); }
+		public override void Deactivate() { Cancel(); }
+		public virtual void Cancel() { Recollect(); }
+		public void Stop() { Deactivate(); }
+		public override void Destroy() { OnDestroy(); }
+		public virtual void OnDestroy() { base.Destroy(); }
+		public bool isPlaying() { return this.od(); }
+		public bool IsInUse() { return this.od(); }
+		protected Animation anim { get { return this.animation; } set { this.animation = value; } }
+		protected Animation m_particleSystems { get { return this.animation; } set { this.animation = value; } }
+		protected Animation qk { get { return this.animation; } set { this.animation = value; } }
+		protected float timeout { get { return this.remainingTime; } set { this.remainingTime = value; } }
+		protected float m_cachedTimeSec { get { return this.remainingTime; } set { this.remainingTime = value; } }
+		protected float ql { get { return this.remainingTime; } set { this.remainingTime = value; } }
+		protected bool isAlive { get { return this.ob; } set { this.ob = value; } }
+		protected bool enabled { get { return this.ob; } set { this.ob = value; } }
+		protected Transform transform { get { return this.oc; } set { this.oc = value; } }
+		protected Transform instance { get { return this.oc; } set { this.oc = value; } }
+		protected int index { get { return this.apad(); } }
+		protected int particleDataIndex { get { return this.apad(); } }
 
 		private static Dictionary<string, int> bloodSkinIndices;
     }
