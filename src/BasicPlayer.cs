@@ -1845,5 +1845,12 @@ namespace QuavaVan {
 		{
 			return slot >= 0 && slot < weaponIds.Length && weaponIds[slot] > 0;
 		}
+
+		// The player as the enemy player's AI reads it.
+		public BasePlayerState[] getEquipWeapon() { return apoa(); }
+		public float getCurHP() { return tio.acpo(); }
+		public float getMaxHP() { return tio.acpq(); }
+		public bool getOrient() { return !__n1f18d650d205d71d934c3646(); }
+		public bool getInFire() { return tiu.apgz(8); }
 	}
 }

@@ -202,5 +202,12 @@ namespace QuavaVan {
         public float __ne77b9a9ae9e30b0dbdb6f510() {
             return this.speedFactor;
         }
+
+        // The controller as the AI calls it: the player it drives, a weapon slot's button (slots 0
+        // to 2 are buttons 1 to 3) and the start that readies its buttons.
+        public BasicPlayer getCharacterState() { return this.player; }
+        public void useWeapon(int slot) { this.PressButton(slot + 1); }
+        public int getPlayerPoseState(int slot) { return this.__nbd4fc42a21f1f860a1030e6e(slot + 1); }
+        public void agff() { this.ResetButtons(); }
     }
 }
