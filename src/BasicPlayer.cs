@@ -1587,7 +1587,7 @@ namespace QuavaVan {
 
 		/// <summary>
 		/// The player's per-frame step: knockback, the halt and burn countdowns, the flashers, the
-		/// buffs, the face, the weapon in hand and the player's cooldowns.
+		/// buffs, the face, an AI controller, the weapon in hand and the player's cooldowns.
 		/// </summary>
 		public void FrameUpdate()
 		{
@@ -1600,6 +1600,11 @@ namespace QuavaVan {
 			if (txh != null)
 			{
 				txh.__nbd4fc42a21f1f860a1030e6e();
+			}
+			EnemyPlayerController ai = txf as EnemyPlayerController;
+			if (ai != null && !apos())
+			{
+				ai.UpdateController();
 			}
 			if (!apos() && tir != null)
 			{
