@@ -2007,6 +2007,63 @@ namespace QuavaVan
 		/// </summary>
 		protected int arkd(int x, float energy) { return MonoBasicLevel.levelManager.arnq().CreateGood(EntityClassifier.snz_healthpack, x, UnityEngine.Random.Range(this.agbs(), this.agbt())); }
 
+		// The born and die actions of the last NPC that carried them, and the handlers that the
+		// wave designs register for them.
+		protected int aayg;
+
+		protected int aayh;
+
+		protected virtual void aazd(int runtimeId)
+		{
+			SuperDebug.Log(10, "NPC " + runtimeId + " born, action " + this.aayg);
+		}
+
+		protected virtual void aaze(int runtimeId)
+		{
+			SuperDebug.Log(10, "NPC " + runtimeId + " died, action " + this.aayh);
+		}
+
+		/// <summary>
+		/// An NPC's hp fell past a step: the NPC types listed for it come out beside it.
+		/// </summary>
+		protected virtual void aaza(int runtimeId, List<int> newNpcTypes)
+		{
+			BaseNPC npc = this.GetNpcByUniqueId(runtimeId);
+			if (npc == null || newNpcTypes == null)
+			{
+				return;
+			}
+			Vector3 position = npc.GetPosition();
+			for (int i = 0; i < newNpcTypes.Count; i++)
+			{
+				int offset = (i % 2 == 0) ? (60 + 30 * i) : (-60 - 30 * i);
+				this.ExtCreateNPC(newNpcTypes[i], (int)position.x + offset, (int)position.z);
+			}
+		}
+
+		/// <summary>
+		/// The NPC types that the stage will make, to be loaded ahead.
+		/// </summary>
+		public virtual int[] __n43f49fdc2a29a7892a8ecf82()
+		{
+			return new int[0];
+		}
+
+		public virtual int __n83891d7fe85c33e52c8b4e58()
+		{
+			return 1;
+		}
+
+		public virtual int __n77adfc95029e73b173f60e55()
+		{
+			return 1;
+		}
+
+		public virtual float[] __nf299791cddd3d6664f667084()
+		{
+			return this.GetDifficultyRatios();
+		}
+
 		#endregion
 	}
 }

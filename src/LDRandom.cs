@@ -43,6 +43,17 @@ namespace QuavaVan
             return (int)(mt19937.genrand() * (b - a) + a);
         }
 
+        // The level designs call the generator under these names.
+        public static int abav() { return GetRandomSpeedTreeSeed(); }
+
+        public static void abav(int _seed) { SetSeed(_seed); }
+
+        public static float aqwm() { return Value(); }
+
+        public static float abaw(float a, float b) { return RangeFloat(a, b); }
+
+        public static int abaw(int a, int b) { return RangeInt(a, b); }
+
         /// <summary>
         /// Reseeding with 4379 twice shows the same sequence is replayed after each SetSeed.
         /// </summary>

@@ -142,7 +142,7 @@ namespace QuavaVan
 			int seedA = LevelGeneralLogicV2.getSeedForIndependentSystem();
 			// The level random source is seeded before the script is loaded, so script-side draws
 			// come from this seed.
-			LDRandom.initializeDefault(seedA);
+			LDRandom.SetSeed(seedA);
 			SuperDebug.Log(10, "LD_V3B seed = " + seedA);
 			//读剧本
 			int scriptPath = levelID;
