@@ -61,14 +61,14 @@ namespace QuavaVan {
 			isNeedRefresh_ = true;
 		}
 
-		public override void __n83891d7fe85c33e52c8b4e58 () {
+		public override void UpdateInfo () {
 			int _level = levelMetaData_.zht (0);
 			if (levelMetaData_.aqhg (0)) { // current
 				MapGeneralLogicV2.zqn (get_LevelType (_level), mapObj_.transform.Find ("MapIcons"), true);
-				__n01ba4719c80b6fe911b091a7 ();
+				UpButtonDisableImageEffect ();
 			} else { // not unlock
 				MapGeneralLogicV2.zqn (get_LevelType (_level), mapObj_.transform.Find ("MapIcons"), false);
-				__n2b4c342f5433ebe591a1da77 ();
+				UpButtonEnableImageEffect ();
 			}
 			Vector2 levelPosition = GetLevelLocalPosition (_level, _level);
 			mapObj_.transform.setX (levelPosition.x);
@@ -157,7 +157,7 @@ namespace QuavaVan {
 			// doAnimation in
 			if (levelMetaData_.aqgo ()) { // in
 				levelMetaData_.zhh (false);
-				__n77adfc95029e73b173f60e55 ();
+				DoInMoveAnimation ();
 			}
 			// doAnimation out
 			if (levelMetaData_.aqgq ()) { // out
@@ -169,7 +169,7 @@ namespace QuavaVan {
 		/// Entry animation: every object starts 152 units above its resting place and is moved back
 		/// down by porter_ over INFINITE_LEVEL_TIME.
 		/// </summary>
-		public override void __n77adfc95029e73b173f60e55 () {
+		public override void DoInMoveAnimation () {
 			Vector3 originalPosition;
 			int _level = levelMetaData_.zht (0);
 			// current
@@ -256,8 +256,8 @@ namespace QuavaVan {
 			// reports no animation running.
 			isFailPlay_ = true;
 		}
-		public override void __nf299791cddd3d6664f667084 () {
-			base.__nf299791cddd3d6664f667084 ();
+		public override void Stop () {
+			base.Stop ();
 			if (porter_ != null) {
 				porter_.aogb ();
 			}
@@ -268,7 +268,7 @@ namespace QuavaVan {
 			bool isMove = (porter_ == null || !porter_.arvx ());
 			return isMove && base.getIsFunctionalGesture ();
 		}
-		public override void __n452ba1ddef80246c48be7690 () {
+		public override void Update () {
 			// Nothing runs while a two-button dialog, such as the reset confirmation, is open.
 			if (GameObject.FindWithTag ("GeneralDoubleButtonDialog") != null) {
 				return;
@@ -304,7 +304,7 @@ namespace QuavaVan {
 			if (GameObject.FindWithTag ("InfiniteLevelFailedDialog") != null) {
 				return; // has dialog
 			}
-			base.__n452ba1ddef80246c48be7690 ();
+			base.Update ();
 		}
 		private void showRankRewardDialog () {
 			if (GameObject.FindWithTag ("GeneralSingleButtonDialog") == null) {
@@ -417,7 +417,7 @@ namespace QuavaVan {
 		/// Destroys every object this button created and stops porter_ before dropping it, so no
 		/// tween keeps a destroyed object.
 		/// </summary>
-		public override void __n7fac881506fcb40e1779538a () {
+		public override void Destroy () {
 			if (mapObj_ != null) {
 				UnityEngine.Object.Destroy (mapObj_);
 			}
