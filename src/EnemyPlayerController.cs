@@ -51,7 +51,7 @@ namespace QuavaVan {
                     this.ResetButtons();
                 }
 
-                this.aiManager.uia();
+                this.aiManager.Update();
             }
 
             if (GlobalVars.aul) {

@@ -57,11 +57,9 @@ namespace QuavaVan
 				case 6: return new Pet_06(model, petId, posIndex, isClone, level, owner);
 				case 7: return new Pet_07(model, petId, posIndex, isClone, level, owner);
 				case 8: return new Pet_08(model, petId, posIndex, isClone, level, owner);
-				case 14: return new Pet_14(model, petId, posIndex, isClone, level, owner);
 				case 15: return new Pet_15(model, petId, posIndex, isClone, level, owner);
 				case 16: return new Pet_16(model, petId, posIndex, isClone, level, owner);
 				case 17: return new Pet_17(model, petId, posIndex, isClone, level, owner);
-				case 21: return new Pet_21(model, petId, posIndex, isClone, level, owner);
 				default: return null;
 			}
 		}
