@@ -1,20 +1,6 @@
 namespace QuavaVan
 {
     /// <summary>
-    /// The component on a pet's model that its animation clips call at their keyframes; InitState
-    /// hands it the pet it relays to.
-    /// </summary>
-    public class MonoBasePetScripts : UnityEngine.MonoBehaviour
-    {
-        protected BasePet _basePet;
-
-        public void InitState(BasePet pet)
-        {
-            _basePet = pet;
-        }
-    }
-
-    /// <summary>
     /// Relay that an attack animation calls at keyframes; each public method name must match the
     /// event name set on the clip, so renaming one silently stops that event from firing.
     /// </summary>
