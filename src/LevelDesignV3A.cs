@@ -1,0 +1,194 @@
+namespace QuavaVan
+{
+    using System;
+    using System.Collections.Generic;
+    using UnityEngine;
+
+    /// <summary>
+    /// A scrolling wave stage: the stage data's waves come as the player advances, one each wave
+    /// distance, from the right edge of the screen. After the last wave, once no enemy is left,
+    /// the final destination stands at the stage's end.
+    /// </summary>
+    public class LevelDesignV3A : BaseLevelDesignExt
+    {
+        private const int StartX = 100;
+        private const int DestinationId = 0x10410100;
+        protected LDV3Data acjt;
+        protected int acju;
+        private RegularDistanceMetronome metronome;
+
+        /// <summary>
+        /// For designs that load their stage data themselves.
+        /// </summary>
+        protected LevelDesignV3A()
+        {
+        }
+
+        public LevelDesignV3A(int levelId, int hardLevel)
+        {
+            this.InitStage(levelId, hardLevel, this.GetLevelPath(levelId, 0));
+        }
+
+        /// <summary>
+        /// Loads the stage data and sets up the lane, the stage's length and the player's start.
+        /// </summary>
+        protected void InitStage(int levelId, int hardLevel, string path)
+        {
+            SuperDebug.Log(10, "LevelDesignV3A levelID=" + levelId + ";hardLevel(param)=" + hardLevel);
+            this.acjt = new LDV3Data(path, true);
+            this.agbe = this.acjt.arac();
+            this.agav = SceneData.iol(this.agbe);
+            this.agau = SceneData.iom(this.agbe);
+            this.agbh = this.acjt.arak();
+            this.agbb = true;
+            this.agax = this.agat = this.__n064b59039fc2d97b04d82933();
+            this.agba = this.agat + 1;
+            base.__n7cb7c4547cf2653590d7a9ac(StartX, (this.agbs() + this.agbt()) / 2);
+            base.aaxi = new LevelDesignGatheredData();
+            base.aaxi.abbq = 0;
+            base.aaxi.abbr = this.acjt.aqzq();
+            base.aaxi.abbs = 1;
+        }
+
+        /// <summary>
+        /// The stage data's path; the format holds no zeros, so every level reads Level10000.
+        /// </summary>
+        protected virtual string GetLevelPath(int levelNumber, int levelVariant)
+        {
+            return "Data/Levels/Level" + levelNumber.ToString("10000");
+        }
+
+        /// <summary>
+        /// 800 before the first wave, the wave distance between waves, then 820 and 500 to the end.
+        /// </summary>
+        protected override int __n064b59039fc2d97b04d82933()
+        {
+            return 800 + (int)this.acjt.aqzr() * (this.acjt.arag() - 1) + 820 + 500;
+        }
+
+        public override void __n36a9e7f1c95b82ffb99743e0()
+        {
+            base.__n36a9e7f1c95b82ffb99743e0();
+            this.acju = 0;
+            this.metronome = base.CreateRegularDistanceMetronome(0f, this.acjt.aqzr(), this.acjt.arag(), new Action(this.__n52b8ce9529783f5de541b487));
+        }
+
+        /// <summary>
+        /// One wave: its enemies, elites and bosses, its treasures and its objects.
+        /// </summary>
+        public virtual void __n52b8ce9529783f5de541b487()
+        {
+            SuperDebug.Log(10, "MetronomeCore0wave." + this.acju + ": pos=" + base.aqwe().x);
+            for (int i = 0; i < this.acjt.abyx(this.acju); i++)
+            {
+                this.SpawnNpc(this.acjt.araa());
+            }
+            List<NpcCreateInfoV3> elites = this.acjt.arbq(this.acju);
+            if (elites != null)
+            {
+                for (int i = 0; i < elites.Count; i++)
+                {
+                    this.SpawnNpc(elites[i]);
+                }
+            }
+            List<NpcCreateInfoV3> bosses = this.acjt.arby(this.acju);
+            if (bosses != null)
+            {
+                for (int i = 0; i < bosses.Count; i++)
+                {
+                    this.SpawnNpc(bosses[i]);
+                }
+            }
+            this.__na768f894220cdae2ac798d95();
+            List<int> objectIds = this.acjt.arbz(this.acju);
+            if (objectIds != null)
+            {
+                for (int i = 0; i < objectIds.Count; i++)
+                {
+                    base.__n56b0b5c83946730ecf5ab1ec(objectIds[i], this.ardb(), UnityEngine.Random.Range(this.agbs(), this.agbt()), true);
+                }
+            }
+            this.acju++;
+            if (this.acju == this.acjt.arag())
+            {
+                base.aqwc(0, new Action(this.CreateFinalDestination));
+            }
+        }
+
+        /// <summary>
+        /// The wave's treasure heaps, ahead of the player.
+        /// </summary>
+        protected virtual void __na768f894220cdae2ac798d95()
+        {
+            for (int i = 0; i < this.acjt.abyw(this.acju); i++)
+            {
+                base.aazb(this.ardb(), UnityEngine.Random.Range(this.agbs(), this.agbt()), this.acjt.aqzu(), true);
+            }
+        }
+
+        protected void SpawnNpc(NpcCreateInfoV3 info)
+        {
+            if (MonoBasicLevel.levelManager.aros())
+            {
+                return;
+            }
+            int x = this.ardg();
+            int z = UnityEngine.Random.Range(this.agbs(), this.agbt());
+            int npcId = (info.acnz == 0) ? base.aaza(info.acnr, x, z, true, info.acnt, info.acnv, info.acnw, info.acnx, info.acny) : base.aaza(info.acnr, info.acnz, x, z, true, info.acnt, info.acnv, info.acnw, info.acnx, info.acny);
+            if (info.acoa > 0)
+            {
+                this.aayg = info.acoa;
+                base.aaza(npcId, new OnNpcBorn(this.aazd));
+            }
+            if (info.acob > 0)
+            {
+                this.aayh = info.acob;
+                base.aaza(npcId, new OnNpcDie(this.aaze));
+            }
+            if (info.acoc > 0f)
+            {
+                base.aaza(npcId, info.acoc, info.acod, new OnTriggerNPCHpRatioDrop(this.aaza));
+            }
+        }
+
+        protected virtual void CreateFinalDestination()
+        {
+            SuperDebug.Log(10, "CreateFinalDestination");
+            this.agbm(DestinationId, this.agat - 500, (this.agbs() + this.agbt()) / 2);
+        }
+
+        /// <summary>
+        /// The number of waves.
+        /// </summary>
+        public float ardk()
+        {
+            return this.acjt.arag();
+        }
+
+        /// <summary>
+        /// An x ahead of the player for treasures and objects.
+        /// </summary>
+        public int ardb()
+        {
+            return (int)base.aqwe().x + UnityEngine.Random.Range(300, 600);
+        }
+
+        /// <summary>
+        /// The x at which enemies come in: just past the screen's right edge.
+        /// </summary>
+        public int ardg()
+        {
+            return MonoBasicLevel.levelManager.arop() + 100;
+        }
+
+        public override int __na37473f76d4814e67eb34285()
+        {
+            return this.acjt.aqzx();
+        }
+
+        public override int __n19e3cd7e6f87199d50a61a6f()
+        {
+            return this.acju;
+        }
+    }
+}
