@@ -36,6 +36,31 @@ namespace QuavaVan {
 			}
 		}
 		protected virtual void StateCheck() {
+			__nca358758f6d27e6cf4527293();
+		}
+
+		// The boss under the names the AIs use.
+		protected BaseBoss theBoss { get { return m_BaseBoss; } }
+		protected BaseBoss oiv { get { return m_BaseBoss; } }
+		protected BaseBoss _owner { get { return m_BaseBoss; } }
+		protected BaseBoss _npc { get { return m_BaseBoss; } }
+
+		// Names the AIs give their per-frame checks; StateCheck hands on to the first and each to
+		// the next.
+		protected virtual void __nca358758f6d27e6cf4527293() { __ne77b9a9ae9e30b0dbdb6f510(); }
+		protected virtual void __ne77b9a9ae9e30b0dbdb6f510() { __n2b4c342f5433ebe591a1da77(); }
+		protected virtual void __n2b4c342f5433ebe591a1da77() { UpdateAI(); }
+		protected virtual void UpdateAI() { UpdateSkillsCD(); }
+		protected virtual void UpdateSkillsCD() { SelectSkill(); }
+		protected virtual void SelectSkill() { _AIUpdateAction(); }
+		protected virtual void _AIUpdateAction() { _MovementTargetReset(); }
+		protected virtual void _MovementTargetReset() {
+		}
+
+		protected virtual void CastSkillOnDeath() {
+		}
+
+		public virtual void AddMoreRandomAttack(int count) {
 		}
 		protected virtual void UpdateInIdle() {
 		}
@@ -52,6 +77,23 @@ namespace QuavaVan {
 			m_BaseBoss = _base;
 		}
 		public virtual void OnUpdate() {
+			__nca358758f6d27e6cf4527293();
+		}
+
+		// The boss under the names the actions use.
+		protected BaseBoss oiw { get { return m_BaseBoss; } }
+		protected BaseBoss _currentNPC { get { return m_BaseBoss; } }
+		protected BaseBoss theBoss { get { return m_BaseBoss; } }
+
+		// Names the actions give their update, start and stop; each hands on to the next.
+		public virtual void __nca358758f6d27e6cf4527293() { OnUpdateAction(); }
+		public virtual void OnUpdateAction() {
+		}
+		public virtual void __nbd4fc42a21f1f860a1030e6e() { OnStartAction(); }
+		public virtual void OnStartAction() {
+		}
+		public virtual void __n452ba1ddef80246c48be7690() { StopAction(); }
+		public virtual void StopAction() {
 		}
 		public virtual void StateCheck() {
 		}
@@ -101,6 +143,35 @@ namespace QuavaVan {
 		}
 		public float GetRange() {
 			return m_range;
+		}
+
+		// The members above under the names the bosses and AIs use.
+		public bool isOK() { return IsNormalAttack(); }
+		public virtual bool _IsReady() { return IsNormalAttack(); }
+		public bool IsSkillAvailable() { return _IsReady(); }
+		public bool __ne77b9a9ae9e30b0dbdb6f510() { return _IsReady(); }
+		public int GetID() { return GetSkillIndex(); }
+		public int ojb() { return GetSkillIndex(); }
+		public float GetSkillCooldown() { return GetCD(); }
+		public float _GetSelfCDTime() { return GetCD(); }
+		public float ojd() { return GetCD(); }
+		public float getMyWatingTimeAfterReleaseSkill() { return GetTimer(); }
+		public virtual void OnSkillReset() { ResetTimer(); }
+		public void ResetSkillCD() { OnSkillReset(); }
+		public void UpdateSkill() { UpdateCDTimer(); }
+		public void updateCDsClientOnly() { UpdateCDTimer(); }
+		public void AIUpdate() { UpdateCDTimer(); }
+		public virtual void __nca358758f6d27e6cf4527293() {
+		}
+		public virtual void __nbd4fc42a21f1f860a1030e6e() {
+		}
+		public virtual void castSkill() {
+		}
+		public virtual void destroySkill() {
+		}
+		public virtual void apju() {
+		}
+		public virtual void _OnArmorBreakOver() {
 		}
 		/// <summary>
 		/// Each call restarts the cooldown to its full length, so it must run only when the skill
