@@ -129,6 +129,12 @@ namespace QuavaVan {
             }
         }
 
+        // The level's classes call the manager under these names.
+        public void ahhn() { this.Tick(); }
+        public float arrp() { return this.GetSan(); }
+        public float arrr() { return this.GetSanRatio(); }
+        public void arrs(float a) { this.ChangeSan(a); }
+
         public float GetSanRatio() {
             return this.GetSan() / MaxSan;
         }
