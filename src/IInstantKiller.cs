@@ -3,6 +3,6 @@ namespace QuavaVan {
     /// Source-side chance that pairs with IInstantKillee's resistance value.
     /// </summary>
     public interface IInstantKiller {
-        float GetInstantKillChance();
+        float __n9eef1d31f476d5414aeb8817();
     }
 }

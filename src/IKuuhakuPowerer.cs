@@ -3,7 +3,7 @@ namespace QuavaVan {
     /// Supplies a power ratio and a duration; ApplyKuuhakuPower accepts only the ratio.
     /// </summary>
     public interface IKuuhakuPowerer {
-        float GetKuuhakuPowerRatio();
-        float GetKuuhakuPowerDuration();
+        float __n119ff5c74427f49a44cb3fac();
+        float __nab2491c3b754d3ba49e93fb0();
     }
 }

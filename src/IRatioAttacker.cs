@@ -3,7 +3,7 @@ namespace QuavaVan {
     /// CreateRatioAttack builds the AttackData that IRatioAttackee.ReceiveRatioAttack consumes.
     /// </summary>
     public interface IRatioAttacker {
-        AttackData CreateRatioAttack(float ratio, ICollision collision);
+        AttackData __nafd335e41d3bbca938bfd9e1(float ratio, ICollision collision);
         float GetAttackRatio();
     }
 }

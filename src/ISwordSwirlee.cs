@@ -3,6 +3,6 @@ namespace QuavaVan {
     /// Target side; reports the damage value.
     /// </summary>
     public interface ISwordSwirlee {
-        float GetSwordSwirlDamage();
+        float __n575c6426fbb4ffcb5b4dc32f();
     }
 }

@@ -3,6 +3,6 @@ namespace QuavaVan {
     /// Source-side chance, paired with ITransformee's resistance.
     /// </summary>
     public interface ITransformer {
-        float GetTransformChance();
+        float __n26c02866b1827f1ba1448496();
     }
 }
