@@ -2894,6 +2894,14 @@ namespace QuavaVan
         public int getItemID() { return __n17ad7c180b87fe33a4031ee9(); }
         public void SetSpeedFactor(float factor) { tgk(factor); }
 
+        // The weapon's slow (its "slow" ability: chance, duration, ratio), ratio damage and
+        // lightning block, as their interfaces name them.
+        public float GetSlowChance() { return szr.value; }
+        public float GetSlowDuration() { return szs.value; }
+        public float GetSlowRatio() { return szt.value; }
+        public float GetAttackRatio() { return syh.value; }
+        public float GetLightningBlockRatio() { return 0f; }
+
         /// <summary>The state's per-frame step: its effects, then each of its timers.</summary>
         public virtual void Update()
         {
