@@ -295,7 +295,7 @@ namespace QuavaVan
         /// <summary>Resets the state: birth (false) or straight to run (true).</summary>
         protected virtual void __naf6e7a8f6997348343d9e0e7(bool skipBirth) => InitAnimationState(skipBirth);
 
-        private void ResetState(bool skipBirth)
+        private void ResetStateCore(bool skipBirth)
         {
             __n30f3eb204192f8496e6b3b83();
             if (skipBirth)
@@ -453,7 +453,8 @@ namespace QuavaVan
         protected virtual void _NPCInit(bool skipBirth) => Born(skipBirth);
         protected virtual void Born(bool skipBirth) => InitState(skipBirth);
         protected virtual void InitState(bool skipBirth) => OnInit(skipBirth);
-        protected virtual void OnInit(bool skipBirth) { ResetState(skipBirth); }
+        protected virtual void OnInit(bool skipBirth) => ResetState(skipBirth);
+        protected virtual void ResetState(bool skipBirth) { ResetStateCore(skipBirth); }
 
         // Further names of the NPC's own hit. Each hands on to the next; a subclass overrides the one in its own words.
         public virtual AttackData getAttackData(ICollision target) => GetAttackData(target);
@@ -2112,5 +2113,27 @@ namespace QuavaVan
         public Vector3 vPowerObjectSpeed;
         public Vector3 vTideSpeed;
         public float waveCountdown;
+        public virtual float __ne049042885f55a69bb497828() { return 0; }
+        public BaseBossAI _AI;
+        public virtual void _ArmorBreakLeaveStage() { }
+        public virtual bool _ArmorBreakUseSkill() { return false; }
+        public virtual void _ArmorBreakUseSkillAdditive(BaseBossSkill p0) { }
+        public virtual float _ConditionPercent() { return 0; }
+        public virtual int _GetLevel() { return 0; }
+        public string _petUnitEmoteNode;
+        public float _runtimeHpCoefficient;
+        public virtual void _SetCommandPos(Vector3 position) { }
+        public virtual void _SetCommandSpeed(float p0) { }
+        public GameObject _shieldFX;
+        public XPer _xPer { get => oay; set => oay = value; }
+        public float BossHpRemain;
+        public virtual float CurrSkillId() { return 0; }
+        public virtual float GetDeathSkillID() { return 0; }
+        public virtual float GetNpcTarget() { return 0; }
+        public virtual bool IsTargetNotNull() { return false; }
+        public virtual int oiu() { return 0; }
+        public virtual bool playerIsInBigSkillRange() { return false; }
+        public virtual void propGuardType(int guardType) { }
+        public BaseBossAI theAI;
     }
 }
