@@ -98,13 +98,15 @@ namespace QuavaVan
             return 999999;
         }
 
-        public AttackData GetAttackData(ICollision target)
+        public AttackData __n3b1b07a15d2ef91320f5ba77(ICollision target)
         {
             IEntity attacker = GetAttacker();
             // The knockback side is whichever side of the target's sprite is facing, not the
             // relative position.
             return DataLogicV2.GenAttackData(new AttackData(attacker, 1f, target.IsOnSpriteLeft() == false, false, 0f, 0f, AttackData.AttackFeature.NORMAL, AttackData.AttackType.FLOATED, AttackData.AttackSource.EVILKING, AttackData.AttackRange.MIDDLE, AttackData.AttackMode.FIGHT, AttackData.AttackLevel.LIGHT));
         }
+
+        int IAttackerV2.__n2b4c342f5433ebe591a1da77() { return GetAttackPerspective(); }
 
         public int GetAttackPerspective()
         {

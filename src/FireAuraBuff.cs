@@ -56,12 +56,14 @@ namespace QuavaVan
             return _fireColdness.value;
         }
 
-        public AttackData GetAttackData(ICollision target)
+        public AttackData __n3b1b07a15d2ef91320f5ba77(ICollision target)
         {
             // Knockback direction is true when the target stands left of the player.
             return DataLogicV2.GenAttackData(new AttackData(GetAttacker(), _baseDamage.value, target.GetPosition().x - player.GetPosition().x < 0f, false, 0f, 0f, AttackData.AttackFeature.FIRE, AttackData.AttackType.SLASH, AttackData.AttackSource.FIREAURA, AttackData.AttackRange.MIDDLE, AttackData.AttackMode.FIGHT, AttackData.AttackLevel.HEAVY));
         }
         
+        int IAttackerV2.__n2b4c342f5433ebe591a1da77() { return GetAttackPerspective(); }
+
         public int GetAttackPerspective()
         {
             return player.GetAttackPerspective();

@@ -146,11 +146,13 @@ namespace QuavaVan
             return (int)_fColdness.value;
         }
 
-        public AttackData GetAttackData(ICollision target)
+        public AttackData __n3b1b07a15d2ef91320f5ba77(ICollision target)
         {
             // Short range blast whose knockback points to the side the target is on.
             return DataLogicV2.GenAttackData(new AttackData(GetAttacker(), _baseDamage.value, target.GetPosition().x - player.GetPosition().x < 0f, false, 0f, 0f, AttackData.AttackFeature.NORMAL, AttackData.AttackType.BLEEDED, AttackData.AttackSource.FROSTYARMOR, AttackData.AttackRange.SMALL, AttackData.AttackMode.FIGHT, AttackData.AttackLevel.HEAVY));
         }
+
+        int IAttackerV2.__n2b4c342f5433ebe591a1da77() { return GetAttackPerspective(); }
 
         public int GetAttackPerspective()
         {

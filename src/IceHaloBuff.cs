@@ -74,6 +74,12 @@ namespace QuavaVan
             return _cldBffLvl.value;
         }
 
+        /// <summary>The id of the player the cold comes from.</summary>
+        public int __na768f894220cdae2ac798d95()
+        {
+            return player.__nce43ee4403938454977cd110();
+        }
+
         public int GetAttackPerspective()
         {
             return player.GetAttackPerspective();
