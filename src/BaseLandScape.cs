@@ -47,6 +47,11 @@ namespace QuavaVan
 			this.CalculateWH();
 		}
 
+		public void Destroy()
+		{
+			this.Finalize();
+		}
+
 		public void Finalize()
 		{
 			this.mRootTransform = null;

@@ -67,6 +67,11 @@ namespace QuavaVan
 			return this.position;
 		}
 
+		public Vector3 GetPosition()
+		{
+			return this.position;
+		}
+
 		public Vector3 apbz()
 		{
 			return this.position;

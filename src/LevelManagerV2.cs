@@ -1681,12 +1681,12 @@ namespace QuavaVan
 		public BaseLevelDesign GetFactionCounter() { return this.arng(); }
 
 		public SceneManager GetCurrentMap() { return this.arob(); }
-		public SceneManager getSceneInteractiveController() { return this.arob(); }
-		public SceneManager GetEnvironmentManager() { return this.arob(); }
+				public SceneManager GetEnvironmentManager() { return this.arob(); }
 		public SceneManager GetDecorationHandler() { return this.arob(); }
 		public SceneManager getMap() { return this.arob(); }
 
 		public SceneWind GetSceneWindObjectManager() { return this.aroa(); }
+		public SceneWind getSceneInteractiveController() { return this.aroa(); }
 
 		public SanManager GetSanManager() { return this.arno(); }
 

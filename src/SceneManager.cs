@@ -56,7 +56,7 @@ namespace QuavaVan
             }
 
             this.fsParticleEffect = new FullScreenParticleEffect(sceneId);
-            this.m_SceneEnv = BaseEnvironment.CreateEnvironment(m_SceneId,camera,m_ScenePosAdjust);
+            this.m_SceneEnv = BaseEnvironment.createEnvironment(m_SceneId,camera,m_ScenePosAdjust);
 
             // Requires a "BackSkin" child. Without it m_Sky is null and this line throws.
             m_OriginalColor = GetSkyObj().material.GetColor("_MulColor");
@@ -87,7 +87,7 @@ namespace QuavaVan
             m_SceneWind.OnTick();
             for (int i = 0; i < m_LandScapeNum; i++)
             {
-                m_LandScapes[i].OnTick();
+                m_LandScapes[i].UpdateMapPos();
             }
             this.fsParticleEffect.OnTick();
             if(m_SceneId == 12)
@@ -103,7 +103,7 @@ namespace QuavaVan
             }
             if (m_SceneEnv != null)
             {
-                m_SceneEnv.OnTick();
+                m_SceneEnv.Update();
             }
         }
 
@@ -176,5 +176,13 @@ namespace QuavaVan
         {
             return m_SceneEnv;
         }
+
+        // The level calls the scene under these names.
+        public void vuf() { OnTick(); }
+        public void vug() { DestroyScene(); }
+        public SkinnedMeshRenderer apqt() { return GetSkyObj(); }
+        public SceneWind apqu() { return GetSceneWind(); }
+        public Color apqv() { return GetOrgColor(); }
+        public ColorSliderTo apqw() { return GetColorSlider(); }
     }
 }
