@@ -3,6 +3,10 @@ using UnityEngine;
 
 namespace QuavaVan
 {
+    /// <summary>
+    /// The offer to refill stamina, tagged "StaminaRetriveDialog"; the tabs close it when they
+    /// switch.
+    /// </summary>
     public class MonoStaminaRetriveDialog : MonoDialogBase
     {
     }
