@@ -584,5 +584,7 @@ namespace QuavaVan
         // The names callers use for the members above.
         public static List<MemberItem> GetMemberList(int memberSortType) { return apyi(memberSortType); }
         public static List<BadgeItem> GetBadgeDataList(bool replaceBadgeBox) { return yma(replaceBadgeBox); }
+        public static bool IsInCommunity() { return apye(); }
+        public static MemberItem GetMemberByID(int memberId) { return yma(memberId); }
     }
 }

@@ -210,5 +210,14 @@ namespace QuavaVan
         // The names callers use for the members above.
         public static float GetEmblemEnhanced(int avatarId, int lvl, int propID, int promotionID, int isFixedMax) { return yno(avatarId, lvl, propID, promotionID, isFixedMax); }
         public static float GetHPIncreaseRateByCostume(int avatarId, int lvl, int propID, int promotionID, int isFixedMax) { return yno(avatarId, lvl, propID, promotionID, isFixedMax); }
+        public static int AllCostumeNum { get { return ymn; } }
+        /// <summary>The costume meta ids, 1000 plus the row; slot 0 is left unused.</summary>
+        public static int[] AllCostumeId { get { int[] ids = new int[ymn + 1]; for (int i = 1; i <= ymn; i++) { ids[i] = 1000 + i; } return ids; } }
+        /// <summary>The rarity each costume has in the table (column 2).</summary>
+        public static int[] CostumeDefaultRarity { get { return ymq.ToArray(); } }
+        private static SafeList<int> rarityTable;
+        private static int[] costumeRarity;
+        /// <summary>The rarity in use, which starts as the table's and may be raised by an evolution chain; a reloaded table starts it again.</summary>
+        public static int[] CostumeRarity { get { if (rarityTable != ymq) { rarityTable = ymq; costumeRarity = CostumeDefaultRarity; } return costumeRarity; } }
     }
 }

@@ -1798,5 +1798,6 @@ namespace QuavaVan
         public static void znf(List<InsideChallengeItem> p_value) { SetInsideChallengeItems(p_value); }
         public static int GetCurrentLevel() { return GetCurrentLevelID(); }
         public static List<InsideChallengeItem> aqhy() { return GetInsideChallengeItems(); }
+        public static int GetLevelTypeByInstanceID() { return GetCurrentLevelType(); }
 	}
 }

@@ -1477,5 +1477,7 @@ namespace QuavaVan
         public static int GetCostumeUID() { return GetCurrentCostumeUID(); }
         public static void ChangeEquipment(EquipmentMetaBase equipment, int newUID) { aaay(equipment, newUID); }
         public static int[] GetPetEquipIDs(int idx) { return aqpt(idx); }
+        public static int GetTempYID() { return aqoz(); }
+        public static int GetAccountLevel() { return aqpm(); }
     }
 }

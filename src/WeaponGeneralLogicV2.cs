@@ -479,5 +479,15 @@ public class WeaponGeneralLogicV2
         public static string[] weaponId { get { return WeaponID; } }
         public static int[] ID_TO_WEAPON_TYPE_DICT { get { return Type; } }
         public static string[] weaponIDList { get { return WeaponID; } }
+        public static string[] basicWeapons { get { return WeaponID; } }
+        public static int AllWeaponNum { get { return WeaponID.Length - 1; } }
+        /// <summary>The weapon meta ids, 1 to AllWeaponNum; slot 0 is left unused.</summary>
+        public static int[] AllWeaponId { get { int[] ids = new int[WeaponID.Length]; for (int i = 1; i < ids.Length; i++) { ids[i] = i; } return ids; } }
+        /// <summary>The rarity each weapon has in the table: its colour grade.</summary>
+        public static int[] WeaponDefaultRarity { get { return (int[])Color.Clone(); } }
+        private static int[] rarityTable;
+        private static int[] weaponRarity;
+        /// <summary>The rarity in use, which starts as the table's and may be raised by an evolution chain; a reloaded table starts it again.</summary>
+        public static int[] WeaponRarity { get { if (rarityTable != Color) { rarityTable = Color; weaponRarity = WeaponDefaultRarity; } return weaponRarity; } }
 }
 }
