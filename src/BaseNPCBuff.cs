@@ -6,6 +6,8 @@ namespace QuavaVan
 	public class BaseNPCBuff : BaseBuff
 	{
 		protected BaseNPC npc;
+		/// <summary>Set on the short buffs an enemy takes without its own timing.</summary>
+		protected bool jlr;
 
 		public BaseNPCBuff(float duration, BaseNPC npc, int id) : base(duration, id)
 		{

@@ -157,11 +157,6 @@ namespace QuavaVan
                 AttackData.AttackRange.X, AttackData.AttackMode.Normal, AttackData.AttackLevel.Critical));
         }
 
-        public int __ndbc1b4c900ffe48d575b5da5()
-        {
-            return jyz.__ndbc1b4c900ffe48d575b5da5();
-        }
-
         public int __nce43ee4403938454977cd110()
         {
             return jyz.__nce43ee4403938454977cd110();

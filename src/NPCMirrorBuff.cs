@@ -25,7 +25,7 @@ namespace QuavaVan
         public void Shatter()
         {
             this.jql.__n641ef384dbbd35bbdb32e748();
-            this.__n084fed08b978af4d7d196a74();
+            this.End();
         }
 
         public override void End()
