@@ -10,6 +10,8 @@ namespace QuavaVan {
         //ROOT BASE场景对象
         protected Transform _root;
 
+        protected Transform vpp { get { return _root; } }
+
         //abstract强制子类继承
         public abstract void Update();
         public abstract void Destroy();

@@ -101,24 +101,24 @@ namespace QuavaVan
         }
 
         // Update is called once per frame
-        public override void __nbd4fc42a21f1f860a1030e6e()
+        public override void Update()
         {
             // While arpc() is true nothing below advances: no lamps, smoke timer, laser bursts or
             // logo scroll. Every countdown resumes from where it froze.
             if (!MonoBasicLevel.levelManager.arpc())
             {
-                this._carnivalTVLightModel.__nbd4fc42a21f1f860a1030e6e();
-                this._carnivalLampsModel.__nbd4fc42a21f1f860a1030e6e();
-                this._carnivalSceneColorModel.__nbd4fc42a21f1f860a1030e6e();
-                this._carnivalCenterLightModel.__nbd4fc42a21f1f860a1030e6e();
-                this._carnivalHexagonModel.__nbd4fc42a21f1f860a1030e6e();
+                this._carnivalTVLightModel.Update();
+                this._carnivalLampsModel.Update();
+                this._carnivalSceneColorModel.Update();
+                this._carnivalCenterLightModel.Update();
+                this._carnivalHexagonModel.Update();
 
 
 
                 this.UpdateGodsTVTime();
                 this.TrySendRings(); //发射场景射击的特效 
                 this.UpdateCarnivalLogoMeter();
-                this._carnivalLineColor.lo();
+                this._carnivalLineColor.Update();
                
                 
                 AudioSource audio;
@@ -151,7 +151,7 @@ namespace QuavaVan
             }
         }
 
-        public override void __nca358758f6d27e6cf4527293()
+        public override void Destroy()
         {
             AudioSource audio;
             using (var enumerator = _carnivalAudioSources.GetEnumerator())
