@@ -1857,5 +1857,18 @@ namespace QuavaVan {
 		public float getMaxHP() { return tio.acpq(); }
 		public bool getOrient() { return !__n1f18d650d205d71d934c3646(); }
 		public bool getInFire() { return tiu.apgz(8); }
+
+		/// <summary>Ends any hold on the player's movement.</summary>
+		public void Mobilize()
+		{
+			ucv();
+		}
+
+		/// <summary>Stops the player's knockback where it is, leaving it held in the air.</summary>
+		public void SetInAirFloating()
+		{
+			tja = 0f;
+			isOnAir = true;
+		}
 	}
 }
