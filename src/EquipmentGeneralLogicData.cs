@@ -850,5 +850,9 @@ namespace QuavaVan
         public static List<List<int>> aprt(int metaId) { return GetSlotMetaList(metaId); }
         public static Vector2[] GetIconUV(int metaId, int width, int height) { return GetTextureUV(metaId, width, height); }
         public static Vector2[] aprw(int metaId, int width, int height) { return GetTextureUV(metaId, width, height); }
+        public static string wrr(int attributeId) { return GetAttributeName(attributeId); }
+        public static string GetPropsName(int attributeId) { return GetAttributeName(attributeId); }
+        public static string GetEquipmentName(int attributeId) { return GetAttributeName(attributeId); }
+        public static float GetPropsScalableValue(int metaId, int skillID, int indexInSkillParam) { return GetParamValue(metaId, skillID, indexInSkillParam); }
     }
 }

@@ -712,5 +712,12 @@ namespace QuavaVan
         // The names callers use for the members above.
         public static float GetShakeTime(int id) { return getSkillCameraShakeTime(id); }
         public static string GetAnimPrefix(string weaponName) { return getWeaponType(weaponName); }
+        public static Vector3 GetOffset(string weaponName) { return getWeaponInitAngle(weaponName); }
+        public static Vector2 GetAmmoOffset(string weaponName) { return getWeaponCrosshairSensitivity(weaponName); }
+        public static Vector2 GetAmmoLineOffset(string weaponName) { return getWeaponCrosshairInitDistance(weaponName); }
+        public static Vector2 GetHitOffset(string weaponName) { return getWeaponGunpointOffset(weaponName); }
+        public static Vector2 GetCircleVectorOffset(string weaponName) { return getWeaponCrosshairSize(weaponName); }
+        public static int GetAmmoLoadCount(string weaponName) { return getWeaponTotalAmmo(weaponName); }
+        public static int GetAmmoLoadTypeCount(string weaponName) { return getWeaponBulletPerBullet(weaponName); }
     }
 }
