@@ -138,5 +138,9 @@ namespace QuavaVan
 			this.ghostColorSlider.InitColorSliderTo(firstColor, time);
 			this.ghostMaterialColorSlider.InitColorSliderTo(secondColor, time);
 		}
+	
+		// The scene's script calls the model under these names.
+		public void vmo(bool active) { CenterLightActive(active); }
+		public void vmo(Color firstColor, Color secondColor, float time) { SetCenterLightColor(firstColor, secondColor, time); }
 	}
 }

@@ -167,5 +167,8 @@ namespace QuavaVan {
         {
 
         }
+    
+        // The scene's script calls the model under this name.
+        public void vpd() { _play(); }
     }
 }

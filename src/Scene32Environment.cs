@@ -529,7 +529,7 @@ namespace QuavaVan
                         }
                         else if (State == "changeColor")
                         {
-                            _carnivalLineColor.lo(new Color((float)actionInfo["Color"][0].AsFloat, (float)actionInfo["Color"][1].AsFloat,
+                            _carnivalLineColor.ResetParameters(new Color((float)actionInfo["Color"][0].AsFloat, (float)actionInfo["Color"][1].AsFloat,
                                                                    (float)actionInfo["Color"][2].AsFloat, (float)actionInfo["Color"][3].AsFloat),
                                                                    (float)actionInfo["useTime"].AsFloat);
                         }
@@ -772,7 +772,7 @@ namespace QuavaVan
 
             // The no-argument call runs every frame the logo is active. A new target is set only
             // when the countdown expires.
-            _carnivalLogoColor.lo();
+            _carnivalLogoColor.Update();
             // Flash cycle. Each time the countdown expires it reloads from the CD value and starts
             // a colour slide lasting that long. States run 0, 1, 2 and then back to 0.
             if (_logoModelFlashCountDown <= 0)
@@ -781,16 +781,16 @@ namespace QuavaVan
                 switch (_logoModelFlashState)
                 {
                     case 0:
-                        _carnivalLogoColor.lo(_logoModelFlashHighColor2, _logoModelFlashCountDown);
+                        _carnivalLogoColor.ResetParameters(_logoModelFlashHighColor2, _logoModelFlashCountDown);
                         break;
                     case 1:
-                        _carnivalLogoColor.lo(_logoModelFlashHighColor1, _logoModelFlashCountDown);
+                        _carnivalLogoColor.ResetParameters(_logoModelFlashHighColor1, _logoModelFlashCountDown);
                         break;
                     case 2:
-                        _carnivalLogoColor.lo(_logoModelFlashLowColor, _logoModelFlashCountDown);
+                        _carnivalLogoColor.ResetParameters(_logoModelFlashLowColor, _logoModelFlashCountDown);
                         break;
                     case 3:
-                        _carnivalLogoColor.lo(_logoModelFlashHighColor1, _logoModelFlashCountDown);
+                        _carnivalLogoColor.ResetParameters(_logoModelFlashHighColor1, _logoModelFlashCountDown);
                         break;
                 }
                 // The wrap at 3 keeps the cycle to the three colours set by the "flash" event.
