@@ -130,6 +130,7 @@ namespace QuavaVan
             {
                 ICollision collision = (w as IEntity).__n52b8ce9529783f5de541b487() as ICollision;
                 ICollision collision2 = collision != null ? collision : w;
+                counterTarget = collision2 as BaseNPC;
                 tpf = Mathf.Min(b * tpd.value, tpe.value);
                 tyx = 5;
                 // uai guards against re-entry while apis runs, because a counter could cause a hit

@@ -1870,5 +1870,37 @@ namespace QuavaVan {
 			tja = 0f;
 			isOnAir = true;
 		}
+
+		/// <summary>The enemy the player last struck back at; the player's shots that hit it land the counter.</summary>
+		private BaseNPC counterTarget;
+
+		public BaseNPC apoh()
+		{
+			return counterTarget;
+		}
+
+		/// <summary>A shot has hit the enemy the player struck back at: the counter has landed.</summary>
+		public void udb()
+		{
+			counterTarget = null;
+		}
+
+		/// <summary>Gives the player health, as a weapon's bonus does.</summary>
+		public void uaz(float amount)
+		{
+			__n951a5261ad98036aba4de65a(amount, false);
+		}
+
+		/// <summary>Whether the player cannot act: dead, frozen or imprisoned.</summary>
+		public bool appo()
+		{
+			return apos() || tiu.apgz(3) || tiu.jqc();
+		}
+
+		/// <summary>Whether the player can fire.</summary>
+		public bool uat()
+		{
+			return !appo();
+		}
 	}
 }
