@@ -439,7 +439,7 @@ namespace QuavaVan {
                     particle = repositories[1].apaw();
                     if (particle != null) {
                         BaseLiquidParticle drop = particle as BaseLiquidParticle;
-                        drop.om(position, facing, 1, 0);
+                        drop.Launch(position, facing, 1, 0);
                     }
                 }
             }
@@ -468,7 +468,7 @@ namespace QuavaVan {
                             facing = true;
                         }
                         BaseLiquidParticle drop = particle as BaseLiquidParticle;
-                        drop.om(position, facing, 1, 1);
+                        drop.Launch(position, facing, 1, 1);
                     }
                 }
             }
@@ -491,14 +491,14 @@ namespace QuavaVan {
                     particle = repositories[1].apaw();
                     if (particle != null) {
                         BaseLiquidParticle drop = particle as BaseLiquidParticle;
-                        drop.om(position, facing, 2, 2);
+                        drop.Launch(position, facing, 2, 2);
                     }
                 }
                 for (int splashCount = (int)Random.Range(4.2f, 8.6f), k = 0; k < splashCount; k++) {
                     particle = repositories[4].apaw();
                     if (particle != null) {
                         BaseLiquidParticle splash = particle as BaseLiquidParticle;
-                        splash.om(position, facing, 2, 2);
+                        splash.Launch(position, facing, 2, 2);
                     }
                 }
                 for (int pieceCount = (int)Random.Range(3.6f, 4.4f), k = 0; k < pieceCount; k++) {
@@ -521,7 +521,7 @@ namespace QuavaVan {
             if (particle != null) {
                 BornEffectParticle effect = particle as BornEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 1f);
-                effect.qy(spawnPosition, true, facing);
+                effect.SpawnWithEmission(spawnPosition, true, facing);
             }
         }
 
@@ -549,7 +549,7 @@ namespace QuavaVan {
                 // that z times LevelConstants.agxh, not from position.y. For example, z = 30 gives
                 // y = 20 × agxh.
                 Vector3 spawnPosition = new Vector3(position.x, (position.z - 10f) * LevelConstants.agxh, position.z - 10f);
-                effect.ua(0.7f);
+                effect.ResizeScale(0.7f);
                 effect.__nca358758f6d27e6cf4527293(spawnPosition, !facing);
             }
             // The shards are spawned even when no explosion instance was available. Truncating
@@ -633,8 +633,8 @@ namespace QuavaVan {
             if (particle != null) {
                 BombExplodeEffectParticle bomb = particle as BombExplodeEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 8f);
-                bomb.qt(2);
-                bomb.qt(1f);
+                bomb.SetEffectColor(2);
+                bomb.SetEffectScale(1f);
                 bomb.__nca358758f6d27e6cf4527293(spawnPosition, true);
                 TeslaExplodeEffectParticle tesla = repositories[17].apaw() as TeslaExplodeEffectParticle;
                 if (tesla != null) {
@@ -654,8 +654,8 @@ namespace QuavaVan {
             if (particle != null) {
                 BombExplodeEffectParticle bomb = particle as BombExplodeEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 8f);
-                bomb.qt(1);
-                bomb.qt(0.3f);
+                bomb.SetEffectColor(1);
+                bomb.SetEffectScale(0.3f);
                 bomb.__nca358758f6d27e6cf4527293(spawnPosition, true);
                 int particleId;
                 switch (induceType) {
@@ -722,8 +722,8 @@ namespace QuavaVan {
             if (particle != null) {
                 BombExplodeEffectParticle bomb = particle as BombExplodeEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 8f);
-                bomb.qt(1);
-                bomb.qt(0.4f);
+                bomb.SetEffectColor(1);
+                bomb.SetEffectScale(0.4f);
                 bomb.__nca358758f6d27e6cf4527293(spawnPosition, true);
                 GameObject explosion = Object.Instantiate(AssetBundleManager.abl().apbh("Effect/PureParticle/NPCThrowExplodeParticle"))
                     as GameObject;
@@ -746,8 +746,8 @@ namespace QuavaVan {
             if (particle != null) {
                 NPCBombExplodeEffectParticle bomb = particle as NPCBombExplodeEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 10f);
-                bomb.xk(0);
-                bomb.xk(1.4f);
+                bomb.UpdateTexture(0);
+                bomb.ResetParticle(1.4f);
                 bomb.__nca358758f6d27e6cf4527293(spawnPosition, true);
                 position.y += 110f;
                 for (int pieceCount = (int)Random.Range(3.2f, 5.2f), k = 0; k < pieceCount; k++) {
@@ -768,7 +768,7 @@ namespace QuavaVan {
                         if (Random.value > 0.5f) {
                             facing = true;
                         }
-                        drop.om(position, facing, 1, 2);
+                        drop.Launch(position, facing, 1, 2);
                     }
                 }
             }
@@ -781,8 +781,8 @@ namespace QuavaVan {
                 NPCBombExplodeEffectParticle bomb = particle as NPCBombExplodeEffectParticle;
                 // The bomb is drawn 60 units below the given point.
                 Vector3 spawnPosition = new Vector3(position.x, position.y - 60f, position.z - 10f);
-                bomb.xk(1);
-                bomb.xk(1f);
+                bomb.UpdateTexture(1);
+                bomb.ResetParticle(1f);
                 bomb.__nca358758f6d27e6cf4527293(spawnPosition, true);
             }
         }
@@ -793,8 +793,8 @@ namespace QuavaVan {
             if (particle != null) {
                 NPCBombExplodeEffectParticle bomb = particle as NPCBombExplodeEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 10f);
-                bomb.xk(2);
-                bomb.xk(1.4f);
+                bomb.UpdateTexture(2);
+                bomb.ResetParticle(1.4f);
                 bomb.__nca358758f6d27e6cf4527293(spawnPosition, true);
             }
         }
@@ -852,12 +852,12 @@ namespace QuavaVan {
             if (particle != null) {
                 BombExplodeEffectParticle bomb = particle as BombExplodeEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 10f);
-                bomb.qt(type);
-                bomb.qt(scale);
+                bomb.SetEffectColor(type);
+                bomb.SetEffectScale(scale);
                 bomb.__nca358758f6d27e6cf4527293(spawnPosition, true);
                 // The extra flag triggers one further call on the bomb after it starts.
                 if (extra) {
-                    bomb.qt();
+                    bomb.HideGround();
                 }
                 GameObject explosion = Object.Instantiate(AssetBundleManager.abl().apbh("Effect/PureParticle/ContainerExplodeParticle"))
                     as GameObject;
@@ -903,7 +903,7 @@ namespace QuavaVan {
                 // A signed x scale mirrors the smoke sideways at five times its size, for example
                 // -5 when facing is false.
                 scale.x = facing ? 5f : (-5f);
-                smoke.ue(
+                smoke.Activate(
                     spawnPosition,
                     facing,
                     scale
@@ -922,7 +922,7 @@ namespace QuavaVan {
             if (particle != null) {
                 FreezeSmokeEffectParticle smoke = particle as FreezeSmokeEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 1f);
-                smoke.ue(
+                smoke.Activate(
                     spawnPosition,
                     facing,
                     1.3f * Vector3.one
@@ -957,7 +957,7 @@ namespace QuavaVan {
             if (particle != null) {
                 FreezeExplodeEffectParticle effect = particle as FreezeExplodeEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 10f);
-                effect.ua(1f);
+                effect.ResizeScale(1f);
                 effect.__nca358758f6d27e6cf4527293(spawnPosition, facing);
             }
         }
@@ -1020,7 +1020,7 @@ namespace QuavaVan {
                 BossSelfElectEffectParticle effect = particle as BossSelfElectEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 10f);
                 effect.__nca358758f6d27e6cf4527293(spawnPosition, (boss.localScale.x > 0f));
-                effect.rs(duration);
+                effect.ResetCachedTimeSec(duration);
                 particle.__n2b4c342f5433ebe591a1da77().aoqi(particle.__n2b4c342f5433ebe591a1da77().localScale.z);
                 particle.__n2b4c342f5433ebe591a1da77().parent = boss.Find("BodyRoot").transform;
             }
@@ -1099,7 +1099,7 @@ namespace QuavaVan {
             if (particle != null) {
                 NPCSummonedEffectParticle effect = particle as NPCSummonedEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 10f);
-                effect.yc(
+                effect.InitEffect(
                     spawnPosition,
                     (npc.localScale.x > 0f),
                     Vector3.one * (0.27f / (npc.localScale.z == 0f ? 1 : npc.localScale.z))
@@ -1120,7 +1120,7 @@ namespace QuavaVan {
             if (particle != null) {
                 NPCBlindEffectParticle effect = particle as NPCBlindEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 10f);
-                effect.xc(
+                effect.InitEffect(
                     spawnPosition,
                     (npc.localScale.x > 0f),
                     Vector3.one * (0.56f / (npc.localScale.z != 0f ? npc.localScale.z : 1f))
@@ -1221,7 +1221,7 @@ namespace QuavaVan {
                 BossLaserEffectParticle laser = particle as BossLaserEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z + 1f);
                 laser.__nca358758f6d27e6cf4527293(spawnPosition, facing);
-                laser.rg(collision);
+                laser.AttachTo(collision);
             }
             return particle as BossLaserEffectParticle;
         }
@@ -1263,7 +1263,7 @@ namespace QuavaVan {
                 NPCSpringEffect spring = particle as NPCSpringEffect;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z + 1f);
                 spring.__nca358758f6d27e6cf4527293(spawnPosition, true);
-                spring.xu(target);
+                spring.SetOwner(target);
             }
         }
 
@@ -1273,7 +1273,7 @@ namespace QuavaVan {
             if (particle != null) {
                 NPCLaserEffect laser = particle as NPCLaserEffect;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z);
-                laser.xp(spawnPosition, facing, length, color);
+                laser.InitEffect(spawnPosition, facing, length, color);
             }
             return particle as NPCLaserEffect;
         }

@@ -367,6 +367,12 @@ namespace QuavaVan
 				this.nextIndex = 0;
 			}
 		}
+        // Short forms the particle manager uses for the members above.
+        public BaseParticle apaw() { return GetParticle(); }
+        public void qh() { RecollectAll(); }
+        public void qh(BaseParticle a) { Recollect(a); }
+        public void qi() { Clear(); }
+        public void qj() { UpdateAll(); }
         private BaseParticle[] particles;
 
         private static int nextParticleId = 0;
