@@ -1141,7 +1141,7 @@ namespace QuavaVan {
                     new EvilKingEyeEffectParticle(
                         npc
                     );
-            effect.ts(
+            effect.SetGlobalScale(
                 Vector3.one * (0.36f / npc.__n80416d354a8d496f8fa74c5b())
             );
             return effect;
