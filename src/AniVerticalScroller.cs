@@ -428,5 +428,22 @@ namespace QuavaVan
         {
             return this.mAddTime > 0 || this.mRemoveTime > 0;
         }
+
+        // The calls under the names the task and pet pages use: a new frame flies in, a kept
+        // one is put in its place at once, and a finished one flies out.
+        public void InsertFrame(IVerticalScrollerFrame item) { AddAvatar(item); }
+        public void AddToHead(IVerticalScrollerFrame item) { AddAvatar(item); }
+        public void AppendFrame(IVerticalScrollerFrame item) { ForceAdd(item); }
+        public void AddToRear(IVerticalScrollerFrame item) { ForceAdd(item); }
+        public void AddSlot(IVerticalScrollerFrame item) { ForceAdd(item); }
+        public void RemoveFrame(IVerticalScrollerFrame item) { WaitForRemoveAvatar(item); }
+        public void RemoveFromList(IVerticalScrollerFrame item) { ForceRemove(item); }
+        public bool IsAnimating() { return CheckAvatarAction(); }
+        public bool IsTouchEffectValid() { return IfRevised(); }
+        public bool IsTouchTemp() { return IfRevised(); }
+        public bool IsScrollerContainsTouchPos() { return CanRevise(); }
+        public bool IsMovable() { return CanRevise(); }
+        public void OnDrawGizmosExt() { Gizmos(); }
+        public void DrawScrollBoundary() { Gizmos(); }
     }
 }

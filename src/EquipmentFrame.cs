@@ -9,7 +9,7 @@ namespace QuavaVan
     /// the boxes and pages turn on (selected, disabled, used, received, masks). A tap hands the
     /// id to the click callback, and a long press opens the equipment view when one is set.
     /// </summary>
-    public class EquipmentFrame : SimpleRectButtonBase, IVerticalScrollerFrame
+    public class EquipmentFrame : SimpleRectButtonBase, IVerticalScrollerFrame, IVerticalScrollerFrameV2
     {
         private const int FRAME_WIDTH = 118;
         private const int FRAME_HEIGHT = 118;
@@ -34,6 +34,7 @@ namespace QuavaVan
         private EquipmentMetaBase _meta;
         private EquipmentMetaBase _matchedMeta;
         private bool _isEnabled = true;
+        private Vector3 _relativePos;
 
         public EquipmentFrame(OnClickEquipmentFrame onClick) : this(onClick, 0, (GameObject)null)
         {
@@ -311,7 +312,7 @@ namespace QuavaVan
 
         public Transform GetTransform()
         {
-            return this.go.transform;
+            return this.go != null ? this.go.transform : null;
         }
 
         public Transform __ndbc1b4c900ffe48d575b5da5()
@@ -375,6 +376,39 @@ namespace QuavaVan
         public void __n7cb7c4547cf2653590d7a9ac()
         {
             Destroy();
+        }
+
+        // The recycling scroller's frame contract: the tile's object may be taken back while
+        // the tile is out of view and handed over again when it comes back.
+        string IVerticalScrollerFrameV2.GetIdentifier() { return GetKeyWord(); }
+        int IVerticalScrollerFrameV2.GetHeight() { return GetFrameHeight(); }
+        string IVerticalScrollerFrameV2.GetFrameName() { return GetKeyWord(); }
+        int IVerticalScrollerFrameV2.GetIndex() { return this._id; }
+        bool IVerticalScrollerFrameV2.IsVisible() { return this.go != null && this.go.activeSelf; }
+        void IVerticalScrollerFrameV2.SetLocalPosition(Vector3 position) { this.go.transform.localPosition = position; }
+        Vector3 IVerticalScrollerFrameV2.GetLocalPosition() { return this.go.transform.localPosition; }
+        void IVerticalScrollerFrameV2.Hide() { this.go.transform.localScale = Vector3.zero; }
+        void IVerticalScrollerFrameV2.Refresh() { Update(); }
+        // The tile owns its object for its whole life, so the scroller never recycles it.
+        bool IVerticalScrollerFrameV2.ShouldDisplay() { return true; }
+        void IVerticalScrollerFrameV2.OnFramePressing() { Update(); }
+        void IVerticalScrollerFrameV2.OnFrameActive() { }
+        void IVerticalScrollerFrameV2.SetRelativePos(Vector3 position) { this._relativePos = position; }
+        Vector3 IVerticalScrollerFrameV2.GetRelativePos() { return this._relativePos; }
+
+        GameObject IVerticalScrollerFrameV2.CreateNewInstance()
+        {
+            return UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset(FRAME_PREFAB)) as GameObject;
+        }
+
+        void IVerticalScrollerFrameV2.SetTransform(Transform transform)
+        {
+            this.go = transform != null ? transform.gameObject : null;
+            this.m_mainGO = this.go;
+            if (this.go != null)
+            {
+                base.CommonInit(this.go.transform, this.go.transform, FRAME_WIDTH, FRAME_HEIGHT);
+            }
         }
     }
 }

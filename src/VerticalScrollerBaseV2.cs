@@ -402,5 +402,15 @@ namespace QuavaVan
         {
             this.m_bottomEnd = (int)bottomEnd;
         }
+
+        // The calls under the names the equipment box uses.
+        public void TouchAllChildFrame() { ProceedDeltaTranslation(); }
+        public void Reset() { Clear(); }
+        public bool IsExistingFrameInScroller(string identifier) { return Contains(identifier); }
+        public void AddChildFrame(IVerticalScrollerFrameV2 frame, Vector3 relativePosition) { AddFrame(frame, relativePosition); }
+        public void DrawScrollerActiveRange() { DrawGizmos(); }
+        public void SetActiveAreaBottom(float bottomEnd) { SetBottomEnd(bottomEnd); }
+        public float GetCurrentScrollerThrottlePulledOffset() { return GetYPosition(); }
+        public float SetCurrentScrollerThrottlePulledOffsetAndAdjust(float y) { return SetYPosition(y); }
     }
 }
