@@ -1902,5 +1902,29 @@ namespace QuavaVan {
 		{
 			return !appo();
 		}
+
+		// The player as the level's other parts ask after it.
+		public bool IsPlayer() { return true; }
+		public int GetEntityType() { return __ndbc1b4c900ffe48d575b5da5(); }
+		public bool IsHittable() { return __ne7cf46a078fed4fafd0b5e3a() && !ubw(); }
+		public bool isGuarding() { return __na3282ad884d8af48f6ae625f(); }
+		public Vector3 __Pos_XZ() { return __nbd4fc42a21f1f860a1030e6e(); }
+
+		/// <summary>The player takes the attack as any hit.</summary>
+		public bool AttackWithoutSkill(IEntity attacker, AttackData attack)
+		{
+			return __nccbc7e295b64b8522d1a9776(attacker as ICollision, attack);
+		}
+
+		public void BeAttacked(ICollision source, AttackData attack)
+		{
+			__nccbc7e295b64b8522d1a9776(source, attack);
+		}
+
+		/// <summary>Takes damage of the given range without an attacker.</summary>
+		public void BeAttacked(float damage, AttackData.AttackRange range)
+		{
+			uay(damage);
+		}
 	}
 }
