@@ -245,5 +245,6 @@ namespace QuavaVan
         public static bool IsMuteSpat() { return IsSoundMute(); }
         public static bool IsVioceDisabled() { return IsCvMute(); }
         public static int getCutsceneAudioTypeID(int leaderID) { return GetCvIndex(leaderID); }
+        public static bool ydd() { return IsCvMute(); }
 	}
 }

@@ -141,5 +141,10 @@ namespace QuavaVan
 				
             }
         }
+
+        // The names callers use for the members above.
+        /// <summary>The progress value that marks the tutorial as finished: its last step.</summary>
+        public static int INT_TUTOR_FINISH { get { return count; } }
+        public static void InitStatics() { Load(); }
     }
 }

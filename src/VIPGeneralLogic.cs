@@ -225,5 +225,6 @@ namespace QuavaVan {
         public static int VIPLevel() { return GetCurVIPLevel(); }
         public static int GetVipLevel() { return GetCurVIPLevel(); }
         public static bool HasPrivilege(int type, int level) { return HasPowerOnVIP(type, level); }
+        public static int aqtw() { return GetCurVIPLevel(); }
     }
 }

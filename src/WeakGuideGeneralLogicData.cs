@@ -96,5 +96,9 @@ public class WeakGuideGeneralLogicData {
             }
         }
     }
+
+        // The names callers use for the members above.
+    /// <summary>Each guide's flag bit in the server's flag blocks: its local id.</summary>
+    static public int[] intFlagsBit { get { return LOCAL_ID; } }
 }
 }
