@@ -231,5 +231,11 @@ namespace QuavaVan
 			}
 			return Vector3.zero;
 		}
+
+		// The games call the manager under these names.
+		public bool IsPressing(Transform target) { return alta(target); }
+		public Vector3 GetTouchPos(Transform target) { return aruc(target); }
+		public void FadeOutHint() { altd(); }
+		public void SetFinalTouchPos() { alte(); }
 	}
 }
