@@ -1,0 +1,53 @@
+using QuavaVan;
+using Xunit;
+
+namespace QuavaVan.Tests
+{
+    public class CombatTests
+    {
+        private static AttackData Hit(float damage)
+        {
+            return new AttackData(null, damage, true, false, 0f, 0f, AttackData.AttackFeature.None, AttackData.AttackType.Normal, AttackData.AttackSource.NPC, AttackData.AttackRange.Normal, AttackData.AttackMode.Normal, AttackData.AttackLevel.Normal);
+        }
+
+        [Fact]
+        public void HitPointsRunOutUnderHitsAndANegativeHitHealsNothing()
+        {
+            XPer hp = new XPer(100f, true);
+
+            hp.acpn(DataLogicV2.abif(null, Hit(-30f)));
+            Assert.Equal(100f, hp.acpo());
+
+            hp.acpn(DataLogicV2.abif(null, Hit(60f)));
+            Assert.False(hp.arek());
+            hp.acpn(DataLogicV2.abif(null, Hit(60f)));
+            Assert.True(hp.arek());
+            Assert.Equal(0f, hp.acpo());
+        }
+
+        [Fact]
+        public void EntityTypesMatchTheirFamilyOnly()
+        {
+            const int npcFamily = 805306368;
+            const int archer = 805306880;
+            const int player = 1073741824;
+
+            Assert.True(EntityClassifier.nkw(archer, npcFamily));
+            Assert.False(EntityClassifier.nkw(player, npcFamily));
+            Assert.True(EntityClassifier.nkq(archer, new[] { player, archer }));
+            Assert.False(EntityClassifier.nkq(archer, new[] { player }));
+            Assert.True(EntityClassifier.nkr(npcFamily, new[] { archer }));
+            Assert.False(EntityClassifier.nkr(player, new[] { archer }));
+        }
+
+        [Fact]
+        public void PooledObjectsAreReusedBeforeNewOnesAreMade()
+        {
+            ObjectPool<object> pool = new ObjectPool<object>();
+            object first = pool.GetObject(() => new object());
+            pool.AddObject(first);
+            Assert.Same(first, pool.GetObject(() => new object()));
+            Assert.NotSame(first, pool.GetObject(() => new object()));
+        }
+    }
+}
