@@ -122,5 +122,10 @@ namespace QuavaVan
             IntCardStack returnStack = new IntCardStack(init);
             return returnStack;
         }
+
+        // The wave generator calls the deck under these names.
+        public int GetNext() { return PopIdx(); }
+        public void Shuffle() { ReOrder(); }
+        public string ToDebugString() { return GetCurrentOrder(); }
     }
 }
