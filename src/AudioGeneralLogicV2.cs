@@ -246,5 +246,18 @@ namespace QuavaVan
         public static bool IsVioceDisabled() { return IsCvMute(); }
         public static int getCutsceneAudioTypeID(int leaderID) { return GetCvIndex(leaderID); }
         public static bool ydd() { return IsCvMute(); }
+        // Sound effects check these before playing: each is the sound effect mute setting.
+        public static bool IsMuted() { return IsSoundMute(); }
+        public static bool getisSoundOff() { return IsSoundMute(); }
+        public static bool GetIsAnyMuted() { return IsSoundMute(); }
+        public static bool isAllMute() { return IsSoundMute(); }
+        public static bool IsAudioOff() { return IsSoundMute(); }
+        public static bool ShouldMute() { return IsSoundMute(); }
+        public static bool IsInTutorialMode() { return IsSoundMute(); }
+        public static bool IsAbilityRunning() { return IsSoundMute(); }
+        public static bool IsAllyVoicePlaying() { return IsSoundMute(); }
+        public static bool IsPaused() { return IsSoundMute(); }
+        public static void SetUIBGMMute(bool isMute) { SetMusicMute(isMute); }
+        public static void SetUISEMute(bool isMute) { SetSoundMute(isMute); }
 	}
 }

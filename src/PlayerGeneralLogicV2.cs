@@ -1479,5 +1479,19 @@ namespace QuavaVan
         public static int[] GetPetEquipIDs(int idx) { return aqpt(idx); }
         public static int GetTempYID() { return aqoz(); }
         public static int GetAccountLevel() { return aqpm(); }
+        public static int GetPlayerLevel() { return aqpm(); }
+        public static int GetLevel() { return aqpm(); }
+        public static int GetHardCoin() { return aabe(); }
+        public static int GetCoins() { return aabf(); }
+        public static int GetMyID() { return aqoz(); }
+        public static int GetPlayerId() { return aqoz(); }
+        public static int getPlayerId() { return aqoz(); }
+        public static int GetOwnId() { return aqoz(); }
+        public static int GetPlayerID() { return aqoz(); }
+        public static string GetNickName() { return aqpj(); }
+        // The account SDKs are given the player id, level and nickname under these names.
+        public static int PID { get { return aqoz(); } }
+        public static int UID { get { return aqpm(); } }
+        public static string UserID { get { return aqpj(); } }
     }
 }
