@@ -224,6 +224,9 @@ namespace QuavaVan
             m_NPCStateMachine = new StateMachine(this);
             m_OnHit = new HitMarker();
             m_OnHurt = new HitMarker();
+            Renderer body = m_entity.GetComponentInChildren<Renderer>();
+            oav = new Flasher(body, Color.red, 0.05f, 0.1f, 0.05f, Flasher.PLAYER_FLASH);
+            dieFadeOut = new Flasher(body, new Color(1f, 1f, 1f, 0f), 0.5f, 0.5f, 0.5f, Flasher.PLAYER_FLASH);
             odp = STATE_RUN;
             odq = 0f;
             ofb = UniqueIndexOf(type);
@@ -673,7 +676,7 @@ namespace QuavaVan
         public int _lastDiePoint;
         public int _maxHP { get => (int)obb; set => obb = value; }
         public Transform _meshTran;
-        public float _monsterAction;
+        public CharacterFaceManager _monsterAction { get => odx; set => odx = value; }
         public virtual void _nearAttackHit() { }
         public float _nearAttackSpeed;
         public float _nearDamageRatio;
@@ -740,7 +743,14 @@ namespace QuavaVan
         public int ai_state;
         public float[] aiLocation;
         public int aimableBodyPartId;
-        public float AIMode;
+        /// <summary>What the NPC's AI is doing.</summary>
+        public enum AIMode
+        {
+            SLEEP,
+            WALK,
+            ATTACK,
+            DIE,
+        }
         public float AISize;
         public Animator ani;
         public GameObject animatedModel { get => m_entity; set => m_entity = value; }
@@ -863,7 +873,7 @@ namespace QuavaVan
         public float criticalCoefficient;
         protected void Ctor(GameObject _npcPrefab, int _type, int _campID, int _groupID, int _stateMachineID, List<int> _activeAbilities, List<int> _deadAbilities, List<int> _passiveAbilities, List<int> _commonAbilities, List<int> _defaultActiveAbilities, bool _isColliderAdded, bool _isAutoPop, int _affinityID) => ogc(_npcPrefab, _type, _campID, _groupID, _stateMachineID, _activeAbilities, _deadAbilities, _passiveAbilities, _commonAbilities, _defaultActiveAbilities, _isColliderAdded, _isAutoPop, _affinityID);
         public int curr_take_hit;
-        public int current_behavior_mode;
+        public AIMode current_behavior_mode;
         public float current_hp_rate;
         public float currentMoveSpeedVX;
         public float currentMoveSpeedVY;
@@ -889,7 +899,7 @@ namespace QuavaVan
         public string DIE_TRANSITION_1;
         public string DIE_TRANSITION_2;
         public bool dieAnimationIsPrimary;
-        public float dieFadeOut;
+        public Flasher dieFadeOut;
         public float dieFlasher;
         public float dieTime;
         public float dirX;
@@ -1281,7 +1291,7 @@ namespace QuavaVan
         public float mMoveSpeed { get => obh; set => obh = value; }
         public Vector3 mMoveTargetPos;
         public float mMoveTime;
-        public float mNPCMonoControl;
+        public CharacterFaceManager mNPCMonoControl { get => odx; set => odx = value; }
         public float monoController;
         public float monsterActor;
         public float monsterDataBattle;
@@ -1308,7 +1318,7 @@ namespace QuavaVan
         public float mSubTimer { get => odq; set => odq = value; }
         public bool mTryAttack { get => oaz; set => oaz = value; }
         public bool mTryExitAttackSign;
-        public float mValueFaces;
+        public CharacterFaceManager mValueFaces { get => odx; set => odx = value; }
         public float mViewAngle;
         public float mViewRange;
         public float mWalkSpdThreshold;
@@ -1323,7 +1333,7 @@ namespace QuavaVan
         public Transform npcBody;
         public virtual float NPCEntityType() { return 0; }
         public float NPCName;
-        public float npcStatus;
+        public XPer npcStatus { get => oay; set => oay = value; }
         public float npcType;
         public float nzd;
         public float nzf;
@@ -1333,7 +1343,7 @@ namespace QuavaVan
         public float nzm;
         public float oam;
         public GameObject oap;
-        public float oav;
+        public Flasher oav;
         public float obs;
         public float obx;
         public float ode;
@@ -1430,7 +1440,7 @@ namespace QuavaVan
         public float qts;
         public float qtt;
         public float qtv;
-        public float qua;
+        public Vector3 qua;
         public float qub;
         public string qut;
         public string quu;
@@ -1579,7 +1589,7 @@ namespace QuavaVan
         public int state { get => odp; set => odp = value; }
         public float stateCountdown;
         public float[] stateDelayArray { get => odo; set => odo = value; }
-        public float stateNotifier;
+        public CharacterFaceManager stateNotifier { get => odx; set => odx = value; }
         public virtual void stateToAction(string str, int target) { }
         public float status;
         public float stayCounter;
@@ -1678,7 +1688,7 @@ namespace QuavaVan
         public virtual void __ne6ee04203ed8830f5f46564c(Vector3 p0) { }
         public virtual bool __nfc0cd1c95f1e3e68be2e3669() { return false; }
         public float __ring;
-        public float _actorBrainState;
+        public CharacterFaceManager _actorBrainState { get => odx; set => odx = value; }
         public Animator _AnimatorPara;
         public float _attackAtkValue;
         public float _attackKnockOff;
@@ -1801,7 +1811,7 @@ namespace QuavaVan
         public float[] effect_box;
         public virtual void EnterGoodState(int p0, bool p1) { }
         public float experience;
-        public float faceRoot;
+        public CharacterFaceManager faceRoot { get => odx; set => odx = value; }
         public float farAttackDelay;
         public float farAttackPower;
         public float farAttackSpeed;
@@ -1902,7 +1912,7 @@ namespace QuavaVan
         public virtual void Kill() { }
         public float killDelay;
         public float laserCooldown;
-        public float life;
+        public XPer life { get => oay; set => oay = value; }
         public Vector3 lockedOffsetRawVectorFromTarget;
         public float lootLevel;
         public float m_AcceleratedSpeed;
@@ -1915,7 +1925,7 @@ namespace QuavaVan
         public Animator m_Animator;
         public List<int> m_AudioSourceList;
         public string m_BornStateName;
-        public float m_CharacterFaces;
+        public CharacterFaceManager m_CharacterFaces { get => odx; set => odx = value; }
         public float m_Countdown;
         public int m_DamageDropCoin;
         public string m_DieStateName;

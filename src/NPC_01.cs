@@ -175,13 +175,13 @@ namespace QuavaVan
                     if (mTryAttack)
                     {
                         mAnimations.Play(ANI_HIT);
-                        mNPCMonoControl.ActiveAction((int)BaseNPC.ACTION.HIT);
+                        mNPCMonoControl.kji((int)BaseNPC.ACTION.HIT);
                     }
 
                     if (_BirthAniTime < 0)
                     {
                         _BirthAniTime = UnityEngine.Random.value * BIRTH_TIME;
-                        mNPCMonoControl.ActiveAction((int)BaseNPC.ACTION.IDLE);
+                        mNPCMonoControl.kji((int)BaseNPC.ACTION.IDLE);
                     }
                     break;
                 case 2:
@@ -197,7 +197,7 @@ namespace QuavaVan
                             ANI_DIE = "NPC_01Die_2";
 
                         bool played = mAnimations.Play(ANI_DIE);
-                        mNPCMonoControl.ActiveAction((int)BaseNPC.ACTION.DIE);
+                        mNPCMonoControl.kji((int)BaseNPC.ACTION.DIE);
                     }
                     break;
                 default:

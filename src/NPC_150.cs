@@ -178,7 +178,7 @@ namespace QuavaVan
 			{
 				if (!this.IsInDieState())
 				{
-					this._actorBrainState.ChangeState(4);
+					this._actorBrainState.kji(4);
 				}
 				this._animator.SetInteger("State", -1);
 			}
@@ -196,7 +196,7 @@ namespace QuavaVan
 					{
 						this._animator.SetBool("OnHit", true);
 					}
-					this._actorBrainState.ChangeState(3);
+					this._actorBrainState.kji(3);
 				}
 				else
 				{
@@ -211,7 +211,7 @@ namespace QuavaVan
 				if (this._attackTimer < 0.0)
 				{
 					this._attackTimer = Random.value * 5f;
-					this._actorBrainState.ChangeState(2);
+					this._actorBrainState.kji(2);
 				}
 			}
 			// The wheels spin at 1200 deg/s during the accelerate clip and 400 deg/s otherwise,
@@ -344,7 +344,7 @@ namespace QuavaVan
 				if (!this.IsInDieState())
 				{
 					this._animator.SetInteger("State", 3);
-					this._actorBrainState.ChangeState(4);
+					this._actorBrainState.kji(4);
 				}
 				this.UpdateTowardRatioZ(4);
 				break;

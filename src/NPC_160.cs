@@ -189,7 +189,7 @@ namespace QuavaVan
 			{
 				if (!this.IsInDieState())
 				{
-					this._actorBrainState.ChangeState(4);
+					this._actorBrainState.kji(4);
 					this._faceManager.ChangeState(4);
 				}
 				this._animator.SetInteger("State", -1);
@@ -208,7 +208,7 @@ namespace QuavaVan
 					{
 						this._animator.SetBool("OnHit", true);
 					}
-					this._actorBrainState.ChangeState(3);
+					this._actorBrainState.kji(3);
 					this._faceManager.ChangeState(3);
 				}
 				else
@@ -223,7 +223,7 @@ namespace QuavaVan
 				if (this._attackTimer < 0.0)
 				{
 					this._attackTimer = Random.value * 5f;
-					this._actorBrainState.ChangeState(2);
+					this._actorBrainState.kji(2);
 					this._faceManager.ChangeState(2);
 				}
 			}
@@ -371,7 +371,7 @@ namespace QuavaVan
 				if (!this.IsInDieState())
 				{
 					this._animator.SetInteger("State", 3);
-					this._actorBrainState.ChangeState(4);
+					this._actorBrainState.kji(4);
 					this._faceManager.ChangeState(4);
 				}
 				this.UpdateTowardRatioZ(4);

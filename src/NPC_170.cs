@@ -152,12 +152,12 @@ namespace QuavaVan
                     if (_isHited)
                     {
                         _skeleton.Play(HIT_NAME);
-                        _monsterAction.SetIntAction(3);
+                        _monsterAction.kji(3);
                     }
                     if (_time < 0)
                     {
                         _time = Random.value * TIME_CHANGE_ENTITY;
-                        _monsterAction.SetIntAction(2);
+                        _monsterAction.kji(2);
                     }
                     break;
                 case 2:
@@ -168,7 +168,7 @@ namespace QuavaVan
                     if (!_isDieAnimationPlaying())
                     {
                         var state = _skeleton.Play(DIE_NAME);
-                        _monsterAction.SetIntAction(4);
+                        _monsterAction.kji(4);
                     }
                     break;
                 default:
@@ -217,9 +217,9 @@ namespace QuavaVan
                     // restarted.
                     if (_stateMaintainTimer <= 0.72f)
                     {
-                        if (!dieFadeOut.Fading())
+                        if (!dieFadeOut.aozx())
                         {
-                            dieFadeOut.Fade(6);
+                            dieFadeOut.aozw(6);
                         }
                     }
                     break;

@@ -120,12 +120,12 @@ namespace QuavaVan
                     if (_isHited)
                     {
                         var state = _skeleton.Play(HIT_NAME);
-                        _monsterAction.SetIntAction(3);
+                        _monsterAction.kji(3);
                     }
                     if (_time < 0)
                     {
                         _time = UnityEngine.Random.value * TIME_CHANGE_ENTITY;
-                        _monsterAction.SetIntAction(2);
+                        _monsterAction.kji(2);
                     }
                     break;
                 // State 2 has no case here, so entering it would throw.
@@ -135,7 +135,7 @@ namespace QuavaVan
                     if (!_isDieAnimationPlaying())
                     {
                         var state2 = _skeleton.Play(DIE_NAME);
-                        _monsterAction.SetIntAction(4);
+                        _monsterAction.kji(4);
                     }
                     break;
                 default:
@@ -165,9 +165,9 @@ namespace QuavaVan
                 case 3:
                     _stateMaintainTimer -= Time.deltaTime;
                     // Unlike the other types, no beat-back processing runs while dying.
-                    if (_stateMaintainTimer <= 0.72f && !dieFadeOut.Fading())
+                    if (_stateMaintainTimer <= 0.72f && !dieFadeOut.aozx())
                     {
-                        dieFadeOut.Fade(6);
+                        dieFadeOut.aozw(6);
                     }
                     break;
                 default:

@@ -159,14 +159,14 @@ namespace QuavaVan
                     if (_isHited)
                     {
                         _skeleton.Play(HIT_NAME);
-                        _monsterAction.SetIntAction(3);
+                        _monsterAction.kji(3);
                     }
                     // On expiry the timer is rerolled and action 2 is raised, so this fires about
                     // once per countdown.
                     if (_time < 0)
                     {
                         _time = Random.value * TIME_CHANGE_ENTITY;
-                        _monsterAction.SetIntAction(2);
+                        _monsterAction.kji(2);
                     }
                     break;
                 case 2:
@@ -182,7 +182,7 @@ namespace QuavaVan
                             DIE_NAME = "NPC_20Die_2";
                         }
                         var state = _skeleton.Play(DIE_NAME);
-                        _monsterAction.SetIntAction(4);
+                        _monsterAction.kji(4);
                     }
                     break;
                 default:
@@ -238,9 +238,9 @@ namespace QuavaVan
                     _stateMaintainTimer -= Time.deltaTime;
                     if (_stateMaintainTimer <= 0.72f)
                     {
-                        if (!dieFadeOut.Fading())
+                        if (!dieFadeOut.aozx())
                         {
-                            dieFadeOut.Fade(6);
+                            dieFadeOut.aozw(6);
                         }
                     }
                     break;

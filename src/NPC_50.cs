@@ -143,12 +143,12 @@ namespace QuavaVan
 					if (beAttacked)
 					{
 						animation.Play(hitAnimationName);
-						stateNotifier.post(3);
+						stateNotifier.kji(3);
 					}
 					if (baseYearning<0)
 					{
 						baseYearning=UnityEngine.Random.value*5f;
-						stateNotifier.post(2);
+						stateNotifier.kji(2);
 					}
 					break;
 				}
@@ -169,7 +169,7 @@ namespace QuavaVan
 						}
 						
 						animation.Play(dieAnimationName);
-						stateNotifier.post(4);
+						stateNotifier.kji(4);
 					}
 					break;
 				}
@@ -317,7 +317,7 @@ namespace QuavaVan
 		
 		protected override void dealWithDamage(bool isCurPlayer,float count,AttackData.AttackFeature feature,AttackData.AttackType type,AttackData.AttackLevel level,AttackData.AttackRange range,AttackData.AttackMode mode,IEntity customAtkC)
 		{
-			if(npcStatus.isDead())
+			if(npcStatus.arek())
 				return;
 			// Hits with a custom attacker go through normal damage; every other hit kills the
 			// monster at once through doYearingAttack.
@@ -334,7 +334,7 @@ namespace QuavaVan
 
 		public override void setAttackedState(int dam,float p)
 		{
-			if (npcStatus.isDead())
+			if (npcStatus.arek())
 				return;
 			
 			// Incoming damage is scaled by damageRate, additionalDamage and the level mix factor,
@@ -376,7 +376,7 @@ namespace QuavaVan
 		/// </summary>
 		public void doYearingAttack(bool isCurPlayer)
 		{
-			npcStatus.setHP(0f);
+			npcStatus.acpr(0f);
 			beAttacked=false;
 			animationState=3;
 			animationCounter=_animSecond[3];

@@ -155,12 +155,12 @@ namespace QuavaVan
 					if (beAttacked)
 					{
 						animation.Play(hitAnimationName);
-						stateNotifier.post(3);
+						stateNotifier.kji(3);
 					}
 					if (baseYearning<0)
 					{
 						baseYearning=UnityEngine.Random.value*5f;
-						stateNotifier.post(2);
+						stateNotifier.kji(2);
 					}
 					break;
 				}
@@ -173,7 +173,7 @@ namespace QuavaVan
 					if (baseYearning<0)
 					{
 						baseYearning=UnityEngine.Random.value*5f;
-						stateNotifier.post(2);
+						stateNotifier.kji(2);
 					}
 					// If the last hit is older than two attack-clip lengths, it plays the
 					// burrow-in clip and then queues the looping dig clip. Otherwise it loops the
@@ -208,7 +208,7 @@ namespace QuavaVan
 					if (!isAnimationPlaying())
 					{
 						animation.Play(dieAnimationName);
-						stateNotifier.post(4);
+						stateNotifier.kji(4);
 					}
 					break;
 				}
@@ -371,16 +371,16 @@ namespace QuavaVan
 				
 		protected override void dealWithDamage(bool isCurPlayer,float count,AttackData.AttackFeature feature,AttackData.AttackType type,AttackData.AttackLevel level,AttackData.AttackRange range,AttackData.AttackMode mode,IEntity customAtkC)
 		{
-			if (npcStatus.isDead())
+			if (npcStatus.arek())
 				return;
 			base.dealWithDamage(isCurPlayer,count,feature,type,level,range,mode,customAtkC);
 			animation[hitAnimationName].speed =1;
-			if (!npcStatus.isDead())
+			if (!npcStatus.arek())
 			{
 				hitCount +=count;
 				// Each time the damage adds up to 20% of max HP (12 of 60), it flees and the count
 				// starts over.
-				if (hitCount >= npcStatus.getHPLimit() * hitCountRate)
+				if (hitCount >= npcStatus.GetLimit() * hitCountRate)
 				{
 					startFlee();
 					hitCount = 0f;
@@ -393,7 +393,7 @@ namespace QuavaVan
 
 		public override void setAttackedState(int dam,float p)
 		{
-			if (npcStatus.isDead())
+			if (npcStatus.arek())
 				return;
 			
 			dam = (int)(dam * (damageRate * additionalDamage * NPCData.GetMixingData(MonoBasicLevel.levelManager.getCurrentLevelID(),getExtraTags(null))));

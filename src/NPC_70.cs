@@ -112,12 +112,12 @@ namespace QuavaVan
 					if (beAttacked)
 					{
 						animation.Play(hitAnimationName);
-						stateNotifier.post(3);
+						stateNotifier.kji(3);
 					}
 					if (baseYearning<0)
 					{
 						baseYearning=UnityEngine.Random.value*5f;
-						stateNotifier.post(2);
+						stateNotifier.kji(2);
 					}
 					break;
 				}
@@ -131,7 +131,7 @@ namespace QuavaVan
 					if(!isAnimationPlaying())
 					{			
 						animation.Play(dieAnimationName);
-						stateNotifier.post(4);
+						stateNotifier.kji(4);
 					}					
 					break;
 				}
@@ -233,7 +233,7 @@ namespace QuavaVan
 		
 		protected override void dealWithDamage(bool isCurPlayer,float count,AttackData.AttackFeature feature,AttackData.AttackType type,AttackData.AttackLevel level,AttackData.AttackRange range,AttackData.AttackMode mode,IEntity customAtkC)
 		{
-			if (npcStatus.isDead())
+			if (npcStatus.arek())
 				return;
 			base.dealWithDamage(isCurPlayer,count,feature,type,level,range,mode,customAtkC);
 			animation[hitAnimationName].speed =1;
@@ -241,7 +241,7 @@ namespace QuavaVan
 
 		public override void setAttackedState(int dam,float p)
 		{
-			if (npcStatus.isDead())
+			if (npcStatus.arek())
 				return;
 			
 			// An extra 0.3 factor cuts the knockback, so a 100-damage push at 1.0 rates becomes a

@@ -141,5 +141,10 @@ namespace QuavaVan
         public void acpn(float value) => Sub(value);
         public float acpo() => GetCurrent();
         public void acpr(float value) => SetCur(value);
+        public bool IsReachZero() => IsZero();
+        public void Decrease(float value) => Sub(value);
+        public float GetValue() => GetCurrent();
+        public float GetMax() => GetLimit();
+        public float GetValueRate() => GetPer();
     }
 }
