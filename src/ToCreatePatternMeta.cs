@@ -35,5 +35,10 @@ namespace QuavaVan
         {
             return this.callback;
         }
+
+        // The level manager calls the pattern under these names.
+        public static int ahek(ToCreatePatternMeta a, ToCreatePatternMeta b) { return CompareMetaByOccurTime(a, b); }
+        public float ahek() { return this.GetOccurTime(); }
+        public Action arqp() { return this.GetCallback(); }
     }
 }
