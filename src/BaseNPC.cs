@@ -580,7 +580,8 @@ namespace QuavaVan
         public virtual float __n4fa6a745891da8c465f62189() { return 0; }
         public virtual float __n575c6426fbb4ffcb5b4dc32f() { return 0; }
         public virtual float __n57bfd1cb0adda3d94315053f() { return 0; }
-        public virtual float __n5aed7c4675fb4d97c356f668() { return 0; }
+        /// <summary>The renderer of the model.</summary>
+        public virtual Renderer __n5aed7c4675fb4d97c356f668() => m_entity.GetComponentInChildren<Renderer>();
         public virtual float __n5e2cfbf97b97eb5b62f35ad2() { return 0; }
         protected virtual void __n6052ee2645f7d2efbb0229b5() { }
         public virtual void __n66ccdeadef729277d7d3d36f(float hpBase, float atkBase) { }
@@ -687,13 +688,13 @@ namespace QuavaVan
         public float _nearZRange;
         public float _normalActtackTimer;
         public Transform _npctransform { get => oar; set => oar = value; }
-        public float _obstacleAvoidOffset;
+        public Vector3 _obstacleAvoidOffset;
         public virtual bool _obstacleCheck() { return false; }
         public float _offsetSpeed_x;
         public float _offsetSpeed_z;
         protected virtual void _onEnable(bool push) { }
         public virtual void _onRecoverFromDizzy() { }
-        public float _outAvoidOffset;
+        public Vector3 _outAvoidOffset;
         public virtual bool _outCheck() { return false; }
         public int _positionRecord;
         public virtual void _processDying() { }
@@ -715,14 +716,14 @@ namespace QuavaVan
         public Transform _transform { get => oar; set => oar = value; }
         public float _uniqueId;
         public virtual void _updateTarget() { }
-        public float _wallAvoidOffset;
+        public Vector3 _wallAvoidOffset;
         public virtual bool _wallCheck() { return false; }
         public virtual void _WhenBornAtPos(Transform posToBirth) { }
         public virtual void _WhenDuplicateBirthOccur(Transform posToBirth) { }
         public virtual void _would_attackProcess() { }
         public float ability_Radius;
         protected virtual void ActBuff() { }
-        public float actionVector;
+        public Vector3 actionVector;
         public GameObject actorObject { get => m_entity; set => m_entity = value; }
         public virtual void ActorReborn(bool forceWave, bool toTryRestoreMaxHp) { }
         public virtual void ActorRebornAtPos(float aimDirctionOnRail, float newPosZ) { }
@@ -801,7 +802,7 @@ namespace QuavaVan
         public List<int> audioSourceDict;
         public List<int> audioSources;
         public float backStage;
-        public float BackUpArrayOffset;
+        public Vector3 BackUpArrayOffset;
         public virtual bool bailState() { return false; }
         public Animation baseFlasher;
         public float baseMoveSpeed;
@@ -811,7 +812,7 @@ namespace QuavaVan
         public virtual bool beingSmashedControl() { return false; }
         public float blowUpSpeedX;
         public float blowUpSpeedY;
-        public float BlurArrayOffset;
+        public Vector3 BlurArrayOffset;
         public GameObject bodyGO { get => m_entity; set => m_entity = value; }
         public float bodyScale;
         public bool bOnHit;
@@ -823,7 +824,7 @@ namespace QuavaVan
         public string bornAnimationState;
         protected virtual void BossAdditionalUpdate() { }
         public virtual bool bottomBlock() { return false; }
-        public float bottomVec3;
+        public Vector3 bottomVec3;
         public Transform boundBox;
         public virtual bool BreakImmunity() { return false; }
         public virtual bool CanBeFreeze() { return false; }
@@ -956,7 +957,8 @@ namespace QuavaVan
         public virtual bool getAttackerCamp() { return false; }
         public virtual IEntity getAttackerID() { return default; }
         public virtual int GetAttackIdentity() { return 0; }
-        public virtual float GetAttackTarget() { return 0; }
+        /// <summary>The NPC's attack target: the player.</summary>
+        public virtual BasicPlayer GetAttackTarget() => MonoBasicLevel.levelManager.GetPlayer();
         public virtual float getBelongToNpcThread() { return 0; }
         public virtual float GetBodyDirection() { return 0; }
         public virtual Vector3 GetBodyPos() { return default; }
@@ -975,7 +977,7 @@ namespace QuavaVan
         public virtual float getDepthScale() { return 0; }
         public virtual float getDerivedClassifications(object p0) { return 0; }
         public virtual float getDifficultyLevel(List<int> p0) { return 0; }
-        public virtual Renderer GetDrawer() { return default; }
+        public virtual Renderer GetDrawer() => __n5aed7c4675fb4d97c356f668();
         public virtual float GetElementReaction() { return 0; }
         public virtual IEntity getEntity() { return default; }
         public virtual int GetEntityID() { return 0; }
@@ -1069,7 +1071,7 @@ namespace QuavaVan
         public float hpbarInnerWidthEnd;
         public float hpbarInnerWidthStart;
         public int HPLimit;
-        public float HugArrayOffset;
+        public Vector3 HugArrayOffset;
         public virtual void IEnumeratorStart_State() { }
         public virtual bool IfAlive() { return false; }
         public float in_AttackData;
@@ -1195,7 +1197,7 @@ namespace QuavaVan
         protected virtual void LayerUpdate() { }
         public virtual bool leftBlock() { return false; }
         public float leftRight;
-        public float leftVec3;
+        public Vector3 leftVec3;
         public float lifeController;
         public float lod_distance_ratio;
         public int m_BirthTime { get => oba; set => oba = value; }
@@ -1237,7 +1239,22 @@ namespace QuavaVan
         public Animation mAnimations { get => oaq; set => oaq = value; }
         public Animator mAnimator;
         public float mAnimPlayingTime { get => odt; set => odt = value; }
-        public float mAniParamControl;
+        public AniParamControl mAniParamControl = new AniParamControl();
+
+        /// <summary>Whether the animation parameters were reset, and to which state.</summary>
+        public class AniParamControl
+        {
+            private bool reset;
+            public int state;
+
+            public bool HasAniReset() => reset;
+
+            public void ResetAniParam(int toState)
+            {
+                reset = true;
+                state = toState;
+            }
+        }
         public float masterCutScene;
         public Transform masterEntity;
         public float materialAttenuation;
@@ -1285,7 +1302,7 @@ namespace QuavaVan
         public float minYearningFlyRange;
         public bool mIsOnHit;
         public float mixingWeight_Walk;
-        public float mLevelMgr;
+        public LevelManagerV2 mLevelMgr => MonoBasicLevel.levelManager;
         public float mMaxHP { get => obb; set => obb = value; }
         public float mModelHeight;
         public float mMoveSpeed { get => obh; set => obh = value; }
@@ -1297,7 +1314,7 @@ namespace QuavaVan
         public float monsterDataBattle;
         public float monsterPortrayer;
         public float mOutOfControlTime { get => odu; set => odu = value; }
-        public float moveBlockedDir;
+        public Vector3 moveBlockedDir;
         public virtual float moveSpeed() { return 0; }
         // FIXME moveSpeed also used as field
         public float MoveSpeed;
@@ -1309,11 +1326,11 @@ namespace QuavaVan
         public float mShadow;
         public float mSkillCd;
         public float[] mSkillInterval;
-        public float mSlipFDelta;
+        public Vector3 mSlipFDelta;
         public float mSlipForceX { get => odr; set => odr = value; }
         public float mSlipForceZ { get => ods; set => ods = value; }
-        public float mSlipLDelta;
-        public float mSlipRDelta;
+        public Vector3 mSlipLDelta;
+        public Vector3 mSlipRDelta;
         public int mState { get => odp; set => odp = value; }
         public float mSubTimer { get => odq; set => odq = value; }
         public bool mTryAttack { get => oaz; set => oaz = value; }
@@ -1327,9 +1344,9 @@ namespace QuavaVan
         protected virtual bool NeedFaceTarget() { return false; }
         protected virtual bool NeedSwitchAiToAttack() { return false; }
         public Transform npc;
-        public float npc_to_player_offset;
-        public float npc_to_player_offset_firing;
-        public float npc_to_player_offset_retreat;
+        public Vector3 npc_to_player_offset;
+        public Vector3 npc_to_player_offset_firing;
+        public Vector3 npc_to_player_offset_retreat;
         public Transform npcBody;
         public virtual float NPCEntityType() { return 0; }
         public float NPCName;
@@ -1357,9 +1374,9 @@ namespace QuavaVan
         /// <summary>The NPC's buffs.</summary>
         protected BuffManager oec;
         public bool oem;
-        public float oex;
-        public float oez;
-        public float ofa;
+        public Vector3 oex;
+        public Vector3 oez;
+        public Vector3 ofa;
         public virtual void offset_blinkForOneFrame() { }
         public virtual float ogd() { return 0; }
         public virtual float oge() { return 0; }
@@ -1412,8 +1429,8 @@ namespace QuavaVan
         protected virtual void PlayDieSE() { }
         public float player_instance;
         public virtual bool playerAvailable() { return false; }
-        public float playerDieVector;
-        public float playerHitVector;
+        public Vector3 playerDieVector;
+        public Vector3 playerHitVector;
         public virtual bool PlayerIfDie() { return false; }
         public virtual bool PlayerIfHit() { return false; }
         protected virtual void PlaySound(int a, bool b = false) { }
@@ -1534,7 +1551,7 @@ namespace QuavaVan
         public float rhz;
         public float ria;
         public virtual bool rightBlock() { return false; }
-        public float rightVec3;
+        public Vector3 rightVec3;
         public float rigid_animation_distance;
         public float rigid_animation_pad;
         public float rigid_rigidbody_distance;
@@ -1608,10 +1625,10 @@ namespace QuavaVan
         public float[] TakeHit_Times;
         public IAttackeeV2 targetEntity;
         public virtual void taunt() { }
-        public float tauntBlockedDir;
-        public float tauntPower;
-        public float tauntPower1;
-        public float tauntPower2;
+        public Vector3 tauntBlockedDir;
+        public Vector3 tauntPower;
+        public Vector3 tauntPower1;
+        public Vector3 tauntPower2;
         public float ticket_uv_value;
         public float[] timingData;
         public List<int> transferred_audio_source_list;
@@ -1777,9 +1794,9 @@ namespace QuavaVan
         public List<int> audioList;
         public int baseAtk;
         public float baseHp;
-        public float basePointBackUp;
-        public float basePointFrontUp;
-        public float basePointRight;
+        public Vector3 basePointBackUp;
+        public Vector3 basePointFrontUp;
+        public Vector3 basePointRight;
         public bool bHeavyDeath;
         public Vector3 birthMove;
         public float bodyDepth;
@@ -1936,7 +1953,7 @@ namespace QuavaVan
         public float m_DropItemByWeights;
         public float m_DropItems;
         public float m_EffectManager;
-        public float m_FleeOffset;
+        public Vector3 m_FleeOffset;
         public bool m_FrozenFlag;
         public string m_HitStateName;
         public bool m_IsOnHit;
@@ -1962,7 +1979,7 @@ namespace QuavaVan
         public float m_StiffController;
         public float[] m_TimeOffsetForStateInfo;
         public float m_UniqueID;
-        public float m_WanderOffset;
+        public Vector3 m_WanderOffset;
         public float mAccelerationX;
         public float mAccelerationZ;
         public Transform mainRoot;

@@ -286,7 +286,7 @@ namespace QuavaVan
         {
             // Hits during pause are dropped entirely. The hit animation speed is set back to
             // normal afterwards.
-            if (mLevelMgr.IsPaused())
+            if (mLevelMgr.arpa())
                 return;
 
             base.OnAttacked(damaged, stopTime, attackFeature, attackType, attackLevel, attackRange, attackMode, source);
@@ -295,7 +295,7 @@ namespace QuavaVan
 
         public override void AddForce(int force, float angle)
         {
-            if (mLevelMgr.IsPaused())
+            if (mLevelMgr.arpa())
                 return;
             // Knockback is scaled by the same attack multipliers the NPC deals damage with, plus a
             // per-level factor.
