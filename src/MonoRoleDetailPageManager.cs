@@ -1,0 +1,78 @@
+using UnityEngine;
+
+namespace QuavaVan
+{
+    /// <summary>
+    /// Detail page of a role (equipment IDs from 4000 up, given here less 4000), opened from the
+    /// egg machine animation (scaniors 2 to 5) and the VIP page (6). A page opened from the store
+    /// carries the store's scanior and page so the back button can return there.
+    /// </summary>
+    public class MonoRoleDetailPageManager : MonoBehaviour
+    {
+        public const int FROM_VIP_DETAIL = 6;
+
+        private int _roleId;
+        private int _scanior;
+        private int _storeScanior;
+        private int _storePage;
+        private BackButton _backButton;
+
+        public void Init(int roleId, int scanior)
+        {
+            _roleId = roleId;
+            _scanior = scanior;
+            if (transform.Find("BackButton") != null)
+            {
+                _backButton = new BackButton(transform.Find("BackButton"), BackCallBack);
+            }
+        }
+
+        public void SetStoreScanior(int storeScanior, int storePage)
+        {
+            _storeScanior = storeScanior;
+            _storePage = storePage;
+        }
+
+        public void Update()
+        {
+            if (GameObject.FindWithTag("ConnectionDialog") != null || GameObject.FindWithTag("ErrorDialog") != null ||
+                GameObject.FindWithTag("ExceptionAlertDialog") != null || RequestStatusManager.apql())
+            {
+                return;
+            }
+            if (_backButton != null)
+            {
+                _backButton.Update();
+            }
+        }
+
+        /// <summary>
+        /// From the VIP page it goes back to the VIP page at the stored level; otherwise to the
+        /// machine page.
+        /// </summary>
+        public void BackCallBack()
+        {
+            Destroy();
+            if (_scanior == FROM_VIP_DETAIL)
+            {
+                Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("MenusV2/Other/VIPDetailPageManager")).name = "VIPDetailPageManager";
+                GameObject.Find("VIPDetailPageManager").GetComponent<MonoVIPDetailPageManager>().Init(_storeScanior, _storePage);
+            }
+            else if (GameObject.FindWithTag("MachinePageManager") == null)
+            {
+                Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("MenusV2/Machine/MachinePageManager")).name = "MachinePageManager";
+                GameObject.FindWithTag("MachinePageManager").GetComponent<MonoMachinePageManager>().Init();
+            }
+        }
+
+        public void Destroy()
+        {
+            if (_backButton != null)
+            {
+                _backButton.Destroy();
+                _backButton = null;
+            }
+            Object.Destroy(gameObject);
+        }
+    }
+}
