@@ -105,6 +105,20 @@ namespace QuavaVan
             return AttackSpeed[index];
         }
 
+        // The lists and getters above under the names the enemies use.
+        public static SafeList<int> iwn { get { return ItemReward; } }
+        public static SafeList<float> iwq { get { return AttackSpeed; } }
+        public static SafeList<float> iws { get { return MoveSpeed; } }
+        public static SafeList<int> iwt { get { return HomeRoom; } }
+        public static SafeList<float> attackIntervals { get { return AttackSpeed; } }
+        public static SafeList<float> farAttackSpeeds { get { return AttackSpeed; } }
+        public static SafeList<float> ID_MAXHP { get { return AttackSpeed; } }
+        public static SafeList<float> damageLaserTime { get { return AttackSpeed; } }
+        public static float apgv(int index) { return GetAttack(index); }
+        public static float getFarAttackPower(int index) { return GetAttack(index); }
+        public static float getAttackValueFloor(int index) { return GetAttack(index); }
+        public static float GetDamageLaser(int index) { return GetAttack(index); }
+        public static float getBossHpRemain(int index) { return Hp[index]; }
         public static void Load()
         {
             // The asset is assumed to load as a TextAsset; anything else leaves the cast null and
