@@ -586,5 +586,6 @@ namespace QuavaVan
         public static List<BadgeItem> GetBadgeDataList(bool replaceBadgeBox) { return yma(replaceBadgeBox); }
         public static bool IsInCommunity() { return apye(); }
         public static MemberItem GetMemberByID(int memberId) { return yma(memberId); }
+        public static CommunityItem GetCurrentCommunity() { return apyc(); }
     }
 }

@@ -446,5 +446,9 @@ namespace QuavaVan
         public static Vector2[] GetUVFromIconID(int index, int texureSize, int iconSize) { return GetGuildIconUV(index, texureSize, iconSize); }
         public static Vector2[] GetBadgeIconUVs(int index, int texureSize, int iconSize) { return GetGuildIconUV(index, texureSize, iconSize); }
         public static float GetHPIncreaseRateByGuild(int guildSkillId, int level) { return GetHpIncrease(guildSkillId, level); }
+        public static float GetAtkBonus(int guildSkillId, int level) { return GetAtkIncrease(guildSkillId, level); }
+        public static float GetAmmoBonus(int guildSkillId, int level) { return GetAmmoIncrease(guildSkillId, level); }
+        public static float GetHpBonus(int guildSkillId, int level) { return GetHpIncrease(guildSkillId, level); }
+        public static float GetGoldBonus(int guildSkillId, int level) { return GetGoldIncrease(guildSkillId, level); }
 	}
 }

@@ -1146,6 +1146,9 @@ namespace QuavaVan
         public static EquipmentMetaBase GetEquipmentMetaByMIDAndLevel(int id, int level) { return _GetByIdAndLevel(id, level); }
         public static int[] aqbf() { return _EquipmentPowerInCurChallenge(); }
         public static List<EquipmentMetaBase> aqbe() { return GetSortedList(); }
+        public static EquipmentMetaBase getBaseEquipmentFromUID(int id) { return GetByIndex(id); }
+        public static List<EquipmentMetaBase> GetAllNeedEquipmentMetasBoxedByKinds(int[] typeArr) { return GetList(typeArr); }
+        public static List<EquipmentMetaBase> GetAllEquipNotControlled() { return GetSortedList(); }
     }
 
     /// <summary>
