@@ -106,6 +106,16 @@ namespace QuavaVan
             petFaceManager = null;
         }
         
+        /// <summary>Puts the object and everything under it on the named layer.</summary>
+        protected static void SetLayer(Transform root, string layerName)
+        {
+            int layer = LayerMask.NameToLayer(layerName);
+            foreach (Transform child in root.GetComponentsInChildren<Transform>(true))
+            {
+                child.gameObject.layer = layer;
+            }
+        }
+
         public void __nca358758f6d27e6cf4527293() { DoUpdate(); }
         public void rtq() { DestroySelf(); }
 
