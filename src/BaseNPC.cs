@@ -224,6 +224,7 @@ namespace QuavaVan
             m_NPCStateMachine = new StateMachine(this);
             m_OnHit = new HitMarker();
             m_OnHurt = new HitMarker();
+            audioPlayer = new AudioPlayer(this);
             Renderer body = m_entity.GetComponentInChildren<Renderer>();
             oav = new Flasher(body, Color.red, 0.05f, 0.1f, 0.05f, Flasher.PLAYER_FLASH);
             dieFadeOut = new Flasher(body, new Color(1f, 1f, 1f, 0f), 0.5f, 0.5f, 0.5f, Flasher.PLAYER_FLASH);
@@ -653,7 +654,7 @@ namespace QuavaVan
         public int _endScale;
         public NPC_370_Fox1_AI _entityStateManager;
         public int _favorNum;
-        public virtual float _getBodyMesh() { return 0; }
+        public virtual Renderer _getBodyMesh() => __n5aed7c4675fb4d97c356f668();
         public virtual int _GetID() { return 0; }
         public virtual float _getMonsterRes(object p0) { return 0; }
         public virtual float _GetNTargetApproachingTime() { return 0; }
@@ -711,7 +712,7 @@ namespace QuavaVan
         public virtual void _switchCurAnimationState() { }
         public float _target;
         protected virtual bool _targetCheck() { return false; }
-        public float _targetEntity;
+        public BasicPlayer _targetEntity;
         public Transform _trans { get => oar; set => oar = value; }
         public Transform _transform { get => oar; set => oar = value; }
         public float _uniqueId;
@@ -797,7 +798,34 @@ namespace QuavaVan
         public virtual void AttackUpdateState() { }
         public List<int> audioObjectList;
         public List<int> audioObjects;
-        public AudioSource audioPlayer;
+        public AudioPlayer audioPlayer;
+
+        /// <summary>Plays the NPC's sounds by index; one sound plays at a time.</summary>
+        public class AudioPlayer
+        {
+            private readonly BaseNPC owner;
+
+            public AudioPlayer(BaseNPC owner)
+            {
+                this.owner = owner;
+            }
+
+            public bool isPlaying()
+            {
+                foreach (AudioSource source in owner.oax)
+                {
+                    if (source != null && source.isPlaying)
+                        return true;
+                }
+                return false;
+            }
+
+            public void play(int index)
+            {
+                if (index >= 0 && index < owner.oax.Count && !AudioGeneralLogicV2.apwa())
+                    owner.oax[index].Play();
+            }
+        }
         public List<AudioSource> audios { get => oax; set => oax = value; }
         public List<int> audioSourceDict;
         public List<int> audioSources;
@@ -878,7 +906,7 @@ namespace QuavaVan
         public float current_hp_rate;
         public float currentMoveSpeedVX;
         public float currentMoveSpeedVY;
-        public float currentTarget;
+        public BasicPlayer currentTarget;
         public int curState { get => odp; set => odp = value; }
         public float curStateDelay;
         public float curStateDelayTime;
@@ -997,7 +1025,7 @@ namespace QuavaVan
         public virtual int GetID() { return 0; }
         public virtual float GetLevelKey(object p0) { return 0; }
         public virtual int GetMaxHpNum() { return 0; }
-        public virtual float getMeshRenderer() { return 0; }
+        public virtual Renderer getMeshRenderer() => __n5aed7c4675fb4d97c356f668();
         public virtual float GetMillitaryRangeAbilityRatio() { return 0; }
         public virtual float getModeId() { return 0; }
         public virtual Transform GetModel() { return default; }
@@ -1014,7 +1042,7 @@ namespace QuavaVan
         public virtual float GetPushWidth() { return 0; }
         public virtual float GetRawLife() { return 0; }
         public virtual Renderer GetReferTransform() { return default; }
-        public virtual float getRenderer() { return 0; }
+        public virtual Renderer getRenderer() => __n5aed7c4675fb4d97c356f668();
         public virtual Renderer GetRenderer() { return default; }
         public virtual IEntity GetRuntimeID() { return default; }
         public virtual float GetShadowScale() { return 0; }

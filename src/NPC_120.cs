@@ -467,7 +467,7 @@ namespace QuavaVan
                 }
             }
 
-            CollisionManager.MoveTo(this, execVector);
+            CollisionManager.kjs(this, execVector);
         }
 
         protected override void SkillOrMoveFinder()

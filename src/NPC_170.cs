@@ -263,7 +263,7 @@ namespace QuavaVan
                 targetPos = _meshTran.position + _wallAvoidOffset;
             }
 
-            CollisionManager.moveSelfToTarget(this, targetPos);
+            CollisionManager.kjs(this, targetPos);
         }
 
         protected override void _onBehaviourTakeDamage(bool isFromAttack, float damnageValue, AttackData.AttackFeature attackfeature, AttackData.AttackType attackType, AttackData.AttackLevel attackLevel, AttackData.AttackRange attackRange, AttackData.AttackMode attackMode, IEntity srcEntity)

@@ -334,7 +334,7 @@ namespace QuavaVan{
                 }
             }
 
-            CollisionManager.moveTo(this, target_pos);
+            CollisionManager.kjs(this, target_pos);
         }
 
         protected override void updateFindAttackTarget()

@@ -598,7 +598,7 @@ namespace QuavaVan
       {
         basePosition = this.mainRoot.position + this.basePointRight;
       }
-      CollisionManager.MoveToPosition(this, basePosition);
+      CollisionManager.kjs(this, basePosition);
     }
 
     protected void UpdateLaser()

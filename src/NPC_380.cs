@@ -475,7 +475,7 @@ namespace QuavaVan
                 }
             }
 
-            CollisionManager.moveTo(this, target);
+            CollisionManager.kjs(this, target);
         }
 
         protected override void UpdateEnemyTarget()

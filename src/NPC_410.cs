@@ -484,7 +484,7 @@ namespace QuavaVan
                 destination.x = rangeT.x;
             }
 
-            CollisionManager.MoveNPC(this, destination);
+            CollisionManager.kjs(this, destination);
         }
 
         /// <summary>

@@ -10,6 +10,8 @@ namespace QuavaVan
 	/// </summary>
 	public class NPC_60 : BaseNPC
 	{
+		/// <summary>Set by a hit and cleared once the flinch has played.</summary>
+		protected new bool beAttacked;
 		protected const int ANIMATION_STATE_FRONT_FLEE=4;
 		protected const float yearningcd=5f;
 		protected const float FLEE_TIME = 3f;
@@ -366,7 +368,7 @@ namespace QuavaVan
 				targetPosition =_npctransform.position + rightVec3;
 			}
 
-			CollisionManager.testNPCLine(this, targetPosition);
+			CollisionManager.kjs(this, targetPosition);
 		}
 				
 		protected override void dealWithDamage(bool isCurPlayer,float count,AttackData.AttackFeature feature,AttackData.AttackType type,AttackData.AttackLevel level,AttackData.AttackRange range,AttackData.AttackMode mode,IEntity customAtkC)

@@ -9,6 +9,8 @@ namespace QuavaVan
 	/// </summary>
 	public class NPC_70 : BaseNPC
 	{ 
+		/// <summary>Set by a hit and cleared once the flinch has played.</summary>
+		protected new bool beAttacked;
 		protected const float yearningcd=5f;
 		protected int prefab_NPC_70;
 		protected string runAnimationName;
@@ -228,7 +230,7 @@ namespace QuavaVan
 				targetPosition1 =_npctransform.position + rightVec3;
 			}
 			
-			CollisionManager.testNPCLine(this, targetPosition1);
+			CollisionManager.kjs(this, targetPosition1);
 		}
 		
 		protected override void dealWithDamage(bool isCurPlayer,float count,AttackData.AttackFeature feature,AttackData.AttackType type,AttackData.AttackLevel level,AttackData.AttackRange range,AttackData.AttackMode mode,IEntity customAtkC)
