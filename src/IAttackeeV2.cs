@@ -11,5 +11,9 @@ namespace QuavaVan
 		bool __nccbc7e295b64b8522d1a9776(ICollision p0, AttackData p1);
 		Vector3 __nbd4fc42a21f1f860a1030e6e();
 		int __nce43ee4403938454977cd110();
+
+		// The position under the names many callers use.
+		Vector3 GetPosition() => __nbd4fc42a21f1f860a1030e6e();
+		Vector3 getPositionXYZ() => __nbd4fc42a21f1f860a1030e6e();
 	} // interface IAttackeeV2
 } // namespace QuavaVan

@@ -18,5 +18,9 @@ namespace QuavaVan
 		int __ndbc1b4c900ffe48d575b5da5();
 		bool __ne7cf46a078fed4fafd0b5e3a();
 		bool __n1f18d650d205d71d934c3646();
+
+		// The position under the names many callers use.
+		Vector3 GetPosition() => __nbd4fc42a21f1f860a1030e6e();
+		Vector3 getPosition() => __nbd4fc42a21f1f860a1030e6e();
 	} // interface ICollision
 } // namespace QuavaVan
