@@ -56,11 +56,6 @@ namespace QuavaVan
             this._father.localScale = Vector3.one;
         }
 
-        public void __n01ba4719c80b6fe911b091a7()
-        {
-            UpButtonDisableImageEffect();
-        }
-
         // The destroy under the names the pages call it by.
         public void ahqy() { Destroy(); }
         public void UnInit() { Destroy(); }

@@ -46,7 +46,7 @@ namespace QuavaVan
                 TransformExtension.SetGrayScale(_btn.transform.Find("Icon"), 1f);
                 _btn.transform.Find("ProtectMark").localScale = Vector3.one;
             }
-            SetRollingMaker(_btn.transform, _btn.transform, ICON_WIDTH, ICON_HEIGHT);
+            CommonInit(_btn.transform, _btn.transform, ICON_WIDTH, ICON_HEIGHT);
             UpdateUVs();
             OnBadgeIconUpdate(_badgeItem.GetIconID());
         }
@@ -61,7 +61,7 @@ namespace QuavaVan
             _btn.transform.Find("Icon").GetComponent<MeshFilter>().mesh.uv = CommunityGeneralLogicData.GetBadgeIconUVs(iconId, fullWidth, fullHeight);
         }
 
-        public override void OnTouchUp()
+        public override void OnTap()
         {
             // Only one detail dialog may exist; taps while it is open do nothing.
             if (GameObject.FindWithTag("ViewBadgeDetailDialog") == null)
@@ -74,7 +74,7 @@ namespace QuavaVan
             }
         }
 
-        public override void OnTouchDown()
+        public override void OnPress()
         {
             if (GameObject.FindWithTag("MainMenuTab"))
             {
@@ -109,12 +109,12 @@ namespace QuavaVan
             return "" + _badgeItem.GetID();
         }
 
-        protected override void OnRollOver()
+        protected override void ShowInnerRect()
         {
         }
 
 
-        protected override void OnTouchOut()
+        protected override void UnshowInnerRect()
         {
         }
 

@@ -30,7 +30,7 @@ namespace QuavaVan
             {
                 _btn = btn;
             }
-            SetRollingMaker(_btn.transform, _btn.transform, ICON_WIDTH, ICON_HEIGHT);
+            CommonInit(_btn.transform, _btn.transform, ICON_WIDTH, ICON_HEIGHT);
 
             OnBadgeIconUpdate();
         }
@@ -50,7 +50,7 @@ namespace QuavaVan
             base.UpdateUVs();
         }
 
-        public override void OnTouchUp()
+        public override void OnTap()
         {
             if (_leftClickCallback != null)
             {
@@ -58,7 +58,7 @@ namespace QuavaVan
             }
         }
 
-        public override void OnTouchDown()
+        public override void OnPress()
         {
             if (GameObject.FindWithTag("MainMenuTab"))
             {
@@ -66,12 +66,12 @@ namespace QuavaVan
             }
         }
 
-        protected override void OnRollOver()
+        protected override void ShowInnerRect()
         {
         }
 
 
-        protected override void OnTouchOut()
+        protected override void UnshowInnerRect()
         {
         }
        

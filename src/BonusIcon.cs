@@ -27,7 +27,7 @@ namespace QuavaVan
             this.m_callback = callback;
         }
 
-        public override void ButtonCallBack()
+        public override void OnTap()
         {
             if (this.m_callback != null)
             {
@@ -35,12 +35,12 @@ namespace QuavaVan
             }
         }
 
-        protected override void OnButtonDown()
+        protected override void ShowInnerRect()
         {
             // nothing.
         }
 
-        protected override void OnButtonUp()
+        protected override void UnshowInnerRect()
         {
             // nothing.
         }

@@ -47,8 +47,8 @@ namespace QuavaVan
             {
                 // A flash needs the color effect shader. OnGo swaps back to the plain lit shader
                 // when it reverts the flash.
-                _sceneBase.renderer.material.shader = Shader.Find("lanraRa/Both Side Vertex Lit UI With Color Effect");
-                _highLighter = new Flasher(_sceneBase.renderer, Color_White, MIN_INTENSITY,
+                _upButton.renderer.material.shader = Shader.Find("lanraRa/Both Side Vertex Lit UI With Color Effect");
+                _highLighter = new Flasher(_upButton.renderer, Color_White, MIN_INTENSITY,
                     MIN_INTENSITY_OFFSET, MAX_INTENSITY, 1, null, 0f, true);
                 // MAX_FLASH_TIMES is very large, so in practice the flash keeps going until OnGo
                 // reverts it.
@@ -63,12 +63,12 @@ namespace QuavaVan
                 // Focusing the button clears the flasher. Update will not create it again while
                 // _time stays at or below zero.
                 _highLighter.Revert();
-                _sceneBase.renderer.material.shader = Shader.Find("lanraRa/Both Side UI Vertex Lit");
+                _upButton.renderer.material.shader = Shader.Find("lanraRa/Both Side UI Vertex Lit");
                 _highLighter = null;
             }
         }
 
-        public override void OnClick()
+        public override void OnPress()
         {
             if (GameObject.FindWithTag("MainMenuTab"))
             {

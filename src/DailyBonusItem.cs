@@ -24,7 +24,7 @@ namespace QuavaVan
         public DailyBonusItem(Int32 day, Int32 type, Int32 info)
         {
             this.itemObject = UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("MenusV2/DailyBonus/DailyBonusItem")) as GameObject;
-            base.__n4d7b3ef7300acf70c892d832(this.itemObject.transform, this.itemObject.transform, 62, 62);
+            base.CommonInit(this.itemObject.transform, this.itemObject.transform, 62, 62);
             this.day = day;
             this.type = type;
             this.info = info;
@@ -126,7 +126,7 @@ namespace QuavaVan
             this.descText = LocalizationGeneralLogicData.wvb(item.yqu());
         }
 
-        public override void __nbd4fc42a21f1f860a1030e6e()
+        public override void OnTap()
         {
             // Clicking again while this tile's info popup is open closes it. Otherwise any other
             // tile's popup is removed first, so at most one is shown.
@@ -149,7 +149,7 @@ namespace QuavaVan
             CommonMenuUIData.jkq(gameObject.transform.Find("DespText"), this.descText, CommonMenuUIData.jjp, true);
         }
 
-        public override void __nca358758f6d27e6cf4527293()
+        public override void OnPress()
         {
             if (GameObject.FindWithTag("MainMenuTab"))
             {
@@ -157,9 +157,9 @@ namespace QuavaVan
             }
         }
 
-        public override void __n452ba1ddef80246c48be7690()
+        public override void Update()
         {
-            base.__n452ba1ddef80246c48be7690();
+            base.Update();
         }
 
         public void DestroyItem()
@@ -177,11 +177,11 @@ namespace QuavaVan
             this.itemObject.transform.Find("GettedMark").localScale = UnityEngine.Vector3.one * 1.5f;
         }
 
-        protected override void __ne77b9a9ae9e30b0dbdb6f510()
+        protected override void ShowInnerRect()
         {
         }
 
-        protected override void __n2f0fd1e89b8de1d57292742e()
+        protected override void UnshowInnerRect()
         {
         }
     }

@@ -18,7 +18,7 @@ namespace QuavaVan {
         public DailySignInItemView(DailySignInItem item)
         {
             this._frame = UnityEngine.Object.Instantiate(AssetBundleManager.Instance.Load("MenusV2/DailySignIn/DailySignInItemView")) as GameObject;
-            base.SetBattleRelatedComponents(this._frame.transform, this._frame.transform, 0x3e, 0x3e);
+            base.CommonInit(this._frame.transform, this._frame.transform, 0x3e, 0x3e);
             this._item = item;
             Regex regex = new Regex("#1");
             string input = LocalizationGeneralLogicData.GetText(0x2ad3);
@@ -72,7 +72,7 @@ namespace QuavaVan {
             return this._frame.transform;
         }
 
-        public override void OnButtonClick()
+        public override void OnTap()
         {
             // A second tap on the same cell closes its popup; a tap on another cell first removes
             // the popup open elsewhere so only one is shown.
@@ -96,7 +96,7 @@ namespace QuavaVan {
             }
         }
 
-        public override void OnButtonPressed()
+        public override void OnPress()
         {
             if (GameObject.FindWithTag("MainMenuTab"))
             {
@@ -109,11 +109,11 @@ namespace QuavaVan {
             base.Update();
         }
 
-        protected override void UpdateInput()
+        protected override void ShowInnerRect()
         {
         }
 
-        protected override void UpdatePress()
+        protected override void UnshowInnerRect()
         {
         }
 

@@ -17,12 +17,12 @@ namespace QuavaVan
             this.m_ClickCallback = callback;
         }
 
-        public override void OnButtonClicked()
+        public override void OnTap()
         {
             this.m_ClickCallback();
         }
 
-        public override void OnButtonDown()
+        public override void OnPress()
         {
             // The press sound plays only while a MainMenuTab-tagged object exists; without one the
             // press is silent.
@@ -36,28 +36,28 @@ namespace QuavaVan
         /// Swaps to the color-effect shader while pressed and back to the plain shader on release,
         /// so the two overrides must stay paired.
         /// </summary>
-        public override void OnStatusChangedClick()
+        public override void UpButtonEnableImageEffect()
         {
-            base.OnStatusChangedClick();
+            base.UpButtonEnableImageEffect();
             this.SetSelectedMaterial();
         }
 
-        public override void OnStatusChangedRelease()
+        public override void UpButtonDisableImageEffect()
         {
-            base.OnStatusChangedRelease();
+            base.UpButtonDisableImageEffect();
             this.SetInitialMaterial();
         }
 
         public void SetInitialMaterial()
         {
-            base.m_selectedMaterial.GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side UI Vertex Lit");
+            base._upButton.GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side UI Vertex Lit");
         }
 
         public void SetSelectedMaterial()
         {
-            base.m_selectedMaterial.GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side Vertex Lit UI With Color Effect");
+            base._upButton.GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side Vertex Lit UI With Color Effect");
             // The emission is about 50/255 per channel, a mild gray lift, with alpha 0.
-            base.m_selectedMaterial.GetComponent<MeshRenderer>().material.SetColor("_Emission", new Color(0.19607843f, 0.19607843f, 0.19607843f, 0f));
+            base._upButton.GetComponent<MeshRenderer>().material.SetColor("_Emission", new Color(0.19607843f, 0.19607843f, 0.19607843f, 0f));
         }
     }
 }

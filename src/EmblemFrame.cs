@@ -25,7 +25,7 @@ namespace QuavaVan {
             this._value = _value;
             this.item = EmblemGeneralLogic.GetEmblemItemByHash(this._value);
             this._frame = UnityEngine.Object.Instantiate(AssetBundleManager.Instance.Load("MenusV2/Emblem/EmblemFrameButton") as GameObject) as GameObject;
-            base.SetBattleRelatedComponents(this._frame.transform, this._frame.transform, 0x177, SIZE_Y);
+            base.CommonInit(this._frame.transform, this._frame.transform, 0x177, SIZE_Y);
             this.AdjustFriendIcon(PlayerGeneralLogicV2.Portrait);
             string s = PlayerGeneralLogicV2.DisplayName;
             string text = LocalizationGeneralLogicData.GetText(0x2728) + PlayerGeneralLogicV2.RankLevel.ToString();
@@ -119,7 +119,7 @@ namespace QuavaVan {
             return (string.Empty + this._value);
         }
 
-        public override void OnButtonClick()
+        public override void OnTap()
         {
             if (this._onClick != null)
             {
@@ -127,7 +127,7 @@ namespace QuavaVan {
             }
         }
 
-        public override void OnButtonPressed()
+        public override void OnPress()
         {
             if (this._onClick != null)
             {
@@ -153,11 +153,11 @@ namespace QuavaVan {
             }
         }
 
-        protected override void UpdateInput()
+        protected override void ShowInnerRect()
         {
         }
 
-        protected override void UpdatePress()
+        protected override void UnshowInnerRect()
         {
         }
 

@@ -33,7 +33,6 @@ namespace QuavaVan
         private int _combineFromUID;
         private EquipmentMetaBase _meta;
         private EquipmentMetaBase _matchedMeta;
-        private bool _isEnabled = true;
         private Vector3 _relativePos;
 
         public EquipmentFrame(OnClickEquipmentFrame onClick) : this(onClick, 0, (GameObject)null)
@@ -110,7 +109,7 @@ namespace QuavaVan
 
         public override void OnTap()
         {
-            if (this._isEnabled && this._onClick != null)
+            if (this._onClick != null)
             {
                 this._onClick(this._id);
             }
@@ -206,15 +205,18 @@ namespace QuavaVan
             SetLayer("SelectedSprite", false);
         }
 
+        /// <summary>
+        /// A disabled tile shows its disabled layer and takes no taps.
+        /// </summary>
         public void TurnDisableState()
         {
-            this._isEnabled = false;
+            OnDisable();
             SetLayer("DisableLayer", true);
         }
 
         public void TurnEnableState()
         {
-            this._isEnabled = true;
+            OnEnable();
             SetLayer("DisableLayer", false);
         }
 
@@ -355,7 +357,7 @@ namespace QuavaVan
             SetParent(parent);
         }
 
-        public void Destroy()
+        public override void Destroy()
         {
             if (this.go != null)
             {

@@ -160,7 +160,6 @@ namespace QuavaVan
 
         // Drawing the icon under the names the pages call it by once the frame is placed.
         public void UpdateFrame() { UpdateIcon(); }
-        public void OnActive() { UpdateIcon(); }
         public void OnEquipping() { UpdateIcon(); }
         public void UpdateIconAndStars() { UpdateIcon(); }
         public void DoFlyWithIconEffect() { UpdateIcon(); }
@@ -176,11 +175,6 @@ namespace QuavaVan
         public void InitAnimation() { UpdateIcon(); }
         public void UpdateInfo() { UpdateIcon(); }
         public void SetIconDefaultColor() { UpdateIcon(); }
-
-        public void CheckButton()
-        {
-            Update();
-        }
 
         public void EnableIconBlurMask()
         {
@@ -203,7 +197,7 @@ namespace QuavaVan
             this._frame.transform.Find("Icon").renderer.material.shader = Shader.Find("lanraRa/Both Side UI Vertex Lit");
         }
 
-        public void Destroy()
+        public override void Destroy()
         {
             if (this._frame != null)
             {

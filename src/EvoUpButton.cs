@@ -16,10 +16,10 @@ namespace QuavaVan
 
         public EvoUpButton(Transform header, Action e) 
         {
-            base.__n4d7b3ef7300acf70c892d832(header.Find("ButtonUp"), header.Find("ButtonDown"), 280, 90);
+            base.CommonInit(header.Find("ButtonUp"), header.Find("ButtonDown"), 280, 90);
             this._onClick = e;
         }
-        public override void __nbd4fc42a21f1f860a1030e6e()
+        public override void OnTap()
         {
             this._onClick.Invoke();
         }
@@ -27,7 +27,7 @@ namespace QuavaVan
         /// <summary>
         /// Plays UI sound 0 only when a main menu tab exists; without one the press is silent.
         /// </summary>
-        public override void __nca358758f6d27e6cf4527293()
+        public override void OnPress()
         {
             if (GameObject.FindWithTag("MainMenuTab"))
             {
@@ -39,19 +39,19 @@ namespace QuavaVan
         /// Each state swaps the shader on both the button face and its sibling Icon so they stay in
         /// the same look.
         /// </summary>
-        public override void __n2b4c342f5433ebe591a1da77()
+        public override void UpButtonEnableImageEffect()
         {
-            base.__n2b4c342f5433ebe591a1da77();
-            ((Component) aocv).GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side UI Vertex Lit");
-            ((Component) aocv.parent.Find("Icon")).GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side UI Vertex Lit");
+            base.UpButtonEnableImageEffect();
+            ((Component) _upButton).GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side UI Vertex Lit");
+            ((Component) _upButton.parent.Find("Icon")).GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side UI Vertex Lit");
         }
 
-        public override void __n01ba4719c80b6fe911b091a7()
+        public override void UpButtonDisableImageEffect()
         {
-            base.__n01ba4719c80b6fe911b091a7();
-            ((Component) aocv).GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side Vertex Lit UI With Color Effect");
-            ((Component) aocv).GetComponent<MeshRenderer>().material.SetColor("_Emission", new Color(50f / 255f, 50f / 255f, 50f / 255f, 0f));
-            ((Component) aocv.parent.Find("Icon")).GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side Vertex Lit UI With Color Effect");
+            base.UpButtonDisableImageEffect();
+            ((Component) _upButton).GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side Vertex Lit UI With Color Effect");
+            ((Component) _upButton).GetComponent<MeshRenderer>().material.SetColor("_Emission", new Color(50f / 255f, 50f / 255f, 50f / 255f, 0f));
+            ((Component) _upButton.parent.Find("Icon")).GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side Vertex Lit UI With Color Effect");
         }
     }
 }

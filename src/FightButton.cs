@@ -23,12 +23,12 @@ namespace QuavaVan
             TransformExtension.SetLocalPositionY(trans, -GlobalVars.GetScreenHeight() / 2 + 50);
         }
 
-        public override void OnPress()
+        public override void OnTap()
         {
             mCallback();
         }
 
-        public override void OnPressDown()
+        public override void OnPress()
         {
             if ((bool)GameObject.FindWithTag("MainMenuTab"))
             {
@@ -41,17 +41,17 @@ namespace QuavaVan
         /// Enabled and disabled looks swap the top button's shader. The disabled look also dims it
         /// with a fixed emission colour.
         /// </summary>
-        public override void Enable()
+        public override void UpButtonEnableImageEffect()
         {
-            base.Enable();
-            ((Renderer)((Component)mTopButton).GetComponent<MeshRenderer>()).material.shader = Shader.Find("lanraRa/Both Side UI Vertex Lit");
+            base.UpButtonEnableImageEffect();
+            ((Renderer)((Component)_upButton).GetComponent<MeshRenderer>()).material.shader = Shader.Find("lanraRa/Both Side UI Vertex Lit");
         }
 
-        public override void Disable()
+        public override void UpButtonDisableImageEffect()
         {
-            base.Disable();
-            ((Renderer)((Component)mTopButton).GetComponent<MeshRenderer>()).material.shader = Shader.Find("lanraRa/Both Side Vertex Lit UI With Color Effect");
-            ((Renderer)((Component)mTopButton).GetComponent<MeshRenderer>()).material.SetColor("_Emission", new Color(0.19607843f, 0.19607843f, 0.19607843f, 0f));
+            base.UpButtonDisableImageEffect();
+            ((Renderer)((Component)_upButton).GetComponent<MeshRenderer>()).material.shader = Shader.Find("lanraRa/Both Side Vertex Lit UI With Color Effect");
+            ((Renderer)((Component)_upButton).GetComponent<MeshRenderer>()).material.SetColor("_Emission", new Color(0.19607843f, 0.19607843f, 0.19607843f, 0f));
         }
 
         public void Destroy()

@@ -207,16 +207,15 @@ namespace QuavaVan
 
         #region basic override
 
-        public override void OnClickBegin()
+        public override void OnTap()
         {
-            // The click fires on touch begin, not release.
             if (m_OnClickFunction != null)
         {
                 m_OnClickFunction(m_Id);
         } 
         }
 
-        public override void OnClickMove()
+        public override void OnPress()
         {
             if (m_OnClickFunction != null)
             {
@@ -271,11 +270,11 @@ namespace QuavaVan
             return "" + m_Id;
         }
 
-        protected override void OnLongClickFinish()
+        protected override void UnshowInnerRect()
         {
         }
 
-        protected override void OnLongClickBegin()
+        protected override void ShowInnerRect()
         {
         }
 

@@ -126,7 +126,7 @@ namespace QuavaVan
         /// The row hides itself after reporting the click. m_MemberItem must not be null here, or
         /// this throws.
         /// </summary>
-        public override void OnClickBegin()
+        public override void OnTap()
         {
             if (m_OnClickFunction != null)
             {
@@ -135,7 +135,7 @@ namespace QuavaVan
             HideButton();
         }
 
-        public override void OnClickMove()
+        public override void OnPress()
         {
             if (m_OnClickFunction != null)
             {
@@ -171,11 +171,11 @@ namespace QuavaVan
             return "" + m_MemberItem.GetFriendID();
         }
 
-        protected override void OnLongClickFinish()
+        protected override void UnshowInnerRect()
         {
         }
 
-        protected override void OnLongClickBegin()
+        protected override void ShowInnerRect()
         {
         }
 

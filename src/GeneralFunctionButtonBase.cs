@@ -58,7 +58,7 @@ namespace QuavaVan
             }
         }
 
-        public void Destroy()
+        public override void Destroy()
         {
             UnityEngine.Object.Destroy(this._father.gameObject);
         }
@@ -67,6 +67,9 @@ namespace QuavaVan
         {
             return this._father;
         }
+
+        public Transform ahse() { return GetTransform(); }
+        public void ahsd() { Destroy(); }
 
         /// <summary>
         /// These helpers only swap shaders and do not call the base image-effect methods, unlike

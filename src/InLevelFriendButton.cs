@@ -88,7 +88,7 @@ public class InLevelFriendButton : SimpleRectButtonBase {
 			this.iconTransform.GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side UI Vertex Lit");
 	}
 
-	public override void OnClick() {
+	public override void OnTap() {
         // Any missing manager, non-executable input or a switch already pending makes a tap do
         // nothing.
         if(MonoBasicLevel.levelManager == null || MonoBasicLevel.levelManager.currentPlayer == null || MonoBasicLevel.levelManager.inputManager == null || !MonoBasicLevel.levelManager.inputManager.executable || MonoBasicLevel.levelManager.currentPlayer.doSwitchTeamLeader()) 

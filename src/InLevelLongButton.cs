@@ -14,7 +14,7 @@ public class InLevelLongButton : SimpleRectButtonBase {
             this.act = act;
 		}
 
-		public override void OnClick() {
+		public override void OnTap() {
 			act();
 		}
 
@@ -28,7 +28,7 @@ public class InLevelLongButton : SimpleRectButtonBase {
     public override void OnEnable()
     {
         base.OnEnable();
-		this.foreGround.GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side UI Vertex Lit");
+		this._upButton.GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side UI Vertex Lit");
     }
 
     /// <summary>
@@ -38,7 +38,7 @@ public class InLevelLongButton : SimpleRectButtonBase {
     public override void OnDisable()
     {
         base.OnDisable();
-		this.foreGround.GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side Vertex Lit UI With Color Effect");
-		this.foreGround.GetComponent<MeshRenderer>().material.SetColor("_Emission", new Color(50f/255,50f/255,50f/255,(float)0));
+		this._upButton.GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side Vertex Lit UI With Color Effect");
+		this._upButton.GetComponent<MeshRenderer>().material.SetColor("_Emission", new Color(50f/255,50f/255,50f/255,(float)0));
     }
 }}

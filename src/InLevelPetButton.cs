@@ -92,11 +92,11 @@ public class InLevelPetButton : SimpleRectButtonBase {
 		iconTransform.localScale = Vector3.one * PET_SKILL_CUEBALL_SCALE;
 
 		// Fill targets are found here, so they stay null until a pet has been built.
-		cueBall = this.foreGround.Find("Up1");
-		cueBar = this.foreGround.Find("Up2");
+		cueBall = this._upButton.Find("Up1");
+		cueBar = this._upButton.Find("Up2");
 
 	}
-	public override void OnClick() {
+	public override void OnTap() {
 		if (petCurrent == null ||
 			MonoBasicLevel.levelManager == null ||
 			MonoBasicLevel.levelManager.currentPlayer == null ||
@@ -232,8 +232,8 @@ public class InLevelPetButton : SimpleRectButtonBase {
 			if (this.IsEnabled() &&
 				petCurrent.canUsePetSkill())
 			{
-				foreGroundNormal.localScale = normalScale;
-				foreGround.localScale = Vector3.zero;
+				_downButton.localScale = _downBaseScale;
+				_upButton.localScale = Vector3.zero;
 			}
 		}
     }
@@ -246,8 +246,8 @@ public class InLevelPetButton : SimpleRectButtonBase {
 		if (!bUnlocked || !this.IsEnabled() ||
 			!petCurrent.canUsePetSkill())
 		{ 
-			foreGround.localScale = normalScale;
-			foreGroundNormal.localScale = Vector3.zero;
+			_upButton.localScale = _downBaseScale;
+			_downButton.localScale = Vector3.zero;
 		}
     }
     public override void OnEnable()

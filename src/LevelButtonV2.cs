@@ -110,7 +110,7 @@ namespace QuavaVan
             return this.mapObj_.transform;
         }
 
-        public virtual void Destroy()
+        public override void Destroy()
         {
             if (this.mapObj_ != null)
             {

@@ -100,11 +100,11 @@ public class LevelFrame : SimpleRectButtonBase, IVerticalScrollerFrame {
             }
         }
 
-        base.__n4d7b3ef7300acf70c892d832(frameObject.transform, frameObject.transform, 
+        base.CommonInit(frameObject.transform, frameObject.transform, 
             BUTTON_WIDTH, BUTTON_HEIGHT);
         // levelMeta must be non-null here, although the check above allows null.
         anaz(levelMeta.zhl(), hasVIPMark);
-        __n452ba1ddef80246c48be7690();
+        Update();
     }
 
     public void anaz(int thumbnailId, bool hasBorder) {
@@ -112,13 +112,13 @@ public class LevelFrame : SimpleRectButtonBase, IVerticalScrollerFrame {
         MapGeneralLogicV2.zqn(thumbnailId, icon, hasBorder);
     }
 
-    public override void __nbd4fc42a21f1f860a1030e6e() {
+    public override void OnTap() {
         if (onClick != null) {
             onClick(levelId);
         }
     }
 
-    public override void __nca358758f6d27e6cf4527293() {
+    public override void OnPress() {
         if (onClick != null) {
             if (GameObject.FindWithTag("MainMenuTab")) {
                 GameObject.FindWithTag("MainMenuTab").GetComponent<MonoMainMenuTab>().GetUIAudioManager().aicb(0);
@@ -126,8 +126,8 @@ public class LevelFrame : SimpleRectButtonBase, IVerticalScrollerFrame {
         }
     }
 
-    public override void __n452ba1ddef80246c48be7690() {
-        base.__n452ba1ddef80246c48be7690();
+    public override void Update() {
+        base.Update();
     }
 
     public void anba() {
@@ -146,10 +146,10 @@ public class LevelFrame : SimpleRectButtonBase, IVerticalScrollerFrame {
         return string.Empty + levelId;
     }
 
-    protected override void __ne77b9a9ae9e30b0dbdb6f510() {
+    protected override void ShowInnerRect() {
     }
 
-    protected override void __n2f0fd1e89b8de1d57292742e() {
+    protected override void UnshowInnerRect() {
     }
 
     public virtual void __n9d1e0e2d9459d06523ad13e2() {

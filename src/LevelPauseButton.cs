@@ -22,17 +22,17 @@ namespace QuavaVan
             // input this frame.
             if (UnityEngine.Input.GetKeyUp(UnityEngine.KeyCode.Escape))
             {
-                triggerCallBack();
+                OnTap();
             }
             base.Update();
         }
 
-        public override void triggerCallBack()
+        public override void OnTap()
         {
             MonoBasicLevel.levelManager.pause();
         }
 
-        public override void triggerCallBack2()
+        public override void OnPress()
         {
             MonoBasicLevel.levelManager.getHookManager().directRegisterHook(0);
         }

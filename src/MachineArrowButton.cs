@@ -21,12 +21,12 @@ namespace QuavaVan
 			this.mClickAction = clickAction;
 		}
 
-		public override void ReverseBtnFunction()
+		public override void OnTap()
 		{
 			this.mClickAction();
 		}
 
-		public override void OnBeginTouch()
+		public override void OnPress()
 		{
 			if (GameObject.FindWithTag("MainMenuTab"))
 			{
@@ -34,9 +34,9 @@ namespace QuavaVan
 			}
 		}
 
-		public override void OnActivate()
+		public override void OnGo()
 		{
-			base.OnActivate();
+			base.OnGo();
 			// Flips the right arrow by using the negated z scale as x. Any other name is given the
 			// positive z scale as x.
 			if (this.mButtonObj.name == "RightArrow")
@@ -49,9 +49,9 @@ namespace QuavaVan
 			}
 		}
 
-		public override void ReleaseButton()
+		public override void OnLeave()
 		{
-			base.ReleaseButton();
+			base.OnLeave();
 			// A zero scale hides the button after it is released.
 			this.mButtonObj.localScale = Vector3.zero;
 		}

@@ -95,7 +95,7 @@ namespace QuavaVan
                 string name = LocalizationGeneralLogicData.GetValueWithIndex(INDEX_PROGRESS) + " : " + _memberInfo.GetProgress();
                 CommonMenuUIData.LoadTextMesh(_memberFrameObject.transform.Find("TotalProgressText"), name, CommonMenuUIData.PURPLE_2, true);
             }
-            base.SetTransform(_memberFrameObject.transform, _memberFrameObject.transform, ITEM_WIDTH, ITEM_HEIGHT);
+            base.CommonInit(_memberFrameObject.transform, _memberFrameObject.transform, ITEM_WIDTH, ITEM_HEIGHT);
         }
 
         public void LoadIcon(int iconIndex)
@@ -147,7 +147,7 @@ namespace QuavaVan
             }
         }
 
-        public override void OnTapCallback()
+        public override void OnTap()
         {
             if (this._clickCallback != null)
             {
@@ -159,7 +159,7 @@ namespace QuavaVan
         /// A touch only plays the UI sound when a tap callback exists, so frames that cannot be
         /// tapped stay silent.
         /// </summary>
-        public override void OnTouchCallback()
+        public override void OnPress()
         {
             if (this._clickCallback != null)
             {
@@ -254,12 +254,12 @@ namespace QuavaVan
             return string.Empty + this._memberInfo.GetMemberUid();
         }
 
-        protected override void BoxPressedListener()
+        protected override void ShowInnerRect()
         {
 
         }
 
-        protected override void BoxReleasedListener()
+        protected override void UnshowInnerRect()
         {
 
         }

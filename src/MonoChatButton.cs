@@ -18,12 +18,12 @@ namespace QuavaVan
 			clickAction = onClick;
 		}
 
-		public override void __nbd4fc42a21f1f860a1030e6e()
+		public override void OnTap()
 		{
 			clickAction();
 		}
 
-		public override void __nca358758f6d27e6cf4527293()
+		public override void OnPress()
 		{
 			if (GameObject.FindWithTag("MainMenuTab"))
 			{
@@ -31,19 +31,19 @@ namespace QuavaVan
 			}
 		}
 
-		public override void __n2b4c342f5433ebe591a1da77()
+		public override void UpButtonEnableImageEffect()
 		{
-			base.__n2b4c342f5433ebe591a1da77();
+			base.UpButtonEnableImageEffect();
 			// Up state uses the plain UI shader; the down state below adds a grey emission to
 			// darken the button.
-			this.aocv.GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side UI Vertex Lit");
+			this._upButton.GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side UI Vertex Lit");
 		}
 
-		public override void __n01ba4719c80b6fe911b091a7()
+		public override void UpButtonDisableImageEffect()
 		{
-			base.__n01ba4719c80b6fe911b091a7();
-			this.aocv.GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side Vertex Lit UI With Color Effect");
-			this.aocv.GetComponent<MeshRenderer>().material.SetColor("_Emission", new Color(0.19607843f, 0.19607843f, 0.19607843f, 0f));
+			base.UpButtonDisableImageEffect();
+			this._upButton.GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side Vertex Lit UI With Color Effect");
+			this._upButton.GetComponent<MeshRenderer>().material.SetColor("_Emission", new Color(0.19607843f, 0.19607843f, 0.19607843f, 0f));
 		}
 	}
 

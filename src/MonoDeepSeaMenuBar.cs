@@ -26,12 +26,12 @@ namespace QuavaVan
             transform.SetLocalPositionX(-(GlobalVars.SCREEN_SIZE_Y / 2) + 50);
         }
 
-        public override void OnClick()
+        public override void OnTap()
         {
             onClickCallback();
         }
 
-        public override void SetSelected()
+        public override void OnPress()
         {
             // Looked up by tag each time, so the button still works on screens where no
             // MonoMainMenuTab exists.
@@ -41,19 +41,19 @@ namespace QuavaVan
             }
         }
 
-        public override void OnRelease()
+        protected override void UnshowInnerRect()
         {
-            base.OnRelease();
-            // Restores the plain lit shader that OnHold replaced.
-            button.GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side UI Vertex Lit");
+            base.UnshowInnerRect();
+            // Restores the plain lit shader that ShowInnerRect replaced.
+            _upButton.GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side UI Vertex Lit");
         }
-        public override void OnHold()
+        protected override void ShowInnerRect()
         {
-            base.OnHold();
+            base.ShowInnerRect();
             // While held, the button uses a colour-effect shader with a dark grey emission (50/255
             // per channel, alpha 0).
-            button.GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side Vertex Lit UI With Color Effect");
-            button.GetComponent<MeshRenderer>().material.SetColor("_Emission", new Color(50f / 255f, 50f / 255f, 50f / 255f, 0f));
+            _upButton.GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side Vertex Lit UI With Color Effect");
+            _upButton.GetComponent<MeshRenderer>().material.SetColor("_Emission", new Color(50f / 255f, 50f / 255f, 50f / 255f, 0f));
         }
         public void Destroy()
         {

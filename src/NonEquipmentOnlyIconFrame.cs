@@ -102,7 +102,7 @@ namespace QuavaVan
         public Transform GetButtonTransform() { return GetTransform(); }
         public Transform GetGameObject() { return GetTransform(); }
 
-        public void Destroy()
+        public override void Destroy()
         {
             if (this._frame != null)
             {

@@ -82,8 +82,8 @@ public class NotificationFrame : SimpleRectButtonBase, IVerticalScrollerFrame
             break;
         }
         // Size setup runs after the buttons exist so the activation below can also activate them.
-        base.initializeWithUiSizeInfo(_frame.transform, _frame.transform, FRAME_WIDTH, FRAME_HEIGHT);
-        setRectButtonBaseActive();
+        base.CommonInit(_frame.transform, _frame.transform, FRAME_WIDTH, FRAME_HEIGHT);
+        Update();
     }
 
     /// <summary>
@@ -129,7 +129,7 @@ public class NotificationFrame : SimpleRectButtonBase, IVerticalScrollerFrame
         }
     }
 
-    public override void __handleTapEvent()
+    public override void OnTap()
     {
         // Taps are ignored while RequestStatusManager reports isReturned.
         if (RequestStatusManager.isReturned()) {
@@ -157,24 +157,24 @@ public class NotificationFrame : SimpleRectButtonBase, IVerticalScrollerFrame
         }
     }
 
-    public override void __handleCancelEvent()
+    public override void OnPress()
     {
         if (GameObject.FindWithTag("MainMenuTab")) {
             GameObject.FindWithTag("MainMenuTab").GetComponent<MonoMainMenuTab>().GetUIAudioManager().PlayUIAudioEvent(0);
         }
     }
 
-    public override void setRectButtonBaseActive()
+    public override void Update()
     {
         // The base frame must be activated first; the child buttons are then activated on top of
         // it.
-        base.setRectButtonBaseActive();
+        base.Update();
         if (_leftButton != null)
         {
-            _leftButton.setRectButtonBaseActive();
+            _leftButton.Update();
         }
         if (_rightButton != null) {
-            _rightButton.setRectButtonBaseActive();
+            _rightButton.Update();
         }
     }
 
@@ -205,12 +205,12 @@ public class NotificationFrame : SimpleRectButtonBase, IVerticalScrollerFrame
     /// Both overrides are empty so the base class does not recolor or resize the prefab's own
     /// background.
     /// </summary>
-    protected override void __setBgMaterialColor()
+    protected override void ShowInnerRect()
     {
         return;
     }
 
-    protected override void __trySetSizeOfBgColliderAndBgSprite()
+    protected override void UnshowInnerRect()
     {
         return;
     }

@@ -28,7 +28,7 @@ namespace QuavaVan
             _touchEventListener = new TouchEventListener(_myTransform, value, value, null, new TouchEventListener.OnTouchCallBack(OnTouchCallBack));
         }
 
-        public override void NeedActionUpdate()
+        public override void OnTap()
         {
             // Tapping again while this icon's tooltip is open closes it.
             if (_myTransform.Find("PetCharacterInfo"))
@@ -56,7 +56,7 @@ namespace QuavaVan
             }
         }
 
-        public override void OnStartTouch()
+        public override void OnPress()
         {
             if (GameObject.FindWithTag("MainMenuTab"))
             {
@@ -96,11 +96,11 @@ namespace QuavaVan
             return _myTransform;
         }
 
-        protected override void NormalPress()
+        protected override void ShowInnerRect()
         {
         }
 
-        protected override void NormalRelease()
+        protected override void UnshowInnerRect()
         {
         }
 

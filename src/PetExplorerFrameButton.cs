@@ -204,7 +204,7 @@ namespace QuavaVan
         /// Tap action by state. Not started with no pets opens an info dialog. Not started with
         /// pets, or in progress, opens the detail page. Finished collects the awards.
         /// </summary>
-        public override void NeedActionUpdate()
+        public override void OnTap()
         {
             if (!_petExplorerItem.IsAlreadyStarted())
             {
@@ -234,7 +234,7 @@ namespace QuavaVan
             }
         }
 
-        public override void OnStartTouch()
+        public override void OnPress()
         {
             if (GameObject.FindWithTag("MainMenuTab"))
             {
@@ -276,11 +276,11 @@ namespace QuavaVan
             return PROGRESS_BAR_HEIGHT;
         }
 
-        protected override void NormalPress()
+        protected override void ShowInnerRect()
         {
         }
 
-        protected override void NormalRelease()
+        protected override void UnshowInnerRect()
         {
         }
 

@@ -221,10 +221,10 @@ namespace QuavaVan
         #endregion
 
         #region BaseFrameEvents
-        public override void OnClickBegin()
+        public override void OnTap()
         {
         }
-        public override void OnClickMove()
+        public override void OnPress()
         {
             if (GameObject.FindWithTag("MainMenuTab"))
             {
@@ -324,11 +324,11 @@ namespace QuavaVan
             return BUTTON_RECT_LENGTH;
         }
 
-        protected override void OnLongClickFinish()
+        protected override void UnshowInnerRect()
         {
         }
 
-        protected override void OnLongClickBegin()
+        protected override void ShowInnerRect()
         {
         }
 

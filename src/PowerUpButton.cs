@@ -36,7 +36,7 @@ namespace QuavaVan {
         /// <summary>
         /// 执行回调
         /// </summary>
-        public override void OnClick() {
+        public override void OnTap() {
             // No null check here, so a null callback passed to the constructor throws on the first
             // click.
             onPowerUpButtonPressed();
@@ -45,7 +45,7 @@ namespace QuavaVan {
         /// <summary>
         /// 播放按键音
         /// </summary>
-        public override void PlayButtonClip() {
+        public override void OnPress() {
             // The sound plays only while an object tagged "MainMenuTab" is in the scene; otherwise
             // the click is silent.
             if (GameObject.FindWithTag("MainMenuTab")) {
@@ -56,8 +56,8 @@ namespace QuavaVan {
         /// <summary>
         /// 按下显示按下的效果
         /// </summary>
-        public override void OnPress() {
-            base.OnPress();
+        protected override void ShowInnerRect() {
+            base.ShowInnerRect();
             // The icon is a sibling named "Icon" under the frame's parent, so both renderers
             // change together.
             frame.GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side UI Vertex Lit");
@@ -67,8 +67,8 @@ namespace QuavaVan {
         /// <summary>
         /// 放开显示放开的效果
         /// </summary>
-        public override void OnRelease() {
-            base.OnRelease();
+        protected override void UnshowInnerRect() {
+            base.UnshowInnerRect();
             // The emission colour is reset on every release, so the released look always returns
             // to the same dim grey and does not depend on any earlier state.
             frame.GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side Vertex Lit UI With Color Effect");

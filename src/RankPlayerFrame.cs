@@ -58,7 +58,7 @@ namespace QuavaVan
             TransformExtension.SetTextureAlpha(this._obj.transform.Find("RankRatioText").GetComponent<Renderer>().material, 0f);
         }
 
-        public override void OnClick()
+        public override void OnTap()
         {
             if (this._onClickCallBack != null)
             {
@@ -66,7 +66,7 @@ namespace QuavaVan
             }
         }
 
-        public override void PlayClickAudio()
+        public override void OnPress()
         {
             // Plays no sound when there is no click callback, and none when the main menu tab is
             // absent.
@@ -79,16 +79,16 @@ namespace QuavaVan
             }
         }
 
-        public override void OnTouchUp()
+        public override void OnTouchEnded()
         {
-            base.OnTouchUp();
+            base.OnTouchEnded();
         }
 
-        protected override void DoOnTouchBegin()
+        protected override void ShowInnerRect()
         {
         }
 
-        protected override void DoOnTouchEnd()
+        protected override void UnshowInnerRect()
         {
         }
 

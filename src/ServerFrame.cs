@@ -64,9 +64,9 @@ public class ServerFrame : SimpleRectButtonBase, IVerticalScrollerFrame
 
         CommonMenuUIData.setTextContent(_frame.transform.Find("NameText").transform, text, textColor, true);
         
-        base.initializeWithUiSizeInfo(_frame.transform, _frame.transform, FRAME_WIDTH, FRAME_HEIGHT);
+        base.CommonInit(_frame.transform, _frame.transform, FRAME_WIDTH, FRAME_HEIGHT);
 
-        setRectButtonBaseActive();
+        Update();
     }
 
     public void initFrameInfo()
@@ -84,18 +84,18 @@ public class ServerFrame : SimpleRectButtonBase, IVerticalScrollerFrame
         _frame.transform.Find("Icon").GetComponent<MeshFilter>().mesh.uv = all_uvs;
     }
 
-    public override void __handleTapEvent()
+    public override void OnTap()
     {
     }
 
-    public override void __handleCancelEvent()
+    public override void OnPress()
     {
         if (GameObject.FindWithTag("MainMenuTab")) {
             GameObject.FindWithTag("MainMenuTab").GetComponent<MonoMainMenuTab>().GetUIAudioManager().PlayUIAudioEvent(0);
         }
     }
 
-    public override void setRectButtonBaseActive()
+    public override void Update()
     {
         // With a blocking dialog open the frame stays inactive, so its buttons ignore input under
         // the dialog.
@@ -106,9 +106,9 @@ public class ServerFrame : SimpleRectButtonBase, IVerticalScrollerFrame
                     return;
         }
 
-        base.setRectButtonBaseActive();
+        base.Update();
         if (_chooseButton != null) {
-            _chooseButton.setRectButtonBaseActive();
+            _chooseButton.Update();
         }
     }
 
@@ -131,12 +131,12 @@ public class ServerFrame : SimpleRectButtonBase, IVerticalScrollerFrame
         return FRAME_Y_SIZE;
     }
 
-    protected override void __setBgMaterialColor()
+    protected override void ShowInnerRect()
     {
         return;
     }
 
-    protected override void __trySetSizeOfBgColliderAndBgSprite()
+    protected override void UnshowInnerRect()
     {
         return;
     }

@@ -30,6 +30,9 @@ namespace QuavaVan
         protected float _longPressDelayTime;
         protected OnViewEquipment _viewEquipments;
         protected float _timeSinceLastClick;
+        // A disabled button keeps taking touches, but hands them to the "unable to receive"
+        // hooks (for a refusal effect) instead of pressing and tapping.
+        protected bool _isEnabled = true;
 
         // The faces under the names the subclasses use: the up face is the border shown at rest,
         // the down face the inner rect shown while pressed; both rest at the one original scale.
@@ -196,7 +199,12 @@ namespace QuavaVan
                     if (lastTouch.phase == TouchPhase.Ended || lastTouch.phase == TouchPhase.Canceled)
                     {
                         UnshowInnerRect();
-                        if (this._isInTouching && lastTouch.phase == TouchPhase.Ended)
+                        if (this._isInTouching && lastTouch.phase == TouchPhase.Ended && !this._isEnabled)
+                        {
+                            onTouchReleasedOnUnableToReceive();
+                            _isInTouching = false;
+                        }
+                        else if (this._isInTouching && lastTouch.phase == TouchPhase.Ended)
                         {
                             OnTouchEnded();
                             // The end callback always runs, but the invoke is limited to once per
@@ -216,7 +224,12 @@ namespace QuavaVan
                     }
                     else if (lastTouch.phase == TouchPhase.Began)
                     {
-                        if (!_isInTouching)
+                        if (!_isInTouching && !this._isEnabled)
+                        {
+                            onTouchBeganOnUnableToReceive();
+                            _isInTouching = true;
+                        }
+                        else if (!_isInTouching)
                         {
                             OnTouchBegan();
                             ShowInnerRect();
@@ -230,7 +243,7 @@ namespace QuavaVan
                         // consumed as a long press and _isInTouching is cleared, so the release
                         // that follows does not also fire a tap.
                         TimeSpan ts = DateTime.Now - _lastInvokeTime;
-                        if (_isInTouching)
+                        if (_isInTouching && this._isEnabled)
                         {
                             if (ts.TotalSeconds > _longPressDelayTime)
                             {
@@ -275,6 +288,8 @@ namespace QuavaVan
         public void HandleInput() { Update(); }
         public void HandleTouch() { Update(); }
         public void ListenToPressBack() { Update(); }
+        public void setRectButtonBaseActive() { Update(); }
+        public void CheckButton() { Update(); }
         public void __n452ba1ddef80246c48be7690() { Update(); }
 
         virtual public void UpdateButton()
@@ -448,5 +463,86 @@ namespace QuavaVan
         {
             UpButtonDisableImageEffect();
         }
+
+        /// <summary>
+        /// The button comes into play (its page or row is shown) and takes touches again.
+        /// </summary>
+        virtual public void OnGo()
+        {
+            SetCanProcess();
+        }
+
+        /// <summary>
+        /// The button goes out of play and takes no touches until OnGo.
+        /// </summary>
+        virtual public void OnLeave()
+        {
+            SetCantProcess();
+        }
+
+        virtual public void OnEnable()
+        {
+            this._isEnabled = true;
+        }
+
+        virtual public void OnDisable()
+        {
+            this._isEnabled = false;
+        }
+
+        public bool IsEnabled()
+        {
+            return this._isEnabled;
+        }
+
+        protected virtual void onTouchBeganOnUnableToReceive()
+        {
+        }
+
+        protected virtual void onTouchReleasedOnUnableToReceive()
+        {
+        }
+
+        public void BecomeVisible() { OnGo(); }
+        public void ShowButton() { OnGo(); }
+        public void OnActive() { OnGo(); }
+        public void BecomeHidden() { OnLeave(); }
+        public void setFakeButtonActive() { OnLeave(); }
+
+        /// <summary>
+        /// Hides both faces and stops taking touches; OnGo brings the button back, and its faces
+        /// return with the next poll.
+        /// </summary>
+        public void HideButton()
+        {
+            OnLeave();
+            if (_buttonBorder != null && _innerRect != null)
+            {
+                _buttonBorder.localScale = Vector3.zero;
+                _innerRect.localScale = Vector3.zero;
+            }
+        }
+
+        // Enabling and disabling under the names the pages call them by.
+        public void Enable() { SwitchButtonToEnableState(); }
+        public void SetClickable() { SwitchButtonToEnableState(); }
+        public void Disable() { SwitchButtonToDisableState(); }
+        public void SetClickDisable() { SwitchButtonToDisableState(); }
+        public void __n2b4c342f5433ebe591a1da77() { UpButtonEnableImageEffect(); }
+        public void __n01ba4719c80b6fe911b091a7() { UpButtonDisableImageEffect(); }
+
+        /// <summary>
+        /// Removes the button's object; for a tile the border is the tile itself.
+        /// </summary>
+        virtual public void Destroy()
+        {
+            if (_buttonBorder != null)
+            {
+                UnityEngine.Object.Destroy(_buttonBorder.gameObject);
+            }
+        }
+
+        public void DestroySelf() { Destroy(); }
+        public void destroy() { Destroy(); }
     }
 }

@@ -9,12 +9,12 @@ namespace QuavaVan
 		{
 		}
 
-		override public void OnUpdate()
+		override public void Update()
 		{
-			base.OnUpdate();
+			base.Update();
 		}
 
-		override public void OnClick()
+		override public void OnTap()
 		{
 			// Clicks are ignored while the detail pause is active.
 			if (MonoBasicLevel.levelManager.GetLevelMainUI().GetDetailPause())
@@ -31,7 +31,7 @@ namespace QuavaVan
 			UnityEngine.Coroutine coroutineNew = GameObject.Find("BasicLevel").GetComponent<MonoBasicLevel>().StartCoroutine(this.DeleyResumePause());
 		}
 
-		override public void OnUp()
+		override public void OnTouchEnded()
 		{
 			// Releasing the button reports code 5 to the jump director.
 			MonoBasicLevel.levelManager.GetJumpDirector().OnSaveMeButtonClick(5);

@@ -57,7 +57,7 @@ namespace QuavaVan
         {
         }
 
-        public virtual void Destroy()
+        public override void Destroy()
         {
             UnityEngine.Object.Destroy(this._frameObject);
         }

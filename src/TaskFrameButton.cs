@@ -73,7 +73,7 @@ namespace QuavaVan
             return ROW_HEIGHT;
         }
 
-        public void Destroy()
+        public override void Destroy()
         {
             UnityEngine.Object.Destroy(this._frame);
         }

@@ -105,13 +105,13 @@ namespace QuavaVan
             }
             _topBtn.transform.Find("ButtonDown").GetComponent<MeshFilter>().mesh.uv = uvs;
 
-            SetRollingMaker(_topBtn.transform.Find("ButtonUp"), _topBtn.transform.Find("ButtonDown"), icon_width, icon_height);
+            CommonInit(_topBtn.transform.Find("ButtonUp"), _topBtn.transform.Find("ButtonDown"), icon_width, icon_height);
 
 
             UpdateUVs();
         }
 
-        public override void OnTouchUp()
+        public override void OnTap()
         {
             if (_action != null)
             {
@@ -125,7 +125,7 @@ namespace QuavaVan
             }
         }
 
-        public override void OnTouchDown()
+        public override void OnPress()
         {
             if (GameObject.FindWithTag("MainMenuTab"))
             {

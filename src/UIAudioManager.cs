@@ -191,6 +191,8 @@ namespace QuavaVan
         public void PlayUIClip(int audioType) { PlayOneShot(audioType); }
         public void PlayUISfx(int audioType) { PlayOneShot(audioType); }
         public void PlayUISound(int audioType) { PlayOneShot(audioType); }
+        public void PlayButtonClickSound(int audioType) { PlayOneShot(audioType); }
+        public void InitSheet(int audioType) { PlayOneShot(audioType); }
         public void PlayGeneralPressSfx() { PlayOneShot(0); }
         public void aicb() { ReloadMuteSettings(); }
         public void aicf() { StopAudioBGM(); }

@@ -22,12 +22,12 @@ namespace QuavaVan
             this.m_CallBack = callback;
         }
 
-        public override void ButtonCallBack()
+        public override void OnTap()
         {
             this.m_CallBack();
         }
 
-        public override void PlaySound()
+        public override void OnPress()
         {
             // The sound only plays when a main menu tab exists to provide the audio manager.
             if ((bool)GameObject.FindWithTag("MainMenuTab"))
@@ -36,9 +36,9 @@ namespace QuavaVan
             }
         }
 
-        public override void BecomeVisible()
+        public override void OnGo()
         {
-            base.BecomeVisible();
+            base.OnGo();
             this.m_ArrowPageTransform.localScale = Vector3.one;
             // One prefab serves both sides. The left arrow is mirrored by negating the Z scale.
             // Because it negates the current value, calling this twice in a row flips the left
@@ -53,9 +53,9 @@ namespace QuavaVan
             }
         }
 
-        public override void BecomeHidden()
+        public override void OnLeave()
         {
-            base.BecomeHidden();
+            base.OnLeave();
             this.m_ArrowPageTransform.localScale = Vector3.zero;
         }
     }
