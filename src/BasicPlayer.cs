@@ -1926,5 +1926,37 @@ namespace QuavaVan {
 		{
 			uay(damage);
 		}
+
+		/// <summary>Whether the player may walk: it can act and nothing holds it.</summary>
+		public bool apnu()
+		{
+			return !appo() && !appk();
+		}
+
+		// Nothing sets the player's pushed or led-away moves (tym), so it is never in them.
+		public bool udv() { return false; }
+		public bool udy() { return false; }
+
+		/// <summary>The player's own chance to kill outright.</summary>
+		public float ucy()
+		{
+			return tsl.value;
+		}
+
+		/// <summary>Whether one of the weapons the player holds carries the named tag.</summary>
+		private bool HasWeaponTag(string tag)
+		{
+			for (int i = 0; i < weaponIds.Length; i++)
+			{
+				if (weaponIds[i] > 0 && System.Array.IndexOf(WeaponGeneralLogicV2.aarw(weaponIds[i]), tag) >= 0)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		public bool apnh() { return HasWeaponTag("kuuhaku_power"); }
+		public bool apnm() { return HasWeaponTag("immunity_love"); }
 	}
 }
