@@ -39,23 +39,23 @@ namespace QuavaVan
         {
             _filterType = type;
             _callback = callback;
-            aoos.localScale = Vector3.one;
-            aoot.localScale = Vector3.one;
+            m_offTab.localScale = Vector3.one;
+            m_onTab.localScale = Vector3.one;
             // Both the normal and the clicked state get the same label text, with different
             // styles.
-            CommonMenuUIData.jkq(aoos.Find("Name"), FilterTextIds[type], CommonMenuUIData.jjp, true, new object[0]);
-            CommonMenuUIData.jkq(aoot.Find("Name"), FilterTextIds[type], CommonMenuUIData.jjs, true, new object[0]);
+            CommonMenuUIData.jkq(m_offTab.Find("Name"), FilterTextIds[type], CommonMenuUIData.jjp, true, new object[0]);
+            CommonMenuUIData.jkq(m_onTab.Find("Name"), FilterTextIds[type], CommonMenuUIData.jjs, true, new object[0]);
         }
-        protected override void __nca358758f6d27e6cf4527293()
+        protected override void OnOpenFunc()
         {
             _callback(_filterType);
         }
 
-        protected override void __n452ba1ddef80246c48be7690()
+        protected override void OnCloseFunc()
         {
         }
 
-        protected override void __ne77b9a9ae9e30b0dbdb6f510()
+        protected override void OnSwitchFunc()
         {
         }
     }

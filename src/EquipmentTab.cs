@@ -20,9 +20,9 @@ namespace QuavaVan
         {
         }
 
-        public override void Update()
+        public override void UpdateLogic()
         {
-            base.Update();
+            base.UpdateLogic();
             this._timeLeftToRefresh -= Time.deltaTime;
             if (this._timeLeftToRefresh <= 0f)
             {
@@ -35,19 +35,19 @@ namespace QuavaVan
                 // so the same object can be shown again by scale alone.
                 if (num == 0)
                 {
-                    base._navigationButtonTrans.parent.Find("AttentionMark").transform.localScale = Vector3.zero;
+                    base.m_offTab.parent.Find("AttentionMark").transform.localScale = Vector3.zero;
                 }
                 else
                 {
-                    base._navigationButtonTrans.parent.Find("AttentionMark").transform.localScale = Vector3.one;
+                    base.m_offTab.parent.Find("AttentionMark").transform.localScale = Vector3.one;
                     // Counts of ten or more show "N" so the badge text stays one character; for
                     // example 7 shows "7" and 12 shows "N".
-                    CommonMenuUIData.ResetTransformByText(base._navigationButtonTrans.parent.Find("AttentionMark/AttentionText"), (num >= 10) ? "N" : (string.Empty + num), CommonMenuUIData.RedAttentionTextColor, false);
+                    CommonMenuUIData.ResetTransformByText(base.m_offTab.parent.Find("AttentionMark/AttentionText"), (num >= 10) ? "N" : (string.Empty + num), CommonMenuUIData.RedAttentionTextColor, false);
                 }
             }
         }
 
-        protected override void OnShowViewAddOn()
+        protected override void OnOpenFunc()
         {
             // Any open web notice is removed first so it does not sit over the tab being shown.
             if (GameObject.FindWithTag("WebViewNotice"))
@@ -63,7 +63,7 @@ namespace QuavaVan
             }
         }
 
-        protected override void OnShowViewRemoveOn()
+        protected override void OnCloseFunc()
         {
             if (GameObject.Find("EquipmentTopBtnManager"))
             {
@@ -78,7 +78,7 @@ namespace QuavaVan
         /// the tab opens; calling GetComponent on a missing object would throw. Some use tags and
         /// some names, and the two lookups are not interchangeable.
         /// </summary>
-        protected override void OnShowViewSetMemberVariables()
+        protected override void OnSwitchFunc()
         {
             if (GameObject.FindWithTag("EquipmentBoxPageManager"))
             {

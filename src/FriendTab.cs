@@ -19,9 +19,9 @@ namespace QuavaVan
         {
         }
 
-        public override void Update()
+        public override void UpdateLogic()
         {
-            base.Update();
+            base.UpdateLogic();
             this._timeLeftToRefresh -= Time.deltaTime;
             if (this._timeLeftToRefresh <= 0f)
             {
@@ -33,30 +33,30 @@ namespace QuavaVan
                 // The badge hides only when both counts are zero.
                 if ((num == 0) && (num2 == 0))
                 {
-                    base._navigationButtonTrans.parent.Find("AttentionMark").transform.localScale = Vector3.zero;
+                    base.m_offTab.parent.Find("AttentionMark").transform.localScale = Vector3.zero;
                 }
                 else if (num2 > 0)
                 {
-                    base._navigationButtonTrans.parent.Find("AttentionMark").transform.localScale = Vector3.one;
+                    base.m_offTab.parent.Find("AttentionMark").transform.localScale = Vector3.one;
                     // The blue and red backgrounds are stacked on one mark; exactly one is scaled
                     // to one and the other to zero, so each branch must set both.
-                    base._navigationButtonTrans.parent.Find("AttentionMark/AttentionBGBlue").localScale = Vector3.one;
-                    base._navigationButtonTrans.parent.Find("AttentionMark/AttentionBG").localScale = Vector3.zero;
+                    base.m_offTab.parent.Find("AttentionMark/AttentionBGBlue").localScale = Vector3.one;
+                    base.m_offTab.parent.Find("AttentionMark/AttentionBG").localScale = Vector3.zero;
                     // Same cap as the red count: 10 or more shows "N". The text colour has to
                     // match the background chosen above.
-                    CommonMenuUIData.ResetTransformByText(base._navigationButtonTrans.parent.Find("AttentionMark/AttentionText"), (num2 >= 10) ? "N" : (string.Empty + num2), CommonMenuUIData.BlueAttentionTextColor, false);
+                    CommonMenuUIData.ResetTransformByText(base.m_offTab.parent.Find("AttentionMark/AttentionText"), (num2 >= 10) ? "N" : (string.Empty + num2), CommonMenuUIData.BlueAttentionTextColor, false);
                 }
                 else
                 {
-                    base._navigationButtonTrans.parent.Find("AttentionMark").transform.localScale = Vector3.one;
-                    base._navigationButtonTrans.parent.Find("AttentionMark/AttentionBGBlue").localScale = Vector3.zero;
-                    base._navigationButtonTrans.parent.Find("AttentionMark/AttentionBG").localScale = Vector3.one;
-                    CommonMenuUIData.ResetTransformByText(base._navigationButtonTrans.parent.Find("AttentionMark/AttentionText"), (num >= 10) ? "N" : (string.Empty + num), CommonMenuUIData.RedAttentionTextColor, false);
+                    base.m_offTab.parent.Find("AttentionMark").transform.localScale = Vector3.one;
+                    base.m_offTab.parent.Find("AttentionMark/AttentionBGBlue").localScale = Vector3.zero;
+                    base.m_offTab.parent.Find("AttentionMark/AttentionBG").localScale = Vector3.one;
+                    CommonMenuUIData.ResetTransformByText(base.m_offTab.parent.Find("AttentionMark/AttentionText"), (num >= 10) ? "N" : (string.Empty + num), CommonMenuUIData.RedAttentionTextColor, false);
                 }
             }
         }
 
-        protected override void OnShowViewAddOn()
+        protected override void OnOpenFunc()
         {
             if (GameObject.FindWithTag("WebViewNotice"))
             {
@@ -70,7 +70,7 @@ namespace QuavaVan
             }
         }
 
-        protected override void OnShowViewRemoveOn()
+        protected override void OnCloseFunc()
         {
             if (GameObject.Find("FriendTopBtnManager"))
             {
@@ -82,7 +82,7 @@ namespace QuavaVan
         /// Closes every friend, community, badge and shared dialog page that may still be open from
         /// an earlier visit or another tab. Each one is guarded because any may be absent.
         /// </summary>
-        protected override void OnShowViewSetMemberVariables()
+        protected override void OnSwitchFunc()
         {
             if (GameObject.FindWithTag("FriendBoxPageManager"))
             {

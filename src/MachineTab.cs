@@ -13,10 +13,10 @@ namespace QuavaVan
         {
             // Without this the mark would keep whatever scale the prefab gives it, since this tab
             // has no Update to manage it.
-            base._navigationButtonTrans.parent.Find("AttentionMark").transform.localScale = Vector3.zero;
+            base.m_offTab.parent.Find("AttentionMark").transform.localScale = Vector3.zero;
         }
 
-        protected override void OnShowViewAddOn()
+        protected override void OnOpenFunc()
         {
             if (GameObject.FindWithTag("WebViewNotice"))
             {
@@ -38,7 +38,7 @@ namespace QuavaVan
             }
         }
 
-        protected override void OnShowViewRemoveOn()
+        protected override void OnCloseFunc()
         {
             if (GameObject.FindWithTag("MachinePageManager"))
             {
@@ -50,7 +50,7 @@ namespace QuavaVan
         /// Clears gacha animation, result detail and dialog pages. A detail page opened from a draw
         /// result is closed here even though the bag tab opens the same kind of page.
         /// </summary>
-        protected override void OnShowViewSetMemberVariables()
+        protected override void OnSwitchFunc()
         {
             if (GameObject.FindWithTag("EggMachineAniPageManager"))
             {

@@ -15,17 +15,17 @@ namespace QuavaVan
         /// When the tab is pressed, it pushes its fixed permission value to the setup page, if that
         /// page is currently open.
         /// </summary>
-        protected override void __nca358758f6d27e6cf4527293()
+        protected override void OnOpenFunc()
         {
             if (GameObject.FindWithTag("SetupCommunityPageManger"))
             {
                 GameObject.FindWithTag("SetupCommunityPageManger").GetComponent<MonoSetupCommunityPageManger>().SetPermissionMode(this.permission);
             }
         }
-        protected override void __n452ba1ddef80246c48be7690()
+        protected override void OnCloseFunc()
         {
         }
-        protected override void __ne77b9a9ae9e30b0dbdb6f510()
+        protected override void OnSwitchFunc()
         {
         }
     }

@@ -53,20 +53,20 @@ namespace QuavaVan {
             // null.
             PetMeta pet = this.equipment as PetMeta;
             if (pet != null) {
-                int petSkillType = pet.GetSkillType(containIndex);
+                int petSkillType = pet.GetSkillType(m_index);
 
-                unablePage.Find("Icon" + IconType[(PetSkillDataItem.PET_SKILL_TYPE)petSkillType]).localScale = Vector3.one * 1;
-                ablePage.Find("Icon" + IconType[(PetSkillDataItem.PET_SKILL_TYPE)petSkillType]).localScale = Vector3.one * 1;
+                m_offTab.Find("Icon" + IconType[(PetSkillDataItem.PET_SKILL_TYPE)petSkillType]).localScale = Vector3.one * 1;
+                m_onTab.Find("Icon" + IconType[(PetSkillDataItem.PET_SKILL_TYPE)petSkillType]).localScale = Vector3.one * 1;
 
-                CommonMenuUIData.TextSetting(unablePage.Find("Name"), IconDescID[(PetSkillDataItem.PET_SKILL_TYPE)petSkillType],
+                CommonMenuUIData.TextSetting(m_offTab.Find("Name"), IconDescID[(PetSkillDataItem.PET_SKILL_TYPE)petSkillType],
                     CommonMenuUIData.highlightColor, true);
-                CommonMenuUIData.TextSetting(ablePage.Find("Name"), IconDescID[(PetSkillDataItem.PET_SKILL_TYPE)petSkillType],
+                CommonMenuUIData.TextSetting(m_onTab.Find("Name"), IconDescID[(PetSkillDataItem.PET_SKILL_TYPE)petSkillType],
                     CommonMenuUIData.highlightRedColor, true);
 
                 detailFrame = (Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("MenusV2/Equipment/SkillTab")) as GameObject).transform;
                 // The frame is placed under the tab pages' grandparent, so it sits beside the tabs
                 // rather than inside one page.
-                detailFrame.parent = unablePage.parent.parent;
+                detailFrame.parent = m_offTab.parent.parent;
                 detailFrame.localPosition = new Vector3(0f, 13f, 0f);
             }
         }
@@ -75,13 +75,13 @@ namespace QuavaVan {
         /// Shows the name, the description and, for pets, the cost and cooldown texts of the
         /// current slot.
         /// </summary>
-        protected override void OnActive() {
+        protected override void OnOpenFunc() {
             if (detailFrame != null) {
                 detailFrame.localScale = Vector3.one;
             }
 
             bool isActivated = IsSkillActivated();
-            string name = equipment.GetPropName(containIndex);
+            string name = equipment.GetPropName(m_index);
             // Throws when detailFrame is null, which is the case for any non-pet item, even though
             // the line above checks for null.
             CommonMenuUIData.TextSetting(detailFrame.Find("TitleText"), name, CommonMenuUIData.highlightRedColor, true);
@@ -89,14 +89,14 @@ namespace QuavaVan {
             string desp;
             // A positive show level selects the levelled, colour-coded description; otherwise the
             // plain text is grayed when the skill is inactive.
-            if (equipment.GetPropShowLevel(containIndex) > 0) {
-                desp = equipment.GetDynamicDesc(containIndex, equipment.GetPropShowLevel(containIndex),
+            if (equipment.GetPropShowLevel(m_index) > 0) {
+                desp = equipment.GetDynamicDesc(m_index, equipment.GetPropShowLevel(m_index),
                         CommonMenuUIData.highlightColor, CommonMenuUIData.numberColor);
                 CommonMenuUIData.TextWithColorSetting(detailFrame.Find("DespText"), desp);
                 MonoEquipmentDetailPageManager.SetupSkillFramePropLevels(detailFrame,
-                        equipment.GetPropShowLevel(containIndex), equipment.GetPropWhetherScaleLevel(containIndex));
+                        equipment.GetPropShowLevel(m_index), equipment.GetPropWhetherScaleLevel(m_index));
             } else {
-                desp = equipment.GetPropDesc(containIndex);
+                desp = equipment.GetPropDesc(m_index);
                 CommonMenuUIData.TextSetting(detailFrame.Find("DespText"), desp,
                         isActivated ? CommonMenuUIData.highlightColor : CommonMenuUIData.grayColor, true);
             }
@@ -109,19 +109,19 @@ namespace QuavaVan {
                 // An inactive pet skill shows only its unlock cost, using the per-second label
                 // text ID.
                 if (!isActivated) {
-                    CommonMenuUIData.TextSetting(detailFrame.Find("CostText"), LocalizationGeneralLogicData.Mark_CN(10995) + petMeta.GetPropActiveCost(containIndex), CommonMenuUIData.highlightRedColor, true);
+                    CommonMenuUIData.TextSetting(detailFrame.Find("CostText"), LocalizationGeneralLogicData.Mark_CN(10995) + petMeta.GetPropActiveCost(m_index), CommonMenuUIData.highlightRedColor, true);
                     CommonMenuUIData.TextSetting(detailFrame.Find("CDText"), string.Empty, CommonMenuUIData.highlightColor, true);
                 } else {
-                    int petSkillType = petMeta.GetSkillType(containIndex);
+                    int petSkillType = petMeta.GetSkillType(m_index);
                     // Only active and area-active skills have a coin cost and cooldown; the other
                     // types clear both lines.
                     if (petSkillType == (int)PetSkillDataItem.PET_SKILL_TYPE.PET_SKILL_TYPE_ACTIVE || petSkillType == (int)PetSkillDataItem.PET_SKILL_TYPE.PET_SKILL_TYPE_ACTIVE_AREA) {
                         // "f0" rounds the coin cost to a whole number, so 12.6 shows as "13".
-                        CommonMenuUIData.TextSetting(detailFrame.Find("CostText"), LocalizationGeneralLogicData.Mark_CN(10989) + petMeta.GetSkillCoin(containIndex).ToString("f0"), CommonMenuUIData.highlightColor, true);
-                        if (petMeta.GetPropShowLevel(containIndex) > 0) {
-                            CommonMenuUIData.TextWithColorSetting(detailFrame.Find("CDText"), petMeta.GetDynamicActiveCost(containIndex, petMeta.GetPropShowLevel(containIndex), CommonMenuUIData.highlightColor, CommonMenuUIData.numberColor));
+                        CommonMenuUIData.TextSetting(detailFrame.Find("CostText"), LocalizationGeneralLogicData.Mark_CN(10989) + petMeta.GetSkillCoin(m_index).ToString("f0"), CommonMenuUIData.highlightColor, true);
+                        if (petMeta.GetPropShowLevel(m_index) > 0) {
+                            CommonMenuUIData.TextWithColorSetting(detailFrame.Find("CDText"), petMeta.GetDynamicActiveCost(m_index, petMeta.GetPropShowLevel(m_index), CommonMenuUIData.highlightColor, CommonMenuUIData.numberColor));
                         } else {
-                            CommonMenuUIData.TextSetting(detailFrame.Find("CDText"), petMeta.GetPropCoolDownDesc(containIndex), CommonMenuUIData.highlightColor, true);
+                            CommonMenuUIData.TextSetting(detailFrame.Find("CDText"), petMeta.GetPropCoolDownDesc(m_index), CommonMenuUIData.highlightColor, true);
                         }
                     } else {
                         CommonMenuUIData.TextSetting(detailFrame.Find("CostText"), string.Empty, CommonMenuUIData.highlightColor, true);
@@ -134,16 +134,16 @@ namespace QuavaVan {
         /// <summary>
         /// The detail frame is hidden by scaling it to zero, and it is kept for reuse.
         /// </summary>
-        protected override void OnDeactive() {
+        protected override void OnCloseFunc() {
             if (detailFrame != null) {
                 detailFrame.localScale = Vector3.zero;
             }
         }
 
-        protected override void CheckScrollFrameUpState() { }
+        protected override void OnSwitchFunc() { }
 
         public bool IsSkillActivated() {
-            return equipment.CheckSkillActive(containIndex);
+            return equipment.CheckSkillActive(m_index);
         }
 
         public Transform GetDetailFrame() {
@@ -155,7 +155,7 @@ namespace QuavaVan {
         /// </summary>
         public void UpdateSelf(EquipmentMetaBase component) {
             equipment = component;
-            OnActive();
+            OnOpenFunc();
         }
     }
 }

@@ -24,14 +24,14 @@ namespace QuavaVan
 		{
 			for (int i = 0; i < aopf; i++)
 			{
-				aopg[i].__nbd4fc42a21f1f860a1030e6e();
+				aopg[i].DoLogic();
 			}
 		}
 		public void aopj()
 		{
 			for (int i = 0; i < aopf; i++)
 			{
-				aopg[i].__n01ba4719c80b6fe911b091a7();
+				aopg[i].UpdateLogic();
 			}
 		}
 		/// <summary>
@@ -45,11 +45,11 @@ namespace QuavaVan
 			{
 				if (i != index)
 				{
-					aopg[i].__n1f18d650d205d71d934c3646();
+					aopg[i].Close();
 				}
 				else
 				{
-					aopg[i].__ne7cf46a078fed4fafd0b5e3a();
+					aopg[i].Open();
 				}
 			}
 		}
@@ -62,7 +62,7 @@ namespace QuavaVan
 			{
 				if (i == this.arwr())
 				{
-					aopg[i].__n1f18d650d205d71d934c3646();
+					aopg[i].Close();
 				}
 			}
 			aoph = 0;
@@ -76,5 +76,35 @@ namespace QuavaVan
 			// Throws if no tab array has been set.
 			return aopg[aoph];
 		}
+
+		// Setting the tabs, under the names the pages call it by.
+		public void InitTabs(SingleTabBase[] tabs) { aopi(tabs); }
+		public void Init(SingleTabBase[] tabs) { aopi(tabs); }
+		public void OnStart(SingleTabBase[] tabs) { aopi(tabs); }
+		public void InitSingleTabArray(SingleTabBase[] tabs) { aopi(tabs); }
+		public void SwitchTab(SingleTabBase[] tabs) { aopi(tabs); }
+
+		// Opening one tab and closing the others, under the names the pages and tabs call it by.
+		public void PressAtTab(int index) { aopi(index); }
+		public void SwitchTab(int index) { aopi(index); }
+		public void SwitchTag(int index) { aopi(index); }
+		public void GotoTab(int index) { aopi(index); }
+		public void FocusTab(int index) { aopi(index); }
+		public void OnChangeTab(int index) { aopi(index); }
+		public void SetChangeIndex(int index) { aopi(index); }
+
+		/// <summary>
+		/// Each frame: every tab reads the touch, then refreshes itself.
+		/// </summary>
+		public void Update()
+		{
+			aopi();
+			aopj();
+		}
+
+		public void OnUpdate() { Update(); }
+		public void TouchInput() { Update(); }
+
+		public SingleTabBase GetCurrentTab() { return arws(); }
 	} // class TabManagerBase
 } // namespace QuavaVan
