@@ -1050,6 +1050,15 @@ public class BaseLevelDesign {
         return m_BorderRight;
     }
 
+    // The battle area that the player stays inside: the barriers' edges.
+    public int GetMinX () {
+        return agcb ();
+    }
+
+    public int GetMaxX () {
+        return agcc ();
+    }
+
     /// <summary>
     /// Sets the player's start.
     /// </summary>

@@ -1673,6 +1673,7 @@ namespace QuavaVan
 		public LevelScorer getBattleMode() { return this.arne(); }
 
 		public BaseLevelDesign GetLevelDesign() { return this.arng(); }
+		public BaseLevelDesign GetBattleArea() { return this.arng(); }
 		public BaseLevelDesign GetLevelMap() { return this.arng(); }
 		public BaseLevelDesign GetLevelLogic() { return this.arng(); }
 		public BaseLevelDesign GetLevelScriptActions() { return this.arng(); }
@@ -1708,6 +1709,7 @@ namespace QuavaVan
 		public int GetMonsterLevel() { return this.aroz(); }
 		public int GetLevelGUID() { return this.aroz(); }
 		public int GetStageLevel() { return this.aroz(); }
+		public int GetModeIndex() { return this.aroz(); }
 
 		public int GetDifficulty() { return this.levelDifficulty; }
 
@@ -1749,6 +1751,7 @@ namespace QuavaVan
 		public bool IsInDialog() { return this.arok(); }
 
 		public bool isPauseDialog() { return this.aroi(); }
+		public bool isQuitDialog() { return this.arok(); }
 
 		public int GetMinZ() { return this.arof(); }
 		public int getMapBottom() { return this.arof(); }
@@ -1846,6 +1849,7 @@ namespace QuavaVan
 		public void SetLevelEnd(bool won) { this.ahak(won); }
 		public void pause() { this.ahay(); }
 		public void resume() { this.ahbb(); }
+		public void continuePlay() { this.ahbb(); }
 
 		#endregion
 
