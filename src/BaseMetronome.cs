@@ -38,6 +38,7 @@ namespace QuavaVan
 			this._isRunning = true;
 			this._isPaused = false;
 			this._isBeatHeld = false;
+			this._levelDesign.RemoveMetronome(this);
 			this._levelDesign.AddMetronome(this);
 			if (this.HasNextBeat())
 			{
