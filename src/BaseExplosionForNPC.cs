@@ -268,6 +268,8 @@ namespace QuavaVan {
             }
         }
 
+        public bool __na37473f76d4814e67eb34285(ICollision opponent) => ifRight(opponent);
+
         public bool ifRight(ICollision opponent)
         {
             Vector3 opponentPos = opponent.GetPosition();

@@ -212,6 +212,8 @@ namespace QuavaVan
             return this.weaponOwner;
         }
 
+        public bool __n1041c8358b05357711c5ed04() => ToBeBlockedImmediately();
+
         public bool ToBeBlockedImmediately()
         {
             return true;

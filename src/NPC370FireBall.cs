@@ -202,6 +202,8 @@ namespace QuavaVan {
 			return 1f;
 		}
 
+		public bool __na37473f76d4814e67eb34285(ICollision collision) => HandleRight(collision);
+
 		/// <summary>
 		/// 是否从右边击中
 		/// NPC370范围伤害子弹

@@ -275,6 +275,8 @@ namespace QuavaVan
         #endregion
 
         #region Puller
+        public bool __na37473f76d4814e67eb34285(ICollision target) => IsAttackFromLeft(target);
+
         public bool IsAttackFromLeft(ICollision target)
         {
             return IsFacingLeft();

@@ -235,6 +235,8 @@ namespace QuavaVan
             return (m_iCurStatus == StateActive || m_iCurStatus == StateBroken) && (m_knRectTee != null);
         }
 
+        public bool __nccbc7e295b64b8522d1a9776(ICollision p_WeaponCollision, AttackData p_AttackData) => OnAttacked(p_WeaponCollision, p_AttackData);
+
         public bool OnAttacked(ICollision p_WeaponCollision, AttackData p_AttackData)
         {
             // Ignored hits still return true.
@@ -274,6 +276,8 @@ namespace QuavaVan
         {
             return m_knRectTee.position;
         }
+
+        public bool __na37473f76d4814e67eb34285(ICollision target) => IsAttackFromLeft(target);
 
         public bool IsAttackFromLeft(ICollision target)
         {

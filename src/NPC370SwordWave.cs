@@ -240,6 +240,8 @@ namespace QuavaVan
             return DataLogicV2.abif(new AttackData(GetOwner(), Damage, __n1f18d650d205d71d934c3646(), true, Knockback, Mathf.Atan2(position.z - this.knf.position.z, position.x - this.knf.position.x), AttackData.AttackFeature.ATK_FEATURE_NONE, AttackData.AttackType.ATK_TYPE_BRUTAL, AttackData.AttackSource.ATK_SOURCE_SKILL, AttackData.AttackRange.ATK_RANGE_MIDDLE, AttackData.AttackMode.ATK_MODE_OUTSIDEOFARMOR, AttackData.AttackLevel.ATK_LEVEL_2));
         }
 
+        public bool __na37473f76d4814e67eb34285(ICollision a) => IsTargetFacing(a);
+
         public bool IsTargetFacing(ICollision a)
         {
             return __n1f18d650d205d71d934c3646();

@@ -108,6 +108,8 @@ namespace QuavaVan
             return 1f;
         }
 
+        public bool __na37473f76d4814e67eb34285(ICollision a) => IsTargetFacing(a);
+
         public bool IsTargetFacing(ICollision a)
         {
             var temp = a.__nbd4fc42a21f1f860a1030e6e();

@@ -254,6 +254,8 @@ namespace QuavaVan
             return !m_Per.IsDead() && this.transform != null;
         }
 
+        public bool __nccbc7e295b64b8522d1a9776(ICollision col, AttackData atkData) => IncreaseHitCount(col, atkData);
+
         public bool IncreaseHitCount(ICollision col, AttackData atkData)
         {
             // Returning true here means the hit counts as handled even when it is ignored.

@@ -313,6 +313,8 @@ namespace QuavaVan
             return (this.m_stageState == 1 || this.m_stageState == 2) && this.transform != null;
         }
 
+        public bool __nccbc7e295b64b8522d1a9776(ICollision col, AttackData atkData) => IncreaseHitCount(col, atkData);
+
         public bool IncreaseHitCount(ICollision col, AttackData atkData)
         {
             // Hits are ignored outside Stay, after death, and during the 0.2 s cooldown.

@@ -149,15 +149,21 @@ namespace QuavaVan
             ));
         }
 
+        public bool __n1041c8358b05357711c5ed04() => NotAllowBlock();
+
         public bool NotAllowBlock()
         {
             return true;
         }
 
+        public float __n52ea4c3bb569c1f05997042a() => GetBlockBreakLevel();
+
         public float GetBlockBreakLevel()
         {
             return 0.2f;
         }
+
+        public void __n8193d835eb3a0be71e44c520() => NonBlock();
 
         /// <summary>
         /// A hit that is not blocked still ends the knife.

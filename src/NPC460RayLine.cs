@@ -440,6 +440,8 @@ namespace QuavaVan
             return DataLogicV2.IntegrateAttackDataSource(new AttackData((IEntity)m_npc, m_atkV, GetDirectIsLeft(), true, 0f, 0f, AttackData.AttackFeature.NONE, AttackData.AttackType.BULLET, AttackData.AttackSource.OTHER, AttackData.AttackRange.ALL, AttackData.AttackMode.WEAK, AttackData.AttackLevel.LIGHT));
         }
 
+        public bool __na37473f76d4814e67eb34285(ICollision other) => GetAttackDirection(other);
+
         public bool GetAttackDirection(ICollision other)
         {
             return m_firstPos.x > m_secondPos.x;

@@ -197,6 +197,8 @@ namespace QuavaVan
             return 0.0f;
         }
 
+        public bool __nd68f7bf845d67f3870c38017(float immobile_ratio) => ImmobileDisturb(immobile_ratio);
+
         public bool ImmobileDisturb(float immobile_ratio)
         {
             return true;

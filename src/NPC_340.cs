@@ -348,6 +348,8 @@ namespace QuavaVan
       }
     }
 
+    public void __nc34a0b4e6f1297c63e046fcd(AttackData data) => DamageShield(data);
+
     public void DamageShield(AttackData data)
     {
       if (this.isActive)
@@ -356,6 +358,8 @@ namespace QuavaVan
         MonoBasicLevel.levelManager.GetDamageTextManager().ShowDamage(AttackData.AttackLevel.Level1, (int)data.GetDamage(), this.mainRoot.position, false);
       }
     }
+
+    public bool __n31609426297325bdb28c86ab(bool attackDir) => IsShieldBlocking(attackDir);
 
     public bool IsShieldBlocking(bool attackDir)
     {
