@@ -139,6 +139,16 @@ namespace QuavaVan
             get { return this._frame.transform; }
         }
 
+        public EquipmentOnlyIconFrame TransformBase
+        {
+            get { return this; }
+        }
+
+        public Transform _transform
+        {
+            get { return this._frame.transform; }
+        }
+
         public GameObject GameObject
         {
             get { return this._frame; }
@@ -174,6 +184,7 @@ namespace QuavaVan
         public void PlayShowAni() { UpdateIcon(); }
         public void InitAnimation() { UpdateIcon(); }
         public void UpdateInfo() { UpdateIcon(); }
+        public void Setup() { UpdateIcon(); }
         public void SetIconDefaultColor() { UpdateIcon(); }
 
         public void EnableIconBlurMask()

@@ -3,12 +3,12 @@ using UnityEngine;
 namespace QuavaVan
 {
 	/// <summary>
-	/// Gives a string, a Transform and an int.
+	/// Gives the frame's name, its Transform and the width it takes in the list.
 	/// </summary>
 	public interface IHorizonScrollerFrame
 	{
-		string __n1f18d650d205d71d934c3646();
-		Transform __ndbc1b4c900ffe48d575b5da5();
-		int __nc7b99f1c681eaad2096f54c0();
+		string GetName();
+		Transform GetTransform();
+		int GetItemWidth();
 	} // interface IHorizonScrollerFrame
 } // namespace QuavaVan

@@ -92,6 +92,16 @@ namespace QuavaVan
             get { return this._frame.transform; }
         }
 
+        public NonEquipmentOnlyIconFrame TransformBase
+        {
+            get { return this; }
+        }
+
+        public Transform _transform
+        {
+            get { return this._frame.transform; }
+        }
+
         public Transform GetTransform()
         {
             return this._frame.transform;
