@@ -110,6 +110,13 @@ namespace QuavaVan
         {
             return this._go;
         }
+
+        // The screens call these under other names.
+        public Transform arvq() { return GetTransform(); }
+        public Transform getTransform() { return GetTransform(); }
+        public Transform GetObject() { return GetTransform(); }
+        public Transform go { get { return GetTransform(); } }
+        public void aodv() { DestroyFigure(); }
 		
 		/// <summary>
 		/// Returns the previous Z so the caller can restore it later.

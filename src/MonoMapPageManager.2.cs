@@ -444,7 +444,7 @@ namespace QuavaVan
             this.amdu = UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadRes("MenusV2/General/InsideWorldStatusButton")) as GameObject;
             this.amdu.transform.TransformPositionWithOffset((float) (GlobalVars.GetCurrentColliderWidth() / 2 - 60));
             this.amdu.transform.TransformPositionVerticalWithOffset((float) (-GlobalVars.GetCurrentColliderHeight() / 2 + 50));
-            this.amdv = new GeneralFunctionButtonBase(this.amdu.transform, new System.Action(this.LoadTravellingStatusPanel), 100, 100);
+            this.amdv = new GeneralFunctionButtonBase(this.amdu.transform, new System.Action(this.LoadRunRunRunStatusPanel), 100, 100);
             ExecuteOnLevelButtons(metaDatas, new LevelButtonV2.OnLevel(this.ChangeToRunRunRunLevelDetail));
             if (this.amef)
             {
@@ -622,7 +622,7 @@ namespace QuavaVan
             // Deep sea ids start at 600. The page total comes from GetMapPageCount, and the
             // counter shows only when it is above 1.
             int num = (MapGeneralLogicV2.GetDeepSeaMapID() - 600) + 1;
-            int num2 = GetMapPageCount();
+            int num2 = GetPageCount();
             if (num2 > 1)
             {
                 TextMesh component = this.amdp.GetComponent("TextMesh") as TextMesh;
@@ -689,7 +689,7 @@ namespace QuavaVan
             // Purchase maps always show page 1 of GetMapPageCount.
             this.amdk = null;
             int num = 1;
-            int num2 = GetMapPageCount();
+            int num2 = GetPageCount();
             if (num2 > 1)
             {
                 TextMesh component = this.amdp.GetComponent("TextMesh") as TextMesh;
@@ -732,7 +732,7 @@ namespace QuavaVan
                 }
                 else
                 {
-                    this.RefreshPurchaseLevelPage();
+                    this.UpdatePurchaseLevelPage();
                 }
                 base.transform.Find("StageTitleText").localScale = Vector3.zero;
                 base.transform.Find("StageActiveDespText").localScale = Vector3.zero;

@@ -215,7 +215,7 @@ namespace QuavaVan {
       } else if (MapGeneralLogicV2.aqlb()) {
         this.RebuildLevelButtons(list, new LevelButtonV2.OnLevel(this.ChangeToSpecialLevelDetail));
       } else if (MapGeneralLogicV2.aqln()) {
-        this.RebuildLevelButtons(list, new LevelButtonV2.OnLevel(this.amgg));
+        this.RebuildLevelButtons(list, new LevelButtonV2.OnLevel(this.ChangeToInsideLevelDetail));
         // Masks are skipped when zqv() is 0xcd, because in that case RebuildLevelButtons shows the
         // infinite button instead of level buttons.
         if (this.amef && MapGeneralLogicV2.zqv() != 0xcd) {
@@ -278,7 +278,7 @@ namespace QuavaVan {
               }
             }
             if (!flag3) {
-              this.amdi.Add(new InsideWorldInfiniteLevelButton(this.amee.arvq(), new OnClickInsideWorldInfiniteLevelButton(this.amgh)));
+              this.amdi.Add(new InsideWorldInfiniteLevelButton(this.amee.arvq(), new OnClickInsideWorldInfiniteLevelButton(this.ChangeToInsideLevelDetail)));
             }
           } else if (MapGeneralLogicV2.aqll()) {
             // Only one purchased level is shown, and only when it is active and needs no server
@@ -450,9 +450,9 @@ namespace QuavaVan {
       }
     }
     private void UpdateLevelEndListener() {
-      // Result handling runs only when aqjp() and amgg() are both true. The request slot is
+      // Result handling runs only when aqjp() and isMickDraging() are both true. The request slot is
       // cleared before the level-end page is created, so the page is shown once per reply.
-      if (LevelGeneralLogicV2.aqjp() && this.amgg()) {
+      if (LevelGeneralLogicV2.aqjp() && this.isMickDraging()) {
         if (RequestStatusManager.vku(6)) {
           int levelId = LevelGeneralLogicV2.aqhr();
           int missCount = LevelGeneralLogicV2.aqie();

@@ -43,7 +43,7 @@ namespace QuavaVan
                     transform.SetPositionY(-150);
                     transform.SetPositionZ(150.0f);
                     // The rebuilt button calls CountLevelNumber on click.
-                    amdk = new GeneralLongFunctionButton(transform, new Action(CountLevelNumber));
+                    amdk = new GeneralLongFunctionButton(transform, new Action(LoadPurchaseLevelBoxPage));
                     amdk.Init();
                 }
             }
@@ -295,7 +295,7 @@ namespace QuavaVan
         /// </summary>
         public bool IsCurrentStageActive()
         {
-            List<LevelMetaDataV2> list = GetStageData(MapGeneralLogicV2.GetCurrentStage());
+            List<LevelMetaDataV2> list = GetSpecificLevelMetaData(MapGeneralLogicV2.GetCurrentStage());
             for (int i = 0; i < list.Count; i++)
             {
                 if (list[i] != null)
@@ -320,7 +320,7 @@ namespace QuavaVan
 
         void SpecialInit()
         {
-            ResetMap();
+            ClearMapPage();
             InitForSpecialMap();
         }
 

@@ -431,7 +431,7 @@ namespace QuavaVan
                                             CHOOSE_CONTINUE_DIALOG_CONTINUE_TEXT_ID,
                                             CHOOSE_CONTINUE_DIALOG_RESET_TEXT_ID,
                                             null,
-                                            this.ResetCaribbeanLevel);
+                                            this.SendResetInfiniteLevel);
                                     }
                                 }
                             }
@@ -503,7 +503,7 @@ namespace QuavaVan
             // after this call.
             this.InitNormalMapButtons();
 
-            miniGameManager.CreateCaptinView(-1, null, MapGeneralLogicV2.GetCurMapIndex(), currentMapView.getTransform());
+            miniGameManager.alta(-1, null, MapGeneralLogicV2.GetCurMapIndex(), currentMapView.getTransform());
         }
 
         public void InitForSpecialMap()
@@ -519,7 +519,7 @@ namespace QuavaVan
 
             CommonMenuUIData.SetText(btnStageInfo.transform.Find("ButtonText"), STAGE_INFO_TEXT_ID, CommonMenuUIData.TitleFontSize, true);
 
-            this.InitSpecialMapButtons();
+            this.InitMainWorldLevel();
         }
 
         private void InitForInsideWorldMap()
@@ -533,7 +533,7 @@ namespace QuavaVan
         {
             this.curMapIndex = (int)MapGeneralLogicDataV2.MapIndexType.RUN_RUN_RUN_MAP;
             this.InitMapNavigatorBarAndStopButton();
-            this.RunRunRunMapInit();
+            this.InitTravellingLevel();
         }
 
         private void InitForFactionBattleMap()
@@ -568,6 +568,7 @@ namespace QuavaVan
         {
             curMapIndex = (int)MapGeneralLogicDataV2.MapIndexType.CARNIVAL_MAP;
             this.InitMapNavigatorBarAndStopButton();
+            this.InitLevelMetaBasicInfo();
             this.InitCarnivalLevel();
         }
 
@@ -879,7 +880,7 @@ namespace QuavaVan
                     = new Vector3(0f, -80f, 200f);
             }
 
-            var metaList = this.getMetaLevelDataList(MapGeneralLogicV2.GetCurMapId());
+            var metaList = this.GetSpecificLevelMetaData(MapGeneralLogicV2.GetCurMapId());
 
             hasFirstLevel = false;
 
@@ -897,7 +898,7 @@ namespace QuavaVan
                 }
             }
 
-            this.initMapLayoutWithMetaData(
+            this.RebuildLevelButtons(
                     metaList,
                     this.ChangeToNormalLevelDetail
                 );
@@ -947,6 +948,557 @@ namespace QuavaVan
             {
                 stageInfoButtonCalc.StageStatusShow();
                 btnStageInfo.transform.localScale = Vector3.zero;
+            }
+        }
+
+        // The other pieces of this page name its fields by other names.
+        private List<LevelButtonV2> amdh { get { return mapLayout; } set { mapLayout = value; } }
+        private List<SpecialLevelButtonBase> amdi { get { return mapLayoutForSpecialMap; } set { mapLayoutForSpecialMap = value; } }
+        private GameObject amdj { get { return userAvatar; } set { userAvatar = value; } }
+        private GeneralLongFunctionButton amdk { get { return longButton; } set { longButton = value; } }
+        private GameObject amdl { get { return leftArrowButton; } set { leftArrowButton = value; } }
+        private GameObject amdm { get { return rightArrowButton; } set { rightArrowButton = value; } }
+        private GeneralArrowFunctionButton amdn { get { return leftArrow; } set { leftArrow = value; } }
+        private GeneralArrowFunctionButton amdo { get { return rightArrow; } set { rightArrow = value; } }
+        private GameObject amdp { get { return pageText; } set { pageText = value; } }
+        private TaskButton amdq { get { return taskButtonCalc; } set { taskButtonCalc = value; } }
+        private GameObject amdr { get { return taskButton; } set { taskButton = value; } }
+        private NoticeButton amds { get { return noticeButtonCalc; } set { noticeButtonCalc = value; } }
+        private GameObject amdt { get { return noticeButton; } set { noticeButton = value; } }
+        private GameObject amdu { get { return switchToNormalMapButton; } set { switchToNormalMapButton = value; } }
+        private GeneralFunctionButtonBase amdv { get { return normalMapButtonCalc; } set { normalMapButtonCalc = value; } }
+        private GameObject amdw { get { return switchToSelectLevelButton; } set { switchToSelectLevelButton = value; } }
+        private GeneralFunctionButtonBase amdx { get { return specialMapButtonCalc; } set { specialMapButtonCalc = value; } }
+        private MonoInsideWorldTopPointPanel amdy { get { return insideWorldTopPointPanel; } set { insideWorldTopPointPanel = value; } }
+        private SwitchMapButton amdz { get { return switchMapButtonCalc; } set { switchMapButtonCalc = value; } }
+        private GameObject amea { get { return switchToSpecialMapButton; } set { switchToSpecialMapButton = value; } }
+        private GameObject ameb { get { return chatButton; } set { chatButton = value; } }
+        private GeneralFunctionButtonBase amec { get { return chatButtonCalc; } set { chatButtonCalc = value; } }
+        private GeneralFunctionButtonBase amed { get { return navigatorButtonCalc; } set { navigatorButtonCalc = value; } }
+        private BaseFigure amee { get { return currentMapView; } set { currentMapView = value; } }
+        private bool amef { get { return hasFirstLevel; } set { hasFirstLevel = value; } }
+        private List<TouchEventListener> ameg { get { return mapButtons; } set { mapButtons = value; } }
+        private GameObject ameh { get { return dialogBox; } set { dialogBox = value; } }
+        private GameObject amei { get { return buttonsEvent; } set { buttonsEvent = value; } }
+        private int amej { get { return touchCoolTime; } set { touchCoolTime = value; } }
+        private float amek { get { return touchCoolTime1; } set { touchCoolTime1 = value; } }
+        private Action amel { get { return onComputeTouchTime1ToZero; } set { onComputeTouchTime1ToZero = value; } }
+        private Porter amem { get { return porter; } set { porter = value; } }
+        private bool amen { get { return planetsInited; } set { planetsInited = value; } }
+        private float ameo { get { return cirle; } set { cirle = value; } }
+        private GameObject amep { get { return ObjMovingElements; } set { ObjMovingElements = value; } }
+        private TextMesh amer { get { return textPlanetAlpha; } set { textPlanetAlpha = value; } }
+        private Vector3 ames { get { return posOldHsodCircleCenter; } set { posOldHsodCircleCenter = value; } }
+        private Vector3 amet { get { return posOldMovingElements; } set { posOldMovingElements = value; } }
+        private Vector3 ameu { get { return scaleOldHsodCircle; } set { scaleOldHsodCircle = value; } }
+        private Vector3 amev { get { return scaleOldMovingElements; } set { scaleOldMovingElements = value; } }
+        private bool amew { get { return isFlashing; } set { isFlashing = value; } }
+        private Flasher amex { get { return flasherLevelButton; } set { flasherLevelButton = value; } }
+        private Flasher amfi { get { return miniGameButtonFlasher; } set { miniGameButtonFlasher = value; } }
+        private MiniGameManager amfk { get { return miniGameManager; } set { miniGameManager = value; } }
+        private GameObject amfl { get { return tabs; } set { tabs = value; } }
+        private GameObject amfm { get { return btnStageInfo; } set { btnStageInfo = value; } }
+        private StageInfoButton amfn { get { return stageInfoButtonCalc; } set { stageInfoButtonCalc = value; } }
+        private GeneralFunctionSpriteButton amfp { get { return btnPurchaseMonthCard; } set { btnPurchaseMonthCard = value; } }
+        private GameObject amfz { get { return mapWaveSurfers; } set { mapWaveSurfers = value; } }
+        private Transform amga { get { return insideWorldLevelPanel; } set { insideWorldLevelPanel = value; } }
+        private GameObject amgb { get { return levelSelectRoot; } set { levelSelectRoot = value; } }
+        private static int[] amez { get { return levelIndexMap; } }
+        private static int[] amfa { get { return levelNameIndexMap; } }
+        private static int[] amfb { get { return levelPathMap; } }
+        private static int[] amfc { get { return levelLoadingDespNumMap; } }
+        private static Color amfj { get { return ACTIVE_LEVEL_BUTTON_WORDS_COLOR; } }
+
+        // The last level end's results: cleared, and a new weekly best on an infinite level.
+        private bool amff;
+        private bool amfh;
+        // The inside world's clickable home items; the map has none until a world line is chosen.
+        private Transform m_ClickItems;
+        // The number of levels whose meta data is loaded; with none, no level button is built.
+        private int amdg;
+
+        /// <summary>
+        /// Each map mode reads how many levels are loaded before its page is built.
+        /// </summary>
+        private void InitLevelMetaBasicInfo()
+        {
+            amdg = MapGeneralLogicV2.aqkz() == null ? 0 : MapGeneralLogicV2.aqkz().Count;
+        }
+
+        /// <summary>
+        /// The levels of one stage group that are shown (a level whose slot 0 has status 5 never
+        /// is), with overlapping ones merged.
+        /// </summary>
+        private List<LevelMetaDataV2> GetSpecificLevelMetaData(int mapId)
+        {
+            List<LevelMetaDataV2> levels = new List<LevelMetaDataV2>();
+            if (MapGeneralLogicV2.aqkz() != null)
+            {
+                foreach (int levelId in MapGeneralLogicV2.aqkw())
+                {
+                    LevelMetaDataV2 level = MapGeneralLogicV2.aqkz()[levelId];
+                    if (level != null && level.zhk() == mapId && level.zhs(0) != 5)
+                    {
+                        levels.Add(level);
+                    }
+                }
+            }
+            return FilterOverlappingLevels(levels);
+        }
+
+        private void ExecuteOnLevelButtons(List<LevelMetaDataV2> levels, LevelButtonV2.OnLevel onLevel)
+        {
+            RebuildLevelButtons(levels, onLevel);
+        }
+
+        /// <summary>
+        /// Runs the page: slides, the steps queued after a level (pageFunctions, one a frame until
+        /// each hands on with DoNextFunction), the listeners, then the buttons while nothing covers
+        /// the map.
+        /// </summary>
+        public void Update()
+        {
+            if (amem != null)
+            {
+                amem.Update();
+            }
+            if (UpdateInsideWorldChangeEffect())
+            {
+                return;
+            }
+            if (GameObject.FindWithTag("ConnectionDialog") != null || GameObject.FindWithTag("ErrorDialog") != null ||
+                GameObject.FindWithTag("ExceptionAlertDialog") != null || RequestStatusManager.apql())
+            {
+                return;
+            }
+            if (UpdateQuitListener())
+            {
+                return;
+            }
+            if (pageFunctions != null && functionIndex < pageFunctions.Length)
+            {
+                pageFunctions[functionIndex]();
+                return;
+            }
+            if (GameObject.FindWithTag("PlayerProps") != null && UpdateStaminaCostListener())
+            {
+                return;
+            }
+            if (UpdateInsideWorldListener())
+            {
+                return;
+            }
+            if (GameObject.FindWithTag("LevelDetailPageManager") != null || GameObject.FindWithTag("FriendBoxPageManager") != null ||
+                GameObject.FindWithTag("GeneralSingleButtonDialog") != null || GameObject.FindWithTag("GeneralDoubleButtonDialog") != null ||
+                IsShowDetailPanel() || (amem != null && amem.arvx()))
+            {
+                return;
+            }
+            if (amfk != null)
+            {
+                amfk.altc();
+            }
+            if (miniGameGesture != null)
+            {
+                miniGameGesture.CheckUpdate();
+            }
+            UpdateButton(leftArrow);
+            UpdateButton(rightArrow);
+            UpdateButton(switchMapButtonCalc);
+            UpdateButton(taskButtonCalc);
+            UpdateButton(noticeButtonCalc);
+            UpdateButton(stageInfoButtonCalc);
+            UpdateButton(amdv);
+            UpdateButton(amdx);
+            UpdateButton(amdk);
+            if (amdh != null)
+            {
+                for (int i = 0; i < amdh.Count; i++)
+                {
+                    UpdateButton(amdh[i]);
+                }
+            }
+            if (amdi != null)
+            {
+                for (int i = 0; i < amdi.Count; i++)
+                {
+                    UpdateButton(amdi[i]);
+                }
+            }
+            if (ameg != null)
+            {
+                for (int i = 0; i < ameg.Count; i++)
+                {
+                    ameg[i].CheckTouchUpdate();
+                }
+            }
+        }
+
+        private static void UpdateButton(SimpleRectButtonBase button)
+        {
+            if (button != null)
+            {
+                button.Update();
+            }
+        }
+
+        private void DoNextFunction()
+        {
+            functionIndex++;
+        }
+
+        /// <summary>
+        /// First step after a level: its result and the level end page.
+        /// </summary>
+        private void InitializeCommonFunction()
+        {
+            UpdateLevelEndListener();
+        }
+
+        /// <summary>
+        /// A flawless clear that finished the whole map offers the photo share.
+        /// </summary>
+        private void InitializeSharePhotoFunction()
+        {
+            if (amew)
+            {
+                FriendGeneralLogicDataV2.wsv = true;
+                amew = false;
+            }
+            DoNextFunction();
+        }
+
+        /// <summary>
+        /// Waits for a friend request made from the level end to be answered.
+        /// </summary>
+        private void InitializeOthersFunction()
+        {
+            UpdateFriendDetailListener();
+        }
+
+        /// <summary>
+        /// The player's own invite code, asked for once; the step ends with its answer.
+        /// </summary>
+        private void InitializeMyFunction()
+        {
+            if (!UpdateInviteCodeListener())
+            {
+                DoNextFunction();
+            }
+        }
+
+        /// <summary>
+        /// Opens the level's detail page over the map; the prefab follows the level's stage group
+        /// and the init type the map mode (1 normal, 2 special, 3 inside world chapter 400, 4
+        /// run-run-run, 5 haunted house, 6 faction battle, 7 deep sea, 8 purchase, 9 carnival).
+        /// </summary>
+        private void OpenLevelDetail(LevelMetaDataV2 level, int initType)
+        {
+            if (GameObject.FindWithTag("LevelDetailPageManager") != null)
+            {
+                return;
+            }
+            string path;
+            if (level.zhk() < 100)
+            {
+                path = "MenusV2/Map/LevelDetailPageManagerForMode";
+            }
+            else if (level.zhi() == 400)
+            {
+                path = "MenusV2/Map/InsideWorld/InsideWorldLevelDetailManager";
+            }
+            else if (level.zhi() == 721 || level.zhi() == 722 || level.zhi() == 723)
+            {
+                path = "MenusV2/Map/DeepSea/LevelDetailPageManagerForDeepSea";
+            }
+            else
+            {
+                path = "MenusV2/Map/LevelDetailPageManager";
+            }
+            Instantiate(AssetBundleManager.abl().apbh(path)).name = "LevelDetailPageManager";
+            GameObject.FindWithTag("LevelDetailPageManager").GetComponent<MonoLevelDetailPageManager>().Init(initType, level, 0);
+        }
+
+        public void ChangeToNormalLevelDetail(LevelMetaDataV2 level) { OpenLevelDetail(level, 1); }
+        public void ChangeToSpecialLevelDetail(LevelMetaDataV2 level) { OpenLevelDetail(level, 2); }
+        public void ChangeToInsideLevelDetail(LevelMetaDataV2 level) { OpenLevelDetail(level, level.zhi() == 400 ? 3 : 2); }
+        public void ChangeToRunRunRunLevelDetail(LevelMetaDataV2 level) { OpenLevelDetail(level, 4); }
+        public void ChangeToHauntedHouseLevelDetail(LevelMetaDataV2 level) { OpenLevelDetail(level, 5); }
+        public void ChangeToFactionBattleLevelDetail(LevelMetaDataV2 level) { OpenLevelDetail(level, 6); }
+        public void ChangeToDeepSeaLevelDetail(LevelMetaDataV2 level) { OpenLevelDetail(level, 7); }
+        public void ChangeToPurchaseLevelDetail(LevelMetaDataV2 level) { OpenLevelDetail(level, 8); }
+        public void ChangeToCarnivalLevelDetail(LevelMetaDataV2 level) { OpenLevelDetail(level, 9); }
+
+        /// <summary>
+        /// Builds the new page over the old one and slides both a page width (1136) in 0.5 s; the
+        /// new page comes from the left for the left arrow. The old page goes when the slide ends.
+        /// </summary>
+        private void SlideToNewPage(Action buildPage, bool fromLeft)
+        {
+            GameObject curPage = amee.arvq().gameObject;
+            buildPage();
+            float offset = fromLeft ? -TEXTURE_MAP_WIDTH : TEXTURE_MAP_WIDTH;
+            amee.arvq().aopq(curPage.transform.position.x + offset);
+            amem.aogb(curPage, 0.5f, curPage.transform.position - new Vector3(offset, 0f, 0f), Porter.PORT_DISAPPEAR);
+            amem.aogb(amee.arvq().gameObject, 0.5f, amee.arvq().position - new Vector3(offset, 0f, 0f), Porter.PORT_MOVE_TO_TARGET);
+            if (amfi != null)
+            {
+                amfi.mp();
+                amfi = null;
+            }
+        }
+
+        /// <summary>
+        /// The page before the first is the last, and the page after the last the first.
+        /// </summary>
+        private int StepPage(int page, bool left)
+        {
+            int count = GetPageCount();
+            int next = left ? page - 1 : page + 1;
+            if (next < 1)
+            {
+                return count;
+            }
+            return next > count ? 1 : next;
+        }
+
+        public void NormalMapLeftArrowCallBack() { ChangeNormalMapPage(true); }
+        public void NormalMapRightArrowCallBack() { ChangeNormalMapPage(false); }
+
+        private void ChangeNormalMapPage(bool left)
+        {
+            if (amem != null && !amem.arvx())
+            {
+                MapGeneralLogicV2.aqlf(StepPage(MapGeneralLogicV2.aqla(), left));
+                SlideToNewPage(InitNormalMapButtons, left);
+            }
+        }
+
+        public void SpecialMapLeftArrowCallBack() { ChangeSpecialMapPage(true); }
+        public void SpecialMapRightArrowCallBack() { ChangeSpecialMapPage(false); }
+
+        /// <summary>
+        /// The special stage is kept as a map id; its page number comes through wzv and goes back
+        /// through wzw.
+        /// </summary>
+        private void ChangeSpecialMapPage(bool left)
+        {
+            if (amem != null && !amem.arvx())
+            {
+                int page = StepPage(MapGeneralLogicDataV2.wzv(MapGeneralLogicV2.aqlc()), left);
+                MapGeneralLogicV2.zqo(MapGeneralLogicDataV2.wzw(page));
+                SlideToNewPage(InitMainWorldLevel, left);
+            }
+        }
+
+        public void InsideWorldMapLeftArrowCallBack() { ChangeInsideWorldMapPage(true); }
+        public void InsideWorldMapRightArrowCallBack() { ChangeInsideWorldMapPage(false); }
+
+        /// <summary>
+        /// Inside world stages are ids from 200; page 1 is id 200.
+        /// </summary>
+        private void ChangeInsideWorldMapPage(bool left)
+        {
+            if (amem != null && !amem.arvx())
+            {
+                int page = StepPage(MapGeneralLogicV2.zqv() - 200 + 1, left);
+                MapGeneralLogicV2.zqv(page + 200 - 1);
+                SlideToNewPage(InitInsideWorldLevel, left);
+            }
+        }
+
+        public void RunRunRunMapLeftArrowCallBack()
+        {
+            if (amem != null && !amem.arvx())
+            {
+                int page = StepPage(MapGeneralLogicV2.zqq() - 300 + 1, true);
+                MapGeneralLogicV2.zqp(page + 300 - 1);
+                SlideToNewPage(InitTravellingLevel, true);
+            }
+        }
+
+        public void LoadInsideWorldStatusPanel()
+        {
+            if (amei == null)
+            {
+                amei = Instantiate(AssetBundleManager.GetInstance().GetSharedAsset("MenusV2/Map/InsideWorld/InsideWorldStatusPanel")) as GameObject;
+            }
+        }
+
+        /// <summary>
+        /// Opens the world line choice; a chosen line (request 0x13) closes it and plays the ink
+        /// change, after which the map switches to the inside world.
+        /// </summary>
+        public void LoadSelectInsideWorldLineManager()
+        {
+            if (GameObject.FindWithTag("SelectWorldLineManager") == null)
+            {
+                ameh = Instantiate(AssetBundleManager.GetInstance().GetSharedAsset("MenusV2/Map/InsideWorld/SelectWorldLineManager")) as GameObject;
+                ameh.name = "SelectWorldLineManager";
+            }
+            amel = new Action(SwitchToInsideWorldMap);
+        }
+
+        private void EraseWaveSurfers()
+        {
+            if (mapWaveSurfers != null)
+            {
+                Destroy(mapWaveSurfers);
+                mapWaveSurfers = null;
+            }
+        }
+
+        public bool IsShowDetailPanel()
+        {
+            return amdy != null && amdy.IsShowDetailPanel();
+        }
+
+        public void ToggleCommunityLevelHardPanel()
+        {
+            GameObject panel = GameObject.FindWithTag("CommunityLevelHardPanel");
+            if (panel != null)
+            {
+                panel.GetComponent<MonoCommunityLevelHardPanel>().Destroy();
+            }
+            else
+            {
+                Instantiate(AssetBundleManager.GetInstance().GetSharedAsset("MenusV2/Map/Community/CommunityLevelHardPanel")).name = "CommunityLevelHardPanel";
+            }
+        }
+
+        /// <summary>
+        /// The world boss map shows one background for the boss's normal form and another for the
+        /// others.
+        /// </summary>
+        public void SetWorldBossBG(bool otherForm)
+        {
+            if (amee != null)
+            {
+                amee.ReSetTexture2dParam(MapGeneralLogicDataV2.GetCurLevelIndexInMap(otherForm));
+            }
+        }
+
+        /// <summary>
+        /// A week day icon of the event panel shows the stage information.
+        /// </summary>
+        private void OnTouchWeekInfo(bool inRange, TouchEventListener touchListener)
+        {
+            if (inRange)
+            {
+                StageInfoCallBack();
+            }
+        }
+
+        private void OnMultiTapDetected()
+        {
+            isDownloadMinigame = true;
+        }
+
+        private void OnMultiTapFinished()
+        {
+            isDownloadMinigame = false;
+        }
+
+        /// <summary>
+        /// A status button at the right bottom (the slot the other modes use) with its callback.
+        /// </summary>
+        private void ShowStatusButton(Action onStatus, float rightOffset)
+        {
+            if (amdu != null)
+            {
+                amdv = null;
+                Destroy(amdu);
+            }
+            amdu = Instantiate(AssetBundleManager.GetInstance().LoadRes("MenusV2/General/InsideWorldStatusButton")) as GameObject;
+            amdu.transform.TransformPositionWithOffset((float)(GlobalVars.GetCurrentColliderWidth() / 2 - rightOffset));
+            amdu.transform.TransformPositionVerticalWithOffset((float)(-GlobalVars.GetCurrentColliderHeight() / 2 + 50));
+            amdv = new GeneralFunctionButtonBase(amdu.transform, onStatus, 100, 100);
+        }
+
+        private void ShowExchangeButton(Action onExchange)
+        {
+            if (amdw != null)
+            {
+                amdx = null;
+                Destroy(amdw);
+            }
+            amdw = Instantiate(AssetBundleManager.GetInstance().LoadRes("MenusV2/General/InsideWorldExchangeButton")) as GameObject;
+            amdw.transform.TransformPositionWithOffset((float)(GlobalVars.GetCurrentColliderWidth() / 2 - 60));
+            amdw.transform.TransformPositionVerticalWithOffset((float)(-GlobalVars.GetCurrentColliderHeight() / 2 + 50));
+            amdx = new GeneralFunctionButtonBase(amdw.transform, onExchange, 100, 100);
+        }
+
+        private void ShowWorldBossUI()
+        {
+            ShowStatusButton(LoadWorldBossStatusPanel, 180);
+            ShowExchangeButton(LoadWorldBossExchangePage);
+        }
+
+        private void ShowCommunityUI()
+        {
+            ShowStatusButton(ToggleCommunityLevelHardPanel, 180);
+            ShowExchangeButton(LoadCommunityRankBoxPageMenuBar);
+        }
+
+        private void RefreshOctocatPage()
+        {
+            ShowStatusButton(LoadFactionBattleStatusPanel, 60);
+        }
+
+        /// <summary>
+        /// The purchase button of a map whose levels are bought opens the purchase level box.
+        /// </summary>
+        private void ShowLevelPurchaseBtn()
+        {
+            if (amdk != null)
+            {
+                amdk.Destroy();
+            }
+            Transform button = ((GameObject)Instantiate(AssetBundleManager.GetInstance().GetSharedAsset("MenusV2/General/GeneralLongFunctionButton"))).transform;
+            button.name = "PurchaseButton";
+            button.parent = transform;
+            button.SetPositionX(-190);
+            button.SetPositionY(-150);
+            button.SetPositionZ(150f);
+            amdk = new GeneralLongFunctionButton(button, new Action(LoadPurchaseLevelBoxPage));
+            amdk.Init();
+        }
+
+        private void ShowRedCliffPurchaseBtn()
+        {
+            ShowLevelPurchaseBtn();
+        }
+
+        /// <summary>
+        /// The flagship battle is the PvP map: its axe and log box.
+        /// </summary>
+        private void ShowFlagshipBattlePurchaseBtn()
+        {
+            InitPvPLevel();
+        }
+
+        private void ShowPreludeStage()
+        {
+            ShowBefallMask();
+        }
+
+        private void ShowFormulaInInsideWorld()
+        {
+            RefreshInfiniteRankInfo();
+        }
+
+        /// <summary>
+        /// The infinite story map explains itself once; after that it shows the points and ranks.
+        /// </summary>
+        private void ShowFormulaInAdditionalStory()
+        {
+            if (!PlayerGeneralLogicV2.aqpz())
+            {
+                ShowInfiniteLevelHintDialog();
+            }
+            else
+            {
+                RefreshInfiniteRankInfo();
             }
         }
     }

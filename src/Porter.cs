@@ -103,5 +103,17 @@ namespace QuavaVan
         {
             return _entityList.Count > 0;
         }
+
+        // The screens call these under other names.
+        public bool arvx() { return HasPortEntityWorking(); }
+        public bool IsMoving() { return HasPortEntityWorking(); }
+        public bool IsPorterIsMoving() { return HasPortEntityWorking(); }
+        public void aogb(GameObject entity, float duration, Vector3 toPos, int action) { AddPort(entity, duration, toPos, action); }
+        public void Move(GameObject entity, float duration, Vector3 toPos, int action) { AddPort(entity, duration, toPos, action); }
+        public void UpdateAndApply(GameObject entity, float duration, Vector3 toPos, int action) { AddPort(entity, duration, toPos, action); }
+        public void UpdateAndApply() { Update(); }
+        public void Recalculate() { Update(); }
+        public void aogc() { __HandleAllPortEntitys(); }
+        public void Destroy() { __HandleAllPortEntitys(); }
     }
 }

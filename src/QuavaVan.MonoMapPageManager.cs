@@ -14,10 +14,10 @@ namespace QuavaVan
       if (this.amem != null && !this.amem.arvx())
       {
         // The stored value is an absolute id offset by 600, so id 600 is page 1. The left arrow
-        // wraps from page 1 to the last page returned by arui(): with 3 pages, page 1 goes to 3.
+        // wraps from page 1 to the last page returned by GetPageCount(): with 3 pages, page 1 goes to 3.
         int levelId = MapGeneralLogicV2.zqs() - 600 + 1;
         int num2 = levelId - 1;
-        int num3 = this.arui();
+        int num3 = this.GetPageCount();
         int num4 = (num2 >= 1) ? num2 : num3;
         // The new page must be stored before InitDeepSeaLevel runs, because that call builds the
         // page for the stored id.
@@ -47,7 +47,7 @@ namespace QuavaVan
       {
         int num = MapGeneralLogicV2.zqs() - 600 + 1;
         int num2 = num + 1;
-        int num3 = this.arui();
+        int num3 = this.GetPageCount();
         // Past the last page, wrap back to page 1.
         int num4 = (num2 > num3) ? 1 : num2;
         MapGeneralLogicV2.zqr((num4 + 600) - 1);
@@ -339,7 +339,7 @@ namespace QuavaVan
         int num4 = (num2 >= 1) ? num2 : num3;
         MapGeneralLogicV2.zqq((num4 + 400) - 1);
         GameObject curPage = this.amee.arvq().gameObject;
-        this.amgo();
+        this.InitHauntedHouseLevel();
         this.amee.arvq().aopq(curPage.transform.position.x - 1136f);
         this.amem.aogb(curPage, 0.5f, curPage.transform.position + new Vector3(1136f, 0f, 0f), 1);
         this.amem.aogb(this.amee.arvq().gameObject, 0.5f, this.amee.arvq().position + new Vector3(1136f, 0f, 0f), 0);
@@ -361,7 +361,7 @@ namespace QuavaVan
         int num4 = (num2 > num3) ? 1 : num2;
         MapGeneralLogicV2.zqq((num4 + 400) - 1);
         GameObject curPage = this.amee.arvq().gameObject;
-        this.amgo();
+        this.InitHauntedHouseLevel();
         this.amee.arvq().aopq(curPage.transform.position.x + 1136f);
         this.amem.aogb(curPage, 0.5f, curPage.transform.position - new Vector3(1136f, 0f, 0f), 1);
         this.amem.aogb(this.amee.arvq().gameObject, 0.5f, this.amee.arvq().position - new Vector3(1136f, 0f, 0f), 0);
@@ -469,7 +469,7 @@ namespace QuavaVan
         int num4 = (num2 > num3) ? 1 : num2;
         MapGeneralLogicV2.zqp((num4 + 300) - 1);
         GameObject curPage = this.amee.arvq().gameObject;
-        this.amgn();
+        this.InitTravellingLevel();
         this.amee.arvq().aopq(curPage.transform.position.x + 1136f);
         this.amem.aogb(curPage, 0.5f, curPage.transform.position - new Vector3(1136f, 0f, 0f), 1);
         this.amem.aogb(this.amee.arvq().gameObject, 0.5f, this.amee.arvq().position - new Vector3(1136f, 0f, 0f), 0);
@@ -604,7 +604,7 @@ namespace QuavaVan
     {
       this.ClearMapPage();
       MapGeneralLogicV2.zqx();
-      this.aruk();
+      this.InitForFactionBattleMap();
     }
 
     public void SwitchToHauntedHouseMap()
@@ -618,7 +618,7 @@ namespace QuavaVan
     {
       this.ClearMapPage();
       MapGeneralLogicV2.zqy();
-      this.aruh();
+      this.InitForInsideWorldMap();
     }
 
     public void SwitchToNormalMap()
