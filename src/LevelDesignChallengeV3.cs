@@ -130,7 +130,7 @@ namespace QuavaVan
             return this._rowLevelChallenge["hardlevel"].AsInt + this._dynamicHardLevel;
         }
 
-        protected override int __n67586e98fad27da0b9968bc0(int stage) => 
+        protected override int GetCountDownTimePerWave(int stage) => 
             this._rowLevelChallenge["countdown"][stage].AsInt;
 
         protected List<string> GetMonsterScripts()
@@ -149,7 +149,7 @@ namespace QuavaVan
         /// Spawns every entry listed under "spawnNpcA" for this stage, taking the stage number as a
         /// string key such as "2".
         /// </summary>
-        protected override void __ndbc1b4c900ffe48d575b5da5(int stage)
+        protected override void OnSpawnNpcDidNotSpawned(int stage)
         {
             SuperDebug.Log(LOG_LEVEL, "SpawnNpcA");
             string key = string.Empty + stage;
@@ -742,7 +742,7 @@ namespace QuavaVan
         /// rolled reward are placed. The last call passes the position of the nearest fire spot, or
         /// the reward position if a reward was placed.
         /// </summary>
-        protected override void __ndc0e9c3658a1a3ed1ec94274(int stage)
+        protected override void OnSpawnSpawnDestinationDidNotSpawned(int stage)
         {
             this.DeleteAllStaticFire();
             this.DeleteAllWideFire();
