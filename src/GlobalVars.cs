@@ -87,7 +87,7 @@ namespace QuavaVan
         public const short CLIENT_VERSION = 1;
 
         /// <summary>
-        /// The game server's host, "host" or "host:port". It is the named server unless the
+        /// The game server's host, "host" or "host:port". It is this machine (127.0.0.1) unless the
         /// environment variable QUAVAVAN_SERVER_HOST or the saved setting "ServerHost" names another.
         /// </summary>
         public static string SERVER_HOST
@@ -97,7 +97,7 @@ namespace QuavaVan
                 string host = Environment.GetEnvironmentVariable("QUAVAVAN_SERVER_HOST");
                 if (string.IsNullOrEmpty(host))
                 {
-                    host = PlayerPrefs.GetString("ServerHost", NetworkConstants.DEFAULT_IP_ADDRESS);
+                    host = PlayerPrefs.GetString("ServerHost", "127.0.0.1");
                 }
                 return host;
             }

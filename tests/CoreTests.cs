@@ -47,14 +47,14 @@ namespace QuavaVan.Tests
         }
 
         [Fact]
-        public void TheServerHostIsTheNamedServerUnlessTheSettingPointsElsewhere()
+        public void TheServerHostIsThisMachineUnlessTheSettingPointsElsewhere()
         {
             string old = Environment.GetEnvironmentVariable("QUAVAVAN_SERVER_HOST");
             try
             {
                 Environment.SetEnvironmentVariable("QUAVAVAN_SERVER_HOST", null);
                 UnityEngine.PlayerPrefs.DeleteKey("ServerHost");
-                Assert.Equal(NetworkConstants.DEFAULT_IP_ADDRESS, GlobalVars.SERVER_HOST);
+                Assert.Equal("127.0.0.1", GlobalVars.SERVER_HOST);
                 Environment.SetEnvironmentVariable("QUAVAVAN_SERVER_HOST", "127.0.0.1:15010");
                 Assert.Equal("127.0.0.1:15010", GlobalVars.SERVER_HOST);
             }
