@@ -1799,5 +1799,20 @@ namespace QuavaVan
         public static int GetCurrentLevel() { return GetCurrentLevelID(); }
         public static List<InsideChallengeItem> aqhy() { return GetInsideChallengeItems(); }
         public static int GetLevelTypeByInstanceID() { return GetCurrentLevelType(); }
+
+        // The level manager reads the level and the ally's gear under these names.
+        public static int aqhr() { return GetCurrentLevelID(); }
+        public static int aqia() { return GetCurrentLevelType(); }
+        public static int aqie() { return GetCurrentDifficultyLevel(); }
+        public static int aqij() { return GetCurrentLevelMode(); }
+        public static int znq() { return GetFriendId(); }
+        public static int znr() { return GetCurrentHeroID(); }
+        public static int znt() { return GetFriendCostumeId(); }
+        public static int[] aqio() { return GetHeroWeaponIDs(); }
+        public static int[] aqis() { return GetHeroPossiveIDs(); }
+        public static int[,] aqhv() { return GetHeroEquipmentGradeAmountAndIdRecord(); }
+        public static int[,] aqic() { return GetHeroEquipmentLevelAndIdRecord(); }
+        public static int[,] aqih() { return GetHeroEquipmentBreakThroughTimesAndIdRecord(); }
+        public static PetMeta aqhw() { return GetPetMeta(); }
 	}
 }
