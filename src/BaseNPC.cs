@@ -636,8 +636,8 @@ namespace QuavaVan
         public Animator _animationController;
         public Animator _animator;
         public float[] _animSecond;
-        public List<int> _asList;
-        public List<int> _audios;
+        public List<AudioSource> _asList { get => oax; set => oax = value; }
+        public List<AudioSource> _audios { get => oax; set => oax = value; }
         public Vector3 _baseScale;
         public virtual void _beatBackProcess() { }
         public bool _bloodAudio;
@@ -796,8 +796,8 @@ namespace QuavaVan
         public float attackRange;
         public virtual void AttackTarget(IAttackeeV2 target) { }
         public virtual void AttackUpdateState() { }
-        public List<int> audioObjectList;
-        public List<int> audioObjects;
+        public List<AudioSource> audioObjectList { get => oax; set => oax = value; }
+        public List<AudioSource> audioObjects { get => oax; set => oax = value; }
         public AudioPlayer audioPlayer;
 
         /// <summary>Plays the NPC's sounds by index; one sound plays at a time.</summary>
@@ -820,6 +820,8 @@ namespace QuavaVan
                 return false;
             }
 
+            public void playSound(int index) => play(index);
+
             public void play(int index)
             {
                 if (index >= 0 && index < owner.oax.Count && !AudioGeneralLogicV2.apwa())
@@ -827,8 +829,8 @@ namespace QuavaVan
             }
         }
         public List<AudioSource> audios { get => oax; set => oax = value; }
-        public List<int> audioSourceDict;
-        public List<int> audioSources;
+        public List<AudioSource> audioSourceDict { get => oax; set => oax = value; }
+        public List<AudioSource> audioSources { get => oax; set => oax = value; }
         public float backStage;
         public Vector3 BackUpArrayOffset;
         public virtual bool bailState() { return false; }
@@ -1484,7 +1486,6 @@ namespace QuavaVan
         public float qtr;
         public float qts;
         public float qtt;
-        public float qtv;
         public Vector3 qua;
         public float qub;
         public string qut;
@@ -1622,7 +1623,7 @@ namespace QuavaVan
         protected virtual void SkillMoveUpdate() { }
         protected virtual void SkillOrMoveFinder() { }
         public int slapMp;
-        public float soundEffect;
+        public AudioPlayer soundEffect { get => audioPlayer; set => audioPlayer = value; }
         public float specialAtkFactor;
         public string sPlayerBirth;
         public string sPlayerDie1;
@@ -1659,7 +1660,7 @@ namespace QuavaVan
         public Vector3 tauntPower2;
         public float ticket_uv_value;
         public float[] timingData;
-        public List<int> transferred_audio_source_list;
+        public List<AudioSource> transferred_audio_source_list { get => oax; set => oax = value; }
         public Transform transform { get => oar; set => oar = value; }
         public virtual void TriggerTauntEffect() { }
         public float trueFormID;
@@ -1755,7 +1756,7 @@ namespace QuavaVan
         public SafeFloat _earthKnockUpGravity;
         public virtual IAttackeeV2 _Enemy() { return default; }
         public float _eventBaseNPCSizeDynamics;
-        public List<int> _extraAudioSources;
+        public List<AudioSource> _extraAudioSources { get => oax; set => oax = value; }
         public float _extraBuffId;
         public virtual IEntity _GetAttackerElementConstraintMask() { return default; }
         public int _globalCalm;
@@ -1772,7 +1773,7 @@ namespace QuavaVan
         public virtual bool _IsNPCDead() { return false; }
         public virtual bool _IsNPCDying() { return false; }
         public virtual bool _IsToTheLeft() { return false; }
-        public List<int> _m_aAudioSource;
+        public List<AudioSource> _m_aAudioSource { get => oax; set => oax = value; }
         public Vector3 _modelScale;
         public GameObject _monoModel;
         public Transform _monoModelTransform;
@@ -1809,7 +1810,6 @@ namespace QuavaVan
         public virtual float apjp() { return 0; }
         public virtual bool apki() { return false; }
         public virtual float aplq() { return 0; }
-        public float arrowRange;
         public virtual void Attack() { }
         public float attackEnterDistance;
         public float attackExitDistance;
@@ -1819,7 +1819,7 @@ namespace QuavaVan
         public float attackRadius;
         public float attackTimer;
         public float audioEngineLoop;
-        public List<int> audioList;
+        public List<AudioSource> audioList { get => oax; set => oax = value; }
         public int baseAtk;
         public float baseHp;
         public Vector3 basePointBackUp;
@@ -1857,9 +1857,6 @@ namespace QuavaVan
         public virtual void EnterGoodState(int p0, bool p1) { }
         public float experience;
         public CharacterFaceManager faceRoot { get => odx; set => odx = value; }
-        public float farAttackDelay;
-        public float farAttackPower;
-        public float farAttackSpeed;
         public float fAttackRange;
         public float fCatchTime;
         public float fDebriDelayTime;
@@ -1968,7 +1965,7 @@ namespace QuavaVan
         public float m_AimRange;
         public float m_AimTarget;
         public Animator m_Animator;
-        public List<int> m_AudioSourceList;
+        public List<AudioSource> m_AudioSourceList { get => oax; set => oax = value; }
         public string m_BornStateName;
         public CharacterFaceManager m_CharacterFaces { get => odx; set => odx = value; }
         public float m_Countdown;
@@ -2031,7 +2028,7 @@ namespace QuavaVan
         public IAttackeeV2 moveDestTarget;
         public float moveSpeedCoef;
         public float mResistanceAdd;
-        public List<int> mSoundList;
+        public List<AudioSource> mSoundList { get => oax; set => oax = value; }
         public float mSpeed;
         public float mSpeedMulVari;
         public float mUnitStatus;
@@ -2080,10 +2077,6 @@ namespace QuavaVan
         public float physical_defence;
         public virtual void PlayBirthEffect() { }
         public virtual bool PlayerIsGod() { return false; }
-        public float qtu;
-        public float qtw;
-        public float qtx;
-        public float qty;
         protected void quc(GameObject NPCModel, int p1, int entityId, int Level, int _deadeffect, List<int> resID, List<int> animID, List<int> latestID, List<int> forgeID, List<int> drawing, bool _animatorenable, bool _rotate180, int _NPCWeapid) => ogc(NPCModel, p1, entityId, Level, _deadeffect, resID, animID, latestID, forgeID, drawing, _animatorenable, _rotate180, _NPCWeapid);
         public float qva;
         public float qvc;
@@ -2139,7 +2132,7 @@ namespace QuavaVan
         public virtual void UpdateInAttackArea() { }
         public virtual void UpdateTowardRatioZ(int p0) { }
         public float validRadius;
-        public List<int> var_1b1;
+        public List<AudioSource> var_1b1 { get => oax; set => oax = value; }
         public float var_388;
         public float var_390;
         public float var_394_118;

@@ -67,6 +67,11 @@ public class NPC_10 : BaseNPC {
     public static float arrowAttackPower;  //弓箭攻击力
     protected static float arrowSpeed;
     protected static float bowRange;
+    // The shared values above under the names NPC_200 uses.
+    protected static float farAttackSpeed { get { return bowCooldown; } set { bowCooldown = value; } }
+    protected static float farAttackDelay { get { return bowDrawRatio; } set { bowDrawRatio = value; } }
+    public static float farAttackPower { get { return arrowAttackPower; } set { arrowAttackPower = value; } }
+    protected static float arrowRange { get { return bowRange; } set { bowRange = value; } }
     #endregion
 
     #region 其它状态
