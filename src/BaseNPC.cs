@@ -715,7 +715,7 @@ namespace QuavaVan
         public BasicPlayer _targetEntity;
         public Transform _trans { get => oar; set => oar = value; }
         public Transform _transform { get => oar; set => oar = value; }
-        public float _uniqueId;
+        public int _uniqueId;
         public virtual void _updateTarget() { }
         public Vector3 _wallAvoidOffset;
         public virtual bool _wallCheck() { return false; }
@@ -1341,7 +1341,16 @@ namespace QuavaVan
         public CharacterFaceManager mNPCMonoControl { get => odx; set => odx = value; }
         public float monoController;
         public float monsterActor;
-        public float monsterDataBattle;
+        public BattleData monsterDataBattle = new BattleData();
+
+        /// <summary>The battle environment the NPC is in.</summary>
+        public class BattleData
+        {
+            /// <summary>True where allies attack the enemies for the player; the NPC then takes no hits.</summary>
+            public bool superAllyAttackEnemy;
+
+            public bool isSuperAllyAttackEnemyEnvironment() => superAllyAttackEnemy;
+        }
         public float monsterPortrayer;
         public float mOutOfControlTime { get => odu; set => odu = value; }
         public Vector3 moveBlockedDir;

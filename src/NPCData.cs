@@ -805,7 +805,7 @@ namespace QuavaVan
         public static readonly Vector2[] FlapFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
         public static readonly float[] FlapFacePositionsX = new float[] { 1f };
         public static readonly int[] FlapFacePositionsY = new int[] { 0 };
-        public static SafeFloat fuu = new SafeFloat(1f);
+        public static SafeInt fuu = new SafeInt(1);
         public static SafeFloat fuv = new SafeFloat(1f);
         public static SafeFloat fuw = new SafeFloat(1f);
         public static SafeFloat fux = new SafeFloat(1f);

@@ -51,7 +51,7 @@ public class NPC_100 : NPC_30
         ren = 3f;
         odn = NPC_100_Data.cew(id);
 		// Must run before the unique check, which depends on state this call sets up.
-		rer(gameObject, 805308672, camp, groupId, belongToCampId, buffIds, buffActorIds, buffThisLevelMinusIds, buffNextLevelMinusIds, buffEntityIds, enableBounty, enableItemDrop, corId);
+		InitNPC(gameObject, 805308672, camp, groupId, belongToCampId, buffIds, buffActorIds, buffThisLevelMinusIds, buffNextLevelMinusIds, buffEntityIds, enableBounty, enableItemDrop, corId);
         if (__nd06c8c4e25bc1b0d9a54de5e())
         {
             rek = UniqueNPCData.iws[ofb];

@@ -22,6 +22,7 @@ namespace QuavaVan
             pio = 1,
             pip = 2,
             piq = 3,
+            DONE = piq,
         }
 
         protected NPC_430Life1()
