@@ -1509,7 +1509,7 @@ namespace QuavaVan
         public Flasher qvm;
         public Color qvn;
         public GameObject qvo;
-        public float qvp;
+        public ParticleEmitter qvp;
         public int[] qvq;
         public int qwh;
         public string qwi;
@@ -1524,7 +1524,7 @@ namespace QuavaVan
         public Flasher qxb;
         public Color qxc;
         public GameObject qxd;
-        public float qxe;
+        public ParticleEmitter qxe;
         public int radiusForDetect;
         protected virtual void RangeAttack() { }
         public float raw_atk_value;
@@ -1672,7 +1672,7 @@ namespace QuavaVan
         public List<AudioSource> transferred_audio_source_list { get => oax; set => oax = value; }
         public Transform transform { get => oar; set => oar = value; }
         public virtual void TriggerTauntEffect() { }
-        public float trueFormID;
+        public int trueFormID;
         public virtual void TryCastSkill(BaseBossSkill skill) { }
         public virtual void TryToClone() { }
         public virtual void turnNPCOrYawByItemMovement() { }
@@ -1850,7 +1850,7 @@ namespace QuavaVan
         public int coins;
         public int curHurtState;
         public float curSuperArmor;
-        public float curUniqueNPCID;
+        public int curUniqueNPCID;
         public virtual void CutIntoSegments(bool isLeaderNpc) { }
         public float damageDone;
         public List<int> damageNumbers;
@@ -2087,11 +2087,7 @@ namespace QuavaVan
         public virtual void PlayBirthEffect() { }
         public virtual bool PlayerIsGod() { return false; }
         protected void quc(GameObject NPCModel, int p1, int entityId, int Level, int _deadeffect, List<int> resID, List<int> animID, List<int> latestID, List<int> forgeID, List<int> drawing, bool _animatorenable, bool _rotate180, int _NPCWeapid) => ogc(NPCModel, p1, entityId, Level, _deadeffect, resID, animID, latestID, forgeID, drawing, _animatorenable, _rotate180, _NPCWeapid);
-        public float qva;
-        public float qvc;
         protected void qvr(GameObject NPCModel, int p1, int entityId, int Level, int _deadeffect, List<int> resID, List<int> animID, List<int> latestID, List<int> forgeID, List<int> drawing, bool _animatorenable, bool _rotate180, int _NPCWeapid) => ogc(NPCModel, p1, entityId, Level, _deadeffect, resID, animID, latestID, forgeID, drawing, _animatorenable, _rotate180, _NPCWeapid);
-        public float qwq;
-        public float qws;
         protected void qxf(GameObject NPCModel, int p1, int entityId, int Level, int _deadeffect, List<int> resID, List<int> animID, List<int> latestID, List<int> forgeID, List<int> drawing, bool _animatorenable, bool _rotate180, int _NPCWeapid) => ogc(NPCModel, p1, entityId, Level, _deadeffect, resID, animID, latestID, forgeID, drawing, _animatorenable, _rotate180, _NPCWeapid);
         public virtual bool ready() { return false; }
         public virtual void RecoverPercentHP(float _ResPercent, bool p1) { }

@@ -22,5 +22,6 @@ namespace QuavaVan
 		// The position under the names many callers use.
 		Vector3 GetPosition() => __nbd4fc42a21f1f860a1030e6e();
 		Vector3 getPosition() => __nbd4fc42a21f1f860a1030e6e();
+		int getRadius() => __nca358758f6d27e6cf4527293();
 	} // interface ICollision
 } // namespace QuavaVan

@@ -44,6 +44,9 @@ namespace QuavaVan
         protected static float skillInterval;
         protected float skillTimer;
         protected static float skillCoolDownTime;
+        // The shared values above under the names NPC_250 uses.
+        protected static float qva { get { return skillInterval; } set { skillInterval = value; } }
+        protected static float qvc { get { return skillCoolDownTime; } set { skillCoolDownTime = value; } }
         protected float skillExplodeTimer;
         protected float mulAtk;
         protected float mulDef;

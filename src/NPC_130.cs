@@ -38,6 +38,9 @@ namespace QuavaVan
         protected float attack_timeout;
 
         protected static float ACT_TIMEOUT;
+        // The shared values above under the names NPC_260 and NPC_360 use.
+        protected static float qwq { get { return ATTACK_INTERVAL; } set { ATTACK_INTERVAL = value; } }
+        protected static float qws { get { return ACT_TIMEOUT; } set { ACT_TIMEOUT = value; } }
         protected float act_timeout;
 
         protected float attack_x;
