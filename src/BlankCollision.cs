@@ -68,5 +68,17 @@ namespace QuavaVan
         {
             return true;
         }
+
+        // ICollision's members, in its order, hand on to the getters above in theirs.
+        public Vector3 __nbd4fc42a21f1f860a1030e6e() => GetCenter();
+        public int __nca358758f6d27e6cf4527293() => GetDuration();
+        public int __n452ba1ddef80246c48be7690() => GetRayCastMaxDist();
+        public int __ne77b9a9ae9e30b0dbdb6f510() => GetRayCastInterval();
+        public int __n2f0fd1e89b8de1d57292742e() => GetRepeatTime();
+        public int __n2b4c342f5433ebe591a1da77() => GetWarmDuration();
+        public float __n01ba4719c80b6fe911b091a7() => GetDurationScale();
+        public int __ndbc1b4c900ffe48d575b5da5() => GetIgnoreDuration();
+        public bool __ne7cf46a078fed4fafd0b5e3a() => QueryBlockSphereToStage();
+        public bool __n1f18d650d205d71d934c3646() => QueryBlockLine();
     }
 }
