@@ -33,10 +33,10 @@ namespace QuavaVan
 				switch (GlobalVars.SELECT_BB_LEVEL)
 				{
 				case 0:
-					TheBaseAccountManager.theAccountManager = new TheOriginalAccountManager(OriginalAccountRegion.Global);
+					TheBaseAccountManager.theAccountManager = new TheOriginalAccountManager(OriginalAccountRegion.Domestic);
 					break;
 				case 25:
-					TheBaseAccountManager.theAccountManager = new TheOriginalAccountManager(OriginalAccountRegion.Japan);
+					TheBaseAccountManager.theAccountManager = new TheOriginalAccountManager(OriginalAccountRegion.Overseas);
 					break;
 				case 1:
 					TheBaseAccountManager.theAccountManager = new TheBukaAccountManager();
@@ -396,5 +396,24 @@ namespace QuavaVan
 				(this._theAccountDelegate as TheDuoWanAccountDelegate).sessionStopped();
 			}
 		}
+
+		// The members under the names their callers use.
+		public static TheBaseAccountManager la() { return GetInstance(); }
+		public void __n68aa2e2ee5dff96e3355e6c7(string paramterData, string paramA, float param) { this.Pay(paramterData, paramA, param); }
+		public void __n9652595f37edd08c51dfa265() { this.OnClickPasueExit(); }
+		public void __n58f7b0780592032e4d8602a3(int flag) { this.ShowStoreItemBoxView(flag); }
+		public void ReOrderMileageOnUse(int flag) { this.ShowStoreItemBoxView(flag); }
+		public bool IsSupportAccountSys() { return this.IsShowOriginalNewLogin(); }
+		public void CheckAccountSystemStatus() { this.Init(); }
+		public bool IsLoginEnable() { return this.IsShowOriginalLogin(); }
+		public void AccountSysReLogin() { this.LoginTest(); }
+		public bool hasBaseAccount() { return this.IsOriginalPlatForm(); }
+		public void QuickEntryGame() { this.ShowEnterInterface(); }
+		public void LoginApi() { this.LoginTest(); }
+		public void DoSaveSHA1HashDataToFile() { this.SessionStopped(); }
+		public void DoSaveServerCfgDataToFile() { this.HideToolBar(); }
+		public void Enable_UpdateUnlockArenaTopOneFrame() { this.SessionStarted(); }
+		public void Enable_UpdateRechargePanel() { this.ShowToolBar(); }
+		public void Enable_UpdateArenaLastRequestTime() { this.SetLevel(); }
 	}
 }

@@ -6,61 +6,61 @@ namespace QuavaVan {
 		private const float PRICE_MULTIPLIER = 1f;
 
 		public TheDuowanAccountManager() {
-			this.sdkDelegate = new TheDuoWanAccountDelegate();
+			this._theAccountDelegate = new TheDuoWanAccountDelegate();
 		}
 
-		public override void Init2() {
-			this.sdkDelegate.init(GlobalVars.sdkKey, "AccountCallbackHandler", "InitFinishedCallBack", null);
+		public override void Init() {
+			this._theAccountDelegate.init(GlobalVars.sdkKey, "AccountCallbackHandler", "InitFinishedCallBack", null);
 		}
 
-		public override void OnInitFinished(string message) {
-			this.LoginUI();
+		public override void InitFinishedCallBack(string message) {
+			this.LoginTest();
 		}
 
-		public override void LoginUI() {
-			IEnumerator dummy = this.sdkDelegate.login("AccountCallbackHandler", "LoginTestFinishedCallBack", string.Empty, string.Empty, null);
+		public override void LoginTest() {
+			IEnumerator dummy = this._theAccountDelegate.login("AccountCallbackHandler", "LoginTestFinishedCallBack", string.Empty, string.Empty, null);
 		}
 
-		public override void OnLoginUiFinished(string uid, string token) {
+		public override void Login(string uid, string token) {
 		}
 
-		protected override void OnSessionReset() {
+		protected override void Bind() {
 		}
 
-		public override void OnLoginTestFinished(string message) {
+		public override void LoginTestFinishedCallBack(string message) {
 			int res = 0;
 			if (int.TryParse(message, out res) && res == 1) {
-				this.accountName = string.Empty;
-				this.accountToken = Guid.NewGuid().ToString("N");
-				this.accountUid = this.sdkDelegate.getUid();
-				TheBaseAccountManager.getInstance().getAccountDelegate().SetAccountReady(true, this.OnLoginSucceeded);
+				this.currentUID = string.Empty;
+				this.currentToken = Guid.NewGuid().ToString("N");
+				this.currentSign = this._theAccountDelegate.getUid();
+				TheBaseAccountManager.GetInstance()._GetCallbackHandler().SetAccountReady(true, this._SetStatusLoginSuccess);
 			} else {
-				this.LoginUI();
+				this.LoginTest();
 			}
 		}
 
-		public override void OnBindStarted() {
+		public override void Unbind() {
 		}
 
-		public override void OnExtraInfoReceived(string uid, string token, string email, string phone) {
+		public override void BindFinishedCallBack(string uid, string token, string email, string phone) {
 		}
 
-		protected override void OnBindReset() {
+		protected override void UnbindFinishedCallBack() {
 		}
 
-		public override void OnRoleInfoReceived(string message) {
+		public override void BindTest(string message) {
 		}
 
-		public override void OnBindRequested() {
+		public override void BindTestFinishedCallBack() {
 		}
 
-		public override void OnBindNotified(string uid, string token) {
+		public override void SwitchAccount(string uid, string token) {
 		}
 
-		protected override void OnLogoutStarted() {
+		protected override void SwitchAccountInternal() {
 		}
 
-		public override void OnBindTestFinished(string message) {
+		public override void BindTestFinishedCallBack(string message) {
 		}
 
 		public override void Pay(string productId, string productName, float price) {
@@ -68,10 +68,10 @@ namespace QuavaVan {
 			if (platformLastEnum != 23) {
 				return;
 			}
-			this.sdkDelegate.pay(productId, productName, price * TheDuowanAccountManager.PRICE_MULTIPLIER, Guid.NewGuid().ToString("N"), "" + PlayerGeneralLogicV2.getPlayerId(), ServerGeneralLogic.getServerHost() + "/duowan", "AccountCallbackHandler", "PayFinishedCallBack", null);
+			this._theAccountDelegate.pay(productId, productName, price * TheDuowanAccountManager.PRICE_MULTIPLIER, Guid.NewGuid().ToString("N"), "" + PlayerGeneralLogicV2.getPlayerId(), ServerGeneralLogic.getServerHost() + "/duowan", "AccountCallbackHandler", "PayFinishedCallBack", null);
 		}
 
-		public override void ShowSingleButtonDialog(string message) {
+		public override void PayFinishedCallBack(string message) {
 			int num = 0;
 			if (!int.TryParse(message, out num) || num == 0) {
 				StoreItemFrame.resetPurchaseState();
@@ -87,27 +87,27 @@ namespace QuavaVan {
 		}
 
 		public override void ShowToolBar() {
-			this.sdkDelegate.showToolBar();
-			this.RefreshToolBar();
+			this._theAccountDelegate.showToolBar();
+			this.SetLevel();
 		}
 
 		public override void HideToolBar() {
-			this.sdkDelegate.hideToolBar();
+			this._theAccountDelegate.hideToolBar();
 		}
 
 		public override void ShowPausePage() {
-			this.sdkDelegate.showPausePage();
+			this._theAccountDelegate.showPausePage();
 		}
 
-		public override void OnAccountPageShown() {
+		public override void ShowEnterInterface() {
 		}
 
-		public override void RequestQuit() {
-			this.Exit();
+		public override void OnClickPasueExit() {
+			this.Switch();
 		}
 
-		public override void Exit() {
-			this.sdkDelegate.exit();
+		public override void Switch() {
+			this._theAccountDelegate.exit();
 		}
 
 		

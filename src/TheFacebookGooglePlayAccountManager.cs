@@ -28,11 +28,11 @@ namespace QuavaVan {
 			FB.Init(this.OnFacebookInitComplete, this.OnHideUnity, null);
 		}
 
-		public override void OnInitFinished(string message) {
+		public override void InitFinishedCallBack(string message) {
 			SuperDebug.Log(DebugPrefix.Account, "InitFinishedCallBack");
 		}
 
-		public override void LoginUI() {
+		public override void LoginTest() {
 			SuperDebug.Log(DebugPrefix.Account, "LoginUI");
 			
 			if (FB.IsLoggedIn) {
@@ -42,48 +42,48 @@ namespace QuavaVan {
 			FB.Login("email,publish_actions", this.OnLoginComplete);
 		}
 
-		public override void OnLoginUiFinished(string uid, string token) {
+		public override void Login(string uid, string token) {
 			SuperDebug.Log(DebugPrefix.Account, "LoginUIFinishedCallBack");
 		}
 
-		protected override void OnSessionReset() {
+		protected override void Bind() {
 		}
 
-		public override void OnLoginTestFinished(string message)
+		public override void LoginTestFinishedCallBack(string message)
 		{
 			SuperDebug.Log(DebugPrefix.Account, "LoginTestFinishedCallBack: " + message);
 			int num = 0;
 			if (int.TryParse(message, out num)) {
 				if (num == 1) {
-					this.accountName = this.sdkDelegate.getUid();
-					this.accountToken = Guid.NewGuid().ToString("N");
-					this.accountUid = this.sdkDelegate.getUid();
-					SuperDebug.Log(DebugPrefix.Account, "Success login callback : " + this.accountUid);
-					TheBaseAccountManager.getInstance().getAccountDelegate().SetAccountReady(true, this.OnLoginSucceeded);
+					this.currentUID = this._theAccountDelegate.getUid();
+					this.currentToken = Guid.NewGuid().ToString("N");
+					this.currentSign = this._theAccountDelegate.getUid();
+					SuperDebug.Log(DebugPrefix.Account, "Success login callback : " + this.currentSign);
+					TheBaseAccountManager.GetInstance()._GetCallbackHandler().SetAccountReady(true, this._SetStatusLoginSuccess);
 				} else {
 					SuperDebug.Log(DebugPrefix.Account, "Try again loginui");
-					this.LoginUI();
+					this.LoginTest();
 				}
 			} else {
 				SuperDebug.Log(DebugPrefix.Account, "Try again loginui");
-				this.LoginUI();
+				this.LoginTest();
 			}
 		}
 
-		public override void OnBindStarted() {
+		public override void Unbind() {
 		}
 
-		public override void OnExtraInfoReceived(string uid, string token, string email, string phone) {
+		public override void BindFinishedCallBack(string uid, string token, string email, string phone) {
 		}
 
-		protected override void OnBindReset()
+		protected override void UnbindFinishedCallBack()
 		{
 		}
 
-		public override void OnRoleInfoReceived(string message) {
+		public override void BindTest(string message) {
 		}
 
-		public override void Bind()
+		public override void BindTestFinishedCallBack()
 		{
 			SuperDebug.Log(DebugPrefix.Account, "BindUI");
 
@@ -94,22 +94,22 @@ namespace QuavaVan {
 			FB.Login("email,publish_actions", this.OnBindComplete);
 		}
 
-		public override void OnBindNotified(string uid, string token) {
+		public override void SwitchAccount(string uid, string token) {
 		}
 
-		protected override void OnLogoutStarted() {
+		protected override void SwitchAccountInternal() {
 		}
 
-		public override void OnBindTestFinished(string message)
+		public override void BindTestFinishedCallBack(string message)
 		{
 			SuperDebug.Log(DebugPrefix.Account, "BindTestFinishedCallBack");
-			TheBaseAccountManager.getInstance().getAccountDelegate().SetAccountReady(true, this.OnBindSucceeded);
+			TheBaseAccountManager.GetInstance()._GetCallbackHandler().SetAccountReady(true, this._CallBackAfterLogin);
 		}
 
 		public override void Pay(string productId, string productName, float price)
 		{
-			if (BankGeneralLogicV2.getPendingOrder() != null) {
-				BankGeneralLogicV2.processPendingOrders();
+			if (BankGeneralLogicV2.GetIapReceipt() != null) {
+				BankGeneralLogicV2.SendCheckReceiptPacket();
 				return;
 			}
 
@@ -117,27 +117,27 @@ namespace QuavaVan {
 			this.billingDelegate.Pay(url, productId, PlayerGeneralLogicV2.getPlayerId().ToString(), "AccountCallbackHandler", "PayFinishedCallBack");
 		}
 
-		public override void OnPayFinished(string message)
+		public override void PayFinishedCallBack(string message)
 		{
 			SuperDebug.Log(DebugPrefix.Payment, "PayFinishedCallBack called with param: " + message);
 			if (string.IsNullOrEmpty(message)) {
 				return;
 			}
 
-			BankGeneralLogicV2.savePurchaseResult(message);
-			BankGeneralLogicV2.processPendingOrders();
+			BankGeneralLogicV2.SetIapReceipt(message);
+			BankGeneralLogicV2.SendCheckReceiptPacket();
 		}
 
-		public override void OnToolBarShown() {
+		public override void ShowToolBar() {
 		}
 
-		public override void OnToolBarHidden() {
+		public override void HideToolBar() {
 		}
 
-		public override void OnPausePageShown() {
+		public override void ShowPausePage() {
 		}
 
-		public override void ShowAccountPage()
+		public override void ShowEnterInterface()
 		{
 			if (GameObject.Find("SetupPageManager") != null) {
 				GameObject.Find("SetupPageManager").GetComponent<MonoSetupPageManager>().Destroy();
@@ -148,17 +148,17 @@ namespace QuavaVan {
 			}
 		}
 
-		public override void ShareFeed(string schemaName, string text) {
+		public override void FBShare(string schemaName, string text) {
 			FB.Feed(string.Empty, text, LocalizationGeneralLogicData.GetText(10360), schemaName, string.Empty, "http://www.gamestudio.example/game_homepage/public/img/screenshot/003.jpg", string.Empty, string.Empty, string.Empty, string.Empty, null, null);
 		}
 
-		public override void RequestQuit() {
+		public override void OnClickPasueExit() {
 			if (!GameObject.FindWithTag("QuitConfirmDialog")) {
 				UnityEngine.Object.Instantiate(AssetBundleManager.getInstance().loadAssetByName("MenusV2/General/QuitConfirmDialog")).name = "QuitConfirmDialog";
 			}
 		}
 
-		public override void Exit() {
+		public override void Switch() {
 			GeneralLogicManagerV2.quitGame();
 		}
 
@@ -172,10 +172,10 @@ namespace QuavaVan {
 				string fbUid = this.GetUserId();
 				SuperDebug.Log(DebugPrefix.Account, "Login success, User ID is :" + fbUid);
 
-				this.accountName = fbUid;
-				this.accountToken = Guid.NewGuid().ToString("N");
-				this.accountUid = fbUid;
-				TheBaseAccountManager.getInstance().getAccountDelegate().SetAccountReady(true, this.OnLoginSucceeded);
+				this.currentUID = fbUid;
+				this.currentToken = Guid.NewGuid().ToString("N");
+				this.currentSign = fbUid;
+				TheBaseAccountManager.GetInstance()._GetCallbackHandler().SetAccountReady(true, this._SetStatusLoginSuccess);
 			}
 		}
 
@@ -189,10 +189,10 @@ namespace QuavaVan {
 				string fbUid = this.GetUserId();
 				SuperDebug.Log(DebugPrefix.Account, "Bind success, User ID is :" + fbUid);
 
-				this.accountName = fbUid;
-				this.accountToken = EncryptedPlayerPrefsV2.getHash(string.Concat(string.Empty, PlayerGeneralLogicV2.getPlayerId(), fbUid));
-				this.accountUid = fbUid;
-				TheBaseAccountManager.getInstance().getAccountDelegate().SetAccountReady(true, this.OnBindSucceeded);
+				this.currentUID = fbUid;
+				this.currentToken = EncryptedPlayerPrefsV2.getHash(string.Concat(string.Empty, PlayerGeneralLogicV2.getPlayerId(), fbUid));
+				this.currentSign = fbUid;
+				TheBaseAccountManager.GetInstance()._GetCallbackHandler().SetAccountReady(true, this._CallBackAfterLogin);
 			}
 		}
 
@@ -200,7 +200,7 @@ namespace QuavaVan {
 		{
 			SuperDebug.Log(DebugPrefix.Account, "FB.Init completed: Is user logged in? " + FB.IsLoggedIn);
 			if (FB.IsLoggedIn) {
-				this.accountName = FB.UserId;
+				this.currentUID = FB.UserId;
 			}
 			if (TheFacebookGooglePlayAccountManager.activateAppRunnable == null) {
 				TheFacebookGooglePlayAccountManager.activateAppRunnable = new AndroidJavaRunnable(ActivateApp);

@@ -6,69 +6,69 @@ namespace QuavaVan {
     public class TheHuaweiAccountManager : TheBaseAccountManager {
 
         public TheHuaweiAccountManager() {
-            this.sdkDelegate = new TheHuaweiAccountDelegate();
+            this._theAccountDelegate = new TheHuaweiAccountDelegate();
         }
 
         public override void Init() {
-            this.sdkDelegate.init(GlobalVars.sdkKey, "AccountCallbackHandler", "InitFinishedCallBack", null);
+            this._theAccountDelegate.init(GlobalVars.sdkKey, "AccountCallbackHandler", "InitFinishedCallBack", null);
         }
 
-        public override void OnInitFinished(string message) {
-            if (this.sdkDelegate is TheHuaweiAccountDelegate) {
-                (this.sdkDelegate as TheHuaweiAccountDelegate).setSwitchAccountListener("AccountCallbackHandler", "SwitchAccountFinishedCallBack");
+        public override void InitFinishedCallBack(string message) {
+            if (this._theAccountDelegate is TheHuaweiAccountDelegate) {
+                (this._theAccountDelegate as TheHuaweiAccountDelegate).setSwitchAccountListener("AccountCallbackHandler", "SwitchAccountFinishedCallBack");
             }
-            this.LoginUI();
+            this.LoginTest();
         }
 
-        public override void LoginUI() {
-            IEnumerator dummy = this.sdkDelegate.login("AccountCallbackHandler", "LoginTestFinishedCallBack", string.Empty, string.Empty, null);
+        public override void LoginTest() {
+            IEnumerator dummy = this._theAccountDelegate.login("AccountCallbackHandler", "LoginTestFinishedCallBack", string.Empty, string.Empty, null);
         }
 
-        public override void OnLoginUiFinished(string uid, string token) {
+        public override void Login(string uid, string token) {
         }
 
-        protected override void OnSessionReset() {
+        protected override void Bind() {
         }
 
-        public override void OnLoginTestFinished(string message) {
+        public override void LoginTestFinishedCallBack(string message) {
             int res = 0;
             if (int.TryParse(message, out res) && res == 1) {
-                this.accountName = string.Empty;
-                this.accountToken = Guid.NewGuid().ToString("N");
-                this.accountUid = this.sdkDelegate.getUid();
-                TheBaseAccountManager.getInstance().getAccountDelegate().SetAccountReady(true, this.OnLoginSucceeded);
+                this.currentUID = string.Empty;
+                this.currentToken = Guid.NewGuid().ToString("N");
+                this.currentSign = this._theAccountDelegate.getUid();
+                TheBaseAccountManager.GetInstance()._GetCallbackHandler().SetAccountReady(true, this._SetStatusLoginSuccess);
             }
             else {
-                this.LoginUI();
+                this.LoginTest();
             }
         }
 
-        public override void OnAccountSwitched(string error) {
+        public override void SwitchAccountFinishedCallBack(string error) {
             GeneralLogicManagerV2.restartToLogin();
         }
 
-        public override void OnBindStarted() {
+        public override void Unbind() {
         }
 
-        public override void OnExtraInfoReceived(string uid, string token, string email, string phone) {
+        public override void BindFinishedCallBack(string uid, string token, string email, string phone) {
         }
 
-        protected override void OnBindReset() {
+        protected override void UnbindFinishedCallBack() {
         }
 
-        public override void OnRoleInfoReceived(string message) {
+        public override void BindTest(string message) {
         }
 
-        public override void OnBindRequested() {
+        public override void BindTestFinishedCallBack() {
         }
 
-        public override void OnBindNotified(string uid, string token) {
+        public override void SwitchAccount(string uid, string token) {
         }
 
-        protected override void OnLogoutStarted() {
+        protected override void SwitchAccountInternal() {
         }
 
-        public override void OnBindTestFinished(string message) {
+        public override void BindTestFinishedCallBack(string message) {
         }
 
         public override void Pay(string productId, string productName, float price) {
@@ -76,35 +76,35 @@ namespace QuavaVan {
             if (platformLastEnum != 34) {
                 return;
             }
-            this.sdkDelegate.pay(ServerGeneralLogic.getServerId() + "_" + productId, productName, price, Guid.NewGuid().ToString("N"), "" + PlayerGeneralLogicV2.getPlayerId(), ServerGeneralLogic.getServerHost() + "/huawei", "AccountCallbackHandler", "PayFinishedCallBack", null);
+            this._theAccountDelegate.pay(ServerGeneralLogic.getServerId() + "_" + productId, productName, price, Guid.NewGuid().ToString("N"), "" + PlayerGeneralLogicV2.getPlayerId(), ServerGeneralLogic.getServerHost() + "/huawei", "AccountCallbackHandler", "PayFinishedCallBack", null);
         }
 
-        public override void OnPayFinished(string message) {
+        public override void PayFinishedCallBack(string message) {
         }
 
         public override void ShowToolBar() {
-            this.sdkDelegate.showToolBar();
+            this._theAccountDelegate.showToolBar();
         }
 
         public override void HideToolBar() {
-            this.sdkDelegate.hideToolBar();
+            this._theAccountDelegate.hideToolBar();
         }
 
         public override void ShowPausePage() {
-            this.sdkDelegate.showPausePage();
+            this._theAccountDelegate.showPausePage();
         }
 
-        public override void OnAccountPageShown() {
+        public override void ShowEnterInterface() {
         }
 
-        public override void RequestQuit() {
+        public override void OnClickPasueExit() {
             if (!GameObject.FindWithTag("QuitConfirmDialog")) {
                 UnityEngine.Object.Instantiate(AssetBundleManager.getInstance().loadAssetByName("MenusV2/General/QuitConfirmDialog")).name = "QuitConfirmDialog";
             }
         }
 
-        public override void Exit() {
-            this.sdkDelegate.exit();
+        public override void Switch() {
+            this._theAccountDelegate.exit();
         }
     }
 }

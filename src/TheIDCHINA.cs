@@ -4,7 +4,7 @@ namespace QuavaVan
 {
     /// <summary>
     /// Adapter for the Taiwan channel. Unlike the other adapters it opens the store through the
-    /// SDK's own page (ShowStorePage), and it keeps a flag so the SDK toolbar is shown once per
+    /// SDK's own page (ShowStoreItemBoxView), and it keeps a flag so the SDK toolbar is shown once per
     /// Init.
     /// </summary>
     public class TheTaiwanAccountManager : TheBaseAccountManager
@@ -14,26 +14,26 @@ namespace QuavaVan
         public TheTaiwanAccountManager()
             : base()
         {
-            channelDelegate = new TheTaiwanAccountDelegate();
+            _theAccountDelegate = new TheTaiwanAccountDelegate();
         }
         public override void Init()
         {
             // The SDK reports back by the object and method names passed here, so renaming
             // InitFinishedCallBack means changing this string too.
-            channelDelegate.init(GlobalVars.Instance, "AccountCallbackHandler", "InitFinishedCallBack");
+            _theAccountDelegate.init(GlobalVars.Instance, "AccountCallbackHandler", "InitFinishedCallBack");
             // The flag is cleared only here, not in HideToolBar, so once the toolbar has been
             // shown, ShowToolBar does nothing again until the next Init.
             isShowingTool = false;
         }
-        public override void ResetCandyCane(string str)
+        public override void InitFinishedCallBack(string str)
         {
-            LoginAndJudge();
+            LoginTest();
         }
-        public override void LoginAndJudge()
+        public override void LoginTest()
         {
             // The SDK answers through LoginTestFinishedCallBack by name. The returned enumerator
             // is not iterated here.
-            System.Collections.IEnumerator co = channelDelegate.login("AccountCallbackHandler", "LoginTestFinishedCallBack", string.Empty, string.Empty);
+            System.Collections.IEnumerator co = _theAccountDelegate.login("AccountCallbackHandler", "LoginTestFinishedCallBack", string.Empty, string.Empty);
         }
         public override void LoginTestFinishedCallBack(string para)
         {
@@ -42,16 +42,16 @@ namespace QuavaVan
             int nState = 0;
             if (int.TryParse(para, out nState) && nState == 1)
             {
-                loginUsername = string.Empty;
+                currentUID = string.Empty;
                 // The token is a fresh random GUID in "N" form (32 hex digits, no dashes), not a
                 // value from the SDK. The UID is the only identity taken from the SDK.
-                loginUserToken = System.Guid.NewGuid().ToString("N");
-                loginUID = channelDelegate.getUid();
-                TheBaseAccountManager.Instance.OperationManager.SetAccountReady(true, AccountReady);
+                currentToken = System.Guid.NewGuid().ToString("N");
+                currentSign = _theAccountDelegate.getUid();
+                TheBaseAccountManager.GetInstance()._GetCallbackHandler().SetAccountReady(true, _SetStatusLoginSuccess);
             }
             else
             {
-                LoginAndJudge();
+                LoginTest();
             }
         }
         public override void PayFinishedCallBack(string para)
@@ -75,7 +75,7 @@ namespace QuavaVan
                 }
             }
         }
-        public override void DoPay(string product, string productName, float cash)
+        public override void Pay(string product, string productName, float cash)
         {
 
         }
@@ -83,39 +83,39 @@ namespace QuavaVan
         {
 
         }
-        protected override void SubLogin()
+        protected override void Bind()
         {
 
         }
-        public override void Logout()
+        public override void Unbind()
         {
 
         }
-        public override void Register(string username, string password, string email, string verifyCode)
+        public override void BindFinishedCallBack(string username, string password, string email, string verifyCode)
         {
 
         }
-        protected override void SubLogout()
+        protected override void UnbindFinishedCallBack()
         {
 
         }
-        public override void LogoutFinishedCallBack(string para)
+        public override void BindTest(string para)
         {
 
         }
-        public override void SwitchAccount()
+        public override void BindTestFinishedCallBack()
         {
 
         }
-        public override void BindAccount(string username, string password)
+        public override void SwitchAccount(string username, string password)
         {
 
         }
-        protected override void SubSwitchAccount()
+        protected override void SwitchAccountInternal()
         {
 
         }
-        public override void SwitchFinishedCallback(string para)
+        public override void BindTestFinishedCallBack(string para)
         {
 
         }
@@ -125,23 +125,23 @@ namespace QuavaVan
             if (!isShowingTool)
             {
                 SuperDebug.Log(0, "Taiwan ShowToolBar");
-                ((TheTaiwanAccountDelegate)channelDelegate).showToolBar(ServerGeneralLogic.curServerCode, PlayerGeneralLogicV2.PID + string.Empty, PlayerGeneralLogicV2.UID + string.Empty);
+                ((TheTaiwanAccountDelegate)_theAccountDelegate).showToolBar(ServerGeneralLogic.curServerCode, PlayerGeneralLogicV2.PID + string.Empty, PlayerGeneralLogicV2.UID + string.Empty);
                 isShowingTool = true;
             }
         }
         public override void HideToolBar()
         {
-            channelDelegate.hideToolBar();
+            _theAccountDelegate.hideToolBar();
         }
         public override void ShowPausePage()
         {
-            channelDelegate.showPausePage();
+            _theAccountDelegate.showPausePage();
         }
-        public override void HidePausePage()
+        public override void ShowEnterInterface()
         {
 
         }
-        public override void ShowExitPage()
+        public override void OnClickPasueExit()
         {
             // The dialog is found by tag, so a quit dialog that is already open is not duplicated.
             if (GameObject.FindWithTag("QuitConfirmDialog") == null)
@@ -152,7 +152,7 @@ namespace QuavaVan
   
         }
 
-        public override void OnBackClick()
+        public override void Switch()
         {
             GeneralLogicManagerV2.QuitGame();
         }
@@ -162,7 +162,7 @@ namespace QuavaVan
         /// [{"showFlag":"1","proId":"bhxymonthlycard","surplusDay":"12","isAbleBuy":"0"}]. Without
         /// the card it is showFlag "0", surplusDay "0" and isAbleBuy "0".
         /// </summary>
-        public override void ShowStorePage(int type)
+        public override void ShowStoreItemBoxView(int type)
         {
             SuperDebug.Log(0, "Taiwan ShowStorePage");
             bool hasMonthlyCard = false;
@@ -190,13 +190,13 @@ namespace QuavaVan
             // The store page goes through the pay call: the JSON goes in the product slot, the
             // amount is 0, and player data from JsonString is passed along. The answer comes back
             // in PayFinishedCallBack.
-            channelDelegate.pay(jsonContent, string.Empty, 0, System.Guid.NewGuid().ToString("N"), JsonString(), ServerGeneralLogic.defaultDomainAddress + "/efun", "AccountCallbackHandler", "PayFinishedCallBack");
+            _theAccountDelegate.pay(jsonContent, string.Empty, 0, System.Guid.NewGuid().ToString("N"), JsonString(), ServerGeneralLogic.defaultDomainAddress + "/efun", "AccountCallbackHandler", "PayFinishedCallBack");
         }
 
         /// <summary>
         /// This channel never shows the in-game exit button.
         /// </summary>
-        public override bool IsExitBtnVisible()
+        public override bool IsShowThirdExchange()
         {
             return false;
         }
@@ -219,19 +219,19 @@ namespace QuavaVan
         public TheTencentAccountManager()
             : base()
         {
-            channelDelegate = new TheTencentAccountDelegate();
+            _theAccountDelegate = new TheTencentAccountDelegate();
         }
         public override void Init()
         {
-            channelDelegate.init(GlobalVars.Instance, "AccountCallbackHandler", "InitFinishedCallBack");
+            _theAccountDelegate.init(GlobalVars.Instance, "AccountCallbackHandler", "InitFinishedCallBack");
         }
-        public override void ResetCandyCane(string str)
+        public override void InitFinishedCallBack(string str)
         {
-            LoginAndJudge();
+            LoginTest();
         }
-        public override void LoginAndJudge()
+        public override void LoginTest()
         {
-            System.Collections.IEnumerator co = channelDelegate.login("AccountCallbackHandler", "LoginTestFinishedCallBack", string.Empty, string.Empty);
+            System.Collections.IEnumerator co = _theAccountDelegate.login("AccountCallbackHandler", "LoginTestFinishedCallBack", string.Empty, string.Empty);
         }
         public override void LoginTestFinishedCallBack(string para)
         {
@@ -240,15 +240,15 @@ namespace QuavaVan
             // retries.
             if (int.TryParse(para, out nState) && nState == 1)
             {
-                loginUsername = string.Empty;
+                currentUID = string.Empty;
                 // Random 32-hex-digit token, made fresh on every successful login.
-                loginUserToken = System.Guid.NewGuid().ToString("N");
-                loginUID = channelDelegate.getUid();
-                TheBaseAccountManager.Instance.OperationManager.SetAccountReady(true, AccountReady);
+                currentToken = System.Guid.NewGuid().ToString("N");
+                currentSign = _theAccountDelegate.getUid();
+                TheBaseAccountManager.GetInstance()._GetCallbackHandler().SetAccountReady(true, _SetStatusLoginSuccess);
             }
             else
             {
-                LoginAndJudge();
+                LoginTest();
             }
         }
         public override void PayFinishedCallBack(string para)
@@ -285,7 +285,7 @@ namespace QuavaVan
                 StoreItemFrame.StoreClosedByRefresh();
             }
         }
-        public override void DoPay(string product, string productName, float cash)
+        public override void Pay(string product, string productName, float cash)
         {
             int curChannel = GlobalVars.SelectChanel;
             // For any other channel value the call returns without paying and without a callback,
@@ -296,7 +296,7 @@ namespace QuavaVan
                     {
                         // A new GUID is made for each call to serve as the order id, and PID is
                         // passed as a string. No callback address is given for this channel.
-                        channelDelegate.pay(product, productName, cash, System.Guid.NewGuid().ToString("N"), PlayerGeneralLogicV2.PID + string.Empty, string.Empty, "AccountCallbackHandler", "PayFinishedCallBack");
+                        _theAccountDelegate.pay(product, productName, cash, System.Guid.NewGuid().ToString("N"), PlayerGeneralLogicV2.PID + string.Empty, string.Empty, "AccountCallbackHandler", "PayFinishedCallBack");
                     }
                     break;
                 default:
@@ -307,59 +307,59 @@ namespace QuavaVan
         {
 
         }
-        protected override void SubLogin()
+        protected override void Bind()
         {
 
         }
-        public override void Logout()
+        public override void Unbind()
         {
 
         }
-        public override void Register(string username, string password, string email, string verifyCode)
+        public override void BindFinishedCallBack(string username, string password, string email, string verifyCode)
         {
 
         }
-        protected override void SubLogout()
+        protected override void UnbindFinishedCallBack()
         {
 
         }
-        public override void LogoutFinishedCallBack(string para)
+        public override void BindTest(string para)
         {
 
         }
-        public override void SwitchAccount()
+        public override void BindTestFinishedCallBack()
         {
 
         }
-        public override void BindAccount(string username, string password)
+        public override void SwitchAccount(string username, string password)
         {
 
         }
-        protected override void SubSwitchAccount()
+        protected override void SwitchAccountInternal()
         {
 
         }
-        public override void SwitchFinishedCallback(string para)
+        public override void BindTestFinishedCallBack(string para)
         {
 
         }
         public override void ShowToolBar()
         {
-            channelDelegate.showToolBar();
+            _theAccountDelegate.showToolBar();
         }
         public override void HideToolBar()
         {
-            channelDelegate.hideToolBar();
+            _theAccountDelegate.hideToolBar();
         }
         public override void ShowPausePage()
         {
-            channelDelegate.showPausePage();
+            _theAccountDelegate.showPausePage();
         }
-        public override void HidePausePage()
+        public override void ShowEnterInterface()
         {
            
         }
-        public override void ShowExitPage()
+        public override void OnClickPasueExit()
         {
             if (GameObject.FindWithTag("QuitConfirmDialog") == null)
             {
@@ -368,10 +368,10 @@ namespace QuavaVan
             }
         }
 
-        public override void OnBackClick()
+        public override void Switch()
         {
             // The SDK exit runs before the game quits, so the SDK can close its own session first.
-            channelDelegate.exit();
+            _theAccountDelegate.exit();
             GeneralLogicManagerV2.QuitGame();
         }
     }
@@ -385,19 +385,19 @@ namespace QuavaVan
         public TheUCAccountManager()
             : base()
         {
-            channelDelegate = new TheUCAccountDelegate();
+            _theAccountDelegate = new TheUCAccountDelegate();
         }
         public override void Init()
         {
-            channelDelegate.init(GlobalVars.Instance, "AccountCallbackHandler", "InitFinishedCallBack");
+            _theAccountDelegate.init(GlobalVars.Instance, "AccountCallbackHandler", "InitFinishedCallBack");
         }
-        public override void ResetCandyCane(string str)
+        public override void InitFinishedCallBack(string str)
         {
-            LoginAndJudge();
+            LoginTest();
         }
-        public override void LoginAndJudge()
+        public override void LoginTest()
         {
-            System.Collections.IEnumerator co = channelDelegate.login("AccountCallbackHandler", "LoginTestFinishedCallBack", string.Empty, string.Empty);
+            System.Collections.IEnumerator co = _theAccountDelegate.login("AccountCallbackHandler", "LoginTestFinishedCallBack", string.Empty, string.Empty);
         }
         public override void LoginTestFinishedCallBack(string para)
         {
@@ -405,14 +405,14 @@ namespace QuavaVan
             // Only 1 marks the account ready. Every other answer retries the login at once.
             if (int.TryParse(para, out nState) && nState == 1)
             {
-                loginUsername = string.Empty;
-                loginUserToken = System.Guid.NewGuid().ToString("N");
-                loginUID = channelDelegate.getUid();
-                TheBaseAccountManager.Instance.OperationManager.SetAccountReady(true, AccountReady);
+                currentUID = string.Empty;
+                currentToken = System.Guid.NewGuid().ToString("N");
+                currentSign = _theAccountDelegate.getUid();
+                TheBaseAccountManager.GetInstance()._GetCallbackHandler().SetAccountReady(true, _SetStatusLoginSuccess);
             }
             else
             {
-                LoginAndJudge();
+                LoginTest();
             }
         }
         public override void PayFinishedCallBack(string para)
@@ -437,7 +437,7 @@ namespace QuavaVan
                 }
             }
         }
-        public override void DoPay(string product, string productName, float cash)
+        public override void Pay(string product, string productName, float cash)
         {
             int curChannel = GlobalVars.SelectChanel;
             // Any channel other than 8 does nothing, so no pay callback will arrive.
@@ -445,7 +445,7 @@ namespace QuavaVan
             {
                 case 8://uc
                     {
-                        channelDelegate.pay(product, productName, cash, System.Guid.NewGuid().ToString("N"), PlayerGeneralLogicV2.PID + string.Empty, "http://" + ServerGeneralLogic.defaultDomainAddress + "/uc", "AccountCallbackHandler", "PayFinishedCallBack");
+                        _theAccountDelegate.pay(product, productName, cash, System.Guid.NewGuid().ToString("N"), PlayerGeneralLogicV2.PID + string.Empty, "http://" + ServerGeneralLogic.defaultDomainAddress + "/uc", "AccountCallbackHandler", "PayFinishedCallBack");
                     }
                     break;
                 default:
@@ -456,68 +456,68 @@ namespace QuavaVan
         {
 
         }
-        protected override void SubLogin()
+        protected override void Bind()
         {
 
         }
-        public override void Logout()
+        public override void Unbind()
         {
 
         }
-        public override void Register(string username, string password, string email, string verifyCode)
+        public override void BindFinishedCallBack(string username, string password, string email, string verifyCode)
         {
 
         }
-        protected override void SubLogout()
+        protected override void UnbindFinishedCallBack()
         {
 
         }
-        public override void LogoutFinishedCallBack(string para)
+        public override void BindTest(string para)
         {
 
         }
-        public override void SwitchAccount()
+        public override void BindTestFinishedCallBack()
         {
 
         }
-        public override void BindAccount(string username, string password)
+        public override void SwitchAccount(string username, string password)
         {
 
         }
-        protected override void SubSwitchAccount()
+        protected override void SwitchAccountInternal()
         {
 
         }
-        public override void SwitchFinishedCallback(string para)
+        public override void BindTestFinishedCallBack(string para)
         {
 
         }
         public override void ShowToolBar()
         {
-            channelDelegate.showToolBar();
+            _theAccountDelegate.showToolBar();
         }
         public override void HideToolBar()
         {
-            channelDelegate.hideToolBar();
+            _theAccountDelegate.hideToolBar();
 
         }
         public override void ShowPausePage()
         {
-            channelDelegate.showPausePage();
+            _theAccountDelegate.showPausePage();
         }
-        public override void HidePausePage()
+        public override void ShowEnterInterface()
         {
 
         }
-        public override void ShowExitPage()
+        public override void OnClickPasueExit()
         {
             // The exit screen is the SDK's exit flow, the same as the back button.
-            OnBackClick();
+            Switch();
         }
 
-        public override void OnBackClick()
+        public override void Switch()
         {
-            channelDelegate.exit();
+            _theAccountDelegate.exit();
         }
     }
 
@@ -536,19 +536,19 @@ namespace QuavaVan
         public TheVivoAccountManager()
             : base()
         {
-            channelDelegate = new TheVivoAccountDelegate();
+            _theAccountDelegate = new TheVivoAccountDelegate();
         }
         public override void Init()
         {
-            channelDelegate.init(GlobalVars.Instance, "AccountCallbackHandler", "InitFinishedCallBack");
+            _theAccountDelegate.init(GlobalVars.Instance, "AccountCallbackHandler", "InitFinishedCallBack");
         }
-        public override void ResetCandyCane(string str)
+        public override void InitFinishedCallBack(string str)
         {
-            LoginAndJudge();
+            LoginTest();
         }
-        public override void LoginAndJudge()
+        public override void LoginTest()
         {
-            System.Collections.IEnumerator co = channelDelegate.login("AccountCallbackHandler", "LoginTestFinishedCallBack", string.Empty, string.Empty);
+            System.Collections.IEnumerator co = _theAccountDelegate.login("AccountCallbackHandler", "LoginTestFinishedCallBack", string.Empty, string.Empty);
         }
         public override void LoginTestFinishedCallBack(string para)
         {
@@ -556,14 +556,14 @@ namespace QuavaVan
             // Any answer other than 1 retries the login immediately.
             if (int.TryParse(para, out nState) && nState == 1)
             {
-                loginUsername = string.Empty;
-                loginUserToken = System.Guid.NewGuid().ToString("N");
-                loginUID = channelDelegate.getUid();
-                TheBaseAccountManager.Instance.OperationManager.SetAccountReady(true, AccountReady);
+                currentUID = string.Empty;
+                currentToken = System.Guid.NewGuid().ToString("N");
+                currentSign = _theAccountDelegate.getUid();
+                TheBaseAccountManager.GetInstance()._GetCallbackHandler().SetAccountReady(true, _SetStatusLoginSuccess);
             }
             else
             {
-                LoginAndJudge();
+                LoginTest();
             }
         }
         public override void PayFinishedCallBack(string para)
@@ -583,7 +583,7 @@ namespace QuavaVan
                 }
             }
         }
-        public override void DoPay(string product, string productName, float cash)
+        public override void Pay(string product, string productName, float cash)
         {
             int curChannel = GlobalVars.SelectChanel;
             switch (curChannel)
@@ -592,7 +592,7 @@ namespace QuavaVan
                     {
                         // The product id is prefixed with the current server id. For example,
                         // server 3 and product "gem60" give "3_gem60".
-                        channelDelegate.pay(string.Format("{0}_{1}", ServerGeneralLogic.curServerId, product), productName, cash * vivoRatio, System.Guid.NewGuid().ToString("N"), PlayerGeneralLogicV2.PID + string.Empty, ServerGeneralLogic.defaultDomainAddress + "/vivo", "AccountCallbackHandler", "PayFinishedCallBack");
+                        _theAccountDelegate.pay(string.Format("{0}_{1}", ServerGeneralLogic.curServerId, product), productName, cash * vivoRatio, System.Guid.NewGuid().ToString("N"), PlayerGeneralLogicV2.PID + string.Empty, ServerGeneralLogic.defaultDomainAddress + "/vivo", "AccountCallbackHandler", "PayFinishedCallBack");
                     }
                     break;
                 default:
@@ -603,69 +603,69 @@ namespace QuavaVan
         {
 
         }
-        protected override void SubLogin()
+        protected override void Bind()
         {
 
         }
-        public override void Logout()
+        public override void Unbind()
         {
 
         }
-        public override void Register(string username, string password, string email, string verifyCode)
+        public override void BindFinishedCallBack(string username, string password, string email, string verifyCode)
         {
 
         }
-        protected override void SubLogout()
+        protected override void UnbindFinishedCallBack()
         {
 
         }
-        public override void LogoutFinishedCallBack(string para)
+        public override void BindTest(string para)
         {
 
         }
-        public override void SwitchAccount()
+        public override void BindTestFinishedCallBack()
         {
 
         }
-        public override void BindAccount(string username, string password)
+        public override void SwitchAccount(string username, string password)
         {
 
         }
-        protected override void SubSwitchAccount()
+        protected override void SwitchAccountInternal()
         {
 
         }
-        public override void SwitchFinishedCallback(string para)
+        public override void BindTestFinishedCallBack(string para)
         {
 
         }
         public override void ShowToolBar()
         {
-            channelDelegate.showToolBar();
+            _theAccountDelegate.showToolBar();
         }
         public override void HideToolBar()
         {
-            channelDelegate.hideToolBar();
+            _theAccountDelegate.hideToolBar();
         }
         public override void ShowPausePage()
         {
-            channelDelegate.showPausePage();
+            _theAccountDelegate.showPausePage();
         }
-        public override void HidePausePage()
+        public override void ShowEnterInterface()
         {
             
         }
-        public override void ShowExitPage()
+        public override void OnClickPasueExit()
         {
-            OnBackClick();
+            Switch();
         }
 
         /// <summary>
         /// The back button hands control to the SDK's exit flow and does not call QuitGame here.
         /// </summary>
-        public override void OnBackClick()
+        public override void Switch()
         {
-            channelDelegate.exit();
+            _theAccountDelegate.exit();
         }
     }
 
@@ -682,19 +682,19 @@ namespace QuavaVan
         public TheWandouAccountManager()
             : base()
         {
-            channelDelegate = new TheWandouAccountDelegate();
+            _theAccountDelegate = new TheWandouAccountDelegate();
         }
         public override void Init()
         {
-            channelDelegate.init(GlobalVars.Instance, "AccountCallbackHandler", "InitFinishedCallBack");
+            _theAccountDelegate.init(GlobalVars.Instance, "AccountCallbackHandler", "InitFinishedCallBack");
         }
-        public override void ResetCandyCane(string str)
+        public override void InitFinishedCallBack(string str)
         {
-            LoginAndJudge();
+            LoginTest();
         }
-        public override void LoginAndJudge()
+        public override void LoginTest()
         {
-            System.Collections.IEnumerator co = channelDelegate.login("AccountCallbackHandler", "LoginTestFinishedCallBack", string.Empty, string.Empty);
+            System.Collections.IEnumerator co = _theAccountDelegate.login("AccountCallbackHandler", "LoginTestFinishedCallBack", string.Empty, string.Empty);
         }
         public override void LoginTestFinishedCallBack(string para)
         {
@@ -702,14 +702,14 @@ namespace QuavaVan
             // Any answer other than 1 retries the login immediately.
             if (int.TryParse(para, out nState) && nState == 1)
             {
-                loginUsername = string.Empty;
-                loginUserToken = System.Guid.NewGuid().ToString("N");
-                loginUID = channelDelegate.getUid();
-                TheBaseAccountManager.Instance.OperationManager.SetAccountReady(true, AccountReady);
+                currentUID = string.Empty;
+                currentToken = System.Guid.NewGuid().ToString("N");
+                currentSign = _theAccountDelegate.getUid();
+                TheBaseAccountManager.GetInstance()._GetCallbackHandler().SetAccountReady(true, _SetStatusLoginSuccess);
             }
             else
             {
-                LoginAndJudge();
+                LoginTest();
             }
         }
         public override void PayFinishedCallBack(string para)
@@ -729,7 +729,7 @@ namespace QuavaVan
                 }
             }
         }
-        public override void DoPay(string product, string productName, float cash)
+        public override void Pay(string product, string productName, float cash)
         {
             int curChannel = GlobalVars.SelectChanel; 
             // Any channel other than 10 returns without paying.
@@ -737,7 +737,7 @@ namespace QuavaVan
             {
                 case 10://wdj
                     {
-                        channelDelegate.pay(product, productName, cash * wdjRatio, System.Guid.NewGuid().ToString("N"), PlayerGeneralLogicV2.PID + string.Empty, ServerGeneralLogic.defaultDomainAddress + "/wdj", "AccountCallbackHandler", "PayFinishedCallBack");
+                        _theAccountDelegate.pay(product, productName, cash * wdjRatio, System.Guid.NewGuid().ToString("N"), PlayerGeneralLogicV2.PID + string.Empty, ServerGeneralLogic.defaultDomainAddress + "/wdj", "AccountCallbackHandler", "PayFinishedCallBack");
                     }
                     break;
                 default:
@@ -748,70 +748,70 @@ namespace QuavaVan
         {
 
         }
-        protected override void SubLogin()
+        protected override void Bind()
         {
 
         }
-        public override void Logout()
+        public override void Unbind()
         {
 
         }
-        public override void Register(string username, string password, string email, string verifyCode)
+        public override void BindFinishedCallBack(string username, string password, string email, string verifyCode)
         {
 
         }
-        protected override void SubLogout()
+        protected override void UnbindFinishedCallBack()
         {
 
         }
-        public override void LogoutFinishedCallBack(string para)
+        public override void BindTest(string para)
         {
 
         }
-        public override void SwitchAccount()
+        public override void BindTestFinishedCallBack()
         {
 
         }
-        public override void BindAccount(string username, string password)
+        public override void SwitchAccount(string username, string password)
         {
 
         }
-        protected override void SubSwitchAccount()
+        protected override void SwitchAccountInternal()
         {
 
         }
-        public override void SwitchFinishedCallback(string para)
+        public override void BindTestFinishedCallBack(string para)
         {
 
         }
 
         public override void ShowToolBar()
         {
-            channelDelegate.showToolBar();
+            _theAccountDelegate.showToolBar();
         }
 
         public override void HideToolBar()
         {
-            channelDelegate.hideToolBar();
+            _theAccountDelegate.hideToolBar();
         }
 
         public override void ShowPausePage()
         {
-            channelDelegate.showPausePage();
+            _theAccountDelegate.showPausePage();
         }
 
-        public override void HidePausePage()
+        public override void ShowEnterInterface()
         {
 
         }
-        public override void ShowExitPage()
+        public override void OnClickPasueExit()
         {
-            OnBackClick();
+            Switch();
         }
 
-        public override void OnBackClick()
+        public override void Switch()
         {
-            channelDelegate.exit(); //退出登录
+            _theAccountDelegate.exit(); //退出登录
         }
     }
 
@@ -828,19 +828,19 @@ namespace QuavaVan
         public TheXiaoMiAccountManager()
             : base()
         {
-            channelDelegate = new TheXiaoMiAccountDelegate();
+            _theAccountDelegate = new TheXiaoMiAccountDelegate();
         }
         public override void Init()
         {
-            channelDelegate.init(GlobalVars.Instance, "AccountCallbackHandler", "InitFinishedCallBack");
+            _theAccountDelegate.init(GlobalVars.Instance, "AccountCallbackHandler", "InitFinishedCallBack");
         }
-        public override void ResetCandyCane(string str)
+        public override void InitFinishedCallBack(string str)
         {
-            LoginAndJudge();
+            LoginTest();
         }
-        public override void LoginAndJudge()
+        public override void LoginTest()
         {
-            System.Collections.IEnumerator co = channelDelegate.login("AccountCallbackHandler", "LoginTestFinishedCallBack", string.Empty, string.Empty);
+            System.Collections.IEnumerator co = _theAccountDelegate.login("AccountCallbackHandler", "LoginTestFinishedCallBack", string.Empty, string.Empty);
         }
         public override void LoginTestFinishedCallBack(string para)
         {
@@ -848,14 +848,14 @@ namespace QuavaVan
             // Any answer other than 1 retries the login immediately.
             if (int.TryParse(para, out nState) && nState == 1)
             {
-                loginUsername = string.Empty;
-                loginUserToken = System.Guid.NewGuid().ToString("N");
-                loginUID = channelDelegate.getUid();
-                TheBaseAccountManager.Instance.OperationManager.SetAccountReady(true, AccountReady);
+                currentUID = string.Empty;
+                currentToken = System.Guid.NewGuid().ToString("N");
+                currentSign = _theAccountDelegate.getUid();
+                TheBaseAccountManager.GetInstance()._GetCallbackHandler().SetAccountReady(true, _SetStatusLoginSuccess);
             }
             else
             {
-                LoginAndJudge();
+                LoginTest();
             }
         }
         public override void PayFinishedCallBack(string para)
@@ -880,7 +880,7 @@ namespace QuavaVan
                 }
             }
         }
-        public override void DoPay(string product, string productName, float cash)
+        public override void Pay(string product, string productName, float cash)
         {
             int curChannel = GlobalVars.SelectChanel;
             // Any channel other than 9 returns without paying.
@@ -888,7 +888,7 @@ namespace QuavaVan
             {
                 case 9://xiaomi
                     {
-                        channelDelegate.pay(product, productName, cash * xmRatio, System.Guid.NewGuid().ToString("N"), PlayerGeneralLogicV2.PID + string.Empty, ServerGeneralLogic.defaultDomainAddress + "/xiaomi", "AccountCallbackHandler", "PayFinishedCallBack");
+                        _theAccountDelegate.pay(product, productName, cash * xmRatio, System.Guid.NewGuid().ToString("N"), PlayerGeneralLogicV2.PID + string.Empty, ServerGeneralLogic.defaultDomainAddress + "/xiaomi", "AccountCallbackHandler", "PayFinishedCallBack");
                     }
                     break;
                 default:
@@ -899,70 +899,70 @@ namespace QuavaVan
         {
 
         }
-        protected override void SubLogin()
+        protected override void Bind()
         {
 
         }
-        public override void Logout()
+        public override void Unbind()
         {
 
         }
-        public override void Register(string username, string password, string email, string verifyCode)
+        public override void BindFinishedCallBack(string username, string password, string email, string verifyCode)
         {
 
         }
-        protected override void SubLogout()
+        protected override void UnbindFinishedCallBack()
         {
 
         }
-        public override void LogoutFinishedCallBack(string para)
+        public override void BindTest(string para)
         {
 
         }
-        public override void SwitchAccount()
+        public override void BindTestFinishedCallBack()
         {
 
         }
-        public override void BindAccount(string username, string password)
+        public override void SwitchAccount(string username, string password)
         {
 
         }
-        protected override void SubSwitchAccount()
+        protected override void SwitchAccountInternal()
         {
 
         }
-        public override void SwitchFinishedCallback(string para)
+        public override void BindTestFinishedCallBack(string para)
         {
 
         }
 
         public override void ShowToolBar()
         {
-            channelDelegate.showToolBar();
+            _theAccountDelegate.showToolBar();
         }
 
         public override void HideToolBar()
         {
-            channelDelegate.hideToolBar();
+            _theAccountDelegate.hideToolBar();
         }
 
         public override void ShowPausePage()
         {
-            channelDelegate.showPausePage();
+            _theAccountDelegate.showPausePage();
         }
 
-        public override void HidePausePage()
+        public override void ShowEnterInterface()
         {
             
         }
-        public override void ShowExitPage()
+        public override void OnClickPasueExit()
         {
-            OnBackClick();
+            Switch();
         }
 
-        public override void OnBackClick()
+        public override void Switch()
         {
-            channelDelegate.exit(); //退出登录
+            _theAccountDelegate.exit(); //退出登录
         }
     }
 
@@ -980,26 +980,26 @@ namespace QuavaVan
         public TheYYHAccountManager()
             : base()
         {
-            channelDelegate = new TheYYHAccountDelegate();
+            _theAccountDelegate = new TheYYHAccountDelegate();
         }
         public override void Init()
         {
-            channelDelegate.init(GlobalVars.Instance, "AccountCallbackHandler", "InitFinishedCallBack");
+            _theAccountDelegate.init(GlobalVars.Instance, "AccountCallbackHandler", "InitFinishedCallBack");
         }
-        public override void ResetCandyCane(string str)
+        public override void InitFinishedCallBack(string str)
         {
             int nState = 0;
             // A value of 1 goes straight to login. Any other value, non-numeric included, runs
             // Init again instead.
             if (int.TryParse(str, out nState) && nState == 1)
-                LoginAndJudge();
+                LoginTest();
             else 
                 Init();
 
         }
-        public override void LoginAndJudge()
+        public override void LoginTest()
         {
-            System.Collections.IEnumerator co = channelDelegate.login("AccountCallbackHandler", "LoginTestFinishedCallBack", string.Empty, string.Empty);
+            System.Collections.IEnumerator co = _theAccountDelegate.login("AccountCallbackHandler", "LoginTestFinishedCallBack", string.Empty, string.Empty);
         }
         public override void LoginTestFinishedCallBack(string para)
         {
@@ -1010,10 +1010,10 @@ namespace QuavaVan
             {
                 if (nState == 1)
                 {
-                    loginUsername = string.Empty;
-                    loginUserToken = System.Guid.NewGuid().ToString("N");
-                    loginUID = channelDelegate.getUid();
-                    TheBaseAccountManager.Instance.OperationManager.SetAccountReady(true, AccountReady);
+                    currentUID = string.Empty;
+                    currentToken = System.Guid.NewGuid().ToString("N");
+                    currentSign = _theAccountDelegate.getUid();
+                    TheBaseAccountManager.GetInstance()._GetCallbackHandler().SetAccountReady(true, _SetStatusLoginSuccess);
                 }
             }
         }
@@ -1033,7 +1033,7 @@ namespace QuavaVan
                 }
             }
         }
-        public override void DoPay(string product, string productName, float cash)
+        public override void Pay(string product, string productName, float cash)
         {
             int curChannel = GlobalVars.SelectChanel;
             // Any channel other than 21 returns without paying.
@@ -1042,7 +1042,7 @@ namespace QuavaVan
                 case 21://yyh
                     {
 
-                        channelDelegate.pay(product, productName, cash * ratio, System.Guid.NewGuid().ToString("N"), PlayerGeneralLogicV2.PID + string.Empty, ServerGeneralLogic.defaultDomainAddress + "/yyh", "AccountCallbackHandler", "PayFinishedCallBack");
+                        _theAccountDelegate.pay(product, productName, cash * ratio, System.Guid.NewGuid().ToString("N"), PlayerGeneralLogicV2.PID + string.Empty, ServerGeneralLogic.defaultDomainAddress + "/yyh", "AccountCallbackHandler", "PayFinishedCallBack");
                     }
                     break;
                 default:
@@ -1053,39 +1053,39 @@ namespace QuavaVan
         {
 
         }
-        protected override void SubLogin()
+        protected override void Bind()
         {
 
         }
-        public override void Logout()
+        public override void Unbind()
         {
 
         }
-        public override void Register(string username, string password, string email, string verifyCode)
+        public override void BindFinishedCallBack(string username, string password, string email, string verifyCode)
         {
 
         }
-        protected override void SubLogout()
+        protected override void UnbindFinishedCallBack()
         {
 
         }
-        public override void LogoutFinishedCallBack(string para)
+        public override void BindTest(string para)
         {
 
         }
-        public override void SwitchAccount()
+        public override void BindTestFinishedCallBack()
         {
 
         }
-        public override void BindAccount(string username, string password)
+        public override void SwitchAccount(string username, string password)
         {
 
         }
-        protected override void SubSwitchAccount()
+        protected override void SwitchAccountInternal()
         {
 
         }
-        public override void SwitchFinishedCallback(string para)
+        public override void BindTestFinishedCallBack(string para)
         {
 
         }
@@ -1093,37 +1093,37 @@ namespace QuavaVan
         /// The game exits only when the SDK reports its exit flow finished. OnBackClick just starts
         /// that flow.
         /// </summary>
-        public override void ExitFinishedCallback(string para)
+        public virtual void ExitFinishedCallback(string para)
         {
             GeneralLogicManagerV2.ExitGame();
         }
         public override void ShowToolBar()
         {
-            channelDelegate.showToolBar();
+            _theAccountDelegate.showToolBar();
         }
 
         public override void HideToolBar()
         {
-            channelDelegate.hideToolBar();   
+            _theAccountDelegate.hideToolBar();   
         }
 
         public override void ShowPausePage()
         {
-            channelDelegate.showPausePage();
+            _theAccountDelegate.showPausePage();
         }
 
-        public override void HidePausePage()
+        public override void ShowEnterInterface()
         {
 
         }
-        public override void ShowExitPage()
+        public override void OnClickPasueExit()
         {
-            OnBackClick();
+            Switch();
         }
 
-        public override void OnBackClick()
+        public override void Switch()
         {
-            channelDelegate.exit();
+            _theAccountDelegate.exit();
         }
     }
 

@@ -1,0 +1,12 @@
+namespace QuavaVan
+{
+	/// <summary>
+	/// Bridge to the lenovo channel's SDK.
+	/// </summary>
+	public class TheLenovoAccountDelegate : TheBaseAccountDelegate
+	{
+		public TheLenovoAccountDelegate() : base("lenovo")
+		{
+		}
+	}
+}
