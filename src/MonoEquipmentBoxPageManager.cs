@@ -313,6 +313,24 @@ namespace QuavaVan
         }
 
         /// <summary>
+        /// Sets the kinds this scenario shows and builds the list. A scenario without filters
+        /// always shows all its kinds; the sort button is made only where sorting is offered.
+        /// </summary>
+        private void InitBoxPageWithEquipments(int[] equipmentKinds, bool withoutFilter, bool withSort)
+        {
+            m_nEquipmentKind = equipmentKinds;
+            if (withoutFilter)
+            {
+                SetCurrentFilterType(FILTER_TYPE.ALL_EQUIPMENT_FILTER);
+            }
+            if (withSort)
+            {
+                GenerateTopBar();
+            }
+            Refresh();
+        }
+
+        /// <summary>
         /// A null filter (the sort buttons) always rebuilds with the current filter. A non-null
         /// filter equal to the current one is skipped only after some filter change has happened on
         /// this instance.

@@ -91,6 +91,16 @@ namespace QuavaVan
         public const int FROM_SENIOR_MARKET = 62;
         public const int FROM_BREAK_DOWN_LIST = 63;
         public const int FROM_OLD_PLAYER_RETURN_PAGE = 64;
+        // The equipment box names its sources by these forms.
+        public const int DIRECTLY_VIEW_BOX = FROM_BOX_ONLY_VIEW_DETAIL;
+        public const int SELECT_EQUIP_TO_POWER_UP = FROM_SELECT_EQUIP_TO_POWER_UP;
+        public const int SELECT_EQUIP_TO_EVO_UP = FROM_SELECT_EQUIP_TO_EVO_UP;
+        public const int SELECT_EQUIP_TO_SELL = FROM_SELECT_EQUIP_TO_SELL;
+        public const int SELECT_EQUIP_TO_EQUIP = FROM_SELECT_EQUIP_TO_EQUIP;
+        public const int VIEW_HANDBOOK = FROM_HANDBOOK;
+        public const int INSIDE_INFINITE_SELECT_EQUIP_TO_EQUIP = FROM_INSIDE_INFINITE_SELECT_EQUIP_TO_EQUIP;
+        public const int INSIDE_INFINITE_MAP_SELECT_EQUIP_TO_EQUIP = FROM_INSIDE_INFINITE_SELECT_EQUIP_TO_EQUIP_VIA_MAP;
+        public const int DIRECTLY_VIEW_BREAKDOWN = FROM_BREAK_DOWN_LIST;
 
         public const int UNLOAD_RESOURCES_THRESHOLD = 8;
 

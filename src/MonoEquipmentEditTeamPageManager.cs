@@ -16,6 +16,10 @@ namespace QuavaVan
         public const int    FROM_TOP_TO_EDIT_TEAM                        = 1;
         public const int    FROM_LEVEL_DETAIL_TO_EDIT_TEAM               = 2;
         public const int    FROM_INSIDE_PANEL_TO_EDIT_TEAM               = 3;
+        // The equipment box returns here under the names of its own scenarios (5, 8 and 9).
+        public const int    SELECT_EQUIP_TO_EQUIP                        = FROM_TOP_TO_EDIT_TEAM;
+        public const int    INSIDE_INFINITE_SELECT_EQUIP_TO_EQUIP        = FROM_LEVEL_DETAIL_TO_EDIT_TEAM;
+        public const int    INSIDE_INFINITE_MAP_SELECT_EQUIP_TO_EQUIP    = FROM_INSIDE_PANEL_TO_EDIT_TEAM;
 
         #endregion
 

@@ -32,6 +32,7 @@ namespace QuavaVan
         public const int MAX_EQUIPMENT_NUM = 5;
         public const int EQUIPMENT_FRAME_WIDTH = 139;
         public const int FROM_BOX_TO_POWER_UP = 1;
+        public const int DIRECTLY_VIEW = FROM_BOX_TO_POWER_UP;
 
         private const float FLASH_FADE_IN_TIME = 0.45f;
         private const float FLASH_CONSTANT_TIME = 0.1f;

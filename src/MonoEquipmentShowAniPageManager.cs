@@ -50,6 +50,7 @@ namespace QuavaVan
         public const int FROM_LEVEL_END = 2;
         public const int FROM_VIP_AWARD = 3;
         public const int FROM_COMBINE_PET = 4;
+        public const int PET_COMBINE = FROM_COMBINE_PET;
         public const int FROM_PET_EXPLORER = 5;
         public const int FROM_PROMOTION = 6;
         public const int FROM_BREAK_DOWN_EQUIPMENT = 7;
@@ -100,7 +101,7 @@ namespace QuavaVan
                 if (this.equipMeta.GetEquipmentTypeID() != 8)
                 {
                     BaseFigure baseFigure = new BaseFigure(this.equipMeta.getDetailModelID(), 0, 0);
-                    this.figureParticle = baseFigure.GameObject;
+                    this.figureParticle = baseFigure.GetTransform();
                     this.figureParticle.position = new Vector3(0, 0, 20);
                 }
                 else

@@ -20,6 +20,10 @@ namespace QuavaVan
         public const int FRAME_Y_START = 100 ;
         public const int EACH_ROW = 5;
 
+        // Shown in front of depth 100, as the menus' controls; hidden far behind everything.
+        private const float CAMERA_WAIT_POS_Z = 99.5f;
+        private const float HIDE_POS_Z = 9999f;
+
         private InLevelLongButton _quit;
         private InLevelLongButton _back;
 

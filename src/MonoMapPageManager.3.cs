@@ -375,7 +375,7 @@ namespace QuavaVan {
       if (UnityEngine.GameObject.FindWithTag("MainMenuTab")) {
         UnityEngine.GameObject.FindWithTag("MainMenuTab").GetComponent<MonoMainMenuTab>().GetUIAudioManager().aicf();
       }
-      WeakGuideManager.aobg();
+      WeakGuideManager.EndWeakGuide();
       MapGeneralLogicV2.zqm.Clear();
       FriendFrame.akfh.Clear();
       // Range(0, 3) with integer arguments returns 0, 1 or 2, so each of the three sounds is

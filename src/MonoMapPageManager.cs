@@ -312,7 +312,7 @@ namespace QuavaVan
             }
 
             // Created before the switch, because InitForNormalMap calls
-            // miniGameManager.CreateCaptinView.
+            // miniGameManager.alta (the captain view).
             miniGameManager = new MiniGameManager(this);
 
             switch (curMapIndex)
@@ -499,7 +499,7 @@ namespace QuavaVan
                 }
             }
 
-            // Builds currentMapView. CreateCaptinView below needs that transform, so it must come
+            // Builds currentMapView. alta (the captain view) below needs that transform, so it must come
             // after this call.
             this.InitNormalMapButtons();
 

@@ -190,6 +190,20 @@ namespace QuavaVan
 			_npcContent.Find("LabelContent").GetComponent<UIMultiLineLabel>().text = text2;
 		}
 
+		/// <summary>
+		/// Shows the NPC's figure on the NPC page in place of the one shown before.
+		/// </summary>
+		private void ammh(string figureName)
+		{
+			if (_figure != null)
+			{
+				Object.Destroy(_figure);
+				_figure = null;
+			}
+			_figure = Object.Instantiate(AssetBundleManager.abl().apbh(figureName)) as GameObject;
+			NGUIToolsEX.aofq(_npcContent.Find("Figure"), _figure.transform);
+		}
+
 		private void ShowEliteInfo()
 		{
 			_eliteContent.Find("LabelNew").GetComponent<UILabel>().text = LocalizationGeneralLogicData.wvb(70008);

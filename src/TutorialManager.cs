@@ -58,6 +58,11 @@ namespace QuavaVan
 			return Input.GetTouch (Input.touchCount - 1).position;
 		}
 
+		// Callers name the valid touch position by these forms.
+		public static Vector2 ScreenPointToTouchPoint() { return GetValidTouchPosition(); }
+		public static Vector2 GetTutorialTapPosition() { return GetValidTouchPosition(); }
+		public static Vector2 aoaa() { return GetValidTouchPosition(); }
+
 		public static Vector2 GetMousePosition()
 		{
 			Vector3 MousePos = Input.mousePosition;
@@ -100,6 +105,8 @@ namespace QuavaVan
 				isShowAllTutorialTouch = true;
 			}
 		}
+
+		public static void arvi() { ResumeFullScreenIfStepActive(); }
 
 		public static bool IsClipReset ()
 		{
