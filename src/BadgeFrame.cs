@@ -149,6 +149,13 @@ namespace QuavaVan
             CommonMenuUIData.ChangeText(_btn.transform.Find("LVText"), LocalizationGeneralLogicData.GetLocalizedString(LBL_LV) + _badgeItem.GetLevel(), CommonMenuUIData.LIGHT_BODY, false);
         }
 
+        // The tile's calls under the names the badge box uses.
+        public void RefreshBadgeData(BadgeItem badgeItem) { ResetBadgeItem(badgeItem); }
+        public int GetHeight() { return GetRowHeight(); }
+        public int GetBadgeUid() { return GetBadgeId(); }
+        public void HighLight() { SetSelectedMark(); }
+        public void NotSelected() { SetUnselectedMark(); }
+
         // The scroller's frame contract, answered by this frame's own name, root and height.
         string IVerticalScrollerFrame.GetName() { return GetUniqueID(); }
         int IVerticalScrollerFrame.GetItemHeight() { return GetRowHeight(); }

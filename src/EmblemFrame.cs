@@ -161,6 +161,12 @@ namespace QuavaVan {
         {
         }
 
+        // The tile's calls under the names the emblem box uses; while the list scrolls the tiles
+        // take no taps.
+        public void EquippedEmblem() { AdjustSelectedText(); }
+        public void OnClickDown() { OnLeave(); }
+        public void OnClickUp() { OnGo(); }
+
         // The scroller's frame contract, answered by this frame's own name, root and height.
         string IVerticalScrollerFrame.GetName() { return GetValueToString(); }
         Transform IVerticalScrollerFrame.GetTransform() { return GetTrans(); }

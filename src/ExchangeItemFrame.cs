@@ -436,6 +436,11 @@ namespace QuavaVan {
             return EXCHANGE_FRAME_HEIGHT;
         }
 
+        // The frame's calls under the names the exchange page uses.
+        public void ajvz() { DestroyFrame(); }
+        public void ajvy() { UpdateButtonsState(); }
+        public int __ne7cf46a078fed4fafd0b5e3a() { return GetPerFrameHeight(); }
+
         // The scroller's frame contract, answered by this frame's own name, root and height.
         string IVerticalScrollerFrame.GetName() { return GetFrameTag(); }
         Transform IVerticalScrollerFrame.GetTransform() { return GetFrameTransform(); }

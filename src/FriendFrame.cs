@@ -299,6 +299,32 @@ namespace QuavaVan
 
         #endregion
 
+        // The friend icon sheets' one cache, under each name its users give it.
+        public static Dictionary<int, Material> AllFriendIcons { get { return CHARACTER_ICON_MATERIALS; } }
+        public static Dictionary<int, Material> AllFriendIconsAdditional { get { return CHARACTER_ICON_MATERIALS; } }
+        public static Dictionary<int, Material> dicFriendMats { get { return CHARACTER_ICON_MATERIALS; } }
+        public static Dictionary<int, Material> iconMaterialDataABundle { get { return CHARACTER_ICON_MATERIALS; } }
+        public static Dictionary<int, Material> FriendIconMaterialPool { get { return CHARACTER_ICON_MATERIALS; } }
+        public static Dictionary<int, Material> _icon_page_material_dict { get { return CHARACTER_ICON_MATERIALS; } }
+
+        // The row's calls under the names the friend box uses; while the list scrolls the rows
+        // take no taps.
+        public void SetFriendHead(int iconId) { SetStandingCGIcon(iconId); }
+        public void ShowAsRightest(bool isProvided) { SetShowEx(isProvided); }
+        public void UnInit() { DestroyFrame(); }
+        public void OnScrollingStart() { OnLeave(); }
+        public void OnScrollingEnd() { OnGo(); }
+
+        public void SetFriendName(string name)
+        {
+            CommonMenuUIData.SetFontText(m_PageButtonGO.transform.Find("NameText"), name, CommonMenuUIData.FontColorWhite, true);
+        }
+
+        public GameObject GetGameObject()
+        {
+            return m_PageButtonGO;
+        }
+
         // The scroller's frame contract, answered by this frame's own name, root and height.
         string IVerticalScrollerFrame.GetName() { return GetInitializeID(); }
         int IVerticalScrollerFrame.GetItemHeight() { return GetFrameWidth(); }

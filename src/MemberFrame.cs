@@ -277,6 +277,20 @@ namespace QuavaVan
             _memberFrameObject.transform.Find("TotalProgressText").localScale = new Vector3(5.7f, 5.7f, 5.7f);
         }
 
+        // The row's calls under the names the community pages use.
+        public void SetCommunityProgressFrame() { EnableUpdateWeeklyContribution(); }
+        public void Dispose() { Destroy(); }
+
+        public void SetFont(string name)
+        {
+            CommonMenuUIData.LoadTextMesh(_memberFrameObject.transform.Find("NameText"), name, CommonMenuUIData.PURPLE_2, true);
+        }
+
+        public void SetLevel(int level)
+        {
+            CommonMenuUIData.LoadTextMesh(_memberFrameObject.transform.Find("LevelText"), LocalizationGeneralLogicData.GetValueWithIndex(INDEX_LEVEL) + level, CommonMenuUIData.PURPLE_2, true);
+        }
+
         // The scroller's frame contract, answered by this frame's own name, root and height.
         string IVerticalScrollerFrame.GetName() { return GetCompareStr(); }
         int IVerticalScrollerFrame.GetItemHeight() { return GetHeight(); }

@@ -118,6 +118,13 @@ namespace QuavaVan
             UnityEngine.Object.Destroy(this._obj);
         }
 
+        // The row's calls under the names the rank boxes use.
+        public void DestroyForUI() { RemoveTexture(); }
+        public Transform GetGameObject() { return GetTransform(); }
+        public Transform GetRootTransform() { return GetTransform(); }
+        public string GetHeightInScroller() { return GetKeyID(); }
+        public string GetBoardBackground() { return GetKeyID(); }
+
         // The scroller's frame contract, answered by this frame's own name, root and height.
         string IVerticalScrollerFrame.GetName() { return GetKeyID(); }
         int IVerticalScrollerFrame.GetItemHeight() { return GetHeight(); }

@@ -434,6 +434,24 @@ namespace QuavaVan
             }
         }
 
+        // The frame's calls under the names the reward boxes use.
+        public void UpdateButton() { updateFrameViewV3(); }
+        public void HandleTouch() { updateFrameViewV3(); }
+        public void CheckTouch() { updateFrameViewV3(); }
+        public void TryLoadTexture() { updateFrameViewV3(); }
+        public void OnScrollingEnd() { updateFrameViewV3(); }
+        public void alnx() { updateFrameViewV3(); }
+        public void DestroyUI() { destroyFrame(); }
+        public void Destroy() { destroyFrame(); }
+        public void OnDestroy() { destroyFrame(); }
+        public void RemoveTexture() { destroyFrame(); }
+        public void alnw() { destroyFrame(); }
+        public string GetFrameKey() { return getGroupNameV3(); }
+        public string GetKeyID() { return getGroupNameV3(); }
+        public string GetHeightInScroller() { return getGroupNameV3(); }
+        public string __n1f18d650d205d71d934c3646() { return getGroupNameV3(); }
+        public Transform GetFrameRoot() { return transform(); }
+
         // The scroller's frame contract, answered by this frame's own name, root and height.
         string IVerticalScrollerFrame.GetName() { return getGroupNameV3(); }
         Transform IVerticalScrollerFrame.GetTransform() { return transform(); }

@@ -366,6 +366,23 @@ namespace QuavaVan
         public bool Add(string name) { return HaveFrame(name); }
         public bool aokz(string name) { return HaveFrame(name); }
         public bool IsScrollerFrameExisted(int id) { return HaveFrame("" + id); }
+        public bool AddFrame(string name) { return HaveFrame(name); }
+        public bool AddItem(string name) { return HaveFrame(name); }
+
+        /// <summary>
+        /// Whether a frame on that root object is in the list already.
+        /// </summary>
+        public bool IsChildAlreadyAdded(Transform root)
+        {
+            for (int i = 0; i < this.ScrollerList.Count; i++)
+            {
+                if (this.ScrollerList[i].GetTransform() == root)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
         // Adding a frame at a place in the list.
         public void AddScrollerFrame(IVerticalScrollerFrame item, Vector3 localPos) { AddFrame(item, localPos); }
         public void ScrollerAddTarget(IVerticalScrollerFrame item, Vector3 localPos) { AddFrame(item, localPos); }
