@@ -159,5 +159,14 @@ namespace QuavaVan
                 GameObject.Find("AccountPageManager").GetComponent<MonoAccountPageManager>().BindAccountCallBack();
             }
         }
+
+        // The members under the names their callers use.
+        public static bool IsAllFilled() { return HasUserName(); }
+        public static string GetCurrentAccountName() { return GetUserName(); }
+        public static bool HasCreatedAccount() { return HasUserName(); }
+        public static void StartCreateAccountProcess(Action a, Action b) { ShowNotifyBindDialog(a, b); }
+        public static void DoAccountStart() { OpenBindAccountPage(); }
+        // The login packet's account field: the stored user name, or empty before one is bound.
+        public static string apve() { return HasUserName() ? GetUserName() : string.Empty; }
     }
 }

@@ -164,12 +164,30 @@ namespace QuavaVan
             base.StartCoroutine(this.DoSendExceptionLog(str, str2, (exceptionUid != null) ? exceptionUid : this.CatcheExceptionUid()));
         }
 
+        /// <summary>
+        /// Where the report named above goes: this machine (127.0.0.1:9001) unless the environment
+        /// variable QUAVAVAN_REPORT_HOST or the saved setting "ReportHost" names another host.
+        /// </summary>
+        public static string REPORT_HOST
+        {
+            get
+            {
+                string host = Environment.GetEnvironmentVariable("QUAVAVAN_REPORT_HOST");
+                if (string.IsNullOrEmpty(host))
+                {
+                    host = PlayerPrefs.GetString("ReportHost", "127.0.0.1:9001");
+                }
+                return host;
+            }
+        }
+
         private IEnumerator DoSendExceptionLog(string exception, string stackTrace, string exceptionUid)
         {
             string url = 
                 "http://203.0.113.10:9001/recorder?uid=" + PlayerGeneralLogicV2.GetUniqueId() + "&bid=" + 
                 GlobalVars.BUILD_VERSION + "&vid=" + GlobalVars.GetDocVersionString() + "&eid=" + exceptionUid + 
                 "&st=" + WWW.EscapeURL(exception + " " + stackTrace);
+            url = url.Replace("203.0.113.10:9001", MonoExceptionCatcher.REPORT_HOST);
             WWW www = new WWW(url);
             // The response is never read; the request is sent and then dropped.
             yield return www;

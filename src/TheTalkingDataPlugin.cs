@@ -60,6 +60,13 @@ namespace QuavaVan
 			TalkingDataPlugin.TrackEventWithParameters (eventType, arr [0], param);
 		}
 
+		// The members under the names their callers use.
+		public static void Init() { StartSession(); }
+		public static void OnResume() { StartSession(); }
+		public static void OnPause() { StopSession(); }
+		public static void OnExceptionReported(string exceptionMsg, string exceptionStackTrace) { LogException(exceptionMsg, exceptionStackTrace); }
+		public static void OnExceptionFront(string warningMsg) { LogWarning(warningMsg); }
+
 
 	}
 }
