@@ -240,5 +240,10 @@ namespace QuavaVan
         public void Run(int count) { StartFlash(count); }
         public bool IsRunning() { return IsFlashing(); }
         public void Reset() { Stop(); }
+        // The screens' forms (index page, tutorial and weak guide).
+        public bool IsEnabled() { return IsFlashing(); }
+        public void Enable(int count) { StartFlash(count); }
+        public void SetLoopTimes(int count) { StartFlash(count); }
+        public void Finish() { Stop(); }
     }
 }

@@ -491,11 +491,11 @@ namespace QuavaVan
                     BUTTON_FLASH_SPEED,
                     true);
 
-                // 999 is the flash count handed to StartFlashing. IsFlashing guards against
+                // 999 is the flash count handed to StartFlash. IsFlashing guards against
                 // restarting a flash already running.
                 if (!this.flasherLevelButton.IsFlashing())
                 {
-                    this.flasherLevelButton.StartFlashing( 999);
+                    this.flasherLevelButton.StartFlash( 999);
                 }
             }
 
@@ -1243,7 +1243,7 @@ namespace QuavaVan
             amem.aogb(amee.arvq().gameObject, 0.5f, amee.arvq().position - new Vector3(offset, 0f, 0f), Porter.PORT_MOVE_TO_TARGET);
             if (amfi != null)
             {
-                amfi.mp();
+                amfi.Stop();
                 amfi = null;
             }
         }
