@@ -172,6 +172,16 @@ namespace QuavaVan
             return this.itemObject.transform;
         }
 
+        public Transform Trans
+        {
+            get { return GetTransform(); }
+        }
+
+        public void GetBonus()
+        {
+            ShowGettedMark();
+        }
+
         public void ShowGettedMark()
         {
             this.itemObject.transform.Find("GettedMark").localScale = UnityEngine.Vector3.one * 1.5f;

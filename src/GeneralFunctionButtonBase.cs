@@ -69,6 +69,7 @@ namespace QuavaVan
         }
 
         public Transform ahse() { return GetTransform(); }
+        public Transform GetButton() { return GetTransform(); }
         public void ahsd() { Destroy(); }
 
         /// <summary>

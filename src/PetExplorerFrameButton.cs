@@ -330,6 +330,10 @@ namespace QuavaVan
             }
         }
 
+        // The row's calls under the names the explorer box uses.
+        public int GetPetExplorerItemID() { return GetExploreID(); }
+        public void Refresh() { UpdateItemData(); }
+
         // The scroller's frame contract, answered by this frame's own name, root and height.
         string IVerticalScrollerFrame.GetName() { return GetOrderString(); }
         int IVerticalScrollerFrame.GetItemHeight() { return GetFrameHeight(); }

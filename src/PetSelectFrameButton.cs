@@ -356,6 +356,33 @@ namespace QuavaVan
         }
         #endregion
 
+        // The row's calls under the names the pet select box uses.
+        public int GetPetMID() { return GetPetId(); }
+        public void SetSelect() { SetSelected(); }
+        public void SetDisplay() { SetSelected(); }
+        public void SetSelectView() { SetState(true); }
+        public void Detach() { DestroyFrame(); }
+
+        /// <summary>
+        /// An expired pet cannot be sent: its select button goes.
+        /// </summary>
+        public void SetExpired()
+        {
+            m_FuncButton.HideButton();
+        }
+
+        public void SetButtonEnable(bool enable)
+        {
+            if (enable)
+            {
+                m_FuncButton.Enable();
+            }
+            else
+            {
+                m_FuncButton.Disable();
+            }
+        }
+
         // The scroller's frame contract, answered by this frame's own name, root and height.
         string IVerticalScrollerFrame.GetName() { return GetInitializeID(); }
         int IVerticalScrollerFrame.GetItemHeight() { return GetFrameWidth(); }

@@ -290,6 +290,8 @@ namespace QuavaVan
         public void ListenToPressBack() { Update(); }
         public void setRectButtonBaseActive() { Update(); }
         public void CheckButton() { Update(); }
+        public void FixedUpdate() { Update(); }
+        public void UpdateState() { Update(); }
         public void __n452ba1ddef80246c48be7690() { Update(); }
 
         virtual public void UpdateButton()
@@ -526,8 +528,14 @@ namespace QuavaVan
         // Enabling and disabling under the names the pages call them by.
         public void Enable() { SwitchButtonToEnableState(); }
         public void SetClickable() { SwitchButtonToEnableState(); }
+        public void EnableStatus() { SwitchButtonToEnableState(); }
+        public void UpdateEnableText() { SwitchButtonToEnableState(); }
         public void Disable() { SwitchButtonToDisableState(); }
         public void SetClickDisable() { SwitchButtonToDisableState(); }
+        public void DisableStatus() { SwitchButtonToDisableState(); }
+        public void UpdateDisableText() { SwitchButtonToDisableState(); }
+        public void SetDisable() { SwitchButtonToDisableState(); }
+        public bool IsMouseOnButton() { return GetIsInTouching(); }
         public void __n2b4c342f5433ebe591a1da77() { UpButtonEnableImageEffect(); }
         public void __n01ba4719c80b6fe911b091a7() { UpButtonDisableImageEffect(); }
 

@@ -206,6 +206,23 @@ namespace QuavaVan
             return _isAttentionShow;
         }
 
+        // The event timer shown on the button, for a running power-up event.
+        public bool IsTimerTextShown()
+        {
+            return _topBtn.transform.Find("TimerText").localScale != Vector3.zero;
+        }
+
+        public void ShowTimerText(string leftTime)
+        {
+            CommonMenuUIData.SetLabelText(_topBtn.transform.Find("TimerText"), leftTime);
+            _topBtn.transform.Find("TimerText").localScale = Vector3.one;
+        }
+
+        public void HideTimerText()
+        {
+            _topBtn.transform.Find("TimerText").localScale = Vector3.zero;
+        }
+
         // The scroller's frame contract, answered by this frame's own name, root and height.
         string IVerticalScrollerFrame.GetName() { return GetUniqueID(); }
         int IVerticalScrollerFrame.GetItemHeight() { return GetRowHeight(); }
