@@ -382,6 +382,8 @@ namespace QuavaVan
 
         public AttackLevel aqxo() => level;
 
+        public void abgp(AttackLevel value) => level = value;
+
         // The same members under the names other callers use.
         public float GetDamage() => damage;
 

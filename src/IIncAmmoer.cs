@@ -4,5 +4,8 @@ namespace QuavaVan {
     /// </summary>
     public interface IIncAmmoer {
         float GetAmmoIncreaseRatio();
+
+        // The members above under the names the interactions call.
+        float __na8b1b4fe0930de4baff9b552() => GetAmmoIncreaseRatio();
     }
 }

@@ -8,5 +8,9 @@ namespace QuavaVan {
     public interface IKagamiBreakee {
         bool CanBreakKagami();
         IEnumerator BreakKagami(float delay, float damage, float radius, ICollision collision, IEntity source);
+
+        // The members above under the names the interactions call.
+        bool __n988af319139bfea146ca2abd() => CanBreakKagami();
+        IEnumerator __nbe1f70063a010055d00f83bb(float delay, float damage, float radius, ICollision collision, IEntity source) => BreakKagami(delay, damage, radius, collision, source);
     }
 }

@@ -4,5 +4,8 @@ namespace QuavaVan {
     /// </summary>
     public interface ITimeStoper {
         float GetTimeStopDuration();
+
+        // The members above under the names the interactions call.
+        float __n6c166939bbd94a6b63f83d11() => GetTimeStopDuration();
     }
 }
