@@ -24,7 +24,7 @@ namespace QuavaVan
             // The touch area is the local scale times 100 in both dimensions. Example: scale 0.6
             // gives a 60×60 area.
             int value = (int)(_myTransform.localScale.x * 100f);
-            InitTouch(_myTransform, _myTransform, value, value);
+            CommonInit(_myTransform, _myTransform, value, value);
             _touchEventListener = new TouchEventListener(_myTransform, value, value, null, new TouchEventListener.OnTouchCallBack(OnTouchCallBack));
         }
 

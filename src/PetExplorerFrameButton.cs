@@ -44,7 +44,7 @@ namespace QuavaVan
         {
             _petExplorerItem = petExplorerItem;
             _thisObject = Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("MenusV2/PetExplorer/PetExplorerFrameButton") as GameObject) as GameObject;
-            InitTouch(_thisObject.transform.Find("BG"), _thisObject.transform.Find("BG"), PET_EXPLORER_FRAME_WIDTH, PET_EXPLORER_FRAME_HEIGHT);
+            CommonInit(_thisObject.transform.Find("BG"), _thisObject.transform.Find("BG"), PET_EXPLORER_FRAME_WIDTH, PET_EXPLORER_FRAME_HEIGHT);
             _thisObject.transform.Find("BG").renderer.material.shader = Shader.Find("lanraRa/Both Side Vertex Lit UI With Color Effect");
             CommonMenuUIData.SetAutoResizedTextMesh(_thisObject.transform.Find("TitleText"), _petExplorerItem.GetExplorerNameText(), CommonMenuUIData.COLOR_BASE, true);
 

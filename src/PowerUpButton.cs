@@ -58,10 +58,10 @@ namespace QuavaVan {
         /// </summary>
         protected override void ShowInnerRect() {
             base.ShowInnerRect();
-            // The icon is a sibling named "Icon" under the frame's parent, so both renderers
+            // The icon is a sibling named "Icon" under the up face's parent, so both renderers
             // change together.
-            frame.GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side UI Vertex Lit");
-            frame.parent.Find("Icon").GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side UI Vertex Lit");
+            _upButton.GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side UI Vertex Lit");
+            _upButton.parent.Find("Icon").GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side UI Vertex Lit");
         }
 
         /// <summary>
@@ -71,9 +71,9 @@ namespace QuavaVan {
             base.UnshowInnerRect();
             // The emission colour is reset on every release, so the released look always returns
             // to the same dim grey and does not depend on any earlier state.
-            frame.GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side Vertex Lit UI With Color Effect");
-            frame.GetComponent<MeshRenderer>().material.SetColor("_Emission", new Color(0.1960784f, 0.1960784f, 0.1960784f, 0f));
-            frame.parent.Find("Icon").GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side Vertex Lit UI With Color Effect");
+            _upButton.GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side Vertex Lit UI With Color Effect");
+            _upButton.GetComponent<MeshRenderer>().material.SetColor("_Emission", new Color(0.1960784f, 0.1960784f, 0.1960784f, 0f));
+            _upButton.parent.Find("Icon").GetComponent<MeshRenderer>().material.shader = Shader.Find("lanraRa/Both Side Vertex Lit UI With Color Effect");
         }
     }
 }

@@ -412,6 +412,17 @@ namespace QuavaVan
             return this._radiusHeight;
         }
 
+        /// <summary>
+        /// Whether the touch now being released was a tap: held at least minHoldTime and at most
+        /// longTapTime seconds since it began. The offset and move bounds are not measured, as
+        /// the button follows only the last touch's phase.
+        /// </summary>
+        protected bool isTap(float minHoldTime, float longTapTime, float overOffset, float moveThreshold)
+        {
+            double held = (DateTime.Now - _lastInvokeTime).TotalSeconds;
+            return held >= minHoldTime && held <= longTapTime;
+        }
+
         public float arvp() { return GetButtonWidth(); }
         public float arvo() { return GetButtonHeight(); }
 
