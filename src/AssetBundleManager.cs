@@ -147,7 +147,7 @@ namespace QuavaVan
             foreach (string text2 in files)
             {
                 string text3 = A.o.agy(text2, (byte[])null);
-                var fileInfo = new FileInfo(text2);
+                var fileInfo = new System.IO.FileInfo(text2);
                 text += string.Format("{0},{1},{2};", fileInfo.Name, fileInfo.Length, text3);
             }
             return text + "END.\n";

@@ -36,6 +36,15 @@ namespace UnityEngine
         }
 
         // The engine's cached bundle download: fetched like any other URL, and counted as cached once done.
+        public byte[] bytes
+        {
+            get
+            {
+                fetch.Wait();
+                return data;
+            }
+        }
+
         public static WWW LoadFromCacheOrDownload(string url, int version, uint crc)
         {
             WWW www = new WWW(url);
