@@ -176,6 +176,12 @@ namespace QuavaVan
         public void CalculateWhetherShowFirstGet() { UpdateIcon(); }
         public void InitLabel() { UpdateIcon(); }
         public void aizy() { UpdateIcon(); }
+
+        public void aizy(string iconShader)
+        {
+            this._frame.transform.Find("Icon").renderer.material.shader = Shader.Find(iconShader);
+        }
+
         public void SetLabel() { UpdateIcon(); }
         public void display() { UpdateIcon(); }
         public void displayTournament() { UpdateIcon(); }

@@ -161,6 +161,8 @@ namespace QuavaVan
             return false;
         }
 
+        public void DrawGizmos() { DrawDebug(); }
+
         public void DrawDebug()
         {
             if (this._canProcess)
@@ -521,6 +523,7 @@ namespace QuavaVan
         public void OnActive() { OnGo(); }
         public void BecomeHidden() { OnLeave(); }
         public void setFakeButtonActive() { OnLeave(); }
+        public void hideAllButtons() { HideButton(); }
 
         /// <summary>
         /// Hides both faces and stops taking touches; OnGo brings the button back, and its faces
