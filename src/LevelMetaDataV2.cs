@@ -166,6 +166,13 @@ namespace QuavaVan
             this.deriveTime = other.GetLastChallengeTimestamp();
             this.isShareScore = other.GetIsShareScore();
             this.isShareScoreReward = other.GetIsShareScoreReward();
+            for (int i = 0; i < 3; i++)
+            {
+                this.slotStatus[i] = other.zhs(i);
+                this.slotScore[i] = other.zht(i);
+            }
+            this.progress = other.progress;
+            this.crystalUsage = other.crystalUsage;
         }
 
         public int GetIconId()
@@ -612,5 +619,95 @@ namespace QuavaVan
         {
             return this.raidRealtimeExtraRuleId;
         }
+            // The player's state of each difficulty slot, as MapGeneralLogicV2 keeps it from the
+        // server: the status (-1 until the server has spoken, 0 locked, 2 open, 3 cleared,
+        // 5 closed) and the best score; for slot 0 also the progress and the crystals used.
+        private int[] slotStatus = new int[] { -1, -1, -1 };
+        private int[] slotScore = new int[3];
+        private int progress;
+        private int crystalUsage;
+        private bool movedIn;
+        private bool movedOut;
+        private int topPoint;
+        private int evaluation;
+
+        // The names callers use for the members above. The constructor's order gives the level's
+        // own values: zhh() is the level's id (the map's key), zhk() its map.
+        public int zhh() { return this.GetIconId(); }
+        public int zhi() { return this.GetLevelType(); }
+        public int zhj() { return this.GetNameTextMapHash(); }
+        public int zhk() { return this.GetLevelId(); }
+        public int zhl() { return this.GetDifficulty(); }
+        public string aqgk() { return this.GetIcon(); }
+        public Vector2 aqgl() { return this.GetPosition(); }
+        public int aqgn() { return this.GetIconId(); }
+        public TimeSpan aqgm() { return this.GetLastChallengeLeftTime(); }
+
+        // The per-slot values MapGeneralLogicV2 copies from the static table, getter and setter
+        // paired as it pairs them, in the order the values are declared above.
+        public int aqgs(int i) { return this.GetForceState(i); }
+        public void zhh(int i, int v) { this.SetForceState(i, v); }
+        public int aqgx(int i) { return this.GetStars(i); }
+        public void zhi(int i, int v) { this.SetStars(i, v); }
+        public string aqgt(int i) { return this.GetShareTextMapHash(i); }
+        public void zhh(int i, string v) { this.SetShareTextMapHash(i, v); }
+        public string aqgy(int i) { return this.GetBestFaceLoveUidIndex0(i); }
+        public void zhi(int i, string v) { this.SetBestFaceLoveUid(i, v); }
+        public int zhj(int i) { return this.GetBestFaceLoveDressIdIndex0(i); }
+        public void zhj(int i, int v) { this.SetBestFaceLoveDressId(i, v); }
+        public int zhk(int i) { return this.GetGlobalRecords(i); }
+        public int zhl(int i) { return this.GetFMonsterSubFMonsterStatus(i); }
+        public void zhl(int i, int v) { this.SetFMonsterSubFMonsterStatus(i, v); }
+        public int zhn(int i) { return this.GetFMonsterSubFMonsterLevelIndex0(i); }
+        public void zhn(int i, int v) { this.SetFMonsterSubFMonsterLevel(i, v); }
+        public int zhp(int i) { return this.GetRoleNum(i); }
+        public void zho(int i, int v) { this.SetRoleNum(i, v); }
+        public List<int> aqgv(int i) { return this.GetPossibleStarTotalScore(i); }
+        public void zhh(int i, List<int> v) { this.SetPossibleStarTotalScore(i, v); }
+        public int zhq(int i) { return this.GetChallengeTimes(i); }
+        public void zhp(int i, int v) { this.SetChallengeTimes(i, v); }
+        public int zhr(int i) { return this.GetScoreRewardsStatus(i); }
+        public void zhq(int i, int v) { this.SetScoreRewardsStatus(i, v); }
+
+        public int zhs(int i) { return this.slotStatus[i]; }
+        public void zhr(int i, int status) { this.slotStatus[i] = status; }
+        public int zht(int i) { return this.slotScore[i]; }
+        public void zhs(int i, int score) { this.slotScore[i] = score; }
+        public bool aqhd(int i) { return this.slotStatus[i] == 0; }
+        public bool aqhg(int i) { return this.slotStatus[i] == 2; }
+        public bool aqhf(int i) { return this.slotStatus[i] == 3; }
+        public bool aqhi(int i) { return this.slotStatus[i] == 5; }
+        public void aqhc(int value) { this.progress = value; }
+        public void aqhe(int value) { this.crystalUsage = value; }
+        public int GetLocalProgress() { return this.progress; }
+
+        /// <summary>Set when the level has newly opened, until its button has moved in.</summary>
+        public void zhh(bool value) { this.movedIn = value; }
+        public bool aqgo() { return this.movedIn; }
+        /// <summary>Set when the level has lost its score, until its button has moved out.</summary>
+        public void zhi(bool value) { this.movedOut = value; }
+        public bool aqgq() { return this.movedOut; }
+
+        public void aqhh(int value) { this.topPoint = value; }
+        public void SetTopScore(int value) { this.aqhh(value); }
+        public void aqhj(int value) { this.evaluation = value; }
+        public void SetEvaluation(int value) { this.aqhj(value); }
+
+        // The kind of level, by the stage groups MapGeneralLogicV2 numbers its maps in: inside
+        // world from 200, run from 300, haunted house from 400, faction battle from 500, deep sea
+        // from 600, carnival from 650, purchased levels from 700.
+        public bool aqgr() { return this.zhk() >= 200 && this.zhk() < 300; }
+        public bool aqhm() { return this.zhk() >= 300 && this.zhk() < 400; }
+        public bool aqgw() { return this.zhk() >= 400 && this.zhk() < 500; }
+        public bool aqhl() { return this.zhk() >= 500 && this.zhk() < 600; }
+        public bool aqhb() { return this.zhk() >= 600 && this.zhk() < 650; }
+        public bool zhq() { return this.zhk() >= 650 && this.zhk() < 700; }
+        public bool aqhk() { return this.zhk() >= 700 && this.zhk() < 800; }
+        /// <summary>1 halves the level's cost; no table sets it, so costs are whole.</summary>
+        public int zhm() { return 0; }
+        /// <summary>Whether a slot's reward grows with the level's rank; no table sets it.</summary>
+        public bool aqgu(int i) { return false; }
+        /// <summary>Whether the level is on the world line; nothing ties a level to a line, so every line shows it.</summary>
+        public bool __nbd4fc42a21f1f860a1030e6e(int worldLine) { return true; }
     }
 }

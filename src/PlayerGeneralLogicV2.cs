@@ -914,6 +914,15 @@ namespace QuavaVan
             return LanraRaGameDataV2.acqd().arep("EXP_Level");
         }
 
+        /// <summary>
+        /// The player's status that a rapid-fire level's config is read under. No saved value
+        /// holds one, so it is always the first (0).
+        /// </summary>
+        public static int GetLegacyMomStatus()
+        {
+            return 0;
+        }
+
         public static bool aqpa()
         {
             return LanraRaGameDataV2.acqd().acqd("EXP_Level");
