@@ -101,6 +101,14 @@ namespace QuavaVan
             }
         }
 
+        // The per-frame check and the debug drawing under the names the panels call them by.
+        public void Update() { CheckTouchUpdate(); }
+        public void OnUpdate() { CheckTouchUpdate(); }
+        public void MyUpdate() { CheckTouchUpdate(); }
+        public void UpdateNGUIButton() { CheckTouchUpdate(); }
+        public void DrawGizmos() { DrawDebug(); }
+        public Transform arvt() { return GetTransform(); }
+
         public Transform GetTransform()
         {
             return _touchArea;
