@@ -81,5 +81,11 @@ namespace QuavaVan
         public string GetProductName() { return GetItemName(); }
         public string aajm() { return GetItemName(); }
         public string aqst() { return GetPrice(); }
+        public string itemId { get { return GetProductID(); } }
+
+        // The monthly card's days left and whether it can be bought again, which the Taiwan
+        // store page reads; no table or packet of this build fills them, so they stay 0 and false.
+        public int restvalue { get; set; }
+        public bool isCombo { get; set; }
     }
 }

@@ -172,7 +172,7 @@ namespace QuavaVan
             // throw a FormatException.
             string jsonTemplate = "[{{\"showFlag\":\"{0}\",\"proId\":\"bhxymonthlycard\",\"surplusDay\":\"{1}\",\"isAbleBuy\":\"{2}\"}}]";
 
-            var storeItems = BankGeneralLogicV2.GetItems();
+            var storeItems = BankGeneralLogicV2.GetStoreItemMergeListReference();
             foreach (var item in storeItems)
             {
                 // Every matching item overwrites the three values, so if the id appears more than
