@@ -980,7 +980,10 @@ namespace QuavaVan
         public virtual float GetActualHpValue() { return 0; }
         public virtual float GetAimingRange() { return 0; }
         public virtual float GetAllMillitaryAbilityRatio() { return 0; }
-        public virtual float GetAppointedOwner() { return 0; }
+        /// <summary>The one the NPC counts as belonging to (a bonus target), or null.</summary>
+        protected IAttackeeV2 appointedOwner;
+
+        public virtual IAttackeeV2 GetAppointedOwner() => appointedOwner;
         public virtual int GetArmourType() { return 0; }
         public virtual float GetArtilleryRangeAbilityRatio() { return 0; }
         public virtual int GetAtkType() { return 0; }
@@ -1107,7 +1110,7 @@ namespace QuavaVan
         public float in_AttackData;
         protected void Init(GameObject npcVisualObject, int p1, int spawnFlag, int groupId, int featureBits, List<int> globalFeatureBits, List<int> globalFeatureValues, List<int> runEvents, List<int> dieEvents, List<int> onceBornEvents, bool dieOnScreenFar, bool dieOutsideLevel, int dieDelayFrames) => ogc(npcVisualObject, p1, spawnFlag, groupId, featureBits, globalFeatureBits, globalFeatureValues, runEvents, dieEvents, onceBornEvents, dieOnScreenFar, dieOutsideLevel, dieDelayFrames);
         protected void Init_BaseNPC_Fields(GameObject character, int NPC_ID, int instanceID, int depth, int AttackMode, List<int> derivedClassifications, List<int> attackerClassifications, List<int> selfClassifications, List<int> disClassifications, List<int> levelOneClassifications, bool canMove, bool isImmuneSimulationCollider, int blockLayer) => ogc(character, NPC_ID, instanceID, depth, AttackMode, derivedClassifications, attackerClassifications, selfClassifications, disClassifications, levelOneClassifications, canMove, isImmuneSimulationCollider, blockLayer);
-        public virtual void InitAppointedOwner(object p0) { }
+        public virtual void InitAppointedOwner(IAttackeeV2 owner) => appointedOwner = owner;
         protected virtual void InitBaseAudio() { }
         protected void initBaseNPC(GameObject actorRef, int p1, int id, int currentTime, int seed, List<int> refreshHPPercentages, List<int> refreshSkillCDPercentages, List<int> refreshHPValues, List<int> refreshSkillCDValues, List<int> refreshAbilities, bool originalSet, bool needRefreshEquipments, int masterID) => ogc(actorRef, p1, id, currentTime, seed, refreshHPPercentages, refreshSkillCDPercentages, refreshHPValues, refreshSkillCDValues, refreshAbilities, originalSet, needRefreshEquipments, masterID);
         protected virtual void InitBehaviour(bool isAlert) { }

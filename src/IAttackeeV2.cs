@@ -15,5 +15,6 @@ namespace QuavaVan
 		// The position under the names many callers use.
 		Vector3 GetPosition() => __nbd4fc42a21f1f860a1030e6e();
 		Vector3 getPositionXYZ() => __nbd4fc42a21f1f860a1030e6e();
+		int GetInstanceId() => __nce43ee4403938454977cd110();
 	} // interface IAttackeeV2
 } // namespace QuavaVan

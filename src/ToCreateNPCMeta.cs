@@ -113,5 +113,23 @@ namespace QuavaVan
         {
             return this.seedForIdx;
         }
+
+        // The members above under the names NPCManager uses: the creation time, NPC type,
+        // position, facing, instance id, kill selectors and parameters, predefined skills, custom
+        // positions, custom buff flag and extra setting, in the constructor's order.
+        public static int _NPCCreateCompare(ToCreateNPCMeta a, ToCreateNPCMeta b) => CompareMetaByOccurTime(a, b);
+        public float GetCreatedTime() => GetOccurTime();
+        public int GetNPCId() => GetAppearCount();
+        public float GetPosX() => GetSuccessRate();
+        public float GetPosY() => GetDeceiveRate();
+        public bool GetIsFacingLeft() => GetIsLurker();
+        public int GetNPCInstanceId() => GetMaxFlyTime();
+        public List<int> GetToKillTypeSelectors() => GetDeceiveAnimStateName();
+        public List<int> GetToKillParams() => GetDeceiveStatesCommunicationId();
+        public List<int> GetPredefinedSkills() => GetDeceiveAnimHash();
+        public List<int> GetCustomNPCPosX() => GetDeceiveStatusId();
+        public List<int> GetCustomNPCPosY() => GetBehaviorsId();
+        public bool GetEnableCreatedBuff() => GetIsDecLive();
+        public int GetExtraSetting() => GetSeedForIdx();
     }
 }
