@@ -15,5 +15,12 @@ namespace QuavaVan
 	{
 		yvt = 0,
 		yvu = 1,
+		// The names callers use: the first kind is a faction's normal level (kept for the
+		// Chinese server), the second its special, hard level (kept for the overseas server).
+		Normal = yvt,
+		Special = yvu,
+		Hard = yvu,
+		ChineseServer = yvt,
+		OverseaServer = yvu,
 	} // enum FactionLevelType
 } // namespace QuavaVan

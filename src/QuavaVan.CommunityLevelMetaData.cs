@@ -56,6 +56,13 @@ namespace QuavaVan
             return _communityLevelEndTime;
         }
 
+        // The names MapGeneralLogicV2 uses when the server updates the level: its owner state
+        // (0 while no team holds it), the owner's success drop and the seconds left.
+        public int zfg() { return GetOwnerTeamId(); }
+        public void zfg(int state) { SetOwnerTeamId(state); }
+        public void zfh(int successDrop) { SetOwnerSuccessDrop(successDrop); }
+        public void zfi(int ts) { SetEndTime(ts); }
+
         /// <summary>
         /// Returns the remaining time, or zero once the end time has been reached or passed.
         /// </summary>
