@@ -431,7 +431,7 @@ namespace QuavaVan
 
 		public void UpdateEnterGame()
 		{
-			if (LoadingWheel.IsLoading("LoadingWheel"))
+			if (LoadingWheel.IsShowing("LoadingWheel"))
 			{
 				return;
 			}

@@ -66,7 +66,7 @@ namespace QuavaVan
 			int index = UnityEngine.Random.Range(0, list.Count);
 			string localFilePath = LoadingIndexData.GetLoadingIndex(list[index]).LocalFilePath;
 			Texture2D mainTexture = AssetBundleManager.GetInstance().LoadAsset(localFilePath) as Texture2D;
-			GeneralUIHelper.SetUIBG(mBGObj, mainTexture, 1136, 640);
+			GeneralUIHelper.CreateRect(mBGObj, mainTexture, 1136, 640);
 			mBGObj.transform.localScale = GlobalVars.GetBgScaleVector();
 			mLoadingDot = mBGObj.transform.Find("LoadDot");
 			mDotPosX = mLoadingDot.position.x;
