@@ -110,6 +110,11 @@ namespace QuavaVan
             return this.mapObj_.transform;
         }
 
+        public Transform GetDisplayPanel()
+        {
+            return this.mapObj_.transform;
+        }
+
         public override void Destroy()
         {
             if (this.mapObj_ != null)

@@ -27,5 +27,8 @@ namespace QuavaVan
             this._father.localScale = Vector3.one;
             SetCanProcess();
         }
+
+        public void Hide() { StageStatusHide(); }
+        public void Show() { StageStatusShow(); }
     }
 }

@@ -193,6 +193,17 @@ namespace QuavaVan
         public void PlayUISound(int audioType) { PlayOneShot(audioType); }
         public void PlayButtonClickSound(int audioType) { PlayOneShot(audioType); }
         public void InitSheet(int audioType) { PlayOneShot(audioType); }
+        public void aica(int audioType) { Stop(audioType); }
+
+        /// <summary>
+        /// Named UI sounds, each standing for its one-shot index.
+        /// </summary>
+        public enum SpecialAudio
+        {
+            ButtonPress = 0,
+        }
+
+        public void PlayAudioBy(SpecialAudio audio) { PlayOneShot((int)audio); }
         public void PlayGeneralPressSfx() { PlayOneShot(0); }
         public void aicb() { ReloadMuteSettings(); }
         public void aicf() { StopAudioBGM(); }
