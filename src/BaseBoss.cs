@@ -74,6 +74,8 @@ namespace QuavaVan
 
         protected void InitBase(GameObject gameObject, int p1, int eliteRank, int initWayPath, int birthType, List<int> prefixTypeList, List<int> eliteLevelList, List<int> mstTypeList, List<int> mstLevelList, List<int> mstTalentList, bool isActived, bool isDead, int uniqueId, int levelID) => Initialize(gameObject, p1, eliteRank, initWayPath, birthType, prefixTypeList, eliteLevelList, mstTypeList, mstLevelList, mstTalentList, isActived, isDead, uniqueId, levelID);
 
+
+
         #region - Message -
 
         public override void OnUpdate()
@@ -548,6 +550,10 @@ namespace QuavaVan
                 TransformExtension.TranslateX(m_entity.transform, dirX*Time.deltaTime);
             }
         }
+
+        // Short forms the AIs use for the two setters below.
+        public void oir(Vector3 _target) { SetMoveTarget(_target); }
+        public void oir(float _speed) { SetMoveSpeed(_speed); }
 
         public void SetMoveTarget(Vector3 _target) {
             m_MoveTarget = _target;

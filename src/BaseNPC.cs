@@ -659,7 +659,7 @@ namespace QuavaVan
         public virtual float _getMonsterRes(object p0) { return 0; }
         public virtual float _GetNTargetApproachingTime() { return 0; }
         public virtual bool _hasTargetEntity() { return false; }
-        public float _healthBar;
+        public GameObject _healthBar;
         public float _hurtValueMulti;
         public virtual void _idleProcess() { }
         public float _inAirHeight;
@@ -946,7 +946,7 @@ namespace QuavaVan
         public float DURATION_ECHO_PARTICLE;
         public float DURATION_TAKE_HIT_ANIM;
         public float effect;
-        public float effectCollection;
+        public GameObject effectCollection;
         public float effectController;
         protected virtual void EnableAllCollider() { }
         public virtual void enableShieldEffect() { }
@@ -1365,7 +1365,7 @@ namespace QuavaVan
         public float mp;
         public float mRadius;
         public float mRunSpdThreshold;
-        public float mShadow;
+        public GameObject mShadow;
         public float mSkillCd;
         public float[] mSkillInterval;
         public Vector3 mSlipFDelta;
@@ -1580,7 +1580,7 @@ namespace QuavaVan
         public string rhm;
         public float rhn;
         public float rho;
-        public float rhp;
+        public GameObject rhp;
         public XPer rhq;
         public float rhr;
         public int rhs;
@@ -1589,7 +1589,7 @@ namespace QuavaVan
         public string rhv;
         public float rhw;
         public GameObject rhx;
-        public float rhz;
+        public GameObject rhz;
         public float ria;
         public virtual bool rightBlock() { return false; }
         public Vector3 rightVec3;
@@ -1745,7 +1745,7 @@ namespace QuavaVan
         public virtual void __nd7fc808ff16cc2c88d1d4116() { }
         public virtual void __ne6ee04203ed8830f5f46564c(Vector3 p0) { }
         public virtual bool __nfc0cd1c95f1e3e68be2e3669() { return false; }
-        public float __ring;
+        public GameObject __ring;
         public CharacterFaceManager _actorBrainState { get => odx; set => odx = value; }
         public Animator _AnimatorPara;
         public float _attackAtkValue;
@@ -1767,7 +1767,7 @@ namespace QuavaVan
         public float _dynamicSpeedFactor;
         public SafeFloat _earthKnockUpGravity;
         public virtual IAttackeeV2 _Enemy() { return default; }
-        public float _eventBaseNPCSizeDynamics;
+        public GameObject _eventBaseNPCSizeDynamics;
         public List<AudioSource> _extraAudioSources { get => oax; set => oax = value; }
         public float _extraBuffId;
         public virtual IEntity _GetAttackerElementConstraintMask() { return default; }
