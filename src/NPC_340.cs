@@ -8,6 +8,10 @@ namespace QuavaVan
 {
   public class NPC_340: BaseNPCG, IAntiShieldee
   {
+    /// <summary>This enemy's own move speed and active flag.</summary>
+    protected new float moveSpeed;
+    protected new bool isActive;
+
     public NPC_340(GameObject classData, int typeId, int tag, bool skipBorn, int maxLife, List<int> avatarId, List<int> classParam, List<int> confDirectParams, List<int> eliteAvatarId, List<int> orbsData, bool isGhost, bool born, int level)
     {
       int levelId = MonoBasicLevel.levelManager.GetLevelID();

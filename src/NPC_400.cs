@@ -9,6 +9,9 @@ namespace QuavaVan
     //boss 400
     public class NPC_400 : BaseBoss, IImprisoner
     {
+        /// <summary>This boss's own move speed.</summary>
+        protected new float moveSpeed;
+
         #region Status && FSM
         protected const float Move_Speed = 5f;
         protected const int Born_Status = 0;
