@@ -186,8 +186,8 @@ namespace QuavaVan
 			}
 			LevelGeneralLogicV2.znz(PlayerGeneralLogicV2.aqpm());
 			LevelGeneralLogicV2.znf((float)PlayerGeneralLogicV2.aabb());
-			LevelGeneralLogicV2.zoa(PetGeneralLogic.aaag());
-			LevelGeneralLogicV2.zng((float)PetGeneralLogic.aaah());
+			LevelGeneralLogicV2.zoa(PetGeneralLogic.GetPetInstanceId());
+			LevelGeneralLogicV2.zng((float)PetGeneralLogic.GetPetSkill0());
 			LevelGeneralLogicV2.aqjj();
 			LevelGeneralLogicV2.zob(DeepSeaGeneralLogic.yoo());
 		}
@@ -198,7 +198,7 @@ namespace QuavaVan
 			// skill and partner arrays carry the ally's entry as a second element.
 			bool withFriend = !this.arpf() && (FriendGeneralLogicV2.aqek(LevelGeneralLogicV2.znq()) != null || CommunityGeneralLogic.yma(LevelGeneralLogicV2.znq()) != null);
 			int characterId = PlayerGeneralLogicV2.aqpm();
-			int armorId = EquipmentGeneralLogic.aqca(PlayerGeneralLogicV2.aabw());
+			int armorId = EquipmentGeneralLogic._TransfromToExcelSuitId(PlayerGeneralLogicV2.aabw());
 			int[] mainWeapons = EquipmentGeneralLogic.aqcd((!withFriend) ? new int[]
 			{
 				PlayerGeneralLogicV2.aabp()
@@ -209,7 +209,7 @@ namespace QuavaVan
 			});
 			int[] weaponIds = EquipmentGeneralLogic.aqcd(PlayerGeneralLogicV2.aqpi());
 			int[] pendantIds = EquipmentGeneralLogic.aqcd(PlayerGeneralLogicV2.aqpo());
-			int supportId = EquipmentGeneralLogic.aqca(CommunityGeneralLogic.apyf());
+			int supportId = EquipmentGeneralLogic._TransfromToExcelSuitId(CommunityGeneralLogic.apyf());
 			int[] skillIds = (!withFriend) ? new int[]
 			{
 				PlayerGeneralLogicV2.aabx()
@@ -240,14 +240,14 @@ namespace QuavaVan
 			this.playerManager.ahgm(playerIndex).__nc555eab45d08845ae9f10d45();
 			weaponList.AddRange(weaponIds);
 			if (!this.arpf()) {
-				int petId = PetGeneralLogic.aaaf();
+				int petId = PetGeneralLogic.GetPetRoleId();
 				// No pet is spawned in levelType 500.
 				if (petId > 0 && MonoBasicLevel.levelManager.arot() != 500) {
 					this.petManager.ahfo(petId, 0, 0, this.playerManager.arri());
 				}
 			}
 			characterId = LevelGeneralLogicV2.znr();
-			armorId = EquipmentGeneralLogic.aqca(LevelGeneralLogicV2.znt());
+			armorId = EquipmentGeneralLogic._TransfromToExcelSuitId(LevelGeneralLogicV2.znt());
 			mainWeapons = EquipmentGeneralLogic.aqcd(new int[]
 			{
 				LevelGeneralLogicV2.znu()
@@ -272,7 +272,7 @@ namespace QuavaVan
 			bonusTable = LevelGeneralLogicV2.aqic();
 			extraTable = LevelGeneralLogicV2.aqih();
 			if (this.arpf()) {
-				playerIndex = this.playerManager.ahgn(characterId, armorId, mainWeapons, weaponIds, pendantIds, supportId, skillIds, skillLevels, skillSlots, communityBonus, partnerIds, talentIds, talentLevels, attributeTable, bonusTable, extraTable, TestPvPLevel.abqr(), this.levelDesign.agby() - 50, true, 0);
+				playerIndex = this.playerManager.ahgn(characterId, armorId, mainWeapons, weaponIds, pendantIds, supportId, skillIds, skillLevels, skillSlots, communityBonus, partnerIds, talentIds, talentLevels, attributeTable, bonusTable, extraTable, TestPvPLevel.GetRoundTarget(), this.levelDesign.agby() - 50, true, 0);
 				this.playerManager.ahgn(playerIndex).__nc555eab45d08845ae9f10d45();
 				weaponList.AddRange(weaponIds);
 			}
@@ -282,8 +282,8 @@ namespace QuavaVan
 				playerIndex = this.playerManager.ahgm(characterId, armorId, mainWeapons, weaponIds, pendantIds, supportId, skillIds, skillLevels, skillSlots, communityBonus, partnerIds, talentIds, talentLevels, attributeTable, bonusTable, extraTable, this.levelDesign.agbx(), this.levelDesign.agby(), true, playerIndex);
 				this.playerManager.ahgm(playerIndex).__nc555eab45d08845ae9f10d45();
 				weaponList.AddRange(weaponIds);
-				this.playerManager.arrn().uaq(this.playerManager.arrn().__nbd4fc42a21f1f860a1030e6e());
-				int friendPetId = (LevelGeneralLogicV2.aqhw() != null) ? LevelGeneralLogicV2.aqhw().yqn() : 0;
+				this.playerManager.arrn().uar(this.playerManager.arrn().__nbd4fc42a21f1f860a1030e6e());
+				int friendPetId = (LevelGeneralLogicV2.aqhw() != null) ? LevelGeneralLogicV2.aqhw().GetId() : 0;
 				if (friendPetId > 0 && MonoBasicLevel.levelManager.arot() != 500) {
 					this.petManager.ahfo(friendPetId, 0, 0, this.playerManager.arrk());
 				}
@@ -318,8 +318,8 @@ namespace QuavaVan
 			// The pending patterns are ordered once here with the ToCreatePatternMeta comparison.
 			// Patterns added later through ahak(float, Action) are appended and not re-sorted.
 			this.pendingPatterns.Sort(new Comparison<ToCreatePatternMeta>(ToCreatePatternMeta.ahek));
-			this.uiManager.agor();
-			this.audioManager.agvb();
+			this.uiManager.Reset();
+			this.audioManager.ActiveAudio();
 			this.levelCamera.ajm(true);
 			this.levelCamera.ajm();
 			this.petManager.ahfp();
@@ -383,22 +383,22 @@ namespace QuavaVan
 							this.state = 1;
 						}
 					}
-					this.uiManager.agov();
+					this.uiManager.Update();
 					this.UpdateLeftBound();
 					this.playerManager.ahgo();
 					this.levelCamera.ajn();
 					this.particleManager.pl();
 					this.shurikenParticleManager.zk();
-					this.mixEffectManager.ot();
+					this.mixEffectManager.Update();
 					this.sceneManager.vuf();
-					this.audioManager.agve();
-					this.uiAudioManager.__nbd4fc42a21f1f860a1030e6e();
+					this.audioManager.MusicTransition();
+					this.uiAudioManager.ReloadMuteSettings();
 					break;
 				case 1:
 					// Only running, scripted and PvP intro advance the level design every frame.
 					// Frozen advances it only for time-driven designs.
 					this.levelDesign.__nffe679bb831c95b67dc17819();
-					this.uiManager.agov();
+					this.uiManager.Update();
 					this.SpawnPendingPatterns();
 					this.UpdateLeftBound();
 					this.playerManager.ahgo();
@@ -409,40 +409,40 @@ namespace QuavaVan
 					this.levelCamera.ajn();
 					this.particleManager.pl();
 					this.shurikenParticleManager.zk();
-					this.mixEffectManager.ot();
+					this.mixEffectManager.Update();
 					this.sceneManager.vuf();
-					this.audioManager.agve();
-					this.uiAudioManager.__nbd4fc42a21f1f860a1030e6e();
+					this.audioManager.MusicTransition();
+					this.uiAudioManager.ReloadMuteSettings();
 					this.levelScorer.ahdb(Time.deltaTime);
 					this.dataCollector.agyd();
 					break;
 				case 2:
 				case 7:
-					this.uiManager.agov();
+					this.uiManager.Update();
 					this.npcManager.ahfa();
 					this.petManager.ahfq();
 					this.staticObjectManager.ahir();
-					this.audioManager.agve();
-					this.uiAudioManager.__nbd4fc42a21f1f860a1030e6e();
+					this.audioManager.MusicTransition();
+					this.uiAudioManager.ReloadMuteSettings();
 					break;
 				case 3:
 				case 9:
-					this.uiManager.agov();
+					this.uiManager.Update();
 					this.playerManager.ahgo();
 					this.npcManager.ahfa();
 					this.petManager.ahfq();
 					this.staticObjectManager.ahir();
-					this.audioManager.agve();
-					this.uiAudioManager.__nbd4fc42a21f1f860a1030e6e();
+					this.audioManager.MusicTransition();
+					this.uiAudioManager.ReloadMuteSettings();
 					break;
 				case 4:
-					this.uiManager.agov();
+					this.uiManager.Update();
 					this.playerManager.ahgo();
 					this.npcManager.ahfa();
 					this.petManager.ahfq();
 					this.staticObjectManager.ahir();
-					this.audioManager.agve();
-					this.uiAudioManager.__nbd4fc42a21f1f860a1030e6e();
+					this.audioManager.MusicTransition();
+					this.uiAudioManager.ReloadMuteSettings();
 					break;
 				case 5:
 					// The leave sequence runs only once. After it fires, stateTimer is negative,
@@ -480,26 +480,26 @@ namespace QuavaVan
 							this.isLeaving = true;
 						}
 					}
-					this.uiManager.agov();
+					this.uiManager.Update();
 					this.levelCamera.ajn();
 					this.particleManager.pl();
 					this.shurikenParticleManager.zk();
-					this.mixEffectManager.ot();
+					this.mixEffectManager.Update();
 					this.sceneManager.vuf();
-					this.audioManager.agve();
-					this.uiAudioManager.__nbd4fc42a21f1f860a1030e6e();
+					this.audioManager.MusicTransition();
+					this.uiAudioManager.ReloadMuteSettings();
 					this.staticObjectManager.ahir();
 					break;
 				case 6:
 					this.levelDesign.__nffe679bb831c95b67dc17819();
-					this.uiManager.agov();
+					this.uiManager.Update();
 					this.levelCamera.ajn();
 					this.particleManager.pl();
 					this.shurikenParticleManager.zk();
-					this.mixEffectManager.ot();
+					this.mixEffectManager.Update();
 					this.sceneManager.vuf();
-					this.audioManager.agve();
-					this.uiAudioManager.__nbd4fc42a21f1f860a1030e6e();
+					this.audioManager.MusicTransition();
+					this.uiAudioManager.ReloadMuteSettings();
 					break;
 				case 8:
 					this.stateTimer -= Time.deltaTime;
@@ -507,7 +507,7 @@ namespace QuavaVan
 						this.state = 1;
 					}
 					this.levelDesign.__nffe679bb831c95b67dc17819();
-					this.uiManager.agov();
+					this.uiManager.Update();
 					this.UpdateLeftBound();
 					this.playerManager.ahgo();
 					this.dynamicObjectManager.agvv();
@@ -515,34 +515,34 @@ namespace QuavaVan
 					this.levelCamera.ajn();
 					this.particleManager.pl();
 					this.shurikenParticleManager.zk();
-					this.mixEffectManager.ot();
+					this.mixEffectManager.Update();
 					this.sceneManager.vuf();
-					this.audioManager.agve();
-					this.uiAudioManager.__nbd4fc42a21f1f860a1030e6e();
+					this.audioManager.MusicTransition();
+					this.uiAudioManager.ReloadMuteSettings();
 					break;
 				case 10:
 					this.UpdateReviveWait();
-					this.uiManager.agov();
+					this.uiManager.Update();
 					this.playerManager.ahgo();
 					this.npcManager.ahfa();
 					this.petManager.ahfq();
 					this.staticObjectManager.ahir();
-					this.audioManager.agve();
-					this.uiAudioManager.__nbd4fc42a21f1f860a1030e6e();
+					this.audioManager.MusicTransition();
+					this.uiAudioManager.ReloadMuteSettings();
 					break;
 				case 11:
 					if (this.arpi()) {
 						this.levelDesign.__nffe679bb831c95b67dc17819();
 					}
-					this.uiManager.agov();
+					this.uiManager.Update();
 					this.playerManager.ahgo();
 					this.npcManager.ahfa();
 					this.petManager.ahfq();
 					this.staticObjectManager.ahir();
 					this.levelCamera.ajn();
 					this.sceneManager.vuf();
-					this.audioManager.agve();
-					this.uiAudioManager.__nbd4fc42a21f1f860a1030e6e();
+					this.audioManager.MusicTransition();
+					this.uiAudioManager.ReloadMuteSettings();
 					break;
 				default:
 					// Any state value outside 0-11 is rejected here.
@@ -636,12 +636,12 @@ namespace QuavaVan
 			else if (this.levelType == 401) {
 				// Same product as UpdateInsideWorldScore, computed here regardless of aqji().
 				// Example: arpp() 120 and aqfn() 1.5 give 180.
-				levelFinishPacket.aehh = (int)(this.levelScorer.arpp() * InsideWorldGeneralLogic.aqfn());
+				levelFinishPacket.aehh = (int)(this.levelScorer.arpp() * InsideWorldGeneralLogic.GetCntReqCoeff());
 			}
 			levelFinishPacket.aeij = (short)LevelGeneralLogicV2.zoc();
 			levelFinishPacket.aeic = this.bestValue.value;
-			if (this.playerManager.arrk() != null && this.playerManager.arrk().apog().Length > 0) {
-				levelFinishPacket.aeid = (short)this.playerManager.arrk().apog()[0];
+			if (this.playerManager.arrk() != null && this.playerManager.arrk().apnk().Length > 0) {
+				levelFinishPacket.aeid = (short)this.playerManager.arrk().apnk()[0];
 			}
 			levelFinishPacket.aeih = PetManager.arre();
 			levelFinishPacket.aeii = (short)LevelGeneralLogicV2.zob();
@@ -657,7 +657,7 @@ namespace QuavaVan
 			List<InsideChallengeItem> completed = new List<InsideChallengeItem>();
 			InsideWorldMetaData insideWorldMetaData = MapGeneralLogicV2.zqn((short)this.levelId) as InsideWorldMetaData;
 			if (insideWorldMetaData != null) {
-				List<InsideChallengeItem> challenges = insideWorldMetaData.aqgi();
+				List<InsideChallengeItem> challenges = insideWorldMetaData.GetChallengeItemList();
 				int i = 0;
 				while (i < challenges.Count) {
 					if (InsideWorldGeneralLogic.zdo(challenges[i])) {
@@ -711,9 +711,9 @@ namespace QuavaVan
 						// skipped, so an all-empty loadout still counts as one series with an
 						// empty name.
 						if (weaponSeries == string.Empty) {
-							weaponSeries = WeaponGeneralLogicV2.aapb[weaponId];
+							weaponSeries = WeaponGeneralLogicV2.Model[weaponId];
 						}
-						else if (weaponSeries != WeaponGeneralLogicV2.aapb[weaponId]) {
+						else if (weaponSeries != WeaponGeneralLogicV2.Model[weaponId]) {
 							sameSeries = false;
 							break;
 						}
@@ -772,7 +772,7 @@ namespace QuavaVan
 
 		private void UpdateInsideWorldScore() {
 			if (LevelGeneralLogicV2.aqji()) {
-				int score = (int)(this.levelScorer.arpp() * InsideWorldGeneralLogic.aqfn());
+				int score = (int)(this.levelScorer.arpp() * InsideWorldGeneralLogic.GetCntReqCoeff());
 				LevelGeneralLogicV2.zof(score);
 			}
 		}
@@ -830,9 +830,9 @@ namespace QuavaVan
 			// makes it negative, and the leave sequence starts. Every other outcome waits
 			// stateDurations[5] first.
 			this.stateTimer = ((!won && !playerDown && !isEndless) ? 0f : LevelManagerV2.stateDurations[5]);
-			this.staticObjectManager.ahip(won);
+			this.staticObjectManager.InvalidateAllPlayerDepArea(won);
 			this.levelScorer.ahde();
-			this.uiManager.arkt().ageu();
+			this.uiManager.GetCombo().DebugLog();
 			if (won) {
 				this.playerManager.arrm().apny().ugl();
 				bool fullClear = MapGeneralLogicV2.aqkz()[this.levelId].zhs(this.levelDifficulty) == 2;
@@ -848,15 +848,15 @@ namespace QuavaVan
 					// instead.
 					if (this.levelType == 300 || this.levelType == 310 || this.levelType == 500 || this.levelType == 801 || this.levelType == 802) {
 						UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("InLevelUI_V3/LoseDialog") as GameObject);
-						MonoBasicLevel.levelManager.arnj().agqj();
+						MonoBasicLevel.levelManager.arnj().HidePauseBG();
 					}
 					else if (UnityEngine.GameObject.FindWithTag("GeneralSingleButtonDialog") == null || UnityEngine.GameObject.FindWithTag("GeneralSingleButtonDialog").name != "QuitHintDialog") {
 						GameObject gameObject = UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("MenusV2/General/GeneralSingleButtonDialog")) as GameObject;
 						gameObject.name = "QuitHintDialog";
 						TransformExtension.aoqb(gameObject.transform, -1.11f);
-						gameObject.GetComponent<MonoGeneralSingleButtonDialog>().Init(10268, MiscData.xcb(), null);
+						gameObject.GetComponent<MonoGeneralSingleButtonDialog>().Init(10268, MiscData.GetRandomLevelFailHintID(), null);
 						gameObject.GetComponent<MonoGeneralSingleButtonDialog>().HideButton();
-						MonoBasicLevel.levelManager.arnj().agqi();
+						MonoBasicLevel.levelManager.arnj().ShowPauseBG();
 					}
 				}
 				LevelScorer.ahda();
@@ -872,8 +872,8 @@ namespace QuavaVan
 				LevelGeneralLogicV2.znf(false);
 				LevelDesignWorldBoss levelDesignWorldBoss = this.levelDesign as LevelDesignWorldBoss;
 				if (levelDesignWorldBoss != null) {
-					LevelGeneralLogicV2.zom(levelDesignWorldBoss.abtx());
-					LevelGeneralLogicV2.zol(levelDesignWorldBoss.aqzi());
+					LevelGeneralLogicV2.zom(levelDesignWorldBoss.GetEscortProgress());
+					LevelGeneralLogicV2.zol(levelDesignWorldBoss.GetLeftTimeProgress());
 				}
 			}
 			else if (this.levelType == 400) {
@@ -903,7 +903,7 @@ namespace QuavaVan
 			if (this.levelType == 300 || this.levelType == 310) {
 				LevelDesignWorldBoss levelDesignWorldBoss = this.levelDesign as LevelDesignWorldBoss;
 				if (levelDesignWorldBoss != null) {
-					result = (int)(levelDesignWorldBoss.abtx() * WorldBossGeneralLogicData.xzt);
+					result = (int)(levelDesignWorldBoss.GetEscortProgress() * WorldBossGeneralLogicData.goldRatio);
 				}
 			}
 			else if (this.levelType == 250) {
@@ -931,7 +931,7 @@ namespace QuavaVan
 				// 301 becomes 150. A win adds the design's flat bonus. The value from arkk() is
 				// then added in both cases.
 				result = (!won) ? (int)(baseGold * 0.5f) : (baseGold + this.levelDesign.__n9d1e0e2d9459d06523ad13e2());
-				result += this.uiManager.arkt().arkk();
+				result += this.uiManager.GetCombo().getMaxCombo();
 			}
 			return result;
 		}
@@ -941,7 +941,7 @@ namespace QuavaVan
 			if (this.levelType == 300 || this.levelType == 310) {
 				LevelDesignWorldBoss levelDesignWorldBoss = this.levelDesign as LevelDesignWorldBoss;
 				if (levelDesignWorldBoss != null) {
-					result = (int)(levelDesignWorldBoss.abtx() * WorldBossGeneralLogicData.xzu);
+					result = (int)(levelDesignWorldBoss.GetEscortProgress() * WorldBossGeneralLogicData.expRatio);
 				}
 			}
 			else if (!this.arpf()) {
@@ -1039,8 +1039,8 @@ namespace QuavaVan
 			this.state = 5;
 			this.stateTimer = LevelManagerV2.stateDurations[5];
 			this.levelScorer.ahde();
-			this.uiManager.arkt().ageu();
-			MonoBasicLevel.levelManager.arnj().agqj();
+			this.uiManager.GetCombo().DebugLog();
+			MonoBasicLevel.levelManager.arnj().HidePauseBG();
 			if (won) {
 				this.playerManager.arrm().apny().ugl();
 				LevelGeneralLogicV2.aqjf();
@@ -1088,8 +1088,8 @@ namespace QuavaVan
 		}
 
 		public void ahaz() {
-			if (this.uiManager.arky() != null) {
-				this.uiManager.arky().__nbd4fc42a21f1f860a1030e6e();
+			if (this.uiManager.GetKillGoal() != null) {
+				this.uiManager.GetKillGoal().Update();
 			}
 		}
 
@@ -1101,7 +1101,7 @@ namespace QuavaVan
 			this.state = 1;
 			// Returning to running restarts level audio only for time-driven designs.
 			if (this.arpi()) {
-				this.audioManager.agvb();
+				this.audioManager.ActiveAudio();
 			}
 		}
 
@@ -1212,7 +1212,7 @@ namespace QuavaVan
 		}
 
 		public SimpleController arni() {
-			return this.uiManager.arks();
+			return this.uiManager.GetController();
 		}
 
 		public InLevelUIManagerV3 arnj() {
@@ -1358,11 +1358,11 @@ namespace QuavaVan
 		}
 
 		public int arpb() {
-			return this.uiManager.arkt().arkj();
+			return this.uiManager.GetCombo().getComboKills();
 		}
 
 		public int arpd() {
-			return this.uiManager.arkt().arkk();
+			return this.uiManager.GetCombo().getMaxCombo();
 		}
 
 		public SkinnedMeshRenderer arnz() {

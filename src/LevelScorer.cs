@@ -374,5 +374,37 @@ namespace QuavaVan
             this.lowestHealth.value = Mathf.Clamp(this.lowestHealth.value, 0f, SanManager.MaxSan);
             return this.currHealth.value;
         }
+
+        // Call forms: the level, its items and its dialogs reach the tallies under these names.
+        private SafeFloat playTime = new SafeFloat(0f, 0f);
+        private SafeInt runCoinCount = new SafeInt(0, 0f);
+
+        public static void ahda() { PowerfulRecordClear(); }
+        public static void ahdb(int csobj, int lvl, int hndl, int numav) { RecordPlayerGetPower(csobj, lvl, hndl, numav); }
+        public static int[] arpm() { return GetCsobj(); }
+        public static int[] ahdb() { return GetPowerCsobj(); }
+        public static int[] ahdc() { return GetHandle(); }
+        public static int[] ahdd() { return GetNumAv(); }
+        public void ahda(float point, bool isFail, BasicPlayer player) { this.SetColorChangePoint(point, isFail, player); }
+        /// <summary>Time spent running the level; the finish packet sends it in whole seconds.</summary>
+        public void ahdb(float deltaTime) { this.playTime.value += deltaTime; }
+        /// <summary>Coins picked up in a run level.</summary>
+        public void ahdb(int coins) { this.runCoinCount.value += coins; }
+        public void ahdc(int c) { this.IncNpcHitCnt(c); }
+        public void ahde() { this.SetColor255Count(); }
+        public int ahdh() { return this.GetCritCnt(); }
+        public int arpo() { return this.GetScore(); }
+        public float arpp() { return this.GetScoreColor(); }
+        public int arpr() { return this.GetNumEnemiesDefeat(); }
+        public float arps() { return this.GetScoreStep(); }
+        public float arpu() { return this.CheckAllServantSummonSucceed() ? 1f : 0f; }
+        public float arpx() { return this.GetScore(); }
+        public float arpy() { return this.servantDefeatCount.value; }
+        public float arpz() { return this.GetServantFinalHp(); }
+        public float arqa(float val) { return this.UpdateCurHealth(val); }
+        public int arqb() { return this.runCoinCount.value; }
+        public float arqc() { return this.GetCurrHealth(); }
+        public int arqd() { return this.Getxcnt(); }
+        public float arqe() { return this.playTime.value; }
     }
 }
