@@ -96,11 +96,11 @@ namespace QuavaVan
         {
             // The iPhone 5 branch and the fallback branch set the same offset; only iPad uses
             // BAR_CENTER_WIDTH.
-            if (GlobalVars.SCREEN_VERSION == ScreenVersion.IPad)
+            if (GlobalVars.SCREEN_VERSION == GlobalVars.SCREEN_TYPE.IPAD)
             {
                 transform.SetLocalPositionX((GlobalVars.SCREEN_SIZE_Y / 2) - BAR_CENTER_WIDTH);
             }
-            else if (GlobalVars.SCREEN_VERSION == ScreenVersion.IPhone5)
+            else if (GlobalVars.SCREEN_VERSION == GlobalVars.SCREEN_TYPE.IPHONE5)
             {
                 transform.SetLocalPositionX((GlobalVars.SCREEN_SIZE_Y / 2) - BAR_CENTER_WIDTH_IPHONE_5);
             }
@@ -417,14 +417,14 @@ namespace QuavaVan
 
         public void Awake()
         {
-            if (GlobalVars.SCREEN_VERSION == ScreenVersion.IPad)
+            if (GlobalVars.SCREEN_VERSION == GlobalVars.SCREEN_TYPE.IPAD)
             {
                 verticalScroller = new VerticalScrollerBase(transform,
                                                GlobalVars.SCREEN_SIZE_Y / 2 - TOP_RESTRICT, -GlobalVars.SCREEN_WIDTH / 2, GlobalVars.SCREEN_WIDTH / 2,
                                                GlobalVars.SCREEN_SIZE_Y / 2 - UPARROW_CENTER_WIDTH, -GlobalVars.SCREEN_SIZE_Y / 2 + DOWNARROW_HEIGHT,
                                                MOVE_RATIO);
             }
-            else if (GlobalVars.SCREEN_VERSION == ScreenVersion.IPhone5)
+            else if (GlobalVars.SCREEN_VERSION == GlobalVars.SCREEN_TYPE.IPHONE5)
             {
                 verticalScroller = new VerticalScrollerBase(transform,
                                               GlobalVars.SCREEN_SIZE_Y / 2 - TOP_RESTRICT, -GlobalVars.SCREEN_WIDTH / 2, GlobalVars.SCREEN_WIDTH / 2,
@@ -631,14 +631,14 @@ namespace QuavaVan
         public void Awake()
         {
 
-            if (GlobalVars.SCREEN_VERSION == ScreenVersion.IPad)
+            if (GlobalVars.SCREEN_VERSION == GlobalVars.SCREEN_TYPE.IPAD)
             {
                 verticalScroller = new VerticalScrollerBase(transform,
                                                GlobalVars.SCREEN_SIZE_Y / 2 - TOP_RESTRICT, -GlobalVars.SCREEN_WIDTH / 2, GlobalVars.SCREEN_WIDTH / 2,
                                                GlobalVars.SCREEN_SIZE_Y / 2 - UPARROW_CENTER_WIDTH, -GlobalVars.SCREEN_SIZE_Y / 2 + DOWNARROW_HEIGHT,
                                                MOVE_RATIO);
             }
-            else if (GlobalVars.SCREEN_VERSION == ScreenVersion.IPhone5)
+            else if (GlobalVars.SCREEN_VERSION == GlobalVars.SCREEN_TYPE.IPHONE5)
             {
                 verticalScroller = new VerticalScrollerBase(transform,
                                               GlobalVars.SCREEN_SIZE_Y / 2 - TOP_RESTRICT, -GlobalVars.SCREEN_WIDTH / 2, GlobalVars.SCREEN_WIDTH / 2,

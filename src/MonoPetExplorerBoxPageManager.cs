@@ -14,13 +14,13 @@ namespace QuavaVan
 
         public void Awake()
         {
-            if (GlobalVars.GetScreenType() == ScreenType.SCREEN_IPAD)
+            if (GlobalVars.GetScreenType() == GlobalVars.SCREEN_TYPE.IPAD)
             {
                 // The iPad layout only differs in its top board margin (208 against 200); row
                 // spacing is 135 everywhere.
                 aniVerticalScroller = new AniVerticalScroller(transform, GlobalVars.GetWorldHeight() / 2 - TOP_RESTRICT, -GlobalVars.GetWorldWidth() / 2, GlobalVars.GetWorldWidth() / 2, GlobalVars.GetWorldHeight() / 2 - 208, -GlobalVars.GetWorldHeight() / 2 + 20, 1, 135);
             }
-            else if (GlobalVars.GetScreenType() == ScreenType.SCREEN_IPHONE_5)
+            else if (GlobalVars.GetScreenType() == GlobalVars.SCREEN_TYPE.IPHONE5)
             {
                 aniVerticalScroller = new AniVerticalScroller(transform, GlobalVars.GetWorldHeight() / 2 - TOP_RESTRICT, -GlobalVars.GetWorldWidth() / 2, GlobalVars.GetWorldWidth() / 2, GlobalVars.GetWorldHeight() / 2 - 200, -GlobalVars.GetWorldHeight() / 2 + 20, 1, 135);
             }
