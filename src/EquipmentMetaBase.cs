@@ -124,6 +124,12 @@ namespace QuavaVan
 		{
 			return this.gid;
 		}
+
+		// The names callers use: the kind of item, its table id, its own (unique) id and level.
+		public int yql() { return this.GetItemType(); }
+		public int yqm() { return this.GetId(); }
+		public int yqn() { return this.GetGid(); }
+		public int yqo() { return this.GetLevel(); }
 		
 		/// <summary>
 		/// A stored level of 0 or below is reported as 1. IsMaxLevel and GetLevelAfterExp read the
