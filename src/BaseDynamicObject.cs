@@ -433,7 +433,7 @@ namespace QuavaVan
         public float EntityConfigV2;
         public float entityData;
         public GameObject entityGo;
-        public int entityRoot;
+        public Transform entityRoot { get => objectTransform; set => objectTransform = value; }
         protected virtual void Explode() { }
         public float ExplodeRadius;
         public virtual void ExplodeWithoutDamage() { }
@@ -443,7 +443,7 @@ namespace QuavaVan
         public int fixedDeltaPowerAdd;
         protected virtual void FixedUpdate() { }
         public virtual void FixedUpdatePosition() { }
-        public int floatingObject;
+        public Transform floatingObject;
         public virtual void FlyTo(Vector3 target, float speed) { }
         public int for_platform;
         public virtual void ForceFinalize() { }

@@ -1059,7 +1059,7 @@ namespace QuavaVan
         public virtual float GetStickerRangeAbilityRatio() { return 0; }
         public virtual int GetStrengthenState() { return 0; }
         public virtual float GetSupportRangeAbilityRatio() { return 0; }
-        public virtual float GetTarget() { return 0; }
+        public virtual BasicPlayer GetTarget() => GetAttackTarget();
         public virtual float GetTargetCtr() { return 0; }
         public virtual float GetTotalLifeRate() { return 0; }
         public virtual float getTouchEffectID() { return 0; }
@@ -1905,7 +1905,7 @@ namespace QuavaVan
         public virtual float GetHitImpactEnergy() { return 0; }
         public virtual float GetHorizontalImpactPower() { return 0; }
         public virtual int GetIncomeIndex(object p0) { return 0; }
-        public virtual float GetLife() { return 0; }
+        public virtual XPer GetLife() => oay;
         /// <summary>The damage of the NPC's weapon: its own attack.</summary>
         public virtual WeaponDamage GetWeaponBaseDamage() => new WeaponDamage(obm);
         public float globalSpeedScale;
@@ -2130,7 +2130,7 @@ namespace QuavaVan
         public string TAG_DIE_LOOP;
         public string TAG_DIE_START;
         public string TAG_PREPARE_STAGE;
-        public float targetInterface;
+        public ICollision targetInterface;
         public float triggerRadius;
         public virtual void TryImprovingMovingWeight() { }
         public virtual void TryStopRootMotion(int p0) { }

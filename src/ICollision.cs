@@ -23,5 +23,6 @@ namespace QuavaVan
 		Vector3 GetPosition() => __nbd4fc42a21f1f860a1030e6e();
 		Vector3 getPosition() => __nbd4fc42a21f1f860a1030e6e();
 		int getRadius() => __nca358758f6d27e6cf4527293();
+		int GetRadius() => __nca358758f6d27e6cf4527293();
 	} // interface ICollision
 } // namespace QuavaVan
