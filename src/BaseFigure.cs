@@ -73,7 +73,7 @@ namespace QuavaVan
         {
             GCTools.Instance().Alloc2dMaterialTexture(_go.renderer.material, "_MainTex", spriteName, null);
 
-            string alphaTextureName = GeneralUIHelper.GetAlphaTextureName(spriteName);
+            string alphaTextureName = GeneralUIHelper.TextureAlphaAppend(spriteName);
             // When no alpha texture is cached and the sprite is not cached either, a 1x1 black
             // texture is bound as _AlphaTex so the shader still has an alpha input.
             if (AssetBundleManager.GetInstance().LoadUITextureFromCache(alphaTextureName) == null)
