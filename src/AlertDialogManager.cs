@@ -1,3 +1,4 @@
+// Stand-in for the device's native alert dialogs: no device here, so a dialog is logged and no answer comes.
 using UnityEngine;
 
 namespace QuavaVan

@@ -1,3 +1,4 @@
+// Stand-in for the device's web view: the notice page is held, not shown.
 using UnityEngine;
 
 namespace QuavaVan
