@@ -329,26 +329,26 @@ public class InLevelUIManagerV3
         // PVP shows the coin goal and hides the combo. PvE shows the combo. The kill goal starts
         // hidden in both.
         if (this.mIsPVP) {
-            this.combo.ages(false);
-            this.killGoal.agrc(false);
-            this.coinGoal.agea(true);
+            this.combo.SetDrawEnabled(false);
+            this.killGoal.dispaly(false);
+            this.coinGoal.AppearCoinGoal(true);
         } else {
-            this.combo.ages(true);
-            this.killGoal.agrc(false);
-            this.coinGoal.agea(false);
+            this.combo.SetDrawEnabled(true);
+            this.killGoal.dispaly(false);
+            this.coinGoal.AppearCoinGoal(false);
         }
         // The friend button only exists outside new-player and PVP runs. Every later use is
         // guarded by the same condition, because friendButton stays null otherwise.
         if (!this.mNewPlayer && !this.mIsPVP) {
-            int petId = EquipmentGeneralLogic.aqca(LevelGeneralLogicV2.znt());
+            int petId = EquipmentGeneralLogic._TransfromToExcelSuitId(LevelGeneralLogicV2.znt());
             // The level is clamped to at least 1.
-            int petLevel = Mathf.Max(EquipmentGeneralLogic.aqca(LevelGeneralLogicV2.znu()), 1);
+            int petLevel = Mathf.Max(EquipmentGeneralLogic._TransfromToExcelSuitId(LevelGeneralLogicV2.znu()), 1);
             this.friendButton = new InLevelFriendButton(petId, petLevel);
-            this.friendButton.aghu().parent = this.uiRoot;
+            this.friendButton.GetBtnTransform().parent = this.uiRoot;
         }
         this.goArrow = new GoArrow();
-        this.chestAlertAni = new AlertAni(AlertAni.TYPE.CHEST);
-        this.raffleAlertAni = new AlertAni(AlertAni.TYPE.RAFFLE);
+        this.chestAlertAni = new AlertAni(AlertAni.TYPE.BOSS_ALERT);
+        this.raffleAlertAni = new AlertAni(AlertAni.TYPE.BREAK_ALERT);
 
         // Level 401, or level 1 while the map check fails, gets no pause control. The same flag
         // also suppresses the snapshot button below.
@@ -499,7 +499,7 @@ public class InLevelUIManagerV3
         this.uiRoot.localScale = this.zoomedScale;
         this.levelPauseDialog.GetComponent<MonoLevelPauseDialog>().Hide();
         if ((FriendGeneralLogicV2.aqek(LevelGeneralLogicV2.znq()) == null && CommunityGeneralLogic.yma(LevelGeneralLogicV2.znq()) == null)
-            || CostumeGeneralLogicV2.yng[EquipmentGeneralLogic.aqca(LevelGeneralLogicV2.znu())] == 0) {
+            || CostumeGeneralLogicV2.yng[EquipmentGeneralLogic._TransfromToExcelSuitId(LevelGeneralLogicV2.znu())] == 0) {
             this.petHintTimeLeft = 0f;
         } else {
             this.petHintTimeLeft = this.petHintDuration;
@@ -583,7 +583,7 @@ public class InLevelUIManagerV3
                     TransformExtension.aoqj(this.hintBG, 0f);
                 }
             }
-            if (this.chestAlertAni.arkh() || this.raffleAlertAni.arkh()) {
+            if (this.chestAlertAni.IsStart() || this.raffleAlertAni.IsStart()) {
                 MonoBasicLevel.levelManager.arnv().aica(9);
             }
         } else if (MonoBasicLevel.levelManager.arok()) {
@@ -690,21 +690,21 @@ public class InLevelUIManagerV3
                 this.pauseButton.__n452ba1ddef80246c48be7690();
             }
             if (MonoBasicLevel.levelManager.arog()) {
-                this.controller.aggs();
+                this.controller.UpdateController();
             }
             if (this.mIsPVP) {
-                this.killGoal.agrc();
-                this.coinGoal.agea(!this.killGoal.arld());
-                this.coinGoal.agea();
+                this.killGoal.Update();
+                this.coinGoal.AppearCoinGoal(!this.killGoal.isDisplay());
+                this.coinGoal.OnUpdate();
             } else {
-                this.combo.ages();
+                this.combo.UpdateCombo();
             }
             if (!this.mNewPlayer && !this.mIsPVP) {
                 this.friendButton.__n452ba1ddef80246c48be7690();
             }
-            this.goArrow.aghi();
-            this.chestAlertAni.agdc();
-            this.raffleAlertAni.agdc();
+            this.goArrow.UpdateArrow();
+            this.chestAlertAni.OnUpdate();
+            this.raffleAlertAni.OnUpdate();
             this.UpdateHpBar();
             if (this.hintBG != null) {
                 if (this.hintBG.localScale.x == 0f) {
@@ -719,7 +719,7 @@ public class InLevelUIManagerV3
             this.UpdateDestinationArrow();
             this.UpdateNpcArrows();
             this.UpdateDynamicObjectArrows();
-            if (this.chestAlertAni.arkh() || this.raffleAlertAni.arkh()) {
+            if (this.chestAlertAni.IsStart() || this.raffleAlertAni.IsStart()) {
                 MonoBasicLevel.levelManager.arnv().aicb(9);
             } else {
                 MonoBasicLevel.levelManager.arnv().aica(9);
@@ -729,13 +729,13 @@ public class InLevelUIManagerV3
             // The flash ends once its timer goes below zero, not at zero. The timer does not
             // advance while arpa() holds, which freezes the flash in place.
             if (this.flashCircleTimeLeft < 0f) {
-                this.flashCircleFlasher.mp();
+                this.flashCircleFlasher.Stop();
                 this.flashCircleFlasher = null;
                 this.flashCircle.transform.localScale = Vector3.zero;
                 this.flashCircleTimeLeft = 0f;
             } else if (!MonoBasicLevel.levelManager.arpa()) {
                 this.flashCircleTimeLeft -= Time.deltaTime;
-                this.flashCircleFlasher.mo();
+                this.flashCircleFlasher.Update();
             }
         }
     }
@@ -790,13 +790,13 @@ public class InLevelUIManagerV3
                 }
             } else {
                 if (this.flashract_hpbarleft.aozx()) {
-                    this.flashract_hpbarleft.mp();
+                    this.flashract_hpbarleft.Stop();
                 }
                 if (this.flashract_hpbarmiddle.aozx()) {
-                    this.flashract_hpbarmiddle.mp();
+                    this.flashract_hpbarmiddle.Stop();
                 }
                 if (this.flashract_hpbarright.aozx()) {
-                    this.flashract_hpbarright.mp();
+                    this.flashract_hpbarright.Stop();
                 }
             }
             if (ammoRatio <= LOW_AMMO_RATIO) {
@@ -804,13 +804,13 @@ public class InLevelUIManagerV3
                     this.flashract_ammo_start.aozw(999);
                 }
             } else if (this.flashract_ammo_start.aozx()) {
-                this.flashract_ammo_start.mp();
+                this.flashract_ammo_start.Stop();
             }
-            this.flashract_hpbarleft.mo();
-            this.flashract_hpbarmiddle.mo();
-            this.flashract_hpbarright.mo();
-            this.flashract_ammo_start.mo();
-            this.flashract_ammo_end.mo();
+            this.flashract_hpbarleft.Update();
+            this.flashract_hpbarmiddle.Update();
+            this.flashract_hpbarright.Update();
+            this.flashract_ammo_start.Update();
+            this.flashract_ammo_end.Update();
         }
         if (MonoBasicLevel.levelManager.arno() != null) {
             if (this.sanAnimation != null) {
@@ -839,18 +839,18 @@ public class InLevelUIManagerV3
                         }
                     } else {
                         if (this.flashract_leftpart.aozx()) {
-                            this.flashract_leftpart.mp();
+                            this.flashract_leftpart.Stop();
                         }
                         if (this.flashract_middlepart.aozx()) {
-                            this.flashract_middlepart.mp();
+                            this.flashract_middlepart.Stop();
                         }
                         if (this.flashract_rightpart.aozx()) {
-                            this.flashract_rightpart.mp();
+                            this.flashract_rightpart.Stop();
                         }
                     }
-                    this.flashract_leftpart.mo();
-                    this.flashract_middlepart.mo();
-                    this.flashract_rightpart.mo();
+                    this.flashract_leftpart.Update();
+                    this.flashract_middlepart.Update();
+                    this.flashract_rightpart.Update();
                 }
                 // The clip time is set to the raw sanity value, so the animation's time axis has
                 // to match the sanity range.
@@ -1009,30 +1009,30 @@ public class InLevelUIManagerV3
     /// </summary>
     public void ShowChestAlert() {
         this.HideRaffleAlert();
-        this.chestAlertAni.agdd();
+        this.chestAlertAni.StartPlay();
         MonoBasicLevel.levelManager.arnv().aicb(9);
     }
 
     public void HideChestAlert() {
-        this.chestAlertAni.agde();
+        this.chestAlertAni.StopPlay();
         MonoBasicLevel.levelManager.arnv().aica(9);
     }
 
     public void ShowRaffleAlert() {
-        if (this.chestAlertAni.arkh()) {
+        if (this.chestAlertAni.IsStart()) {
             return;
         }
-        this.raffleAlertAni.agdd();
+        this.raffleAlertAni.StartPlay();
         MonoBasicLevel.levelManager.arnv().aicb(9);
     }
 
     public void HideRaffleAlert() {
-        this.raffleAlertAni.agde();
+        this.raffleAlertAni.StopPlay();
         MonoBasicLevel.levelManager.arnv().aica(9);
     }
 
     public void TriggerGoArrow() {
-        this.goArrow.aghj();
+        this.goArrow.Show();
     }
 
     public void ShowWarningHint() {
@@ -1089,7 +1089,7 @@ public class InLevelUIManagerV3
     public void UpdateHeadTextFlash() {
         if (this.headBGFlasher != null) {
             if (this.headBGFlasher.aozx()) {
-                this.headBGFlasher.mo();
+                this.headBGFlasher.Update();
             } else if (this.headText.transform.Find("BG").renderer.material.shader != Shader.Find("lanraRa/Textured Text Shader With Color Effect")) {
                 this.headText.transform.Find("BG").renderer.material.shader = Shader.Find("lanraRa/Textured Text Shader With Color Effect");
             }
@@ -1156,7 +1156,7 @@ public class InLevelUIManagerV3
             return;
         }
         this.tutorialArrow = (UObject.Instantiate(AssetBundleManager.abl().apbh("InLevelUI_V3/TutorialArrow")) as GameObject).transform;
-        this.tutorialArrow.position = this.friendButton.aghu().position + new Vector3(40f, 0f, 0f);
+        this.tutorialArrow.position = this.friendButton.GetBtnTransform().position + new Vector3(40f, 0f, 0f);
         TransformExtension.aops(this.tutorialArrow, -1f);
         TransformExtension.aoqt(this.tutorialArrow, 270f);
         this.tutorialArrow.localScale = Vector3.one * 0.5f;
@@ -1320,10 +1320,10 @@ public class InLevelUIManagerV3
         if (this.hintTimeLeft >= 0f) {
             this.hintTimeLeft -= Time.deltaTime;
             if (this.hintBGFlasher != null) {
-                this.hintBGFlasher.mo();
+                this.hintBGFlasher.Update();
             }
             if (this.challengeTextFlasher != null) {
-                this.challengeTextFlasher.mo();
+                this.challengeTextFlasher.Update();
             }
             if (this.challengeSubTextFlasher != null) {
                 if (this.hintTimeLeft <= CHALLENGE_SUB_TEXT_TIME) {
@@ -1334,7 +1334,7 @@ public class InLevelUIManagerV3
                         this.challengeSubTextFlasher.aozw(1);
                     }
                 }
-                this.challengeSubTextFlasher.mo();
+                this.challengeSubTextFlasher.Update();
             }
         }
         // On expiry all timed-hint references are cleared, so the next Show* starts fresh.
@@ -1515,15 +1515,15 @@ public class InLevelUIManagerV3
 
     public void StopPetHint() {
         if (this.petHintTitleFlasher != null) {
-            this.petHintTitleFlasher.mp();
+            this.petHintTitleFlasher.Stop();
             this.petHintTitleFlasher = null;
         }
         if (this.petHintTextFlasher != null) {
-            this.petHintTextFlasher.mp();
+            this.petHintTextFlasher.Stop();
             this.petHintTextFlasher = null;
         }
         if (this.hintBGFlasher != null) {
-            this.hintBGFlasher.mp();
+            this.hintBGFlasher.Stop();
             this.hintBGFlasher = null;
         }
         this.petHintShown = false;
@@ -1566,13 +1566,13 @@ public class InLevelUIManagerV3
                 }
             }
             if (this.petHintTitleFlasher != null) {
-                this.petHintTitleFlasher.mo();
+                this.petHintTitleFlasher.Update();
             }
             if (this.petHintTextFlasher != null) {
-                this.petHintTextFlasher.mo();
+                this.petHintTextFlasher.Update();
             }
             if (this.hintBGFlasher != null) {
-                this.hintBGFlasher.mo();
+                this.hintBGFlasher.Update();
             }
         }
     }
@@ -1612,6 +1612,8 @@ public class InLevelUIManagerV3
     public void HidePauseBG() {
         this.pauseGUI.transform.localScale = Vector3.zero;
     }
+
+    public void agqi() { this.ShowPauseBG(); }
 
     public GameObject ShowDamageText(AttackData.AttackLevel level, int damage, Vector3 position) {
         return this.ShowDamageText(level, damage, position, false);
@@ -1664,7 +1666,7 @@ public class InLevelUIManagerV3
 
     public void SetControllerSkills(int[] skillIds) {
         this.controllerSkillIds = skillIds;
-        this.controller.aggr(this.controllerSkillIds);
+        this.controller.ChangeWeapons(this.controllerSkillIds);
     }
 
     public InLevelFriendButton GetFriendButton() {
@@ -1714,7 +1716,7 @@ public class InLevelUIManagerV3
         if (flash) {
             this.flashract_ammo_end.aozw(999);
         } else {
-            this.flashract_ammo_end.mp();
+            this.flashract_ammo_end.Stop();
         }
     }
 
@@ -1852,7 +1854,7 @@ public class InLevelUIManagerV3
     }
 
     public InLevelPetButton GetPetButton() {
-        return this.controller.arko();
+        return this.controller.getPetButton();
     }
 }
 }
