@@ -122,6 +122,8 @@ namespace QuavaVan
 
 		public MonoBasicLevel ahaj;
 
+		private bool levelWon;
+
 		#region constructor
 
 		public LevelManagerV2() {
@@ -822,6 +824,7 @@ namespace QuavaVan
 				return;
 			}
 			bool playerDown = this.arnk().apos();
+			this.levelWon = won;
 			bool isEndless = this.levelType == 500;
 			this.levelDesign.__n58f7b0780592032e4d8602a3();
 			this.state = 5;
@@ -1035,6 +1038,7 @@ namespace QuavaVan
 				return;
 			}
 			bool playerDown = this.arnk().apos();
+			this.levelWon = won;
 			this.levelDesign.__n58f7b0780592032e4d8602a3();
 			this.state = 5;
 			this.stateTimer = LevelManagerV2.stateDurations[5];
@@ -1739,6 +1743,10 @@ namespace QuavaVan
 		public bool IsBattleStart() { return this.arog(); }
 
 		public bool IsLevelEnd() { return this.aros(); }
+		// The level's outcome as the audio reads it once the level has ended.
+		public bool IsLevelFail() { return this.aros() && !this.levelWon; }
+		public bool IsLoseLevel() { return this.arnk().apos(); }
+		public bool IsLevelInBlackScreen() { return this.state == 9; }
 		public bool IsLevelEnded() { return this.aros(); }
 		public bool IsGameOver() { return this.aros(); }
 		public bool isStageClear() { return this.aros(); }

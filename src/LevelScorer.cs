@@ -406,5 +406,8 @@ namespace QuavaVan
         public float arqc() { return this.GetCurrHealth(); }
         public int arqd() { return this.Getxcnt(); }
         public float arqe() { return this.playTime.value; }
+        public int getKillCount() { return this.GetNumEnemiesDefeat(); }
+        /// <summary>The kills the stage asks for; no stage sets a kill goal, and 0 means none.</summary>
+        public int getKillNeed() { return 0; }
     }
 }
