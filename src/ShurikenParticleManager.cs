@@ -420,6 +420,18 @@ namespace QuavaVan
 		    return particle;
 	    }
 
+	    // The pool calls above under the names their callers use.
+	    public BaseShurikenParticle GetParticle(int particleId) { return apax(particleId); }
+	    public BaseShurikenParticle GetParticle(int particleId, Vector3 position) { return zk(particleId, position); }
+	    public BaseShurikenParticle FetchParticle(int particleId, Vector3 position) { return zk(particleId, position); }
+	    public BaseShurikenParticle CreateShrk(int particleId, Vector3 position) { return zk(particleId, position); }
+	    public BaseShurikenParticle CreateBaseShurikenParticle(int particleId, Vector3 position) { return zk(particleId, position); }
+	    public BaseShurikenParticle CreateBaseShurikenParticle(int particleId, Vector3 position, int? maxDynamicParticle) { return zk(particleId, position, maxDynamicParticle); }
+	    public BaseShurikenParticle poolShurikenParticle(int particleId, Vector3 position) { return zk(particleId, position); }
+	    public void poolShurikenParticle(int particleId, BaseShurikenParticle reference) { zk(particleId, reference); }
+	    public void Recycle(int particleId, BaseShurikenParticle reference) { zk(particleId, reference); }
+	    public void RecycleShurikenParticle(int particleId, BaseShurikenParticle reference) { zk(particleId, reference); }
+
 	    public BaseShurikenParticle apax(int particleId)
         {
 		    EnsureRepository(particleId);
@@ -556,6 +568,26 @@ namespace QuavaVan
 		    ((Component) particle.__n2b4c342f5433ebe591a1da77().Find("snow")).particleSystem.startSpeed = (float) ((!atRight) ? 1500 : -1500);
 	    }
 	
+	    // The statics above under the names their callers use.
+	    public static void Play(Transform transform) { zk(transform); }
+	    public static void Play(Transform transform, int queue) { zl(transform, queue); zk(transform); }
+	    public static void PlayShurikenParticle(Transform transform) { zl(transform); }
+	    public static void PlayShurikenParticle(Transform transform, float startDelay) { zl(transform, startDelay); zl(transform); }
+	    public static void Restart(Transform transform) { zo(transform); zk(transform); }
+	    public static void Pause(Transform transform) { zm(transform); }
+	    public static void Stop(Transform transform) { zn(transform); }
+	    public static void Stop(Transform transform, float rate) { zm(transform, rate); }
+	    public static void stop(Transform transform) { zn(transform); }
+	    public static void setStop(Transform transform) { zn(transform); }
+	    public static void stopParticle(Transform transform) { zn(transform); }
+	    public static void Clear(Transform transform) { zo(transform); }
+	    public static void setRelease(Transform transform) { zp(transform); }
+	    public static void setHibernate(Transform transform) { zq(transform); }
+	    public static void SetRenderQueue(Transform transform, int queue) { zl(transform, queue); }
+	    public static void SetParticleLayer(Transform transform, int queue) { zk(transform, queue); }
+	    public static void SetShurikenAlpha(Transform transform, float rate) { zk(transform, rate); }
+	    public static void SetMaterial(Transform transform) { zr(transform); }
+
 	    public static void zl(Transform transform, int queue = 3100)
         {
 		    foreach (Component component in ((Component) transform).GetComponentsInChildren(typeof(Renderer), true))
