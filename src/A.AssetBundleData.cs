@@ -126,6 +126,20 @@ namespace QuavaVan
             yield break;
         }
 
+        /// <summary>
+        /// Quits after an exception. When it came from loading the bundles, the loaded bundles are
+        /// unloaded first.
+        /// </summary>
+        public static IEnumerator QuitGame(bool fromBundleLoading)
+        {
+            if (fromBundleLoading && AssetBundleData.apbb())
+            {
+                AssetBundleData.aaj();
+            }
+            yield return null;
+            GeneralLogicManagerV2.QuitGame();
+        }
+
         // The names callers use for the members above.
         public static UnityEngine.Object loadAssetAtPath4(string assetPath) { return aaj(assetPath); }
         public static UnityEngine.Object Load(string assetPath) { return aaj(assetPath); }

@@ -139,7 +139,7 @@ namespace QuavaVan
             }
             // Produces a line like "Error 0713-1a2b3c4d-<bundle version>-1", then the local time,
             // then the quit prompt.
-            return (string.Concat(new object[] { "Error ", str, "-", exceptionUid, "-", AssetBundleData.LAST_ASSETBUNDLE_VERSION, "-", GlobalVars.HAS_EMBEDDED_ASSETBUNDLE_UPDATE ? 1 : 0, "\n", DateTime.Now.ToLocalTime().ToString("yyyy/MM/dd HH:mm:ss"), "\nPress Confirm to quit game.T T" }));
+            return (string.Concat(new object[] { "Error ", str, "-", exceptionUid, "-", AssetBundleData.aag, "-", GlobalVars.HAS_EMBEDDED_ASSETBUNDLE_UPDATE ? 1 : 0, "\n", DateTime.Now.ToLocalTime().ToString("yyyy/MM/dd HH:mm:ss"), "\nPress Confirm to quit game.T T" }));
         }
 
         /// <summary>
@@ -184,7 +184,7 @@ namespace QuavaVan
         private IEnumerator DoSendExceptionLog(string exception, string stackTrace, string exceptionUid)
         {
             string url = 
-                "http://203.0.113.10:9001/recorder?uid=" + PlayerGeneralLogicV2.GetUniqueId() + "&bid=" + 
+                "http://203.0.113.10:9001/recorder?uid=" + PlayerGeneralLogicV2.aqpp() + "&bid=" + 
                 GlobalVars.BUILD_VERSION + "&vid=" + GlobalVars.GetDocVersionString() + "&eid=" + exceptionUid + 
                 "&st=" + WWW.EscapeURL(exception + " " + stackTrace);
             url = url.Replace("203.0.113.10:9001", MonoExceptionCatcher.REPORT_HOST);

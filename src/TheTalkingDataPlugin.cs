@@ -22,19 +22,19 @@ namespace QuavaVan
 
 		public static void LogWarning (string warningMsg)
 		{
-			OnAddEvent ("Warning", warningMsg + FieldSeparator + "UserID:" + PlayerGeneralLogicV2.GetUserLoginData () + 
+			OnAddEvent ("Warning", warningMsg + FieldSeparator + "UserID:" + PlayerGeneralLogicV2.GetMyID () + 
 			FieldSeparator + "StackTrace:" + System.Environment.StackTrace);
 		}
 
 		public static void LogException (string exceptionMsg, string exceptionStackTrace)
 		{
-			OnAddEvent ("Exception", exceptionMsg + FieldSeparator + "UserID:" + PlayerGeneralLogicV2.GetUserLoginData () + 
+			OnAddEvent ("Exception", exceptionMsg + FieldSeparator + "UserID:" + PlayerGeneralLogicV2.GetMyID () + 
 			FieldSeparator + "StackTrace:" + exceptionStackTrace);
 		}
 
 		public static void LogEvent( string eventID, string eventMsg)
 		{
-			OnAddEvent ("Event", eventID + FieldSeparator + "UserID:" + PlayerGeneralLogicV2.GetUserLoginData () + 
+			OnAddEvent ("Event", eventID + FieldSeparator + "UserID:" + PlayerGeneralLogicV2.GetMyID () + 
 			            FieldSeparator + "Info" + eventMsg);
 		}
 
