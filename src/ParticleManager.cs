@@ -1466,5 +1466,23 @@ namespace QuavaVan {
             }
             return particle as NPC480BladeImpact;
         }
+
+        // The members above under the names their callers use.
+        public void Recycle(int particleId, BaseParticle particle) { pl(particleId, particle); }
+        public void RecycleOverTime(int particleId, BaseParticle particle) { pl(particleId, particle); }
+        public void ReleaseParticle(int particleId, BaseParticle particle) { pl(particleId, particle); }
+        public void RecycleBaseParticle(int particleId, BaseParticle particle) { pl(particleId, particle); }
+        public ShadowParticle AddShadow(Transform owner, float length, bool facing, float a, float b, float c) { return pl(owner, length, facing, a, b, c); }
+        public ShadowParticle spawnParticle(Transform owner, float length, bool facing, float a, float b, float c) { return pl(owner, length, facing, a, b, c); }
+        public ShadowParticle PlayPrefab(Transform owner, float length, bool facing, float a, float b, float c) { return pl(owner, length, facing, a, b, c); }
+        public ShadowParticle Register(Transform owner, float length, bool facing, float a, float b, float c) { return pl(owner, length, facing, a, b, c); }
+        public ShadowParticle PlayShadowParticle(Transform owner, float length, bool facing, float a, float b, float c) { return pl(owner, length, facing, a, b, c); }
+        public void BirthGlitterTwinkle(Vector3 position, bool facing, int count, float scale) { pl(position, facing, count, scale); }
+        public void playEffect(Vector3 position, bool facing, int count, float scale) { pl(position, facing, count, scale); }
+        public void spawnParticle(Vector3 position, bool facing, int count, float scale) { pl(position, facing, count, scale); }
+        public void createBulletCaseFlyWorldSfx(Vector3 position, bool facing, Vector2 a, Vector2 b, Vector2 c, Vector2 d, int e, int f) { ps(position, facing, a, b, c, d, e, f); }
+        public BossSelfElectEffectParticle SpawnBossSelfElectEffect(Transform owner, float duration) { return pl(owner, duration); }
+        public NPCLaserEffect SpawnLaserEffect(Vector3 position, bool facing, float length, Color color) { return pl(position, facing, length, color); }
+        public NPC420SpareEffectParticle CreateSpareEffect(Vector3 position) { return apal(position); }
     }
 }
