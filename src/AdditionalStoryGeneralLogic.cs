@@ -145,17 +145,17 @@ namespace QuavaVan
             return new List<ExchangeItem>();
         }
         /// <summary>
-        /// Sorts the given list in place with yuc and stores that same list.
+        /// Sorts the given list in place with ExchangeSorter and stores that same list.
         /// </summary>
         public static void SetExchangeItems(AdditionalStoryType pType, List<ExchangeItem> pExchangeItems)
         {
-            pExchangeItems.Sort(new System.Comparison<ExchangeItem>(ExchangeItem.yuc));
+            pExchangeItems.Sort(new System.Comparison<ExchangeItem>(ExchangeItem.ExchangeSorter));
             AdditionalStoryGeneralLogic.exchangeItemDict[pType] = pExchangeItems;
         }
 
         // The names callers use for the members above.
         public static List<RankRewardItem> apvt(AdditionalStoryType pType) { return GetRankRewards(pType); }
-        public static DateTime GetAdditionalStoryEndTime(AdditionalStoryType pType) { return GetEndTime(pType); }
+        public static System.DateTime GetAdditionalStoryEndTime(AdditionalStoryType pType) { return GetEndTime(pType); }
         public static List<ExchangeItem> apvx(AdditionalStoryType pType) { return GetExchangeItems(pType); }
         public static RankRewardItem GetPlayerRankRewardItem(AdditionalStoryType pType) { return GetBestRankReward(pType); }
     }

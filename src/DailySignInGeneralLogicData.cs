@@ -108,5 +108,6 @@ namespace QuavaVan
 
         // The names callers use for the members above.
         public static SafeList<DailySignInItem> GetDailySignInList() { return GetDailySignInData(); }
+        public static void woo() { Init(); }
 	}
 }

@@ -152,6 +152,13 @@ namespace QuavaVan
         public static Vector2[] GetVIPLevelEmblemUV(int index, int texureSize, int iconSize) { return GetEmblemIconUV(index, texureSize, iconSize); }
         public static Vector2[] wpa(int index, int texureSize, int iconSize) { return GetEmblemIconUV(index, texureSize, iconSize); }
         public static void wpa() { Init(); }
+        // An emblem's name, name text, stamina and gold bonus and description, by emblem id and
+        // the level it is read at, as EmblemGeneralLogic asks for them.
+        public static string aprn(int type, int asId) { return GetEmblemName(type, asId); }
+        public static int apro(int type, int asId) { return GetEmblemNameTextId(type, asId); }
+        public static int wpc(int type, int asId) { return GetEmblemStamina(type, asId); }
+        public static int wpd(int type, int asId) { return GetEmblemGold(type, asId); }
+        public static string wpb(int type, int asId) { return GetEmblemDescription(type, asId); }
         public static Vector2[] GetEmblemUv(int index, int texureSize, int iconSize) { return GetEmblemIconUV(index, texureSize, iconSize); }
 	}
 }

@@ -1093,6 +1093,8 @@ namespace QuavaVan
 
         // The names callers use for the members above.
         public static LevelMetaDataV2 GetLevelMetaData(short levelId) { return zqn(levelId); }
+        /// <summary>Whether the level's slot is open (the tutorial asks it of level 1, slot 0).</summary>
+        public static bool HaveHeChengYu(int levelId, int index) { return zqy(levelId, index); }
         public static LevelMetaDataV2 GetAdditionalStoryLevelMetaDataByID(short levelId) { return zqn(levelId); }
         public static LevelMetaDataV2 GetLevelMetaDataFromLevelUID(short levelId) { return zqn(levelId); }
 	}

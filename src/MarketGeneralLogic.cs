@@ -32,7 +32,7 @@ namespace QuavaVan
         public static void SetItems(List<ExchangeItem> items)
         {
             mItemList = items;
-            mItemList.Sort(new Comparison<ExchangeItem>(ExchangeItem.Comparision));
+            mItemList.Sort(new Comparison<ExchangeItem>(ExchangeItem.ExchangeSorter));
         }
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace QuavaVan
         public static void SetItems(List<ExchangeItem> refresh, int nType)
         {
             mBuyBackList = refresh;
-            mBuyBackList.Sort(new Comparison<ExchangeItem>(ExchangeItem.Comparision));
+            mBuyBackList.Sort(new Comparison<ExchangeItem>(ExchangeItem.ExchangeSorter));
         }
 
         public static List<ExchangeItem> GetItems()

@@ -37,12 +37,12 @@ namespace QuavaVan
         }
 
         /// <summary>
-        /// Sort key is the list order field; subtraction is used directly, so very large
+        /// Sort key is the stage id; subtraction is used directly, so very large
         /// opposite-signed orders could overflow.
         /// </summary>
         private static int StageInfoItemComporator(StageInfoDataItem a, StageInfoDataItem b)
         {
-            return (a.getListOrder() - b.getListOrder());
+            return (a.GetStageId() - b.GetStageId());
         }
 
         public static List<StageInfoDataItem> GetStageInfoItemsWithChapter (int chapter){
@@ -53,7 +53,7 @@ namespace QuavaVan
 			for (int i = 0; i < stageInfoDataItems.Count; i++) {
 				StageInfoDataItem eachItem = stageInfoDataItems [i];
 				if (eachItem != null) {
-					if (eachItem.getChapter () == chapter) {
+					if (eachItem.GetChapterId () == chapter) {
 						returnItems.Add (eachItem);
 					}
 				}
@@ -71,7 +71,7 @@ namespace QuavaVan
                 StageInfoDataItem item = stageInfoDataItems[i];
                 if (item != null)
                 {
-                    if (item.getChapter() == chapter)
+                    if (item.GetChapterId() == chapter)
                     {
                         return true;
                     }

@@ -79,6 +79,8 @@ namespace QuavaVan
 			return progress == TutorialGeneralLogicData.INT_TUTOR_FINISH;
 		}
 		
+		public static bool aanc () { return TutorFinished(); }
+
 		public static bool BeyongTutor ()
 		{
 			return progress > TutorialGeneralLogicData.INT_TUTOR_FINISH;

@@ -30,6 +30,12 @@ public class VIPGeneralLogicData {
 };
 
     public const int MAX_LEVEL = 15;
+    /// <summary>
+    /// The emblem table's row before the VIP emblems: the emblem of type 5000 + n is row
+    /// VIPEmblemIdxStart + n. The rows before it are the chapter emblems, one a chapter; the
+    /// table gives room for 100 chapters.
+    /// </summary>
+    public const int VIPEmblemIdxStart = 100;
 
     public const int VIP_ICON_NORMAL_STATE = 1;
     public const int VIP_ICON_SWEEP_STATE = 2;
@@ -315,8 +321,8 @@ public class VIPGeneralLogicData {
                         } else if (iconId == VIP_NORMAL_LV_API) {
                             weaponName = LocalizationGeneralLogicData.GetText(VIP_RIVAL_ICON);
                         } else {
-                            EquipmentMetaBase equipMeta = EquipmentMetaBase.CreateMeta(iconId, 1, 0, null, null, 0, 0, null, 0, 0, 0);
-                            weaponName = LocalizationGeneralLogicData.GetText(equipMeta.GetNameTextID());
+                            EquipmentMetaBase equipMeta = EquipmentMetaBase.Create(iconId, 1, 0, null, null, 0, 0, null, 0, 0, 0);
+                            weaponName = LocalizationGeneralLogicData.GetText(equipMeta.GetNameId());
                         }
                         strToBeFormat = reg.Replace(strToBeFormat, "" + weaponName);
                     }

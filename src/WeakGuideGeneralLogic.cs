@@ -8,7 +8,7 @@ namespace QuavaVan
 		
 		public static void InitStatics ()
 		{
-			WeakGuideGeneralLogicData.InitStatics ();
+			WeakGuideGeneralLogicData.ParseLocalData ();
 			flags = null;
 		}
 
