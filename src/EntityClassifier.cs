@@ -123,5 +123,81 @@ namespace QuavaVan
 		public static bool nkq(int entityTag, int[] args) { return EntityHasTag(entityTag, args); }
 		public static bool nkr(int entityTag, int[] args) { return EntityHasTagFlag(entityTag, args); }
 		public static bool IsNPCFamilyByType(int entityTag, int assignation) { return MatchAssignation(entityTag, assignation); }
+
+		// The static objects' class ids: 0x10 marks a static object, the next byte its category
+		// and the byte after it the kind within the category. The item classes carry the same ids.
+		public const int container_static_tin = 0x10100100;
+		public const int container_static_gnomes = 0x10100200;
+		public const int container_static_stone = 0x10100300;
+		public const int container_static_table = 0x10100400;
+		public const int container_static_gift = 0x10100500;
+		public const int ammo_01 = 0x10210100;
+		public const int special_boss01 = 0x10220100;
+		public const int special_boss02 = 0x10220200;
+		public const int medic_01 = 0x10240100;
+		public const int money_01 = 0x10250100;
+		public const int money_02 = 0x10250200;
+		public const int coin_01 = 0x10250300;
+		public const int equipment_bronze = 0x10260100;
+		public const int equipment_silver = 0x10260200;
+		public const int equipment_gold = 0x10260300;
+		public const int run_coin01 = 0x10270100;
+		public const int run_mortor01 = 0x10270200;
+		public const int run_houmu = 0x10270300;
+		public const int run_magnet = 0x10270400;
+		public const int run_shield = 0x10270500;
+		public const int run_reverse = 0x10270600;
+		public const int snz_healthpack = 0x10280100;
+		public const int snz_skillitem = 0x10280200;
+		public const int snz_speedup = 0x10280300;
+		public const int snz_switch = 0x10280400;
+		public const int snz_bombbarrel = 0x10280500;
+		public const int snz_largebombbarrel = 0x10280600;
+		public const int snz_unlimitammo = 0x10280700;
+		public const int snz_lighting = 0x10280800;
+		public const int snz_halt = 0x10280900;
+		public const int snz_blackhole = 0x10280A00;
+		public const int snz_shower = 0x10280B00;
+		public const int snz_sanrestarea = 0x10280C00;
+		public const int critical_01 = 0x10280D00;
+		public const int revive_01 = 0x10280E00;
+		public const int item_plot_bed_02 = 0x10300100;
+		public const int item_plot_clock_02 = 0x10300200;
+		public const int item_static_jumppad_03 = 0x10300300;
+		public const int barrier_static_overlap01 = 0x10400100;
+		public const int barrier_static_iceberg01 = 0x10400200;
+		public const int barrier_static_blocked01 = 0x10400300;
+		public const int barrier_static_corner = 0x10400400;
+		public const int barrier_run_01 = 0x10400500;
+		public const int area_static_01 = 0x10410100;
+		public const int area_run_01 = 0x10410200;
+
+		/// <summary>The category byte of a static object's class id.</summary>
+		public static class Category
+		{
+			public const int BOSS = 0x22;
+			public const int EQUIPMENT = 0x26;
+		}
+
+		/// <summary>
+		/// Whether a static object's class id is the given kind: a class id matches itself, a
+		/// category (below 0x100) matches every class id of that category.
+		/// </summary>
+		public static bool Is(int classId, int kind)
+		{
+			return kind < 0x100 ? ((classId >> 16) & 0xFF) == kind : classId == kind;
+		}
+
+		public static bool Is(int classId, int[] kinds)
+		{
+			foreach (int kind in kinds)
+			{
+				if (Is(classId, kind))
+				{
+					return true;
+				}
+			}
+			return false;
+		}
 	}
 }

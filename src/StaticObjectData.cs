@@ -210,5 +210,103 @@ namespace QuavaVan
         public const int ItemBonus3 = 9;
         public const float Item3ActTime1 = 18f;
         public const float Item3ActEffect1 = 2.25f;
+
+        // The tables the static objects read by their class id (EntityClassifier's item ids).
+        /// <summary>Hit flash colour of containers and bases.</summary>
+        public static readonly UnityEngine.Color ivy = new UnityEngine.Color(1f, 0.3f, 0.3f, 1f);
+        public static readonly UnityEngine.Color ivyMatFlashColor = ivy;
+        /// <summary>Flash colour of an item about to expire.</summary>
+        public static readonly UnityEngine.Color ivz = new UnityEngine.Color(1f, 1f, 1f, 0.2f);
+        public static readonly UnityEngine.Color ORIGINAL_COLOR = new UnityEngine.Color(1f, 1f, 1f, 1f);
+        /// <summary>The goods a stage's item index stands for.</summary>
+        public static readonly int[] iwa = new int[] {
+            0, EntityClassifier.ammo_01, EntityClassifier.medic_01, EntityClassifier.money_01, EntityClassifier.money_02,
+            EntityClassifier.equipment_bronze, EntityClassifier.equipment_silver, EntityClassifier.equipment_gold, EntityClassifier.special_boss01
+        };
+
+        /// <summary>The object's model inside its prefab, named after its class id.</summary>
+        public static string GetPath(int classId)
+        {
+            switch (classId)
+            {
+                case EntityClassifier.container_static_tin: return "Container_01";
+                case EntityClassifier.container_static_gnomes: return "Container_02";
+                case EntityClassifier.container_static_stone: return "Container_03";
+                case EntityClassifier.container_static_table: return "Container_Desk";
+                case EntityClassifier.container_static_gift: return "Container_Box";
+                case EntityClassifier.ammo_01: return "Ammo_01";
+                case EntityClassifier.special_boss01: return "Special_01";
+                case EntityClassifier.special_boss02: return "Special_02";
+                case EntityClassifier.medic_01: return "Medic_01";
+                case EntityClassifier.money_01: return "Money_01";
+                case EntityClassifier.money_02: return "Money_02";
+                case EntityClassifier.coin_01: return "Coin_01";
+                case EntityClassifier.equipment_bronze: return "Equipment_01";
+                case EntityClassifier.equipment_silver: return "Equipment_02";
+                case EntityClassifier.equipment_gold: return "Equipment_03";
+                case EntityClassifier.run_coin01: return "Run_Coin_01";
+                case EntityClassifier.run_mortor01: return "Run_Motor_01";
+                case EntityClassifier.run_houmu: return "Run_Houmu";
+                case EntityClassifier.run_magnet: return "Run_Magnet";
+                case EntityClassifier.run_shield: return "Run_Shield";
+                case EntityClassifier.run_reverse: return "Run_Reverse";
+                case EntityClassifier.snz_healthpack: return "SNZ_HealthPack";
+                case EntityClassifier.snz_skillitem: return "SNZ_SkillItem";
+                case EntityClassifier.snz_speedup: return "SNZ_SpeedUp";
+                case EntityClassifier.snz_switch: return "SNZ_Switch";
+                case EntityClassifier.snz_bombbarrel: return "SNZ_BombBarrel";
+                case EntityClassifier.snz_largebombbarrel: return "SNZ_LargeBombBarrel";
+                case EntityClassifier.snz_unlimitammo: return "SNZ_UnlimitAmmo";
+                case EntityClassifier.snz_lighting: return "SNZ_Lighting";
+                case EntityClassifier.snz_halt: return "SNZ_Halt";
+                case EntityClassifier.snz_blackhole: return "SNZ_BlackHole";
+                case EntityClassifier.snz_shower: return "SNZ_Shower";
+                case EntityClassifier.snz_sanrestarea: return "SNZ_SanRestArea";
+                case EntityClassifier.critical_01: return "Critical_01";
+                case EntityClassifier.revive_01: return "Revive_01";
+                case EntityClassifier.item_plot_bed_02: return "Item_Plot_Bed_02";
+                case EntityClassifier.item_plot_clock_02: return "Item_Plot_Clock_02";
+                case EntityClassifier.item_static_jumppad_03: return "Item_JumpPad_03";
+                case EntityClassifier.barrier_static_overlap01: return "Barrier_01";
+                case EntityClassifier.barrier_static_iceberg01: return "Barrier_Iceberg";
+                case EntityClassifier.barrier_static_blocked01: return "Barrier_Invisible";
+                case EntityClassifier.barrier_static_corner: return "Barrier_Corner";
+                case EntityClassifier.barrier_run_01: return "Run_Barrier_01";
+                case EntityClassifier.area_static_01: return "Destination_01";
+                case EntityClassifier.area_run_01: return "Run_Destination_01";
+                default: return string.Empty;
+            }
+        }
+
+        /// <summary>The reach of an area or barrier; areas reach as far as an item is detected.</summary>
+        public static float GetAttackRange(int classId)
+        {
+            return EntityClassifier.Is(classId, 0x41) ? ITEM2_DETECT_RADIUS : ITEM2_DETECT_RADIUS / 2f;
+        }
+
+        /// <summary>The pick-up sound's row: coins ring, everything else takes the item sound.</summary>
+        public static int iwb(int classId)
+        {
+            return EntityClassifier.Is(classId, 0x25) || classId == EntityClassifier.run_coin01 ? 1 : 0;
+        }
+
+        /// <summary>The score a good gives when picked up.</summary>
+        public static int iwc(int classId)
+        {
+            switch (classId)
+            {
+                case EntityClassifier.money_01: return 10;
+                case EntityClassifier.money_02: return 50;
+                case EntityClassifier.coin_01: return 10;
+                case EntityClassifier.run_coin01: return 1;
+                default: return 0;
+            }
+        }
+
+        /// <summary>A container's health.</summary>
+        public static float iwd(int classId)
+        {
+            return 100f;
+        }
     }
 }
