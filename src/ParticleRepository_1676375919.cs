@@ -549,6 +549,9 @@ namespace QuavaVan
 
 		protected float baseScale;
 
+		/// <summary>The reach of an effect that covers an area.</summary>
+		protected float range;
+
 		// The members above under the names the subclasses override and call. Each hands on to
 		// the next, so an override under any of the names runs.
 		public static Transform Create(Transform anim_Transform, float scale) { return ApplyScale(anim_Transform, scale); }
