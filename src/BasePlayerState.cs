@@ -2902,9 +2902,52 @@ namespace QuavaVan
         public float GetAttackRatio() { return syh.value; }
         public float GetLightningBlockRatio() { return 0f; }
 
-        /// <summary>The state's per-frame step: its effects, then each of its timers.</summary>
-        public virtual void Update()
+        // The state's fields under the names the weapon states use for them.
+        protected BasicPlayer player { get { return swy; } set { swy = value; } }
+        protected BasicPlayer _entity { get { return swy; } set { swy = value; } }
+        protected Animation animationInstance { get { return swz; } set { swz = value; } }
+        protected Animation mothStateSet { get { return swz; } set { swz = value; } }
+        protected Animation _animation { get { return swz; } set { swz = value; } }
+        protected Animation animation { get { return swz; } set { swz = value; } }
+        protected Animation charAnimation { get { return swz; } set { swz = value; } }
+        protected Transform transform { get { return sxa; } set { sxa = value; } }
+        protected Transform modelTransform { get { return sxa; } set { sxa = value; } }
+        protected Transform muzzleTransform { get { return sxa; } set { sxa = value; } }
+        protected int weaponStance { get { return sxb; } set { sxb = value; } }
+        protected int moveState { get { return sxb; } set { sxb = value; } }
+        protected int currentStatus { get { return sxb; } set { sxb = value; } }
+        protected bool isHitReacting { get { return sxc; } set { sxc = value; } }
+        protected bool isHit { get { return sxc; } set { sxc = value; } }
+        protected int playerIndex { get { return sxd; } set { sxd = value; } }
+        protected int _playerIndex { get { return sxd; } set { sxd = value; } }
+        protected int playerId { get { return sxd; } set { sxd = value; } }
+        protected int weaponSlot { get { return sxd; } set { sxd = value; } }
+        protected SafeInt weaponTableNumber { get { return sxe; } set { sxe = value; } }
+        protected SafeInt _weaponId { get { return sxe; } set { sxe = value; } }
+        protected SafeInt weaponLevel { get { return sxf; } set { sxf = value; } }
+        protected SafeInt weaponEvolveLevel { get { return sxg; } set { sxg = value; } }
+        protected SafeInt ammunition { get { return sxh; } set { sxh = value; } }
+        protected SafeInt attackDamage { get { return sxh; } set { sxh = value; } }
+        protected SafeInt _attackPower { get { return sxh; } set { sxh = value; } }
+        protected SafeInt baseMagazineSize { get { return sxi; } set { sxi = value; } }
+        protected SafeInt maxBullet { get { return sxi; } set { sxi = value; } }
+        protected SafeInt _maxAmmoBeforeReload { get { return sxi; } set { sxi = value; } }
+        protected List<AudioSource> _playerSoundList { get { return sxj; } set { sxj = value; } }
+        protected List<AudioSource> audioList { get { return sxj; } set { sxj = value; } }
+        protected float randomDuration { get { return sxl; } set { sxl = value; } }
+        protected float idleSoundTimer { get { return sxl; } set { sxl = value; } }
+        protected float _idleTimer { get { return sxl; } set { sxl = value; } }
+        protected bool isFreeBullet { get { return syw; } set { syw = value; } }
+        protected GunFirer gunFirer { get { return tge; } set { tge = value; } }
+        protected GunFirer _fireHelper { get { return tge; } set { tge = value; } }
+        protected bool animationLocked { get { return tgf; } set { tgf = value; } }
+        protected bool isAnimationLocked { get { return tgf; } set { tgf = value; } }
+        protected bool _animationLocked { get { return tgf; } set { tgf = value; } }
+
+        /// <summary>The state's per-frame step: the move, its effects, then each of its timers.</summary>
+        public virtual void __nc555eab45d08845ae9f10d45()
         {
+            UpdateMovement();
             __n8af9015d11cf6d63d0346cbd();
             __n429656d3ef216beed8389f42();
             __nf904fc98684571dae80b719e();

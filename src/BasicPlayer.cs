@@ -1608,7 +1608,7 @@ namespace QuavaVan {
 			}
 			if (!apos() && tir != null)
 			{
-				tir.Update();
+				tir.__nc555eab45d08845ae9f10d45();
 			}
 			__n94190f0fcbf8b25e62422658();
 			tqr -= dt;
