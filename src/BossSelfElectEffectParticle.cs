@@ -103,9 +103,9 @@ namespace QuavaVan
                 {
                     // The IsInUse check keeps the flash from restarting on every frame once the
                     // countdown has passed the threshold.
-                    if (!this.m_fadeFlasher.IsInUse())
+                    if (!this.m_fadeFlasher.IsFlashing())
                     {
-                        this.m_fadeFlasher.StartFlashing(1);
+                        this.m_fadeFlasher.StartFlash(1);
                     }
                 }
                 this.m_fadeFlasher.OnUpdate();
@@ -136,7 +136,7 @@ namespace QuavaVan
             // Resetting time to 0 makes the next activation replay from the start.
             m_particleSystems[ParticleData.allPrefabs[this.particleDataIndex]].time = 0;
             m_particleSystems.Stop();
-            this.m_fadeFlasher.StopFlashing();
+            this.m_fadeFlasher.Stop();
             if (m_electAudio.isPlaying)
             {
                 m_electAudio.Stop();

@@ -75,18 +75,18 @@ namespace QuavaVan
                 m_cachedTimeSec -= Time.deltaTime;
                 if (m_cachedTimeSec <= CACHE_TIME_SEC)
                 {
-                    if (!this.m_fadeFlasher[0].IsInUse())
+                    if (!this.m_fadeFlasher[0].IsFlashing())
                     {
-                        this.m_fadeFlasher[0].StartFlashing(1);
+                        this.m_fadeFlasher[0].StartFlash(1);
                     }
                 }
 
                 // Both flashers share one threshold, so they start fading on the same frame.
                 if (m_cachedTimeSec <= CACHE_TIME_SEC)
                 {
-                    if (!this.m_fadeFlasher[1].IsInUse())
+                    if (!this.m_fadeFlasher[1].IsFlashing())
                     {
-                        this.m_fadeFlasher[1].StartFlashing(1);
+                        this.m_fadeFlasher[1].StartFlash(1);
                     }
                 }
                 this.m_fadeFlasher[0].OnUpdate();
@@ -111,8 +111,8 @@ namespace QuavaVan
             instance.MoveTo(-10000f);
             m_particleSystems[ParticleData.allPrefabs[this.particleDataIndex]].time = 0;
             m_particleSystems.Stop();
-            this.m_fadeFlasher[0].StopFlashing();
-            this.m_fadeFlasher[1].StopFlashing();
+            this.m_fadeFlasher[0].Stop();
+            this.m_fadeFlasher[1].Stop();
         }
     }
 }

@@ -51,9 +51,9 @@ namespace QuavaVan
                 m_cachedTimeSec -= Time.deltaTime;
                 if (m_cachedTimeSec <= CACHE_TIME_SEC)
                 {
-                    if (!this.m_fadeFlasher.IsInUse())
+                    if (!this.m_fadeFlasher.IsFlashing())
                     {
-                        this.m_fadeFlasher.StartFlashing(1);
+                        this.m_fadeFlasher.StartFlash(1);
                     }
                 }
                 this.m_fadeFlasher.OnUpdate();
@@ -74,7 +74,7 @@ namespace QuavaVan
             instance.MoveTo(-10000f);
             m_particleSystems[ParticleData.allPrefabs[this.particleDataIndex]].time = 0;
             m_particleSystems.Stop();
-            this.m_fadeFlasher.StopFlashing();
+            this.m_fadeFlasher.Stop();
         }
     }
 }

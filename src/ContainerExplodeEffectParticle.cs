@@ -52,9 +52,9 @@ namespace QuavaVan
                 m_cachedTimeSec -= Time.deltaTime;
                 if (m_cachedTimeSec <= CACHE_TIME_SEC)
                 {
-                    if (!this.m_freFlasher.IsInUse())
+                    if (!this.m_freFlasher.IsFlashing())
                     {
-                        this.m_freFlasher.StartFlashing(1);
+                        this.m_freFlasher.StartFlash(1);
                     }
                 }
                 this.m_freFlasher.OnUpdate();
@@ -75,7 +75,7 @@ namespace QuavaVan
             instance.MoveTo(-10000f);
             m_particleSystems[ParticleData.allPrefabs[this.particleDataIndex]].time = 0;
             m_particleSystems.Stop();
-            this.m_freFlasher.StopFlashing();
+            this.m_freFlasher.Stop();
         }
     }
 }

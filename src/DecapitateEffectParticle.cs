@@ -47,9 +47,9 @@ namespace QuavaVan
                 // frame first advances on the next frame.
                 m_cachedTimeSec -= Time.deltaTime;
                 m_flasher.OnUpdate();
-                if (m_cachedTimeSec <= FLASH_CACHE_SEC && !this.m_flasher.IsInUse())
+                if (m_cachedTimeSec <= FLASH_CACHE_SEC && !this.m_flasher.IsFlashing())
                 {
-                    this.m_flasher.StartFlashing(1);
+                    this.m_flasher.StartFlash(1);
                 }
                 this.m_bouncer.TimerProc();
             }
@@ -80,7 +80,7 @@ namespace QuavaVan
             // the flash.
             this.enabled = false;
             instance.MoveTo(-10000f);
-            this.m_flasher.StopFlashing();
+            this.m_flasher.Stop();
         }
     }
 }

@@ -53,9 +53,9 @@ namespace QuavaVan
                 m_cachedTimeSec -= Time.deltaTime;
                 if (m_cachedTimeSec <= CACHE_TIME_SEC)
                 {
-                    if (!this.m_ElectSniperFadeFlasher.IsInUse())
+                    if (!this.m_ElectSniperFadeFlasher.IsFlashing())
                     {
-                        this.m_ElectSniperFadeFlasher.StartFlashing(1);
+                        this.m_ElectSniperFadeFlasher.StartFlash(1);
                     }
                 }
                 this.m_ElectSniperFadeFlasher.OnUpdate();
@@ -76,7 +76,7 @@ namespace QuavaVan
             instance.MoveTo(-10000f);
             m_particleSystems[ParticleData.allPrefabs[this.particleDataIndex]].time = 0;
             m_particleSystems.Stop();
-            this.m_ElectSniperFadeFlasher.StopFlashing();
+            this.m_ElectSniperFadeFlasher.Stop();
         }
     }
 }

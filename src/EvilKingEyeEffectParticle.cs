@@ -95,7 +95,7 @@ namespace QuavaVan
             m_flasher.OnUpdate();
             m_waveFlasher.OnUpdate();
 
-            if (m_isShowing || m_waveFlasher.IsInUse())
+            if (m_isShowing || m_waveFlasher.IsFlashing())
             {
                 m_timeElapsed += Time.deltaTime;
                 // Once past 0.5 s the clock wraps back to 0.1 s, so the scale keeps replaying part
@@ -120,18 +120,18 @@ namespace QuavaVan
         {
             m_isShowing = true;
             m_timeElapsed = 0;
-            m_flasher.StartFlashing(FLASH_TIMES);
+            m_flasher.StartFlash(FLASH_TIMES);
             // Stops any leftover closing wave so it cannot run alongside the new show.
-            m_waveFlasher.StopFlashing();
+            m_waveFlasher.Stop();
         }
 
         public void Close()
         {
             m_isShowing = false;
-            m_flasher.StopFlashing();
+            m_flasher.Stop();
             // The one-shot wave keeps the eye scaled while it plays, then OnUpdate sets the scale
             // to zero.
-            m_waveFlasher.StartFlashing(1);
+            m_waveFlasher.StartFlash(1);
         }
 
         /// <summary>
@@ -140,8 +140,8 @@ namespace QuavaVan
         public void Destroy()
         {
             m_isShowing = false;
-            m_flasher.StopFlashing();
-            m_waveFlasher.StopFlashing();
+            m_flasher.Stop();
+            m_waveFlasher.Stop();
             GameObject.Destroy(m_instance);
         }
     }

@@ -65,11 +65,11 @@ namespace QuavaVan
                 m_cachedTimeSec -= Time.deltaTime;
                 if (m_cachedTimeSec <= CACHE_TIME_SEC)
                 {
-                    if (!this.m_fadeFlasher.IsInUse())
+                    if (!this.m_fadeFlasher.IsFlashing())
                     {
                         // Both flashers start together, keyed only on the body flasher being idle.
-                        this.m_fadeFlasher.StartFlashing(1);
-                        this.m_groundFadeFlasher.StartFlashing(1);
+                        this.m_fadeFlasher.StartFlash(1);
+                        this.m_groundFadeFlasher.StartFlash(1);
                     }
                 }
                 this.m_fadeFlasher.OnUpdate();
@@ -88,8 +88,8 @@ namespace QuavaVan
             instance.MoveTo(-10000f);
             m_particleSystems[ParticleData.allPrefabs[this.particleDataIndex]].time = 0;
             m_particleSystems.Stop();
-            this.m_fadeFlasher.StopFlashing();
-            this.m_groundFadeFlasher.StopFlashing();
+            this.m_fadeFlasher.Stop();
+            this.m_groundFadeFlasher.Stop();
         }
 
         /// <summary>

@@ -102,7 +102,7 @@ namespace QuavaVan
 
             // Only the circle's state is checked; both flashers start and stop together, so they
             // stay in step.
-            if (haltEffect_Circle.isFlashing())
+            if (haltEffect_Circle.IsFlashing())
             {
                 haltEffect_Circle.oneProcess();
                 haltEffect_XiHuan.oneProcess();

@@ -44,9 +44,9 @@ namespace QuavaVan
                 // The flasher is updated before a possible start, so a new flash first advances on
                 // the next frame.
                 m_flasher.OnUpdate();
-                if (m_cachedTimeSec <= FLASH_CACHE_SEC && !this.m_flasher.IsInUse())
+                if (m_cachedTimeSec <= FLASH_CACHE_SEC && !this.m_flasher.IsFlashing())
                 {
-                    this.m_flasher.StartFlashing(1);
+                    this.m_flasher.StartFlash(1);
                 }
                 this.m_bouncer.TimerProc();
             }
@@ -76,7 +76,7 @@ namespace QuavaVan
             // flash stopped.
             this.enabled = false;
             instance.MoveTo(-10000f);
-            this.m_flasher.StopFlashing();
+            this.m_flasher.Stop();
         }
     }
 }

@@ -147,11 +147,11 @@ namespace QuavaVan
             }
             if (this.hurt_flasher != null)
             {
-                this.hurt_flasher.mo();
+                this.hurt_flasher.Update();
             }
             if (hp_flasher != null)
             {
-                hp_flasher.mo();
+                hp_flasher.Update();
             }
         }
 

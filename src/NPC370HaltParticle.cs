@@ -96,7 +96,7 @@ namespace QuavaVan
                 }
             }
 
-            if (haltEffect_Circle.isFlashing())
+            if (haltEffect_Circle.IsFlashing())
             {
                 haltEffect_Circle.oneProcess();
                 haltEffect_XiHuan.oneProcess();

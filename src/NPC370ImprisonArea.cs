@@ -100,7 +100,7 @@ namespace QuavaVan
                 // it.
                 if (m_fCurLifeTime < FlashThreshold)
                 {
-                    if (Flashers[count].isFlashing())
+                    if (Flashers[count].IsFlashing())
                     {
                         Flashers[count].Flash();
                     }

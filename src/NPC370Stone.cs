@@ -154,7 +154,7 @@ namespace QuavaVan
                 // has ended.
                 if (Gauge.IsFull())
                 {
-                    if (!StoneFlasher.isFlashing())
+                    if (!StoneFlasher.IsFlashing())
                     {
                         this.SetState(StateDestroyed);
                     }

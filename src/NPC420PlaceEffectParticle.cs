@@ -55,9 +55,9 @@ namespace QuavaVan
                 // The flash starts when 0.2 seconds remain, about 3.8 seconds after activation.
                 if (m_cachedTimeSec <= CACHE_TIME_SEC)
                 {
-                    if (!this.m_colorFlasher.IsInUse())
+                    if (!this.m_colorFlasher.IsFlashing())
                     {
-                        this.m_colorFlasher.StartFlashing(1);
+                        this.m_colorFlasher.StartFlash(1);
                     }
                 }
                 this.m_colorFlasher.OnUpdate();
@@ -75,7 +75,7 @@ namespace QuavaVan
             instance.MoveTo(-10000f);
             m_particleSystems[ParticleData.allPrefabs[this.particleDataIndex]].time = 0;
             m_particleSystems.Stop();
-            this.m_colorFlasher.StopFlashing();
+            this.m_colorFlasher.Stop();
         }
     }
 }

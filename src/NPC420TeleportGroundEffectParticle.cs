@@ -46,14 +46,14 @@ namespace QuavaVan
                 // restarting each frame.
                 if (timeout <= 1f)
                 {
-                    if (!flasher.isOn())
+                    if (!flasher.IsFlashing())
                     {
                         flasher.StartFlash(1);
                     }
                 }
                 // This runs every frame so a flash that has started keeps advancing until it
                 // finishes.
-                flasher.UpdateFlash();
+                flasher.Update();
             }
         }
 
@@ -65,7 +65,7 @@ namespace QuavaVan
             anim[ParticleData.ANIM_NAME[index]].time = 0f;
             anim.Stop();
             // The flash is reset so a reused effect does not start partway through a flash.
-            flasher.ResetFlash();
+            flasher.Stop();
         }
     }
 }

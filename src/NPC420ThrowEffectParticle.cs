@@ -39,14 +39,14 @@ namespace QuavaVan
                 // fills the remaining lifetime.
                 if (timeout <= 0.2f)
                 {
-                    if (!flasher.isOn())
+                    if (!flasher.IsFlashing())
                     {
                         // The flash is started only while the flasher is off, so it is triggered
                         // once per lifetime.
                         flasher.StartFlash(1);
                     }
                 }
-                flasher.UpdateFlash();
+                flasher.Update();
             }
         }
 
@@ -58,7 +58,7 @@ namespace QuavaVan
             anim[ParticleData.ANIM_NAME[index]].time = 0f;
             anim.Stop();
             // The flash state is cleared so the effect can be reused from a clean state.
-            flasher.ResetFlash();
+            flasher.Stop();
         }
     }
 }

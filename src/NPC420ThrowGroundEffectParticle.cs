@@ -39,13 +39,13 @@ namespace QuavaVan
                 // The flash begins when 0.2 seconds of lifetime are left.
                 if (timeout <= 0.2f)
                 {
-                    if (!flasher.isOn())
+                    if (!flasher.IsFlashing())
                     {
                         // Checking isOn first keeps the flash from restarting on every frame.
                         flasher.StartFlash(1);
                     }
                 }
-                flasher.UpdateFlash();
+                flasher.Update();
             }
         }
 
@@ -57,7 +57,7 @@ namespace QuavaVan
             anim[ParticleData.ANIM_NAME[index]].time = 0f;
             anim.Stop();
             // The flash state is cleared so the effect can be reused from a clean state.
-            flasher.ResetFlash();
+            flasher.Stop();
         }
     }
 }

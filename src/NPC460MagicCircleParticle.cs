@@ -56,7 +56,7 @@ namespace QuavaVan
             base.Update();
             if (flasher != null)
             {
-                flasher.UpdateFlash();
+                flasher.Update();
             }
 
             float? subFade = null;
@@ -93,7 +93,7 @@ namespace QuavaVan
         {
             if (flasher != null)
             {
-                if (!flasher.isOn())
+                if (!flasher.IsFlashing())
                 {
                     flasher.StartFlash(FLASH_COUNT);
                     timeout = SUB_EFFECT_TIMEOUT;
@@ -108,7 +108,7 @@ namespace QuavaVan
             TransformExtension.SetPositionY(transform, -10000f);
             anim[ParticleData.ANIM_NAME[index]].time = 0f;
             anim.Stop();
-            flasher.ResetFlash();
+            flasher.Stop();
             // Each sub-effect goes back to the pool under the same ids it was created with (94 and
             // 96), and is nulled so it is never recycled twice.
             if (effect17 != null)

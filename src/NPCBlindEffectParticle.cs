@@ -39,10 +39,10 @@ namespace QuavaVan
         {
             if (isPlaying())
             {
-                flasher.UpdateFlash();
+                flasher.Update();
                 // Recycling waits for both the disappear request and the end of the flash, so a
                 // marker never disappears on its own.
-                if (!flasher.isOn() && isBlind)
+                if (!flasher.IsFlashing() && isBlind)
                 {
                     // Pool id 31 must match the id this particle was created under.
                     MonoBasicLevel.levelManager.GetParticleManager().RecycleBaseParticle(31, this);
@@ -67,7 +67,7 @@ namespace QuavaVan
             if (!isAlive) { throw new MoleExceptions.InvalidStateException(); }
             isAlive = false;
             TransformExtension.SetPositionY(transform, -10000f);
-            flasher.ResetFlash();
+            flasher.Stop();
         }
     }
 }

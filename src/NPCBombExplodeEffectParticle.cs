@@ -38,13 +38,13 @@ namespace QuavaVan
                 timeout -= Time.deltaTime;
                 // Only the skin flasher is checked because both flashers are always started
                 // together.
-                if (timeout <= FLASH_TIMEOUT && !skinFlasher.isOn())
+                if (timeout <= FLASH_TIMEOUT && !skinFlasher.IsFlashing())
                 {
                     skinFlasher.StartFlash(1);
                     groundFlasher.StartFlash(1);
                 }
-                skinFlasher.UpdateFlash();
-                groundFlasher.UpdateFlash();
+                skinFlasher.Update();
+                groundFlasher.Update();
             }
         }
 
@@ -55,8 +55,8 @@ namespace QuavaVan
             TransformExtension.SetPositionY(transform, -10000f);
             anim[ParticleData.ANIM_NAME[index]].time = 0f;
             anim.Stop();
-            skinFlasher.ResetFlash();
-            groundFlasher.ResetFlash();
+            skinFlasher.Stop();
+            groundFlasher.Stop();
         }
 
         /// <summary>

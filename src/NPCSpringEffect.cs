@@ -43,11 +43,11 @@ namespace QuavaVan
                     transform.position = new Vector3(npcSpringOwner.position.x, npcSpringOwner.position.y + 90f, npcSpringOwner.position.z - 10f);
                 }
                 timeout -= Time.deltaTime;
-                if (timeout <= FLASH_TIMEOUT && flasher.isOn() == false)
+                if (timeout <= FLASH_TIMEOUT && flasher.IsFlashing() == false)
                 {
                     flasher.StartFlash(1);
                 }
-                flasher.UpdateFlash();
+                flasher.Update();
             }
         }
 
@@ -58,7 +58,7 @@ namespace QuavaVan
             TransformExtension.SetPositionY(transform, -10000f);
             anim[ParticleData.ANIM_NAME[index]].time = 0f;
             anim.Stop();
-            flasher.ResetFlash();
+            flasher.Stop();
         }
     }
 }

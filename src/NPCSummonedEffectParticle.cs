@@ -38,10 +38,10 @@ namespace QuavaVan
         {
             if (isPlaying())
             {
-                flasher.UpdateFlash();
+                flasher.Update();
                 // The marker is recycled only when disappearing has been requested and the flash
                 // has finished.
-                if (!flasher.isOn() && isDisappear)
+                if (!flasher.IsFlashing() && isDisappear)
                 {
                     // Pool id 30 must match the id this particle was created under.
                     MonoBasicLevel.levelManager.GetParticleManager().RecycleBaseParticle(30, this);
@@ -66,7 +66,7 @@ namespace QuavaVan
             if (!isAlive) { throw new MoleExceptions.InvalidStateException(); }
             isAlive = false;
             TransformExtension.SetPositionY(transform, -10000f);
-            flasher.ResetFlash();
+            flasher.Stop();
         }
     }
 }

@@ -514,7 +514,7 @@ namespace QuavaVan{
                 {
                     tempFireInterval = AttackWaveInterval * (isOffFieldLeftAndRight()?2:1);
                     if(highlightFlasher != null)
-                        highlightFlasher.StopFlash();
+                        highlightFlasher.Stop();
                     if(shurikenParticle!=null)
                     {
                         if(!shurikenParticle.getParticleObject().particleSystem.isStopped)
@@ -613,10 +613,10 @@ namespace QuavaVan{
 
             if(highlightFlasher != null)
             {
-                if(!highlightFlasher.isFlashing())
-                    highlightFlasher.startFlash(9999);
+                if(!highlightFlasher.IsFlashing())
+                    highlightFlasher.StartFlash(9999);
 
-                highlightFlasher.logicUpdate();
+                highlightFlasher.Update();
             }
         }
 
@@ -638,7 +638,7 @@ namespace QuavaVan{
 
             if(light_effect_game_object != null)
             {
-                if(highlightFlasher!=null) highlightFlasher.StopFlash();
+                if(highlightFlasher!=null) highlightFlasher.Stop();
             }
             if(shurikenParticle != null)
             {

@@ -628,8 +628,8 @@ namespace QuavaVan
 					this.explodeFlasher.aozw(1);
 					this.groundFlasher.aozw(1);
 				}
-				this.explodeFlasher.mo();
-				this.groundFlasher.mo();
+				this.explodeFlasher.Update();
+				this.groundFlasher.Update();
 			}
 		}
 
@@ -733,8 +733,8 @@ namespace QuavaVan
 					this.meshFlasher.aozw(1);
 					this.skinFlasher.aozw(1);
 				}
-				this.meshFlasher.mo();
-				this.skinFlasher.mo();
+				this.meshFlasher.Update();
+				this.skinFlasher.Update();
 				// A zero x scale marks the first update after SpawnWithEmission; later updates
 				// leave the scale alone.
 				if (this.oc.localScale.x == 0f)
@@ -824,7 +824,7 @@ namespace QuavaVan
 					{
 						this.gunFlasher.aozw(1);
 					}
-					this.gunFlasher.mo();
+					this.gunFlasher.Update();
 				}
 			}
 		}
@@ -929,7 +929,7 @@ namespace QuavaVan
 				{
 					this.electFlasher.aozw(1);
 				}
-				this.electFlasher.mo();
+				this.electFlasher.Update();
 			}
 		}
 
@@ -1007,8 +1007,8 @@ namespace QuavaVan
 				{
 					this.flashers[1].aozw(1);
 				}
-				this.flashers[0].mo();
-				this.flashers[1].mo();
+				this.flashers[0].Update();
+				this.flashers[1].Update();
 			}
 		}
 

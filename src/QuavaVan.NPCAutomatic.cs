@@ -96,12 +96,12 @@ namespace QuavaVan
 
             if (mpu != null)
             {
-                mpu.mo();
+                mpu.Update();
             }
 
             if (mpp != null)
             {
-                mpp.mo();
+                mpp.Update();
             }
         }
 

@@ -32,8 +32,8 @@ namespace QuavaVan
         {
             if (mqj.aozx())
             {
-                mqj.mo();
-                mqk.mo();
+                mqj.Update();
+                mqk.Update();
             }
         }
 

@@ -121,7 +121,7 @@ namespace QuavaVan
                 }
             }
 
-            groundFlasher.mo();
+            groundFlasher.Update();
         }
 
         public override void __n064b59039fc2d97b04d82933()

@@ -37,7 +37,7 @@ namespace QuavaVan
 					    yf.aozw(1);
 				    }
 			    }
-			    yf.mo();
+			    yf.Update();
 		    }
 	    }
 	
@@ -92,7 +92,7 @@ namespace QuavaVan
 					    yj.aozw(1);
 				    }
 			    }
-			    yj.mo();
+			    yj.Update();
 		    }
 	    }
 	
@@ -197,7 +197,7 @@ namespace QuavaVan
 					    yn.aozw(1);
 				    }
 			    }
-			    yn.mo();
+			    yn.Update();
 		    }
 	    }
 	
@@ -258,7 +258,7 @@ namespace QuavaVan
 			    ql -= Time.deltaTime;
 			    // The flasher is stepped before the start check, so a flash started this frame is
 			    // first advanced on the next frame.
-			    yt.mo();
+			    yt.Update();
 			    if (ql <= FlashStartTime)
                 {
 				    if (!yt.aozx())
