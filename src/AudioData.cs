@@ -909,6 +909,23 @@ namespace QuavaVan
         }
 
         // The names callers use for the members above.
+        // The voice lines CVManager loads, a group an array in the order it loads them; each is
+        // the path of a voice prefab. The game's voice tables do not ship, so the groups are
+        // numbered: group g's line i is Audio/CV/Voice_g_i.
+        public static readonly string[] bhh = new string[] { "Audio/CV/Voice_0_0", "Audio/CV/Voice_0_1", "Audio/CV/Voice_0_2", "Audio/CV/Voice_0_3" };
+        public static readonly string[] bhj = new string[] { "Audio/CV/Voice_1_0", "Audio/CV/Voice_1_1", "Audio/CV/Voice_1_2" };
+        public static readonly string[] bhl = new string[] { "Audio/CV/Voice_2_0" };
+        public static readonly string[] bhn = new string[] { "Audio/CV/Voice_3_0", "Audio/CV/Voice_3_1", "Audio/CV/Voice_3_2" };
+        public static readonly string[] bhb = new string[] { "Audio/CV/Voice_4_0", "Audio/CV/Voice_4_1", "Audio/CV/Voice_4_2" };
+        public static readonly string[] bhd = new string[] { "Audio/CV/Voice_5_0", "Audio/CV/Voice_5_1", "Audio/CV/Voice_5_2" };
+        public static readonly string[] bhf = new string[] { "Audio/CV/Voice_6_0", "Audio/CV/Voice_6_1", "Audio/CV/Voice_6_2", "Audio/CV/Voice_6_3" };
+        public static readonly string[] bhp = new string[] { "Audio/CV/Voice_7_0" };
+        public static readonly string[] bhr = new string[] { "Audio/CV/Voice_8_0" };
+        public static readonly string[] bht = new string[] { "Audio/CV/Voice_9_0", "Audio/CV/Voice_9_1" };
+        public static readonly string[] bhv = new string[] { "Audio/CV/Voice_10_0" };
+        public static readonly string[] bhx = new string[] { "Audio/CV/Voice_11_0" };
+        /// <summary>Each role's four lines, by role from 1 (three roles): the first group's lines.</summary>
+        public static readonly string[][] bhz = new string[][] { bhh, bhh, bhh };
         public static void bic() { initializeCutsceneAudioData(); }
         public static string bic(int type, int index) { return MiscData.GetAvatarCVPath(type, index); }
     }

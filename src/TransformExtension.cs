@@ -434,6 +434,9 @@ namespace QuavaVan
         public static void TransX(this Transform transform, float value) { transform.aopt(value); }
         public static void TranslateX(this Transform transform, float value) { transform.aopt(value); }
         public static void moveX(this Transform transform, float value) { transform.aopt(value); }
+        public static void AddRightAxis(this Transform transform, float value) { transform.aopt(value); }
+        public static void AddUpAxis(this Transform transform, float value) { transform.aopu(value); }
+        public static void AddForwardAxis(this Transform transform, float value) { transform.aopv(value); }
         public static void AbsPositionYAdd(this Transform transform, float value) { transform.aopu(value); }
         public static void AddPositionY(this Transform transform, float value) { transform.aopu(value); }
         public static void AddWorldY(this Transform transform, float value) { transform.aopu(value); }
