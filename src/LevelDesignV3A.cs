@@ -51,7 +51,7 @@ namespace QuavaVan
         }
 
         /// <summary>
-        /// The stage data's path; the format holds no zeros, so every level reads Level10000.
+        /// The stage data's path: level 7 reads Level10007, or Level007 when that is missing.
         /// </summary>
         protected virtual string GetLevelPath(int levelNumber, int levelVariant)
         {
