@@ -163,6 +163,24 @@ namespace QuavaVan
 			return _petAngryCdRate;
 		}
 
+		// The happiness bands of a pet's emotion icon (happiness counts from 0 to 100): below
+		// the low ratio it is low, below the middle one middle, above the super one super, else
+		// high. The general data holds no bands, so they split the range evenly.
+		public static float GetLowEmotionRatio()
+		{
+			return 25f;
+		}
+
+		public static float GetMiddleEmotionRatio()
+		{
+			return 50f;
+		}
+
+		public static float GetSuperEmotionRatio()
+		{
+			return 75f;
+		}
+
 		public static int GetPetShowHintRatio()
 		{
 			return _hintReportThreshold;
