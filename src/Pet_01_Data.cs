@@ -9,6 +9,19 @@ namespace QuavaVan
 	/// </summary>
 	public static class Pet_01_Data
 	{
+		// The pet's move and attack tuning that the pet reads into its base.
+		public static float hpq = 100f;
+		public static float hpr = 1f;
+		public static float hps = 0.5f;
+		public static float hpt = 100f;
+		public static float hpu = 1f;
+		public static float hpv = 0.9f;
+		public static float hpw = 1f;
+		public static float hpx = 2f;
+		public static float hpy = 10f;
+		public static float hpz = 250000f;
+		public static float hqa = 1f;
+
 		public const int expressionStateName = 5;
 		public const int expressionStateType = 4;
 		public const int EYELID_DOWN_NORMAL = 1;

@@ -9,6 +9,19 @@ namespace QuavaVan
 	/// </summary>
 	public static class Pet_02_Data
 	{
+		// The pet's move and attack tuning that the pet reads into its base.
+		public static float hqi = 100f;
+		public static float hqj = 1f;
+		public static float hqk = 0.5f;
+		public static float hql = 100f;
+		public static float hqm = 1f;
+		public static float hqn = 0.9f;
+		public static float hqo = 1f;
+		public static float hqp = 2f;
+		public static float hqq = 10f;
+		public static float hqr = 250000f;
+		public static float hqs = 1f;
+
 		public const int expressionStateName = 5;
 		public const int expressionStateType = 4;
 		public const int EYELID_DOWN_NORMAL = 1;
