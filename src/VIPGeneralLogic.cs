@@ -38,7 +38,7 @@ namespace QuavaVan {
             cur_accmulated_xBuy_num = 0;
             cur_rationPurchasedNum = 0;
             cur_sexOrderRefreshTimesUsed = 0;
-            VIPGeneralLogicData.InitStatics ();
+            VIPGeneralLogicData.ParseLocalData ();
 
             // IsEnable always returns true, so the bonus table below is always built.
             if (!IsEnable ()) {

@@ -431,5 +431,20 @@ public class VIPGeneralLogicData {
         public static string GetBonusContent(int itemType, int vipLevel) { return GetFormatBonusDes(itemType, vipLevel); }
         public static int INT_MAX_VIP_LEVEL { get { return m_VIPMaxLevel; } }
         public static int MAX_VIP_LEVEL { get { return m_VIPMaxLevel; } }
+        public static Vector2[] GetMeshUV(int iconIndex, int textureWidth, int textureHeight) { return GetIconUV(iconIndex, textureWidth, textureHeight); }
+        // The bonus table's columns by VIP level, under the names callers use: the xBuy total a
+        // level needs, whether a level has each bonus type, the friend points, the stamina buys
+        // (the strength power), the vitamins used (the malmute power), the gold lottos (the jar
+        // reset power), the tower sweeps (the auto sweep power) and the three power-up ratios.
+        public static SafeList<int> RequiredNumForVIPLevelDict { get { return costArrayAccumulated; } }
+        public static List<bool>[] IfHasPowerDict { get { return bonusExistTable; } }
+        public static SafeList<int> VIP_FRIEND_POINTS { get { return friendPoint; } }
+        public static SafeList<int> EnergyToadyBuyingTimeDict { get { return vitaminsLimit; } }
+        public static SafeList<int> TgcMaxInventoryDict { get { return useVitaminsLimit; } }
+        public static SafeList<int> ResourceProductionCD { get { return quickCompleteGoldLotto; } }
+        public static SafeList<int> ShadowRealmMaxinventoryDict { get { return sweepTowerNum; } }
+        public static SafeList<float> ExpRatioLow { get { return critRate; } }
+        public static SafeList<float> ExpRatioMid { get { return critMultiRate; } }
+        public static SafeList<float> ExpRatioHigh { get { return healBonus; } }
 }
 }
