@@ -243,5 +243,28 @@ namespace QuavaVan
 		{
 			return this._goldPlayerContribute;
 		}
+
+		// The names the guild logic and screens use for the members above.
+		public long yjc() { return this.GetID(); }
+		public long GetCid() { return this.GetID(); }
+		public long GetCommunityId() { return this.GetID(); }
+		public int GetCommunityUid() { return (int)this.GetID(); }
+		public int yjd() { return this.GetLevel(); }
+		public int GetLv() { return this.GetLevel(); }
+		public string GetCommunityName() { return this.GetName(); }
+		public string GetSignature() { return this.GetDeclaration(); }
+		public int GetPYT() { return this.GetPermissionType(); }
+		public int apxn() { return this.GetBadgeMID(); }
+		public int GetIALC() { return this.GetBadgeMID(); }
+		public int GetBadgeUid() { return this.GetBadgeMID(); }
+		public int GetContribution() { return this.GetCrystalRock(); }
+		public List<MemberItem> apxq() { return this.GetMemberList(); }
+		public List<MemberItem> GetMemberMedalItemList() { return this.GetMemberList(); }
+		public MemberItem apxr(int yid) { return this.GetMemberByYID(yid); }
+		public int GetCurrentMember() { return this.GetMemberNum(); }
+		public int GetCommunityMemberCount() { return this.GetMemberNum(); }
+		public int GetCommunityMemberCountLimit() { return this.GetMaxMember(); }
+		// Elders are the members with player flag 2.
+		public int yjm() { return this.GetMemberCountNotAtTheTime(); }
 	}
 }

@@ -217,5 +217,50 @@ namespace QuavaVan
 			}
 			return 0;
 		}
+
+		// The names the guild logic, frames and screens use for the members above.
+		private bool _isNew;
+
+		private int _lastAddToWaitingListTime;
+
+		public int apxt() { return this.GetYID(); }
+		public int GetUserId() { return this.GetYID(); }
+		public int GetMemberUid() { return this.GetYID(); }
+		public int GetFriendID() { return this.GetYID(); }
+		public int GetPublicMemberID() { return this.GetYID(); }
+		public string yki() { return this.GetMemberName(); }
+		public string GetName() { return this.GetMemberName(); }
+		public string GetPlayerNickname() { return this.GetMemberName(); }
+		public int apxw() { return this.GetLv(); }
+		public int GetLevel() { return this.GetLv(); }
+		public int GetPlayerLevel() { return this.GetLv(); }
+		public int GetMemberLevel() { return this.GetLv(); }
+		public void ykj(int lv) { this.SetLv(lv); }
+		public int yku() { return this.GetLv(); }
+		public void yki(int num) { this.SetPetNum(num); }
+		public int ykr() { return this.GetPetNum(); }
+		// The member's position in the guild: 1 leader, 2 elder, 3 member.
+		public int ykk() { return this.GetPlayerFlag(); }
+		public int GetTitle() { return this.GetPlayerFlag(); }
+		public int GetState() { return this.GetTags(); }
+		public int ykq() { return this.GetNickCardID(); }
+		public int yks() { return this.GetContribute(); }
+		public int GetWeekContribution() { return this.GetContribute(); }
+		public int GetTotalContribution() { return this.GetContribute(); }
+		public int ykv() { return this.GetFightingPoint(); }
+		public int GetMemberFP() { return this.GetFightingPoint(); }
+		public int GetVIP() { return this.GetShowRule(); }
+		public int GetProgress() { return this.GetPetStoryProgress(); }
+		public string GetAllianceOwnerBadge() { return this.GetEmblemImageName(); }
+		// Members carry no title text of their own.
+		public string apxx() { return string.Empty; }
+		public void yki(bool isNew) { this._isNew = isNew; }
+		public bool apxu() { return this._isNew; }
+		public bool IsNew() { return this._isNew; }
+		public void SetLastAddToWatingListTime(int time) { this._lastAddToWaitingListTime = time; }
+		public int GetLastAddToWatingListTime() { return this._lastAddToWaitingListTime; }
+		// Activity and friend-point times are not carried by the member data; 0 means "long ago".
+		public int GetLastActiveTime() { return 0; }
+		public long GetLastFetchPointAt() { return 0L; }
 	}
 }
