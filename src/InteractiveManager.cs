@@ -590,6 +590,19 @@ namespace QuavaVan
         /// beingWeakened) gate blocks that come later. The damage bonuses inside the kind 1 block
         /// each multiply the running value left by the blocks above them.
         /// </summary>
+        // The queries above under the names their callers use.
+        public static List<ICollision> IsCollidedWithGroup(ICollision a, int[] b, int[] g) { return nyy(a, b, g); }
+        public static List<ICollision> GetCollisionsWith(ICollision a, int[] b, int[] g) { return nyy(a, b, g); }
+        public static List<ICollision> GetCollisionAABB_List(ICollision a, int[] b, int[] g) { return nyy(a, b, g); }
+        public static List<ICollision> GetCollisions(ICollision a, int[] b, int[] g) { return nyy(a, b, g); }
+        public static List<ICollision> DetectCollisions(ICollision a, int[] b, int[] g) { return nyy(a, b, g); }
+        public static List<ICollision> GetCollidingEntities(ICollision a, int[] b, int[] g) { return nyy(a, b, g); }
+        public static List<ICollision> DoAreaCollisions(ICollision a, int[] b, int[] g) { return nyy(a, b, g); }
+        public static List<ICollision> IsCollidedWithGroupInArea(ICollision a, float range, float angleRange, float depth, int[] flags, int[] kinds) { return nyw(a, range, angleRange, depth, flags, kinds); }
+        public static List<ICollision> IsCollidedWithGroupInArea(ICollision a, float length, float depth, int[] flags, int[] kinds) { return nyz(a, depth, length, flags, kinds); }
+        public static List<ICollision> IsCollidedWithGroupInCurve(ICollision a, float height, float length, float depth, int[] flags, int[] kinds) { return nyx(a, height, length, depth, flags, kinds); }
+        public static void Interact(ICollision a, ICollision b, int[] g) { apis(a, b, g); }
+
         public static void apis(ICollision a, ICollision b, int[] g)
         {
             // 源头和目标不为空，并且存活

@@ -142,6 +142,7 @@ namespace QuavaVan
         public float acpo() => GetCurrent();
         public void acpr(float value) => SetCur(value);
         public bool IsReachZero() => IsZero();
+        public bool IsDead() => IsZero();
         public void Decrease(float value) => Sub(value);
         public float GetValue() => GetCurrent();
         public float GetMax() => GetLimit();
