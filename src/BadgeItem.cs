@@ -149,5 +149,15 @@ namespace QuavaVan
 			}
 			return text;
 		}
+
+		// The names the guild logic, badge frame and badge dialog use for the members above.
+		public int yid() { return this.GetBadgeMetaID(); }
+		public int GetID() { return this.GetBadgeMetaID(); }
+		public int GetBadgeId() { return this.GetBadgeMetaID(); }
+		public int yie() { return this.GetBadgeLevel(); }
+		public int GetLevel() { return this.GetBadgeLevel(); }
+		public int GetCname() { return this.GetBadgeNameID(); }
+		public int GetNameTextID() { return this.GetBadgeNameID(); }
+		public string GetCntt() { return this.GetBuffDescription(); }
 	}
 }
