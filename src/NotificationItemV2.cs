@@ -238,5 +238,19 @@ namespace QuavaVan
 			}
 			return result;
 		}
+
+		// The names the notification box and its frames use for the members above.
+		public long aqdz() { return this.GetId(); }
+		public int getContentId() { return (int)this.GetId(); }
+		public byte yyq() { return this.GetType(); }
+		public byte getType() { return this.GetType(); }
+		public int getCharId() { return this.GetSenderId(); }
+		public string getOpponentName() { return this.GetSenderName(); }
+		public string getContentIdInString() { return this.GetPreviewText(); }
+		public string getMessageTemplateId() { return this.GetText(); }
+		public string getExpiredTimeInString() { return this.GetTimeAgoText(); }
+		public int getResultType() { return this.GetPackedIndex(); }
+		public int aqed() { return this.GetLevelIndex(); }
+		public bool iscontainUnReadMessage() { return !this.GetIsRead(); }
 	}
 }
