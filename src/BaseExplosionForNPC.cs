@@ -252,6 +252,10 @@ namespace QuavaVan {
             return DataLogicV2.ComputeAttackDataOnTakeDamage(attackData);
         }
 
+        public int GetMindRobCount() => GetMindSourceID();
+
+        public void SetMindRobCount(int count) => SetMindSourceID(count);
+
         public int GetMindSourceID()
         {
             return GotAttackCount;
