@@ -555,5 +555,26 @@ namespace QuavaVan
 				}
 			}
 		}
+
+		// The names the friend box, frames, dialogs and level helpers use for the members above.
+		public int aqdj() { return this.GetFriendId(); }
+		public int GetFriendID() { return this.GetFriendId(); }
+		public int GetFriendUid() { return this.GetFriendId(); }
+		public int GetUserID() { return this.GetFriendId(); }
+		public int GetPublicPlayerID() { return this.GetFriendId(); }
+		public string GetPlayerName() { return this.GetDisplayName(); }
+		public string GetFriendName() { return this.GetDisplayName(); }
+		public string GetPlayerNickName() { return this.GetDisplayName(); }
+		public string GetNickName() { return this.GetNickname(); }
+		public void SetName(string name) { this.SetNickname(name); }
+		public string GetLeaderNickname() { return this.GetComment(); }
+		public int GetPlayerLevel() { return this.GetLevel(); }
+		public FriendItemV2 GetFriendInfo() { return this; }
+		public int GetHeadSpriteID() { return this.GetProgressIndex(); }
+		public int GetAvatarId() { return this.GetScore(); }
+		public string GetRemindText() { return this.GetLastActiveText(); }
+		public bool IsFavoriteFriend() { return this.GetIsFavorite(); }
+		public bool aqdu() { return this.IsSpecialStatus(); }
+		public bool DoesSetAsSpecialBest() { return this.IsSpecialStatus(); }
 	}
 }
