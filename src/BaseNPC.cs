@@ -190,7 +190,7 @@ namespace QuavaVan
         protected int bodyRadius = 45;
         protected int attackReach = 100;
         protected int blockRadius = 30;
-        protected int bodyWidth = 90;
+        protected float bodyWidth = 90f;
         private bool toBeReleased;
         private bool destroyed;
 
@@ -498,7 +498,7 @@ namespace QuavaVan
 
         public virtual int __n452ba1ddef80246c48be7690() => bodyRadius;
 
-        public virtual int __ne77b9a9ae9e30b0dbdb6f510() => bodyWidth;
+        public virtual int __ne77b9a9ae9e30b0dbdb6f510() => (int)bodyWidth;
 
         public virtual int __n2f0fd1e89b8de1d57292742e() => blockRadius;
 
@@ -1302,7 +1302,7 @@ namespace QuavaVan
         public float mAttackRange { get => obe; set => obe = value; }
         public float mAttackSignExitTime;
         public float mAttackStopTime;
-        public int mAttackTime { get => (int)obc; set => obc = value; }
+        public float mAttackTime { get => obc; set => obc = value; }
         public List<AudioSource> mAudioSources { get => oax; set => oax = value; }
         public float MAX_BEATBACK_SPEED;
         public int MAX_DIZZY_VALUE;
@@ -1687,8 +1687,8 @@ namespace QuavaVan
         public virtual void underPurify(BaseBossSkill _skill) { }
         public virtual void underSlip(float underSpeed) { }
         public virtual void UnfreezeFrozenAnimation() { }
-        public float UNIQUE_NPCId;
-        public float uniqueId;
+        public int UNIQUE_NPCId;
+        public int uniqueId;
         protected virtual void updateAI() { }
         protected virtual void UpdateAnimator() { }
         protected virtual void UpdateAnimatorState() { }
