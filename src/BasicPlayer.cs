@@ -1611,12 +1611,39 @@ namespace QuavaVan {
 				tir.__nc555eab45d08845ae9f10d45();
 			}
 			__n94190f0fcbf8b25e62422658();
+			UpdatePossiveSkills();
 			tqr -= dt;
 			tqn -= dt;
 			tsp -= dt;
 			if (uag.value >= 0f)
 			{
 				uag.value += dt;
+			}
+		}
+
+		/// <summary>One frame of each passive skill the player's gear gave it.</summary>
+		private void UpdatePossiveSkills()
+		{
+			if (txi != null) txi.Update();
+			if (txj != null) txj.Update();
+			if (txk != null) txk.Update();
+			if (txl != null) txl.Update();
+			if (txm != null) txm.Update();
+			if (txn != null) txn.Update();
+			if (txo != null) txo.Update();
+			if (txp != null) txp.Update();
+			if (txq != null) txq.update();
+		}
+
+		/// <summary>The wingmen passive skill, whose still timer the wingmen read.</summary>
+		public WingmanPossiveSkill apoi() { return txo; }
+
+		/// <summary>The black hole hit something: the black hole stack passive takes a stack and starts its time again.</summary>
+		public void udd()
+		{
+			if (txp != null)
+			{
+				txp.Trigger();
 			}
 		}
 

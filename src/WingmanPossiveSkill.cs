@@ -124,6 +124,7 @@ namespace QuavaVan {
             }
         }
 
+        public float uql { get { return stillTime; } set { stillTime = value; } }
         public void uqp(int wingmanIndex) { AddWingman(wingmanIndex); }
         public void apqh() { ActiveWingmen(); }
     }
