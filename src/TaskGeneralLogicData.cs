@@ -162,5 +162,7 @@ namespace QuavaVan
             vectorArray[3] = new Vector2(num2 * num4, 1f - (num3 * num5));
             return vectorArray;
         }
+
+        public static Vector2[] GetIconUV(int taskIconIndex, int imagewidth, int imageHeight) { return getUVByIndex(taskIconIndex, imagewidth, imageHeight); }
     }
 }

@@ -81,6 +81,15 @@ namespace QuavaVan
 		
 		public static bool aanc () { return TutorFinished(); }
 
+		// The names the tutorial manager, gestures, map and level end use for the members above.
+		public static bool isManuallyShowTutorial;
+		public static int GetTutorialStep () { return GetCurTutorProgress(); }
+		public static void SetTutorialStep (int step) { SetTutorProgress(step); }
+		public static bool IsTutorialFinished () { return TutorFinished(); }
+		public static bool IsInTraining () { return needTutor; }
+		// A new player (not yet led into the tutorial) is asked for an invite code.
+		public static bool aqts () { return IsLeadByOfficalTutor(); }
+
 		public static bool BeyongTutor ()
 		{
 			return progress > TutorialGeneralLogicData.INT_TUTOR_FINISH;

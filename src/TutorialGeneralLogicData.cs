@@ -146,5 +146,24 @@ namespace QuavaVan
         /// <summary>The progress value that marks the tutorial as finished: its last step.</summary>
         public static int INT_TUTOR_FINISH { get { return count; } }
         public static void InitStatics() { Load(); }
+        // The names TutorialManager uses: a step's tag, its talk text, its focus (touch) zone and
+        // its zone figure (the arrow) are the columns above.
+        public static int TUTORIAL_END { get { return count; } }
+        public static string[] TUTORIAL_SHOWN_TAG { get { return name; } }
+        public static string[] tutorialShownButtonTags { get { return name; } }
+        public static bool[] SHOW_TUTORIAL_TEXT { get { return showTalkShadow; } }
+        public static string[] TUTORIAL_TEXT { get { return showTalkText; } }
+        public static Vector3[] TUTORIAL_TEXT_POSITION { get { return showTalkPos; } }
+        public static bool[] HAVE_TUTORIAL_TOUCH_AREA_LIMIT { get { return haveFoucsZone; } }
+        public static float[] XTutorialShownButtonPositionInPixel { get { return fingerX; } }
+        public static float[] YTutorialShownButtonPositionInPixel { get { return fingerY; } }
+        public static float[] ucTutorialShownButtonWidthInPixel { get { return fingerWidth; } }
+        public static float[] ucTutorialShownButtonHeightInPixel { get { return fingerHeight; } }
+        public static bool[] SHOW_TUTORIAL_ARROW { get { return haveFoucsZoneFigure; } }
+        public static bool[] tutorialNeedWorldMapMove { get { return haveFoucsZoneFigure; } }
+        public static Vector3[] TUTORIAL_ARROW_POSITION { get { return zoneFigure; } }
+        public static float[] TUTORIAL_ARROW_ANGLE { get { return zoneFigureX; } }
+        public static float[] TUTORIAL_TEXT_SCALE { get { return zoneFigureY; } }
+        public static int[] tutorialCleanupStep { get { return nextChapId; } }
     }
 }
