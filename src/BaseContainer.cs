@@ -98,6 +98,17 @@ namespace QuavaVan {
         /// Builds health, the hit and expire flashers and the explosion sound, and lifts a dropping
         /// container to its start height.
         /// </summary>
+        /// <summary>
+        /// The health a container placed by the stage starts with, instead of its own.
+        /// </summary>
+        public int __nce43ee4403938454977cd110() {
+            return GetObjID();
+        }
+
+        public void SetInitialSetHpValue(float hp) {
+            health.SetCur(hp);
+        }
+
         protected void Initialize() {
             dropItems = null;
             health = new XPer(

@@ -216,6 +216,22 @@ namespace QuavaVan {
         }
 
         /// <summary>
+        /// A good taken again from a pool: it stands at the new place and is born again.
+        /// </summary>
+        public void NewData(int x, int y) {
+            vwg(x, y);
+            vwa = StateBorn;
+            Invalidate(false);
+        }
+
+        /// <summary>
+        /// Only an active player may use a good; for any other the good is invalid.
+        /// </summary>
+        public void InvalidateUsage(BasicPlayer player) {
+            Invalidate(player == null || !player.__ne7cf46a078fed4fafd0b5e3a());
+        }
+
+        /// <summary>
         /// Score is the configured value plus tkl when it is positive. tkm is added only for the
         /// three listed ids.
         /// </summary>

@@ -177,6 +177,20 @@ namespace QuavaVan
             __n064b59039fc2d97b04d82933();
         }
 
+        /// <summary>
+        /// An invalid object takes no part in the level (the manager invalidates all at its end);
+        /// a new one is made valid.
+        /// </summary>
+        public void Invalidate(bool invalid)
+        {
+            m_Enable = !invalid;
+        }
+
+        public void Destory()
+        {
+            Destruct();
+        }
+
         // ICollision and IEntity.
         public virtual Vector3 __nbd4fc42a21f1f860a1030e6e() { return (m_transform == null) ? Vector3.zero : m_transform.position; }
         public virtual int __nca358758f6d27e6cf4527293() { return GetBodyRange(); }

@@ -1284,5 +1284,21 @@ namespace QuavaVan
             }
             return movement;
         }
+
+        /// <summary>
+        /// Whether x lies outside the level's width (LevelManagerV2's left and right bounds).
+        /// </summary>
+        public static bool IsOutOfBoundary_W(float x, float z)
+        {
+            return x < MonoBasicLevel.levelManager.aroj() || x > MonoBasicLevel.levelManager.arol();
+        }
+
+        /// <summary>
+        /// Whether z lies outside the lane's depth (LevelManagerV2's near and far bounds).
+        /// </summary>
+        public static bool IsOutOfBoundary_H(float x, float z)
+        {
+            return z < MonoBasicLevel.levelManager.arof() || z > MonoBasicLevel.levelManager.aroh();
+        }
     }
 }

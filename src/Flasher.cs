@@ -234,6 +234,7 @@ namespace QuavaVan
         public void aozw(int count) { StartFlash(count); }
         public bool aozx() { return IsFlashing(); }
         public void mp() { Update(); }
+        public void mo() { Update(); }
         public void OnBegin(int count) { StartFlash(count); }
         public void OnUpdate() { Update(); }
         public void OnEnd() { Stop(); }

@@ -1762,6 +1762,7 @@ namespace QuavaVan
 		public bool isQuitDialog() { return this.arok(); }
 
 		public int GetMinZ() { return this.arof(); }
+		public int GetMoveArea_Lower() { return this.aroj(); }
 		public int getMapBottom() { return this.arof(); }
 		public int GetMapBottom() { return this.arof(); }
 		public int DownLineZ() { return this.arof(); }

@@ -279,9 +279,9 @@ namespace QuavaVan
         }
 
         /// <summary>The reach of an area or barrier; areas reach as far as an item is detected.</summary>
-        public static float GetAttackRange(int classId)
+        public static int GetAttackRange(int classId)
         {
-            return EntityClassifier.Is(classId, 0x41) ? ITEM2_DETECT_RADIUS : ITEM2_DETECT_RADIUS / 2f;
+            return (int)(EntityClassifier.Is(classId, 0x41) ? ITEM2_DETECT_RADIUS : ITEM2_DETECT_RADIUS / 2f);
         }
 
         /// <summary>The pick-up sound's row: coins ring, everything else takes the item sound.</summary>
@@ -301,6 +301,16 @@ namespace QuavaVan
                 case EntityClassifier.run_coin01: return 1;
                 default: return 0;
             }
+        }
+
+        /// <summary>The containers a random treasure may be, bronze (tin) or gold (gift), and their odds.</summary>
+        public static readonly int[] GOLDITEM_ID = new int[] { EntityClassifier.container_static_tin, EntityClassifier.container_static_gift };
+        public static readonly float[] RandWeight_BronzeOrGold = new float[] { 3f, 1f };
+
+        /// <summary>A container's half-width, within which it still counts as beside the player.</summary>
+        public static int GetWid(int classId)
+        {
+            return 50;
         }
 
         /// <summary>A container's health.</summary>

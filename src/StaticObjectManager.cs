@@ -330,12 +330,12 @@ namespace QuavaVan
 			if (player_pos.x > x_max)
 			{
 				scrollingMode = false;
-				MonoBasicLevel.levelManager.GetCameraMover().SetScrollingMode(true);
+				MonoBasicLevel.levelManager.GetCameraMover().ajm(true);
 			}
 			else if (player_pos.x < x_min)
 			{
 				scrollingMode = false;
-				MonoBasicLevel.levelManager.GetCameraMover().SetScrollingMode(false);
+				MonoBasicLevel.levelManager.GetCameraMover().ajm(false);
 			}
 		}
 		public int CreateStaticArea(int cid, int ex, int ey)
@@ -623,7 +623,7 @@ namespace QuavaVan
 				case EntityClassifier.run_coin01:
 					// Run coins come from the pool and get their position through NewData rather
 					// than a constructor. They receive no new ID from GetID here.
-					good = pooledCoin.Get(() => { return new Run_Coin_01(); });
+					good = pooledCoin.Get(() => { return new Run_Coin_01(prefab_Item.transform.Find(StaticObjectData.GetPath(EntityClassifier.run_coin01)), 0, 0, 0, pooledCoin); });
 					good.NewData(ex, ey);
 					objectListGood.Add(good);
 					break;
@@ -1096,7 +1096,7 @@ namespace QuavaVan
 		public void CreateContainer(int cid, int ex, int ey, int cid_reward, string rewards, bool hide)
 		{
 			BaseContainer container = null;
-			List<int> drops = ListUtils.ConvertString(rewards);
+			List<int> drops = ListUtils.ConvertToListWithFormat(rewards);
 			switch (cid)
 			{
 				case EntityClassifier.container_static_tin:
