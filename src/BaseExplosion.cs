@@ -339,6 +339,7 @@ namespace QuavaVan
         }
 
         public float __n8a7581186cce91bfcb258c81() => immobilizeRatio;
+        public float GetAttackRatio() => __n8a7581186cce91bfcb258c81();
 
         public void SetProcChance(float chance) => procChance = chance;
 

@@ -519,6 +519,8 @@ namespace QuavaVan
             return _stateValue09;
         }
 
+        public float GetAttackRatio() => __n8a7581186cce91bfcb258c81();
+
         public float __nf54b6bd467e5893e66a69e5e()
         {
             return _stateValue12;
