@@ -1216,6 +1216,8 @@ namespace QuavaVan
         public static void AddTextMesh(Transform tran, int localizationID, Color color) { SetLineTextMeshText(tran, localizationID, color, true); }
         public static void ChangeText(Transform tran, int localizationID, Color color) { SetLineTextMeshText(tran, localizationID, color, true); }
         public static void ChangeTransformText(Transform tran, int localizationID, Color color) { SetLineTextMeshText(tran, localizationID, color, true); }
+        public static void SetLabel(Transform tran, string content, Color color) { SetLineTextMeshText(tran, content, color, true); }
+        public static void ChangeTransformText(Transform tran, string content, Color color) { SetLineTextMeshText(tran, content, color, true); }
         public static void FormatDialogText(Transform tran, int localizationID, Color color) { SetLineTextMeshText(tran, localizationID, color, true); }
         public static void InitSubTitle(Transform tran, int localizationID, Color color) { SetLineTextMeshText(tran, localizationID, color, true); }
         public static void SetLocalizedUILabel(Transform tran, int localizationID, Color color) { SetLineTextMeshText(tran, localizationID, color, true); }

@@ -278,6 +278,7 @@ namespace QuavaVan
         public static string GetLocalizedTextContent(int textId) { return GetText(textId); }
         public static string GetTextFromID(int textId) { return GetText(textId); }
         public static string wvb(int textId) { return GetText(textId); }
+        public static string GetText(string key) { return GetText(ParseTextKey(key)); }
         public static string wvb(int textId, int lineWidth) { return GetWrappedText(textId, lineWidth); }
         public static string GetLocalizationDescription(int textId) { return GetText(textId); }
         public static string GetStringByKeyID(int textId) { return GetText(textId); }
