@@ -703,6 +703,24 @@ namespace QuavaVan
         public bool aqhb() { return this.zhk() >= 600 && this.zhk() < 650; }
         public bool zhq() { return this.zhk() >= 650 && this.zhk() < 700; }
         public bool aqhk() { return this.zhk() >= 700 && this.zhk() < 800; }
+        // The names the screens use: the level's id (also as the server names slot 0), its map,
+        // its type, its name, its locked and cleared states and stars, the time until its reset.
+        public int GetLevelID() { return this.zhh(); }
+        public int GetServerFormatLevelId() { return this.zhh() + MapGeneralLogicDataV2.wzp[0]; }
+        public int GetMapID() { return this.zhk(); }
+        public int GetLevel() { return this.zhk(); }
+        public int GetMapSceneID() { return this.zhi(); }
+        public int GetLevelByServer() { return this.zhi(); }
+        public string GetName() { return LocalizationGeneralLogicData.wvb(this.zhj()); }
+        public bool IsLocked(int i) { return this.aqhd(i); }
+        public bool IsLevelLock(int i) { return this.aqhd(i); }
+        public bool IsClear(ProgressType type) { return this.aqhf(0); }
+        public int GetStar(int i) { return this.GetStars(i); }
+        public TimeSpan GetResetTime() { return this.GetLastChallengeLeftTime(); }
+        /// <summary>The sub-mode a level plays in a mode; no table gives levels sub-modes of their own, so it is the mode.</summary>
+        public int GetLevelMode(int levelMode) { return levelMode; }
+        /// <summary>Whether the level deals a dossier card in a mode; no table names such levels.</summary>
+        public bool ShouldDrawDossierCard(int levelMode) { return false; }
         /// <summary>1 halves the level's cost; no table sets it, so costs are whole.</summary>
         public int zhm() { return 0; }
         /// <summary>Whether a slot's reward grows with the level's rank; no table sets it.</summary>
