@@ -259,5 +259,8 @@ namespace QuavaVan
         public static bool IsPaused() { return IsSoundMute(); }
         public static void SetUIBGMMute(bool isMute) { SetMusicMute(isMute); }
         public static void SetUISEMute(bool isMute) { SetSoundMute(isMute); }
+        public static bool IsUIBGMMute() { return IsMusicMute(); }
+        public static bool IsUISEMute() { return IsSoundMute(); }
+        public static bool IsUIVocMute() { return IsCvMute(); }
 	}
 }

@@ -22,5 +22,7 @@ namespace QuavaVan
 			// Null and empty lists both give -1, and so does a list that holds -1.
 			return -1;
 		}
+
+		public static int GetRandom(this List<int> list) { return list.aopo(); }
 	} // static class CollectionExtension
 } // namespace QuavaVan

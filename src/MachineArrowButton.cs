@@ -30,7 +30,7 @@ namespace QuavaVan
 		{
 			if (GameObject.FindWithTag("MainMenuTab"))
 			{
-				GameObject.FindWithTag("MainMenuTab").GetComponent<MonoMainMenuTab>().GetUIAudioManager().Play(UIAudioId.Button_normal);
+				GameObject.FindWithTag("MainMenuTab").GetComponent<MonoMainMenuTab>().GetUIAudioManager().Play(AudioData.SOUND_UI__GENERAL_CLICK);
 			}
 		}
 

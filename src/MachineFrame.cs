@@ -163,7 +163,7 @@ namespace QuavaVan
                         // The click sound is played only when the main menu tab exists; the press
                         // is still armed without it.
                         if(GameObject.FindWithTag("MainMenuTab")){
-                            GameObject.FindWithTag("MainMenuTab").GetComponent<MonoMainMenuTab>().GetUIAudioManager().Play(UIAudioName.BUTTON_CLICK);
+                            GameObject.FindWithTag("MainMenuTab").GetComponent<MonoMainMenuTab>().GetUIAudioManager().Play(AudioData.SOUND_UI__GENERAL_CLICK);
                         }
                     }
                 }

@@ -546,6 +546,12 @@ namespace QuavaVan
       return MiscData.menuBGM;
     }
 
+    // The names UIAudioManager uses: a menu's music is a BGM entry, its pool object named after
+    // the file, and the global pool is the list of songs present in the bundles.
+    public static string GetUIMusicPoolPath(int bgmIID) { return GetBGMPath(bgmIID); }
+    public static string GetUIMusicPoolName(int bgmIID) { return GetBGMFileName(bgmIID); }
+    public static List<int> GetGlobalUIMusic() { return GetExistentBgmList(); }
+
     public static int GetInviteLevelActivation()
     {
       return MiscData.inviteLevelActivation;
