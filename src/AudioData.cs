@@ -909,6 +909,8 @@ namespace QuavaVan
         }
 
         // The names callers use for the members above.
+        // UIAudioManager loads its 30 menu sound sources from these paths, in SOUND_UI order.
+        public static string[] SFX_PATH { get { return CUTSCENE_AUDIO_NAMES; } }
         // The voice lines CVManager loads, a group an array in the order it loads them; each is
         // the path of a voice prefab. The game's voice tables do not ship, so the groups are
         // numbered: group g's line i is Audio/CV/Voice_g_i.
