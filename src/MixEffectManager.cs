@@ -57,7 +57,7 @@ namespace QuavaVan
             {
                 if (this.templates[templateIndex] == null)
                 {
-                    UnityEngine.GameObject obj2 = UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh(MixEffectData.bqq[templateIndex])) as UnityEngine.GameObject;
+                    UnityEngine.GameObject obj2 = UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh(MixEffectData.MIXEFFECT_PATHS[templateIndex])) as UnityEngine.GameObject;
                     this.templates[templateIndex] = obj2;
                     this.templates[templateIndex].transform.aops(-10000f);
                 }
@@ -66,13 +66,13 @@ namespace QuavaVan
 
         private void EnsureRepository(int type)
         {
-            if (this.templates[MixEffectData.bqr[type]] == null)
+            if (this.templates[MixEffectData.Type[type]] == null)
             {
-                this.LoadTemplate(MixEffectData.bqr[type]);
+                this.LoadTemplate(MixEffectData.Type[type]);
             }
             if (this.repositories[type] == null)
             {
-                this.repositories[type] = new MixEffectRepository(type, this.templates[MixEffectData.bqr[type]]);
+                this.repositories[type] = new MixEffectRepository(type, this.templates[MixEffectData.Type[type]]);
             }
         }
 

@@ -19,9 +19,9 @@ namespace QuavaVan
          
         public UIAudioManager(int clip)
         {
-            _isMuteMusic = AudioGeneralLogicV2.IsUIBGMMute();
-            _isMuteSfx = AudioGeneralLogicV2.IsUISEMute();
-            _isMuteVoc = AudioGeneralLogicV2.IsUIVocMute();
+            _isMuteMusic = AudioGeneralLogicV2.IsMusicMute();
+            _isMuteSfx = AudioGeneralLogicV2.IsSoundMute();
+            _isMuteVoc = AudioGeneralLogicV2.IsCvMute();
             
             // A clip of 0 means no background music; _source stays null and the BGM calls become
             // no-ops.
@@ -67,9 +67,9 @@ namespace QuavaVan
 
         public void ReloadMuteSettings()
         {
-            _isMuteMusic = AudioGeneralLogicV2.IsUIBGMMute();
-            _isMuteSfx = AudioGeneralLogicV2.IsUISEMute();
-            _isMuteVoc = AudioGeneralLogicV2.IsUIVocMute();
+            _isMuteMusic = AudioGeneralLogicV2.IsMusicMute();
+            _isMuteSfx = AudioGeneralLogicV2.IsSoundMute();
+            _isMuteVoc = AudioGeneralLogicV2.IsCvMute();
             if (_isMuteMusic)
             {
                 StopAudioBGM();
