@@ -30,7 +30,7 @@ namespace QuavaVan
             this.mute = false;
             // A music_id of 0 leaves music_source null, so every later use of the music component
             // is guarded by a null or existence check.
-            this.music_source = (this.music_id != 0) ? (UnityEngine.Object.Instantiate(AssetBundleManager.Instance.LoadResourceFromBundle(MiscData.GetBGMUrl(this.music_id))) as GameObject) : null;
+            this.music_source = (this.music_id != 0) ? (UnityEngine.Object.Instantiate(AssetBundleManager.Instance.LoadResourceFromBundle(MiscData.GetBGMPath(this.music_id))) as GameObject) : null;
             if (this.music_source != null)
             {
                 this.music_source_component = this.music_source.GetComponent<AudioSource>();
@@ -121,12 +121,12 @@ namespace QuavaVan
         {
             // An id with no bundled asset falls back to the first BGMData entry instead of failing
             // to load.
-            if (!AssetBundleManager.Instance.IsAssetExistInBundle(MiscData.GetBGMUrl(music_id)))
+            if (!AssetBundleManager.Instance.IsAssetExistInBundle(MiscData.GetBGMPath(music_id)))
             {
                 music_id = AudioData.BGMData.First();
             }
             this.music_id = music_id;
-            this.switch_source = UnityEngine.Object.Instantiate(AssetBundleManager.Instance.LoadResourceFromBundle(MiscData.GetBGMUrl(this.music_id))) as GameObject;
+            this.switch_source = UnityEngine.Object.Instantiate(AssetBundleManager.Instance.LoadResourceFromBundle(MiscData.GetBGMPath(this.music_id))) as GameObject;
             if (this.switch_source != null)
             {
                 this.switch_source_component = this.switch_source.GetComponent<AudioSource>();
