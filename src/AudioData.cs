@@ -911,6 +911,11 @@ namespace QuavaVan
         // The names callers use for the members above.
         // UIAudioManager loads its 30 menu sound sources from these paths, in SOUND_UI order.
         public static string[] SFX_PATH { get { return CUTSCENE_AUDIO_NAMES; } }
+        public enum Sfx { UIClick0 = SOUND_UI__GENERAL_CLICK }
+        // A role's voice paths are the per-leader paths built for that role.
+        public static void LoadRoleVoices(int roleId) { initializeCutsceneAudioData(roleId); }
+        public static string[] bgx { get { return AUDIO_CLIP__WEAPON_FIRE; } }
+        public static string[] bgy { get { return ID_TO_ITEM_PICK_UP_AUDIO; } }
         // The voice lines CVManager loads, a group an array in the order it loads them; each is
         // the path of a voice prefab. The game's voice tables do not ship, so the groups are
         // numbered: group g's line i is Audio/CV/Voice_g_i.
