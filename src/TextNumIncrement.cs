@@ -173,5 +173,30 @@ namespace QuavaVan
         {
             return _transformList.Count > 0;
         }
+
+        // The names the pages use for the members above.
+        public void Start(Transform transform, float duration, int startNum, int endNum, string formatString, Color color, bool outline) { AddTranscormNum(transform, duration, startNum, endNum, formatString, color, outline); }
+        public void Increment(Transform transform, float duration, int startNum, int endNum, string formatString, Color color, bool outline) { AddTranscormNum(transform, duration, startNum, endNum, formatString, color, outline); }
+        public void aofk(Transform transform, float duration, int startNum, int endNum, string formatString, Color color, bool outline) { AddTranscormNum(transform, duration, startNum, endNum, formatString, color, outline); }
+        public void CreateNumIncrementAnimatorFromCurrent(Transform transform, float duration, int startNum, int endNum, string formatString, Color color, bool outline) { AddTranscormNum(transform, duration, startNum, endNum, formatString, color, outline); }
+        public void Increase(Transform transform, float duration, List<int> startNums, List<int> endNums, string formatString, Color color, bool outline) { AddTranscormNums(transform, duration, startNums, endNums, formatString, color, outline); }
+        public void aofk() { Update(); }
+        public void aofl() { AddToEndNums(); }
+        public bool IsIncreasing() { return HasTextIncrementWorking(); }
+
+        /// <summary>
+        /// Drops every counter without drawing it again, for a page that goes away while counting.
+        /// </summary>
+        public void Destroy()
+        {
+            _transformList.Clear();
+            _startNumsList.Clear();
+            _endNumsList.Clear();
+            _currentNumsList.Clear();
+            _formatStringList.Clear();
+            _colorList.Clear();
+            _outlineList.Clear();
+            _durationList.Clear();
+        }
     }
 }
