@@ -178,6 +178,27 @@ namespace QuavaVan
         {
             return m_currWidth;
         }
+
+        // The names the equipment and pet explorer pages use for the members above.
+        public Transform aoof(float fontSize, float originalX, float originalY) { return AddItem(fontSize, originalX, originalY); }
+        public Transform SetItem(float fontSize, float originalX, float originalY) { return AddItem(fontSize, originalX, originalY); }
+        public Transform AddPanelTitle(float fontSize, float originalX, float originalY) { return AddItem(fontSize, originalX, originalY); }
+        public ExpProgressBar SetProgressItem(float originalX, float originalY) { return AddItem(originalX, originalY); }
+        public ExpProgressBar aoof(float originalX, float originalY) { return AddItem(originalX, originalY); }
+        public ExpProgressBar SetItem(float originalX, float originalY) { return AddItem(originalX, originalY); }
+        public Transform aoog() { return GetTransform(); }
+        public Transform GetObject() { return GetTransform(); }
+        public Transform go { get { return GetTransform(); } }
+        public GameObject GetReferGO() { return GetTransform().gameObject; }
+        public int arwq() { return GetWidth(); }
+        public int GetReferWidth() { return GetWidth(); }
+        public int w { get { return GetWidth(); } }
+        public Transform arwn(int index) { return GetItemAt(index); }
+        public Transform GetItemHolder(int index) { return GetItemAt(index); }
+        public Transform GetItem(int index) { return GetItemTextAt(index); }
+        public Transform GetItemT(int index) { return GetItemTextAt(index); }
+        public void arwp() { Dispose(); }
+        public void Destroy() { Dispose(); }
     }
 
     public class ExpProgressBar
