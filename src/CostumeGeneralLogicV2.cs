@@ -211,6 +211,9 @@ namespace QuavaVan
         public static float GetEmblemEnhanced(int avatarId, int lvl, int propID, int promotionID, int isFixedMax) { return yno(avatarId, lvl, propID, promotionID, isFixedMax); }
         public static float GetHPIncreaseRateByCostume(int avatarId, int lvl, int propID, int promotionID, int isFixedMax) { return yno(avatarId, lvl, propID, promotionID, isFixedMax); }
         public static int AllCostumeNum { get { return ymn; } }
+        /// <summary>The icons one atlas material holds, as FriendGeneralLogicDataV2.ApplyIcon counts them.</summary>
+        public static int COSTUME_ICON_ROW { get { return ymn; } }
+        public static int COSTUME_AREA_ICON_AMOUNT { get { return ymn; } }
         /// <summary>The costume meta ids, 1000 plus the row; slot 0 is left unused.</summary>
         public static int[] AllCostumeId { get { int[] ids = new int[ymn + 1]; for (int i = 1; i <= ymn; i++) { ids[i] = 1000 + i; } return ids; } }
         /// <summary>The rarity each costume has in the table (column 2).</summary>

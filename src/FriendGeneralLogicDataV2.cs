@@ -88,5 +88,9 @@ namespace QuavaVan
             icon.GetComponent<MeshFilter>().mesh.uv = GetIconUVs(iconIndex, textureWidth, textureHeight);
             return;
         }
+
+        // The names callers use for GetIconUVs.
+        public static Vector2[] GetMeshUV(int iconIndex, int textureWidth, int textureHeight) { return GetIconUVs(iconIndex, textureWidth, textureHeight); }
+        public static Vector2[] GetUVFromLookupList(int iconIndex, int textureWidth, int textureHeight) { return GetIconUVs(iconIndex, textureWidth, textureHeight); }
     }
 }

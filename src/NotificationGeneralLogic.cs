@@ -40,6 +40,8 @@ namespace QuavaVan
         {
         }
 
+        public static void SendAllNotification() { ScheduleAllNotification(); }
+
         public static void ScheduleAllNotification()
         {
             LanraRaGameDataV2.GetInstance().saveAllData();
