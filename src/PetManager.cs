@@ -69,7 +69,7 @@ namespace QuavaVan
 		{
 			for (int i = 0; i < pets.Count; i++)
 			{
-				pets[i].__nca358758f6d27e6cf4527293();
+				pets[i].__nc555eab45d08845ae9f10d45();
 			}
 		}
 

@@ -1,0 +1,18 @@
+namespace QuavaVan
+{
+	/// <summary>
+	/// One action a pet can be asked for (by its code): whether the pet holds its place at the fixed
+	/// speed while the action runs, and how far the action reaches.
+	/// </summary>
+	public class PetActionData
+	{
+		public bool hoa;
+		public float hob;
+
+		public PetActionData(bool holds, float reach)
+		{
+			hoa = holds;
+			hob = reach;
+		}
+	}
+}
