@@ -9,5 +9,12 @@ namespace QuavaVan
 		yvq = 1,
 		yvr = 2,
 		yvs = 3,
+		// The names callers use: no state yet (nothing sent), sign-up, battle, ended.
+		EnumTypeNone = yvp,
+		NOTSEND = yvp,
+		BATTLE_STATUS_INVALID = yvp,
+		BATTLE_STATUS_SIGNUP_STARTED = yvq,
+		BATTLE_STATUS_BATTLE_STARTED = yvr,
+		BATTLE_STATUS_BATTLE_ENDED = yvs,
 	} // enum FactionBattleStatus
 } // namespace QuavaVan

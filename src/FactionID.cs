@@ -14,5 +14,15 @@ namespace QuavaVan
 		ENEMY = yvo,
 		FactionMonstadt = yvn,
 		FactionLiyue = yvo,
+		NONE = yvm,
+		FACTION_ID_NONE = yvm,
+		WHITE = yvn,
+		White = yvn,
+		FACTION_ID_WHITE = yvn,
+		Shine_Sea = yvn,
+		BLACK = yvo,
+		Black = yvo,
+		FACTION_ID_BLACK = yvo,
+		Dream_Star = yvo,
 	} // enum FactionID
 } // namespace QuavaVan
