@@ -1373,6 +1373,13 @@ namespace QuavaVan
         {
             return this._weight;
         }
+
+        // The names FactionBattleGeneralLogic uses: the faction, its participants (num), its
+        // points (time) and its share of the points in percent (weight).
+        public FactionID GetFactionID() { return this.GetFactionId(); }
+        public int GetParticipantCnt() { return this.GetNum(); }
+        public long GetPoint() { return this.GetTime(); }
+        public float GetPointPercent() { return this.GetWeight(); }
     }
 
     public class FactionPlayerInfo
