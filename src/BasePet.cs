@@ -110,11 +110,11 @@ namespace QuavaVan
 			ryl = new SafeFloat(ATTACK_PER_LEVEL * Mathf.Max(level, 1));
 			ryp = model.GetComponentInChildren<Animator>();
 			ryv = new Dictionary<int, PetActionData>();
-			ryv.Add(STATE_IDLE_1, new PetActionData(false, 0f));
-			ryv.Add(STATE_IDLE_2, new PetActionData(false, 0f));
-			ryv.Add(STATE_ATTACK_1, new PetActionData(true, 300f));
-			ryv.Add(STATE_ATTACK_2, new PetActionData(true, 300f));
-			ryv.Add(STATE_SUPER, new PetActionData(true, 600f));
+			ryv.Add(STATE_IDLE_1, new PetActionData(false, 0f, 0f));
+			ryv.Add(STATE_IDLE_2, new PetActionData(false, 0f, 0f));
+			ryv.Add(STATE_ATTACK_1, new PetActionData(true, 300f, 60f));
+			ryv.Add(STATE_ATTACK_2, new PetActionData(true, 300f, 60f));
+			ryv.Add(STATE_SUPER, new PetActionData(true, 600f, 100f));
 			ryf = 39;
 			ryg = new Vector3(0f, 100f, -10f);
 			if (owner != null)

@@ -9,16 +9,17 @@ namespace QuavaVan
 	/// </summary>
 	public static class Pet_01_Data
 	{
-		// The pet's move and attack tuning that the pet reads into its base.
+		// The pet's tuning that it reads into its base: search and wander intervals, the distances
+		// to jump back, hurry and creep, its walking and hurrying speeds and how far it fetches.
 		public static float hpq = 100f;
 		public static float hpr = 1f;
-		public static float hps = 0.5f;
-		public static float hpt = 100f;
-		public static float hpu = 1f;
-		public static float hpv = 0.9f;
-		public static float hpw = 1f;
-		public static float hpx = 2f;
-		public static float hpy = 10f;
+		public static float hps = 2f;
+		public static float hpt = 1000f;
+		public static float hpu = 300f;
+		public static float hpv = 150f;
+		public static float hpw = 400f;
+		public static float hpx = 600f;
+		public static float hpy = 30f;
 		public static float hpz = 250000f;
 		public static float hqa = 1f;
 

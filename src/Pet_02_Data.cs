@@ -9,16 +9,17 @@ namespace QuavaVan
 	/// </summary>
 	public static class Pet_02_Data
 	{
-		// The pet's move and attack tuning that the pet reads into its base.
+		// The pet's tuning that it reads into its base: search and wander intervals, the distances
+		// to jump back, hurry and creep, its walking and hurrying speeds and how far it fetches.
 		public static float hqi = 100f;
 		public static float hqj = 1f;
-		public static float hqk = 0.5f;
-		public static float hql = 100f;
-		public static float hqm = 1f;
-		public static float hqn = 0.9f;
-		public static float hqo = 1f;
-		public static float hqp = 2f;
-		public static float hqq = 10f;
+		public static float hqk = 2f;
+		public static float hql = 1000f;
+		public static float hqm = 300f;
+		public static float hqn = 150f;
+		public static float hqo = 400f;
+		public static float hqp = 600f;
+		public static float hqq = 30f;
 		public static float hqr = 250000f;
 		public static float hqs = 1f;
 

@@ -46,6 +46,30 @@ namespace QuavaVan
         protected SafeFloat laserCritRate = new SafeFloat(-1f);
         protected SafeFloat chargePoint = new SafeFloat(0f);
         protected SafeFloat chargeBonus = new SafeFloat(0f);
+
+        // The fields under the names Pet_08 uses for them.
+        protected float sdw { get { return laserTimeLeft; } set { laserTimeLeft = value; } }
+        protected SafeFloat sdy { get { return bombDamage; } }
+        protected SafeFloat sdz { get { return bombRange; } }
+        protected SafeFloat sea { get { return bombForce; } }
+        protected float seb { get { return bombRangeWidth; } set { bombRangeWidth = value; } }
+        protected float sec { get { return bombRangeHeight; } set { bombRangeHeight = value; } }
+        protected float sed { get { return strikeForce; } set { strikeForce = value; } }
+        protected SafeFloat see { get { return strikeDamage; } }
+        protected SafeFloat sef { get { return strikeCritRate; } }
+        protected SafeFloat seg { get { return laserDuration; } }
+        protected SafeFloat seh { get { return laserTickInterval; } }
+        protected SafeFloat sei { get { return laserForce; } }
+        protected SafeFloat sej { get { return extraSkillValue; } }
+        protected SafeFloat sek { get { return laserDamage; } }
+        protected SafeFloat sel { get { return laserCritRate; } }
+        protected SafeFloat sem { get { return chargePoint; } }
+        protected SafeFloat sen { get { return chargeBonus; } }
+        protected static GameObject sep { get { return gunFireEffectPrefab; } set { gunFireEffectPrefab = value; } }
+        protected GunFirer seq { get { return gunFirer; } set { gunFirer = value; } }
+        protected string ser { get { return bombPrefabPath; } set { bombPrefabPath = value; } }
+        protected float sex { get { return bombFlightLeft; } set { bombFlightLeft = value; } }
+        protected GameObject sey { get { return bombObject; } set { bombObject = value; } }
         
         public Pet_07(
             GameObject prefab, 

@@ -10,13 +10,13 @@ namespace QuavaVan
 	{
 		public static float hty = 100f;
 		public static float htz = 1f;
-		public static float hua = 0.5f;
-		public static float hub = 100f;
-		public static float huc = 1f;
-		public static float hud = 0.9f;
-		public static float hue = 1f;
-		public static float huf = 2f;
-		public static float hug = 10f;
+		public static float hua = 2f;
+		public static float hub = 1000f;
+		public static float huc = 300f;
+		public static float hud = 150f;
+		public static float hue = 400f;
+		public static float huf = 600f;
+		public static float hug = 30f;
 		public static float huh = 250000f;
 		public static float hui = 1f;
 		public static SafeFloat huj = new SafeFloat(300f);

@@ -9,13 +9,13 @@ namespace QuavaVan
 	{
 		public static float hus = 100f;
 		public static float hut = 1f;
-		public static float huu = 0.5f;
-		public static float huv = 100f;
-		public static float huw = 1f;
-		public static float hux = 0.9f;
-		public static float huy = 1f;
-		public static float huz = 2f;
-		public static float hva = 10f;
+		public static float huu = 2f;
+		public static float huv = 1000f;
+		public static float huw = 300f;
+		public static float hux = 150f;
+		public static float huy = 400f;
+		public static float huz = 600f;
+		public static float hva = 30f;
 		public static float hvb = 250000f;
 		public static float hvc = 1f;
 		public static SafeFloat hvd = new SafeFloat(300f);

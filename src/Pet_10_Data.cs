@@ -8,13 +8,13 @@ namespace QuavaVan
 	{
 		public static float hwj = 100f;
 		public static float hwk = 1f;
-		public static float hwl = 0.5f;
-		public static float hwm = 100f;
-		public static float hwn = 1f;
-		public static float hwo = 0.9f;
-		public static float hwp = 1f;
-		public static float hwq = 2f;
-		public static float hwr = 10f;
+		public static float hwl = 2f;
+		public static float hwm = 1000f;
+		public static float hwn = 300f;
+		public static float hwo = 150f;
+		public static float hwp = 400f;
+		public static float hwq = 600f;
+		public static float hwr = 30f;
 		public static float hws = 250000f;
 		public static float hwt = 1f;
 		public static float hwu = 1f;

@@ -10,13 +10,13 @@ namespace QuavaVan
 	{
 		public static float igl = 100f;
 		public static float igm = 1f;
-		public static float ign = 0.5f;
-		public static float igo = 100f;
-		public static float igp = 1f;
-		public static float igq = 0.9f;
-		public static float igr = 1f;
-		public static float igs = 2f;
-		public static float igt = 10f;
+		public static float ign = 2f;
+		public static float igo = 1000f;
+		public static float igp = 300f;
+		public static float igq = 150f;
+		public static float igr = 400f;
+		public static float igs = 600f;
+		public static float igt = 30f;
 		public static float igu = 250000f;
 		public static float igv = 1f;
 		public static float igw = 1f;
