@@ -13,7 +13,17 @@ namespace QuavaVan
         public const int SENTROY_FLASH = 2;
 
         public const int LOOP_FLASH = 999;
+
+        /// <summary>The phases of one cycle: On is fade-in and hold, Off is fade-out and pause.</summary>
+        public enum FlashState
+        {
+            None,
+            On,
+            Off
+        }
+
         private bool resetToRestColor;
+        private FlashState skipState;
         private string colorProperty;
         private UnityEngine.Renderer renderer;
         private UnityEngine.Color restColor;
@@ -66,6 +76,21 @@ namespace QuavaVan
 
                 default:
                     throw new MoleExceptions.InvalidStateException();
+            }
+        }
+
+        /// <summary>
+        /// A "_Color" flasher; a skipState of Off leaves out the fade-out and pause, so each cycle
+        /// ends at the flash colour, which then stays (the particles' fade-aways).
+        /// </summary>
+        public Flasher(UnityEngine.Renderer renderer, UnityEngine.Color flashColor, float fadeInTime, float holdTime, float fadeOutTime, FlashState skipState)
+            : this(renderer, flashColor, fadeInTime, holdTime, fadeOutTime, 2)
+        {
+            this.skipState = skipState;
+            if (skipState == FlashState.Off)
+            {
+                this.fadeOutEnd = this.holdEnd;
+                this.cycleDuration = this.holdEnd;
             }
         }
 
@@ -129,7 +154,7 @@ namespace QuavaVan
                     // across the fade-out.
                     this.SetColor(this.colorProperty, UnityEngine.Color.Lerp(this.flashColor, this.restColor, (this.elapsed - this.holdEnd) / this.fadeOutTime));
                 }
-                else if (this.elapsed >= this.fadeOutEnd)
+                else if (this.elapsed >= this.fadeOutEnd && this.skipState != FlashState.Off)
                 {
                     // This covers the pause between flashes; the rest colour is rewritten every
                     // frame of it.
@@ -233,7 +258,8 @@ namespace QuavaVan
 
         public void aozw(int count) { StartFlash(count); }
         public bool aozx() { return IsFlashing(); }
-        public void mp() { Update(); }
+        // Recollecting particles, hiding arrows, the player's death and closing panels call it.
+        public void mp() { Stop(); }
         public void mo() { Update(); }
         public void OnBegin(int count) { StartFlash(count); }
         public void OnUpdate() { Update(); }
@@ -246,5 +272,13 @@ namespace QuavaVan
         public void Enable(int count) { StartFlash(count); }
         public void SetLoopTimes(int count) { StartFlash(count); }
         public void Finish() { Stop(); }
+        // The enemies' and their particles' forms.
+        public void startCount(int count) { StartFlash(count); }
+        public void SetNumberOfFlashes(int count) { StartFlash(count); }
+        public void PlayPattern(int count) { StartFlash(count); }
+        public void oneProcess() { Update(); }
+        public bool IsPlaying() { return IsFlashing(); }
+        public void countLoopStop() { Stop(); }
+        public void Destroy() { Stop(); }
     }
 }
