@@ -48,6 +48,16 @@ namespace QuavaVan.Tests
         }
 
         [Fact]
+        public void AStaticObjectIsItsOwnKindAndOfItsCategoryOnly()
+        {
+            Assert.True(EntityClassifier.Is(EntityClassifier.equipment_gold, EntityClassifier.Category.EQUIPMENT));
+            Assert.False(EntityClassifier.Is(EntityClassifier.money_01, EntityClassifier.Category.EQUIPMENT));
+            Assert.True(EntityClassifier.Is(EntityClassifier.run_coin01, EntityClassifier.run_coin01));
+            Assert.False(EntityClassifier.Is(EntityClassifier.money_02, EntityClassifier.money_01));
+            Assert.True(EntityClassifier.Is(EntityClassifier.special_boss01, new int[] { EntityClassifier.Category.EQUIPMENT, EntityClassifier.Category.BOSS }));
+        }
+
+        [Fact]
         public void StageDataIdsReadInHexOrDecimal()
         {
             Assert.Equal(0x10410100, LDUtils.StringToObjectIDUtil("0x10410100"));
