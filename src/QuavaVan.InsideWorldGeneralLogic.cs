@@ -794,6 +794,7 @@ namespace QuavaVan
         // The names callers use for the members above.
         public static bool zdo(InsideChallengeItem item) { return IsChallengeSatisfy(item); }
         public static List<ExchangeItem> aqfc() { return GetExchangeItemList(); }
+        public static int aqfk() { return GetCurMainLevelReqLevDif(); }
         public static void InitCommonIDs() { Init(); }
         public static List<RankPlayerItem> GetRankPlayerListFromMonoBehaviour(int rankType, int dataType) { return GetPlayerRankingData(rankType, dataType); }
         public static DateTime GetWorldLineEndTime() { return GetCurLevelEndTime(); }
