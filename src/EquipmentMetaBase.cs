@@ -130,6 +130,123 @@ namespace QuavaVan
 		public int yqm() { return this.GetId(); }
 		public int yqn() { return this.GetGid(); }
 		public int yqo() { return this.GetLevel(); }
+
+		// The factory under the names the pages, frames and logic use.
+		public static EquipmentMetaBase yql(int id, int count = 1, byte propCount = 0, int[] ids = null, int[] values = null, byte levelProp = 0, int gid = 0, int? gtype = null, int level = 0, byte isSuit = 0, int petValue = 0) { return Create(id, count, propCount, ids, values, levelProp, gid, gtype, level, isSuit, petValue); }
+		public static EquipmentMetaBase _Create(int id, int count, byte propCount = 0, int[] ids = null, int[] values = null, byte levelProp = 0, int gid = 0, int? gtype = null, int level = 0, byte isSuit = 0, int petValue = 0) { return Create(id, count, propCount, ids, values, levelProp, gid, gtype, level, isSuit, petValue); }
+		public static EquipmentMetaBase createMeta(int id, int count, byte propCount = 0, int[] ids = null, int[] values = null, byte levelProp = 0, int gid = 0, int? gtype = null, int level = 0, byte isSuit = 0, int petValue = 0) { return Create(id, count, propCount, ids, values, levelProp, gid, gtype, level, isSuit, petValue); }
+		public static EquipmentMetaBase CreateEquipment(int id, int count, byte propCount = 0, int[] ids = null, int[] values = null, byte levelProp = 0, int gid = 0, int? gtype = null, int level = 0, byte isSuit = 0, int petValue = 0) { return Create(id, count, propCount, ids, values, levelProp, gid, gtype, level, isSuit, petValue); }
+		public static EquipmentMetaBase CreateEquipmentMeta(int id, int count = 1, byte propCount = 0, int[] ids = null, int[] values = null, byte levelProp = 0, int gid = 0, int? gtype = null, int level = 0, byte isSuit = 0, int petValue = 0) { return Create(id, count, propCount, ids, values, levelProp, gid, gtype, level, isSuit, petValue); }
+		public static EquipmentMetaBase CreateEquipmentMetaBase(int id, int count, byte propCount = 0, int[] ids = null, int[] values = null, byte levelProp = 0, int gid = 0, int? gtype = null, int level = 0, byte isSuit = 0, int petValue = 0) { return Create(id, count, propCount, ids, values, levelProp, gid, gtype, level, isSuit, petValue); }
+		public static EquipmentMetaBase GetEquipmentMetaById(int id, int count, byte propCount = 0, int[] ids = null, int[] values = null, byte levelProp = 0, int gid = 0, int? gtype = null, int level = 0, byte isSuit = 0, int petValue = 0) { return Create(id, count, propCount, ids, values, levelProp, gid, gtype, level, isSuit, petValue); }
+		public static EquipmentMetaBase GetMetaBase_v2(int id, int count, byte propCount = 0, int[] ids = null, int[] values = null, byte levelProp = 0, int gid = 0, int? gtype = null, int level = 0, byte isSuit = 0, int petValue = 0) { return Create(id, count, propCount, ids, values, levelProp, gid, gtype, level, isSuit, petValue); }
+
+		// The names callers use for the members below: the kind, table id, own id, level,
+		// stars (the level prop), series, rarity, score, exp, figure and properties.
+		public int Type() { return this.GetItemType(); }
+		public int TabType { get { return this.GetItemType(); } }
+		public int getEquipType() { return this.GetItemType(); }
+		public int GetEquipmentType() { return this.GetItemType(); }
+		public int GetEquipmentTypeID() { return this.GetItemType(); }
+		public int GetEquipmentMetaType() { return this.GetItemType(); }
+		public int GetEquipType() { return this.GetItemType(); }
+		public int GetGoodType() { return this.GetItemType(); }
+		public int GetCategory() { return this.GetItemType(); }
+		public int GetEquipmentKind() { return this.GetItemType(); }
+		// Roles (characters) are the ids 4000 to 4999.
+		public bool IsCharacter() { return this.GetItemType() == 5; }
+		public int Id() { return this.GetId(); }
+		public int ID { get { return this.GetId(); } }
+		public int yra() { return this.GetId(); }
+		public int yrj() { return this.GetId(); }
+		public int GetMID() { return this.GetId(); }
+		public int GetEquipmentMID() { return this.GetId(); }
+		public int GetEquipmentID() { return this.GetId(); }
+		public int GetEquipmentId() { return this.GetId(); }
+		public int EquipID() { return this.GetId(); }
+		public int EquipId { get { return this.GetId(); } }
+		public int GetItemID() { return this.GetId(); }
+		public int GetMaterialID() { return this.GetId(); }
+		public int EntityId() { return this.GetGid(); }
+		public int GetUID() { return this.GetGid(); }
+		public int dbID { get { return this.GetGid(); } }
+		public int Level { get { return this.GetLevel(); } }
+		public int Lv { get { return this.GetLevel(); } }
+		public int getEquipLevel() { return this.GetLevel(); }
+		public int MaxLv { get { return this.GetMaxLevel(); } }
+		public int Star() { return this.GetLevelProp(); }
+		public int GetStar() { return this.GetLevelProp(); }
+		public int getEquipStarNum() { return this.GetLevelProp(); }
+		public int yri() { return this.GetLevelProp(); }
+		public int yqx() { return this.GetLevelProp(); }
+		public void SetStar(int star) { this.SetLevelProp(star); }
+		public int SuitId() { return this.GetSeriesId(); }
+		public int yrg() { return this.GetSeriesId(); }
+		public int Rarity() { return this.GetRarity(); }
+		public int yqy() { return this.GetRarity(); }
+		public int GetQuality() { return this.GetRarity(); }
+		public int GetQualityLevel() { return this.GetRarity(); }
+		public int GetRare() { return this.GetRarity(); }
+		public int GetEquipmentRarity() { return this.GetRarity(); }
+		public int EquipRank() { return this.GetWeaponTypeIndex(); }
+		public int Power() { return this.GetScore(); }
+		public int getEquipPower() { return this.GetScore(); }
+		public int yqt() { return this.GetScore(); }
+		public int yqu() { return this.GetNameId(); }
+		public int GetName() { return this.GetNameId(); }
+		public int GetEquipNameId() { return this.GetNameId(); }
+		public int NameTextMapHash { get { return this.GetNameId(); } }
+		public int yqw() { return this.GetFigureId(); }
+		public int aqaq() { return this.GetFigureId(); }
+		public int GetFigureID() { return this.GetFigureId(); }
+		public int getFigId() { return this.GetFigureId(); }
+		public int getDetailModelID() { return this.GetFigureId(); }
+		public int GetSEquipmentID() { return this.GetFigureId(); }
+		public int GetIconID() { return this.GetFigureId(); }
+		public int GetIconId() { return this.GetFigureId(); }
+		public EquipmentMetaBase.EQUIPMENT_PARTICLES Particle { get { return this.GetParticles(); } }
+		public int yrc() { return this.GetDefense(); }
+		public int HealthVal { get { return this.GetDefense(); } }
+		public string CostText { get { return this.GetCostText(); } }
+		public int GetSellingPrice() { return this.GetCost(); }
+		public int GetSellValue() { return this.GetCost(); }
+		public int GetNextExp() { return this.GetExpToNextLevel(); }
+		public int NextExp { get { return this.GetExpToNextLevel(); } }
+		public int yqq() { return this.GetExpToNextLevel(); }
+		public int GetMaxExp() { return this.GetLevelUpExp(); }
+		public int GetMaxExpValue() { return this.GetLevelUpExp(); }
+		public int GetCumulativeExp() { return this.GetExp(); }
+		public float curExpRatio { get { return this.GetExpProgress(); } }
+		public float aqac() { return this.GetExpProgress(); }
+		public int GetLevelByExp(int count) { return this.GetLevelAfterExp(count); }
+		public float GetExpValue(EquipmentMetaBase enemyMeta) { return this.GetFeedValue(enemyMeta); }
+		public string GetValue(int index) { return this.GetStatText(index); }
+		public int yrd() { return this.GetPropCount(); }
+		public int GetSkillNum() { return this.GetPropCount(); }
+		public int GetSkillCount() { return this.GetPropCount(); }
+		public int GetMaxPropNum() { return this.GetPropCount(); }
+		public int GetPropEntryNum() { return this.GetPropCount(); }
+		public int GetPropType(int rank) { return this.GetPropId(rank); }
+		public int GetInitialProp(int rank) { return this.GetDefaultPropId(rank); }
+		public int GetPropLevel(int rank) { return this.GetPropValue(rank); }
+		public int __n1f18d650d205d71d934c3646(int rank) { return this.GetPropValue(rank); }
+		public int GetPropLevelMax(int rank) { return this.GetPropMaxLevel(rank); }
+		public int __nc555eab45d08845ae9f10d45(int rank) { return this.GetPropMaxLevel(rank); }
+		public string aqab(int rank) { return this.GetPropTitle(rank); }
+		public string GetTitle(int rank) { return this.GetPropTitle(rank); }
+		public string GetSkillTitle(int rank) { return this.GetPropTitle(rank); }
+		public string aqar(int rank) { return this.GetPropDescription(rank); }
+		public string GetDescrip(int rank) { return this.GetPropDescription(rank); }
+		public string GetPropDesc(int rank) { return this.GetPropDescription(rank); }
+		public string GetSkillDescription(int rank) { return this.GetPropDescription(rank); }
+		public int GetElement(int rank) { return this.GetPropElement(rank); }
+		public bool DoShowSuitRedPoint() { return EquipmentGeneralLogic.DoShowSuitRedPoint(this); }
+
+		// Whether the item is new to the player: set when it joins the list, cleared once seen.
+		protected bool newFlag;
+
+		public bool NewFlag() { return this.newFlag; }
+		public void SetNewFlag(bool flag) { this.newFlag = flag; }
 		
 		/// <summary>
 		/// A stored level of 0 or below is reported as 1. IsMaxLevel and GetLevelAfterExp read the
