@@ -129,6 +129,13 @@ namespace QuavaVan
             this.lastCollisionPosition = this.GetCollisionPosition();
         }
 
+        // The firer's members under the short names its users call.
+        public void nl() { Reset(); }
+        public void nl(float x, float y, float z, float[] distances, float[] angles, UnityEngine.Vector3[] directions, bool facingRight) { Fire(x, y, z, distances, angles, directions, facingRight); }
+        public void nl(float x, float y, float z, float distance, float angle, UnityEngine.Vector3 direction, bool facingRight) { Fire(x, y, z, distance, angle, direction, facingRight); }
+        public void nl(float x, float y, float z, bool facingRight) { Fire(x, y, z, facingRight); }
+        public void nm() { Update(); }
+
         public void Update()
         {
             if (this.isActive)
