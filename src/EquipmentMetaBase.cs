@@ -247,6 +247,12 @@ namespace QuavaVan
 
 		public bool NewFlag() { return this.newFlag; }
 		public void SetNewFlag(bool flag) { this.newFlag = flag; }
+
+		// Whether the player has locked the item against selling and use as material.
+		protected bool locked;
+
+		public bool IsLock() { return this.locked; }
+		public bool IsProtected() { return this.locked; }
 		
 		/// <summary>
 		/// A stored level of 0 or below is reported as 1. IsMaxLevel and GetLevelAfterExp read the
