@@ -37,12 +37,12 @@ namespace QuavaVan
 
         public void Fire()
         {
-            _myPet.OnAtk_Right1();
+            _myPet.sfb();
         }
 
         public void Spear()
         {
-            _myPet.OnAtk_Right2();
+            _myPet.sfc();
         }
     }
 
@@ -52,12 +52,12 @@ namespace QuavaVan
 
         public void Fire()
         {
-            _myPet.OnAtk_Right1();
+            _myPet.sfb();
         }
 
         public void Spear()
         {
-            _myPet.OnAtk_Right2();
+            _myPet.sfc();
         }
     }
 
