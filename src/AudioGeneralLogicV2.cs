@@ -262,5 +262,8 @@ namespace QuavaVan
         public static bool IsUIBGMMute() { return IsMusicMute(); }
         public static bool IsUISEMute() { return IsSoundMute(); }
         public static bool IsUIVocMute() { return IsCvMute(); }
+        // The index's logo sound plays unless both music and sound are muted.
+        public static bool WasAmplitudeCreated() { return IsMusicMute(); }
+        public static bool WasAmplitudeDestroyCalled() { return IsSoundMute(); }
 	}
 }
