@@ -95,6 +95,30 @@ namespace QuavaVan
 		/// <summary>What is left of the super's cooldown.</summary>
 		protected float rzf;
 
+		// The pet's members under the names the pets written with long names use for them.
+		protected BasicPlayer m_Master { get { return rxh; } set { rxh = value; } }
+		protected Transform m_PetObj { get { return rxj; } set { rxj = value; } }
+		protected Transform petRoot { get { return rxj; } set { rxj = value; } }
+		protected CharacterFaceManager m_FaceManager { get { return rwz; } set { rwz = value; } }
+		protected CharacterFaceManager faceManager { get { return rwz; } set { rwz = value; } }
+		protected Animator m_PetAnimator { get { return ryp; } set { ryp = value; } }
+		protected Dictionary<int, AudioSource> m_AudioMap { get { return ryo; } set { ryo = value; } }
+		protected int m_CurState { get { return ryr; } set { ryr = value; } }
+		protected int m_LastPetState { get { return ryq; } set { ryq = value; } }
+		protected int m_UsingSlot_ID { get { return ryu; } set { ryu = value; } }
+		protected Vector3 actorForward { get { return ryg; } set { ryg = value; } }
+		protected Vector3 LocalHealthBarUiPos { get { return ryg; } set { ryg = value; } }
+		protected bool needIgnoreCollision { get { return ryd; } set { ryd = value; } }
+		protected bool recordNeedIgnoreCollision { get { return ryb; } set { ryb = value; } }
+		protected bool isFloating { get { return ryc; } set { ryc = value; } }
+		protected float shakeBodyAnimRefValue { get { return rxa; } set { rxa = value; } }
+		protected float greetingAnimInterval { get { return rxb; } set { rxb = value; } }
+		protected SafeFloat baseAttack { get { return ryl; } set { ryl = value; } }
+		protected void ChangeFace(int faceId) { rzm(faceId); }
+		protected PetMeta getPetMeta() { return apmc(); }
+		protected PetMeta GetPetMeta() { return apmc(); }
+		protected Vector3 getActorPosition() { return __nbd4fc42a21f1f860a1030e6e(); }
+
 		public HPPet hpState;
 		private readonly int petId;
 		private readonly int level;

@@ -16,8 +16,8 @@ namespace QuavaVan
 		public static float hps = 2f;
 		public static float hpt = 1000f;
 		public static float hpu = 300f;
-		public static float hpv = 150f;
-		public static float hpw = 400f;
+		public static float hpv = 120f;
+		public static float hpw = 270f;
 		public static float hpx = 600f;
 		public static float hpy = 30f;
 		public static float hpz = 250000f;

@@ -16,8 +16,8 @@ namespace QuavaVan
 		public static float hqk = 2f;
 		public static float hql = 1000f;
 		public static float hqm = 300f;
-		public static float hqn = 150f;
-		public static float hqo = 400f;
+		public static float hqn = 120f;
+		public static float hqo = 270f;
 		public static float hqp = 600f;
 		public static float hqq = 30f;
 		public static float hqr = 250000f;

@@ -13,8 +13,8 @@ namespace QuavaVan
 		public static float hua = 2f;
 		public static float hub = 1000f;
 		public static float huc = 300f;
-		public static float hud = 150f;
-		public static float hue = 400f;
+		public static float hud = 120f;
+		public static float hue = 270f;
 		public static float huf = 600f;
 		public static float hug = 30f;
 		public static float huh = 250000f;

@@ -12,8 +12,8 @@ namespace QuavaVan
 		public static float huu = 2f;
 		public static float huv = 1000f;
 		public static float huw = 300f;
-		public static float hux = 150f;
-		public static float huy = 400f;
+		public static float hux = 120f;
+		public static float huy = 270f;
 		public static float huz = 600f;
 		public static float hva = 30f;
 		public static float hvb = 250000f;

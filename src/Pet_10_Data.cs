@@ -11,8 +11,8 @@ namespace QuavaVan
 		public static float hwl = 2f;
 		public static float hwm = 1000f;
 		public static float hwn = 300f;
-		public static float hwo = 150f;
-		public static float hwp = 400f;
+		public static float hwo = 120f;
+		public static float hwp = 270f;
 		public static float hwq = 600f;
 		public static float hwr = 30f;
 		public static float hws = 250000f;

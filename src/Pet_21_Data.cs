@@ -13,8 +13,8 @@ namespace QuavaVan
 		public static float ign = 2f;
 		public static float igo = 1000f;
 		public static float igp = 300f;
-		public static float igq = 150f;
-		public static float igr = 400f;
+		public static float igq = 120f;
+		public static float igr = 270f;
 		public static float igs = 600f;
 		public static float igt = 30f;
 		public static float igu = 250000f;
