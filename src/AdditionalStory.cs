@@ -28,5 +28,7 @@ namespace QuavaVan
 		adrx = 0,
 		adry = 1,
 		adrz = 2,
+		// The store that the haunted house's coins buy from (exchange place 3).
+		ARCADE_STORE = adry,
 	}
 } // namespace QuavaVan
