@@ -551,6 +551,10 @@ namespace QuavaVan
     public static string GetUIMusicPoolPath(int bgmIID) { return GetBGMPath(bgmIID); }
     public static string GetUIMusicPoolName(int bgmIID) { return GetBGMFileName(bgmIID); }
     public static List<int> GetGlobalUIMusic() { return GetExistentBgmList(); }
+    // An equipment's score grows with its stars and its best skill by these ratios.
+    public static float apsn() { return GetStarRatio(); }
+    public static float apss() { return GetSkillRatio(); }
+    public static int xcd() { return GetInviteLevelActivation(); }
 
     public static int GetInviteLevelActivation()
     {

@@ -41,7 +41,7 @@ namespace QuavaVan
         public void DoRadialBlur(float shakeTime)
         {
             // When the graphics setting is off, no coroutine starts and the shake time is ignored.
-            if (MiscData.getGfxSetting().useRadialBlur)
+            if (MiscData.IsRadialBlurOn())
             {
                 base.StartCoroutine(this.Shockwave(shakeTime));
             }
