@@ -1502,5 +1502,8 @@ namespace QuavaVan
         public static int PID { get { return aqoz(); } }
         public static int UID { get { return aqpm(); } }
         public static string UserID { get { return aqpj(); } }
+
+        // The pets that go into a level with the player: the current pet, if any.
+        public static int[] GetSelectPetIDListBytes() { PetMeta pet = PetGeneralLogic.CurrentPet; return (pet == null) ? new int[0] : new int[] { pet.yqn() }; }
     }
 }
