@@ -381,5 +381,37 @@ namespace QuavaVan
             PetMissionGetAwardWritePacket packet = new PetMissionGetAwardWritePacket(this.GetMissionID());
             MonoNetworkManagerV2.GetInstance().SendPack(packet);
         }
+
+        // The names the explorer logic, pages, frame and pop-up use for the members above.
+        public int id { get { return this.GetMissionID(); } }
+        public int GetExploreID() { return this.GetMissionID(); }
+        public int GetPetExplorerItemID() { return this.GetMissionID(); }
+        public DateTime recoverTime { get { return this.GetMissionEndTimeInDateTime(); } }
+        public string Title { get { return this.GetNameText(); } }
+        public string aqnf() { return this.GetNameText(); }
+        public string GetExplorerNameText() { return this.GetNameText(); }
+        public string aqnk() { return this.GetLimitedExploreTicketText(); }
+        public string GetExplorerTimeText() { return this.GetCostTimeText(); }
+        public string aqnu() { return this.GetEndTimeInString(); }
+        public string GetTimeDiffText() { return this.GetEndTimeInString(); }
+        public string aqnw() { return this.GetSuccessRatioText(); }
+        public string GetExplorerRate() { return this.GetSuccessRatioTextWithoutPercient(); }
+        public int aqno() { return this.GetProgressPerceint(); }
+        public float GetProgressCalPercent() { return this.GetArgvsRatio(); }
+        public int GetItemSubType() { return this.GetAdventureID(); }
+        public List<RewardItem> aqnc() { return this.GetExploreAward(); }
+        public int[] aqnh() { return this.GetPets(); }
+        public void aqne() { this.ResetProgressRatio(); }
+        public bool zxr() { return this.HaveStartedLock(); }
+        public bool IsAlreadyStarted() { return this.HaveStartedLock(); }
+        public bool zxu() { return this.IsCompleted(); }
+        public bool zxv() { return this.IsNotCompleteStartedLock(); }
+        public void RecieveAwards() { this.GetMissionAward(); }
+
+        // Kept by PetExplorerGeneralLogic: whether the explorer is running, whether the server
+        // holds its reward, and its extra gold ratio.
+        public bool isInUse;
+        public bool isReward;
+        public float extraGoldRatio;
     }
 }
