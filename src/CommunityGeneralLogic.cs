@@ -587,5 +587,20 @@ namespace QuavaVan
         public static bool IsInCommunity() { return apye(); }
         public static MemberItem GetMemberByID(int memberId) { return yma(memberId); }
         public static CommunityItem GetCurrentCommunity() { return apyc(); }
+        public static bool HasMyHome() { return apye(); }
+        public static CommunityItem GetMyHome() { return apyc(); }
+        public static int GetCommunityId() { return apyb(); }
+        public static int GetCurrentGuildLevel() { return ymc(); }
+        public static MemberItem GetMemberItemWithPublicMemberID(int memberId) { return yma(memberId); }
+        public static int NewMessageCountFromMember() { return apyn(); }
+        public static int GetResetBadgePrice() { return apyp(); }
+        public static bool CheckExistedCommunityRankList() { return apyj(); }
+        public static List<CommunityItem> GetCommunityList() { return apyd(); }
+        public static bool CheckExistedCommunityLocalRankList() { return ymd(); }
+        public static List<CommunityItem> GetLocalCommunityList() { return apyg(); }
+        public static bool CheckExistedCommunityLevelFinishRankList() { return yme(); }
+        public static List<CommunityItem> GetLevelFinishCommunityList() { return apyk(); }
+        public static bool CheckExistedCommunitySuggest() { return ymf(); }
+        public static List<CommunityItem> GetRecommendedCommunityList() { return apym(); }
     }
 }
