@@ -338,5 +338,32 @@ namespace QuavaVan
         {
             return tranGameobject;
         }
+
+        // The figure's members under the names the riding pets (17, 18, 20, 22) use for them: the
+        // pet's transform, the character figure it rides beside, its place from the figure, the
+        // mood icon's place and the pause before it moves on.
+        private const float RIDE_FAST_SPEED = 300f;
+        private const float RIDE_SLOW_SPEED = 150f;
+        protected Transform transform { get { return tranGameobject; } set { tranGameobject = value; } }
+        protected PlayerFigureV2 avatar { get { return character; } set { character = value; } }
+        protected Vector3 avatarPosition { get { return bornPos; } set { bornPos = value; } }
+        protected Vector3 direction { get { return emotionPos; } set { emotionPos = value; } }
+        protected float moveDirection { get { return emotionWaitTimer; } set { emotionWaitTimer = value; } }
+        protected Animator animatorCtrl { get { return animator; } set { animator = value; } }
+
+        protected void FaceLeft(bool toLeft) { FaceRight(!toLeft); }
+        protected void FaceReverse() { ExecFaceRight(); }
+        protected virtual bool IsFacingLeft() { return !IsFaceRight(); }
+        /// <summary>Whether the riding pet has turned back (faces left), on the return leg of its ride.</summary>
+        protected bool OnVehicleRight() { return IsFacingLeft(); }
+
+        /// <summary>The ride's pace on the animator: fast on the outward leg, slow on the way back.</summary>
+        protected void SwitchSpeed(bool fast)
+        {
+            if (animator != null)
+            {
+                animator.SetFloat("Speed", fast ? RIDE_FAST_SPEED : RIDE_SLOW_SPEED);
+            }
+        }
     }
 }

@@ -48,18 +48,18 @@ namespace QuavaVan
 			transform.Find("Root/UpBody/RightArm/RightHand1/BoxRoot").gameObject.SetActive(false);
 		}
 
-		protected override void ProcessInput()
+		protected override void SetTranPos()
 		{
 			if (avatar == null)
 			{
-				base.ProcessInput();
+				base.SetTranPos();
 			}
 			if (avatar != null)
 			{
 				// A leg lasts 2 seconds. The Lerp factor timer/2 runs from 0 to 1, then the timer
 				// wraps, the pet turns and a new leg begins at the current spot.
 				timer += Time.deltaTime;
-				FaceLogic();
+				SetEmotion();
 				if (timer > 2f)
 				{
 					timer = 0f;
@@ -94,7 +94,7 @@ namespace QuavaVan
 			return transform.localScale.x < 0f;
 		}
 
-		protected override void FaceLogic()
+		protected override void SetEmotion()
 		{
 			// In the last 0.05 s of a leg, and only when OnVehicleRight is false, this snaps the
 			// timer to exactly 2. The strict "> 2f" check then lets Lerp land on endPos for one

@@ -33,13 +33,13 @@ namespace QuavaVan
 			// cachedSpeed.
 			animatorCtrl.SetFloat("Speed", initFlySpeed);
 			// Runs once now so the pet is positioned before the first frame.
-			ProcessInput();
+			SetTranPos();
 		}
 
-		protected override void ProcessInput()
+		protected override void SetTranPos()
 		{
 			animatorCtrl.SetFloat("Speed", initFlySpeed);
-			base.ProcessInput();
+			base.SetTranPos();
 			var stateInfo = animatorCtrl.GetCurrentAnimatorStateInfo(0);
 			if (avatar != null)
 			{
@@ -52,7 +52,7 @@ namespace QuavaVan
 					this.timer += Time.deltaTime;
 					if (this.timer > 4f)
 					{
-						FaceLogic();
+						SetEmotion();
 						this.timer = 0f;
 					}
 					float num;
@@ -84,7 +84,7 @@ namespace QuavaVan
 			return transform.localScale.x < 0f;
 		}
 
-		protected override void FaceLogic()
+		protected override void SetEmotion()
 		{
 			if (UnityEngine.Random.value > 0.5f)
 			{

@@ -43,18 +43,18 @@ namespace QuavaVan
 			animatorCtrl.SetFloat("Speed", 300f);
 		}
 
-		protected override void ProcessInput()
+		protected override void SetTranPos()
 		{
 			if (avatar == null)
 			{
-				base.ProcessInput();
+				base.SetTranPos();
 			}
 			if (avatar != null)
 			{
 				// Each leg lasts 2 s with Lerp factor timer/2. When the timer wraps, the pet turns
 				// and the next leg starts from its current position.
 				timer += Time.deltaTime;
-				FaceLogic();
+				SetEmotion();
 				if (timer > 2f)
 				{
 					timer = 0f;
@@ -89,7 +89,7 @@ namespace QuavaVan
 			return transform.localScale.x < 0f;
 		}
 
-		protected override void FaceLogic()
+		protected override void SetEmotion()
 		{
 			// In the final 0.05 s of a leg, when OnVehicleRight is false, this pins the timer at
 			// 2. The strict "> 2f" test lets the pet reach endPos before turning.
