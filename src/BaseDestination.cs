@@ -52,13 +52,13 @@ namespace QuavaVan
         public override void Trigger()
         {
             base.Trigger();
-            // In the login level, the level counts as passed only if both the kill goal and the
+            // In a PvP level, the level counts as passed only if both the kill goal and the
             // coin goal are done; everywhere else reaching the goal is enough.
-            if (MonoBasicLevel.levelManager.IsLoginLevel())
+            if (MonoBasicLevel.levelManager.arpf())
             {
-                KillGoal tmpKillGoal = MonoBasicLevel.levelManager.GetLevelLogic().GetKillGoal();
-                CoinGoal tmpCoinGoal = MonoBasicLevel.levelManager.GetLevelLogic().GetCoinGoal();
-                MonoBasicLevel.levelManager.SetLevelFinish((tmpKillGoal.isFinish() && tmpCoinGoal.IsFinished()));
+                KillGoal tmpKillGoal = MonoBasicLevel.levelManager.arnj().GetKillGoal();
+                CoinGoal tmpCoinGoal = MonoBasicLevel.levelManager.arnj().GetCoinGoal();
+                MonoBasicLevel.levelManager.SetLevelFinish((tmpKillGoal.isKillCountFinish() && tmpCoinGoal.IsSatisfied()));
             }
             else
             {

@@ -20,10 +20,10 @@ namespace QuavaVan
         public MixEffectRepository(int type, UnityEngine.GameObject template)
         {
             this.effectType = type;
-            this.effects = new BaseMixEffect[MixEffectData.bqs[this.effectType]];
+            this.effects = new BaseMixEffect[MixEffectData.Mode[this.effectType]];
             this.activeCount = 0;
             this.nextIndex = 0;
-            for (int i = 0; i < MixEffectData.bqs[this.effectType]; i++)
+            for (int i = 0; i < MixEffectData.Mode[this.effectType]; i++)
             {
                 this.effects[i] = new BaseMixEffect(template.transform, this.effectType, ++nextId);
             }
@@ -31,7 +31,7 @@ namespace QuavaVan
 
         public void Update()
         {
-            for (int i = 0; i < MixEffectData.bqs[this.effectType]; i++)
+            for (int i = 0; i < MixEffectData.Mode[this.effectType]; i++)
             {
                 if (this.effects[i].IsActive())
                 {
@@ -58,11 +58,11 @@ namespace QuavaVan
 
         public BaseMixEffect Acquire()
         {
-            if (this.activeCount >= MixEffectData.bqs[this.effectType])
+            if (this.activeCount >= MixEffectData.Mode[this.effectType])
             {
                 return null;
             }
-            for (int i = this.nextIndex; i < MixEffectData.bqs[this.effectType]; i++)
+            for (int i = this.nextIndex; i < MixEffectData.Mode[this.effectType]; i++)
             {
                 if (!this.effects[i].IsActive())
                 {
@@ -70,7 +70,7 @@ namespace QuavaVan
                     // nextIndex advances by one rather than moving to the slot just after i, so it
                     // can trail behind the slot actually returned.
                     this.nextIndex++;
-                    if (this.nextIndex == MixEffectData.bqs[this.effectType])
+                    if (this.nextIndex == MixEffectData.Mode[this.effectType])
                     {
                         this.nextIndex = 0;
                     }
@@ -83,7 +83,7 @@ namespace QuavaVan
                 {
                     this.activeCount++;
                     this.nextIndex++;
-                    if (this.nextIndex == MixEffectData.bqs[this.effectType])
+                    if (this.nextIndex == MixEffectData.Mode[this.effectType])
                     {
                         this.nextIndex = 0;
                     }
