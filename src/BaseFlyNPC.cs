@@ -226,7 +226,7 @@ namespace QuavaVan
                         {
                             this.animator.SetBool("OnHit", true);
                         }
-                        this.curSuperArmor.IncreaseSuperArmor(3);
+                        this.odx.kji(3);
                     }
                     else
                     {
@@ -243,7 +243,7 @@ namespace QuavaVan
                     if (this.audioDyingCountdown < 0)
                     {
                         this.audioDyingCountdown = Random.value * 5f;
-                        this.curSuperArmor.IncreaseSuperArmor(2);
+                        this.odx.kji(2);
                     }
                 }
             }
@@ -255,7 +255,7 @@ namespace QuavaVan
                 // if the NPC is not already in its dying stage.
                 if (!this.IsInDyingStage())
                 {
-                    this.curSuperArmor.IncreaseSuperArmor(4);
+                    this.odx.kji(4);
                 }
             }
             else if (stateInfo.nameHash == Animator.StringToHash(this.TAG_PREPARE_STAGE) && this.stage != 3)
@@ -311,7 +311,7 @@ namespace QuavaVan
                     this.waveCountdown -= Time.deltaTime;
                     // Attack stage 2 ends only after the countdown runs out and no spiritvision
                     // cast is active, so a cast in progress extends the attack.
-                    if (this.waveCountdown < 0f && !this.spiritvisionNativeEffect.IsCasting())
+                    if (this.waveCountdown < 0f && !this.IsDead())
                     {
                         this.stage = 1;
                     }
@@ -324,9 +324,9 @@ namespace QuavaVan
                     // that.
                     if (this.waveCountdown <= 0.72f)
                     {
-                        if (!this.rootMotionManager.IsCastingRootMotion())
+                        if (!this.dieFadeOut.IsFlashing())
                         {
-                            this.rootMotionManager.CastRootMotion(6);
+                            this.dieFadeOut.StartFlash(6);
                         }
                     }
                     this.TryStopRootMotion(4);

@@ -24,13 +24,12 @@ namespace QuavaVan
             DIE = 4,
         }
 
+        /// <summary>States an NPC shows through its face: the same ids as ACTION.</summary>
         public enum NPC_STATE
         {
-            BORN = 0,
-            ACT = 1,
-            ATTACK = 2,
-            DEATH = 3,
-            TAKE_HIT = 4,
+            ACT = 2,
+            TAKE_HIT = 3,
+            DEATH = 4,
         }
 
         public enum SKILL_CONSTRAINT
@@ -227,7 +226,8 @@ namespace QuavaVan
             audioPlayer = new AudioPlayer(this);
             Renderer body = m_entity.GetComponentInChildren<Renderer>();
             oav = new Flasher(body, Color.red, 0.05f, 0.1f, 0.05f, Flasher.PLAYER_FLASH);
-            dieFadeOut = new Flasher(body, new Color(1f, 1f, 1f, 0f), 0.5f, 0.5f, 0.5f, Flasher.PLAYER_FLASH);
+            // Six blinks of 0.12 s fill the last 0.72 s of the dying state, when the subclasses start it.
+            dieFadeOut = new Flasher(body, new Color(1f, 1f, 1f, 0f), 0.04f, 0.04f, 0.04f, Flasher.SENTROY_FLASH);
             odp = STATE_RUN;
             odq = 0f;
             ofb = UniqueIndexOf(type);
@@ -282,6 +282,8 @@ namespace QuavaVan
                 return;
             __n4e399d0536e9eb556ea05e7c();
             __nca6c6588fa01171b20074034();
+            oav?.Update();
+            dieFadeOut?.Update();
             oaz = false;
             if (odp == STATE_DYING && odq <= 0f)
                 toBeReleased = true;
@@ -782,7 +784,6 @@ namespace QuavaVan
         public float atkRevise;
         public float atkWithdrawRange;
         public float attack_cooldown_timer_set;
-        public float attack_dim;
         public float attack_mode_end_delta;
         public float attack_mode_start_delta;
         public string ATTACK_NAME;
@@ -834,7 +835,6 @@ namespace QuavaVan
         public float backStage;
         public Vector3 BackUpArrayOffset;
         public virtual bool bailState() { return false; }
-        public Animation baseFlasher;
         public float baseMoveSpeed;
         protected virtual void BaseUpdate() { }
         public float BEATBACK_SPEED_DECREASE_PACE;
@@ -896,7 +896,6 @@ namespace QuavaVan
         public virtual void clearMoveSpeed() { }
         public virtual BaseNPC Clone() { return default; }
         protected virtual void CommonBuiltIn1(bool isStart) { }
-        public float commState;
         public AudioSource componentAudioSource;
         protected virtual void ConfirmBaseTarget() { }
         public float coolDown;
@@ -931,7 +930,6 @@ namespace QuavaVan
         public string DIE_TRANSITION_2;
         public bool dieAnimationIsPrimary;
         public Flasher dieFadeOut;
-        public float dieFlasher;
         public float dieTime;
         public float dirX;
         public float dirZ;
@@ -947,7 +945,6 @@ namespace QuavaVan
         public float DURATION_TAKE_HIT_ANIM;
         public float effect;
         public GameObject effectCollection;
-        public float effectController;
         protected virtual void EnableAllCollider() { }
         public virtual void enableShieldEffect() { }
         public virtual void endExceptionState(bool killed, bool instantKill) { }
@@ -965,7 +962,7 @@ namespace QuavaVan
         public float fDebriTimer;
         public virtual int fetchEnemyCollisionCenter() { return 0; }
         protected virtual void FinalHitCalc() { }
-        public float flasher;
+        public Flasher flasher;
         protected virtual void FlyUpdate() { }
         public float fMoveSpeed;
         public virtual void ForbitMove(float a) { }
@@ -1040,8 +1037,8 @@ namespace QuavaVan
         public virtual float GetModifiedInitId(object p0) { return 0; }
         public virtual int GetNTargetApproachingMaxRange() { return 0; }
         public virtual float GetPartnerID() { return 0; }
-        public virtual float GetPos() { return 0; }
-        public virtual Vector3 getPosition() { return default; }
+        public virtual Vector3 GetPos() => __nbd4fc42a21f1f860a1030e6e();
+        public virtual Vector3 getPosition() => __nbd4fc42a21f1f860a1030e6e();
         public virtual float GetPushDepth() { return 0; }
         public virtual float GetPushHeight() { return 0; }
         public virtual float GetPushWidth() { return 0; }
@@ -1064,7 +1061,7 @@ namespace QuavaVan
         public virtual float GetTotalLifeRate() { return 0; }
         public virtual float getTouchEffectID() { return 0; }
         public virtual int getTrackedRadius() { return 0; }
-        public virtual Transform GetTransform() { return default; }
+        public virtual Transform GetTransform() => oar;
         public virtual float GetTypeID() { return 0; }
         protected virtual float getUnderAttackForce() { return 0; }
         public virtual float GetXRetreatRange() { return 0; }
@@ -1231,7 +1228,6 @@ namespace QuavaVan
         public virtual bool leftBlock() { return false; }
         public float leftRight;
         public Vector3 leftVec3;
-        public float lifeController;
         public float lod_distance_ratio;
         public int m_BirthTime { get => oba; set => oba = value; }
         public BuffManager m_Buff { get => oec; set => oec = value; }
@@ -1288,7 +1284,6 @@ namespace QuavaVan
                 state = toState;
             }
         }
-        public float masterCutScene;
         public Transform masterEntity;
         public float materialAttenuation;
         public virtual void MateSkillDamage(bool p0) { }
@@ -1342,7 +1337,6 @@ namespace QuavaVan
         public Vector3 mMoveTargetPos;
         public float mMoveTime;
         public CharacterFaceManager mNPCMonoControl { get => odx; set => odx = value; }
-        public float monoController;
         public float monsterActor;
         public BattleData monsterDataBattle = new BattleData();
 
@@ -1478,7 +1472,6 @@ namespace QuavaVan
         protected virtual void PlaySound(int a, bool b = false) { }
         public float proficiency;
         public float PROFICIENCY;
-        public float protectionState;
         public int qsy;
         public string qsz;
         public string qta;
@@ -1719,7 +1712,6 @@ namespace QuavaVan
         protected virtual void useSkillVirtualFunc() { }
         public int v_recoil;
         public float visionChangedRatio;
-        public float visionInfo;
         public float visionRange;
         public virtual void WakeUpNPC() { }
         public float walk;
@@ -1766,24 +1758,23 @@ namespace QuavaVan
         public string _dieStateStringHashName;
         public float _dynamicSpeedFactor;
         public SafeFloat _earthKnockUpGravity;
-        public virtual IAttackeeV2 _Enemy() { return default; }
+        public virtual IAttackeeV2 _Enemy() => GetAttackTarget();
         public GameObject _eventBaseNPCSizeDynamics;
         public List<AudioSource> _extraAudioSources { get => oax; set => oax = value; }
         public float _extraBuffId;
         public virtual IEntity _GetAttackerElementConstraintMask() { return default; }
         public int _globalCalm;
         public float _gravity;
-        public virtual bool _HasEnemyTarget() { return false; }
+        public virtual bool _HasEnemyTarget() => GetAttackTarget() != null;
         public float _hitResistanceFactor;
         public float _hp;
         public int _HPPointMax;
         public virtual void _InitBornStateCondition() { }
         public int _initState;
-        public float _invincibleState;
-        public virtual bool _IsBorning() { return false; }
+        public virtual bool _IsBorning() => odp == STATE_BORN;
         public bool _isInjured;
-        public virtual bool _IsNPCDead() { return false; }
-        public virtual bool _IsNPCDying() { return false; }
+        public virtual bool _IsNPCDead() => IsDead();
+        public virtual bool _IsNPCDying() => odp == STATE_DYING;
         public virtual bool _IsToTheLeft() { return false; }
         public List<AudioSource> _m_aAudioSource { get => oax; set => oax = value; }
         public Vector3 _modelScale;
@@ -1852,7 +1843,6 @@ namespace QuavaVan
         public virtual bool CheckSkillCondition(object p0, object p1) { return false; }
         public int coins;
         public int curHurtState;
-        public float curSuperArmor;
         public int curUniqueNPCID;
         public virtual void CutIntoSegments(bool isLeaderNpc) { }
         public float damageDone;
@@ -1864,7 +1854,6 @@ namespace QuavaVan
         public virtual void DoAutoAttack() { }
         public virtual void DoReplicate() { }
         public virtual void DoShoot() { }
-        public float dropCtrl;
         public float[] effect_box;
         public virtual void EnterGoodState(int p0, bool p1) { }
         public float experience;
@@ -1912,7 +1901,6 @@ namespace QuavaVan
         public float groundDamage;
         public virtual bool HasStrongerForceV2Processing() { return false; }
         public bool hitLastFrame;
-        public float hitSoundPlayer;
         public int iAttack;
         public float iDefense;
         public int iExp;
@@ -1989,7 +1977,6 @@ namespace QuavaVan
         public float m_DropCoins;
         public float m_DropItemByWeights;
         public float m_DropItems;
-        public float m_EffectManager;
         public Vector3 m_FleeOffset;
         public bool m_FrozenFlag;
         public string m_HitStateName;
@@ -2013,7 +2000,6 @@ namespace QuavaVan
         public float m_SkillSheild;
         public float m_SkillShieldLimit;
         public int m_State;
-        public float m_StiffController;
         public float[] m_TimeOffsetForStateInfo;
         public float m_UniqueID;
         public Vector3 m_WanderOffset;
@@ -2031,7 +2017,6 @@ namespace QuavaVan
         public int maxSpeed;
         public int mCurrentSkillState;
         public float metal_attack;
-        public float mFsmStateMachine;
         public bool mHasHitEffectFeedback;
         public float minOnHitTheta;
         public Animator mNPCAnimator;
@@ -2043,7 +2028,6 @@ namespace QuavaVan
         public List<AudioSource> mSoundList { get => oax; set => oax = value; }
         public float mSpeed;
         public float mSpeedMulVari;
-        public float mUnitStatus;
         public float mVelocityX;
         public float mVelocityZ;
         public virtual bool NeedBeyondRailEndCheck() { return false; }
@@ -2107,14 +2091,12 @@ namespace QuavaVan
         public float rhi;
         public float rhj;
         public GameObject ring0;
-        public float rootMotionManager;
         public Transform rootTransform;
         public string runStateName;
         public virtual void SetNPCState(int p0, bool p1) { }
         public virtual void SetState(int p0, bool p1) { }
         public GameObject showRoot;
         public float sightRange;
-        public float spiritvisionNativeEffect;
         public int stage;
         public float[] STAGE_COUNTDOWN;
         public virtual void StartAttack() { }
@@ -2165,7 +2147,6 @@ namespace QuavaVan
         public float velocity;
         public float velocityX;
         public float velocityZ;
-        public float voicePlayer;
         public Vector3 vPowerObjectSpeed;
         public Vector3 vTideSpeed;
         public float waveCountdown;

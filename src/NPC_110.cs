@@ -428,7 +428,7 @@ namespace QuavaVan
 
 		protected override void _lightOnHitted(bool mode, float backForce, AttackData.AttackFeature feature, AttackData.AttackType type, AttackData.AttackLevel level, AttackData.AttackRange range, AttackData.AttackMode atkMode, IEntity attackerEntity)
 		{
-			if (protectionState.isProtected()) {
+			if (IsDead()) {
 				return;
 			}
 			base._lightOnHitted(mode, backForce, feature, type, level, range, atkMode, attackerEntity);
@@ -437,7 +437,7 @@ namespace QuavaVan
 
 		public override void beAttacked(int damage, float facetoAttacker)
 		{
-			if (protectionState.isProtected()) {
+			if (IsDead()) {
 				return;
 			}
 			// Incoming damage is scaled by special and portrayer factors and by the level's damage

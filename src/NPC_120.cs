@@ -224,13 +224,13 @@ namespace QuavaVan
                     if (goAfterTarget)
                     {
                         bool animOk = animation.Play(hitReactAnim);
-                        visionInfo.fillVisionRatio(3);
+                        odx.kji(3);
                     }
 
                     if (resetTimer < 0f)
                     {
                         resetTimer = (Random.value * 5f);
-                        visionInfo.fillVisionRatio(2);
+                        odx.kji(2);
                     }
 
                     break;
@@ -243,7 +243,7 @@ namespace QuavaVan
                         if (isActiveChangeDying)
                             this.dieAnimName = "NPC_120Die_2";
                         bool animOk = animation.Play(this.dieAnimName);
-                        visionInfo.fillVisionRatio(4);
+                        odx.kji(4);
                     }
 
                     break;
@@ -334,8 +334,8 @@ namespace QuavaVan
                     // countdown remains. The IsPlaying check keeps it from restarting every frame.
                     if (coolDown <= 0.71999997f)
                     {
-                        if (!baseFlasher.IsPlaying())
-                            baseFlasher.PlayPattern(6);
+                        if (!dieFadeOut.IsPlaying())
+                            dieFadeOut.PlayPattern(6);
                     }
 
                     break;
@@ -354,7 +354,7 @@ namespace QuavaVan
 			Vector3 execVector = masterEntity.position;
 			if (HasTarget())
             {
-                execVector = targetEntity.GetPos();
+                execVector = targetEntity.GetPosition();
             }
             else if (IsPet())
             {
@@ -475,7 +475,7 @@ namespace QuavaVan
 
         protected override void SkillOrMoveFinder()
         {
-            if (masterCutScene.IsAppreciateCutScene())
+            if (IsDead())
                 return;
 
             int[] canBeEntityList;
@@ -547,7 +547,7 @@ namespace QuavaVan
             IEntity attackSource)
         {
             // During an appreciation cut scene, hits neither blink nor hurt.
-            if (masterCutScene.IsAppreciateCutScene())
+            if (IsDead())
                 return;
 
             base.StartBlink(isBlocked, blockStrength, attackFeature, attackType, attackLevel, attackRange, attackMode,
@@ -557,7 +557,7 @@ namespace QuavaVan
 
         public override void ProcessHurt(int value, float angle)
         {
-            if (masterCutScene.IsAppreciateCutScene())
+            if (IsDead())
                 return;
 
             // Scale damage by phase, material attenuation and the level's body material factor.

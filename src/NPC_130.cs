@@ -243,12 +243,12 @@ namespace QuavaVan
                     {
                         //受到命中
                         animation.Play(ANIMATION_NPC_130_HIT);
-                        commState.SendState(NPC_STATE.TAKE_HIT);
+                        odx.kji((int)NPC_STATE.TAKE_HIT);
                     }
                     if (spin_timeout < 0)
                     {
                         spin_timeout = UnityEngine.Random.value * DEFAULT_SPIN_INTERVAL;
-                        commState.SendState(NPC_STATE.ACT);
+                        odx.kji((int)NPC_STATE.ACT);
                     }
                     break;
                 case 4:
@@ -264,7 +264,7 @@ namespace QuavaVan
                             ANIMATION_DEATH_NAME = ANIMATION_NPC_130_DIE_DIZZY;
 
                         animation.Play(ANIMATION_DEATH_NAME);
-                        commState.SendState(NPC_STATE.DEATH);
+                        odx.kji((int)NPC_STATE.DEATH);
                     }
                     break;
                 default:
@@ -380,9 +380,9 @@ namespace QuavaVan
                     // previous one has ended.
                     if (born_left_time <= 0.72f)
                     {
-                        if (!flasher.IsFlashing())
+                        if (!dieFadeOut.IsFlashing())
                         {
-                            flasher.Flash(6);
+                            dieFadeOut.StartFlash(6);
                         }
                     }
                     break;
@@ -408,7 +408,7 @@ namespace QuavaVan
                 // distance rules relative to the player.
                 if (checkGNDFocus())
                 {
-                    newNPCPoint = attackObj.getPosition();
+                    newNPCPoint = attackObj.GetPosition();
                 }
                 else if (checkUNIQUE_NPC())
                 {
@@ -531,7 +531,7 @@ namespace QuavaVan
 
         protected override void updateAttackTarget()
         {
-            if (attack_dim.isGAMEOVER())
+            if (IsDead())
             {
                 return;
             }
@@ -610,7 +610,7 @@ namespace QuavaVan
 
         protected override void effectAttack(bool fromRight, float damage, AttackData.AttackFeature feature, AttackData.AttackType type, AttackData.AttackLevel level, AttackData.AttackRange range, AttackData.AttackMode mode, IEntity attacker)
         {
-            if (attack_dim.isGAMEOVER())
+            if (IsDead())
             {
                 return;
             }
@@ -622,7 +622,7 @@ namespace QuavaVan
 
         public override void effectDizzyValue(int dizzyValue, float angle)
         {
-            if (attack_dim.isGAMEOVER())
+            if (IsDead())
             {
                 return;
             }

@@ -153,7 +153,7 @@ namespace QuavaVan
                 ani.speed = 1.2f;
                 ani.SetInteger("State", -1);
                 if (!IsFeverActive()) {
-                    effect.PlayCompoundEffect(4);
+                    odx.kji(4);
                 }
             } else if (aniStateInfo.nameHash == Animator.StringToHash(sStateAtk)) {
                 ani.speed = 1.25f;
@@ -173,7 +173,7 @@ namespace QuavaVan
                     {
                         ani.SetBool("OnHit", true);
                     }
-                    effect.PlayCompoundEffect(3);
+                    odx.kji(3);
                 }
                 else
                 {
@@ -187,7 +187,7 @@ namespace QuavaVan
                 if (this.fHitEmoteTimer < 0f)
                 {
                     this.fHitEmoteTimer = UnityEngine.Random.value * 5f;
-                    this.effect.PlayCompoundEffect(2);
+                    this.odx.kji(2);
                 }
             }
         }
@@ -380,9 +380,9 @@ namespace QuavaVan
                     // controller has not finished its birth.
                     if (this.fObjectStateTimer <= 0.719999969f)
                     {
-                        if (!this.dropCtrl.IsBornFinish())
+                        if (!this.dieFadeOut.IsFlashing())
                         {
-                            this.dropCtrl.Play(6);
+                            this.dieFadeOut.StartFlash(6);
                         }
                     }
                     break;

@@ -485,7 +485,7 @@ namespace QuavaVan
 
 		public override void OnHit(int power, float angle)
 		{
-			if (this._invincibleState.IsActive())
+			if (this.IsDead())
 			{
 				return;
 			}

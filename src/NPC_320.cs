@@ -216,8 +216,8 @@ namespace QuavaVan{
                     // restarted while it is flashing.
                     if(_AnimationCommandLeftDuration <= 0.72f)
                     {
-                        if(!dieFlasher.isFlashing())
-                            dieFlasher.startFlash(6);
+                        if(!dieFadeOut.IsFlashing())
+                            dieFadeOut.StartFlash(6);
                     }
                     break;
                 default:
@@ -426,7 +426,7 @@ namespace QuavaVan{
                         }else{
                             instanceAnimator.SetBool("OnHit",true);
                         }
-                        monoController.startControl(3);
+                        odx.kji(3);
                     }else{
                         instanceAnimator.SetBool("OnHit",false);
                         instanceAnimator.SetBool("OnHitRetreat",false);
@@ -441,7 +441,7 @@ namespace QuavaVan{
                     if(detect_wait_value < 0)
                     {
                         detect_wait_value = Random.value * DETECT_WAIT_VALUE;
-                        monoController.startControl(2);
+                        odx.kji(2);
                     }
                     #endregion
                 }
@@ -453,7 +453,7 @@ namespace QuavaVan{
                     instanceAnimator.SetInteger("State", -1);
                     // Control 4 fires only after the remaining animation time has run out.
                     if(!isOnRemainAnimationTime())
-                        monoController.startControl(4);
+                        odx.kji(4);
             }else if(currentState.nameHash == Animator.StringToHash(ATK_TRANSITION)){
                 if(current_behavior_mode != AIMode.DIE)
                     instanceAnimator.SetInteger("State", 1);

@@ -85,16 +85,16 @@ namespace QuavaVan
             }
             if (this.flasher != null)
             {
-                if (!this.flasher.func_abd())
+                if (!this.flasher.IsFlashing())
                 {
-                    // Restarts the flasher with a large count (9999) whenever func_abd reports it
+                    // Restarts the flasher with a large count (9999) whenever IsFlashing reports it
                     // as not running.
-                    this.flasher.func_abe(0x270f);
+                    this.flasher.StartFlash(0x270f);
                 }
             }
             if (this.flasher != null)
             {
-                this.flasher.func_abf();
+                this.flasher.Update();
             }
         }
 

@@ -277,7 +277,7 @@ namespace QuavaVan
       }
       if (this.shieldLife.IsReachZero())
       {
-        this.hitSoundPlayer.Play(1);
+        this.audioPlayer.play(1);
       }
       if (!this.isActive)
       {
@@ -712,7 +712,7 @@ namespace QuavaVan
               {
                 this.animator.SetBool("OnHit", true);
               }
-              this.voicePlayer.Play(3);
+              this.odx.kji(3);
             }
             else
             {
@@ -726,7 +726,7 @@ namespace QuavaVan
             if (this.idleVoiceTimer < 0f)
             {
               this.idleVoiceTimer = UnityEngine.Random.value * 5f;
-              this.voicePlayer.Play(2);
+              this.odx.kji(2);
             }
           }
         }
@@ -736,7 +736,7 @@ namespace QuavaVan
           this.animator.SetInteger("State", -1);
           if (!this.IsDead())
           {
-            this.voicePlayer.Play(4);
+            this.odx.kji(4);
           }
         }
         this.UpdateShield();

@@ -226,7 +226,7 @@ namespace QuavaVan
                         _animationController.SetBool("OnHit", true);
                     }
 
-                    effectController.playEffect(3);
+                    odx.kji(3);
                 }
                 else
                 {
@@ -243,12 +243,12 @@ namespace QuavaVan
                 if (localShieldCD < 0)
                 {
                     localShieldCD = UnityEngine.Random.value * 5f;
-                    effectController.playEffect(2);
+                    odx.kji(2);
                 }
             }
             else if (!isDeadState())
             {
-                effectController.playEffect(4);
+                odx.kji(4);
             }
         }
 
@@ -336,7 +336,7 @@ namespace QuavaVan
                         {
                             // If the NPC is dead when the skill time ends, it stays in state 2
                             // instead of going back to normal movement.
-                            if (!lifeController.isDead())
+                            if (!IsDead())
                             {
                                 state = 1;
                             }
@@ -480,7 +480,7 @@ namespace QuavaVan
 
         protected override void UpdateEnemyTarget()
         {
-            if (lifeController.isDead())
+            if (IsDead())
             {
                 return;
             }
@@ -489,7 +489,7 @@ namespace QuavaVan
 
         public override void takeDamage(int damage, float theta)
         {
-            if (lifeController.isDead())
+            if (IsDead())
             {
                 return;
             }

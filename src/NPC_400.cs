@@ -197,7 +197,7 @@ namespace QuavaVan
                 createSpark();
                 if (this.IsCloseRaged)
                 {
-                    npcType.buffAction(2);
+                    odx.kji(2);
                 }
                 // Countdown step: once the delay drops below zero, it is re-rolled to 0 to 5
                 // seconds and buffAction(2) fires once.
@@ -209,7 +209,7 @@ namespace QuavaVan
                 if (action_pre_time < 0)
                 {
                     action_pre_time = UnityEngine.Random.value * 5f;
-                    npcType.buffAction(2);
+                    odx.kji(2);
                 }
             }
             else if (currentState == Animator.StringToHash("BaseLayer.NPC_400Sprint"))
@@ -222,7 +222,7 @@ namespace QuavaVan
                 createSpark();
                 if (this.IsCloseRaged)
                 {
-                    npcType.buffAction(2);
+                    odx.kji(2);
                 }
             }
             else if (currentState == Animator.StringToHash("BaseLayer.NPC_400Slap"))
@@ -254,7 +254,7 @@ namespace QuavaVan
                 animator.speed = 1f;
                 if (!isNormalDead())
                 {
-                    npcType.buffAction(4);
+                    odx.kji(4);
                 }
                 // State -1 is set every frame in Die so that no other state transition is
                 // requested.

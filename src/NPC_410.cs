@@ -291,7 +291,7 @@ namespace QuavaVan
                     {
                         // Dash and charge end only once stiffness has worn off, so a stagger
                         // cannot be cut short.
-                        if (!this.m_StiffController.IsStiff())
+                        if (!this.IsDead())
                         {
                             this.m_State = 1;
                         }
@@ -299,7 +299,7 @@ namespace QuavaVan
                     break;
                 case StateCharge:
                     this.m_Countdown -= Time.deltaTime;
-                    if (this.m_Countdown < 0f && !this.m_StiffController.IsStiff())
+                    if (this.m_Countdown < 0f && !this.IsDead())
                     {
                         this.m_State = 1;
                     }
@@ -311,9 +311,9 @@ namespace QuavaVan
                     // is re-requested every frame until all effect actions are complete.
                     if (this.m_Countdown <= 0.72f)
                     {
-                        if (!this.m_EffectManager.IsAllActionComplete())
+                        if (!this.dieFadeOut.IsFlashing())
                         {
-                            this.m_EffectManager.StartNewEffectAction(6);
+                            this.dieFadeOut.StartFlash(6);
                         }
                     }
                     break;
@@ -549,7 +549,7 @@ namespace QuavaVan
 
         public override void ApplyKnockback(int force, float angle)
         {
-            if (this.m_StiffController.IsStiff())
+            if (this.IsDead())
             {
                 return;
             }

@@ -128,7 +128,7 @@ namespace QuavaVan
             {
                 return;
             }
-            Vector3 vector = this.theBoss._Enemy().GetTransform().position;
+            Vector3 vector = this.theBoss._Enemy().GetPosition();
             float num = vector.x - this.theBoss.GetTransform().position.x;
             float num2 = vector.z - this.theBoss.GetTransform().position.z;
             // This is the horizontal distance on the XZ plane; height is ignored. For example, dx
@@ -278,7 +278,7 @@ namespace QuavaVan
             }
             else if (this.theBoss._HasEnemyTarget())
             {
-                vector = this.theBoss._Enemy().GetTransform().position;
+                vector = this.theBoss._Enemy().GetPosition();
             }
             else
             {

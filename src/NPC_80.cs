@@ -166,7 +166,7 @@ namespace QuavaVan
                 if (this.mHasHitEffectFeedback)
                 {
                     this.mNPCAnimator.SetBool("OnHit", true);
-                    this.mFsmStateMachine.DoTransition(3);
+                    this.odx.kji(3);
                 }
                 else
                 {
@@ -181,7 +181,7 @@ namespace QuavaVan
                 if (mRandNumToCoverFirePlayingCast < 0.0)
                 {
                     mRandNumToCoverFirePlayingCast = UnityEngine.Random.value * 5f;
-                    this.mFsmStateMachine.DoTransition(2);
+                    this.odx.kji(2);
                 }
             }
             else if (currentAnimatorStateInfo.nameHash == Animator.StringToHash("BaseLayer.NPC_80Die"))
@@ -189,7 +189,7 @@ namespace QuavaVan
                 this.mNPCAnimator.speed = 1f;
                 if (!this._DeadDelayCounter())
                 {
-                    this.mFsmStateMachine.DoTransition(4);
+                    this.odx.kji(4);
                 }
                 this.mNPCAnimator.SetInteger("State", -1);// anim playing only
             }
@@ -250,7 +250,7 @@ namespace QuavaVan
         {
             // A hit on a boss that is already dead is ignored, so the death cleanup below runs
             // only on the hit that kills it.
-            if (this.mUnitStatus.IsDead())
+            if (this.IsDead())
             {
                 return;
             }
@@ -258,7 +258,7 @@ namespace QuavaVan
             base._NPCOnHit(isHit, basicdamage, atkFeature, atkType, atkLevel, atkRange, atkMode, enemy);
 
             // 如果死了 清理周围的状态
-            if (this.mUnitStatus.IsDead())
+            if (this.IsDead())
             {
                 // DoKilled on each swirl may call back into DoAction_OnRemoveSwirlFromList, which
                 // would change this list while it is being iterated.

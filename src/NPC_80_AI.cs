@@ -29,7 +29,7 @@ namespace QuavaVan
 
         protected override void _MovementTargetReset()
         {
-            Vector3 position = (!this.theBoss._HasEnemyTarget()) ? this.theBoss.GetTransform().position : this.theBoss._Enemy().GetTransform().position;
+            Vector3 position = (!this.theBoss._HasEnemyTarget()) ? this.theBoss.GetTransform().position : this.theBoss._Enemy().GetPosition();
             this.theBoss._SetCommandPos(position);
             this.theBoss._SetCommandSpeed(100f);
         }
@@ -103,7 +103,7 @@ namespace QuavaVan
 
             if (mSkillThunderRemain < 0.0)
             {
-                Vector3 target = attackee.GetTransform().position;
+                Vector3 target = attackee.GetPosition();
                 num = target.x - nPC.GetTransform().position.x;
                 num2 = target.z - nPC.GetTransform().position.z;
                 num3 = Mathf.Sqrt(num * num + num2 * num2);
@@ -122,7 +122,7 @@ namespace QuavaVan
             // 贴近，放环绕
             if (mSkillSwirlRemain < 0.0)
             {
-                Vector3 target = attackee.GetTransform().position;
+                Vector3 target = attackee.GetPosition();
                 num = target.x - nPC.GetTransform().position.x;
                 num2 = target.z - nPC.GetTransform().position.z;
                 num3 = Mathf.Sqrt(num * num + num2 * num2);
@@ -140,7 +140,7 @@ namespace QuavaVan
             // 扔galaxy
             if (mSkillFireRemain < 0.0)
             {
-                Vector3 target = attackee.GetTransform().position;
+                Vector3 target = attackee.GetPosition();
                 num = target.x - nPC.GetTransform().position.x;
                 // The depth gap is scaled by 0.8 before comparison. A dz of 120 becomes 96, which
                 // passes the limit of 100.
@@ -163,7 +163,7 @@ namespace QuavaVan
             // 贴身，接近CLAW
             if (mSkillClawRemain < 0.0)
             {
-                Vector3 target = attackee.GetTransform().position;
+                Vector3 target = attackee.GetPosition();
                 num = target.x - nPC.GetTransform().position.x;
                 var tmpz = (target.z - nPC.GetTransform().position.z) * 0.8f;
                 if (Mathf.Abs(num) < 100f)

@@ -36,7 +36,7 @@ namespace QuavaVan
             }
 
             IAttackeeV2 target = _currentNPC._Enemy();
-            float randAngleRad = target.GetTransform().position.x - _currentNPC.GetTransform().position.x;
+            float randAngleRad = target.GetPosition().x - _currentNPC.GetTransform().position.x;
             // 背对NPC不能拍
             if ((randAngleRad <= 0f && _currentNPC._IsToTheLeft()) || (randAngleRad >= 0f && !_currentNPC._IsToTheLeft()))
             {

@@ -73,7 +73,7 @@ namespace QuavaVan
             float randAngleRad;
             float targetPosX;
             float targetPosZ;
-            Vector3 target = (!_currentNPC._HasEnemyTarget()) ? _currentNPC.GetTransform().position : _currentNPC._Enemy().GetTransform().position;
+            Vector3 target = (!_currentNPC._HasEnemyTarget()) ? _currentNPC.GetTransform().position : _currentNPC._Enemy().GetPosition();
             // Points are sampled 10 to 500 units around the target in a random direction. Points
             // outside the level's Z range are rejected. If no angle can satisfy the range, this
             // loop never ends.
