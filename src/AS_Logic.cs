@@ -665,7 +665,7 @@ namespace QuavaVan
                 tmp_ChatBallY = stream.readInt16(tmp_ChatBallY);
                 // The pet data sits between the chat ball coordinates and the two strings, so it
                 // must be read at exactly this point for the strings to line up.
-                ci = PetItem.InitPetItemFromStream(stream);
+                ci = PetItem.fromReadStream(stream);
                 tmp_AvantarFrame = stream.readDataString(tmp_AvantarFrame);
                 tmp_uname = stream.readDataString(tmp_uname);
                 // The sixth argument is always 0, and the uid is passed as its decimal string
@@ -676,7 +676,7 @@ namespace QuavaVan
                                                encoding.GetString(tmp_AvantarFrame.getMutableRawData(), 0,
                                                                           tmp_AvantarFrame.size()));
 
-                item.SetPetInfo(ci);
+                item.SetCompanion(ci);
                 this.m_rankPlayerItemList.Add(item);
             }
         }
