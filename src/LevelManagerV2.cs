@@ -912,9 +912,9 @@ namespace QuavaVan
 			else if (this.levelType == 250) {
 				int multiplier = LevelGeneralLogicV2.zou();
 				int communityLevel = CommunityGeneralLogic.yml();
-				int fullAward = MiscData.xch(communityLevel);
-				int progressAward = MiscData.xcf(communityLevel);
-				int bonusAward = MiscData.xcg(communityLevel);
+				int fullAward = MiscData.GetCvStrengthWinFactor1(communityLevel);
+				int progressAward = MiscData.GetCvStrengthFactor1(communityLevel);
+				int bonusAward = MiscData.GetCvStrengthFactor2(communityLevel);
 				// The cast assumes a levelType 250 stage always uses a LevelDesignV3A. Any other
 				// design type yields null here.
 				float totalWaves = (this.levelDesign as LevelDesignV3A).ardk() - 1f;
@@ -970,9 +970,9 @@ namespace QuavaVan
 			int result = 0;
 			if (this.levelType == 250) {
 				int communityLevel = CommunityGeneralLogic.yml();
-				int pvePointLimit = MiscData.xce(communityLevel);
-				int progressAward = MiscData.xcc(communityLevel);
-				int bonusAward = MiscData.xcd(communityLevel);
+				int pvePointLimit = MiscData.GetCvCareerWinFactor1(communityLevel);
+				int progressAward = MiscData.GetCvCareerFactor1(communityLevel);
+				int bonusAward = MiscData.GetCvCareerFactor2(communityLevel);
 				float totalWaves = (this.levelDesign as LevelDesignV3A).ardk() - 1f;
 				float ratio = (totalWaves <= 0f) ? 0f : Mathf.Min(1f, this.levelScorer.arpy() / totalWaves);
 				float bonus = this.levelScorer.arpu();
