@@ -240,6 +240,17 @@ namespace QuavaVan
 		public string GetPropDesc(int rank) { return this.GetPropDescription(rank); }
 		public string GetSkillDescription(int rank) { return this.GetPropDescription(rank); }
 		public int GetElement(int rank) { return this.GetPropElement(rank); }
+		public string aqat(int index) { return this.GetStatText(index); }
+		public int yqz() { return this.GetMaxLevel(); }
+		public bool aqan() { return this.IsLock(); }
+		public int CalcPromoteTotalValue() { return this.GetScore(); }
+		public int CalcExpTotalValue() { return this.GetScore(); }
+		public int GetPropShowLevel(int rank) { return this.GetPropValue(rank); }
+		public int GetUnlockedSkillLevel(int rank) { return this.GetPropValue(rank); }
+		public int GetPropWhetherScaleLevel(int rank) { return this.GetPropMaxLevel(rank); }
+		public int GetSkillRarityGrade(int rank) { return this.GetPropMaxLevel(rank); }
+		public bool CheckSkillActive(int rank) { return this.IsPropUnlocked(rank); }
+		public string GetDynamicDesc(int rank, int lv, Color c0, Color c1) { return this.GetColoredPropDescription(rank, lv, c0, c1); }
 		public bool DoShowSuitRedPoint() { return EquipmentGeneralLogic.DoShowSuitRedPoint(this); }
 
 		// Whether the item is new to the player: set when it joins the list, cleared once seen.
