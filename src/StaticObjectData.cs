@@ -313,6 +313,17 @@ namespace QuavaVan
             return 50;
         }
 
+        /// <summary>The coin points a small and a large money bag give; the same in every scene.</summary>
+        public static float apgr(int sceneId)
+        {
+            return iwc(EntityClassifier.money_01);
+        }
+
+        public static float apgs(int sceneId)
+        {
+            return iwc(EntityClassifier.money_02);
+        }
+
         /// <summary>A container's health.</summary>
         public static float iwd(int classId)
         {
