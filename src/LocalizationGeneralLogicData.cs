@@ -287,6 +287,7 @@ namespace QuavaVan
         public static string NameTextidx(int textId) { return GetText(textId); }
         public static string GetContentsData(int textId) { return GetText(textId); }
         public static string GetContentByString(int textId) { return GetText(textId); }
+        public static string GetContentByString(string text) { return ApplyAutoLineBreak(text); }
         public static string GetTextV2(int textId) { return GetText(textId); }
         public static string ConfigLocalizationText(int textId) { return GetText(textId); }
         public static string GetContentsById(int textId) { return GetText(textId); }
