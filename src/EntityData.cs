@@ -564,6 +564,16 @@ namespace QuavaVan
 		/// </summary>
 		public static readonly int[] kAssignationOccupyMasks = new int[4] { 65280, 983040, 267386880, -268435456 };
 
+		/// <summary>
+		/// What an enemy's attack searches (the collision manager lists players under 0x40000000 and
+		/// enemies under 0x30000000): the player's side, or the enemies when the enemy fights for the
+		/// player. The names are the ones the enemies, their bullets and hazards use.
+		/// </summary>
+		public static readonly int[] nvh = new int[1] { 0x40000000 };
+		public static readonly int[] nuz = new int[1] { 0x30000000 };
+		public static readonly int[] nvg = nvh, nvi = nvh, nvj = nvh, player2 = nvh, NpcAttackTypes = nvh;
+		public static readonly int[] nva = nuz, nvb = nuz, enemyAndNpc = nuz, PetAttackTypes = nuz;
+
 		public static readonly int[] kSEffectReservedArgs = new int[13]
 		{
 			805306369, 805306372, 1073742336, 536872192, 536872448, 538968064, 269484032, 274726912, 536880384, 536887296,
