@@ -1520,6 +1520,8 @@ namespace QuavaVan {
 		public bool IsFacingLeft() { return !__n1f18d650d205d71d934c3646(); }
 		public bool isFaceToLeft() { return !__n1f18d650d205d71d934c3646(); }
 		public GameObject GetModel() { return apof(); }
+		/// <summary>The transform the passive skills put their effects on (the one the untouchable, sword swirl and revive skills are built on).</summary>
+		public Transform GetSkillSpawnTransform() { return tie; }
 		public GameObject GetPLBody() { return apof(); }
 		public Transform GetPLHips() { return apnw(); }
 		public Renderer GetPLBodySkin() { return apof().GetComponentInChildren<SkinnedMeshRenderer>(); }
