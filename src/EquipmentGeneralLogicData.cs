@@ -360,7 +360,7 @@ namespace QuavaVan
                 // arguments are placeholders.
                 EquipmentMetaBase meta = EquipmentMetaBase.Create(EVOLVE_FROM_COSTUME_ID[i], 1, 0, null, null, 0, 0, null, 0, 0, 0);
 
-                switch (meta.Type)
+                switch (meta.Type())
                 {
                     case TYPE_WEAPON:
                         // Mathf.Max means an item's rarity can only be raised by its evolution
@@ -439,7 +439,7 @@ namespace QuavaVan
                 {
                     EquipmentMetaBase meta = EquipmentMetaBase.Create(metaId, 1, 0, null, null, 0, 0, null, 0, 0, 0);
 
-                    switch (meta.Type)
+                    switch (meta.Type())
                     {
                         case TYPE_WEAPON: // 1
                             _metaIdRarityDic[metaId] = WeaponGeneralLogicV2.WeaponRarity[metaId];

@@ -795,6 +795,9 @@ namespace QuavaVan
   /// </summary>
   public class PetChipDataItem
   {
+    /// <summary>The item's meta id, which is its table id.</summary>
+    public int MetaId { get { return this.GetIID(); } }
+
     public PetChipDataItem(int IID, int nameTextKey, int descTextKey, int quality, int suitID, int spriteID, int lockedSpriteID, int addrMin, int addrMax)
     {
       this._IID = new SafeInt(IID);
@@ -877,6 +880,9 @@ namespace QuavaVan
   /// </summary>
   public class PetDataItem
   {
+    /// <summary>The item's meta id, which is its table id.</summary>
+    public int MetaID { get { return this.GetIID(); } }
+
     public PetDataItem(
         int IID,
         int previewFront,
@@ -1617,6 +1623,8 @@ namespace QuavaVan
     {
       return this._evolveMaterial.value;
     }
+
+    public int GetCost() { return this.GetGoldCost(); }
 
     public int GetGoldCost()
     {
