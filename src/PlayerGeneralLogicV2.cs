@@ -1489,6 +1489,8 @@ namespace QuavaVan
         public static int GetTempYID() { return aqoz(); }
         public static int GetAccountLevel() { return aqpm(); }
         public static int GetPlayerLevel() { return aqpm(); }
+        /// <summary>The rank power-up hints unlock at: the player's level, the only rank the saved data holds.</summary>
+        public static int GetPlayerRarity() { return aqpm(); }
         public static int GetLevel() { return aqpm(); }
         public static int GetHardCoin() { return aabe(); }
         public static int GetCoins() { return aabf(); }
