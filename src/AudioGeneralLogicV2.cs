@@ -265,6 +265,7 @@ namespace QuavaVan
         // The level's audio calls its music and sound mute flags the launcher's voice and noise.
         public static bool LauncherVoiceActive() { return IsMusicMute(); }
         public static bool LauncherNoiseActive() { return IsSoundMute(); }
+        public static bool IsProtectionCamp() { return IsSoundMute(); }
         public static void SetLauncherVoiceStatus(bool isMute) { SetMusicMute(isMute); }
         public static void SetLauncherNoiseStatus(bool isMute) { SetSoundMute(isMute); }
         // The index's logo sound plays unless both music and sound are muted.
