@@ -382,7 +382,7 @@ namespace QuavaVan
         public virtual void AddSound(string[] p0) { }
         public virtual void AddSound(string p0, bool p1) { }
         public float[] animation;
-        public float[] animationMap;
+        public Animation animationMap;
         public float[] animations;
         public virtual bool attachableToPlayer() { return false; }
         public float AttackCrit;
@@ -511,7 +511,6 @@ namespace QuavaVan
         public List<int> hitTypeList;
         public Flasher hp_flasher;
         public Flasher hurt_flasher;
-        public Color hurt_flasher_color;
         public int HurtTimes;
         public float id;
         public virtual void init(GameObject projectile, int quavaVanId, int projectileId, Vector3 direction, bool isPlayerControlX, Vector2 videoInfo, Vector2 createTimeInfo, Vector2 destroyTimeInfo, int activatedTimeScale, int deadTimeScale, BasicPlayer owner, bool p11, float p12, float p13, string audioAddress, int skillIndex, BasePlayerState playerState, bool p17) { }
@@ -601,7 +600,8 @@ namespace QuavaVan
         public virtual void play_sound(AudioSource LaughSound) { }
         public virtual void PlayAudio(string p0, bool p1) { }
         public float playerState;
-        public virtual void playSound(string p0, bool p1) { }
+        public virtual void playSound(string soundName, bool loop) => PlaySound(soundName, loop);
+        public virtual void playSound(string soundName, float volume) => SetSoundVolume(soundName, volume);
         public virtual void PreCacheAudio(string[] names) { }
         public Object prefabInstance;
         public Object prototypeObjA;
@@ -623,10 +623,10 @@ namespace QuavaVan
         public virtual void SetState(object p0, int? p1) { }
         public virtual void SetTransitState(int p0) { }
         public virtual void SetTransitTimer(float p0) { }
-        public virtual void setupSound(string p0, string p1) { }
-        public virtual void setupSound(string p0) { }
+        public virtual void setupSound(string p0, string p1) => PreloadSounds(new string[] { p0, p1 });
+        public virtual void setupSound(string p0) => PreloadSounds(new string[] { p0 });
         public virtual void SetWidth(float p0) { }
-        public float shadow;
+        public ShadowParticle shadow;
         public float shieldValue;
         public virtual bool shouldDestroyWithClearAllObjsInLevel() { return false; }
         public virtual void showHitTrace() { }

@@ -67,6 +67,14 @@ namespace QuavaVan
             return _isAnimating;
         }
 
+        // SetData and Update under the names the effects call.
+        public void aocj(GameObject go, float duration, Vector3 scaleFrom, Vector3 scaleTo, float high) { SetData(go, duration, scaleFrom, scaleTo, high); }
+        public void InitBounce(GameObject go, float duration, Vector3 scaleFrom, Vector3 scaleTo, float high) { SetData(go, duration, scaleFrom, scaleTo, high); }
+        public void TimerSet(GameObject go, float duration, Vector3 scaleFrom, Vector3 scaleTo, float high) { SetData(go, duration, scaleFrom, scaleTo, high); }
+        public void aocj() { Update(); }
+        public void UpdateBounce() { Update(); }
+        public void TimerProc() { Update(); }
+
         GameObject _go;
         float _duration;
         float _timeCount;

@@ -22,6 +22,12 @@ namespace QuavaVan
             Off
         }
 
+        /// <summary>The flash types under the names the effects pass: the colour property.</summary>
+        public static class FlashType
+        {
+            public const int MaterialProp = SENTROY_FLASH;
+        }
+
         private bool resetToRestColor;
         private FlashState skipState;
         private string colorProperty;

@@ -28,13 +28,13 @@ namespace QuavaVan
         public NPC320Flight(GameObject cfg, int id, int curPosX, int curPosY, int direction, bool play_audio) : base(cfg, 538968320, id, curPosX, curPosY)
         {
             this.disabled = false;
-            this.shadow = MonoBasicLevel.levelManager.arns().pl(this.entityRoot, LaughChance);
+            this.shadow = MonoBasicLevel.levelManager.arns().pl(this.entityRoot, LaughChance, false, 1f, 0f, 2f);
             this.target = MonoBasicLevel.levelManager.arnk();
             this.curHpRecoverTime = 0f;
             this.curHp = 0;
-            this.hp_flasher = new Flasher(this.entityGo.GetComponentInChildren<Renderer>(), NPCData.cae, 0.04f, 0.04f, 0.04f);
+            this.hp_flasher = new Flasher(this.entityGo.GetComponentInChildren<Renderer>(), NPCData.cae, 0.04f, 0.04f, 0.04f, 1);
 
-            this.hurt_flasher = new Flasher(this.entityGo.GetComponentInChildren<Renderer>(), NPCAutomatic.hurt_flasher_color, 0.3f, 0f, 0f, 2);
+            this.hurt_flasher = new Flasher(this.entityGo.GetComponentInChildren<Renderer>(), NPCAutomatic.mpt, 0.3f, 0f, 0f, 2);
 
             this.sounds = new List<GameObject>();
             this.MoveTimer = 0f;
@@ -55,7 +55,7 @@ namespace QuavaVan
                 }
             }
             __naf6e7a8f6997348343d9e0e7();
-            BaseShurikenParticle @var = MonoBasicLevel.levelManager.arnt().zk(9, new Vector3(this.entityRoot.position.x, this.entityRoot.position.y + 80f, this.entityRoot.position.z), relativeParent: 1);
+            BaseShurikenParticle @var = MonoBasicLevel.levelManager.arnt().zk(9, new Vector3(this.entityRoot.position.x, this.entityRoot.position.y + 80f, this.entityRoot.position.z), maxDynamicParticle: 1);
         }
 
         protected override void __naf6e7a8f6997348343d9e0e7()

@@ -54,7 +54,7 @@ namespace QuavaVan
             // 90 degrees gives (0, maxSpeed).
             velocity.x = maxSpeed * Mathf.Cos(flowRadius);
             velocity.z = maxSpeed * Mathf.Sin(flowRadius);
-            this.shadow = MonoBasicLevel.levelManager.arns().pl(this.entityRoot, 0.3f);
+            this.shadow = MonoBasicLevel.levelManager.arns().pl(this.entityRoot, 0.3f, false, 1f, 0f, 2f);
             var broken = MonoBasicLevel.levelManager.arnt().zk(87, this.entityRoot.position);
 
             setupSound(

@@ -85,7 +85,7 @@ namespace QuavaVan
             IsFinished = false;
             // 创建隔墙防止玩家通过
             barrier = MonoBasicLevel.levelManager.arnq().ahip((int)position.x, (int)position.z, 80);
-            ShadowEffect = MonoBasicLevel.levelManager.arns().pl(this.entityRoot, 0.8f);
+            ShadowEffect = MonoBasicLevel.levelManager.arns().pl(this.entityRoot, 0.8f, false, 1f, 0f, 2f);
 
             //创建镜片逐渐浮现的飞行音效
             setupSound("Audio/Sound/NPC/NPC460/NPC460MirrorBorn");

@@ -203,12 +203,12 @@ namespace QuavaVan
 					}
 					if (isBeHit) {
 						animationState.Play(hitAnimationName);
-						soundEffect.playSound(3);
+						odx.kji(3);
 					}
 					
 					if (_farAttackCountDownTime < 0) {
 						_farAttackCountDownTime = Random.value * 5f;
-						soundEffect.playSound(2);
+						odx.kji(2);
 					}
 					
 					if (_takeArrow) {
@@ -261,7 +261,7 @@ namespace QuavaVan
 							dieAnimationName = "NPC_110Die_2";
 						}
 						bool flag2 = animationState.Play(dieAnimationName);
-						soundEffect.playSound(4);
+						odx.kji(4);
 					}
 					break;
 				default:

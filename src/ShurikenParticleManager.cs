@@ -78,6 +78,25 @@ namespace QuavaVan
         {
 		    ((Component) oc).particleSystem.Stop();
 	    }
+
+        // The members above under the names the enemies, buffs and effects call.
+        public Transform GetRoot() { return oc; }
+        public Transform GetBaseTransform() { return oc; }
+        public Transform getParticleObject() { return oc; }
+        public Transform GetFBX() { return oc; }
+        public Transform GetModelTransform() { return oc; }
+        public Transform GetColorEffect() { return oc; }
+        public Transform cachedTransform { get { return oc; } }
+        public Transform transform { get { return oc; } }
+        public GameObject GetGO() { return oc.gameObject; }
+        public bool IsInUse() { return od(); }
+        public int GetPoolID() { return apad(); }
+        public void Show(Vector3 position) { __nca358758f6d27e6cf4527293(position); }
+        public void RemoveFromPool() { __ndbc1b4c900ffe48d575b5da5(); }
+        public void Remove() { __n01ba4719c80b6fe911b091a7(); }
+        public void MarkForDestroy() { __n01ba4719c80b6fe911b091a7(); }
+        public void DestroyWithDelay() { __n01ba4719c80b6fe911b091a7(); }
+        public void DestroyParticles() { __n01ba4719c80b6fe911b091a7(); }
     }
 
     /// <summary>

@@ -414,6 +414,12 @@ namespace QuavaVan
         {
 		    finished = true;
 	    }
+
+	    // zf under the names the throwers and bullets call when they go.
+	    public void DestroySelf() { zf(); }
+	    public void DestroyObject() { zf(); }
+	    public void Recycle() { zf(); }
+	    public void destroy() { zf(); }
 	
         public override bool __n2f0fd1e89b8de1d57292742e()
         {
