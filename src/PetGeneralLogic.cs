@@ -448,6 +448,11 @@ namespace QuavaVan
 
         // The names callers use for the members above.
         public static int GetCurrentPetID() { return GetPetRoleId(); }
+        public static PetMeta aqol() { return CurrentPet; }
+        public static int aaaf() { return GetPetRoleId(); }
+        public static void aqox(int petId) { SetPetRoleId(petId); }
+        /// <summary>A pet's skill slots: one for each kind of pet skill.</summary>
+        public static int zzu() { return System.Enum.GetValues(typeof(PetSkillDataItem.PET_SKILL_TYPE)).Length; }
         public static void SetPetSynReady(bool flag) { SetPetHomePasserMGFlag(flag); }
         public static PetDataItem GetPetDataItem(int petId) { return GetPetData(petId); }
         public static PetDataItem GetPetDataByID(int petId) { return GetPetData(petId); }
