@@ -214,6 +214,9 @@ namespace QuavaVan
         /// <summary>The icons one atlas material holds, as FriendGeneralLogicDataV2.ApplyIcon counts them.</summary>
         public static int COSTUME_ICON_ROW { get { return ymn; } }
         public static int COSTUME_AREA_ICON_AMOUNT { get { return ymn; } }
+        /// <summary>An icon index is (grade - 1) times the costume count plus the costume, as members, friends and notifications build it.</summary>
+        public static int IndexStride { get { return ymn; } }
+        public static int LEVEL_PER_GRADE { get { return ymn; } }
         /// <summary>The costume meta ids, 1000 plus the row; slot 0 is left unused.</summary>
         public static int[] AllCostumeId { get { int[] ids = new int[ymn + 1]; for (int i = 1; i <= ymn; i++) { ids[i] = 1000 + i; } return ids; } }
         /// <summary>The rarity each costume has in the table (column 2).</summary>
