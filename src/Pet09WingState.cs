@@ -41,6 +41,14 @@ namespace QuavaVan
             effectObject1,
             effectObject2;
 
+        // The wing's parts under the names the winged pets use for them.
+        public Transform sfw { get { return wingTransform; } set { wingTransform = value; } }
+        public Animator sfy { get { return animator; } set { animator = value; } }
+        public Trail sgd { get { return trail; } set { trail = value; } }
+        public Transform sge { get { return effectPoint; } set { effectPoint = value; } }
+        public GameObject sgf { get { return effectObject1; } set { effectObject1 = value; } }
+        public GameObject sgg { get { return effectObject2; } set { effectObject2 = value; } }
+
         public Pet09WingState(int index, Transform wingTransform, Transform anchorTransform)
         {
             this.index = index;
