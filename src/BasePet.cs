@@ -252,6 +252,12 @@ namespace QuavaVan
 			}
 		}
 
+		/// <summary>The sound of the given key, as a keyframe plays it.</summary>
+		public void PlaySound(int key, float delay)
+		{
+			rzl(key, delay);
+		}
+
 		/// <summary>Asks the animator for the action of the given code.</summary>
 		protected void rzk(int action)
 		{
