@@ -555,6 +555,7 @@ namespace QuavaVan
     public static float apsn() { return GetStarRatio(); }
     public static float apss() { return GetSkillRatio(); }
     public static int xcd() { return GetInviteLevelActivation(); }
+    public static bool IsBuyHardCoinEnabled() { return GetInLevelPurchaseEnable(); }
 
     public static int GetInviteLevelActivation()
     {
