@@ -239,13 +239,18 @@ namespace QuavaVan
         protected void Initialize(GameObject prefab, int type, int x, int y, int id, List<int> killSelectors, List<int> killParams, List<int> skills, List<int> posX, List<int> posY, bool hpBar, bool customBuff, int extra) => ogc(prefab, type, x, y, id, killSelectors, killParams, skills, posX, posY, hpBar, customBuff, extra);
 
         /// <summary>The monster-main value for the level factor: the first predefined skill, or 0.</summary>
-        protected int ogc(List<int> skills)
+        public int ogc(List<int> skills)
         {
             List<int> list = skills ?? predefinedSkills;
             return list != null && list.Count > 0 ? list[0] : 0;
         }
 
         protected int GetMonsterMain(List<int> skills) => ogc(skills);
+
+        /// <summary>The pull of a lure buff on the NPC, written each frame while it lasts and 0 at its end.</summary>
+        public float lureValue;
+
+        public void ogc(float value) => lureValue = value;
 
         private static int UniqueIndexOf(int type)
         {
@@ -2083,13 +2088,13 @@ namespace QuavaVan
         public virtual void ResetHitDirection() { }
         public virtual void ResetHitState() { }
         public virtual void RetreatDuringBattle() { }
-        public float rhc;
-        public float rhd;
-        public float rhe;
-        public float rhf;
-        public float rhh;
-        public float rhi;
-        public float rhj;
+        public static float rhc;
+        public static float rhd;
+        public static float rhe;
+        public static float rhf;
+        public static float rhh;
+        public static float rhi;
+        public static float rhj;
         public GameObject ring0;
         public Transform rootTransform;
         public string runStateName;
@@ -2139,7 +2144,6 @@ namespace QuavaVan
         public float var_410_86;
         public float var_418;
         public float var_424_89;
-        public float[] var_436;
         public string var_468;
         public string var_484;
         public string var_488;

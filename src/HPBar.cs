@@ -71,5 +71,13 @@ namespace QuavaVan
 		{
 			UnityEngine.Object.Destroy(barAnchor);
 		}
+
+		// The members above under the names the enemies and faction bases call.
+		public Transform GetUI() { return GetTransform(); }
+		public void SetPercent(float progress) { SetProgress(progress); }
+		public void SetHPPercent(float progress) { SetProgress(progress); }
+
+		/// <summary>Hides the bar by a zero scale, as the enemies that own one do.</summary>
+		public void Hide() { GetTransform().localScale = Vector3.zero; }
 	}
 }

@@ -369,11 +369,11 @@ public class NPCHitFace : BaseCharacterFace
                     NPC_360_Data.HIT_IDLE_FOREVER_PATH_00,
                     NPC_360_Data.HIT_IDLE_SEQ_PATH_00);
                 break;
-            // These two ids show no face. They set faceType to -1 and never call BuildInner, so no
+            // These two ids show no face. They set faceIndex to -1 and never call BuildInner, so no
             // frame data or paths are loaded for them. Code that reads this face has to handle -1.
             case 806364928:
             case 806364672:
-                faceType = -1;
+                faceIndex = -1;
                 break;
             // The Fox0 and Girl variants have separate ids and separate data classes. Each variant
             // carries its own frame count: 41 for Fox0 and 18 for Girl.

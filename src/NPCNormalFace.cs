@@ -403,11 +403,11 @@ public class NPCNormalFace : BaseCharacterFace
                 NPC_360_Data.NORMAL_IDLE_FOREVER_PATH_00,
                 NPC_360_Data.NORMAL_IDLE_SEQ_PATH_00);
             break;
-        // These ids have no face. faceType is set to -1 and no BuildInner call is made, exactly as
+        // These ids have no face. faceIndex is set to -1 and no BuildInner call is made, exactly as
         // in NPCHitFace.
         case 806364928:
         case 806364672:
-            faceType = -1;
+            faceIndex = -1;
             break;
         case 806364416:
             BuildInner(

@@ -80,7 +80,7 @@ namespace QuavaVan
                 }
                 if (this.flasher == null)
                 {
-                    this.flasher = new Flasher(this.ring0.renderer, new Color(1f, 1f, 1f, 1f), NPC_320.var_436[0], NPC_320.var_436[1], NPC_320.var_436[2], 2, new Color? (new Color(1f, 1f, 1f, 0f)), NPC_320.var_436[3], true);
+                    this.flasher = new Flasher(this.ring0.renderer, new Color(1f, 1f, 1f, 1f), NPC_320.highlightFlasherPara[0], NPC_320.highlightFlasherPara[1], NPC_320.highlightFlasherPara[2], 2, new Color? (new Color(1f, 1f, 1f, 0f)), NPC_320.highlightFlasherPara[3], true);
                 }
             }
             if (this.flasher != null)

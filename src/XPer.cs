@@ -143,6 +143,8 @@ namespace QuavaVan
         public void acpr(float value) => SetCur(value);
         public bool IsReachZero() => IsZero();
         public bool IsDead() => IsZero();
+        public bool IsFull() => isFull();
+        public float GetPercentage() => GetPer();
         public void Decrease(float value) => Sub(value);
         public float GetValue() => GetCurrent();
         public float GetMax() => GetLimit();
