@@ -35,6 +35,11 @@ namespace QuavaVan
             return this.m_PetID.value;
         }
 
+        // The names friends, members and ranks use for the pet's id; 0 means no pet.
+        public int GetID() { return this.GetPetID(); }
+        public int GetPetId() { return this.GetPetID(); }
+        public int GetHashValue() { return this.GetPetID(); }
+
         public int GetLevel()
         {
             return this.m_Level.value;
