@@ -226,5 +226,7 @@ namespace QuavaVan {
         public static int GetVipLevel() { return GetCurVIPLevel(); }
         public static bool HasPrivilege(int type, int level) { return HasPowerOnVIP(type, level); }
         public static int aqtw() { return GetCurVIPLevel(); }
+        public static bool IsCurrentPlayerVIP() { return GetCurVIPLevel() > 0; }
+        public static bool TripOnCustomAvatarEnhancement() { return IsEnable(); }
     }
 }
