@@ -249,7 +249,6 @@ namespace QuavaVan
 		public int GetTotalContribution() { return this.GetContribute(); }
 		public int ykv() { return this.GetFightingPoint(); }
 		public int GetMemberFP() { return this.GetFightingPoint(); }
-		public int GetVIP() { return this.GetShowRule(); }
 		public int GetProgress() { return this.GetPetStoryProgress(); }
 		public string GetAllianceOwnerBadge() { return this.GetEmblemImageName(); }
 		// Members carry no title text of their own.
