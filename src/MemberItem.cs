@@ -242,7 +242,6 @@ namespace QuavaVan
 		// The member's position in the guild: 1 leader, 2 elder, 3 member.
 		public int ykk() { return this.GetPlayerFlag(); }
 		public int GetTitle() { return this.GetPlayerFlag(); }
-		public int GetState() { return this.GetTags(); }
 		public int ykq() { return this.GetNickCardID(); }
 		public int yks() { return this.GetContribute(); }
 		public int GetWeekContribution() { return this.GetContribute(); }
@@ -251,15 +250,10 @@ namespace QuavaVan
 		public int GetMemberFP() { return this.GetFightingPoint(); }
 		public int GetProgress() { return this.GetPetStoryProgress(); }
 		public string GetAllianceOwnerBadge() { return this.GetEmblemImageName(); }
-		// Members carry no title text of their own.
-		public string apxx() { return string.Empty; }
 		public void yki(bool isNew) { this._isNew = isNew; }
 		public bool apxu() { return this._isNew; }
 		public bool IsNew() { return this._isNew; }
 		public void SetLastAddToWatingListTime(int time) { this._lastAddToWaitingListTime = time; }
 		public int GetLastAddToWatingListTime() { return this._lastAddToWaitingListTime; }
-		// Activity and friend-point times are not carried by the member data; 0 means "long ago".
-		public int GetLastActiveTime() { return 0; }
-		public long GetLastFetchPointAt() { return 0L; }
 	}
 }
