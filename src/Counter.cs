@@ -101,5 +101,15 @@ namespace QuavaVan
         {
             return 0 == _curWhole.valueWithoutCheck;
         }
+
+        // The counter's members under the short names the weapon states call: the current and
+        // maximum count, taking away and putting back whole units, refilling by a share of the
+        // maximum, and whether it is empty.
+        public int acoo() { return GetCurValueForDisplay(); }
+        public void acoo(int i) { CountDown(i); }
+        public void acoo(float per) { CountUp(per); }
+        public int acop() { return GetMaxValueForDisplay(); }
+        public void acop(int i) { CountUp(i); }
+        public bool areb() { return IsZero(); }
     }
 }
