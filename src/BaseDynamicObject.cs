@@ -381,7 +381,7 @@ namespace QuavaVan
         public virtual int addAttackerToOwner() { return 0; }
         public virtual void AddSound(string[] p0) { }
         public virtual void AddSound(string p0, bool p1) { }
-        public float[] animation;
+        public Animation animation { get => objectAnimation; set => objectAnimation = value; }
         public Animation animationMap;
         public float[] animations;
         public virtual bool attachableToPlayer() { return false; }
@@ -542,11 +542,10 @@ namespace QuavaVan
         public virtual bool isSticking() { return false; }
         public virtual bool IsValid() { return false; }
         public virtual bool IsWorking() { return false; }
-        public int kesi_ID;
         public float kmc;
-        public Object knd;
-        public float[] kne;
-        public Transform knf;
+        public GameObject knd { get => rootObject; set => rootObject = value; }
+        public Animation kne { get => objectAnimation; set => objectAnimation = value; }
+        public Transform knf { get => objectTransform; set => objectTransform = value; }
         public int knj;
         public bool knk;
         public bool knl;

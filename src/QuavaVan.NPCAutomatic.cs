@@ -290,6 +290,7 @@ namespace QuavaVan
         public const int mpe = 1;
         public const int mpf = 2;
         protected static int mpg;
+        public static int kesi_ID { get => mpg; set => mpg = value; }
         protected bool mph;
         protected ShadowParticle mpi;
         protected IAttackeeV2 mpj;
