@@ -251,6 +251,10 @@ namespace QuavaVan
 		public int GetSkillRarityGrade(int rank) { return this.GetPropMaxLevel(rank); }
 		public bool CheckSkillActive(int rank) { return this.IsPropUnlocked(rank); }
 		public string GetDynamicDesc(int rank, int lv, Color c0, Color c1) { return this.GetColoredPropDescription(rank, lv, c0, c1); }
+		public string GetPropFromLevel(int rank, int lv, Color c0, Color c1) { return this.GetColoredPropDescription(rank, lv, c0, c1); }
+		// A weapon's star bonus is read by its table id (the stat it raises) and its stars.
+		public int StarPropType { get { return this.GetId(); } }
+		public float StarRatio { get { return WeaponGeneralLogicV2.aqug(this.id.value, this.levelProp.value); } }
 		public bool DoShowSuitRedPoint() { return EquipmentGeneralLogic.DoShowSuitRedPoint(this); }
 
 		// Whether the item is new to the player: set when it joins the list, cleared once seen.
