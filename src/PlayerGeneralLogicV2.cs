@@ -1500,6 +1500,17 @@ namespace QuavaVan
         public static int GetOwnId() { return aqoz(); }
         public static int GetPlayerID() { return aqoz(); }
         public static string GetNickName() { return aqpj(); }
+        public static string GetOriginalNickName() { return aqpj(); }
+        public static string DisplayName { get { return aqoy(); } }
+        public static int GetPlayerUid() { return aqoz(); }
+        public static int GetUID() { return aqoz(); }
+        public static int GetUserId() { return aqoz(); }
+        public static int GetCurrentPlayerLevel() { return aqpm(); }
+        public static int GetCurrentPlayerLev() { return aqpm(); }
+        public static int GetMoney() { return aabf(); }
+        public static bool IsEquipedEquipment(int uid) { return aqpw(uid); }
+        public static bool IsEquipedByAnyone(int uid) { return aqpw(uid); }
+        public static int GetVipLevel() { return VIPGeneralLogic.GetCurVIPLevel(); }
         // The account SDKs are given the player id, level and nickname under these names.
         public static int PID { get { return aqoz(); } }
         public static int UID { get { return aqpm(); } }
