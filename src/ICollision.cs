@@ -24,5 +24,23 @@ namespace QuavaVan
 		Vector3 getPosition() => __nbd4fc42a21f1f860a1030e6e();
 		int getRadius() => __nca358758f6d27e6cf4527293();
 		int GetRadius() => __nca358758f6d27e6cf4527293();
+		Vector3 GetPos() => __nbd4fc42a21f1f860a1030e6e();
+		Vector3 getPos() => __nbd4fc42a21f1f860a1030e6e();
+		Vector3 _GetCollisionObjectPosition() => __nbd4fc42a21f1f860a1030e6e();
+		Vector3 GetDamagepointPositionXY() => __nbd4fc42a21f1f860a1030e6e();
+		Vector3 getPlayerPosition() => __nbd4fc42a21f1f860a1030e6e();
+		Vector3 GetCenterPos() => __nbd4fc42a21f1f860a1030e6e();
+		Vector3 GetBodyPosition() => __nbd4fc42a21f1f860a1030e6e();
+
+		// The entity type, whether it still takes part, and its facing, under the callers' names.
+		int GetEntityType() => __ndbc1b4c900ffe48d575b5da5();
+		int getEntityType() => __ndbc1b4c900ffe48d575b5da5();
+		int derivedClassification() => __ndbc1b4c900ffe48d575b5da5();
+		bool IsAlive() => __ne7cf46a078fed4fafd0b5e3a();
+		bool IfAlive() => __ne7cf46a078fed4fafd0b5e3a();
+		bool isWorking() => __ne7cf46a078fed4fafd0b5e3a();
+		bool checkCTRL_HIT1() => __ne7cf46a078fed4fafd0b5e3a();
+		bool GetFacingDirection() => __n1f18d650d205d71d934c3646();
+		bool IsFacingLeft() => !__n1f18d650d205d71d934c3646();
 	} // interface ICollision
 } // namespace QuavaVan
