@@ -1315,6 +1315,25 @@ namespace QuavaVan
             return this.iItemActive.value;
         }
 
+        // The names the reward panels, frames and dialogs use: the kind of reward (1 equipment, 2
+        // and up the other kinds) is the active field, an equipment reward keeps its equipment id in
+        // the icon field and its count in the quality field, any other reward its amount in num.
+        public int GetRewardType() { return this.GetItemActive(); }
+        public int getType() { return this.GetItemActive(); }
+        public int RewardType { get { return this.GetItemActive(); } }
+        public int yus() { return this.GetItemActive(); }
+        public int GetRewardAmount() { return this.GetNum(); }
+        public int GetAmount() { return this.GetNum(); }
+        public int GetNumber() { return this.GetNum(); }
+        public int getBuyNum() { return this.GetNum(); }
+        public int yum() { return this.GetNum(); }
+        public int GetRewardEquipmentId() { return this.GetIcon(); }
+        public int getMetaID() { return this.GetIcon(); }
+        public int ItemId { get { return this.GetIcon(); } }
+        public int yuo() { return this.GetIcon(); }
+        public int ItemNum { get { return this.GetQuality(); } }
+        public int yup() { return this.GetQuality(); }
+
         /// <summary>
         /// Read order: active (short), num (int), excel id (short), icon (int), then quality, type
         /// and sort index (one byte each). The reward id is always 0 here.
