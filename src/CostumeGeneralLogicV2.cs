@@ -217,6 +217,15 @@ namespace QuavaVan
         /// <summary>An icon index is (grade - 1) times the costume count plus the costume, as members, friends and notifications build it.</summary>
         public static int IndexStride { get { return ymn; } }
         public static int LEVEL_PER_GRADE { get { return ymn; } }
+        public static int EQUIPMENT_MAX_LEVEL { get { return ymn; } }
+        public static int COSTUME_COUNT_PER_ROW { get { return ymn; } }
+        public static int ICON_NUMBER_EVERY_PAGE { get { return ymn; } }
+        public static int MAX_PHOTO_IN_ONE_IMAGE { get { return ymn; } }
+        public static int PIC_NUM_PER_MAT { get { return ymn; } }
+        public static int RoleIconSheet_Column { get { return ymn; } }
+        /// <summary>The costume ids run from 1001 to 1000 plus the costume count.</summary>
+        public static int maxCostumeCount { get { return ymn; } }
+        public static int m_dressSlotMaximum { get { return ymn; } }
         /// <summary>The costume meta ids, 1000 plus the row; slot 0 is left unused.</summary>
         public static int[] AllCostumeId { get { int[] ids = new int[ymn + 1]; for (int i = 1; i <= ymn; i++) { ids[i] = 1000 + i; } return ids; } }
         /// <summary>The rarity each costume has in the table (column 2).</summary>
