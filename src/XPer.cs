@@ -145,6 +145,18 @@ namespace QuavaVan
         public bool IsDead() => IsZero();
         public bool IsFull() => isFull();
         public float GetPercentage() => GetPer();
+        public float GetNormalizedPercentage() => GetPer();
+        public float GetCurPer() => GetPer();
+        public float getPer() => GetPer();
+        public float GetCurr() => GetCurrent();
+        public float getValue() => GetCurrent();
+        public bool IfDead() => IsZero();
+        public bool isValueMax() => isFull();
+        public void SetValue(float value) => SetCur(value);
+        public void increaseValue(float value) => Add(value);
+        // A hit takes its share from the amount.
+        public void IncreasePercentage(float value) => Sub(value);
+        public void ChangeCurrPoint(float value) => Sub(value);
         public void Decrease(float value) => Sub(value);
         public float GetValue() => GetCurrent();
         public float GetMax() => GetLimit();
