@@ -196,6 +196,14 @@ namespace QuavaVan
             }
         }
 
+        // The names the emblem box, detail dialog and frame use for the members above.
+        public static int GetCurEmblemId() { return apzr(); }
+        public static List<EmblemItem> GetEmblemBox() { return apzt(); }
+        public static EmblemItem GetEmblemItemByHash(int id) { return yoz(id); }
+        public static EmblemItem GetEmblemItemInBoxWithId(int id) { return yoz(id); }
+        public static void SaveEmblemTemplateForCurPlayer(int emblemID, int retry) { ypb(emblemID, retry); }
+        public static void GetEmblemLogicFromLocalSave() { ypa(); }
+
         public static int ypg()
         {
             return retryCount;

@@ -45,5 +45,11 @@ namespace QuavaVan
         {
             return this.isNew;
         }
+
+        // The names the emblem box, detail dialog and frame use for the members above.
+        public int GetId() { return this.yor(); }
+        public string GetDesc(int vipLevel) { return this.yor(vipLevel); }
+        public string GetEmblemTitle(int vipLevel) { return this.yor(vipLevel); }
+        public bool CheckEmblemIsNew() { return this.apzp(); }
     }
 }
