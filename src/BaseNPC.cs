@@ -1399,7 +1399,7 @@ namespace QuavaVan
         public float nzk;
         public float nzl;
         public float nzm;
-        public float oam;
+        public bool oam { get => isArmorHostility; set => isArmorHostility = value; }
         public GameObject oap;
         public Flasher oav;
         public float obs;

@@ -275,5 +275,32 @@ namespace QuavaVan
 		}
 
 		#endregion
+
+		#region what the enemies and the player's shots send out
+
+		/// <summary>A firefly at the player, which the sniper's shots send on.</summary>
+		public FireFly agvv(BasicPlayer player)
+		{
+			Vector3 position = player.__nbd4fc42a21f1f860a1030e6e();
+			return this.Add(new FireFly(LoadPrefab("DynamicObject/FireFly"), (int)position.x, (int)position.z, this.NextId(), player));
+		}
+
+		public FireFly SpawnFireFly(BasicPlayer player) => this.agvv(player);
+
+		/// <summary>Lightning from one point to a target that then jumps on the given number of times within range.</summary>
+		public ChainLightning agvv(Vector3 from, Vector3 to, ICollision target, float damage, int range, int jumps, List<int> excluded, BasicPlayer owner)
+		{
+			return this.Add(new ChainLightning(LoadPrefab("DynamicObject/ChainLightning"), from, to, target, damage, range, jumps, excluded, owner, this.NextId()));
+		}
+
+		/// <summary>An archer's fire arrow from (x, height, z) at the given angle toward a target point.</summary>
+		public FireArrow agvv(float x, float height, float z, float angle, int targetX, int targetZ, float damage, float knockBack, BaseNPC npc, bool armorHostility)
+		{
+			return this.Add(new FireArrow(LoadPrefab("DynamicObject/FireArrow"), x, height, z, angle, this.NextId(), targetX, targetZ, damage, knockBack, npc));
+		}
+
+		public FireArrow fireArrow(float x, float height, float z, float angle, int targetX, int targetZ, float damage, float knockBack, BaseNPC npc, bool armorHostility) => this.agvv(x, height, z, angle, targetX, targetZ, damage, knockBack, npc, armorHostility);
+
+		#endregion
 	}
 }
