@@ -1095,6 +1095,10 @@ namespace QuavaVan
         public static LevelMetaDataV2 GetLevelMetaData(short levelId) { return zqn(levelId); }
         /// <summary>Whether the level's slot is open (the tutorial asks it of level 1, slot 0).</summary>
         public static bool HaveHeChengYu(int levelId, int index) { return zqy(levelId, index); }
+        public static Dictionary<int, LevelMetaDataV2> GetMetaDataDict() { return aqkz(); }
+        /// <summary>A level's hit points in a mode: its base value, grown with its rank (zqo); during an event the halved value (aqle).</summary>
+        public static int CalculateLevelHPMax(LevelMetaDataV2 levelMeta, int mode) { return zqo(levelMeta, mode); }
+        public static int CalculateLevelHPMaxNormalEvent(LevelMetaDataV2 levelMeta, int mode) { return aqle(levelMeta, mode); }
         public static LevelMetaDataV2 GetAdditionalStoryLevelMetaDataByID(short levelId) { return zqn(levelId); }
         public static LevelMetaDataV2 GetLevelMetaDataFromLevelUID(short levelId) { return zqn(levelId); }
 	}

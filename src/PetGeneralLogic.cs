@@ -449,6 +449,7 @@ namespace QuavaVan
         // The names callers use for the members above.
         public static int GetCurrentPetID() { return GetPetRoleId(); }
         public static PetMeta aqol() { return CurrentPet; }
+        public static PetMeta GetPetInBattleMeta() { return CurrentPet; }
         public static int aaaf() { return GetPetRoleId(); }
         public static void aqox(int petId) { SetPetRoleId(petId); }
         /// <summary>A pet's skill slots: one for each kind of pet skill.</summary>

@@ -1491,6 +1491,9 @@ namespace QuavaVan
         public static int GetPlayerLevel() { return aqpm(); }
         /// <summary>The rank power-up hints unlock at: the player's level, the only rank the saved data holds.</summary>
         public static int GetPlayerRarity() { return aqpm(); }
+        /// <summary>The chapter the player has reached, a row of the player level table: the player's level.</summary>
+        public static int GetCurrentChapter() { return aqpm(); }
+        public static int GetCurrentStoryProgress() { return StoryGeneralLogic.GetStoryPhase(); }
         public static int GetLevel() { return aqpm(); }
         public static int GetHardCoin() { return aabe(); }
         public static int GetCoins() { return aabf(); }

@@ -481,6 +481,7 @@ public class WeaponGeneralLogicV2
         public static string[] weaponIDList { get { return WeaponID; } }
         public static string[] basicWeapons { get { return WeaponID; } }
         public static int AllWeaponNum { get { return WeaponID.Length - 1; } }
+        public static int tempMaxConfigId { get { return AllWeaponNum; } }
         /// <summary>The weapon meta ids, 1 to AllWeaponNum; slot 0 is left unused.</summary>
         public static int[] AllWeaponId { get { int[] ids = new int[WeaponID.Length]; for (int i = 1; i < ids.Length; i++) { ids[i] = i; } return ids; } }
         /// <summary>The rarity each weapon has in the table: its colour grade.</summary>
