@@ -100,6 +100,20 @@ namespace QuavaVan
             item.SetRecommendedLevel(pointCount, configItem.RecommendedLevel);
         }
 
+        /// <summary>
+        /// The sub-mode a layer of a floating level plays in (its config's sub id); 0 when the
+        /// layer has no config.
+        /// </summary>
+        public static int GetLayerMode(int bid, int floatingLevel)
+        {
+            var eid = getEidValue(bid, encodeLevelValue(floatingLevel));
+            if (!_idKeyEidDict.ContainsKey(eid))
+            {
+                return 0;
+            }
+            return _configDict[_idKeyEidDict[eid]].SubID;
+        }
+
         public static int OP_GetHardLevel(int bid, int floatingLevel)
         {
             floatingLevel = encodeLevelValue(floatingLevel);

@@ -717,6 +717,16 @@ namespace QuavaVan
         public bool IsClear(ProgressType type) { return this.aqhf(0); }
         public int GetStar(int i) { return this.GetStars(i); }
         public TimeSpan GetResetTime() { return this.GetLastChallengeLeftTime(); }
+        // The floating-layer config fills a slot through these: its title and description text
+        // keys, its stamina cost, its hard level, the drops it hints at and the level it
+        // recommends.
+        public int LevelID { get { return this.zhh(); } }
+        public void SetTitle(int i, string textKey) { this.SetShareTextMapHash(i, textKey); }
+        public void SetDescription(int i, string textKey) { this.SetBestFaceLoveUid(i, textKey); }
+        public void SetStaminaBase(int i, int stamina) { this.zhl(i, stamina); }
+        public void SetHardLevel(int i, int hardLevel) { this.SetGlobalRecords(i, hardLevel); }
+        public void SetDropHintIDs(int i, List<int> ids) { this.SetScoreRewardsConfigItems(i, ids); }
+        public void SetRecommendedLevel(int i, int level) { this.SetScoreRewardPreLevel(i, level); }
         /// <summary>The sub-mode a level plays in a mode; no table gives levels sub-modes of their own, so it is the mode.</summary>
         public int GetLevelMode(int levelMode) { return levelMode; }
         /// <summary>Whether the level deals a dossier card in a mode; no table names such levels.</summary>
