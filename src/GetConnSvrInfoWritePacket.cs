@@ -4,7 +4,8 @@ namespace QuavaVan
 {
 	/// <summary>
 	/// Asks which connection server to log in at, for the player's uuid (empty when not logging in) and
-	/// the sales channel.
+	/// the sales channel. It goes out under the reply's command, 6, which the manager lets through before
+	/// the connection server is known and the player logged in.
 	/// </summary>
 	public class GetConnSvrInfoWritePacket : BaseNormalPacket
 	{
@@ -12,7 +13,7 @@ namespace QuavaVan
 
 		private string spInfo;
 
-		public GetConnSvrInfoWritePacket(string uuid, string spInfo) : base(5)
+		public GetConnSvrInfoWritePacket(string uuid, string spInfo) : base(6)
 		{
 			this.uuid = uuid;
 			this.spInfo = spInfo;
