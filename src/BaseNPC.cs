@@ -717,7 +717,7 @@ namespace QuavaVan
         public float _stateTimeProcessor;
         public float[] _subSkillDefinitions { get => odo; set => odo = value; }
         public virtual void _switchCurAnimationState() { }
-        public float _target;
+        public BasicPlayer _target;
         protected virtual bool _targetCheck() { return false; }
         public BasicPlayer _targetEntity;
         public Transform _trans { get => oar; set => oar = value; }
@@ -943,7 +943,7 @@ namespace QuavaVan
         public int dizzyDecreasePace;
         public float dizzyMax;
         public virtual void dropItems(bool isCurPlayer) { }
-        public float dummy;
+        public BasicPlayer dummy;
         public float DURATION_DIZZY_ANIM;
         public float DURATION_DIZZY_PARTICLE;
         public float DURATION_ECHO_PARTICLE;
@@ -953,7 +953,7 @@ namespace QuavaVan
         protected virtual void EnableAllCollider() { }
         public virtual void enableShieldEffect() { }
         public virtual void endExceptionState(bool killed, bool instantKill) { }
-        public float enemy;
+        public BasicPlayer enemy;
         public int energyMax;
         public int energyPerNormalHit;
         public float energyRecoverPerSecond;
@@ -1468,7 +1468,7 @@ namespace QuavaVan
         public virtual void playBornAnimation() { }
         public virtual void PlayBornEffect() { }
         protected virtual void PlayDieSE() { }
-        public float player_instance;
+        public BasicPlayer player_instance;
         public virtual bool playerAvailable() { return false; }
         public Vector3 playerDieVector;
         public Vector3 playerHitVector;
@@ -1657,8 +1657,8 @@ namespace QuavaVan
         public bool suffered_hurt;
         public virtual void SwitchStatus(int Action_Status, bool p1) { }
         public int sync_timeout;
-        public int take_dizzy_x;
-        public int take_dizzy_y;
+        public float take_dizzy_x;
+        public float take_dizzy_y;
         public int take_hit_timeout;
         public string TAKEARROW_NAME;
         public float[] TakeHit_Times;
@@ -1715,7 +1715,7 @@ namespace QuavaVan
         protected virtual void UpdateVisualMode() { }
         public virtual void UseSkill(BaseBossSkill a) { }
         protected virtual void useSkillVirtualFunc() { }
-        public int v_recoil;
+        public float v_recoil;
         public float visionChangedRatio;
         public float visionRange;
         public virtual void WakeUpNPC() { }
@@ -1968,7 +1968,7 @@ namespace QuavaVan
         public Vector3 m_aimOffsetMeleeTeleport;
         public Vector3 m_aimOffsetRapid;
         public float m_AimRange;
-        public float m_AimTarget;
+        public IAttackeeV2 m_AimTarget;
         public Animator m_Animator;
         public List<AudioSource> m_AudioSourceList { get => oax; set => oax = value; }
         public string m_BornStateName;
@@ -2168,9 +2168,9 @@ namespace QuavaVan
         public GameObject _shieldFX;
         public XPer _xPer { get => oay; set => oay = value; }
         public float BossHpRemain;
-        public virtual float CurrSkillId() { return 0; }
-        public virtual float GetDeathSkillID() { return 0; }
-        public virtual float GetNpcTarget() { return 0; }
+        public virtual int CurrSkillId() { return 0; }
+        public virtual int GetDeathSkillID() { return 0; }
+        public virtual BaseNPC GetNpcTarget() { return null; }
         public virtual bool IsTargetNotNull() { return false; }
         public virtual int oiu() { return 0; }
         public virtual bool playerIsInBigSkillRange() { return false; }

@@ -26,6 +26,7 @@ namespace QuavaVan
 		int GetRadius() => __nca358758f6d27e6cf4527293();
 		Vector3 GetPos() => __nbd4fc42a21f1f860a1030e6e();
 		Vector3 getPos() => __nbd4fc42a21f1f860a1030e6e();
+		Vector3 getPositionXYZ() => __nbd4fc42a21f1f860a1030e6e();
 		Vector3 _GetCollisionObjectPosition() => __nbd4fc42a21f1f860a1030e6e();
 		Vector3 GetDamagepointPositionXY() => __nbd4fc42a21f1f860a1030e6e();
 		Vector3 getPlayerPosition() => __nbd4fc42a21f1f860a1030e6e();

@@ -212,8 +212,8 @@ namespace QuavaVan
         }
 
         // Members the callers read that the table lacked.
-        public static readonly float[] _310_C10_UV = NPCData.Levels(1f);
-        public static readonly float[] _310_C10_UV_RANGE = NPCData.Levels(1f);
+        public static readonly Vector2[] _310_C10_UV = new Vector2[4];
+        public static readonly Vector2[] _310_C10_UV_RANGE = new Vector2[4];
         public static float apeh(int p0) => 1f;
         public static readonly Vector2[] DieFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
         public static readonly float[] DieFacePositionsX = new float[] { 1f };

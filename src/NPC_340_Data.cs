@@ -202,6 +202,6 @@ namespace QuavaVan
         public static readonly float[] NORMAL_IDLE_FOREVER_PATH_00 = new float[] { 1f };
         public static readonly int[] NORMAL_IDLE_SEQ_PATH_00 = new int[] { 0 };
         public static float SHIELD_NORMAL_LIFE(int levelId) => 100f;
-        public static readonly float[] shieldDecorateUVs = NPCData.Levels(1f);
+        public static readonly Vector2[] shieldDecorateUVs = new Vector2[4];
     }
 }

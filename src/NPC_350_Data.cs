@@ -186,7 +186,7 @@ namespace QuavaVan
         public static readonly float[] DieFacePositionsX = new float[] { 1f };
         public static readonly int[] DieFacePositionsY = new int[] { 0 };
         public static float efh = 1f;
-        public static readonly float[] efu = NPCData.Levels(1f);
+        public static readonly Vector2[] efu = new Vector2[4];
         public static float efw(int nextPlaceID) => 1f;
         public static float efx(int p0) => 1f;
         public static float efy(int p0) => 1f;
