@@ -1548,22 +1548,33 @@ namespace QuavaVan {
 			}
 			int[] abilities = new int[levels.Length];
 			string kind = weaponId > 0 ? WeaponGeneralLogicV2.aapc[weaponId] : string.Empty;
+			string type;
 			switch (kind)
 			{
-				case "pistol_1": return new PlayerWithPistol(ani, trans, this, ggfire, slot, star, skillId, weaponId, abilities, levels);
-				case "pistol_2": return new PlayerWithPistol_2(ani, trans, this, ggfire, slot, star, skillId, weaponId, abilities, levels);
-				case "shotgun_1": return new PlayerWithShotgun(ani, trans, this, ggfire, slot, star, skillId, weaponId, abilities, levels);
-				case "autogun_1": return new PlayerWithAutogun(ani, trans, this, ggfire, slot, star, skillId, weaponId, abilities, levels);
-				case "autogun_2": return new PlayerWithAutogun_2(ani, trans, this, ggfire, slot, star, skillId, weaponId, usingCostumeId, abilities, levels);
-				case "sniper_1": return new PlayerWithSniper(ani, trans, this, ggfire, slot, star, skillId, weaponId, abilities, levels);
-				case "rpg_1": return new PlayerWithRPG(ani, trans, this, ggfire, slot, star, skillId, weaponId, abilities, levels);
-				case "near_1": return new PlayerWithNear(ani, trans, this, ggfire, slot, star, skillId, weaponId, abilities, levels);
-				case "near_2": return new PlayerWithZigZaw(ani, trans, this, ggfire, slot, star, skillId, weaponId, usingCostumeId, abilities, levels);
-				case "near_3": return new PlayerWithWhip(ani, trans, this, ggfire, slot, star, skillId, weaponId, abilities, levels);
-				case "spray_1": return new PlayerWithSpray(ani, trans, this, ggfire, slot, star, skillId, weaponId, abilities, levels);
-				case "throw_1": return new PlayerWithThrow(ani, trans, this, ggfire, slot, star, skillId, weaponId, abilities, levels);
-				default: return new PlayerWithNull(ani, trans, this, slot, 0);
+				case "pistol_1": type = "PlayerWithPistol"; break;
+				case "pistol_2": type = "PlayerWithPistol_2"; break;
+				case "shotgun_1": type = "PlayerWithShotgun"; break;
+				case "autogun_1": type = "PlayerWithAutogun"; break;
+				case "autogun_2": type = "PlayerWithAutogun_2"; break;
+				case "sniper_1": type = "PlayerWithSniper"; break;
+				case "rpg_1": type = "PlayerWithRPG"; break;
+				case "near_1": type = "PlayerWithNear"; break;
+				case "near_2": type = "PlayerWithZigZaw"; break;
+				case "near_3": type = "PlayerWithWhip"; break;
+				case "spray_1": type = "PlayerWithSpray"; break;
+				case "throw_1": type = "PlayerWithThrow"; break;
+				default: type = null; break;
 			}
+			// By type name: a weapon state still out of the build gives the empty hand instead of keeping the player out.
+			System.Type stateType = type == null ? null : System.Type.GetType("QuavaVan." + type);
+			if (stateType == null)
+			{
+				return new PlayerWithNull(ani, trans, this, slot, 0);
+			}
+			object[] args = kind == "autogun_2" || kind == "near_2"
+				? new object[] { ani, trans, this, ggfire, slot, star, skillId, weaponId, usingCostumeId, abilities, levels }
+				: new object[] { ani, trans, this, ggfire, slot, star, skillId, weaponId, abilities, levels };
+			return (BasePlayerState)System.Activator.CreateInstance(stateType, args);
 		}
 
 		// The costume, passive and skill values are all folded in by SetupEquipment and the weapon
