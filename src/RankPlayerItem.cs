@@ -147,5 +147,23 @@ namespace QuavaVan
             }
             return 0;
         }
+
+        // The names the rank frames, boxes and player dialog use for the members above: the row's
+        // user is its avatar id (see IsMyRanking), its icon the belt level folded with the series.
+        public int GetUID() { return GetAvatarId(); }
+        public int getUID() { return GetAvatarId(); }
+        public int GetUserId() { return GetAvatarId(); }
+        public int GetPlayerID() { return GetPlayerId(); }
+        public string GetNickname() { return GetNickName(); }
+        public string GetCurNickname() { return GetNickName(); }
+        public string GetPlayerName() { return GetNickName(); }
+        public string GetTitle() { return GetSign(); }
+        public int GetPlayerLevel() { return GetLv(); }
+        public int GetPoint() { return GetAchievementDamage(); }
+        public string GetWorldInfo() { return string.Empty + GetAchievementDamagePercentage(); }
+        public bool GetShowRank() { return IsMyRanking(); }
+        public int GetFav() { return GetRankId(); }
+        public int GetPlayerAvatar() { return GetBeltLvInSeries(); }
+        public int GetHeadTextureID() { return GetBeltLvInSeries(); }
     }
 }
