@@ -35,6 +35,12 @@ namespace QuavaVan
             return this.rewardValues;
         }
 
+        // The names the sign-in item view uses for the members above.
+        public int Day { get { return this.ynw(); } }
+        public int[] BonusType { get { return this.apyu(); } }
+        public int[] BonusDetail { get { return this.apyw(); } }
+        public string Description { get { return this.apyv(); } }
+
         /// <summary>
         /// One localized line per reward. Type 4 shows the item name; other types show the count
         /// followed by the type's label. Assumes at least one reward: an empty string would make
