@@ -109,5 +109,7 @@ namespace QuavaVan
         // The names callers use for the members above.
         public static SafeList<DailySignInItem> GetDailySignInList() { return GetDailySignInData(); }
         public static void woo() { Init(); }
+        public static int[] wom { get { return AWARDTYPE_STRINGID_TABLE; } }
+        public static int[] BonusTypeTranslator { get { return TYPE_ITEM_MAP; } }
 	}
 }
