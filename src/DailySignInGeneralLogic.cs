@@ -61,5 +61,11 @@ namespace QuavaVan
             endTime = DateTime.MinValue;
             signInTimes = 0;
         }
+
+        // The names the sign-in dialog uses: today's bonus is the sign-in count, and the window
+        // runs from now to tom.
+        public static int GetTodayBonus() { return apyx(); }
+        public static DateTime now { get { return apyz(); } }
+        public static DateTime tom { get { return yoc(); } }
     }
 }
