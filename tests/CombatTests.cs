@@ -1,4 +1,5 @@
 using QuavaVan;
+using UnityEngine;
 using Xunit;
 
 namespace QuavaVan.Tests
@@ -38,6 +39,27 @@ namespace QuavaVan.Tests
             Assert.False(EntityClassifier.nkq(archer, new[] { player }));
             Assert.True(EntityClassifier.nkr(npcFamily, new[] { archer }));
             Assert.False(EntityClassifier.nkr(player, new[] { archer }));
+        }
+
+        [Fact]
+        public void AFadeAwayFlashKeepsItsColourAndRecollectingRestoresTheRest()
+        {
+            StandIn.Reset();
+            Renderer renderer = new GameObject("particle").AddComponent<MeshRenderer>();
+            Color clear = new Color(1f, 1f, 1f, 0f);
+            Flasher fade = new Flasher(renderer, clear, 0.1f, 0.1f, 0f, skipState: Flasher.FlashState.Off);
+
+            fade.StartFlash(1);
+            for (int i = 0; i < 5; i++)
+            {
+                StandIn.Frame(0.1f);
+                fade.Update();
+            }
+            Assert.False(fade.IsFlashing());
+            Assert.Equal(clear, renderer.materials[0].GetColor("_Color"));
+
+            fade.mp();
+            Assert.Equal(Color.white, renderer.materials[0].GetColor("_Color"));
         }
 
         [Fact]
