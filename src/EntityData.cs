@@ -574,6 +574,16 @@ namespace QuavaVan
 		public static readonly int[] nvg = nvh, nvi = nvh, nvj = nvh, player2 = nvh, NpcAttackTypes = nvh;
 		public static readonly int[] nva = nuz, nvb = nuz, enemyAndNpc = nuz, PetAttackTypes = nuz;
 
+		/// <summary>
+		/// What a player's side searches, by whether the player is the duel's enemy player (appd:
+		/// 0x40000200): it meets the player (0x40000100); any other player meets the enemies
+		/// (0x30000000) and the enemy player. nvk, the weapons' targets, adds the static objects;
+		/// nvm is the enemies alone.
+		/// </summary>
+		public static int[] nvk(bool enemyPlayer) { return enemyPlayer ? new int[] { 0x40000100 } : new int[] { 0x30000000, 0x10000000, 0x40000200 }; }
+		public static int[] nvl(bool enemyPlayer) { return enemyPlayer ? new int[] { 0x40000100 } : new int[] { 0x30000000, 0x40000200 }; }
+		public static int[] nvm(bool enemyPlayer) { return enemyPlayer ? new int[] { 0x40000100 } : new int[] { 0x30000000 }; }
+
 		public static readonly int[] kSEffectReservedArgs = new int[13]
 		{
 			805306369, 805306372, 1073742336, 536872192, 536872448, 538968064, 269484032, 274726912, 536880384, 536887296,

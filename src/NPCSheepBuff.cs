@@ -11,7 +11,10 @@ namespace QuavaVan
         public enum SheepType
         {
             Sheep,
-            Danko
+            Danko,
+            // The names the weapon states and level designs use.
+            Normal = Sheep,
+            DankoWish = Danko
         }
 
         public Vector3 m_WanderDirection = new Vector3(0f, 0f, 0f);
