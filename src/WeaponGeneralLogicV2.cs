@@ -479,6 +479,7 @@ public class WeaponGeneralLogicV2
         public static string[] weaponId { get { return WeaponID; } }
         public static int[] ID_TO_WEAPON_TYPE_DICT { get { return Type; } }
         public static string[] weaponIDList { get { return WeaponID; } }
+        public static string[] aapc { get { return WeaponID; } }
         public static string[] basicWeapons { get { return WeaponID; } }
         public static int AllWeaponNum { get { return WeaponID.Length - 1; } }
         public static int tempMaxConfigId { get { return AllWeaponNum; } }
