@@ -35,6 +35,7 @@ namespace QuavaVan
             CostumeGeneralLogicV2.yno();
             PossiveGeneralLogicV2.aadl();
             MaterialGeneralLogic.Init();
+            MapGeneralLogicV2.zqn();
         }
 
         public static void zak()
