@@ -486,5 +486,8 @@ namespace QuavaVan
         public static PetExplorerItem GetPetExplorerByID(int id) { return GetPetExplorerItem(id); }
         public static List<PetExplorerItem> GetPetExplorerItemList() { return GetInUsePetExplorerList(); }
         public static bool IsSaveOrRecoveryItem(PetExplorerItem item) { return IsInPop(item); }
+        public static bool IsPetExplorerEquipment(int monsterId) { return IsMonsterInExplore(monsterId); }
+        public static string GetRecommendAddRatio(PetExplorerItem item, int chipid) { return GetGoldPercentString(item, chipid); }
+        public static void SetCurrentExplorerID(int id) { SelectItem(id); }
     }
 }
