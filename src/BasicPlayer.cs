@@ -1904,6 +1904,12 @@ namespace QuavaVan {
 			ucv();
 		}
 
+		/// <summary>The push-back skill's bounce: a knockback of its radius, away from the way the player faces.</summary>
+		public void PushBack()
+		{
+			ucp((int)PushBackPossiveSkill.PushBackRadius, __n1f18d650d205d71d934c3646() ? 0f : Mathf.PI);
+		}
+
 		/// <summary>Stops the player's knockback where it is, leaving it held in the air.</summary>
 		public void SetInAirFloating()
 		{

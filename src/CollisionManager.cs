@@ -53,6 +53,10 @@ namespace QuavaVan
             return CollisionManager.kjs(includeTypes, new int[0]);
         }
 
+        // The names the push-back skill uses for the search above and the distance below.
+        public static List<ICollision> GetCollisionsByCamp(int[] includeTypes) { return kjs(includeTypes); }
+        public static float GetDistance(ICollision first, ICollision second) { return kjs(first, second); }
+
         /// <summary>
         /// The list returned here is the single static collisionResults, and every call clears and
         /// refills it. Callers that need the results after another query must copy them first. When

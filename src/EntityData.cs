@@ -583,6 +583,8 @@ namespace QuavaVan
 		public static int[] nvk(bool enemyPlayer) { return enemyPlayer ? new int[] { 0x40000100 } : new int[] { 0x30000000, 0x10000000, 0x40000200 }; }
 		public static int[] nvl(bool enemyPlayer) { return enemyPlayer ? new int[] { 0x40000100 } : new int[] { 0x30000000, 0x40000200 }; }
 		public static int[] nvm(bool enemyPlayer) { return enemyPlayer ? new int[] { 0x40000100 } : new int[] { 0x30000000 }; }
+		/// <summary>The opponents of a player of the given type, as nvl gives them.</summary>
+		public static int[] GetOpponentCamp(int playerType) { return nvl(playerType == 0x40000200); }
 
 		public static readonly int[] kSEffectReservedArgs = new int[13]
 		{
