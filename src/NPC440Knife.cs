@@ -59,12 +59,12 @@ namespace QuavaVan
             }
         }
 
-        float IMortalStriker.GetSingleStrengthDrainRatio()
+        float IMortalStriker.GetMortalStrikeChance()
         {
             return m_Caster.GetSingleStrengthDrainRatio();
         }
 
-        float IMortalStriker.GetMortalStrikeAccumRatio()
+        float IMortalStriker.GetMortalStrikeRatio()
         {
             return m_Caster.GetMortalStrikeAccumRatio();
         }

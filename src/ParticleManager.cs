@@ -1484,5 +1484,7 @@ namespace QuavaVan {
         public BossSelfElectEffectParticle SpawnBossSelfElectEffect(Transform owner, float duration) { return pl(owner, duration); }
         public NPCLaserEffect SpawnLaserEffect(Vector3 position, bool facing, float length, Color color) { return pl(position, facing, length, color); }
         public NPC420SpareEffectParticle CreateSpareEffect(Vector3 position) { return apal(position); }
+        public void PlayNPC420Flash(Vector3 position) { pz(position); }
+        public NPC420ThrowGroundEffectParticle PlayNPC420Stone(Vector3 position) { return apao(position); }
     }
 }
