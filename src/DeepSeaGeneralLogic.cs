@@ -275,5 +275,22 @@ namespace QuavaVan
         public static float GetCompleteRatio(int id, int? subStage = default) { return yom(id, subStage); }
         public static List<RankRewardItem> GetServerRankAward(int idx) { return apzi(idx); }
         public static List<RankPlayerItem> GetDeepSeaRankByType(int idx) { return apzg(idx); }
+        public static int GetCurrDeepSeaRank() { return apzb(); }
+        public static int DeepSeaRank { get { return apzb(); } }
+        public static int GetCurrDeepSeaScore() { return yoo(); }
+        public static int DeepSeaTitlePoint { get { return yoo(); } }
+        public static RankRewardItem GetCurrRankRewardDetail() { return apzf(); }
+        public static RankRewardItem GetPersonalRankRewardItem() { return apzf(); }
+        public static RankRewardItem GetCurrScoreRewardDetail() { return apzl(); }
+        public static DateTime GetDeepSeaCloseDateTime() { return apzk(); }
+        public static DateTime DeepSeaEndTime { get { return apzk(); } }
+        public static DateTime GetWaitForNextTime() { return apzd(); }
+        // The sea is open while the latest sync's status is 1.
+        public static bool IsDuringOpenTime() { return apzn(); }
+        public static bool IsInDeepSeaTime() { return apzn(); }
+        public static bool IsInDeepSea() { return apzn(); }
+        public static int GetMapCount() { return apzm(); }
+        public static void ClearDeepSeaRewardAndRankCache() { yon(); }
+        public static bool IsDeepSeaStoryScoreRewardFetched(int rewardId) { return apzo(rewardId); }
     }
 }
