@@ -436,5 +436,8 @@ namespace QuavaVan
         public static void ResetCurBossItem() { Reset(); }
         public static void ResetBackupBossItem() { Reset(); }
         public static bool HasCurBossItem() { return HasBossItem(); }
+        public static bool NeedShowHintDialog() { return ValidFirstShow(); }
+        public static void HintDialogSaved() { ClearFirstShow(); }
+        public static int aauk(byte coinType) { return GetWorldBossCoinCount(coinType); }
     }
 }
