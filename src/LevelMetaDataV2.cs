@@ -640,6 +640,10 @@ namespace QuavaVan
         public int zhl() { return this.GetDifficulty(); }
         public string aqgk() { return this.GetIcon(); }
         public Vector2 aqgl() { return this.GetPosition(); }
+        public void zhh(int levelId) { this.SetLevelId(levelId); }
+        public void zhi(int difficulty) { this.SetDifficulty(difficulty); }
+        public void zhh(string icon) { this.SetIcon(icon); }
+        public void zhh(Vector2 position) { this.SetPosition(position); }
         public int aqgn() { return this.GetIconId(); }
         public TimeSpan aqgm() { return this.GetLastChallengeLeftTime(); }
 
@@ -656,6 +660,7 @@ namespace QuavaVan
         public int zhj(int i) { return this.GetBestFaceLoveDressIdIndex0(i); }
         public void zhj(int i, int v) { this.SetBestFaceLoveDressId(i, v); }
         public int zhk(int i) { return this.GetGlobalRecords(i); }
+        public void zhk(int i, int v) { this.SetGlobalRecords(i, v); }
         public int zhl(int i) { return this.GetFMonsterSubFMonsterStatus(i); }
         public void zhl(int i, int v) { this.SetFMonsterSubFMonsterStatus(i, v); }
         public int zhn(int i) { return this.GetFMonsterSubFMonsterLevelIndex0(i); }
@@ -679,7 +684,9 @@ namespace QuavaVan
         public bool aqhi(int i) { return this.slotStatus[i] == 5; }
         public void aqhc(int value) { this.progress = value; }
         public void aqhe(int value) { this.crystalUsage = value; }
-        public int GetLocalProgress() { return this.progress; }
+        /// <summary>The progress the server keeps for slot 0; the other slots keep none.</summary>
+        public int GetLocalProgress(int i) { return (i == 0) ? this.progress : 0; }
+        public int GetWinCount(int i) { return this.zht(i); }
 
         /// <summary>Set when the level has newly opened, until its button has moved in.</summary>
         public void zhh(bool value) { this.movedIn = value; }

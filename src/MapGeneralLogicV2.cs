@@ -1096,6 +1096,7 @@ namespace QuavaVan
         /// <summary>Whether the level's slot is open (the tutorial asks it of level 1, slot 0).</summary>
         public static bool HaveHeChengYu(int levelId, int index) { return zqy(levelId, index); }
         public static Dictionary<int, LevelMetaDataV2> GetMetaDataDict() { return aqkz(); }
+        public static void setLevelMapIconListImg(int iconIndex, Transform iconTransform, bool showGrey) { zqn(iconIndex, iconTransform, showGrey); }
         /// <summary>A level's hit points in a mode: its base value, grown with its rank (zqo); during an event the halved value (aqle).</summary>
         public static int CalculateLevelHPMax(LevelMetaDataV2 levelMeta, int mode) { return zqo(levelMeta, mode); }
         public static int CalculateLevelHPMaxNormalEvent(LevelMetaDataV2 levelMeta, int mode) { return aqle(levelMeta, mode); }
