@@ -182,7 +182,7 @@ namespace QuavaVan
             }
             if (txg != null)
             {
-                txg.zf();
+                txg.Deactivate();
                 txg = null;
             }
         }
@@ -812,7 +812,7 @@ namespace QuavaVan
             var good = MonoBasicLevel.levelManager.arnq().ahip(b) as BaseGood;
             if (good != null)
             {
-                good.__n4a64a107f0cb32536e5bce6c(this);
+                good.OnPickedUp(this);
             }
         }
 
@@ -897,7 +897,7 @@ namespace QuavaVan
                 {
                     tyk = new HaltParticle(tie, tyd);
                 }
-                tyk.ukd();
+                tyk.setHaltParticleOpen();
             }
         }
 
@@ -911,7 +911,7 @@ namespace QuavaVan
             tyd = -1f;
             if (tyk != null)
             {
-                tyk.uke();
+                tyk.setHaltParticleHide();
             }
         }
 
@@ -936,7 +936,7 @@ namespace QuavaVan
             }
             if (tyk != null)
             {
-                tyk.ukf();
+                tyk.update();
             }
         }
 
@@ -1341,8 +1341,8 @@ namespace QuavaVan
             {
                 if (EntityClassifier.nkw(collision2.__ndbc1b4c900ffe48d575b5da5(), 805306368))
                 {
-                    AchievementGeneralLogic.yby(1, 120);
-                    AchievementGeneralLogic.yby(1, 139);
+                    AchievementGeneralLogic.AddMissionProgress(1, 120);
+                    AchievementGeneralLogic.AddMissionProgress(1, 139);
                 }
                 if (collision2 is BasicPlayer)
                 {

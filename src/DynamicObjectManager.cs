@@ -287,6 +287,12 @@ namespace QuavaVan
 
 		public FireFly SpawnFireFly(BasicPlayer player) => this.agvv(player);
 
+		/// <summary>A bomb of the player's air raid, falling at x, z; the second value is the bomb's added damage to bosses.</summary>
+		public AweBomb agvv(BasicPlayer player, int x, int z, float damage, float bossDamage)
+		{
+			return this.Add(new AweBomb(LoadPrefab("DynamicObject/AweBomb"), player, x, z, damage, bossDamage, this.NextId()));
+		}
+
 		/// <summary>Lightning from one point to a target that then jumps on the given number of times within range.</summary>
 		public ChainLightning agvv(Vector3 from, Vector3 to, ICollision target, float damage, int range, int jumps, List<int> excluded, BasicPlayer owner)
 		{

@@ -438,7 +438,7 @@ namespace QuavaVan
 			BaseGood baseGood = rxk as BaseGood;
 			if (baseGood != null && (baseGood.__ne7cf46a078fed4fafd0b5e3a() && !baseGood.__nab897fbdedfa502b2d839b6a()))
 			{
-				baseGood.__n4a64a107f0cb32536e5bce6c(rxh);
+				baseGood.OnPickedUp(rxh);
 				sag();
 				rxh.ubj();
 				rxk = null;

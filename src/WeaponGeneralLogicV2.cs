@@ -478,6 +478,7 @@ public class WeaponGeneralLogicV2
         public static SafeList<string> wNameTable { get { return Name; } }
         public static string[] weaponId { get { return WeaponID; } }
         public static int[] ID_TO_WEAPON_TYPE_DICT { get { return Type; } }
+        public static int[] weaponTypes { get { return Type; } }
         public static string[] weaponIDList { get { return WeaponID; } }
         public static string[] aapc { get { return WeaponID; } }
         public static string[] basicWeapons { get { return WeaponID; } }
