@@ -19,17 +19,17 @@ namespace QuavaVan
 			// level, the costume bonus is scaled by costume stars, and the role bonus is a flat
 			// amount. The total is then multiplied by (1 + fCaptureExpMod) and by the multiplayer
 			// rate.
-			float baseById = PlayerGeneralLogicV2.GetBaseExp(this.roleLevel.value);
+			float baseById = PlayerGeneralLogicV2.aqpr(this.roleLevel.value);
 			// Only the first costume and the first weapon skill count toward the bonus, so both
 			// arrays must be non-empty. For example, a costume bonus of 10 with a star bonus of
 			// 0.5 gives 15.
-			float num3 = CostumeGeneralLogicV2.GetExpBonus(this.costumeIds[0], this.wepSkillIds[0]) * (1f + CostumeGeneralLogicV2.GetStarExpBonus(this.costumeIds[0], this.costumeStars[0]));
+			float num3 = CostumeGeneralLogicV2.ynp(this.costumeIds[0], this.wepSkillIds[0]) * (1f + CostumeGeneralLogicV2.apyq(this.costumeIds[0], this.costumeStars[0]));
 			float num4 = (float)RoleGeneralLogic.GetExpBonus(this.roleId);
 			// In single player the rate is fixed at 1, and only multiplayer uses PlayerData's
 			// experience rate. For example, a base of 100, a costume part of 15, a role part of 5,
 			// a capture modifier of 0.2 and a rate of 1 give (120) × 1.2 × 1 = 144.
 			float num5 = (!MonoBasicLevel.levelManager.IsMultiplayer()) ? 1f : PlayerData.GetExpRate(false);
-			this.xper = new XPer((baseById + num3 + num4) * (1f + this.fCaptureExpMod.value) * num5, true, new Action<float, float, float>(MonoBasicLevel.levelManager.GetHud().OnExpChanged));
+			this.xper = new XPer((baseById + num3 + num4) * (1f + this.fCaptureExpMod.value) * num5, true, new Action<float, float, float>(MonoBasicLevel.levelManager.arnf().agyd));
 		}
 
 		public BasicPlayer(int roleLevel, int roleId, int[] costumeIds, int[] weaponIds, int[] possiveIds, int costumeIndex, int[] wepSkillIds, int[] posiSkillIds, int[] masterSkillIds, int wepSkillCardId, int[] costumeStars, int[] weaponStars, int[] possiveStars, int[,] costumePropLevelMap, int[,] weaponPropLevelMap, int[,] possivePropLevelMap, int posX, int posY, bool isMainPlayer, bool isNear, int bitMask)
@@ -399,7 +399,7 @@ namespace QuavaVan
 			// state that receives it uses the same instance.
 			GameObject original = AssetBundleManager.Instance.LoadAsset("Effect/GunFire/GunEffect_04") as GameObject;
 			this.ggfire = (UnityEngine.Object.Instantiate(original) as GameObject);
-			this.go = UnityEngine.Object.Instantiate(AssetBundleManager.Instance.LoadAsset(RoleUVGeneralLogic.GetModelPath(roleId)) as GameObject) as GameObject;
+			this.go = UnityEngine.Object.Instantiate(AssetBundleManager.Instance.LoadAsset(RoleUVGeneralLogic.GetRoleUVPath(roleId)) as GameObject) as GameObject;
 			SkinnedMeshRenderer component = this.go.transform.Find("Player_Skin").GetComponent<SkinnedMeshRenderer>();
 			Mesh sharedMesh = component.sharedMesh;
 			// Makes a copy of the skinned mesh and assigns the copy back to the renderer. Later
