@@ -286,5 +286,34 @@ namespace QuavaVan
         public bool IsPlaying() { return IsFlashing(); }
         public void countLoopStop() { Stop(); }
         public void Destroy() { Stop(); }
+        // The levels', weapons' and screens' forms.
+        public bool IsDone() { return IsFlashing(); }
+        public bool IsFinishIncrease() { return IsFlashing(); }
+        public bool IsFlashStart() { return IsFlashing(); }
+        public bool IsInLoop() { return IsFlashing(); }
+        public bool isIdle() { return IsFlashing(); }
+        public void Activate(int count) { StartFlash(count); }
+        public void SetTargetPhase(int count) { StartFlash(count); }
+        public void ExecuteFlash(int count) { StartFlash(count); }
+        public void RunFlashLoop(int count) { StartFlash(count); }
+        public void reactivate(int count) { StartFlash(count); }
+        public void Play(int count) { StartFlash(count); }
+        public void SetRefCount(int count) { StartFlash(count); }
+        public void flashBasedOnPer(int count) { StartFlash(count); }
+        public void Apply() { Update(); }
+        public void FlashOnce() { Update(); }
+        public void DoUpdate() { Update(); }
+        public void OnTick() { Update(); }
+        public void ManualUpdate() { Update(); }
+        public void update() { Update(); }
+        public void Deactivate() { Stop(); }
+        public void Restore() { Stop(); }
+        public void Revert() { Stop(); }
+        public void StopFlash() { Stop(); }
+        // The list scroller starts its add flashers with a cycle count and its remove flashers with
+        // one flash, and plays them each tick.
+        public void SetCycle(int count) { StartFlash(count); }
+        public void CapturePost() { Flash(); }
+        public void Play() { Update(); }
     }
 }
