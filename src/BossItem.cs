@@ -101,5 +101,12 @@ public class BossItem
     public int[] GetPassTimes() {
         return lastUpdateTs;
     }
+
+    // The names the boss panels, level detail and logic use for the members above.
+    public DateTime GetCloseDateTime() { return GetCurEndDate(); }
+    public string GetOpenTime() { return GetCurStartDate(); }
+    public string GetBossTime(int i) { return GetStartDate(i); }
+    public bool IsItemUnlocked(int i) { return HasPass(i); }
+    public int GetBossId() { return GetMapID(); }
 }
 }
