@@ -1410,8 +1410,8 @@ namespace QuavaVan
                 Destroy(amdu);
             }
             amdu = Instantiate(AssetBundleManager.GetInstance().LoadRes("MenusV2/General/InsideWorldStatusButton")) as GameObject;
-            amdu.transform.TransformPositionWithOffset((float)(GlobalVars.GetCurrentColliderWidth() / 2 - rightOffset));
-            amdu.transform.TransformPositionVerticalWithOffset((float)(-GlobalVars.GetCurrentColliderHeight() / 2 + 50));
+            amdu.transform.SetPositionX((float)(GlobalVars.GetCurrentColliderWidth() / 2 - rightOffset));
+            amdu.transform.SetPositionY((float)(-GlobalVars.GetCurrentColliderHeight() / 2 + 50));
             amdv = new GeneralFunctionButtonBase(amdu.transform, onStatus, 100, 100);
         }
 
@@ -1423,8 +1423,8 @@ namespace QuavaVan
                 Destroy(amdw);
             }
             amdw = Instantiate(AssetBundleManager.GetInstance().LoadRes("MenusV2/General/InsideWorldExchangeButton")) as GameObject;
-            amdw.transform.TransformPositionWithOffset((float)(GlobalVars.GetCurrentColliderWidth() / 2 - 60));
-            amdw.transform.TransformPositionVerticalWithOffset((float)(-GlobalVars.GetCurrentColliderHeight() / 2 + 50));
+            amdw.transform.SetPositionX((float)(GlobalVars.GetCurrentColliderWidth() / 2 - 60));
+            amdw.transform.SetPositionY((float)(-GlobalVars.GetCurrentColliderHeight() / 2 + 50));
             amdx = new GeneralFunctionButtonBase(amdw.transform, onExchange, 100, 100);
         }
 
