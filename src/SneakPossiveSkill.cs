@@ -61,7 +61,7 @@ namespace QuavaVan {
                 this.belongsTo.GetModel().transform.Find("Player_Skin").GetComponentInChildren<SkinnedMeshRenderer>().material.SetColor("_Color", WanderColor);
                 // Must be paired with the removal on exit, which throws if the callback is not
                 // found.
-                MonoBasicLevel.levelManager.getNpcManager().AddCreateNPCCallback(OnNPCCreated);
+                MonoBasicLevel.levelManager.getNpcManager().AddNPCCreateCallback(OnNPCCreated);
                 if (this.talentParticle) {
                     this.talentParticle.transform.position = this.belongsTo.GetPos();
                     this.talentParticle.transform.AddForwardAxis(10);
@@ -76,11 +76,11 @@ namespace QuavaVan {
                 //改回原颜色
                 this.belongsTo.GetModel().transform.Find("Player_Skin").GetComponentInChildren<SkinnedMeshRenderer>().material.SetColor("_Color", RealColor);
                 // A failed removal means the enter and exit calls got out of step.
-                bool remove = MonoBasicLevel.levelManager.getNpcManager().RemoveCreateNPCCallback(OnNPCCreated);
+                bool remove = MonoBasicLevel.levelManager.getNpcManager().RemoveNPCCreateCallback(OnNPCCreated);
                 if (!remove) {
                     throw new MoleExceptions.InvalidStateException(": remove AddWanderBuff failed");
                 }
-                List<BaseNPC> allEnemies = MonoBasicLevel.levelManager.getNpcManager().GetAllEnemies();
+                List<BaseNPC> allEnemies = MonoBasicLevel.levelManager.getNpcManager().GetLivingNPC();
                 for (int i = 0; i < allEnemies.Count; i++) {
                     allEnemies[i].ReacquireTarget();
                 }
