@@ -1250,6 +1250,16 @@ namespace QuavaVan
             // Ascending sort index. Shorts widen to int, so this subtraction cannot overflow.
             return (a.GetSortIndex() - b.GetSortIndex());
         }
+
+        // The names the exchange frame and the inside world and world boss logic use for the
+        // members above; the reward's icon field holds the item's id and its quality its grade.
+        public static int Compare(ExchangeItem a, ExchangeItem b) { return ExchangeSorter(a, b); }
+        public static int CompareRank(ExchangeItem a, ExchangeItem b) { return ExchangeSorter(a, b); }
+        public int GetExchangeItemId() { return this.GetExcelID(); }
+        public int GetExchangeItemSubtype() { return this.GetIcon(); }
+        public int GetExchangeItemGrade() { return this.GetQuality(); }
+        public int GetExchangeCount() { return this.GetHasNum(); }
+        public int GetExchangeItemType() { return this.GetType(); }
     }
 
     public class RewardItem
