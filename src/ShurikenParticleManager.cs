@@ -440,6 +440,14 @@ namespace QuavaVan
 	    }
 
 	    // The pool calls above under the names their callers use.
+	    public BaseShurikenParticle Create(int particleId, Vector3 position, int? maxDynamicParticle) { return zk(particleId, position, maxDynamicParticle); }
+	    public BaseShurikenParticle PlayParticle(int particleId, Vector3 position, int? maxDynamicParticle) { return zk(particleId, position, maxDynamicParticle); }
+	    public BaseShurikenParticle LoadShurikenParticle(int particleId, Vector3 position, int? maxDynamicParticle = null) { return zk(particleId, position, maxDynamicParticle); }
+	    public BaseShurikenParticle CreateShurikenParticle(int particleId, Vector3 position) { return zk(particleId, position); }
+	    public BaseShurikenParticle CreateNewLocalParticle(int particleId, Vector3 position) { return zk(particleId, position); }
+	    public BaseShurikenParticle Spawn(int particleId, Vector3 position) { return zk(particleId, position); }
+	    public void RecycleParticle(int particleId, BaseShurikenParticle reference) { zk(particleId, reference); }
+	    public void DestroyShrk(int particleId, BaseShurikenParticle reference) { zk(particleId, reference); }
 	    public BaseShurikenParticle GetParticle(int particleId) { return apax(particleId); }
 	    public BaseShurikenParticle GetParticle(int particleId, Vector3 position) { return zk(particleId, position); }
 	    public BaseShurikenParticle FetchParticle(int particleId, Vector3 position) { return zk(particleId, position); }
@@ -600,8 +608,22 @@ namespace QuavaVan
 	    public static void setStop(Transform transform) { zn(transform); }
 	    public static void stopParticle(Transform transform) { zn(transform); }
 	    public static void Clear(Transform transform) { zo(transform); }
-	    public static void setRelease(Transform transform) { zp(transform); }
+	    // Growing turns emission on; releasing turns it off so the live particles fade out (the
+	    // fire pillar releases its beam in its last second), as does hibernating while paused.
+	    public static void setGrowth(Transform transform) { zp(transform); }
+	    public static void setRelease(Transform transform) { zq(transform); }
 	    public static void setHibernate(Transform transform) { zq(transform); }
+	    public static void play(Transform transform) { zk(transform); }
+	    public static void playParticle(Transform transform) { zk(transform); }
+	    public static void pause(Transform transform) { zm(transform); }
+	    public static void powerOff(Transform transform) { zn(transform); }
+	    public static void playWithStop(Transform transform) { Restart(transform); }
+	    public static void playForTime(Transform transform, int queue) { Play(transform, queue); }
+	    public static void ApplyShurikenParticleAssociateWithParsAnimation(Transform transform, int queue) { Play(transform, queue); }
+	    public static void ForceStopShurikenParticle(Transform transform) { zo(transform); }
+	    public static void DestroyShrk(Transform transform) { zo(transform); }
+	    public static void SetAlpha(Transform transform, float rate) { zk(transform, rate); }
+	    public static void SetInactiveRenderer(Transform transform, int queue) { zl(transform, queue); }
 	    public static void SetRenderQueue(Transform transform, int queue) { zl(transform, queue); }
 	    public static void SetParticleLayer(Transform transform, int queue) { zk(transform, queue); }
 	    public static void SetShurikenAlpha(Transform transform, float rate) { zk(transform, rate); }
