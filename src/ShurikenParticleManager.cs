@@ -622,6 +622,7 @@ namespace QuavaVan
 	    public static void ApplyShurikenParticleAssociateWithParsAnimation(Transform transform, int queue) { Play(transform, queue); }
 	    public static void ForceStopShurikenParticle(Transform transform) { zo(transform); }
 	    public static void DestroyShrk(Transform transform) { zo(transform); }
+	    public static void RecycleShurikenParticle(Transform transform) { zo(transform); }
 	    public static void SetAlpha(Transform transform, float rate) { zk(transform, rate); }
 	    public static void SetInactiveRenderer(Transform transform, int queue) { zl(transform, queue); }
 	    public static void SetRenderQueue(Transform transform, int queue) { zl(transform, queue); }
