@@ -45,23 +45,15 @@ namespace QuavaVan
 			return pet;
 		}
 
+		/// <summary>The kinds that have a level pet.</summary>
+		private static readonly int[] LEVEL_PET_KINDS = { 1, 2, 3, 4, 5, 6, 7, 8, 15, 16, 17 };
+
+		// Pets and figures are made by type name: a kind still out of the build gives no pet (or the
+		// plain figure) instead of keeping the level and the menus out of it.
 		private static BasePet CreatePet(int kind, GameObject model, int petId, int posIndex, int isClone, int level, BasicPlayer owner)
 		{
-			switch (kind)
-			{
-				case 1: return new Pet_01(model, petId, posIndex, isClone, level, owner);
-				case 2: return new Pet_02(model, petId, posIndex, isClone, level, owner);
-				case 3: return new Pet_03(model, petId, posIndex, isClone, level, owner);
-				case 4: return new Pet_04(model, petId, posIndex, isClone, level, owner);
-				case 5: return new Pet_05(model, petId, posIndex, isClone, level, owner);
-				case 6: return new Pet_06(model, petId, posIndex, isClone, level, owner);
-				case 7: return new Pet_07(model, petId, posIndex, isClone, level, owner);
-				case 8: return new Pet_08(model, petId, posIndex, isClone, level, owner);
-				case 15: return new Pet_15(model, petId, posIndex, isClone, level, owner);
-				case 16: return new Pet_16(model, petId, posIndex, isClone, level, owner);
-				case 17: return new Pet_17(model, petId, posIndex, isClone, level, owner);
-				default: return null;
-			}
+			System.Type type = System.Array.IndexOf(LEVEL_PET_KINDS, kind) < 0 ? null : System.Type.GetType("QuavaVan.Pet_" + kind.ToString("00"));
+			return type == null ? null : (BasePet)System.Activator.CreateInstance(type, model, petId, posIndex, isClone, level, owner);
 		}
 
 		/// <summary>One frame for every pet in the level.</summary>
@@ -97,33 +89,8 @@ namespace QuavaVan
 
 		private static BasePetAvatar CreateAvatar(int kind, GameObject model, int cameraIndex, Vector3 pos, PlayerFigureV2 figure, PetMeta meta)
 		{
-			switch (kind)
-			{
-				case 1: return new PetAvatar_01(model, cameraIndex, pos, figure, meta);
-				case 2: return new PetAvatar_02(model, cameraIndex, pos, figure, meta);
-				case 3: return new PetAvatar_03(model, cameraIndex, pos, figure, meta);
-				case 4: return new PetAvatar_04(model, cameraIndex, pos, figure, meta);
-				case 5: return new PetAvatar_05(model, cameraIndex, pos, figure, meta);
-				case 6: return new PetAvatar_06(model, cameraIndex, pos, figure, meta);
-				case 7: return new PetAvatar_07(model, cameraIndex, pos, figure, meta);
-				case 8: return new PetAvatar_08(model, cameraIndex, pos, figure, meta);
-				case 9: return new PetAvatar_09(model, cameraIndex, pos, figure, meta);
-				case 10: return new PetAvatar_10(model, cameraIndex, pos, figure, meta);
-				case 11: return new PetAvatar_11(model, cameraIndex, pos, figure, meta);
-				case 12: return new PetAvatar_12(model, cameraIndex, pos, figure, meta);
-				case 13: return new PetAvatar_13(model, cameraIndex, pos, figure, meta);
-				case 14: return new PetAvatar_14(model, cameraIndex, pos, figure, meta);
-				case 15: return new PetAvatar_15(model, cameraIndex, pos, figure, meta);
-				case 16: return new PetAvatar_16(model, cameraIndex, pos, figure, meta);
-				case 17: return new PetAvatar_17(model, cameraIndex, pos, figure, meta);
-				case 18: return new PetAvatar_18(model, cameraIndex, pos, figure, meta);
-				case 19: return new PetAvatar_19(model, cameraIndex, pos, figure, meta);
-				case 20: return new PetAvatar_20(model, cameraIndex, pos, figure, meta);
-				case 21: return new PetAvatar_21(model, cameraIndex, pos, figure, meta);
-				case 22: return new PetAvatar_22(model, cameraIndex, pos, figure, meta);
-				case 23: return new PetAvatar_23(model, cameraIndex, pos, figure, meta);
-				default: return new BasePetAvatar(model, cameraIndex, pos, figure, meta);
-			}
+			System.Type type = kind < 1 || kind > 23 ? null : System.Type.GetType("QuavaVan.PetAvatar_" + kind.ToString("00"));
+			return type == null ? new BasePetAvatar(model, cameraIndex, pos, figure, meta) : (BasePetAvatar)System.Activator.CreateInstance(type, model, cameraIndex, pos, figure, meta);
 		}
 	}
 }
