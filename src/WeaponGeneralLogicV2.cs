@@ -484,6 +484,16 @@ public class WeaponGeneralLogicV2
         public static string[] basicWeapons { get { return WeaponID; } }
         public static int AllWeaponNum { get { return WeaponID.Length - 1; } }
         public static int tempMaxConfigId { get { return AllWeaponNum; } }
+        // The weapon table's columns and curves under the names EquipmentMetaBase uses: a
+        // weapon's damage and ammo at a level, its rarity (in use and as the table gives it),
+        // its property count, default property ids and property values.
+        public static int aary(int id, int lv) { return GetWeaponStandardDamage(id, lv); }
+        public static int aarz(int id, int lv) { return GetWeaponStandardAmmoV2(id, lv); }
+        public static int[] aaot { get { return WeaponRarity; } }
+        public static int[] aart { get { return Color; } }
+        public static SafeList<int> aaqo { get { return BaseAddCount; } }
+        public static SafeList<int>[] aaqp { get { return BaseAddID; } }
+        public static List<SafeList<float>>[] aaqq { get { return BaseAddValue; } }
         /// <summary>The weapon meta ids, 1 to AllWeaponNum; slot 0 is left unused.</summary>
         public static int[] AllWeaponId { get { int[] ids = new int[WeaponID.Length]; for (int i = 1; i < ids.Length; i++) { ids[i] = i; } return ids; } }
         /// <summary>The rarity each weapon has in the table: its colour grade.</summary>
