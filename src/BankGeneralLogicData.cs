@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 namespace QuavaVan
@@ -752,5 +755,38 @@ namespace QuavaVan
 			}
 			return -1;
 		}
+
+		/// <summary>
+		/// The whole price of the product at this position of the catalogue, read from its price
+		/// text ("$6", "648元", "$0.99" gives 1); 0 when there is no such product or no number.
+		/// </summary>
+		public static int GetProductPriceByID(int index)
+		{
+			string[] prices = BankGeneralLogicData.GetProductPrices();
+			if (index < 0 || index >= prices.Length)
+			{
+				return 0;
+			}
+			Match match = Regex.Match(prices[index], "[0-9]+(\\.[0-9]+)?");
+			return match.Success ? (int)Math.Round(double.Parse(match.Value, CultureInfo.InvariantCulture)) : 0;
+		}
+
+		/// <summary>
+		/// The name of the product that gives this many crystals; empty when none does.
+		/// </summary>
+		public static string GetKoreaStoreItemDescByID(int crystals)
+		{
+			int index = BankGeneralLogicData.GetCrystalIndex(crystals);
+			return (index >= 0) ? BankGeneralLogicData.GetProductNames()[index] : string.Empty;
+		}
+
+		// The names the bank, the in-level buy dialog and the revive dialog use for the members above.
+		public static List<StoreItem> GetKoreaStoreList() { return GetStoreItems(); }
+		public static string GetKoreaWriteDownName(string productId) { return GetProductName(productId); }
+		public static int GetProductTierPriceByID(int index) { return GetProductPriceByID(index); }
+		public static string[] aprk() { return GetProductIds(); }
+		public static string[] aprl() { return GetProductPrices(); }
+		public static int[] GetPriceConfig() { return GetProductCrystals(); }
+		public static int GetPriorCallCutIndex(int crystals) { return GetCrystalIndex(crystals); }
 	}
 }

@@ -233,13 +233,13 @@ namespace QuavaVan
 
         public static IEnumerator SendPacketForMergeItemList(System.Action<bool> doCallBack)
         {
-            LoadingWheel.BeginLoading("LoadingWheel");
+            LoadingWheel.Show("LoadingWheel");
             bool result = true;
             if (doCallBack != null)
             {
                 doCallBack(result);
             }
-            LoadingWheel.EndLoading("LoadingWheel");
+            LoadingWheel.Hide("LoadingWheel");
             yield break;
         }
 
@@ -253,7 +253,7 @@ namespace QuavaVan
 				}
 				yield break;
 			}
-			LoadingWheel.BeginLoading("LoadingWheel");
+			LoadingWheel.Show("LoadingWheel");
 			yield return MonoNetworkManagerV2.GetInstance().StartCoroutine(SendPacketForReadRawProductIDList(null));
             if (sm_KoreaStoreItemList == null)
             {
@@ -261,9 +261,9 @@ namespace QuavaVan
             }
             MergeItemsItemList(delegate
             {
-                LoadingWheel.EndLoading("LoadingWheel");
+                LoadingWheel.Hide("LoadingWheel");
             });
-            LoadingWheel.EndLoading("LoadingWheel");
+            LoadingWheel.Hide("LoadingWheel");
         }
 
         public static string GetIapReceipt()
@@ -470,7 +470,7 @@ namespace QuavaVan
 		{
 			string value = Guid.NewGuid().ToString("N");
 			int num = BankGeneralLogicData.GetProductPriceByID(pay) * 100;
-			TheMATPlugin.MeasurePay(PlayerGeneralLogicV2.GetCurrentTeamName(), pay.ToString(), num, value);
+			TheMATPlugin.MeasurePay(PlayerGeneralLogicV2.aqoy(), pay.ToString(), num, value);
 			AppsFlyer.trackEvent("purchase", num.ToString());
 		}
 
@@ -495,5 +495,6 @@ namespace QuavaVan
         // The names callers use for the members above.
         public static IEnumerator GoToBuyMileage(int id, Action<int> doCallBack) { return SendPacketForBuyItem(id, doCallBack); }
         public static IEnumerator ydu(int id, Action<int> doCallBack) { return SendPacketForBuyItem(id, doCallBack); }
+        public static List<StoreItem> apwf() { return GetStoreItemMergeListReference(); }
 	}
 }
