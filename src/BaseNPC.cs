@@ -1364,7 +1364,7 @@ namespace QuavaVan
         public float mp;
         public float mRadius;
         public float mRunSpdThreshold;
-        public GameObject mShadow;
+        public ShadowParticle mShadow;
         public float mSkillCd;
         public float[] mSkillInterval;
         public Vector3 mSlipFDelta;

@@ -1484,6 +1484,26 @@ namespace QuavaVan {
         public BossSelfElectEffectParticle SpawnBossSelfElectEffect(Transform owner, float duration) { return pl(owner, duration); }
         public NPCLaserEffect SpawnLaserEffect(Vector3 position, bool facing, float length, Color color) { return pl(position, facing, length, color); }
         public NPC420SpareEffectParticle CreateSpareEffect(Vector3 position) { return apal(position); }
+        public NPC460MagicCircleParticle CreateNPC460MagicCircleParticle(Vector3 position) { return apap(position); }
+        public ShadowParticle CreateShadow(Transform owner, float length, bool facing, float a, float b, float c) { return pl(owner, length, facing, a, b, c); }
+        public ShadowParticle PlayEffect(Transform owner, float length, bool facing, float a, float b, float c) { return pl(owner, length, facing, a, b, c); }
+
+        // Shuriken effects (ids of ShurikenParticleData) that callers ask of this manager: the
+        // level's shuriken manager makes and takes them back.
+        private static ShurikenParticleManager Shuriken() { return MonoBasicLevel.levelManager.arnt(); }
+        public BaseShurikenParticle CreateParticle(int particleId, Vector3 position, int? count = null) { return Shuriken().zk(particleId, position, count); }
+        public BaseShurikenParticle CreateEffect(int particleId, Vector3 position, int? count = null) { return Shuriken().zk(particleId, position, count); }
+        public BaseShurikenParticle PlayEffectAt(int particleId, Vector3 position, int? count = null) { return Shuriken().zk(particleId, position, count); }
+        public BaseShurikenParticle CreateShootEffect(int particleId, Vector3 position, int? count) { return Shuriken().zk(particleId, position, count); }
+        public BaseShurikenParticle PlayParticle(int particleId, Vector3 position, int? count = null) { return Shuriken().zk(particleId, position, count); }
+        public BaseShurikenParticle Spawn(int particleId, Vector3 position, int? count) { return Shuriken().zk(particleId, position, count); }
+        public BaseShurikenParticle Play(int particleId, Vector3 position, int? count) { return Shuriken().zk(particleId, position, count); }
+        public BaseShurikenParticle CreateShurikenParticle(int particleId, Vector3 position) { return Shuriken().zk(particleId, position); }
+        public void DeleteParticle(int particleId, BaseParticle particle) { pl(particleId, particle); }
+        public void DeleteParticle(int particleId, BaseShurikenParticle particle) { Shuriken().zk(particleId, particle); }
+        public void RecycleEffect(int particleId, BaseShurikenParticle particle) { Shuriken().zk(particleId, particle); }
+        public void Despawn(int particleId, BaseShurikenParticle particle) { Shuriken().zk(particleId, particle); }
+        public void DestroyShurikenParticle(int particleId, BaseShurikenParticle particle) { Shuriken().zk(particleId, particle); }
         public void PlayNPC420Flash(Vector3 position) { pz(position); }
         public NPC420ThrowGroundEffectParticle PlayNPC420Stone(Vector3 position) { return apao(position); }
     }

@@ -420,6 +420,7 @@ namespace QuavaVan
 	    public void DestroyObject() { zf(); }
 	    public void Recycle() { zf(); }
 	    public void destroy() { zf(); }
+	    public void Release() { zf(); }
 	
         public override bool __n2f0fd1e89b8de1d57292742e()
         {
