@@ -159,5 +159,7 @@ namespace QuavaVan
 		public int GetCname() { return this.GetBadgeNameID(); }
 		public int GetNameTextID() { return this.GetBadgeNameID(); }
 		public string GetCntt() { return this.GetBuffDescription(); }
+		// The badge's price per level above the first, which a badge box reset refunds.
+		public int yig() { return CommunityGeneralLogicData.BadgePriceList[this._index]; }
 	}
 }

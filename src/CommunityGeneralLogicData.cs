@@ -259,6 +259,130 @@ namespace QuavaVan
 					CommunityGeneralLogicData.guildSkillTblEfValues[i].Add(safeList);
 				}
 			}
+			CommunityGeneralLogicData.LoadLevelLimits();
+			CommunityGeneralLogicData.LoadBadgeTable();
+		}
+
+		// Per community level (rows of the guild level table, 1..n): the member limit, the game
+		// money the next level costs and the daily bonus count, read from columns 4 to 6 when a row
+		// has them and 0 otherwise.
+		public static SafeList<int> BadgeMaxCountList;
+
+		public static SafeList<int> BadgeCostGameMoneyList;
+
+		public static SafeList<int> DailyBonusNumList;
+
+		private static void LoadLevelLimits()
+		{
+			TextAsset textAsset = AssetBundleData.Load("Data/GuildGeneralLogicData") as TextAsset;
+			string[] array = textAsset.text.Split(new char[] { '\n' });
+			int i;
+			for (i = 0; i < array.Length; i++)
+			{
+				if (array[i].Length < 1)
+				{
+					break;
+				}
+			}
+			int num = Mathf.Max(i - 1, 0);
+			CommunityGeneralLogicData.BadgeMaxCountList = new SafeList<int>(num + 1);
+			CommunityGeneralLogicData.BadgeCostGameMoneyList = new SafeList<int>(num + 1);
+			CommunityGeneralLogicData.DailyBonusNumList = new SafeList<int>(num + 1);
+			for (i = 1; i <= num; i++)
+			{
+				string[] array2 = array[i].Split(new char[] { '\t' });
+				if (array2.Length >= 7)
+				{
+					CommunityGeneralLogicData.BadgeMaxCountList[i] = int.Parse(array2[4]);
+					CommunityGeneralLogicData.BadgeCostGameMoneyList[i] = int.Parse(array2[5]);
+					CommunityGeneralLogicData.DailyBonusNumList[i] = int.Parse(array2[6]);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The member limit one level above the given one; the top level keeps its own limit.
+		/// </summary>
+		public static int GetNextLevelMaxMember(int level)
+		{
+			int next = Mathf.Min(level + 1, CommunityGeneralLogicData.BadgeMaxCountList.Length - 1);
+			return (next < 0) ? 0 : CommunityGeneralLogicData.BadgeMaxCountList[next];
+		}
+
+		// The badge table, Data/GuildBadgeData: a header line, then one tab-separated row a badge,
+		// kept at 1..BADGE_COUNT: meta id, max level, name text id, long description text id, buff
+		// id, buff type, buff value, buff value type, formula type, price per level, then six
+		// formula floats (three bases, then their steps per level).
+		public static int BADGE_COUNT;
+
+		public static SafeList<int> BadgeIdList;
+
+		public static SafeList<int> BadgeMaxLevelList;
+
+		public static SafeList<int> BadgeNameList;
+
+		public static SafeList<int> BadgeLongDescriptionList;
+
+		public static SafeList<int> BuffIdList;
+
+		public static SafeList<int> BuffTypeList;
+
+		public static SafeList<int> BuffValueList;
+
+		public static SafeList<int> BadgeBuffValueTypeList;
+
+		public static SafeList<int> BadgeBuffFormulaTypeList;
+
+		public static SafeList<int> BadgePriceList;
+
+		public static List<SafeList<float>>[] BadgeBuffMap;
+
+		private static void LoadBadgeTable()
+		{
+			TextAsset textAsset = AssetBundleData.Load("Data/GuildBadgeData") as TextAsset;
+			string[] array = textAsset.text.Split(new char[] { '\n' });
+			int i;
+			for (i = 0; i < array.Length; i++)
+			{
+				if (array[i].Length < 1)
+				{
+					break;
+				}
+			}
+			int num = Mathf.Max(i - 1, 0);
+			CommunityGeneralLogicData.BADGE_COUNT = num;
+			CommunityGeneralLogicData.BadgeIdList = new SafeList<int>(num + 1);
+			CommunityGeneralLogicData.BadgeMaxLevelList = new SafeList<int>(num + 1);
+			CommunityGeneralLogicData.BadgeNameList = new SafeList<int>(num + 1);
+			CommunityGeneralLogicData.BadgeLongDescriptionList = new SafeList<int>(num + 1);
+			CommunityGeneralLogicData.BuffIdList = new SafeList<int>(num + 1);
+			CommunityGeneralLogicData.BuffTypeList = new SafeList<int>(num + 1);
+			CommunityGeneralLogicData.BuffValueList = new SafeList<int>(num + 1);
+			CommunityGeneralLogicData.BadgeBuffValueTypeList = new SafeList<int>(num + 1);
+			CommunityGeneralLogicData.BadgeBuffFormulaTypeList = new SafeList<int>(num + 1);
+			CommunityGeneralLogicData.BadgePriceList = new SafeList<int>(num + 1);
+			CommunityGeneralLogicData.BadgeBuffMap = new List<SafeList<float>>[num + 1];
+			for (i = 1; i <= num; i++)
+			{
+				string[] array2 = array[i].Split(new char[] { '\t' });
+				CommunityGeneralLogicData.BadgeIdList[i] = int.Parse(array2[0]);
+				CommunityGeneralLogicData.BadgeMaxLevelList[i] = int.Parse(array2[1]);
+				CommunityGeneralLogicData.BadgeNameList[i] = int.Parse(array2[2]);
+				CommunityGeneralLogicData.BadgeLongDescriptionList[i] = int.Parse(array2[3]);
+				CommunityGeneralLogicData.BuffIdList[i] = int.Parse(array2[4]);
+				CommunityGeneralLogicData.BuffTypeList[i] = int.Parse(array2[5]);
+				CommunityGeneralLogicData.BuffValueList[i] = int.Parse(array2[6]);
+				CommunityGeneralLogicData.BadgeBuffValueTypeList[i] = int.Parse(array2[7]);
+				CommunityGeneralLogicData.BadgeBuffFormulaTypeList[i] = int.Parse(array2[8]);
+				CommunityGeneralLogicData.BadgePriceList[i] = int.Parse(array2[9]);
+				SafeList<float> formula = new SafeList<float>();
+				for (int j = 0; j < 6; j++)
+				{
+					formula.Add(float.Parse(array2[10 + j]));
+				}
+				CommunityGeneralLogicData.BadgeBuffMap[i] = new List<SafeList<float>>();
+				CommunityGeneralLogicData.BadgeBuffMap[i].Add(formula);
+			}
 		}
 
 		/// <summary>
@@ -443,6 +567,9 @@ namespace QuavaVan
 
         // The names callers use for the members above.
         public static void wne() { Init(); }
+        public static List<bool>[] wmn { get { return JobPrivTbl; } }
+        public static int wms { get { return BADGE_COUNT; } }
+        public static SafeList<int> wmt { get { return BadgeIdList; } }
         public static Vector2[] GetUVFromIconID(int index, int texureSize, int iconSize) { return GetGuildIconUV(index, texureSize, iconSize); }
         public static Vector2[] GetBadgeIconUVs(int index, int texureSize, int iconSize) { return GetGuildIconUV(index, texureSize, iconSize); }
         public static float GetHPIncreaseRateByGuild(int guildSkillId, int level) { return GetHpIncrease(guildSkillId, level); }
