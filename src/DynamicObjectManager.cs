@@ -195,6 +195,14 @@ namespace QuavaVan
 		}
 
 		/// <summary>
+		/// The thunder a player's weapon calls down at x, z.
+		/// </summary>
+		public PlayerElectThunder agvv(int x, int z, float damage, float radius, float height, int ownerId, BasicPlayer owner)
+		{
+			return this.Add(new PlayerElectThunder(LoadPrefab("DynamicObject/WeaponThunder"), x, z, damage, radius, height, ownerId, owner));
+		}
+
+		/// <summary>
 		/// Thunders at random points of the screen.
 		/// </summary>
 		public void arlk(int count)
