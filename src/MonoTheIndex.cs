@@ -217,7 +217,7 @@ namespace QuavaVan
 			if (mIpadCGPath.Count == 0)
 			{
 				string path = "Data/LoadingIndex";
-				TextAsset textAsset = AssetBundleData.GetBundleData(path) as TextAsset;
+				TextAsset textAsset = AssetBundleData.aaj(path) as TextAsset;
 				JSONNode jSONNode = JSON.Parse(textAsset.text)["IndexCGData"];
 				for (int i = 0; i < jSONNode.Count; i++)
 				{
@@ -355,7 +355,7 @@ namespace QuavaVan
 
 			// Language type 12 skips the terms entirely. Otherwise the window's callback advances
 			// the step once the terms are accepted.
-			if (!PlayerGeneralLogicV2.IsReadTerms() && GlobalVars.LANGUAGE_TYPE != 12)
+			if (!PlayerGeneralLogicV2.aqqj() && GlobalVars.LANGUAGE_TYPE != 12)
 			{
                 if (GameObject.FindWithTag("UserTermsWindow") == null)
 				{
