@@ -602,6 +602,32 @@ namespace QuavaVan
         public static List<ICollision> IsCollidedWithGroupInArea(ICollision a, float length, float depth, int[] flags, int[] kinds) { return nyz(a, depth, length, flags, kinds); }
         public static List<ICollision> IsCollidedWithGroupInCurve(ICollision a, float height, float length, float depth, int[] flags, int[] kinds) { return nyx(a, height, length, depth, flags, kinds); }
         public static void Interact(ICollision a, ICollision b, int[] g) { apis(a, b, g); }
+        // Group searches that apply kinds g to every target found.
+        public static List<ICollision> Attack(ICollision a, int[] b, params int[] g) { return nyy(a, b, g); }
+        public static List<ICollision> GetBodyCollisionWithinRange(ICollision a, int[] b, int[] g) { return nyy(a, b, g); }
+        public static List<ICollision> getInteractives(ICollision a, int[] b, int[] g) { return nyy(a, b, g); }
+        public static List<ICollision> getTouchedCollisionList(ICollision a, int[] b, int[] g) { return nyy(a, b, g); }
+        public static List<ICollision> MotionUpdateRequest(ICollision a, int[] b, int[] g) { return nyy(a, b, g); }
+        public static List<ICollision> SearchAttackInRange(ICollision a, int[] b, int[] g) { return nyy(a, b, g); }
+        public static List<ICollision> GetInteractiveValues(ICollision a, int[] b, int[] g) { return nyy(a, b, g); }
+        public static List<ICollision> FindTargets(ICollision a, int[] b, int[] g) { return nyy(a, b, g); }
+        public static List<ICollision> ParticleCollisionCheck(ICollision a, int[] b, int[] g) { return nyy(a, b, g); }
+        public static List<ICollision> GetRaycastHits(ICollision a, float angle, float range, int[] b, int[] g) { return nyw(a, angle, range, b, g); }
+        public static ICollision GetCollisionWith(ICollision a, int[] b, int[] g) { return nyw(a, b, g); }
+        // Kinds g applied from a to one target b; the forms returning b do so only on a hit.
+        public static void Attack(ICollision a, ICollision b, params int[] g) { apis(a, b, g); }
+        public static void DealDamage(ICollision a, ICollision b, int[] g) { apis(a, b, g); }
+        public static void DoCreateInteractiveByAction(ICollision a, ICollision b, int[] g) { apis(a, b, g); }
+        public static void DoInteractiveCollision2(ICollision a, ICollision b, int[] g) { apis(a, b, g); }
+        public static void interact(ICollision a, ICollision b, int[] g) { apis(a, b, g); }
+        public static void registerInteractive(ICollision a, ICollision b, int[] g) { apis(a, b, g); }
+        public static void SubscribeInteractiveEvents(ICollision a, ICollision b, int[] g) { apis(a, b, g); }
+        public static void ReceiveDamage(ICollision a, ICollision b, int[] g) { apis(a, b, g); }
+        public static void TriggerInteraction(ICollision a, ICollision b, int[] g) { apis(a, b, g); }
+        public static void NotifyAttack(ICollision a, ICollision b, int[] g) { apis(a, b, g); }
+        public static ICollision AttackAtPosition(ICollision a, ICollision b, int[] g) { return nyw(a, b, g); }
+        public static ICollision getHitActor(ICollision a, ICollision b, int[] g) { return nyw(a, b, g); }
+        public static ICollision DoCollisionTesting(ICollision a, ICollision b, int[] g) { return nyw(a, b, g); }
 
         public static void apis(ICollision a, ICollision b, int[] g)
         {
