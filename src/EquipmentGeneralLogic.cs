@@ -1142,6 +1142,12 @@ namespace QuavaVan
         public static List<EquipmentMetaBase> GetEquipmentList(int[] multiArr) { return _LoadEquipmentList(multiArr); }
         public static int[] aqcd(int[] suitIds) { return _TransfromToExcelSuitIds(suitIds); }
         public static int CombineEquipmentID(int suitId, int slotType) { return _ValidateSuitId(suitId, slotType); }
+        // A member's, friend's or notification's look is a role suit id (4001 and up) and a dress
+        // suit id (1001 and up); their table indexes make its icon.
+        public static int DecomposeWeaponHash(int suitId) { return _TransfromToExcelSuitId(suitId); }
+        public static int GetGradeValueFromEquipMetaGrade(int suitId) { return _TransfromToExcelSuitId(suitId); }
+        public static int GetAVGEquipMetaGradeFromOwnerPlayerGrade(int equipSuitId) { return _ValidateEquipSuitId(equipSuitId); }
+        public static int GetEquipMetaGradeFromFamePoint(int dressSuitId) { return _ValidateDressSuitId(dressSuitId); }
         public static HashSet<int> aqbh() { return GetSelectedList(); }
         public static List<EquipmentMetaBase> GetEquipmentSet(int[] multiArr) { return _LoadEquipmentList(multiArr); }
         public static EquipmentMetaBase GetEquipmentMetaByMIDAndLevel(int id, int level) { return _GetByIdAndLevel(id, level); }
