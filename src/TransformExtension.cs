@@ -522,5 +522,25 @@ namespace QuavaVan
         public static void IncreaseLocalPositionX(this Transform transform, float value) { transform.aoqc(value); }
         public static void ApplyYScale(this Transform transform, float value) { transform.aoqi(value); }
         public static void ApplyYRotation(this Transform transform, float value) { transform.aoqs(value); }
+        public static void SetLocalEulerAngleY(this Transform transform, float value) { transform.aoqs(value); }
+        public static void SetYRotation(this Transform transform, float value) { transform.aoqs(value); }
+        public static void SetLocalEulerAngleZ(this Transform transform, float value) { transform.aoqt(value); }
+        public static void setRotationZ(this Transform transform, float value) { transform.aoqt(value); }
+        public static void AddLocalRotationZ(this Transform transform, float value) { transform.aoqw(value); }
+        public static void AppendEulerAngleZ(this Transform transform, float value) { transform.aoqw(value); }
+        public static void rotateZ(this Transform transform, float value) { transform.aoqw(value); }
+        public static void rotateZReverse(this Transform transform, float value) { transform.aoqz(value); }
+        public static void TransformPositionXToAbs(this Transform transform, float value) { transform.aopq(value); }
+        public static void PosSetY(this Transform transform, float value) { transform.aopr(value); }
+        public static void PosSetZ(this Transform transform, float value) { transform.aops(value); }
+        public static void AppendPositionX(this Transform transform, float value) { transform.aopt(value); }
+        public static void AppendPositionZ(this Transform transform, float value) { transform.aopv(value); }
+        public static void SubPositionX(this Transform transform, float value) { transform.aopw(value); }
+        public static void IncreaseLocalPositionY(this Transform transform, float value) { transform.aoqd(value); }
+        public static void IncreaseLocalPositionZ(this Transform transform, float value) { transform.aoqe(value); }
+        public static void TransformScaleXToAbs(this Transform transform, float value) { transform.aoqi(value); }
+        public static void FlipX(this Transform transform, float value) { transform.aoqi(value); }
+        public static void SetFlipX(this Transform transform, float value) { transform.aoqi(value); }
+        public static void setLocalScaleX(this Transform transform, float value) { transform.aoqi(value); }
 	} // static class TransformExtension
 } // namespace QuavaVan
