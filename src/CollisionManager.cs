@@ -1304,5 +1304,27 @@ namespace QuavaVan
         {
             return z < MonoBasicLevel.levelManager.arof() || z > MonoBasicLevel.levelManager.aroh();
         }
+
+        // The searches above under the names the enemies, bullets and weapons call.
+        public static List<ICollision> GetComponent(ICollision source, int[] includeTypes, int rangeMode) { return aphy(source, includeTypes, rangeMode); }
+        public static List<ICollision> getCollisions(ICollision source, int[] includeTypes, int rangeMode) { return aphy(source, includeTypes, rangeMode); }
+        public static List<ICollision> CollisionCheck(ICollision source, int[] includeTypes, int rangeMode) { return aphy(source, includeTypes, rangeMode); }
+        public static List<ICollision> SearchFixTypeEntity(ICollision source, int[] includeTypes, int rangeMode) { return aphy(source, includeTypes, rangeMode); }
+        public static List<ICollision> getOppositeCollisionList2(ICollision source, int[] includeTypes, int rangeMode) { return aphy(source, includeTypes, rangeMode); }
+        public static List<ICollision> RectDetectCollision(ICollision source, int[] includeTypes, int rangeMode) { return aphy(source, includeTypes, rangeMode); }
+        public static List<ICollision> GetRange(ICollision source, int[] includeTypes, int rangeMode) { return aphy(source, includeTypes, rangeMode); }
+        public static List<ICollision> CheckTargets(ICollision source, int[] includeTypes, int rangeMode) { return aphy(source, includeTypes, rangeMode); }
+        public static ICollision GetCollisionWith(ICollision source, int[] includeTypes, int rangeMode) { return kjs(source, includeTypes, rangeMode); }
+        public static ICollision CheckTarget(ICollision source, int[] includeTypes, int rangeMode) { return kjs(source, includeTypes, rangeMode); }
+        public static ICollision CheckCollision(ICollision source, int[] includeTypes, int rangeMode) { return kjs(source, includeTypes, rangeMode); }
+        public static ICollision CheckCollisionWithTrapEnergy(ICollision source, int[] includeTypes, int rangeMode) { return kjs(source, includeTypes, rangeMode); }
+        public static ICollision CastWeaponRay(ICollision source, float angle, int[] includeTypes) { return kjs(source, angle, includeTypes); }
+        public static ICollision Raycast(ICollision source, float angle, int[] includeTypes) { return kjs(source, angle, includeTypes); }
+        public static List<ICollision> Raycast(ICollision source, float angle, float range, int[] includeTypes) { return kjs(source, angle, range, includeTypes); }
+        public static List<ICollision> RaycastAll(ICollision source, float angle, float range, int[] includeTypes) { return kjs(source, angle, range, includeTypes); }
+        public static ICollision FindInCone(ICollision source, float halfAngle, float minRange, float maxRange, int[] includeTypes) { return apia(source, halfAngle, minRange, maxRange, includeTypes); }
+        public static List<ICollision> getCollisionsInRange(float x, float z, int[] includeTypes, float radius) { return kjs(x, z, includeTypes, radius); }
+        public static float GetColliDistance(ICollision first, ICollision second) { return kjs(first, second); }
+        public static void MoveToPointRequest(BaseNPC npc, UnityEngine.Vector3 target) { kjt(npc, target); }
     }
 }
