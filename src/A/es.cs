@@ -48,5 +48,14 @@ namespace A
 			// never closed.
 			logWriter.Flush();
 		}
+		/// <summary>
+		/// The line a timer writes: its name, the measured milliseconds and the additional info if
+		/// any.
+		/// </summary>
+		private string aosa()
+		{
+			string line = aorx + ": " + aorw.ElapsedMilliseconds + " ms";
+			return additionalInfo == null ? line : line + " " + additionalInfo;
+		}
 	} // class es
 } // namespace A
