@@ -1326,5 +1326,7 @@ namespace QuavaVan
         public static List<ICollision> getCollisionsInRange(float x, float z, int[] includeTypes, float radius) { return kjs(x, z, includeTypes, radius); }
         public static float GetColliDistance(ICollision first, ICollision second) { return kjs(first, second); }
         public static void MoveToPointRequest(BaseNPC npc, UnityEngine.Vector3 target) { kjt(npc, target); }
+        public static List<ICollision> nextAttackField(ICollision source, float halfAngle, float minRange, float maxRange, int[] includeTypes) { return kjs(source, halfAngle, minRange, maxRange, includeTypes); }
+        public static List<ICollision> GetCollisionsInSectorRange(ICollision source, float halfAngle, float minRange, float maxRange, int[] includeTypes) { return kjt(source, halfAngle, minRange, maxRange, includeTypes); }
     }
 }
