@@ -119,11 +119,11 @@ namespace QuavaVan
 
         public void LaunchMusic(int music_id, float time, bool loop)
         {
-            // An id with no bundled asset falls back to the first BGMData entry instead of failing
+            // An id with no bundled asset falls back to the first BGMList entry instead of failing
             // to load.
             if (!AssetBundleManager.Instance.IsAssetExistInBundle(MiscData.GetBGMPath(music_id)))
             {
-                music_id = AudioData.BGMData.First();
+                music_id = MiscData.BGMList.First().Id;
             }
             this.music_id = music_id;
             this.switch_source = UnityEngine.Object.Instantiate(AssetBundleManager.Instance.LoadResourceFromBundle(MiscData.GetBGMPath(this.music_id))) as GameObject;
