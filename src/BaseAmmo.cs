@@ -28,5 +28,9 @@ namespace QuavaVan {
             // error.
             throw new MoleExceptions.InvalidStateException();
         }
+
+        public float GetAmmoIncreaseRatio() {
+            return __na8b1b4fe0930de4baff9b552();
+        }
     }
 }
