@@ -217,5 +217,13 @@ namespace QuavaVan
         {
             this._isBegan = false;
         }
+
+        /// <summary>
+        /// Nothing here turns recognition off, so a gesture always recognises and enabling it
+        /// leaves it as it is.
+        /// </summary>
+        public void EnableGestureRecognize()
+        {
+        }
     }
 }
