@@ -123,6 +123,17 @@ namespace QuavaVan
 		public static bool nkq(int entityTag, int[] args) { return EntityHasTag(entityTag, args); }
 		public static bool nkr(int entityTag, int[] args) { return EntityHasTagFlag(entityTag, args); }
 		public static bool IsNPCFamilyByType(int entityTag, int assignation) { return MatchAssignation(entityTag, assignation); }
+		public static bool Check(int entityTag, int assignation) { return MatchAssignation(entityTag, assignation); }
+		public static bool HasFlag(int entityTag, int assignation) { return MatchAssignation(entityTag, assignation); }
+		public static bool ValidateEntityFlag(int entityTag, int assignation) { return MatchAssignation(entityTag, assignation); }
+		public static bool IsType(int entityTag, int assignation) { return MatchAssignation(entityTag, assignation); }
+		public static bool Matches(int entityTag, int assignation) { return MatchAssignation(entityTag, assignation); }
+		public static bool IsOfClassification(int entityTag, int assignation) { return MatchAssignation(entityTag, assignation); }
+		public static bool IsData(int entityTag, int assignation) { return MatchAssignation(entityTag, assignation); }
+		public static bool isColliderType(int entityTag, int assignation) { return MatchAssignation(entityTag, assignation); }
+		public static bool checkClassification(int entityTag, int[] args) { return EntityHasTag(entityTag, args); }
+		public static bool inOwnTypeGroup(int entityTag, int[] args) { return EntityHasTag(entityTag, args); }
+		public static bool Convert(int entityTag, int[] args) { return EntityHasTag(entityTag, args); }
 
 		// The static objects' class ids: 0x10 marks a static object, the next byte its category
 		// and the byte after it the kind within the category. The item classes carry the same ids.

@@ -15,6 +15,7 @@ namespace QuavaVan
 		// The position under the names many callers use.
 		Vector3 GetPosition() => __nbd4fc42a21f1f860a1030e6e();
 		Vector3 getPositionXYZ() => __nbd4fc42a21f1f860a1030e6e();
+		Vector3 _GetCollisionObjectPosition() => __nbd4fc42a21f1f860a1030e6e();
 		int GetInstanceId() => __nce43ee4403938454977cd110();
 		int getTargetRadius() => __n452ba1ddef80246c48be7690();
 	} // interface IAttackeeV2

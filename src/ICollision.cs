@@ -43,5 +43,20 @@ namespace QuavaVan
 		bool checkCTRL_HIT1() => __ne7cf46a078fed4fafd0b5e3a();
 		bool GetFacingDirection() => __n1f18d650d205d71d934c3646();
 		bool IsFacingLeft() => !__n1f18d650d205d71d934c3646();
+		bool IsFacingRight() => __n1f18d650d205d71d934c3646();
+		bool IsActive() => __ne7cf46a078fed4fafd0b5e3a();
+		bool CanBeCollided() => __ne7cf46a078fed4fafd0b5e3a();
+		bool IsVariableValid() => __ne7cf46a078fed4fafd0b5e3a();
+		Vector3 GetBodyPos() => __nbd4fc42a21f1f860a1030e6e();
+		Vector3 GetColliderCenter() => __nbd4fc42a21f1f860a1030e6e();
+		int GetEntityFlag() => __ndbc1b4c900ffe48d575b5da5();
+		int GetEntityKind() => __ndbc1b4c900ffe48d575b5da5();
+		int GetClassification() => __ndbc1b4c900ffe48d575b5da5();
+		int GetFuncId() => __ndbc1b4c900ffe48d575b5da5();
+		int collisionType() => __ndbc1b4c900ffe48d575b5da5();
+		int GetEntity() => __ndbc1b4c900ffe48d575b5da5();
+		// Players carry the flag 0x40000000 and enemies 0x30000000.
+		bool IsPlayer() => (__ndbc1b4c900ffe48d575b5da5() & -268435456) == 0x40000000;
+		bool isMonster() => (__ndbc1b4c900ffe48d575b5da5() & -268435456) == 0x30000000;
 	} // interface ICollision
 } // namespace QuavaVan
