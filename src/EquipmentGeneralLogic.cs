@@ -1141,6 +1141,7 @@ namespace QuavaVan
         public static EquipmentMetaBase GetEquipment(int id) { return GetByIndex(id); }
         public static List<EquipmentMetaBase> GetEquipmentList(int[] multiArr) { return _LoadEquipmentList(multiArr); }
         public static int[] aqcd(int[] suitIds) { return _TransfromToExcelSuitIds(suitIds); }
+        public static int aqca(int suitId) { return _TransfromToExcelSuitId(suitId); }
         public static int CombineEquipmentID(int suitId, int slotType) { return _ValidateSuitId(suitId, slotType); }
         // A member's, friend's or notification's look is a role suit id (4001 and up) and a dress
         // suit id (1001 and up); their table indexes make its icon.
