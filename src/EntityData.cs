@@ -589,6 +589,8 @@ namespace QuavaVan
 		public static int[] nvm(bool enemyPlayer) { return enemyPlayer ? new int[] { 0x40000100 } : new int[] { 0x30000000 }; }
 		/// <summary>The opponents of a player of the given type, as nvl gives them.</summary>
 		public static int[] GetOpponentCamp(int playerType) { return nvl(playerType == 0x40000200); }
+		/// <summary>The opponents of a player, as nvl gives them; the buffs pass the player's IsAlly, which is appd.</summary>
+		public static int[] GetAllEnemyList(bool enemyPlayer) { return nvl(enemyPlayer); }
 
 		public static readonly int[] kSEffectReservedArgs = new int[13]
 		{
