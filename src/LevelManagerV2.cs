@@ -1682,7 +1682,7 @@ namespace QuavaVan
 		public BaseLevelDesign GetLevelLogic() { return this.arng(); }
 		public BaseLevelDesign GetLevelScriptActions() { return this.arng(); }
 		public BaseLevelDesign GetCurrentLevelConfig() { return this.arng(); }
-		public BaseLevelDesign getLevelConfig() { return this.arng(); }
+		public MonoWeaponStaticData getLevelConfig() { return this.arnx(); }
 		public BaseLevelDesign GetFactionCounter() { return this.arng(); }
 
 		public SceneManager GetCurrentMap() { return this.arob(); }
