@@ -42,7 +42,7 @@ namespace QuavaVan
             {
                 _roleId = 1;
             }
-            _figure = UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh(RoleUVGeneralLogic.aqvl(_roleId)) as GameObject) as GameObject;
+            _figure = UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh(RoleUVGeneralLogic.GetRoleUVPath(_roleId)) as GameObject) as GameObject;
             _figure.transform.position = new Vector3(-330f, -264f, 175f);
             TransformExtension.aoqs(_figure.transform, 180f);
             // Scale is zeroed first so that an aut() value outside the branches below still gets a
@@ -93,7 +93,7 @@ namespace QuavaVan
             // Must run after _figure exists, because it swaps the mesh and textures on it.
             SetWeapons(weaponArr, weaponId);
             (_figure.transform.Find("Player_Skin").renderer as SkinnedMeshRenderer).material.shader = Shader.Find("lanraRa/Both Side UI Vertex Lit");
-            aiwb(_figure.transform, "HUDLayer");
+            NGUIToolsEX.ChangeLayersRecursively(_figure.transform, "HUDLayer");
             _pet = PetManager.ahfo(petMeta, new Vector3(130f, 0f, 0.5f), this);
         }
 
