@@ -665,6 +665,6 @@ namespace QuavaVan
         public float weaponId;
         public int weaponIndex;
         public float weaponModel;
-        public float weaponOwnerId;
+        public int weaponOwnerId { get => ownerId; set => ownerId = value; }
     }
 }

@@ -1148,6 +1148,10 @@ public class NPCManager {
     public void ahfd() { RestartFlowMachine(); }
     public List<BaseNPC> arqq() { return GetLivingNPC(); }
     public List<BaseNPC> arqs() { return GetLivingNPCCopy(); }
+    public List<BaseNPC> GetValidNpcs() { return GetLivingNPC(); }
+    public List<BaseNPC> getAllMonsterCreatureList() { return GetLivingNPC(); }
+    public BaseNPC GetEntity(int npcId) { return GetLivingNPCById(npcId); }
+    public BaseNPC GetEntityByID(int npcId) { return GetLivingNPCById(npcId); }
     public BaseNPC arqt() { return GetRandomLivingNPC(); }
     public int arqv() { return GetAliveNPCNetCount(); }
     public BaseNPC ahex(int npcId) { return GetLivingNPCById(npcId); }
