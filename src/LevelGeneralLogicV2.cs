@@ -1807,7 +1807,246 @@ namespace QuavaVan
         public static int aqij() { return GetCurrentLevelMode(); }
         public static int znq() { return GetFriendId(); }
         public static int znr() { return GetCurrentHeroID(); }
-        public static int znt() { return GetFriendCostumeId(); }
+        // The ally's role item stands where the player's role item does (the armor id), and its
+        // costume where the player's costume does (the main weapons, the costume tables).
+        public static int znt() { return GetSupportRoleId(); }
+        public static int znu() { return GetFriendCostumeId(); }
+        public static int znv() { return GetFriendCostumeLevel(); }
+        public static int znw() { return GetFriendCostumeGrade(); }
+        public static int[] aqiw() { return GetHeroWeaponLevels(); }
+        public static int[] aqja() { return GetHeroPossiveLevels(); }
+        public static int[] aqje() { return GetHeroWeaponGrades(); }
+        public static int[] aqjh() { return GetHeroPossiveGrades(); }
+        public static bool aqhz() { return IsTutorialLevel(); }
+        public static bool aqki() { return IsCurrentLevelSpecialType(); }
+        public static bool IsInsideWorld() { return IsCurrentLevelSpecialType(); }
+        public static int GetStageType() { return GetCurrentLevelType(); }
+        public static List<InsideChallengeItem> GetInsideChallenges() { return GetInsideChallengeItems(); }
+
+        // The level's results, flags and drops, kept while it runs and after it ends until the map
+        // has shown them. The level manager writes them when the level starts and ends; the
+        // finish packet, the map and the level end page read them.
+
+        /// <summary>The level id a friend PvP fight is started under (the friend detail dialog sets it).</summary>
+        private const int PvPLevelId = 200;
+
+        private static bool levelWon;
+
+        private static bool levelFirstCleared;
+
+        private static bool levelResultPending;
+
+        private static bool waitingForHardCoin;
+
+        private static bool useStaminaSaved;
+
+        private static bool hotDeployOn;
+
+        private static int staminaCost;
+
+        private static int startPlayerLevel;
+
+        private static int startPetId;
+
+        private static float startPlayerExp;
+
+        private static float startPetExp;
+
+        private static int deepSeaProgress;
+
+        private static int weekMaxInfinitePoint;
+
+        private static int totalInfinitePoint;
+
+        private static int gainedInfinitePoint;
+
+        private static int insideWorldScore;
+
+        private static int goldReward;
+
+        private static int expReward;
+
+        private static int firstClearReward;
+
+        private static int pvePoints;
+
+        private static int scoreReward;
+
+        private static int endlessScore;
+
+        private static int endlessValue;
+
+        private static int endlessBonus;
+
+        private static int levelResultValue;
+
+        private static int worldBossEscortProgress;
+
+        private static int worldBossLeftTimeProgress;
+
+        private static int powerWarningRed;
+
+        private static int powerWarningOrange;
+
+        private static int bossTime;
+
+        // The tuning values a level design hands in (BaseLevelDesign's static setters).
+        private static float wingmanHot;
+
+        private static float infiniteEnergy;
+
+        private static float maxPower;
+
+        private static float maxSecondBulletLength;
+
+        private static float minSecondBulletLength;
+
+        private static float powerRetainPercent;
+
+        private static float friendHasHeartBrokenRate;
+
+        private static float unParticularActionBase;
+
+        private static float minDistForUnParticularAction;
+
+        private static float maxDistForUnParticularAction;
+
+        private static float distRatioForUnParticularAction;
+
+        private static float listAmeliorationRate;
+
+        private static float battleListAmeliorationRate;
+
+        private static float sourceOfExplosiveBomb;
+
+        private static float sourceOfPterodactyl;
+
+        private static float sourceOfParasite;
+
+        private static float sourceOfDecommissionedLand;
+
+        private static float sourceOfAbandonedRobot;
+
+        /// <summary>Drops the server gave the level: item ids, counts and levels, one entry each.</summary>
+        private static int[] serverDropIds = new int[0];
+
+        private static int[] serverDropCounts = new int[0];
+
+        private static int[] serverDropLevels = new int[0];
+
+        /// <summary>Items that replace the level data's own items, each put in a random wave.</summary>
+        private static int[] replacedItems = new int[0];
+
+        public static void SetLevelId(int p_levelId) { CurrentLevelID = p_levelId; }
+        public static bool aqhq() { return CurrentLevelID == PvPLevelId; }
+        public static bool aqin() { return useStaminaSaved; }
+        public static int zou() { return staminaCost; }
+
+        /// <summary>A new level's rewards start at zero.</summary>
+        public static void aqjm()
+        {
+            goldReward = expReward = firstClearReward = pvePoints = scoreReward = 0;
+            endlessScore = endlessValue = endlessBonus = levelResultValue = 0;
+            worldBossEscortProgress = worldBossLeftTimeProgress = insideWorldScore = 0;
+            gainedInfinitePoint = totalInfinitePoint = weekMaxInfinitePoint = 0;
+        }
+
+        /// <summary>A level that starts has no result yet and waits for no purchase.</summary>
+        public static void aqjj()
+        {
+            levelWon = levelFirstCleared = levelResultPending = waitingForHardCoin = false;
+        }
+
+        // Won or lost. The bool form is a win that says whether the level was cleared before.
+        public static void aqjf() { levelWon = true; }
+        public static void aqjb() { levelWon = false; }
+        public static void aqip() { levelWon = false; }
+        public static void znf(bool p_clearedBefore) { levelWon = true; levelFirstCleared = !p_clearedBefore; }
+        public static bool aqji() { return levelWon; }
+        public static bool aqjt() { return levelWon; }
+        public static bool aqjl() { return levelFirstCleared; }
+
+        // The level has ended and its result waits for the map to show it.
+        public static void aqit() { levelResultPending = true; }
+        public static void aqix() { levelResultPending = false; }
+        public static bool aqjp() { return levelResultPending; }
+
+        // A hard coin purchase made in the level; the revive waits for it to land.
+        public static void znh(bool p_value) { waitingForHardCoin = p_value; }
+        public static bool aqka() { return waitingForHardCoin; }
+
+        // What the player and pet had when the level started, and where the deep sea run stood.
+        public static void znz(int p_value) { startPlayerLevel = p_value; }
+        public static int znz() { return startPlayerLevel; }
+        public static void znf(float p_value) { startPlayerExp = p_value; }
+        public static void zoa(int p_value) { startPetId = p_value; }
+        public static int zoa() { return startPetId; }
+        public static void zng(float p_value) { startPetExp = p_value; }
+        public static void zob(int p_value) { deepSeaProgress = p_value; }
+        public static int zob() { return deepSeaProgress; }
+
+        // Infinite level points: the week's best, the total and what this run gained; the inside
+        // world score.
+        public static void zoc(int p_value) { weekMaxInfinitePoint = p_value; }
+        public static int zoc() { return weekMaxInfinitePoint; }
+        public static void zod(int p_value) { totalInfinitePoint = p_value; }
+        public static int zod() { return totalInfinitePoint; }
+        public static void zoe(int p_value) { gainedInfinitePoint = p_value; }
+        public static int zoe() { return gainedInfinitePoint; }
+        public static void zof(int p_value) { insideWorldScore = p_value; }
+        public static int zof() { return insideWorldScore; }
+
+        // The rewards the level manager works out when the level ends.
+        public static void zng(int p_value) { goldReward = p_value; }
+        public static void znh(int p_value) { expReward = p_value; }
+        public static void zni(int p_value) { firstClearReward = p_value; }
+        public static void znj(int p_value) { pvePoints = p_value; }
+        public static int znj() { return pvePoints; }
+        public static void znk(int p_value) { endlessScore = p_value; }
+        public static void znl(int p_value) { scoreReward = p_value; }
+        public static void znm(int p_value) { endlessValue = p_value; }
+        public static void znn(int p_value) { endlessBonus = p_value; }
+        public static int znn() { return endlessBonus; }
+        public static void zno(int p_value) { levelResultValue = p_value; }
+        public static int znx() { return goldReward; }
+        public static int zny() { return expReward; }
+        public static int GetSoftCoinReward() { return goldReward; }
+        public static int GetExpReward() { return expReward; }
+        public static void zom(int p_value) { worldBossEscortProgress = p_value; }
+        public static void zol(int p_value) { worldBossLeftTimeProgress = p_value; }
+        public static int zpd() { return worldBossEscortProgress; }
+        public static int zpc() { return worldBossLeftTimeProgress; }
+
+        // The level design's warnings, boss time and tuning values.
+        public static bool aqiv() { return wingmanHot > 0f; }
+        public static void aqig() { hotDeployOn = true; }
+        public static void znh(float p_value) { wingmanHot = p_value; }
+        public static void zni(float p_value) { infiniteEnergy = p_value; }
+        public static void zoi(int p_value) { powerWarningRed = p_value; }
+        public static void zoj(int p_value) { powerWarningOrange = p_value; }
+        public static void zok(int p_value) { bossTime = p_value; }
+        public static void znj(float p_value) { maxPower = p_value; }
+        public static void znk(float p_value) { maxSecondBulletLength = p_value; }
+        public static void znl(float p_value) { minSecondBulletLength = p_value; }
+        public static void znm(float p_value) { powerRetainPercent = p_value; }
+        public static void znn(float p_value) { friendHasHeartBrokenRate = p_value; }
+        public static void zno(float p_value) { unParticularActionBase = p_value; }
+        public static void znp(float p_value) { minDistForUnParticularAction = p_value; }
+        public static void znq(float p_value) { maxDistForUnParticularAction = p_value; }
+        public static void znr(float p_value) { distRatioForUnParticularAction = p_value; }
+        public static void zns(float p_value) { listAmeliorationRate = p_value; }
+        public static void znt(float p_value) { battleListAmeliorationRate = p_value; }
+        public static void znu(float p_value) { sourceOfExplosiveBomb = p_value; }
+        public static void znv(float p_value) { sourceOfPterodactyl = p_value; }
+        public static void znw(float p_value) { sourceOfParasite = p_value; }
+        public static void znx(float p_value) { sourceOfDecommissionedLand = p_value; }
+        public static void zny(float p_value) { sourceOfAbandonedRobot = p_value; }
+
+        // The drops the server gave the level, and the items that replace the level data's own.
+        public static int[] aqhs() { return serverDropIds; }
+        public static int[] aqib() { return serverDropCounts; }
+        public static int[] aqif() { return serverDropLevels; }
+        public static int[] aqil() { return replacedItems; }
         public static int[] aqio() { return GetHeroWeaponIDs(); }
         public static int[] aqis() { return GetHeroPossiveIDs(); }
         public static int[,] aqhv() { return GetHeroEquipmentGradeAmountAndIdRecord(); }
