@@ -1781,7 +1781,7 @@ namespace QuavaVan
             IController controller = this.swy.apnz();
             SimpleController simpleController = controller as SimpleController;
             // Controller slots are 1-based, so the stored 0-based index is shifted by one.
-            if (simpleController.arkp(this.sxd + 1))
+            if (simpleController.IsButtonActive(this.sxd + 1))
             {
                 this.swy.uat(this.sxd + 1);
             }

@@ -1252,7 +1252,7 @@ namespace QuavaVan {
 		public SafeFloat trg = new SafeFloat(0);
 		public SafeFloat trh = new SafeFloat(0);
 		public SafeFloat tri = new SafeFloat(0);
-		public SafeFloat trj = new SafeFloat(0);
+		public SafeInt trj = new SafeInt(0);
 		public SafeFloat trk = new SafeFloat(0);
 		public SafeFloat trl = new SafeFloat(0);
 		public SafeFloat trm = new SafeFloat(0);
