@@ -313,6 +313,12 @@ namespace QuavaVan
 			return this.Add(new FireArrow(LoadPrefab("DynamicObject/FireArrow"), x, height, z, angle, this.NextId(), targetX, targetZ, damage, knockBack, npc));
 		}
 
+		/// <summary>An archer's straight arrow from x, z at the given speed (negative flies left).</summary>
+		public Arrow agvv(int x, int z, float speed, float damage, float range, BaseNPC npc, bool armorHostility)
+		{
+			return this.Add(new Arrow(LoadPrefab("DynamicObject/Arrow"), x, z, this.NextId(), speed, damage, range, npc));
+		}
+
 		public FireArrow fireArrow(float x, float height, float z, float angle, int targetX, int targetZ, float damage, float knockBack, BaseNPC npc, bool armorHostility) => this.agvv(x, height, z, angle, targetX, targetZ, damage, knockBack, npc, armorHostility);
 
 		#endregion
