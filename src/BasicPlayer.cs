@@ -1904,6 +1904,12 @@ namespace QuavaVan {
 			ucv();
 		}
 
+		/// <summary>A weapon's hit that raised the attack of one weapon kind: the attack-up skill holds it for the given time.</summary>
+		public void uap(string weaponKind, float time, float attackUp)
+		{
+			txq.beginAttackUpBuff(weaponKind, time, attackUp);
+		}
+
 		/// <summary>The push-back skill's bounce: a knockback of its radius, away from the way the player faces.</summary>
 		public void PushBack()
 		{
