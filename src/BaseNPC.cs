@@ -1240,7 +1240,7 @@ namespace QuavaVan
         public TimedPart m_Challenge;
         public float m_currentHp { get => GetHp(); set => oay.SetCur(value); }
         public int m_currentState { get => odp; set => odp = value; }
-        public List<int> m_damagePopups;
+        public List<GameObject> m_damagePopups = new List<GameObject>();
         public float m_damageReduction;
         public int m_entityId;
         public GameObject m_HpBar;
@@ -1851,7 +1851,7 @@ namespace QuavaVan
         public int curUniqueNPCID;
         public virtual void CutIntoSegments(bool isLeaderNpc) { }
         public float damageDone;
-        public List<int> damageNumbers;
+        public List<GameObject> damageNumbers = new List<GameObject>();
         public float damageNumberSpacing;
         public string deadStateName;
         public float depthScale;
