@@ -473,6 +473,9 @@ public class WeaponGeneralLogicV2
         public static string[] aarw(int id) { return GetAmmoLoadTypeNames(id); }
         public static string[] GetWeaponTags(int id) { return GetAmmoLoadTypeNames(id); }
         public static float aarx(int weaponId, int lv, int ammoId, int shiningLevel, int valueNum) { return AmmoInfoValueFitLevel(weaponId, lv, ammoId, shiningLevel, valueNum); }
+        // A weapon's attack and ammo at a level and base type, as the weapon states ask them.
+        public static int aarw(int id, int lv, int weaponBaseType) { return GetWeaponStandardHoldV2(id, lv, weaponBaseType); }
+        public static int aarx(int id, int lv, int weaponBaseType) { return GetWeaponStandardAmmoV2(id, lv, weaponBaseType); }
         public static string aquj(int id) { return GetWeaponShowPropDescribe(id); }
         public static float GetBaseWeaponAttributes(int id) { return GetWeaponShowPropBase(id); }
         public static SafeList<string> wNameTable { get { return Name; } }
