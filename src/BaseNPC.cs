@@ -776,8 +776,8 @@ namespace QuavaVan
         public virtual void apjh() { }
         public virtual bool apjk() { return false; }
         public virtual void applyAttack(NPC_50 p0, AttackData attackData) { }
-        public virtual Vector3 archorPos() { return default; }
-        public virtual int archorTrans() { return 0; }
+        public virtual Vector3 archorPos() => __nbd4fc42a21f1f860a1030e6e();
+        public virtual Transform archorTrans() => oar;
         public float armorValue;
         public virtual bool ArtsAffector() { return false; }
         public string ATK_TRANSITION;
@@ -949,7 +949,7 @@ namespace QuavaVan
         public float DURATION_ECHO_PARTICLE;
         public float DURATION_TAKE_HIT_ANIM;
         public float effect;
-        public GameObject effectCollection;
+        public ShadowParticle effectCollection;
         protected virtual void EnableAllCollider() { }
         public virtual void enableShieldEffect() { }
         public virtual void endExceptionState(bool killed, bool instantKill) { }
@@ -1838,7 +1838,7 @@ namespace QuavaVan
         public float bodyDepth;
         public float bodyHeight;
         public string bornStateName;
-        public float buffManager;
+        public BuffManager buffManager { get => oec; set => oec = value; }
         public virtual void CalcAgentPath() { }
         public virtual bool CanHitSummons() { return false; }
         public virtual bool CanNotExecuteCalcMove() { return false; }
