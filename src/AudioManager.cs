@@ -123,7 +123,7 @@ namespace QuavaVan
             // to load.
             if (!AssetBundleManager.Instance.IsAssetExistInBundle(MiscData.GetBGMPath(music_id)))
             {
-                music_id = MiscData.BGMList.First().Id;
+                music_id = MiscData.BGMList[0].Id;
             }
             this.music_id = music_id;
             this.switch_source = UnityEngine.Object.Instantiate(AssetBundleManager.Instance.LoadResourceFromBundle(MiscData.GetBGMPath(this.music_id))) as GameObject;
