@@ -644,6 +644,9 @@ namespace QuavaVan
         public void zhi(int difficulty) { this.SetDifficulty(difficulty); }
         public void zhh(string icon) { this.SetIcon(icon); }
         public void zhh(Vector2 position) { this.SetPosition(position); }
+        public void SetLevelDifficulty(int difficulty) { this.SetDifficulty(difficulty); }
+        public void SetPositionOnMap(Vector2 position) { this.SetPosition(position); }
+        public void SetLevelType(int _levelType) { this.levelType = _levelType; }
         public int aqgn() { return this.GetIconId(); }
         public TimeSpan aqgm() { return this.GetLastChallengeLeftTime(); }
 
@@ -678,6 +681,8 @@ namespace QuavaVan
         public void zhr(int i, int status) { this.slotStatus[i] = status; }
         public int zht(int i) { return this.slotScore[i]; }
         public void zhs(int i, int score) { this.slotScore[i] = score; }
+        public void SetBestSummonCount(int i, int count) { this.zhs(i, count); }
+        public void SetNextLevelSeries(int i, int status) { this.zhr(i, status); }
         public bool aqhd(int i) { return this.slotStatus[i] == 0; }
         public bool aqhg(int i) { return this.slotStatus[i] == 2; }
         public bool aqhf(int i) { return this.slotStatus[i] == 3; }

@@ -212,5 +212,17 @@ namespace QuavaVan
 
         // The names callers use for the members above.
         public static CanBePurchasedLevelMeta zpp(short p_entityId) { return GetCanBePurchasedLevelByEntityID(p_entityId); }
+        public static short zpq(short p_entityId) { return GetEnterPointIDByEntityID(p_entityId); }
+        public static int GetNumber() { return GetCurrentStep(); }
+        public static int GetN() { return GetTotalStepAmount(); }
+        public static short GetLevelPurId() { return GetBattleID(); }
+        public static short GetLevelPurCurLevel() { return GetSpawnPointID(); }
+
+        /// <summary>The bought level joins the map's levels, so the map can show its button.</summary>
+        public static void PurchaseNewLevel()
+        {
+            RegisterPurchasedLevelMeta();
+            RegisterPurchasedLevelMetaToAllLevelMeta(PurchasedLevelMeta);
+        }
 	}
 }

@@ -3,11 +3,12 @@ using System.Collections.Generic;
 namespace QuavaVan
 {
 	/// <summary>
-	/// The ids of the levels that may be bought.
+	/// The levels that may be bought: for each, its entity id, enter point, hard and soft coin
+	/// prices and the VIP level it needs.
 	/// </summary>
 	public class LevelPurchaseListReadPacket : BaseNormalPacket
 	{
-		private List<int> canBePurchasedLevels;
+		private List<CanBePurchasedLevelMeta> canBePurchasedLevels;
 
 		public LevelPurchaseListReadPacket() : base(270)
 		{
@@ -21,12 +22,12 @@ namespace QuavaVan
 		public override void toRPacket(ReadStream stream)
 		{
 			short count = stream.ReadShort(0);
-			this.canBePurchasedLevels = new List<int>();
+			this.canBePurchasedLevels = new List<CanBePurchasedLevelMeta>();
 			for (int i = 0; i < count; i++)
-				this.canBePurchasedLevels.Add(stream.ReadInt(0));
+				this.canBePurchasedLevels.Add(new CanBePurchasedLevelMeta(stream.ReadInt(0), stream.ReadInt(0), stream.ReadInt(0), stream.ReadInt(0), stream.ReadInt(0)));
 		}
 
-		public List<int> GetCanBePurchasedLevels()
+		public List<CanBePurchasedLevelMeta> GetCanBePurchasedLevels()
 		{
 			return this.canBePurchasedLevels;
 		}

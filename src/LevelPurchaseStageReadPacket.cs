@@ -34,14 +34,14 @@ namespace QuavaVan
 			this.totalStep = stream.ReadInt(this.totalStep);
 		}
 
-		public int GetBattleId()
+		public short GetBattleId()
 		{
-			return this.battleId;
+			return (short)this.battleId;
 		}
 
-		public int GetSpawnPoint()
+		public short GetSpawnPoint()
 		{
-			return this.spawnPoint;
+			return (short)this.spawnPoint;
 		}
 
 		public int GetRemainTimes()
