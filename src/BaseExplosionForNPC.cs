@@ -273,6 +273,9 @@ namespace QuavaVan {
         }
 
         public bool __na37473f76d4814e67eb34285(ICollision opponent) => ifRight(opponent);
+        public float __n43f49fdc2a29a7892a8ecf82() => GetRatio();
+        public float __ncbc2e44043c8b5adad4fc1a9() => GetAttackDamage();
+        public int __n0bccb20c1e6954898629a4af() => GetEnergyRecoveryValue();
 
         public bool ifRight(ICollision opponent)
         {

@@ -241,6 +241,8 @@ namespace QuavaVan
         }
 
         public bool __na37473f76d4814e67eb34285(ICollision a) => IsTargetFacing(a);
+        public float __n43f49fdc2a29a7892a8ecf82() => GetRange();
+        public float __ncbc2e44043c8b5adad4fc1a9() => GetDirectRatio();
 
         public bool IsTargetFacing(ICollision a)
         {

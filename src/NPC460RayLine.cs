@@ -441,6 +441,8 @@ namespace QuavaVan
         }
 
         public bool __na37473f76d4814e67eb34285(ICollision other) => GetAttackDirection(other);
+        public float __n43f49fdc2a29a7892a8ecf82() => GetFrontVelocity();
+        public float __ncbc2e44043c8b5adad4fc1a9() => GetRatio();
 
         public bool GetAttackDirection(ICollision other)
         {
