@@ -1,7 +1,8 @@
 // The host: plays the engine's part for the example run. It makes a GameObject carrying the named
 // MonoBehaviour (by default MonoGameEntry, the class that the game's entry scene starts), makes the
 // scene objects that this class looks up by name as blank placeholders (the scene is not written),
-// runs frames through the engine stand-in's frame entry, and the log is printed as it goes.
+// runs frames through the engine stand-in's frame entry, and the log is printed as it goes. When the
+// code loads a scene whose starting class is known, the host starts that class, as the scene would.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -9,10 +10,20 @@ using UnityEngine;
 
 public static class Program
 {
-    // The objects of the entry scenes that the started classes find by name and do not make themselves.
+    // The objects of the scenes that the started classes find by name and do not make themselves.
     static readonly Dictionary<string, string[]> SceneObjects = new Dictionary<string, string[]>
     {
         { "MonoGameEntry", new[] { "IndexLogoIPhone5", "IndexLogoIPad" } },
+        { "MonoTheIndex", new[] { "IndexLogoIPhone5", "IndexLogoIPad", "IndexCG", "Logo", "LOGO_INTRO", "LoginButton", "ServerButton" } },
+        { "MonoTheLoading", new[] { "LoadingCG" } },
+    };
+
+    // The class that each scene loaded by name starts.
+    static readonly Dictionary<string, string> SceneClasses = new Dictionary<string, string>
+    {
+        { "GameEntryScene", "MonoGameEntry" },
+        { "IndexMenu", "MonoTheIndex" },
+        { "LoadingMenuV2", "MonoTheLoading" },
     };
 
     public static int Main(string[] args)
@@ -24,18 +35,32 @@ public static class Program
             if (args[i] == "--frames" && i + 1 < args.Length) frames = int.Parse(args[++i]);
             else name = args[i];
         }
+        if (!Start(name)) return 1;
+        string level = Application.loadedLevelName;
+        for (int f = 0; f < frames; f++)
+        {
+            StandIn.Frame(1f / 30f);
+            if (Application.loadedLevelName == level) continue;
+            level = Application.loadedLevelName;
+            Console.WriteLine("scene " + level + " loaded");
+            if (SceneClasses.TryGetValue(level, out string next)) Start(next);
+        }
+        Console.WriteLine("ran " + frames + " frames from " + name + "; scene: " + Application.loadedLevelName);
+        return 0;
+    }
+
+    static bool Start(string name)
+    {
         Assembly game = Assembly.Load("QuavaVan");
         Type type = game.GetType("QuavaVan." + name) ?? game.GetType(name);
         if (type == null || !typeof(MonoBehaviour).IsAssignableFrom(type))
         {
             Console.WriteLine(name + " is not in the build yet (see src/Pending.props).");
-            return 1;
+            return false;
         }
         if (SceneObjects.TryGetValue(type.Name, out string[] placeholders))
-            foreach (string placeholder in placeholders) new GameObject(placeholder);
+            foreach (string placeholder in placeholders) StandIn.Placeholder(placeholder);
         new GameObject(type.Name).AddComponent(type);
-        for (int f = 0; f < frames; f++) StandIn.Frame(1f / 30f);
-        Console.WriteLine("ran " + frames + " frames of " + type.Name + "; level: " + Application.loadedLevelName);
-        return 0;
+        return true;
     }
 }
