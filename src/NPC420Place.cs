@@ -183,5 +183,11 @@ namespace QuavaVan
         {
             return 0;
         }
+
+        // The slow's chance, duration, strength and count under the names the interactions call.
+        public override float __n7fac881506fcb40e1779538a() => GetSpeedMultiplier();
+        public override float __n8f11b05da785e43e713d0377() => GetSlowDuration();
+        public override float __nc7b99f1c681eaad2096f54c0() => GetSlowAmount();
+        public int __n0bccb20c1e6954898629a4af() => GetHitLimit();
     }
 }

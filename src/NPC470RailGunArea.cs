@@ -201,6 +201,9 @@ namespace QuavaVan
 			return this.force;
 		}
 
+		public int GetMindRobCount() => __ncc3b39181a7b3677e834cc35();
+		public void SetMindRobCount(int count) => __n86cf384458ee22739ac999ee(count);
+
 		public void __n86cf384458ee22739ac999ee(int direction)
 		{
 			// The direction is passed on only if the owner implements IMindRober.
