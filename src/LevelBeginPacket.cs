@@ -29,6 +29,11 @@ namespace QuavaVan
 			this.currentGear = currentGear;
 		}
 
+		/// <summary>The tutorial level is begun with the story progress in the list's place.</summary>
+		public LevelBeginPacket(short challengeID, short stageID, byte isChallengeLevel, int storyProgress, byte currentGear) : this(challengeID, stageID, isChallengeLevel, new int[] { storyProgress }, currentGear)
+		{
+		}
+
 		public override void toSPacket(WriteStream stream)
 		{
 			stream.WriteShort(this.challengeID);

@@ -8,6 +8,25 @@ namespace QuavaVan
     /// </summary>
     public class LevelConstants
     {
+        /// <summary>
+        /// The kinds an NPC command names; a kind and its modifiers are combined as flags (a
+        /// rubber water NPC is WATER | RUBBER), and 0 names none.
+        /// </summary>
+        [System.Flags]
+        public enum NPCType
+        {
+            DEFAULT_WHITE = 1,
+            WATER = 2,
+            GHOST = 4,
+            RUBBER = 8,
+        }
+
+        /// <summary>The effects a level design spawns by id.</summary>
+        public enum EffectResId
+        {
+            eff_scrolllevel_angel = 1,
+        }
+
         public const int MIN_HEIGHT = 0;
         public const int MIN_FOV = 0;
         public const int NEW_BALANCE_LIMIT = 25;

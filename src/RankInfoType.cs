@@ -9,5 +9,11 @@ namespace QuavaVan {
         Friend,
         Guild,
         Event,
+        // The boards the reward and rank pages ask the server for.
+        REWARD_INFO,
+        BattleRank,
+        RunRunRun,
+        rank,
+        WorldBossRewardList,
     }
 }
