@@ -156,7 +156,6 @@ namespace QuavaVan
         protected float obe;
         protected float obf;
         protected float obg;
-        /// <summary>Move speed.</summary>
         protected float obh;
         protected float obm;
         /// <summary>Knockback force of the NPC's own hits.</summary>
@@ -573,7 +572,8 @@ namespace QuavaVan
         public virtual void __n04950f6ebfd8a69f60415b1c(int p0) { }
         public virtual bool __n05646391b345038aa5330b36() { return false; }
         public virtual void __n064b59039fc2d97b04d82933() { }
-        public virtual float __n0dd2f9ec55554533547ccc61() { return 0; }
+        /// <summary>The far and near depth bounds a step may not pass: the level's lane.</summary>
+        public virtual float __n0dd2f9ec55554533547ccc61() => MonoBasicLevel.levelManager.aroh();
         protected virtual void __n1151f11ed415c0ac26da23db() { }
         protected virtual void __n1b47e3acf9cd496936430df4() { }
         protected virtual void __n1b74f2257e81bd9d3a82c574() { }
@@ -590,7 +590,7 @@ namespace QuavaVan
         public virtual float __n57bfd1cb0adda3d94315053f() { return 0; }
         /// <summary>The renderer of the model.</summary>
         public virtual Renderer __n5aed7c4675fb4d97c356f668() => m_entity.GetComponentInChildren<Renderer>();
-        public virtual float __n5e2cfbf97b97eb5b62f35ad2() { return 0; }
+        public virtual float __n5e2cfbf97b97eb5b62f35ad2() => MonoBasicLevel.levelManager.arof();
         protected virtual void __n6052ee2645f7d2efbb0229b5() { }
         public virtual void __n66ccdeadef729277d7d3d36f(float hpBase, float atkBase) { }
         public virtual void __n6ae8e5e931fc9014ac7947e0(float b, AttackData.AttackType p1) { }
@@ -609,7 +609,12 @@ namespace QuavaVan
         public virtual bool __n988af319139bfea146ca2abd() { return false; }
         public virtual bool __n9cf3dfc3c7e7762c2089883a() { return false; }
         protected virtual bool __na3dd7964fff3953d5db8b671() { return false; }
-        public virtual void __na54938d7f4161098f0c3961f(Vector3 newPosition) { }
+        /// <summary>Moves the model; CollisionManager's steering calls it each step.</summary>
+        public virtual void __na54938d7f4161098f0c3961f(Vector3 newPosition)
+        {
+            if (oar != null)
+                oar.position = newPosition;
+        }
         public virtual bool __na55d69c8253f3bee6326d2ea() { return false; }
         public virtual bool __naa891924644baa2b5f8d6179() { return false; }
         protected virtual void __nada78395561e5ee056522d60() { }
@@ -618,7 +623,8 @@ namespace QuavaVan
         public virtual float __nba3d722a88cacce18f229626() { return 0; }
         protected virtual void __nbbd1748549b34a7a5d455ebf() { }
         public virtual void __nc62eb9f702c5de92c10120f5() { }
-        public virtual float __ncb51b9fc96b6d21e3933df7e() { return 0; }
+        /// <summary>Walking speed: the value the run clip's speed is scaled by (obe over obd).</summary>
+        public virtual float __ncb51b9fc96b6d21e3933df7e() => obe;
         public virtual bool __nd06f5aa956644f69c80b9236() { return false; }
         protected virtual void __nd2e51b03551aa31208530556() { }
         protected virtual void __nd888cef627ee1175f77b7e07() { }
@@ -634,7 +640,10 @@ namespace QuavaVan
         protected virtual void __ne8fbc046b37b15f6f6b27470() { }
         protected virtual void __ne9619023f7ad0507ccc2f44d() { }
         public virtual bool __neb55bbe158f7e0930600c8bc() { return false; }
-        public virtual void __ned804b775aa34afd5d7e38e5(Vector3 p0) { }
+        /// <summary>The velocity the steering keeps between steps.</summary>
+        protected Vector3 moveVelocity;
+
+        public virtual void __ned804b775aa34afd5d7e38e5(Vector3 velocity) => moveVelocity = velocity;
         public virtual float __nf2a8f1265933826335a2594c() { return 0; }
         public virtual void _activeAudioClip(int p0, bool p1) { }
         public float[] _aiParams;
@@ -769,8 +778,8 @@ namespace QuavaVan
         public Animator animator;
         public int animatorStatus;
         public virtual float apiv() { return 0; }
-        public virtual Transform apiw() { return default; }
-        public virtual Vector3 apix() { return default; }
+        public virtual Transform apiw() => oar;
+        public virtual Vector3 apix() => moveVelocity;
         public virtual bool apjd() { return false; }
         public virtual Vector3 apje() { return default; }
         public virtual void apjh() { }
