@@ -580,13 +580,13 @@ namespace QuavaVan
 
 		/// <summary>
 		/// What a player's side searches, by whether the player is the duel's enemy player (appd:
-		/// 0x40000200): it meets the player (0x40000100); any other player meets the enemies
-		/// (0x30000000) and the enemy player. nvk, the weapons' targets, adds the static objects;
-		/// nvm is the enemies alone.
+		/// 0x40000200): it meets the player's side as the enemies do (nvh); any other player meets
+		/// the enemies (0x30000000) and the enemy player. nvk, the weapons' targets, adds the static
+		/// objects; nvm is the enemies alone.
 		/// </summary>
-		public static int[] nvk(bool enemyPlayer) { return enemyPlayer ? new int[] { 0x40000100 } : new int[] { 0x30000000, 0x10000000, 0x40000200 }; }
-		public static int[] nvl(bool enemyPlayer) { return enemyPlayer ? new int[] { 0x40000100 } : new int[] { 0x30000000, 0x40000200 }; }
-		public static int[] nvm(bool enemyPlayer) { return enemyPlayer ? new int[] { 0x40000100 } : new int[] { 0x30000000 }; }
+		public static int[] nvk(bool enemyPlayer) { return enemyPlayer ? nvh : new int[] { 0x30000000, 0x10000000, 0x40000200 }; }
+		public static int[] nvl(bool enemyPlayer) { return enemyPlayer ? nvh : new int[] { 0x30000000, 0x40000200 }; }
+		public static int[] nvm(bool enemyPlayer) { return enemyPlayer ? nvh : new int[] { 0x30000000 }; }
 		/// <summary>The opponents of a player of the given type, as nvl gives them.</summary>
 		public static int[] GetOpponentCamp(int playerType) { return nvl(playerType == 0x40000200); }
 		/// <summary>The opponents of a player, as nvl gives them; the buffs pass the player's IsAlly, which is appd.</summary>
