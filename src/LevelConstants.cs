@@ -45,6 +45,9 @@ namespace QuavaVan
         /// </summary>
         public static readonly float FOVAngleTanHalf = Mathf.Tan(0.43633232f);
 
+        /// <summary>Degrees to radians, for angles the fist player turns by.</summary>
+        public const float DOT_DEG2RAD = Mathf.Deg2Rad;
+
         /// <summary>
         /// Height per unit of depth on the lane: the ground lies tilted by 25 degrees, so a point
         /// at depth z stands at y = z * tan(25 degrees).
@@ -54,6 +57,7 @@ namespace QuavaVan
         // The level's classes read the same ratio under these names.
         public static readonly float WORLD_SCALE_Y = agxh;
         public static readonly float Z_Y_RATIO = agxh;
+        public static readonly float DISTANCE_Z_UNIT_ORDER = agxh;
         public static readonly float Z_X_RATIO = agxh;
         public static readonly float DepthSlope = agxh;
         public static readonly float PerspectiveRatio = agxh;
