@@ -70,6 +70,10 @@ namespace QuavaVan
 			return ahgm(index);
 		}
 
+		// The player of an entity id under the names the burn asks its source by, on either side.
+		public BasicPlayer GetPlayer1ByID(int index) { return ahgm(index); }
+		public BasicPlayer GetTeammateByID(int index) { return ahgm(index); }
+
 		/// <summary>Whether the given player is the one this device plays.</summary>
 		public bool ahgm(BasicPlayer player)
 		{
