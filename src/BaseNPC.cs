@@ -156,6 +156,7 @@ namespace QuavaVan
         protected float obe;
         protected float obf;
         protected float obg;
+        /// <summary>How fast a knockback slows, a second.</summary>
         protected float obh;
         protected float obm;
         /// <summary>Knockback force of the NPC's own hits.</summary>
@@ -782,7 +783,23 @@ namespace QuavaVan
         public virtual Vector3 apix() => moveVelocity;
         public virtual bool apjd() { return false; }
         public virtual Vector3 apje() { return default; }
-        public virtual void apjh() { }
+        /// <summary>
+        /// Knockback: the push gathered in odr, ods moves the model each frame, within the lane, and
+        /// slows by obh a second until it stops.
+        /// </summary>
+        public virtual void apjh()
+        {
+            if (oar == null || (odr == 0f && ods == 0f))
+                return;
+            float dt = Time.deltaTime;
+            Vector3 pos = oar.position;
+            float z = Mathf.Clamp(pos.z + ods * dt, __n5e2cfbf97b97eb5b62f35ad2(), __n0dd2f9ec55554533547ccc61());
+            oar.position = new Vector3(pos.x + odr * dt, z * LevelConstants.agxh, z);
+            float speed = Mathf.Sqrt(odr * odr + ods * ods);
+            float slowed = Mathf.Max(0f, speed - obh * dt);
+            odr *= slowed / speed;
+            ods *= slowed / speed;
+        }
         public virtual bool apjk() { return false; }
         public virtual void applyAttack(NPC_50 p0, AttackData attackData) { }
         public virtual Vector3 archorPos() => __nbd4fc42a21f1f860a1030e6e();
@@ -851,7 +868,7 @@ namespace QuavaVan
         public virtual bool bailState() { return false; }
         public float baseMoveSpeed;
         protected virtual void BaseUpdate() { }
-        public float BEATBACK_SPEED_DECREASE_PACE;
+        public float BEATBACK_SPEED_DECREASE_PACE { get => obh; set => obh = value; }
         public float been_attacked_rate;
         public virtual bool beingSmashedControl() { return false; }
         public float blowUpSpeedX;
