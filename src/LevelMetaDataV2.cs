@@ -692,6 +692,10 @@ namespace QuavaVan
         /// <summary>The progress the server keeps for slot 0; the other slots keep none.</summary>
         public int GetLocalProgress(int i) { return (i == 0) ? this.progress : 0; }
         public int GetWinCount(int i) { return this.zht(i); }
+        /// <summary>The progress the server keeps for the level (slot 0's).</summary>
+        protected int GetNthProgressOfMapMeta() { return this.GetLocalProgress(0); }
+        /// <summary>Whether the user's progress falls in a challenge level's reward block; only inside world levels have one.</summary>
+        public virtual bool IsUserChForGenLevelRew(int chGenLv) { return false; }
 
         /// <summary>Set when the level has newly opened, until its button has moved in.</summary>
         public void zhh(bool value) { this.movedIn = value; }

@@ -25,7 +25,7 @@ namespace QuavaVan
 
         /// <summary>
         /// When rebuilt from an existing InsideWorldMetaData, the extra and used relive counts
-        /// carry over. Every challenge id must be present in kChallengeIdToMeta, or the lookup
+        /// carry over. Every challenge id must index ChallengeItems, or the lookup
         /// throws.
         /// </summary>
         public void SetUpInsideWorldMetaData(LevelMetaDataV2 levelMeta, int initLifeTime, int reliveCost, int scoreToConvInit, List<int> challengeIdList, int initialFreeRelive)
@@ -40,12 +40,12 @@ namespace QuavaVan
             if (insideWorldMetaData != null)
             {
                 this._numberOfExtraRelives = insideWorldMetaData.GetNumberOfExtraRelives();
-                this.SetAsUsedRelives(insideWorldMetaData.GetAsUsedRelives());
+                this.SetNumberOfUsedRelives(insideWorldMetaData.GetNumberOfUsedRelives());
             }
 
             foreach (int id in this._challengeIdList)
             {
-                this._challengeItemList.Add(InsideWorldConfigData.kChallengeIdToMeta[id]);
+                this._challengeItemList.Add(InsideWorldConfigData.ChallengeItems[id]);
             }
         }
 
@@ -173,5 +173,20 @@ namespace QuavaVan
 
             return false;
         }
+
+        // The names the config table uses, in the order the values are declared above: the
+        // constructor's values, then the relive counts and score set after it.
+        public static InsideWorldMetaData aqgh(LevelMetaDataV2 levelMeta, int initLifeTime, int reliveCost, int scoreToConvInit, List<int> challengeIdList, int initialFreeRelive) { return ReplaceOrNewInsideWorldMetaData(levelMeta, initLifeTime, reliveCost, scoreToConvInit, challengeIdList, initialFreeRelive); }
+        public int zft() { return GetInitLifeTime(); }
+        public int zfu() { return GetReliveCost(); }
+        public int zfv() { return GetScoreToConvInit(); }
+        public List<int> aqgj() { return GetChallengeIdList(); }
+        public int zfw() { return GetInitialFreeRelive(); }
+        public void zfv(int value) { SetMaxNumberOfReliveTimes(value); }
+        public int zfx() { return GetMaxNumberOfReliveTimes(); }
+        public void zfx(int value) { SetNumberOfExtraRelives(value); }
+        public int zfz() { return GetNumberOfExtraRelives(); }
+        public void zfy(int value) { SetUserScore(value); }
+        public int zga() { return GetUserScore(); }
     }
 }
