@@ -285,6 +285,7 @@ namespace QuavaVan
         {
             if (MonoBasicLevel.levelManager != null && MonoBasicLevel.levelManager.arpa())
                 return;
+            __ne8fbc046b37b15f6f6b27470();
             __n4e399d0536e9eb556ea05e7c();
             __nca6c6588fa01171b20074034();
             oav?.Update();
@@ -292,6 +293,19 @@ namespace QuavaVan
             oaz = false;
             if (odp == STATE_DYING && odq <= 0f)
                 toBeReleased = true;
+        }
+
+        /// <summary>
+        /// Target hook, run each frame before the logic: the NPC keeps the level's player as its
+        /// target while alive. The names after it are the same hook in the subclasses' words.
+        /// </summary>
+        protected virtual void __ne8fbc046b37b15f6f6b27470() => __n6b7d56ef3c164c0c7c8228fd();
+        protected virtual void __n6b7d56ef3c164c0c7c8228fd() => UpdateEnemyTarget();
+        protected virtual void UpdateEnemyTarget() => updateAttackTarget();
+        protected virtual void updateAttackTarget()
+        {
+            if (!IsDead() && MonoBasicLevel.levelManager != null)
+                odv = MonoBasicLevel.levelManager.arnk();
         }
 
         /// <summary>Logic hook: advances the state. The base counts down the dying timer.</summary>
@@ -596,8 +610,8 @@ namespace QuavaVan
         public virtual void __n66ccdeadef729277d7d3d36f(float hpBase, float atkBase) { }
         public virtual void __n6ae8e5e931fc9014ac7947e0(float b, AttackData.AttackType p1) { }
         public virtual void __n6aed3d9583fd4a13463ca873(float duration, NPCSheepBuff.SheepType sheepType) { }
-        protected virtual void __n6b7d56ef3c164c0c7c8228fd() { }
-        public virtual bool __n6ce59dd6d92067814f6e4f0a() { return false; }
+        /// <summary>True while the NPC has a target that still takes part.</summary>
+        public virtual bool __n6ce59dd6d92067814f6e4f0a() => odv != null && odv.__ne7cf46a078fed4fafd0b5e3a();
         public virtual bool __n6deee4c736ca38568070d985() { return false; }
         public virtual void __n6f6fd8e92a9e76e81324d5db() { }
         public virtual float __n75046585de3d1d05fdf793a3() { return 0; }
@@ -638,7 +652,6 @@ namespace QuavaVan
         public virtual void __ne3b6962d182b62675d56be8a(float mBaseAttackRatioToLure, float mCoolDown, object p2) { }
         public virtual void __ne7d8059f4dab08d0644e81d8() { }
         protected virtual void __ne888e99ae9652edf96542ce7() { }
-        protected virtual void __ne8fbc046b37b15f6f6b27470() { }
         protected virtual void __ne9619023f7ad0507ccc2f44d() { }
         public virtual bool __neb55bbe158f7e0930600c8bc() { return false; }
         /// <summary>The velocity the steering keeps between steps.</summary>
@@ -1716,7 +1729,6 @@ namespace QuavaVan
         protected virtual void updateAI() { }
         protected virtual void UpdateAnimator() { }
         protected virtual void UpdateAnimatorState() { }
-        protected virtual void updateAttackTarget() { }
         public virtual void updateBase() { }
         protected virtual void UpdateChase() { }
         public virtual void UpdateClone() { }
@@ -1724,7 +1736,6 @@ namespace QuavaVan
         public virtual void UpdateConstraint(int p0, bool p1) { }
         protected virtual void updateCurrentAnimation() { }
         public virtual void updateDie() { }
-        protected virtual void UpdateEnemyTarget() { }
         protected virtual void updateFindAttackTarget() { }
         protected virtual void UpdateFlasher() { }
         protected virtual void UpdateHPBar() { }
