@@ -542,5 +542,11 @@ namespace QuavaVan
         public static void FlipX(this Transform transform, float value) { transform.aoqi(value); }
         public static void SetFlipX(this Transform transform, float value) { transform.aoqi(value); }
         public static void setLocalScaleX(this Transform transform, float value) { transform.aoqi(value); }
+        public static void TransformPositionWithOffset(this Transform transform, float value) { transform.aopq(value); }
+        public static void TransformPositionVerticalWithOffset(this Transform transform, float value) { transform.aopr(value); }
+        public static void SetAlpha(this Material material, float alpha) { material.aopq(alpha); }
+
+        // The effect's particle system, on the object or under it.
+        public static ParticleSystem GetParticleEmitter(this GameObject gameObject) { return gameObject.GetComponentInChildren<ParticleSystem>(); }
 	} // static class TransformExtension
 } // namespace QuavaVan
