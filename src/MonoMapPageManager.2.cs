@@ -299,7 +299,7 @@ namespace QuavaVan
             {
                 this.amfl = UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadRes("MenusV2/General/GeneralFGWithHoles")) as GameObject;
                 this.amfl.transform.position = Vector3.zero + new Vector3(0f, -85f, 0f);
-                this.amfl.transform.TransformDirectionEulerAngle(180f);
+                this.amfl.transform.aoqs(180f);
             }
             this.amee.GetTransform().gameObject.name = "MapView";
             this.amee.GetTransform().position = new Vector3(0f, -80f, 200f);
