@@ -196,7 +196,7 @@ namespace QuavaVan
 			arrowObL.transform.position = position;
 			arrowObL.transform.TranslateByLocalZ (-0.5f);
 			arrowObL.transform.localScale = Vector3.one * scale;
-			arrowObL.transform.RotateXYByAngle (angleInDegree);
+			arrowObL.transform.aoqt (angleInDegree);
 		}
 
 		public static void DestroyArrow ()
