@@ -102,7 +102,7 @@ namespace QuavaVan
 				break;
 			}
 			arrowObW.transform.localScale = Vector3.one * 0.7f;
-			arrowObW.transform.RotateXYByAngle (targetOriginalRotation);
+			arrowObW.transform.aoqt (targetOriginalRotation);
 		}
 
 		public static void DestroyWeakArrow ()
