@@ -176,7 +176,7 @@ namespace QuavaVan
                     GameObject backButtonO = Instantiate(AssetBundleManager.GetInstance().Load("MenusV2/General/BackButton")) as GameObject;
                     mBackButton = new BackButton(backButtonO.transform,
                         new System.Action(Button3CallBack));
-                    backButtonO.transform.LocaliseI18N(50f);
+                    backButtonO.transform.aops(50f);
 
                     // The equipped-skill panel is built only in the challenger mode.
                     SetupDresserDetailUI();
@@ -198,7 +198,7 @@ namespace QuavaVan
                      GameObject onlyBackButtonO = Instantiate(AssetBundleManager.GetInstance().Load("MenusV2/General/BackButton")) as GameObject;
                     mBackButton = new BackButton(onlyBackButtonO.transform,
                         new System.Action(Button3CallBack));
-                    onlyBackButtonO.transform.LocaliseI18N(50f);
+                    onlyBackButtonO.transform.aops(50f);
                     break;
 
                 case FROM_LEVEL_END_ADD_FRIEND://通关加好友
