@@ -81,7 +81,7 @@ namespace QuavaVan
             // Middle-size screens get the background scaled by 1.3.
             if (GlobalVars.GetScreenMode () == GlobalVars.ScreenMode.Mode_Middle)
             {
-                this._bgAnchor.transform.PositionNatureScale (1.3f);
+                this._bgAnchor.transform.SetScale (1.3f);
             }
         }
 
