@@ -84,7 +84,7 @@ namespace QuavaVan
 
         protected override void HandleAngularVelocity()
         {
-            this.transform.AppendEulerAngleY(this.throwAngularVel * Time.deltaTime);
+            this.transform.aoqv(this.throwAngularVel * Time.deltaTime);
         }
 
         protected void HandleExplode(BasicPlayer playerEntity)
