@@ -796,7 +796,7 @@ public class NPC_480 : NPC_470
             m_PhantomObj.transform.TransX(m_PhantomVelocity.x * Time.deltaTime);
             m_PhantomObj.transform.TransZ(m_PhantomVelocity.y * Time.deltaTime);
             // Draw order follows depth so the phantom sorts correctly against other actors.
-            m_PhantomObj.transform.TransOder(m_PhantomObj.transform.position.z * LevelConstants.DISTANCE_Z_UNIT_ORDER);
+            m_PhantomObj.transform.aopr(m_PhantomObj.transform.position.z * LevelConstants.DISTANCE_Z_UNIT_ORDER);
         } else {
             m_PhantomVelocity.x = dis > 0 ? (diffX * m_PhantomSpeed / dis) : 0f;
             m_PhantomVelocity.y = dis > 0 ? (diffZ * m_PhantomSpeed / dis) : 0f;
