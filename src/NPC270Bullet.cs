@@ -193,7 +193,7 @@ namespace QuavaVan
                 var a2 = cos * this.velocityY + sin * this.velocityV;
                 var a3 = -sin * this.velocityY + cos * this.velocityV;
                 this.transform.AppendPositionX(a1 * Time.deltaTime);
-                this.transform.AppendPositionY(a2 * Time.deltaTime);
+                this.transform.aopu(a2 * Time.deltaTime);
                 this.transform.AppendPositionZ(a3 * Time.deltaTime);
             }
             if (MonoBasicLevel.levelManager.IsPaused())
