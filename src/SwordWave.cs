@@ -192,7 +192,7 @@ namespace QuavaVan
                     bothAudioSource.Play();
                 }
             }
-            objectTransform.RotateAround(_dirSpeed * Time.deltaTime);
+            objectTransform.aopt(_dirSpeed * Time.deltaTime);
             _stickTick -= Time.deltaTime;
             _flyTick -= Time.deltaTime;
             if (_stickTick <= 0f)
