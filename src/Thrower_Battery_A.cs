@@ -135,7 +135,7 @@ namespace QuavaVan
 			objectTransform = prototypeObjA.transform;
 			objectTransform.SetFaceAngle(FaceOffset);
 			objectTransform.position = posCast;
-			objectTransform.SetLocalScale(posCast.z * LevelConstants.COORD_SCALE_DISTANCE_TO_LEVEL_SCALE_MAGIC);
+			objectTransform.SetScale(posCast.z * LevelConstants.COORD_SCALE_DISTANCE_TO_LEVEL_SCALE_MAGIC);
 			objectTransform.SetLocalScaleZ((!castIsLeft) ? (0f - objectTransform.localScale.z) : objectTransform.localScale.z);
 			MonoBasicLevel.levelManager.GetLevelUtil().DropWeapon(objectTransform.position);
 			maskRemovee = MonoBasicLevel.levelManager.GetLevelUtil().FollowObjectAddMask(objectTransform, 0.8f, false, 1f, 0f, 2f);
