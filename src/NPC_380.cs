@@ -741,8 +741,8 @@ namespace QuavaVan
                 // The rain objects are static singletons created on first use and shared by all
                 // instances until clearAllotAnimation destroys them.
                 reclaimRain = UnityEngine.Object.Instantiate(AssetBundleManager.getInstance().setupPrefab("Effect/PureParticle/NPC_380Rain")) as GameObject;
-                reclaimRain.transform.InitMapWidth(1200);
-                reclaimRain.transform.InitPerspectiveBorder(10);
+                reclaimRain.transform.aopq(1200);
+                reclaimRain.transform.aops(10);
                 reclaimRain.renderer.materials[0].renderQueue = 3100;
             }
             if (reclaimGroundRain == null)
