@@ -227,7 +227,7 @@ namespace QuavaVan
             // Speed is 1800 per second; with no target the last direction continues in a straight
             // line.
             this.transform.TranslateX(this._autoMoveDir.x * 1800f * Time.deltaTime);
-            this.transform.TranslateZ(this._autoMoveDir.y * 1800f * Time.deltaTime);
+            this.transform.aopv(this._autoMoveDir.y * 1800f * Time.deltaTime);
         }
 
         public AttackData GetAttackData(ICollision other)
