@@ -69,7 +69,7 @@ namespace QuavaVan
                     {
                         posZ = MonoBasicLevel.levelManager.GetMainCameraMaxZPos() + BackMissle.ACTIVE_AREA_MARGIN;
                     }
-                    this.transform.PosSetX(posZ);
+                    this.transform.aopq(posZ);
                     this.transform.PosSetZ(MonoBasicLevel.levelManager.GetPlayer().GetPosition().z);
                     this.transform.PosSetY(MonoBasicLevel.levelManager.GetPlayer().GetPosition().y + BackMissle.APPEAR_HEIGHT_OFFSET);
                 }
@@ -136,8 +136,8 @@ namespace QuavaVan
                 }
             }
             // Y rotation is 0 when moving right and 180 when moving left.
-            this.transform.SetLocalEulerY(90f - (float)this._directionX * 90f);
-            this.transform.MoveX(Mathf.Sign((float)this._directionX) * this._rotateSpeed * Time.deltaTime);
+            this.transform.aoqs(90f - (float)this._directionX * 90f);
+            this.transform.aopt(Mathf.Sign((float)this._directionX) * this._rotateSpeed * Time.deltaTime);
             // With MOVE_DIR 1 the segment length is the full 0.8 s, so the nose interpolates from
             // -30 to 0 degrees while climbing; num3 stays 1 as long as the timer remains under
             // 0.8.
@@ -152,10 +152,10 @@ namespace QuavaVan
                 float from = BackMissle.MOVE_ROTATED_ANGLE[num3 - 1] + 360f;
                 float to = BackMissle.MOVE_ROTATED_ANGLE[num3] + 360f;
                 float num4 = Mathf.LerpAngle(from, to, 1f - num2 / num);
-                this.transform.SetLocalEulerZ(num4);
+                this.transform.aoqt(num4);
                 // Vertical motion follows the sine of the current angle times 500 per second, so
                 // it is negative while the angle is below zero.
-                this.transform.MoveY(Mathf.Sin(num4 * 0.0174532924f) * (float)BackMissle.RISE_MV_SPEED * Time.deltaTime);
+                this.transform.aopu(Mathf.Sin(num4 * 0.0174532924f) * (float)BackMissle.RISE_MV_SPEED * Time.deltaTime);
             }
         }
 
