@@ -17,7 +17,7 @@ namespace QuavaVan
         public override void Awake()
         {
             base.Awake();
-            TransformExtension.AdjustToScreen(base.transform, -1.11f);
+            TransformExtension.aoqb(base.transform, -1.11f);
         }
 
         protected void SetupAll()
