@@ -94,7 +94,7 @@ namespace QuavaVan
                     this._effectGo = UnityEngine.Object.Instantiate(original) as GameObject;
                     // Parenting to the root lets the effect follow the root as it moves along x.
                     this._effectGo.transform.parent = this._rootTransform;
-                    TransformExtension.SetYRotationToDefault(
+                    TransformExtension.aoqs(
                         this._effectGo.transform, (!faceRight) ? 180 : 0);
                     effectFlasher = new Flasher(
                         this._effectGo.renderer,
