@@ -342,7 +342,7 @@ namespace QuavaVan
 			int weaponTableNumbers = weaponTableNumber.value;
 			float rand = 1.0f;
 			if (additionalWeaponNumbers.value > 0f) {
-				weaponTableNumbers = CollectionExtension.RandomInList (ThrowTypes);
+				weaponTableNumbers = CollectionExtension.aopo (ThrowTypes);
 				// With random extra throws the damage multiplier becomes additionalWeaponNumbers
 				// instead of 1.
 				rand = additionalWeaponNumbers.value;
