@@ -199,5 +199,19 @@ namespace QuavaVan
             // Replaces rather than adds to any earlier click handler.
             global::UIEventListener.Get(gameObject).onClick = eventHandler;
         }
+
+        // The members above under the names their callers use.
+        public static GameObject aofq(string prefab) { return AddNGUIPanel(prefab); }
+        public static GameObject AddChild_NGUI(string prefab) { return AddNGUIPanel(prefab); }
+        public static GameObject CreateAssetFromResources(string prefab) { return AddNGUIPanel(prefab); }
+        public static GameObject CreateWithSharedAssetBundle(string prefab) { return AddNGUIPanel(prefab); }
+        public static GameObject FindChecked(string prefab) { return AddNGUIPanel(prefab); }
+        public static GameObject InstantiatePrefab(string prefab) { return AddNGUIPanel(prefab); }
+        public static GameObject LoadNGUIToGame(string prefab) { return AddNGUIPanel(prefab); }
+        public static GameObject LoadPrefabInstance(string prefab) { return AddNGUIPanel(prefab); }
+        public static GameObject LoadPrefabToParent(string prefab) { return AddNGUIPanel(prefab); }
+        public static Transform aofq(Transform parent, Transform child) { return AddChild(parent, child); }
+        public static void aofq(Transform trans, string name) { ChangeLayersRecursively(trans, name); }
+        public static void aofq(GameObject gameObject, float colliderWidth, float colliderHeight, global::UIEventListener.VoidDelegate eventHandler) { AddBUIButtonLogicComponent(gameObject, colliderWidth, colliderHeight, eventHandler); }
     }
 }
