@@ -133,5 +133,34 @@ namespace QuavaVan
 		{
 			return textureName + "_Alpha";
 		}
+
+		// The members above under the names the status panels, frames and dialogs use.
+		public static void ChangeAllChildrenLayer(float maxpos) { InitPartVFX(maxpos); }
+		public static void ShowGeneralFg(float maxpos) { InitPartVFX(maxpos); }
+		public static void PauseBGMPlaying(float maxpos) { InitPartVFX(maxpos); }
+		public static void TransItemFromLeftToCenter(float maxpos) { InitPartVFX(maxpos); }
+		public static void BindFarClippingBorderChange(float maxpos) { InitPartVFX(maxpos); }
+		public static void AddFrameBlur(float maxpos) { InitPartVFX(maxpos); }
+		public static void ChangePanelDepth(Vector3 scale) { InitPartVFX(scale); }
+		public static void ShowGeneralAnimation(Vector3 scale) { InitPartVFX(scale); }
+		public static void PauseSEPlaying(Vector3 scale) { InitPartVFX(scale); }
+		public static void TransItemFromRightToCenter(Vector3 scale) { InitPartVFX(scale); }
+		public static void BindMapDepthChange(Vector3 scale) { InitPartVFX(scale); }
+		public static void AddFrameBlur(Vector3 scale) { InitPartVFX(scale); }
+		public static void ChangeAllChildrenLayer() { DestroyPartVFX(); }
+		public static void HideGeneralFg() { DestroyPartVFX(); }
+		public static void ResumeBGMPlaying() { DestroyPartVFX(); }
+		public static void TransItemFromVisibleToLeft() { DestroyPartVFX(); }
+		public static void UnbindFarClippingBorderChange() { DestroyPartVFX(); }
+		public static void RemoveFrameBlur() { DestroyPartVFX(); }
+		public static void ChangePanelDepth() { DestroyPartVFXScale(); }
+		public static void HideGeneralAnimation() { DestroyPartVFXScale(); }
+		public static void ResumeSEPlaying() { DestroyPartVFXScale(); }
+		public static void TransItemFromVisibleToRight() { DestroyPartVFXScale(); }
+		public static void UnBindMapDepthChange() { DestroyPartVFXScale(); }
+		public static void RemoveFrameMask() { DestroyPartVFXScale(); }
+		public static void ahss(Action ok, Action cancel) { ShowUsingCarrierNetworkDialog(ok, cancel); }
+		public static void YesOrNoAlert(Action ok, Action cancel) { ShowUsingCarrierNetworkDialog(ok, cancel); }
+		public static void ahsq(GameObject rectObj, Texture tex, int wide, int height) { CreateRect(rectObj, tex, wide, height); }
 	}
 }
