@@ -548,5 +548,12 @@ namespace QuavaVan
 
         // The effect's particle system, on the object or under it.
         public static ParticleSystem GetParticleEmitter(this GameObject gameObject) { return gameObject.GetComponentInChildren<ParticleSystem>(); }
+
+        // Tints the object's material toward grey by value (1 is fully grey); alpha is kept.
+        public static void SetGrayScale(Transform transform, float value)
+        {
+            Color color = transform.renderer.material.color;
+            transform.renderer.material.color = Color.Lerp(color, new Color(0.5f, 0.5f, 0.5f, color.a), value);
+        }
 	} // static class TransformExtension
 } // namespace QuavaVan
