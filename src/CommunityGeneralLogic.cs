@@ -602,5 +602,6 @@ namespace QuavaVan
         public static List<CommunityItem> GetLevelFinishCommunityList() { return apyk(); }
         public static bool CheckExistedCommunitySuggest() { return ymf(); }
         public static List<CommunityItem> GetRecommendedCommunityList() { return apym(); }
+        public static MemberItem OtherUserTeamExists(int memberId) { return yma(memberId); }
     }
 }

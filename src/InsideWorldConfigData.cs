@@ -47,6 +47,61 @@ namespace QuavaVan
 
         public static SafeList<InsideWorldConfigDataBranch> Branches;
 
+        public static int KInitBattleTime;
+
+        public static int KInitReqLevelDifficulty;
+
+        /// <summary>Level ids at which the per-challenge rank list index goes up by one, ascending.</summary>
+        public static List<int> kPerChlRankThresh = new List<int>();
+
+        private static Dictionary<int, InsideWorldLevelReqData> levelReqData = new Dictionary<int, InsideWorldLevelReqData>();
+
+        /// <summary>
+        /// Reads the battle time, the required difficulty, the rank thresholds and each challenge
+        /// level's requirement row from the config table.
+        /// </summary>
+        public static void GetMapData()
+        {
+            TextAsset asset = AssetBundleData.aaj("Data/InsideWorldConfigData") as TextAsset;
+            JSONNode root = JSON.Parse(asset.text);
+            KInitBattleTime = root["INIT_BATTLE_TIME"].AsInt;
+            KInitReqLevelDifficulty = root["INIT_REQ_LEVEL_DIFFICULTY"].AsInt;
+            kPerChlRankThresh = new List<int>();
+            for (int index = 0; index < root["PER_CHL_RANK_THRESH"].Count; index++)
+            {
+                kPerChlRankThresh.Add(root["PER_CHL_RANK_THRESH"][index].AsInt);
+            }
+            levelReqData = new Dictionary<int, InsideWorldLevelReqData>();
+            for (int index = 0; index < root["LEVEL_REQ"].Count; index++)
+            {
+                JSONNode node = root["LEVEL_REQ"][index];
+                InsideWorldLevelReqData data = new InsideWorldLevelReqData();
+                data.KReqLevelDifficulty = node["REQ_LEVEL_DIFFICULTY"].AsInt;
+                data.KReqStageValue = node["REQ_STAGE_VALUE"].AsInt;
+                data.KReqEliteValue = node["REQ_ELITE_VALUE"].AsInt;
+                data.KReqBossValue = node["REQ_BOSS_VALUE"].AsInt;
+                data.KStageSkillCntReqValue = new SafeFloat(node["STAGE_SKILL_CNT_REQ_VALUE"].AsFloat);
+                data.KRankTarget = new List<int>();
+                for (int i = 0; i < node["RANK_TARGET"].Count; i++)
+                {
+                    data.KRankTarget.Add(node["RANK_TARGET"][i].AsInt);
+                }
+                data.KStageRankTarget = new List<int>();
+                for (int i = 0; i < node["STAGE_RANK_TARGET"].Count; i++)
+                {
+                    data.KStageRankTarget.Add(node["STAGE_RANK_TARGET"][i].AsInt);
+                }
+                levelReqData[node["CHALLENGE_LEVEL"].AsInt] = data;
+            }
+        }
+
+        /// <summary>The requirement row of a challenge level, or null when the table has none.</summary>
+        public static InsideWorldLevelReqData GetLevelMetaReqDataAt(int level)
+        {
+            InsideWorldLevelReqData data;
+            return levelReqData.TryGetValue(level, out data) ? data : null;
+        }
+
         /// <summary>
         /// Reads the side mode's config table, then the branch, challenge and level tables.
         /// Challenge and level data load only when the enable check passes, so their lists can stay

@@ -1821,6 +1821,8 @@ namespace QuavaVan
         public static bool aqki() { return IsCurrentLevelSpecialType(); }
         public static bool IsInsideWorld() { return IsCurrentLevelSpecialType(); }
         public static int GetStageType() { return GetCurrentLevelType(); }
+        // The team the level's boss fights with is the helper's (friend or community member).
+        public static int GetCurLevelTeamId() { return GetFriendId(); }
         public static List<InsideChallengeItem> GetInsideChallenges() { return GetInsideChallengeItems(); }
 
         // The level's results, flags and drops, kept while it runs and after it ends until the map

@@ -1102,5 +1102,6 @@ namespace QuavaVan
         public static int CalculateLevelHPMaxNormalEvent(LevelMetaDataV2 levelMeta, int mode) { return aqle(levelMeta, mode); }
         public static LevelMetaDataV2 GetAdditionalStoryLevelMetaDataByID(short levelId) { return zqn(levelId); }
         public static LevelMetaDataV2 GetLevelMetaDataFromLevelUID(short levelId) { return zqn(levelId); }
+        public static LevelMetaDataV2 GetLevelMetaDataById(short levelId) { return zqn(levelId); }
 	}
 }

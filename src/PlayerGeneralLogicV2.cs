@@ -1521,5 +1521,64 @@ namespace QuavaVan
 
         // The pets that go into a level with the player: the current pet, if any.
         public static int[] GetSelectPetIDListBytes() { PetMeta pet = PetGeneralLogic.CurrentPet; return (pet == null) ? new int[0] : new int[] { pet.yqn() }; }
+
+        // The equipped items as the inside world challenges check them: item ids of the three
+        // weapons, of the three machines (passives), and all eight slots (costume, weapons,
+        // machines, role).
+        public static int[] GetEquippedWeaponIdsInList() { return aqpi(); }
+        public static int[] GetEquippedMachineIdsInList() { return aqpo(); }
+        public static int[] GetEquippedEquipmentIdsInList()
+        {
+            int[] weapons = aqpi();
+            int[] machines = aqpo();
+            return new int[] { aabp(), weapons[0], weapons[1], weapons[2], machines[0], machines[1], machines[2], aabw() };
+        }
+
+        /// <summary>The lowest level among the equipped machines, or 0 when none is equipped.</summary>
+        public static int GetMinMachineLevel()
+        {
+            int[] ids = aqpo();
+            int[] levels = aqqc();
+            int min = 0;
+            for (int i = 0; i < ids.Length; i++)
+            {
+                if (ids[i] > 0 && (min == 0 || levels[i] < min))
+                {
+                    min = levels[i];
+                }
+            }
+            return min;
+        }
+
+        /// <summary>The highest level among the equipped weapons.</summary>
+        public static int GetWeaponLevel()
+        {
+            int max = 0;
+            foreach (int level in aqpx())
+            {
+                max = Mathf.Max(max, level);
+            }
+            return max;
+        }
+
+        /// <summary>
+        /// The highest difficulty (1 normal, 2 challenge, 3 endless) in which the player has
+        /// cleared a level (slot status 2), or 0 when none is cleared.
+        /// </summary>
+        public static int GetMaxLevelDify()
+        {
+            int max = 0;
+            foreach (LevelMetaDataV2 level in MapGeneralLogicV2.aqkz().Values)
+            {
+                for (int i = max; i < 3; i++)
+                {
+                    if (level != null && level.zhs(i) == 2)
+                    {
+                        max = i + 1;
+                    }
+                }
+            }
+            return max;
+        }
     }
 }
