@@ -1139,6 +1139,7 @@ namespace QuavaVan
         // The names callers use for the members above.
         public static EquipmentMetaBase aqbo(int id) { return GetByIndex(id); }
         public static EquipmentMetaBase GetEquipment(int id) { return GetByIndex(id); }
+        public static EquipmentMetaBase GetEquipmentMeta(int id) { return GetByIndex(id); }
         public static List<EquipmentMetaBase> GetEquipmentList(int[] multiArr) { return _LoadEquipmentList(multiArr); }
         public static int[] aqcd(int[] suitIds) { return _TransfromToExcelSuitIds(suitIds); }
         public static int aqca(int suitId) { return _TransfromToExcelSuitId(suitId); }
