@@ -26,7 +26,7 @@ namespace QuavaVan
             // rename below does not affect whether a second copy is made.
             if (GameObject.FindWithTag("MachinePageManager") == null)
             {
-                GameObject obj2 = UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().Load("MenusV2/Machine/MachinePageManager"));
+                GameObject obj2 = UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().Load("MenusV2/Machine/MachinePageManager")) as GameObject;
                 obj2.name = "MachinePageManager";
                 // Init runs before the sync packet is sent, so the page is ready for whatever the
                 // sync changes.
