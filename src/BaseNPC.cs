@@ -855,16 +855,6 @@ namespace QuavaVan
                 this.owner = owner;
             }
 
-            public bool isPlaying()
-            {
-                foreach (AudioSource source in owner.oax)
-                {
-                    if (source != null && source.isPlaying)
-                        return true;
-                }
-                return false;
-            }
-
             public void playSound(int index) => play(index);
 
             public void play(int index)

@@ -347,13 +347,13 @@ namespace QuavaVan
                     {
                         UpdateClone();
                         stateCountdown -= Time.deltaTime;
-                        // The state 3 sound starts once less than 0.72 seconds are left. The
-                        // isPlaying check keeps it from restarting every frame.
+                        // The state 3 blink starts once less than 0.72 seconds are left. The
+                        // flashing check keeps it from restarting every frame.
                         if (stateCountdown <= 0.72f)
                         {
-                            if (!componentAudioSource.isPlaying())
+                            if (!dieFadeOut.IsFlashing())
                             {
-                                componentAudioSource.play(6);
+                                dieFadeOut.StartFlash(6);
                             }
                         }
                     }

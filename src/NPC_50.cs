@@ -229,13 +229,13 @@ namespace QuavaVan
 					clearMoveSpeed();
 	
 					animationCounter -= Time.deltaTime;
-					// The death sound starts once 0.72 seconds or less remain, and is not
-					// restarted while the player is still busy.
+					// The death blink starts once 0.72 seconds or less remain, and is not
+					// restarted while it is still flashing.
 					if (animationCounter <= 0.72f)
 					{
-						if (!audioPlayer.isPlaying()) 
+						if (!dieFadeOut.IsFlashing()) 
 						{				
-							audioPlayer.play(6);				
+							dieFadeOut.StartFlash(6);				
 						}
 					}
 					break;

@@ -188,9 +188,9 @@ namespace QuavaVan
 					animationCounter -= Time.deltaTime;
 					if (animationCounter <= 0.72f)
 					{
-						if(!audioPlayer.isPlaying())
+						if(!dieFadeOut.IsFlashing())
 						{			
-							audioPlayer.play(6);		
+							dieFadeOut.StartFlash(6);		
 						}
 					}
 					break;
