@@ -793,6 +793,13 @@ namespace QuavaVan
 
         // The names callers use for the members above.
         public static bool zdo(InsideChallengeItem item) { return IsChallengeSatisfy(item); }
+        // The config table's enable switch, and the world line whose levels the map shows.
+        public static void zdo(bool isOn) { SetInsideWorldBuffOn(isOn); }
+        public static void zdp(bool isEffected) { SetBufferAttribEffectedByLevelDiff(isEffected); }
+        public static bool aqez() { return IsInsideWorldBuffOn(); }
+        private static int _curWorldLine;
+        public static int GetCurrentWorldLine() { return _curWorldLine; }
+        public static int aqfg() { return GetCurrentWorldLine(); }
         public static List<ExchangeItem> aqfc() { return GetExchangeItemList(); }
         public static int aqfk() { return GetCurMainLevelReqLevDif(); }
         public static void InitCommonIDs() { Init(); }
