@@ -519,6 +519,17 @@ namespace QuavaVan
             return list;
         }
 
+        /// <summary>The same with the range mode the search uses; none (as the buffs pass) is the hit range.</summary>
+        public static List<ICollision> nyy(ICollision a, int[] b, int[] g, int? rangeMode)
+        {
+            List<ICollision> list = CollisionManager.aphy(a, b, rangeMode ?? CollisionType.Hit);
+            foreach (ICollision current in list)
+            {
+                InteractiveManager.apis(a, current, g);
+            }
+            return list;
+        }
+
         public static List<ICollision> nyw(ICollision a, float b, float g, float i, int[] r, int[] w)
         {
             List<ICollision> list = CollisionManager.kjs(a, b, g, i, r);
