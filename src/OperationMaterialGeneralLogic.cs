@@ -69,5 +69,14 @@ namespace QuavaVan
         {
             LoadTable();
         }
+
+        // The columns under the names EquipmentMetaBase reads them by, in column order: rarity (1),
+        // max level (2), name id (3), description id (4), evolve id (5) and figure id (6).
+        public static SafeList<int> zum { get { return MATERIAL_SELL_SILVER; } }
+        public static SafeList<int> zun { get { return MATERIAL_RANK_LEVEL; } }
+        public static SafeList<int> zuo { get { return MATERIAL_TYPE; } }
+        public static int[] zup { get { return MATERIAL_DEC_ITEM_ID0; } }
+        public static int[] zuq { get { return MATERIAL_DEC_ITEM_NUM0; } }
+        public static int[] zur { get { return MATERIAL_DEC_ITEM_ID1; } }
     }
 }
