@@ -223,7 +223,6 @@ namespace QuavaVan
             m_NPCStateMachine = new StateMachine(this);
             m_OnHit = new HitMarker();
             m_OnHurt = new HitMarker();
-            audioPlayer = new AudioPlayer(this);
             Renderer body = m_entity.GetComponentInChildren<Renderer>();
             oav = new Flasher(body, Color.red, 0.05f, 0.1f, 0.05f, Flasher.PLAYER_FLASH);
             // Six blinks of 0.12 s fill the last 0.72 s of the dying state, when the subclasses start it.
@@ -843,26 +842,6 @@ namespace QuavaVan
         public virtual void AttackUpdateState() { }
         public List<AudioSource> audioObjectList { get => oax; set => oax = value; }
         public List<AudioSource> audioObjects { get => oax; set => oax = value; }
-        public AudioPlayer audioPlayer;
-
-        /// <summary>Plays the NPC's sounds by index; one sound plays at a time.</summary>
-        public class AudioPlayer
-        {
-            private readonly BaseNPC owner;
-
-            public AudioPlayer(BaseNPC owner)
-            {
-                this.owner = owner;
-            }
-
-            public void playSound(int index) => play(index);
-
-            public void play(int index)
-            {
-                if (index >= 0 && index < owner.oax.Count && !AudioGeneralLogicV2.apwa())
-                    owner.oax[index].Play();
-            }
-        }
         public List<AudioSource> audios { get => oax; set => oax = value; }
         public List<AudioSource> audioSourceDict { get => oax; set => oax = value; }
         public List<AudioSource> audioSources { get => oax; set => oax = value; }
@@ -1662,7 +1641,6 @@ namespace QuavaVan
         protected virtual void SkillMoveUpdate() { }
         protected virtual void SkillOrMoveFinder() { }
         public int slapMp;
-        public AudioPlayer soundEffect { get => audioPlayer; set => audioPlayer = value; }
         public float specialAtkFactor;
         public string sPlayerBirth;
         public string sPlayerDie1;

@@ -277,7 +277,7 @@ namespace QuavaVan
       }
       if (this.shieldLife.IsReachZero())
       {
-        this.audioPlayer.play(1);
+        this.oav.StartFlash(1);
       }
       if (!this.isActive)
       {
