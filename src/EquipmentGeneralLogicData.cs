@@ -847,6 +847,23 @@ namespace QuavaVan
         public static Vector2[] GetMeshUV(int metaId, int width, int height) { return GetTextureUV(metaId, width, height); }
         public static float wrp(int metaId, int skillID, int indexInSkillParam) { return GetParamValue(metaId, skillID, indexInSkillParam); }
         public static int wrp(int metaId, int attributeId) { return GetParamIndex(metaId, attributeId); }
+        // The power-up exp table's seven columns, level by level, as the exp curves 1 to 7 that
+        // EquipmentMetaBase reads, in column order.
+        public static SafeList<int> wqj { get { return Rarity; } }
+        public static SafeList<int> wqk { get { return BaseMainExp; } }
+        public static SafeList<int> wql { get { return BaseStatExp; } }
+        public static SafeList<int> wqm { get { return BasePassiveExp; } }
+        public static SafeList<int> wqn { get { return MaxMainMulti; } }
+        public static SafeList<int> wqo { get { return MaxStatMulti; } }
+        public static SafeList<int> wqp { get { return MaxPassiveMulti; } }
+        // A meta's skill, buff and effect ids: the evolve rows that start from it. Its tag ids
+        // are a reading: the metas listed under its id as an attribute.
+        public static List<int> aprs(int metaId) { return GetMetaSameEquipPropID(metaId); }
+        public static List<int> apru(int metaId) { return GetSpecialEquip(metaId); }
+        public static List<int> aprv(int metaId) { return GetIDsByMetaId(metaId); }
+        public static List<int> aprx(int metaId) { return GetMetaIdsByAttributeId(metaId); }
+        // Every meta id of the tables, the list EquipmentGeneralLogic builds its catalogue from.
+        public static List<int> m_equipIdWeightList { get { return ALL_CHARACTER_META_IDS; } }
         public static List<List<int>> aprt(int metaId) { return GetSlotMetaList(metaId); }
         public static Vector2[] GetIconUV(int metaId, int width, int height) { return GetTextureUV(metaId, width, height); }
         public static Vector2[] aprw(int metaId, int width, int height) { return GetTextureUV(metaId, width, height); }
