@@ -41,7 +41,7 @@ namespace QuavaVan
             }
             if (_npc370HltParticle != null)
             {
-                _npc370HltParticle.Start();
+                _npc370HltParticle.setHaltParticleOpen();
             }
         }
 
@@ -54,7 +54,7 @@ namespace QuavaVan
             }
             if (_npc370HltParticle != null)
             {
-                _npc370HltParticle.UpdatePosition();
+                _npc370HltParticle.update();
             }
         }
 
@@ -63,9 +63,9 @@ namespace QuavaVan
             player.Mobilize();
             if (_npc370HltParticle != null)
             {
-                // Detached before ending so the particle is not left tied to the hips.
-                _npc370HltParticle.Detach();
-                _npc370HltParticle.End();
+                // Hidden, then its objects destroyed, as the buff lets it go.
+                _npc370HltParticle.setHaltParticleHide();
+                _npc370HltParticle.destroy();
                 _npc370HltParticle = null;
             }
         }
