@@ -25,7 +25,8 @@ public class BossItem
     public BossItem(int st, byte t, byte p, byte isAuto, short[] mapPs, int num, int a1, int isC, 
     int[] ttt, int[] cTimes, int[] updateTs, short goldNum, short adHp, int mapID) {
         startTs = st;
-        // duration stores argument p; t is not used.
+        // duration stores argument p; t is the boss's type (0 normal, 1 mirror).
+        WorldBossType = t;
         duration = p;
         isOpen = isAuto > 0;
         mapOpenPoints = mapPs;
@@ -108,5 +109,24 @@ public class BossItem
     public string GetBossTime(int i) { return GetStartDate(i); }
     public bool IsItemUnlocked(int i) { return HasPass(i); }
     public int GetBossId() { return GetMapID(); }
+    public int GetCurBossID(int scoreNum) { return GetMapID(); }
+
+    // The player's standing against the boss, kept with it: fights made, the group fought in
+    // (0 when none), the boss's form (0 normal), the score and its rank number, and the request
+    // versions of the normal and mirror boards.
+    public int WorldBossType { get; private set; }
+    private int fightCount;
+    private int groupId;
+    private int bossForm;
+    private int playerScore;
+    private int playerScoreNum;
+    private int[] requestVersions = new int[2];
+    public int GetFightCount() { return fightCount; }
+    public int GetGroupID() { return groupId; }
+    public bool IsUnderGroup() { return groupId > 0; }
+    public int GetBossForm() { return bossForm; }
+    public int GetPlayerScore() { return playerScore; }
+    public int GetPlayerScoreNum() { return playerScoreNum; }
+    public int[] GetWorldBossRequestVersionList() { return requestVersions; }
 }
 }

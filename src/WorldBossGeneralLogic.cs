@@ -439,5 +439,11 @@ namespace QuavaVan
         public static bool NeedShowHintDialog() { return ValidFirstShow(); }
         public static void HintDialogSaved() { ClearFirstShow(); }
         public static int aauk(byte coinType) { return GetWorldBossCoinCount(coinType); }
+
+        private static readonly WorldBossGeneralLogic instance = new WorldBossGeneralLogic();
+        public static WorldBossGeneralLogic GetInstance() { return instance; }
+
+        /// <summary>The current boss's level (1 to 3), which makes its level play harder; 0 with no boss.</summary>
+        public int GetHistoryAuctionCost() { return HasBossItem() ? GetBossItem().GetBossLevel() : 0; }
     }
 }
