@@ -196,6 +196,7 @@ public class WeaponGeneralLogicV2
 		ammoloadCount = new int[size];
 		AmmoLoadTypeCount = new int[size];
 		WeaponColor = new SafeList<int>(size);
+		aapg = new int[size]; aaph = new int[size]; aapi = new int[size]; aapj = new int[size]; aapk = new int[size];
 		UnlockWeaponCount = count;
 		
 		for (int id = 1; id <= count; id++) {
@@ -290,6 +291,13 @@ public class WeaponGeneralLogicV2
 					if (int.TryParse(ammoAdds[k], out ammoId) && ammoId != 0) {
 						AmmoAdd[id].Add(ammoId);
 					}
+				}
+				
+				// The text, evolve, figure and group ids follow the last written column (a reading:
+				// the written layout stops at 91); a row without them keeps 0, "no text".
+				if (cols.Length >= 97) {
+					aapg[id] = int.Parse(cols[92]); aaph[id] = int.Parse(cols[93]); aapi[id] = int.Parse(cols[94]);
+					aapj[id] = int.Parse(cols[95]); aapk[id] = int.Parse(cols[96]);
 				}
 				
 				string animPrefix = WeaponGeneralLogicDataV2.GetAnimPrefix(Prefab[id]);
@@ -497,6 +505,28 @@ public class WeaponGeneralLogicV2
         public static SafeList<int> aaqo { get { return BaseAddCount; } }
         public static SafeList<int>[] aaqp { get { return BaseAddID; } }
         public static List<SafeList<float>>[] aaqq { get { return BaseAddValue; } }
+        // The columns and curves under the names EquipmentMetaBase reads: cost, max level and exp
+        // curve in columns 3 to 5 as in the costume table, the weapon type ("near", "place" ...)
+        // and its kind, the name, description, evolve, figure and group ids, the damage
+        // multiplier and skill id (readings: the special add and skill add columns), the sort and
+        // feed values (the two linear curves of columns 6 to 9), the material ids, the fire rate
+        // (a reading: the one float curve over the level), the star ratio, and the placed
+        // weapon's strength and time.
+        public static SafeList<int> aaou { get { return LinkNum; } }
+        public static SafeList<int> aaov { get { return IsLock; } }
+        public static SafeList<int> aaow { get { return IsEquip; } }
+        public static SafeList<string> aapb { get { return Model; } }
+        public static SafeList<string> aapd { get { return Prefab; } }
+        public static int[] aapg, aaph, aapi, aapj, aapk;
+        public static SafeList<int> aapv { get { return DefaultSpecialAdd; } }
+        public static int[] aaqr { get { return SkillAdd; } }
+        public static int aarw(int id, int lv) { return GetWeaponStandardAtk(id, lv); }
+        public static float aarx(int id, int lv) { return GetWeaponStandardDamage(id, lv); }
+        public static int[] aarx(int id) { return GetShowNews(id); }
+        public static float aque(int id, int lv) { return GetWeaponCriticalRateV2(id, lv); }
+        public static float aqug(int id, int weaponBaseType) { return GetWeaponShowPropHoldV2(id, weaponBaseType); }
+        public static int aasa(int id, int lv) { return GetWeaponAmmoMaxV2(id, lv); }
+        public static int aasb(int id, int lv) { return GetWeaponOriginAmmoTakenTypeCount(id, lv); }
         /// <summary>The weapon meta ids, 1 to AllWeaponNum; slot 0 is left unused.</summary>
         public static int[] AllWeaponId { get { int[] ids = new int[WeaponID.Length]; for (int i = 1; i < ids.Length; i++) { ids[i] = i; } return ids; } }
         /// <summary>The rarity each weapon has in the table: its colour grade.</summary>
