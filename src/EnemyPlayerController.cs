@@ -207,6 +207,10 @@ namespace QuavaVan {
         // to 2 are buttons 1 to 3) and the start that readies its buttons.
         public BasicPlayer getCharacterState() { return this.player; }
         public void useWeapon(int slot) { this.PressButton(slot + 1); }
+        public void useWeapon(int slot, float chargeTime) { this.ChargeButton(slot + 1, chargeTime); }
+        /// <summary>Lets a charged shot go now: the buttons drop back to released.</summary>
+        public void fireWeapon() { this.ResetButtons(); }
+        public void agentMove(float horizontal, float vertical) { this.SetDirection(horizontal, vertical); }
         public int getPlayerPoseState(int slot) { return this.__nbd4fc42a21f1f860a1030e6e(slot + 1); }
         public void agff() { this.ResetButtons(); }
     }
