@@ -120,5 +120,8 @@ namespace QuavaVan
         {
             return this._root.transform;
         }
+
+        public GameObject go { get { return this._root; } }
+        public Transform GetObject() { return this.artb(); }
     }
 }
