@@ -314,11 +314,11 @@ namespace QuavaVan
 				case 3:
 					_processDying();
 					curStateDelay -= Time.deltaTime;
-					// The collision call is made once the death delay has fallen to about 0.72
-					// seconds, and only if no collision state is already running.
+					// The death blink starts once the death delay has fallen to about 0.72
+					// seconds, and only if it is not already flashing.
 					if (curStateDelay <= 0.71999997f) {
-						if (!monsterActor.isOnCollisionStateDuring()) {
-							monsterActor.onClosedAreaActiveCollision(6);
+						if (!dieFadeOut.IsFlashing()) {
+							dieFadeOut.StartFlash(6);
 						}
 					}
 					break;

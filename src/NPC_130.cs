@@ -339,7 +339,7 @@ namespace QuavaVan
                     // particle once. This uses the same start-value test as the spawn stage.
                     if (born_left_time == TakeHit_Times[4])
                     {
-                        mFlasher.Flash(3);
+                        mFlasher.StartFlash(3);
                         act_particle_emitter.emit = true;
                         act_particle.transform.localPosition = new UnityEngine.Vector3(0f, 90f, 3f);
                     }

@@ -332,13 +332,13 @@ namespace QuavaVan
 			case 3:
 				this.UpdateHitMove();
 				this._visualModeMaxDuration -= Time.deltaTime;
-				// Attaches the player once the remaining impact time falls to 0.72s or below.
-				// Attachment is done only once.
+				// The death blink starts once the remaining time falls to 0.72s or below,
+				// and is not restarted while it is flashing.
 				if (this._visualModeMaxDuration <= 0.72f)
 				{
-					if (!this._player.IsAttached())
+					if (!dieFadeOut.IsFlashing())
 					{
-						this._player.AttachPlayer(6);
+						dieFadeOut.StartFlash(6);
 					}
 				}
 				if (!this.IsInDieState())

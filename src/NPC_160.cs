@@ -360,12 +360,12 @@ namespace QuavaVan
 			case 3:
 				this.UpdateHitMove();
 				this._visualModeMaxDuration -= Time.deltaTime;
-				// Attaches the player once 0.72s or less of impact time remains.
+				// The death blink starts once 0.72s or less remains.
 				if (this._visualModeMaxDuration <= 0.72f)
 				{
-					if (!this._player.IsAttached())
+					if (!dieFadeOut.IsFlashing())
 					{
-						this._player.AttachPlayer(6);
+						dieFadeOut.StartFlash(6);
 					}
 				}
 				if (!this.IsInDieState())

@@ -535,11 +535,11 @@ namespace QuavaVan
         case 3:
           this.UpdateDeath();
           this.stateTimer -= Time.deltaTime;
-          // The death sound plays once stateTimer drops to 0.72. With the 3.4-second death
+          // The death blink starts once stateTimer drops to 0.72. With the 3.4-second death
           // duration that is about 2.68 seconds in.
-          if (this.stateTimer <= 0.72f && !this.stateSoundPlayer.IsPlaying())
+          if (this.stateTimer <= 0.72f && !this.dieFadeOut.IsFlashing())
           {
-            this.stateSoundPlayer.Play(6);
+            this.dieFadeOut.StartFlash(6);
           }
           break;
         case 4:
