@@ -158,6 +158,22 @@ namespace QuavaVan
             return m_PageButtonGO.transform;
         }
 
+        // The row's calls under the names the friend box uses, as FriendFrame answers them; while
+        // the list scrolls the rows take no taps.
+        public void UnInit() { DestroyFrame(); }
+        public void OnScrollingStart() { OnLeave(); }
+        public void OnScrollingEnd() { OnGo(); }
+
+        public GameObject GetGameObject()
+        {
+            return m_PageButtonGO;
+        }
+
+        public void SetMemberLevel(int level)
+        {
+            CommonMenuUIData.SetFontText(m_PageButtonGO.transform.Find("LevelText"), LocalizationGeneralLogicData.GetLocalizedTextContent(TEXTID_LEVEL) + level, CommonMenuUIData.FontColorWhite, false);
+        }
+
         public virtual int GetFrameWidth()
         {
             return FRAME_WIDTH;
