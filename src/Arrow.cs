@@ -119,6 +119,11 @@ namespace QuavaVan
             this.SetToDestory();
         }
 
+        // IBlockee's members under the names the interactions call.
+        public bool __n1041c8358b05357711c5ed04() => ShouldIgnoreBlock();
+        public float __n52ea4c3bb569c1f05997042a() => GetAffectRootTime();
+        public void __n8193d835eb3a0be71e44c520() => OnBlockDetected();
+
         private const int ARROW_ENEMY_LAYER = 536871168;
 
         private bool _toDestroy;

@@ -143,5 +143,10 @@ namespace QuavaVan {
         public void OnBlocked() {
             isDone = true;
         }
+
+        // IBlockee's members under the names the interactions call.
+        public bool __n1041c8358b05357711c5ed04() => CanBeBlocked();
+        public float __n52ea4c3bb569c1f05997042a() => GetBlockDelay();
+        public void __n8193d835eb3a0be71e44c520() => OnBlocked();
     }
 }
