@@ -457,6 +457,9 @@ namespace QuavaVan
         public static void SetPetSynReady(bool flag) { SetPetHomePasserMGFlag(flag); }
         public static PetDataItem GetPetDataItem(int petId) { return GetPetData(petId); }
         public static PetDataItem GetPetDataByID(int petId) { return GetPetData(petId); }
+        public static PetDataItem zzo(int petId) { return GetPetData(petId); }
+        public static PetChipDataItem aqos(int petChipId) { return GetPetChip(petChipId); }
+        public static PetExpDataItem aqot(int level) { return GetPetExp(level); }
         public static float zzp(int petId, int foodType) { return GetPetFeedExp(petId, foodType); }
         public static PetChipDataItem GetPetChipDataItem(int petChipId) { return GetPetChip(petChipId); }
     }
