@@ -909,7 +909,6 @@ namespace QuavaVan
         public virtual void clearMoveSpeed() { }
         public virtual BaseNPC Clone() { return default; }
         protected virtual void CommonBuiltIn1(bool isStart) { }
-        public AudioSource componentAudioSource;
         protected virtual void ConfirmBaseTarget() { }
         public float coolDown;
         public int COUNT_TAKE_HIT;
@@ -1350,7 +1349,6 @@ namespace QuavaVan
         public Vector3 mMoveTargetPos;
         public float mMoveTime;
         public CharacterFaceManager mNPCMonoControl { get => odx; set => odx = value; }
-        public float monsterActor;
         public BattleData monsterDataBattle = new BattleData();
 
         /// <summary>The battle environment the NPC is in.</summary>
@@ -2113,9 +2111,7 @@ namespace QuavaVan
         public virtual void StartBirthWave() { }
         public virtual void StartBorn() { }
         public float[] stateDurations;
-        public Animation stateSoundPlayer;
         public float stateTimer;
-        public float statusCtrl;
         public virtual void StopPushing() { }
         public virtual void StopSound(int p0) { }
         public string TAG_BIRTH_STAGE;

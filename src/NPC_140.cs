@@ -362,7 +362,7 @@ namespace QuavaVan
                     this.fObjectStateTimer -= Time.deltaTime;
                     if (this.fObjectStateTimer < 0f)
                     {
-                        if (!this.statusCtrl.IsLocked())
+                        if (!this.IsDead())
                         {
                             this.iObjectState = 1;
                         }
@@ -495,7 +495,7 @@ namespace QuavaVan
 
         public override void ObjectBeAttacked(int ocitations, float defaultMathValue)
         {
-            if (this.statusCtrl.IsLocked()) {
+            if (this.IsDead()) {
                 return;
             }
             // Incoming force is scaled by catch time, damage multiplier and the level's damage
