@@ -145,6 +145,7 @@ namespace QuavaVan
         public static UnityEngine.Object Load(string assetPath) { return aaj(assetPath); }
         public static UnityEngine.Object LoadAsset(string assetPath) { return aaj(assetPath); }
         public static UnityEngine.Object LoadAssetDirectly(string assetPath) { return aaj(assetPath); }
+        public static UnityEngine.Object LoadExtFileAsset(string assetPath) { return aaj(assetPath); }
         public static UnityEngine.Object GetData(string assetPath) { return aaj(assetPath); }
         public static UnityEngine.Object GetLoadedDataByPath(string assetPath) { return aaj(assetPath); }
     }

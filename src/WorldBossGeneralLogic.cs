@@ -440,6 +440,11 @@ namespace QuavaVan
         public static void HintDialogSaved() { ClearFirstShow(); }
         public static int aauk(byte coinType) { return GetWorldBossCoinCount(coinType); }
 
+        public static int getRankLevelCycle(int bossLevel) { return WorldBossGeneralLogicData.getBossLevelCycle(bossLevel); }
+
+        /// <summary>The event is open when the table enables it and the server has sent a boss.</summary>
+        public static bool CheckWorldBossOpenStatus() { return WorldBossGeneralLogicData.enabled && HasBossItem(); }
+
         private static readonly WorldBossGeneralLogic instance = new WorldBossGeneralLogic();
         public static WorldBossGeneralLogic GetInstance() { return instance; }
 

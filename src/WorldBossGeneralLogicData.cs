@@ -364,5 +364,16 @@ namespace QuavaVan
 
         // The names callers use for the members above.
         public static string GetCDTextIDByGroup(int bossLevelCycle) { return getBossLevelText(bossLevelCycle); }
+        public static string GetItemName(int bossLevelCycle) { return getBossLevelText(bossLevelCycle); }
+        public static int[] GetDropEquipmentIDs(int rankLevelCycle, int cycle, int group) { return calculateRankLevelGroupDrops(rankLevelCycle, cycle, group); }
+        public static void InitInstanceCacheData() { load(); }
+        public static bool WorldBossOpen { get { return enabled; } }
+        public static int NEEDED_LEVEL { get { return levelLimit; } }
+        public static int LuckyVehimum { get { return performFightLimit; } }
+        public static float RequestInterval { get { return refreshDuration; } }
+        public static int MAX_DEAD_COUNT { get { return reviveLimit; } }
+        public static int MaxReviveCnt { get { return reviveLimit; } }
+        public static int WORLD_BOSS_BATTLE_TIME { get { return fightTime; } }
+        public static int WORLD_BOSS_ESCORT_BOUND { get { return damageThreshold; } }
     }
 }
