@@ -203,6 +203,8 @@ namespace QuavaVan {
 		}
 
 		public bool __na37473f76d4814e67eb34285(ICollision collision) => HandleRight(collision);
+		public float __n43f49fdc2a29a7892a8ecf82() => HandleStraightRange();
+		public float __ncbc2e44043c8b5adad4fc1a9() => GetStraightRange();
 
 		/// <summary>
 		/// 是否从右边击中

@@ -233,5 +233,9 @@ namespace QuavaVan
         {
             return true;
         }
+
+        // IImprisoner's duration and break check under its names.
+        public float GetImprisonDuration() => GetMaxDistance();
+        public bool CanBreakImprison() => IsImprisonable();
     }
 }
