@@ -247,5 +247,9 @@ namespace QuavaVan
             m_expProgressBar.Find("NextInnerRight").SetX(m_NextInnerLeftXPos + (m_NextInnerRightXPos - m_NextInnerLeftXPos) * percent);
             m_expProgressBar.Find("NextInnerMiddle").SetXScale(m_NextInnerMiddleXScale * percent);
         }
+
+        // The bars under the names the power-up result page uses.
+        public void setPercentage(float percent) { SetExpBarPercent(percent); }
+        public void setNumber(float percent) { SetNextExpBarPercent(percent); }
     }
 }
