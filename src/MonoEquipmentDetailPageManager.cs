@@ -415,9 +415,9 @@ namespace QuavaVan
                 CommonMenuUIData.jkq(line, LocalizationGeneralLogicData.wvb(CURRENT_LV_TEXT_ID) + equipBase.yqo() + " " + LocalizationGeneralLogicData.wvb(MAX_LV_TEXT_ID) + equipBase.yqz(), CommonMenuUIData.jjp, true);
 
                 ExpProgressBar expBar = this.levelPanel.aoof(2f, 2f);
-                // aqac() fills the bar, and aoor(0f) is called on it right afterwards.
-                expBar.aooq(equipBase.aqac());
-                expBar.aoor(0f);
+                // aqac() fills the bar, and SetNextExpBarPercent(0f) is called on it right afterwards.
+                expBar.SetExpBarPercent(equipBase.aqac());
+                expBar.SetNextExpBarPercent(0f);
 
                 line = this.levelPanel.aoof(5.5f, 2f, 2f);
                 CommonMenuUIData.jkq(line, LocalizationGeneralLogicData.wvb(NEXT_EXP_TEXT_ID) + " " + equipBase.yqq(), CommonMenuUIData.jjp, true);
@@ -429,8 +429,8 @@ namespace QuavaVan
                     if (this.displayingSelfOne.Value)
                     {
                         this.homologyTitleText = this.levelPanel.aoof(5.5f, 2f, -4f);
-                        this.synExpBar = this.levelPanel.aoog(2f, -4f);
-                        this.synExpBar.aoor(0f);
+                        this.synExpBar = this.levelPanel.AddItemSync(2f, -4f);
+                        this.synExpBar.SetNextExpBarPercent(0f);
                         // RefreshPetSyn needs homologyTitleText and synExpBar, so it must run
                         // after both have been created above.
                         this.RefreshPetSyn();
@@ -2731,7 +2731,7 @@ namespace QuavaVan
             CommonMenuUIData.jkr(homologyTitleText, homologyText, CommonMenuUIData.jjp, false);
             // The bar value is clamped to 0 to 1, so values outside that range still draw a valid
             // fill.
-            synExpBar.aooq(Mathf.Clamp01(pet.aqbd()));
+            synExpBar.SetExpBarPercent(Mathf.Clamp01(pet.aqbd()));
         }
 
         public bool IsPetCharacterShow()

@@ -691,7 +691,7 @@ namespace QuavaVan
             // opening of this page.
             ResetMaterialsDict();
 
-            _title.DestroyGameObject();
+            _title.ajbw();
             _panel.Dispose();
 
             _inputEquipFrame.DestroyView();

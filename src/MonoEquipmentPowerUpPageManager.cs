@@ -181,7 +181,7 @@ namespace QuavaVan
             {
                 nextExp = 0;
             }
-            expBar.SetExp(baseEquipment.GetMaxExp() != 0 ? (nextExp / baseEquipment.GetMaxExp() > 1 ? 1 : nextExp / baseEquipment.GetMaxExp()) : 1);
+            expBar.SetNextExpBarPercent(baseEquipment.GetMaxExp() != 0 ? (nextExp / baseEquipment.GetMaxExp() > 1 ? 1 : nextExp / baseEquipment.GetMaxExp()) : 1);
             // figure
             switch (baseEquipment.GetItemType())
             {
@@ -425,7 +425,7 @@ namespace QuavaVan
             {
                 m_Equipments[i].Dispose();
             }
-            m_Title.Dispose();
+            m_Title.ajbw();
             m_Info.Dispose();
             m_BackBtn.Dispose();
             Destroy(m_PowerUpButton);
