@@ -334,7 +334,7 @@ namespace QuavaVan
         private AttackMode mode;
         private AttackLevel level;
 
-        public AttackData(IEntity attacker, float physDamage, bool IsDirHorLeft, bool showHit, float stagger, float pushDir, AttackFeature feature, AttackType type, AttackSource src, AttackRange range, AttackMode mode, AttackLevel level)
+        public AttackData(IEntity attacker, float physDamage, bool IsDirHorLeft, bool showHit, float stagger, float pushDir, AttackFeature feature = AttackFeature.None, AttackType type = AttackType.Normal, AttackSource src = AttackSource.NPC, AttackRange range = AttackRange.Normal, AttackMode mode = AttackMode.Normal, AttackLevel level = AttackLevel.Normal)
         {
             this.attacker = attacker;
             this.damage = physDamage;
