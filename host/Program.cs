@@ -18,6 +18,12 @@ public static class Program
         { "MonoTheLoading", new[] { "LoadingCG" } },
     };
 
+    // The scene object that carries a started class, where it is not named after the class.
+    static readonly Dictionary<string, string> CarrierNames = new Dictionary<string, string>
+    {
+        { "MonoTheIndex", "IndexLoading" },
+    };
+
     // The class that each scene loaded by name starts.
     static readonly Dictionary<string, string> SceneClasses = new Dictionary<string, string>
     {
@@ -60,7 +66,7 @@ public static class Program
         }
         if (SceneObjects.TryGetValue(type.Name, out string[] placeholders))
             foreach (string placeholder in placeholders) StandIn.Placeholder(placeholder);
-        new GameObject(type.Name).AddComponent(type);
+        new GameObject(CarrierNames.TryGetValue(type.Name, out string carrier) ? carrier : type.Name).AddComponent(type);
         return true;
     }
 }
