@@ -207,6 +207,27 @@ namespace QuavaVan
 				AchievementGeneralLogicData.wku(missionId)
 			}));
 		}
+		/// <summary>
+		/// Counts the level's mission progress, kept by achievement id, into the achievements not
+		/// yet reached (status 0); one whose progress reaches its total becomes reached (1) and
+		/// pops up. The server's next sync then replaces the values with its own.
+		/// </summary>
+		public static void StartAchievements()
+		{
+			foreach (AchievementItem item in AchievementGeneralLogic.achievementList)
+			{
+				SafeInt gained;
+				if (item.GetStatus() == 0 && AchievementGeneralLogic.missionProgressDict.TryGetValue(item.GetAchievementId(), out gained))
+				{
+					item.SetProgress(item.GetClampedProgress() + gained.value);
+					if (item.GetClampedProgress() >= item.GetTotalProgress())
+					{
+						item.SetStatus(1);
+						AchievementGeneralLogic.ShowAchievementPop(item);
+					}
+				}
+			}
+		}
 		public static Dictionary<int, SafeInt> GetMissionProgressDict()
 		{
 			return AchievementGeneralLogic.missionProgressDict;

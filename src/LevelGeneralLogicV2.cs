@@ -339,10 +339,10 @@ namespace QuavaVan
 				LevelGeneralLogicV2.MissionEncounterData = new EncounterData[p_missionEncounterData.Length];
 				for (int m = 0; m < p_missionEncounterData.Length; m++)
 				{
-					// Each entry is a new EncounterData filled through InitInfo, not the caller's
+					// Each entry is a new EncounterData filled through CopyFromProto, not the caller's
 					// object.
 					LevelGeneralLogicV2.MissionEncounterData[m] = new EncounterData();
-					LevelGeneralLogicV2.MissionEncounterData[m].InitInfo(p_missionEncounterData[m]);
+					LevelGeneralLogicV2.MissionEncounterData[m].CopyFromProto(p_missionEncounterData[m]);
 				}
 			}
 			else
