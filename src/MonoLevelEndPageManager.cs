@@ -221,7 +221,7 @@ namespace QuavaVan
             // Categories of 100 or more complete the "tip_go_to_special" guide once one is shown.
             if (MapGeneralLogicDataV2.stage_map[this.chapterID].GetStageCategory() >= 100 && WeakGuideGeneralLogic.IsWeakGuideExist("tip_go_to_special"))
             {
-                WeakGuideGeneralLogic.CompleteWeakGuidePoint("tip_go_to_special");
+                WeakGuideGeneralLogic.SetFlagUsed("tip_go_to_special");
             }
             GameObject gameObject = UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().Load("MenusV2/General/BackButton")) as GameObject;
             this.m_back_button = new BackButton(gameObject.transform, new Action(this.BackCallBack));

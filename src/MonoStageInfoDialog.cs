@@ -279,7 +279,7 @@ namespace QuavaVan
 			string text3 = LocalizationGeneralLogicData.wvb(_currentItem.wuw(), 50);
 			_introSlot2.Find("LabelName").GetComponent<UILabel>().text = text2;
 			_introSlot2.Find("LabelDesp").GetComponent<UIMultiLineLabel>().text = text3;
-			_dropItemIds = _currentItem.apsb().ToArray();
+			_dropItemIds = _currentItem.GetDropItemIds().ToArray();
 			// Six or fewer rewards fit in one row and stay static. With seven or more, the
 			// coroutine alternates between the first six and the rest.
 			if (_dropItemIds.Length <= 6)

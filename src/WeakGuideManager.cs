@@ -156,7 +156,7 @@ namespace QuavaVan
 				RestoreWeakHighlightRenderers ();
 			}
 			if (indexOfCurrentWeakGuide == 0) {
-				for (int i = 1; i <= WeakGuideGeneralLogicData.WEAK_GUIDE_AMT; i++) {
+				for (int i = 1; i <= WeakGuideGeneralLogicData.TOTAL_NUM; i++) {
 					bool isWeakGuideNotComplete = ! WeakGuideGeneralLogic.GetIsComplete (i);
 					bool isChainTaskComplete = WeakGuideGeneralLogic.GetIsComplete (WeakGuideGeneralLogicData.WEAK_GUIDE_CHAIN_TASK_INDEX [i]);
 					// Both bounds are inclusive. Example: with min 5 and max 10, levels 5 and 10
@@ -171,7 +171,7 @@ namespace QuavaVan
 										if (!WeakGuideGeneralLogic.GetIsComplete (WeakGuideGeneralLogicData.WEAK_GUIDE_REQUIREMENT [i])) {
 											// The required hint is not done yet, so this hint is
 											// marked complete without being shown.
-											WeakGuideGeneralLogic.SetComplete (i);
+											WeakGuideGeneralLogic.SetWeakGuideFlagVisited (i);
 										} else {
 											DoWeakGuide (i);
 											SuperDebug.Log (SuperDebug.Module.Tutorial, "Doing Guide " + WeakGuideGeneralLogicData.WEAK_GUIDE_COMPLETE_CONDITION [indexOfCurrentWeakGuide]);
@@ -192,7 +192,7 @@ namespace QuavaVan
 					IsForceToNotCompleteWeakGuide (WeakGuideGeneralLogicData.WEAK_GUIDE_COMPLETE_CONDITION [indexOfCurrentWeakGuide]));
 				if (isQuit) {
 					SuperDebug.Log (SuperDebug.Module.Tutorial, "Done Guide " + WeakGuideGeneralLogicData.WEAK_GUIDE_COMPLETE_CONDITION [indexOfCurrentWeakGuide]);
-					WeakGuideGeneralLogic.SetComplete (indexOfCurrentWeakGuide);
+					WeakGuideGeneralLogic.SetWeakGuideFlagVisited (indexOfCurrentWeakGuide);
 					EndWeakGuide ();
 				}
 			}
