@@ -139,7 +139,7 @@ namespace QuavaVan
                 int[]     currentWeaponsUIDs                            = EquipmentGeneralLogic.GetWeaponMIDs(PlayerGeneralLogicV2.GetWeaponPosUIDs());
                 int       currentCostumeUID                             = EquipmentGeneralLogic.GetCostumeMID(PlayerGeneralLogicV2.GetCostumeUID());
                 playerFigure                                             =
-                    new PlayerFigureV2(currentRoleUID, currentWeaponsUIDs, currentCostumeUID, PetGeneralLogic.GetCurrentSelectedPetInstance());
+                    new PlayerFigureV2(currentRoleUID, currentWeaponsUIDs, currentCostumeUID, PetGeneralLogic.CurrentPet);
                 playerFigure.GetTransform().SetZ(equipmentGroupGameObject.transform.position.z - 5f);
             }
 
@@ -313,7 +313,7 @@ namespace QuavaVan
             equipmentFrame[6]                            = new EquipmentFrame(ChangePossiveCallBack, equipmentMIDs[6], equipmentGroupGameObject.transform.Find("SkillFrame3").gameObject);
 
             // The pet frame shows the currently selected pet; with no pet it shows 0.
-            PetMeta petBeingChanged                                         = PetGeneralLogic.GetCurrentSelectedPetInstance();
+            PetMeta petBeingChanged                                         = PetGeneralLogic.CurrentPet;
             int currentPetMID                                               = petBeingChanged != null ? petBeingChanged.GetMID() : 0;
             equipmentFrame[7]                            = new EquipmentFrame(ChangePetCallBack, currentPetMID, equipmentGroupGameObject.transform.Find("PetFrame").gameObject);
 

@@ -701,16 +701,16 @@ namespace QuavaVan
         private void RefreshPetLevelUpProgress()
         {
             int num = LevelGeneralLogicV2.GetPetLevel();
-            int num2 = PetGeneralLogic.GetCurrentPet().GetLevelExp(num);
+            int num2 = PetGeneralLogic.CurrentPet.GetLevelExp(num);
             float num3 = LevelGeneralLogicV2.GetPetExp();
             int num4 = (!this.skipAnimation) ? LevelGeneralLogicV2.GetPetExpReward() : 0;
             float num5 = (float)num4 * Time.deltaTime / this.num_change_time;
-            float num6 = (num != PetGeneralLogic.GetCurrentPet().GetMaxLevel()) ? (num3 + num5) : ((float)num2);
+            float num6 = (num != PetGeneralLogic.CurrentPet.GetMaxLevel()) ? (num3 + num5) : ((float)num2);
 
             if (num6 > (float)num2)
             {
                 num6 -= (float)num2;
-                num2 = PetGeneralLogic.GetCurrentPet().GetLevelExp(num + 1);
+                num2 = PetGeneralLogic.CurrentPet.GetLevelExp(num + 1);
                 LevelGeneralLogicV2.SetPetLevel(num + 1);
                 LevelGeneralLogicV2.SetPetExp(num6);
                 base.transform.Find("PetLvUpText").localScale = Vector3.one * 7.5f;
@@ -1177,12 +1177,12 @@ namespace QuavaVan
                 if (MapGeneralLogicDataV2.stage_map[this.chapterID].GetStageType() == 721 || MapGeneralLogicDataV2.stage_map[this.chapterID].GetStageType() == 723)
                 {
                     num = MEDIUM_POINT_MAP_TEXT_ID;
-                    num2 = DeepSeaGeneralLogic.GetCompleteRatio(this.chapterID, new int?(LevelGeneralLogicV2.GetDeepSeaProgress()));
+                    num2 = DeepSeaGeneralLogic.GetCompleteRatio(this.chapterID, new int?(LevelGeneralLogicV2.zob()));
                 }
                 else if (MapGeneralLogicDataV2.stage_map[this.chapterID].GetStageType() == 722)
                 {
                     num = HIGH_POINT_MAP_TEXT_ID;
-                    num2 = DeepSeaGeneralLogic.GetCompleteRatio(this.chapterID, new int?(LevelGeneralLogicV2.GetDeepSeaProgress()));
+                    num2 = DeepSeaGeneralLogic.GetCompleteRatio(this.chapterID, new int?(LevelGeneralLogicV2.zob()));
                 }
                 CommonMenuUIData.SetText(base.transform.Find("DeepSeaLevelResult/CompleteRatioLabelText"), num, CommonMenuUIData._white, true, new object[0]);
                 if (this.textNumIncrement != null)
