@@ -152,6 +152,10 @@ namespace QuavaVan {
 		public bool __ne77b9a9ae9e30b0dbdb6f510() { return _IsReady(); }
 		public int GetID() { return GetSkillIndex(); }
 		public int ojb() { return GetSkillIndex(); }
+		public int GetSkillId() { return GetSkillIndex(); }
+		public int getSkillRuleID() { return GetSkillIndex(); }
+		public void UpdateAI() { OnUpdate(); }
+		public void castSkillOnDeathClientOnly() { castSkill(); }
 		public float GetSkillCooldown() { return GetCD(); }
 		public float _GetSelfCDTime() { return GetCD(); }
 		public float ojd() { return GetCD(); }
