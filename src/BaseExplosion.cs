@@ -405,6 +405,12 @@ namespace QuavaVan
 
         public float __n8f11b05da785e43e713d0377() => stateValue18;
 
+        // ISlower's and ITimeStoper's members, read as the player state reads them.
+        public float GetSlowChance() => __n7fac881506fcb40e1779538a();
+        public float GetSlowDuration() => __nc7b99f1c681eaad2096f54c0();
+        public float GetSlowRatio() => __n8f11b05da785e43e713d0377();
+        public float GetTimeStopDuration() => __n6c166939bbd94a6b63f83d11();
+
         public float __nb519be874447e0f0a38ee8ec() => stateValue13;
 
         /// <summary>

@@ -195,6 +195,14 @@ namespace QuavaVan
 		}
 
 		/// <summary>
+		/// The black hole a player's explosion leaves at x, z, with its damage, life time and radius.
+		/// </summary>
+		public BlackHoleArea armh(int x, int z, float damage, float lifeTime, float radius, BasicPlayer owner)
+		{
+			return this.Add(new BlackHoleArea(LoadPrefab("DynamicObject/EmptyParticleObject"), x, z, this.NextId(), damage, lifeTime, radius, owner));
+		}
+
+		/// <summary>
 		/// The thunder a player's weapon calls down at x, z.
 		/// </summary>
 		public PlayerElectThunder agvv(int x, int z, float damage, float radius, float height, int ownerId, BasicPlayer owner)
