@@ -1103,5 +1103,14 @@ namespace QuavaVan
         public static LevelMetaDataV2 GetAdditionalStoryLevelMetaDataByID(short levelId) { return zqn(levelId); }
         public static LevelMetaDataV2 GetLevelMetaDataFromLevelUID(short levelId) { return zqn(levelId); }
         public static LevelMetaDataV2 GetLevelMetaDataById(short levelId) { return zqn(levelId); }
+        public static int GetCurMapID() { return aqkx(); }
+        public static int GetCurMapIndex() { return aqla(); }
+        public static int GetMainWorldMapID() { return aqlc(); }
+        public static int GetInsideWorldMapID() { return zqv(); }
+        public static int GetTravellingMapID() { return zqq(); }
+        public static int GetHauntedHouseMapID() { return zqr(); }
+        public static int GetFactionBattleMapID() { return zqu(); }
+        public static int GetDeepSeaMapID() { return zqs(); }
+        public static int GetPurchaseMapID() { return zqt(); }
 	}
 }

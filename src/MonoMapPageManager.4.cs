@@ -61,8 +61,8 @@ namespace QuavaVan
                     amdj.transform.parent = base.transform;
                     amdj.name = "unpurchasedLevelIcon";
                     amdj.transform.localPosition = new Vector3(-190f, -50f, 0);
-                    // Icon id 111 is passed unchanged to MapGeneralLogicV2.InitIcon.
-                    MapGeneralLogicV2.InitIcon(111, amdj.transform.Find("MapIcons"));
+                    // Icon id 111 is passed unchanged to MapGeneralLogicV2.zqn.
+                    MapGeneralLogicV2.zqn(111, amdj.transform.Find("MapIcons"));
                 }
                 if (amdk != null)
                 {
@@ -295,7 +295,7 @@ namespace QuavaVan
         /// </summary>
         public bool IsCurrentStageActive()
         {
-            List<LevelMetaDataV2> list = GetSpecificLevelMetaData(MapGeneralLogicV2.GetCurrentStage());
+            List<LevelMetaDataV2> list = GetSpecificLevelMetaData(MapGeneralLogicV2.GetCurMapID());
             for (int i = 0; i < list.Count; i++)
             {
                 if (list[i] != null)

@@ -880,7 +880,7 @@ namespace QuavaVan
                     = new Vector3(0f, -80f, 200f);
             }
 
-            var metaList = this.GetSpecificLevelMetaData(MapGeneralLogicV2.GetCurMapId());
+            var metaList = this.GetSpecificLevelMetaData(MapGeneralLogicV2.GetCurMapID());
 
             hasFirstLevel = false;
 
