@@ -1846,9 +1846,7 @@ namespace QuavaVan
 
         private static int staminaCost;
 
-        private static int startPlayerLevel;
-
-        private static int startPetId;
+        private static int petLevel;
 
         private static float startPlayerExp;
 
@@ -1977,13 +1975,22 @@ namespace QuavaVan
         public static void znh(bool p_value) { waitingForHardCoin = p_value; }
         public static bool aqka() { return waitingForHardCoin; }
 
-        // What the player and pet had when the level started, and where the deep sea run stood.
-        public static void znz(int p_value) { startPlayerLevel = p_value; }
-        public static int znz() { return startPlayerLevel; }
-        public static void znf(float p_value) { startPlayerExp = p_value; }
-        public static void zoa(int p_value) { startPetId = p_value; }
-        public static int zoa() { return startPetId; }
-        public static void zng(float p_value) { startPetExp = p_value; }
+        // The player's and pet's levels and exp when the level started, which the level end page
+        // counts up as it shows the rewards; and where the deep sea run stood.
+        public static void znz(int p_value) { SetPlayerLevel(p_value); }
+        public static int znz() { return GetPlayerLevel(); }
+        public static void SetPlayerLevel(int p_value) { PlayerLevel = p_value; }
+        public static void znf(float p_value) { SetPlayerExp(p_value); }
+        public static void SetPlayerExp(float p_value) { startPlayerExp = p_value; }
+        public static float GetPlayerExp() { return startPlayerExp; }
+        public static void zoa(int p_value) { SetPetLevel(p_value); }
+        public static int zoa() { return GetPetLevel(); }
+        public static void SetPetLevel(int p_value) { petLevel = p_value; }
+        public static int GetPetLevel() { return petLevel; }
+        public static void zng(float p_value) { SetPetExp(p_value); }
+        public static void SetPetExp(float p_value) { startPetExp = p_value; }
+        public static float GetPetExp() { return startPetExp; }
+        public static int GetDeepSeaProgress() { return deepSeaProgress; }
         public static void zob(int p_value) { deepSeaProgress = p_value; }
         public static int zob() { return deepSeaProgress; }
 
@@ -2014,6 +2021,12 @@ namespace QuavaVan
         public static int zny() { return expReward; }
         public static int GetSoftCoinReward() { return goldReward; }
         public static int GetExpReward() { return expReward; }
+        public static int GetCommunityContribution() { return pvePoints; }
+        public static int GetInfinitePoint() { return gainedInfinitePoint; }
+        public static int GetInsideWorldPoint() { return insideWorldScore; }
+        public static int GetWorldBossDamage() { return worldBossEscortProgress; }
+        public static int GetWorldBossTime() { return worldBossLeftTimeProgress; }
+        public static bool HasBuff() { return GetCurrentLevelBuffId() > 0; }
         public static void zom(int p_value) { worldBossEscortProgress = p_value; }
         public static void zol(int p_value) { worldBossLeftTimeProgress = p_value; }
         public static int zpd() { return worldBossEscortProgress; }
