@@ -213,6 +213,8 @@ namespace QuavaVan
         }
 
         public bool __n1041c8358b05357711c5ed04() => ToBeBlockedImmediately();
+        public float __n52ea4c3bb569c1f05997042a() => GetHitStiffTimeScale();
+        public void __n8193d835eb3a0be71e44c520() => MarkForDestroy();
 
         public bool ToBeBlockedImmediately()
         {
