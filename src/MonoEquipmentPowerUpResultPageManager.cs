@@ -416,8 +416,8 @@ namespace QuavaVan
                                     throw new MoleExceptions.InvalidStateException();
                             }
                             this.m_starText = new EquipmentStarText(this.m_upperPanel.GetItemHolder(this.m_currPropIndex), MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum());
-                            this.m_starText.SetAddedStarBulitInEntry(this.m_upperPanel.GetItemHolder(this.m_currPropIndex), WeaponGeneralLogicV2.GetStarPropValue(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.StarPropType, MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum()));
-                            this.m_starText.SetAddedStarNumPlusBonus(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum(), this.m_targetEquip.getEquipStarNum(), starPropTypeIndex, WeaponGeneralLogicV2.GetStarPropRatio(this.m_targetEquip.StarPropType), false, this.m_lowerPanel.GetItem(3));
+                            this.m_starText.ajbg(this.m_upperPanel.GetItemHolder(this.m_currPropIndex), WeaponGeneralLogicV2.GetStarPropValue(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.StarPropType, MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum()));
+                            this.m_starText.ajbg(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum(), this.m_targetEquip.getEquipStarNum(), starPropTypeIndex, WeaponGeneralLogicV2.GetStarPropRatio(this.m_targetEquip.StarPropType), false, this.m_lowerPanel.GetItem(3));
                         }
                         break;
                     }
@@ -427,8 +427,8 @@ namespace QuavaVan
                         {
                             this.m_currPropIndex = 1;
                             this.m_starText = new EquipmentStarText(this.m_upperPanel.GetItemHolder(this.m_currPropIndex), MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum());
-                            this.m_starText.SetAddedStarBulitInEntry(this.m_upperPanel.GetItemHolder(this.m_currPropIndex), CostumeGeneralLogicV2.GetStarNumPowerNum(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.StarPropType, MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum()));
-                            this.m_starText.SetAddedStarNumPlusBonus(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum(), this.m_targetEquip.getEquipStarNum(), this.m_targetEquip.HealthVal, CostumeGeneralLogicV2.GetStarPropRatio(this.m_targetEquip.StarPropType), false, this.m_lowerPanel.GetItem(3));
+                            this.m_starText.ajbg(this.m_upperPanel.GetItemHolder(this.m_currPropIndex), CostumeGeneralLogicV2.GetStarNumPowerNum(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.StarPropType, MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum()));
+                            this.m_starText.ajbg(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum(), this.m_targetEquip.getEquipStarNum(), this.m_targetEquip.HealthVal, CostumeGeneralLogicV2.GetStarPropRatio(this.m_targetEquip.StarPropType), false, this.m_lowerPanel.GetItem(3));
                         }
                         break;
                     }
@@ -448,8 +448,8 @@ namespace QuavaVan
                             m_upperPanel.go.SetPositionY(this.m_equipTitle.go.position.y - 38f);
                             m_upperPanel.go.SetPositionZ(150f);
                             this.m_starText = new EquipmentStarText(this.m_upperPanel.GetItemHolder(1), MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum());
-                            this.m_starText.SetAddedStarBulitInEntry(this.m_upperPanel.GetItemHolder(1), LocalizationGeneralLogicData.GetTextFromID(ADDITIONAL_ADD_TEXT_ID), "%", star_value);
-                            this.m_starText.SetAddedStarNumPlusBonus(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum(), this.m_targetEquip.getEquipStarNum(), star_value, PossiveGeneralLogicV2.GetStarPropRatioBuiltIn(this.m_targetEquip.StarPropType), true, this.m_lowerPanel.GetItem(3));
+                            this.m_starText.ajbh(this.m_upperPanel.GetItemHolder(1), LocalizationGeneralLogicData.GetTextFromID(ADDITIONAL_ADD_TEXT_ID), "%", star_value);
+                            this.m_starText.ajbg(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum(), this.m_targetEquip.getEquipStarNum(), star_value, PossiveGeneralLogicV2.GetStarPropRatioBuiltIn(this.m_targetEquip.StarPropType), true, this.m_lowerPanel.GetItem(3));
                         }
                         break;
                     }
@@ -482,7 +482,7 @@ namespace QuavaVan
                         {
                             if (this.m_currPropIndex == i)
                             {
-                                this.m_starText.SetAddedStarBulitInRefresh(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.StarRatio);
+                                this.m_starText.ajbg(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.StarRatio);
                             }
                             else
                             {
@@ -495,7 +495,7 @@ namespace QuavaVan
                     {
                         if (this.m_starText != null)
                         {
-                            this.m_starText.SetAddedStarBulitInRefresh(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.StarRatio);
+                            this.m_starText.ajbg(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.StarRatio);
                         }
                         else
                         {
@@ -675,9 +675,9 @@ namespace QuavaVan
                     {
                         // After the exp animation, the first tap skips the star show and the next
                         // one skips the prop highlights.
-                        if (this.m_starText != null && this.m_starText.IsRunning())
+                        if (this.m_starText != null && this.m_starText.arsz())
                         {
-                            this.m_starText.SkipStarPowerUpShow();
+                            this.m_starText.arta();
                             this.PreStarShowReadyToSkillSkip();
                         }
                         else if (this.m_starShowStatus == 2)
@@ -736,9 +736,9 @@ namespace QuavaVan
             }
             if (this.m_starText != null)
             {
-                this.m_starText.Update();
+                this.m_starText.__nbd4fc42a21f1f860a1030e6e();
             }
-            if (this.m_starShowStatus == 1 && this.m_starText.IsDone())
+            if (this.m_starShowStatus == 1 && this.m_starText.ajbh())
             {
                 this.PreStarShowReadyToSkillSkip();
             }
@@ -840,7 +840,7 @@ namespace QuavaVan
                     // the target has some.
                     this.InitStarText(true);
                 }
-                this.m_starText.HideStarPowerUpShow();
+                this.m_starText.ajbg();
                 this.m_starShowStatus = 1;
             }
             else
@@ -979,7 +979,7 @@ namespace QuavaVan
 
         public bool HasStarPowerUp()
         {
-            return this.m_starText != null && this.m_starText.IsRunning();
+            return this.m_starText != null && this.m_starText.arsz();
         }
 
         /// <summary>
