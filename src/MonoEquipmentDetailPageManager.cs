@@ -2400,7 +2400,7 @@ namespace QuavaVan
                     i,
                     this.skillTabManager);
 
-                if ((tabs[i] as SkillTab).ajuv() && i < firstTab)
+                if ((tabs[i] as SkillTab).IsSkillActivated() && i < firstTab)
                 {
                     firstTab = i;
                 }

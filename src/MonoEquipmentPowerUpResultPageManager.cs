@@ -623,11 +623,11 @@ namespace QuavaVan
             for (int i = 0; i < num; i++)
             {
                 tabs[i] = new SkillTab(MonoEquipmentPowerUpResultPageManager.m_sourceEquip, transform.Find("Skill" + (i + 1) + "/TabUp"), transform.Find("Skill" + (i + 1) + "/TabDown"), i, this.m_tabManager);
-                if (((SkillTab)tabs[i]).isEntryStatus() && i < m_entryIndex)
+                if (((SkillTab)tabs[i]).IsSkillActivated() && i < m_entryIndex)
                 {
                     m_entryIndex = i;
                 }
-                this.m_frames.Add(((SkillTab)tabs[i]).getLeft());
+                this.m_frames.Add(((SkillTab)tabs[i]).GetDetailFrame());
             }
             this.m_tabManager.Init(tabs);
             this.m_tabManager.SetChangeIndex((m_entryIndex != num) ? m_entryIndex : 0);
@@ -763,7 +763,7 @@ namespace QuavaVan
                         // tab's frame, whatever index was queued.
                         if (this.m_targetEquip.getEquipType() == EquipTypeV2.ET_PET)
                         {
-                            item = (this.m_tabManager.GetCurrentTab() as SkillTab).getLeft();
+                            item = (this.m_tabManager.GetCurrentTab() as SkillTab).GetDetailFrame();
                         }
                         string prop = MonoEquipmentPowerUpResultPageManager.m_sourceEquip.GetPropFromLevel(index, num, CommonMenuUIData.LightTextBgColor, CommonMenuUIData.LightTextHighBgColor);
                         CommonMenuUIData.SetupRichText(item.Find("DespText"), prop);
@@ -871,7 +871,7 @@ namespace QuavaVan
             this.m_starShowStatus = 3;
             if (this.m_tabManager != null)
             {
-                (this.m_tabManager.GetCurrentTab() as SkillTab).ChangeViewAccordingDicType(this.m_targetEquip);
+                (this.m_tabManager.GetCurrentTab() as SkillTab).UpdateSelf(this.m_targetEquip);
             }
         }
 
@@ -1022,7 +1022,7 @@ namespace QuavaVan
             if (m_feedPetEffectType == FeedPetEffectType.FeedUltraSkill)
             {
                 m_tabManager.SetChangeIndex(0);
-                this.m_beFlickedText = (m_tabManager.GetCurrentTab() as SkillTab).getLeft().Find("DespText").gameObject;
+                this.m_beFlickedText = (m_tabManager.GetCurrentTab() as SkillTab).GetDetailFrame().Find("DespText").gameObject;
             }
             else if (m_feedPetEffectType == FeedPetEffectType.FeedSkill)
             {
@@ -1045,8 +1045,8 @@ namespace QuavaVan
         {
             if (this.m_beFlickedText != null)
             {
-                (m_tabManager.GetCurrentTab() as SkillTab).ChangeViewAccordingDicType(this.m_targetEquip);
-                this.m_beFlickedText = (m_tabManager.GetCurrentTab() as SkillTab).getLeft().Find("DespText").gameObject;
+                (m_tabManager.GetCurrentTab() as SkillTab).UpdateSelf(this.m_targetEquip);
+                this.m_beFlickedText = (m_tabManager.GetCurrentTab() as SkillTab).GetDetailFrame().Find("DespText").gameObject;
                 if (this.m_beFlickedText.GetComponent<TextMesh>() != null)
                 {
                     TweenTextAlpha alpha = UITweener.Begin<TweenTextAlpha>(this.m_beFlickedText, 0.3f);
