@@ -845,7 +845,7 @@ namespace QuavaVan
 
         public static bool _ShowBreakDown(EquipmentMetaBase meta)
         {
-            return EquipBreakDownGeneralLogic.ShouldShowBreakDown(meta);
+            return EquipBreakDownGeneralLogic.CanEquipBeBrokenDown(meta);
         }
 
         public static void SetNotUseListFromSync(int[] notUseList)
@@ -1158,6 +1158,35 @@ namespace QuavaVan
         public static EquipmentMetaBase getBaseEquipmentFromUID(int id) { return GetByIndex(id); }
         public static List<EquipmentMetaBase> GetAllNeedEquipmentMetasBoxedByKinds(int[] typeArr) { return GetList(typeArr); }
         public static List<EquipmentMetaBase> GetAllEquipNotControlled() { return GetSortedList(); }
+        // The suit-show and break checks, the re-sort after a suit change (the default order
+        // puts the current challenge first), the save after the server is told, and the weakest
+        // owned item of a type as the default a suit falls back to.
+        public static bool ytc(EquipmentMetaBase meta) { return HaveRedPointOfSuitShow(meta); }
+        public static bool ytd(EquipmentMetaBase meta) { return DoShowSuitRedPoint(meta); }
+        public static void yte() { _SortList(); }
+        public static void aqby() { Save(); }
+        public static int aqbv(int type) { return GetEquipIdByWeaponType(type); }
+        public static EquipmentMetaBase aqbu(int type) { return GetByIndex(GetEquipIdByWeaponType(type)); }
+        // The pet logic refreshes a kind of item by clearing it and adding the items again; an item
+        // only seen is recorded by its suit id in the acquired set.
+        public static void OnEquipListUpdate(int[] typeArr) { ClearByTypeArr(typeArr); }
+        public static void OnEquipmentChanged(EquipmentMetaBase e) { Add(e); }
+        public static void OnEquipmentGetInRecord(int suitId) { s_selectedList.Add(suitId); }
+        public static int GetCountOfStack(int suitId) { return GetNumBySuitId(suitId); }
+        // The bag tab's badge: how many items of the list are still new.
+        public static List<EquipmentMetaBase> StaticInfo { get { return s_sortedList; } }
+        public static int NotificationCountOfBag(List<EquipmentMetaBase> list)
+        {
+            int count = 0;
+            for (int i = 0; i < list.Count; i++)
+            {
+                if (list[i].NewFlag())
+                {
+                    count++;
+                }
+            }
+            return count;
+        }
     }
 
     /// <summary>
@@ -1605,9 +1634,9 @@ namespace QuavaVan
             // second.
             DATA_STRING data = new DATA_STRING(100);
             data = readStream.ReadDatastring(data);
-            info.SocietyName = encoding.GetString(data.GetBytes(), 0, data.GetLength());
+            info.SocietyName = encoding.GetString(data.GetData(), 0, data.GetLength());
             data = readStream.ReadDatastring(data);
-            info.NickName = encoding.GetString(data.GetBytes(), 0, data.GetLength());
+            info.NickName = encoding.GetString(data.GetData(), 0, data.GetLength());
             info.FactionID = factionID;
             return info;
         }

@@ -256,6 +256,14 @@ namespace QuavaVan
 		public int StarPropType { get { return this.GetId(); } }
 		public float StarRatio { get { return WeaponGeneralLogicV2.aqug(this.id.value, this.levelProp.value); } }
 		public bool DoShowSuitRedPoint() { return EquipmentGeneralLogic.DoShowSuitRedPoint(this); }
+		// The evolve rows that start from this item: their targets, their material groups, the
+		// player level each opens at (a reading: the row's special-add column) and the ids shown
+		// beside them.
+		public List<int> _BreakTargetIds() { return EquipmentGeneralLogicData.GetMetaSameEquipPropID(this.GetId()); }
+		public List<List<int>> _SuitMaterialGroups() { return EquipmentGeneralLogicData.GetSlotMetaList(this.GetId()); }
+		public List<int> _UnlockLevel() { return EquipmentGeneralLogicData.GetSpecialEquip(this.GetId()); }
+		public List<int> _SuitShowIds() { return EquipmentGeneralLogicData.GetIDsByMetaId(this.GetId()); }
+		public int yrh() { return this.Power(); }
 
 		// Whether the item is new to the player: set when it joins the list, cleared once seen.
 		protected bool newFlag;

@@ -475,6 +475,8 @@ namespace QuavaVan
         public static FactionID GetJoinedFactionID() { return GetSelectedFactionId(); }
         public static FactionID GetFactionID() { return GetTargetFactionId(); }
         public static bool IsFactionBattleScoreRewardFetched(int rewardId) { return IsRewardGotten(rewardId); }
+        // A faction's badge image is picked by the faction's number.
+        public static int GetFactionImageIndexByFactionID(FactionID fid) { return (int) fid; }
         public static FactionBattleStatus GetClientFactionBattleStatus() { return GetBattleStatus(); }
         public static FactionID GetSignedUpFactionID() { return GetSelectedFactionId(); }
         public static List<RankRewardItem> GetRewardList(FactionRewardType type) { return GetRankRewards(type); }

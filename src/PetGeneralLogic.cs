@@ -239,16 +239,17 @@ namespace QuavaVan
         }
 
         /// <summary>
-        /// Unlocked chips (isLocked == 0) are only recorded by their base id. Only locked chips are
-        /// stored as full equipment entries.
+        /// Chips held none of are only recorded by their base id. Only held chips are stored as
+        /// full equipment entries.
         /// </summary>
         public static void RefreshPetChipBag(List<PetChipItem> chipList)
         {
             foreach (var c in chipList)
             {
-                if(c.isLocked == 0)
+                // A chip item holds an id and a count: one the player holds none of is only recorded.
+                if(c.GetChipCount() == 0)
                 {
-                    EquipmentGeneralLogic.OnEquipmentGetInRecord((PetChipMeta.BaseIDSplit(c.uId)));
+                    EquipmentGeneralLogic.OnEquipmentGetInRecord((PetChipMeta.BaseIDSplit(c.GetChipID())));
                     continue;
                 }
                 EquipmentGeneralLogic.OnEquipmentChanged(new PetChipMeta(c));
@@ -325,7 +326,7 @@ namespace QuavaVan
 			SuperDebug.Log(17, "_petChipList Count is : " + list.Count);
 			foreach (PetChipMeta pet in list)
 			{
-				SuperDebug.Log(17, pet.UniqueId + " " + pet.Type + " ");
+				SuperDebug.Log(17, pet.EntityId() + " " + pet.Type() + " ");
 			}
 		}
 		#endregion
@@ -460,6 +461,8 @@ namespace QuavaVan
         public static PetDataItem zzo(int petId) { return GetPetData(petId); }
         public static PetChipDataItem aqos(int petChipId) { return GetPetChip(petChipId); }
         public static PetExpDataItem aqot(int level) { return GetPetExp(level); }
+        // An item suits a pet when it is of the chip suit that the pet's row names.
+        public static bool IsSuitMatch(int equipSuitId, int petId) { PetDataItem pet = GetPetData(petId); return (pet != null) && (pet.GetChipSuitID() == equipSuitId); }
         public static float zzp(int petId, int foodType) { return GetPetFeedExp(petId, foodType); }
         public static PetChipDataItem GetPetChipDataItem(int petChipId) { return GetPetChip(petChipId); }
     }

@@ -1482,6 +1482,28 @@ namespace QuavaVan
         // The names callers use for the members above.
         public static int getLeaderID() { return aabo(); }
         public static int[] GetChallengeTeamEquipIds(int idx) { return aqpt(idx); }
+        // The suits are the challenge teams (1 to 6): the current one's items and power, the teams
+        // that hold an item, the power a team may reach (the level table's weight for the
+        // player's level), the level that opens an item's break targets, and how many teams
+        // carry a weapon.
+        public static HashSet<int> GetCurChallengeEquipIds() { return new HashSet<int>(aqpd()); }
+        public static int CurTeamPower() { return aacf(); }
+        public static List<int> GetEquipedChallengeTeamIds(int uid) { return aqpu(uid); }
+        public static int MaxTeamPower() { return PlayerGeneralLogicDataV2.levelWeightList[aqpm()]; }
+        public static int CurMaxTeamCapacity() { return aqpm(); }
+        public static int CurWeaponChallengeTeamCnt()
+        {
+            int count = 0;
+            for (int i = 1; i <= 6; i++)
+            {
+                int[] team = aqpt(i);
+                if ((team[1] != 0) || (team[2] != 0) || (team[3] != 0))
+                {
+                    count++;
+                }
+            }
+            return count;
+        }
         public static int GetBattleCharacteristicGap(int roleIID, int level) { return aace(roleIID, level); }
         public static int GetCostumeUID() { return GetCurrentCostumeUID(); }
         public static void ChangeEquipment(EquipmentMetaBase equipment, int newUID) { aaay(equipment, newUID); }

@@ -495,6 +495,7 @@ public class WeaponGeneralLogicV2
         public static string[] basicWeapons { get { return WeaponID; } }
         public static int AllWeaponNum { get { return WeaponID.Length - 1; } }
         public static int tempMaxConfigId { get { return AllWeaponNum; } }
+        public static int s_weaponSlotMaximum { get { return AllWeaponNum; } }
         // The weapon table's columns and curves under the names EquipmentMetaBase uses: a
         // weapon's damage and ammo at a level, its rarity (in use and as the table gives it),
         // its property count, default property ids and property values.
