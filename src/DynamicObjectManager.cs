@@ -327,6 +327,12 @@ namespace QuavaVan
 			return this.Add(new Arrow(LoadPrefab("DynamicObject/Arrow"), x, z, this.NextId(), speed, damage, range, npc));
 		}
 
+		/// <summary>NPC_300's fire bullet from (x, height, z) toward a target point.</summary>
+		public NPC300Bullet arlq(float x, float height, float z, float speed, int targetX, int targetZ, float attack, float force, BaseNPC npc, bool armorHostility)
+		{
+			return this.Add(new NPC300Bullet(LoadPrefab("DynamicObject/NPC300Bullet"), x, height, z, speed, this.NextId(), targetX, targetZ, attack, force, npc));
+		}
+
 		public FireArrow fireArrow(float x, float height, float z, float angle, int targetX, int targetZ, float damage, float knockBack, BaseNPC npc, bool armorHostility) => this.agvv(x, height, z, angle, targetX, targetZ, damage, knockBack, npc, armorHostility);
 
 		#endregion
