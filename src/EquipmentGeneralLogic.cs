@@ -1156,6 +1156,7 @@ namespace QuavaVan
         public static int[] aqbf() { return _EquipmentPowerInCurChallenge(); }
         public static List<EquipmentMetaBase> aqbe() { return GetSortedList(); }
         public static EquipmentMetaBase getBaseEquipmentFromUID(int id) { return GetByIndex(id); }
+        public static EquipmentMetaBase GetEquipmentMetaByEquipmentUID(int id) { return GetByIndex(id); }
         public static List<EquipmentMetaBase> GetAllNeedEquipmentMetasBoxedByKinds(int[] typeArr) { return GetList(typeArr); }
         public static List<EquipmentMetaBase> GetAllEquipNotControlled() { return GetSortedList(); }
         // The suit-show and break checks, the re-sort after a suit change (the default order
@@ -1173,6 +1174,18 @@ namespace QuavaVan
         public static void OnEquipmentChanged(EquipmentMetaBase e) { Add(e); }
         public static void OnEquipmentGetInRecord(int suitId) { s_selectedList.Add(suitId); }
         public static int GetCountOfStack(int suitId) { return GetNumBySuitId(suitId); }
+        // The level logic asks which metas the player has ever acquired, and records the
+        // operation materials picked up in a level as acquired (a reading: the bag itself is
+        // filled by the server's next sync) and saves.
+        public static HashSet<int> GetOwnedEquipmentIds() { return GetSelectedList(); }
+        public static void EquipmentBagMakeAll(int[] metaIds)
+        {
+            for (int i = 0; i < metaIds.Length; i++)
+            {
+                s_selectedList.Add(metaIds[i]);
+            }
+            Save();
+        }
         // The bag tab's badge: how many items of the list are still new.
         public static List<EquipmentMetaBase> StaticInfo { get { return s_sortedList; } }
         public static int NotificationCountOfBag(List<EquipmentMetaBase> list)
