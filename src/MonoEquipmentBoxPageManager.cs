@@ -960,7 +960,7 @@ namespace QuavaVan
             EquipmentFrame emptyFrame;
             // The empty frame (UID 0, used to unequip) is offered only when the slot currently
             // holds something. It is added first, so it is always the first cell.
-            if (EquipmentGeneralLogic.CheckIfCanEquipEquipment(script, script))
+            if (EquipmentGeneralLogic.IsEquipInChallenge(script, script))
             {
                 if (script.GetUID() != 0)
                 {
@@ -984,7 +984,7 @@ namespace QuavaVan
 
                 EquipmentFrame frame = new EquipmentFrame(EquipmentFrameButtonCallBack, needEquipments[i].GetUID(), null);
 
-                if (!EquipmentGeneralLogic.CheckIfCanEquipEquipment(needEquipments[i], script) || PetExplorerGeneralLogic.IsPetExplorerEquipment(needEquipments[i].GetUID()))
+                if (!EquipmentGeneralLogic.IsEquipInChallenge(needEquipments[i], script) || PetExplorerGeneralLogic.IsPetExplorerEquipment(needEquipments[i].GetUID()))
                 {
                     frame.TurnDisableState();
                     if (PetExplorerGeneralLogic.IsPetExplorerEquipment(needEquipments[i].GetUID()))

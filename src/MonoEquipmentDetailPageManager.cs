@@ -249,13 +249,13 @@ namespace QuavaVan
                 return;
             }
 
-            // When the page is opened from one of the machine pages, aqcb is skipped for the item.
+            // When the page is opened from one of the machine pages, the item is not marked seen.
             if (this.currentScanior != FROM_MACHINE_LOW_LEVEL
                 && this.currentScanior != FROM_MACHINE_MID_LEVEL
                 && this.currentScanior != FROM_MACHINE_HIGH_LEVEL
                 && this.currentScanior != FROM_MACHINE_VIP_LEVEL)
             {
-                EquipmentGeneralLogic.aqcb(equipBase);
+                EquipmentGeneralLogic.__SyncUnLockStatus(equipBase);
             }
 
             this.equipmentTitle = new EquipmentTitle(equipBase);
@@ -657,10 +657,10 @@ namespace QuavaVan
                     {
                         EquipmentMetaBase equipmentToChange = MonoEquipmentEditTeamPageManager.GetEquipmentToChange();
 
-                        // The button appears only when aqbk accepts this item for the slot being
+                        // The button appears only when IsEquipInChallenge accepts this item for the slot being
                         // changed. If the uid matches the item already in that slot, the label
                         // reads unequip instead of equip.
-                        if (EquipmentGeneralLogic.aqbk(this.equipment, equipmentToChange))
+                        if (EquipmentGeneralLogic.IsEquipInChallenge(this.equipment, equipmentToChange))
                         {
                             this.CreateFunctionButton();
                             buttonTextID = equipmentToChange.yqn() != this.equipment.yqn() ? EQUIP_TEXT_ID : UNEQUIP_TEXT_ID;
@@ -698,8 +698,8 @@ namespace QuavaVan
                     break;
 
                 case 63:
-                    // The break-down button appears only when yte allows it for this item.
-                    if (EquipmentGeneralLogic.yte(this.equipment))
+                    // The break-down button appears only when _ShowBreakDown allows it for this item.
+                    if (EquipmentGeneralLogic._ShowBreakDown(this.equipment))
                     {
                         this.CreateFunctionButton();
                         CommonMenuUIData.jkq(this.functionButton.ahse().Find("ButtonText"), BREAK_DOWN_ID, CommonMenuUIData.jjr, true);

@@ -688,7 +688,7 @@ namespace QuavaVan
             // whose first argument depends on the slot type.
             if (equipmentUID != 0)
             {
-                equipmentToChange                                                   = EquipmentGeneralLogic.GetEquipmentObjectFromUID(equipmentUID);
+                equipmentToChange                                                   = EquipmentGeneralLogic.GetByIndex(equipmentUID);
             }
             else
             {

@@ -333,7 +333,7 @@ namespace QuavaVan
 		private void PetExp(int i)
 		{
 			string str = "Pet" + (i + 1).ToString() + "/";
-			PetMeta petMeta = EquipmentGeneralLogic.GetEquipmentByID(this.award.NewPetIDList[i]) as PetMeta;
+			PetMeta petMeta = EquipmentGeneralLogic.GetEquipment(this.award.NewPetIDList[i]) as PetMeta;
 			if (petMeta == null)
 			{
 				return;
