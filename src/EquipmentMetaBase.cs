@@ -133,6 +133,7 @@ namespace QuavaVan
 
 		// The factory under the names the pages, frames and logic use.
 		public static EquipmentMetaBase yql(int id, int count = 1, byte propCount = 0, int[] ids = null, int[] values = null, byte levelProp = 0, int gid = 0, int? gtype = null, int level = 0, byte isSuit = 0, int petValue = 0) { return Create(id, count, propCount, ids, values, levelProp, gid, gtype, level, isSuit, petValue); }
+		public static int GetType(int id) { return GetTypeById(id); }
 		public static EquipmentMetaBase _Create(int id, int count, byte propCount = 0, int[] ids = null, int[] values = null, byte levelProp = 0, int gid = 0, int? gtype = null, int level = 0, byte isSuit = 0, int petValue = 0) { return Create(id, count, propCount, ids, values, levelProp, gid, gtype, level, isSuit, petValue); }
 		public static EquipmentMetaBase createMeta(int id, int count, byte propCount = 0, int[] ids = null, int[] values = null, byte levelProp = 0, int gid = 0, int? gtype = null, int level = 0, byte isSuit = 0, int petValue = 0) { return Create(id, count, propCount, ids, values, levelProp, gid, gtype, level, isSuit, petValue); }
 		public static EquipmentMetaBase CreateEquipment(int id, int count, byte propCount = 0, int[] ids = null, int[] values = null, byte levelProp = 0, int gid = 0, int? gtype = null, int level = 0, byte isSuit = 0, int petValue = 0) { return Create(id, count, propCount, ids, values, levelProp, gid, gtype, level, isSuit, petValue); }
