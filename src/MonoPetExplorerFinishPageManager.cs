@@ -184,13 +184,13 @@ namespace QuavaVan
 		}
 
 		/// <summary>
-		/// Pet 2 is always filled in here; it is only revealed later if NewPetIDList[1] is
+		/// Pet 2 is always filled in here; it is only revealed later if GetEquipmentId()[1] is
 		/// non-zero.
 		/// </summary>
 		public void SetupPetEXP()
 		{
-			CommonMenuUIData.CommonTextUGUIAdjust(base.transform.Find("Pet1/PetName"), this.award.PetNicknames[0], CommonMenuUIData.DONUT_BLACK_FONT_SIZE, true);
-			CommonMenuUIData.CommonTextUGUIAdjust(base.transform.Find("Pet2/PetName"), this.award.PetNicknames[1], CommonMenuUIData.DONUT_BLACK_FONT_SIZE, true);
+			CommonMenuUIData.CommonTextUGUIAdjust(base.transform.Find("Pet1/PetName"), this.award.GetEquipmentNames()[0], CommonMenuUIData.DONUT_BLACK_FONT_SIZE, true);
+			CommonMenuUIData.CommonTextUGUIAdjust(base.transform.Find("Pet2/PetName"), this.award.GetEquipmentNames()[1], CommonMenuUIData.DONUT_BLACK_FONT_SIZE, true);
 			CommonMenuUIData.CommonTextUGUIAdjust(base.transform.Find("Pet1/PetLvText"), LocalizationGeneralLogicData.GetText(LV_TEXT_ID) + PetExplorerAward.DisplayLevel[0], CommonMenuUIData.DONUT_BLACK_FONT_SIZE, true);
 			CommonMenuUIData.CommonTextUGUIAdjust(base.transform.Find("Pet2/PetLvText"), LocalizationGeneralLogicData.GetText(LV_TEXT_ID) + PetExplorerAward.DisplayLevel[1], CommonMenuUIData.DONUT_BLACK_FONT_SIZE, true);
 			base.transform.Find("PetEXPText").localScale = Vector3.zero;
@@ -205,7 +205,7 @@ namespace QuavaVan
 		private void TitleManager()
 		{
 			string empty = string.Empty;
-			PetExplorerItem petExplorerItem = PetExplorerGeneralLogic.GetPetExplorerByID(this.award.EpisodeId);
+			PetExplorerItem petExplorerItem = PetExplorerGeneralLogic.GetPetExplorerByID(this.award.GetMissionID());
 			if (petExplorerItem != null)
 			{
 				empty = petExplorerItem.Title;
@@ -237,7 +237,7 @@ namespace QuavaVan
 		private void EquipmentSetup()
 		{
 			string empty = string.Empty;
-			if (this.award.AwardEquipmentID.Length > 0)
+			if (this.award.GetFinalOtherItemIds().Length > 0)
 			{
 				empty = LocalizationGeneralLogicData.GetText(EQUIPMENT_TEXT_ID);
 			}
@@ -245,14 +245,14 @@ namespace QuavaVan
 			base.transform.Find("EquipmentText").localScale = Vector3.zero;
 			// AwardEquipmentAmount is indexed in step with AwardEquipmentID, so it must be at
 			// least as long.
-			int num = this.award.AwardEquipmentID.Length;
+			int num = this.award.GetFinalOtherItemIds().Length;
 			int num2 = (num > 8) ? 0 : FRAME_X_DISTANCE;
 			int num3 = (num <= 8) ? 4 : 5;
 			for (int i = 0; i < num; i++)
 			{
 				int num4 = i % num3;
 				int num5 = i / num3;
-				this.equipmentFrames.Add(new EquipmentOnlyIconFrame(new EquipmentOnlyIconFrame.OnEquipment(PetExplorerFinishEquipmentIconCancelInScreen), this.award.AwardEquipmentID[i], this.award.AwardEquipmentAmount[i]));
+				this.equipmentFrames.Add(new EquipmentOnlyIconFrame(new EquipmentOnlyIconFrame.OnEquipment(PetExplorerFinishEquipmentIconCancelInScreen), this.award.GetFinalOtherItemIds()[i], this.award.GetFinalOtherItemCounts()[i]));
 				this.equipmentFrames[i].GetPrefabRoot().position = new Vector3(0f + (float)num4 * (float)FRAME_X_DISTANCE + (float)num2, base.transform.Find("EquipmentText").position.y + (float)FRAME_Y_START + (float)num5 * (float)FRAME_Y_DISTANCE, base.transform.Find("EquipmentText").position.z);
 				this.equipmentFrames[i].GetPrefabRoot().parent = base.transform;
 				this.equipmentFrames[i].UpdateDesignText();
@@ -299,7 +299,7 @@ namespace QuavaVan
 				{
 					this.displayLvUp -= Time.deltaTime;
 					this.PetExp(0);
-					if (this.award.NewPetIDList[1] != 0)
+					if (this.award.GetEquipmentId()[1] != 0)
 					{
 						this.PetExp(1);
 					}
@@ -326,14 +326,14 @@ namespace QuavaVan
 		}
 
 		/// <summary>
-		/// Advances pet i's displayed exp by DeltaExp spread over finishAniDisplayTime, so the
+		/// Advances pet i's displayed exp by GetExp() spread over finishAniDisplayTime, so the
 		/// whole gain fills in that time. Example: 200 exp over 2 s at 0.02 s per frame adds 2 per
 		/// frame.
 		/// </summary>
 		private void PetExp(int i)
 		{
 			string str = "Pet" + (i + 1).ToString() + "/";
-			PetMeta petMeta = EquipmentGeneralLogic.GetEquipment(this.award.NewPetIDList[i]) as PetMeta;
+			PetMeta petMeta = EquipmentGeneralLogic.GetEquipment(this.award.GetEquipmentId()[i]) as PetMeta;
 			if (petMeta == null)
 			{
 				return;
@@ -341,7 +341,7 @@ namespace QuavaVan
 			int num = PetExplorerAward.DisplayLevel[i];
 			int expTillNextLevel = petMeta.GetExpTillNextLevel(num);
 			float num2 = PetExplorerAward.DisplayExp[i];
-			int num3 = (!this.isSkip) ? this.award.DeltaExp : 0;
+			int num3 = (!this.isSkip) ? this.award.GetExp() : 0;
 			float num4 = (float)num3 * Time.deltaTime / this.finishAniDisplayTime;
 			// At PowerLimit the bar is pinned full and the level stops rising.
 			float num5 = (num != petMeta.PowerLimit()) ? (num2 + num4) : (float)expTillNextLevel;
@@ -394,7 +394,7 @@ namespace QuavaVan
 			// by something else.
 			if (base.transform.Find("SoftCoinText").localScale == Vector3.zero && this.finishTextTime <= 0f && !this.alreadyPlaySoftCoin)
 			{
-				int num = this.award.DeltaSoftCoin;
+				int num = this.award.GetMora();
 				if (this.textNumIncrement != null)
 				{
 					this.textNumIncrement.Increment(base.transform.Find("SoftCoinText"), finishAniDisplayTime, 0, num, LocalizationGeneralLogicData.GetText(SOFT_COIN_TEXT_ID) + " {0}", CommonMenuUIData.DONUT_BLACK_FONT_SIZE, true);
@@ -409,7 +409,7 @@ namespace QuavaVan
 		{
 			if (base.transform.Find("PetEXPText").localScale == Vector3.zero && this.finishTextTime <= 0f)
 			{
-				int pETEXPNum = this.award.DeltaExp;
+				int pETEXPNum = this.award.GetExp();
 				if (this.textNumIncrement != null)
 				{
 					this.textNumIncrement.Increment(base.transform.Find("PetEXPText"), finishAniDisplayTime, 0, pETEXPNum, LocalizationGeneralLogicData.GetText(PET_EXP_TEXT_ID) + " {0}", CommonMenuUIData.DONUT_BLACK_FONT_SIZE, true);
@@ -422,7 +422,7 @@ namespace QuavaVan
 				base.transform.Find("Pet1/PetName").localScale = Vector3.one * this.minScale;
 				base.transform.Find("Pet1/PetLvText").localScale = Vector3.one * this.minScale;
 				base.transform.Find("Pet1/PetEXPProgressBar").localScale = Vector3.one;
-				if (this.award.NewPetIDList[1] != 0)
+				if (this.award.GetEquipmentId()[1] != 0)
 				{
 					base.transform.Find("Pet2/PetName").localScale = Vector3.one * this.minScale;
 					base.transform.Find("Pet2/PetLvText").localScale = Vector3.one * this.minScale;
@@ -448,7 +448,7 @@ namespace QuavaVan
 					Transform transform = base.transform.Find("ResultIcon");
 					transform.localScale = Vector3.one;
 					Transform transform2 = base.transform.Find("ResultIcon/Icon");
-					transform2.GetComponent<SpriteRenderer>().sprite = transform2.GetComponent<MonoSpriteContainer>().sprites[this.award.Result];
+					transform2.GetComponent<SpriteRenderer>().sprite = transform2.GetComponent<MonoSpriteContainer>().sprites[this.award.GetPetExistType()];
 					if (!this.isSkip)
 					{
 						Animator component = transform2.GetComponent<Animator>();
@@ -471,7 +471,7 @@ namespace QuavaVan
 					}
 					bool flag = false;
 					// Particle only for a non-zero Result.
-					if (this.award.Result != 0)
+					if (this.award.GetPetExistType() != 0)
 					{
 						flag = true;
 					}
