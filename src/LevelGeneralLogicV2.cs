@@ -633,6 +633,19 @@ namespace QuavaVan
 			return LevelGeneralLogicV2.CurrentLevelID;
 		}
 
+		/// <summary>The map of the level being entered, whose artwork the loading screen shows (0 before any level).</summary>
+		public static int GetPeRealmLevelTemplateID()
+		{
+			LevelMetaDataV2 levelMeta;
+			return (MapGeneralLogicDataV2.AllLevelMeta != null && MapGeneralLogicDataV2.AllLevelMeta.TryGetValue(LevelGeneralLogicV2.CurrentLevelID, out levelMeta)) ? levelMeta.GetMapID() : 0;
+		}
+
+		/// <summary>The map the player chose the level on; mostly the same as the level's own.</summary>
+		public static int GetPeBarrierLevelTemplateID()
+		{
+			return MapGeneralLogicV2.aqkx();
+		}
+
 		public static int GetCurrentLevelType()
 		{
 			return LevelGeneralLogicV2.CurrentLevelType;
@@ -1974,6 +1987,10 @@ namespace QuavaVan
         // A hard coin purchase made in the level; the revive waits for it to land.
         public static void znh(bool p_value) { waitingForHardCoin = p_value; }
         public static bool aqka() { return waitingForHardCoin; }
+        // The hard coin tier the save-me dialog chose; the level's buy dialog shows and buys it.
+        private static int hardCoinTier;
+        public static void BuyHardCoin(int p_tier) { hardCoinTier = p_tier; }
+        public static int zpb() { return hardCoinTier; }
 
         // The player's and pet's levels and exp when the level started, which the level end page
         // counts up as it shows the rewards; and where the deep sea run stood.
@@ -1998,6 +2015,7 @@ namespace QuavaVan
         // world score.
         public static void zoc(int p_value) { weekMaxInfinitePoint = p_value; }
         public static int zoc() { return weekMaxInfinitePoint; }
+        public static int zow() { return weekMaxInfinitePoint; }
         public static void zod(int p_value) { totalInfinitePoint = p_value; }
         public static int zod() { return totalInfinitePoint; }
         public static void zoe(int p_value) { gainedInfinitePoint = p_value; }
