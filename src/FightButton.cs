@@ -54,6 +54,14 @@ namespace QuavaVan
             ((Renderer)((Component)_upButton).GetComponent<MeshRenderer>()).material.SetColor("_Emission", new Color(0.19607843f, 0.19607843f, 0.19607843f, 0f));
         }
 
+        /// <summary>
+        /// The world boss page readies the button once its level is open or can be fought.
+        /// </summary>
+        public void SetupButton()
+        {
+            SwitchButtonToEnableState();
+        }
+
         public void Destroy()
         {
             // Checked through Unity's bool conversion, so an owner that is already destroyed is
