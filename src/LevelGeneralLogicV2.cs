@@ -1978,6 +1978,7 @@ namespace QuavaVan
         public static bool aqji() { return levelWon; }
         public static bool aqjt() { return levelWon; }
         public static bool aqjl() { return levelFirstCleared; }
+        public static bool IsWinOnceChallenge() { return levelWon; }
 
         // The level has ended and its result waits for the map to show it.
         public static void aqit() { levelResultPending = true; }
