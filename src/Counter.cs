@@ -111,5 +111,28 @@ namespace QuavaVan
         public int acop() { return GetMaxValueForDisplay(); }
         public void acop(int i) { CountUp(i); }
         public bool areb() { return IsZero(); }
+
+        // The same members under the names the other weapon states give them.
+        public int getMaxCounter() { return acop(); }
+        public int Capacity() { return acop(); }
+        public int GetCapacity() { return acop(); }
+        public int GetAmmoCap() { return acop(); }
+        public int getCurCounter() { return acoo(); }
+        public int Left() { return acoo(); }
+        public int GetCount() { return acoo(); }
+        public void setCurCounter(int i) { acoo(i); }
+        public void setCurCounter(float per) { acoo(per); }
+        public void Left(int i) { acoo(i); }
+        public void Left(float per) { acoo(per); }
+        public void SetCount(int i) { acoo(i); }
+        public void SetCount(float per) { acoo(per); }
+        public void setMaxCounter(int i) { acop(i); }
+        public void Capacity(int i) { acop(i); }
+        public void SetCapacity(int i) { acop(i); }
+        public void SetAmmoCap(int i) { acop(i); }
+        public bool isCounterZero() { return areb(); }
+        public bool IsEmpty() { return areb(); }
+        public bool CanDecrease() { return areb(); }
+        public bool IsLimited() { return areb(); }
     }
 }
