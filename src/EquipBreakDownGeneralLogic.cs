@@ -28,10 +28,10 @@ namespace QuavaVan
 					EquipBreakDownDataItem equipBreakDownDataItem = allDataItems[i];
 					// The first item with a given ID wins; later duplicates are skipped rather
 					// than thrown on by Add.
-					bool flag2 = !EquipBreakDownGeneralLogic.s_sortedDataItems.ContainsKey(equipBreakDownDataItem.GetItemID());
+					bool flag2 = !EquipBreakDownGeneralLogic.s_sortedDataItems.ContainsKey(equipBreakDownDataItem.GetEquipId());
 					if (flag2)
 					{
-						EquipBreakDownGeneralLogic.s_sortedDataItems.Add(equipBreakDownDataItem.GetItemID(), equipBreakDownDataItem);
+						EquipBreakDownGeneralLogic.s_sortedDataItems.Add(equipBreakDownDataItem.GetEquipId(), equipBreakDownDataItem);
 					}
 				}
 			}

@@ -265,6 +265,10 @@ namespace QuavaVan
 		public List<int> _UnlockLevel() { return EquipmentGeneralLogicData.GetSpecialEquip(this.GetId()); }
 		public List<int> _SuitShowIds() { return EquipmentGeneralLogicData.GetIDsByMetaId(this.GetId()); }
 		public int yrh() { return this.Power(); }
+		// The item's user is the item itself, by entity id, as the suits and explorers hold it;
+		// the pet in battle controls its own item.
+		public int GetWeaponUserId() { return this.EntityId(); }
+		public bool IsEquipControlledByPetCharId() { return PetGeneralLogic.GetPetInstanceId() == this.EntityId(); }
 
 		// Whether the item is new to the player: set when it joins the list, cleared once seen.
 		protected bool newFlag;

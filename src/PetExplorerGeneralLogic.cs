@@ -487,6 +487,7 @@ namespace QuavaVan
         public static List<PetExplorerItem> GetPetExplorerItemList() { return GetInUsePetExplorerList(); }
         public static bool IsSaveOrRecoveryItem(PetExplorerItem item) { return IsInPop(item); }
         public static bool IsPetExplorerEquipment(int monsterId) { return IsMonsterInExplore(monsterId); }
+        public static bool IsAvatarAdrift(int monsterId) { return IsMonsterInExplore(monsterId); }
         public static string GetRecommendAddRatio(PetExplorerItem item, int chipid) { return GetGoldPercentString(item, chipid); }
         public static void SetCurrentExplorerID(int id) { SelectItem(id); }
     }

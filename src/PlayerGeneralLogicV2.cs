@@ -1488,6 +1488,8 @@ namespace QuavaVan
         // carry a weapon.
         public static HashSet<int> GetCurChallengeEquipIds() { return new HashSet<int>(aqpd()); }
         public static int CurTeamPower() { return aacf(); }
+        // An item away in a suit (a challenge team) can't be broken down.
+        public static bool IsAvatarAdrift(int uid) { return aqpw(uid); }
         public static List<int> GetEquipedChallengeTeamIds(int uid) { return aqpu(uid); }
         public static int MaxTeamPower() { return PlayerGeneralLogicDataV2.levelWeightList[aqpm()]; }
         public static int CurMaxTeamCapacity() { return aqpm(); }
