@@ -115,9 +115,9 @@ namespace QuavaVan
 
             _panel = new BaseStaticPanel(210, 36, 36);
             Transform panelSub1 = _panel.AddPanelTitle(6f, 2f, 2f);
-            CommonMenuUIData.SetText(panelSub1, "LV." + _meta.level, CommonMenuUIData.smFontSize22WhiteBlack, enableOutline: true);
+            CommonMenuUIData.SetText(panelSub1, "LV." + _meta.Level, CommonMenuUIData.smFontSize22WhiteBlack, true);
             panelSub1 = _panel.AddPanelTitle(6f, 2f, 2f);
-            CommonMenuUIData.SetText(panelSub1, LocalizationGeneralLogicData._get(TITLE_NUM_TEXT_ID) + " " + 0, CommonMenuUIData.smFontSize22WhiteBlack, enableOutline: true);
+            CommonMenuUIData.SetText(panelSub1, LocalizationGeneralLogicData._get(TITLE_NUM_TEXT_ID) + " " + 0, CommonMenuUIData.smFontSize22WhiteBlack, true);
             TransformExtension.SetPositionX(_panel.GetReferGO().transform, GlobalVars.SCREEN_WIDTH / 2 - 40 - _panel.GetReferWidth());
             TransformExtension.SetPositionY(_panel.GetReferGO().transform, _title.go.transform.position.y - 60f);
             TransformExtension.SetPositionZ(_panel.GetReferGO().transform, 150f);
@@ -194,7 +194,7 @@ namespace QuavaVan
 
 
             // input/output evolve info
-            if (_meta.type != 8)
+            if (_meta.GetItemType() != 8)
             {
                 ShowInputOutputEvolveInfo();
             }
@@ -298,7 +298,7 @@ namespace QuavaVan
                 // this throws.
                 matNumTip.transform.position = tempMaterialFrameList[0].go.transform.position + new Vector3(0f, 90f, 0f);
                 matNumTip.transform.parent = transform;
-                CommonMenuUIData.SetText(matNumTip.transform, 10992, CommonMenuUIData.smFontSize12GrayBlack, enableOutline: true);
+                CommonMenuUIData.SetText(matNumTip.transform, 10992, CommonMenuUIData.smFontSize12GrayBlack, true);
 
                 int consumeChipNum = 0;
                 for (int j = 0; j < tempMaterialMIDList.Count; j++)
@@ -320,7 +320,7 @@ namespace QuavaVan
                 chipNumTip.name = "MyChipText";
                 chipNumTip.transform.position = tempMaterialFrameListWOX[0].go.transform.position + new Vector3(FRAME_INTERVAL / 2, 90f, 0f);
                 chipNumTip.transform.parent = transform;
-                CommonMenuUIData.SetText(chipNumTip.transform, 10993, CommonMenuUIData.smFontSize12GrayBlack, enableOutline: true);
+                CommonMenuUIData.SetText(chipNumTip.transform, 10993, CommonMenuUIData.smFontSize12GrayBlack, true);
 
 
                 EquipmentMetaBase evoEquip = EquipmentGeneralLogic.GetEquipmentMeta(PetChipMeta.GetPetIDByMID(8005));
@@ -356,7 +356,7 @@ namespace QuavaVan
             // The level label turns red when the required partner level is above the player's
             // level.
             CommonMenuUIData.SetText(_panel.GetItemT(1), LocalizationGeneralLogicData._get(TITLE_NUM_TEXT_ID) + " " + _evolveLevels[_currEvolveIndex]
-                , _evolveLevels[_currEvolveIndex] <= PlayerGeneralLogicV2.GetPartnerLevel()? CommonMenuUIData.smFontSize22WhiteBlack: CommonMenuUIData.smFontSize22RedBlack, enableOutline: true);
+                , _evolveLevels[_currEvolveIndex] <= PlayerGeneralLogicV2.GetPartnerLevel()? CommonMenuUIData.smFontSize22WhiteBlack: CommonMenuUIData.smFontSize22RedBlack, true);
                 
             for (int i = 0; i < _outputEquipFrameLists.Count; i++)
             {
@@ -395,8 +395,8 @@ namespace QuavaVan
             EquipmentMetaBase evoEquip = EquipmentMetaBase.CreateMeta(_evolveMIDs[_currEvolveIndex]);
             // The button starts disabled and only the final branch enables it. The checks run in
             // order and only the first failing rule shows its warning.
-            _evoUpPurposeButton.DisableButton();
-            CommonMenuUIData.SetText(_evoUpButton.transform.Find("ButtonText"), TITLE_CONSUME_TEXT_ID, CommonMenuUIData.smFontSize22WhiteBlack, enableOutline: true);
+            _evoUpPurposeButton.SwitchButtonToDisableState();
+            CommonMenuUIData.SetText(_evoUpButton.transform.Find("ButtonText"), TITLE_CONSUME_TEXT_ID, CommonMenuUIData.smFontSize22WhiteBlack, true);
             if (!_meta.CanBeEvoluted())
             {
                 ShowWarningText(EVOLVE_WARNING_1_TEXT_ID);
@@ -425,8 +425,8 @@ namespace QuavaVan
             {
                 // Text id 0 removes any existing warning without adding a new one.
                 ShowWarningText(IsEvoUpIndicatorShowed()? EVOLVE_WARNING_6_TEXT_ID: 0);
-                _evoUpPurposeButton.EnableButton();
-                CommonMenuUIData.SetText(_evoUpButton.transform.Find("ButtonText"), TITLE_CONSUME_TEXT_ID, CommonMenuUIData.smFontSize22WhiteRed, enableOutline: true);
+                _evoUpPurposeButton.SwitchButtonToEnableState();
+                CommonMenuUIData.SetText(_evoUpButton.transform.Find("ButtonText"), TITLE_CONSUME_TEXT_ID, CommonMenuUIData.smFontSize22WhiteRed, true);
             }
         }
     	
@@ -436,7 +436,7 @@ namespace QuavaVan
     	/// </summary>
     	private bool IsNotMetMinMaterialNum()
         {
-            if (_meta.type != 8)
+            if (_meta.GetItemType() != 8)
             {
                 for (int i = 0; i < _materialFrameLists[_currEvolveIndex].Count; i++)
                 {
@@ -463,7 +463,7 @@ namespace QuavaVan
         /// </summary>
         private bool IsMetNextLevelMinMaterialNum()
         {
-            if (_meta.type != 8)
+            if (_meta.GetItemType() != 8)
             {
                 for (int i = 0; i < _materialFrameLists[_currEvolveIndex].Count; i++)
                 {
@@ -544,7 +544,7 @@ namespace QuavaVan
     	
     	private bool IsEvoUpIndicatorShowed()
         {         
-        	if (_meta.type == 8)
+        	if (_meta.GetItemType() == 8)
             {
                 return _isOptimizable[_currEvolveIndex];
             }
@@ -567,7 +567,7 @@ namespace QuavaVan
                 evoWarningText.name = "GeneralWarningText";
                 evoWarningText.transform.position = _evoUpButton.transform.position + new Vector3(0f, 100f, 0f);
                 evoWarningText.transform.parent = transform;
-                CommonMenuUIData.SetText(evoWarningText.transform, textId, CommonMenuUIData.smFontSize22RedBlack, enableOutline: true);
+                CommonMenuUIData.SetText(evoWarningText.transform, textId, CommonMenuUIData.smFontSize22RedBlack, true);
             }
         }
 
@@ -758,7 +758,7 @@ namespace QuavaVan
         {
             // For non-chip items, nothing is sent when no material was recorded for this index.
             // The page is still destroyed.
-            if (_meta.type == 8)
+            if (_meta.GetItemType() == 8)
             {
                 RequestStatusManager.RequestEvolveStatus(_meta.dbID);
             }
@@ -781,7 +781,7 @@ namespace QuavaVan
                         if (temp != null)
                         {
                             mid = temp.dbID;
-                            level = temp.level;
+                            level = temp.Level;
                         }
                     }
                     mids[i] = mid;

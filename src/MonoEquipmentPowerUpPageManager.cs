@@ -221,7 +221,7 @@ namespace QuavaVan
                 (m_CurPoweredUpEquipment is PetMeta && (m_CurPoweredUpEquipment as PetMeta).GetEatenFoodNum() <= 0)
                 )
             {
-                m_PowerUpBtn.SetButtonToGray();
+                m_PowerUpBtn.SetButtonToGrayButton();
                 CommonMenuUIData.SetLabel(m_PowerUpButton.transform.Find("ButtonText"), POWER_UP_TEXT_ID, CommonMenuUIData.m_BaseInfoColor);
             }
             // equipment material frame
