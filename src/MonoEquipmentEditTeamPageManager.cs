@@ -90,7 +90,7 @@ namespace QuavaVan
             equipmentGroupGameObject                                            =
                 (GameObject.Instantiate(AssetBundleManager.Instance.LoadAsset("MenusV2/Equipment/EditTeamFrameGroup") as GameObject) as GameObject);
             equipmentGroupGameObject.transform.position                         =
-                backButton.GetGameObject().position;
+                backButton.GetGameObject().transform.position;
             equipmentGroupGameObject.transform.SetZ(90f);
             equipmentGroupGameObject.transform.SetX(GlobalVars.GUI_WIDTH / 2 - 550);
             equipmentGroupGameObject.transform.SetY(20f  );
@@ -392,7 +392,7 @@ namespace QuavaVan
 
             if(playerFigure != null)
             {
-                playerFigure.Update();
+                playerFigure.__nbd4fc42a21f1f860a1030e6e();
             }
 
             if (porter                                                              != null)
@@ -442,7 +442,7 @@ namespace QuavaVan
 
             if(playerFigure                                                             != null)
             {
-                playerFigure.Destroy();
+                playerFigure.Release();
                 // Fields are nulled so the null checks in Update and Init treat them as gone.
                 playerFigure                                                             = null;
             }
@@ -497,7 +497,7 @@ namespace QuavaVan
 
                         // The figure is changed in place rather than rebuilt, so it follows the
                         // weapons and costume of the newly chosen page.
-                        playerFigure.Change(currentWeaponsUIDs, currentCostumeUID);
+                        playerFigure.SetWeapons(currentWeaponsUIDs, currentCostumeUID);
                     }
                 }
             }        
@@ -531,7 +531,7 @@ namespace QuavaVan
                         int[] currentWeaponsUIDs                                        = EquipmentGeneralLogic.GetWeaponMIDs(PlayerGeneralLogicV2.GetWeaponPosUIDs());
                         int currentCostumeUID                                           = EquipmentGeneralLogic.GetCostumeMID(PlayerGeneralLogicV2.GetCostumeUID());
 
-                        playerFigure.Change(currentWeaponsUIDs, currentCostumeUID);
+                        playerFigure.SetWeapons(currentWeaponsUIDs, currentCostumeUID);
                     }
                 }
             }           
@@ -629,7 +629,7 @@ namespace QuavaVan
         {
             if (playerFigure != null)
             {
-                playerFigure.DrawUs();
+                playerFigure.DrawTouchArea();
             }
         }
 
