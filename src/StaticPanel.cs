@@ -179,6 +179,21 @@ namespace QuavaVan
             return m_currWidth;
         }
 
+        /// <summary>
+        /// A text row at the panel's left, in the middle of its height, as the power-up page adds
+        /// its level, cost and exp lines.
+        /// </summary>
+        public Transform AppendChild(HorizontalPostion position, HorizontalFlatType flat, VecticalPostion verticalPosition)
+        {
+            return AddItem(6, FIX_OFFSET_HORI, FIX_OFFSET_VERTI);
+        }
+
+        /// <summary>An exp bar row stretched across the panel.</summary>
+        public ExpProgressBar AppendChild(HorizontalFlatType flat, HorizontalPostion position)
+        {
+            return AddItem(FIX_OFFSET_HORI, FIX_OFFSET_VERTI);
+        }
+
         // The names the equipment and pet explorer pages use for the members above.
         public Transform aoof(float fontSize, float originalX, float originalY) { return AddItem(fontSize, originalX, originalY); }
         public Transform SetItem(float fontSize, float originalX, float originalY) { return AddItem(fontSize, originalX, originalY); }
