@@ -1027,7 +1027,7 @@ namespace QuavaVan
             List<EquipmentMetaBase> picked = new List<EquipmentMetaBase>();
             foreach (EquipmentMetaBase meta in equips)
             {
-                if (EquipBreakDownGeneralLogic.IsMetaCanBreakDown(meta))
+                if (EquipBreakDownGeneralLogic.CanEquipBeBrokenDown(meta))
                 {
                     picked.Add(meta);
                 }
