@@ -141,5 +141,28 @@ namespace QuavaVan
 		{
 			return this.timeStamp;
 		}
+
+		/// <summary>
+		/// Time only moves on in Update, so a paused slider is one whose Update is not called.
+		/// </summary>
+		public void _pause()
+		{
+		}
+
+		// The members above under the names the carnival models, enemies and tests call.
+		public void _update() { Update(); }
+		public void lo() { Update(); }
+		public void _init2(Color _dstColor, float _duration) { ResetParameters(_dstColor, _duration); }
+		public void lo(Color _dstColor, float _duration) { ResetParameters(_dstColor, _duration); }
+		public void To(Color _dstColor, float _duration) { ResetParameters(_dstColor, _duration); }
+		public void InitColorSliderTo(Color _dstColor, float _duration) { ResetParameters(_dstColor, _duration); }
+		public void InitColorSliderTo(List<Material> _mats) { ResetMats(_mats); }
+		public void InitColorSliderTo(Color _color) { SetColor(_color); }
+		public bool isPlaying() { return IsInColorSlider(); }
+		public Color getColor() { return GetSrcColor(); }
+		public Color getTargetColor() { return GetDstColor(); }
+		public Color GetTargetColor() { return GetDstColor(); }
+		public float getDuration() { return GetDuration(); }
+		public float getElapsed() { return GetTimeStamp(); }
 	}
 }
