@@ -121,7 +121,7 @@ namespace QuavaVan
             return this._root.transform;
         }
 
-        public GameObject go { get { return this._root; } }
+        public Transform go { get { return this._root.transform; } }
         public Transform GetObject() { return this.artb(); }
     }
 }

@@ -915,7 +915,7 @@ namespace QuavaVan
             }
             if (this.m_equipTitle != null)
             {
-                this.m_equipTitle.Destroy();
+                this.m_equipTitle.ajbw();
             }
             if (this.m_upperPanel != null)
             {
