@@ -629,6 +629,7 @@ namespace QuavaVan
 	    public static void SetParticleLayer(Transform transform, int queue) { zk(transform, queue); }
 	    public static void SetShurikenAlpha(Transform transform, float rate) { zk(transform, rate); }
 	    public static void SetMaterial(Transform transform) { zr(transform); }
+	    public static void SetMaterial(Transform transform, int renderQueue) { zk(transform, renderQueue); }
 
 	    public static void zl(Transform transform, int queue = 3100)
         {
