@@ -196,7 +196,6 @@ public class WeaponGeneralLogicV2
 		ammoloadCount = new int[size];
 		AmmoLoadTypeCount = new int[size];
 		WeaponColor = new SafeList<int>(size);
-		aapg = new int[size]; aaph = new int[size]; aapi = new int[size]; aapj = new int[size]; aapk = new int[size];
 		UnlockWeaponCount = count;
 		
 		for (int id = 1; id <= count; id++) {
@@ -291,13 +290,6 @@ public class WeaponGeneralLogicV2
 					if (int.TryParse(ammoAdds[k], out ammoId) && ammoId != 0) {
 						AmmoAdd[id].Add(ammoId);
 					}
-				}
-				
-				// The text, evolve, figure and group ids follow the last written column (a reading:
-				// the written layout stops at 91); a row without them keeps 0, "no text".
-				if (cols.Length >= 97) {
-					aapg[id] = int.Parse(cols[92]); aaph[id] = int.Parse(cols[93]); aapi[id] = int.Parse(cols[94]);
-					aapj[id] = int.Parse(cols[95]); aapk[id] = int.Parse(cols[96]);
 				}
 				
 				string animPrefix = WeaponGeneralLogicDataV2.GetAnimPrefix(Prefab[id]);
@@ -491,7 +483,6 @@ public class WeaponGeneralLogicV2
         public static int[] ID_TO_WEAPON_TYPE_DICT { get { return Type; } }
         public static int[] weaponTypes { get { return Type; } }
         public static string[] weaponIDList { get { return WeaponID; } }
-        public static string[] aapc { get { return WeaponID; } }
         public static string[] basicWeapons { get { return WeaponID; } }
         public static int AllWeaponNum { get { return WeaponID.Length - 1; } }
         public static int tempMaxConfigId { get { return AllWeaponNum; } }
@@ -502,25 +493,68 @@ public class WeaponGeneralLogicV2
         public static int aary(int id, int lv) { return GetWeaponStandardDamage(id, lv); }
         public static int aarz(int id, int lv) { return GetWeaponStandardAmmoV2(id, lv); }
         public static int[] aaot { get { return WeaponRarity; } }
-        public static int[] aart { get { return Color; } }
         public static SafeList<int> aaqo { get { return BaseAddCount; } }
         public static SafeList<int>[] aaqp { get { return BaseAddID; } }
         public static List<SafeList<float>>[] aaqq { get { return BaseAddValue; } }
-        // The columns and curves under the names EquipmentMetaBase reads: cost, max level and exp
-        // curve in columns 3 to 5 as in the costume table, the weapon type ("near", "place" ...)
-        // and its kind, the name, description, evolve, figure and group ids, the damage
-        // multiplier and skill id (readings: the special add and skill add columns), the sort and
-        // feed values (the two linear curves of columns 6 to 9), the material ids, the fire rate
-        // (a reading: the one float curve over the level), the star ratio, and the placed
-        // weapon's strength and time.
+        // The table's columns under the short names the players, bullets, particles and
+        // EquipmentMetaBase read, which follow the fields above in their declared order: cost,
+        // level cap and exp curve (columns 3 to 5, as in the costume table); the weapon's type
+        // ("near", "place" ...), its series ("spray_1" ...), kind and own key ("elect_shot_1" ...);
+        // its name, description, evolve, figure and group ids; its critical chance, facing
+        // tolerance, damage multiplier, range, angle and depth; its skill id; its animations;
+        // and its shown rarity.
         public static SafeList<int> aaou { get { return LinkNum; } }
         public static SafeList<int> aaov { get { return IsLock; } }
         public static SafeList<int> aaow { get { return IsEquip; } }
         public static SafeList<string> aapb { get { return Model; } }
-        public static SafeList<string> aapd { get { return Prefab; } }
-        public static int[] aapg, aaph, aapi, aapj, aapk;
-        public static SafeList<int> aapv { get { return DefaultSpecialAdd; } }
-        public static int[] aaqr { get { return SkillAdd; } }
+        public static SafeList<string> aapc { get { return Prefab; } }
+        public static SafeList<string> aapd { get { return Icon; } }
+        public static SafeList<string> aapf { get { return Desc; } }
+        public static int[] aapg { get { return Type; } }
+        public static int[] aaph { get { return Color; } }
+        public static int[] aapi { get { return SubType; } }
+        public static int[] aapj { get { return Category; } }
+        public static int[] aapk { get { return ElementType; } }
+        public static SafeList<float> aapr { get { return AttackFaceRate; } }
+        public static SafeList<float> aaps { get { return FirestoneGrowthValue; } }
+        public static SafeList<float> aapt { get { return KillerGrowthValue; } }
+        public static SafeList<int> aapu { get { return DefaultSpecialAdd; } }
+        public static SafeList<int> aapv { get { return OriginAtk; } }
+        public static SafeList<float> aapx { get { return HitJudgeX; } }
+        public static SafeList<float> aapy { get { return HitJudgeY; } }
+        public static SafeList<float> aaqb { get { return UpValue; } }
+        public static SafeList<float> aaqd { get { return InitialSpeed; } }
+        public static SafeList<float> aaqe { get { return AccelerationSpeed; } }
+        public static SafeList<float> aaqf { get { return ExtraParam1; } }
+        public static SafeList<float> aaqg { get { return ExtraParam2; } }
+        public static int[] aaqr { get { return FirestoneGetType; } }
+        public static int[] aaqv { get { return SkillAdd; } }
+        public static string[] aaqx { get { return Stand_ReadyAnimName; } }
+        public static string[] aaqy { get { return Stand_ByAnimName; } }
+        public static string[] aaqz { get { return RunAnimName; } }
+        public static string[] aara { get { return RunShootAnimName; } }
+        public static string[] aarb { get { return StandByShootAnimName; } }
+        public static string[] aarc { get { return StandByShootForRunAnimName; } }
+        public static string[] aard { get { return StandByShootOnceAnimName; } }
+        public static string[] aare { get { return StandByHoldAnimName; } }
+        public static string[] aarf { get { return StandByDropAnimName; } }
+        public static string[] aarg { get { return HitAnimName; } }
+        public static string[] aarh { get { return StandByLoadAnimName; } }
+        public static string[] aari { get { return RunHitAnimName; } }
+        public static string[] aarj { get { return RunLoadAnimName; } }
+        public static string[] aark { get { return RunReadyAnimName; } }
+        public static string[] aarl { get { return LineAnimName; } }
+        public static Vector3[] aarm { get { return offset; } }
+        public static Vector2[] aarn { get { return ammoOffset; } }
+        public static Vector2[] aaro { get { return ammolineOffset; } }
+        public static Vector2[] aarp { get { return hitOffset; } }
+        public static Vector2[] aarq { get { return circleVectorOffset; } }
+        public static int[] aarr { get { return ammoloadCount; } }
+        public static int[] aars { get { return AmmoLoadTypeCount; } }
+        public static SafeList<int> aart { get { return WeaponColor; } }
+        // The sort and feed values (the two linear curves of columns 6 to 9), the material ids,
+        // the fire rate (a reading: the one float curve over the level), the star ratio, and the
+        // placed weapon's strength and time.
         public static int aarw(int id, int lv) { return GetWeaponStandardAtk(id, lv); }
         public static float aarx(int id, int lv) { return GetWeaponStandardDamage(id, lv); }
         public static int[] aarx(int id) { return GetShowNews(id); }
