@@ -44,5 +44,10 @@ namespace QuavaVan
         /// </summary>
         public static readonly int[] Combo2_MultiHit_MAX_Damage = new int[] { 0, 100, 180 };
         public static readonly int[] Combo2_MultiHit_Current_Damage = new int[3];
+        /// <summary>
+        /// The plain fist's seconds between strikes and its damage a strike, by fist type 0 to 2.
+        /// </summary>
+        public static readonly float[] attackSpeed = new float[] { 0.5f, 0.45f, 0.4f };
+        public static readonly int[] attackValue = new int[] { 20, 30, 40 };
     }
 }

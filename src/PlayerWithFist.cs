@@ -78,22 +78,22 @@ namespace QuavaVan
             this.deviationAngle = 0;
             // Knockback force. With weaponForce 10 and knockbackBonus 0.5 this gives (90+10)*1.5 =
             // 150.
-            this.finalShotValue = new SafeFloat((90f + this.weaponForce.value) * (1f + this.player.knockbackBonus.value));
+            this.finalShotValue = new SafeFloat((90f + this.syq.value) * (1f + this.player.tlv.value));
 
-            this.attackFilter.Add(1);
+            this.sxn.Add(1);
 
             // Status levels widen the attack filter that is passed to AttackAtPosition.
-            if (MonoBasicLevel.levelManager.IsStatusLevel())
+            if (MonoBasicLevel.levelManager.arpf())
             {
-                this.attackFilter.AddRange(new int[] { 
+                this.sxn.AddRange(new int[] { 
                     12, 29, 
                     31, 33, 41 
                 });
             }
-            this.noise = WeaponGeneralLogicDataV2.GetAudioLow(data);
-            this.noiseAmount = 1.5f * WeaponGeneralLogicDataV2.GetAudioRange(data);
+            this.noise = WeaponGeneralLogicDataV2.apuw(data);
+            this.noiseAmount = 1.5f * WeaponGeneralLogicDataV2.apuy(data);
             AudioSource audioSource;
-            if (this.playerModelIndex.value == 0)
+            if (this.sxg.value == 0)
             {
                 audioSource = (GameObject.Instantiate(AssetBundleManager.GetInstance().GetResource("Audio/Sound/Player/Weapons/StickHit2")) as GameObject).GetComponent<AudioSource>();
             }
@@ -109,9 +109,9 @@ namespace QuavaVan
             this.audioList.Add(audioSource2);
 
             this.allowShoot = false;
-            this.finalShootTime.value *= this.player.attackSpeedScale.value;
+            this.finalShootTime.value *= this.player.twk.value;
 
-            // Kept so UpdateUseScale can turn a new shoot time into a ratio against the starting
+            // Kept so the use-scale setter can turn a new shoot time into a ratio against the starting
             // value.
             this.baseShootTime = finalShootTime.value;
             this.speedScale = 1f;
@@ -120,10 +120,10 @@ namespace QuavaVan
             // A negative value means no hit is pending. Shoot only counts it down while it is >=
             // 0.
             this.hitDelayTimer = -0.1f;
-            Restart();
+            __n30f3eb204192f8496e6b3b83();
         }
 
-        public override void Restart()
+        public override void __n30f3eb204192f8496e6b3b83()
         {
             animation[this.animationStandbyAttack].layer = 5;
             // Stretches the 0.3 s attack clip to fill one strike interval. A shoot time of 0.6
@@ -146,18 +146,18 @@ namespace QuavaVan
             animation[this.animationDie].wrapMode = WrapMode.ClampForever;
             animation[this.animationDie].layer = 10;
             animation[this.animationDie].blendMode = AnimationBlendMode.Blend;
-            intervalNeg = UnityEngine.Random.value * 7.0f;
+            sxl = UnityEngine.Random.value * 7.0f;
         }
 
         /// <summary>
         /// While an attack is active and the player cannot move while attacking, the base movement
         /// update is skipped and status stays 1 unless it is 3.
         /// </summary>
-        public override void UpdateStateImpl()
+        public override void __nc555eab45d08845ae9f10d45()
         {
             if (this.shootDuration > 0)
             {
-                if (!player.CanMoveWhileAttacking())
+                if (!player.appl())
                 {
                     if (this.currentStatus != 3)
                     {
@@ -166,22 +166,22 @@ namespace QuavaVan
                 }
                 else
                 {
-                    base.UpdateStateImpl();
+                    base.__nc555eab45d08845ae9f10d45();
                 }
             }
             else
             {
-                base.UpdateStateImpl();
+                base.__nc555eab45d08845ae9f10d45();
             }
-            if (!MonoBasicLevel.levelManager.IsStoryLevel())
+            if (!MonoBasicLevel.levelManager.arpa())
             {
                 if (this.shootDuration > 0)
                 {
                     this.shootDuration -= Time.deltaTime;
                 }
-                if (!MonoBasicLevel.levelManager.HasUIControl())
+                if (!MonoBasicLevel.levelManager.arnc())
                 {
-                    if (!this.player.IsControlLocked())
+                    if (!this.player.appo())
                     {
                         Shoot();
                     }
@@ -198,7 +198,7 @@ namespace QuavaVan
 
         private void UpdateAnimation()
         {
-            if (this.shutDown)
+            if (this.tgf)
             {
                 return;
             }
@@ -208,7 +208,7 @@ namespace QuavaVan
                 {
                     animation.Stop();
                     animation.Play(this.animationDie);
-                    player.GetVoicePlayer().PlayVoice(6);
+                    player.apoc().kji(6);
                 }
                 return;
             }
@@ -234,26 +234,26 @@ namespace QuavaVan
                 animation.CrossFade(this.animationMove, 0);
             }
             // Idle voice lines play at random gaps of 0 to 7 seconds.
-            if (intervalNeg >= 0)
+            if (sxl >= 0)
             {
-                intervalNeg -= Time.deltaTime;
+                sxl -= Time.deltaTime;
             }
             else
             {
-                intervalNeg = (UnityEngine.Random.value * 7.0f);
+                sxl = (UnityEngine.Random.value * 7.0f);
                 if (UnityEngine.Random.value < 0.5f)
                 {
-                    player.GetVoicePlayer().PlayVoice(3);
+                    player.apoc().kji(3);
                 }
                 else
                 {
-                    player.GetVoicePlayer().PlayVoice(2);
+                    player.apoc().kji(2);
                 }
             }
-            if (player.IsSprinting())
+            if (player.apoq())
             {
                 animation[this.animationMove].speed = 2.5f;
-                player.GetVoicePlayer().PlayVoice(5);
+                player.apoc().kji(5);
             }
             else
             {
@@ -295,7 +295,7 @@ namespace QuavaVan
                     animation[this.animationStandbyAttack].speed = this.shootAnimationDuration / this.finalShootTime.value;
                 }
             }
-            if (player.IsHit())
+            if (player.apou())
             {
                 if (this.currentStatus == 1)
                 {
@@ -311,12 +311,12 @@ namespace QuavaVan
                         animation.Play(this.animationMovingHit);
                     }
                 }
-                player.GetVoicePlayer().PlayVoice(5);
+                player.apoc().kji(5);
             }
-            // Plays the warn animation only once for each time updateAnimation is set.
-            if (this.updateAnimation)
+            // Plays the warn animation only once for each time sxc is set.
+            if (this.sxc)
             {
-                this.updateAnimation = false;
+                this.sxc = false;
                 if (this.currentStatus == 1)
                 {
                     if (!animation.IsPlaying(this.animationStandbyWarn))
@@ -338,7 +338,7 @@ namespace QuavaVan
         private void Shoot()
         {
             // Status 3 uses the die animation, so a dead player cannot attack.
-            if (this.currentStatus == 3 || !player.CanAttack())
+            if (this.currentStatus == 3 || !player.uat())
             {
                 return;
             }
@@ -346,10 +346,10 @@ namespace QuavaVan
             // allowShoot stays true for at most the one frame in which a strike starts, which is
             // the frame UpdateAnimation uses to start the swing.
             allowShoot = false;
-            IController controller = player.GetInputController();
+            IController controller = player.apnz();
             // State 2 on the player's controller slot starts a strike. It is held off while a warn
             // animation is pending or the cooldown has not run out.
-            if (controller.GetAttackState(this.playerId + 1) == 2 && !this.updateAnimation && shootTimer <= 0)
+            if (controller.__nbd4fc42a21f1f860a1030e6e(this.playerId + 1) == 2 && !this.sxc && shootTimer <= 0)
             {
                 shootTimer = this.finalShootTime.value;
                 // Attack state time and hit delay scale with the speed ratio, so faster attacks
@@ -364,12 +364,12 @@ namespace QuavaVan
                 // Damage is resolved once, on the frame the hit delay crosses below zero.
                 if (this.hitDelayTimer < 0)
                 {
-                    ApplyHUValue();
+                    apnd();
                     float nextAngle = (UnityEngine.Random.Range(-deviationAngle, deviationAngle)) * Mathf.Deg2Rad;
                     float fixedAngle = nextAngle * LevelConstants.DOT_DEG2RAD;
                     // A mirrored model faces the other way, so the deviation is reflected across
                     // the vertical axis.
-                    if (player.MirrorModel())
+                    if (player.__n1f18d650d205d71d934c3646())
                     {
                         if (nextAngle > 0)
                         {
@@ -384,11 +384,11 @@ namespace QuavaVan
                     }
                     // The cone angle is converted from degrees to radians. The inner range is
                     // attackValue times hitMaxValue: 0.5*100 = 50.
-                    List<ICollision> ls = CollisionManager.nextAttackField(this, this.attackAngle.value * 0.017453292f, this.attackValue.value * this.hitMaxValue.value, this.hitMaxValue.value, EntityData.GetHostileKinds(player.GetEntityKind()));
+                    List<ICollision> ls = CollisionManager.nextAttackField(this, this.attackAngle.value * 0.017453292f, this.attackValue.value * this.hitMaxValue.value, this.hitMaxValue.value, EntityData.nvk(player.appd()));
                     bool hasHitSth = false;
                     // The critical roll happens once per strike, so every target hit by that
                     // strike shares the same result.
-                    if (this.RandomNextHit(this.criticalChance.value))
+                    if (this.__n218dce40be32f613cff79013(this.criticalChance.value))
                     {
                         isFully = true;
                     }
@@ -404,7 +404,7 @@ namespace QuavaVan
                         // side, so the side check always has a sign.
                         if (next == 0)
                         {
-                            if (player.MirrorModel())
+                            if (player.__n1f18d650d205d71d934c3646())
                             {
                                 next = -1;
                             }
@@ -413,18 +413,18 @@ namespace QuavaVan
                                 next = 1;
                             }
                         }
-                        // Targets rejected by AdditionalHitResult with attackToPlanDistance take
+                        // Targets rejected by the side roll with attackToPlanDistance take
                         // no damage.
-                        if (!this.AdditionalHitResult(next, this.attackToPlanDistance.value))
+                        if (!this.__n43882baa21a7479ae6990c2a(next, this.attackToPlanDistance.value))
                         {
-                            ICollision flameExplode = InteractiveManager.AttackAtPosition(this, entity, attackFilter.ToArray());
+                            ICollision flameExplode = InteractiveManager.AttackAtPosition(this, entity, sxn.ToArray());
                             if (!hasHitSth)
                             {
                                 if (entity is BaseNPC)
                                 {
-                                    if (player.GetPartner() != null)
+                                    if (player.apoh() != null)
                                     {
-                                        if ((entity as BaseNPC).GetPartnerID() == player.GetPartner().GetPartnerID())
+                                        if ((entity as BaseNPC).__nce43ee4403938454977cd110() == player.apoh().__nce43ee4403938454977cd110())
                                         {
                                             hasHitSth = true;
                                         }
@@ -435,7 +435,7 @@ namespace QuavaVan
                     }
                     if (hasHitSth)
                     {
-                        player.OnTryToAttachPartner();
+                        player.udb();
                     }
                     // Noise is raised only when the cone held a target. A miss only sets hit
                     // result 4.
@@ -443,17 +443,17 @@ namespace QuavaVan
                     {
                         if (UnityEngine.Random.value < 0.5)
                         {
-                            SetNextHitResult(0);
+                            tgn(0);
                         }
                         else
                         {
-                            SetNextHitResult(3);
+                            tgn(3);
                         }
                         TriggerNoise(false);
                     }
                     else
                     {
-                        SetNextHitResult(4);
+                        tgn(4);
                     }
                 }
             }
@@ -463,53 +463,53 @@ namespace QuavaVan
         {
             if (!priority)
             {
-                MonoBasicLevel.levelManager.GetDynamicLevel().ApplyHugeHearingStimuli(noise, noiseAmount);
+                MonoBasicLevel.levelManager.arnh().ajp(noise, noiseAmount);
             }
             else
             {
                 // A priority trigger spreads the same noise level over a quarter of the range.
-                MonoBasicLevel.levelManager.GetDynamicLevel().ApplyHugeHearingStimuli(noise, noiseAmount * 0.25f);
+                MonoBasicLevel.levelManager.arnh().ajp(noise, noiseAmount * 0.25f);
             }
         }
         #endregion
 
         #region Interface Methods
-        public override int GetSelfAttackDamage()
+        public override int __n1347c120e654db31caff99d4()
         {
             return this.selfAttackDamage;
         }
 
-        public override int GetSelfAttackDamageLastTime()
+        public override int __ndce37f3512b6337d27290436()
         {
             return this.selfAttackDamageLastTime;
         }
 
-        public override void SetAmmo(int value)
+        public override void __n01da380a2b8585b596309066(int value)
         {
         }
 
-        public override void AddAmmoRatio(float value)
+        public override void __n730cf5cef8fe9097fe1f450c(float value)
         {
         }
 
-        public override void Reload()
+        public override void __n7d2862621c8bd4880d60e30b()
         {
         }
 
-        public override void FixPosAs(Vector3 pos, bool autoTrans)
+        public override void __n58f7b0780592032e4d8602a3(Vector3 pos, bool autoTrans)
         {
-            base.FixPosAs(pos, autoTrans);
+            base.__n58f7b0780592032e4d8602a3(pos, autoTrans);
             // Moving to a fixed position clears the cooldown, the attack state and any pending
             // hit.
             shootTimer = 0;
             shootDuration = 0;
             hitDelayTimer = -0.1f;
-            Restart();
+            __n30f3eb204192f8496e6b3b83();
         }
 
-        public override void AnimationEvents()
+        public override void __na06c8553813cf53188d73c1b()
         {
-            base.AnimationEvents();
+            base.__na06c8553813cf53188d73c1b();
             UpdateAnimation();
         }
 
@@ -524,12 +524,12 @@ namespace QuavaVan
             playerId = id;
         }
 
-        public override int GetData()
+        public override int __n2b4c342f5433ebe591a1da77()
         {
             return 999999;
         }
 
-        public override AttackData GetCurAttackData(ICollision collisionRef)
+        public override AttackData __n3b1b07a15d2ef91320f5ba77(ICollision collisionRef)
         {
             Vector3 vector = collisionRef.GetPos();
             float finalValue = this.attackDamage.value;
@@ -541,25 +541,25 @@ namespace QuavaVan
             AttackData.AttackLevel attackLevel;
             if (this.isFully)
             {
-                damage *= Mathf.Max(1f, 2f + player.criticalDamageBonus.value);
+                damage *= Mathf.Max(1f, 2f + player.tly.value);
                 attackLevel = AttackData.AttackLevel.AL_CRI;
             }
             else
             {
                 attackLevel = AttackData.AttackLevel.AL_NORMAL;
             }
-            damage *= 1 + player.globalAttackDamage.value;
+            damage *= 1 + player.tjk.value;
             // The knockback direction is the angle on the ground plane from the muzzle to the
             // target.
-            return DataLogicV2.ModifyAttackAttributeScale(new AttackData(this.AttackID(), damage, player.MirrorModel(), true, this.finalShotValue.value, Mathf.Atan2(vector.z - this.muzzleTransform.position.z, vector.x - this.muzzleTransform.position.x), AttackData.AttackFeature.AF_STRONG_HIT, AttackData.AttackType.AT_PHYSICAL, AttackData.AttackSource.AS_WEAPON_FIST, AttackData.AttackRange.AR_MELEE_NARROW, AttackData.AttackMode.AM_NORMAL, attackLevel));
+            return DataLogicV2.ModifyAttackAttributeScale(new AttackData(this.__n52b8ce9529783f5de541b487(), damage, player.__n1f18d650d205d71d934c3646(), true, this.finalShotValue.value, Mathf.Atan2(vector.z - this.muzzleTransform.position.z, vector.x - this.muzzleTransform.position.x), AttackData.AttackFeature.AF_STRONG_HIT, AttackData.AttackType.AT_PHYSICAL, AttackData.AttackSource.AS_WEAPON_FIST, AttackData.AttackRange.AR_MELEE_NARROW, AttackData.AttackMode.AM_NORMAL, attackLevel));
         }
 
-        public int GetPartnerID()
+        public int __nce43ee4403938454977cd110()
         {
             return 0;
         }
 
-        public override void UpdateUseScale(float value)
+        public override void __n12200e3db252eac7e87be072(float value)
         {
             // The value is the new shoot time itself. The animation speeds and the delay scale are
             // derived from it.
@@ -571,12 +571,12 @@ namespace QuavaVan
             this.speedScale = value / this.baseShootTime;
         }
 
-        public override float GetUseScale()
+        public override float __n471c3cec4a5849072570e14a()
         {
             return this.finalShootTime.value;
         }
 
-        public override void StopUse()
+        public override void __n465a2bc90d4b81f7bbea3071()
         {
             this.allowShoot = false;
         }
