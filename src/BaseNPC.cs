@@ -1441,7 +1441,7 @@ namespace QuavaVan
         public string ohx;
         public Animator oih;
         public float[] oii;
-        public NPC_430Life2_AI oij;
+        public BaseBossAI oij;
         public int oiq;
         public virtual void OnBeShadowed(float time) { }
         public virtual void OnBeSheeped(float _time, NPCSheepBuff.SheepType _type) { }

@@ -28,6 +28,8 @@ namespace QuavaVan
         /// <summary>
         /// Starts the fade-out flash; the marker returns itself to the pool once the flash ends.
         /// </summary>
+        public void yb() { BeginDisappear(); }
+
         public void BeginDisappear()
         {
             flasher.StartFlash(1);

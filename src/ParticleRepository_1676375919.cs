@@ -580,6 +580,9 @@ namespace QuavaVan
 		protected Transform instance { get { return this.oc; } set { this.oc = value; } }
 		protected int index { get { return this.apad(); } }
 		protected int particleDataIndex { get { return this.apad(); } }
+		protected float m_detectArea { get { return this.range; } set { this.range = value; } }
+		/// <summary>The transform the bounce scales: the effect's root.</summary>
+		protected Transform GetScaleRoot() { return this.oc; }
 
 		private static Dictionary<string, int> bloodSkinIndices;
     }
