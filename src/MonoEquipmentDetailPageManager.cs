@@ -522,11 +522,11 @@ namespace QuavaVan
                             || this.currentScanior == FROM_PET_EXPLORER_DETAIL_PAGE
                             || this.currentScanior == FROM_PET_SELECT_PAGE)
                         {
-                            petAvatar.rtr();
+                            petAvatar.SetReady();
                         }
 
-                        petAvatar.aplz().name = "Figure";
-                        petAvatar.aplz().parent = this.transform;
+                        petAvatar.GetPetTransform().name = "Figure";
+                        petAvatar.GetPetTransform().parent = this.transform;
                         petAvatar.__nca358758f6d27e6cf4527293();
 
                         // Character icons are not shown on the selection pages that lead to equip,

@@ -198,9 +198,9 @@ namespace QuavaVan
                     break;
                 case 8:
                     BasePetAvatar powerUpPetFigure = PetManager.AddPetAvatar(baseEquipment as PetMeta, new Vector3(-40.0f, m_Title.GetObject().position.y - 250.0f, 150.0f));
-                    powerUpPetFigure.GetObject().name = "Figure";
-                    powerUpPetFigure.GetObject().parent = transform;
-                    powerUpPetFigure.FaceRight();
+                    powerUpPetFigure.GetPetTransform().name = "Figure";
+                    powerUpPetFigure.GetPetTransform().parent = transform;
+                    powerUpPetFigure.FaceRight(true);
                     break;
                 default:
                     // Invalid State

@@ -310,8 +310,8 @@ namespace QuavaVan
                         petAvatar.disableSoText();
                         // Named "Figure" so that PlayPetPowerUpParticle can find it with
                         // transform.Find.
-                        petAvatar.mainTransform.name = "Figure";
-                        petAvatar.mainTransform.transform.parent = base.transform;
+                        petAvatar.GetPetTransform().name = "Figure";
+                        petAvatar.GetPetTransform().transform.parent = base.transform;
                         petAvatar.updateSoAndRealLocation();
                         StartCoroutine(PlayPetPowerUpParticle());
                         break;
