@@ -98,7 +98,7 @@ namespace QuavaVan
         /// In the normal state the shown number is the next level, progress plus one; for example,
         /// progress 4 shows 5. After a result, a progress below 1 falls back to the win count.
         /// </summary>
-        private void UpdateInfo()
+        public void UpdateInfo()
         {
             int tempDefeatedCounter = __levelMetaDataV2.GetLocalProgress(0);
 

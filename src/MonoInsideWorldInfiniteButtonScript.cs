@@ -29,11 +29,11 @@ public class MonoInsideWorldInfiniteButtonScript : MonoBehaviour {
 		}
 	
 		public void DoRefresh() {
-			infiniteLevelButton.UpdateUI();
+			infiniteLevelButton.UpdateInfo();
 		}
 		
 		public void DoPassingRefresh() {
-			infiniteLevelButton.DoSimpleUpdateUI();
+			infiniteLevelButton.showTempMaxMapText();
 		}
 	}
 }
