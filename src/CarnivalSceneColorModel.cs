@@ -39,7 +39,7 @@ namespace QuavaVan {
 
         public CarnivalSceneColorModel(Transform root) : base(root)
         {
-            base._type = 1;
+            base.state = 1;
 
             //用这个颜色作为基准
             this._baseL = root.Find("BackSkin2").GetComponent<SkinnedMeshRenderer>().material.GetColor("_MulColor");
@@ -57,19 +57,19 @@ namespace QuavaVan {
 
             // Must run after both sliders exist, because the updaters registered here call them
             // every frame.
-            this._initStateUpdater();
+            this.ModelInit();
         }
 
         // Methods
-        public override void _init2()
+        public override void Update()
         {
-            base._init2();
+            base.Update();
         }
 
-        public override void _initStateUpdater()
+        public override void ModelInit()
         {
-            this._normalUpdaterDict.Add(REFLECT_BASEL, onBaseL);
-            this._normalUpdaterDict.Add(REFLECT_AUTO, onAuto);
+            this.updateDic.Add(REFLECT_BASEL, onBaseL);
+            this.updateDic.Add(REFLECT_AUTO, onAuto);
         }
 
 
@@ -79,7 +79,7 @@ namespace QuavaVan {
         /// </summary>
         public void changeColorTo2(Color c, float t, bool restore = false)
         {
-            this._type = 1;
+            this.state = 1;
             //恢复时直接换成基准色
             if (restore)
             {
@@ -99,7 +99,7 @@ namespace QuavaVan {
         /// </summary>
         public void changeColorTo2(float s, float t, Color c1, Color c2, Color c3)
         {
-            this._type = 2;
+            this.state = 2;
             this._colorIndex = 0;
             this._colorSecond = s;
             this._colorTime = t;

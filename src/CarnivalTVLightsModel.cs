@@ -58,21 +58,21 @@ namespace QuavaVan {
             // Lights start hidden and the model starts in the fixed state, so nothing shows until
             // a _play overload is called.
             this.setAllActive(false);
-            this._initStateUpdater();
+            this.ModelInit();
             this._play(false);
         }
 
-        public override void _init2()
+        public override void Update()
         {
-            base._init2();
+            base.Update();
         }
 
-        public override void _initStateUpdater()
+        public override void ModelInit()
         {
             // Key 1 does nothing per frame, so the state set by _play(bool) is kept as it is.
-            this._normalUpdaterDict.Add(1, OFF);
-            this._normalUpdaterDict.Add(2, onBaseL);
-            this._normalUpdaterDict.Add(3, onAmp);
+            this.updateDic.Add(1, OFF);
+            this.updateDic.Add(2, onBaseL);
+            this.updateDic.Add(3, onAmp);
         }
 
         /// <summary>
@@ -95,7 +95,7 @@ namespace QuavaVan {
 
         public void _play(bool active)
         {
-            this._type = 1;
+            this.state = 1;
             this.setAllActive(active);
         }
 
@@ -104,7 +104,7 @@ namespace QuavaVan {
         /// </summary>
         public void _play(float t, float f)
         {
-            this._type = 2;
+            this.state = 2;
             this._backgroundLightPlayTime = t;
             this._backgroundLightStopTime = f;
         }
@@ -138,7 +138,7 @@ namespace QuavaVan {
 
         public void _play()
         {
-            this._type = 3;
+            this.state = 3;
         }
 
         //光感感应代码 声音变化导致周围小灯的变化
