@@ -28,7 +28,6 @@ namespace QuavaVan
         public static int[] MATERIAL_DEC_ITEM_NUM;
         public static int[] MATERIAL_LEVEL_TO_MATERIAL_ID;
         public static SafeList<int> MATERIAL_SELL_PRICE;
-        public static SafeList<int> MATERIAL_GROUP_ID;
         public const string MATERIAL_DATA_FILE = "Data/MaterialData";
 
         public static void LoadTable()
@@ -67,7 +66,6 @@ namespace QuavaVan
             MATERIAL_DEC_ITEM_NUM = new int[num2 + 1];
             MATERIAL_LEVEL_TO_MATERIAL_ID = new int[num2 + 1];
             MATERIAL_SELL_PRICE = new SafeList<int>(num2 + 1);
-            MATERIAL_GROUP_ID = new SafeList<int>(num2 + 1);
             MATERIAL_NUM = num2;
             index = 1;
             while (index <= num2)
@@ -95,8 +93,6 @@ namespace QuavaVan
                 }
                 // Runs even for short rows, copying the default 0 in that case.
                 MATERIAL_SELL_PRICE[index] = MATERIAL_DEC_SHOP_POINT_PER_BUY[index];
-                // Column 15, which the table above skips, is the group id that EquipmentMetaBase reads.
-                MATERIAL_GROUP_ID[index] = (items.Length >= 0x11) ? int.Parse(items[15]) : 0;
                 index++;
             }
         }
@@ -131,10 +127,11 @@ namespace QuavaVan
         /// <summary>The rarity in use, which starts as the table's and may be raised by an evolution chain; a reloaded table starts it again.</summary>
         public static int[] MaterialRarity { get { if (rarityTable != MATERIAL_RANK_LEVEL) { rarityTable = MATERIAL_RANK_LEVEL; materialRarity = MaterialDefaultRarity; } return materialRarity; } }
 
-        // The columns under the names EquipmentMetaBase reads them by, column for column as in the
-        // costume table: rarity (2), cost (3), max level (4), exp curve (5), feed kind (10), name
-        // id (11), description id (12), evolve id (13), figure id (14), group id (15) and display
-        // rarity (16); the sort and feed values are the two linear curves over the level.
+        // The fields under the names EquipmentMetaBase reads them by, which follow the fields
+        // above in their declared order, as in the costume and weapon tables: rarity (column 2),
+        // cost, max level, exp curve, feed kind (10), name, description, evolve and figure ids
+        // (11 to 14), group id (16) and the shown rarity (the copy of column 2); the sort and
+        // feed values are the two linear curves over the level.
         public static SafeList<int> zso { get { return MATERIAL_DEC_SHOP_POINT_PER_BUY; } }
         public static SafeList<int> zsp { get { return MATERIAL_RANK_LEVEL; } }
         public static SafeList<int> zsq { get { return MATERIAL_TYPE; } }
@@ -144,8 +141,8 @@ namespace QuavaVan
         public static int[] zsy { get { return MATERIAL_DEC_SILVER_COST; } }
         public static int[] zsz { get { return MATERIAL_DEC_ITEM_ID; } }
         public static int[] zta { get { return MATERIAL_DEC_ITEM_NUM; } }
-        public static SafeList<int> ztb { get { return MATERIAL_GROUP_ID; } }
-        public static int[] ztc { get { return MATERIAL_LEVEL_TO_MATERIAL_ID; } }
+        public static int[] ztb { get { return MATERIAL_LEVEL_TO_MATERIAL_ID; } }
+        public static SafeList<int> ztc { get { return MATERIAL_SELL_PRICE; } }
         public static int ztd(int materialID, int lv) { return GetBuyPrice(materialID, lv); }
         public static int zte(int materialID, int lv) { return GetSellPrice(materialID, lv); }
     }
