@@ -420,6 +420,13 @@ namespace QuavaVan
             return 5;
         }
 
+        // The names the map and level end page use: the inside world's last page (map) index, the
+        // map source of each page, and the point ratio by the number of challenges met.
+        public static int GetConfigCount() { return GetMaxStageMapSourceIndex(); }
+        public static int GetMaxLevelcount() { return GetMaxStageMapSourceIndex(); }
+        public static int[] insideWorldMapIDToConfigIndex { get { return StageMapSourceIds; } }
+        public static List<float> ChallengeCount2Ratio { get { return ChallengeCompleteRatios; } }
+
         /// <summary>
         /// Returns the first branch with this world line id, or null when none matches.
         /// </summary>
