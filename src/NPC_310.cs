@@ -197,6 +197,10 @@ namespace QuavaVan
             return 0.0f;
         }
 
+        public float __nf54b6bd467e5893e66a69e5e() => GetImmobilePeriod();
+
+        public float __n3e6b344042971bc7334681df() => GetImmobileRemainPeriod();
+
         public bool __nd68f7bf845d67f3870c38017(float immobile_ratio) => ImmobileDisturb(immobile_ratio);
 
         public bool ImmobileDisturb(float immobile_ratio)
