@@ -111,7 +111,7 @@ namespace QuavaVan
 				this.ypos = MonoPetExplorerPop.POP_YPOS;
 			}
 			GameObject gameObject = base.transform.Find("Icon").gameObject;
-			gameObject.GetComponent<SpriteRenderer>().sprite = gameObject.GetComponent<MonoSpriteContainer>().sprites[petExplorer.Award];
+			gameObject.GetComponent<SpriteRenderer>().sprite = gameObject.GetComponent<MonoSpriteContainer>().sprites[petExplorer.GetSuccessAwardID()];
 		}
 
 		/// <summary>
