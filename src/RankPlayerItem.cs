@@ -14,19 +14,20 @@ namespace QuavaVan
         private int m_BeltLvInSeries;
         private int m_Level;
         private int m_RankId;
+        private int m_Rank;
         private string m_Symbol;
         private string m_Birthday;
         private PetMeta m_petMeta;
 
         /// <summary>
-        /// The rank argument is not stored. Both weapon-belt values are turned into weapon levels
-        /// right away through exp lookups.
+        /// Both weapon-belt values are turned into weapon levels right away through exp lookups.
         /// </summary>
         public RankPlayerItem(int avatarId, int playerId, int lv, int rank, int achievementDamage, int maxAchievementDamage, string sign, int weaponBelt, int weaponBeltCount, int emblemId, string symbol, string birthday)
         {
             m_AvatarId = avatarId;
             m_PlayerId = playerId;
             m_Lv = lv;
+            m_Rank = rank;
             m_AchievementDamage = achievementDamage;
             m_MaxAchievementDamage = maxAchievementDamage;
             m_Sign = sign;
@@ -150,6 +151,7 @@ namespace QuavaVan
 
         // The names the rank frames, boxes and player dialog use for the members above: the row's
         // user is its avatar id (see IsMyRanking), its icon the belt level folded with the series.
+        public int GetRank() { return m_Rank; }
         public int GetUID() { return GetAvatarId(); }
         public int getUID() { return GetAvatarId(); }
         public int GetUserId() { return GetAvatarId(); }
