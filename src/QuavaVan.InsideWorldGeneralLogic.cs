@@ -800,6 +800,9 @@ namespace QuavaVan
         private static int _curWorldLine;
         public static int GetCurrentWorldLine() { return _curWorldLine; }
         public static int aqfg() { return GetCurrentWorldLine(); }
+        public static bool GetOpenStatus() { return IsInsideWorldBuffOn(); }
+        /// <summary>The inside world opens once it is switched on and the player has its minimum level.</summary>
+        public static bool IsUnlock() { return GetOpenStatus() && PlayerGeneralLogicV2.GetPlayerLevel() >= InsideWorldConfigData.MinLevel; }
         public static List<ExchangeItem> aqfc() { return GetExchangeItemList(); }
         public static int aqfk() { return GetCurMainLevelReqLevDif(); }
         public static void InitCommonIDs() { Init(); }
