@@ -23,7 +23,7 @@ namespace QuavaVan
 			for (int i = 0; i < (int)b; i++)
 			{
 				this.rareDrops[i] = new EncounterRareDrop();
-				this.rareDrops[i].Load(rs);
+				this.rareDrops[i].ypl(rs);
 			}
 		}
 
@@ -53,7 +53,7 @@ namespace QuavaVan
 			for (int i = 0; i < this.rareDrops.Length; i++)
 			{
 				this.rareDrops[i] = new EncounterRareDrop();
-				this.rareDrops[i].CopyFromProto(otherData.rareDrops[i]);
+				this.rareDrops[i].ypl(otherData.rareDrops[i]);
 			}
 		}
 	}
