@@ -26,7 +26,7 @@ namespace QuavaVan
             // Places the player's head icon at a fixed spot, in front of the dialog.
             gameObject.transform.position = new Vector3(-80f, 60f, 48.4f);
             gameObject.transform.parent = transform;
-            FriendGeneralLogicDataV2.SetFriendIconTextureMaterial(gameObject.transform.Find("Icon"), rankPlayerItem.GetHeadTextureID());
+            FriendGeneralLogicDataV2.ApplyIcon(gameObject.transform.Find("Icon"), rankPlayerItem.GetHeadTextureID());
             // A player with no title has the name and society lines shifted up 40 to fill the
             // empty title row.
             float offset = (rankPlayerItem.GetTitle().Length != 0) ? 0 : 40;

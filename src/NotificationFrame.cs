@@ -109,7 +109,7 @@ public class NotificationFrame : SimpleRectButtonBase, IVerticalScrollerFrame
             // For page 0 the prefab's own material is used; its texture size drives the UV lookup.
             int iconWidth = _frame.transform.Find("Icon").renderer.material.mainTexture.width;
             int iconHeight = _frame.transform.Find("Icon").renderer.material.mainTexture.height;
-            _frame.transform.Find("Icon").GetComponent<MeshFilter>().mesh.uv = FriendGeneralLogicDataV2.getUVSByIconId(friendIconId, iconWidth, iconHeight);
+            _frame.transform.Find("Icon").GetComponent<MeshFilter>().mesh.uv = FriendGeneralLogicDataV2.GetIconUVs(friendIconId, iconWidth, iconHeight);
         }
         else {
             if (_adminIcon == null) {

@@ -50,7 +50,7 @@ namespace QuavaVan
                 transform.GetComponent<MeshFilter>().mesh.uv = EmblemGeneralLogicData.GetEmblemUv(num, width, height);
                 transform.localScale = Vector3.one;
             }
-            FriendGeneralLogicDataV2.SetupPlayerIcon(this._obj.transform.Find("Icon"), this._info.GetPlayerAvatar());
+            FriendGeneralLogicDataV2.ApplyIcon(this._obj.transform.Find("Icon"), this._info.GetPlayerAvatar());
             this._obj.GetComponent<MonoRankPlayerFrameScript>().SetNeedToShowRatio(this._info.GetShowRank());
             // The rank text starts visible and the ratio text hidden; the frame script is given
             // the flag that decides whether the ratio is ever shown.
