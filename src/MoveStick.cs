@@ -17,8 +17,8 @@ namespace QuavaVan {
         /// Forwards the stick angle, truncated to whole degrees. Calling SetAngle also marks the
         /// player as moving for this frame.
         /// </summary>
-        protected override void __n2f0fd1e89b8de1d57292742e() {
-            this.controller.SetAngle((int) base.aofo());
+        protected override void __UpdateTransform() {
+            this.controller.SetAngle((int) base.__GetModifiedAngle());
         }
     }
 }
