@@ -1178,6 +1178,21 @@ namespace QuavaVan
         // operation materials picked up in a level as acquired (a reading: the bag itself is
         // filled by the server's next sync) and saves.
         public static HashSet<int> GetOwnedEquipmentIds() { return GetSelectedList(); }
+        // The meta ids of the items in the current suit, as the level's scorer marks a picked-up
+        // power that the player has equipped.
+        public static HashSet<int> GetEquippedPowerIds()
+        {
+            HashSet<int> ids = new HashSet<int>();
+            foreach (int uid in PlayerGeneralLogicV2.GetCurChallengeEquipIds())
+            {
+                EquipmentMetaBase e = GetByIndex(uid);
+                if (e != null)
+                {
+                    ids.Add(e.GetId());
+                }
+            }
+            return ids;
+        }
         public static void EquipmentBagMakeAll(int[] metaIds)
         {
             for (int i = 0; i < metaIds.Length; i++)
