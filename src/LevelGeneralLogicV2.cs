@@ -1837,6 +1837,17 @@ namespace QuavaVan
         // The team the level's boss fights with is the helper's (friend or community member).
         public static int GetCurLevelTeamId() { return GetFriendId(); }
         public static List<InsideChallengeItem> GetInsideChallenges() { return GetInsideChallengeItems(); }
+        public static int GetChapterID() { return GetCurrentLevelID(); }
+        // The helper who joined the level, as the level end page offers to add them as a friend:
+        // costume (slot 0), weapons (1 to 3), passives (4 to 6) and pet.
+        public static int GetHelperPlayerID() { return GetFriendId(); }
+        public static int GetHelperMainEquipID() { return GetFriendCostumeId(); }
+        public static int GetHelperMainEquipLevel() { return GetFriendCostumeLevel(); }
+        public static int[] GetHelperFirstEquipIDs() { return GetHeroWeaponIDs(); }
+        public static int[] GetHelperFirstEquipLevels() { return GetHeroWeaponLevels(); }
+        public static int[] GetHelperSecondEquipIDs() { return GetHeroPossiveIDs(); }
+        public static int[] GetHelperSecondEquipLevels() { return GetHeroPossiveLevels(); }
+        public static int GetHelperPetID() { return (GetPetMeta() == null) ? 0 : GetPetMeta().GetId(); }
 
         // The level's results, flags and drops, kept while it runs and after it ends until the map
         // has shown them. The level manager writes them when the level starts and ends; the
