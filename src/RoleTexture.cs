@@ -61,26 +61,26 @@ namespace QuavaVan
 
         public RoleTexture(int avatarId, int[] equipmentMayaGroups, int weaponId)
         {
-            roleUVList = RoleUVGeneralLogic.avatarTextureInfoList[avatarId];
-            roleWeaponUVList = RoleUVGeneralLogic.avatarWeaponInfoList[avatarId];
+            roleUVList = RoleUVGeneralLogic.role_uv_dictionary[avatarId];
+            roleWeaponUVList = RoleUVGeneralLogic.role_weapon_uv_dictionary[avatarId];
 
-            maxMayaIndex = RoleUVGeneralLogic.GetMaxMayaIndex(avatarId);
-            allBodyMayaGroupSet = RoleUVGeneralLogic.GetAllBodyMayaGroupSet(avatarId);
-            oneTimeWeaponMayaGroupSet = RoleUVGeneralLogic.GetOneTimeWeaponMayaGroupSet(avatarId);
-            oneTimeWeaponImproveMayaGroupSet = RoleUVGeneralLogic.GetOneTimeWeaponImproveMayaGroupSet(avatarId);
-            allTimeWeaponMayaGroupSet = RoleUVGeneralLogic.GetAllTimeWeaponMayaGroupSet(avatarId);
-            oneTimeWeaponAnimMayaGroupSet = RoleUVGeneralLogic.GetOneTimeWeaponAnimMayaGroupSet(avatarId);
-            allTimeWeaponAnimMayaGroupSet = RoleUVGeneralLogic.GetAllTimeWeaponAnimMayaGroupSet(avatarId);
-            autoGunIndex = RoleUVGeneralLogic.GetAutoGunIndexByAvatarId(avatarId);
-            rpgIndex = RoleUVGeneralLogic.GetRPGIndexByAvatarId(avatarId);
-            logoIndex = RoleUVGeneralLogic.GetLogoIndexByAvatarId(avatarId);
+            maxMayaIndex = RoleUVGeneralLogic.GetTotalCount(avatarId);
+            allBodyMayaGroupSet = RoleUVGeneralLogic.GetBaseGroupIndex(avatarId);
+            oneTimeWeaponMayaGroupSet = RoleUVGeneralLogic.GetHairGroupIndex(avatarId);
+            oneTimeWeaponImproveMayaGroupSet = RoleUVGeneralLogic.GetEyeGroupIndex(avatarId);
+            allTimeWeaponMayaGroupSet = RoleUVGeneralLogic.GetMufflerGroupIndex(avatarId);
+            oneTimeWeaponAnimMayaGroupSet = RoleUVGeneralLogic.GetChestGroupIndex(avatarId);
+            allTimeWeaponAnimMayaGroupSet = RoleUVGeneralLogic.GetLegGroupIndex(avatarId);
+            autoGunIndex = RoleUVGeneralLogic.GetSubAdd(avatarId);
+            rpgIndex = RoleUVGeneralLogic.GetWeaponBaseCount(avatarId);
+            logoIndex = RoleUVGeneralLogic.GetWeaponAddCount(avatarId);
 
-            minSkinWeaponId = RoleUVGeneralLogic.GetMinSkinWeaponIdByAvatarId(avatarId);
+            minSkinWeaponId = RoleUVGeneralLogic.GetSubBase(avatarId);
             // Skin weapon groups fill a window of 100 ids. For example, a min of 200 gives 200 to
             // 299, and the check below accepts 201 to 299.
             maxSkinWeaponId = minSkinWeaponId + 100 - 1;
 
-            assetPath = RoleUVGeneralLogic.GetAssetPathByAvatarId(avatarId);
+            assetPath = RoleUVGeneralLogic.GetRoleBasePath(avatarId);
 
             // 1x1 placeholder; PackTextures resizes it to fit the atlas.
             newTexture = new Texture2D(1, 1, TextureFormat.ARGB4444, false);
@@ -112,7 +112,7 @@ namespace QuavaVan
                         {
                             for (int k = 0; k < roleUVList[i].Count; k++)
                             {
-                                if (roleUVList[i][k].GetWeaponName() == WeaponGeneralLogicV2.weaponMayaGroup[equipmentMayaGroups[j]] && roleUVList[i][k].GetWeaponId() == weaponId)
+                                if (roleUVList[i][k].GetUvDescription() == WeaponGeneralLogicV2.aapc[equipmentMayaGroups[j]] && roleUVList[i][k].GetPart() == weaponId)
                                 {
                                     AddTexture(i, roleUVList[i][k]);
                                 }
@@ -128,7 +128,7 @@ namespace QuavaVan
                         {
                             for (int k = 0; k < roleUVList[i].Count; k++)
                             {
-                                if (roleUVList[i][k].GetWeaponName() == WeaponGeneralLogicV2.weaponMayaGroup[equipmentMayaGroups[j]])
+                                if (roleUVList[i][k].GetUvDescription() == WeaponGeneralLogicV2.aapc[equipmentMayaGroups[j]])
                                 {
                                     AddTexture(i, roleUVList[i][k]);
 
@@ -158,24 +158,24 @@ namespace QuavaVan
                             int bulletCount = 0;
                             for (int k = 0; k < roleWeaponUVList[i].Count; k++)
                             {
-                                if (roleWeaponUVList[i][k].GetMayaGroup() == equipmentMayaGroups[j])
+                                if (roleWeaponUVList[i][k].GetUvIndex() == equipmentMayaGroups[j])
                                 {
                                     AddTexture(i, roleWeaponUVList[i][k]);
                                     bulletCount++;
 
-                                    if (WeaponGeneralLogicV2.weaponMayaGroup[equipmentMayaGroups[j]] == "autogun_2" && bulletCount != 1)
+                                    if (WeaponGeneralLogicV2.aapc[equipmentMayaGroups[j]] == "autogun_2" && bulletCount != 1)
                                     {
                                         rocketBulletList.Add(i);
                                         rocketBulletList.Add(equipmentMayaGroups[j]);
                                         rocketBulletList.Add(newTextureMap[i].Count - 1);
                                     }
-                                    else if (WeaponGeneralLogicV2.weaponMayaGroup[equipmentMayaGroups[j]] == "near_2" && bulletCount != 1)
+                                    else if (WeaponGeneralLogicV2.aapc[equipmentMayaGroups[j]] == "near_2" && bulletCount != 1)
                                     {
                                         nearGunGrenadeList.Add(i);
                                         nearGunGrenadeList.Add(equipmentMayaGroups[j]);
                                         nearGunGrenadeList.Add(newTextureMap[i].Count - 1);
                                     }
-                                    else if(WeaponGeneralLogicV2.weaponMayaGroup[equipmentMayaGroups[j]] == "rpg_1" && i == rpgIndex)
+                                    else if(WeaponGeneralLogicV2.aapc[equipmentMayaGroups[j]] == "rpg_1" && i == rpgIndex)
                                     {
                                         rocketGunList.Add(i);
                                         rocketGunList.Add(equipmentMayaGroups[j]);
@@ -196,7 +196,7 @@ namespace QuavaVan
                 {
                     for (int j = 0; j < roleUVList[i].Count; j++)
                     {
-                        if (roleUVList[i][j].GetWeaponId() == weaponId)
+                        if (roleUVList[i][j].GetPart() == weaponId)
                         {
                             AddTexture(i, roleUVList[i][j]);
                         }
@@ -208,7 +208,7 @@ namespace QuavaVan
                     {
                         // A weapon name of "-1" marks an animation texture that goes into the
                         // atlas whatever the equipment.
-                        if (roleUVList[i][j].GetWeaponName() == "-1")
+                        if (roleUVList[i][j].GetUvDescription() == "-1")
                         {
                             AddTexture(i, roleUVList[i][j]);
                         }
@@ -218,7 +218,7 @@ namespace QuavaVan
                             {
                                 if (equipmentMayaGroups[j2] != -1)
                                 {
-                                    if (roleUVList[i][j].GetWeaponName() == WeaponGeneralLogicV2.weaponMayaGroup[equipmentMayaGroups[j2]])
+                                    if (roleUVList[i][j].GetUvDescription() == WeaponGeneralLogicV2.aapc[equipmentMayaGroups[j2]])
                                     {
                                         AddTexture(i, roleUVList[i][j]);
                                     }
@@ -348,7 +348,7 @@ namespace QuavaVan
         {
             // Each call adds a texture and a zeroed UV slot together. The shared order lets the
             // packed rects be written back afterwards.
-            textureList.Add(AssetBundleManager.GetInstance().LoadAsset(assetPath + data.GetAssetName()) as Texture2D);
+            textureList.Add(AssetBundleManager.GetInstance().LoadAsset(assetPath + data.GetPartDescription()) as Texture2D);
             List<Vector2[]> uvs = newTextureMap[mayaGroup];
             Vector2[] uv = new Vector2[4] { Vector2.zero, Vector2.zero, Vector2.zero, Vector2.zero };
             uvs.Add(uv);
@@ -356,7 +356,7 @@ namespace QuavaVan
 
         private void AddTexture(int mayaGroup, RoleWeaponUVMetaData data)
         {
-            textureList.Add(AssetBundleManager.GetInstance().LoadAsset(assetPath + data.GetWeaponAssetName()) as Texture2D);
+            textureList.Add(AssetBundleManager.GetInstance().LoadAsset(assetPath + data.GetPartDescription()) as Texture2D);
             List<Vector2[]> uvs = newTextureMap[mayaGroup];
             Vector2[] uv = new Vector2[4] { Vector2.zero, Vector2.zero, Vector2.zero, Vector2.zero };
             uvs.Add(uv);

@@ -389,12 +389,12 @@ namespace QuavaVan
                 }
                 else
                 {
-                    // On a cache hit, the same RoleTexture instance is returned after
-                    // ReleaseTexture is called on it. It is null only if no cached build has
-                    // happened yet.
+                    // On a cache hit, the same RoleTexture instance is returned after its logo
+                    // UVs are put back into the shared PlayerData arrays. It is null only if no
+                    // cached build has happened yet.
                     if (lastRoleTexture != null)
                     {
-                        lastRoleTexture.ReleaseTexture();
+                        lastRoleTexture.UpdateLogoUv();
                     }
                 }
                 return lastRoleTexture;
@@ -408,9 +408,9 @@ namespace QuavaVan
 
         public static void UpdateBodyUV(int role_type, RoleTexture role_texture, GameObject go_player)
         {
-            go_player.transform.Find("Player_Skin").renderer.material.mainTexture = role_texture.GetTexture();
+            go_player.transform.Find("Player_Skin").renderer.material.mainTexture = role_texture.GetNewTexture();
             go_player.transform.Find("Player_Skin").renderer.material.SetTexture("_AlphaTex", null);
-            List<Vector2[]>[] uv_array = role_texture.GetRoleUVArray();
+            List<Vector2[]>[] uv_array = role_texture.GetNewTextureMap();
             // sharedMesh.uv returns a copy. It is edited and then assigned back as a whole, and
             // because the mesh is shared, every renderer using it sees the change.
             Vector2[] part_uv = (go_player.transform.Find("Player_Skin").renderer as SkinnedMeshRenderer).sharedMesh.uv;
@@ -501,26 +501,26 @@ namespace QuavaVan
             Vector2[] weapon_uv = (go_player.transform.Find("Player_Skin").renderer as SkinnedMeshRenderer).sharedMesh.uv;
             // near_3 is drawn as a strip of vertex pairs instead of a single quad, so it takes the
             // fist path.
-            if (WeaponGeneralLogicV2.weapon_index_dictionary[weapon_parent] == "near_3")
+            if (WeaponGeneralLogicV2.aapc[weapon_parent] == "near_3")
             {
-                CalculateFistAll(role_type, weapon_uv, role_texture.role_weapon_uv_array[weapon_parent]);
+                CalculateFistAll(role_type, weapon_uv, role_texture.autoGunGrenadeDictionary[weapon_parent]);
             }
             else
             {
-                CalculateUvMap(role_type, GetWeaponIndex(role_type, WeaponGeneralLogicV2.weapon_index_dictionary[weapon_parent]), weapon_uv,
-                    role_texture.role_weapon_uv_array[weapon_parent]);
+                CalculateUvMap(role_type, GetWeaponIndex(role_type, WeaponGeneralLogicV2.aapc[weapon_parent]), weapon_uv,
+                    role_texture.autoGunGrenadeDictionary[weapon_parent]);
 
-                if (role_texture.role_weapon_second_trail_dictionary.ContainsKey(weapon_parent))
+                if (role_texture.autoGunDictionary.ContainsKey(weapon_parent))
                 {
                     // The second trail writes to the fixed part GetSubAdd, so only one weapon's
                     // trail can occupy it at a time.
-                    CalculateUvMap(role_type, GetSubAdd(role_type), weapon_uv, role_texture.role_weapon_second_trail_dictionary[weapon_parent]);
+                    CalculateUvMap(role_type, GetSubAdd(role_type), weapon_uv, role_texture.autoGunDictionary[weapon_parent]);
                 }
 
-                if (WeaponGeneralLogicV2.weapon_index_dictionary[weapon_parent] == "rpg_1")
+                if (WeaponGeneralLogicV2.aapc[weapon_parent] == "rpg_1")
                 {
                     // The rpg fire effect writes to the fixed part GetWeaponBaseCount.
-                    CalculateUvMap(role_type, GetWeaponBaseCount(role_type), weapon_uv, role_texture.role_rpg_fire_uv_array[weapon_parent]);
+                    CalculateUvMap(role_type, GetWeaponBaseCount(role_type), weapon_uv, role_texture.rocketGunDictionary[weapon_parent]);
                 }
             }
             (go_player.transform.Find("Player_Skin").renderer as SkinnedMeshRenderer).sharedMesh.uv = weapon_uv;
@@ -623,7 +623,7 @@ namespace QuavaVan
         }
         public static int GetWeaponIndex(int role_type, int weapon_type)
         {
-            return GetWeaponIndex(role_type, WeaponGeneralLogicV2.weapon_index_dictionary[weapon_type]);
+            return GetWeaponIndex(role_type, WeaponGeneralLogicV2.aapc[weapon_type]);
         }
 
         // The names callers use for the members above.
