@@ -51,7 +51,7 @@ namespace QuavaVan
 			{
 				FactionChooseCallBack(FactionID.FACTION_ID_BLACK);
 			}, 96, 96));
-			CommonMenuUIData.BindSimpleLabel(base.transform.Find("JoinedNum"), LocalizationGeneralLogicData.GetStringWithNamedParameters(14280, "#1", FactionBattleGeneralLogic.GetFactionBattleTotalPlayers()), CommonMenuUIData.ENHANCED_TEXT_STYLE, true);
+			CommonMenuUIData.BindSimpleLabel(base.transform.Find("JoinedNum"), LocalizationGeneralLogicData.GetStringWithNamedParameters(14280, "#1", FactionBattleGeneralLogic.GetTotalFactionScore()), CommonMenuUIData.ENHANCED_TEXT_STYLE, true);
 			if (selectedFaction == FactionID.FACTION_ID_NONE)
 			{
 				factionChooseButtonMap[FactionID.FACTION_ID_WHITE].Enable();
@@ -113,7 +113,7 @@ namespace QuavaVan
 			if (selectedFaction != 0)
 			{
 				GameObject gameObject = UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("MenusV2/General/GeneralDoubleButtonDialog")) as GameObject;
-				gameObject.GetComponent<MonoGeneralDoubleButtonDialog>().Init(LocalizationGeneralLogicData.GetLocString(10470), LocalizationGeneralLogicData.GetStringWithNamedStringParameters(14262, "#1", LocalizationGeneralLogicData.GetLocString(FactionBattleGeneralLogicData.mFactionNameMap[selectedFaction])), string.Empty, string.Empty, LocalizationGeneralLogicData.GetLocString(10006), LocalizationGeneralLogicData.GetLocString(10040), OnClickDoubleButtonOK);
+				gameObject.GetComponent<MonoGeneralDoubleButtonDialog>().Init(LocalizationGeneralLogicData.GetLocString(10470), LocalizationGeneralLogicData.GetStringWithNamedStringParameters(14262, "#1", LocalizationGeneralLogicData.GetLocString(FactionBattleGeneralLogicData.sFactionNameLocalDic[selectedFaction])), string.Empty, string.Empty, LocalizationGeneralLogicData.GetLocString(10006), LocalizationGeneralLogicData.GetLocString(10040), OnClickDoubleButtonOK);
 				gameObject.name = "ChooseHintDialog";
 			}
 		}
