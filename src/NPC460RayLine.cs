@@ -11,7 +11,11 @@ namespace QuavaVan
         {
             SINGLE_DOUBLE_SIDE,
             FIRST_SINGLE_SIDE,
-            FIRST_DOUBLE_SIDE
+            FIRST_DOUBLE_SIDE,
+            // The ray set's names for the same kinds, in the same order.
+            Normal = SINGLE_DOUBLE_SIDE,
+            CrossingRedLine = FIRST_SINGLE_SIDE,
+            CrossingBlackLine = FIRST_DOUBLE_SIDE
         }
 
         public enum STATE_TYPE
@@ -19,7 +23,11 @@ namespace QuavaVan
             STATE_NONE,
             STATE_INTRO,
             STATE_KEEP,
-            STATE_OUTRO
+            STATE_OUTRO,
+            // The ray set's names: the ray fires in, keeps, then vanishes.
+            Fire = STATE_INTRO,
+            Keep = STATE_KEEP,
+            Vanish = STATE_OUTRO
         }
 
         private BaseNPC m_npc;

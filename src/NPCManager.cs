@@ -1142,6 +1142,12 @@ public class NPCManager {
         return MonoBasicLevel.levelManager.arnr().Add(new NPCThrow(prefab, x, z, targetX, targetZ, _GenNPCId()));
     }
 
+    /// <summary>One ray of NPC_460's ray set, from pos toward firstPos, kept by the dynamic objects.</summary>
+    public NPC460RayLine CreateNPC460RayLine(BaseNPC npc, NPC460RaySet raySet, float atkV, float atkPro, Vector3 pos, Vector3 firstPos, NPC460RayLine.RAY_PARTICLE_TYPE rayType, bool hasDoubleSide, bool isNeedCastAudio) {
+        GameObject prefab = AssetBundleManager.GetInstance().LoadResource(DynamicObjectData.GetObjPathByID(536890368)) as GameObject;
+        return MonoBasicLevel.levelManager.arnr().Add(new NPC460RayLine(prefab, npc, raySet, atkV, atkPro, pos, firstPos, rayType, hasDoubleSide, isNeedCastAudio, _GenNPCId()));
+    }
+
     // Short forms the callers use for the members above.
     public void ahfa() { UpdateNPC(); }
     public void ahez() { InitLivingNPCs(); }
