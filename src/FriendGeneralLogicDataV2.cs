@@ -92,5 +92,10 @@ namespace QuavaVan
         // The names callers use for GetIconUVs.
         public static Vector2[] GetMeshUV(int iconIndex, int textureWidth, int textureHeight) { return GetIconUVs(iconIndex, textureWidth, textureHeight); }
         public static Vector2[] GetUVFromLookupList(int iconIndex, int textureWidth, int textureHeight) { return GetIconUVs(iconIndex, textureWidth, textureHeight); }
+        public static Vector2[] CalcUvByIDMat(int iconIndex, int textureWidth, int textureHeight) { return GetIconUVs(iconIndex, textureWidth, textureHeight); }
+        public static Vector2[] CalFriendsDresserIconUV(int iconIndex, int textureWidth, int textureHeight) { return GetIconUVs(iconIndex, textureWidth, textureHeight); }
+        public static Vector2[] GetMultiCopyUV(int iconIndex, int textureWidth, int textureHeight) { return GetIconUVs(iconIndex, textureWidth, textureHeight); }
+        public static Vector2[] GetUVForCostumeIcon(int iconIndex, int textureWidth, int textureHeight) { return GetIconUVs(iconIndex, textureWidth, textureHeight); }
+        public static Vector2[] wsz(int iconIndex, int textureWidth, int textureHeight) { return GetIconUVs(iconIndex, textureWidth, textureHeight); }
     }
 }
