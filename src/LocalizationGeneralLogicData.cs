@@ -310,6 +310,7 @@ namespace QuavaVan
         public static string wvc(int textId) { return GetText(textId); }
         public static string getText(int textId) { return GetText(textId); }
         public static string GetStringWithNamedParameters(int textId, string pattern, string replacement) { return ReplacePattern(textId, pattern, replacement); }
+        public static string GetStringWithNamedParameters(int textId, string pattern, int replacement) { return ReplacePattern(textId, pattern, string.Empty + replacement); }
         public static string GetLocString(int textId) { return GetText(textId); }
         public static string GetStringWithNamedStringParameters(int textId, string pattern, string replacement) { return ReplacePattern(textId, pattern, replacement); }
         public static string GetTextMapContentByID(int textId) { return GetText(textId); }
