@@ -1848,6 +1848,15 @@ namespace QuavaVan
         public static int[] GetHelperSecondEquipIDs() { return GetHeroPossiveIDs(); }
         public static int[] GetHelperSecondEquipLevels() { return GetHeroPossiveLevels(); }
         public static int GetHelperPetID() { return (GetPetMeta() == null) ? 0 : GetPetMeta().GetId(); }
+        // The ally's gear as the NPC manager scans it for freeze properties.
+        public static int[] GetWeaponSet() { return GetHeroWeaponIDs(); }
+        public static int GetCostumeSet() { return GetFriendCostumeId(); }
+        public static int[] GetPossiveSet() { return GetHeroPossiveIDs(); }
+        // The VIP level a friend fight is played with (the friend detail dialog sets it); the
+        // player's buffs read it.
+        private static int levelVipLevel;
+        public static void SetLevelVipLevel(int p_value) { levelVipLevel = p_value; }
+        public static int GetLevelVipLevel() { return levelVipLevel; }
 
         // The level's results, flags and drops, kept while it runs and after it ends until the map
         // has shown them. The level manager writes them when the level starts and ends; the
