@@ -156,6 +156,10 @@ namespace QuavaVan
             }
         }
 
+        // The download key and size text under the names the music frame reads them by.
+        public string fileName { get { return this.aoyg; } }
+        public string isizestring { get { return this.aoyh; } }
+
         /// <summary>
         /// Unknown or null strategy names fall back to unload-on-load.
         /// </summary>
