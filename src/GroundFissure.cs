@@ -232,5 +232,9 @@ namespace QuavaVan
         {
             return false;
         }
+
+        // IImprisoner's duration and break check under its names.
+        public float GetImprisonDuration() => GetCollisionRadiusDamageInterval();
+        public bool CanBreakImprison() => CheckCanImprison();
     }
 }
