@@ -502,7 +502,7 @@ namespace QuavaVan
                     case 4:
                     case 9:
                     case 10:
-                        BaseFigure figure = new BaseFigure(equipBase.aqaq(), 0, 0);
+                        BaseFigure figure = new BaseFigure(equipBase.GetFigurePath(), 0, 0);
                         figure.arvq().position = new Vector3(figureX, -30f, 150f);
                         figure.arvq().name = "Figure";
                         figure.arvq().parent = this.transform;

@@ -78,7 +78,7 @@ namespace QuavaVan
                 case 9:
                 case 10:
                     {
-                        BaseFigure figure = new BaseFigure(_meta.aqaq(), 0, 0);
+                        BaseFigure figure = new BaseFigure(_meta.GetFigurePath(), 0, 0);
                         _figure = figure.arvq();
                         _figure.position = new Vector3(0f, _title.artb().position.y - 200f, 0f);
                         _figure.name = "Figure";
@@ -88,7 +88,7 @@ namespace QuavaVan
                 case 8:
                     {
                         BasePetAvatar avatar = PetManager.ahfo(_meta as PetMeta, new Vector3(0f, _title.artb().position.y - 290f, 5f), null);
-                        _figure = avatar.aplz();
+                        _figure = avatar.GetPetTransform();
                         _figure.name = "Figure";
                         _figure.parent = base.transform;
                         avatar.__nca358758f6d27e6cf4527293();

@@ -96,7 +96,7 @@ namespace QuavaVan
                 case 4:
                 case 9:
                 case 10:
-                    BaseFigure baseFigure = new BaseFigure(meta.GetFigureID(), 0, 0);
+                    BaseFigure baseFigure = new BaseFigure(meta.GetFigurePath(), 0, 0);
                     figure = baseFigure.GetTransform();
                     figure.position = new UnityEngine.Vector3(0f, equipmentTitle.GetTransform().position.y - 200f, 0f);
                     figure.name = "Figure";

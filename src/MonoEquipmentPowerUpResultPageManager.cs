@@ -298,7 +298,7 @@ namespace QuavaVan
                 case EquipTypeV2.ET_UNIVERSALSKILL:
                 case EquipTypeV2.ET_GOODS:
                     {
-                        baseFigure = new BaseFigure(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getFigId(), 0, 0);
+                        baseFigure = new BaseFigure(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.GetFigurePath(), 0, 0);
                         baseFigure.go.position = new Vector3(item3, -30f, 150f);
                         baseFigure.go.name = "Figure";
                         baseFigure.go.transform.parent = base.transform;

@@ -100,7 +100,7 @@ namespace QuavaVan
             {
                 if (this.equipMeta.GetEquipmentTypeID() != 8)
                 {
-                    BaseFigure baseFigure = new BaseFigure(this.equipMeta.getDetailModelID(), 0, 0);
+                    BaseFigure baseFigure = new BaseFigure(this.equipMeta.GetFigurePath(), 0, 0);
                     this.figureParticle = baseFigure.GetTransform();
                     this.figureParticle.position = new Vector3(0, 0, 20);
                 }

@@ -186,11 +186,21 @@ namespace QuavaVan
         private sealed partial class NpcHealthState
         {
             internal BaseNPC acrm;
+
+            internal string acrn()
+            {
+                return string.Empty + this.acrm.GetHp();
+            }
         }
 
         private sealed partial class PlayerHealthState
         {
             internal BasicPlayer acro;
+
+            internal string acrp()
+            {
+                return string.Empty + this.acro.getCurHP();
+            }
         }
     }
 }

@@ -45,7 +45,7 @@ namespace QuavaVan
             this._callback = callBack;
             this._point = point;
             CommonMenuUIData.SetUILabelContent(base.transform.Find("PointNumText"), string.Empty + this._point, CommonMenuUIData.LabelTypes.DEFAULT, false);
-            if (PlayerGeneralLogicV2.IsPlayerBonusDicNoEmpty())
+            if (PlayerGeneralLogicV2.aqpq())
             {
                 this.PlayGetBonusAni();
             }

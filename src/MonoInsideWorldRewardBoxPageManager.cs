@@ -192,7 +192,7 @@ namespace QuavaVan
             //界面刷新，重新计算排名显示以及组装数据
             rankRewardFrames.Clear();
             scroller.ClearAllFrames();
-            var rankRewards = InsideWorldGeneralLogic.GetRankRewardsFromCacheOrServer(tabIndex);
+            var rankRewards = InsideWorldGeneralLogic.GetRankRewardListById(tabIndex);
             if (rankRewards != null)
             {
                 int i = 0;
