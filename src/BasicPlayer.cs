@@ -766,7 +766,8 @@ namespace QuavaVan {
 		public SafeFloat debuffMoveDownParam;
 		public SafeFloat defRes;
 		public SafeFloat defWeakFactor;
-		public SafeFloat delayTransparentTimer;
+		// The sneak skill's values under the names the skill reads: its delay, its time, its speed and the plus form's bonus time.
+		public SafeFloat delayTransparentTimer { get { return tno; } }
 		public SafeFloat dislikeOppositeSexFactor;
 		public SafeFloat doAppendAttackFactor;
 		public SafeFloat dodgeEnhancePhyDamageRatio;
@@ -896,7 +897,7 @@ namespace QuavaVan {
 		public SafeFloat magicianCoolDownSpeedUpRatio;
 		public int[] masterSkillIds;
 		public SafeFloat maxMp;
-		public SafeFloat maxPlayerTransparentTimer;
+		public SafeFloat maxPlayerTransparentTimer { get { return tnp; } }
 		public SafeFloat maxRageValue;
 		public SafeFloat maximumAtk;
 		public SafeFloat mirrorCD;
@@ -1445,9 +1446,9 @@ namespace QuavaVan {
 		public SafeFloat vecCameraOffset;
 		public SafeFloat vecCameraOffsetTimeRemain;
 		public SafeFloat vecCameraOffsetTimeTotal;
-		public SafeFloat wanderBonusCoefficient;
-		public SafeFloat wanderBonusDuration;
-		public SafeFloat wanderSpeedCoefficient;
+		public SafeFloat wanderBonusCoefficient = new SafeFloat(0f);
+		public SafeFloat wanderBonusDuration { get { return tts; } }
+		public SafeFloat wanderSpeedCoefficient { get { return tnq; } }
 		public SafeFloat warriorBulletSlowKeepTime;
 		public SafeFloat warriorBulletSlowRatio;
 		public SafeFloat weakFactor;
@@ -1884,6 +1885,40 @@ namespace QuavaVan {
 		public int[] apns() { return posiSkillIds; }
 		public int apnp() { return roleId; }
 		public SneakPossiveSkill apok() { return txn; }
+
+		// The sneak skill's calls on its owner. uac marks the player hidden; the hit handler ends the
+		// sneak only then. Each change of hiding takes SNEAK_FADE_TIME, and the skill waits for it.
+		private const float SNEAK_FADE_TIME = 0.5f;
+		private float sneakFadeEnd = -1f;
+
+		/// <summary>Hides the player, or shows it again; shown again, it loses the hidden speed bonus.</summary>
+		public void StartDisappear()
+		{
+			uac = !uac;
+			if (!uac)
+			{
+				tra = 0f;
+			}
+			sneakFadeEnd = Time.time + SNEAK_FADE_TIME;
+		}
+
+		public bool isSneaking() { return Time.time < sneakFadeEnd; }
+
+		/// <summary>The player can hide, and stay hidden, while it is alive and in control.</summary>
+		public bool CanSneak() { return !appo(); }
+
+		/// <summary>The speed bonus the move adds (tra); a bonus not kept is dropped.</summary>
+		public void SetSpeedCoefficient(float coefficient, bool keep) { tra = keep ? coefficient : 0f; }
+
+		/// <summary>While the player hides, the living enemies wander instead of following it.</summary>
+		public void ApplyWanderDamageCoefficient()
+		{
+			List<BaseNPC> enemies = MonoBasicLevel.levelManager.getNpcManager().GetLivingNPC();
+			for (int i = 0; i < enemies.Count; i++)
+			{
+				enemies[i].AddWanderBuff();
+			}
+		}
 
 		/// <summary>Whether the weapon slot holds a weapon.</summary>
 		public bool apon(int slot)

@@ -198,7 +198,7 @@ namespace QuavaVan {
             for (int skillNum = 1; skillNum <= 3; skillNum++) {
                 // 10 appears to be the input machine's resting signal; any other value counts as
                 // an attack.
-                if (belongsTo.GetInputMachine().GetInputSignal(skillNum) != 10) {
+                if (belongsTo.apnz().__nbd4fc42a21f1f860a1030e6e(skillNum) != 10) {
                     return true;
                 }
             }
