@@ -114,5 +114,9 @@ namespace QuavaVan
 			}
 			return friendRankList[i - 1].GetRank() + 1;
 		}
+
+		// The members above under the names the infinite level button uses.
+		public static List<RankItem> alex() { return GetFriendRankList(); }
+		public static int artx() { return GetSelfRank(); }
 	}
 }
