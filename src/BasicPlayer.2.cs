@@ -527,7 +527,7 @@ namespace QuavaVan
 			// it follows the character. Render queue 3110 sets its draw order relative to other
 			// transparent objects.
 			this.effect_weakProtect.transform.parent = this.trans;
-			MonoBasicLevel.levelManager.GetRenderQueueManager().SetRenderQueue(this.effect_weakProtect, 3110);
+			ShurikenParticleManager.SetRenderQueue(this.effect_weakProtect.transform, 3110);
 			this.sound_strikeBlocked = ((UnityEngine.Object.Instantiate(AssetBundleManager.Instance.LoadAsset("Audio/Sound/NPC/NPC370/NPC370GirlStrikeBlock")) as GameObject).GetComponent<AudioSource>());
 			// Looping is turned off so that the strike-blocked sound plays once for each trigger.
 			this.sound_strikeBlocked.loop = false;
