@@ -42,15 +42,15 @@ namespace QuavaVan {
             this.warnSound.loop = true;
         }
 
-        public override void __nbd4fc42a21f1f860a1030e6e() {
+        public override void OnTouchBegan() {
             this.controller.PressButton(this.buttonId);
         }
 
-        public override void __nca358758f6d27e6cf4527293() {
+        public override void OnTouchEnded() {
             this.controller.ReleaseButton(this.buttonId);
         }
 
-        public override void __n452ba1ddef80246c48be7690() {
+        public override void OnTouchCancelled() {
             this.controller.HoldButton(this.buttonId);
         }
 
@@ -63,15 +63,15 @@ namespace QuavaVan {
             // The small offset, with z 0.01 nearer, puts the icon just in front of the button
             // graphic.
             this.weaponObject.transform.position = new Vector3(
-                this.aocl.position.x - 2f,
-                this.aocl.position.y - 2f,
-                this.aocl.position.z - 0.01f
+                this._buttonBorder.position.x - 2f,
+                this._buttonBorder.position.y - 2f,
+                this._buttonBorder.position.z - 0.01f
             );
 
             this.weaponObject.transform.parent = parentTransform;
             if (this.weaponResId <= 0) {
                 this.weaponObject.transform.localScale = Vector3.zero;
-                this.aoct();
+                this.UnshowInnerCircle();
                 return;
             }
 
@@ -121,12 +121,15 @@ namespace QuavaVan {
             this.weaponObject.transform.GetComponent<MeshFilter>().mesh = mesh;
         }
 
-        public override void __ne77b9a9ae9e30b0dbdb6f510() {
-            base.__ne77b9a9ae9e30b0dbdb6f510();
+        /// <summary>The controller's per-frame call.</summary>
+        public void __ne77b9a9ae9e30b0dbdb6f510() { Update(); }
+
+        public override void Update() {
+            base.Update();
             // A button whose slot the level reports as unavailable is forced into its released
             // look every frame.
             if (!MonoBasicLevel.levelManager.arnk().apon(this.buttonId - 1)) {
-                this.aoct();
+                this.UnshowInnerCircle();
             }
 
             // The key names are empty, so none of the keyboard branches below ever run.
@@ -171,18 +174,18 @@ namespace QuavaVan {
             }
 
             if (pressKey) {
-                if (!this.aocp) {
-                    this.aocs();
-                    this.aocp = true;
-                    this.__nbd4fc42a21f1f860a1030e6e();
+                if (!this._hasTouch) {
+                    this.ShowInnerCircle();
+                    this._hasTouch = true;
+                    this.OnTouchBegan();
                 }
             }
             else {
                 if (releaseKey) {
-                    this.aoct();
-                    if (this.aocp) {
-                        this.__nca358758f6d27e6cf4527293();
-                        this.aocp = false;
+                    this.UnshowInnerCircle();
+                    if (this._hasTouch) {
+                        this.OnTouchEnded();
+                        this._hasTouch = false;
                     }
                 }
             }

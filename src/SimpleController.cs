@@ -117,7 +117,7 @@ namespace QuavaVan {
         }
 
         public bool IsButtonActive(int id) {
-            return this.getButton((WeaponButtonID) id).arvn();
+            return this.getButton((WeaponButtonID) id).GetHasTouch();
         }
 
         public int __nca358758f6d27e6cf4527293() {

@@ -5,5 +5,7 @@ namespace QuavaVan {
     public enum WeaponHint {
         None,
         Available,
+        Attack,
+        Danger,
     }
 }
