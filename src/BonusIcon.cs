@@ -22,7 +22,7 @@ namespace QuavaVan
             var height = buttonTrans.renderer.material.mainTexture.height;
             // The UVs pick this item's cell out of a shared atlas texture. They depend on the
             // texture's real pixel size.
-            buttonTrans.GetComponent<MeshFilter>().mesh.uv = VIPGeneralLogicData.GetMeshUV(vipBonusItem.GetItemID(), width, height);
+            buttonTrans.GetComponent<MeshFilter>().mesh.uv = VIPGeneralLogicData.GetMeshUV(vipBonusItem.GetIndex(), width, height);
             this.m_vipBonusItem = vipBonusItem;
             this.m_callback = callback;
         }
