@@ -195,7 +195,7 @@ namespace QuavaVan
             }
             if (barrier != null)
             {
-                barrier.__n68aa2e2ee5dff96e3355e6c7();
+                barrier.Break();
                 barrier = null;
             }
             base.__n064b59039fc2d97b04d82933();
