@@ -107,14 +107,14 @@ namespace QuavaVan
                 CommonMenuUIData.jkq(base.transform.Find("HasInvited"), content3, CommonMenuUIData.jjp, true);
                 CommonMenuUIData.jkq(base.transform.Find("InvitedNum"), string.Empty + FriendGeneralLogicV2.yzy(), CommonMenuUIData.jjs, true);
                 this._rewardFrames = new List<EquipmentOnlyIconFrame>();
-                for (int i = 0; i < FriendGeneralLogicDataV2.wsy.Length; i++)
+                for (int i = 0; i < FriendGeneralLogicDataV2.ReservedIconIds.Length; i++)
                 {
-                    this._rewardFrames.Add(new EquipmentOnlyIconFrame(null, FriendGeneralLogicDataV2.wsy[i]));
+                    this._rewardFrames.Add(new EquipmentOnlyIconFrame(null, FriendGeneralLogicDataV2.ReservedIconIds[i]));
                     this._rewardFrames[i].__ndbc1b4c900ffe48d575b5da5().parent = base.transform;
                     this._rewardFrames[i].__ndbc1b4c900ffe48d575b5da5().localScale = Vector3.one * 0.7f;
                     // Centres the row: offset = (i - (n-1)/2) * spacing. With 3 rewards the x
                     // offsets are -85, 0 and +85 around -250.
-                    this._rewardFrames[i].__ndbc1b4c900ffe48d575b5da5().localPosition = this._rewardOrigin + new Vector3((float)i - (float)(FriendGeneralLogicDataV2.wsy.Length - 1f) / 2f, 0f, 0f) * (float)this._rewardSpacing;
+                    this._rewardFrames[i].__ndbc1b4c900ffe48d575b5da5().localPosition = this._rewardOrigin + new Vector3((float)i - (float)(FriendGeneralLogicDataV2.ReservedIconIds.Length - 1f) / 2f, 0f, 0f) * (float)this._rewardSpacing;
                     this._rewardFrames[i].aizy();
                 }
             }
