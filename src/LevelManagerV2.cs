@@ -1618,11 +1618,11 @@ namespace QuavaVan
 		public ParticleManager fx() { return this.arns(); }
 		public ParticleManager GetFxManager() { return this.arns(); }
 		public ParticleManager getVFXController() { return this.arns(); }
+		public ParticleManager GetShurikenParticleCtrl() { return this.arns(); }
 
 		public ShurikenParticleManager GetShurikenParticleManager() { return this.arnt(); }
 		public ShurikenParticleManager GetShurikenManager() { return this.arnt(); }
 		public ShurikenParticleManager GetShurikenPool() { return this.arnt(); }
-		public ShurikenParticleManager GetShurikenParticleCtrl() { return this.arnt(); }
 		public ShurikenParticleManager GetShurikenParticlePool() { return this.arnt(); }
 		public ShurikenParticleManager GetLevelShurikenParticleManager() { return this.arnt(); }
 		public ShurikenParticleManager GetFxHandler() { return this.arnt(); }

@@ -1487,6 +1487,8 @@ namespace QuavaVan {
         public NPC460MagicCircleParticle CreateNPC460MagicCircleParticle(Vector3 position) { return apap(position); }
         public ShadowParticle CreateShadow(Transform owner, float length, bool facing, float a, float b, float c) { return pl(owner, length, facing, a, b, c); }
         public ShadowParticle PlayEffect(Transform owner, float length, bool facing, float a, float b, float c) { return pl(owner, length, facing, a, b, c); }
+        public ShadowParticle PlaySurroundParticle(Transform owner, float length, bool facing, float a, float b, float c) { return pl(owner, length, facing, a, b, c); }
+        public void PlaySurroundParticle(Vector3 position, bool extra, int type, float scale) { pl(position, extra, type, scale); }
 
         // Shuriken effects (ids of ShurikenParticleData) that callers ask of this manager: the
         // level's shuriken manager makes and takes them back.
