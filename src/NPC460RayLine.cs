@@ -129,7 +129,7 @@ namespace QuavaVan
                 // The sprite list holds two entries per particle type, one-sided then
                 // double-sided; the double-sided sprite goes only on the last segment.
                 int index = (int)m__rayParticalType * 2 + ((!flag) ? 0 : 1);
-                m_rayLineParticalList[i].transform.Find("RayLine").GetComponent<SpriteRenderer>().sprite = m_rayBornPicPathList[index][m_raySet.existIndex];
+                m_rayLineParticalList[i].transform.Find("RayLine").GetComponent<SpriteRenderer>().sprite = m_rayBornPicPathList[index][m_raySet.GetAnimationIndex()];
             }
         }
 
