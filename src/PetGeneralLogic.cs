@@ -458,6 +458,10 @@ namespace QuavaVan
         public static void SetPetSynReady(bool flag) { SetPetHomePasserMGFlag(flag); }
         public static PetDataItem GetPetDataItem(int petId) { return GetPetData(petId); }
         public static PetDataItem GetPetDataByID(int petId) { return GetPetData(petId); }
+        // Whether the player has a pet in battle, and how many normal skill slots a pet has: the
+        // three whose unlock levels a PetItem keeps.
+        public static bool HasPet() { return CurrentPet != null; }
+        public static int GetNormalSkillCount() { return 3; }
         public static PetDataItem zzo(int petId) { return GetPetData(petId); }
         public static PetChipDataItem aqos(int petChipId) { return GetPetChip(petChipId); }
         public static PetExpDataItem aqot(int level) { return GetPetExp(level); }
