@@ -30,9 +30,9 @@ namespace QuavaVan
                     m_button = new GeneralShortFunctionButton(m_frame.transform.Find("ReceiveButton"), GetAward);
                     CommonMenuUIData.SetLocalizedUILabel(m_frame.transform.Find("ReceiveButton/ButtonText"), VIP_BUTTON_GET_GIFT, CommonMenuUIData.GeneralButtonText);
                     Object.Destroy(m_frame.transform.Find("TitleText").gameObject);
-                    // When HasReceived is false, the button is hidden and labelled as already
+                    // When HasRecievedBonus is false, the button is hidden and labelled as already
                     // claimed. The later return skips the title text, which is destroyed above.
-                    if (!m_vibBonusItem.HasReceived())
+                    if (!m_vibBonusItem.HasRecievedBonus())
                     {
                         this.m_button.BecomeHidden();
                         CommonMenuUIData.SetLocalizedUILabel(m_frame.transform.Find("ReceiveButton/ButtonText"), VIP_BUTTON_GOT_GIFT, CommonMenuUIData.GeneralButtonText);
@@ -43,7 +43,7 @@ namespace QuavaVan
             // Every other row shows the description title and drops the claim button.
             m_button = null;
             Object.Destroy(m_frame.transform.Find("ReceiveButton").gameObject);
-            CommonMenuUIData.SetLocalizedUILabel(m_frame.transform.Find("TitleText"), m_vibBonusItem.GetDescriptionID(), CommonMenuUIData.TitleText);
+            CommonMenuUIData.SetLocalizedUILabel(m_frame.transform.Find("TitleText"), m_vibBonusItem.GetContent(), CommonMenuUIData.TitleText);
         }
 
         public virtual void RecalculateIfNeeded()

@@ -29,6 +29,9 @@ public class VIPBonusItem
     public string GetContent() { return m_contentString; }
     public bool HasRecievedBonus() { return m_isRecievedBonus; }
     public int GetVIPLv() { return m_vipLV; }
+    // The names the VIP bonus frame uses: the row's power type, and the VIP level it belongs to.
+    public int GetFrameIndex() { return GetIndex(); }
+    public int RequireVIPLevel { get { return GetVIPLv(); } }
 
     //setters
     public void SetRecievedBouns(bool v) { m_isRecievedBonus = v; }
