@@ -203,6 +203,9 @@ namespace QuavaVan
         public static EmblemItem GetEmblemItemInBoxWithId(int id) { return yoz(id); }
         public static void SaveEmblemTemplateForCurPlayer(int emblemID, int retry) { ypb(emblemID, retry); }
         public static void GetEmblemLogicFromLocalSave() { ypa(); }
+        // A ranked player's emblem: its name (the sprite's path) and its name text id at the player's level.
+        public static string GetEmblemPath(int id, int level) { return ypa(id, level); }
+        public static int GetEmblemId(int id, int level) { return apzw(id, level); }
 
         public static int ypg()
         {

@@ -20,6 +20,19 @@ namespace QuavaVan
         public static bool m_LongPressHandled;
         private static HashSet<int> s_selectedList;
         public static int m_sortIndex;
+        // The equipment box's kinds, as its filter table lists them, and its sort options, as the
+        // indexes _SortList takes (the default order, own id, score, stars, kind, rarity).
+        public const int EQUIPMENT_KIND_WEAPON = 1;
+        public const int EQUIPMENT_KIND_COSTUME = 2;
+        public const int EQUIPMENT_KIND_SKILL = 3;
+        public static readonly int[] EQUIPMENT_BOX_KINDS_WEAPON = new int[] { EQUIPMENT_KIND_WEAPON };
+        public static readonly int[] EQUIPMENT_BOX_KINDS_WEAPON_AND_COSTUME = new int[] { EQUIPMENT_KIND_WEAPON, EQUIPMENT_KIND_COSTUME };
+        public const int EQUIPMENT_NATIVE_SORT_TYPE = 1;
+        public const int EQUIPMENT_UID_SORT_TYPE = 2;
+        public const int EQUIPMENT_COST_SORT_TYPE = 3;
+        public const int EQUIPMENT_STARS_SORT_TYPE = 4;
+        public const int EQUIPMENT_KIND_SORT_TYPE = 5;
+        public const int EQUIPMENT_RARITY_SORT_TYPE = 7;
         private static HashSet<int> s_specialEquipList;
         private static List<string> s_failedAssetPathList;
         private static Dictionary<int, bool> s_bipTagDict;
@@ -1178,6 +1191,29 @@ namespace QuavaVan
         // operation materials picked up in a level as acquired (a reading: the bag itself is
         // filled by the server's next sync) and saves.
         public static HashSet<int> GetOwnedEquipmentIds() { return GetSelectedList(); }
+        // A ranked player's weapon belt as a weapon level: the power-up exp curve 1 summed over
+        // the levels below it, and the level that a total exp reaches on that curve (a reading:
+        // the belt and its count are both weapon levels).
+        public static int GetWeaponTotalExpWithWeaponBeltLv(int lv)
+        {
+            int total = 0;
+            for (int i = 1; (i < lv) && (i < EquipmentGeneralLogicData.wqj.Count); i++)
+            {
+                total += EquipmentGeneralLogicData.wqj[i];
+            }
+            return total;
+        }
+        public static int GetTotalWeaponEXPWithWeaponBelt(int belt) { return GetWeaponTotalExpWithWeaponBeltLv(belt); }
+        public static int GetWeaponLevelWithExp(int exp)
+        {
+            int lv = 1;
+            while ((lv < EquipmentGeneralLogicData.wqj.Count) && (exp >= EquipmentGeneralLogicData.wqj[lv]))
+            {
+                exp -= EquipmentGeneralLogicData.wqj[lv];
+                lv++;
+            }
+            return lv;
+        }
         // The meta ids of the items in the current suit, as the level's scorer marks a picked-up
         // power that the player has equipped.
         public static HashSet<int> GetEquippedPowerIds()
