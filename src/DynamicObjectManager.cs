@@ -335,6 +335,71 @@ namespace QuavaVan
 
 		public FireArrow fireArrow(float x, float height, float z, float angle, int targetX, int targetZ, float damage, float knockBack, BaseNPC npc, bool armorHostility) => this.agvv(x, height, z, angle, targetX, targetZ, damage, knockBack, npc, armorHostility);
 
+		/// <summary>A ship's missile from (x, height, z) that falls on a target point.</summary>
+		public NPC270Bullet agvv(float x, float height, float z, int targetX, int targetZ, float attack, float halfRadius, BaseNPC npc, bool armorHostility)
+		{
+			return this.Add(new NPC270Bullet(LoadPrefab("DynamicObject/NPC270Bullet"), x, height, z, this.NextId(), targetX, targetZ, attack, halfRadius, npc));
+		}
+
+		/// <summary>NPC_160's bomb, thrown from (x, height, z) toward a target point.</summary>
+		public NPC160Throw CreateNPC160Throw(int x, int height, int z, int targetX, int targetZ, float atk, float halfRadius, float force, BaseNPC npc)
+		{
+			return this.Add(new NPC160Throw(LoadPrefab("DynamicObject/NPC160Throw"), x, height, z, targetX, targetZ, this.NextId(), atk, halfRadius, force, npc));
+		}
+
+		/// <summary>An explosion that an enemy's object sets off at a point.</summary>
+		public BaseExplosionForNPC DC_Create_ExplosionForNPC(Vector3 position, BaseNPC attacker, List<int> hitTypes, float damagePhy, float damageCrit, float radius, float staggerRatioMin, float staggerRatioMax, float findRemoveDelay, float duration, float splash, AttackData.AttackType attackType, System.Action<Vector3> onSplash)
+		{
+			return this.Add(new BaseExplosionForNPC(LoadPrefab("DynamicObject/BaseExplosion"), this.NextId(), position, attacker, hitTypes, damagePhy, damageCrit, radius, staggerRatioMin, staggerRatioMax, findRemoveDelay, duration, splash, attackType, onSplash));
+		}
+
+		#endregion
+
+		#region NPC_420's gas, shots, traps and stones
+
+		public List<BaseDynamicObject> GetDynamicObjects(int[] objectTypes, int ownerId) => this.agvv(objectTypes, ownerId);
+
+		public NPC420IceGas CreateIceGas(BaseNPC npc, int x, int z, float interval, float frozenTime, float attackRatio, float attackPercentage)
+		{
+			return this.Add(new NPC420IceGas(LoadPrefab("DynamicObject/NPC420IceGas"), x, z, this.NextId(), npc, interval, frozenTime, attackRatio, attackPercentage));
+		}
+
+		public NPC420BigShotBullet CreateBigShot(BaseNPC npc, int x, int z, float speed, float normalAttackPercentage, float normalAttackStunTime, float attackRatio, float attackPercentage)
+		{
+			return this.Add(new NPC420BigShotBullet(LoadPrefab("DynamicObject/NPC420BigShotBullet"), x, z, this.NextId(), npc, speed, normalAttackPercentage, normalAttackStunTime, attackRatio, attackPercentage));
+		}
+
+		public NPC420PistolBullet CreatePistolBullet(BaseNPC npc, int x, int z, float speed, float attackRatio, float attackPercentage)
+		{
+			return this.Add(new NPC420PistolBullet(LoadPrefab("DynamicObject/NPC420PistolBullet"), x, z, this.NextId(), npc, speed, attackRatio, attackPercentage));
+		}
+
+		public NPC420Place CreatePlace(BaseNPC npc, int x, int z, float attackRatio, float attackPercentage, float attackFloatingTime, float attackSpeedDampRatio, float attackSpeedDampTime)
+		{
+			return this.Add(new NPC420Place(LoadPrefab("DynamicObject/EmptyParticleObject"), x, z, this.NextId(), npc, attackRatio, attackPercentage, attackFloatingTime, attackSpeedDampRatio, attackSpeedDampTime));
+		}
+
+		public NPC420Throw CreateThrow(BaseNPC npc, int x, int z, float impactRadius, float innerPower, float outerPower, float innerResist, float outerResist)
+		{
+			return this.Add(new NPC420Throw(LoadPrefab("DynamicObject/EmptyParticleObject"), x, z, this.NextId(), npc, impactRadius, innerPower, outerPower, innerResist, outerResist));
+		}
+
+		public NPC420Stone CreateStone(BaseNPC npc, int x, int z, int lane, System.Action<int> onDestroyed, float originalHp, float explosionDamage, float hpDrainRate, float hpDamageRate, float hitSelfResist, float hitReaction)
+		{
+			return this.Add(new NPC420Stone(LoadPrefab("DynamicObject/NPC420Stone"), x, z, this.NextId(), npc, lane, onDestroyed, originalHp, explosionDamage, hpDrainRate, hpDamageRate, hitSelfResist, hitReaction));
+		}
+
+		public NPC420IceSpear CreateIceSpear(BaseNPC npc, int x, int z, float attackRatio)
+		{
+			return this.Add(new NPC420IceSpear(LoadPrefab("DynamicObject/NPC420IceSpear"), x, z, this.NextId(), npc, attackRatio));
+		}
+
+		/// <summary>One pellet of NPC_420's shotgun; the faction is the caster's own and the pellet needs no more of it.</summary>
+		public NPC420ShotgunBullet CreateShotgunBullet(Vector3 position, float speed, float deadTime, float angle, float power, float stiffTime, float rotation, BaseNPC caster, float faction, float resist, float mimesis)
+		{
+			return this.Add(new NPC420ShotgunBullet(LoadPrefab("DynamicObject/NPC420ShotgunBullet"), position, this.NextId(), speed, deadTime, angle, power, stiffTime, rotation, caster, resist, mimesis));
+		}
+
 		#endregion
 	}
 }
