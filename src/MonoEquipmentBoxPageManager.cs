@@ -1655,12 +1655,12 @@ namespace QuavaVan
             {
                 GameObject go = GameObject.Instantiate(AssetBundleManager.GetInstance().LoadResAtPath("MenusV2/General/SortPanel")) as GameObject;
                 go.name = "SortPanel";
-                CommonMenuUIData.SetText(go.transform.Find("SortType1"), SORT_DEFAULT_TEXT_ID, EquipmentGeneralLogic.equipmentSortType == EquipmentGeneralLogic.EQUIPMENT_NATIVE_SORT_TYPE ? CommonMenuUIData.CONTENT_WHITE_COLOR : CommonMenuUIData.CONTENT_ORANGE_COLOR, true);
-                CommonMenuUIData.SetText(go.transform.Find("SortType2"), SORT_UID_TEXT_ID, EquipmentGeneralLogic.equipmentSortType == EquipmentGeneralLogic.EQUIPMENT_UID_SORT_TYPE ? CommonMenuUIData.CONTENT_WHITE_COLOR : CommonMenuUIData.CONTENT_ORANGE_COLOR, true);
-                CommonMenuUIData.SetText(go.transform.Find("SortType3"), SORT_RARITY_TEXT_ID, EquipmentGeneralLogic.equipmentSortType == EquipmentGeneralLogic.EQUIPMENT_RARITY_SORT_TYPE ? CommonMenuUIData.CONTENT_WHITE_COLOR : CommonMenuUIData.CONTENT_ORANGE_COLOR, true);
-                CommonMenuUIData.SetText(go.transform.Find("SortType4"), SORT_COST_TEXT_ID, EquipmentGeneralLogic.equipmentSortType == EquipmentGeneralLogic.EQUIPMENT_COST_SORT_TYPE ? CommonMenuUIData.CONTENT_WHITE_COLOR : CommonMenuUIData.CONTENT_ORANGE_COLOR, true);
-                CommonMenuUIData.SetText(go.transform.Find("SortType5"), SORT_TYPE_TEXT_ID, EquipmentGeneralLogic.equipmentSortType == EquipmentGeneralLogic.EQUIPMENT_KIND_SORT_TYPE ? CommonMenuUIData.CONTENT_WHITE_COLOR : CommonMenuUIData.CONTENT_ORANGE_COLOR, true);
-                CommonMenuUIData.SetText(go.transform.Find("SortType6"), SORT_STAR_TEXT_ID, EquipmentGeneralLogic.equipmentSortType == EquipmentGeneralLogic.EQUIPMENT_STARS_SORT_TYPE ? CommonMenuUIData.CONTENT_WHITE_COLOR : CommonMenuUIData.CONTENT_ORANGE_COLOR, true);
+                CommonMenuUIData.SetText(go.transform.Find("SortType1"), SORT_DEFAULT_TEXT_ID, EquipmentGeneralLogic.m_sortIndex == EquipmentGeneralLogic.EQUIPMENT_NATIVE_SORT_TYPE ? CommonMenuUIData.CONTENT_WHITE_COLOR : CommonMenuUIData.CONTENT_ORANGE_COLOR, true);
+                CommonMenuUIData.SetText(go.transform.Find("SortType2"), SORT_UID_TEXT_ID, EquipmentGeneralLogic.m_sortIndex == EquipmentGeneralLogic.EQUIPMENT_UID_SORT_TYPE ? CommonMenuUIData.CONTENT_WHITE_COLOR : CommonMenuUIData.CONTENT_ORANGE_COLOR, true);
+                CommonMenuUIData.SetText(go.transform.Find("SortType3"), SORT_RARITY_TEXT_ID, EquipmentGeneralLogic.m_sortIndex == EquipmentGeneralLogic.EQUIPMENT_RARITY_SORT_TYPE ? CommonMenuUIData.CONTENT_WHITE_COLOR : CommonMenuUIData.CONTENT_ORANGE_COLOR, true);
+                CommonMenuUIData.SetText(go.transform.Find("SortType4"), SORT_COST_TEXT_ID, EquipmentGeneralLogic.m_sortIndex == EquipmentGeneralLogic.EQUIPMENT_COST_SORT_TYPE ? CommonMenuUIData.CONTENT_WHITE_COLOR : CommonMenuUIData.CONTENT_ORANGE_COLOR, true);
+                CommonMenuUIData.SetText(go.transform.Find("SortType5"), SORT_TYPE_TEXT_ID, EquipmentGeneralLogic.m_sortIndex == EquipmentGeneralLogic.EQUIPMENT_KIND_SORT_TYPE ? CommonMenuUIData.CONTENT_WHITE_COLOR : CommonMenuUIData.CONTENT_ORANGE_COLOR, true);
+                CommonMenuUIData.SetText(go.transform.Find("SortType6"), SORT_STAR_TEXT_ID, EquipmentGeneralLogic.m_sortIndex == EquipmentGeneralLogic.EQUIPMENT_STARS_SORT_TYPE ? CommonMenuUIData.CONTENT_WHITE_COLOR : CommonMenuUIData.CONTENT_ORANGE_COLOR, true);
                 go.GetComponent<MonoSortPanel>().AddSortPanelButton(go.transform.Find("SortType1"), SortButton1CallBack);
                 go.GetComponent<MonoSortPanel>().AddSortPanelButton(go.transform.Find("SortType2"), SortButton2CallBack);
                 go.GetComponent<MonoSortPanel>().AddSortPanelButton(go.transform.Find("SortType3"), SortButton3CallBack);
@@ -1677,14 +1677,14 @@ namespace QuavaVan
         public void SortButton1CallBack()
         {
             // default
-            EquipmentGeneralLogic.SetEquipmentSortType(EquipmentGeneralLogic.EQUIPMENT_NATIVE_SORT_TYPE);
+            EquipmentGeneralLogic.SetSortingType(EquipmentGeneralLogic.EQUIPMENT_NATIVE_SORT_TYPE);
 
             Refresh();
         }
 
         public void SortButton2CallBack()
         {
-            EquipmentGeneralLogic.SetEquipmentSortType(EquipmentGeneralLogic.EQUIPMENT_UID_SORT_TYPE);
+            EquipmentGeneralLogic.SetSortingType(EquipmentGeneralLogic.EQUIPMENT_UID_SORT_TYPE);
 
             Refresh();
         }
@@ -1692,28 +1692,28 @@ namespace QuavaVan
         public void SortButton3CallBack()
         {
             // 稀有度
-            EquipmentGeneralLogic.SetEquipmentSortType(EquipmentGeneralLogic.EQUIPMENT_RARITY_SORT_TYPE);
+            EquipmentGeneralLogic.SetSortingType(EquipmentGeneralLogic.EQUIPMENT_RARITY_SORT_TYPE);
 
             Refresh();
         }
 
         public void SortButton4CallBack()
         {
-            EquipmentGeneralLogic.SetEquipmentSortType(EquipmentGeneralLogic.EQUIPMENT_COST_SORT_TYPE);
+            EquipmentGeneralLogic.SetSortingType(EquipmentGeneralLogic.EQUIPMENT_COST_SORT_TYPE);
 
             Refresh();
         }
 
         public void SortButton5CallBack()
         {
-            EquipmentGeneralLogic.SetEquipmentSortType(EquipmentGeneralLogic.EQUIPMENT_KIND_SORT_TYPE);
+            EquipmentGeneralLogic.SetSortingType(EquipmentGeneralLogic.EQUIPMENT_KIND_SORT_TYPE);
 
             Refresh();
         }
 
         public void SortButton6CallBack()
         {
-            EquipmentGeneralLogic.SetEquipmentSortType(EquipmentGeneralLogic.EQUIPMENT_STARS_SORT_TYPE);
+            EquipmentGeneralLogic.SetSortingType(EquipmentGeneralLogic.EQUIPMENT_STARS_SORT_TYPE);
             Refresh();
         }
 
