@@ -37,7 +37,7 @@ namespace QuavaVan
             // Top bound and lower limits come from the virtual screen width, while the vertical
             // range uses the height; each device branch only swaps the restrict, height and bottom
             // constants.
-            if (GlobalVars.GetDeviceType() == DeviceType.iPad)
+            if (GlobalVars.GetDeviceType() == GlobalVars.DeviceType.ipad1)
             {
                 _scrollerBase = new VerticalScrollerBase(
                     transform,
@@ -48,7 +48,7 @@ namespace QuavaVan
                     -GlobalVars.GetVirtualScreenWidth() / 2 + BOTTOM_VALUE_IPAD,
                     MOVE_RATIO);
             }
-            else if (GlobalVars.GetDeviceType() == DeviceType.iPhone5_iPod5)
+            else if (GlobalVars.GetDeviceType() == GlobalVars.DeviceType.iphone5)
             {
                 _scrollerBase = new VerticalScrollerBase(
                     transform,
@@ -145,12 +145,12 @@ namespace QuavaVan
             }
             _buttons.Add(btn);
             float numInRow, btnWidth;
-            if (GlobalVars.GetDeviceType() == DeviceType.iPad)
+            if (GlobalVars.GetDeviceType() == GlobalVars.DeviceType.ipad1)
             {
                 numInRow = (float)NUM_IN_ROW_IPAD;
                 btnWidth = BTN_WIDTH_IPAD;
             }
-            else if (GlobalVars.GetDeviceType() == DeviceType.iPhone5_iPod5)
+            else if (GlobalVars.GetDeviceType() == GlobalVars.DeviceType.iphone5)
             {
                 numInRow = (float)NUM_IN_ROW_IPHONE_5;
                 btnWidth = BTN_WIDTH_IPHONE_5;
