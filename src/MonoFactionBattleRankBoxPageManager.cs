@@ -298,7 +298,7 @@ namespace QuavaVan
 					{
 						if (FactionBattleGeneralLogic.GetFactionID() == FactionID.WHITE) 
 						{
-							rankPlayerList.Add(rankListPacket.UserInfo.ToRankPlayerItem());
+							rankPlayerList.Add(rankListPacket.UserInfo.GetRankPlayerItem());
 						}
 					}
 					
@@ -311,7 +311,7 @@ namespace QuavaVan
 					{
 						if (FactionBattleGeneralLogic.GetFactionID() == FactionID.BLACK) 
 						{
-							rankPlayerList.Add(rankListPacket.UserInfo.ToRankPlayerItem());
+							rankPlayerList.Add(rankListPacket.UserInfo.GetRankPlayerItem());
 						}
 					}
 				}
@@ -322,7 +322,7 @@ namespace QuavaVan
 					// top.
 					if (playerInfo.Uid != rankListPacket.UserInfo.Uid)
 					{
-						rankPlayerList.Add(playerInfo.ToRankPlayerItem());
+						rankPlayerList.Add(playerInfo.GetRankPlayerItem());
 					}
 				}
 				ShowRankList(page,rankPlayerList);

@@ -1316,14 +1316,14 @@ namespace QuavaVan
                         // equipment arrays need at least three entries each.
                         friendItemV = new FriendItemV2(LevelGeneralLogicV2.GetHelperPlayerID());
                         friendItemV.SetName(LevelGeneralLogicV2.GetHelperName());
-                        friendItemV.SetEquipment(0, LevelGeneralLogicV2.GetHelperMainEquipID(), LevelGeneralLogicV2.GetHelperMainEquipLevel());
-                        friendItemV.SetEquipment(1, LevelGeneralLogicV2.GetHelperFirstEquipIDs()[0], LevelGeneralLogicV2.GetHelperFirstEquipLevels()[0]);
-                        friendItemV.SetEquipment(2, LevelGeneralLogicV2.GetHelperFirstEquipIDs()[1], LevelGeneralLogicV2.GetHelperFirstEquipLevels()[1]);
-                        friendItemV.SetEquipment(3, LevelGeneralLogicV2.GetHelperFirstEquipIDs()[2], LevelGeneralLogicV2.GetHelperFirstEquipLevels()[2]);
-                        friendItemV.SetEquipment(4, LevelGeneralLogicV2.GetHelperSecondEquipIDs()[0], LevelGeneralLogicV2.GetHelperSecondEquipLevels()[0]);
-                        friendItemV.SetEquipment(5, LevelGeneralLogicV2.GetHelperSecondEquipIDs()[1], LevelGeneralLogicV2.GetHelperSecondEquipLevels()[1]);
-                        friendItemV.SetEquipment(6, LevelGeneralLogicV2.GetHelperSecondEquipIDs()[2], LevelGeneralLogicV2.GetHelperSecondEquipLevels()[2]);
-                        friendItemV.SetEquipment(7, LevelGeneralLogicV2.GetHelperPetID(), 1);
+                        friendItemV.SetEquipmentSlot(0, LevelGeneralLogicV2.GetHelperMainEquipID(), LevelGeneralLogicV2.GetHelperMainEquipLevel());
+                        friendItemV.SetEquipmentSlot(1, LevelGeneralLogicV2.GetHelperFirstEquipIDs()[0], LevelGeneralLogicV2.GetHelperFirstEquipLevels()[0]);
+                        friendItemV.SetEquipmentSlot(2, LevelGeneralLogicV2.GetHelperFirstEquipIDs()[1], LevelGeneralLogicV2.GetHelperFirstEquipLevels()[1]);
+                        friendItemV.SetEquipmentSlot(3, LevelGeneralLogicV2.GetHelperFirstEquipIDs()[2], LevelGeneralLogicV2.GetHelperFirstEquipLevels()[2]);
+                        friendItemV.SetEquipmentSlot(4, LevelGeneralLogicV2.GetHelperSecondEquipIDs()[0], LevelGeneralLogicV2.GetHelperSecondEquipLevels()[0]);
+                        friendItemV.SetEquipmentSlot(5, LevelGeneralLogicV2.GetHelperSecondEquipIDs()[1], LevelGeneralLogicV2.GetHelperSecondEquipLevels()[1]);
+                        friendItemV.SetEquipmentSlot(6, LevelGeneralLogicV2.GetHelperSecondEquipIDs()[2], LevelGeneralLogicV2.GetHelperSecondEquipLevels()[2]);
+                        friendItemV.SetEquipmentSlot(7, LevelGeneralLogicV2.GetHelperPetID(), 1);
                     }
                     GameObject.FindWithTag("ViewFriendDetailDialog").GetComponent<MonoViewFriendDetailDialog>().Init(0, friendItemV, 4);
                 }
