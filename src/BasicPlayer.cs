@@ -1904,6 +1904,10 @@ namespace QuavaVan {
 
 		public bool isSneaking() { return Time.time < sneakFadeEnd; }
 
+		/// <summary>How many holy shields the player has taken on; each adds its count as it begins.</summary>
+		private int holyShieldObiStatus;
+		public void AddHolyShieldObiStatus(int count) { holyShieldObiStatus += count; }
+
 		/// <summary>The player can hide, and stay hidden, while it is alive and in control.</summary>
 		public bool CanSneak() { return !appo(); }
 

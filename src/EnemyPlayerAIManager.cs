@@ -272,7 +272,7 @@ namespace QuavaVan
                         // blocking.
                         if (playerController.getCharacterState().getPosition().x == lastPlayerX)
                         {
-                            if (!playerController.getCharacterState().isStuck())
+                            if (!playerController.getCharacterState().ubw())
                             {
                                 blendTime = blendTime + Time.deltaTime;
                             }

@@ -40,7 +40,7 @@ namespace QuavaVan
         public override void End()
         {
             // Impact plays at release before the player is mobilised and the tint restored.
-            MonoBasicLevel.levelManager.GetClipPlayer().ApplyImpact(player.GetPosition());
+            MonoBasicLevel.levelManager.arns().po(player.GetPosition(), player.__n1f18d650d205d71d934c3646());
             player.Mobilize();
             player.GetPLBody().transform.Find("Player_Skin").GetComponentInChildren<SkinnedMeshRenderer>().material.SetColor("_Emission", new Color(0.39215687f, 0.39215687f, 0.39215687f, 1f));
         }
