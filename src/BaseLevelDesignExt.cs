@@ -2049,6 +2049,8 @@ namespace QuavaVan
 			return new int[0];
 		}
 
+		public int[] GetNPCId() { return this.__n43f49fdc2a29a7892a8ecf82(); }
+
 		public virtual int __n83891d7fe85c33e52c8b4e58()
 		{
 			return 1;

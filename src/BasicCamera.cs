@@ -72,6 +72,11 @@ namespace QuavaVan
 			return this.position;
 		}
 
+		public Vector3 GetCenter()
+		{
+			return this.position;
+		}
+
 		public Vector3 apbz()
 		{
 			return this.position;
@@ -174,6 +179,12 @@ namespace QuavaVan
 			this.shakeTimeLeft = duration;
 			this.shakeRange = range;
 		}
+
+		public void Shake(float duration, float range) { this.ajp(duration, range); }
+
+		public void AddShake(float duration, float range) { this.ajp(duration, range); }
+
+		public void ShockWave(float duration, float range) { this.ajp(duration, range); }
 
 		/// <summary>
 		/// Sets the colour that the camera clears the screen with.

@@ -1617,6 +1617,7 @@ public class InLevelUIManagerV3
 
     // The names the level's players, enemies and designs call; each hands on to the member above.
     public GameObject agoq(AttackData.AttackLevel level, int damage, Vector3 position, bool flag) { return this.ShowDamageText(level, damage, position, flag); }
+    public GameObject ShowDamage(AttackData.AttackLevel level, int damage, Vector3 position, bool flag) { return this.ShowDamageText(level, damage, position, flag); }
     public void agoq(Vector3 position) { this.ShowMissText(position); }
     public void agoq(GameObject target, int renderQueue) { this.SetParticleRenderQueue(target, renderQueue); }
     public void agoq(GameObject target, bool emit) { this.SetParticleEmit(target, emit); }

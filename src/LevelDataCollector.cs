@@ -124,6 +124,10 @@ namespace QuavaVan
 
         public void agye(float dx, float dy, float dz) { this.CollectHealing(dx, dy, dz); }
 
+        public void addHit(float dx, float dy, float damage) { this.CollectDamage(dx, dy, damage); }
+
+        public void AddPercentage(float dx, float dy, float damage) { this.CollectDamage(dx, dy, damage); }
+
         public byte armt() { return this.NeedToCollect(); }
 
         public LevelDataCollect[] armu() { return this.GetDataCollect(); }

@@ -1583,7 +1583,6 @@ namespace QuavaVan
 		public DynamicObjectManager GetEffectFactory() { return this.arnr(); }
 		public DynamicObjectManager GetLevelExplosionDataSource() { return this.arnr(); }
 		public DynamicObjectManager getDynamicCreationManager() { return this.arnr(); }
-		public DynamicObjectManager GetBarrierController() { return this.arnr(); }
 		public DynamicObjectManager GetBarrierPool() { return this.arnr(); }
 		public DynamicObjectManager GetBarrierDCManager() { return this.arnr(); }
 		public DynamicObjectManager GetMonsterDCManager() { return this.arnr(); }
@@ -1596,6 +1595,7 @@ namespace QuavaVan
 		public StaticObjectManager GetChestManager() { return this.arnq(); }
 		public StaticObjectManager GetObjectMgr() { return this.arnq(); }
 		public StaticObjectManager GetDropManager() { return this.arnq(); }
+		public StaticObjectManager GetBarrierController() { return this.arnq(); }
 
 		public ParticleManager GetParticleManager() { return this.arns(); }
 		public ParticleManager GetParticlePool() { return this.arns(); }
@@ -1674,9 +1674,11 @@ namespace QuavaVan
 		public LevelScorer GetLevelStatistics() { return this.arne(); }
 		public LevelScorer getMLManager() { return this.arne(); }
 		public LevelScorer GetMonsterTideDirector() { return this.arne(); }
-		public LevelScorer getBattleMode() { return this.arne(); }
+		public LevelDataCollector getBattleMode() { return this.arnf(); }
+		public LevelDataCollector GetEntityGroupManager() { return this.arnf(); }
 
 		public BaseLevelDesign GetLevelDesign() { return this.arng(); }
+		public BaseLevelDesignExt GetLevelData() { return this.levelDesign as BaseLevelDesignExt; }
 		public BaseLevelDesign GetBattleArea() { return this.arng(); }
 		public BaseLevelDesign GetLevelMap() { return this.arng(); }
 		public BaseLevelDesign GetLevelLogic() { return this.arng(); }

@@ -411,6 +411,8 @@ namespace QuavaVan
 			objectListBarrier.Add(barrier);
 			return barrier;
 		}
+
+		public BaseBarrier CreateBarrier(int cln_x, int cln_y, NPC_420.POS dir) { return this.CreateCorner(cln_x, cln_y, dir); }
 		public int CreateStaticContainer(int cid, int ex, int ey, List<int> drops, bool hide)
 		{
 			return CreateStaticContainer(cid, ex, ey, drops, hide, -1);
