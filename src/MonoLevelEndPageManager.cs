@@ -701,7 +701,7 @@ namespace QuavaVan
         private void RefreshPetLevelUpProgress()
         {
             int num = LevelGeneralLogicV2.GetPetLevel();
-            int num2 = PetGeneralLogic.CurrentPet.GetLevelExp(num);
+            int num2 = PetGeneralLogic.CurrentPet.GetLevelUpExp(num);
             float num3 = LevelGeneralLogicV2.GetPetExp();
             int num4 = (!this.skipAnimation) ? LevelGeneralLogicV2.GetPetExpReward() : 0;
             float num5 = (float)num4 * Time.deltaTime / this.num_change_time;
@@ -710,7 +710,7 @@ namespace QuavaVan
             if (num6 > (float)num2)
             {
                 num6 -= (float)num2;
-                num2 = PetGeneralLogic.CurrentPet.GetLevelExp(num + 1);
+                num2 = PetGeneralLogic.CurrentPet.GetLevelUpExp(num + 1);
                 LevelGeneralLogicV2.SetPetLevel(num + 1);
                 LevelGeneralLogicV2.SetPetExp(num6);
                 base.transform.Find("PetLvUpText").localScale = Vector3.one * 7.5f;
