@@ -73,5 +73,10 @@ namespace QuavaVan
 
         // The names callers use for the members above.
         public static void wnz() { Init(); }
+        // The daily bonus dialog's names: the days kept, each day's bonus type (SIGNIN_*_TYPE,
+        // column 1) and its amount, or for an item the item's id (column 2).
+        public static int TotalNum { get { return SignInDayBonusListLen; } }
+        public static SafeList<int> BonusTypeArray { get { return DayBonusID; } }
+        public static SafeList<int> BonusDetails { get { return DayBonusNum; } }
 	}
 }

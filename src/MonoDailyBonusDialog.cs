@@ -49,7 +49,7 @@ namespace QuavaVan {
             CommonMenuUIData.SetTextMesh(base.transform.Find("TitleText"), input, CommonMenuUIData.TITLE_SIZE, true);
             // todayBonus is used as a zero-based slot here, while the bonus tables are read at
             // todayBonus + 1, so those tables carry one leading entry before the first day.
-            this.todayBonus = DailyBonusGeneralLogic.GetTodayBonus();
+            this.todayBonus = DailyBonusGeneralLogic.apys();
             string str2;
             // Types 1, 2, 3 and 5 fill "#1" in their text with the bonus amount; type 4 reads the
             // detail as an equipment id and shows that item's name. Any other type throws, so an
