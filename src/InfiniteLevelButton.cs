@@ -259,7 +259,7 @@ namespace QuavaVan {
 		public override void Stop () {
 			base.Stop ();
 			if (porter_ != null) {
-				porter_.aogb ();
+				porter_.__HandleAllPortEntitys ();
 			}
 		}
 		protected override bool getIsFunctionalGesture () {
