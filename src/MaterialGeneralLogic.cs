@@ -120,12 +120,12 @@ namespace QuavaVan
         public static int AllMaterialNum { get { return MATERIAL_NUM; } }
         /// <summary>The material meta ids, 3000 plus the row; slot 0 is left unused.</summary>
         public static int[] AllMaterialId { get { int[] ids = new int[MATERIAL_NUM + 1]; for (int i = 1; i <= MATERIAL_NUM; i++) { ids[i] = 3000 + i; } return ids; } }
-        /// <summary>The rarity each material has in the table: its rank level.</summary>
-        public static int[] MaterialDefaultRarity { get { return MATERIAL_RANK_LEVEL.ToArray(); } }
+        /// <summary>The rarity each material has in the table: column 2, as in the costume and weapon tables.</summary>
+        public static int[] MaterialDefaultRarity { get { return MATERIAL_DEC_SHOP_POINT_PER_BUY.ToArray(); } }
         private static SafeList<int> rarityTable;
         private static int[] materialRarity;
         /// <summary>The rarity in use, which starts as the table's and may be raised by an evolution chain; a reloaded table starts it again.</summary>
-        public static int[] MaterialRarity { get { if (rarityTable != MATERIAL_RANK_LEVEL) { rarityTable = MATERIAL_RANK_LEVEL; materialRarity = MaterialDefaultRarity; } return materialRarity; } }
+        public static int[] MaterialRarity { get { if (rarityTable != MATERIAL_DEC_SHOP_POINT_PER_BUY) { rarityTable = MATERIAL_DEC_SHOP_POINT_PER_BUY; materialRarity = MaterialDefaultRarity; } return materialRarity; } }
 
         // The fields under the names EquipmentMetaBase reads them by, which follow the fields
         // above in their declared order, as in the costume and weapon tables: rarity (column 2),

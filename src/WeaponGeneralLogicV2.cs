@@ -564,11 +564,11 @@ public class WeaponGeneralLogicV2
         public static int aasb(int id, int lv) { return GetWeaponOriginAmmoTakenTypeCount(id, lv); }
         /// <summary>The weapon meta ids, 1 to AllWeaponNum; slot 0 is left unused.</summary>
         public static int[] AllWeaponId { get { int[] ids = new int[WeaponID.Length]; for (int i = 1; i < ids.Length; i++) { ids[i] = i; } return ids; } }
-        /// <summary>The rarity each weapon has in the table: its colour grade.</summary>
-        public static int[] WeaponDefaultRarity { get { return (int[])Color.Clone(); } }
-        private static int[] rarityTable;
+        /// <summary>The rarity each weapon has in the table: column 2, as in the costume and material tables.</summary>
+        public static int[] WeaponDefaultRarity { get { return Exp.ToArray(); } }
+        private static SafeList<int> rarityTable;
         private static int[] weaponRarity;
         /// <summary>The rarity in use, which starts as the table's and may be raised by an evolution chain; a reloaded table starts it again.</summary>
-        public static int[] WeaponRarity { get { if (rarityTable != Color) { rarityTable = Color; weaponRarity = WeaponDefaultRarity; } return weaponRarity; } }
+        public static int[] WeaponRarity { get { if (rarityTable != Exp) { rarityTable = Exp; weaponRarity = WeaponDefaultRarity; } return weaponRarity; } }
 }
 }
