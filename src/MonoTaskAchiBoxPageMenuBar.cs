@@ -214,7 +214,7 @@ public class MonoTaskAchiBoxPageMenuBar : MonoBehaviour {
         if (GameObject.Find("MapPageManager") == null) {
             Instantiate(AssetBundleManager.GetSharedInstance().LoadAsset("MenusV2/Map/MapPageManager")).name = "MapPageManager";
         }
-        GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().Init(MapGeneralLogicV2.GetCurrentMapId());
+        GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().Init(MapGeneralLogicV2.aqlu());
     }
 }
 
