@@ -187,7 +187,7 @@ public class MonoTaskAchiBoxPageMenuBar : MonoBehaviour {
             } else {
                 this.taskAttentionMark.localScale = Vector3.zero;
             }
-            int num2 = AchievementGeneralLogic.GetNewAchievementCount();
+            int num2 = AchievementGeneralLogic.GetUnclaimedCount();
             if (num2 != 0) {
                 this.achievementAttentionMark.localScale = Vector3.one;
                 CommonMenuUIData.SetInstanceFontTextByID(this.achievementAttentionMark.Find("AttentionText"), (num2 < 10) ? (string.Empty + num2) : "N", CommonMenuUIData.FONT_NORMAL, false);
