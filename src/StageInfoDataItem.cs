@@ -104,5 +104,27 @@ namespace QuavaVan
             }
             return ids;
         }
+
+        // The stage info dialog's names for the columns in file order: the page kind, the two
+        // name text ids, the two elite ids, the two description text ids, the figure and the
+        // HP, attack and speed stars (';'-separated like the drops).
+        public int wuq() { return GetStageType(); }
+        public int wur() { return GetDifficulty(); }
+        public int wus() { return GetRequiredLevel(); }
+        public int wut() { return GetStaminaCost(); }
+        public int wuu() { return GetRewardExp(); }
+        public int wuv() { return GetRewardCoin(); }
+        public int wuw() { return GetSceneId(); }
+        public string aprz() { return GetName(); }
+        public int[] apsa()
+        {
+            string[] parts = description.Split(";"[0]);
+            int[] stats = new int[parts.Length];
+            for (int i = 0; i < parts.Length; i++)
+            {
+                int.TryParse(parts[i], out stats[i]);
+            }
+            return stats;
+        }
     }
 }

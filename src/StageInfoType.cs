@@ -7,5 +7,10 @@ namespace QuavaVan {
         Elite,
         Boss,
         Event,
+        // The stage info dialog's pages for the four kinds, in the same order.
+        NpcInfo = Normal,
+        EliteInfo = Elite,
+        Rule = Boss,
+        Intro = Event,
     }
 }
