@@ -360,7 +360,7 @@ namespace QuavaVan
                 BadgeFrame _frame = this._badgeFrames[i];
                 // The frame whose uid matches the edited badge is highlighted and all others are
                 // cleared. When nothing matches, no frame stays highlighted.
-                if (_frame.GetBadgeUid() == this._communityEditData.GetBadgeUid())
+                if (_frame.GetBadgeUid() == this._communityEditData.GetApplyMID())
                 {
                     _frame.HighLight();
                 }
