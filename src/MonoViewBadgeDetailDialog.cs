@@ -291,7 +291,7 @@ namespace QuavaVan
         {
             // Choosing the badge that is already set does not close the dialog; it only shows a
             // single-button notice.
-            if (communityEdit.GetBadgeID() == this.badgeItem.GetBadgeId())
+            if (communityEdit.GetApplyMID() == this.badgeItem.GetBadgeId())
             {
                 if (GameObject.FindWithTag("GeneralSingleButtonDialog") == null)
                 {
@@ -309,7 +309,7 @@ namespace QuavaVan
             // The dialog is torn down before the new badge ID is stored; the badge box page, if
             // present, then redraws its selection from communityEdit.
             Destroy(); //destroy itself
-            communityEdit.SetBadgeID(this.badgeItem.GetBadgeId());
+            communityEdit.SetApplyMID(this.badgeItem.GetBadgeId());
 
             if (GameObject.FindWithTag("BadgeBoxPageManager"))
             {
