@@ -67,8 +67,8 @@ namespace QuavaVan
             frame.__ndbc1b4c900ffe48d575b5da5().localScale = Vector3.one;
             for (int i = 0; i < rewards.Count; i++)
             {
-                byte enhanceLevel = (byte) rewards[i].yuq();
-                int? level = new int?(rewards[i].yun());
+                byte enhanceLevel = (byte) rewards[i].GetItemType();
+                int? level = new int?(rewards[i].GetExcelId());
                 int count = rewards[i].yum();
                 EquipmentMetaBase meta = EquipmentMetaBase.yql(rewards[i].yuo(), rewards[i].yup(), 0, null, null, enhanceLevel, 0, level, 0, 0, count);
                 frames[i] = new EquipmentOnlyIconFrame(null, meta.yqm(), meta.yqo(), meta.yri(), rewards[i].yum(), 0.85f, 2);
