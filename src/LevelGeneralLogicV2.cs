@@ -935,6 +935,14 @@ namespace QuavaVan
 			return LevelGeneralLogicV2.isSpecialFlagSet;
 		}
 
+		// Whether the level's colour-change points count twice; nothing in the client turns it on.
+		private static bool isDoubleColorPoint = false;
+
+		public static bool IsDoubleColorPoint()
+		{
+			return LevelGeneralLogicV2.isDoubleColorPoint;
+		}
+
 		public static void UpdateEnterEliteFightForceEnd(int p_num)
 		{
 			LevelGeneralLogicV2.RemainSecondForEliteReason = p_num;

@@ -138,6 +138,12 @@ namespace QuavaVan
             return powerCsobjRecords.ToArray();
         }
 
+        /// <summary>The ids of the items picked up in the level, one per pickup.</summary>
+        public static int[] GetInventoryInLevel()
+        {
+            return GetPowerCsobj();
+        }
+
         public static int[] GetHandle()
         {
             return handleRecords.ToArray();

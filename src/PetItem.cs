@@ -15,6 +15,7 @@ namespace QuavaVan
         private SafeInt m_UnlockLevel1;
         private SafeInt m_UnlockLevel2;
         private SafeInt m_NormalSkillLevel;
+        private SafeInt m_NameId = new SafeInt(0);
 
         public PetItem(int petID, int level, int exp, int hp, int hardLevel, int ultraSkillIndex, int unlockLevel0, int unlockLevel1, int unlockLevel2, int normalSkillLevel)
         {
@@ -39,6 +40,12 @@ namespace QuavaVan
         public int GetID() { return this.GetPetID(); }
         public int GetPetId() { return this.GetPetID(); }
         public int GetHashValue() { return this.GetPetID(); }
+
+        /// <summary>Sets the name text id the pet is shown under.</summary>
+        public void ResetNameId(int nameId)
+        {
+            this.m_NameId.value = nameId;
+        }
 
         public int GetLevel()
         {

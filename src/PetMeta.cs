@@ -47,6 +47,17 @@ namespace QuavaVan
 			return item;
 		}
 
+		// The pet's colour changes, its resonance and the career value that each colour change
+		// adds. The server's pet item carries none of them, so a pet holds none: 0 changes, no
+		// resonance and no career values.
+		private int discolorNumber;
+		private int resonateNumber;
+		private int[] careerValues = new int[0];
+
+		public int GetDiscolorNumber() { return discolorNumber; }
+		public int GetResonateNumber() { return resonateNumber; }
+		public int GetCareerValue(int discolorIndex) { return careerValues[discolorIndex]; }
+
 		private PetDataItem Data
 		{
 			get { return PetGeneralLogic.GetPetData(GetId()); }
