@@ -27,9 +27,9 @@ namespace QuavaVan
             this.durationLeft = -9999998f;
         }
 
-        protected override void UpdateImpl()
+        public override void __nc555eab45d08845ae9f10d45()
         {
-            base.UpdateImpl();
+            base.__nc555eab45d08845ae9f10d45();
             if (isFiring)
             {
                 UpdateUV();
@@ -79,8 +79,8 @@ namespace QuavaVan
                     // Writes into the shared mesh's UV array and assigns it back, so the change
                     // reaches every renderer that shares this mesh.
                     Vector2[] vector = ((gameObject.transform.Find("Player_Skin")).renderer as SkinnedMeshRenderer).sharedMesh.uv;
-                    Vector2[] vector2 = !useSecond ? this.roleTexture.avators[playerModelIndex.value] : this.roleTexture.avatorm[playerModelIndex.value];
-                    RoleUVGeneralLogic.SetAvatorUV(player.GetAttachLv(), RoleUVGeneralLogic.ParsePlayerType2BodyType(player.GetAttachLv(), WeaponGeneralLogicV2.playerModelIndex2PlayerType[playerModelIndex.value]), vector, vector2);
+                    Vector2[] vector2 = !useSecond ? this.roleTexture.autoGunGrenadeDictionary[sxe.value] : this.roleTexture.rocketBulletDictionary[sxe.value];
+                    RoleUVGeneralLogic.CalculateUvMap(player.apnp(), RoleUVGeneralLogic.GetWeaponIndex(player.apnp(), WeaponGeneralLogicV2.aapc[sxe.value]), vector, vector2);
                     useSecond = !useSecond;
                     ((gameObject.transform.Find("Player_Skin")).renderer as SkinnedMeshRenderer).sharedMesh.uv = vector;
                 }
@@ -89,9 +89,9 @@ namespace QuavaVan
         }
 
 
-        public override void Restart()
+        public override void __n30f3eb204192f8496e6b3b83()
         {
-            base.Restart();
+            base.__n30f3eb204192f8496e6b3b83();
             // Back to idle, so a restart does not resume a pending after-fire flash.
             this.durationLeft = -9999998f;
         }
