@@ -54,8 +54,8 @@ namespace QuavaVan
             this._eventValue = nLevelType;
             this._npcDeadline = -100;
             this._npcBornBorderX = 300;
-            this._npcMinBornX = SceneData.GetMinNpcBornX(this.sceneID);
-            this._npcMaxBornX = SceneData.GetMaxNpcBornX(this.sceneID);
+            this._npcMinBornX = SceneData.GetMinNpcBornX(this.agbe);
+            this._npcMaxBornX = SceneData.GetMaxNpcBornX(this.agbe);
             this._worldProgress = PROGRESS_IDLE;
             this._leftTime = WorldBossGeneralLogicData.WORLD_BOSS_BATTLE_TIME;
             this._escortProgress = PROGRESS_IDLE;
@@ -95,13 +95,13 @@ namespace QuavaVan
             }
             // Only scenes 20 and 0x15 get a glow effect. Both use the same position and render
             // queue.
-            if (this.sceneID == 20)
+            if (this.agbe == 20)
             {
                 GameObject glow = UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("Effect/PureParticle/Boss1_Glow") as GameObject) as GameObject;
                 glow.transform.position = new Vector3(700f, 185f, 400f);
                 glow.renderer.material.renderQueue = 0xc1b;
             }
-            else if (this.sceneID == 0x15)
+            else if (this.agbe == 0x15)
             {
                 GameObject glow = UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("Effect/PureParticle/Boss2_Glow") as GameObject) as GameObject;
                 glow.transform.position = new Vector3(700f, 185f, 400f);
@@ -109,9 +109,9 @@ namespace QuavaVan
             }
         }
 
-        public override void UpdateLogic()
+        public override void __nffe679bb831c95b67dc17819()
         {
-            base.UpdateLogic();
+            base.__nffe679bb831c95b67dc17819();
             // PROGRESS_WAIT_PLAYER_IN is never entered here, because idle jumps straight to
             // PROGRESS_WAIT_ATTACK.
             switch (this._worldProgress)
@@ -136,9 +136,9 @@ namespace QuavaVan
                     {
                         this._worldProgress = PROGRESS_BATTLE_END;
                         // When time runs out, every escort still owed spawns at once.
-                        if (this._escortNumRemain > 0)
+                        if (this.aayh > 0)
                         {
-                            this._escortNumToTriggerBorn = this._escortNumRemain;
+                            this._escortNumToTriggerBorn = this.aayh;
                             this.SpawnEscortNpc();
                         }
                     }
@@ -176,9 +176,9 @@ namespace QuavaVan
             }
         }
 
-        public override void OnKilled(float score)
+        public override void __ncbc2e44043c8b5adad4fc1a9(float score)
         {
-            base.OnKilled(score);
+            base.__ncbc2e44043c8b5adad4fc1a9(score);
             // The score is truncated to an int before it is added. A kill worth 2.9 adds 2.
             this._escortProgress += (int)score;
             SuperDebug.Log(LOG_FILTER.LV_OTHER, "Total Value is : " + this._escortProgress);
@@ -230,11 +230,11 @@ namespace QuavaVan
             }
         }
 
-        protected override void OnLevelTriggerNpcEvent(NpcCreateInfoV3 npcCreateInfo, int triggerID)
+        protected override void __n3b1b07a15d2ef91320f5ba77(NpcCreateInfoV3 npcCreateInfo, int triggerID)
         {
             Vector3 vector = default(Vector3);
-            float bottom = this.GetBottom();
-            float top = this.GetTop();
+            float bottom = this.agbs();
+            float top = this.agbt();
             bool flag = false;
             bool flag2 = false;
             float num3 = 0f;
@@ -244,54 +244,54 @@ namespace QuavaVan
             switch (triggerID)
             {
                 case 10:
-                    if (npcCreateInfo.npcId == 0x30102500)
+                    if (npcCreateInfo.acnr == 0x30102500)
                     {
                         vector.z = 400f;
-                        vector.x = this._playerBirthX - 300f;
+                        vector.x = this.agbc - 300f;
                         flag = false;
                         // These three bosses also get a fire area sized by the HP-ratio threshold
                         // of their half-view data.
                         flag2 = true;
-                        num3 = NPC_370_Fox0_Data.GetHpRatioThresholdForHalfView(this.GetLevelDesignID());
+                        num3 = NPC_370_Fox0_Data.GetHpRatioThresholdForHalfView(this.__na37473f76d4814e67eb34285());
                     }
-                    else if (npcCreateInfo.npcId == 0x30102400)
+                    else if (npcCreateInfo.acnr == 0x30102400)
                     {
                         vector.z = 300f;
-                        vector.x = this._playerBirthX - 500f;
+                        vector.x = this.agbc - 500f;
                         flag = false;
                     }
-                    else if (npcCreateInfo.npcId == 0x30102600)
+                    else if (npcCreateInfo.acnr == 0x30102600)
                     {
                         vector.z = 500f;
-                        vector.x = this._playerBirthX - 300f;
+                        vector.x = this.agbc - 300f;
                         flag = false;
                         flag2 = true;
-                        num3 = NPC_370_Fox1_Data.GetHpRatioThresholdForHalfView(this.GetLevelDesignID());
+                        num3 = NPC_370_Fox1_Data.GetHpRatioThresholdForHalfView(this.__na37473f76d4814e67eb34285());
                     }
-                    else if (npcCreateInfo.npcId == 0x30102700)
+                    else if (npcCreateInfo.acnr == 0x30102700)
                     {
                         vector.z = 430f;
-                        vector.x = this._playerBirthX - 340f;
+                        vector.x = this.agbc - 340f;
                         flag = false;
                         flag2 = true;
-                        num3 = NPC_370_Fox2_Data.GetHpRatioThresholdForHalfView(this.GetLevelDesignID());
+                        num3 = NPC_370_Fox2_Data.GetHpRatioThresholdForHalfView(this.__na37473f76d4814e67eb34285());
                     }
-                    else if (npcCreateInfo.npcId == 0x30103100)
+                    else if (npcCreateInfo.acnr == 0x30103100)
                     {
                         vector.z = 400f;
-                        vector.x = this._playerBirthX - 250f;
+                        vector.x = this.agbc - 250f;
                         flag = false;
                     }
-                    else if (npcCreateInfo.npcId == 0x30103200)
+                    else if (npcCreateInfo.acnr == 0x30103200)
                     {
                         vector.z = 400f;
-                        vector.x = this._playerBirthX - 250f;
+                        vector.x = this.agbc - 250f;
                         flag = false;
                     }
-                    else if (npcCreateInfo.npcId == 0x30103300)
+                    else if (npcCreateInfo.acnr == 0x30103300)
                     {
                         vector.z = 400f;
-                        vector.x = this._playerBirthX - 250f;
+                        vector.x = this.agbc - 250f;
                         flag = false;
                     }
                     else
@@ -299,47 +299,47 @@ namespace QuavaVan
                         // An unlisted NPC on trigger 10 spawns centred between bottom and top,
                         // ahead of view.
                         vector.z = (bottom + top) / 2f;
-                        vector.x = this.GetCenterAheadX();
+                        vector.x = this.ardq();
                         flag = false;
                     }
                     break;
 
                 case 2:
-                    vector = base.GetBirthPositionBehindPlayerByCheckpoint();
+                    vector = base.ardm();
                     flag = false;
                     break;
 
                 default:
                     vector.z = UnityEngine.Random.Range(bottom, top);
-                    vector.x = this.GetPlayerAheadX();
+                    vector.x = this.ardn();
                     flag = false;
                     break;
             }
             int num5;
             // A monsterId of 0 means no explicit monster ID, so the spawn uses the ID-less
             // overload.
-            if (npcCreateInfo.monsterId == 0)
+            if (npcCreateInfo.acnz == 0)
             {
-                num5 = this.SpawnNpcEvenforY(npcCreateInfo.npcId, (int)vector.x, (int)vector.z, flag, npcCreateInfo.bornCountDown, npcCreateInfo.monsterLevel, npcCreateInfo.monsterWeapon, npcCreateInfo.monsterTitle, npcCreateInfo.spawnParam);
+                num5 = this.ExtCreateNPC(npcCreateInfo.acnr, (int)vector.x, (int)vector.z, flag, npcCreateInfo.acnt, npcCreateInfo.acnv, npcCreateInfo.acnw, npcCreateInfo.acnx, npcCreateInfo.acny);
             }
             else
             {
-                num5 = this.SpawnNpcEvenforYWithMonsterID(npcCreateInfo.npcId, npcCreateInfo.monsterId, (int)vector.x, (int)vector.z, flag, npcCreateInfo.bornCountDown, npcCreateInfo.monsterLevel, npcCreateInfo.monsterWeapon, npcCreateInfo.monsterTitle, npcCreateInfo.spawnParam);
+                num5 = this.ExtCreateUniqueNPC(npcCreateInfo.acnr, npcCreateInfo.acnz, (int)vector.x, (int)vector.z, flag, npcCreateInfo.acnt, npcCreateInfo.acnv, npcCreateInfo.acnw, npcCreateInfo.acnx, npcCreateInfo.acny);
             }
             // The escort count is stored before the born callback is registered, so
             // OnEscortNpcBorn can read it.
-            if (npcCreateInfo.escortNum > 0)
+            if (npcCreateInfo.acoa > 0)
             {
-                this._escortNum = npcCreateInfo.escortNum;
-                this.AddTriggerOnNpcBorn(num5, new OnNpcBorn(this.OnEscortNpcBorn));
+                this.aayg = npcCreateInfo.acoa;
+                this.TriggerWhenNpcBorn(num5, new OnNpcBorn(this.aazd));
             }
-            if (npcCreateInfo.escort_num_to_tigger_borm > 0)
+            if (npcCreateInfo.acob > 0)
             {
-                this._escortNumRemain = npcCreateInfo.escort_num_to_tigger_borm;
+                this.aayh = npcCreateInfo.acob;
             }
-            if (npcCreateInfo.nextSpawnTriggerTriggerHpRatio > 0f)
+            if (npcCreateInfo.acoc > 0f)
             {
-                this.AddListenOnTriggerNPCHpRatioDrop(num5, npcCreateInfo.nextSpawnTriggerTriggerHpRatio, npcCreateInfo.eventTriggerId, new OnTriggerNPCHpRatioDrop(this.OnRwdSpawnNpcBornNextTime));
+                this.TriggerWhenNpcHpRatioDrop(num5, npcCreateInfo.acoc, npcCreateInfo.acod, new OnTriggerNPCHpRatioDrop(this.aaza));
             }
             // Fire areas are created only for boss IDs 1–3. The area starts 200 ahead of the boss
             // x, or 80 ahead for ID 3.
@@ -366,7 +366,7 @@ namespace QuavaVan
             }
         }
 
-        public override int GetLevelDesignID()
+        public override int __na37473f76d4814e67eb34285()
         {
             return this._eventValue;
         }
