@@ -205,6 +205,7 @@ namespace QuavaVan
         public static void GetEmblemLogicFromLocalSave() { ypa(); }
         // A ranked player's emblem: its name (the sprite's path) and its name text id at the player's level.
         public static string GetEmblemPath(int id, int level) { return ypa(id, level); }
+        public static string GetEmblemImage(int id, int showRule) { return ypa(id, showRule); }
         public static int GetEmblemId(int id, int level) { return apzw(id, level); }
 
         public static int ypg()

@@ -265,6 +265,9 @@ namespace QuavaVan
 		public List<int> _UnlockLevel() { return EquipmentGeneralLogicData.GetSpecialEquip(this.GetId()); }
 		public List<int> _SuitShowIds() { return EquipmentGeneralLogicData.GetIDsByMetaId(this.GetId()); }
 		public int yrh() { return this.Power(); }
+		// A material's drop hint: its name text, and its description text (none for other kinds).
+		public int GetMaterialHintTitleTextID() { return this.GetNameId(); }
+		public int GetMaterialHintDescriptionTextID() { return (this.type.value == 4) ? MaterialGeneralLogic.zsy[this.id.value - 3000] : 0; }
 		// The item's user is the item itself, by entity id, as the suits and explorers hold it;
 		// the pet in battle controls its own item.
 		public int GetWeaponUserId() { return this.EntityId(); }

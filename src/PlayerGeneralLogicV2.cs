@@ -1490,6 +1490,8 @@ namespace QuavaVan
         public static int CurTeamPower() { return aacf(); }
         // An item away in a suit (a challenge team) can't be broken down.
         public static bool IsAvatarAdrift(int uid) { return aqpw(uid); }
+        // The highest level the player has reached: levels only rise, so it is the current one.
+        public static int GetPlayerMaxLevel() { return aqpm(); }
         public static List<int> GetEquipedChallengeTeamIds(int uid) { return aqpu(uid); }
         public static int MaxTeamPower() { return PlayerGeneralLogicDataV2.levelWeightList[aqpm()]; }
         public static int CurMaxTeamCapacity() { return aqpm(); }
