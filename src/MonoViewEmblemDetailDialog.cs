@@ -85,7 +85,7 @@ namespace QuavaVan
 
         private void InitFromBoxForChange()
         {
-            EmblemItem checkEmblem = EmblemGeneralLogic.GetEmblemItemInBoxWithId(curClickEmblemItem);
+            EmblemItem checkEmblem = EmblemGeneralLogic.GetEmblemItemInBoxWithId(curClickEmblemItem.GetId());
             m_button1 = new GeneralShortFunctionButton(transform.Find("Button1"), Button1CallBack);
             CommonMenuUIData.SetupTransformText(transform.Find("Button1/ButtonText"), BUTTON_EQUIP_TO_MOON_HUNTER_TEXT_ID, CommonMenuUIData.GREEN_COLOR, true);
             m_button2 = new GeneralShortFunctionButton(transform.Find("Button2"), Button2CallBack);
