@@ -101,7 +101,7 @@ namespace QuavaVan
             transform.Find("SocietyText").position += new Vector3(0, extraY, 0);
             CommonMenuUIData.SetupTransformText(transform.Find("TitleText"), curClickEmblemItem.GetDesc(VIPGeneralLogic.GetCurVIPLev()), CommonMenuUIData.GREEN_COLOR_2, true);
 
-            CommonMenuUIData.SetupTransformText(transform.Find("NameText"), PlayerGeneralLogicV2.GetPlayerNameById(), CommonMenuUIData.GREEN_COLOR, true);
+            CommonMenuUIData.SetupTransformText(transform.Find("NameText"), PlayerGeneralLogicV2.DisplayName, CommonMenuUIData.GREEN_COLOR, true);
             CommonMenuUIData.SetupTransformText(transform.Find("LevelText"), string.Concat(LocalizationGeneralLogicData.GetStringWithId(CUR_LEVEL_TEXT_ID), PlayerGeneralLogicV2.GetCurrentPlayerLev()), CommonMenuUIData.GREEN_COLOR, true);
 
             if (CommunityGeneralLogic.HasMyHome())
@@ -132,7 +132,7 @@ namespace QuavaVan
             transform.Find("SocietyText").position += new Vector3(0, extraY, 0);
             CommonMenuUIData.SetupTransformText(transform.Find("TitleText"), curClickEmblemItem.GetDesc(VIPGeneralLogic.GetCurVIPLev()), CommonMenuUIData.GREEN_COLOR_2, true);
 
-            CommonMenuUIData.SetupTransformText(transform.Find("NameText"), PlayerGeneralLogicV2.GetPlayerNameById(), CommonMenuUIData.GREEN_COLOR, true);
+            CommonMenuUIData.SetupTransformText(transform.Find("NameText"), PlayerGeneralLogicV2.DisplayName, CommonMenuUIData.GREEN_COLOR, true);
             CommonMenuUIData.SetupTransformText(transform.Find("LevelText"), string.Concat(LocalizationGeneralLogicData.GetStringWithId(CUR_LEVEL_TEXT_ID), PlayerGeneralLogicV2.GetCurrentPlayerLev()), CommonMenuUIData.GREEN_COLOR, true);
 
             if (CommunityGeneralLogic.HasMyHome())
