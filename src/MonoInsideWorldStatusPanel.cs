@@ -82,7 +82,7 @@ namespace QuavaVan
             }
             // Title text ids run one per world, starting at the id for world 1; world 3 uses 10886
             // + 3 - 1 = 10888.
-            CommonMenuUIData.InitSubTitle(this.transform.Find("TitleLabel"), INSIDE_WORLD_CN_TITLE_TEXT_ID + InsideWorldGeneralLogic.GetCurrentWorldLine().WorldId - 1, CommonMenuUIData.YELLOW_FONT_COLOR);
+            CommonMenuUIData.InitSubTitle(this.transform.Find("TitleLabel"), INSIDE_WORLD_CN_TITLE_TEXT_ID + InsideWorldGeneralLogic.GetCurrentWorldLine() - 1, CommonMenuUIData.YELLOW_FONT_COLOR);
             CommonMenuUIData.InitSubTitle(this.transform.Find("RankLabel"), rankStr, CommonMenuUIData.BLACK_FONT_COLOR, false);
             CommonMenuUIData.InitSubTitle(this.transform.Find("ScoreLabel"), scoreStr, CommonMenuUIData.BLACK_FONT_COLOR, false);
             CommonMenuUIData.InitSubTitle(this.transform.Find("LeftTimeLabel"), timeStr, CommonMenuUIData.BLACK_FONT_COLOR, false);

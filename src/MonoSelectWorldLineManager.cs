@@ -35,7 +35,7 @@ namespace QuavaVan
                 UIEventListener.Get(_buttonSelectWorldLine).onClick = SelectWorldLine;
                 // The current world's button takes its label from the CHANGING_WORLD_LINE ids, the
                 // others from the CURRENT_WORLD_LINE ids, as written.
-                if (InsideWorldGeneralLogic.GetCurrentWorldLine().WorldId == i + 1)
+                if (InsideWorldGeneralLogic.GetCurrentWorldLine() == i + 1)
                 {
                     _buttonSelectWorldLine.transform.Find("WorldLineLabel").GetComponent<UILabel>().text = LocalizationGeneralLogicData.GetContentById(CHANGING_WORLD_LINE_TEXT_ID + i);
                 }
@@ -67,12 +67,12 @@ namespace QuavaVan
             // The world number is the last character of the button's name, so button names must
             // end in one digit 0 to 9; otherwise int.Parse throws.
             nextWorldLine = int.Parse(go.name.Substring(go.name.Length - 1));
-            if (nextWorldLine != InsideWorldGeneralLogic.GetCurrentWorldLine().WorldId)
+            if (nextWorldLine != InsideWorldGeneralLogic.GetCurrentWorldLine())
             {
                 string title = LocalizationGeneralLogicData.GetContentById(ALERT_DIALOG_TITLE_TEXT_ID);
                 // World id 0 gives the first-entry texts, any other id the texts for changing
                 // line; either set has one id per world, starting with world 1.
-                string content = LocalizationGeneralLogicData.GetContentById(InsideWorldGeneralLogic.GetCurrentWorldLine().WorldId != 0 ? NEW_WORLD_CONTENT_TEXT_ID + (nextWorldLine - 1) : INSIDE_WORLD_CONTENT_TEXT_ID + (nextWorldLine - 1));
+                string content = LocalizationGeneralLogicData.GetContentById(InsideWorldGeneralLogic.GetCurrentWorldLine() != 0 ? NEW_WORLD_CONTENT_TEXT_ID + (nextWorldLine - 1) : INSIDE_WORLD_CONTENT_TEXT_ID + (nextWorldLine - 1));
                 GameObject _changeWorldLineAlertDialog = NGUIToolsEX.LoadPrefabInstance("MenusV2/General/GeneralDoubleButtonDialogV3");
                 _changeWorldLineAlertDialog.GetComponent<MonoGeneralDoubleButtonDialogV3>().Init(title, content, StartSelectWorldLine);
                 _changeWorldLineAlertDialog.name = "SelectWorldLineAlertDialog";
@@ -104,7 +104,7 @@ namespace QuavaVan
         public void StartSelectWorldLine()
         {
             Destroy();
-            if (nextWorldLine != InsideWorldGeneralLogic.GetCurrentWorldLine().WorldId)
+            if (nextWorldLine != InsideWorldGeneralLogic.GetCurrentWorldLine())
             {
                 RequestStatusManager.ReqInsideWorldId(nextWorldLine);
             }
