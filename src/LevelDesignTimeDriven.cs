@@ -33,27 +33,27 @@ namespace QuavaVan
             // This replaces the script loaded by the base constructor. Scene fields are
             // re-derived, but the borders and attributes set up earlier still come from the old
             // script.
-            this.curData = null;
-            this.curData = new LDV3Data("Data/Levels/testCarnivalLevelScript", true);
-            this.SceneID = this.curData.get_BackGround();
-            this.WorldID = SceneData.GetSceneWorldID(this.SceneID);
-            this.realWorldID = SceneData.GetSceneRealWorldID(this.SceneID);
-            this.LevelDif_str = this.curData.getDiffy();
+            this.acle = null;
+            this.acle = new LDV3Data("Data/Levels/testCarnivalLevelScript", true);
+            this.agbe = this.acle.arac();
+            this.WorldID = SceneData.GetSceneWorldID(this.agbe);
+            this.realWorldID = SceneData.GetSceneRealWorldID(this.agbe);
+            this.LevelDif_str = this.acle.getDiffy();
         }
 
         public override void LDInit()
         {
             // The drop destiny rate is configured before base.LDInit, so the first wave already
             // sees it.
-            if (this.curData.getDropDestinyRate() != 0)
+            if (this.acle.getDropDestinyRate() != 0)
             {
-                if (this.curData.getIsDynamicDropDestinyRate())
+                if (this.acle.getIsDynamicDropDestinyRate())
                 {
-                    _SetDropDestinyRateConfigData((float)this.curData.getDropDestinyRate(), true);
+                    _SetDropDestinyRateConfigData((float)this.acle.getDropDestinyRate(), true);
                 }
                 else
                 {
-                    _SetDropDestinyRateConfigData((float)this.curData.getDropDestinyRate(), false);
+                    _SetDropDestinyRateConfigData((float)this.acle.getDropDestinyRate(), false);
                 }
             }
             base.LDInit();
@@ -61,19 +61,19 @@ namespace QuavaVan
 
         protected override void __setLevelEvent9()
         {
-            _setLevelEvent9(this.curData.getLevelEvent9(), this.__getCoreMetronomeCounterLimit(), new Action(__setLevelEvent9CallBack));
+            _setLevelEvent9(this.acle.getLevelEvent9(), this.__getCoreMetronomeCounterLimit(), new Action(__setLevelEvent9CallBack));
         }
 
         public override void __setLevelEvent9CallBack()
         {
             // Events are looked up by the current WaveCounter; a null list means there are no
             // events this wave.
-            if (this.curData.getInLevelEvents(this.WaveCounter) != null)
+            if (this.acle.arbw(this.aclf) != null)
             {
                 int i = 0;
-                while (i < this.curData.getInLevelEvents(this.WaveCounter).Count)
+                while (i < this.acle.arbw(this.aclf).Count)
                 {
-                    this.createOneInLevelEvent(this.curData.getInLevelEvents(this.WaveCounter)[i]);
+                    this.createOneInLevelEvent(this.acle.arbw(this.aclf)[i]);
                     i++;
                 }
             }
@@ -83,7 +83,7 @@ namespace QuavaVan
 
         public void createOneInLevelEvent(InLevelEventInfo info)
         {
-            SimpleJSON.JSONNode json = info.getEventDescription();
+            SimpleJSON.JSONNode json = info.GetData();
             string eventName = (string)json["ID"];
             string eliteAttrs;
             int buffID;
@@ -135,10 +135,10 @@ namespace QuavaVan
                         break;
                     }
                 case "carnivalScene":
-                    baseEnvironment = MonoBasicLevel.levelManager.GetCurrentMap().GetBaseEnvironment();
+                    baseEnvironment = MonoBasicLevel.levelManager.GetCurrentMap().GetSceneEnvironment();
                     if (baseEnvironment is Scene32Environment)
                     {
-                        (baseEnvironment as Scene32Environment).runScene0032(json);
+                        (baseEnvironment as Scene32Environment).DoUsingLua(json);
                     }
                     // On any other scene type, carnivalScene does nothing.
                     break;
@@ -206,27 +206,27 @@ namespace QuavaVan
                 switch (objectType)
                 {
                     case 536871936:
-                        BossElectThunder thunder = MonoBasicLevel.levelManager.GetNpcModelFactory().CreateBossElectThunder(
+                        BossElectThunder thunder = MonoBasicLevel.levelManager.GetNpcModelFactory().armm(
                             UnityEngine.Random.Range(MonoBasicLevel.levelManager.getVisibleXMin(),
                                 MonoBasicLevel.levelManager.getVisibleXMax()),
-                            UnityEngine.Random.Range(this.GetUpBorderY(), this.GetDownBorderY()), 130f * NPCData.hardLevelRate[__get_hardLevel()], 100f, 120f);
+                            UnityEngine.Random.Range(this.agbs(), this.agbt()), 130f * NPCData.hardLevelRate[__na37473f76d4814e67eb34285()], 100f, 120f);
                         break;
                     case 536877824:
                         MonoBasicLevel.levelManager.GetNpcModelFactory().CreateBossElectPower(
                             UnityEngine.Random.Range(MonoBasicLevel.levelManager.getVisibleXMin(),
                             MonoBasicLevel.levelManager.getVisibleXMax()),
-                            UnityEngine.Random.Range(this.GetUpBorderY(), this.GetDownBorderY()), 130f * NPCData.hardLevelRate[__get_hardLevel()], 3f, 200f);
+                            UnityEngine.Random.Range(this.agbs(), this.agbt()), 130f * NPCData.hardLevelRate[__na37473f76d4814e67eb34285()], 3f, 200f);
                         break;
                 }
             }
 
         }
 
-        public override int __get_hardLevel()
+        public override int __na37473f76d4814e67eb34285()
         {
             // This adds the test extra level to the script difficulty, and the result is used to
             // index hardLevelRate.
-            return this.curData.getHardLevelValue() + this.extraHardLvForTest;
+            return this.acle.aqzx() + this.extraHardLvForTest;
         }
     }
 
