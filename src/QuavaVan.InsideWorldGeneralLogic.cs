@@ -322,7 +322,7 @@ namespace QuavaVan
                     isSatis = MonoBasicLevel.levelManager.GetCurLevelStatistics().GetTotalCntOfRemainingReservedEnemy() == 0;
                     break;
                 case 8:
-                    isSatis = MonoBasicLevel.levelManager.GetCurLevelMeta().GetDifficultyData().GetLevel() <= item.GetReqNum();
+                    isSatis = LevelGeneralLogicV2.GetCurrentDifficultyLevel() <= item.GetReqNum();
                     break;
                 // ReqNum is a percentage here. For example, 25 is compared as 0.25 against the
                 // ineffective ratio.
@@ -330,10 +330,10 @@ namespace QuavaVan
                     isSatis = MonoBasicLevel.levelManager.GetCurLevelMeta().GetDifficultyData().GetMainEnemyIneffectivePercentage() >= (item.GetReqNum() / 100d);
                     break;
                 case 10:
-                    isSatis = MonoBasicLevel.levelManager.GetHeroHealthPointPercentage() >= item.GetReqNum();
+                    isSatis = MonoBasicLevel.levelManager.GetPlayer().getCurHP() * 100f / MonoBasicLevel.levelManager.GetPlayer().getMaxHP() >= item.GetReqNum();
                     break;
                 case 12:
-                    isSatis = MonoBasicLevel.levelManager.GetCurLevelStatistics().GetTotalKillCount() >= item.GetReqNum();
+                    isSatis = MonoBasicLevel.levelManager.GetCurLevelStatistics().getKillCount() >= item.GetReqNum();
                     break;
                 case 13:
                     isSatis = MonoBasicLevel.levelManager.GetCurLevelStatistics().IsPlayerOnlyOpenedThreeBoxes();
@@ -350,7 +350,7 @@ namespace QuavaVan
                     break;
 
                 case 15:
-                    isSatis = MonoBasicLevel.levelManager.GetChestManager().GetRemainingCount() == 0;
+                    isSatis = MonoBasicLevel.levelManager.GetChestManager().GetListContainer().Count == 0;
                     break;
                 // Counts equipped weapons of the required type. Unlike type 1, other weapon types
                 // are allowed.
