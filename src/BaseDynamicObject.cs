@@ -383,7 +383,7 @@ namespace QuavaVan
         public virtual void AddSound(string p0, bool p1) { }
         public Animation animation { get => objectAnimation; set => objectAnimation = value; }
         public Animation animationMap;
-        public float[] animations;
+        public Animation animations { get => objectAnimation; set => objectAnimation = value; }
         public virtual bool attachableToPlayer() { return false; }
         public float AttackCrit;
         public float attackDelay;

@@ -74,7 +74,7 @@ namespace QuavaVan
 
 		public void ChangeWind(string dirStr)
 		{
-			this.npc.opl(dirStr);
+			this.npc.ChangeWind(dirStr);
 		}
 	}
 }
