@@ -233,13 +233,13 @@ namespace QuavaVan
 				return;
 			}
 			int sceneAssetIndex = GlobalVars.aut();
-			_figure = new BaseFigure("MenusV2/Map/Figure/" + storyFigureSettingItem.xrg, FigureWidth, FigureHeight);
-			TransformExtension.aopq(_figure.arvq(), storyFigureSettingItem.xrt(sceneAssetIndex).x);
-			TransformExtension.aopr(_figure.arvq(), storyFigureSettingItem.xrt(sceneAssetIndex).y);
+			_figure = new BaseFigure("MenusV2/Map/Figure/" + storyFigureSettingItem.Description, FigureWidth, FigureHeight);
+			TransformExtension.aopq(_figure.arvq(), storyFigureSettingItem.getFoucsZoneFigureStartPoint(sceneAssetIndex).x);
+			TransformExtension.aopr(_figure.arvq(), storyFigureSettingItem.getFoucsZoneFigureStartPoint(sceneAssetIndex).y);
 			TransformExtension.aops(_figure.arvq(), -0.3f);
 			CommonMenuUIData.jkq(_textFigureDialog.Find("Text"), LocalizationGeneralLogicData.wve(_textIds[_index]), CommonMenuUIData.jjp, true);
-			TransformExtension.aopz(_textFigureDialog.Find("Text"), storyFigureSettingItem.xru(sceneAssetIndex).x);
-			TransformExtension.aoqa(_textFigureDialog.Find("Text"), storyFigureSettingItem.xru(sceneAssetIndex).y);
+			TransformExtension.aopz(_textFigureDialog.Find("Text"), storyFigureSettingItem.getFoucsZoneTextStartPoint(sceneAssetIndex).x);
+			TransformExtension.aoqa(_textFigureDialog.Find("Text"), storyFigureSettingItem.getFoucsZoneTextStartPoint(sceneAssetIndex).y);
 		}
 
 		private void ShowComic()
