@@ -98,7 +98,7 @@ namespace QuavaVan
             }
             if (mPlayerFigure != null)
             {
-                mPlayerFigure.Update();
+                mPlayerFigure.__nbd4fc42a21f1f860a1030e6e();
             }
         }
 
@@ -111,7 +111,7 @@ namespace QuavaVan
             Destroy(base.gameObject);
             if (mPlayerFigure != null)
             {
-                mPlayerFigure.Destroy();
+                mPlayerFigure.Release();
                 mPlayerFigure = null;
             }
         }
