@@ -85,7 +85,7 @@ namespace QuavaVan
                 int[] currentUnitFormat = EquipmentGeneralLogic.GetUnitFormat(PlayerGeneralLogicV2.getCurrentUnitFormat());
                 int formatID = EquipmentGeneralLogic.GetAvatarIDFromUniversalEquipmentID(playerAvatarID != 3 ? PlayerGeneralLogicV2.getUnitCurrentFormat() : kDefaultFormatID);
                 PlayerFigureV2 playerFigure = new PlayerFigureV2(playerAvatarID, currentUnitFormat, formatID);
-                this.figureParticle = playerFigure.GetFigureGo();
+                this.figureParticle = playerFigure.GetTransform();
                 this.figureParticle.position = new Vector3(0, -200, 20);
                 this.figureStdScale = Vector3.one;
                 this.flashPrefab = GameObject.Instantiate(AssetBundleManager.instance
@@ -107,7 +107,7 @@ namespace QuavaVan
                 else
                 {
                     BasePetAvatar petAvatar = PetManager.CreatePetAvatarV2(this.equipMeta as PetMeta, new Vector3(0, -100, 20), null);
-                    this.figureParticle = petAvatar.GetFigureGo();
+                    this.figureParticle = petAvatar.GetPetTransform();
                     this.figureParticle.gameObject.name = "Figure";
                     this.figureParticle.parent = this.gameObject.transform;
                     petAvatar.InitFigureFsm();
