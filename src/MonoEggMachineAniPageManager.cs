@@ -231,9 +231,9 @@ namespace QuavaVan
                         // the values 0 to 3 fit.
                         particleGo.GetComponent<ParticleAnimator> ().colorAnimation = PARTICLE_COLOR [(int)_highestParticle];
 
-                        // A Loner draw adds a second emitter at the same spot with the same render
+                        // A RAID_SPECIAL draw adds a second emitter at the same spot with the same render
                         // queue, so the two layers draw together.
-                        if (_highestParticle == EquipmentMetaBase.EQUIPMENT_PARTICLES.Loner) {//独一无二的加上一重
+                        if (_highestParticle == EquipmentMetaBase.EQUIPMENT_PARTICLES.RAID_SPECIAL) {//独一无二的加上一重
                             GameObject particlePlusGo = (GameObject) Instantiate(AssetBundleManager.GetInstance().LoadAsset("Effect/PureParticle/EggMachineAniParticlePlus"));
                             particlePlusGo.transform.position = particleGo.transform.position;
                             particlePlusGo.renderer.materials[0].renderQueue = 3100;
@@ -562,16 +562,16 @@ namespace QuavaVan
 
         private EquipmentMetaBase.EQUIPMENT_PARTICLES GetHighestParticle ()
         {
-            EquipmentMetaBase.EQUIPMENT_PARTICLES _highestParticle = EquipmentMetaBase.EQUIPMENT_PARTICLES.None;
+            EquipmentMetaBase.EQUIPMENT_PARTICLES _highestParticle = EquipmentMetaBase.EQUIPMENT_PARTICLES.NORMAL;
             if (this._isChain) {
                 for (int i = 0; i < this._chainEquipIDs.Length; i++) {
                     EquipmentMetaBase _solo = CreateTempEquipment (this._chainEquipIDs [i], this._chainLevels [i]);
                     // Rarity is ranked by the enum's numeric order, so reordering the enum changes
-                    // which colour wins. The loop treats Loner as the top rank and stops at the
+                    // which colour wins. The loop treats RAID_SPECIAL as the top rank and stops at the
                     // first one it finds.
                     _highestParticle = (EquipmentMetaBase.EQUIPMENT_PARTICLES)Mathf.Max ((int)_highestParticle, (int)_solo.Particle);
 					
-                    if (_highestParticle == EquipmentMetaBase.EQUIPMENT_PARTICLES.Loner) {
+                    if (_highestParticle == EquipmentMetaBase.EQUIPMENT_PARTICLES.RAID_SPECIAL) {
                         break;
                     }
                 }
