@@ -1609,7 +1609,11 @@ namespace QuavaVan {
 			ubs();
 			ucu();
 			ucw();
-			ubx();
+			tij.mo();
+			tik.mo();
+			til.mo();
+			tim.mo();
+			tin.mo();
 			tiu.Update();
 			if (txh != null)
 			{
