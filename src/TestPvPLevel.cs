@@ -47,7 +47,7 @@ namespace QuavaVan
         {
             HUGHT_MIN = 1000;
             FIXED_SCREEN_UP_X = FIXED_SCREEN_DOWN_X = 1500;
-            IS_SCROLL_LEVEL = false;
+            agbb = false;
             SCROLL_SPEED = -250;
             SCROLL_START_Z = 300;
 
@@ -59,10 +59,10 @@ namespace QuavaVan
             {
                 if (count < RING_OFFSET[c]) break;
             }
-            LEVEL = RING_CNT[UnityEngine.Random.Range(0, Mathf.Min(c, RING_OFFSET.Length))];
+            agbe = RING_CNT[UnityEngine.Random.Range(0, Mathf.Min(c, RING_OFFSET.Length))];
 
-            SCENE_UP = SceneData.GetSceneUp(LEVEL);
-            SCENE_DOWN = SceneData.GetSceneDown(LEVEL);
+            agau = SceneData.GetSceneUp(agbe);
+            agav = SceneData.GetSceneDown(agbe);
             
 
             currentPhase = PhaseIdle;
@@ -72,7 +72,7 @@ namespace QuavaVan
             // Read here so the event list is built and sorted before the first update.
             ReadData();
         }
-        public override void LevelDesignUpdate()
+        public override void __nffe679bb831c95b67dc17819()
         {
             switch (currentPhase)
             {
@@ -145,7 +145,7 @@ namespace QuavaVan
                 {
                     a.Add((int) LevelConstants.NPCType.DEFAULT_WHITE);
                 }
-                int result = SpawnAt(UnityEngine.Random.Range(50, GetLevelMaxX() - 50), UnityEngine.Random.Range(GetLevelMinZ(), GetLevelMaxZ()), a, true);
+                int result = SpawnAt(UnityEngine.Random.Range(50, GetLevelMaxX() - 50), UnityEngine.Random.Range(agbs(), agbt()), a, true);
             }
         }
         protected int SpawnAt(int x, int z, List<int> poses, bool isAutoPose)
@@ -291,33 +291,33 @@ namespace QuavaVan
                     {
                         // x runs from SCREEN_LEFT_X + 50 up to just below FIXED_SCREEN_UP_X - 50,
                         // and z from SCENE_DOWN + 50 up to just below SCENE_UP - 50.
-                        EnvGas env_gas1 = CreateGasCloud(UnityEngine.Random.Range(SCREEN_LEFT_X+50, FIXED_SCREEN_UP_X-50), UnityEngine.Random.Range(SCENE_DOWN + 50, SCENE_UP - 50), e.Datas[0], e.ActiveTime);
+                        EnvGas env_gas1 = GenerateEnvGas(UnityEngine.Random.Range(SCREEN_LEFT_X+50, FIXED_SCREEN_UP_X-50), UnityEngine.Random.Range(agav + 50, agau - 50), e.Datas[0], e.ActiveTime);
                     }
                     else
                     {
-                        EnvGas env_gas2 = CreateGasCloud((int)e.Datas[0], (int)e.Datas[1], e.Datas[2], e.ActiveTime);
+                        EnvGas env_gas2 = GenerateEnvGas((int)e.Datas[0], (int)e.Datas[1], e.Datas[2], e.ActiveTime);
                     }
                     
                     break;
                 case "Fire":
                     if (e.RandomizePos)
                     {
-                        NPCFireArea area1 = CreateFireArea(UnityEngine.Random.Range(SCREEN_LEFT_X+50, FIXED_SCREEN_UP_X-50), UnityEngine.Random.Range(SCENE_DOWN + 50, SCENE_UP - 50), e.Datas[0], e.ActiveTime);
+                        NPCFireArea area1 = GenerateNPCFireRing(UnityEngine.Random.Range(SCREEN_LEFT_X+50, FIXED_SCREEN_UP_X-50), UnityEngine.Random.Range(agav + 50, agau - 50), e.Datas[0], e.ActiveTime);
                     }
                     else
                     {
-                        NPCFireArea area2 = CreateFireArea((int) e.Datas[0], (int) e.Datas[1], e.Datas[2], e.ActiveTime);
+                        NPCFireArea area2 = GenerateNPCFireRing((int) e.Datas[0], (int) e.Datas[1], e.Datas[2], e.ActiveTime);
                     }
                     
                     break;
                 case "Thunder":
                     if (e.RandomizePos)
                     {
-                        BossElectThunder thunder1 = CreateElecThunder(UnityEngine.Random.Range(SCREEN_LEFT_X+50, FIXED_SCREEN_UP_X-50), UnityEngine.Random.Range(SCENE_DOWN + 50, SCENE_UP - 50), e.Datas[0], e.Datas[1], e.Datas[2]);
+                        BossElectThunder thunder1 = GenerateBossElectThunder(UnityEngine.Random.Range(SCREEN_LEFT_X+50, FIXED_SCREEN_UP_X-50), UnityEngine.Random.Range(agav + 50, agau - 50), e.Datas[0], e.Datas[1], e.Datas[2]);
                     }
                     else
                     {
-                        BossElectThunder thunder2 = CreateElecThunder((int) e.Datas[0], (int) e.Datas[1], e.Datas[2], e.Datas[3], e.Datas[4]);
+                        BossElectThunder thunder2 = GenerateBossElectThunder((int) e.Datas[0], (int) e.Datas[1], e.Datas[2], e.Datas[3], e.Datas[4]);
                     }
                     
                     break;
@@ -329,11 +329,11 @@ namespace QuavaVan
                         var flight_330 = UnityEngine.Random.value > 0.5f;
                         if (flight_330)
                         {
-                            NPC330Flight flight1 = MonoBasicLevel.levelManager.GetFlightNpcManager().CreateFlightNpc(SCREEN_LEFT_X+50, UnityEngine.Random.Range(SCENE_DOWN + 50, SCENE_UP - 50), 1, e.Datas[0], e.Datas[1]);
+                            NPC330Flight flight1 = MonoBasicLevel.levelManager.GetFlightNpcManager().CreateFlightNpc(SCREEN_LEFT_X+50, UnityEngine.Random.Range(agav + 50, agau - 50), 1, e.Datas[0], e.Datas[1]);
                         }
                         else
                         {
-                            NPC330Flight flight2 = MonoBasicLevel.levelManager.GetFlightNpcManager().CreateFlightNpc(FIXED_SCREEN_UP_X-50, UnityEngine.Random.Range(SCENE_DOWN + 50, SCENE_UP - 50), -1, e.Datas[0], e.Datas[1]);
+                            NPC330Flight flight2 = MonoBasicLevel.levelManager.GetFlightNpcManager().CreateFlightNpc(FIXED_SCREEN_UP_X-50, UnityEngine.Random.Range(agav + 50, agau - 50), -1, e.Datas[0], e.Datas[1]);
                         }
                     }
                     else
