@@ -141,7 +141,7 @@ namespace QuavaVan
                 _meta = EquipmentMetaBase.Create (id + 7800, 1, 0, null, null, 0, 0, null, 0, 0, temp_level);
             } else
             {
-                _meta = EquipmentGeneralLogic.CreateEquipmentMetaById (id);
+                _meta = EquipmentMetaBase.CreateEquipmentMeta (id);
             }
             return _meta;
         }

@@ -304,7 +304,7 @@ namespace QuavaVan
                 for (int j = 0; j < tempMaterialMIDList.Count; j++)
                 {
                     EquipmentMetaBase tempMeta = EquipmentGeneralLogic.GetEquipmentMeta(PetChipMeta.GetPetIDByMID(tempMaterialMIDList[j]));
-                    tempMeta = tempMeta == null ? EquipmentMetaBase.CreateMeta(tempMaterialMIDList[j]): tempMeta;
+                    tempMeta = tempMeta == null ? EquipmentMetaBase.CreateEquipmentMeta(tempMaterialMIDList[j]): tempMeta;
                     EquipmentFrame materialFrame = new EquipmentFrame(PetMaterialDropHintByMIDCallBack, tempMaterialMIDList[j], tempMeta, fid: tempMaterialFidList[j]);
                     materialFrame.SetParent(materialFrame.m_mainGO.transform);
                     TransformExtension.SetPositionX(materialFrame.go.transform, posX + (j + stuffNum) * FRAME_INTERVAL);
@@ -324,7 +324,7 @@ namespace QuavaVan
 
 
                 EquipmentMetaBase evoEquip = EquipmentGeneralLogic.GetEquipmentMeta(PetChipMeta.GetPetIDByMID(8005));
-                evoEquip = evoEquip is PetChipMeta ? evoEquip : EquipmentMetaBase.CreateMeta(8005);
+                evoEquip = evoEquip is PetChipMeta ? evoEquip : EquipmentMetaBase.CreateEquipmentMeta(8005);
                 EquipmentFrame evoFrame = new EquipmentFrame(PetMaterialDropHintByMIDCallBack, 8005, evoEquip);
                 evoFrame.SetParent(evoFrame.m_mainGO.transform);
                 TransformExtension.SetPositionX(evoFrame.go.transform, posX + (tempMaterialMIDList.Count + stuffNum) * FRAME_INTERVAL);
@@ -392,7 +392,7 @@ namespace QuavaVan
                 }
             }
             
-            EquipmentMetaBase evoEquip = EquipmentMetaBase.CreateMeta(_evolveMIDs[_currEvolveIndex]);
+            EquipmentMetaBase evoEquip = EquipmentMetaBase.CreateEquipmentMeta(_evolveMIDs[_currEvolveIndex]);
             // The button starts disabled and only the final branch enables it. The checks run in
             // order and only the first failing rule shows its warning.
             _evoUpPurposeButton.SwitchButtonToDisableState();
