@@ -333,7 +333,7 @@ namespace QuavaVan
                 tempMaterialFrameListWOX.Add(evoFrame);
 
                 // Relies on evoEquip being a PetChipMeta after the fallback on the line before. If
-                // CreateMeta(8005) returns another type, the cast gives null and this throws.
+                // CreateEquipmentMeta(8005) returns another type, the cast gives null and this throws.
                 int physChipNum = (evoEquip as PetChipMeta).GetPetID();
                 //剩余消耗芯片大于提升目标素材数量，蒙黑
                 if (consumeChipNum > physChipNum)
