@@ -22,6 +22,13 @@ namespace QuavaVan
         {
         }
 
+        /// <summary>Sets the range of the random start factor (the level's elite start range).</summary>
+        public void __neb276f7a3082b165e4ebb968(float[] range)
+        {
+            mRandomMin = range[0];
+            mRandomMax = range[1];
+        }
+
         /// <summary>Stops updating once the NPC is gone.</summary>
         public virtual void Update()
         {

@@ -210,6 +210,7 @@ namespace QuavaVan
             predefinedSkills = skills;
             customPosX = posX;
             customPosY = posY;
+            ocz = killSelectors != null && killSelectors.Count > 0 ? new EliteManager(this, killSelectors) : null;
             showHpBar = hpBar;
             extraSetting = extra;
             m_entity = Object.Instantiate(prefab) as GameObject;
@@ -287,6 +288,7 @@ namespace QuavaVan
             __ne8fbc046b37b15f6f6b27470();
             __n4e399d0536e9eb556ea05e7c();
             __nca6c6588fa01171b20074034();
+            ocz?.Update();
             oav?.Update();
             dieFadeOut?.Update();
             oaz = false;
@@ -567,6 +569,7 @@ namespace QuavaVan
         public virtual void Release()
         {
             destroyed = true;
+            ocz?.Destroy();
             if (oax != null)
             {
                 foreach (AudioSource source in oax)
@@ -1816,7 +1819,7 @@ namespace QuavaVan
         public float _visualModeMaxDuration;
         public float actEffectLevel;
         public virtual IAttackeeV2 apiy() { return default; }
-        public virtual float apja() { return 0; }
+        public virtual EliteManager apja() { return ocz; }
         public virtual bool apji() { return false; }
         public virtual float apjp() { return 0; }
         public virtual bool apki() { return false; }
@@ -2049,11 +2052,12 @@ namespace QuavaVan
         public float obu;
         public float obz;
         public float oct;
-        public float ocz;
-        public float ody;
-        public float odz;
-        public float oea;
-        public float oeb;
+        /// <summary>The NPC's elites, made from the elite ids it was created with (null without any).</summary>
+        public EliteManager ocz;
+        public List<int> ody { get => toKillParams; set => toKillParams = value; }
+        public List<int> odz { get => predefinedSkills; set => predefinedSkills = value; }
+        public List<int> oea { get => customPosX; set => customPosX = value; }
+        public List<int> oeb { get => customPosY; set => customPosY = value; }
         public Object oed;
         public string ohy;
         public bool ohz;

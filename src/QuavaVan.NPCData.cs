@@ -33,7 +33,7 @@ namespace QuavaVan
         public static readonly float[] AtkFactors = NPCData.Levels(1f);
         public static readonly float[] attackDamageMultipliers = NPCData.Levels(1f);
         public static readonly float[] bxa = NPCData.Levels(1f);
-        public static List<float> bxh = new List<float>();
+        public static List<int> bxh = new List<int>();
         public static readonly float[] bxj = NPCData.Levels(1f);
         public static readonly float[] bxk = NPCData.Levels(1f);
         public static readonly float[] bxl = NPCData.Levels(1f);
