@@ -191,7 +191,7 @@ namespace QuavaVan
                 case 4:
                 case 9:
                 case 10:
-                    BaseFigure figure = new BaseFigure(baseEquipment.GetSEquipmentID());
+                    BaseFigure figure = new BaseFigure(baseEquipment.GetFigurePath());
                     figure.GetObject().position = new Vector3(-40.0f, m_Title.GetObject().position.y - 160.0f, 150.0f);
                     figure.GetObject().name = "Figure";
                     figure.GetObject().parent = transform;
