@@ -2345,7 +2345,7 @@ namespace QuavaVan
                 // pips. Other skills show the plain description from aqar.
                 if (equipBase.__n1f18d650d205d71d934c3646(i) > 0)
                 {
-                    description = equipBase.yqn(i, equipBase.__n1f18d650d205d71d934c3646(i), CommonMenuUIData.jjp, CommonMenuUIData.jjz);
+                    description = equipBase.GetColoredPropDescription(i, equipBase.__n1f18d650d205d71d934c3646(i), CommonMenuUIData.jjp, CommonMenuUIData.jjz);
                     CommonMenuUIData.jkr(skillFrame.Find("DespText"), description);
                     SetupSkillFramePropLevels(skillFrame, equipBase.__n1f18d650d205d71d934c3646(i), equipBase.__nc555eab45d08845ae9f10d45(i));
                 }
@@ -2355,8 +2355,8 @@ namespace QuavaVan
                     CommonMenuUIData.jkq(skillFrame.Find("DespText"), description, CommonMenuUIData.jjp, true);
                 }
 
-                // Only skills where yqo(i) is 1 get the element mark.
-                if (equipBase.yqo(i) == 1)
+                // Only skills whose element is 1 get the element mark.
+                if (equipBase.GetPropElement(i) == 1)
                 {
                     skillFrame.Find("ElementMark").localScale = Vector3.one * 0.9f;
                     CommonMenuUIData.jkq(skillFrame.Find("ElementMark/ElementText"), ELEMENT_TEXT_ID, CommonMenuUIData.jjr, true);
