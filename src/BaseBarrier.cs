@@ -21,6 +21,10 @@ namespace QuavaVan
         {
             isBreak = true;
         }
+        // Broken barriers are removed by the static object manager on its next tick.
+        public void Release() { this.Break(); }
+        public void DestroyBarrier() { this.Break(); }
+        public void DespawnNow() { this.Break(); }
         public override bool IsFinished()
         {
             return isBreak;

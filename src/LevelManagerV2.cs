@@ -1583,7 +1583,6 @@ namespace QuavaVan
 		public DynamicObjectManager GetEffectFactory() { return this.arnr(); }
 		public DynamicObjectManager GetLevelExplosionDataSource() { return this.arnr(); }
 		public DynamicObjectManager getDynamicCreationManager() { return this.arnr(); }
-		public DynamicObjectManager GetBarrierPool() { return this.arnr(); }
 		public DynamicObjectManager GetBarrierDCManager() { return this.arnr(); }
 		public DynamicObjectManager GetMonsterDCManager() { return this.arnr(); }
 		public DynamicObjectManager GetMonsterGenerator() { return this.arnr(); }
@@ -1596,6 +1595,7 @@ namespace QuavaVan
 		public StaticObjectManager GetObjectMgr() { return this.arnq(); }
 		public StaticObjectManager GetDropManager() { return this.arnq(); }
 		public StaticObjectManager GetBarrierController() { return this.arnq(); }
+		public StaticObjectManager GetBarrierPool() { return this.arnq(); }
 
 		public ParticleManager GetParticleManager() { return this.arns(); }
 		public ParticleManager GetParticlePool() { return this.arns(); }

@@ -413,6 +413,8 @@ namespace QuavaVan
 		}
 
 		public BaseBarrier CreateBarrier(int cln_x, int cln_y, NPC_420.POS dir) { return this.CreateCorner(cln_x, cln_y, dir); }
+
+		public BaseBarrier GenerateBarrier(int cln_x, int cln_y) { return this.CreateStaticIceberg(cln_x, cln_y); }
 		public int CreateStaticContainer(int cid, int ex, int ey, List<int> drops, bool hide)
 		{
 			return CreateStaticContainer(cid, ex, ey, drops, hide, -1);
