@@ -119,5 +119,20 @@ namespace QuavaVan
         {
             return this._hasTouch;
         }
+
+        // The same parts under the names the joystick (SimpleJoyStickBase) uses: its background
+        // and pressed panels, centre, radius, finger and touch flag, showing and hiding the
+        // pressed panel, and its set-up, start and stop hooks.
+        protected Transform _bgTransform => _buttonBorder;
+        protected Transform _fgTransform => _innerCircle;
+        protected Vector2 _bgPos => _buttonCenter;
+        protected int _detectedSize => _radius;
+        protected int _fingerId { get => _touchFingerID; set => _touchFingerID = value; }
+        protected bool _bTouched { get => _hasTouch; set => _hasTouch = value; }
+        protected void __Start() => ShowInnerCircle();
+        protected void __Stop() => UnshowInnerCircle();
+        public virtual void Init() { }
+        public virtual void Start() { }
+        public virtual void Stop() { }
     }
 }

@@ -177,6 +177,9 @@ namespace QuavaVan
             throw new MoleExceptions.AbstractFunctionException();
         }
 
+        /// <summary>The per-frame update under the name the controller calls.</summary>
+        public void __ne77b9a9ae9e30b0dbdb6f510() => Update();
+
         protected float __GetModifiedAngle()
         {
             // Shifts back by the 90 subtracted in __Move, giving a standard angle with 0 along +x.

@@ -502,6 +502,7 @@ namespace QuavaVan
         public static void SetEulerAnglesZ(this Transform transform, float value) { transform.aoqt(value); }
         public static void SetFaceAngle(this Transform transform, float value) { transform.aoqt(value); }
         public static void SetLocalEulerAnglesZ(this Transform transform, float value) { transform.aoqt(value); }
+        public static void SetLocalEulerAnglesAxisZ(this Transform transform, float value) { transform.aoqt(value); }
         public static void SetRotationZ(this Transform transform, float value) { transform.aoqt(value); }
         public static void setEulerAngleZ(this Transform transform, float value) { transform.aoqt(value); }
         public static void setForwardRotation(this Transform transform, float value) { transform.aoqt(value); }
