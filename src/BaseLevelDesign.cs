@@ -1059,6 +1059,19 @@ public class BaseLevelDesign {
         return agcc ();
     }
 
+    // The level's extent as the level manager takes it: the stage's right edge and the lane.
+    protected int GetLevelMaxX () {
+        return agbv ();
+    }
+
+    protected int GetLevelMinZ () {
+        return agbs ();
+    }
+
+    protected int GetLevelMaxZ () {
+        return agbt ();
+    }
+
     /// <summary>
     /// Sets the player's start.
     /// </summary>

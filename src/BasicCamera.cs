@@ -186,6 +186,8 @@ namespace QuavaVan
 
 		public void ShockWave(float duration, float range) { this.ajp(duration, range); }
 
+		public void ShakeCamera(float duration, float range) { this.ajp(duration, range); }
+
 		/// <summary>
 		/// Sets the colour that the camera clears the screen with.
 		/// </summary>
@@ -193,6 +195,8 @@ namespace QuavaVan
 		{
 			this.backgroundColor = color;
 		}
+
+		public void SetBGColor(Color color) { this.ajm(color); }
 
 		public Color GetBackgroundColor()
 		{

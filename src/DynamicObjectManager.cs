@@ -194,6 +194,8 @@ namespace QuavaVan
 			return this.Add(new BossElectThunder(LoadPrefab("DynamicObject/BossThunder"), x, z, 0, power, radius, stiffTime));
 		}
 
+		public BossElectThunder CreateBossElectThunder(int x, int z, float power, float radius, float stiffTime) => this.armm(x, z, power, radius, stiffTime);
+
 		/// <summary>
 		/// The black hole a player's explosion leaves at x, z, with its damage, life time and radius.
 		/// </summary>

@@ -206,7 +206,7 @@ namespace QuavaVan
                 switch (objectType)
                 {
                     case 536871936:
-                        BossElectThunder thunder = MonoBasicLevel.levelManager.GetNpcModelFactory().armm(
+                        BossElectThunder thunder = MonoBasicLevel.levelManager.GetNpcModelFactory().CreateBossElectThunder(
                             UnityEngine.Random.Range(MonoBasicLevel.levelManager.getVisibleXMin(),
                                 MonoBasicLevel.levelManager.getVisibleXMax()),
                             UnityEngine.Random.Range(this.agbs(), this.agbt()), 130f * NPCData.hardLevelRate[__na37473f76d4814e67eb34285()], 100f, 120f);

@@ -1243,6 +1243,11 @@ namespace QuavaVan
 			return this.maxZ;
 		}
 
+		// The lane's far and near depth, which the fire areas search between.
+		public int RoleSearchLimitZ() { return this.aroh(); }
+
+		public int MonsterSearchLimitZ() { return this.arof(); }
+
 		public int aroj() {
 			return this.minX;
 		}

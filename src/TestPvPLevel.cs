@@ -145,7 +145,7 @@ namespace QuavaVan
                 {
                     a.Add((int) LevelConstants.NPCType.DEFAULT_WHITE);
                 }
-                int result = SpawnAt(UnityEngine.Random.Range(50, GetLevelMaxX() - 50), UnityEngine.Random.Range(agbs(), agbt()), a, true);
+                int result = SpawnAt(UnityEngine.Random.Range(50, GetLevelMaxX() - 50), UnityEngine.Random.Range(GetLevelMinZ(), GetLevelMaxZ()), a, true);
             }
         }
         protected int SpawnAt(int x, int z, List<int> poses, bool isAutoPose)
