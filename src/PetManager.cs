@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -54,6 +55,27 @@ namespace QuavaVan
 		{
 			System.Type type = System.Array.IndexOf(LEVEL_PET_KINDS, kind) < 0 ? null : System.Type.GetType("QuavaVan.Pet_" + kind.ToString("00"));
 			return type == null ? null : (BasePet)System.Activator.CreateInstance(type, model, petId, posIndex, isClone, level, owner);
+		}
+
+		/// <summary>
+		/// A pet's skill cut-in, as its row sets it: the cut-in picture, the scene tinted to the
+		/// row's colour over the change time and the camera shaken, then after the wait the scene's
+		/// own colour back over the recover time.
+		/// </summary>
+		public IEnumerator ahfo(BasePet pet, CutInInfo cutIn)
+		{
+			string path = CutInData.GetCutInResourcePath(cutIn.CUT_IN_RESOURCE_ID);
+			GameObject picture = path.Length == 0 ? null : Object.Instantiate(AssetBundleManager.abl().apbh(path)) as GameObject;
+			SceneManager scene = MonoBasicLevel.levelManager.arob();
+			scene.apqw().ResetParameters(cutIn.COLOR, cutIn.CHANGE_TIME, ColorSliderTo.PRIORITY_USESKILL);
+			MonoBasicLevel.levelManager.arnh().ajp(cutIn.CAMERA_TIME, cutIn.CAMERA_RANGE);
+			yield return MonoBasicLevel.levelManager.arpk(cutIn.WAIT_TIME);
+			scene.apqw().ResetParameters(scene.apqv(), cutIn.RECOVER_TIME, ColorSliderTo.PRIORITY_USESKILL);
+			scene.apqw().RemovePriority();
+			if (picture != null)
+			{
+				Object.Destroy(picture);
+			}
 		}
 
 		/// <summary>One frame for every pet in the level.</summary>

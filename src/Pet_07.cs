@@ -539,8 +539,8 @@ namespace QuavaVan
             laserTimeLeft = laserDuration.value;
             laserTickTimer = 0.2f;
             MonoBasicLevel.levelManager.arnh().ajp(laserDuration.value, 4f);
-            MonoBasicLevel.levelManager.arob().apqw().lo(new Color(0.1f, 0.1f, 0.1f, 0.1f), 0.6f,
-                ColorSliderTo.lg);
+            MonoBasicLevel.levelManager.arob().apqw().ResetParameters(new Color(0.1f, 0.1f, 0.1f, 0.1f), 0.6f,
+                ColorSliderTo.PRIORITY_USESKILL);
             string path = "Pet/Skills/Laser/LaserStart";
             GameObject laserStart =
                 (UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh(path)) as GameObject);
@@ -595,9 +595,9 @@ namespace QuavaVan
 
             // The tint, camera state and colour are restored only if the coroutine reaches its
             // end. Stopping it early leaves them applied.
-            MonoBasicLevel.levelManager.arob().apqw().lo(MonoBasicLevel.levelManager.arob().apqv(), 0.5f,
-                ColorSliderTo.lg);
-            MonoBasicLevel.levelManager.arob().apqw().lp();
+            MonoBasicLevel.levelManager.arob().apqw().ResetParameters(MonoBasicLevel.levelManager.arob().apqv(), 0.5f,
+                ColorSliderTo.PRIORITY_USESKILL);
+            MonoBasicLevel.levelManager.arob().apqw().RemovePriority();
             MonoBasicLevel.levelManager.arnh().ajm(SceneData.inu);
             UnityEngine.Object.Destroy(rays);
             UnityEngine.Object.Destroy(raysInCamera);
