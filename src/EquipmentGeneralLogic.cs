@@ -26,7 +26,17 @@ namespace QuavaVan
         public const int EQUIPMENT_KIND_COSTUME = 2;
         public const int EQUIPMENT_KIND_SKILL = 3;
         public static readonly int[] EQUIPMENT_BOX_KINDS_WEAPON = new int[] { EQUIPMENT_KIND_WEAPON };
+        public const int EQUIPMENT_KIND_MATERIAL = 4;
+        public const int EQUIPMENT_KIND_PET = 9;
+        public const int EQUIPMENT_KIND_COSTUME_CHIP = 10;
         public static readonly int[] EQUIPMENT_BOX_KINDS_WEAPON_AND_COSTUME = new int[] { EQUIPMENT_KIND_WEAPON, EQUIPMENT_KIND_COSTUME };
+        public static readonly int[] EQUIPMENT_BOX_KINDS_EQUIP = new int[] { EQUIPMENT_KIND_WEAPON, EQUIPMENT_KIND_COSTUME, EQUIPMENT_KIND_SKILL, EQUIPMENT_KIND_COSTUME_CHIP };
+        public static readonly int[] EQUIPMENT_BOX_KINDS_MATERIAL = new int[] { EQUIPMENT_KIND_MATERIAL };
+        public static readonly int[] EQUIPMENT_BOX_KINDS_COSTUMECHIP = new int[] { EQUIPMENT_KIND_COSTUME_CHIP };
+        public static readonly int[] EQUIPMENT_BOX_KINDS_PET = POSSIVE_ARRAY_1;
+        public static readonly int[] EQUIPMENT_BOX_KINDS_ALL = new int[] { EQUIPMENT_KIND_WEAPON, EQUIPMENT_KIND_COSTUME, EQUIPMENT_KIND_SKILL, EQUIPMENT_KIND_MATERIAL, 8, EQUIPMENT_KIND_PET, EQUIPMENT_KIND_COSTUME_CHIP };
+        public static readonly int[] equipTypeArrayInBox = TYPE_ARRAY_EQUIPMENT_2;
+        public static readonly int[] petTypeArrayInBox = POSSIVE_ARRAY_1;
         public const int EQUIPMENT_NATIVE_SORT_TYPE = 1;
         public const int EQUIPMENT_UID_SORT_TYPE = 2;
         public const int EQUIPMENT_COST_SORT_TYPE = 3;
@@ -1164,13 +1174,36 @@ namespace QuavaVan
         public static int GetAVGEquipMetaGradeFromOwnerPlayerGrade(int equipSuitId) { return _ValidateEquipSuitId(equipSuitId); }
         public static int GetEquipMetaGradeFromFamePoint(int dressSuitId) { return _ValidateDressSuitId(dressSuitId); }
         public static HashSet<int> aqbh() { return GetSelectedList(); }
-        public static List<EquipmentMetaBase> GetEquipmentSet(int[] multiArr) { return _LoadEquipmentList(multiArr); }
+        public static int[] GetEquipmentSet(int[] suitIds) { return _TransfromToExcelSuitIds(suitIds); }
+        public static int GetCostumeId(int suitId) { return _TransfromToExcelSuitId(suitId); }
+        public static List<EquipmentMetaBase> GetEquipmentListFromMIDs(int[] typeArr) { return _GetTypeList(typeArr); }
+        // The meta ids of owned items by entity id; 0 where the entity is not owned.
+        public static int GetCostumeMID(int uid) { EquipmentMetaBase e = GetByIndex(uid); return e == null ? 0 : e.GetId(); }
+        public static int[] GetWeaponMIDs(int[] uids)
+        {
+            int[] mids = new int[uids.Length];
+            for (int i = 0; i < uids.Length; i++)
+            {
+                mids[i] = GetCostumeMID(uids[i]);
+            }
+            return mids;
+        }
         public static EquipmentMetaBase GetEquipmentMetaByMIDAndLevel(int id, int level) { return _GetByIdAndLevel(id, level); }
         public static int[] aqbf() { return _EquipmentPowerInCurChallenge(); }
         public static List<EquipmentMetaBase> aqbe() { return GetSortedList(); }
         public static EquipmentMetaBase getBaseEquipmentFromUID(int id) { return GetByIndex(id); }
         public static EquipmentMetaBase GetEquipmentMetaByEquipmentUID(int id) { return GetByIndex(id); }
-        public static List<EquipmentMetaBase> GetAllNeedEquipmentMetasBoxedByKinds(int[] typeArr) { return GetList(typeArr); }
+        public static List<EquipmentMetaBase> GetAllNeedEquipmentMetasBoxedByKinds(int[] typeArr) { return _GetTypeList(typeArr); }
+        public static List<EquipmentMetaBase> GetEquipmentMetaListFromTypeSetInBox(int[] typeArr) { return _GetTypeList(typeArr); }
+        public static List<EquipmentMetaBase> GetEquipmentMetaListByEquipTypes(int[] typeArr) { return _GetTypeList(typeArr); }
+        // The box's size is the remain number the player's data sets; the top bar's badge counts the new items of a box.
+        public static int GetInverntoryBoxEquipmentVolume() { return GetRemainNum(); }
+        public static int GetEquipmentCap() { return GetRemainNum(); }
+        public static int GetLeftBoxSpaceFromTypeUnion(int[] typeArr) { return _UnchosenNum(typeArr); }
+        public static bool CheckIfCanEvoUpEquipment(EquipmentMetaBase meta) { return meta.HasEvolve(); }
+        public static bool CheckIfIsValidMaterialEquipment(EquipmentMetaBase material, EquipmentMetaBase target) { return material.GetFeedValue(target) > 0f; }
+        public static bool IsSyncHandbook { get { return IsHaveSyncedAllSuits(); } }
+        public static HashSet<int> GetAllHandbookCharacterIDs() { return GetSelectedList(); }
         public static List<EquipmentMetaBase> GetAllEquipNotControlled() { return GetSortedList(); }
         // The suit-show and break checks, the re-sort after a suit change (the default order
         // puts the current challenge first), the save after the server is told, and the weakest
