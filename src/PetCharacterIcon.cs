@@ -20,7 +20,7 @@ namespace QuavaVan
             // so type codes are expected to start at 1.
             _petCharacterItem = PetExplorerGeneralLogicData.orderedPetCharacterItems[charNum];
             _alignmentRight = alignmentRight;
-            _myTransform.GetComponent<SpriteRenderer>().sprite = _myTransform.GetComponent<MonoSpriteContainer>().sprites[_petCharacterItem.GetTypeCode() - 1];
+            _myTransform.GetComponent<SpriteRenderer>().sprite = _myTransform.GetComponent<MonoSpriteContainer>().sprites[_petCharacterItem.GetPetIconID() - 1];
             // The touch area is the local scale times 100 in both dimensions. Example: scale 0.6
             // gives a 60×60 area.
             int value = (int)(_myTransform.localScale.x * 100f);
@@ -52,7 +52,7 @@ namespace QuavaVan
                     // slightly in front, at z -0.05.
                     petCharacterInfoDialog.transform.localPosition = new Vector3((float)((!_alignmentRight) ? 35 : -35), 72f, -0.05f);
                 }
-                CommonMenuUIData.SetAutoResizedTextMesh(petCharacterInfoDialog.transform.Find("TitleText"), _petCharacterItem.GetDescTextMapHash(), CommonMenuUIData.COLOR_WHITE, true);
+                CommonMenuUIData.SetAutoResizedTextMesh(petCharacterInfoDialog.transform.Find("TitleText"), _petCharacterItem.GetInheritanceSourceString(), CommonMenuUIData.COLOR_WHITE, true);
             }
         }
 
