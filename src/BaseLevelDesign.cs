@@ -1072,6 +1072,28 @@ public class BaseLevelDesign {
         return agbt ();
     }
 
+    // The scene, the lane's far and near depth and the scroll flag under the names that the
+    // arena and thief designs set them by.
+    protected int LEVEL {
+        get { return agbe; }
+        set { agbe = value; }
+    }
+
+    protected int SCENE_UP {
+        get { return agau; }
+        set { agau = value; }
+    }
+
+    protected int SCENE_DOWN {
+        get { return agav; }
+        set { agav = value; }
+    }
+
+    protected bool IS_SCROLL_LEVEL {
+        get { return agbb; }
+        set { agbb = value; }
+    }
+
     /// <summary>
     /// Sets the player's start.
     /// </summary>

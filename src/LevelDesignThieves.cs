@@ -55,14 +55,14 @@ namespace QuavaVan
             cardStack.CardRoomBreakUp();
         }
 
-        public override void LevelDesignUpdate()
+        public override void __nffe679bb831c95b67dc17819()
         {
-            base.LevelDesignUpdate();
+            base.__nffe679bb831c95b67dc17819();
         }
 
-        public override void OnLevelStart()
+        public override void __n36a9e7f1c95b82ffb99743e0()
         {
-            base.OnLevelStart();
+            base.__n36a9e7f1c95b82ffb99743e0();
             InitStack();
             // Set before StartPhase1, which picks its interval from phaseCount.
             phaseCount = 1;

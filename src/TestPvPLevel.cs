@@ -47,7 +47,7 @@ namespace QuavaVan
         {
             HUGHT_MIN = 1000;
             FIXED_SCREEN_UP_X = FIXED_SCREEN_DOWN_X = 1500;
-            agbb = false;
+            IS_SCROLL_LEVEL = false;
             SCROLL_SPEED = -250;
             SCROLL_START_Z = 300;
 
@@ -59,10 +59,10 @@ namespace QuavaVan
             {
                 if (count < RING_OFFSET[c]) break;
             }
-            agbe = RING_CNT[UnityEngine.Random.Range(0, Mathf.Min(c, RING_OFFSET.Length))];
+            LEVEL = RING_CNT[UnityEngine.Random.Range(0, Mathf.Min(c, RING_OFFSET.Length))];
 
-            agau = SceneData.GetSceneUp(agbe);
-            agav = SceneData.GetSceneDown(agbe);
+            SCENE_UP = SceneData.GetSceneUp(LEVEL);
+            SCENE_DOWN = SceneData.GetSceneDown(LEVEL);
             
 
             currentPhase = PhaseIdle;
@@ -120,7 +120,7 @@ namespace QuavaVan
             if (emissionSlider != null) emissionSlider.Update();
             if (colorSlider != null) colorSlider.Update();
         }
-        public override void OnLevelStart()
+        public override void __n36a9e7f1c95b82ffb99743e0()
         {
         }
         public static int GetRoundTarget()
@@ -291,7 +291,7 @@ namespace QuavaVan
                     {
                         // x runs from SCREEN_LEFT_X + 50 up to just below FIXED_SCREEN_UP_X - 50,
                         // and z from SCENE_DOWN + 50 up to just below SCENE_UP - 50.
-                        EnvGas env_gas1 = GenerateEnvGas(UnityEngine.Random.Range(SCREEN_LEFT_X+50, FIXED_SCREEN_UP_X-50), UnityEngine.Random.Range(agav + 50, agau - 50), e.Datas[0], e.ActiveTime);
+                        EnvGas env_gas1 = GenerateEnvGas(UnityEngine.Random.Range(SCREEN_LEFT_X+50, FIXED_SCREEN_UP_X-50), UnityEngine.Random.Range(SCENE_DOWN + 50, SCENE_UP - 50), e.Datas[0], e.ActiveTime);
                     }
                     else
                     {
@@ -302,7 +302,7 @@ namespace QuavaVan
                 case "Fire":
                     if (e.RandomizePos)
                     {
-                        NPCFireArea area1 = GenerateNPCFireRing(UnityEngine.Random.Range(SCREEN_LEFT_X+50, FIXED_SCREEN_UP_X-50), UnityEngine.Random.Range(agav + 50, agau - 50), e.Datas[0], e.ActiveTime);
+                        NPCFireArea area1 = GenerateNPCFireRing(UnityEngine.Random.Range(SCREEN_LEFT_X+50, FIXED_SCREEN_UP_X-50), UnityEngine.Random.Range(SCENE_DOWN + 50, SCENE_UP - 50), e.Datas[0], e.ActiveTime);
                     }
                     else
                     {
@@ -313,7 +313,7 @@ namespace QuavaVan
                 case "Thunder":
                     if (e.RandomizePos)
                     {
-                        BossElectThunder thunder1 = GenerateBossElectThunder(UnityEngine.Random.Range(SCREEN_LEFT_X+50, FIXED_SCREEN_UP_X-50), UnityEngine.Random.Range(agav + 50, agau - 50), e.Datas[0], e.Datas[1], e.Datas[2]);
+                        BossElectThunder thunder1 = GenerateBossElectThunder(UnityEngine.Random.Range(SCREEN_LEFT_X+50, FIXED_SCREEN_UP_X-50), UnityEngine.Random.Range(SCENE_DOWN + 50, SCENE_UP - 50), e.Datas[0], e.Datas[1], e.Datas[2]);
                     }
                     else
                     {
@@ -329,11 +329,11 @@ namespace QuavaVan
                         var flight_330 = UnityEngine.Random.value > 0.5f;
                         if (flight_330)
                         {
-                            NPC330Flight flight1 = MonoBasicLevel.levelManager.GetFlightNpcManager().CreateFlightNpc(SCREEN_LEFT_X+50, UnityEngine.Random.Range(agav + 50, agau - 50), 1, e.Datas[0], e.Datas[1]);
+                            NPC330Flight flight1 = MonoBasicLevel.levelManager.GetFlightNpcManager().CreateFlightNpc(SCREEN_LEFT_X+50, UnityEngine.Random.Range(SCENE_DOWN + 50, SCENE_UP - 50), 1, e.Datas[0], e.Datas[1]);
                         }
                         else
                         {
-                            NPC330Flight flight2 = MonoBasicLevel.levelManager.GetFlightNpcManager().CreateFlightNpc(FIXED_SCREEN_UP_X-50, UnityEngine.Random.Range(agav + 50, agau - 50), -1, e.Datas[0], e.Datas[1]);
+                            NPC330Flight flight2 = MonoBasicLevel.levelManager.GetFlightNpcManager().CreateFlightNpc(FIXED_SCREEN_UP_X-50, UnityEngine.Random.Range(SCENE_DOWN + 50, SCENE_UP - 50), -1, e.Datas[0], e.Datas[1]);
                         }
                     }
                     else

@@ -144,16 +144,16 @@ namespace QuavaVan
             };
         }
 
-        public override void OnLevelStart() {
-            base.OnLevelStart();
+        public override void __n36a9e7f1c95b82ffb99743e0() {
+            base.__n36a9e7f1c95b82ffb99743e0();
             // Level data must exist before the metronome starts issuing waves.
             InitLevelDesignData();
             MetronomeInterval(new List<string>(scene_elements));
         }
 
 
-        public override void LevelDesignUpdate() {
-            base.LevelDesignUpdate();
+        public override void __nffe679bb831c95b67dc17819() {
+            base.__nffe679bb831c95b67dc17819();
         }
 
         private void InitLevelDesignData() {
