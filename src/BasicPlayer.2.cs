@@ -555,7 +555,7 @@ namespace QuavaVan
 			this.totalLookZ = 0f;
 			this.sizeRatio = 0f;
 			this.superArmorBasedOnHit = new SafeFloat(-1f);
-			this.lightFieldChecker = MonoBasicLevel.levelManager.GetLightFieldManager().CreateChecker(this.trans, 1f, false, 1f, 0f, 2f);
+			this.m_ShadowParticle = MonoBasicLevel.levelManager.arns().pl(this.trans, 1f, false, 1f, 0f, 2f);
 			List<BaseCharacterFace> list = new List<BaseCharacterFace>();
 			list.Add(new PlayerNormalFace(this.roleId));
 			list.Add(new PlayerFlap1Face(this.roleId));

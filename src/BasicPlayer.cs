@@ -879,7 +879,6 @@ namespace QuavaVan {
 		public float lastMovementTime;
 		public float lastSkillTime;
 		public int layerMask;
-		public object lightFieldChecker;
 		public SafeFloat lightingEnableTime;
 		public SafeFloat lightningRange;
 		public SafeFloat logsAtkReplacement;
