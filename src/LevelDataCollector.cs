@@ -128,6 +128,8 @@ namespace QuavaVan
 
         public void AddPercentage(float dx, float dy, float damage) { this.CollectDamage(dx, dy, damage); }
 
+        public void UpdateBossHpBar(float dx, float dy, float damage) { this.CollectDamage(dx, dy, damage); }
+
         public byte armt() { return this.NeedToCollect(); }
 
         public LevelDataCollect[] armu() { return this.GetDataCollect(); }

@@ -1660,7 +1660,6 @@ namespace QuavaVan
 		public InLevelUIManagerV3 GetDamageTextManager() { return this.arnj(); }
 		public InLevelUIManagerV3 GetHud() { return this.arnj(); }
 		public InLevelUIManagerV3 getHUDUIManager() { return this.arnj(); }
-		public InLevelUIManagerV3 GetExecutionManager() { return this.arnj(); }
 		public InLevelUIManagerV3 GetShrinkableBar() { return this.arnj(); }
 		public InLevelUIManagerV3 GetUIDamageNumberActor() { return this.arnj(); }
 		public InLevelUIManagerV3 GetMonoLevelDesignManager() { return this.arnj(); }
@@ -1681,6 +1680,7 @@ namespace QuavaVan
 		public LevelScorer GetMonsterTideDirector() { return this.arne(); }
 		public LevelDataCollector getBattleMode() { return this.arnf(); }
 		public LevelDataCollector GetEntityGroupManager() { return this.arnf(); }
+		public LevelDataCollector GetExecutionManager() { return this.arnf(); }
 
 		public BaseLevelDesign GetLevelDesign() { return this.arng(); }
 		public BaseLevelDesignExt GetLevelData() { return this.levelDesign as BaseLevelDesignExt; }
