@@ -63,12 +63,12 @@ namespace QuavaVan
 
         public string[] GetEquipmentNames()
         {
-            string text = LocalizationGeneralLogicData.GetText(EquipmentGeneralLogic.GetEquipmentDataItem(this.m_arrEquipmentId[0]).GetTitleTextMapHash());
+            string text = LocalizationGeneralLogicData.GetText(EquipmentMetaBase.Create(this.m_arrEquipmentId[0], 1).GetNameId());
             string empty = string.Empty;
             // Slot 1 is 0 when there is no second equipment; the second name then stays empty.
             if (this.m_arrEquipmentId[1] != 0)
             {
-                empty = LocalizationGeneralLogicData.GetText(EquipmentGeneralLogic.GetEquipmentDataItem(this.m_arrEquipmentId[1]).GetTitleTextMapHash());
+                empty = LocalizationGeneralLogicData.GetText(EquipmentMetaBase.Create(this.m_arrEquipmentId[1], 1).GetNameId());
             }
             return new string[] { text, empty };
         }

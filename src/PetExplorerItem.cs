@@ -341,7 +341,7 @@ namespace QuavaVan
             int[] numArray = new int[this.m_arrMissionStatus.Length];
             for (int i = 0; i < this.m_arrMissionStatus.Length; i++)
             {
-                numArray[i] = PetMeta.GetPetDataID(this.m_arrMissionStatus[i]);
+                numArray[i] = PetMeta.GetEquipmentMetaId(this.m_arrMissionStatus[i]);
             }
             return numArray;
         }
@@ -371,7 +371,7 @@ namespace QuavaVan
         {
             for (int i = 0; i < this.GetExploreMissionNum(); i++)
             {
-                PetMeta meta = EquipmentGeneralLogic.GetEquipmentDataItem(this.GetPets()[i]) as PetMeta;
+                PetMeta meta = PetMeta.GetPetMeta(this.GetPets()[i]);
                 if (meta != null)
                 {
                     PetExplorerAward.SetPetClass(meta.GetPetClass(), i);
