@@ -1174,6 +1174,50 @@ namespace QuavaVan
         public static int GetAVGEquipMetaGradeFromOwnerPlayerGrade(int equipSuitId) { return _ValidateEquipSuitId(equipSuitId); }
         public static int GetEquipMetaGradeFromFamePoint(int dressSuitId) { return _ValidateDressSuitId(dressSuitId); }
         public static HashSet<int> aqbh() { return GetSelectedList(); }
+        // The whole box, as the full-box checks count it against its volume.
+        public static readonly int[] ysl = EQUIPMENT_BOX_KINDS_ALL;
+        public static readonly int[] filterAll = EQUIPMENT_BOX_KINDS_ALL;
+        public static readonly int[] EquipmentList = EQUIPMENT_BOX_KINDS_ALL;
+        public static int aqbq(int[] typeArr) { return GetNumByType(typeArr); }
+        public static int GetEquipmentCount(int[] typeArr) { return GetNumByType(typeArr); }
+        public static int yti() { return GetRemainNum(); }
+        public static int GetMaxPropNum() { return GetRemainNum(); }
+        // Materials, costume chips and characters are kept as one stacked item each.
+        public static bool CheckIsStackedItem(EquipmentMetaBase e) { int t = e.Type(); return t == EQUIPMENT_KIND_MATERIAL || t == EQUIPMENT_KIND_COSTUME_CHIP || t == 5; }
+        public static int IsReachMinMaterialNum(int mid)
+        {
+            int count = 0;
+            for (int i = 0; i < s_sortedList.Count; i++)
+            {
+                if (s_sortedList[i].GetId() == mid)
+                {
+                    count++;
+                }
+            }
+            return count;
+        }
+        public static EquipmentMetaBase QueryEquipment(int mid)
+        {
+            for (int i = 0; i < s_sortedList.Count; i++)
+            {
+                if (s_sortedList[i].GetId() == mid)
+                {
+                    return s_sortedList[i];
+                }
+            }
+            return null;
+        }
+        public static List<EquipmentMetaBase> getFreeEquipmentListFromPackage() { return GetSortedList(); }
+        public static EquipmentMetaBase GetTargetEquip(int id) { return GetByIndex(id); }
+        public static EquipmentMetaBase GetEquipmentMetaBaseById(int id) { return GetByIndex(id); }
+        // A table item (not an owned one) of a meta id, at level 1.
+        public static EquipmentMetaBase GetEquipmentMetaByCid(int mid) { return EquipmentMetaBase.Create(mid, 1); }
+        public static EquipmentMetaBase GetMetaByMID(int mid) { return EquipmentMetaBase.Create(mid, 1); }
+        public static EquipmentMetaBase GetEquipmentMetaFromConfigHouse(int mid) { return EquipmentMetaBase.Create(mid, 1); }
+        public static EquipmentMetaBase GetEquipmentDataItem(int mid) { return EquipmentMetaBase.Create(mid, 1); }
+        // Lists that are not the box's own (no entity ids) sort by kind.
+        public static int equipmentSortCompare(EquipmentMetaBase a, EquipmentMetaBase b) { return _SimpleSorter(a, b); }
+        public static int CompareTo(EquipmentMetaBase a, EquipmentMetaBase b) { return _SimpleSorter(a, b); }
         public static int[] GetEquipmentSet(int[] suitIds) { return _TransfromToExcelSuitIds(suitIds); }
         public static int GetCostumeId(int suitId) { return _TransfromToExcelSuitId(suitId); }
         public static List<EquipmentMetaBase> GetEquipmentListFromMIDs(int[] typeArr) { return _GetTypeList(typeArr); }

@@ -257,6 +257,15 @@ namespace QuavaVan
 		public int StarPropType { get { return this.GetId(); } }
 		public float StarRatio { get { return WeaponGeneralLogicV2.aqug(this.id.value, this.levelProp.value); } }
 		public bool DoShowSuitRedPoint() { return EquipmentGeneralLogic.DoShowSuitRedPoint(this); }
+		// An item's count is kept as its level.
+		public int GetEquipmentNum() { return this.GetLevel(); }
+		public void SetNum(int count) { this.SetLevel(count); }
+		public int GetPetChipNum() { return this.GetLevel(); }
+		public int GetChipShowNum() { return this.GetLevel(); }
+		public bool CanBeEvoluted() { return this.HasEvolve(); }
+		public int GetTitleTextMapHash() { return this.GetNameId(); }
+		public static EquipmentMetaBase NewData(int id, int count) { return Create(id, count); }
+		public static EquipmentMetaBase GenPetForPowerUp(int id, int level) { return Create(id, level); }
 		// The evolve rows that start from this item: their targets, their material groups, the
 		// player level each opens at (a reading: the row's special-add column) and the ids shown
 		// beside them.
