@@ -213,6 +213,24 @@ namespace QuavaVan
 		}
 
 		/// <summary>
+		/// The electric bullet a player's pistol shoots from x, z; it flies at speed (negative to the
+		/// left) until it hits or has flown its range. It has no art of its own: it takes the
+		/// electric bullet's.
+		/// </summary>
+		public PlayerElectBullet agvv(int x, int z, float speed, float damage, float height, float range, int ownerId, float immobilizeTime, float immobilizePower, BasicPlayer owner, int weaponId, BasePlayerState weapon)
+		{
+			return this.Add(new PlayerElectBullet(LoadPrefab("DynamicObject/BossElectBullet"), x, z, speed, damage, height, range, ownerId, immobilizeTime, immobilizePower, owner, weaponId, weapon));
+		}
+
+		/// <summary>
+		/// Wingman slot index (0 to 2) of a player's wingman passive, made at the player's side.
+		/// </summary>
+		public BaseWingman GetNewWingman(int index, BasicPlayer owner)
+		{
+			return this.Add(new BaseWingman(LoadPrefab("DynamicObject/Wingman"), this.NextId(), index, owner));
+		}
+
+		/// <summary>
 		/// Thunders at random points of the screen.
 		/// </summary>
 		public void arlk(int count)

@@ -36,6 +36,7 @@ namespace QuavaVan
             PossiveGeneralLogicV2.aadl();
             MaterialGeneralLogic.Init();
             MapGeneralLogicV2.zqn();
+            RoleUVGeneralLogic.InitRoleConfig();
         }
 
         public static void zak()

@@ -1574,6 +1574,7 @@ namespace QuavaVan
 		public DynamicObjectManager DynamicObjectManager() { return this.arnr(); }
 		public DynamicObjectManager func_acb() { return this.arnr(); }
 		public DynamicObjectManager GetDynamicEntityManager() { return this.arnr(); }
+		public DynamicObjectManager GetWingmanManager() { return this.arnr(); }
 		public DynamicObjectManager GetEntityController() { return this.arnr(); }
 		public DynamicObjectManager GetNpcModelFactory() { return this.arnr(); }
 		public DynamicObjectManager bulletFactory() { return this.arnr(); }
