@@ -1207,6 +1207,8 @@ namespace QuavaVan
             }
             return null;
         }
+        // The guides wait until the package's data has been synced (the marker the box's sync stores).
+        public static bool CanGetPackageNumber() { return IsEvoQuestFinished(); }
         public static List<EquipmentMetaBase> getFreeEquipmentListFromPackage() { return GetSortedList(); }
         public static EquipmentMetaBase GetTargetEquip(int id) { return GetByIndex(id); }
         public static EquipmentMetaBase GetEquipmentMetaBaseById(int id) { return GetByIndex(id); }

@@ -263,6 +263,10 @@ namespace QuavaVan
 		public int GetPetChipNum() { return this.GetLevel(); }
 		public int GetChipShowNum() { return this.GetLevel(); }
 		public bool CanBeEvoluted() { return this.HasEvolve(); }
+		public EquipmentMode BaseType { get { return (EquipmentMode)this.GetItemType(); } }
+		// The detail page's name and short description under the figure.
+		public int aqai() { return this.GetNameId(); }
+		public string aqae() { return this.GetDescription(); }
 		public int GetTitleTextMapHash() { return this.GetNameId(); }
 		public static EquipmentMetaBase NewData(int id, int count) { return Create(id, count); }
 		public static EquipmentMetaBase GenPetForPowerUp(int id, int level) { return Create(id, level); }

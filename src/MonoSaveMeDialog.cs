@@ -206,7 +206,7 @@ namespace QuavaVan
             this._listFrame = new List<EquipmentOnlyIconFrame>();
             for (int j = 0; j < listMB.Count; j++)
             {
-                this._listFrame.Add(new EquipmentOnlyIconFrame(null, listMB[j].id, listMB[j].level, listMB[j].star));
+                this._listFrame.Add(new EquipmentOnlyIconFrame(null, listMB[j].GetId(), listMB[j].GetLevel(), listMB[j].Star()));
                 int m = j % EACH_ROW;
                 int x_parts = j / EACH_ROW;
                 this._listFrame[j].transform.parent = base.transform;

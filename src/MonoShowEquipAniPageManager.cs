@@ -99,7 +99,7 @@ namespace QuavaVan
                     showPageObj.name = "EquipmentShowAniPageManager";
                     if (GameObject.FindWithTag("EquipmentShowAniPageManager") != null)
                     {
-                        GameObject.FindWithTag("EquipmentShowAniPageManager").GetComponent<MonoEquipmentShowAniPageManager>().Init(equipMeta.GetEquipmentName(), this._scanior);
+                        GameObject.FindWithTag("EquipmentShowAniPageManager").GetComponent<MonoEquipmentShowAniPageManager>().Init(equipMeta.GetId(), this._scanior);
                     }
                     // Waits for the reveal page to destroy itself before starting the next one.
                     while (GameObject.FindWithTag("EquipmentShowAniPageManager") != null)
@@ -144,12 +144,12 @@ namespace QuavaVan
                     // Meta type 9 frames are built without a piece count or scale.
                     if (equipMeta.GetEquipmentMetaType() == 9)
                     {
-                        eqiF = new EquipmentOnlyIconFrame(null, equipMeta.GetEquipmentName(), equipMeta.GetTextureFile(), equipMeta.GetIconMarkInfo());
+                        eqiF = new EquipmentOnlyIconFrame(null, equipMeta.GetId(), equipMeta.GetLevel(), equipMeta.Star());
                         this._pieceFrames.Add(eqiF);
                     }
                     else
                     {
-                        eqiF = new EquipmentOnlyIconFrame(null, equipMeta.GetEquipmentName(), equipMeta.GetTextureFile(), equipMeta.GetIconMarkInfo(), this._chainEquipPieceCounts[i], 0.85f, 2);
+                        eqiF = new EquipmentOnlyIconFrame(null, equipMeta.GetId(), equipMeta.GetLevel(), equipMeta.Star(), this._chainEquipPieceCounts[i], 0.85f, 2);
                         this._pieceFrames.Add(eqiF);
                     }
                     eqiF.GetTransform().parent = frame_parent;
