@@ -605,6 +605,16 @@ public class BaseLevelDesign {
         return MonoBasicLevel.levelManager.arnk ().__n1f18d650d205d71d934c3646 ();
     }
 
+    // The player's sight range and lantern follow these; no design in the tables sets them, so a
+    // design on a large map or on a lantern-lit one overrides them.
+    public virtual bool IsLargeMap () {
+        return false;
+    }
+
+    public virtual bool IsHeroLanternMap () {
+        return false;
+    }
+
     public int GetBorderLeft () {
         return m_BorderLeft;
     }

@@ -1493,6 +1493,14 @@ namespace QuavaVan
 			return this.levelDesign is LevelDesignTimeDriven;
 		}
 
+		public bool IsLargeMap() {
+			return this.levelDesign.IsLargeMap();
+		}
+
+		public bool IsHeroLanternMap() {
+			return this.levelDesign.IsHeroLanternMap();
+		}
+
 		public void ahak(float x, System.Action action) {
 			ToCreatePatternMeta toCreatePatternMeta = new ToCreatePatternMeta(x, action);
 			this.pendingPatterns.Add(toCreatePatternMeta);
