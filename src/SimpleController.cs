@@ -49,7 +49,7 @@ namespace QuavaVan {
             this.petButton = new InLevelPetButton(parentTransformForDrawing, num);
             this.moveStick = new MoveStick(inLevelUIObject.transform.Find("Controller/StickUp"),
                 inLevelUIObject.transform.Find("Controller/StickDown"), (int) (320f * num),
-                (int) (InLevelUIData.bqg * num), this);
+                (int) (InLevelUIData.TARGET_INSCENE_POS_OFFSETY * num), this);
             this.Init();
         }
 
