@@ -267,6 +267,10 @@ namespace QuavaVan
 		// The detail page's name and short description under the figure.
 		public int aqai() { return this.GetNameId(); }
 		public string aqae() { return this.GetDescription(); }
+		public int GetRequireLevel() { return this.GetLevel(); }
+		public int[] GetPropType() { return this.GetPropIds(); }
+		public int[] GetPowerUpMaterilIDCandidate() { return this.GetMaterialIds(); }
+		public void SetSourceEquipmentDynData(int level, int exp) { this.SetLevelAndExp(level, exp); }
 		public int GetTitleTextMapHash() { return this.GetNameId(); }
 		public static EquipmentMetaBase NewData(int id, int count) { return Create(id, count); }
 		public static EquipmentMetaBase GenPetForPowerUp(int id, int level) { return Create(id, level); }
