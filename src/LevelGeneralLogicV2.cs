@@ -1839,6 +1839,11 @@ namespace QuavaVan
         public static int[] aqje() { return GetHeroWeaponGrades(); }
         public static int[] aqjh() { return GetHeroPossiveGrades(); }
         public static bool aqhz() { return IsTutorialLevel(); }
+        // The level's three on-by-default switches (turned off by anything but 1) gate the
+        // player's ratio damage, instant kill and evil king's eye properties, in that order.
+        public static bool aqkc() { return GetNeedsForceToAat(); }
+        public static bool aqke() { return GetNeedsMonsterStealthOnVisit(); }
+        public static bool aqkg() { return GetNeedsAllMonstersPanicAfterAat(); }
         public static bool aqki() { return IsCurrentLevelSpecialType(); }
         public static bool IsInsideWorld() { return IsCurrentLevelSpecialType(); }
         public static int GetStageType() { return GetCurrentLevelType(); }
