@@ -877,6 +877,9 @@ namespace QuavaVan
         public static string[] wqr { get { return SAD_NAME; } }
         public static string GetPropsName(int attributeId) { return GetAttributeName(attributeId); }
         public static string GetEquipmentName(int attributeId) { return GetAttributeName(attributeId); }
+        public static string GetEmblemEnhanceType(int attributeId) { return GetAttributeName(attributeId); }
+        public static string GetModifierType(int attributeId) { return GetAttributeName(attributeId); }
+        public static int RandomPowerupHintText() { return GetRandomHintMetaId(); }
         public static float GetPropsScalableValue(int metaId, int skillID, int indexInSkillParam) { return GetParamValue(metaId, skillID, indexInSkillParam); }
     }
 }

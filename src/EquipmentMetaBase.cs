@@ -268,6 +268,7 @@ namespace QuavaVan
 		public int aqai() { return this.GetNameId(); }
 		public string aqae() { return this.GetDescription(); }
 		public int GetRequireLevel() { return this.GetLevel(); }
+		public int GetRank() { return this.GetRarity(); }
 		public int[] GetPropType() { return this.GetPropIds(); }
 		public int[] GetPowerUpMaterilIDCandidate() { return this.GetMaterialIds(); }
 		public void SetSourceEquipmentDynData(int level, int exp) { this.SetLevelAndExp(level, exp); }
