@@ -1119,7 +1119,7 @@ namespace QuavaVan
                 {
                     if ((this.tfy.value > 0f) || (this.tfx.value > 0f))
                     {
-                        MonoBasicLevel.levelManager.arnr().agvv(npc, this.swy, WeaponGeneralLogicV2.aarw(this.sxe.value, this.sxf.value, this.sxg.value), this.tfy.value, npc.apiv().acpq(), this.tfx.value);
+                        MonoBasicLevel.levelManager.arnr().agvv(npc, this.swy, WeaponGeneralLogicV2.aarw(this.sxe.value, this.sxf.value, this.sxg.value), this.tfy.value, npc.GetLife().acpq(), this.tfx.value);
                     }
                 }
             }
