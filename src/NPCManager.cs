@@ -100,11 +100,11 @@ public class NPCManager {
         bool            isFound     = false;    //该变量用于判断是否已经找到
 
         //读取当前场景冻身状态所需资源
-        weaponSets       = new List<int>(EquipmentGeneralLogic.GetEquipmentSet(PlayerGeneralLogicV2.GetWeaponSet()));
+        weaponSets       = new List<int>(EquipmentGeneralLogic.GetEquipmentSet(PlayerGeneralLogicV2.aqpi()));
         // The costume getter yields a single id, so it is wrapped in a list to be scanned like the
         // other sets.
-        costumeSets      = new List<int> {EquipmentGeneralLogic.GetCostumeId(PlayerGeneralLogicV2.GetCostumeSet()) };
-        possiveSets      = new List<int>(EquipmentGeneralLogic.GetEquipmentSet(PlayerGeneralLogicV2.GetPossiveSet()));
+        costumeSets      = new List<int> {EquipmentGeneralLogic.GetCostumeId(PlayerGeneralLogicV2.aabp()) };
+        possiveSets      = new List<int>(EquipmentGeneralLogic.GetEquipmentSet(PlayerGeneralLogicV2.aqpo()));
         
         //把所有状态放在一起，便于读取
         weaponSets.AddRange(EquipmentGeneralLogic.GetEquipmentSet(LevelGeneralLogicV2.GetWeaponSet()));
@@ -116,10 +116,10 @@ public class NPCManager {
             
             // Index 0 and indexes past the table are skipped; only valid, non-zero sets are
             // scanned.
-            if (weaponSets[i] > 0 && weaponSets[i] < WeaponGeneralLogicV2._weaponEquipment.Length) {
-                for (int j = 0; j < WeaponGeneralLogicV2._weaponEquipment[weaponSets[i]]; j++) {
+            if (weaponSets[i] > 0 && weaponSets[i] < WeaponGeneralLogicV2.BaseAddCount.Length) {
+                for (int j = 0; j < WeaponGeneralLogicV2.BaseAddCount[weaponSets[i]]; j++) {
                     
-                    name = EquipmentGeneralLogicData.GetEquipmentName(WeaponGeneralLogicV2._weaponEquipmentSet[weaponSets[i]][j]);
+                    name = EquipmentGeneralLogicData.GetEquipmentName(WeaponGeneralLogicV2.BaseAddID[weaponSets[i]][j]);
                     if (name == "freeze") {
                         isFound = true;
                         break;
@@ -131,10 +131,10 @@ public class NPCManager {
         for (int i = 0; i < costumeSets.Count && !isFound; i++) {
             
             if (costumeSets[i] > 0) {
-                if (costumeSets[i] < CostumeGeneralLogicV2._costumeEquipment.Length) {
-                    for (int j = 0; j < CostumeGeneralLogicV2._costumeEquipment[costumeSets[i]]; j++) {
+                if (costumeSets[i] < CostumeGeneralLogicV2.yng.Length) {
+                    for (int j = 0; j < CostumeGeneralLogicV2.yng[costumeSets[i]]; j++) {
                         
-                        name = EquipmentGeneralLogicData.GetEquipmentName(CostumeGeneralLogicV2._costumeEquipmentSet[costumeSets[i]][j]);
+                        name = EquipmentGeneralLogicData.GetEquipmentName(CostumeGeneralLogicV2.ynh[costumeSets[i]][j]);
                         // Costumes are matched on two names, passives below only on one.
                         if (name == "ice_shield" || name == "ice_halo") {
                             isFound = true;
