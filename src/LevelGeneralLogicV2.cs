@@ -1814,6 +1814,8 @@ namespace QuavaVan
         public static int GetLevelID() { return GetCurrentLevelID(); }
         public static int GetDifficulty() { return GetCurrentDifficultyLevel(); }
         public static int GetCommunityProgress() { return GetCurrentProgress(); }
+        // The stage the level designs look up the next one after (progress + 1).
+        public static int znl() { return GetCurrentProgress(); }
         public static int GetAdditionalStoryCoin(AdditionalStoryType p_type) { return GetAdditionalStoryValue(p_type); }
         public static int GetLevelType() { return GetCurrentLevelType(); }
         public static void znf(List<InsideChallengeItem> p_value) { SetInsideChallengeItems(p_value); }
