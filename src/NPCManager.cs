@@ -1163,6 +1163,7 @@ public class NPCManager {
     public BaseNPC ahex(int npcId) { return GetLivingNPCById(npcId); }
     public BaseNPC ahex(System.Predicate<BaseNPC> condition) { return GetRandomLivingNPC(condition); }
     public int ahex(int npcId, int xPos, int yPos, bool isFacingLeft, List<int> toKillSelectors, List<int> toKillParams, int extraSetting) { return CreateNPC(npcId, xPos, yPos, isFacingLeft, toKillSelectors, toKillParams, extraSetting); }
+    public int ahex(int npcId, int xPos, int yPos, bool isFacingLeft, List<int> toKillSelectors, List<int> toKillParams, List<int> predifinedSkills, List<int> customNPCPosX, List<int> customNPCPosY, int extraSetting) { return CreateNPC(npcId, xPos, yPos, isFacingLeft, toKillSelectors, toKillParams, predifinedSkills, customNPCPosX, customNPCPosY, extraSetting); }
     public int ahex(int npcId, int xPos, int yPos, bool isFacingLeft, List<int> toKillSelectors, List<int> toKillParams, List<int> predifinedSkills, List<int> customNPCPosX, List<int> customNPCPosY, bool enableDelayedCreate, int extraSetting) { return CreateNPC(npcId, xPos, yPos, isFacingLeft, toKillSelectors, toKillParams, predifinedSkills, customNPCPosX, customNPCPosY, enableDelayedCreate, extraSetting); }
 
         #endregion
