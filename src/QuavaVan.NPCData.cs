@@ -32,7 +32,9 @@ namespace QuavaVan
         public static Vector3 apcv(int p0) => Vector3.zero;
         public static readonly float[] AtkFactors = NPCData.Levels(1f);
         public static readonly float[] attackDamageMultipliers = NPCData.Levels(1f);
-        public static readonly float[] bxa = NPCData.Levels(1f);
+        // The special env gas NPC ids the level designs list, after a head entry that is skipped;
+        // none are known, so only the head stands.
+        public static readonly int[] bxa = { 0 };
         public static List<int> bxh = new List<int>();
         public static readonly float[] bxj = NPCData.Levels(1f);
         public static readonly float[] bxk = NPCData.Levels(1f);
