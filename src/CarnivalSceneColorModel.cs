@@ -112,7 +112,7 @@ namespace QuavaVan {
         {
             // When paused the sliders are frozen and the timer is not advanced, so the cycle
             // resumes where it stopped.
-            if (MonoBasicLevel.levelManager.getGameManager().getLogicManager().isPaused())
+            if (MonoBasicLevel.levelManager.isPaused())
             {
                 this._move._pause();
                 this._scmo._pause();
@@ -170,7 +170,7 @@ namespace QuavaVan {
 
         protected void onBaseL()
         {
-            if (MonoBasicLevel.levelManager.getGameManager().getLogicManager().isPaused())
+            if (MonoBasicLevel.levelManager.isPaused())
             {
                 this._move._pause();
                 this._scmo._pause();
