@@ -106,7 +106,7 @@ namespace QuavaVan
             // nothing.
             if (!this.CheckToBeDeleted())
             {
-                // Snaps to the ground line before the shadow at this position is removed.
+                // Snaps to the ground line before the throw explosion plays at this position.
                 this.transform.SetPositionY(this.transform.position.z * LevelConstants.Z_X_RATIO);
                 MonoBasicLevel.levelManager.GetShadowManager().RemoveShadow(this.transform.position);
                 MonoBasicLevel.levelManager.GetInteractiveCameraManager().AddShake(this.distance,

@@ -1508,5 +1508,6 @@ namespace QuavaVan {
         public void DestroyShurikenParticle(int particleId, BaseShurikenParticle particle) { Shuriken().zk(particleId, particle); }
         public void PlayNPC420Flash(Vector3 position) { pz(position); }
         public NPC420ThrowGroundEffectParticle PlayNPC420Stone(Vector3 position) { return apao(position); }
+        public void RemoveShadow(Vector3 position) { pp(position); }
     }
 }
