@@ -18,7 +18,7 @@ namespace QuavaVan
         public LevelDesignFactionDefence(int seed, int level) : base(seed, level)
         {
             // The countdown length is read once at construction; it is not reset later.
-            this.mCompleteTimer = this.achq.arap();
+            this.mCompleteTimer = this.curData.arap();
         }
 
         public override void __nffe679bb831c95b67dc17819()
