@@ -1615,6 +1615,13 @@ public class InLevelUIManagerV3
 
     public void agqi() { this.ShowPauseBG(); }
 
+    // Counts the presses on the level's buttons that start no attack; the buttons add 0 on a press.
+    private int notAttackableTouchTimes;
+
+    public void AddNotAttackableTouchTimes(int times) {
+        this.notAttackableTouchTimes += times;
+    }
+
     // The names the level's players, enemies and designs call; each hands on to the member above.
     public GameObject agoq(AttackData.AttackLevel level, int damage, Vector3 position, bool flag) { return this.ShowDamageText(level, damage, position, flag); }
     public GameObject ShowDamage(AttackData.AttackLevel level, int damage, Vector3 position, bool flag) { return this.ShowDamageText(level, damage, position, flag); }
