@@ -84,7 +84,7 @@ namespace QuavaVan
             if(GlobalVars.IsInputBlocked || !_owner.IsTargetNotNull()) {
                 return;
             }
-            var bossPos = _owner.GetTarget().GetBodyPos();
+            var bossPos = _owner.GetTarget().GetPosition();
             float distanceX = bossPos.x - _owner.GetBodyPos().x;
             float distanceZ = bossPos.z - _owner.GetBodyPos().z;
 
