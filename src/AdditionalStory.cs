@@ -30,5 +30,7 @@ namespace QuavaVan
 		adrz = 2,
 		// The store that the haunted house's coins buy from (exchange place 3).
 		ARCADE_STORE = adry,
+		// The haunted house's own story, whose coins that store takes (exchange tab 3).
+		HauntedHouse = adry,
 	}
 } // namespace QuavaVan
