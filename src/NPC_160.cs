@@ -539,7 +539,7 @@ namespace QuavaVan
 			this._faceManager.ChangeState(1);
 		}
 
-		protected override void OnUpdate()
+		public override void OnUpdate()
 		{
 			base.OnUpdate();
 			// The face manager needs a per-frame tick after the base update.
