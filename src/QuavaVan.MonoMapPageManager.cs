@@ -661,9 +661,9 @@ namespace QuavaVan
       {
         int levelId = MapGeneralLogicV2.zqw() - 650 + 1;
         int num2 = levelId - 1;
-        // The page count comes from apwm(). Left from page 1 wraps to the last page. The offset is
+        // The page count is the carnival stage count. Left from page 1 wraps to the last page. The offset is
         // 650.
-        int num3 = CarnivalGeneralLogic.apwm();
+        int num3 = CarnivalGeneralLogic.GetTotalStages();
         int num4 = (num2 >= 1) ? num2 : num3;
         MapGeneralLogicV2.zqu((num4 + 650) - 1);
         GameObject curPage = this.amee.arvq().gameObject;
@@ -680,7 +680,7 @@ namespace QuavaVan
       {
         int num = MapGeneralLogicV2.zqw() - 650 + 1;
         int num2 = num + 1;
-        int num3 = CarnivalGeneralLogic.apwm();
+        int num3 = CarnivalGeneralLogic.GetTotalStages();
         int num4 = (num2 > num3) ? 1 : num2;
         MapGeneralLogicV2.zqu((num4 + 650) - 1);
         GameObject curPage = this.amee.arvq().gameObject;
