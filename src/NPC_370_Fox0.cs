@@ -446,7 +446,7 @@ namespace QuavaVan
                 gameObject8.transform.position = new Vector3(parent.position.x + (!this.IsFacingRight() ? (-offset.x) : offset.x), parent.position.y + offset.y, parent.position.z + offset.z);
             }
             fx = new SceneWindObject(gameObject8);
-            MonoBasicLevel.levelManager.getSceneInteractiveController().addLocalW(fx);
+            MonoBasicLevel.levelManager.getSceneInteractiveController().PushWindObject(fx);
         }
 
         public override void KillSelf()
@@ -454,7 +454,7 @@ namespace QuavaVan
             // The extra scene wind is destroyed before the base kill runs.
             if (this._extraSceneWind != null)
             {
-                this._extraSceneWind.destroySceneWindObject();
+                this._extraSceneWind.Destroy();
             }
             base.KillSelf();
         }
@@ -529,7 +529,7 @@ namespace QuavaVan
             // Expects four '_'-separated floats: strength, then x, y and z. For example "2_1_0_0".
             // Fewer parts throw an index error, and non-numeric parts make float.Parse throw.
             string[] windInfo = str.Split(new char[] { '_' });
-            MonoBasicLevel.levelManager.getSceneInteractiveController().addW(float.Parse(windInfo[0]), new Vector3(float.Parse(windInfo[1]), float.Parse(windInfo[2]), float.Parse(windInfo[3])));
+            MonoBasicLevel.levelManager.getSceneInteractiveController().SetSpecialWind(float.Parse(windInfo[0]), new Vector3(float.Parse(windInfo[1]), float.Parse(windInfo[2]), float.Parse(windInfo[3])));
         }
     }
 }

@@ -48,7 +48,7 @@ namespace QuavaVan
 				SceneWindObject sceneWindObject = new SceneWindObject(gameObject);
 				// The flames are registered with the scene wind manager, so ForceFinalize must
 				// finalize each one rather than only drop the list.
-				MonoBasicLevel.levelManager.GetSceneWindObjectManager().AddSceneWindObject(sceneWindObject);
+				MonoBasicLevel.levelManager.GetSceneWindObjectManager().PushWindObject(sceneWindObject);
 				this.bgFireList.Add(sceneWindObject);
 				tz += 300;
 			}
@@ -93,7 +93,7 @@ namespace QuavaVan
 			{
 				if (bgFireList[i] != null)
 				{
-					bgFireList[i].Finalize();
+					bgFireList[i].Destroy();
 				}
 			}
 			base.ForceFinalize();
