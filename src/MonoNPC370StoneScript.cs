@@ -34,7 +34,7 @@ namespace QuavaVan
 
         public void OnLanding()
         {
-            MonoBasicLevel.levelManager.GetMonoWorldCamera().ChucksRun(0.4f, 5f);
+            MonoBasicLevel.levelManager.GetMonoWorldCamera().Shake(0.4f, 5f);
             base.transform.Find("LandParticle").GetComponent<ParticleEmitter>().emit = true;
             base.transform.Find("LightParticle").transform.particleSystem.Play();
             this._stone.doBoom_ClientOnly();

@@ -461,7 +461,7 @@ namespace QuavaVan
 
         public void SpawnStone(float chucksRunTime)
         {
-            MonoBasicLevel.levelManager.GetMonoWorldCamera().ChucksRun(chucksRunTime, 5f);
+            MonoBasicLevel.levelManager.GetMonoWorldCamera().Shake(chucksRunTime, 5f);
             this.faceRoot.setFaceWithID(2);
         }
 

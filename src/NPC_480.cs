@@ -664,7 +664,7 @@ public class NPC_480 : NPC_470
            null);
         cloak.reducePowerParameter = NPC_480_Data.ROB_REDUCE_POWER_RATE.value;
         cloak.fixedDeltaPowerAdd = GetActorAttackCfgID();
-        MonoBasicLevel.levelManager.GetCameraAnimationManager().DoCameraAnimation(0.2f, 15f);
+        MonoBasicLevel.levelManager.GetCameraAnimationManager().Shake(0.2f, 15f);
 
         SetPhantomParticleTime(-5);
     }

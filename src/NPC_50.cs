@@ -393,7 +393,7 @@ namespace QuavaVan
 			hide();
 			MonoBasicLevel.levelManager.getEffectManager().playEffect(_npctransform.position, false, 1, 1f);
 			setDisplayState(3, false);
-			MonoBasicLevel.levelManager.getScreenControl().shakeScreenByStrong(yearningAttackShakeScreenStrongness, yearningAttackShakeScreenLastTime);
+			MonoBasicLevel.levelManager.getScreenControl().Shake(yearningAttackShakeScreenStrongness, yearningAttackShakeScreenLastTime);
 		}
 		
 		public override int getFinalAttackPower()
