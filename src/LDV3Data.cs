@@ -3391,12 +3391,12 @@ namespace QuavaVan
         /// </summary>
         public void abyr(EncounterData encounter)
         {
-            if (!this.encounterNpcData.ContainsKey(encounter.ypm.ToString()))
+            if (!this.encounterNpcData.ContainsKey(encounter.encounterID.ToString()))
             {
-                global::SuperDebug.LogError(10, "missing encounter of id:" + encounter.ypm);
+                global::SuperDebug.LogError(10, "missing encounter of id:" + encounter.encounterID);
                 return;
             }
-            JSONNode jSONNode = this.encounterNpcData[encounter.ypm.ToString()];
+            JSONNode jSONNode = this.encounterNpcData[encounter.encounterID.ToString()];
             int count = this.levelData["eliteNpcs"].Count;
             int count2 = this.levelData["bossNpcs"].Count;
             List<JSONArray> list = new List<JSONArray>();
@@ -3436,8 +3436,8 @@ namespace QuavaVan
             // 5 drops and 2 NPCs, the first gets drops 0, 2 and 4. A rare drop with no NPC to
             // receive it makes the modulo throw.
             int count3 = this.encounterRareDrops.Count;
-            int num = encounter.ypn.Length;
-            this.encounterRareDrops.AddRange(encounter.ypn);
+            int num = encounter.rareDrops.Length;
+            this.encounterRareDrops.AddRange(encounter.rareDrops);
             int num2 = -1;
             for (int i = 0; i < num; i++)
             {
