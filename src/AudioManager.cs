@@ -21,6 +21,10 @@ namespace QuavaVan
         private Dictionary<string, AudioSource> ui_source;
         public float[] Wave;
         public float WaveMax;
+        // The names the carnival stage reads the bands under: 16 bands, 4 bands, and the sum.
+        public float[] Amplitude { get { return this.Left; } }
+        public float[] GroupAmp { get { return this.Right; } }
+        public float Peak { get { return this.WaveMax; } }
 
         public AudioManager(int music_id)
         {

@@ -1680,6 +1680,8 @@ namespace QuavaVan
 		public AudioManager getSoundManager() { return this.arny(); }
 		public AudioManager getAudioManager() { return this.arny(); }
 		public AudioManager GetAudioRegister() { return this.arny(); }
+		// The carnival stage's bars, lights and ring read the music's spectrum bands from here.
+		public AudioManager getAmpManager() { return this.arny(); }
 
 		public LevelScorer getLevelScorer() { return this.arne(); }
 		public LevelScorer GetCurLevelStatistics() { return this.arne(); }
