@@ -100,7 +100,7 @@ public class InLevelPetButton : SimpleRectButtonBase {
 		if (petCurrent == null ||
 			MonoBasicLevel.levelManager == null ||
 			MonoBasicLevel.levelManager.currentPlayer == null ||
-			MonoBasicLevel.levelManager.petManager == null ||
+			MonoBasicLevel.levelManager.arnn() == null ||
 			MonoBasicLevel.levelManager.currentPlayer.doSwitchTeamLeader())
 		{
 			return;
