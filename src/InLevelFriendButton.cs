@@ -72,7 +72,7 @@ public class InLevelFriendButton : SimpleRectButtonBase {
 				return;
 			}
 	        MonoBasicLevel.levelManager.inputManager.switchToTeamAppointByFriendButton = tmp;
-	        MonoBasicLevel.levelManager.audioManager.setBlinkCue(1);
+	        MonoBasicLevel.levelManager.GetAudioManager().setBlinkCue(1);
 		    // Calling while a switch is pending cancels it instead of starting another.
 		    if(MonoBasicLevel.levelManager.currentPlayer.doSwitchTeamLeader())
 		    {
@@ -99,7 +99,7 @@ public class InLevelFriendButton : SimpleRectButtonBase {
         // With input blocked the switch is driven here directly and no charge is spent.
         if(MonoBasicLevel.levelManager.inputManager.blockInput)
         {
-            MonoBasicLevel.levelManager.audioManager.setBlinkCue(1);
+            MonoBasicLevel.levelManager.GetAudioManager().setBlinkCue(1);
             if(MonoBasicLevel.levelManager.currentPlayer.doSwitchTeamLeader()) {
                 MonoBasicLevel.levelManager.currentPlayer.CancelSwitchTeamLeader();
             } else {
