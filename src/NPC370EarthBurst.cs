@@ -87,7 +87,7 @@ namespace QuavaVan {
 				// 显示尘土飞扬效果
 				ShurikenParticleManager.Play(m_NPC370EarthBurst_root);
 				// 加速播放
-				ShurikenParticleManager.Pause(m_NPC370EarthBurst_root, 4f);
+				ShurikenParticleManager.zm(m_NPC370EarthBurst_root, 4f);
 			}
 			else if( this.weaponLifeTime - this.clipTime < deltaHitTime + this.weaponDeltaTime ) {
 				// 关闭尘土飞扬效果
@@ -96,7 +96,7 @@ namespace QuavaVan {
 			else if( this.clipTime <= graphTime) {
 				// 播放其他效果
 				ShurikenParticleManager.Play(m_NPC370EarthBurst_root);
-				ShurikenParticleManager.Pause(m_NPC370EarthBurst_root, 1f);
+				ShurikenParticleManager.zm(m_NPC370EarthBurst_root, 1f);
 			}
 		}
 
