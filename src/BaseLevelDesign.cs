@@ -1104,6 +1104,39 @@ public class BaseLevelDesign {
         set { agbb = value; }
     }
 
+    // The stage's right edge, the camera's right limit and the first x past the edge under the
+    // names that the arena, scroll and thief designs set them by.
+    protected int FIXED_SCREEN_UP_X {
+        get { return agat; }
+        set { agat = value; }
+    }
+
+    protected int FIXED_SCREEN_DOWN_X {
+        get { return agax; }
+        set { agax = value; }
+    }
+
+    protected int HUGHT_MIN {
+        get { return agba; }
+        set { agba = value; }
+    }
+
+    // The stage's left x and the start's z, which those designs set as their scroll's start;
+    // the written designs hand the same pair to the player's start.
+    protected int SCROLL_SPEED {
+        get { return agbc; }
+        set { agbc = value; }
+    }
+
+    protected int SCROLL_START_Z {
+        get { return agbd; }
+        set { agbd = value; }
+    }
+
+    protected int SCREEN_LEFT_X {
+        get { return agbu (); }
+    }
+
     /// <summary>
     /// Sets the player's start.
     /// </summary>

@@ -53,7 +53,7 @@ namespace QuavaVan
 
             // c ends at the first offset above the player's level. Level 80 gives c = 3, so LEVEL
             // is drawn from {8, 10, 15}. Level 50 gives {8, 10}, and 89 or more allows all four.
-            int count = MapGeneralLogicV2.GetPlayerMaxLevel();
+            int count = MapGeneralLogicV2.aqlt();
             int c = 0;
             for (; c < RING_OFFSET.Length; c++)
             {
@@ -82,16 +82,16 @@ namespace QuavaVan
                         currentPhase = PhaseCountdown;
                         // Both sliders are created together, and only when a camera exists and its
                         // material has both _Emission and _Color. Otherwise both stay null.
-                        if (MonoBasicLevel.levelManager.GetCamera() != null)
+                        if (MonoBasicLevel.levelManager.arnz() != null)
                         {
-                            if (((Renderer) MonoBasicLevel.levelManager.GetCamera()).material.HasProperty("_Emission"))
+                            if (((Renderer) MonoBasicLevel.levelManager.arnz()).material.HasProperty("_Emission"))
                             {
-                                if (((Renderer) MonoBasicLevel.levelManager.GetCamera()).material.HasProperty("_Color"))
+                                if (((Renderer) MonoBasicLevel.levelManager.arnz()).material.HasProperty("_Color"))
                                 {
                                     // Each slider starts from the material's current colour, so
                                     // the first fade begins where the scene already is.
-                                    emissionSlider = new ColorSliderTo(((Renderer) MonoBasicLevel.levelManager.GetCamera()).material, "_Emission", ((Renderer) MonoBasicLevel.levelManager.GetCamera()).material.GetColor("_Emission"), 0f);
-                                    colorSlider = new ColorSliderTo(((Renderer) MonoBasicLevel.levelManager.GetCamera()).material, "_Color", ((Renderer) MonoBasicLevel.levelManager.GetCamera()).material.GetColor("_Color"), 0f);
+                                    emissionSlider = new ColorSliderTo(((Renderer) MonoBasicLevel.levelManager.arnz()).material, "_Emission", ((Renderer) MonoBasicLevel.levelManager.arnz()).material.GetColor("_Emission"), 0f);
+                                    colorSlider = new ColorSliderTo(((Renderer) MonoBasicLevel.levelManager.arnz()).material, "_Color", ((Renderer) MonoBasicLevel.levelManager.arnz()).material.GetColor("_Color"), 0f);
                                 }
                             }
                         }
@@ -107,11 +107,11 @@ namespace QuavaVan
                     // The time left can go up to one frame below zero before the end check sees
                     // it.
                     m_GameTimeLeft -= Time.deltaTime;
-                    UpdateGameTime(m_GameTimeLeft);
+                    __n0c296b7a09a3625de8b2f018(m_GameTimeLeft);
                     if (m_GameTimeLeft <= 0)
                     {
                         SuperDebug.Log(19, "End");
-                        MonoBasicLevel.levelManager.GameEndAndTurn2Destination(false);
+                        MonoBasicLevel.levelManager.arox(false);
                     }
                     break;
             }
@@ -166,16 +166,16 @@ namespace QuavaVan
                 if (counting <= 0.9f)
                 {
                     SpawnRandomNpcs();
-                    MonoBasicLevel.levelManager.GetMonoLevelDesignManager().StartTipDisplay("READY!", false);
+                    MonoBasicLevel.levelManager.GetMonoLevelDesignManager().ShowReadyGoText("READY!", false);
                     MonoBasicLevel.levelManager.GetMonoLevelDesignManager().SetLevelLevelBarVisible(true);
-                    UpdateGameTime(m_GameTimeLeft);
+                    __n0c296b7a09a3625de8b2f018(m_GameTimeLeft);
                     MonoBasicLevel.levelManager.GetMonoLevelDesignManager().UpdateLevelLevelBar();
                     ++countdownStep;
                 }
             }
             else if (countdownStep == 1 && counting <= 0.1f)
             {
-                MonoBasicLevel.levelManager.GetMonoLevelDesignManager().StartTipDisplay("GO!", true);
+                MonoBasicLevel.levelManager.GetMonoLevelDesignManager().ShowReadyGoText("GO!", true);
                 ++countdownStep;
             }
         }
@@ -189,7 +189,7 @@ namespace QuavaVan
         private void ReadData()
         {
             m_SceneEventList = new List<PvPSceneEvent>();
-            var _text_asset = AssetBundleData.GetNormalRes("Data/Scenes/PvPSceneData") as TextAsset;
+            var _text_asset = AssetBundleData.aaj("Data/Scenes/PvPSceneData") as TextAsset;
             var _json = JSON.Parse(_text_asset.text);
             if (_json == null) return;
 
