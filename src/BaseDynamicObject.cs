@@ -575,12 +575,12 @@ namespace QuavaVan
         public GameObject m_goEntity;
         public float m_iCampID;
         public Transform m_knRectTee;
-        public float m_Player;
+        public BasicPlayer m_Player;
         public float m_Splash;
         public virtual void MarkForPlayerDestroy() { }
         public float maskRemovee;
-        public float[] minerAnimationWrapper;
-        public float MineSource;
+        public Animation minerAnimationWrapper;
+        public Thrower_Mine MineSource;
         public int nextWingmanStatus;
         public virtual void NotifyQuest() { }
         public virtual void OnActivate() { }
