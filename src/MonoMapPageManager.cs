@@ -272,7 +272,7 @@ namespace QuavaVan
         /// </summary>
         private bool isMickDraging()
         {
-            int currMap = MapGeneralLogicV2.GetCurMap();
+            int currMap = MapGeneralLogicV2.GetCurMapID();
             bool isNormal = currMap == 107;
             bool isSpecial = currMap == 108;
             bool isMicDraing = currMap >= 200 && currMap <= 204;
@@ -286,7 +286,7 @@ namespace QuavaVan
         /// </summary>
         private bool isPvpDraging()
         {
-            int currMap = MapGeneralLogicV2.GetCurMap();
+            int currMap = MapGeneralLogicV2.GetCurMapID();
             bool isPvpDraging = (currMap == (int)LevelGeneralLogicV2.MapType.PvP);
             return !isMickDraging() || isPvpDraging;
         }
@@ -371,7 +371,7 @@ namespace QuavaVan
                     // Called only when arriving from an entrance on a drag path. The result
                     // dialogs below depend on it.
                     LevelGeneralLogicV2.ComputeIsEntrance();
-                    if (MapGeneralLogicV2.GetCurMap() == (int)LevelGeneralLogicV2.MapType.PvP)
+                    if (MapGeneralLogicV2.GetCurMapID() == (int)LevelGeneralLogicV2.MapType.PvP)
                     {
                         int titleTextId = 0;
                         int contentTextId = 0;
@@ -400,7 +400,7 @@ namespace QuavaVan
                             dialog.name = "PvPEndDialog";
                         }
                     }
-                    else if (MapGeneralLogicV2.GetCurMap() == (int)LevelGeneralLogicV2.MapType.CARIBBEAN && this.mapLayout != null)
+                    else if (MapGeneralLogicV2.GetCurMapID() == (int)LevelGeneralLogicV2.MapType.CARIBBEAN && this.mapLayout != null)
                     {
                         // The first island is the newest one. If its first slot has any star, the
                         // player is asked to continue or reset. An empty layout or missing meta
