@@ -187,7 +187,7 @@ namespace QuavaVan
             case AttackShapeData.ShapeType.Range:
                 {
                     list = InteractiveManager.IsCollidedWithGroup(this,
-                        EntityData.GetFilter(owner.GetActorCamp()),
+                        EntityData.GetOpponentCamp(owner.GetActorCamp()),
                         hitTypeList.ToArray());
                     break;
                 }
@@ -198,7 +198,7 @@ namespace QuavaVan
                         shape.range,
                         shape.angleRange,
                         shape.depth,
-                        EntityData.GetFilter(owner.GetActorCamp()),
+                        EntityData.GetOpponentCamp(owner.GetActorCamp()),
                         hitTypeList.ToArray());
                     break;
                 }
@@ -209,7 +209,7 @@ namespace QuavaVan
                         shape.height,
                         shape.length,
                         shape.depth,
-                        EntityData.GetFilter(owner.GetActorCamp()),
+                        EntityData.GetOpponentCamp(owner.GetActorCamp()),
                         hitTypeList.ToArray());
                     break;
                 }
@@ -219,7 +219,7 @@ namespace QuavaVan
                     list = InteractiveManager.IsCollidedWithGroupInArea(this,
                         shape.length,
                         shape.depth,
-                        EntityData.GetFilter(owner.GetActorCamp()),
+                        EntityData.GetOpponentCamp(owner.GetActorCamp()),
                         hitTypeList.ToArray());
                     break;
                 }
