@@ -339,7 +339,7 @@ namespace QuavaVan{
 
         protected override void updateFindAttackTarget()
         {
-            if(player_instance.isDieState())
+            if(player_instance.IsDead())
                 return;
 
             int[] attack_entity_type = EntityData.PLAYER_GROUP_TYPES;
@@ -462,7 +462,7 @@ namespace QuavaVan{
 
         public override void doHurt(int hurt, float hit_radians)
         {
-            if(player_instance.isDieState())
+            if(player_instance.IsDead())
                 return;
 
             // Damage is scaled by the hit rate, the HP rate and the level seal rate, then
