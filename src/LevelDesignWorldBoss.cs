@@ -44,6 +44,9 @@ namespace QuavaVan
         public int _escortProgress;
         private float _time2Escort;
         private int _eventValue;
+        // NPC bounds on x that the constructor sets.
+        private int _npcDeadline;
+        private int _npcBornBorderX;
 
         /// <summary>
         /// nLevelType is kept as the level design ID, so GetLevelDesignID returns it rather than
@@ -54,8 +57,8 @@ namespace QuavaVan
             this._eventValue = nLevelType;
             this._npcDeadline = -100;
             this._npcBornBorderX = 300;
-            this._npcMinBornX = SceneData.GetMinNpcBornX(this.agbe);
-            this._npcMaxBornX = SceneData.GetMaxNpcBornX(this.agbe);
+            this.m_BornPositionMin = SceneData.GetMinNpcBornX(this.agbe);
+            this.m_BornPositionMax = SceneData.GetMaxNpcBornX(this.agbe);
             this._worldProgress = PROGRESS_IDLE;
             this._leftTime = WorldBossGeneralLogicData.WORLD_BOSS_BATTLE_TIME;
             this._escortProgress = PROGRESS_IDLE;
@@ -117,12 +120,12 @@ namespace QuavaVan
             switch (this._worldProgress)
             {
                 case PROGRESS_IDLE:
-                    if (MonoBasicLevel.levelManager.IsPlayerIn())
+                    if (MonoBasicLevel.levelManager.IsStarted())
                     {
                         this._worldProgress = PROGRESS_WAIT_ATTACK;
                         MonoBasicLevel.levelManager.GetPlayerMgr().ActivePlayerAutoMove(true, 0.7f);
                         // Pushes the full battle time to the view before any countdown starts.
-                        this.InitEscortView(this._leftTime);
+                        this.__n0c296b7a09a3625de8b2f018(this._leftTime);
                         MonoBasicLevel.levelManager.GetPlayerMgr().GetPlayerFacade().ActiveWeapon();
                     }
                     break;
@@ -131,7 +134,7 @@ namespace QuavaVan
                     // The timer can go below zero by up to one frame's delta. GetLeftTimeProgress
                     // clamps this.
                     this._leftTime -= Time.deltaTime;
-                    this.InitEscortView(this._leftTime);
+                    this.__n0c296b7a09a3625de8b2f018(this._leftTime);
                     if (this._leftTime <= 0f)
                     {
                         this._worldProgress = PROGRESS_BATTLE_END;
@@ -206,7 +209,7 @@ namespace QuavaVan
             for (int i = 0; i < 4; i++)
             {
                 int num2 = UnityEngine.Random.Range(200, 500);
-                int item = UnityEngine.Random.Range(50, MonoBasicLevel.levelManager.GetMiniMapRange() - 50);
+                int item = UnityEngine.Random.Range(50, MonoBasicLevel.levelManager.GetMaxZ() - 50);
                 List<int> monsters = new List<int>();
                 // For each group: 25% chance of 1–2 of the first monster type, 25% chance of one
                 // of the second type, 50% chance the list stays empty.
