@@ -161,7 +161,7 @@ namespace QuavaVan
         /// </summary>
         protected override void UpdateState()
         {
-            this.m_GunFirer.Tick();
+            this.m_GunFirer.Update();
 
             if (this.IsTriggerDieState() || this.IsStunned())
             {
@@ -642,7 +642,7 @@ namespace QuavaVan
             }
 
             y += this.m_GunShowOffsetY;
-            this.m_GunFirer.StartAction(x, y, z, boltLenghts, offsetAngles, explosionPosition, facingRight);
+            this.m_GunFirer.Fire(x, y, z, boltLenghts, offsetAngles, explosionPosition, facingRight);
             Vector3 gunOffset = this.m_EffectBornOffset;
 
             // The flash offset is given for facing left and is mirrored in x when facing right.
