@@ -158,5 +158,6 @@ namespace QuavaVan
         public static System.DateTime GetAdditionalStoryEndTime(AdditionalStoryType pType) { return GetEndTime(pType); }
         public static List<ExchangeItem> apvx(AdditionalStoryType pType) { return GetExchangeItems(pType); }
         public static RankRewardItem GetPlayerRankRewardItem(AdditionalStoryType pType) { return GetBestRankReward(pType); }
+        public static bool IsStoryOpen(AdditionalStoryType pType) { return IsStoryActive(pType); }
     }
 }

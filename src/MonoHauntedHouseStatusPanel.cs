@@ -40,7 +40,7 @@ namespace QuavaVan
             // not running. A negative span gives negative parts.
             TimeSpan span = (TimeSpan) (AdditionalStoryGeneralLogic.GetAdditionalStoryEndTime(AdditionalStoryType.HauntedHouse) - DateTime.Now);
             string str = LocalizationGeneralLogicData.GetLocalizationDescription(19975).Replace("D%", span.Days.ToString()).Replace("H%", span.Hours.ToString()).Replace("M%", span.Minutes.ToString());
-            if (!AdditionalStoryGeneralLogic.IsInAdditionalStoryTime(AdditionalStoryType.HauntedHouse))
+            if (!AdditionalStoryGeneralLogic.IsStoryActive(AdditionalStoryType.HauntedHouse))
             {
                 str = LocalizationGeneralLogicData.GetLocalizationDescription(19977);
             }
@@ -48,7 +48,7 @@ namespace QuavaVan
             CommonMenuUIData.SetUILabelContent(base.transform.Find("LeftTimeLabel"), str, CommonMenuUIData.LabelTypes.SMALLER_12, true);
             // The spaces before the X leave room in the label for something drawn between the name
             // and the count.
-            string text = string.Format("{0}:         X {1}", LocalizationGeneralLogicData.GetLocalizationDescription(19928), AdditionalStoryGeneralLogic.GetAdditionalStoryArea(AdditionalStoryType.HauntedHouse));
+            string text = string.Format("{0}:         X {1}", LocalizationGeneralLogicData.GetLocalizationDescription(19928), AdditionalStoryGeneralLogic.GetStoryCoin(AdditionalStoryType.HauntedHouse));
             CommonMenuUIData.SetUILabelContent(base.transform.Find("CoinLabel"), text, CommonMenuUIData.LabelTypes.SMALLER_12, true);
         }
 

@@ -113,7 +113,7 @@ namespace QuavaVan
 			}
 			this._scrollerFrameRootList.Clear();
 			this._scroller.ClearFrames();
-			List<RankRewardItem> dataList = AdditionalStoryGeneralLogic.GetRankRewardList(AdditionalStoryType.RunRunRun);
+			List<RankRewardItem> dataList = AdditionalStoryGeneralLogic.GetRankRewards(AdditionalStoryType.RunRunRun);
 			bool flag = dataList != null;
 			if (flag)
 			{

@@ -50,7 +50,7 @@ namespace QuavaVan
 			CommonMenuUIData.SetLabel(base.transform.Find("TitleLabel"), 19988, CommonMenuUIData.titleLableColor, true, new object[0]);
 			CommonMenuUIData.SetLabel(base.transform.Find("ShowAwardButton/ButtonText"), 19946, CommonMenuUIData.buttonLableColor, true, new object[0]);
 			CommonMenuUIData.SetLabel(base.transform.Find("ReturnButton/ButtonText"), 10012, CommonMenuUIData.buttonLableColor, true, new object[0]);
-			string msgText = LocalizationGeneralLogicData.GetTextFromId(19979) + ":" + AdditionalStoryGeneralLogic.GetScore(AdditionalStoryType.RunRunRun);
+			string msgText = LocalizationGeneralLogicData.GetTextFromId(19979) + ":" + AdditionalStoryGeneralLogic.GetTotalPoint(AdditionalStoryType.RunRunRun);
 			// Remaining time is measured against local DateTime.Now; only Days, Hours and Minutes
 			// are placed in the text, so seconds are dropped.
 			TimeSpan timeSpan = AdditionalStoryGeneralLogic.GetEndTime(AdditionalStoryType.RunRunRun) - DateTime.Now;
@@ -62,7 +62,7 @@ namespace QuavaVan
 			// shows the finished text instead of a countdown.
 			if (!flag)
 			{
-				msgText = LocalizationGeneralLogicData.GetTextFromId(10923) + ":" + AdditionalStoryGeneralLogic.GetScore(AdditionalStoryType.RunRunRun);
+				msgText = LocalizationGeneralLogicData.GetTextFromId(10923) + ":" + AdditionalStoryGeneralLogic.GetTotalPoint(AdditionalStoryType.RunRunRun);
 				msgText2 = LocalizationGeneralLogicData.GetTextFromId(19977);
 			}
 			CommonMenuUIData.SetLabel(base.transform.Find("ScoreLabel"), msgText, CommonMenuUIData.contentColor, false);
