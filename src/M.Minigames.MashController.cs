@@ -336,7 +336,7 @@ namespace QuavaVan
         {
             // Positions come from saved state, so fires caught earlier are not shown again. A z
             // above 0 picks prefab B, and z is not used as depth.
-            List<Vector3> loLovesInMap = MapMiniGameGeneralLogic.InitLoves();
+            List<Vector3> loLovesInMap = MapMiniGameGeneralLogic.GetStartPosAndShader();
             this.m_Loves = new List<Transform>();
 
             GameObject loResourceA = AssetBundleManager.GetInstance().GetSharedAsset(
@@ -395,7 +395,7 @@ namespace QuavaVan
             // has finished.
             if (this.m_Loves.Count > 0)
             {
-                MapMiniGameGeneralLogic.SyncLoves(this.m_Loves);
+                MapMiniGameGeneralLogic.StoreStartPosAndShader(this.m_Loves);
             }
             
             this.m_SoundFx.Stop();
@@ -411,7 +411,7 @@ namespace QuavaVan
                 if (!this.m_FigsAnimation.animation.isPlaying)
                 {
                     base.miniGameMgr.SetFinalTouchPos();
-                    MapMiniGameGeneralLogic.SyncFigs();
+                    MapMiniGameGeneralLogic.InitStartPosAndShader();
                     MapMiniGameGeneralLogic.PlayGhostFireFigsSound(false);
                     return;
                 }
