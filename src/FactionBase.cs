@@ -67,7 +67,7 @@ namespace QuavaVan {
             // HPBar
             _hpBar = new HPBar(_transform.Find("Root"), new Vector3(0, 260, 0));
             // The bar shows the faction's shared HP as a fraction of 100, e.g. 75 HP fills 0.75.
-            _hpBar.SetHPPercent(FactionBattleGeneralLogic.GetCurHp(factionID) / 100f);
+            _hpBar.SetHPPercent(FactionBattleGeneralLogic.GetFactionItemPercent(factionID) / 100f);
 
             // The player's own base ignores all hits.
             _isAlly = factionID == FactionBattleGeneralLogic.GetMainFaction();
