@@ -1017,7 +1017,7 @@ namespace QuavaVan
         public virtual int getControllerChance(List<int> props_config) { return 0; }
         public virtual IEntity GetCreator() { return default; }
         public virtual int GetCurrentHpNum() { return 0; }
-        public virtual float GetCurrentLocation() { return 0; }
+        public virtual Vector3 GetCurrentLocation() { return __nbd4fc42a21f1f860a1030e6e(); }
         public virtual float GetDeadEyeOffsetType() { return 0; }
         public virtual float getDepthScale() { return 0; }
         public virtual float getDerivedClassifications(object p0) { return 0; }
