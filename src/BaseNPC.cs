@@ -1085,7 +1085,7 @@ namespace QuavaVan
         public bool goAfterTarget;
         public float goAfterTargetRate;
         public virtual void gotoSkillA() { }
-        public int h_recoil;
+        public float h_recoil;
         public virtual void HandleFlowerFlowering(float duration) { }
         public virtual void HandleSheepKillParalyzeStun(float duration, NPCSheepBuff.SheepType type) { }
         public virtual bool Has23() { return false; }
