@@ -352,17 +352,17 @@ namespace QuavaVan
                 {
                     case 1:
                         {
-                            WorldBossFireArea area = this.TryCreateNewAttackArea((int)(vector.x + 200f), num3);
+                            WorldBossFireArea area = this.GenerateWorldBossFireArea((int)(vector.x + 200f), num3);
                             break;
                         }
                     case 2:
                         {
-                            WorldBossFireArea area2 = this.TryCreateNewAttackArea((int)(vector.x + 200f), num3);
+                            WorldBossFireArea area2 = this.GenerateWorldBossFireArea((int)(vector.x + 200f), num3);
                             break;
                         }
                     case 3:
                         {
-                            WorldBossFireArea area3 = this.TryCreateNewAttackArea((int)(vector.x + 80f), num3);
+                            WorldBossFireArea area3 = this.GenerateWorldBossFireArea((int)(vector.x + 80f), num3);
                             break;
                         }
                 }
