@@ -33,16 +33,16 @@ namespace QuavaVan
             // used.
             if (UnityEngine.Random.value > 1.0f)
             {
-                _sceneId = 12;   //12/32
+                agbe = 12;   //12/32
             }
             else
             {
-                _sceneId = 32;
+                agbe = 32;
             }
             // Spawn deltas and scene transfer data must be loaded for the same scene ID chosen
             // above.
-            _deltaDict = SceneData.SpawnPointDeltaInfoForLevelWithScene(_sceneId);
-            _sceneTransferInfo = SceneData.SpawnPointSceneTransferInfoForLevelWithScene(_sceneId);
+            _deltaDict = SceneData.SpawnPointDeltaInfoForLevelWithScene(agbe);
+            _sceneTransferInfo = SceneData.SpawnPointSceneTransferInfoForLevelWithScene(agbe);
             _conbineHandle++;
             InitBlockTargetRate();
         }
