@@ -175,7 +175,7 @@ namespace QuavaVan
                         float fMaxDistance = 9999f;
 						// The fan query takes radians.
 						float fPullAngle = m_fPullAngle * Mathf.Deg2Rad;
-						List<ICollision> list_ = InteractiveManager.GetBodyCollisionWithinFanRange(this, fPullAngle
+						List<ICollision> list_ = InteractiveManager.nyw(this, fPullAngle
 							, fOffset, fMaxDistance, new int[] { 1073741824 }, new int[] { 47 });
                     }
                 }
@@ -204,7 +204,7 @@ namespace QuavaVan
                             {
                                 fAngle = -Mathf.PI - fAngle;
                             }
-							List<ICollision> listWall = InteractiveManager.GetBodyCollisionWithinRay(this, fAngle
+							List<ICollision> listWall = InteractiveManager.GetRaycastHits(this, fAngle
 								, fOffset, new int[] { 1073741824, 269484032 }, new int[] { 1, 45 });
 						}
                     }
