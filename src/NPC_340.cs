@@ -618,7 +618,7 @@ namespace QuavaVan
         // avatars.
         this.laserHitTimer = 0.25f;
         int[] targetMask = (!this.IsCharmed()) ? EntityData.avatarMaskLayer : EntityData.monsterMaskLayer;
-        List<ICollision> list = InteractiveManager.IntersectAABB(this, laserThickness, laserLength, targetMask, new int[] { 1 });
+        List<ICollision> list = InteractiveManager.nyz(this, laserThickness, laserLength, targetMask, new int[] { 1 });
       }
       if (this.laserEffect != null)
       {

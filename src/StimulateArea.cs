@@ -72,7 +72,7 @@ namespace QuavaVan
             if (_collisionDetectTicker < 0)
             {
                 _collisionDetectTicker = _collisionDetectInterval;
-                List<ICollision> detectedCollisions = InteractiveManager.DetectCollisionFactionWithRay(this, new[] { curPlayer.GetFaction() }, new[] { 26 });
+                List<ICollision> detectedCollisions = InteractiveManager.DetectCollisions(this, new[] { curPlayer.GetFaction() }, new[] { 26 });
             }
 
 			_lifeDepth -= Time.deltaTime;
