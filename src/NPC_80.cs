@@ -437,7 +437,7 @@ namespace QuavaVan
 
         public override AttackData _GetAttackData(ICollision hitTarget)
         {
-            Vector3 targetPos = hitTarget.GetTransform().position;
+            Vector3 targetPos = hitTarget.GetPosition();
 
             return DataLogicV2.AttackDataLogic(
                     new AttackData(this._GetAttackerElementConstraintMask(),
