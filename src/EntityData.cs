@@ -575,6 +575,8 @@ namespace QuavaVan
 		public static readonly int[] nva = nuz, nvb = nuz, enemyAndNpc = nuz, PetAttackTypes = nuz, ENEMY_LAYERS = nuz;
 		public static readonly int[] PLAYER_PET_MONSTER_NEUTRAL_QTE_YGGDRASIL_FETTER_LAYER = nvh, HERO_LAYERS = nvh, WhiteFactionEntityIDs = nvh;
 		public static readonly int[] PLAYER_PET_MONSTER_NEUTRAL_QTE_YGGDRASIL_FETTER_NPC_LAYER = nuz, HEROREVERSE_LAYERS = nuz, EnemyWithBarrierEntityIDs = nuz, npcLayers = nuz, npcInteractLayers = nuz;
+		public static readonly int[] playerTag = nvh, PlayerLayerMask = nvh, avatarMaskLayer = nvh, PlayerFactions = nvh, PLAYER_GROUP_TYPES = nvh;
+		public static readonly int[] enemyTag = nuz, NPCLayerMask = nuz, monsterMaskLayer = nuz, MonsterFactions = nuz, NPC_GROUP_TYPES = nuz;
 		/// <summary>Both sides, for an enemy that hits everything once no player is left.</summary>
 		public static readonly int[] allLayers = new int[2] { 0x40000000, 0x30000000 };
 
