@@ -142,7 +142,7 @@ namespace QuavaVan
                         else if (checkTargets[i] is BaseDynamicObject)
                             tempInstanceID = (checkTargets[i] as BaseDynamicObject).GetInstanceID();
                         else if (checkTargets[i] is BaseContainer)
-                            tempInstanceID = (checkTargets[i] as BaseContainer).GetInstanceID();
+                            tempInstanceID = (checkTargets[i] as BaseContainer).GetObjID();
 
                         // The ID is recorded before the hit is resolved, so a target killed and
                         // removed by this hit can never be counted twice.

@@ -145,7 +145,7 @@ namespace QuavaVan
                 }
                 else if (checkTargets[i] is BaseContainer)
                 {
-                    tempInstanceID = (checkTargets[i] as BaseContainer).GetInstanceID();
+                    tempInstanceID = (checkTargets[i] as BaseContainer).GetObjID();
                 }
                 if (!targetList.Contains(tempInstanceID))
                 {

@@ -219,7 +219,7 @@ namespace QuavaVan
                     }
                     else if (col is BaseContainer)
                     {
-                        tagId = (col as BaseContainer)._GetID();
+                        tagId = (col as BaseContainer).GetObjID();
                     }
                     if (_willBeAttacked.Contains(tagId) == false)
                     {
