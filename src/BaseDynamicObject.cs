@@ -477,7 +477,7 @@ namespace QuavaVan
         public virtual int GetHitLimit() { return 0; }
         public virtual int GetHpHitminusCg() { return 0; }
         public virtual int GetHpHitplusCg() { return 0; }
-        public virtual float getId() { return 0; }
+        public virtual int getId() { return __nce43ee4403938454977cd110(); }
         public virtual int GetInstanceID() { return 0; }
         public virtual float getKillTimer() { return 0; }
         public virtual int getMaxUseDistance() { return 0; }

@@ -104,7 +104,7 @@ namespace QuavaVan
             yield return new WaitForSeconds(0.9f);
             MonoBasicLevel.levelManager.RemoveSlowMotionCount();
             rb.enabled = false;
-            MonoBasicLevel.levelManager.GetDynamicEntityManager().DestroyDynamicObject(this._stone.getId());
+            MonoBasicLevel.levelManager.GetDynamicEntityManager().Remove(this._stone.getId());
             this._stone.SetTransitState(3);
         }
 
