@@ -556,7 +556,7 @@ namespace QuavaVan
             this.amef = false;
             // Playable only while the HAUNTED_HOUSE story is open and some listed level is not
             // cleared.
-            if (AdditionalStoryGeneralLogic.IsStoryOpen(AdditionalStoryType.HAUNTED_HOUSE))
+            if (AdditionalStoryGeneralLogic.IsStoryOpen(AdditionalStoryType.HauntedHouse))
             {
                 for (int j = 0; j < metaDatas.Count; j++)
                 {
@@ -604,7 +604,7 @@ namespace QuavaVan
                 this.MoveBasicButtonAhead();
                 base.transform.Find("StageTitleText").localScale = Vector3.one * 10f;
                 CommonMenuUIData.TransformToString(base.transform.Find("StageTitleText"), MapGeneralLogicDataV2.MapNames[MapGeneralLogicV2.GetHauntedHouseMapID()], CommonMenuUIData.STANDARD_STICKCOLOR, true, new object[0]);
-                if (!AdditionalStoryGeneralLogic.IsStoryOpen(AdditionalStoryType.HAUNTED_HOUSE))
+                if (!AdditionalStoryGeneralLogic.IsStoryOpen(AdditionalStoryType.HauntedHouse))
                 {
                     base.transform.Find("StageActiveDespText").localScale = Vector3.zero;
                 }
