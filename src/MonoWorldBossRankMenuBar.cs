@@ -130,7 +130,7 @@ namespace QuavaVan
 			// A null list means the data has not been fetched yet, so a request is sent for this
 			// page. An empty list goes on to ShowRankList, which shows the hint.
 			List<RankPlayerItem> rankPlayerItems = WorldBossGeneralLogic.GetRankPlayerItemList(pageId);
-			int group = WorldBossGeneralLogic.GetRankPlayerGroup(pageId);
+			int group = WorldBossGeneralLogic.GetRankDataVersion(pageId);
 			if (GameObject.FindWithTag("WorldBossRewardBoxPageManager") != null)
 			{
 				GameObject.FindWithTag("WorldBossRewardBoxPageManager").GetComponent<MonoWorldBossRewardBoxPageManager>().Destroy();
