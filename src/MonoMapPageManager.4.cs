@@ -263,7 +263,7 @@ namespace QuavaVan
             m_ClickItems.Find("Home").GetComponent<SpriteRenderer>().sprite = m_ClickItems.Find("Home").GetComponent<MonoSpriteContainer>().sprites[0];
             if (GameObject.FindWithTag("MainMenuTab"))
             {
-                GameObject.FindWithTag("MainMenuTab").GetComponent<MonoMainMenuTab>().GetUIAudioManager().PlaySoundEffect(AudioEnumV2.UIAction.CLICK_DEFAULT);
+                GameObject.FindWithTag("MainMenuTab").GetComponent<MonoMainMenuTab>().GetUIAudioManager().PlaySoundEffect((int)AudioData.Sfx.UIClick0);
             }
             float time = 1.5f;
             // Over 1.5 seconds the glow start size grows from 30 to 600; halfway through, at 0.75
@@ -281,7 +281,7 @@ namespace QuavaVan
             m_ClickItems.Find("Home/Rays/GlowBall").particleSystem.startSize = 30;
             // The home sprite index is the faction value cast to int, so the sprite list has to
             // hold one entry per faction past index 0.
-            m_ClickItems.Find("Home").GetComponent<SpriteRenderer>().sprite = m_ClickItems.Find("Home").GetComponent<MonoSpriteContainer>().sprites[(int)FactionBattleGeneralLogic.GetFaction()];
+            m_ClickItems.Find("Home").GetComponent<SpriteRenderer>().sprite = m_ClickItems.Find("Home").GetComponent<MonoSpriteContainer>().sprites[(int)FactionBattleGeneralLogic.GetUserFactionId()];
         }
 
         public MiniGameManager GetMiniGameManager()
