@@ -164,12 +164,12 @@ namespace QuavaVan
         }
 
         /// <summary>
-        /// Opens the market page on tab 2 if apzy() holds, otherwise on tab 0.
+        /// Opens the market page on tab 2 if any equipment is still breakable, otherwise on tab 0.
         /// </summary>
         public void ShowAniPageOver()
         {
             GameObject page;
-            if (EquipBreakDownGeneralLogic.apzy())
+            if (EquipBreakDownGeneralLogic.IsAnyEquipBreakable())
             {
                 page = CommonMenuUIData.jkr("MenusV2/Market/MarketPageManager", "MarketPageManager");
                 page.GetComponent<MonoMarketPageManager>().Init(0, 2);
