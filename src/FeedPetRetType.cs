@@ -11,6 +11,13 @@ namespace QuavaVan
 		adoo = 3,
 		adop = 4,
 		adoq = 5,
+		// The power-up animation's bonus labels P001..P005 for codes 1..5; 0 shows none.
+		None = adol,
+		SmallBonus = adom,
+		MediumBonus = adon,
+		LargeBonus = adoo,
+		HugeBonus = adop,
+		SuperBonus = adoq,
 	} // enum FeedPetEffectType
 
 	public enum FeedPetRetType
