@@ -44,7 +44,7 @@ namespace QuavaVan
             this.m_LastUpdate = UpdateInterval;
             // Shakes counted in an earlier session are restored, so the emission starts at the
             // level that was reached.
-            this.m_Hits = MapMiniGameGeneralLogic.InitConsecutiveHitsLeft();
+            this.m_Hits = MapMiniGameGeneralLogic.GetRewardCount();
             this.m_HasFinished = false;
 
             if (this.m_ParticleGo == null)
@@ -92,7 +92,7 @@ namespace QuavaVan
         {
             if (this.m_Hits < TotalHits)
             {
-                MapMiniGameGeneralLogic.GetConsecutiveHitsLeft(this.m_Hits);
+                MapMiniGameGeneralLogic.SetRewardCount(this.m_Hits);
             }
         }
 
@@ -143,7 +143,7 @@ namespace QuavaVan
                     if (this.m_HasFinished)
                     {
                         base.miniGameMgr.SetFinalTouchPos();
-                        MapMiniGameGeneralLogic.SyncHits();
+                        MapMiniGameGeneralLogic.InitRewardCount();
                     }
                 }
                 else if (this.m_Intensity < 1f)
@@ -215,7 +215,7 @@ namespace QuavaVan
 
             // The restored index picks the animation time to start from. It must be below the last
             // index, because Update reads index + 1.
-            this.m_CurrentIndex = MapMiniGameGeneralLogic.InitTimeline();
+            this.m_CurrentIndex = MapMiniGameGeneralLogic.GetOutTwinsCount();
             this.m_Rel.animation.Play();
             this.m_AnimationState = this.m_Rel.animation["Take 001"];
             // The animation is frozen at speed 0. A speed of zero is also the sign that the bike
@@ -236,7 +236,7 @@ namespace QuavaVan
             // Progress is saved only while the bike has not reached the last point.
             if (this.m_CurrentIndex < s_PointsInTimeline.Length - 1)
             {
-                MapMiniGameGeneralLogic.SyncTimeline(this.m_CurrentIndex);
+                MapMiniGameGeneralLogic.SetOutTwinsCount(this.m_CurrentIndex);
             }
             
             this.m_Accelerate.Stop();
@@ -301,7 +301,7 @@ namespace QuavaVan
             if (this.m_CurrentIndex >= s_PointsInTimeline.Length - 1)
             {
                 base.miniGameMgr.SetFinalTouchPos();
-                MapMiniGameGeneralLogic.SyncTimeline();
+                MapMiniGameGeneralLogic.InitOutTwinsCount();
                 UnityEngine.Object.Destroy(this.m_Biker.gameObject);
             }
         }
