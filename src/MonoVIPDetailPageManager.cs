@@ -83,7 +83,7 @@ namespace QuavaVan
             this.m_gesture = new Gesture();
             // The next and previous swipe callbacks both refuse to move past the first or last
             // page. The arrow buttons themselves have no such guard and rely on being hidden.
-            this.m_gesture.Init(200f, ShowNextVIPLevelSwitchCallBack, ShowPreviousVIPLevelSwitchCallBack, null);
+            this.m_gesture.AddSlideHorizontalListener(200f, ShowNextVIPLevelSwitchCallBack, ShowPreviousVIPLevelSwitchCallBack, null);
         }
 
         /// <summary>
@@ -275,7 +275,7 @@ namespace QuavaVan
             }
             if (this.m_gesture != null)
             {
-                this.m_gesture.Recalculate();
+                this.m_gesture.CheckUpdate();
             }
             // Arrow presses are only read while no slide is running, matching the IsMoving guard
             // in the callbacks.
