@@ -414,7 +414,7 @@ namespace QuavaVan
 			} else if (isBackingUp()) {
 				position = npcBody.position + BackUpArrayOffset;
 			}
-			CollisionManager._surroundTargetBystander(this, position);
+			CollisionManager.kjs(this, position);
 		}
 
 		public override void interruptAttack(bool mode, bool isNormalAttack)

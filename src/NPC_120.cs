@@ -495,7 +495,7 @@ namespace QuavaVan
             if (checkState != null)
             {
                 if (!checkState.IfAlive() || !EntityClassifier.Convert(checkState.GetFuncId(), canBeEntityList) ||
-                    !(checkState is IFightingee) || (checkState as IFightingee).IfFleeing())
+                    !(checkState is IFightingee) || (checkState as IFightingee).__n864eaceabbeec03b16ec5ee4())
                     checkState = null;
             }
 
@@ -518,7 +518,7 @@ namespace QuavaVan
                 // entry is an IFightingee.
                 foreach (ICollision current in list)
                 {
-                    if (current.IfAlive() && !(current as IFightingee).IfFleeing() &&
+                    if (current.IfAlive() && !(current as IFightingee).__n864eaceabbeec03b16ec5ee4() &&
                         Vector3.Distance(current.GetPos(), masterEntity.position) < maxRange)
                     {
                         maxRange = Vector3.Distance(current.GetPos(), masterEntity.position);
@@ -626,6 +626,11 @@ namespace QuavaVan
         {
             return mulMaxHp;
         }
+
+        // The three getters above under the names IFightinger gives them.
+        public float __nfaed07d98482fa52db5fdef1() { return GetMulAtk(); }
+        public float __n926b874b23287bf3dd1d8c10() { return GetMulDef(); }
+        public float __n9c7ab60687139eb2964970da() { return GetMulMaxHp(); }
 
         public override int GetStrengthenState()
         {
