@@ -104,6 +104,8 @@ namespace QuavaVan
 
 		private bool isLeaving = false;
 
+		private int slowMotionCount;
+
 		private bool networkFlag;
 
 		private NetworkView networkView;
@@ -1874,6 +1876,9 @@ namespace QuavaVan
 		public bool IsCollisionActivated(float x, float z) { return this.ahax(x, z); }
 		public void SetLevelFinish(bool won) { this.ahak(won); }
 		public void SetLevelEnd(bool won) { this.ahak(won); }
+		/// <summary>Slow-motion requests are counted; each AddSlowMotionCount is paired with a RemoveSlowMotionCount.</summary>
+		public void AddSlowMotionCount() { this.slowMotionCount++; }
+		public void RemoveSlowMotionCount() { this.slowMotionCount--; }
 		public void pause() { this.ahay(); }
 		public void resume() { this.ahbb(); }
 		public void continuePlay() { this.ahbb(); }
