@@ -138,7 +138,7 @@ namespace QuavaVan
 
             // Only the last space-separated word of the group name is shown, with "#1" replaced by
             // the level number.
-            string[] titleText = LocalizationGeneralLogicData.GetContentsData(LocalizationGeneralLogicData.NameTextidx(__levelMetaDataV2.GetGroupNo())).Split(' ');
+            string[] titleText = LocalizationGeneralLogicData.GetContentsData(LocalizationGeneralLogicData.wve(__levelMetaDataV2.aqgk())).Split(' ');
             string lastTitleText = titleText[titleText.Length -1];
             Regex regex = new Regex("#1");
             if (regex.IsMatch(lastTitleText)) {
@@ -208,15 +208,15 @@ namespace QuavaVan
             // The names are crossed on purpose: a just-entered success sets STATE_FAILED, and a
             // just-entered failure sets STATE_SUCCESS. Each flag is cleared first so that it is
             // handled once, on the next updateInfo.
-            if (__levelMetaDataV2.HasJustEnterSuccessNotHandle()) {
-                __levelMetaDataV2.SetJustEnterSuccess(false);
+            if (__levelMetaDataV2.aqgo()) {
+                __levelMetaDataV2.zhh(false);
 
                 __state = STATE_FAILED;
                 UpdateInfo();
             }
 
-            if (__levelMetaDataV2.HasJustEnterFailedNotHandle()) {
-                __levelMetaDataV2.SetJustEnterFailed(false);
+            if (__levelMetaDataV2.aqgq()) {
+                __levelMetaDataV2.zhi(false);
 
                 __state = STATE_SUCCESS;
             }
