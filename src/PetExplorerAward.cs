@@ -159,5 +159,11 @@ namespace QuavaVan
         {
             return m_sPetValues;
         }
+
+        // The finish page's per-pet level and exp display reads and steps these same two slots.
+        public static int[] DisplayLevel { get { return m_sPetClasses; } }
+        public static float[] DisplayExp { get { return m_sPetValues; } }
+        public static void SetDisplayLevel(int level, int index) { SetPetClass(level, index); }
+        public static void SetDisplayExp(float exp, int index) { SetPetValue(exp, index); }
     }
 }
