@@ -227,12 +227,12 @@ namespace QuavaVan
 
 		public string GetEmblemName()
 		{
-			return EmblemGeneralLogic.BuildPrefix(this.baseEmblemSeries, this.baseAdventureRank);
+			return EmblemGeneralLogic.GetEmblemPath(this.baseEmblemSeries, this.baseAdventureRank);
 		}
 
 		public int GetEmblemIndex()
 		{
-			return EmblemGeneralLogic.BuildPrefixPriority(this.baseEmblemSeries, this.baseAdventureRank);
+			return EmblemGeneralLogic.GetEmblemId(this.baseEmblemSeries, this.baseAdventureRank);
 		}
 
 		public bool GetIsFavorite()
@@ -391,16 +391,16 @@ namespace QuavaVan
 					array4[j, i] = this.skill_tier_table[j + 4, i];
 				}
 			}
-			int num2 = (int)(PlayerGeneralLogicDataV2.LevelMaxHP[this.baseLevel] + CostumeGeneralLogicV2.GetCostumeMaxHPByAvatarBase(num, maxAscensionLevel) * (1f + CostumeGeneralLogicV2.GetEmblemEnhancedPercentageByAvatarBase(num, slotLevel)) + RoleGeneralLogic.GetRoleRandomPlusMaXHP(equipBaseID));
+			int num2 = (int)(PlayerGeneralLogicDataV2.LevelMaxHP[this.baseLevel] + CostumeGeneralLogicV2.ynp(num, maxAscensionLevel) * (1f + CostumeGeneralLogicV2.apyq(num, slotLevel)) + RoleGeneralLogic.GetRoleRandomPlusMaXHP(equipBaseID));
 			float num3 = 0f;
 			bool flag = this.BrightFireEnhancementEnabled();
 			if (num > 0)
 			{
-				// EnhanceCountTable entries may not exceed 3, because the tiers are read from a
+				// yng entries may not exceed 3, because the tiers are read from a
 				// three-wide row.
-				for (int k = 0; k < CostumeGeneralLogicV2.EnhanceCountTable[num]; k++)
+				for (int k = 0; k < CostumeGeneralLogicV2.yng[num]; k++)
 				{
-					int num4 = CostumeGeneralLogicV2.EnhanceIdTable[num][k];
+					int num4 = CostumeGeneralLogicV2.ynh[num][k];
 					string emblemEnhanceType = EquipmentGeneralLogicData.GetEmblemEnhanceType(num4);
 					if (emblemEnhanceType == "hp_increase")
 					{
