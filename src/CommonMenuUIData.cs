@@ -957,6 +957,7 @@ namespace QuavaVan
         public static void SetTextMesh(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
         public static void TransformToString(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
         public static void TransformToString(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
+        public static void TransformToString(Transform tran, string content, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, string.Format(content, args), color, applyFont); }
         public static void jkq(Transform tran, string content, Color color, bool applyFont) { SetLineTextMeshText(tran, content, color, applyFont); }
         public static void jkq(Transform tran, string content, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, string.Format(content, args), color, applyFont); }
         public static void jkq(Transform tran, int localizationID, Color color, bool applyFont, params object[] args) { SetLineTextMeshText(tran, localizationID, color, applyFont, args); }
