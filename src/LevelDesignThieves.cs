@@ -52,7 +52,7 @@ namespace QuavaVan
             // group.
             var intArray = new[] {0, 0, 1, 0, 0, 1, 0, 0, 1, 0};
             cardStack = new IntCardStack(intArray);
-            cardStack.CardRoomBreakUp();
+            cardStack.ReOrder();
         }
 
         public override void __nffe679bb831c95b67dc17819()
@@ -183,7 +183,7 @@ namespace QuavaVan
         void CreateAThief()
         {
             SuperDebug.Log(10,"CreateAThief");
-            int index = cardStack.CardStackShift();
+            int index = cardStack.PopIdx();
             
             var  npc_cmd_list = new List<int>();
             npc_cmd_list.Add((int)(LevelConstants.NPCType.GHOST | LevelConstants.NPCType.RUBBER));
