@@ -238,7 +238,7 @@ namespace QuavaVan
             }
             this.amen = false;
             // The stage info button shows only on unlocked stage-info maps other than 0x6c.
-            if (((MapGeneralLogicV2.GetMainWorldMapID() == 0x6c) || !StageInfoGeneralLogicData.CheckMapIDIsStageInfoMap(MapGeneralLogicV2.GetMainWorldMapID())) || !this.amef)
+            if (((MapGeneralLogicV2.GetMainWorldMapID() == 0x6c) || !StageInfoGeneralLogicData.isStageInfoDataItemsContainsKey(MapGeneralLogicV2.GetMainWorldMapID())) || !this.amef)
             {
                 this.amfn.Hide();
                 this.amfm.transform.localScale = Vector3.zero;

@@ -939,7 +939,7 @@ namespace QuavaVan
             // The stage info button is visible only when this map has stage info and at least one
             // level is open. Otherwise it is scaled to zero and its status marker is shown
             // instead.
-            if (StageInfoGeneralLogicData.GetStageInfoWithMapIndex(MapGeneralLogicV2.GetCurMapIndex()) && hasFirstLevel)
+            if (StageInfoGeneralLogicData.isStageInfoDataItemsContainsKey(MapGeneralLogicV2.GetCurMapIndex()) && hasFirstLevel)
             {
                 stageInfoButtonCalc.StageStatusHide();
                 btnStageInfo.transform.localScale = Vector3.one;
