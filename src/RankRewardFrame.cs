@@ -245,17 +245,17 @@ namespace QuavaVan
                 // slot shown but empty.
                 if (rewardItemV3.GetItemType() == 1) {   //equipment V3
                     EquipmentOnlyIconFrame equipmentIconFrameV3 = new EquipmentOnlyIconFrame(equipmentOnlyIconFrame_onEquipmentV3, rewardItemV3.GetEquipmentRarityType(), rewardItemV3.GetEquipmentLevelNo(), rewardItemV3.GetEquipmentSkinID(), rewardItemV3.GetAmount(), 1f, 2);
-                    equipmentIconFrameV3.transform().parent = rewardV3;
+                    equipmentIconFrameV3.transform.parent = rewardV3;
                     // The icon sits slightly in front of the slot on the z axis so it draws over
                     // the frame background.
-                    equipmentIconFrameV3.transform().localPosition = new Vector3(0, 0, -0.1f);
-                    equipmentIconFrameV3.transform().localScale = Vector3.one * 0.85f;
+                    equipmentIconFrameV3.transform.localPosition = new Vector3(0, 0, -0.1f);
+                    equipmentIconFrameV3.transform.localScale = Vector3.one * 0.85f;
                     equipmentIconFrameV3.UpdateInfo();
                     __itemButtonList.Add(equipmentIconFrameV3);
                 } else if (rewardItemV3.GetItemType() >= 2) {
                     NonEquipmentOnlyIconFrame nonEquipmentIconFrame = new NonEquipmentOnlyIconFrame(nonEquipmentOnlyIconFrame_onClick, rewardItemV3.GetItemType(), 1f, rewardItemV3.GetAmount(), 2);
-                    nonEquipmentIconFrame.transform().parent = rewardV3;
-                    nonEquipmentIconFrame.transform().localPosition = new Vector3(0, 0, -0.05f);
+                    nonEquipmentIconFrame.transform.parent = rewardV3;
+                    nonEquipmentIconFrame.transform.localPosition = new Vector3(0, 0, -0.05f);
                     __itemButtonList.Add(nonEquipmentIconFrame);
                 }
             }
