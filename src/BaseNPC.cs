@@ -1591,7 +1591,7 @@ namespace QuavaVan
         public XPer rhq;
         public float rhr;
         public int rhs;
-        public bool rht;
+        public Material rht;
         public float rhu;
         public string rhv;
         public float rhw;
