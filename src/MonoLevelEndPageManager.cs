@@ -1124,7 +1124,7 @@ namespace QuavaVan
                 base.transform.Find("HauntedHouseLevelResult/CoinNumText").localScale = Vector3.one * 7.5f;
                 base.transform.Find("HauntedHouseLevelResult/CoinIcon").localScale = Vector3.one;
                 CommonMenuUIData.SetText(base.transform.Find("HauntedHouseLevelResult/CoinLabelText"), HAUNTED_HOUSE_COIN_TEXT_ID, CommonMenuUIData._white, true, new object[0]);
-                int value2 = LevelGeneralLogicV2.GetAdditionalStoryCoin(AdditionalStoryType.HAUNTED_HOUSE);
+                int value2 = LevelGeneralLogicV2.GetAdditionalStoryCoin(AdditionalStoryType.HauntedHouse);
                 CommonMenuUIData.SetText(base.transform.Find("HauntedHouseLevelResult/CoinNumText"), string.Format("X {0}", value2), CommonMenuUIData._yellow, true);
                 this.render_time = this.text_show_time;
             }
