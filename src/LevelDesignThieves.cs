@@ -96,7 +96,7 @@ namespace QuavaVan
             MetronomeMinMax(1f,phaseInterval,10,20, OnMetronomeTick);
 
 
-            TimerTo(phaseTotalTime,OnPhase1End);
+            AddTriggerAfterTime(phaseTotalTime,OnPhase1End);
         }
         public void OnMetronomeTick()
         {
@@ -106,18 +106,18 @@ namespace QuavaVan
         public void OnPhase1End()
         {
             SuperDebug.Log(10, "OnPhase1End");
-            // Rounds 2 and 3 reuse StartPhase1. After round 3, ThiefLeftCount leads to phase 2
+            // Rounds 2 and 3 reuse StartPhase1. After round 3, the thief-left-count trigger leads to phase 2
             // instead.
             phaseCount++;
             if (phaseCount <= 3)
             {
 
-                ThiefLeftCount(0,StartPhase1);
+                AddThiefLeftCountTrigger(0,StartPhase1);
                 
             }
             else
             {
-                ThiefLeftCount(0, OnAllPhase1Ended);
+                AddThiefLeftCountTrigger(0, OnAllPhase1Ended);
             }
             
         }
@@ -132,7 +132,7 @@ namespace QuavaVan
             SuperDebug.Log(10,"StartPhase2");
             var m = MetronomeMinMax(0.5f, 0.25f, 20, 50, SpawnPhase2Npc);
 
-            TimerTo(5.5f,OnPhase2End);
+            AddTriggerAfterTime(5.5f,OnPhase2End);
         }
 
 
@@ -148,7 +148,7 @@ namespace QuavaVan
                 _pos = GetSpawnPosition();
             } while (CheckPos(_pos));
             
-             var counter = SpawnNpcFromLevel(
+             var counter = ExtCreateNPC(
                  (int)(LevelConstants.NPCType.WATER | LevelConstants.NPCType.RUBBER), (int)_pos.x, (int)_pos.z);
         }
 
@@ -199,7 +199,7 @@ namespace QuavaVan
             
             
             var transform = GetSpawnPosition();
-            SpawnNpc((int)transform.x, (int)transform.z, npc_cmd_list);
+            ExtCreateThiefNPC((int)transform.x, (int)transform.z, npc_cmd_list);
         }
 
         public void SpawnBoss()

@@ -100,7 +100,7 @@ namespace QuavaVan
             var maxZ = base.GetLevelMaxZ();
             var z = Random.Range(minZ, maxZ);
             var x = (int) curY;
-            var g = SpawnNpcFromLevel(cmd, x, z, null, null);
+            var g = ExtCreateNPC(cmd, x, z, null, null);
         }
 
         protected void SpawnEliteNpc(int cmd, float curY) {
@@ -111,7 +111,7 @@ namespace QuavaVan
             var x = (int) curY;
             var poseList = new List<int>();
             poseList.Add(8);
-            int g = SpawnNpcFromLevel(cmd, x, z, poseList, null);
+            int g = ExtCreateNPC(cmd, x, z, poseList, null);
         }
 
         protected void SpawnNpcOfType(int a, float curY, int cmd) {
@@ -122,7 +122,7 @@ namespace QuavaVan
             var poseList = new List<int>();
             poseList.Add(cmd);
             poseList.Add(8);
-            var c = SpawnNpcFromLevel(a, x, z, poseList, null);
+            var c = ExtCreateNPC(a, x, z, poseList, null);
         }
 
         protected override void SpawnRandomTrap(int curY) {
