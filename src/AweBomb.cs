@@ -100,7 +100,7 @@ namespace QuavaVan
         protected void AttackReady()
         {
             // Hit layers depend on whether the master is the main player.
-            InteractiveManager.GetCollisionsWith(this, EntityData.GetAttackLayers(this._master.IsMainPlayer()), new int[] { 1 });
+            InteractiveManager.GetCollisionsWith(this, EntityData.nvl(this._master.appd()), new int[] { 1 });
         }
 
         protected void AttackProgress()

@@ -162,7 +162,7 @@ namespace QuavaVan
         protected void DestroyWhenDetectedDamage(ICollision other)
         {
             // The explosion effect plays at the player's position, not the missile's.
-            InteractiveManager.GetCollisionsWith(this, EntityData.GetHeroLayers(true), new int[] { 1 });
+            InteractiveManager.GetCollisionsWith(this, EntityData.HERO_LAYERS, new int[] { 1 });
             MonoBasicLevel.levelManager.GetShurikenParticleCtrl().PlaySurroundParticle(MonoBasicLevel.levelManager.GetPlayer().GetPosition(), false, 1, 1f);
             if (!AudioGeneralLogicV2.GetIsAnyMuted())
             {
@@ -180,7 +180,7 @@ namespace QuavaVan
         {
             ICollision result;
             // On contact the missile snaps onto the target so the explosion lands on it.
-            ICollision collisionWith = CollisionManager.GetCollisionWith(this, EntityData.GetHeroLayers(true), 3);
+            ICollision collisionWith = CollisionManager.GetCollisionWith(this, EntityData.HERO_LAYERS, 3);
             if (collisionWith != null)
             {
                 this.transform.position = collisionWith.GetPosition();

@@ -733,7 +733,7 @@ namespace QuavaVan
             BaseAutomissle autoMissile = (MonoBasicLevel.levelManager.arnr().agvv(
                 floatingObject.position.x + 15f * direction, floatingObject.position.z,
                 targetEnemy, __n1f18d650d205d71d934c3646(), attackPower.value, playerData, spriteIndex,
-                BaseAutomissle.kmc));
+                BaseAutomissle.IMPACT_ID));
         }
 
         /// <summary>

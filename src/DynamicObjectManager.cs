@@ -181,6 +181,14 @@ namespace QuavaVan
 			return this.Add(new NPCFireArea(LoadPrefab("DynamicObject/FireArea"), x, z, this.NextId(), 0f, delay + duration, 100f, null));
 		}
 
+		/// <summary>
+		/// An enemy's fire ring at x, z with its damage, seconds and range, burning for its owner.
+		/// </summary>
+		public NPCFireArea CreateNPCFireArea(int x, int z, float damage, float duration, float areaRange, BaseNPC owner)
+		{
+			return this.Add(new NPCFireArea(LoadPrefab("DynamicObject/FireArea"), x, z, this.NextId(), damage, duration, areaRange, owner));
+		}
+
 		public FrozenArea agvv(int x, int z, float startBurstTime, float freezeDuration, float range)
 		{
 			return this.Add(new FrozenArea(LoadPrefab("Effect/PureParticle/FrozenParticle"), x, z, this.NextId(), startBurstTime, freezeDuration, range));

@@ -85,7 +85,7 @@ namespace QuavaVan
 
         public BaseNPC GetReachableEnemy()
         {
-            return MonoBasicLevel.levelManager.GetEnemyManager().GetCurrentEnemy();
+            return MonoBasicLevel.levelManager.GetEnemyManager().GetRandomLivingCanHitFarwayNPC();
         }
 
         public BaseNPC GetLockedEnemy()
@@ -103,7 +103,7 @@ namespace QuavaVan
             IEntity attacker = GetAttacker();
             // The knockback side is whichever side of the target's sprite is facing, not the
             // relative position.
-            return DataLogicV2.GenAttackData(new AttackData(attacker, 1f, target.IsOnSpriteLeft() == false, false, 0f, 0f, AttackData.AttackFeature.NORMAL, AttackData.AttackType.FLOATED, AttackData.AttackSource.EVILKING, AttackData.AttackRange.MIDDLE, AttackData.AttackMode.FIGHT, AttackData.AttackLevel.LIGHT));
+            return DataLogicV2.GenAttackData(new AttackData(attacker, 1f, target.IsFacingLeft() == false, false, 0f, 0f, AttackData.AttackFeature.NORMAL, AttackData.AttackType.FLOATED, AttackData.AttackSource.EVILKING, AttackData.AttackRange.MIDDLE, AttackData.AttackMode.FIGHT, AttackData.AttackLevel.LIGHT));
         }
 
         int IAttackerV2.__n2b4c342f5433ebe591a1da77() { return GetAttackPerspective(); }
