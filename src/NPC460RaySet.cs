@@ -384,11 +384,11 @@ namespace QuavaVan
 			{
 				for (int i = 1; i <= this.lineCount; i++)
 				{
-					Vector3 a = this.rayLines[this.rayLines.Count - i].GetEndPosition() - this.rayLines[this.rayLines.Count - i].GetStartPosition();
-					Vector3 b = MonoBasicLevel.levelManager.GetPlayer().GetPosition() - this.rayLines[this.rayLines.Count - i].GetStartPosition();
+					Vector3 a = this.rayLines[this.rayLines.Count - i].GetSecondPos() - this.rayLines[this.rayLines.Count - i].GetFirstPos();
+					Vector3 b = MonoBasicLevel.levelManager.GetPlayer().GetPosition() - this.rayLines[this.rayLines.Count - i].GetFirstPos();
 					float num = LDUtils.GetSignedAngle(a, b);
 					this.mirrors[this.mirrors.Count - i].Rotate((num) / 2f, true, false);
-					this.rayLines[this.rayLines.Count - i].SetAngle(num);
+					this.rayLines[this.rayLines.Count - i].ModifyRayLength(num);
 				}
 			}
 			else if (this.elapsedTime <= this.readyTime + this.fireInterval)
@@ -397,27 +397,27 @@ namespace QuavaVan
 				{
 					// Each segment fires after the delay of the segment it continues from, so
 					// chained beams light in order.
-					int num2 = (i <= 0) ? 0 : this.rayLines[Mathf.Max(0, i - this.lineCount)].GetDelay();
-					this.rayLines[i].SetState(NPC460RayLine.STATE_TYPE.Fire, new Nullable<int>(num2));
+					int num2 = (i <= 0) ? 0 : this.rayLines[Mathf.Max(0, i - this.lineCount)].GetLength();
+					this.rayLines[i].ChangeState(NPC460RayLine.STATE_TYPE.Fire, new Nullable<int>(num2));
 				}
 			}
 			else if (this.elapsedTime <= this.readyTime + this.fireInterval + this.continueTime)
 			{
 				for (int i = 0; i < this.rayLines.Count; i++)
 				{
-					this.rayLines[i].SetState(NPC460RayLine.STATE_TYPE.Keep, default(Nullable<int>));
+					this.rayLines[i].ChangeState(NPC460RayLine.STATE_TYPE.Keep, default(Nullable<int>));
 				}
 				if (this.fromUnderVertical || this.isFlicking)
 				{
 					for (int i = 1; i <= this.lineCount; i++)
 					{
-						Vector3 a2 = this.rayLines[this.rayLines.Count - i].GetEndPosition() - this.rayLines[this.rayLines.Count - i].GetStartPosition();
-						Vector3 b2 = MonoBasicLevel.levelManager.GetPlayer().GetPosition() - this.rayLines[this.rayLines.Count - i].GetStartPosition();
+						Vector3 a2 = this.rayLines[this.rayLines.Count - i].GetSecondPos() - this.rayLines[this.rayLines.Count - i].GetFirstPos();
+						Vector3 b2 = MonoBasicLevel.levelManager.GetPlayer().GetPosition() - this.rayLines[this.rayLines.Count - i].GetFirstPos();
 						float num3 = LDUtils.GetSignedAngle(a2, b2);
 						// The mirror returns the turn it actually made, which may be limited;
 						// doubling gives the beam angle that matches it.
 						num3 = this.mirrors[this.mirrors.Count - i].Rotate((num3) / 2f, false, this.isFlicking) * 2f;
-						this.rayLines[this.rayLines.Count - i].SetAngle(num3);
+						this.rayLines[this.rayLines.Count - i].ModifyRayLength(num3);
 					}
 					if (this.isFlicking)
 					{
@@ -444,7 +444,7 @@ namespace QuavaVan
 				this.mirrors.Clear();
 				for (int i = 0; i < this.rayLines.Count; i++)
 				{
-					this.rayLines[i].SetState(NPC460RayLine.STATE_TYPE.Vanish, default(Nullable<int>));
+					this.rayLines[i].ChangeState(NPC460RayLine.STATE_TYPE.Vanish, default(Nullable<int>));
 				}
 				if (this.magicCircle != null)
 				{

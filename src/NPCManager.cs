@@ -1148,6 +1148,18 @@ public class NPCManager {
         return MonoBasicLevel.levelManager.arnr().Add(new NPC460RayLine(prefab, npc, raySet, atkV, atkPro, pos, firstPos, rayType, hasDoubleSide, isNeedCastAudio, _GenNPCId()));
     }
 
+    /// <summary>The prism of NPC_460's ray set at position, kept by the dynamic objects.</summary>
+    public NPC460Prism CreateNPC460Prism(BaseNPC npc, Vector3 position, float power, float startRotateY) {
+        GameObject prefab = AssetBundleManager.GetInstance().LoadResource(DynamicObjectData.GetObjPathByID(DynamicObjectData.ID_NPC460_ATTACK1_PRISM)) as GameObject;
+        return MonoBasicLevel.levelManager.arnr().Add(new NPC460Prism(prefab, DynamicObjectData.ID_NPC460_ATTACK1_PRISM, position, power, startRotateY, _GenNPCId()));
+    }
+
+    /// <summary>A mirror of NPC_460's ray set at position, kept by the dynamic objects.</summary>
+    public NPC460Mirror CreateNPC460Mirror(BaseNPC npc, Vector3 position, float power, float startRotateY) {
+        GameObject prefab = AssetBundleManager.GetInstance().LoadResource(DynamicObjectData.GetObjPathByID(DynamicObjectData.ID_NPC460_ATTACK1_MIRROR)) as GameObject;
+        return MonoBasicLevel.levelManager.arnr().Add(new NPC460Mirror(prefab, DynamicObjectData.ID_NPC460_ATTACK1_MIRROR, position, power, startRotateY, _GenNPCId()));
+    }
+
     // Short forms the callers use for the members above.
     public void ahfa() { UpdateNPC(); }
     public void ahez() { InitLivingNPCs(); }
