@@ -99,7 +99,7 @@ namespace QuavaVan
 
         protected void AttackReady()
         {
-            // Hit layers depend on whether the master is the main player.
+            // Hit layers depend on the master's side, as the player's own attacks search (nvl).
             InteractiveManager.GetCollisionsWith(this, EntityData.nvl(this._master.appd()), new int[] { 1 });
         }
 
