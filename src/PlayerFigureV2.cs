@@ -33,6 +33,11 @@ namespace QuavaVan
         /// Builds the menu figure for a role, clamping an out-of-range role id to 1, sizes it and
         /// its touch box by GlobalVars.aut(), and spawns the pet beside it.
         /// </summary>
+        // A figure shown alone, with no pet beside it.
+        public PlayerFigureV2(int id, int[] weaponArr, int weaponId) : this(id, weaponArr, weaponId, null)
+        {
+        }
+
         public PlayerFigureV2(int id, int[] weaponArr, int weaponId, PetMeta petMeta)
         {
             _roleId = id;
