@@ -29,15 +29,15 @@ namespace QuavaVan
         private int[] _weapons;
         private int _weaponId;
         private BasePetAvatar _pet;
-        /// <summary>
-        /// Builds the menu figure for a role, clamping an out-of-range role id to 1, sizes it and
-        /// its touch box by GlobalVars.aut(), and spawns the pet beside it.
-        /// </summary>
         // A figure shown alone, with no pet beside it.
         public PlayerFigureV2(int id, int[] weaponArr, int weaponId) : this(id, weaponArr, weaponId, null)
         {
         }
 
+        /// <summary>
+        /// Builds the menu figure for a role, clamping an out-of-range role id to 1, sizes it and
+        /// its touch box by GlobalVars.aut(), and spawns the pet beside it.
+        /// </summary>
         public PlayerFigureV2(int id, int[] weaponArr, int weaponId, PetMeta petMeta)
         {
             _roleId = id;
