@@ -265,7 +265,7 @@ namespace QuavaVan
         }
 
         /// <summary>
-        /// At most three draws, keeping the first one CheckPosSafe rejects. If all three pass it,
+        /// At most three draws, keeping the first one CheckPos finds clear. If all three are too close,
         /// the last draw is returned anyway.
         /// </summary>
         public Vector3 FindFreePosition()
@@ -280,7 +280,7 @@ namespace QuavaVan
             {
                 pos.x = Random.Range(minX, maxX);
                 pos.z = Random.Range(minZ, maxZ);
-                if (!CheckPosSafe(pos))
+                if (!CheckPos(pos))
                 {
                     break;
                 }
