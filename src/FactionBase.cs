@@ -39,8 +39,8 @@ namespace QuavaVan {
                 0.04f, 0.04f, 0.04f, 1);
             // A static barrier is placed at the same spot and is recycled when the base is
             // destroyed.
-            _barrier = MonoBasicLevel.levelManager.GetDynamicObjectManager().
-                CreateNewStaticCube(posX, posZ, INITIAL_HP);
+            _barrier = MonoBasicLevel.levelManager.arnq().
+                CreateIceberg(posX, posZ, INITIAL_HP);
             _shadow = MonoBasicLevel.levelManager.GetShadowParticleManager().
                 PlayShadowParticle(_transform, 1, false, 1, 0, 2);
 
@@ -62,7 +62,7 @@ namespace QuavaVan {
             var counter = MonoBasicLevel.levelManager.GetFactionCounter() as LevelDesignFactionOffence;
             // Without an offence counter the countdown never ends; otherwise it ends one second
             // before the match does.
-            _countdown = counter == null ? float.MaxValue : counter.GetGameDurationPreciseInSecond() - 1;
+            _countdown = counter == null ? float.MaxValue : counter.aceb() - 1;
 
             // HPBar
             _hpBar = new HPBar(_transform.Find("Root"), new Vector3(0, 260, 0));
@@ -70,7 +70,7 @@ namespace QuavaVan {
             _hpBar.SetHPPercent(FactionBattleGeneralLogic.GetFactionItemPercent(factionID) / 100f);
 
             // The player's own base ignores all hits.
-            _isAlly = factionID == FactionBattleGeneralLogic.GetMainFaction();
+            _isAlly = factionID == FactionBattleGeneralLogic.GetSelectedFactionId();
         }
 
         protected override void UpdateView() {
@@ -96,7 +96,7 @@ namespace QuavaVan {
         public override void PostEntityDestory() {
             base.PostEntityDestory();
             if (_barrier != null) {
-                _barrier.RecycleMySelf();
+                _barrier.Release();
                 _barrier = null;
             }
             if(_shadow != null)
@@ -136,6 +136,7 @@ namespace QuavaVan {
         public override bool IsValid() {
             return _transform != null;
         }
+        public bool __nccbc7e295b64b8522d1a9776(ICollision icollision, AttackData attackData) => OnAttacked(icollision, attackData);
         public bool OnAttacked(ICollision icollision, AttackData attackData) {
             // Returns true even when no damage is dealt, so the hit still counts as landing.
             if (_invincibleTimer > 0 || _isAlly) return true;
@@ -143,7 +144,7 @@ namespace QuavaVan {
             // A single hit does at most _attackDamage, which is 1, however strong the attack is.
             float damageValue = Mathf.Min(_attackDamage, DataLogicV2.CalculateDamage(this, attackData));
             AttackData.AttackLevel attackLevel = AttackData.AttackLevel.MiddleFix;
-            GameObject bulletFeedbackParticle = MonoBasicLevel.levelManager.GetBulletFeedbackParticleManager().PlayBulletFeedbackParticle(attackLevel, (int)damageValue, _transform.position, false);
+            GameObject bulletFeedbackParticle = MonoBasicLevel.levelManager.GetDamageTextManager().ShowDamage(attackLevel, (int)damageValue, _transform.position, false);
             _hitFlasher.StartFlash(1);
             // A 0.2 second gap after each hit limits how fast the base can lose HP.
             _invincibleTimer = _invincibleTime;
