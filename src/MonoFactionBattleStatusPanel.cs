@@ -125,8 +125,8 @@ namespace QuavaVan
 			CommonMenuUIData.BindSimpleLabel(base.transform.Find("ShowAwardButton/ButtonText"), 19946, CommonMenuUIData.BUTTON_TEXT_STYLE, true);
 			CommonMenuUIData.BindSimpleLabel(base.transform.Find("ReturnButton/ButtonText"), 10012, CommonMenuUIData.BUTTON_TEXT_STYLE, true);
 			touchListener = new TouchEventListener(base.transform, 430, 430, null, OnTouchBackground);
-			string text = LocalizationGeneralLogicData.GetLocString(19978) + ":" + FactionBattleGeneralLogic.GetFactionBattleSelfRank();
-			string text2 = LocalizationGeneralLogicData.GetLocString(19979) + ":" + FactionBattleGeneralLogic.GetFactionBattleSelfPoint();
+			string text = LocalizationGeneralLogicData.GetLocString(19978) + ":" + FactionBattleGeneralLogic.GetUserRank();
+			string text2 = LocalizationGeneralLogicData.GetLocString(19979) + ":" + FactionBattleGeneralLogic.GetUserFactionPoint();
 			// Compared with local DateTime.Now, so the end date is assumed to be in local time.
 			// Example: 2 days 5 hours 30 minutes left fills D%, H% and M% with 2, 5 and 30.
 			// Seconds are dropped.
@@ -137,8 +137,8 @@ namespace QuavaVan
 			// and the countdown gives way to the ended text.
 			if (FactionBattleGeneralLogic.GetClientFactionBattleStatus() == FactionBattleStatus.BATTLE_STATUS_BATTLE_ENDED || FactionBattleGeneralLogic.GetClientFactionBattleStatus() == FactionBattleStatus.BATTLE_STATUS_INVALID)
 			{
-				text = LocalizationGeneralLogicData.GetLocString(19976) + ":" + FactionBattleGeneralLogic.GetFactionBattleSelfRank();
-				text2 = LocalizationGeneralLogicData.GetLocString(10923) + ":" + FactionBattleGeneralLogic.GetFactionBattleSelfPoint();
+				text = LocalizationGeneralLogicData.GetLocString(19976) + ":" + FactionBattleGeneralLogic.GetUserRank();
+				text2 = LocalizationGeneralLogicData.GetLocString(10923) + ":" + FactionBattleGeneralLogic.GetUserFactionPoint();
 				text3 = LocalizationGeneralLogicData.GetLocString(19977);
 			}
 			// The title follows the player's own side: one text for the white faction, the other
@@ -315,7 +315,7 @@ namespace QuavaVan
 				rightButton.Destroy();
 			}
 			rightButton = null;
-			RankRewardItem rankRewardItem = FactionBattleGeneralLogic.GetPointRewardItem();
+			RankRewardItem rankRewardItem = FactionBattleGeneralLogic.GetBestBonusReward();
 			if (rankRewardItem != null)
 			{
 				List<RewardItem> items = rankRewardItem.GetItems();
