@@ -157,7 +157,7 @@ namespace QuavaVan
         }
 
         private void InitLevelDesignData() {
-            sd = new LevelDesignGatheredData {
+            this.aaxi = new LevelDesignGatheredData {
                 difficultyLevel = 0,
                 bossLevel = scene,
                 specialLevel = 50
