@@ -355,6 +355,18 @@ namespace QuavaVan
 			return this.Add(new Arrow(LoadPrefab("DynamicObject/Arrow"), x, z, this.NextId(), speed, damage, range, npc));
 		}
 
+		/// <summary>NPC_390's lava breath at position, hitting within radius.</summary>
+		public LavaBreath agvv(BaseNPC caster, Vector3 position, float attackPower, float radius)
+		{
+			return this.Add(new LavaBreath(LoadPrefab("DynamicObject/LavaBreath"), caster, position, this.NextId(), attackPower, radius));
+		}
+
+		/// <summary>A lava patch NPC_390 leaves at position; it burns for fadeTimer seconds within damageRadius.</summary>
+		public EnvLavaBreath agvv(BaseNPC owner, Vector3 position, float attackDamage, float fadeTimer, float damageRadius)
+		{
+			return this.Add(new EnvLavaBreath(LoadPrefab("DynamicObject/EnvLavaBreath"), owner, position, this.NextId(), attackDamage, fadeTimer, damageRadius));
+		}
+
 		/// <summary>NPC_300's fire bullet from (x, height, z) toward a target point.</summary>
 		public NPC300Bullet arlq(float x, float height, float z, float speed, int targetX, int targetZ, float attack, float force, BaseNPC npc, bool armorHostility)
 		{

@@ -753,6 +753,10 @@ public class NPC_390: BaseNPCG, IWeaponAbuser {
         return weaponDamage;
     }
 
+    // The two values above under the names IWeaponAbuser declares.
+    public float GetWeaponAbuseDuration() { return __n616238c9d028757231fda4af(); }
+    public float GetWeaponAbuseRatio() { return __ncf8435d55f37385edef46d09(); }
+
 	public static int aplt() {
 		return aliveCount;
 	}
