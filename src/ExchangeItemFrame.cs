@@ -376,13 +376,13 @@ namespace QuavaVan {
                 if (GameObject.Find("EquipmentDetailPageManager") == null)
                 {
                     Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("MenusV2/Equipment/EquipmentDetailPageManager")).name = "EquipmentDetailPageManager";
-                    // For chip items, the chip count and clicked state are taken from this frame's
-                    // own meta, not from the equipment passed in.
+                    // For chip items, the chip count is taken from this frame's own meta, not from
+                    // the equipment passed in, and the meta is then shown at its max level.
                     if (equipment.GetEquipmentType() == (int)EquipmentTypeTag.EquipmentChip)
                     {
                         GameObject.FindWithTag("EquipmentDetailPageManager").GetComponent<MonoEquipmentDetailPageManager>().
                             SetDisplayPetChipNum(exchangeItem.GetChipShowNum());
-                        exchangeItem.SetEquipmentClick(exchangeItem.GetAlreadyClicked());
+                        exchangeItem.SetLevel(exchangeItem.GetMaxLevel());
                     }
                     GameObject.FindWithTag("EquipmentDetailPageManager").GetComponent<MonoEquipmentDetailPageManager>().InitForFriendItemDetail(exchangeItem,
                         null, remainingExchangeCount);

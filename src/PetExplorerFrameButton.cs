@@ -323,7 +323,7 @@ namespace QuavaVan
                     if (itemMeta.GetEquipType() == 9)
                     {
                         GameObject.FindWithTag("EquipmentDetailPageManager").GetComponent<MonoEquipmentDetailPageManager>().SetDisplayPetChipNum(itemMeta.GetRequireLevel());
-                        itemMeta.SetID(itemMeta.GetMeta());
+                        itemMeta.SetLevel(itemMeta.GetMaxLevel());
                     }
                     GameObject.FindWithTag("EquipmentDetailPageManager").GetComponent<MonoEquipmentDetailPageManager>().InitForFriendItemDetail(itemMeta, null, 20);
                 }
