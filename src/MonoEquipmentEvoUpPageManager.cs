@@ -98,9 +98,9 @@ namespace QuavaVan
             }
 
             _currEvolveIndex = evolveIndex;
-            _evolveMIDs = _meta.GetEvolveMIDs();
-            _evolveLevels = _meta.GetEvolveLevels();
-            _evolveMaterialMIDLists = _meta.GetEvolveMaterialMIDLists();
+            _evolveMIDs = _meta._BreakTargetIds();
+            _evolveLevels = _meta._UnlockLevel();
+            _evolveMaterialMIDLists = _meta._SuitMaterialGroups();
             _evolveMaterialFidLists = _meta.GetEvolveMaterialFidLists();
             _evolveTypes = _meta.GetEvolveTypes();
 
@@ -356,7 +356,7 @@ namespace QuavaVan
             // The level label turns red when the required partner level is above the player's
             // level.
             CommonMenuUIData.SetText(_panel.GetItemT(1), LocalizationGeneralLogicData._get(TITLE_NUM_TEXT_ID) + " " + _evolveLevels[_currEvolveIndex]
-                , _evolveLevels[_currEvolveIndex] <= PlayerGeneralLogicV2.GetPartnerLevel()? CommonMenuUIData.smFontSize22WhiteBlack: CommonMenuUIData.smFontSize22RedBlack, true);
+                , _evolveLevels[_currEvolveIndex] <= PlayerGeneralLogicV2.CurMaxTeamCapacity()? CommonMenuUIData.smFontSize22WhiteBlack: CommonMenuUIData.smFontSize22RedBlack, true);
                 
             for (int i = 0; i < _outputEquipFrameLists.Count; i++)
             {
@@ -409,7 +409,7 @@ namespace QuavaVan
             {
                 ShowWarningText(EVOLVE_WARNING_2_TEXT_ID);
             }
-            else if (_evolveLevels[_currEvolveIndex] > PlayerGeneralLogicV2.GetPartnerLevel())
+            else if (_evolveLevels[_currEvolveIndex] > PlayerGeneralLogicV2.CurMaxTeamCapacity())
             {
                 ShowWarningText(EVOLVE_WARNING_3_TEXT_ID);
             }
