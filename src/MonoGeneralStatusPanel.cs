@@ -424,25 +424,25 @@ namespace QuavaVan
             this._labelLeftTimeText = string.Empty;
             // The point label is built twice: once here, and again below when IsCarnivalInRankLast
             // is false, in which case it is overwritten.
-            this._labelTitlePointText = LocalizationGeneralLogicData.GetLocalizationDescription(19979) + ":" + CarnivalGeneralLogic.CarnivalTitlePoint;
+            this._labelTitlePointText = LocalizationGeneralLogicData.GetLocalizationDescription(19979) + ":" + CarnivalGeneralLogic.GetCurPoint();
             this._labelRankText = string.Empty;
-            if (CarnivalGeneralLogic.IsCarnivalInTime())
+            if (CarnivalGeneralLogic.IsOpen())
             {
                 // When the span is negative, Days, Hours and Minutes are negative too. For
                 // example, 1 day 2 hours 5 minutes fills D%, H% and M% with 1, 2 and 5.
-                TimeSpan span = (TimeSpan)(CarnivalGeneralLogic.EndTime - DateTime.Now);
+                TimeSpan span = (TimeSpan)(CarnivalGeneralLogic.GetCurrentEndTime() - DateTime.Now);
                 this._labelLeftTimeText = LocalizationGeneralLogicData.GetLocalizationDescription(14355).Replace("D%", span.Days.ToString()).Replace("H%", span.Hours.ToString()).Replace("M%", span.Minutes.ToString());
             }
             else
             {
-                TimeSpan span2 = (TimeSpan)(CarnivalGeneralLogic.LastTime - DateTime.Now);
+                TimeSpan span2 = (TimeSpan)(CarnivalGeneralLogic.GetNextOpenTime() - DateTime.Now);
                 this._labelLeftTimeText = LocalizationGeneralLogicData.GetLocalizationDescription(19975).Replace("D%", span2.Days.ToString()).Replace("H%", span2.Hours.ToString()).Replace("M%", span2.Minutes.ToString());
             }
             // Outside the rank display period the time text is replaced by a fixed message and the
             // rank text stays empty.
             if (!CarnivalGeneralLogic.IsCarnivalInRankLast())
             {
-                this._labelTitlePointText = LocalizationGeneralLogicData.GetLocalizationDescription(14402) + ":" + CarnivalGeneralLogic.CarnivalTitlePoint;
+                this._labelTitlePointText = LocalizationGeneralLogicData.GetLocalizationDescription(14402) + ":" + CarnivalGeneralLogic.GetCurPoint();
                 this._labelRankText = string.Empty;
                 this._labelLeftTimeText = LocalizationGeneralLogicData.GetLocalizationDescription(19977);
             }
@@ -458,7 +458,7 @@ namespace QuavaVan
         private void OnReward1ButtonClick()
         {
             _currentTab = 0;
-            RankRewardItem rankRewardItem = CarnivalGeneralLogic.GetArenaRankRewardItem();
+            RankRewardItem rankRewardItem = CarnivalGeneralLogic.GetTopRecord();
             this.LoadAwardsRank(rankRewardItem);
         }
 
