@@ -263,7 +263,7 @@ namespace QuavaVan {
                 showTip = false;
                 tipID = EXCHANGE_FAILED_WORLDBOSS_COIN_IS_NOT_ENOUGH;
             }
-            else if (exchangePlace == 3 && AdditionalStoryGeneralLogic.GetStoryCoin(AdditionalStoryType.ShowOfHands) < exchangeItemCost)
+            else if (exchangePlace == 3 && AdditionalStoryGeneralLogic.GetStoryCoin(AdditionalStoryType.HauntedHouse) < exchangeItemCost)
             {
                 showTip = false;
                 tipID = EXCHANGE_FAILED_BOUNTY_COIN_IS_NOT_ENOUGH;
