@@ -155,16 +155,16 @@ namespace QuavaVan
                             bool hitNPC = (checkTargets[i] as BaseNPC) != null;
                             // Hitting the NPC held in the player's cached buff handler gives the
                             // player an extra air jump.
-                            if (checkTargets[i] is BaseNPC && _player.FetchCacheBuffHandler() != null) 
+                            if (checkTargets[i] is BaseNPC && _player.apoh() != null) 
                             {//判定是否是升空buff
-                                if((checkTargets[i] as BaseNPC).GetInstanceID() == _player.FetchCacheBuffHandler().GetInstanceID())
+                                if((checkTargets[i] as BaseNPC).GetInstanceID() == _player.apoh().GetInstanceID())
                                 {//打到了升空BuffNPC,上空中推挤
-                                    _player.TriggerAirJump();
+                                    _player.udb();
                                 }
                             }
                             if(hitNPC)
                             {
-                                _parentState.OnSpecialBulletDamagingNPC();
+                                _parentState.__n79c2a5503350b435a0038d95();
                             }
 
                         }

@@ -154,13 +154,13 @@ namespace QuavaVan
                         new int[] { (int)EntityConfigV2.Tag.COLLISION_NPC });
                     if (checkTargets[i] is BaseNPC)
                     {
-                        if (_parent.FetchCacheBuffHandler() != null)
+                        if (_parent.apoh() != null)
                         {//判定是否是升天
                             // Hitting the NPC held in the parent's buff handler triggers the
                             // parent's air jump.
-                            if ((checkTargets[i] as BaseNPC).GetInstanceID() == _parent.FetchCacheBuffHandler().GetInstanceID())
+                            if ((checkTargets[i] as BaseNPC).GetInstanceID() == _parent.apoh().GetInstanceID())
                             {//打到了升空BuffNPC,减少落下速度
-                                _parent.TriggerAirJump();
+                                _parent.udb();
                             }
                         }
 

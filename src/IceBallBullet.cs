@@ -96,14 +96,14 @@ namespace QuavaVan
                 // target is an NPC.
                 if(checkResult is BaseNPC)
                 {
-                    _parentState.OnSpecialBulletDamagingNPC();
+                    _parentState.__n79c2a5503350b435a0038d95();
                 }
 
                 if (checkResult is BaseNPC)
                 {//判定是否是升空buff
-                    if (_player.FetchCacheBuffHandler() != null && (checkResult as BaseNPC).GetInstanceID() == _player.FetchCacheBuffHandler().GetInstanceID())
+                    if (_player.apoh() != null && (checkResult as BaseNPC).GetInstanceID() == _player.apoh().GetInstanceID())
                     {//打到了升空BuffNPC,上空中推挤
-                        _player.TriggerAirJump();
+                        _player.udb();
                     }
                 }
 

@@ -203,7 +203,7 @@ namespace QuavaVan
             else if (_flyTick <= 0f)
             {
                 _flyTick = BETA_TICK_MAX;
-                List<ICollision> detectedCollisions = CollisionManager.RectDetectCollision(this, EntityData.BattleMath(_player.GetEntityCamp()), 5);
+                List<ICollision> detectedCollisions = CollisionManager.RectDetectCollision(this, EntityData.GetOpponentCamp(_player.GetEntityCamp()), 5);
                 bool flag = false;
 
                 foreach (ICollision col in detectedCollisions)
@@ -232,16 +232,16 @@ namespace QuavaVan
                         if (col is BaseNPC)
                         {
                             flag = true;
-                            if (_player.GetCounterTarget() != null && (col as BaseNPC)._GetID() == _player.GetCounterTarget()._GetID())
+                            if (_player.apoh() != null && (col as BaseNPC)._GetID() == _player.apoh()._GetID())
                             {
-                                _player.ResetCheckPoint();
+                                _player.udb();
                             }
                         }
                     }
                 }
                 if (flag)
                 {
-                    _player_state._AddSucceedAttackCount();
+                    _player_state.__n79c2a5503350b435a0038d95();
                 }
             }
         }
