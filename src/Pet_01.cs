@@ -200,7 +200,7 @@ namespace QuavaVan
 		{
 			BaseGood good = rxk as BaseGood;
 			bool i;
-			if (good != null && good.vwf() != null && good.__ne7cf46a078fed4fafd0b5e3a())
+			if (good != null && good.GetObj() != null && good.__ne7cf46a078fed4fafd0b5e3a())
 			{
 				i = !good.__nab897fbdedfa502b2d839b6a();
 			}
