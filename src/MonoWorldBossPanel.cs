@@ -71,7 +71,7 @@ namespace QuavaVan
 				BossItem item = WorldBossGeneralLogic.GetCurBossItem();
 				if (item.IsOpen())
 				{
-					rankString = LocalizationGeneralLogicData.GetTextString(WORLD_BOSS_OPEN_NEXT_BOSS_LABEL_TEXT_ID) + ":" + WorldBossGeneralLogic.GetCurIPLocation();
+					rankString = LocalizationGeneralLogicData.GetTextString(WORLD_BOSS_OPEN_NEXT_BOSS_LABEL_TEXT_ID) + ":" + WorldBossGeneralLogic.GetWorldBossUserRank();
 					scoreString = LocalizationGeneralLogicData.GetTextString(WORLD_BOSS_END_BOSS_LABEL_TEXT_ID) + ":" + item.GetPlayerScore();
 					// Days, hours and minutes are put into the D%, H% and M% placeholders; with 1
 					// day 3 h 20 min left they become 1, 3 and 20. Once the close time is past,
@@ -81,7 +81,7 @@ namespace QuavaVan
 				}
 				else
 				{
-					rankString = LocalizationGeneralLogicData.GetTextString(WORLD_BOSS_CLOSE_RANK_NOT_READY_TEXT_ID) + ":" + 			WorldBossGeneralLogic.GetCurIPLocation();
+					rankString = LocalizationGeneralLogicData.GetTextString(WORLD_BOSS_CLOSE_RANK_NOT_READY_TEXT_ID) + ":" + 			WorldBossGeneralLogic.GetWorldBossUserRank();
 					scoreString = LocalizationGeneralLogicData.GetTextString(WORLD_BOSS_CLOSE_SCORE_NOT_READY_TEXT_ID) + ":" + 				item.GetPlayerScore();
 					restTimeString = LocalizationGeneralLogicData.GetTextString(OPEN_TIME_TEXT_ID) + ": " + item.GetOpenTime();
 				}
