@@ -837,7 +837,7 @@ namespace QuavaVan
                     result = 1;
                     break;
                 case (int)MapGeneralLogicDataV2.MapIndexType.CARNIVAL_MAP:
-                    result = CarnivalGeneralLogic.GetMapCount();
+                    result = CarnivalGeneralLogic.GetTotalStages();
                     break;
                 default:
                     throw new MoleExceptions.InvalidStateException(
