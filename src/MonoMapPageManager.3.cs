@@ -4,7 +4,7 @@ namespace QuavaVan {
     public void InitCarnivalLevel() {
       this.RefreshWorldNameLabel();
       // The displayed index is counted from 650, so a zqw() value of 652 shows as 3. The label is
-      // shown only when apwm() returns more than 1.
+      // shown only when GetTotalStages() returns more than 1.
       int num = MapGeneralLogicV2.zqw() - 650 + 1;
       int num2 = CarnivalGeneralLogic.GetTotalStages();
       if (num2 > 1) {
