@@ -548,10 +548,10 @@ namespace QuavaVan {
       }
     }
     public void UpdateSharePhoto() {
-      if (FriendGeneralLogicDataV2.wsv) {
+      if (FriendGeneralLogicDataV2.PictureReady) {
         UnityEngine.GameObject obj2 = UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("MenusV2/SocialNetwork/SharePhotoDialog")) as UnityEngine.GameObject;
         obj2.name = "SharePhotoDialog";
-        FriendGeneralLogicDataV2.wsv = false;
+        FriendGeneralLogicDataV2.PictureReady = false;
       }
       if (!UnityEngine.GameObject.FindWithTag("SharePhotoDialog")) {
         this.DoNextFunction();

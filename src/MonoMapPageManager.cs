@@ -1162,7 +1162,7 @@ namespace QuavaVan
         {
             if (amew)
             {
-                FriendGeneralLogicDataV2.wsv = true;
+                FriendGeneralLogicDataV2.PictureReady = true;
                 amew = false;
             }
             DoNextFunction();
