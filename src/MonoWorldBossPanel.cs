@@ -168,7 +168,7 @@ namespace QuavaVan
 			dialogObj.GetComponent<MonoGeneralSingleButtonDialog>().Init(RULES_TITLE_TEXT_ID, RULES_TITLE_TEXT_ID, 10012, null);
 			Transform despTextTransform = dialogObj.transform.Find("DespText");
 			despTextTransform.GetComponent<TextMesh>().color = CommonMenuUIData.DEFAULT_TEXT_COLOR;
-			CommonMenuUIData.HandleNewLineCharFromLocalization(despTextTransform, WorldBossGeneralLogicData.GetHelperDescriptionTextId());
+			CommonMenuUIData.HandleNewLineCharFromLocalization(despTextTransform, WorldBossGeneralLogicData.getRewardFormatText());
 		}
 		
 		private void ShowRankCallBack()
