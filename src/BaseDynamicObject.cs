@@ -341,7 +341,7 @@ namespace QuavaVan
         public virtual float __nc7b99f1c681eaad2096f54c0() { return 0; }
         public virtual float __nd164c52bd61f51fbc290533b() { return 0; }
         public virtual float __nd41ab920863795a707bd1797() { return 0; }
-        public float[] _animation;
+        public Animation _animation { get => objectAnimation; set => objectAnimation = value; }
         public AudioSource _audioThrowEffect;
         public virtual void _BeforeDestorySetProperty() { }
         public float _breakChargingDecayDelay;
@@ -512,7 +512,7 @@ namespace QuavaVan
         public Flasher hp_flasher;
         public Flasher hurt_flasher;
         public int HurtTimes;
-        public float id;
+        public int id;
         public virtual void init(GameObject projectile, int quavaVanId, int projectileId, Vector3 direction, bool isPlayerControlX, Vector2 videoInfo, Vector2 createTimeInfo, Vector2 destroyTimeInfo, int activatedTimeScale, int deadTimeScale, BasicPlayer owner, bool p11, float p12, float p13, string audioAddress, int skillIndex, BasePlayerState playerState, bool p17) { }
         public virtual void Init(GameObject startObj, int p1, int weaponId, Vector3 startPos, bool isLeft, Vector2 targetOffset, Vector2 weaponSize, Vector2 scaleSize, int playerEffectId, int directionFlag, BasicPlayer player, bool p11, float p12, float p13, string bundleName, int skillId, BasePlayerState _playerState, bool p17) { }
         public virtual void Init(GameObject baseOwner, int ArrowFireAreaMagicNumber, float p2, int p3, int z, bool p5, bool p6) { }
