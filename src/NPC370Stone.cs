@@ -249,7 +249,7 @@ namespace QuavaVan
 			AttackData.AttackLevel sLevel = AttackData.AttackLevel.L0;
 
             Gauge.ChangeCurrPoint(fHurt);
-			GameObject numberUI = MonoBasicLevel.levelManager.GetUIDamageNumberActor().GenDamageNumberRootFixedEntity(sLevel, (int)fHurt, m_knRectTee.position, false);
+			GameObject numberUI = MonoBasicLevel.levelManager.GetUIDamageNumberActor().ShowDamageText(sLevel, (int)fHurt, m_knRectTee.position, false);
 
             HitFlasher.StartFlash(1);
 
@@ -284,6 +284,9 @@ namespace QuavaVan
             Vector3 v3Target = target.GetPosition();
             return v3Target.x - m_knRectTee.position.x < 0;
         }
+
+        public float __n43f49fdc2a29a7892a8ecf82() => GetStaggerValue();
+        public float __ncbc2e44043c8b5adad4fc1a9() => GetPullReductionRadious();
 
         public float GetStaggerValue()
         {

@@ -268,7 +268,7 @@ namespace QuavaVan
             AttackData.AttackLevel vfxLevel = AttackData.AttackLevel.AL_NORMAL;
             // Every accepted hit adds a fixed step of 1, whatever the attack's strength.
             this.m_Per.IncreasePercentage(value);
-            GameObject go = MonoBasicLevel.levelManager.GetDynamicObjectFactory().PlayUniversalHitEffect(vfxLevel, (int)value, base.transform.position, false);
+            GameObject go = MonoBasicLevel.levelManager.GetUIDamageNumberActor().ShowDamageText(vfxLevel, (int)value, base.transform.position, false);
             this.m_Flasher.SetNumberOfFlashes(1);
             this.m_HealthBar.SetPercent(this.m_Per.GetPercentage());
             this.m_hitTime = this.m_stoneHitInterval;

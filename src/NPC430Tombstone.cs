@@ -326,7 +326,7 @@ namespace QuavaVan
             float value = 1f;
             AttackData.AttackLevel vfxLevel = AttackData.AttackLevel.AL_NORMAL;
             this.m_Per.IncreasePercentage(value);
-            GameObject go = MonoBasicLevel.levelManager.GetDynamicObjectFactory().PlayUniversalHitEffect(vfxLevel, (int)value, base.transform.position, false);
+            GameObject go = MonoBasicLevel.levelManager.GetUIDamageNumberActor().ShowDamageText(vfxLevel, (int)value, base.transform.position, false);
             this.m_DeadFlasher.SetNumberOfFlashes(1);
             // The crumble starts on the same hit that empties the gauge.
             if (this.m_Per.IsDead())
