@@ -393,6 +393,12 @@ namespace QuavaVan
 			return this.Add(new BaseExplosionForNPC(LoadPrefab("DynamicObject/BaseExplosion"), this.NextId(), position, attacker, hitTypes, damagePhy, damageCrit, radius, staggerRatioMin, staggerRatioMax, findRemoveDelay, duration, splash, attackType, onSplash));
 		}
 
+		/// <summary>An explosion that a player's weapon or pet sets off at a point.</summary>
+		public BaseExplosion agvv(Vector3 position, BasicPlayer player, BasePlayerState playerState, List<int> layers, float damageMax, float critParam, float explosionRadius, float forceMax, float forceMin, float damageMin, float damageDelay, float areaEffectDelay, float duration, float explodeCallbackDelay, AttackData.AttackType type, System.Action<Vector3> explodeCallback)
+		{
+			return this.Add(new BaseExplosion(LoadPrefab("DynamicObject/BaseExplosion"), this.NextId(), position, player, playerState, layers, damageMax, critParam, explosionRadius, forceMax, forceMin, damageMin, damageDelay, areaEffectDelay, duration, explodeCallbackDelay, type, explodeCallback));
+		}
+
 		#endregion
 
 		#region NPC_420's gas, shots, traps and stones

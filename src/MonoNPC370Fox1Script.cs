@@ -66,7 +66,7 @@ namespace QuavaVan
 
 		public void ChangeWind(string dirStr)
 		{
-			this.npc.oqz(dirStr);
+			this.npc.ChangeWind(dirStr);
 		}
 	}
 }

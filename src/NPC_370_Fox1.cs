@@ -319,5 +319,11 @@ namespace QuavaVan
             string[] strValues = strRadius.Split(new char[]{'_'});
             MonoBasicLevel.levelManager.GetCameraController().ShakeCamera(float.Parse(strValues[0]), new Vector3(float.Parse(strValues[1]), float.Parse(strValues[2]), float.Parse(strValues[3])));
         }
+        public void ChangeWind(string str)
+        {
+            // Four '_'-separated floats, as NPC_370_Fox0 reads them: strength, then x, y and z.
+            string[] windInfo = str.Split(new char[] { '_' });
+            MonoBasicLevel.levelManager.getSceneInteractiveController().SetSpecialWind(float.Parse(windInfo[0]), new Vector3(float.Parse(windInfo[1]), float.Parse(windInfo[2]), float.Parse(windInfo[3])));
+        }
     } 
 }
