@@ -550,7 +550,7 @@ namespace QuavaVan
 
             if (ins != null)
             {
-                if (!ins.checkCTRL_HIT1() || !EntityClassifier.checkClassification(ins.derivedClassification(), classification) || !(ins is IProtectingee) || (ins as IProtectingee).isDefaultProtectee())
+                if (!ins.checkCTRL_HIT1() || !EntityClassifier.checkClassification(ins.derivedClassification(), classification) || !(ins is IProtectingee) || (ins as IProtectingee).IsProtected())
                 {
                     ins = null;
                 }
@@ -581,7 +581,7 @@ namespace QuavaVan
                     // cast assumes every remaining candidate implements IProtectingee.
                     if (c.checkCTRL_HIT1())
                     {
-                        if (!(c as IProtectingee).isDefaultProtectee())
+                        if (!(c as IProtectingee).IsProtected())
                         {
                             if (Vector3.Distance(c.getPosition(), transform.position) < distance)
                             {
@@ -688,6 +688,10 @@ namespace QuavaVan
         {
             return attack_y;
         }
+
+        // The two values above under the names IProtectinger declares.
+        public float GetProtectDuration() { return get510S1(); }
+        public float GetProtectRatio() { return get510S2(); }
 
         public override int getCntTakeHit()
         {

@@ -280,14 +280,14 @@ namespace QuavaVan{
                 {
                     if(MonoBasicLevel.levelManager.getMsManager().getPosition().z < role.position.z)
                     {
-                        if(MonoBasicLevel.levelManager.getMsManager().getPosition().z + CALL_ARROW_Y_RANGE < MonoBasicLevel.levelManager.getPlayerGround())
+                        if(MonoBasicLevel.levelManager.getMsManager().getPosition().z + CALL_ARROW_Y_RANGE < MonoBasicLevel.levelManager.aroh())
                         {
                             patrol_move_target.z = Random.value * CALL_ARROW_Y_RANGE / 2;
                         }else{
                             patrol_move_target.z = Random.value * -CALL_ARROW_Y_RANGE / 2;
                         }
                     }else{
-                        if(MonoBasicLevel.levelManager.getMsManager().getPosition().z - CALL_ARROW_Y_RANGE > MonoBasicLevel.levelManager.getEnemyGround())
+                        if(MonoBasicLevel.levelManager.getMsManager().getPosition().z - CALL_ARROW_Y_RANGE > MonoBasicLevel.levelManager.arof())
                         {
                             patrol_move_target.z = Random.value * - CALL_ARROW_Y_RANGE / 2;
                         }else{
@@ -327,7 +327,7 @@ namespace QuavaVan{
                     // The x target is taken from the road Y values, so the level's road axis maps
                     // onto x here.
                     target_pos.x = (MonoBasicLevel.levelManager.getYOfBottomRoad() + MonoBasicLevel.levelManager.getYOfTopRoad()) / 2;
-                    target_pos.z = Mathf.Abs(MonoBasicLevel.levelManager.getMsManager().getPosition().z - MonoBasicLevel.levelManager.getPlayerGround()) > Mathf.Abs(MonoBasicLevel.levelManager.getMsManager().getPosition().z - MonoBasicLevel.levelManager.getEnemyGround()) ? MonoBasicLevel.levelManager.getPlayerGround() : MonoBasicLevel.levelManager.getEnemyGround();
+                    target_pos.z = Mathf.Abs(MonoBasicLevel.levelManager.getMsManager().getPosition().z - MonoBasicLevel.levelManager.aroh()) > Mathf.Abs(MonoBasicLevel.levelManager.getMsManager().getPosition().z - MonoBasicLevel.levelManager.arof()) ? MonoBasicLevel.levelManager.aroh() : MonoBasicLevel.levelManager.arof();
                     target_pos.y = target_pos.z * LevelConstants.Z_TO_Y;
                     crack_retreat_move_target = target_pos;
                     retreat_duration = 2.0f;
@@ -351,7 +351,7 @@ namespace QuavaVan{
             ICollision current_target = attack_target as ICollision;
             // The current target is dropped if it stops working, leaves the wanted group, or
             // cannot be protected. A target that is not an IProtectingee is also dropped.
-            if(current_target != null && (!current_target.isWorking() || !EntityClassifier.inOwnTypeGroup(current_target.getEntityType(), attack_entity_type) || !(current_target is IProtectingee) || (current_target as IProtectingee).isUnProtectAble()))
+            if(current_target != null && (!current_target.isWorking() || !EntityClassifier.inOwnTypeGroup(current_target.getEntityType(), attack_entity_type) || !(current_target is IProtectingee) || (current_target as IProtectingee).IsProtected()))
             {
                 current_target = null;
             }
@@ -375,7 +375,7 @@ namespace QuavaVan{
                     if(ic.isWorking())
                     {
                         // The cast assumes every remaining candidate implements IProtectingee.
-                        if(!(ic as IProtectingee).isUnProtectAble())
+                        if(!(ic as IProtectingee).IsProtected())
                         {
                             if(Vector3.Distance(ic.getPosition(), role.position) < min_attack_distance)
                             {
@@ -553,9 +553,9 @@ namespace QuavaVan{
 
         protected virtual void updateThrowArrowWave()
         {
-            int fieldFloorY = MonoBasicLevel.levelManager.getEnemyGround();
+            int fieldFloorY = MonoBasicLevel.levelManager.arof();
             float FieldFloorY = fieldFloorY;
-            int fieldCeilY = MonoBasicLevel.levelManager.getPlayerGround();
+            int fieldCeilY = MonoBasicLevel.levelManager.aroh();
             float FieldCeilY = fieldCeilY;
             int FieldLeftX = MonoBasicLevel.levelManager.getYOfBottomRoad();
             float FieldRightX = MonoBasicLevel.levelManager.getYOfTopRoad();
