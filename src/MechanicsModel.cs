@@ -316,6 +316,11 @@ namespace QuavaVan
             return true;
         }
 
+        // IImmobilizer under the names above: the stiff time, its delay and the stiff check.
+        public float __nf54b6bd467e5893e66a69e5e() => GetStiffTime();
+        public float __n3e6b344042971bc7334681df() => GetStiffDelay();
+        public bool __nd68f7bf845d67f3870c38017(float value) => CanStiff(value);
+
         public override IEntity GetOwner()
         {
             return MonoBasicLevel.levelManager.GetEntityManager().GetEntity(this.id);
@@ -761,6 +766,11 @@ namespace QuavaVan
             return true;
         }
 
+        // IImmobilizer under the names above: the stiff time, its delay and the stiff check.
+        public float __nf54b6bd467e5893e66a69e5e() => GetStiffTime();
+        public float __n3e6b344042971bc7334681df() => GetStiffDelay();
+        public bool __nd68f7bf845d67f3870c38017(float value) => CanStiff(value);
+
         public override IEntity GetOwner()
         {
             return MonoBasicLevel.levelManager.GetEntityManager().GetEntity(this.id);
@@ -1002,6 +1012,11 @@ namespace QuavaVan
         {
             return true;
         }
+
+        // IImmobilizer under the names above: the stiff time, its delay and the stiff check.
+        public float __nf54b6bd467e5893e66a69e5e() => GetStiffTime();
+        public float __n3e6b344042971bc7334681df() => GetStiffDelay();
+        public bool __nd68f7bf845d67f3870c38017(float value) => CanStiff(value);
 
         public override IEntity GetOwner()
         {
