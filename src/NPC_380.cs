@@ -591,7 +591,7 @@ namespace QuavaVan
                 else
                 {
                     valid = false;
-                    List<BaseDynamicObject> npc_list = MonoBasicLevel.levelManager.getDynamicObjectManager().getCreaturesList(new int[] { 0x20002E00 }, -1);
+                    List<BaseDynamicObject> npc_list = MonoBasicLevel.levelManager.getDynamicObjectManager().GetDynamicObjects(new int[] { 0x20002E00 }, -1);
                     foreach (BaseDynamicObject creature in npc_list)
                     {
                         if (creature != null && Vector3.Distance(player_pos, creature.GetCurrentLocation()) < reclaimChainsRadius)
@@ -619,7 +619,7 @@ namespace QuavaVan
             {
                 // skillMode 3 places one spring at a random point. If an active thrower in the
                 // list is hiding, the first one found is used as the spot instead.
-                List<BaseDynamicObject> npc_list = MonoBasicLevel.levelManager.getDynamicObjectManager().getCreaturesList(new int[] { 0x20100100, 0x20100300, 0x20100400, 0x20100500, 0x20100600 }, -1);
+                List<BaseDynamicObject> npc_list = MonoBasicLevel.levelManager.getDynamicObjectManager().GetDynamicObjects(new int[] { 0x20100100, 0x20100300, 0x20100400, 0x20100500, 0x20100600 }, -1);
                 Vector3 location = new Vector3(UnityEngine.Random.Range(left, right), 0, UnityEngine.Random.Range(lower, upper));
                 for (int i = 0; i < npc_list.Count; i++)
                 {
@@ -782,6 +782,10 @@ namespace QuavaVan
         {
             return allotTime;
         }
+
+        // The chance and duration above under the names IWeaponWeaker declares.
+        public float GetWeaponWeakRatio() { return getblockMinXDist(); }
+        public float GetWeaponWeakDuration() { return getblockMinYDist(); }
 
         private void SkillCount()
         {
