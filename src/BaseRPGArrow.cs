@@ -611,6 +611,11 @@ namespace QuavaVan
             return _stateValue21;
         }
 
+        // ISlower's members, read as the player state reads them.
+        public float GetSlowChance() => __n7fac881506fcb40e1779538a();
+        public float GetSlowDuration() => __nc7b99f1c681eaad2096f54c0();
+        public float GetSlowRatio() => __n8f11b05da785e43e713d0377();
+
         public float __n8f11b05da785e43e713d0377()
         {
             return _stateValue22;
