@@ -594,6 +594,26 @@ namespace QuavaVan
             }
             return list;
         }
+        /// <summary>
+        /// Both boxes around a: range along x on either side of the facing and halfDepth on z, each
+        /// target once; kinds r are applied to every target found.
+        /// </summary>
+        public static List<ICollision> FindSldOrSphTzListInSldRadius(ICollision a, float halfDepth, float range, int[] i, int[] r)
+        {
+            List<ICollision> list = CollisionManager.kju(a, halfDepth, range, i);
+            foreach (ICollision behind in CollisionManager.kjv(a, halfDepth, range, i))
+            {
+                if (!list.Contains(behind))
+                {
+                    list.Add(behind);
+                }
+            }
+            foreach (ICollision current in list)
+            {
+                InteractiveManager.apis(a, current, r);
+            }
+            return list;
+        }
 
         /// <summary>
         /// Applies every effect kind listed in g that target b also accepts, with a as the source.

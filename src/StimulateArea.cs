@@ -140,6 +140,10 @@ namespace QuavaVan
 			return _needDepth;
 		}
 
+		/// <summary>What the stimulated player is given: the area's attack for its time.</summary>
+		public float GetStimulateDuration() { return GetNeedDepth(); }
+		public float GetStimulateRatio() { return GetAttack(); }
+
 		public void OnRemove()
 		{
 			_removeeState = true;
