@@ -239,8 +239,8 @@ namespace QuavaVan
 
         private void CheckHit()
         {
-            ICollision hitedEntity = InteractiveManager.GetValidCollisionInSectorSolid(
-                this, EntityData.BossAttackTargetType, new int[]
+            ICollision hitedEntity = InteractiveManager.nyw(
+                this, EntityData.NpcAttackTypes, new int[]
                 {
                     1,
                     4
@@ -641,8 +641,8 @@ namespace QuavaVan
             // twice per second.
             if (hitInterval <= 0f)
             {
-                List<ICollision> hitedEntity = InteractiveManager.GetValidCollisionsInSectorSolid(
-                    this, EntityData.BossAttackTargetType, new int[]
+                List<ICollision> hitedEntity = InteractiveManager.GetCollisions(
+                    this, EntityData.NpcAttackTypes, new int[]
                     {
                         1,
                         4
@@ -920,8 +920,8 @@ namespace QuavaVan
 
         protected virtual void DoAttack()
         {
-            List<ICollision> targets = InteractiveManager.GetValidCollisionsInSectorSolid(
-                this, EntityData.BossAttackTargetType, new int[]
+            List<ICollision> targets = InteractiveManager.GetCollisions(
+                this, EntityData.NpcAttackTypes, new int[]
                 {
                     1,
                     4
