@@ -156,9 +156,9 @@ namespace QuavaVan {
             foreach (var collider in colliderList) {
                 // Each target in the area rolls separately against the creator's burn chance.
                 if (Random.value < _creator.burnChance.value) {
-                    var explosion = MonoBasicLevel.levelManager.GetDynamicEntityManager().CreateExplosion(collider.GetPosition(), _creator, null, new List<int> {1}, _creator.burnActiveParam.value, 0, _creator.burnAddRatio.value,
+                    var explosion = MonoBasicLevel.levelManager.GetDynamicEntityManager().agvv(collider.GetPosition(), _creator, null, new List<int> {1}, _creator.burnActiveParam.value, 0, _creator.burnAddRatio.value,
                         0, 0, _creator.burnActiveParam.value, 0, 0, 0.3f, 0, AttackData.AttackType.Immo,
-                        MonoBasicLevel.levelManager.GetShurikenParticleManager().CreateExplodeParticle
+                        MonoBasicLevel.levelManager.GetShurikenParticleManager().apay
                     );
                 }
             }
