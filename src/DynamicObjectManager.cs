@@ -367,6 +367,12 @@ namespace QuavaVan
 			return this.Add(new EnvLavaBreath(LoadPrefab("DynamicObject/EnvLavaBreath"), owner, position, this.NextId(), attackDamage, fadeTimer, damageRadius));
 		}
 
+		/// <summary>NPC_400's ground fissure at position; damage falls off by distance through attackConfiguration.</summary>
+		public GroundFissure agvv(BaseNPC caster, Vector3 position, float attackPower, float lifeTime, KeyValuePair<float, float>[] attackConfiguration)
+		{
+			return this.Add(new GroundFissure(LoadPrefab("DynamicObject/GroundFissure"), caster, position, this.NextId(), attackPower, lifeTime, attackConfiguration));
+		}
+
 		/// <summary>NPC_300's fire bullet from (x, height, z) toward a target point.</summary>
 		public NPC300Bullet arlq(float x, float height, float z, float speed, int targetX, int targetZ, float attack, float force, BaseNPC npc, bool armorHostility)
 		{

@@ -761,5 +761,9 @@ namespace QuavaVan
         {
             return false;
         }
+
+        // The two values above under the names IImprisoner declares.
+        public float GetImprisonDuration() { return getUnderSpeed(); }
+        public bool CanBreakImprison() { return isInChargeState(); }
     }
 }
