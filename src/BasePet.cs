@@ -492,6 +492,9 @@ namespace QuavaVan
 		/// <summary>Builds the pet's faces.</summary>
 		protected virtual void __n9b0d9ea2b13953454052944b() { }
 
+		/// <summary>The targets one of the pet's attacks found, in one batch with that attack; a kind of pet that answers its hits fills it in.</summary>
+		public virtual void OnEchoColldedOpponent(List<ICollision> collisions, BasePetAttack attack) { }
+
 		/// <summary>Makes the pet's sounds; a kind of pet adds its own keys after these.</summary>
 		protected virtual void __naa41ac85f24472e7b23a6429()
 		{
