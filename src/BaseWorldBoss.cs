@@ -31,7 +31,7 @@ namespace QuavaVan
                     {
                         if (attackMode == AttackData.AttackMode.RANGE)
                         {
-                            GameObject _damageEffect = MonoBasicLevel.levelManager.GetEffectsManager().InitRange(attackLevel, (int)value, m_entity.transform.position, true);
+                            GameObject _damageEffect = MonoBasicLevel.levelManager.GetUIDamageNumberActor().ShowDamageText(attackLevel, (int)value, m_entity.transform.position, true);
                             if (m_damagePopups.Count > 0)
                             {
                                 // New ranged popups stack 90 units above the last one. When the
@@ -53,7 +53,7 @@ namespace QuavaVan
                         }
                         else
                         {
-                            MonoBasicLevel.levelManager.GetEffectsManager().InitRange(attackLevel, (int)value, m_entity.transform.position, false);
+                            MonoBasicLevel.levelManager.GetUIDamageNumberActor().ShowDamageText(attackLevel, (int)value, m_entity.transform.position, false);
                         }
                         BasicPlayer _player = _attacker as BasicPlayer;
                         if (_player != null)
