@@ -195,7 +195,7 @@ namespace QuavaVan
             float distance = CollisionManager.GetColliDistance(this, hitTarget);
             // Damage is scaled by a factor looked up from the distance in the attack configuration
             // table.
-            float factor = FunctionHelper.GetFactorByValue(_attackConfiguration, distance);
+            float factor = FunctionHelper.aorv(_attackConfiguration, distance);
             bool isHitFromLeft = targetCenterPos.x < parentCenterPos.x;
             return DataLogicV2.CorrectBulletAttackData(new AttackData(GetAttacker(), _attackPower * factor,
                 isHitFromLeft, true, 0, 0, AttackData.AttackFeature.None,
