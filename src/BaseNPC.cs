@@ -670,7 +670,7 @@ namespace QuavaVan
         public float[] _animSecond;
         public List<AudioSource> _asList { get => oax; set => oax = value; }
         public List<AudioSource> _audios { get => oax; set => oax = value; }
-        public Vector3 _baseScale;
+        public float _baseScale;
         public virtual void _beatBackProcess() { }
         public bool _bloodAudio;
         public float _buffateMulti;
@@ -1788,7 +1788,7 @@ namespace QuavaVan
         public virtual bool _IsNPCDying() => odp == STATE_DYING;
         public virtual bool _IsToTheLeft() { return false; }
         public List<AudioSource> _m_aAudioSource { get => oax; set => oax = value; }
-        public Vector3 _modelScale;
+        public float _modelScale;
         public GameObject _monoModel;
         public Transform _monoModelTransform;
         public int _monsterId;
