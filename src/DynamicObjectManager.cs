@@ -405,6 +405,12 @@ namespace QuavaVan
 			return this.Add(new BaseExplosion(LoadPrefab("DynamicObject/BaseExplosion"), this.NextId(), position, player, playerState, layers, damageMax, critParam, explosionRadius, forceMax, forceMin, damageMin, damageDelay, areaEffectDelay, duration, explodeCallbackDelay, type, explodeCallback));
 		}
 
+		/// <summary>A pet's attack at a point: the targets of the given types that its shape covers take the attack data.</summary>
+		public BasePetAttack agvv(Vector3 position, BasePet pet, AttackShapeData shape, List<int> hitTypes, AttackData attackData, float energyRecovery, float remainTime, float splash, float duration, System.Action<Vector3> onSplash, System.Action<BaseExplosion> onRelease)
+		{
+			return this.Add(new BasePetAttack(LoadPrefab("DynamicObject/BaseExplosion"), this.NextId(), position, pet, shape, hitTypes, attackData, energyRecovery, remainTime, splash, duration, onSplash, onRelease));
+		}
+
 		#endregion
 
 		#region NPC_420's gas, shots, traps and stones
