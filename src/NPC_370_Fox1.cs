@@ -246,10 +246,10 @@ namespace QuavaVan
         public override void OnDestroy()
         {
             if(_fireEff1 != null) {
-                _fireEff1.SetDestroyWithLevel();
+                _fireEff1.Destroy();
             }
             if(_fireEff2 != null) {
-                _fireEff2.SetDestroyWithLevel();
+                _fireEff2.Destroy();
             }
             base.OnDestroy();
         }
