@@ -247,6 +247,10 @@ namespace QuavaVan
             return _parentState.GetDslt();
         }
 
+        // IIceBreaker's members: the freeze attack data and the freeze check.
+        public AttackData __n56b0b5c83946730ecf5ab1ec(ICollision hitTarget) => GetFreezeLogicData(hitTarget);
+        public bool __n67df21b268fabeed13b2f2e4(ICollision hitTarget) => CheckCanFreeze(hitTarget);
+
         public AttackData GetFreezeLogicData(ICollision hitTarget)
         {
             return DataLogicV2.CorrectBulletAttackData
