@@ -286,13 +286,13 @@ namespace QuavaVan
                     ICollision collision = list[i];
                     if (collision is BaseNPC)
                     {
-                        if (basicPlayer.GetAttachedNecessary() != null)
+                        if (basicPlayer.apoh() != null)
                         {
                             // Hitting an NPC of the same type as the attached necessary triggers
                             // the owner's charge attack.
-                            if ((collision as BaseNPC).GetTypeID() == basicPlayer.GetAttachedNecessary().GetTypeID())
+                            if ((collision as BaseNPC).GetTypeID() == basicPlayer.apoh().GetTypeID())
                             {
-                                basicPlayer.TriggerChargeAttack();
+                                basicPlayer.udb();
                             }
                         }
                     }
