@@ -60,7 +60,7 @@ namespace QuavaVan
             if (ownerID > 0)
             {
                 this._shurikenEffect.GetBaseTransform().particleSystem.Clear();
-                this._shurikenEffect.GetBaseTransform().particleSystem.startColor = BaseWingman.COLOR_LIST[this._wingmanID];
+                this._shurikenEffect.GetBaseTransform().particleSystem.startColor = BaseWingman.ARROW_COLOR[this._wingmanID];
                 this._shurikenEffect.GetBaseTransform().transform.particleSystem.Simulate(0.8f);
             }
             else
