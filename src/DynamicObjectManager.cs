@@ -411,6 +411,12 @@ namespace QuavaVan
 			return this.Add(new BasePetAttack(LoadPrefab("DynamicObject/BaseExplosion"), this.NextId(), position, pet, shape, hitTypes, attackData, energyRecovery, remainTime, splash, duration, onSplash, onRelease));
 		}
 
+		/// <summary>The sword wave a player's blade sends from a point at speed (negative to the left), gliding for the given length.</summary>
+		public SwordWave agvv(Vector3 position, float speed, float attack, float glide, float gradeParam, BasicPlayer player, int ownerId, int skillId, BasePlayerState weapon)
+		{
+			return this.Add(new SwordWave(LoadPrefab("DynamicObject/SwordWave"), position, ownerId, speed, attack, glide, gradeParam, player, skillId, weapon));
+		}
+
 		#endregion
 
 		#region NPC_420's gas, shots, traps and stones
