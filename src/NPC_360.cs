@@ -151,5 +151,14 @@ namespace QuavaVan
         {
             return maxWaterArtsFragileTimes;
         }
+
+        // The two triples above under the names the interactions call, laid out as NPC_260 lays
+        // out its own: chance, rate, duration; the first triple weakens, the second makes fragile.
+        public float __nd164c52bd61f51fbc290533b() { return GetArtsDarkness(); }
+        public float __nae1a37cd03b1a14adcd21616() { return GetMinArtsFragileTimes(); }
+        public float __n57589bce2c19b8f1fe68accf() { return GetMaxArtsFragileTimes(); }
+        public float __na54ea6ca6463b21207d1c74c() { return GetWaterArtsDarkness(); }
+        public float __n5692a83b2b71e9efce4fa23a() { return GetMinWaterArtsFragileTimes(); }
+        public float __n7b8cedd02dc269dabcb39249() { return GetMaxWaterArtsFragileTimes(); }
     }
 }
