@@ -171,15 +171,15 @@ namespace QuavaVan
                 if (this._updateTargetCoolDownClock < 0f)
                 {
                     this._updateTargetCoolDownClock = this._updateTargetCoolDown;
-                    if (MonoBasicLevel.levelManager.IsBattleModeRandom())
+                    if (MonoBasicLevel.levelManager.arpf())
                     {
                         if (this.IsTargetPlayerController())
                         {
-                            this._targetCollision = MonoBasicLevel.levelManager.GetPlayerPool().GetRemoteTarget();
+                            this._targetCollision = MonoBasicLevel.levelManager.GetPlayerPool().arro();
                         }
                         else
                         {
-                            this._targetCollision = MonoBasicLevel.levelManager.GetPlayerPool().GetLocalTarget();
+                            this._targetCollision = MonoBasicLevel.levelManager.GetPlayerPool().GetLocalPlayer();
                         }
                     }
                     else
@@ -196,7 +196,7 @@ namespace QuavaVan
                 }
                 // Targets that stop blocking or become charmed are dropped, which restarts the
                 // search.
-                if (!this._targetCollision.ShouldBlock() || (this._targetCollision is BaseNPC && (this._targetCollision as BaseNPC).IsCharmed()))
+                if (!this._targetCollision.__ne7cf46a078fed4fafd0b5e3a() || (this._targetCollision is BaseNPC && (this._targetCollision as BaseNPC).IsCharmed()))
                 {
                     this._targetCollision = null;
                 }
