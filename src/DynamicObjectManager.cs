@@ -417,6 +417,18 @@ namespace QuavaVan
 			return this.Add(new SwordWave(LoadPrefab("DynamicObject/SwordWave"), position, ownerId, speed, attack, glide, gradeParam, player, skillId, weapon));
 		}
 
+		/// <summary>The gene ball a player's blade throws from a point at speed (negative to the left).</summary>
+		public GeneBall agvv(Vector3 position, float speed, float attack, float dslt, float dobt, BasicPlayer player, BasePlayerState weapon)
+		{
+			return this.Add(new GeneBall(LoadPrefab(DynamicObjectData.GetObjPathByID(DynamicObjectData.ID_NPC400_RUBBER_HIT)), position, this.NextId(), player, speed, attack, dslt, dobt, weapon));
+		}
+
+		/// <summary>A golden dite a player's blade scatters from a point.</summary>
+		public GoldenDite agvv(Vector3 position, BasicPlayer player)
+		{
+			return this.Add(new GoldenDite(LoadPrefab("DynamicObject/GoldenDite"), this.NextId(), position, player));
+		}
+
 		#endregion
 
 		#region NPC_420's gas, shots, traps and stones
