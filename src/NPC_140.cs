@@ -207,7 +207,7 @@ namespace QuavaVan
                 case 1:
                     this.fRetreatBlockTime -= Time.deltaTime;
                     this.fChangeDummyPositionTimer -= Time.deltaTime;
-                    this.UpdateMovement();
+                    this.UpdateMovement(Time.deltaTime);
                     this.UpdateDummyPosition();
                     // The enemy switches to the retreat state (2) once fRetreatBlockTime has
                     // dropped below zero. OnHitRetreatUpdate sets it to 0 on a close-range push
@@ -490,7 +490,7 @@ namespace QuavaVan
             } else if (this.IsBlownAway()) {
                 dummy = this.transform.position + this.vBlownSpeed;
             }
-            CollisionManager.UpdateInformation(this, dummy);
+            CollisionManager.kjs(this, dummy);
         }
 
         public override void ObjectBeAttacked(int ocitations, float defaultMathValue)
