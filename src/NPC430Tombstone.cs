@@ -56,7 +56,7 @@ namespace QuavaVan
 
             this.transform.position = new Vector3(col, row * LevelConstants.Z_Y_RATIO + RANGE_PER_PIECE, row);
             // A brick-wall barrier blocks the tile until RealDead releases it.
-            this.m_NPC430StoneBarrier = MonoBasicLevel.levelManager.GetBarrierDCManager().DC_BrickWallBarrier(col, row);
+            this.m_NPC430StoneBarrier = MonoBasicLevel.levelManager.GetBarrierPool().GenerateBarrier(col, row);
 
             this.m_Per = new XPer(this.m_originalHp, false,
                 MonoBasicLevel.levelManager.GetEntityGroupManager().AddPercentage);
@@ -257,7 +257,7 @@ namespace QuavaVan
         public void RealDead()
         {
             this.m_IsDead = true;
-            this.m_NPC430StoneBarrier.SetIsSwimable();
+            this.m_NPC430StoneBarrier.Break();
             this.m_HealthBar.Destroy();
             UnityEngine.Object.Destroy(this.m_bornSound.gameObject, this.m_bornSound.clip.length);
             // All three sounds are timed by the length of the born sound's clip.
