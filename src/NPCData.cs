@@ -399,7 +399,7 @@ namespace QuavaVan
         public static readonly Vector2[] FlapFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
         public static readonly float[] FlapFacePositionsX = new float[] { 1f };
         public static readonly int[] FlapFacePositionsY = new int[] { 0 };
-        public static SafeFloat fre = new SafeFloat(1f);
+        public static SafeInt fre = new SafeInt(1);
         public static SafeFloat frf = new SafeFloat(1f);
         public static SafeFloat frg = new SafeFloat(1f);
         public static SafeFloat frh = new SafeFloat(1f);
