@@ -42,7 +42,7 @@ namespace QuavaVan
 
         public void processExtraction()
         {
-            WeaponAIData data = WeaponAIGeneralLogicData.getData(state.getItemID());
+            WeaponAIData data = WeaponAIGeneralLogicData.GetData(state.getItemID());
             if (data == null)
             {
                 enemyAIWeaponTypeExtraction();
