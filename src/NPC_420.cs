@@ -543,7 +543,7 @@ namespace QuavaVan
 
         public override void UseSkill(BaseBossSkill a)
         {
-            if (ExecUseSkill(a.GetID(), a.GetLevel()))
+            if (ExecUseSkill(a.GetID(), a.ojd()))
             {
                 if (!mIsFalseBody)
                 {
@@ -562,7 +562,7 @@ namespace QuavaVan
                     }
                 }
 
-                a.GetPosition();
+                a.__nbd4fc42a21f1f860a1030e6e();
             }
         }
 
@@ -1166,7 +1166,7 @@ namespace QuavaVan
                 // for each effect may not belong to the body at that slot.
                 foreach (var pos in posSet)
                 {
-                    BaseMixEffect e = MonoBasicLevel.levelManager.GetMultiEffectController().GetEffectById(1, new Vector3(sPosPoints[pos].x, LevelConstants.MAP_SCALE * sPosPoints[pos].y, sPosPoints[pos].y + 10f));
+                    BaseMixEffect e = MonoBasicLevel.levelManager.GetMultiEffectController().Spawn(1, new Vector3(sPosPoints[pos].x, LevelConstants.MAP_SCALE * sPosPoints[pos].y, sPosPoints[pos].y + 10f));
                     TransformExtension.ChangeFacing(e.GetTransform(), posRotation[rotationIndex]);
                     rotationIndex++;
                 }
@@ -1193,7 +1193,7 @@ namespace QuavaVan
                 int rotationIndex = 0;
                 foreach (var pos in posSet)
                 {
-                    BaseMixEffect e = MonoBasicLevel.levelManager.GetMultiEffectController().GetEffectById(1, new Vector3(sPosPoints[pos].x, LevelConstants.MAP_SCALE * sPosPoints[pos].y, sPosPoints[pos].y + 10f));
+                    BaseMixEffect e = MonoBasicLevel.levelManager.GetMultiEffectController().Spawn(1, new Vector3(sPosPoints[pos].x, LevelConstants.MAP_SCALE * sPosPoints[pos].y, sPosPoints[pos].y + 10f));
                     TransformExtension.ChangeFacing(e.GetTransform(), rotations[rotationIndex]);
                     rotationIndex++;
                 }
