@@ -331,6 +331,12 @@ namespace QuavaVan
 
 		public FireFly SpawnFireFly(BasicPlayer player) => this.agvv(player);
 
+		/// <summary>The player's blast wave from x, z (its id is the pet skill effect's, 0x20002D00).</summary>
+		public BlastWave agvv(BasicPlayer attackerPlayer, BasePlayerState attackerState, int x, int z, float magicRatio, float damageRatio, bool faceRight)
+		{
+			return this.Add(new BlastWave(LoadPrefab(DynamicObjectData.GetObjPathByID(DynamicObjectData.ID_PETZ_SKILL_A_EFFECT)), attackerPlayer, attackerState, x, z, magicRatio, damageRatio, faceRight, this.NextId()));
+		}
+
 		/// <summary>A bomb of the player's air raid, falling at x, z; the second value is the bomb's added damage to bosses.</summary>
 		public AweBomb agvv(BasicPlayer player, int x, int z, float damage, float bossDamage)
 		{
