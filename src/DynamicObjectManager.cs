@@ -337,6 +337,18 @@ namespace QuavaVan
 			return this.Add(new BlastWave(LoadPrefab(DynamicObjectData.GetObjPathByID(DynamicObjectData.ID_PETZ_SKILL_A_EFFECT)), attackerPlayer, attackerState, x, z, magicRatio, damageRatio, faceRight, this.NextId()));
 		}
 
+		/// <summary>The player's burning area at x, z (an arrow's wide fire).</summary>
+		public FireArea agvv(int x, int z, float attackDamage, float aliveTime, float height, BasicPlayer creator)
+		{
+			return this.Add(new FireArea(LoadPrefab("DynamicObject/FireArea"), x, z, this.NextId(), attackDamage, aliveTime, height, creator));
+		}
+
+		/// <summary>The player's healing area at x, z (an arrow's area regeneration).</summary>
+		public HPArea armf(int x, int z, float attackFrequency, float totalLifeTime, float attackPower, BasicPlayer parent)
+		{
+			return this.Add(new HPArea(LoadPrefab("DynamicObject/HPArea"), x, z, this.NextId(), attackFrequency, totalLifeTime, attackPower, parent));
+		}
+
 		/// <summary>A bomb of the player's air raid, falling at x, z; the second value is the bomb's added damage to bosses.</summary>
 		public AweBomb agvv(BasicPlayer player, int x, int z, float damage, float bossDamage)
 		{
