@@ -349,6 +349,12 @@ namespace QuavaVan
 			return this.Add(new HPArea(LoadPrefab("DynamicObject/HPArea"), x, z, this.NextId(), attackFrequency, totalLifeTime, attackPower, parent));
 		}
 
+		/// <summary>The player's stimulating area at x, z (an arrow's area stimulate; id 0x20001100, the ViolentArea prefab).</summary>
+		public StimulateArea armg(int x, int z, float attack, float needDepth, float lifeDepth, BasicPlayer player)
+		{
+			return this.Add(new StimulateArea(LoadPrefab(DynamicObjectData.GetObjPathByID(0x20001100)), x, z, this.NextId(), attack, needDepth, lifeDepth, player));
+		}
+
 		/// <summary>A bomb of the player's air raid, falling at x, z; the second value is the bomb's added damage to bosses.</summary>
 		public AweBomb agvv(BasicPlayer player, int x, int z, float damage, float bossDamage)
 		{
