@@ -38,7 +38,7 @@ namespace QuavaVan {
         /// </summary>
         public override void ExchangeItem() {
             GameObject dialog = null;
-            if (MarketGeneralLogic.GetGold() < exchangeItemCost) {
+            if (PlayerGeneralLogicV2.aabf() < exchangeItemCost) {
                 dialog = CommonMenuUIData.InstantiatePrefab("MenusV2/General/GeneralSingleButtonDialog",
                         "GeneralSingleButtonDialog");
                 dialog.GetComponent<MonoGeneralSingleButtonDialog>().Init(
