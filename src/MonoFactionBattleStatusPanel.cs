@@ -411,9 +411,9 @@ namespace QuavaVan
 		{
 			List<int> saidStoryList = new List<int>();
 			// Starts at 1, so index 0 of the story list is never offered.
-			for (int i = 1; i <= StoryGeneralLogicData.mMetaMapList.Length - 1; i++)
+			for (int i = 1; i <= StoryGeneralLogicData.storyData.Length - 1; i++)
 			{
-				switch (StoryGeneralLogicData.mMetaMapList[i].GetStoryType())
+				switch (StoryGeneralLogicData.storyData[i].getEndPartID())
 				{
 				// Types 5, 6 and 7 unlock step by step: 5 from signup on, 6 once the battle has
 				// started, 7 only after it has ended. A type 7 story breaks out of the switch to
