@@ -136,6 +136,9 @@ namespace QuavaVan
             return this._attackFrequency;
         }
 
+        public float __n60a74ccd9a3eeb9ee39d0fbd() { return GetAppearTime(); }
+        public float __ne48ad1d01f74999036479911() { return GetHealRadius(); }
+
         public override IEntity GetAttacker()
         {
             return _parent;
