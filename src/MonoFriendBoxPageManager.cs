@@ -803,13 +803,13 @@ namespace QuavaVan
                         }                      
                       
                         // Each map check is tried in order and the first match gives the mode
-                        // type. Elite levels on scene 401 use the WABA mode.
+                        // type (map modes 1-8 follow eModeType). Elite levels on scene 401 use the WABA mode.
                         int type;
-                        if (MapGeneralLogicV2.IsWabaTowerLevel())
+                        if (MapGeneralLogicV2.aqln())
                         {
                             type = (int)ModeMetaData.eModeType.WABA_MODE;
                         }
-                        else if (MapGeneralLogicV2.IsEliteLevel())
+                        else if (MapGeneralLogicV2.aqlb())
                         {
                             if (mLevelMetaDataV2.GetMapSceneID() == 401)
                             {
@@ -820,27 +820,27 @@ namespace QuavaVan
                                 type = (int)ModeMetaData.eModeType.ELITE_MODE;
                             }
                         }
-                        else if (MapGeneralLogicV2.IsTrialField())
+                        else if (MapGeneralLogicV2.aqld())
                         {
                             type = (int)ModeMetaData.eModeType.T_PIT_MODE;
                         }
-                        else if (MapGeneralLogicV2.IsGoldSite())
+                        else if (MapGeneralLogicV2.aqlg())
                         {
                             type = (int)ModeMetaData.eModeType.GOLD_MODE;
                         }
-                        else if (MapGeneralLogicV2.IsTowerRuins())
+                        else if (MapGeneralLogicV2.aqlh())
                         {
                             type = (int)ModeMetaData.eModeType.LAB_MODE;
                         }
-                        else if (MapGeneralLogicV2.IsDLCLevel())
+                        else if (MapGeneralLogicV2.aqlp())
                         {
                             type = (int)ModeMetaData.eModeType.DLC_MODE;
                         }
-                        else if (MapGeneralLogicV2.IsESLevel())
+                        else if (MapGeneralLogicV2.aqlj())
                         {
                             type = (int)ModeMetaData.eModeType.ES_MODE;
                         }
-                        else if (MapGeneralLogicV2.IsFNLandLevel())
+                        else if (MapGeneralLogicV2.aqll())
                         {
                             type = (int)ModeMetaData.eModeType.FNLAND_MODE;
                         }
