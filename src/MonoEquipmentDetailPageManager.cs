@@ -2469,7 +2469,7 @@ namespace QuavaVan
         private string GetWeaponTypeName(int a)
         {
             // The argument indexes aapb, so it must be a valid index into that array.
-            return EquipmentGeneralLogicData.wrq(WeaponGeneralLogicV2.aapb[a]);
+            return EquipmentGeneralLogicData.GetFilterKeyname(WeaponGeneralLogicV2.aapb[a]);
         }
 
         #endregion
