@@ -2731,7 +2731,7 @@ namespace QuavaVan
             CommonMenuUIData.jkr(homologyTitleText, homologyText, CommonMenuUIData.jjp, false);
             // The bar value is clamped to 0 to 1, so values outside that range still draw a valid
             // fill.
-            synExpBar.SetExpBarPercent(Mathf.Clamp01(pet.aqbd()));
+            synExpBar.SetExpBarPercent(Mathf.Clamp01(pet.GetSYNRatio()));
         }
 
         public bool IsPetCharacterShow()
