@@ -789,7 +789,7 @@ namespace QuavaVan
                 webViewNotice.GetComponent<MonoWebViewNotice>().rightRatio = resultUVInfo.z;
                 webViewNotice.GetComponent<MonoWebViewNotice>().bottomRatio = resultUVInfo.w;
 
-                NoticeGeneralLogic.disMarkNoticeTN();
+                NoticeGeneralLogic.RemoveNotice();
             }
         }
 
