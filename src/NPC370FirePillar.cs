@@ -323,6 +323,12 @@ namespace QuavaVan
         {
             return m_fPullStrength;
         }
+
+        // IPuller's form of the strength above: the pillar pulls alike at every position.
+        public float GetPullForce(Vector3 position)
+        {
+            return GetPullStrength();
+        }
         #endregion
     }
 }
