@@ -80,15 +80,15 @@ namespace QuavaVan
     
 		protected int _GetGradeLevel(int pSwordWaveParamGrade)
 		{
-			if (pSwordWaveParamGrade > BasePlayerState.SWORD_WAVE_GRADE_PARAM_[3])
+			if (pSwordWaveParamGrade > BasePlayerState.tbt[3])
 			{
 				return 3;
 			}
-			if (pSwordWaveParamGrade > BasePlayerState.SWORD_WAVE_GRADE_PARAM_[2])
+			if (pSwordWaveParamGrade > BasePlayerState.tbt[2])
 			{
 				return 2;
 			}
-			if (pSwordWaveParamGrade > BasePlayerState.SWORD_WAVE_GRADE_PARAM_[1])
+			if (pSwordWaveParamGrade > BasePlayerState.tbt[1])
 			{
 				return 1;
 			}
@@ -118,7 +118,7 @@ namespace QuavaVan
 			_willBeAttacked = new HashSet<int>();
 			if (_swordWaveGradeMats == null)
 			{
-				_swordWaveGradeMats = new Material[BasePlayerState.SWORD_WAVE_GRADE_PARAM_.Length];
+				_swordWaveGradeMats = new Material[BasePlayerState.tbt.Length];
                 _swordWaveGradeMats [0] = objectTransform.Find("SwordWaveSkin").renderer.material;
 			}
 			int grade = _GetGradeLevel((int)gradeParam);
