@@ -672,7 +672,7 @@ namespace QuavaVan
         public static void phase3InvokerUpdate()
         {
             // On a newbie level, no group cast or rain clearing ever takes place.
-            if (MonoBasicLevel.levelManager.isNewbieLevel())
+            if (MonoBasicLevel.levelManager.arpg())
             {
                 return;
             }
