@@ -2900,6 +2900,7 @@ namespace QuavaVan
         public float GetSlowDuration() { return szs.value; }
         public float GetSlowRatio() { return szt.value; }
         public float GetAttackRatio() { return syh.value; }
+        public float GetBaseATK() { return __ne1f45a611e007e297bc0ed3e(); }
         public float GetLightningBlockRatio() { return 0f; }
 
         // The state's fields under the names the weapon states use for them.
