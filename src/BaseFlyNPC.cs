@@ -442,7 +442,7 @@ namespace QuavaVan
             if (this.NeedSwitchAiToAttack())
             {
                 probableNpcPos = this.transform.position + this.attackMove;
-                CollisionManager.GetInstance().TryMove(this, probableNpcPos);
+                CollisionManager.kjs(this, probableNpcPos);
             }
             else
             {
@@ -458,7 +458,7 @@ namespace QuavaVan
                 // If the move ends up touching the listed movable boundary, the NPC is put back
                 // where it was, so the step is discarded rather than pushed along the boundary.
                 CollisionManager.GetInstance().TryMoveToLockTarget(this, probableNpcPos);
-                if (CollisionManager.GetInstance().IsHittingMovableBoundary(this,
+                if (CollisionManager.kjs(this,
                     new int[] { 271581184 }, 2) != null)
                 {
                     this.transform.position = PosBeforeTryMove;
