@@ -312,7 +312,7 @@ namespace QuavaVan
                         // transform.Find.
                         petAvatar.GetPetTransform().name = "Figure";
                         petAvatar.GetPetTransform().transform.parent = base.transform;
-                        petAvatar.updateSoAndRealLocation();
+                        petAvatar.DoUpdate();
                         StartCoroutine(PlayPetPowerUpParticle());
                         break;
                     }
