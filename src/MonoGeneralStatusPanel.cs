@@ -546,7 +546,7 @@ namespace QuavaVan
         {
             // Remembered across panels through the static _currentTab.
             _currentTab = 1;
-            RankRewardItem rankRewardItem = DeepSeaGeneralLogic.GetTeamRankRewardItem();
+            RankRewardItem rankRewardItem = DeepSeaGeneralLogic.apzl();
             this.LoadAwardsRank(rankRewardItem);
         }
     }
