@@ -51,7 +51,7 @@ namespace QuavaVan
         public static readonly int[] KL_MouthAtk2 = NPCData.LevelsInt(0);
         public static readonly int[] KL_MouthAtk3 = NPCData.LevelsInt(0);
         public static readonly int[] KL_MouthSkill3 = NPCData.LevelsInt(0);
-        public static float KL_ParticleAddTimeHardSkin = 1f;
+        public static int KL_ParticleAddTimeHardSkin = 1;
         public static readonly Vector2[] NORMAL_IDLE_00 = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
         public static readonly float[] NORMAL_IDLE_FOREVER_PATH_00 = new float[] { 1f };
         public static readonly int[] NORMAL_IDLE_SEQ_PATH_00 = new int[] { 0 };
