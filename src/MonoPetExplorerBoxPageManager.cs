@@ -56,9 +56,9 @@ namespace QuavaVan
 
             for (int i = 0; i < petExplorerItemFrameList.Count; i++)
             {
-                if (!PetExplorerGeneralLogic.IsCurrentFinishItem(petExplorerItemFrameList[i].GetPetExplorerItemID()))
+                if (!PetExplorerGeneralLogic.IsReward(petExplorerItemFrameList[i].GetPetExplorerItemID()))
                 {
-                    if (!PetExplorerGeneralLogic.IsSaveOrRecoveryItem(petExplorerItemFrameList[i].GetPetExplorerItemID()))
+                    if (!PetExplorerGeneralLogic.IsInPop(petExplorerItemFrameList[i].GetPetExplorerItemID()))
                     {
                         aniVerticalScroller.RemoveFromList(petExplorerItemFrameList[i]);
                         petExplorerItemFrameList.RemoveAt(i);
@@ -100,7 +100,7 @@ namespace QuavaVan
             }
 
             //finish
-            PetExplorerGeneralLogic.ClearUpdateFlag();
+            PetExplorerGeneralLogic.ClearPOP();
         }
 
         public void Update()
