@@ -79,7 +79,7 @@ namespace QuavaVan
 			HitCooldownTime = p_fHitCooldownTime;
 			Dead = false;
 
-			Gauge = new XPer(Threshold, false, MonoBasicLevel.levelManager.GetShrinkableBar().GenRippleByPerXPer);
+			Gauge = new XPer(Threshold, false, MonoBasicLevel.levelManager.GetEntityGroupManager().AddPercentage);
 			StoneFlasher = new Flasher(this.m_goEntity.GetComponentInChildren<Renderer>(), NPCData.HighlightColor, 0.04f, 0.04f, 0.04f, 2);
 			HitFlasher = new Flasher(this.m_goEntity.GetComponentInChildren<Renderer>(), StaticObjectData.NPC370BugColor, 0.04f, 0.04f, 0.04f, 1);
             // The barrier stays until the stone turns Broken.
