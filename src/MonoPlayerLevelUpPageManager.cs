@@ -38,7 +38,7 @@ namespace QuavaVan
         {
             if (mPlayerFigure == null)
             {
-                mPlayerFigure = new PlayerFigureV2(EquipmentGeneralLogic.GetEquipmentMetaConfigIdByItemMetaId(PlayerGeneralLogicV2.GetCharacterId()), EquipmentGeneralLogic.GetWeaponMetaConfigIdWithLastEquips(PlayerGeneralLogicV2.GetLastEquips()), EquipmentGeneralLogic.GetEquipmentMetaConfigIdByItemMetaId(PlayerGeneralLogicV2.GetCharacterRingId()), PetGeneralLogic.GetRabbitPetMeta());
+                mPlayerFigure = new PlayerFigureV2(EquipmentGeneralLogic.GetCostumeMID(PlayerGeneralLogicV2.GetCharacterId()), EquipmentGeneralLogic.GetWeaponMIDs(PlayerGeneralLogicV2.GetLastEquips()), EquipmentGeneralLogic.GetCostumeMID(PlayerGeneralLogicV2.GetCharacterRingId()), PetGeneralLogic.CurrentPet);
                 float scaleMod = mPlayerFigure.SetUI(85f);
             }
             statusObjs = new List<Transform>();
