@@ -38,7 +38,7 @@ namespace QuavaVan
         {
             if (mPlayerFigure == null)
             {
-                mPlayerFigure = new PlayerFigureV2(EquipmentGeneralLogic.GetCostumeMID(PlayerGeneralLogicV2.GetCharacterId()), EquipmentGeneralLogic.GetWeaponMIDs(PlayerGeneralLogicV2.GetLastEquips()), EquipmentGeneralLogic.GetCostumeMID(PlayerGeneralLogicV2.GetCharacterRingId()), PetGeneralLogic.CurrentPet);
+                mPlayerFigure = new PlayerFigureV2(EquipmentGeneralLogic.GetCostumeMID(PlayerGeneralLogicV2.aabn()), EquipmentGeneralLogic.GetWeaponMIDs(PlayerGeneralLogicV2.GetLastEquips()), EquipmentGeneralLogic.GetCostumeMID(PlayerGeneralLogicV2.GetCostumeUID()), PetGeneralLogic.CurrentPet);
                 float scaleMod = mPlayerFigure.SetUI(85f);
             }
             statusObjs = new List<Transform>();
