@@ -217,8 +217,8 @@ namespace QuavaVan
             else
             {
                 SwitchTab(NORMAL_MARKET_TAB_INDEX);
-                SetDashBoard(MarketGeneralLogic.GetCoins());
-                UpdateExChangeFrame(61, MarketGeneralLogic.GetCoins(), MarketGeneralLogic.GetNormalItems());
+                SetDashBoard(PlayerGeneralLogicV2.GetCoins());
+                UpdateExChangeFrame(61, PlayerGeneralLogicV2.GetCoins(), MarketGeneralLogic.GetNormalItems());
 
 
             }
@@ -235,7 +235,7 @@ namespace QuavaVan
             else
             {
                 SwitchTab(SENIOR_MARKET_TAB_INDEX);
-                SetDashBoard(MarketGeneralLogic.GetCoins());
+                SetDashBoard(PlayerGeneralLogicV2.GetCoins());
 
                 // When closed, the dashboard shows the closed cover and no items are listed.
                 if (!MarketGeneralLogic.SeniorMarketOpen())
@@ -243,7 +243,7 @@ namespace QuavaVan
                     return;
                 }
 
-                UpdateExChangeFrame(62, MarketGeneralLogic.GetCoins(), MarketGeneralLogic.GetSeniorItems());
+                UpdateExChangeFrame(62, PlayerGeneralLogicV2.GetCoins(), MarketGeneralLogic.GetSeniorItems());
                 SetSeniorMarketDashboardInfo();
             }
         }
@@ -369,7 +369,7 @@ namespace QuavaVan
             {
                 _consumeCoinText.gameObject.SetActive(true);
                 CommonMenuUIData.ChangeText(_seniorMarketDashboardTransform.Find("RefreshButton/ButtonText"), COMPLETELYREFRESHBTN_TITLEID, CommonMenuUIData.DEFAULT_INNERTEXT_COLOR, true);
-                CommonMenuUIData.ChangeText(_consumeCoinText, LEFTUPDATE_TITLEID, CommonMenuUIData.DEFAULT_TITLE_COLOR, true, MarketGeneralLogic.GetCost());
+                CommonMenuUIData.ChangeText(_consumeCoinText, LEFTUPDATE_TITLEID, CommonMenuUIData.DEFAULT_TITLE_COLOR, true, MarketGeneralLogic.GetRefreshTime());
             }
         }
 
@@ -410,7 +410,7 @@ namespace QuavaVan
             }
             else
             {
-                if (PlayerGeneralLogicV2.GetCoins() < MarketGeneralLogic.GetCost())
+                if (PlayerGeneralLogicV2.GetCoins() < MarketGeneralLogic.GetRefreshTime())
                 {
                     comfirmDialog = CommonMenuUIData.LoadDialogAssetBundleClone("MenusV2/General/GeneralSingleButtonDialog", "GeneralSingleButtonDialog");
                     comfirmDialog.GetComponent<MonoGeneralSingleButtonDialog>().Init(10470, REFRESH_LVLLIMIT_TITLEID, 10006, null);
@@ -418,7 +418,7 @@ namespace QuavaVan
                 else
                 {
                     comfirmDialog = CommonMenuUIData.LoadDialogAssetBundleClone("MenusV2/General/GeneralDoubleButtonDialog2", "GeneralDoubleButtonDialog2");
-                    comfirmDialog.GetComponent<MonoGeneralDoubleButtonDialog2>().Init(REFRESHCOST_TITLEID, DoRefreshCallBack, MarketGeneralLogic.GetCost());
+                    comfirmDialog.GetComponent<MonoGeneralDoubleButtonDialog2>().Init(REFRESHCOST_TITLEID, DoRefreshCallBack, MarketGeneralLogic.GetRefreshTime());
                 }
             }
         }
@@ -435,7 +435,7 @@ namespace QuavaVan
         /// </summary>
         public void SetLeftTime(int leftRefreshSeconds, int leftStartTime, int leftEndTime)
         {
-            if (MarketGeneralLogic.GetItemCount() == 0)
+            if (MarketGeneralLogic.GetItems().Count == 0)
             {
                 CommonMenuUIData.ChangeText(_seniorMarketFGTransform.Find("LeftStartTime"), LEFTHOUR_TITLEID, CommonMenuUIData.DEFAULT_TITLE_COLOR);
                 return;
