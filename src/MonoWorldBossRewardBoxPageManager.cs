@@ -162,7 +162,7 @@ namespace QuavaVan
             this._textFrame = new TextFrame(WorldBossGeneralLogicData.GetBossRewardDesc(WorldBossGeneralLogic.GetBossRewardMode(2)));
             // The description sits at the top, 10 across and 40 up, ahead of the reward rows.
             this._verticalScroller.AddFrame(this._textFrame, new Vector3(10f, -40f, 0f));
-            List<RankRewardItem> boss_reward_ranking_rewards = WorldBossGeneralLogic.GetBossRewardRankingRewards(WorldBossGeneralLogic.GetBossRewardMode(2));
+            List<RankRewardItem> boss_reward_ranking_rewards = WorldBossGeneralLogic.GetWorldBossRankRewardItems(WorldBossGeneralLogic.GetBossRewardMode(2));
             // A null list means the rewards are not loaded yet; a ranking refresh is requested
             // only when the caller asks for it, so automatic refreshes do not request again.
             if (boss_reward_ranking_rewards != null)
