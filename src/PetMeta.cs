@@ -40,7 +40,7 @@ namespace QuavaVan
 			return EquipmentGeneralLogic.GetEquipment(BaseEquipmentIDToUniqueID(petId)) as PetMeta;
 		}
 
-		public static PetMeta aqbc(int petId) { return GetPetMeta(petId); }
+		public static int aqbc(int petId) { return GetEquipmentMetaId(petId); }
 
 		public PetItem GetMeta()
 		{
