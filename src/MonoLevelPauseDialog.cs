@@ -47,7 +47,7 @@ namespace QuavaVan
                                      true);
 
             CommonMenuUIData.setText(transform.Find("DespText"),
-                                     LevelGeneralLogicV2.isTrialLevel() ? _trialFinish : _finish,
+                                     MonoBasicLevel.levelManager.isTrialLevel() ? _trialFinish : _finish,
                                      CommonMenuUIData.BIG_BROWN_MIDIUM_FONT,
                                      true);
 
@@ -140,7 +140,7 @@ namespace QuavaVan
                                                                               FRAME_Y_START + nCost * FRAME_Y_DISTANCE,
                                                                               -0.1f);
                 _equipmentFrame[i].getTransform().localScale = UnityEngine.Vector3.one * TWEEN_TIME;
-                if (LevelGeneralLogicV2.isTrialLevel())
+                if (MonoBasicLevel.levelManager.isTrialLevel())
                 {
                     _equipmentFrame[i].displayTournament();
                 }
