@@ -239,13 +239,17 @@ namespace QuavaVan
 
         public float GetDobt()
         {
-            return _parentState.GetDobt();
+            return _parentState.__n39ba007e4f3123afdea23f20();
         }
 
         public float GetDslt()
         {
-            return _parentState.GetDslt();
+            return _parentState.__n60734cbaf376719209137b4a();
         }
+
+        // IFreezer's members: the freeze duration and the freeze chance.
+        public float __n39ba007e4f3123afdea23f20() => GetDobt();
+        public float __n60734cbaf376719209137b4a() => GetDslt();
 
         // IIceBreaker's members: the freeze attack data and the freeze check.
         public AttackData __n56b0b5c83946730ecf5ab1ec(ICollision hitTarget) => GetFreezeLogicData(hitTarget);
