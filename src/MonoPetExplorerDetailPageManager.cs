@@ -568,7 +568,7 @@ namespace QuavaVan {
             PetMissionBeginWritePacket packet = new PetMissionBeginWritePacket(
                 0,
                 0,
-                PetExplorerGeneralLogic.aqoc()
+                PetExplorerGeneralLogic.GetSelectedId()
             );
             bool flag = MonoNetworkManagerV2.GetInstance().SendPack(packet);
         }
@@ -729,7 +729,7 @@ namespace QuavaVan {
                 new PetMissionBeginWritePacket(
                     this.petIds[0],
                     this.petIds[1],
-                    PetExplorerGeneralLogic.aqoc()
+                    PetExplorerGeneralLogic.GetSelectedId()
                 );
 
             bool flag = MonoNetworkManagerV2.GetInstance().SendPack(packet);
