@@ -135,7 +135,7 @@ namespace QuavaVan
             // Change.
             if (playerFigure                                             == null)
             {
-                int       currentRoleUID                                = EquipmentGeneralLogic.GetCostumeMID(PlayerGeneralLogicV2.GetRoleUID());
+                int       currentRoleUID                                = EquipmentGeneralLogic.GetCostumeMID(PlayerGeneralLogicV2.aabn());
                 int[]     currentWeaponsUIDs                            = EquipmentGeneralLogic.GetWeaponMIDs(PlayerGeneralLogicV2.GetWeaponPosUIDs());
                 int       currentCostumeUID                             = EquipmentGeneralLogic.GetCostumeMID(PlayerGeneralLogicV2.GetCostumeUID());
                 playerFigure                                             =
@@ -176,7 +176,7 @@ namespace QuavaVan
 
         private void SetupTexts()
         {
-           int  currentRoleMID                                      = EquipmentGeneralLogic.GetCostumeMID(PlayerGeneralLogicV2.GetRoleUID());
+           int  currentRoleMID                                      = EquipmentGeneralLogic.GetCostumeMID(PlayerGeneralLogicV2.aabn());
            int  currentCostumeMID                                   = EquipmentGeneralLogic.GetCostumeMID(PlayerGeneralLogicV2.GetCostumeUID());
            int  currentCostumeLevel                                 = PlayerGeneralLogicV2.GetCostumeLevel();
            int  currentCostumePromotion                             = PlayerGeneralLogicV2.GetCostumePromotion();
@@ -295,7 +295,7 @@ namespace QuavaVan
            textNumIncrement.Increase(attributeTextGameObject.transform,TEXT_INCREASE_TIME,new List<int>{0,0,0},new List<int>{currentPower,totalCost,(int)(baseHPIncreaseByLevel * (1f + hpIncreaseRateByEquipment))},
                                                                       formatString, CommonMenuUIData.SCORE_FONT_COLOR, true);
 
-            ((pageTextGameObject.GetComponent("TextMesh") as TextMesh)).text = "" + PlayerGeneralLogicV2.GetCurrentPageNumberChosen() + " / " + 6;
+            ((pageTextGameObject.GetComponent("TextMesh") as TextMesh)).text = "" + PlayerGeneralLogicV2.aaca() + " / " + 6;
 
             // Every frame below indexes this array, including the check loop, which runs over all
             // 8 frames. The returned array needs at least 8 entries.
@@ -470,10 +470,10 @@ namespace QuavaVan
             {
                 if (!textNumIncrement.IsIncreasing())
                 {
-                    int currentPageNumberChosen = PlayerGeneralLogicV2.GetCurrentPageNumberChosen();
+                    int currentPageNumberChosen = PlayerGeneralLogicV2.aaca();
                     // Pages run 1..6 and wrap around, so going left from 1 gives 6.
                     currentPageNumberChosen = (currentPageNumberChosen == 1) ? 6 : currentPageNumberChosen - 1;
-                    PlayerGeneralLogicV2.SetCurrentPageNumberChosen(currentPageNumberChosen);
+                    PlayerGeneralLogicV2.aabp(currentPageNumberChosen);
 
                     // Keeps the group that is leaving so it can be slid out while the new one is
                     // built.
@@ -509,10 +509,10 @@ namespace QuavaVan
             {
                 if (!textNumIncrement.IsIncreasing())
                 {
-                    int currentPageNumberChosen = PlayerGeneralLogicV2.GetCurrentPageNumberChosen();
+                    int currentPageNumberChosen = PlayerGeneralLogicV2.aaca();
                     // Going right from 6 wraps to 1.
                     currentPageNumberChosen = (currentPageNumberChosen == 6) ? 1 : currentPageNumberChosen + 1;
-                    PlayerGeneralLogicV2.SetCurrentPageNumberChosen(currentPageNumberChosen);
+                    PlayerGeneralLogicV2.aabp(currentPageNumberChosen);
 
                     GameObject oldEquipmentGroupGameObject                              = equipmentGroupGameObject;
                     equipmentGroupGameObject                                            =

@@ -1479,6 +1479,10 @@ namespace QuavaVan
             return GetSkillIDs(idArr);
         }
 
+        // The current suit's weapon and passive slot UIDs, as the edit-team page reads them.
+        public static int[] GetWeaponPosUIDs() { return new int[] { GetCurrentWeapon1UID(), GetCurrentWeapon2UID(), GetCurrentWeapon3UID() }; }
+        public static int[] GetPossivePosUIDs() { return new int[] { GetCurrentPassive1UID(), GetCurrentPassive2UID(), GetCurrentPassive3UID() }; }
+
         // The names callers use for the members above.
         public static int getLeaderID() { return aabo(); }
         public static int[] GetChallengeTeamEquipIds(int idx) { return aqpt(idx); }
