@@ -178,12 +178,12 @@ namespace QuavaVan
         {
            int  currentRoleMID                                      = EquipmentGeneralLogic.GetCostumeMID(PlayerGeneralLogicV2.aabn());
            int  currentCostumeMID                                   = EquipmentGeneralLogic.GetCostumeMID(PlayerGeneralLogicV2.GetCostumeUID());
-           int  currentCostumeLevel                                 = PlayerGeneralLogicV2.GetCostumeLevel();
+           int  currentCostumeLevel                                 = PlayerGeneralLogicV2.aabx();
            int  currentCostumePromotion                             = PlayerGeneralLogicV2.GetCostumePromotion();
            int[,] weaponsLevelAndUp                                 = PlayerGeneralLogicV2.GetWeaponsLevelAndUp(null);
 
            int[] weaponUIDs                                         = EquipmentGeneralLogic.GetWeaponMIDs(PlayerGeneralLogicV2.GetPossivePosUIDs());
-           int[] weaponLevels                                       = PlayerGeneralLogicV2.GetWeaponPosLevels();
+           int[] weaponLevels                                       = PlayerGeneralLogicV2.aqpx();
            int[,] possessedWeaponsLevelAndUp                        = PlayerGeneralLogicV2.GetPossessedWeaponsLevelAndUp();
 
            int  currentPower                                        = PlayerGeneralLogicV2.GetCurrentPower();
@@ -799,7 +799,7 @@ namespace QuavaVan
         {
             if(EQUIPMENT_HAVE_CHANGED == true)
             {
-                PlayerGeneralLogicV2.ExportTeam();
+                PlayerGeneralLogicV2.aqqd();
                 EQUIPMENT_HAVE_CHANGED = false;
             }
         }
