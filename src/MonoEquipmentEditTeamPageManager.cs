@@ -186,8 +186,8 @@ namespace QuavaVan
            int[] weaponLevels                                       = PlayerGeneralLogicV2.aqpx();
            int[,] possessedWeaponsLevelAndUp                        = PlayerGeneralLogicV2.GetPossessedWeaponsLevelAndUp();
 
-           int  currentPower                                        = PlayerGeneralLogicV2.GetCurrentPower();
-           int  powerCap                                            = PlayerGeneralLogicV2.GetPowerCap();
+           int  currentPower                                        = PlayerGeneralLogicV2.CurTeamPower();
+           int  powerCap                                            = PlayerGeneralLogicV2.MaxTeamPower();
            int  totalCost                                           = PlayerGeneralLogicV2.GetTotalCost();
 
            // Base HP is the sum of the level part, the costume part scaled by (1 + promotion
