@@ -348,7 +348,7 @@ namespace QuavaVan
             {
                 if (weaponMIDs[weaponIndex] != 0)
                 {
-                    foreach (string attribute in WeaponGeneralLogicV2.GetBaseWeaponAttributes(weaponMIDs[weaponIndex]))
+                    foreach (string attribute in WeaponGeneralLogicV2.GetWeaponTags(weaponMIDs[weaponIndex]))
                     {
                         if (attribute == "black_fire_blade")
                         {
