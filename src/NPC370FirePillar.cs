@@ -329,6 +329,17 @@ namespace QuavaVan
         {
             return GetPullStrength();
         }
+
+        // The pull lasts the charge time left and draws toward the pillar's position.
+        public float GetPullDuration()
+        {
+            return GetRemainingTime();
+        }
+
+        public Vector3 GetPullCenter()
+        {
+            return GetPosition();
+        }
         #endregion
     }
 }
