@@ -103,7 +103,7 @@ namespace QuavaVan
         {
             // The free revive needs all three: a first story playthrough, level type 1, and item
             // (1, 0) not yet possessed.
-            if (GlobalVars.bIsFirstPlayStory && MonoBasicLevel.levelManager.GetLevelType() == 1 && !MapGeneralLogicV2.CheckIfItemIsPossessed(1, 0))
+            if (GlobalVars.bIsFirstPlayStory && MonoBasicLevel.levelManager.GetLevelType() == 1 && !MapGeneralLogicV2.HaveHeChengYu(1, 0))
             {
                 return true;
             }
