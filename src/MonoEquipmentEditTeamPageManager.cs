@@ -179,7 +179,7 @@ namespace QuavaVan
            int  currentRoleMID                                      = EquipmentGeneralLogic.GetCostumeMID(PlayerGeneralLogicV2.aabn());
            int  currentCostumeMID                                   = EquipmentGeneralLogic.GetCostumeMID(PlayerGeneralLogicV2.GetCostumeUID());
            int  currentCostumeLevel                                 = PlayerGeneralLogicV2.aabx();
-           int  currentCostumePromotion                             = PlayerGeneralLogicV2.GetCostumePromotion();
+           int  currentCostumePromotion                             = PlayerGeneralLogicV2.aabz();
            int[,] weaponsLevelAndUp                                 = PlayerGeneralLogicV2.GetWeaponsLevelAndUp(null);
 
            int[] weaponUIDs                                         = EquipmentGeneralLogic.GetWeaponMIDs(PlayerGeneralLogicV2.GetPossivePosUIDs());
@@ -193,7 +193,7 @@ namespace QuavaVan
            // Base HP is the sum of the level part, the costume part scaled by (1 + promotion
            // rate), and the role part. Equipment rates are applied on top of this sum later, not
            // to each part.
-           float baseHPIncreaseByLevel                              = PlayerGeneralLogicV2.GetBaseHPIncreaseByLevel() + CostumeGeneralLogicV2.GetHPIncreaseByCostume(currentCostumeMID, currentCostumeLevel) * (1f + CostumeGeneralLogicV2.GetHPIncreaseRateByCostumePromotion(currentCostumeMID,currentCostumePromotion))
+           float baseHPIncreaseByLevel                              = PlayerGeneralLogicV2.GetBaseHPIncreaseByLevel() + CostumeGeneralLogicV2.ynp(currentCostumeMID, currentCostumeLevel) * (1f + CostumeGeneralLogicV2.apyq(currentCostumeMID,currentCostumePromotion))
                                                                       +  RoleGeneralLogic.GetRoleBaseHPIncrease(currentRoleMID);
            // Rates from costume skills, equipped skill weapons and the guild all add into this one
            // value. They stack additively, not multiplicatively.
@@ -207,9 +207,9 @@ namespace QuavaVan
            // MID 0 means no costume. It would also be used as an index into the costume tables.
            if(currentCostumeMID                                    > 0 )
            {
-               for(int costumeSkillIndex = 0; costumeSkillIndex< CostumeGeneralLogicV2.HP_INCREASE_CONDITIONS_COUNT[currentCostumeMID]; costumeSkillIndex++)
+               for(int costumeSkillIndex = 0; costumeSkillIndex< CostumeGeneralLogicV2.yng[currentCostumeMID]; costumeSkillIndex++)
                {
-                   int modifierMID                                  = CostumeGeneralLogicV2.HP_INCREASE_CONDITIONS[currentCostumeMID][costumeSkillIndex];
+                   int modifierMID                                  = CostumeGeneralLogicV2.ynh[currentCostumeMID][costumeSkillIndex];
                    string modifierType                              = EquipmentGeneralLogicData.GetModifierType(modifierMID);
                    if(modifierType == "hp_increase")
                    {

@@ -1498,6 +1498,8 @@ namespace QuavaVan
         public static int GetPlayerMaxLevel() { return aqpm(); }
         public static List<int> GetEquipedChallengeTeamIds(int uid) { return aqpu(uid); }
         public static int MaxTeamPower() { return PlayerGeneralLogicDataV2.levelWeightList[aqpm()]; }
+        // The base max HP the level table gives the player's level.
+        public static int GetBaseHPIncreaseByLevel() { return PlayerGeneralLogicDataV2.LevelMaxHP[aqpm()]; }
         public static int CurMaxTeamCapacity() { return aqpm(); }
         public static int CurWeaponChallengeTeamCnt()
         {
