@@ -180,11 +180,11 @@ namespace QuavaVan
            int  currentCostumeMID                                   = EquipmentGeneralLogic.GetCostumeMID(PlayerGeneralLogicV2.GetCostumeUID());
            int  currentCostumeLevel                                 = PlayerGeneralLogicV2.aabx();
            int  currentCostumePromotion                             = PlayerGeneralLogicV2.aabz();
-           int[,] weaponsLevelAndUp                                 = PlayerGeneralLogicV2.GetWeaponsLevelAndUp(null);
+           int[,] weaponsLevelAndUp                                 = PlayerGeneralLogicV2.aabj(null);
 
            int[] weaponUIDs                                         = EquipmentGeneralLogic.GetWeaponMIDs(PlayerGeneralLogicV2.GetPossivePosUIDs());
            int[] weaponLevels                                       = PlayerGeneralLogicV2.aqpx();
-           int[,] possessedWeaponsLevelAndUp                        = PlayerGeneralLogicV2.GetPossessedWeaponsLevelAndUp();
+           int[,] possessedWeaponsLevelAndUp                        = PlayerGeneralLogicV2.aqpl();
 
            int  currentPower                                        = PlayerGeneralLogicV2.CurTeamPower();
            int  powerCap                                            = PlayerGeneralLogicV2.MaxTeamPower();
