@@ -254,7 +254,7 @@ namespace QuavaVan
         {
             if (mFriendBase != null &&
                 (FriendGeneralLogicV2.GetFriendItemByUserId(mFriendBase.GetUserID()) != null ||
-                CommunityGeneralLogic.GetCommunityItemByUserId(mFriendBase.GetUserID()) != null))
+                CommunityGeneralLogic.GetMemberByID(mFriendBase.GetUserID()) != null))
             {
                 // Index 0 is the leader's first slot. The lock values are narrowed to byte to
                 // match MetaWith.
