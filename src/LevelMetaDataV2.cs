@@ -753,5 +753,17 @@ namespace QuavaVan
         public bool aqgu(int i) { return false; }
         /// <summary>Whether the level is on the world line; nothing ties a level to a line, so every line shows it.</summary>
         public bool __nbd4fc42a21f1f860a1030e6e(int worldLine) { return true; }
+
+        /// <summary>The modes a level is played in, by their slot.</summary>
+        public enum PlayMode { NORMAL = 0 }
+        /// <summary>Whether the mode's slot is cleared (status 3).</summary>
+        public bool IsLevelUnlocked(PlayMode mode) { return this.aqhf((int)mode); }
+        /// <summary>Whether the mode's slot is open to play (status 2).</summary>
+        public bool IsAvailable(PlayMode mode) { return this.aqhg((int)mode); }
+        /// <summary>The level and mode as the level design tables key them: the level's id and the mode itself.</summary>
+        public int GetDesignLevelID() { return this.GetLevelID(); }
+        public int GetModeInDesign(int levelMode) { return this.GetLevelMode(levelMode); }
+        /// <summary>The level buff the design tables give the level in normal mode.</summary>
+        public int GetLevelBuffID() { return LevelDesignGlobalScript.GetLevelBuffID(this.GetDesignLevelID(), this.GetModeInDesign((int)PlayMode.NORMAL)); }
     }
 }
