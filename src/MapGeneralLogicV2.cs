@@ -1112,5 +1112,24 @@ namespace QuavaVan
         public static int GetFactionBattleMapID() { return zqu(); }
         public static int GetDeepSeaMapID() { return zqs(); }
         public static int GetPurchaseMapID() { return zqt(); }
+        /// <summary>
+        /// Marks the portal levels of a special map (its id as zhk() gives it)
+        /// newly opened, as UpdateLevelStatus does when such a level opens, so their buttons move
+        /// in; nothing while no map is loaded.
+        /// </summary>
+        public static void ValidatePortal(int mapId)
+        {
+            if (levelMetaDataMap == null)
+            {
+                return;
+            }
+            foreach (LevelMetaDataV2 levelMeta in levelMetaDataMap.Values)
+            {
+                if (levelMeta != null && levelMeta.zhk() == mapId)
+                {
+                    levelMeta.zhh(true);
+                }
+            }
+        }
 	}
 }
