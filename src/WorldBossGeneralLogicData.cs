@@ -366,6 +366,26 @@ namespace QuavaVan
         public static string GetCDTextIDByGroup(int bossLevelCycle) { return getBossLevelText(bossLevelCycle); }
         public static string GetItemName(int bossLevelCycle) { return getBossLevelText(bossLevelCycle); }
         public static int[] GetDropEquipmentIDs(int rankLevelCycle, int cycle, int group) { return calculateRankLevelGroupDrops(rankLevelCycle, cycle, group); }
+        /// <summary>One reward description serves both boss types.</summary>
+        public static string GetBossRewardDesc(int worldBossType) { return getRewardFormatText(); }
+
+        /// <summary>
+        /// The first world boss level (300 the fox, then 310 the mirror) that is open or cleared in
+        /// the slot of the difficulty (difficulty 1 is slot 0, none counts as 1); 0 when neither is.
+        /// </summary>
+        public static int GetFirstUnlockBossIdWithDifficulty(int difficulty)
+        {
+            int slot = Mathf.Max(difficulty, 1) - 1;
+            Dictionary<int, LevelMetaDataV2> levels = MapGeneralLogicV2.aqkz();
+            foreach (int levelId in new int[] { 300, 310 })
+            {
+                if (levels.ContainsKey(levelId) && levels[levelId] != null && (levels[levelId].aqhg(slot) || levels[levelId].aqhf(slot)))
+                {
+                    return levelId;
+                }
+            }
+            return 0;
+        }
         public static void InitInstanceCacheData() { load(); }
         public static bool WorldBossOpen { get { return enabled; } }
         public static int NEEDED_LEVEL { get { return levelLimit; } }
