@@ -300,7 +300,7 @@ namespace QuavaVan
             {
                 // When the boss is not under a group, the id comes from the first unlocked boss at
                 // the player's unlocked difficulty.
-                bossId = WorldBossGeneralLogicData.GetFirstUnlockBossIdWithDifficulty(PlayerGeneralLogicV2.GetUnlockWorldBossDifficulty());
+                bossId = WorldBossGeneralLogicData.GetFirstUnlockBossIdWithDifficulty(PlayerGeneralLogicV2.GetMaxLevelDify());
             }
 
             return bossId;
@@ -441,6 +441,10 @@ namespace QuavaVan
         public static int aauk(byte coinType) { return GetWorldBossCoinCount(coinType); }
 
         public static int getRankLevelCycle(int bossLevel) { return WorldBossGeneralLogicData.getBossLevelCycle(bossLevel); }
+        /// <summary>The boss slot of a world boss level: 300 (the fox) is 0, 310 (the mirror) 1.</summary>
+        public static int GetBossIndex(int levelId) { return ConvertWorldBossToRankingType(levelId); }
+        /// <summary>The boss type (normal or mirror) whose rewards a ranking type lists.</summary>
+        public static int GetBossRewardMode(int rankingType) { return ConvertRankingTypeToWorldBossType(rankingType); }
 
         /// <summary>The event is open when the table enables it and the server has sent a boss.</summary>
         public static bool CheckWorldBossOpenStatus() { return WorldBossGeneralLogicData.enabled && HasBossItem(); }
