@@ -446,5 +446,9 @@ public class VIPGeneralLogicData {
         public static SafeList<float> ExpRatioLow { get { return critRate; } }
         public static SafeList<float> ExpRatioMid { get { return critMultiRate; } }
         public static SafeList<float> ExpRatioHigh { get { return healBonus; } }
+        // The level's gift (bonus type 5): the equipment id its description names, and the count
+        // from the column beside it.
+        public static SafeList<int> VIPGiftAwardID { get { return shopWithRMB_2; } }
+        public static SafeList<int> VIPGiftChipCount { get { return shopWithRMB_1; } }
 }
 }
