@@ -1440,6 +1440,10 @@ namespace QuavaVan
         public int GetExchangeItemGrade() { return this.GetQuality(); }
         public int GetExchangeCount() { return this.GetHasNum(); }
         public int GetExchangeItemType() { return this.GetType(); }
+        // The price is the reward's count field and the extra (the item's stars) its one-byte
+        // type field, as stored above.
+        public int GetExchangeItemCost() { return this.GetRewardType(); }
+        public int GetExchangeItemExtra() { return this.GetStartTime(); }
     }
 
     public class RewardItem
