@@ -804,6 +804,9 @@ namespace QuavaVan
         /// <summary>The inside world opens once it is switched on and the player has its minimum level.</summary>
         public static bool IsUnlock() { return GetOpenStatus() && PlayerGeneralLogicV2.GetPlayerLevel() >= InsideWorldConfigData.MinLevel; }
         public static List<ExchangeItem> aqfc() { return GetExchangeItemList(); }
+        // The inside world coins the player holds, paid for the inside world exchange.
+        static private int _insideWorldCoin = 0;
+        public static int GetHindranceCoin() { return _insideWorldCoin; }
         public static int aqfk() { return GetCurMainLevelReqLevDif(); }
         public static void InitCommonIDs() { Init(); }
         public static List<RankPlayerItem> GetRankPlayerListFromMonoBehaviour(int rankType, int dataType) { return GetPlayerRankingData(rankType, dataType); }
