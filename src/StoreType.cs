@@ -8,5 +8,12 @@ namespace QuavaVan {
         Guild,
         Event,
         Vip,
+        // The exchange page's stores (inside world, the two world bosses, the haunted house) and
+        // the market's normal store.
+        Insideworld,
+        WorldBossFox,
+        WorldBossMirror,
+        HauntedHouse,
+        OUTSOURCE,
     }
 }
