@@ -356,7 +356,7 @@ namespace QuavaVan
 
         private void OnInsideWorldTabSelected()
         {
-            this.LoadExchangeTab(StoreType.Insideworld, 0, this.GetEquipmentDetailScanior(), InsideWorldGeneralLogic.aqfa(), InsideWorldGeneralLogic.aqfc());
+            this.LoadExchangeTab(StoreType.Insideworld, 0, this.GetEquipmentDetailScanior(), InsideWorldGeneralLogic.GetHindranceCoin(), InsideWorldGeneralLogic.aqfc());
         }
 
         private void OnWorldBossFoxTabSelected()

@@ -38,8 +38,8 @@ namespace QuavaVan
         {
             if (mPlayerFigure == null)
             {
-                mPlayerFigure = new PlayerFigureV2(EquipmentGeneralLogic.GetCostumeMID(PlayerGeneralLogicV2.aabn()), EquipmentGeneralLogic.GetWeaponMIDs(PlayerGeneralLogicV2.GetLastEquips()), EquipmentGeneralLogic.GetCostumeMID(PlayerGeneralLogicV2.GetCostumeUID()), PetGeneralLogic.CurrentPet);
-                float scaleMod = mPlayerFigure.SetUI(85f);
+                mPlayerFigure = new PlayerFigureV2(EquipmentGeneralLogic.GetCostumeMID(PlayerGeneralLogicV2.aabn()), EquipmentGeneralLogic.GetWeaponMIDs(PlayerGeneralLogicV2.GetWeaponPosUIDs()), EquipmentGeneralLogic.GetCostumeMID(PlayerGeneralLogicV2.GetCostumeUID()), PetGeneralLogic.CurrentPet);
+                float scaleMod = mPlayerFigure.SetPositionZ(85f);
             }
             statusObjs = new List<Transform>();
 
