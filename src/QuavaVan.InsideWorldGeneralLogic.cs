@@ -800,6 +800,29 @@ namespace QuavaVan
         private static int _curWorldLine;
         public static int GetCurrentWorldLine() { return _curWorldLine; }
         public static int aqfg() { return GetCurrentWorldLine(); }
+        /// <summary>
+        /// The weather of an inside world level (1 darkens the view around the player, 2 blows
+        /// dust, 0 none): the INSIDE_INFINITE_ENV entry of the current world line's branch at the
+        /// level's map, 0 when the branch does not list that map.
+        /// </summary>
+        public static int GetCurWeatherType(int levelId)
+        {
+            InsideWorldConfigDataBranch branch = InsideWorldConfigData.Branches != null ? InsideWorldConfigData.GetBranch(_curWorldLine) : null;
+            LevelMetaDataV2 levelMeta;
+            if (branch == null || branch.InfiniteMapIds == null || branch.InfiniteEnvs == null || MapGeneralLogicDataV2.AllLevelMeta == null || !MapGeneralLogicDataV2.AllLevelMeta.TryGetValue(levelId, out levelMeta))
+            {
+                return 0;
+            }
+            for (int i = 0; i < branch.InfiniteMapIds.Count && i < branch.InfiniteEnvs.Count; i++)
+            {
+                if (branch.InfiniteMapIds[i] == levelMeta.GetMapID())
+                {
+                    return branch.InfiniteEnvs[i];
+                }
+            }
+            return 0;
+        }
+        public static int zdt(int levelId) { return GetCurWeatherType(levelId); }
         public static bool GetOpenStatus() { return IsInsideWorldBuffOn(); }
         /// <summary>The inside world opens once it is switched on and the player has its minimum level.</summary>
         public static bool IsUnlock() { return GetOpenStatus() && PlayerGeneralLogicV2.GetPlayerLevel() >= InsideWorldConfigData.MinLevel; }
