@@ -2068,6 +2068,8 @@ namespace QuavaVan
         public static void znk(int p_value) { endlessScore = p_value; }
         public static void znl(int p_value) { scoreReward = p_value; }
         public static void znm(int p_value) { endlessValue = p_value; }
+        // The seed a level design gives the level's random source, drawn independently of it.
+        public static int znm() { return LDRandom.abav(); }
         public static void znn(int p_value) { endlessBonus = p_value; }
         public static int znn() { return endlessBonus; }
         public static void zno(int p_value) { levelResultValue = p_value; }
