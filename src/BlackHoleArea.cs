@@ -104,7 +104,7 @@ namespace QuavaVan
                 }
                 else
                 {
-                    InteractiveManager.nyy(this, EntityData.nvf, new int[]
+                    InteractiveManager.nyy(this, EntityData.nuz, new int[]
                     {
                         36,
                         1

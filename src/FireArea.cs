@@ -88,7 +88,7 @@ namespace QuavaVan {
                 _attackDelay = _attackInterval;
                 // This dereferences _creator before the null check below, so a null creator fails
                 // here.
-                var colliderList = InteractiveManager.GetCollidingEntities(this, EntityData.GetHostileEntityIDs(_creator.GetPlayerID()), new int[] { kInteractBoxColliderID });
+                var colliderList = InteractiveManager.GetCollidingEntities(this, EntityData.GetOpponentCamp(_creator.GetCamp()), new int[] { kInteractBoxColliderID });
                 if (_creator != null) {
                     if (_creator.burnChance.value > 0) {
                         ProcessChanceBaseAttack(colliderList);
