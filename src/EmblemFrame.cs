@@ -26,9 +26,9 @@ namespace QuavaVan {
             this.item = EmblemGeneralLogic.GetEmblemItemByHash(this._value);
             this._frame = UnityEngine.Object.Instantiate(AssetBundleManager.Instance.Load("MenusV2/Emblem/EmblemFrameButton") as GameObject) as GameObject;
             base.CommonInit(this._frame.transform, this._frame.transform, 0x177, SIZE_Y);
-            this.AdjustFriendIcon(PlayerGeneralLogicV2.Portrait);
+            this.AdjustFriendIcon(PlayerGeneralLogicV2.aacl());
             string s = PlayerGeneralLogicV2.DisplayName;
-            string text = LocalizationGeneralLogicData.GetText(0x2728) + PlayerGeneralLogicV2.RankLevel.ToString();
+            string text = LocalizationGeneralLogicData.GetText(0x2728) + PlayerGeneralLogicV2.GetCurrentPlayerLev().ToString();
             string str3 = string.Empty;
             string str4 = string.Empty;
             string str5 = string.Empty;

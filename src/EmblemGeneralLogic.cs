@@ -207,6 +207,8 @@ namespace QuavaVan
         public static string GetEmblemPath(int id, int level) { return ypa(id, level); }
         public static string GetEmblemImage(int id, int showRule) { return ypa(id, showRule); }
         public static int GetEmblemId(int id, int level) { return apzw(id, level); }
+        // A member's emblem as its row in the emblem table (a chapter emblem's row is its chapter).
+        public static int GetEmblemLevel(int id, int showRule) { return EmblemGeneralLogicData.GetEmblemIconIndex(id, showRule); }
 
         public static int ypg()
         {

@@ -51,5 +51,6 @@ namespace QuavaVan
         public string GetDesc(int vipLevel) { return this.yor(vipLevel); }
         public string GetEmblemTitle(int vipLevel) { return this.yor(vipLevel); }
         public bool CheckEmblemIsNew() { return this.apzp(); }
+        public int GetEmblemIconIndex(int vipLevel) { return EmblemGeneralLogicData.GetEmblemIconIndex(this.emblemId.value, vipLevel); }
     }
 }

@@ -285,7 +285,7 @@ namespace QuavaVan {
 							.name = "InfiniteLevelFailedDialog";
 						GameObject.Find ("InfiniteLevelFailedDialog")
 							.GetComponent<MonoInfiniteLevelFailedDialog> ().Init (
-								LevelGeneralLogicV2.zox(), null);
+								LevelGeneralLogicV2.zod(), null);
 					}
 					// save infinite info
 					PlayerGeneralLogicV2.aqqr();

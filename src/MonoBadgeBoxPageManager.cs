@@ -147,7 +147,7 @@ namespace QuavaVan
             // Destroy, so that name must stay unique.
             badgeExp.transform.position = new Vector3(GlobalVars.GetActualResolutionWidth() / 2, -GlobalVars.GetActualResolutionHeight() / 2, 150);
             CommonMenuUIData.LoadTextMesh(badgeExp.transform.Find("DespText"),
-                                          LocalizationGeneralLogicData.GetValueWithIndex(INDEX_RESET_CONFIRM) + " " + CommunityGeneralLogic.GetBadgePoint(),
+                                          LocalizationGeneralLogicData.GetValueWithIndex(INDEX_RESET_CONFIRM) + " " + CommunityGeneralLogic.GetResetBadgePrice(),
                                           CommonMenuUIData.PURPLE_2,
                                           true
                                           );
@@ -175,7 +175,7 @@ namespace QuavaVan
             badgeExp.transform.position = new Vector3(GlobalVars.GetActualResolutionWidth() / 2, -GlobalVars.GetActualResolutionHeight() / 2, 150);
 
             CommonMenuUIData.LoadTextMesh(badgeExp.transform.Find("DespText"),
-                                          LocalizationGeneralLogicData.GetValueWithIndex(INDEX_RESET_CONFIRM) + " " +  CommunityGeneralLogic.GetBadgePoint() ,
+                                          LocalizationGeneralLogicData.GetValueWithIndex(INDEX_RESET_CONFIRM) + " " +  CommunityGeneralLogic.GetResetBadgePrice() ,
                                           CommonMenuUIData.PURPLE_2,
                                           true
                                           );
@@ -262,7 +262,7 @@ namespace QuavaVan
             {
                 GameObject badgeExp = GameObject.Find("BadgeExpView");
                 CommonMenuUIData.LoadTextMesh(badgeExp.transform.Find("DespText"),
-                                              LocalizationGeneralLogicData.GetValueWithIndex(INDEX_RESET_CONFIRM) + " " + CommunityGeneralLogic.GetBadgePoint(),
+                                              LocalizationGeneralLogicData.GetValueWithIndex(INDEX_RESET_CONFIRM) + " " + CommunityGeneralLogic.GetResetBadgePrice(),
                                               CommonMenuUIData.PURPLE_2,
                                               true
                                               );

@@ -114,7 +114,7 @@ namespace QuavaVan
                 transform.Find("SocietyText").localScale = Vector3.zero;
             }
 
-            SetIcon(PlayerGeneralLogicV2.GetCurrentPlayerHead());
+            SetIcon(PlayerGeneralLogicV2.aacl());
         }
 
         private void InitFromChildMenu()
@@ -144,7 +144,7 @@ namespace QuavaVan
                 transform.Find("SocietyText").localScale = Vector3.zero;
             }
 
-            SetIcon(PlayerGeneralLogicV2.GetCurrentPlayerHead());
+            SetIcon(PlayerGeneralLogicV2.aacl());
         }
 
 
@@ -239,7 +239,7 @@ namespace QuavaVan
                                     AssetBundleManager.GetInstance().LoadAsset("MenusV2/Map/LevelDetailPageManager"))).name =
                                     "LevelDetailPageManager";
                         }
-                        GameObject.FindWithTag("LevelDetailPageManager").GetComponent<MonoLevelDetailPageManager>().Init(MapGeneralLogicV2.IsInLevelGroup() ? 1 : 2, m_level,m_mode,m_useStaminaSaved,m_hardlevel);
+                        GameObject.FindWithTag("LevelDetailPageManager").GetComponent<MonoLevelDetailPageManager>().Init(MapGeneralLogicV2.aqky() ? 1 : 2, m_level,m_mode,m_useStaminaSaved,m_hardlevel);
                     }
                     break;
                 case FROM_LEVEL_END:
