@@ -7,5 +7,7 @@ namespace QuavaVan
 	{
 		adrp = 0,
 		adrq = 1,
+		// The carnival, the later of the two activities (its stages follow the faction battle's).
+		CarnivalActivity = adrq,
 	} // enum ActivityType
 } // namespace QuavaVan

@@ -32,5 +32,7 @@ namespace QuavaVan
 		ARCADE_STORE = adry,
 		// The haunted house's own story, whose coins that store takes (exchange tab 3).
 		HauntedHouse = adry,
+		// The run-run-run story, listed on the map before the haunted house.
+		RunRunRun = adrx,
 	}
 } // namespace QuavaVan
