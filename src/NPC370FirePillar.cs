@@ -278,6 +278,7 @@ namespace QuavaVan
         public bool __na37473f76d4814e67eb34285(ICollision target) => IsAttackFromLeft(target);
         public float __n43f49fdc2a29a7892a8ecf82() => GetStaggerValue();
         public float __ncbc2e44043c8b5adad4fc1a9() => GetPullReductionRadious();
+        public float GetPullRadius() => GetPullReductionRadious();
 
         public bool IsAttackFromLeft(ICollision target)
         {

@@ -81,7 +81,7 @@ namespace QuavaVan
 
 			Gauge = new XPer(Threshold, false, MonoBasicLevel.levelManager.GetEntityGroupManager().AddPercentage);
 			StoneFlasher = new Flasher(this.m_goEntity.GetComponentInChildren<Renderer>(), NPCData.HighlightColor, 0.04f, 0.04f, 0.04f, 2);
-			HitFlasher = new Flasher(this.m_goEntity.GetComponentInChildren<Renderer>(), StaticObjectData.NPC370BugColor, 0.04f, 0.04f, 0.04f, 1);
+			HitFlasher = new Flasher(this.m_goEntity.GetComponentInChildren<Renderer>(), StaticObjectData.ivy, 0.04f, 0.04f, 0.04f, 1);
             // The barrier stays until the stone turns Broken.
             m_Barrier = MonoBasicLevel.levelManager.GetBarrierPool().GenerateBarrier(p_iX, p_iZ);
 
@@ -170,7 +170,7 @@ namespace QuavaVan
             }
             else
             {
-                List<ICollision> list_ = InteractiveManager.GetBodyCollisionWithinRange(this, EntityData.NPC370_STONE_RANGE, new int[] { 1, 45 });
+                List<ICollision> list_ = InteractiveManager.GetBodyCollisionWithinRange(this, EntityData.player2, new int[] { 1, 45 });
                 if (!AudioGeneralLogicV2.isMute())
                 {
 					ExplodeAudio.Play();
@@ -348,7 +348,7 @@ namespace QuavaVan
         public override IEntity GetOwner()
         {
             // The owner is whichever entity the entity manager returns for this camp ID.
-            return MonoBasicLevel.levelManager.GetEntityManager().GetEntityByCampID(m_iCampID);
+            return MonoBasicLevel.levelManager.GetEntityManager().GetEntityByID(entityId);
         }
     }
 }

@@ -100,7 +100,7 @@ namespace QuavaVan
                 BasicPlayer basicPlayer = MonoBasicLevel.levelManager.arnk();
                 // A dizzy player is targeted directly. Otherwise targets come from a search with
                 // EntityData.nvh.
-                if (basicPlayer != null && basicPlayer.IsDizzy())
+                if (basicPlayer != null && basicPlayer.apph())
                 {
                     InteractiveManager.apis(this, basicPlayer, new int[]
                     {

@@ -62,7 +62,7 @@ namespace QuavaVan
             // In remake mode, rewards are rescaled from the monster's own grade to the current
             // mode. For example, a wave exp of 30 for the mode and 10 for GradeInitial gives 3x,
             // so a base reward of 50 becomes 150. The result is truncated toward zero.
-            if (QuavaVan.MonoBasicLevel.levelManager.IsRemake())
+            if (QuavaVan.MonoBasicLevel.levelManager.arpe())
             {
                 float num = NPCData.MonsterWaveExp[QuavaVan.MonoBasicLevel.levelManager.GetModeIndex()] / NPCData.MonsterWaveExp[GradeInitial[index]];
                 return (int) (ExpReward[index] * num);
@@ -72,7 +72,7 @@ namespace QuavaVan
 
         public static int GetScoreReward(int index)
         {
-            if (QuavaVan.MonoBasicLevel.levelManager.IsRemake())
+            if (QuavaVan.MonoBasicLevel.levelManager.arpe())
             {
                 // Uses the same wave-exp ratio as GetExpReward, so score and exp always scale
                 // together.
@@ -84,7 +84,7 @@ namespace QuavaVan
 
         public static float GetAttack(int index)
         {
-            if (QuavaVan.MonoBasicLevel.levelManager.IsRemake())
+            if (QuavaVan.MonoBasicLevel.levelManager.arpe())
             {
                 // Attack is scaled by the hp ratio of mode to grade, not by an attack table; a
                 // GradeInitial whose MonsterHp entry is 0 makes the ratio infinite.
@@ -96,7 +96,7 @@ namespace QuavaVan
 
         public static float GetAttackSpeed(int index)
         {
-            if (QuavaVan.MonoBasicLevel.levelManager.IsRemake())
+            if (QuavaVan.MonoBasicLevel.levelManager.arpe())
             {
                 // Attack speed uses the same hp-based ratio as GetAttack.
                 float num = NPCData.MonsterHp[QuavaVan.MonoBasicLevel.levelManager.GetModeIndex()] / NPCData.MonsterHp[GradeInitial[index]];
@@ -119,6 +119,10 @@ namespace QuavaVan
         public static float getAttackValueFloor(int index) { return GetAttack(index); }
         public static float GetDamageLaser(int index) { return GetAttack(index); }
         public static float getBossHpRemain(int index) { return Hp[index]; }
+        public static SafeList<float> aiming_radius { get { return AttackSpeed; } }
+        public static float iyd(int index) { return GetAttackSpeed(index); }
+        public static float GetFragmentLifeRate(int index) { return GetAttackSpeed(index); }
+        public static float getAITime(int index) { return GetAttackSpeed(index); }
         public static void Load()
         {
             // The asset is assumed to load as a TextAsset; anything else leaves the cast null and
