@@ -331,6 +331,12 @@ namespace QuavaVan
 
 		public FireFly SpawnFireFly(BasicPlayer player) => this.agvv(player);
 
+		/// <summary>A wingman's homing missile from x, z toward the target; a wingman index above 0 picks its colour, else chainColor.</summary>
+		public BaseAutomissle agvv(float x, float z, ICollision target, bool isTurnLeft, float damageRate, IEntity master, int wingmanIndex, Color chainColor)
+		{
+			return this.Add(new BaseAutomissle(LoadPrefab("DynamicObject/Automissle"), target, this.NextId(), x, z, isTurnLeft, damageRate, master, wingmanIndex, chainColor));
+		}
+
 		/// <summary>The player's blast wave from x, z (its id is the pet skill effect's, 0x20002D00).</summary>
 		public BlastWave agvv(BasicPlayer attackerPlayer, BasePlayerState attackerState, int x, int z, float magicRatio, float damageRatio, bool faceRight)
 		{
