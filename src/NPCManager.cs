@@ -884,6 +884,27 @@ public class NPCManager {
     }
 
 
+    /// <summary>
+    /// The displayed, not dying NPC nearest to the current player (on x and z); null when none.
+    /// </summary>
+    public BaseNPC GetNearestNPC() {
+        Vector3                 from                = MonoBasicLevel.levelManager.currentPlayer.GetPosition();
+        BaseNPC                 nearest             = null;
+        float                   nearestDistance     = float.MaxValue;
+
+        for (int i = 0; i < _listLivingNPCs.Count; i++) {
+            if (_listLivingNPCs[i].IsToDisplayed() && !_listLivingNPCs[i].IsDying()) {
+                Vector3     position    = _listLivingNPCs[i].GetPosition();
+                float       distance    = (position.x - from.x) * (position.x - from.x) + (position.z - from.z) * (position.z - from.z);
+                if (distance < nearestDistance) {
+                    nearestDistance     = distance;
+                    nearest             = _listLivingNPCs[i];
+                }
+            }
+        }
+        return nearest;
+    }
+
     public BaseNPC GetRandomLivingCanHitFarwayNPC() {
 
         // The predicate is built once and cached in a static field, so repeated calls do not
