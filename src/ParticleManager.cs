@@ -1467,6 +1467,26 @@ namespace QuavaVan {
             return particle as NPC480BladeImpact;
         }
 
+        private HashSet<GameObject> outlinedEffects = new HashSet<GameObject>();
+
+        /// <summary>Draws every material of the effect's renderers in the given render queue.</summary>
+        public void Register(GameObject effect, int renderQueue) {
+            foreach (Renderer renderer in effect.GetComponentsInChildren<Renderer>()) {
+                foreach (Material material in renderer.materials) {
+                    material.renderQueue = renderQueue;
+                }
+            }
+        }
+
+        /// <summary>Marks whether the effect is drawn with an outline.</summary>
+        public void SetOutlineEnabled(GameObject effect, bool enabled) {
+            if (enabled) {
+                outlinedEffects.Add(effect);
+            } else {
+                outlinedEffects.Remove(effect);
+            }
+        }
+
         // The members above under the names their callers use.
         public void Recycle(int particleId, BaseParticle particle) { pl(particleId, particle); }
         public void RecycleOverTime(int particleId, BaseParticle particle) { pl(particleId, particle); }
