@@ -13,6 +13,14 @@ public class WeaponAIData {
     public float enemySenseRange;
     public int setType;
     public bool isWeaponGet;
+    // The aiming values WeaponAIStrategy takes from an entry.
+    public float maxRecognisitionDistance;
+    public float minRecognisitionDistance;
+    public float maxAimableHeightDis;
+    public float fireDelayTime;
+    public float loopInterval;
+    public int weaponType;
+    public bool croucheAim;
 }
 
 public class WeaponAIGeneralLogicData {
