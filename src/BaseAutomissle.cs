@@ -244,7 +244,7 @@ namespace QuavaVan
         protected ICollision AutoMove()
         {
             ICollision result;
-            ICollision collisionWith = CollisionManager.GetCollisionWith(this, EntityData.GetHeroLayers(this.IsTargetPlayerController()), 3);
+            ICollision collisionWith = CollisionManager.GetCollisionWith(this, EntityData.nvk(this.IsTargetPlayerController()), 3);
             if (collisionWith != null)
             {
                 this.transform.position = collisionWith.GetPosition();
@@ -269,7 +269,7 @@ namespace QuavaVan
                 {
                     // Layer list comes from the master's necessary player; layer 1 is always
                     // appended, so it can appear twice.
-                    list2 = basicPlayer.GetNecessaryPlayer().AdditionalHeroLayerList();
+                    list2 = basicPlayer.apnl().apnf();
                 }
                 else
                 {
@@ -277,7 +277,7 @@ namespace QuavaVan
                     list2.Add(1);
                 }
                 list2.Add(1);
-                list = InteractiveManager.GetCollisionsWith(this, EntityData.GetHeroLayers(this.IsTargetPlayerController()), list2.ToArray());
+                list = InteractiveManager.GetCollisionsWith(this, EntityData.nvk(this.IsTargetPlayerController()), list2.ToArray());
             }
             if (basicPlayer != null)
             {

@@ -110,7 +110,7 @@ namespace QuavaVan
                     MonoBasicLevel.levelManager.GetEffectManager().SetOutlineEnabled(this._effectGo, true);
                     // The hit query runs once, on the spawn frame only. Later frames move the wave
                     // but never query again.
-                    InteractiveManager.GetCollisionsInRectSolid(this, 125f, 500f, EntityData.GetTargetTypeByID(this.attackerPlayer.GetEntityID()), new int[]
+                    InteractiveManager.nyz(this, 125f, 500f, EntityData.GetOpponentCamp(this.attackerPlayer.GetEntityID()), new int[]
                     {
                         1
                     });
@@ -278,9 +278,9 @@ namespace QuavaVan
             return 36 * 2;
         }
 
-        public override float GetWidth()
+        public override int GetWidth()
         {
-            return 0.4f * 2f;
+            return (int)(0.4f * 2f);
         }
 
         public AttackData GetAttackData(ICollision target)
@@ -303,7 +303,7 @@ namespace QuavaVan
 
         public float GetStiffTime()
         {
-            return NPC_80.GetBulletStiffTime();
+            return this.stiffTime;
         }
 
         public float GetStiffDelay()
@@ -383,7 +383,7 @@ namespace QuavaVan
             // stiff value of the hit.
             this.birthTime = velocity;
             this.stiffTime = stiffTime;
-            this.itemActiveTime = NPC_80_Data.GetActivateTime(MonoBasicLevel.levelManager.GetBossUID());
+            this.itemActiveTime = NPC_80_Data.GetActivateTime(MonoBasicLevel.levelManager.GetLevelId());
             // Lifetime comes from the boss data. verticalHeight is set 0.5 s shorter, so the
             // closing flash starts 0.5 s before removal.
             this.height = this.itemActiveTime;
@@ -725,9 +725,9 @@ namespace QuavaVan
             return (int)this.stiffTime;
         }
 
-        public override float GetWidth()
+        public override int GetWidth()
         {
-            return 1f;
+            return 1;
         }
 
         public AttackData GetAttackData(ICollision target)
@@ -974,9 +974,9 @@ namespace QuavaVan
             return (int)this.height;
         }
 
-        public override float GetWidth()
+        public override int GetWidth()
         {
-            return 1f;
+            return 1;
         }
 
         public AttackData GetAttackData(ICollision target)

@@ -53,8 +53,8 @@ namespace QuavaVan
             }
             // Item type names are looked up after either path, so an item ID missing from these
             // tables raises an exception here.
-            weaponType1 = WeaponGeneralLogicV2.weaponType1[state.getItemID()];
-            weaponType2 = WeaponGeneralLogicV2.weaponType2[state.getItemID()];
+            weaponType1 = WeaponGeneralLogicV2.aapb[state.getItemID()];
+            weaponType2 = WeaponGeneralLogicV2.aapd[state.getItemID()];
         }
 
         private void extractFromFile(WeaponAIData data)
@@ -73,10 +73,10 @@ namespace QuavaVan
         {
             if (state != null)
             {
-                SuperDebug.Log(19, WeaponGeneralLogicV2.weaponType1[state.getItemID()]);
+                SuperDebug.Log(19, WeaponGeneralLogicV2.aapb[state.getItemID()]);
                 // Set optimistically; the default case clears it for kinds that have no preset.
                 extractResult = true;
-                switch (WeaponGeneralLogicV2.weaponType1[state.getItemID()])
+                switch (WeaponGeneralLogicV2.aapb[state.getItemID()])
                 {
                     case "pistol"://手枪                   ok
                         maxRecognisitionDistance = 600f;
