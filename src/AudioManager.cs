@@ -304,6 +304,43 @@ namespace QuavaVan
         public void PlaySound(int music_id, float time, bool loop) { this.LaunchMusic(music_id, time, loop); }
         public void StopCurrentBgm() { this.DeActiveAudio(); }
 
+        // A looping sound that several objects share: each holder adds to its holds (the one that
+        // started it counts as one), and the sound stops once no hold is left.
+        private Dictionary<string, float> loopingHolds = new Dictionary<string, float>();
+
+        public bool IsInLoopingAudioList(string name)
+        {
+            return this.IsSinglePlaying(name) && this.ui_source[name].loop;
+        }
+
+        public void IncreaseLoopingAudioTimesheld(string name, int times)
+        {
+            this.loopingHolds[name] = this.LoopingAudioTimesheld(name) + times;
+        }
+
+        public void DecreaseLoopingAudioTimesheld(string name, float times)
+        {
+            float held = this.LoopingAudioTimesheld(name) - times;
+            if (held <= 0f)
+            {
+                this.DecreaseLoopingAudioTimesheld(name);
+                return;
+            }
+            this.loopingHolds[name] = held;
+        }
+
+        public void DecreaseLoopingAudioTimesheld(string name)
+        {
+            this.loopingHolds.Remove(name);
+            this.SingleStop(name);
+        }
+
+        private float LoopingAudioTimesheld(string name)
+        {
+            float held;
+            return this.loopingHolds.TryGetValue(name, out held) ? held : 1f;
+        }
+
         public void SinglePause(string name)
         {
             if (this.ui_source.ContainsKey(name))

@@ -241,6 +241,11 @@ namespace QuavaVan
             return NPCSheepBuff.SheepType.Normal;
         }
 
+        // ISheeper's names: the sheep chance (dslt), its duration (dobt) and its type.
+        public float __n5afca95c7d5190420fa373fe() { return GetSheepDslt(); }
+        public float __n4a35ad75f928b2364bae7003() { return GetSheepDobt(); }
+        public NPCSheepBuff.SheepType __nee3747da99ef96634d147b4b() { return GetSheepType(); }
+
         public override int GetColliInterval()
         {
             return 100;
