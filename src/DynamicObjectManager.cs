@@ -464,6 +464,7 @@ namespace QuavaVan
 		#region NPC_420's gas, shots, traps and stones
 
 		public List<BaseDynamicObject> GetDynamicObjects(int[] objectTypes, int ownerId) => this.agvv(objectTypes, ownerId);
+		public bool HasEntityOfType(int[] objectTypes) => this.agvv(objectTypes, -1).Count > 0;
 
 		public NPC420IceGas CreateIceGas(BaseNPC npc, int x, int z, float interval, float frozenTime, float attackRatio, float attackPercentage)
 		{
