@@ -1185,6 +1185,8 @@ public class NPCManager {
     public void ahfa() { UpdateNPC(); }
     public void ahez() { InitLivingNPCs(); }
     public void ahfd() { RestartFlowMachine(); }
+    // A level design starts its NPC generation over: the spawn queue, window and id counter.
+    public void ahfg() { Reset(); }
     public List<BaseNPC> arqq() { return GetLivingNPC(); }
     public List<BaseNPC> arqs() { return GetLivingNPCCopy(); }
     public List<BaseNPC> GetValidNpcs() { return GetLivingNPC(); }
