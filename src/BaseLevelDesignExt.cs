@@ -129,7 +129,7 @@ namespace QuavaVan
 			for (int i = 0; i < monsterIds.Count; i++)
 			{
 				Vector2 zero = Vector2.zero;
-				if (EntityClassifier.IsMonsterBoss(baseNPC.NPCEntityType()))
+				if (baseNPC.IsBoss())
 				{
 					// For a boss operator, each target is the midpoint between the boss and the
 					// player. Its z is pushed up by 100 when below 200, so a midpoint z of 150

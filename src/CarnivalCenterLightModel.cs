@@ -81,7 +81,7 @@ namespace QuavaVan
 			// ran out, so the ghost re-targets at least every 5 seconds.
 			if (this.npc == null || !this.npc.IsActive() || (double)this.destroyTimer <= 0.0)
 			{
-				this.npc = MonoBasicLevel.levelManager.GetCharacterManager().GetClosestActiveCharacter();
+				this.npc = MonoBasicLevel.levelManager.GetCharacterManager().GetNearestNPC();
 				flag = true;
 			}
 			float num = 1f;
