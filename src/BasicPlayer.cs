@@ -2050,6 +2050,37 @@ namespace QuavaVan {
 			return false;
 		}
 
+		/// <summary>The player's attack box, which finds the opponent nearest within hit range.</summary>
+		public AttackBox getAttackBox() { return new AttackBox(this); }
+
+		// No level of this build makes a QTE monster, so none has appeared.
+		public bool isQTEMonsterAppear() { return false; }
+
+		// The friend button's team-leader switch: prepared, then started, and pending until
+		// cancelled.
+		private bool m_TeamLeaderSwitchPrepared;
+		private bool m_TeamLeaderSwitching;
+
+		public void PrepareSwitchTeamLeader() { m_TeamLeaderSwitchPrepared = true; }
+
+		public void SwitchTeamLeader()
+		{
+			if (m_TeamLeaderSwitchPrepared)
+			{
+				m_TeamLeaderSwitchPrepared = false;
+				m_TeamLeaderSwitching = true;
+			}
+		}
+
+		public void CancelSwitchTeamLeader()
+		{
+			m_TeamLeaderSwitchPrepared = false;
+			m_TeamLeaderSwitching = false;
+		}
+
+		/// <summary>Whether a team-leader switch is pending.</summary>
+		public bool doSwitchTeamLeader() { return m_TeamLeaderSwitching; }
+
 		public bool apnh() { return HasWeaponTag("kuuhaku_power"); }
 		public bool apnm() { return HasWeaponTag("immunity_love"); }
 	}
