@@ -24,6 +24,11 @@ namespace QuavaVan {
 
         private List<Vector2> weaponSizes;
         private int[] buttonStates = new int[] {10, 10, 10, 10};
+        // Read by the friend button: whether input is taken, whether it is held back, and the
+        // team slot the friend button asks the switch to go to.
+        public bool executable = true;
+        public bool blockInput;
+        public float switchToTeamAppointByFriendButton;
 
         public SimpleController(GameObject inLevelUIObject, Transform parentTransformForDrawing, int[] weaponIDs) {
             this.weaponIds = weaponIDs;
