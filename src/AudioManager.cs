@@ -304,6 +304,14 @@ namespace QuavaVan
         public void PlaySound(int music_id, float time, bool loop) { this.LaunchMusic(music_id, time, loop); }
         public void StopCurrentBgm() { this.DeActiveAudio(); }
 
+        // The cue the friend button sets when it starts or cancels a team-leader switch.
+        private int blinkCue;
+
+        public void setBlinkCue(int cue)
+        {
+            this.blinkCue = cue;
+        }
+
         // A looping sound that several objects share: each holder adds to its holds (the one that
         // started it counts as one), and the sound stops once no hold is left.
         private Dictionary<string, float> loopingHolds = new Dictionary<string, float>();
