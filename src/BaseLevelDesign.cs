@@ -1277,6 +1277,18 @@ public class BaseLevelDesign {
         return 0;
     }
 
+    /// <summary>
+    /// The count the kill-fury skill follows, a stack for each step: the enemies defeated in the
+    /// level so far. While a QTE monster is up it follows the same count.
+    /// </summary>
+    public int GetFuryCheckNum () {
+        return MonoBasicLevel.levelManager.getLevelScorer ().getKillCount ();
+    }
+
+    public int GetFuryCheckNumUnderQTE () {
+        return GetFuryCheckNum ();
+    }
+
     public virtual int GetTowerLevelItemHealingID () {
         return 0;
     }
