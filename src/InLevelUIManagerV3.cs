@@ -1622,6 +1622,44 @@ public class InLevelUIManagerV3
         this.notAttackableTouchTimes += times;
     }
 
+    // The friend button sits under the HP bar; the save-me dialogs keep it disabled while open.
+    public void EnableLifebarButton() {
+        if (this.friendButton != null) {
+            this.friendButton.Enable();
+        }
+    }
+
+    public void DisableLifebarButton() {
+        if (this.friendButton != null) {
+            this.friendButton.Disable();
+        }
+    }
+
+    // The pause and quit dialogs hide the level's own buttons while they are open.
+    public void hideAllButtons() {
+        if (this.pauseButton != null) {
+            this.pauseButton.HideButton();
+        }
+        if (this.friendButton != null) {
+            this.friendButton.HideButton();
+        }
+        if (this.petButton != null) {
+            this.petButton.HideButton();
+        }
+    }
+
+    public void showAllButtons() {
+        if (this.pauseButton != null) {
+            this.pauseButton.ShowButton();
+        }
+        if (this.friendButton != null) {
+            this.friendButton.ShowButton();
+        }
+        if (this.petButton != null) {
+            this.petButton.ShowButton();
+        }
+    }
+
     // The names the level's players, enemies and designs call; each hands on to the member above.
     public GameObject agoq(AttackData.AttackLevel level, int damage, Vector3 position, bool flag) { return this.ShowDamageText(level, damage, position, flag); }
     public GameObject ShowDamage(AttackData.AttackLevel level, int damage, Vector3 position, bool flag) { return this.ShowDamageText(level, damage, position, flag); }
