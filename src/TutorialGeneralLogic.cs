@@ -90,6 +90,19 @@ namespace QuavaVan
 		// A new player (not yet led into the tutorial) is asked for an invite code.
 		public static bool aqts () { return IsLeadByOfficalTutor(); }
 
+		/// <summary>
+		/// A finished tutorial step reaches its achievement (status 0 to 1) with its pop-up, as a
+		/// level's progress does in AchievementGeneralLogic.StartAchievements; unknown ids are ignored.
+		/// </summary>
+		public static void UnlockAchievement (int achievementId)
+		{
+			AchievementItem item = AchievementGeneralLogic.GetAchievementById(achievementId);
+			if (item != null && item.GetStatus() == 0) {
+				item.SetStatus(1);
+				AchievementGeneralLogic.ShowAchievementPop(item);
+			}
+		}
+
 		public static bool BeyongTutor ()
 		{
 			return progress > TutorialGeneralLogicData.INT_TUTOR_FINISH;
