@@ -30,6 +30,9 @@ namespace QuavaVan
             TARGET_INSCENE_POS_OFFSETY = getPosOffsetY();
         }
 
+        /// <summary>The pause button's touch area (width, height): the one 100x100 entry above.</summary>
+        public static Vector2 PAUSE_POS { get { return WORLD_ICON_OFFSET_POSITION; } }
+
         private static int getPosOffsetY()
         {
             // A level type of 1 gives an offset of 400. Every other type gives 500.
