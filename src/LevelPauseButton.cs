@@ -34,7 +34,7 @@ namespace QuavaVan
 
         public override void OnPress()
         {
-            MonoBasicLevel.levelManager.getHookManager().directRegisterHook(0);
+            MonoBasicLevel.levelManager.levelHud.AddNotAttackableTouchTimes(0);
         }
     }
 }

@@ -84,9 +84,9 @@ namespace QuavaVan
         public void Show()
         {
             // 装备
-            int[] powerArray = LevelScorer.getPowerArray();
-            int[] levelArray = LevelScorer.getLevelArray();
-            int[] typeArray = LevelScorer.getTypeArray();
+            int[] powerArray = LevelScorer.GetPowerCsobj();
+            int[] levelArray = LevelScorer.GetNumAv();
+            int[] typeArray = LevelScorer.GetCsobj();
             List<EquipmentMetaBase> metaList = new List<EquipmentMetaBase>();
 
             for (int i = 0; i < powerArray.Length; ++i)
@@ -150,11 +150,12 @@ namespace QuavaVan
                 }
             }
 
-            // Coins shown are base coins times (1 + buff rate) times the level multiplier, cast
-            // down to int, e.g. 100 * 1.2 * 2 = 240.
-            int coinNum = (int)(MonoBasicLevel.levelManager.getLevelScorer().getSoftCoinNum()
-                                * (1.0f + MonoBasicLevel.levelManager.getLevelBuffManager().SoftCoinRate.value)
-                                * MonoBasicLevel.levelManager.getMLManager().getSoftCoinMultiplier()
+            // Coins shown are the level's gold so far: the scorer's base coins times the
+            // player's gold multiplier times the stage's gold factor, cast down to int, e.g.
+            // 100 * 1.2 * 2 = 240.
+            int coinNum = (int)(MonoBasicLevel.levelManager.getLevelScorer().GetScoreColor()
+                                * MonoBasicLevel.levelManager.GetPlayerManager().arrm().twl.value
+                                * MonoBasicLevel.levelManager.arng().__n7fac881506fcb40e1779538a()
                                 );
             CommonMenuUIData.setText(transform.Find("SoftCoinNum"),
                                      string.Empty + coinNum,
@@ -229,7 +230,7 @@ namespace QuavaVan
 
         public void QuitCallBack()
         {
-            MonoBasicLevel.levelManager.exitAndWait();
+            MonoBasicLevel.levelManager.ahak(false);
         }
 
         /// <summary>

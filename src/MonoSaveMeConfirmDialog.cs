@@ -61,11 +61,11 @@ namespace QuavaVan
 
         public void DoRevive()
         {
-            // Order of steps: revive the level, give back the lifebar button that Update kept
-            // disabled, clear the monster tide save-me state, then close this dialog.
-            MonoBasicLevel.levelManager.DoRevive();
+            // Order of steps: the level runs again, give back the lifebar button that Update
+            // kept disabled, clear the wait for the revive's hard coin, then close this dialog.
+            MonoBasicLevel.levelManager.ahbb();
             MonoBasicLevel.levelManager.GetLevelMainUI().EnableLifebarButton();
-            MonoBasicLevel.levelManager.GetMonsterTideDirector().SetSaveMeState(false);
+            LevelGeneralLogicV2.znh(false);
             this.Destroy();
         }
 

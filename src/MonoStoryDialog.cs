@@ -75,8 +75,8 @@ namespace QuavaVan
 				break;
 			case 2:
 				MonoBasicLevel.levelManager.ahba();
-				MonoBasicLevel.levelManager.arnj().agpe();
-				MonoBasicLevel.levelManager.arnj().agpg();
+				MonoBasicLevel.levelManager.arnj().HideChestAlert();
+				MonoBasicLevel.levelManager.arnj().HideRaffleAlert();
 				break;
 			default:
 				throw new MoleExceptions.InvalidStateException();
