@@ -153,6 +153,18 @@ namespace QuavaVan
         {
             isReady = true;
         }
+
+        /// <summary>Turns the standalone pet's mood icon off again, and removes one already shown.</summary>
+        public void disableSoText()
+        {
+            isReady = false;
+            if (tranEmotion != null)
+            {
+                Object.Destroy(tranEmotion.gameObject);
+                tranEmotion = null;
+            }
+            emotion = string.Empty;
+        }
         
         /// <summary>
         /// Picks the icon from the emotion bands, low, middle, super, or high. The super check uses
