@@ -292,5 +292,7 @@ namespace QuavaVan
         public static int GetMapCount() { return apzm(); }
         public static void ClearDeepSeaRewardAndRankCache() { yon(); }
         public static bool IsDeepSeaStoryScoreRewardFetched(int rewardId) { return apzo(rewardId); }
+        // The page shows the sea's end time while it is open or a next stage is announced.
+        public static bool IsDeepSeaEndInPageShow() { return apzn() || apze(); }
     }
 }
