@@ -1527,6 +1527,10 @@ namespace QuavaVan
         public int yuo() { return this.GetIcon(); }
         public int ItemNum { get { return this.GetQuality(); } }
         public int yup() { return this.GetQuality(); }
+        // An equipment reward's level is its one-byte type field; it is a first get while the
+        // handbook does not yet hold the equipment.
+        public int Level { get { return this.GetItemType(); } }
+        public bool IsFirstGet { get { return this.GetRewardType() == 1 && !EquipmentGeneralLogic.GetAllHandbookCharacterIDs().Contains(this.GetIcon()); } }
 
         /// <summary>
         /// Read order: active (short), num (int), excel id (short), icon (int), then quality, type
