@@ -100,5 +100,6 @@ namespace QuavaVan
         // The names callers use for the members above.
         public static List<ExchangeItem> GetNormalItems() { return GetItems(); }
         public static List<ExchangeItem> GetSeniorItems() { return GetItems(); }
+        public static bool SeniorMarketOpen() { return GetRefreshFlag(); }
     }
 }
