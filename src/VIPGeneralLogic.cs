@@ -224,6 +224,7 @@ namespace QuavaVan {
         public static int GetVIPLevel() { return GetCurVIPLevel(); }
         public static int VIPLevel() { return GetCurVIPLevel(); }
         public static int GetVipLevel() { return GetCurVIPLevel(); }
+        public static int GetMarketRefreshTimes() { return GetSexOrderRefreshTimeUsed(); }
         public static bool HasPrivilege(int type, int level) { return HasPowerOnVIP(type, level); }
         public static int aqtw() { return GetCurVIPLevel(); }
         public static bool IsCurrentPlayerVIP() { return GetCurVIPLevel() > 0; }
