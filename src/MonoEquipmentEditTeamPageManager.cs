@@ -148,7 +148,7 @@ namespace QuavaVan
                 // A role button appears only for the top entry, and only under game-master
                 // operation or when role 2 or 3 is in a team but not on the vanguard. Otherwise
                 // roleButton stays null.
-                if (MiscData.IsGameMasterOperation() ||
+                if (GlobalVars.IsInDebug ||
                     RoleGeneralLogic.CheckIf1RoleIsInAnyTeamButNotOnVanguard(2) ||
                     RoleGeneralLogic.CheckIf1RoleIsInAnyTeamButNotOnVanguard(3))
                 {
@@ -188,7 +188,7 @@ namespace QuavaVan
 
            int  currentPower                                        = PlayerGeneralLogicV2.CurTeamPower();
            int  powerCap                                            = PlayerGeneralLogicV2.MaxTeamPower();
-           int  totalCost                                           = PlayerGeneralLogicV2.GetTotalCost();
+           int  totalCost                                           = PlayerGeneralLogicV2.aacb();
 
            // Base HP is the sum of the level part, the costume part scaled by (1 + promotion
            // rate), and the role part. Equipment rates are applied on top of this sum later, not
@@ -201,7 +201,7 @@ namespace QuavaVan
 
          bool hasBlackFireEnhance                                     = CheckIfBlackFire();
 
-         int  guildUID                                                = EquipmentGeneralLogic.GetCostumeMID(CommunityGeneralLogic.GetGuildLevel());
+         int  guildUID                                                = EquipmentGeneralLogic.GetCostumeMID(CommunityGeneralLogic.GetCurrentGuildLevel());
          int  guildLevel                                            = CommunityGeneralLogic.GetCurrentGuildLevel();
 
            // MID 0 means no costume. It would also be used as an index into the costume tables.
@@ -265,9 +265,9 @@ namespace QuavaVan
            // entry adds the guild rate again.
            if (guildUID                                            > 0 )
            {
-               for(int possiveSkillIndex = 0; possiveSkillIndex < CommunityGeneralLogicData.MODIFIER_COUNTS[guildUID]; possiveSkillIndex++)
+               for(int possiveSkillIndex = 0; possiveSkillIndex < CommunityGeneralLogicData.guildSkillTblefNum[guildUID]; possiveSkillIndex++)
                {
-                   if(CommunityGeneralLogicData.MODIFIER_IDS[guildUID][possiveSkillIndex] == "guild_hp_increase")
+                   if(CommunityGeneralLogicData.guildSkillTblEfName[guildUID][possiveSkillIndex] == "guild_hp_increase")
                    {
                        hpIncreaseRateByEquipment                   += CommunityGeneralLogicData.GetHPIncreaseRateByGuild(guildUID      , guildLevel);
                    }
@@ -299,7 +299,7 @@ namespace QuavaVan
 
             // Every frame below indexes this array, including the check loop, which runs over all
             // 8 frames. The returned array needs at least 8 entries.
-            int[] equipmentMIDs                                             = PlayerGeneralLogicV2.GetCurrentPairOfTeamMIDs();
+            int[] equipmentMIDs                                             = EquipmentGeneralLogic.GetWeaponMIDs(PlayerGeneralLogicV2.aqpd());
 
             // Frames are rebuilt from the current equipmentGroupGameObject on every call. After a
             // page swap they bind to the new group, not the one sliding away.
@@ -589,7 +589,7 @@ namespace QuavaVan
                 case FROM_LEVEL_DETAIL_TO_EDIT_TEAM:
                     // Without a positive level UID, leaving from the level detail opens no screen
                     // at all.
-                    int levelUID                                                = InsideWorldGeneralLogic.GetLevelUIDFromLevelMIDLevelUIDPairAssignedBeforeEnterLevel();
+                    int levelUID                                                = LevelGeneralLogicV2.GetCurrentLevelID();
                     if(levelUID                                                 > 0)
                     {
                         LevelMetaDataV2 levelMetaData                           = MapGeneralLogicV2.GetLevelMetaDataFromLevelUID((short)levelUID);

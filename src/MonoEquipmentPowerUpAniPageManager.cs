@@ -111,7 +111,7 @@ namespace QuavaVan
                     figure.parent = transform;
                     pet.DoUpdate();
                     petAvatar = pet;
-                    petAvatar.SetInteractive(false);
+                    petAvatar.SetVisible(false);
                     isPet = true;
                     break;
                 default:

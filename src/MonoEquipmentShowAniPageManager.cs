@@ -81,9 +81,9 @@ namespace QuavaVan
             // every other type as a plain model.
             if (this.equipMeta.GetEquipmentTypeID() == 5)
             {
-                int playerAvatarID = EquipmentGeneralLogic.GetAvatarIDFromUniversalEquipmentID(this.equipMeta.getRelicUniversalID());
-                int[] currentUnitFormat = EquipmentGeneralLogic.GetUnitFormat(PlayerGeneralLogicV2.getCurrentUnitFormat());
-                int formatID = EquipmentGeneralLogic.GetAvatarIDFromUniversalEquipmentID(playerAvatarID != 3 ? PlayerGeneralLogicV2.getUnitCurrentFormat() : kDefaultFormatID);
+                int playerAvatarID = this.equipMeta.GetId() - 4000;
+                int[] currentUnitFormat = EquipmentGeneralLogic.GetWeaponMIDs(PlayerGeneralLogicV2.GetWeaponPosUIDs());
+                int formatID = playerAvatarID != 3 ? EquipmentGeneralLogic.GetCostumeMID(PlayerGeneralLogicV2.GetCostumeUID()) : kDefaultFormatID;
                 PlayerFigureV2 playerFigure = new PlayerFigureV2(playerAvatarID, currentUnitFormat, formatID);
                 this.figureParticle = playerFigure.GetTransform();
                 this.figureParticle.position = new Vector3(0, -200, 20);
@@ -110,7 +110,7 @@ namespace QuavaVan
                     this.figureParticle = petAvatar.GetPetTransform();
                     this.figureParticle.gameObject.name = "Figure";
                     this.figureParticle.parent = this.gameObject.transform;
-                    petAvatar.InitFigureFsm();
+                    petAvatar.DoUpdate();
                 }
                 // Keeps the sign of the X scale so a mirrored model stays mirrored, and uses the Z
                 // scale as the uniform size. For example, a localScale of (-2, 2, 2) gives (-2, 2,

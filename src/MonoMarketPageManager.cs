@@ -254,7 +254,7 @@ namespace QuavaVan
         /// </summary>
         public void BreakDownCallBack()
         {
-            if (!EquipBreakDownGeneralLogic.IsBreakDownOpen())
+            if (!EquipBreakDownGeneralLogic.IsAnyEquipBreakable())
             {
                 GameObject confirmDialog = CommonMenuUIData.LoadDialogAssetBundleClone("MenusV2/General/GeneralSingleButtonDialog", "GeneralSingleButtonDialog");
                 confirmDialog.GetComponent<MonoGeneralSingleButtonDialog>().Init(10470, 14927, 10006, null);
