@@ -93,6 +93,7 @@ namespace QuavaVan
         public int GetPoolID() { return apad(); }
         public void Show(Vector3 position) { __nca358758f6d27e6cf4527293(position); }
         public void RemoveFromPool() { __ndbc1b4c900ffe48d575b5da5(); }
+        public void Sleep() { __ndbc1b4c900ffe48d575b5da5(); }
         public void Remove() { __n01ba4719c80b6fe911b091a7(); }
         public void MarkForDestroy() { __n01ba4719c80b6fe911b091a7(); }
         public void DestroyWithDelay() { __n01ba4719c80b6fe911b091a7(); }
