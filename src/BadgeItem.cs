@@ -161,5 +161,12 @@ namespace QuavaVan
 		public string GetCntt() { return this.GetBuffDescription(); }
 		// The badge's price per level above the first, which a badge box reset refunds.
 		public int yig() { return CommunityGeneralLogicData.BadgePriceList[this._index]; }
+		// The price is also what one level up costs.
+		public int GetLvup() { return this.yig(); }
+		// The community level the badge needs, and its icon, from the badge table.
+		public int GetReqd() { return CommunityGeneralLogicData.BadgeRequiredLevelList[this._index]; }
+		public int GetRequiredPlayerLevel() { return this.GetReqd(); }
+		public int GetRalc() { return CommunityGeneralLogicData.BadgeIconList[this._index]; }
+		public int GetIconID() { return this.GetRalc(); }
 	}
 }

@@ -603,5 +603,19 @@ namespace QuavaVan
         public static bool CheckExistedCommunitySuggest() { return ymf(); }
         public static List<CommunityItem> GetRecommendedCommunityList() { return apym(); }
         public static MemberItem OtherUserTeamExists(int memberId) { return yma(memberId); }
+        // A join is refused while the last community action cools down; sending one starts it.
+        public static bool IsJoinDirectRefuse() { return ymg(); }
+        public static void EnableGeneralFunctionDialogFG() { apyl(); }
+        // The player's order (community), null without one.
+        public static CommunityItem GetOrder() { return apyc(); }
+        // How many communities finished the community level: the length of its finish rank list.
+        public static int GetCommunityTotalFinishNum() { return communityListC != null ? communityListC.Count : 0; }
+        // The community level's state (1 and 2 open it) and the difficulty the community plays it
+        // at (0 low, 1 mid, 2 high).
+        private static int communityLevelState;
+        private static int communityLevelHard;
+        public static int GetState() { return communityLevelState; }
+        public static int GetCommunityLevelHard() { return communityLevelHard; }
+        public static void SetCommunityLevelHard(int levelHard) { communityLevelHard = levelHard; }
     }
 }

@@ -337,6 +337,10 @@ namespace QuavaVan
 
 		public static List<SafeList<float>>[] BadgeBuffMap;
 
+		public static SafeList<int> BadgeRequiredLevelList;
+
+		public static SafeList<int> BadgeIconList;
+
 		private static void LoadBadgeTable()
 		{
 			TextAsset textAsset = AssetBundleData.Load("Data/GuildBadgeData") as TextAsset;
@@ -362,6 +366,8 @@ namespace QuavaVan
 			CommunityGeneralLogicData.BadgeBuffFormulaTypeList = new SafeList<int>(num + 1);
 			CommunityGeneralLogicData.BadgePriceList = new SafeList<int>(num + 1);
 			CommunityGeneralLogicData.BadgeBuffMap = new List<SafeList<float>>[num + 1];
+			CommunityGeneralLogicData.BadgeRequiredLevelList = new SafeList<int>(num + 1);
+			CommunityGeneralLogicData.BadgeIconList = new SafeList<int>(num + 1);
 			for (i = 1; i <= num; i++)
 			{
 				string[] array2 = array[i].Split(new char[] { '\t' });
@@ -382,6 +388,9 @@ namespace QuavaVan
 				}
 				CommunityGeneralLogicData.BadgeBuffMap[i] = new List<SafeList<float>>();
 				CommunityGeneralLogicData.BadgeBuffMap[i].Add(formula);
+				// After the formula: the community level the badge needs and its cell in the badge icons.
+				CommunityGeneralLogicData.BadgeRequiredLevelList[i] = int.Parse(array2[16]);
+				CommunityGeneralLogicData.BadgeIconList[i] = int.Parse(array2[17]);
 			}
 		}
 
@@ -569,6 +578,8 @@ namespace QuavaVan
         public static void wne() { Init(); }
         public static List<bool>[] wmn { get { return JobPrivTbl; } }
         public static int wms { get { return BADGE_COUNT; } }
+        // The text id that names a community level difficulty (0 low, 1 mid, 2 high).
+        public static int GetLevelHardType(int levelHard) { return MiscData.GetCommunityLevelHardText(levelHard); }
         public static SafeList<int> wmt { get { return BadgeIdList; } }
         public static Vector2[] GetUVFromIconID(int index, int texureSize, int iconSize) { return GetGuildIconUV(index, texureSize, iconSize); }
         public static Vector2[] GetBadgeIconUVs(int index, int texureSize, int iconSize) { return GetGuildIconUV(index, texureSize, iconSize); }

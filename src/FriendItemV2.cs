@@ -576,5 +576,15 @@ namespace QuavaVan
 		public bool IsFavoriteFriend() { return this.GetIsFavorite(); }
 		public bool aqdu() { return this.IsSpecialStatus(); }
 		public bool DoesSetAsSpecialBest() { return this.IsSpecialStatus(); }
+		// The PvP friend box lists friends of the PvP level (30) and up.
+		public int GetPlayerFP() { return this.GetLevel(); }
+		// Kept per friend: new to the list, its VIP level, and when its friend points were last
+		// fetched (ms, against the day's start).
+		private bool isNew;
+		private int vipLevel;
+		private long friendPointsFetchAt;
+		public bool IsNew() { return this.isNew; }
+		public int GetVipLevel() { return this.vipLevel; }
+		public long GetFriendPointsFetchAt() { return this.friendPointsFetchAt; }
 	}
 }

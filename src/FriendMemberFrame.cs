@@ -215,6 +215,22 @@ namespace QuavaVan
             }
         }
 
+        // The member's emblem, in the emblem mark as a VIP frame shows it (0 hides it).
+        public void SetMemberOwningAllianceSprite(int emblemIndex)
+        {
+            SetVIPFrame(emblemIndex);
+        }
+
+        /// <summary>
+        /// The PvP box's line under a member, as a friend row shows it: text 10084, dark yellow for
+        /// a VIP member.
+        /// </summary>
+        public void AddText1()
+        {
+            Color col = m_MemberItem.GetVIP() <= 0 ? CommonMenuUIData.FontColorWhiteBold : CommonMenuUIData.FontColorILDarkYellow;
+            CommonMenuUIData.SetFontText(m_PageButtonGO.transform.Find("TimeText"), TEXTID_TIME, col, true);
+        }
+
         // The scroller's frame contract, answered by this frame's own name, root and height.
         string IVerticalScrollerFrame.GetName() { return GetInitializeID(); }
         int IVerticalScrollerFrame.GetItemHeight() { return GetFrameWidth(); }

@@ -249,11 +249,22 @@ namespace QuavaVan
 		public int ykv() { return this.GetFightingPoint(); }
 		public int GetMemberFP() { return this.GetFightingPoint(); }
 		public int GetProgress() { return this.GetPetStoryProgress(); }
-		public string GetAllianceOwnerBadge() { return this.GetEmblemImageName(); }
+		public int GetAllianceOwnerBadge() { return this.GetEmblemLevel(); }
 		public void yki(bool isNew) { this._isNew = isNew; }
 		public bool apxu() { return this._isNew; }
 		public bool IsNew() { return this._isNew; }
 		public void SetLastAddToWatingListTime(int time) { this._lastAddToWaitingListTime = time; }
 		public int GetLastAddToWatingListTime() { return this._lastAddToWaitingListTime; }
+		// The member's emblem title, and its VIP level, which is the rule its emblem is shown at.
+		public string apxx() { return this.GetEmblemImageName(); }
+		public int GetVIP() { return this.GetShowRule(); }
+		// Kept per member: its state in a list (1 pending, 2 member, 3 applying), its last activity
+		// (server seconds) and when its friend points were last fetched (ms).
+		private int _state;
+		private int _lastActiveTime;
+		private long _lastFetchPointAt;
+		public int GetState() { return this._state; }
+		public int GetLastActiveTime() { return this._lastActiveTime; }
+		public long GetLastFetchPointAt() { return this._lastFetchPointAt; }
 	}
 }

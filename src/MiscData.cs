@@ -42,6 +42,7 @@ namespace QuavaVan
     private static SafeList<int> cvStrengthFactor2;
     private static SafeList<int> cvStrengthWinFactor1;
     private static string communityLevelMapViewPath;
+    private static SafeList<int> communityLevelHardText;
     private static int trick_k_a;
     private static bool inLevelPurchaseEnable;
     private static bool radialBlurIsOn;
@@ -305,9 +306,18 @@ namespace QuavaVan
         MiscData.cvCareerFactor1 = new SafeList<int>();
         MiscData.cvCareerFactor2 = new SafeList<int>();
         MiscData.cvCareerWinFactor1 = new SafeList<int>();
+        MiscData.communityLevelHardText = new SafeList<int>();
         JSONNode node23 = root["CommunityLevel"];
         if (node23 != null)
         {
+          // The names of the community level's difficulties (0 low, 1 mid, 2 high), as text ids.
+          if (node23["levelHardText"] != null)
+          {
+            for (int i = 0; i < node23["levelHardText"].Count; i++)
+            {
+              MiscData.communityLevelHardText.Add(node23["levelHardText"][i].AsInt);
+            }
+          }
           if (node23["enableLv"] != null)
           {
             MiscData.cvCareerLv = node23["enableLv"].AsInt;
@@ -696,6 +706,11 @@ namespace QuavaVan
           break;
       }
       return result;
+    }
+
+    public static int GetCommunityLevelHardText(int levelHard)
+    {
+      return MiscData.communityLevelHardText[levelHard];
     }
 
     public static int GetCvCareerLv()

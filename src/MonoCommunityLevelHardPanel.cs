@@ -74,6 +74,16 @@ namespace QuavaVan
             GameObject.Destroy(base.gameObject);
         }
 
+        /// <summary>
+        /// The confirmed difficulty is sent to the server, whose answer carries nothing, and is
+        /// kept as the community's current one.
+        /// </summary>
+        private void ChangeLevelHard(int levelHard)
+        {
+            CommunityGeneralLogic.SetCommunityLevelHard(levelHard);
+            MonoNetworkManagerV2.GetInstance().SendPack(new SetCommunityLevelHardWritePacket(levelHard));
+        }
+
         public void OnChangeLevelHardLow(bool inRange, TouchEventListener touchListener = null)
         {
             if (inRange)

@@ -209,7 +209,7 @@ namespace QuavaVan
                     }
                     else if ((CommunityGeneralLogic.GetState() == 1) || (CommunityGeneralLogic.GetState() == 2))
                     {
-                        text = LocalizationGeneralLogicData.GetReplacedString(COMMUNITY_STAGE_ACTIVE_DESP_TEXT_ID, "#1", MiscData.GetCommunityCost());
+                        text = LocalizationGeneralLogicData.GetReplacedString(COMMUNITY_STAGE_ACTIVE_DESP_TEXT_ID, "#1", MiscData.GetCvCareerLv());
                     }
                     else
                     {
@@ -418,7 +418,7 @@ namespace QuavaVan
             this.amef = false;
             // Levels count as playable only while the RUN_RUN_RUN story is open, and only when one
             // of them is not cleared.
-            if (AdditionalStoryGeneralLogic.IsStoryOpen(AdditionalStoryType.RUN_RUN_RUN))
+            if (AdditionalStoryGeneralLogic.IsStoryOpen(AdditionalStoryType.RunRunRun))
             {
                 for (int j = 0; j < metaDatas.Count; j++)
                 {
@@ -463,7 +463,7 @@ namespace QuavaVan
                 CommonMenuUIData.TransformToString(base.transform.Find("StageTitleText"), MapGeneralLogicDataV2.MapNames[MapGeneralLogicV2.GetTravellingMapID()], CommonMenuUIData.STANDARD_STICKCOLOR, true, new object[0]);
                 // With the story open but every level cleared, the hint keeps whatever scale it
                 // had before; it is hidden only when the story is closed.
-                if (!AdditionalStoryGeneralLogic.IsStoryOpen(AdditionalStoryType.RUN_RUN_RUN))
+                if (!AdditionalStoryGeneralLogic.IsStoryOpen(AdditionalStoryType.RunRunRun))
                 {
                     base.transform.Find("StageActiveDespText").localScale = Vector3.zero;
                 }

@@ -167,5 +167,7 @@ namespace QuavaVan
         public int GetFav() { return GetRankId(); }
         public int GetPlayerAvatar() { return GetBeltLvInSeries(); }
         public int GetHeadTextureID() { return GetBeltLvInSeries(); }
+        // The row's last string, which a faction rank row fills with the player's society name.
+        public string GetArmyGroupName() { return GetBirthday(); }
     }
 }
