@@ -124,7 +124,7 @@ namespace QuavaVan
 
             //碰撞攻击
             List<ICollision> checkTargets =
-            CollisionManager.CheckTargets(this, EntityData.GetCombatTargetTag(_player.GetEntityID()), (int)EntityConfigV2.Layer.COLLISION_NPC);
+            CollisionManager.CheckTargets(this, EntityData.GetOpponentCamp(_player.GetCamp()), (int)EntityConfigV2.Layer.COLLISION_NPC);
             // The ball passes through targets; each one is damaged once per flight, keyed by
             // instance ID.
             for (int i = 0; i < checkTargets.Count; i++)

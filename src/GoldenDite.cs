@@ -129,7 +129,7 @@ namespace QuavaVan
         {
             //碰撞攻击
             List<ICollision> checkTargets =
-                CollisionManager.CheckTargets(this, EntityData.GetCombatTargetTags(_parent.GetEntityID()), (int)EntityConfigV2.Layer.COLLISION_NPC);
+                CollisionManager.CheckTargets(this, EntityData.GetOpponentCamp(_parent.GetCamp()), (int)EntityConfigV2.Layer.COLLISION_NPC);
             for (int i = 0; i < checkTargets.Count; i++)
             {
                 // As with the gene ball, each target is hit once per throw; targets of unmatched
