@@ -1704,6 +1704,9 @@ namespace QuavaVan
 		public BaseLevelDesign GetCurrentLevelConfig() { return this.arng(); }
 		public MonoWeaponStaticData getLevelConfig() { return this.arnx(); }
 		public BaseLevelDesign GetFactionCounter() { return this.arng(); }
+		private FactionGeneralLogic factionGeneralLogic;
+		/// <summary>The opposing faction's shared HP in this level, made on first use.</summary>
+		public FactionGeneralLogic GetFactionGeneralLogic() { return this.factionGeneralLogic ?? (this.factionGeneralLogic = new FactionGeneralLogic()); }
 
 		public SceneManager GetCurrentMap() { return this.arob(); }
 				public SceneManager GetEnvironmentManager() { return this.arob(); }
