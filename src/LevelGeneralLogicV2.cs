@@ -605,6 +605,16 @@ namespace QuavaVan
 			LevelGeneralLogicV2.petMeta.GetMeta().ResetNameId(LevelGeneralLogicV2.petMeta.GetNameId());
 		}
 
+		/// <summary>
+		/// Whether the current level lies on a normal map (map id below 100, as the map screen's
+		/// normal-map mask counts them).
+		/// </summary>
+		public static bool IsNormalLevel()
+		{
+			LevelMetaDataV2 levelMeta;
+			return MapGeneralLogicDataV2.AllLevelMeta != null && MapGeneralLogicDataV2.AllLevelMeta.TryGetValue(LevelGeneralLogicV2.CurrentLevelID, out levelMeta) && levelMeta.GetMapID() < 100;
+		}
+
 		public static bool IsTutorialLevel()
 		{
 			return LevelGeneralLogicV2.IsTutorial;
