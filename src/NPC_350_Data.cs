@@ -185,7 +185,7 @@ namespace QuavaVan
         public static readonly Vector2[] DieFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
         public static readonly float[] DieFacePositionsX = new float[] { 1f };
         public static readonly int[] DieFacePositionsY = new int[] { 0 };
-        public static float efh = 1f;
+        public static Color efh = NPC_340_Data.laserColor;
         public static readonly Vector2[] efu = new Vector2[4];
         public static float efw(int nextPlaceID) => 1f;
         public static float efx(int p0) => 1f;
