@@ -160,6 +160,12 @@ namespace QuavaVan
             return m_sPetValues;
         }
 
+        // The hard coin, stamina and score the finish page counts up; the award's server message
+        // carries none of them, so they stay 0 unless set.
+        public int DeltaHardCoin { get; set; }
+        public int DeltaStamina { get; set; }
+        public int ScorePoint { get; set; }
+
         // The finish page's per-pet level and exp display reads and steps these same two slots.
         public static int[] DisplayLevel { get { return m_sPetClasses; } }
         public static float[] DisplayExp { get { return m_sPetValues; } }
