@@ -9,5 +9,13 @@ namespace QuavaVan {
         public int startTime;
         public short state;
         public short rewardId;
+        // The mission values PetExplorerGeneralLogic.UpdateDatas hands to each explorer: its
+        // icon skill type, icon background type and number, gold ratio (scaled by 10000) and
+        // fixed score.
+        public int iIconSkillType;
+        public int iIconBGType;
+        public int iIconBGNumber;
+        public int fGoldRatio;
+        public int iFixScore;
     }
 }
