@@ -487,5 +487,12 @@ namespace QuavaVan
         public static FactionID aqct() { return GetSelectedFactionId(); }
         public static FactionBattleStatus GetStatus() { return GetBattleStatus(); }
         public static DateTime GetStartBattleTime() { return GetBattleStartTime(); }
+
+        // The activity under way now and the activity the explorers' bonus belongs to, as
+        // ActivityType numbers; no message of this build sets them, so both stay 0 (none).
+        private static int baseCurActivityType;
+        private static int baseActivityType;
+        public static int GetCurActivityType() { return baseCurActivityType; }
+        public static int GetActivityType() { return baseActivityType; }
 	}
 }
