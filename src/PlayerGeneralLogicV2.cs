@@ -1597,6 +1597,15 @@ namespace QuavaVan
         /// The highest difficulty (1 normal, 2 challenge, 3 endless) in which the player has
         /// cleared a level (slot status 2), or 0 when none is cleared.
         /// </summary>
+        /// <summary>
+        /// Whether the equipment's time has run out. No equipment of this build carries an end
+        /// time, so none has expired.
+        /// </summary>
+        public static bool IsHaveExpiredEquipment(EquipmentMetaBase meta)
+        {
+            return false;
+        }
+
         public static int GetMaxLevelDify()
         {
             int max = 0;
