@@ -490,5 +490,21 @@ namespace QuavaVan
         public static bool IsAvatarAdrift(int monsterId) { return IsMonsterInExplore(monsterId); }
         public static string GetRecommendAddRatio(PetExplorerItem item, int chipid) { return GetGoldPercentString(item, chipid); }
         public static void SetCurrentExplorerID(int id) { SelectItem(id); }
+        public static string GetAdvenureName(int explorerType) { return PetExplorerGeneralLogicData.GetAdventureName(explorerType); }
+        /// <summary>The select box's mark of a pet that can be sent: one the player has that is not out on an explorer.</summary>
+        public static bool IsHaveRedPoint(PetMeta pet) { return pet != null && !IsMonsterInExplore(pet.GetMID()); }
+        // The explorations the task bar's badge counts: those in use whose time has run out, and the
+        // explorers free to send.
+        public static int GetFinishedExplorationCount()
+        {
+            int res = 0;
+            for (int i = 0; i < _petExplorerList.Count; i++)
+            {
+                if (_petExplorerList[i].isInUse && _petExplorerList[i].IsCompleted())
+                    res++;
+            }
+            return res;
+        }
+        public static int GetAvailableExplorationCount() { return GetValidPetExplorersCount(); }
     }
 }

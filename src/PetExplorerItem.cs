@@ -413,5 +413,67 @@ namespace QuavaVan
         public bool isInUse;
         public bool isReward;
         public float extraGoldRatio;
+
+        // The server's mission values, which UpdateData keeps: the monster icon type (0 shows no
+        // point), the icon background type and number, and the fixed score (the point shown).
+        private int m_nIconSkillType;
+        private int m_nIconBGType;
+        private int m_nIconBGNumber;
+        private int m_nFixScore;
+
+        public void UpdateData(int iconSkillType, int iconBGType, int iconBGNumber, float goldRatio, int fixScore)
+        {
+            this.m_nIconSkillType = iconSkillType;
+            this.m_nIconBGType = iconBGType;
+            this.m_nIconBGNumber = iconBGNumber;
+            this.extraGoldRatio = goldRatio;
+            this.m_nFixScore = fixScore;
+        }
+
+        /// <summary>An explorer is valid while the server gives it mission values; UpdateData with zeros clears it.</summary>
+        public bool IsValid()
+        {
+            return this.m_nIconBGType != 0;
+        }
+
+        public int GetMonsterIconType()
+        {
+            return this.m_nIconSkillType;
+        }
+
+        public int GetExplorerPoint()
+        {
+            return this.m_nFixScore;
+        }
+
+        /// <summary>The equipment ids of the equipment awards, in award order.</summary>
+        public int[] GetExplorerAward()
+        {
+            List<int> ids = new List<int>();
+            for (int i = 0; i < this.m_lstExploreAward.Count; i++)
+            {
+                // Equipment awards are kind 1 and carry their id in the icon slot.
+                if (this.m_lstExploreAward[i].GetItemActive() == 1)
+                {
+                    ids.Add(this.m_lstExploreAward[i].GetIcon());
+                }
+            }
+            return ids.ToArray();
+        }
+
+        /// <summary>The equipment awards shown, at most two, because the row has two icon slots.</summary>
+        public int GetAwardKindNum()
+        {
+            return Mathf.Min(2, this.GetExplorerAward().Length);
+        }
+
+        // The support list names the traits the mission asks for (indices into the trait table);
+        // the pets sent on it are its monsters.
+        public int[] monsterIds { get { return this.GetPets(); } }
+        public int[] monsterTypes { get { return this.GetSupportPetIds(); } }
+        public int[] GetSelectId() { return this.GetSupportPetIds(); }
+        public int[] aqnq() { return this.GetSupportPetIds(); }
+        public void aqnn() { this.GetMissionAward(); }
+        public string GetExplorerCostString() { return this.GetLimitedExploreTicketText(); }
     }
 }
