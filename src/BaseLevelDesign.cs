@@ -1225,6 +1225,21 @@ public class BaseLevelDesign {
         m_CountDownShown = secondsLeft;
     }
 
+    /// <summary>
+    /// Draws an object's renderers at the given queue (3100 draws it over transparent scenery).
+    /// </summary>
+    public void SetRenderQueue (GameObject go, int queue) {
+        ShurikenParticleManager.zl (go.transform, queue);
+    }
+
+    /// <summary>
+    /// Raises an object's renderers to 3100, or (false) hands them back to their shaders' own
+    /// queue (-1), as an iceberg does when it starts to melt.
+    /// </summary>
+    public void SetRenderQueue (GameObject go, bool raised) {
+        SetRenderQueue (go, raised ? 3100 : -1);
+    }
+
     // The waves' boss alert and encounter.
     protected virtual void __n90b2d5f2ccd3e9e445f92d77 () {
         SuperDebug.Log (10, "Boss alert.");
