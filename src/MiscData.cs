@@ -1367,6 +1367,17 @@ namespace QuavaVan
       return this._shieldIID.value;
     }
 
+    // Under the names the pet and explorer pages use: the pet's traits (indices into the explorer
+    // trait table), the level of a normal skill slot (the table holds one for every slot), its
+    // batteries (the table has no battery column, so none) and the equipment its frame shows (its
+    // shield).
+    public int[] aptc() { return PetExplorerGeneralLogicData.GetPetCharacters(this.GetIID()); }
+    public int[] GetAttackType() { return this.aptc(); }
+    public int[] MonsterTypes { get { return this.aptc(); } }
+    public int GetNormalSkillLevel(int index) { return this.GetMaxNormalSkillLevel(); }
+    public int GetBatteryNum() { return 0; }
+    public int GetWeapon() { return this.GetShieldIID(); }
+
     private SafeInt _IID;
 
     private SafeInt _previewFront;
