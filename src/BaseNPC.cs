@@ -691,7 +691,7 @@ namespace QuavaVan
         public virtual float _getMonsterRes(object p0) { return 0; }
         public virtual float _GetNTargetApproachingTime() { return 0; }
         public virtual bool _hasTargetEntity() { return false; }
-        public GameObject _healthBar;
+        public ShadowParticle _healthBar;
         public float _hurtValueMulti;
         public virtual void _idleProcess() { }
         public float _inAirHeight;
@@ -1279,7 +1279,7 @@ namespace QuavaVan
         public BaseBossAI mAI;
         public float maintainTime_max;
         public float mAlarmRange;
-        public float mAniEvent;
+        public NPCAniEvent mAniEvent;
         public Animation mAnimations { get => oaq; set => oaq = value; }
         public Animator mAnimator;
         public float mAnimPlayingTime { get => odt; set => odt = value; }
@@ -1770,7 +1770,7 @@ namespace QuavaVan
         public float _dynamicSpeedFactor;
         public SafeFloat _earthKnockUpGravity;
         public virtual IAttackeeV2 _Enemy() => GetAttackTarget();
-        public GameObject _eventBaseNPCSizeDynamics;
+        public ShadowParticle _eventBaseNPCSizeDynamics;
         public List<AudioSource> _extraAudioSources { get => oax; set => oax = value; }
         public float _extraBuffId;
         public virtual IEntity _GetAttackerElementConstraintMask() { return default; }
@@ -1794,7 +1794,7 @@ namespace QuavaVan
         public int _monsterId;
         public int _monsterLvlId;
         public BasicPlayer _npcTarget;
-        public float _onHit;
+        public BaseShurikenParticle _onHit;
         public bool _onHitDirectionRetreat;
         public float _onHitFixedCounterSpeedFactor;
         public bool _onHitHasNoDirection;
@@ -1802,7 +1802,7 @@ namespace QuavaVan
         public float _onHitImpulseX;
         public float _onHitImpulseY;
         public float _onHitResistance;
-        public float _onKill;
+        public BaseShurikenParticle _onKill;
         public float _onScreenFarDistance;
         public BasicPlayer _player;
         public virtual void _PlayOneShotSfx(int p0, bool p1) { }
@@ -1984,16 +1984,17 @@ namespace QuavaVan
         public string m_DieStateName;
         public string m_DieStateName2;
         public string m_DieStateName3;
-        public float m_Difficulties;
-        public float m_DropCoins;
-        public float m_DropItemByWeights;
-        public float m_DropItems;
+        // The lists and setting that NPC_410's Init hands to ogc, under the names it reads them by.
+        public List<int> m_Difficulties { get => toKillSelectors; set => toKillSelectors = value; }
+        public List<int> m_DropCoins { get => toKillParams; set => toKillParams = value; }
+        public List<int> m_DropItemByWeights { get => customPosX; set => customPosX = value; }
+        public List<int> m_DropItems { get => predefinedSkills; set => predefinedSkills = value; }
         public Vector3 m_FleeOffset;
         public bool m_FrozenFlag;
         public string m_HitStateName;
         public bool m_IsOnHit;
         public float m_JumpForce;
-        public float m_LevelParamList;
+        public List<int> m_LevelParamList { get => customPosY; set => customPosY = value; }
         public float m_MassCoefficient;
         public float m_MaterialCoefficientByLevel;
         public float m_MaxHp;
@@ -2012,7 +2013,7 @@ namespace QuavaVan
         public float m_SkillShieldLimit;
         public int m_State;
         public float[] m_TimeOffsetForStateInfo;
-        public float m_UniqueID;
+        public int m_UniqueID { get => extraSetting; set => extraSetting = value; }
         public Vector3 m_WanderOffset;
         public float mAccelerationX;
         public float mAccelerationZ;
