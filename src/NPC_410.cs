@@ -105,18 +105,18 @@ namespace QuavaVan
             this.m_CharacterFaces.AddFace(new BaseCharacterFace(6, 10, 99999f, NPC_410_Data.Face18Texture, 18, NPC_410_Data.Face18Frames, NPC_410_Data.Face18Durations));
 
             int timeLimit = 205;
-            this.m_AngleSpread = WeaponGeneralLogicV2.AngleSpreads[timeLimit];
-            this.m_AngleRandomRange = (int)WeaponGeneralLogicV2.AngleRandomRanges[timeLimit];
-            this.m_BoltCountInOneLine = WeaponGeneralLogicV2.BoltCounts[timeLimit];
+            this.m_AngleSpread = (int)WeaponGeneralLogicV2.aaps[timeLimit];
+            this.m_AngleRandomRange = (int)WeaponGeneralLogicV2.aapt[timeLimit];
+            this.m_BoltCountInOneLine = WeaponGeneralLogicV2.aapv[timeLimit];
             this.m_GunShowOffsetX = 140;
             this.m_GunShowOffsetY = 150;
-            this.m_EffectBornOffset = WeaponGeneralLogicV2.EffectBornOffsets[timeLimit];
-            this.m_PunchIntensityRange = WeaponGeneralLogicV2.PunchIntensityRanges[timeLimit];
-            this.m_PunchRange = WeaponGeneralLogicV2.PunchRanges[timeLimit];
-            this.m_PunchFrequencyRange = WeaponGeneralLogicV2.PunchFrequencyRanges[timeLimit];
-            this.m_PunchAngleRange = WeaponGeneralLogicV2.PunchAngleRanges[timeLimit];
-            this.m_PunchType = WeaponGeneralLogicV2.PunchTypes[timeLimit];
-            this.m_PunchStrength = WeaponGeneralLogicV2.PunchStrengths[timeLimit];
+            this.m_EffectBornOffset = WeaponGeneralLogicV2.aarm[timeLimit];
+            this.m_PunchIntensityRange = WeaponGeneralLogicV2.aarn[timeLimit];
+            this.m_PunchRange = WeaponGeneralLogicV2.aaro[timeLimit];
+            this.m_PunchFrequencyRange = WeaponGeneralLogicV2.aarp[timeLimit];
+            this.m_PunchAngleRange = WeaponGeneralLogicV2.aarq[timeLimit];
+            this.m_PunchType = WeaponGeneralLogicV2.aarr[timeLimit];
+            this.m_PunchStrength = WeaponGeneralLogicV2.aars[timeLimit];
 
             GameObject effectPrefab = AssetBundleManager.GetInstance().LoadAsset("Effect/GunFire/GunEffect_04") as GameObject;
             this.m_GunFirer = new GunFirer(2, UnityEngine.Object.Instantiate(effectPrefab) as GameObject, this.m_BoltCountInOneLine, this);
@@ -506,7 +506,7 @@ namespace QuavaVan
             for (int i = 0; i < 2; i++)
             {
                 int z = (int)transform.z + (i + 1) * 2;
-                int dis = npcManager.AddNPCByConfigID(805317376, (int)transform.x, z, true, this.m_Difficulties, this.m_DropCoins, this.m_DropItems, this.m_DropItemByWeights, this.m_LevelParamList, true, this.m_UniqueID);
+                int dis = npcManager.CreateNPC(805317376, (int)transform.x, z, true, this.m_Difficulties, this.m_DropCoins, this.m_DropItems, this.m_DropItemByWeights, this.m_LevelParamList, true, this.m_UniqueID);
             }
         }
 
@@ -622,8 +622,8 @@ namespace QuavaVan
 
         /// <summary>
         /// Starts the bolt effect at the muzzle, which sits m_GunShowOffsetX behind the body centre
-        /// on the facing side and m_GunShowOffsetY above it. It then shakes the camera at the
-        /// mirrored effect offset.
+        /// on the facing side and m_GunShowOffsetY above it. It then throws the bullet cases out at
+        /// the mirrored effect offset.
         /// </summary>
         protected void StartGunFire(float[] offsetAngles, float[] boltLenghts, Vector3[] explosionPosition, bool facingRight)
         {
@@ -651,7 +651,7 @@ namespace QuavaVan
                 gunOffset.x = -gunOffset.x;
             }
 
-            MonoBasicLevel.levelManager.GetMainCamera().PunchCamera(transform + gunOffset, this.IsFacingRight(), this.m_PunchIntensityRange, this.m_PunchRange, this.m_PunchFrequencyRange, this.m_PunchAngleRange, this.m_PunchType, this.m_PunchStrength);
+            MonoBasicLevel.levelManager.GetFx().createBulletCaseFlyWorldSfx(transform + gunOffset, this.IsFacingRight(), this.m_PunchIntensityRange, this.m_PunchRange, this.m_PunchFrequencyRange, this.m_PunchAngleRange, this.m_PunchType, this.m_PunchStrength);
         }
 
         /// <summary>
