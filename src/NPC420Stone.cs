@@ -121,7 +121,7 @@ namespace QuavaVan
                 this.m_hitReaction,
                 0.0f, 0.3f, 0f,
                 AttackData.AttackType.AT_QTE,
-                MonoBasicLevel.levelManager.GetFx().PlayQTE1);
+                MonoBasicLevel.levelManager.GetFx().pm);
             if (fireFirework)
             {
                 this.m_StoneDestroyCallback(this.m_Lane);
