@@ -1832,7 +1832,7 @@ namespace QuavaVan
         public Vector3 attackMove;
         public float attackRadius;
         public float attackTimer;
-        public float audioEngineLoop;
+        public ShadowParticle audioEngineLoop;
         public List<AudioSource> audioList { get => oax; set => oax = value; }
         public int baseAtk;
         public float baseHp;
@@ -2033,7 +2033,7 @@ namespace QuavaVan
         public float minOnHitTheta;
         public Animator mNPCAnimator;
         public Transform mNPCTransform;
-        public float moveDestNodePostbirth;
+        public BasicPlayer moveDestNodePostbirth;
         public IAttackeeV2 moveDestTarget;
         public float moveSpeedCoef;
         public float mResistanceAdd;
