@@ -183,7 +183,7 @@ namespace QuavaVan
         {
             // The base is placed by the x and z of the position, and the full position including y
             // is applied on the next line.
-            base.ctor(obj, model, position.x, position.z, skillId, false, isForeground);
+            base.__naf6e7a8f6997348343d9e0e7(obj, model, position.x, position.z, skillId, false, isForeground);
             this.transform.position = position;
             this.IsDestroy = false;
             this.casterObj = casterObj;
@@ -224,51 +224,51 @@ namespace QuavaVan
             this.state = state;
             // These values are copied one by one from state and used by the getters below, which
             // feed the hit interfaces this class implements.
-            this.blackFireBuffList = state.getBlackFireBuffList();
-            this.SPBonus = this.state.getSPBonus();
-            this.blackFireAttackBonus = this.state.getBlackFireAttackBonus();
-            this.blackFireBlock = this.state.getBlackFireBlock();
-            this.damageBonus = this.state.getDamageBonus();
-            this.frozenDefReduce = this.state.getFrozenDefReduce();
-            this.fireRadius = this.state.getFireRadius();
-            this.fireSpToRecover = this.state.getFireSpToRecover();
-            this.fireMaxRecover = this.state.getFireMaxRecover();
-            this.attackRatio = this.state.getAttackRatio();
-            this.shockAttack = this.state.getShockAttack();
-            this.shockDamageMultiply = this.state.getShockDamageMultiply();
-            this.shockTime = this.state.getShockTime();
-            this.poisonAttack = this.state.getPoisonAttack();
-            this.poisonTime = this.state.getPoisonTime();
-            this.poisonDefReduce = this.state.getPoisonDefReduce();
-            this.canRemove = this.state.getCanRemove();
-            this.antiShieldBonus = this.state.getAntiShieldBonus();
-            this.iceBreakFactor = this.state.getIceBreakFactor();
-            this.forceFreezeRatio = this.state.getForceFreezeRatio();
-            this.gunRofBonus = this.state.getGunRofBonus();
-            this.bloodSuckFactor = this.state.getBloodSuckFactor();
-            this.bloodSuckHpRatio = this.state.getBloodSuckHpRatio();
-            this.healFactor = this.state.getHealFactor();
-            this.fragilityBonus = this.state.getFragilityBonus();
-            this.fragileAttack = this.state.getFragileAttack();
-            this.fragileResistance = this.state.getFragileResistance();
-            this.fragileDefReduce = this.state.getFragileDefReduce();
-            this.stimulateTime = this.state.getStimulateTime();
-            this.stimulateAtkRatio = this.state.getStimulateAtkRatio();
-            this.slowIntensity = this.state.getSlowIntensity();
-            this.slowTime = this.state.getSlowTime();
-            this.sheepProb = this.state.getSheepProb();
-            this.sheepTime = this.state.getSheepTime();
-            this.sheepType = this.state.getSheepType();
-            this.weaponSlowTime = this.state.getWeaponSlowTime();
-            this.weaponSlowIntensity = this.state.getWeaponSlowIntensity();
-            this.weaponSlowResistance = this.state.getWeaponSlowResistance();
-            this.weaponSlowProb = this.state.getWeaponSlowProb();
-            this.haltRatio = this.state.getHaltRatio();
-            this.haltResistance = this.state.getHaltResistance();
-            this.deFragileDamage = this.state.getDeFragileDamage();
-            this.deWeakDamage = this.state.getDeWeakDamage();
-            this.immobilizeAttack = this.state.getImmobilizeAttack();
-            this.immobilizeResistance = this.state.getImmobilizeResistance();
+            this.blackFireBuffList = state.apnf();
+            this.SPBonus = this.state.__n4d0ee73ed74e8041e76e8998();
+            this.blackFireAttackBonus = this.state.__n60734cbaf376719209137b4a();
+            this.blackFireBlock = this.state.__n39ba007e4f3123afdea23f20();
+            this.damageBonus = this.state.__ne48ad1d01f74999036479911();
+            this.frozenDefReduce = this.state.__n60a74ccd9a3eeb9ee39d0fbd();
+            this.fireRadius = this.state.__n07589b8f4ca8f3637634d614();
+            this.fireSpToRecover = this.state.__n92de4f26e58b78f2326b1093();
+            this.fireMaxRecover = this.state.__nc24025b9242182ff1ca35ba5();
+            this.attackRatio = this.state.__n8a7581186cce91bfcb258c81();
+            this.shockAttack = this.state.__ncf9727309c457cc9ea76b82f();
+            this.shockDamageMultiply = this.state.__n3e6b344042971bc7334681df();
+            this.shockTime = this.state.__nf54b6bd467e5893e66a69e5e();
+            this.poisonAttack = this.state.__na5b4ea356459799e7a686f0e();
+            this.poisonTime = this.state.__n0c296b7a09a3625de8b2f018();
+            this.poisonDefReduce = this.state.__n2981239c2245de27d531e29c();
+            this.canRemove = this.state.__n433b4a8a8f6146424ec91f28();
+            this.antiShieldBonus = this.state.__n0dcf836e8c7001d0faf4a4b2();
+            this.iceBreakFactor = this.state.__nb519be874447e0f0a38ee8ec();
+            this.forceFreezeRatio = this.state.__nd841846d6188b78e06fc16db();
+            this.gunRofBonus = this.state.__nc56cf3565dd36e5ea09e8473();
+            this.bloodSuckFactor = this.state.__n7fac881506fcb40e1779538a();
+            this.bloodSuckHpRatio = this.state.__nc7b99f1c681eaad2096f54c0();
+            this.healFactor = this.state.__n8f11b05da785e43e713d0377();
+            this.fragilityBonus = this.state.__nd164c52bd61f51fbc290533b();
+            this.fragileAttack = this.state.__nae1a37cd03b1a14adcd21616();
+            this.fragileResistance = this.state.__n57589bce2c19b8f1fe68accf();
+            this.fragileDefReduce = this.state.__na54ea6ca6463b21207d1c74c();
+            this.stimulateTime = this.state.__n5692a83b2b71e9efce4fa23a();
+            this.stimulateAtkRatio = this.state.__n7b8cedd02dc269dabcb39249();
+            this.slowIntensity = this.state.__nd41ab920863795a707bd1797();
+            this.slowTime = this.state.__n7991e5727f4e5f4d6d8e679e();
+            this.sheepProb = this.state.__n5afca95c7d5190420fa373fe();
+            this.sheepTime = this.state.__n4a35ad75f928b2364bae7003();
+            this.sheepType = this.state.__nee3747da99ef96634d147b4b();
+            this.weaponSlowTime = this.state.__n8d2f1d8d885a4c3c0c449e12();
+            this.weaponSlowIntensity = this.state.__nf918ca3d6b45b2043d35560a();
+            this.weaponSlowResistance = this.state.__n8e15300c2135fcc9ce567a25();
+            this.weaponSlowProb = this.state.__n9eef1d31f476d5414aeb8817();
+            this.haltRatio = this.state.__nb9540e7f07b10cab6fdfd23c();
+            this.haltResistance = this.state.__nc292bfe6d12ec9a0ff845649();
+            this.deFragileDamage = this.state.__ne227583c5361db25dfb8999e();
+            this.deWeakDamage = this.state.__n57919815ac602d27936064c4();
+            this.immobilizeAttack = this.state.__ned84881810218c8698a054fd();
+            this.immobilizeResistance = this.state.__nbe6554d953b60391e44550af();
             this.instantKillThreshold = this.state.getInstantKillThreshold();
             this.instantKillResistance = this.state.getInstantKillResistance();
             this.healerStickTime = this.state.getHealerStickTime();
@@ -278,18 +278,18 @@ namespace QuavaVan
             this.healVanishTime = this.state.getHealVanishTime();
             this.healVanishResistance = this.state.getHealVanishResistance();
             this.weakApplyTime = this.state.getWeakApplyTime();
-            this.gunInaccuracy = this.state.getGunInaccuracy();
-            this.gunRotationSpeed = this.state.getGunRotationSpeed();
-            this.gunResidue = this.state.getGunResidue();
-            this.weakApplyMult = this.state.getWeakApplyMult();
-            this.weakReplaceApplyMult = this.state.getWeakReplaceApplyMult();
+            this.gunInaccuracy = this.state.__nb03d131b284ae9559b9c9434();
+            this.gunRotationSpeed = this.state.__n1d2e36c0b4cdd850e7b387b3();
+            this.gunResidue = this.state.__n2fa1b377bf67309f65e5e7bc();
+            this.weakApplyMult = this.state.__n9fb9d223021739797a567e44();
+            this.weakReplaceApplyMult = this.state.__nd10c8375d0a88efd1bb0fa1a();
             this.weakReplaceApplyTime = this.state.getWeakReplaceApplyTime();
             this.weakResistance = this.state.getWeakResistance();
             // weakType always starts at 0 and is not read from state.
             this.weakType = 0;
             this.weakDefReduce = this.state.getWeakDefReduce();
             this.weakAttack = this.state.getWeakAttack();
-            this.killExplodeProb = this.state.getKillExplodeProb();
+            this.killExplodeProb = this.state.__n7ca19a2994e0f667ba5e504e();
         }
 
         protected override void initHitCallback()
@@ -310,7 +310,7 @@ namespace QuavaVan
             // During the enemy's turn the projectile's sound is paused. Once the turn returns it
             // is played again, but only if it had already started (time not 0) and effect sound is
             // not muted.
-            if (MonoBasicLevel.levelManager.isEnemyTurn())
+            if (MonoBasicLevel.levelManager.arpa())
             {
                 if (this.fxAudio.isPlaying)
                 {
@@ -399,7 +399,7 @@ namespace QuavaVan
         /// </summary>
         public virtual void playExecuteEffect()
         {
-            foreach (string text in this.state.getSpecEffectList())
+            foreach (string text in this.state.apne())
             {
                 if (text != null)
                 {
@@ -408,13 +408,13 @@ namespace QuavaVan
                         case "wide_fire":
                             // The radius and recovery values are read live from state, not from
                             // the copies taken in ctor.
-                            FireArea fireArea = MonoBasicLevel.levelManager.getAreaPool().spawnArea((int)this.transform.position.x, (int)this.transform.position.z, this.state.getFireRadius(), this.state.getFireSpToRecover(), this.state.getFireMaxRecover(), this.casterObj);
+                            FireArea fireArea = MonoBasicLevel.levelManager.getAreaPool().agvv((int)this.transform.position.x, (int)this.transform.position.z, this.state.__n07589b8f4ca8f3637634d614(), this.state.__n92de4f26e58b78f2326b1093(), this.state.__nc24025b9242182ff1ca35ba5(), this.casterObj);
                             break;
                         case "area_hp_regen":
-                            MonoBasicLevel.levelManager.getAreaPool().spawnHPRegenerationArea((int)this.transform.position.x, (int)this.transform.position.z, this.state.getHealRadius(), this.state.getHealFrequency(), this.state.getHealCount(), this.casterObj);
+                            MonoBasicLevel.levelManager.getAreaPool().armf((int)this.transform.position.x, (int)this.transform.position.z, this.state.__n5df7504bc193ee4c3deadede(), this.state.__nf0d945d170deefb36bf8b325(), this.state.__naebd54197f941f2940dc67e5(), this.casterObj);
                             break;
                         case "area_stimulate":
-                            StimulateArea stimulateArea = MonoBasicLevel.levelManager.getAreaPool().spawnStimulateArea((int)this.transform.position.x, (int)this.transform.position.z, this.state.getStimulateRadius(), this.state.getStimulateRevive(), this.state.getStimulateMaxRevive(), this.casterObj);
+                            StimulateArea stimulateArea = MonoBasicLevel.levelManager.getAreaPool().armg((int)this.transform.position.x, (int)this.transform.position.z, this.state.__n02f4d0509942c6181f37f081(), this.state.__n1fe99f1f78a1d73ef3e7a6f9(), this.state.__n1bcee686893caf3ffcff659a(), this.casterObj);
                             break;
                         case "cherry_blossoms_dancing_world":
                             CherryCircularWave cherryCircularWave = MonoBasicLevel.levelManager.getAreaPool().spawnArea((int)this.transform.position.x, (int)this.transform.position.z, this.casterObj, this.state);
@@ -422,7 +422,7 @@ namespace QuavaVan
                         case "arousal_effect":
                             // createObject may return null. In that case the effect is silently
                             // skipped.
-                            GameObject gameObject = this.state.createObject(this.transform);
+                            GameObject gameObject = this.state.tgk(this.transform);
                             if (gameObject != null)
                             {
                                 gameObject.transform.setLocalEulerAnglesZ(-1f);
@@ -476,7 +476,7 @@ namespace QuavaVan
                 // Setting the shadow to null makes a second destroy call skip the shadow.
                 this.shadowObj = null;
             }
-            base.destroy();
+            base.__n064b59039fc2d97b04d82933();
         }
 
         /// <summary>
@@ -601,22 +601,22 @@ namespace QuavaVan
 
         public virtual void applyEffectSummon(ISummonee ises)
         {
-            this.state.applyEffectSummon(ises);
+            this.state.__n488dd18b3472bf98987028cf(ises);
         }
 
         public virtual float getFogRadius()
         {
-            return this.casterObj.fogRadius.value;
+            return this.casterObj.twe.value;
         }
 
         public virtual float getFogSpToRecover()
         {
-            return this.casterObj.fogSpToRecover.value;
+            return this.casterObj.twf.value;
         }
 
         public virtual float getFogMaxRecover()
         {
-            return this.casterObj.fogMaxRecover.value;
+            return this.casterObj.twg.value;
         }
 
         /// <summary>
@@ -632,7 +632,7 @@ namespace QuavaVan
         /// </summary>
         public override int getCtrlPriority()
         {
-            return this.casterObj.getCtrlPriority();
+            return this.casterObj.__nce43ee4403938454977cd110();
         }
 
         public override IEntity getCaster()
@@ -680,7 +680,7 @@ namespace QuavaVan
         {
             // The bonus is the copied state value plus the caster's current value, read at the
             // time of the call.
-            return this.gunRofBonus + this.casterObj.heimdallGunRofBonus.value;
+            return this.gunRofBonus + this.casterObj.tkq.value;
         }
 
         public virtual float getFragilityBonus()
@@ -858,7 +858,7 @@ namespace QuavaVan
         {
             // The damage is the caster's current totem skill attack value, read at the time of the
             // hit.
-            return DataLogicV2.convert(new AttackData(this.getCaster(), this.casterObj.totemSkillAttack.value, v.getPosition().x - this.transform.position.x < 0f, false, 0f, 0f, AttackData.AttackFeature.Restraint, AttackData.AttackType.Normal, AttackData.AttackSource.Arrow, AttackData.AttackRange.Far, AttackData.AttackMode.Normal, AttackData.AttackLevel.Normal));
+            return DataLogicV2.convert(new AttackData(this.getCaster(), this.casterObj.tmv.value, v.getPosition().x - this.transform.position.x < 0f, false, 0f, 0f, AttackData.AttackFeature.Restraint, AttackData.AttackType.Normal, AttackData.AttackSource.Arrow, AttackData.AttackRange.Far, AttackData.AttackMode.Normal, AttackData.AttackLevel.Normal));
         }
 
         /// <summary>
@@ -881,7 +881,7 @@ namespace QuavaVan
         {
             if (this.casterObj != null)
             {
-                return this.casterObj.healReduceRatio.value;
+                return this.casterObj.tsl.value;
             }
             return 0f;
         }
@@ -915,5 +915,94 @@ namespace QuavaVan
         {
             return this.killExplodeProb;
         }
+
+        // The thrower's hooks and values under the names BaseDynamicObject, the interfaces and
+        // the level call them, handing on to the ones written above. The values line up with the
+        // state values BaseRPGArrow and BaseExplosion copy, in the same order.
+        protected override void __nca6c6588fa01171b20074034() { this.initHitCallback(); }
+        protected override void __n4e399d0536e9eb556ea05e7c() { this.updateInternal(); }
+        public override bool __nab897fbdedfa502b2d839b6a() { return this.shouldDestroyWithClearAllObjsInLevel(); }
+        public override void __n064b59039fc2d97b04d82933() { this.destroy(); }
+        public override void __n42809720add7c9285d851b6b() { this.showHitTrace(); }
+        public override void __n68aa2e2ee5dff96e3355e6c7() { this.onAtkEnd(); }
+        public override AttackData __n3b1b07a15d2ef91320f5ba77(ICollision v) { return this.getAttackData(v); }
+        public override IEntity __n52b8ce9529783f5de541b487() { return this.getCaster(); }
+        public override int __na768f894220cdae2ac798d95() { return this.getCtrlPriority(); }
+        public float __n39ba007e4f3123afdea23f20() { return this.getBlackFireBlock(); }
+        public float __n60734cbaf376719209137b4a() { return this.getBlackFireAttackBonus(); }
+        public float __n60a74ccd9a3eeb9ee39d0fbd() { return this.getFrozenDefReduce(); }
+        public float __ne48ad1d01f74999036479911() { return this.getDamageBonus(); }
+        public AttackData __nafd335e41d3bbca938bfd9e1(float damage, ICollision v) { return this.getRatioAttackData(damage, v); }
+        public float GetAttackRatio() { return this.getAttackRatio(); }
+        public float __nf54b6bd467e5893e66a69e5e() { return this.getShockTime(); }
+        public float __n3e6b344042971bc7334681df() { return this.getShockDamageMultiply(); }
+        public bool __nd68f7bf845d67f3870c38017(float rank) { return this.canApplyShock(rank); }
+        public bool __n18950c8fb8da7e567b5db7cd(float rank) { return this.canApplyPoison(rank); }
+        public bool __n433b4a8a8f6146424ec91f28() { return this.getCanRemove(); }
+        public float __n0c296b7a09a3625de8b2f018() { return this.getPoisonTime(); }
+        public float __n2981239c2245de27d531e29c() { return this.getPoisonDefReduce(); }
+        public void __n488dd18b3472bf98987028cf(ISummonee ises) { this.applyEffectSummon(ises); }
+        public int __n0bccb20c1e6954898629a4af() { return this.getChaosMultiplier(); }
+        public override float __n7fac881506fcb40e1779538a() { return this.getBloodSuckFactor(); }
+        public override float __nc7b99f1c681eaad2096f54c0() { return this.getBloodSuckHpRatio(); }
+        public override float __n8f11b05da785e43e713d0377() { return this.getHealFactor(); }
+        public float GetSlowChance() { return this.getBloodSuckFactor(); }
+        public float GetSlowDuration() { return this.getBloodSuckHpRatio(); }
+        public float GetSlowRatio() { return this.getHealFactor(); }
+        public float __nb519be874447e0f0a38ee8ec() { return this.getIceBreakFactor(); }
+        public float __n6ba40e04705cb7ccfcaeb378() { return this.getForceFreezeTime(); }
+        public float __nc56cf3565dd36e5ea09e8473() { return this.getGunRofBonus(); }
+        public override float __nd164c52bd61f51fbc290533b() { return this.getFragilityBonus(); }
+        public override float __nae1a37cd03b1a14adcd21616() { return this.getFragileAttack(); }
+        public override float __n57589bce2c19b8f1fe68accf() { return this.getFragileResistance(); }
+        public override float __na54ea6ca6463b21207d1c74c() { return this.getFragileDefReduce(); }
+        public override float __n5692a83b2b71e9efce4fa23a() { return this.getStimulateTime(); }
+        public override float __n7b8cedd02dc269dabcb39249() { return this.getStimulateAtkRatio(); }
+        public float __n9eef1d31f476d5414aeb8817() { return this.getWeaponSlowProb(); }
+        public float __n8d2f1d8d885a4c3c0c449e12() { return this.getWeaponSlowTime(); }
+        public float __nf918ca3d6b45b2043d35560a() { return this.getWeaponSlowIntensity(); }
+        public float __n8e15300c2135fcc9ce567a25() { return this.getWeaponSlowResistance(); }
+        public float __n5e24b50a31417174455a31c1() { return this.getHaltTime(); }
+        public float __nc292bfe6d12ec9a0ff845649() { return this.getHaltResistance(); }
+        public float __n0dcf836e8c7001d0faf4a4b2() { return this.getAntiShieldBonus(); }
+        public AttackData __nfbc5bc32805d29f815000497(ICollision v) { return this.getHitAttackData(v); }
+        public float __n5afca95c7d5190420fa373fe() { return this.getSheepProb(); }
+        public float __n4a35ad75f928b2364bae7003() { return this.getSheepTime(); }
+        public NPCSheepBuff.SheepType __nee3747da99ef96634d147b4b() { return this.getSheepType(); }
+        public override float __nd41ab920863795a707bd1797() { return this.getSlowIntensity(); }
+        public override float __n7991e5727f4e5f4d6d8e679e() { return this.getSlowTime(); }
+        public AttackData __n167fa3bd837a7c1db48f1fdd(ICollision v) { return this.getDeFragileAttackData(v); }
+        public AttackData __n6cd1a1a840a03e7e590161f9(ICollision v) { return this.getDeWeakAttackData(v); }
+        public float __ned84881810218c8698a054fd() { return this.getImmobilizeAttack(); }
+        public float __nbe6554d953b60391e44550af() { return this.getImmobilizeResistance(); }
+        public bool __nd388221116240aed3ee378a5(float anti) { return this.applyEffectImmobilizeAttack(anti); }
+        public AttackData __n56b0b5c83946730ecf5ab1ec(ICollision v) { return this.getSkillAttackData(v); }
+        public bool __n67df21b268fabeed13b2f2e4(ICollision v) { return this.applyEffectHealReduce(v); }
+        public int __nb03d131b284ae9559b9c9434() { return this.getGunInaccuracy(); }
+        public int __n1d2e36c0b4cdd850e7b387b3() { return this.getGunRotationSpeed(); }
+        public int __n2fa1b377bf67309f65e5e7bc() { return this.getGunResidue(); }
+        public float __n9fb9d223021739797a567e44() { return this.getWeakApplyMult(); }
+        public float __nd10c8375d0a88efd1bb0fa1a() { return this.getWeakReplaceApplyMult(); }
+
+        // The thrower's fields under the names the throwers beside it (Thrower_Mine) use for them.
+        protected new BasicPlayer owner { get { return this.casterObj; } }
+        protected new BasePlayerState weaponEffect { get { return this.state; } }
+        protected new ShadowParticle weaponModel { get { return this.shadowObj; } }
+        protected new AudioSource audio { get { return this.fxAudio; } set { this.fxAudio = value; } }
+        protected new Transform thing { get { return this.objectTransform; } }
+        protected new GameObject thingObject { get { return this.rootObject; } }
+        protected new bool isDead { get { return this.IsDestroy; } }
+        protected new List<int> targetType { get { return this.blackFireBuffList; } }
+        protected new float baseDamage { get { return this.freezeTime; } set { this.freezeTime = value; } }
+        protected new int weaponIndex { get { return this.attackType; } }
+        // The state's disaster_outbreak values: the share of the blast's damage, and the second value.
+        protected new float disasterRadius { get { return this.state.tgq(); } }
+        protected new float disasterValue { get { return this.state.tgr(); } }
+
+        // The iced bonus and the light field have no copy above; they are read from the
+        // thrower's state when asked, as the state itself answers them.
+        public float __n845865ec5b63c2631b312794() { return this.state.__n845865ec5b63c2631b312794(); }
+        public float GetLightFieldDuration() { return this.state.__n39d286a801db89a2f9790778(); }
+        public float GetLightFieldRatio() { return this.state.__n6d768cf0e3cb5ca8a6dc92e0(); }
     }
 }

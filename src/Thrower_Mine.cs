@@ -104,7 +104,7 @@ namespace QuavaVan
             this.shakeDuration = 1.5f * WeaponGeneralLogicDataV2.apuy(skillIndex);
 			// init must run before the flashers below, since they read thingObject and
 			// weaponModel, which are only usable after it.
-			this.init(projectile, quavaVanId, projectileId, direction, isPlayerControlX, videoInfo, createTimeInfo, destroyTimeInfo, activatedTimeScale, deadTimeScale, owner, false, 0.25f, 0.6f, audioAddress, skillIndex, playerState, true);
+			this.ctor(projectile, quavaVanId, projectileId, direction, isPlayerControlX, videoInfo, createTimeInfo, destroyTimeInfo, activatedTimeScale, deadTimeScale, owner, false, 0.25f, 0.6f, audioAddress, skillIndex, playerState, true);
             if (owner.appd())
             {
                 this.improveFlasher = new Flasher(this.thingObject.GetComponentInChildren<MeshRenderer>(), new Color(1f, 1f, 1f, 0f), 0.5f, 2f, 0.5f, 2, null, 0.2f, true);
@@ -248,7 +248,7 @@ namespace QuavaVan
         /// Arming step: starts the fly delay, fuse and elapsed time, so a mine never explodes
         /// before it is thrown.
         /// </summary>
-        protected override void __n4035dc9b43ed6ea1464a92b4()
+        protected override void doFinishAttack()
         {
             TransformExtension.aoqt(this.thing, this.throwAngle);
             TransformExtension.aopr(this.thing, this.thing.position.z * LevelConstants.agxh);
@@ -388,7 +388,7 @@ namespace QuavaVan
         {
             // Resetting the timer here throttles searches even when nothing is found.
             this.targetRecheckTicker = 0.1f;
-            return CollisionManager.apia((ICollision)this, 180f, 0f, 800f, EntityData.nvn(this.owner.appd()));
+            return CollisionManager.apia((ICollision)this, 180f, 0f, 800f, EntityData.nvk(this.owner.appd()));
         }
         /// <summary>
         /// Returns true when an enemy block overlaps; the mine is first snapped 1 unit to the near
@@ -396,7 +396,7 @@ namespace QuavaVan
         /// </summary>
         private bool effect()
         {
-            ICollision block = CollisionManager.kjs(this, EntityData.nvn(this.owner.appd()), 3);
+            ICollision block = CollisionManager.kjs(this, EntityData.nvk(this.owner.appd()), 3);
             if (block != null)
             {
                 Vector3 vector = this.thing.position;
@@ -412,7 +412,7 @@ namespace QuavaVan
             }
             return false;
         }
-        public override void __n42809720add7c9285d851b6b()
+        public override void showHitTrace()
         {
             switch (WeaponGeneralLogicV2.aapf[this.weaponIndex])
             {
@@ -478,7 +478,7 @@ namespace QuavaVan
         /// base 200, min 60, radius 100, distance 25: factor 0.75, damage 165. Stun time uses the
         /// same factor.
         /// </summary>
-        public override AttackData __n3b1b07a15d2ef91320f5ba77(ICollision targetBlock)
+        public override AttackData getAttackData(ICollision targetBlock)
         {
             Vector3 vector = targetBlock.__nbd4fc42a21f1f860a1030e6e();
             float num3 = vector.x - this.thing.position.x;
@@ -542,7 +542,7 @@ namespace QuavaVan
         {
             this.__n7c6348f7ea8a4e831aafe688();
         }
-        public override void __n064b59039fc2d97b04d82933()
+        public override void destroy()
         {
             // The beep source exists only for stalker or curse bombs, so the check avoids touching
             // a missing one; it must be destroyed before base removal.
@@ -552,7 +552,7 @@ namespace QuavaVan
                 UnityEngine.Object.Destroy(this.stalkerBeepAudio.gameObject);
                 this.stalkerBeepAudio = null;
             }
-            base.__n064b59039fc2d97b04d82933();
+            base.destroy();
         }
         private void showAttackBonusParticle()
         {
