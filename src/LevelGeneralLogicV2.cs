@@ -210,13 +210,15 @@ namespace QuavaVan
 
 		private static int LevelRecord18;
 
-		private static int[] LevelDataIdsA;
+		// The equipment the server adds to a level's rewards (ids, two per-item columns); none
+		// until the server gives some.
+		private static int[] LevelDataIdsA = new int[0];
 
-		private static int[] LevelEquipmentIds;
+		private static int[] LevelEquipmentIds = new int[0];
 
-		private static int[] LevelDataIdsB;
+		private static int[] LevelDataIdsB = new int[0];
 
-		private static int[] LevelDataIdsC;
+		private static int[] LevelDataIdsC = new int[0];
 
 		private static List<InsideChallengeItem> InsideChallengeItems;
 
@@ -2093,6 +2095,32 @@ namespace QuavaVan
         public static int GetWorldBossDamage() { return worldBossEscortProgress; }
         public static int GetWorldBossTime() { return worldBossLeftTimeProgress; }
         public static bool HasBuff() { return GetCurrentLevelBuffId() > 0; }
+        // The results of the faction (801, 802), carnival (750) and run (500) levels that the
+        // level manager writes above, under the names the level end page reads.
+        public static int GetFactionBattlePoint() { return levelResultValue; }
+        public static int GetCarnivalPoint() { return endlessValue; }
+        public static int GetEventPoint() { return endlessScore; }
+        // Results the level does not work out itself: the server's answer to the finish packet
+        // gives them, and they stay 0 (no rank) until something records them.
+        private static int petExpReward;
+        private static int worldBossPoint;
+        private static int insideWorldRank;
+        private static int insideWorldCoin;
+        private static int runTime;
+        private static int eventRank;
+        private static int carnivalRank;
+        public static int GetPetExpReward() { return petExpReward; }
+        public static int GetWorldBossPoint() { return worldBossPoint; }
+        public static int GetInsideWorldRank() { return insideWorldRank; }
+        public static int GetInsideWorldCoin() { return insideWorldCoin; }
+        public static int GetRunTime() { return runTime; }
+        public static int GetEventRank() { return eventRank; }
+        public static int GetCarnivalRank() { return carnivalRank; }
+        // The opponent or helper a friend fight is started with (the friend detail dialog sets it);
+        // the level end page names a helper who is not a friend by it.
+        private static string levelAnonName;
+        public static void SetLevelAnonInfo(int playerId, int level, int costume1, int weapon1, int costume2, int weapon2, int costume3, int weapon3, string name) { levelAnonName = name; }
+        public static string GetHelperName() { return levelAnonName; }
         public static void zom(int p_value) { worldBossEscortProgress = p_value; }
         public static void zol(int p_value) { worldBossLeftTimeProgress = p_value; }
         public static int zpd() { return worldBossEscortProgress; }
