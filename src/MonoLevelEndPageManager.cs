@@ -243,14 +243,14 @@ namespace QuavaVan
         /// </summary>
         private void InitEquipmentData()
         {
-            List<int> list = new List<int>(LevelScorer.GetMissionEquipIDs());
-            List<int> list2 = new List<int>(LevelScorer.GetMissionEquipTypes());
-            List<int> list3 = new List<int>(LevelScorer.GetMissionEquipStars());
-            List<bool> list4 = new List<bool>(LevelScorer.GetMissionEquipMoves());
-            list.AddRange(LevelGeneralLogicV2.GetAddEquipmentIDs());
-            list2.AddRange(LevelGeneralLogicV2.GetAddEquipmentTypes());
-            list3.AddRange(LevelGeneralLogicV2.GetAddEquipmentStars());
-            list4.AddRange(LevelGeneralLogicV2.GetAddEquipmentMoves());
+            List<int> list = new List<int>(LevelScorer.GetPowerCsobj());
+            List<int> list2 = new List<int>(LevelScorer.GetCsobj());
+            List<int> list3 = new List<int>(LevelScorer.GetNumAv());
+            List<bool> list4 = new List<bool>(LevelScorer.GetIsEquip());
+            list.AddRange(LevelGeneralLogicV2.GetLevelEquipmentIds());
+            list2.AddRange(LevelGeneralLogicV2.GetLevelDataIdsB());
+            list3.AddRange(LevelGeneralLogicV2.GetLevelDataIdsC());
+            list4.AddRange(LevelGeneralLogicV2.GetLevelEquipmentOwnedStates());
 
             this.add_equipment_id = list.ToArray();
             this.add_equipment_type = list2.ToArray();
@@ -295,7 +295,7 @@ namespace QuavaVan
             string s = string.Empty;
             if (LevelGeneralLogicV2.GetStageType() == 400)
             {
-                Dictionary<int, LevelMetaDataV2> dictionary = MapGeneralLogicV2.GetInsideWorldLevels();
+                Dictionary<int, LevelMetaDataV2> dictionary = MapGeneralLogicV2.GetMetaDataDict();
                 if (dictionary.ContainsKey(this.chapterID))
                 {
                     if (dictionary[this.chapterID] != null)
@@ -312,7 +312,7 @@ namespace QuavaVan
                 if (regex.IsMatch(s))
                 {
                     // The floor index counts from 0, so index 2 shows as floor 3.
-                    s = regex.Replace(s, string.Empty + (LevelGeneralLogicV2.GetFloorIndex() + 1));
+                    s = regex.Replace(s, string.Empty + (LevelGeneralLogicV2.GetCurrentProgress() + 1));
                 }
             }
             else if (LevelGeneralLogicV2.GetStageType() == 721)
@@ -904,7 +904,7 @@ namespace QuavaVan
         {
             base.transform.Find("InsideInfiniteLevelResult").localScale = Vector3.one;
             CommonMenuUIData.SetText(base.transform.Find("InsideInfiniteLevelResult/PointLabelText"), POINT_LABEL_TEXT_ID, CommonMenuUIData._white, true, new object[0]);
-            int value = LevelGeneralLogicV2.GetInsideInfinitePoint();
+            int value = LevelGeneralLogicV2.GetInsideWorldPoint();
             if (this.textNumIncrement != null)
             {
                 this.textNumIncrement.Start(base.transform.Find("InsideInfiniteLevelResult/PointNumText"), this.num_change_time, 0, value, "{0}", CommonMenuUIData._yellow, true);
