@@ -293,6 +293,12 @@ namespace QuavaVan
             this.servantSummonCount.value += 1;
         }
 
+        /// <summary>Counts the spells the level's bosses have used, forced ones included.</summary>
+        public void OnEnemyTypeSkill(int entityId, bool isForced)
+        {
+            this.enemySkillCount.value += 1;
+        }
+
         /// <summary>
         /// Zero summons or zero defeats give false, even though zero equals zero.
         /// </summary>
@@ -384,6 +390,7 @@ namespace QuavaVan
         // Call forms: the level, its items and its dialogs reach the tallies under these names.
         private SafeFloat playTime = new SafeFloat(0f, 0f);
         private SafeInt runCoinCount = new SafeInt(0, 0f);
+        private SafeInt enemySkillCount = new SafeInt(0, 0f);
 
         public static void ahda() { PowerfulRecordClear(); }
         public static void ahdb(int csobj, int lvl, int hndl, int numav) { RecordPlayerGetPower(csobj, lvl, hndl, numav); }
