@@ -126,7 +126,7 @@ namespace QuavaVan
             {
                 this.audioEngineLoop.Destroy();
             }
-            this.audioEngineLoop = MonoBasicLevel.levelManager.GetAudioManager().CreateLoop(audioSourceTransform, 1f, true, 1f, 0f, 2f);
+            this.audioEngineLoop = MonoBasicLevel.levelManager.getEffectManager().AddShadow(audioSourceTransform, 1f, true, 1f, 0f, 2f);
         }
 
         private void UpdateEngineAudioFade()
@@ -457,7 +457,7 @@ namespace QuavaVan
                 Vector3 PosBeforeTryMove = this.transform.position;
                 // If the move ends up touching the listed movable boundary, the NPC is put back
                 // where it was, so the step is discarded rather than pushed along the boundary.
-                CollisionManager.GetInstance().TryMoveToLockTarget(this, probableNpcPos);
+                CollisionManager.kjt(this, probableNpcPos);
                 if (CollisionManager.kjs(this,
                     new int[] { 271581184 }, 2) != null)
                 {
@@ -570,11 +570,10 @@ namespace QuavaVan
                 return false;
             }
             Vector3 pos = this.transform.position;
-            // The allowed Z range is 30 units before player one's start Z through 40 units after
-            // player two's start Z. The check is skipped entirely when NeedBeyondRailEndCheck is
-            // false.
-            return pos.z < MonoBasicLevel.levelManager.GetPlayerOneStartZ() - 30 ||
-                   this.transform.position.z > MonoBasicLevel.levelManager.GetPlayerTwoStartZ() + 40;
+            // The allowed Z range is 30 units before the stage's lowest Z through 40 units after
+            // its highest Z. The check is skipped entirely when NeedBeyondRailEndCheck is false.
+            return pos.z < MonoBasicLevel.levelManager.getMinimumZ() - 30 ||
+                   this.transform.position.z > MonoBasicLevel.levelManager.getMaximumZ() + 40;
         }
 
         public override float GetYRetreatRange()

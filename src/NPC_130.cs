@@ -515,7 +515,7 @@ namespace QuavaVan
                 {
                     if (lastPoint_timeout <= 0)
                     {
-                        newNPCPoint.x = (MonoBasicLevel.levelManager.get06ControllerPoint() + MonoBasicLevel.levelManager.get42ControllerPoint()) / 2;
+                        newNPCPoint.x = (MonoBasicLevel.levelManager.getVisibleXMin() + MonoBasicLevel.levelManager.getVisibleXMax()) / 2;
                         newNPCPoint.z = Mathf.Abs(MonoBasicLevel.levelManager.getPlayerController().getPosition().z - MonoBasicLevel.levelManager.get24ControllerLowerScope()) > Mathf.Abs(MonoBasicLevel.levelManager.getPlayerController().getPosition().z - MonoBasicLevel.levelManager.get24ControllerUpperScope()) ? MonoBasicLevel.levelManager.get24ControllerLowerScope() : MonoBasicLevel.levelManager.get24ControllerUpperScope();
                         newNPCPoint.y = newNPCPoint.z * LevelConstants.ISOMETRIC_Y_AXIS_SCALE;
                         lastPoint = newNPCPoint;
@@ -539,11 +539,11 @@ namespace QuavaVan
             int[] classification;
             if (checkUNIQUE_NPC())
             {
-                classification = EntityData.UNIQUE_ENEMY_INTERACTIVE_OBJECT_CLASSIFICATION;
+                classification = EntityData.nuz;
             }
             else
             {
-                classification = EntityData.ENEMY_INTERACTIVE_OBJECT_CLASSIFICATION;
+                classification = EntityData.nvh;
             }
 
             ICollision ins = attackObj as ICollision;
@@ -653,13 +653,13 @@ namespace QuavaVan
 
             if (checkUNIQUE_NPC())
             {
-                List<ICollision> targets = InteractiveManager.MotionUpdateRequest((ICollision)this, EntityData.UNIQUE_ENEMY_INTERACTIVE_OBJECT_CLASSIFICATION, new int[]{
+                List<ICollision> targets = InteractiveManager.MotionUpdateRequest((ICollision)this, EntityData.nuz, new int[]{
                     28
                 });
             }
             else
             {
-                List<ICollision> targets = InteractiveManager.MotionUpdateRequest((ICollision)this, EntityData.ENEMY_INTERACTIVE_OBJECT_CLASSIFICATION, new int[]{
+                List<ICollision> targets = InteractiveManager.MotionUpdateRequest((ICollision)this, EntityData.nvh, new int[]{
                     28
                 });
             }

@@ -271,7 +271,7 @@ namespace QuavaVan
                                     // fPredictScaleThrethold in depth.
                                     if (Mathf.Abs(this.vPullTar.x - this.vPullTarOri.x) > Mathf.Abs(this.dummy.GetViewObjPosition().x - this.vPullTarOri.x))
                                     {
-                                        if (Mathf.Abs(this.vPullTar.z - this.dummy.GetViewObjPosition().z) < this.fPredictScaleThrethold && this.dummy is BasicPlayer && !(this.dummy as BasicPlayer).IsObjectSpLock())
+                                        if (Mathf.Abs(this.vPullTar.z - this.dummy.GetViewObjPosition().z) < this.fPredictScaleThrethold && this.dummy is BasicPlayer && !(this.dummy as BasicPlayer).appl())
                                         {
                                             this.vPullTar.x = this.dummy.GetViewObjPosition().x;
                                             // remainTime is the time left in the extend phase.
@@ -279,7 +279,7 @@ namespace QuavaVan
                                             // is shortened by the same overrun.
                                             float remainTime = this.fPullTime - aniStateIntF;
                                             float aniCurveValue = (!(remainTime > 0f)) ? this.fPullDownTime + remainTime : this.fPullDownTime;
-                                            (this.dummy as BasicPlayer).StaticSpAddEffect(remainTime,
+                                            (this.dummy as BasicPlayer).uap(remainTime,
                                                 aniCurveValue,
                                                 this.transform.position + new Vector3(this.IsFaceToLeft() ? -60f : 60f, 0f, 0f));
                                             this.vPullTarLast = this.vPullTar;
@@ -326,7 +326,7 @@ namespace QuavaVan
                                         }
                                         // While the player is held by a special lock the tip stops
                                         // extending and keeps its last position.
-                                        if (!(this.dummy is BasicPlayer) || !(this.dummy as BasicPlayer).IsObjectSpLock())
+                                        if (!(this.dummy is BasicPlayer) || !(this.dummy as BasicPlayer).appl())
                                         {
                                             // The Lerp factor is 1 − (1.25 − t)/0.26. It goes
                                             // below zero before t = 0.99, and Vector3.Lerp clamps
@@ -452,7 +452,7 @@ namespace QuavaVan
                 {
                     // Distance to the player is measured with depth scaled by fDebriXZScale (0.8).
                     // The push triggers within fDebriDis (90) plus the player's pushing force.
-                    if (Vector2.Distance(new Vector2(0f, 0f), new Vector2(dummyNPCPosition.x - transform.position.x, (dummyNPCPosition.z - transform.position.z) * this.fDebriXZScale)) < this.fDebriDis + dummy.GetPushingForce())
+                    if (Vector2.Distance(new Vector2(0f, 0f), new Vector2(dummyNPCPosition.x - transform.position.x, (dummyNPCPosition.z - transform.position.z) * this.fDebriXZScale)) < this.fDebriDis + dummy.__n452ba1ddef80246c48be7690())
                     {
                         this.isDebriHitter = true;
                         fDebriTimer = this.fDebriDelayTime;
@@ -553,9 +553,9 @@ namespace QuavaVan
             {
                 if (this.dummy is BasicPlayer)
                 {
-                    if ((this.dummy as BasicPlayer).IsObjectSpLock())
+                    if ((this.dummy as BasicPlayer).appl())
                     {
-                        (this.dummy as BasicPlayer).ReleaseSpLock();
+                        (this.dummy as BasicPlayer).ucx();
                     }
                 }
             }
