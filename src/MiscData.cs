@@ -1684,6 +1684,13 @@ namespace QuavaVan
     }
 
     public int GetCost() { return this.GetGoldCost(); }
+    // A food feeds one of the pet's four stats, by its food type in the order the power-up page
+    // sums them (0 attack, as the pet's favourite food 0, then defend, brave, magic): its exp
+    // counts toward that stat and none of the others.
+    public int GetAttack() { return this.GetSubItemID() == 0 ? this.GetExpValue() : 0; }
+    public int GetDefend() { return this.GetSubItemID() == 1 ? this.GetExpValue() : 0; }
+    public int GetBrave() { return this.GetSubItemID() == 2 ? this.GetExpValue() : 0; }
+    public int GetMagic() { return this.GetSubItemID() == 3 ? this.GetExpValue() : 0; }
 
     public int GetGoldCost()
     {
