@@ -92,6 +92,7 @@ namespace QuavaVan
 		public int[] GetSlotTypeIds() { return item == null ? new int[0] : item.GetUnlockLevels(); }
 		public float GetEmotion() { return Concentration; }
 		public float GetEatenFoodNum() { return GetExp(); }
+		public int GetNeededFoodNum() { return GetLevelUpExp(); }
 		public bool GetFavorite(int foodType) { return PetGeneralLogic.IsFeedTypeUsable(GetId(), foodType); }
 		public int GetPetClass() { return Data == null ? 0 : Data.GetType(); }
 		public float GetPetValue() { return GetScore(); }
@@ -103,6 +104,8 @@ namespace QuavaVan
 		public string GetSYNLevel() { return GetLevel().ToString(); }
 		public float GetSYNRatio() { return GetExpProgress(); }
 		public float GetMaxSYNLevel() { return GetMaxLevel(); }
+		public int aqaz() { return GetLevel(); }
+		public int ysf() { return GetMaxLevel(); }
 		public int GetExpTillNextLevel(int level) { return GetLevelUpExp(level); }
 
 		/// <summary>The skill in the given slot: its type, and its value col (0 or 1) at the pet's level of that skill.</summary>
