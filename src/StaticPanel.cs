@@ -263,6 +263,10 @@ namespace QuavaVan
             m_expProgressBar.Find("NextInnerMiddle").SetXScale(m_NextInnerMiddleXScale * percent);
         }
 
+        /// <summary>The exp the full bar stands for, as the power-up page sets it; the fills are shares of it.</summary>
+        public int MaxExp { get; private set; }
+        public void SetMaxExp(int maxExp) { MaxExp = maxExp; }
+
         // The bars under the names the power-up result page uses.
         public void setPercentage(float percent) { SetExpBarPercent(percent); }
         public void setNumber(float percent) { SetNextExpBarPercent(percent); }
