@@ -18,6 +18,11 @@ namespace QuavaVan
 		LargeBonus = adoo,
 		HugeBonus = adop,
 		SuperBonus = adoq,
+		// The kind of feeding the power-up result page plays: exp, sync, skill or ultra skill.
+		FeedExp,
+		FeedSYN,
+		FeedSkill,
+		FeedUltraSkill,
 	} // enum FeedPetEffectType
 
 	public enum FeedPetRetType
