@@ -689,7 +689,7 @@ namespace QuavaVan
         {
             if (m_CurPoweredUpEquipment.GetItemType() == 8)
             {
-                return LocalizationGeneralLogicData.GetStringByID(PetGeneralLogic.RandomPowerupHintText());
+                return LocalizationGeneralLogicData.GetStringByID(PetGeneralLogic.GetPetPowerUpHintTextId());
             }
             else
             {
@@ -772,7 +772,7 @@ namespace QuavaVan
                 result += "\n";
                 for (int i = 0; i < materialIndex.Count; ++i)
                 {
-                    result = (result + "\"" + LocalizationGeneralLogicData.GetStringByID(LocalizationGeneralLogicData.GetRealID(EquipmentGeneralLogicData.GetPropNameTextID(materialIndex[i]))) + "\"");
+                    result = (result + "\"" + LocalizationGeneralLogicData.GetStringByID(LocalizationGeneralLogicData.wve(EquipmentGeneralLogicData.aprr(materialIndex[i]))) + "\"");
                     if (i < (materialIndex.Count - 1))
                     {
                         result += "\n";
@@ -932,7 +932,7 @@ namespace QuavaVan
                 }
             }
 
-            int demandMaxValue = PetGeneralLogic.GetDemandMaxValue();
+            int demandMaxValue = PetGeneralLogic.GetPetShowHintRatio();
             if (totalAttack > demandMaxValue && pet.GetMaxAttackInfo() == 0 && pet.GetFavorite(0))
             {
                 infos.Add(LocalizationGeneralLogicData.GetStringByID(POWER_UP_TO_POWERFUL_MATERIALS_TEXT_ID));

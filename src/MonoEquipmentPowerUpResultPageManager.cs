@@ -394,7 +394,7 @@ namespace QuavaVan
                     {
                         if (force || MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum() > 0)
                         {
-                            string displyType = WeaponGeneralLogicV2.GetStarPropType(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.StarPropType);
+                            string displyType = WeaponGeneralLogicV2.aquj(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.StarPropType);
                             // The star property chooses which upper panel row the star text
                             // attaches to: 0 for damage and 1 for ammo. RefreshEquipDynData skips
                             // that row so the star text is not overwritten.
@@ -416,8 +416,8 @@ namespace QuavaVan
                                     throw new MoleExceptions.InvalidStateException();
                             }
                             this.m_starText = new EquipmentStarText(this.m_upperPanel.GetItemHolder(this.m_currPropIndex), MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum());
-                            this.m_starText.ajbg(this.m_upperPanel.GetItemHolder(this.m_currPropIndex), WeaponGeneralLogicV2.GetStarPropValue(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.StarPropType, MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum()));
-                            this.m_starText.ajbg(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum(), this.m_targetEquip.getEquipStarNum(), starPropTypeIndex, WeaponGeneralLogicV2.GetStarPropRatio(this.m_targetEquip.StarPropType), false, this.m_lowerPanel.GetItem(3));
+                            this.m_starText.ajbg(this.m_upperPanel.GetItemHolder(this.m_currPropIndex), WeaponGeneralLogicV2.aqug(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.StarPropType, MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum()));
+                            this.m_starText.ajbg(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum(), this.m_targetEquip.getEquipStarNum(), starPropTypeIndex, WeaponGeneralLogicV2.GetWeaponShowPropBase(this.m_targetEquip.StarPropType), false, this.m_lowerPanel.GetItem(3));
                         }
                         break;
                     }
@@ -427,8 +427,8 @@ namespace QuavaVan
                         {
                             this.m_currPropIndex = 1;
                             this.m_starText = new EquipmentStarText(this.m_upperPanel.GetItemHolder(this.m_currPropIndex), MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum());
-                            this.m_starText.ajbg(this.m_upperPanel.GetItemHolder(this.m_currPropIndex), CostumeGeneralLogicV2.GetStarNumPowerNum(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.StarPropType, MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum()));
-                            this.m_starText.ajbg(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum(), this.m_targetEquip.getEquipStarNum(), this.m_targetEquip.HealthVal, CostumeGeneralLogicV2.GetStarPropRatio(this.m_targetEquip.StarPropType), false, this.m_lowerPanel.GetItem(3));
+                            this.m_starText.ajbg(this.m_upperPanel.GetItemHolder(this.m_currPropIndex), CostumeGeneralLogicV2.apyq(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.StarPropType, MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum()));
+                            this.m_starText.ajbg(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum(), this.m_targetEquip.getEquipStarNum(), this.m_targetEquip.HealthVal, CostumeGeneralLogicV2.ynn(this.m_targetEquip.StarPropType), false, this.m_lowerPanel.GetItem(3));
                         }
                         break;
                     }
@@ -436,7 +436,7 @@ namespace QuavaVan
                     {
                         if (force || MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum() > 0)
                         {
-                            float star_value = PossiveGeneralLogicV2.GetStarNumPowerNumDesc(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.StarPropType, MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum());
+                            float star_value = PossiveGeneralLogicV2.aqqy(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.StarPropType, MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum());
                             // Equip-skill types get no upper panel in Init, so the panel is built
                             // here: a title row and an empty row that the star text fills.
                             m_upperPanel = new BaseStaticPanel(170, 144, 36);
@@ -449,7 +449,7 @@ namespace QuavaVan
                             m_upperPanel.go.SetPositionZ(150f);
                             this.m_starText = new EquipmentStarText(this.m_upperPanel.GetItemHolder(1), MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum());
                             this.m_starText.ajbh(this.m_upperPanel.GetItemHolder(1), LocalizationGeneralLogicData.GetTextFromID(ADDITIONAL_ADD_TEXT_ID), "%", star_value);
-                            this.m_starText.ajbg(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum(), this.m_targetEquip.getEquipStarNum(), star_value, PossiveGeneralLogicV2.GetStarPropRatioBuiltIn(this.m_targetEquip.StarPropType), true, this.m_lowerPanel.GetItem(3));
+                            this.m_starText.ajbg(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum(), this.m_targetEquip.getEquipStarNum(), star_value, PossiveGeneralLogicV2.aadi[this.m_targetEquip.StarPropType], true, this.m_lowerPanel.GetItem(3));
                         }
                         break;
                     }
