@@ -2903,6 +2903,35 @@ namespace QuavaVan
         public float GetBaseATK() { return __ne1f45a611e007e297bc0ed3e(); }
         public float GetLightningBlockRatio() { return 0f; }
 
+        // Values a thrower copies from its state at the throw (BaseThrower) that no ability of the
+        // weapon table sets in this version; they keep their starting 0.
+        protected SafeFloat instantKillThreshold = new SafeFloat(0f);
+        protected SafeFloat instantKillResistance = new SafeFloat(0f);
+        protected SafeFloat healerStickTime = new SafeFloat(0f);
+        protected SafeFloat healReduceTime = new SafeFloat(0f);
+        protected SafeFloat healReduceIntensity = new SafeFloat(0f);
+        protected SafeFloat healReduceResistance = new SafeFloat(0f);
+        protected SafeFloat healVanishTime = new SafeFloat(0f);
+        protected SafeFloat healVanishResistance = new SafeFloat(0f);
+        protected SafeFloat weakApplyTime = new SafeFloat(0f);
+        protected SafeFloat weakReplaceApplyTime = new SafeFloat(0f);
+        protected SafeFloat weakResistance = new SafeFloat(0f);
+        protected SafeFloat weakDefReduce = new SafeFloat(0f);
+        protected SafeFloat weakAttack = new SafeFloat(0f);
+        public float getInstantKillThreshold() { return this.instantKillThreshold.value; }
+        public float getInstantKillResistance() { return this.instantKillResistance.value; }
+        public float getHealerStickTime() { return this.healerStickTime.value; }
+        public float getHealReduceTime() { return this.healReduceTime.value; }
+        public float getHealReduceIntensity() { return this.healReduceIntensity.value; }
+        public float getHealReduceResistance() { return this.healReduceResistance.value; }
+        public float getHealVanishTime() { return this.healVanishTime.value; }
+        public float getHealVanishResistance() { return this.healVanishResistance.value; }
+        public float getWeakApplyTime() { return this.weakApplyTime.value; }
+        public float getWeakReplaceApplyTime() { return this.weakReplaceApplyTime.value; }
+        public float getWeakResistance() { return this.weakResistance.value; }
+        public float getWeakDefReduce() { return this.weakDefReduce.value; }
+        public float getWeakAttack() { return this.weakAttack.value; }
+
         // The state's fields under the names the weapon states use for them.
         protected BasicPlayer player { get { return swy; } set { swy = value; } }
         protected BasicPlayer _entity { get { return swy; } set { swy = value; } }
