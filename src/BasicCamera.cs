@@ -189,6 +189,20 @@ namespace QuavaVan
 		public void ShakeCamera(float duration, float range) { this.ajp(duration, range); }
 
 		/// <summary>
+		/// A shake given by its range on each axis; the camera shakes in x and y alike, so the
+		/// larger of the two sets the range.
+		/// </summary>
+		public void ShakeCamera(float duration, Vector3 range) { this.ajp(duration, Mathf.Max(Mathf.Abs(range.x), Mathf.Abs(range.y))); }
+
+		/// <summary>
+		/// Holds the camera where it stands while a fight keeps to an arena of the given width;
+		/// Unlock lets it follow the lead player again.
+		/// </summary>
+		public void LockWidth(int width) { this.ajm(false); }
+
+		public void Unlock() { this.ajm(true); }
+
+		/// <summary>
 		/// Sets the colour that the camera clears the screen with.
 		/// </summary>
 		public void ajm(Color color)
