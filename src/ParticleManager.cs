@@ -1529,5 +1529,9 @@ namespace QuavaVan {
         public void PlayNPC420Flash(Vector3 position) { pz(position); }
         public NPC420ThrowGroundEffectParticle PlayNPC420Stone(Vector3 position) { return apao(position); }
         public void RemoveShadow(Vector3 position) { pp(position); }
+        /// <summary>A field attack flashes the whole screen, which the level's UI draws; the flash looks the same either way the caster faces.</summary>
+        public void FlashScreen(bool facingRight) { MonoBasicLevel.levelManager.arnj().FlashScreen(); }
+        /// <summary>A decoy that goes leaves with the teleport effect at its spot.</summary>
+        public void ClearAt(Vector3 position) { px(position); }
     }
 }
