@@ -78,6 +78,7 @@ namespace QuavaVan
             mWeight = 1f;
             mModelHeight = 866f;
             mHpBarNum = 5;
+            mAniEvent = new NPCAniEvent(this);
             mGatlingNum = NPC_420_Data.GetGatlingNum(id);
 
             // The slave flag marks this body as a decoy. After that it is cleared before Init, so
@@ -415,10 +416,10 @@ namespace QuavaVan
             // than that amount off.
             damageCount = Mathf.Min(damageCount, GetSlaveHpCount() + 1f);
 
-            int leftHp = GetHp();
+            int leftHp = HP;
             base.DoDamage(triggerDie, damageCount, attackFeature, tPE, attackLevel, attackRange, mode, attackCreator);
 
-            int HpAfterDamage = GetHp();
+            int HpAfterDamage = HP;
             // Any hp actually lost while hp is not locked starts the return to the center and
             // removes all decoys. Hits that deal no damage change nothing.
             if (leftHp > HpAfterDamage)
@@ -1073,7 +1074,7 @@ namespace QuavaVan
                     {
                         if (target is BasicPlayer)
                         {
-                            (target as BasicPlayer).OnFieldAttacked();
+                            (target as BasicPlayer).__n465a2bc90d4b81f7bbea3071();
                         }
                     }
                 }
@@ -1273,6 +1274,16 @@ namespace QuavaVan
         {
             internal int stoneId;
             internal NPC_420 owner;
+
+            /// <summary>
+            /// The stone phase is over: the hit pose ends and the boss leaves the center, which
+            /// OnFormChange completes once it lands on another slot.
+            /// </summary>
+            internal void OnFinish()
+            {
+                owner.mIsOnHit = false;
+                owner.mFormChangeStatus = FORM_CHANGE_STATUS.LEAVE_CENTER;
+            }
         }
 
         private sealed partial class StoneHitEffectContext
@@ -1280,6 +1291,18 @@ namespace QuavaVan
             internal Vector3 stoneEffectPos;
             internal Vector3 bossEffectPos;
             internal StoneHitContext context;
+
+            /// <summary>The firework leaves the stone that was hit.</summary>
+            internal void PlayStoneEffect()
+            {
+                MonoBasicLevel.levelManager.GetFx().pz(stoneEffectPos);
+            }
+
+            /// <summary>The firework bursts on the boss.</summary>
+            internal void PlayBossEffect()
+            {
+                MonoBasicLevel.levelManager.GetFx().pl(bossEffectPos, false, 1, 1f);
+            }
         }
 
         public enum FORM_CHANGE_STATUS
