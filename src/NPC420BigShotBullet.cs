@@ -4,7 +4,7 @@ namespace QuavaVan
 {
     /// <summary>
     /// Heavy bullet that flies straight from its owner. On the first check that finds anything, it
-    /// applies uej and ucz to each player found and expires.
+    /// lowers each player's healing (uej) and breaks off what the player is doing, and expires.
     /// </summary>
     public class NPC420BigShotBullet : BaseDynamicObject, IDirectRatioAttacker
     {
@@ -69,7 +69,7 @@ namespace QuavaVan
                         {
                             var player = el as BasicPlayer;
                             player.uej(AttackRatio, AttackPercentage);
-                            player.ucz();
+                            player.__n465a2bc90d4b81f7bbea3071();
                         }
                     }
                     // Expires on any non-empty result, even if no entry was a BasicPlayer.

@@ -195,9 +195,9 @@ namespace QuavaVan
                         if (col is BasicPlayer)
                         {
                             BasicPlayer player = col as BasicPlayer;
-                            // Only players get the clear-distance reaction, but a contact with any
-                            // other collider still ends the pellet below.
-                            player.BeHit_ClearDist(this.m_Resist, this.m_Mimesis);
+                            // Only players get their healing lowered, as by the boss's big shot,
+                            // but a contact with any other collider still ends the pellet below.
+                            player.uej(this.m_Resist, this.m_Mimesis);
                         }
                     }
                     if (aoioCols.Count > 0)
