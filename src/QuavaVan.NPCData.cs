@@ -50,7 +50,7 @@ namespace QuavaVan
         public static readonly float[] DISTANCE_STATUS_LIST = NPCData.Levels(1f);
         public static Color FREEZE_FLASH_COLOR = Color.white;
         public static float GetAddV(int p0, int p1) => 1f;
-        public static float GetAggrCenter(float m_level) => 1f;
+        public static Vector2 GetAggrCenter(float m_level) => Vector2.zero;
         public static Vector2 GetAggrRange(float m_level) => Vector2.zero;
         public static float GetDamageCoefficient(int p0, int p1) => 10f;
         public static float getDamageFactor(int p0, float p1) => 10f;
