@@ -205,6 +205,52 @@ namespace QuavaVan
 		public BossElectThunder CreateBossElectThunder(int x, int z, float power, float radius, float stiffTime) => this.armm(x, z, power, radius, stiffTime);
 
 		/// <summary>
+		/// A boss's electric bullet, thunder and swirl at x, z, owned by the boss whose id is
+		/// given; the sign of the bullet's speed is its direction.
+		/// </summary>
+		public BossElectBullet GetBossElectBullet(int x, int z, float speed, float damageRatio, float stiffTime, int ownerId)
+		{
+			return this.Add(new BossElectBullet(LoadPrefab("DynamicObject/BossElectBullet"), x, z, ownerId, speed, damageRatio, stiffTime));
+		}
+
+		public BossElectThunder GetBossElectThunder(int x, int z, float power, float radius, float stiffTime, int ownerId)
+		{
+			return this.Add(new BossElectThunder(LoadPrefab("DynamicObject/BossThunder"), x, z, ownerId, power, radius, stiffTime));
+		}
+
+		public BossElectSwirl GetBossElectSwirl(int x, int z, int ownerId, float power, float velocity, float stiffTime)
+		{
+			return this.Add(new BossElectSwirl(LoadPrefab("DynamicObject/BossElectSwirl"), x, z, ownerId, power, velocity, stiffTime));
+		}
+
+		/// <summary>
+		/// The flyers NPC_320 and NPC_330 call in at x, z, owned by the NPC whose id is given and
+		/// running toward direction (1 or -1).
+		/// </summary>
+		public NPC320Flight registerNPC320OnfiledLightArrowWave(int x, int z, int ownerId, int direction)
+		{
+			return this.Add(new NPC320Flight(LoadPrefab("DynamicObject/NPC320Flight"), x, z, ownerId, direction, true));
+		}
+
+		public NPC330Flight func_ace(int x, int z, int ownerId, int direction)
+		{
+			return this.Add(new NPC330Flight(LoadPrefab("DynamicObject/NPC330Flight"), x, z, ownerId, direction, true));
+		}
+
+		/// <summary>
+		/// NPC_380's springs at position, owned by owner; the short spring may hit at range.
+		/// </summary>
+		public NPCSpoutingSpring spawnSpring(Vector3 position, float damage, float hitRange, float hitForce, BaseNPC owner, float duration)
+		{
+			return this.Add(new NPCSpoutingSpring(LoadPrefab("DynamicObject/SpoutingSpring"), position, damage, hitRange, false, hitForce, duration, owner, this.NextId()));
+		}
+
+		public NPCSpoutingSpring getCreatureAt(Vector3 position, float damage, float hitRange, bool ranged, float hitForce, BaseNPC owner, float duration)
+		{
+			return this.Add(new NPCSpoutingSpring(LoadPrefab("DynamicObject/ShortSpoutingSpring"), position, damage, hitRange, ranged, hitForce, duration, owner, this.NextId()));
+		}
+
+		/// <summary>
 		/// The black hole a player's explosion leaves at x, z, with its damage, life time and radius.
 		/// </summary>
 		public BlackHoleArea armh(int x, int z, float damage, float lifeTime, float radius, BasicPlayer owner)
