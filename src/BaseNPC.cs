@@ -975,7 +975,7 @@ namespace QuavaVan
         public float fAnimationMoveSpeed;
         public string FAR_ATTACK_NAME;
         public float fDebriTimer;
-        public virtual int fetchEnemyCollisionCenter() { return 0; }
+        public virtual int fetchEnemyCollisionCenter() => GetInstanceId();
         protected virtual void FinalHitCalc() { }
         public Flasher flasher;
         protected virtual void FlyUpdate() { }
@@ -1119,7 +1119,7 @@ namespace QuavaVan
         public Vector3 HugArrayOffset;
         public virtual void IEnumeratorStart_State() { }
         public virtual bool IfAlive() { return false; }
-        public float in_AttackData;
+        public int in_AttackData => GetInstanceId();
         protected void Init(GameObject npcVisualObject, int p1, int spawnFlag, int groupId, int featureBits, List<int> globalFeatureBits, List<int> globalFeatureValues, List<int> runEvents, List<int> dieEvents, List<int> onceBornEvents, bool dieOnScreenFar, bool dieOutsideLevel, int dieDelayFrames) => ogc(npcVisualObject, p1, spawnFlag, groupId, featureBits, globalFeatureBits, globalFeatureValues, runEvents, dieEvents, onceBornEvents, dieOnScreenFar, dieOutsideLevel, dieDelayFrames);
         protected void Init_BaseNPC_Fields(GameObject character, int NPC_ID, int instanceID, int depth, int AttackMode, List<int> derivedClassifications, List<int> attackerClassifications, List<int> selfClassifications, List<int> disClassifications, List<int> levelOneClassifications, bool canMove, bool isImmuneSimulationCollider, int blockLayer) => ogc(character, NPC_ID, instanceID, depth, AttackMode, derivedClassifications, attackerClassifications, selfClassifications, disClassifications, levelOneClassifications, canMove, isImmuneSimulationCollider, blockLayer);
         public virtual void InitAppointedOwner(IAttackeeV2 owner) => appointedOwner = owner;
@@ -1893,7 +1893,7 @@ namespace QuavaVan
         public float fRunSpeed;
         protected void func_aa7(GameObject npcPrefab, int p1, int levelCreationIndex, int npcCreationIndex, int entityId, List<int> battleEventIdList, List<int> battleEvent2IdList, List<int> attrIdList, List<int> attrModifierIdList, List<int> attrModifier2IdList, bool is_limit, bool is_limit_x, int limit_xxx) => ogc(npcPrefab, p1, levelCreationIndex, npcCreationIndex, entityId, battleEventIdList, battleEvent2IdList, attrIdList, attrModifierIdList, attrModifier2IdList, is_limit, is_limit_x, limit_xxx);
         public virtual bool func_bc6() { return false; }
-        public virtual float func_bc9() { return 0; }
+        public virtual int func_bc9() => GetInstanceId();
         public float fWeight;
         public virtual float GetAttackIndex() { return 0; }
         public virtual IEntity GetAttackType() { return default; }
