@@ -467,7 +467,7 @@ namespace QuavaVan{
 
             // Damage is scaled by the hit rate, the HP rate and the level seal rate, then
             // truncated toward zero.
-            hurt = (int)(hurt * (been_attacked_rate * current_hp_rate * NPCData.calcTnoSealAttackRate(MonoBasicLevel.levelManager.getCurrLevelID(), getBuffData(null))));
+            hurt = (int)(hurt * (been_attacked_rate * current_hp_rate * NPCData.calcTnoSealAttackRate(MonoBasicLevel.levelManager.getCurrLevelID(), GetMonsterMain(null))));
             if(current_behavior_mode != AIMode.DIE)
             {
                 current_behavior_mode = AIMode.ATTACK;
@@ -664,7 +664,7 @@ namespace QuavaVan{
                     tempTouchAttackInterval = TouchAttackInterval;
                     Vector3 effect_pos = role.position;
                     effect_pos.y = effect_pos.y + 90f;
-                    MonoBasicLevel.levelManager.getEffectManager().showTouchEffect(effect_pos, getTouchEffectID());
+                    MonoBasicLevel.levelManager.getEffectManager().CreateParticle((int)getTouchEffectID(), effect_pos);
                     showHintDieDustCloud(6, false);
                 }
             }

@@ -9,7 +9,7 @@ namespace QuavaVan
         // Methods
         public NPC_330(GameObject npcPrefab, int levelCreationIndex, int npcCreationIndex, bool isLeaderNpc, int entityId, List<int> battleEventIdList, List<int> battleEvent2IdList, List<int> attrIdList, List<int> attrModifierIdList, List<int> attrModifier2IdList, bool is_limit, bool is_limit_x, int limit_xxx)
         {
-            int grade = MonoBasicLevel.levelManager.func_ab8();
+            int grade = MonoBasicLevel.levelManager.getCurrLevelID();
             this.pd = 60;
             this.velocity = NPC_330_Data.get_speed(grade);
             this.attackPower = 100;
@@ -100,14 +100,14 @@ namespace QuavaVan
 
         /// <summary>
         /// Every var_3e4 seconds, spawns one object left of minX and one right of maxX at random
-        /// heights, then takes 5 damage from itself.
+        /// heights, then plays sound 5.
         /// </summary>
         protected override void func_ac0()
         {
-            float minY = MonoBasicLevel.levelManager.func_ac1();
-            float maxY = MonoBasicLevel.levelManager.func_ac2();
-            float maxX = MonoBasicLevel.levelManager.func_ac5();
-            float minX = MonoBasicLevel.levelManager.func_ac9();
+            float minY = MonoBasicLevel.levelManager.arof();
+            float maxY = MonoBasicLevel.levelManager.aroh();
+            float maxX = MonoBasicLevel.levelManager.arol();
+            float minX = MonoBasicLevel.levelManager.aroj();
             this.var_3e4 -= Time.deltaTime;
             if (this.var_3e4 <= 0f)
             {
@@ -126,9 +126,8 @@ namespace QuavaVan
                 // The last argument is 1 for the right-side spawn and -1 for the left, so the two
                 // objects differ only by side and position.
                 secondManager.func_ace(rightX, (int) rightY, this.func_bc9(), 1);
-                // Each spawn round costs 5 health, so this NPC keeps losing health while it keeps
-                // spawning.
-                base.TakeDamage(5, false);
+                // Each spawn round plays sound 5, as NPC_320's wave does.
+                base.showHintDieDustCloud(5, false);
             }
         }
     }

@@ -752,7 +752,7 @@ namespace QuavaVan
                 // A queue of 3099 draws the ground splash just before the falling rain at 3100.
                 reclaimGroundRain.renderer.material.renderQueue = 3099;
             }
-            Vector3 global_pos = MonoBasicLevel.levelManager.getMap().getGlobalPos();
+            Vector3 global_pos = MonoBasicLevel.levelManager.getMap().GetScenePos().position;
             // Both effects track the map's global x on each call. The rain is offset by 200 from
             // the ground splash.
             reclaimRain.transform.SetPosX(global_pos.x + 200);
