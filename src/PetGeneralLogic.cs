@@ -469,5 +469,25 @@ namespace QuavaVan
         public static bool IsSuitMatch(int equipSuitId, int petId) { PetDataItem pet = GetPetData(petId); return (pet != null) && (pet.GetChipSuitID() == equipSuitId); }
         public static float zzp(int petId, int foodType) { return GetPetFeedExp(petId, foodType); }
         public static PetChipDataItem GetPetChipDataItem(int petChipId) { return GetPetChip(petChipId); }
+
+		#region Pet combine
+		// The pet whose combine from chips waits to be shown on the pet box (0 when none); the box
+		// plays its animation once and then uses it up.
+		private static int _needCombinePetId;
+
+		public static bool IsPetNeedCombine() { return _needCombinePetId != 0; }
+		public static int GetNeedCombinePet() { return _needCombinePetId; }
+		public static void UsePetCombine() { _needCombinePetId = 0; }
+
+		/// <summary>
+		/// Whether the player's chips of this id are free, fitted to no pet; the pet box shows the
+		/// fitted ones as used.
+		/// </summary>
+		public static bool IsPetOld(int chipMID)
+		{
+			PetChipMeta chip = EquipmentGeneralLogic.GetEquipmentMeta(PetChipMeta.GetPetIDByMID(chipMID)) as PetChipMeta;
+			return chip == null || chip.yru() == 0;
+		}
+		#endregion
     }
 }
