@@ -507,6 +507,14 @@ namespace QuavaVan
       return list;
     }
 
+    // The handbook characters whose award the player has received; the box shows them as received.
+    private static HashSet<int> receiveHandbookAwardIDs = new HashSet<int>();
+
+    public static HashSet<int> GetReceiveHandbookAwardIDs()
+    {
+      return receiveHandbookAwardIDs;
+    }
+
     public static HashSet<int> GetUnrevealedEquipIDSet()
     {
       return MiscData.unrevealedEquipIDSet;
