@@ -282,6 +282,18 @@ namespace QuavaVan
 		public List<List<int>> _SuitMaterialGroups() { return EquipmentGeneralLogicData.GetSlotMetaList(this.GetId()); }
 		public List<int> _UnlockLevel() { return EquipmentGeneralLogicData.GetSpecialEquip(this.GetId()); }
 		public List<int> _SuitShowIds() { return EquipmentGeneralLogicData.GetIDsByMetaId(this.GetId()); }
+		// How many of each material an evolve row takes: each part slot of a row names one item.
+		public List<List<int>> GetEvolveMaterialFidLists()
+		{
+			List<List<int>> counts = new List<List<int>>();
+			foreach (List<int> parts in this._SuitMaterialGroups())
+			{
+				counts.Add(parts.ConvertAll(part => 1));
+			}
+			return counts;
+		}
+		// The kind of each evolve row; the evolve table holds only the plain kind, 1.
+		public List<int> GetEvolveTypes() { return this._BreakTargetIds().ConvertAll(target => 1); }
 		public int yrh() { return this.Power(); }
 		// A material's drop hint: its name text, and its description text (none for other kinds).
 		public int GetMaterialHintTitleTextID() { return this.GetNameId(); }
