@@ -1000,13 +1000,13 @@ namespace QuavaVan
                     frame.ActiveBaseEnableLayer();
                     // 只有IsHidden才無法更換武器
 
-                    if (InsideWorldGeneralLogic.GetGatheredByEquipmentList(frame.GetEquipmentMeta()))
+                    if (InsideWorldGeneralLogic.UserEquipmentReachSpecificReq(frame.GetEquipmentMeta()))
                     {
                         frame.TurnDisableState();
                     }
                 }
 
-                int[] pickedWeaponIDtemp = PlayerGeneralLogicV2.GetPickedWeaponIDArray();
+                int[] pickedWeaponIDtemp = PlayerGeneralLogicV2.aqpd();
                 for (int i_weaponCostumeHelper = 0; i_weaponCostumeHelper < pickedWeaponIDtemp.Length; i_weaponCostumeHelper++)
                 {
                     // Marks items currently picked by the player. A zero entry is an empty pick
@@ -1428,7 +1428,7 @@ namespace QuavaVan
                         // The meta is built at level 1 only to read the character's native star
                         // level for the detail page.
                         EquipmentMetaBase equipMeta = EquipmentMetaBase.CreateEquipmentMeta(equipID, 1, 0, null, null, 0, 0, default(int?), 0, 0, 0);
-                        int equipLevel = equipMeta.GetCharacterNativeStarLevel();
+                        int equipLevel = equipMeta.GetLevel();
 
                         Instantiate(AssetBundleManager.GetInstance().LoadResAtPath("MenusV2/Equipment/EquipmentDetailPageManager")).name = "EquipmentDetailPageManager";
                         GameObject.FindWithTag("EquipmentDetailPageManager").GetComponent<MonoEquipmentDetailPageManager>().Init(equipID, equipLevel, 0, MonoEquipmentDetailPageManager.VIEW_HANDBOOK);

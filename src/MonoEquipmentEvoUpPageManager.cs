@@ -133,7 +133,7 @@ namespace QuavaVan
             // _evolveMaterialMIDLists and _evolveTypes.
             for (int i = 0; i < _evolveMIDs.Count; i++)
             {
-                _outputEquipFrameLists.Add(new EquipmentFrame(EquipmentFrameButtonCallBackMeteID, _evolveMIDs[i], 1, meteType: _meta.subType));
+                _outputEquipFrameLists.Add(new EquipmentFrame(EquipmentFrameButtonCallBackMeteID, _evolveMIDs[i], 1, meteType: _meta.GetItemType()));
                 _outputEquipFrameLists[i].SetParent(_outputEquipFrameLists[i].m_mainGO.transform);
                 TransformExtension.SetPositionX(_outputEquipFrameLists[i].go.transform, _panel.GetReferGO().transform.position.x - 150f);
                 TransformExtension.SetPositionY(_outputEquipFrameLists[i].go.transform, _inputEquipFrame.go.transform.position.y);
@@ -283,7 +283,7 @@ namespace QuavaVan
                 for (int j = 0; j < tempMaterialMIDList.Count; j++)
                 {
                     int tempFid = tempMaterialFidList[j];
-                    EquipmentMetaBase tempMeta = EquipmentMetaBase.CreateMeta(tempMaterialMIDList[j], fid: tempFid);
+                    EquipmentMetaBase tempMeta = EquipmentMetaBase.CreateEquipmentMeta(tempMaterialMIDList[j], tempFid);
                     EquipmentFrame materialFrame = new EquipmentFrame(PetMaterialDropHintByMIDCallBack, tempMaterialMIDList[j], tempMeta);
                     materialFrame.SetParent(materialFrame.m_mainGO.transform);
                     // materialNum is always 0 here, so the required materials start at slot 0.
@@ -489,7 +489,7 @@ namespace QuavaVan
         /// </summary>
         private bool IsMaterialInEquip(EquipmentMetaBase evoMeta, EquipmentMetaBase meta)
         {
-            int maxCapacity = PlayerGeneralLogicV2.GetPetMaxCapacity();
+            int maxCapacity = PlayerGeneralLogicV2.MaxTeamPower();
             for (int i = 1; i <= 6; i++)
             {
                 int[] equipIDs = PlayerGeneralLogicV2.GetPetEquipIDs(i);
@@ -532,7 +532,7 @@ namespace QuavaVan
                 {
                     if (_materialFrameLists[_currEvolveIndex][i].GetMatchType() != null)
                     {
-                        if (_materialFrameLists[_currEvolveIndex][i].GetMatchType().IsSingular())
+                        if (_materialFrameLists[_currEvolveIndex][i].GetMatchType().IsLock())
                         {
                             return true;
                         }
