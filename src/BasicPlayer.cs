@@ -2003,6 +2003,9 @@ namespace QuavaVan {
 		public bool IsHittable() { return __ne7cf46a078fed4fafd0b5e3a() && !ubw(); }
 		public bool isGuarding() { return __na3282ad884d8af48f6ae625f(); }
 		public Vector3 __Pos_XZ() { return __nbd4fc42a21f1f860a1030e6e(); }
+		/// <summary>Where the last NPC_150 or NPC_160 to be removed stood; each reports it as it goes.</summary>
+		public Vector3 lastKilledMeObject;
+		public void SetLastKilledMeObject(Vector3 position) { lastKilledMeObject = position; }
 
 		/// <summary>The player takes the attack as any hit.</summary>
 		public bool AttackWithoutSkill(IEntity attacker, AttackData attack)
