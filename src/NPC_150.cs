@@ -360,7 +360,7 @@ namespace QuavaVan
 		protected override void UpdateRadar()
 		{
 			// Uses a different collision matrix while the player is in god mode.
-			int[] collisionMatrix = (!this.PlayerIsGod()) ? EntityData.NPC_TOWARD : EntityData.NPC_TOWARD_PG;
+			int[] collisionMatrix = (!this.PlayerIsGod()) ? EntityData.nvh : EntityData.nuz;
 			if (this._raceAccelerateTimer > 0f)
 			{
 				this._raceAccelerateTimer -= Time.deltaTime;

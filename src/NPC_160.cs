@@ -383,7 +383,7 @@ namespace QuavaVan
 
 		protected override void UpdateRadar()
 		{
-			int[] collisionMatrix = (!this.PlayerIsGod()) ? EntityData.NPC_TOWARD : EntityData.NPC_TOWARD_PG;
+			int[] collisionMatrix = (!this.PlayerIsGod()) ? EntityData.nvh : EntityData.nuz;
 			if (this._raceAccelerateTimer > 0f)
 			{
 				this._raceAccelerateTimer -= Time.deltaTime;
