@@ -586,5 +586,9 @@ namespace QuavaVan
 		public bool IsNew() { return this.isNew; }
 		public int GetVipLevel() { return this.vipLevel; }
 		public long GetFriendPointsFetchAt() { return this.friendPointsFetchAt; }
+		/// <summary>The community a friend shares with the player; empty when the friend is not in it.</summary>
+		public string GetSocietyName() { return CommunityGeneralLogic.GetMemberByID(this.baseToukaID) != null ? CommunityGeneralLogic.GetCurrentCommunity().GetCommunityName() : string.Empty; }
+		/// <summary>The friend's id as shown text; empty for a friend with no id.</summary>
+		public string GetNumericalID() { return this.baseToukaID > 0 ? this.baseToukaID.ToString() : string.Empty; }
 	}
 }
