@@ -17,6 +17,8 @@ namespace QuavaVan
         private const int IconCellSize = 96;
 
         public static bool PictureReady;
+        // Set while the friend list is asked of the server; the map clears it when it skips its steps.
+        public static bool GETTING_FRIENDS_FROM_SERVER;
         public static readonly string AppPicturePath;
         public static readonly string PersistentPicturePath;
         public static readonly int[] ReservedIconIds;

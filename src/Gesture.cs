@@ -25,6 +25,11 @@ namespace QuavaVan
         float _ignoreVerticalRange;
         System.Action _onTouchBegan;
         System.Action _onTouchEnded;
+        System.Action _onMultiTap;
+        System.Action _onMultiTapEnded;
+        System.Action _onTap;
+        float _multiTapRange;
+        bool _isMultiTapping;
 
         public Gesture()
         {
@@ -78,6 +83,7 @@ namespace QuavaVan
 
         public void CheckUpdate()
         {
+            UpdateMultiTap();
             if (Input.touchCount != 0)
             {
                 Touch touch = Input.GetTouch(Input.touchCount - 1);
@@ -180,6 +186,49 @@ namespace QuavaVan
                     {
                         this._onVerticalSliding(this._touchPos.y - this._beginPos.y);
                     }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Listens for two fingers down within range of each other (a multi-tap); the ended
+        /// callback follows once every finger is lifted, and a lone finger lifted calls onTap.
+        /// </summary>
+        public void InitMutiTapFrame(float range, System.Action onMultiTap, System.Action onMultiTapEnded, System.Action onTap)
+        {
+            this._multiTapRange = range;
+            this._onMultiTap = onMultiTap;
+            this._onMultiTapEnded = onMultiTapEnded;
+            this._onTap = onTap;
+            this._isMultiTapping = false;
+        }
+
+        private void UpdateMultiTap()
+        {
+            if (Input.touchCount >= 2)
+            {
+                if (!this._isMultiTapping && Vector2.Distance(Input.GetTouch(0).position, Input.GetTouch(1).position) <= this._multiTapRange)
+                {
+                    this._isMultiTapping = true;
+                    if (this._onMultiTap != null)
+                    {
+                        this._onMultiTap();
+                    }
+                }
+            }
+            else if (Input.touchCount == 1)
+            {
+                if (!this._isMultiTapping && Input.GetTouch(0).phase == TouchPhase.Ended && this._onTap != null)
+                {
+                    this._onTap();
+                }
+            }
+            else if (this._isMultiTapping)
+            {
+                this._isMultiTapping = false;
+                if (this._onMultiTapEnded != null)
+                {
+                    this._onMultiTapEnded();
                 }
             }
         }

@@ -2001,6 +2001,19 @@ namespace QuavaVan
         public static bool aqhq() { return CurrentLevelID == PvPLevelId; }
         public static bool aqin() { return useStaminaSaved; }
         public static int zou() { return staminaCost; }
+        // The soft coins entering the level costs, beside its stamina.
+        private static int softCoinCost;
+        public static int zov() { return softCoinCost; }
+
+        /// <summary>The special maps the map screen treats apart: the caribbean (infinite levels) and PvP.</summary>
+        public enum MapType
+        {
+            CARIBBEAN = 0x69,
+            PvP = 0x6a,
+        }
+
+        /// <summary>Whether the current level is on a normal map, an inside world (mick) map or a deep sea map.</summary>
+        public static bool IsMickOrDeepOrNormalMap() { return IsNormalLevel() || IsCurrentLevelSpecialType() || IsCurrentLevelFloatingLevel(); }
 
         /// <summary>A new level's rewards start at zero.</summary>
         public static void aqjm()

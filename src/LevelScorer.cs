@@ -422,5 +422,9 @@ namespace QuavaVan
         public int getKillCount() { return this.GetNumEnemiesDefeat(); }
         /// <summary>The kills the stage asks for; no stage sets a kill goal, and 0 means none.</summary>
         public int getKillNeed() { return 0; }
+        // The enemies the level still holds back (queued and not yet created), and whether the
+        // player broke open no more than three boxes, as the inside world challenges check them.
+        public int GetTotalCntOfRemainingReservedEnemy() { return MonoBasicLevel.levelManager.GetNPCManager().GetToCreateNPCCount(); }
+        public bool IsPlayerOnlyOpenedThreeBoxes() { return MonoBasicLevel.levelManager.GetChestManager().GetOpenedContainerCount() <= 3; }
     }
 }

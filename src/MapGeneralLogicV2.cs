@@ -1112,6 +1112,11 @@ namespace QuavaVan
         public static int GetFactionBattleMapID() { return zqu(); }
         public static int GetDeepSeaMapID() { return zqs(); }
         public static int GetPurchaseMapID() { return zqt(); }
+        // The map the player was on before a jump to another stage, kept for the way back.
+        private static int lastMapIdBeforeEntering;
+        public static void SetLastMapIdBeforeEntering() { lastMapIdBeforeEntering = aqkx(); }
+        // Moves the map to a special stage, given by its map id (the community stage is 0x6b).
+        public static void UpdateCurrentMapId(int mapId) { aqlk(); zqo(mapId); }
         /// <summary>
         /// Marks the portal levels of a special map (its id as zhk() gives it)
         /// newly opened, as UpdateLevelStatus does when such a level opens, so their buttons move

@@ -36,7 +36,7 @@ namespace QuavaVan
             _labelDetailTitle.text = LocalizationGeneralLogicData.GetContentById(PANEL_INSIDE_WORLD_TOP_POINT_DETAIL_TITLE_TEXT_ID);
             _labelDetailContent.text = LocalizationGeneralLogicData.GetMultiLineContentById(PANEL_INSIDE_WORLD_TOP_POINT_DETAIL_CONTENT_TEXT_ID);
             _labelDetailBack.text = LocalizationGeneralLogicData.GetContentById(PANEL_INSIDE_WORLD_TOP_POINT_DETAIL_BACK_TEXT_ID);
-            _labelTopPointNum.text = string.Empty + InsideWorldGeneralLogic.GetCurrentWorldLine().CurrentInsideWorldLine.CurrentPlayerPoint;
+            _labelTopPointNum.text = string.Empty + InsideWorldGeneralLogic.GetTotalGameScore();
             _labelTopPointNum.color = CommonMenuUIData.YELLOW_FONT_COLOR;
             // The detail panel starts hidden; IsShowDetailPanel reads this scale.
             _panelDetail.transform.localScale = Vector3.zero;

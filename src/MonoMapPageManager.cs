@@ -353,7 +353,7 @@ namespace QuavaVan
             // Index 0 starts pageFunctions from its first entry. Any other path sets it to Length,
             // one past the last entry. It also records request status 6 and clears the
             // friends-fetch flag.
-            if (LevelGeneralLogicV2.CheckIsEntrance() && isMickDraging())
+            if (LevelGeneralLogicV2.aqjp() && isMickDraging())
             {
                 functionIndex = 0;
             }
@@ -364,13 +364,13 @@ namespace QuavaVan
                 FriendGeneralLogicDataV2.GETTING_FRIENDS_FROM_SERVER = false;
             }
 
-            if (LevelGeneralLogicV2.CheckIsEntrance())
+            if (LevelGeneralLogicV2.aqjp())
             {
                 if (isPvpDraging())
                 {
                     // Called only when arriving from an entrance on a drag path. The result
                     // dialogs below depend on it.
-                    LevelGeneralLogicV2.ComputeIsEntrance();
+                    LevelGeneralLogicV2.aqix();
                     if (MapGeneralLogicV2.GetCurMapID() == (int)LevelGeneralLogicV2.MapType.PvP)
                     {
                         int titleTextId = 0;

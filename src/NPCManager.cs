@@ -830,6 +830,13 @@ public class NPCManager {
     /// A shallow copy: the list is new, the NPC objects are shared. Use this when the caller may
     /// create or remove NPCs while iterating.
     /// </summary>
+    /// <summary>
+    /// The NPCs still held back: queued to be created and not yet in the level.
+    /// </summary>
+    public int GetToCreateNPCCount() {
+        return _lisToGreateNPCMeta.Count;
+    }
+
     public List<BaseNPC> GetLivingNPCCopy() {
 
         List<BaseNPC>       copy        = new List<BaseNPC>();

@@ -836,6 +836,83 @@ namespace QuavaVan
         public static DateTime GetWorldLineEndTime() { return GetCurLevelEndTime(); }
         public static string aqfh() { return GetRewardEventFirstPurchaseHintMsg(); }
         public static string aqfl() { return GetRewardEventFirstPurchaseHintMsg(); }
+        // The map screen drags its inside world (mick) maps only while the inside world is on.
+        public static bool isMick() { return GetOpenStatus(); }
+        // A run has started once the player holds a challenge.
+        public static bool HaveStart() { return GetUserChallengeNumber() > 0; }
+        // The world line last dug into is the current one; its rank pages carry its number.
+        public static int GetLastWorldDigID() { return GetCurrentWorldLine(); }
+        public static int GetWorldID() { return GetCurrentWorldLine(); }
+        // The infinite ranking is asked for by the inside world map the infinite level is on.
+        public static int GetWorldIDForInfinite() { return MapGeneralLogicV2.GetInsideWorldMapID(); }
+
+        /// <summary>
+        /// The inside world infinite level reached: the highest open level on the current inside
+        /// world map, 0 when none is open.
+        /// </summary>
+        public static int GetLargestLevelNo()
+        {
+            Dictionary<int, LevelMetaDataV2> levels = MapGeneralLogicV2.GetMetaDataDict();
+            int mapId = MapGeneralLogicV2.GetInsideWorldMapID();
+            int largest = 0;
+            if (levels == null)
+            {
+                return largest;
+            }
+            foreach (LevelMetaDataV2 levelMeta in levels.Values)
+            {
+                if (levelMeta != null && levelMeta.zhk() == mapId && levelMeta.aqhg(0) && levelMeta.zhh() > largest)
+                {
+                    largest = levelMeta.zhh();
+                }
+            }
+            return largest;
+        }
+
+        /// <summary>
+        /// The floors the last infinite run won, as that level keeps them once its progress is
+        /// reset.
+        /// </summary>
+        public static int GetLastPlayInfiniteLevelNo()
+        {
+            int levelId = GetLargestLevelNo();
+            return levelId > 0 ? MapGeneralLogicV2.GetLevelMetaData((short)levelId).GetWinCount(0) : 0;
+        }
+
+        /// <summary>
+        /// The map icon for a floor of the infinite level: the floor's place among the config's
+        /// INSIDE_INFINITE_ICON_SPLIT steps picks from the infinite levels' icons.
+        /// </summary>
+        public static int GetInsideWorldRewardIcon(int progress)
+        {
+            int step = 0;
+            while (step < InsideWorldConfigData.InfiniteIconSplits.Count && progress >= InsideWorldConfigData.InfiniteIconSplits[step])
+            {
+                step++;
+            }
+            return MapGeneralLogicDataV2.wzh[Math.Min(step, MapGeneralLogicDataV2.wzh.Length - 1)];
+        }
+
+        /// <summary>
+        /// The count a locked inside world map asks for: its INSIDE_STAGE_UNLOCK_SNUM entry in the
+        /// current world line's branch, 0 when the branch does not list the map.
+        /// </summary>
+        public static int GetRefreshedTimes(int mapId)
+        {
+            InsideWorldConfigDataBranch branch = InsideWorldConfigData.Branches != null ? InsideWorldConfigData.GetBranch(_curWorldLine) : null;
+            if (branch == null || branch.InfiniteMapIds == null || branch.StageUnlockCounts == null)
+            {
+                return 0;
+            }
+            for (int i = 0; i < branch.InfiniteMapIds.Count && i < branch.StageUnlockCounts.Count; i++)
+            {
+                if (branch.InfiniteMapIds[i] == mapId)
+                {
+                    return branch.StageUnlockCounts[i];
+                }
+            }
+            return 0;
+        }
     }
 
     /// <summary>

@@ -113,7 +113,7 @@ namespace QuavaVan
                 // World boss ranks are shown as a title from DeepSeaGeneralLogic rather than as a
                 // number.
                 if (__scanior == RankRewardFrame.WorldBossRank) {
-                    rank = DeepSeaGeneralLogic.GetTitleByRank(__rankRewardItem.GetRank());
+                    rank = DeepSeaGeneralLogic.apzh(__rankRewardItem.GetRank());
                 } else {
                     rank = __rankRewardItem.GetRank().ToString();
                 }
@@ -130,8 +130,8 @@ namespace QuavaVan
                         // Each mode compares its own progress value with the row's rank. The
                         // button is live only when the rank is reached and the reward has not been
                         // fetched yet.
-                        if(InsideWorldGeneralLogic.GetInsideWorldGetBestLevelNo() >= __rankRewardItem.GetRank()) {
-                            if(!InsideWorldGeneralLogic.GetInsideWorldScoreRewardFetched(__rankRewardItem.GetNo())) {
+                        if(InsideWorldGeneralLogic.GetTotalNumberOfChallengesPassed() >= __rankRewardItem.GetRank()) {
+                            if(InsideWorldGeneralLogic.IsRewardEventBoxUnopened(__rankRewardItem.GetNo())) {
                                 __frame.transform.Find("GetButton").localScale = Vector3.one;
                                 __getButton = new GeneralFunctionButtonBase(__frame.transform.Find("GetButton"), new Action(getButtonScriptV3), 100, 60);
                             }else {
@@ -145,9 +145,9 @@ namespace QuavaVan
                         }
                         break;
                     case RankRewardFrame.RunRunRunRandom:
-                        if (AdditionalStoryGeneralLogic.GetAdditionalStoryEasyMaxLevel(AdditionalStoryType.RunRunRun) >= __rankRewardItem.GetRank()) {
+                        if (AdditionalStoryGeneralLogic.GetTotalPoint(AdditionalStoryType.RunRunRun) >= __rankRewardItem.GetRank()) {
 
-                            if(!AdditionalStoryGeneralLogic.IsAdditionalStoryResultFetched(AdditionalStoryType.RunRunRun, __rankRewardItem.GetNo())) {
+                            if(!AdditionalStoryGeneralLogic.HasGottenReward(AdditionalStoryType.RunRunRun, __rankRewardItem.GetNo())) {
                                 __frame.transform.Find("GetButton").localScale = Vector3.one;
                                 __getButton = new GeneralFunctionButtonBase(__frame.transform.Find("GetButton"), new Action(getButtonScriptV3), 100, 60);
                             }else {
@@ -161,7 +161,7 @@ namespace QuavaVan
                         }
                         break;
                     case RankRewardFrame.FactionBattle:
-                        if (FactionBattleGeneralLogic.GetCurrentIndex() >= __rankRewardItem.GetRank()) {
+                        if (FactionBattleGeneralLogic.GetUserFactionPoint() >= __rankRewardItem.GetRank()) {
                             if(!FactionBattleGeneralLogic.IsFactionBattleScoreRewardFetched(__rankRewardItem.GetNo())) {
                                 __frame.transform.Find("GetButton").localScale = Vector3.one;
                                 __getButton = new GeneralFunctionButtonBase(__frame.transform.Find("GetButton"), new Action(getButtonScriptV3), 100, 60);
@@ -176,7 +176,7 @@ namespace QuavaVan
                         }
                         break;
                     case RankRewardFrame.WorldBossRank:
-                        if (DeepSeaGeneralLogic.IsCurrBattleCombination() >= __rankRewardItem.GetRank()) {
+                        if (DeepSeaGeneralLogic.GetCurrDeepSeaScore() >= __rankRewardItem.GetRank()) {
                             if(!DeepSeaGeneralLogic.IsDeepSeaStoryScoreRewardFetched(__rankRewardItem.GetNo())) {
                                 __frame.transform.Find("GetButton").localScale = Vector3.one;
                                 __getButton = new GeneralFunctionButtonBase(__frame.transform.Find("GetButton"), new Action(getButtonScriptV3), 100, 60);
@@ -193,7 +193,7 @@ namespace QuavaVan
                     case RankRewardFrame.Manjuu:
                         // This test is strictly greater, unlike the other modes: a play count
                         // equal to the rank leaves the button disabled.
-                        if (CarnivalGeneralLogic.GetActicityPlayCount() > __rankRewardItem.GetRank()) {
+                        if (CarnivalGeneralLogic.GetCurPoint() > __rankRewardItem.GetRank()) {
                             if(!CarnivalGeneralLogic.IsCarnivalStoryScoreRewardFetched(__rankRewardItem.GetNo())) {
                                 __frame.transform.Find("GetButton").localScale = Vector3.one;
                                 __getButton = new GeneralFunctionButtonBase(__frame.transform.Find("GetButton"), new Action(getButtonScriptV3), 100, 60);
@@ -244,7 +244,7 @@ namespace QuavaVan
                 // Type 1 is equipment, types 2 and up are other items; type 0 or below leaves the
                 // slot shown but empty.
                 if (rewardItemV3.GetItemType() == 1) {   //equipment V3
-                    EquipmentOnlyIconFrame equipmentIconFrameV3 = new EquipmentOnlyIconFrame(equipmentOnlyIconFrame_onEquipmentV3, rewardItemV3.GetEquipmentRarityType(), rewardItemV3.GetEquipmentLevelNo(), rewardItemV3.GetEquipmentSkinID(), rewardItemV3.GetAmount(), 1f, 2);
+                    EquipmentOnlyIconFrame equipmentIconFrameV3 = new EquipmentOnlyIconFrame(equipmentOnlyIconFrame_onEquipmentV3, rewardItemV3.GetRewardEquipmentId(), rewardItemV3.GetQuality(), rewardItemV3.GetItemType(), rewardItemV3.GetAmount(), 1f, 2);
                     equipmentIconFrameV3.transform.parent = rewardV3;
                     // The icon sits slightly in front of the slot on the z axis so it draws over
                     // the frame background.

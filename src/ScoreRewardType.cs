@@ -10,5 +10,12 @@ namespace QuavaVan {
         Arena,
         Event,
         Achievement,
+        // The stories' and events' own score rewards, as the rank reward rows take them.
+        InsideStory,
+        RunRunRun,
+        FactionBattle,
+        Carnival,
+        WorldBoss,
+        Manjuu,
     }
 }

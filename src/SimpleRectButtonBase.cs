@@ -549,6 +549,8 @@ namespace QuavaVan
         public void DisableStatus() { SwitchButtonToDisableState(); }
         public void UpdateDisableText() { SwitchButtonToDisableState(); }
         public void SetDisable() { SwitchButtonToDisableState(); }
+        // A button built anew starts enabled.
+        public void Init() { SwitchButtonToEnableState(); }
         public bool IsMouseOnButton() { return GetIsInTouching(); }
         public void __n2b4c342f5433ebe591a1da77() { UpButtonEnableImageEffect(); }
         public void __n01ba4719c80b6fe911b091a7() { UpButtonDisableImageEffect(); }

@@ -146,6 +146,10 @@ namespace QuavaVan
 					objectListContainer[i].GetPosition().x < abs_low ||
 					objectListContainer[i].GetPosition().x > abs_hgh)
 				{
+					if (objectListContainer[i].IsDestoryed())
+					{
+						openedContainerCount++;
+					}
 					objectListContainer[i].Destruct();
 					objectListContainer[i] = null;
 					objectListContainer.RemoveAt(i);
@@ -950,6 +954,12 @@ namespace QuavaVan
 		public List<BaseContainer> GetListContainer()
 		{
 			return objectListContainer;
+		}
+		// The containers the player broke open in this level (not those scrolled away).
+		private int openedContainerCount;
+		public int GetOpenedContainerCount()
+		{
+			return openedContainerCount;
 		}
 		//"场景中物品列表"
 		public List<BaseGood> GetListGood()
