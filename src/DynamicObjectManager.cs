@@ -553,6 +553,78 @@ namespace QuavaVan
 			return this.Add(new NPC420ShotgunBullet(LoadPrefab("DynamicObject/NPC420ShotgunBullet"), position, this.NextId(), speed, deadTime, angle, power, stiffTime, rotation, caster, resist, mimesis));
 		}
 
+		/// <summary>
+		/// The thunder a world boss calls down on a player at x, z; its three values go to the
+		/// thunder in the order given.
+		/// </summary>
+		public NPCElectThunder GenerateElectThunder(int x, int z, float damage, float duration, float range)
+		{
+			return this.Add(new NPCElectThunder(LoadPrefab("DynamicObject/BossThunder"), x, z, this.NextId(), damage, duration, range));
+		}
+
+		/// <summary>A tombstone NPC_430 raises at x, z, with its health and the time it stays.</summary>
+		public NPC430Tombstone agvv(BaseNPC npc, int x, int z, float originalHp, float stageTime)
+		{
+			return this.Add(new NPC430Tombstone(LoadPrefab("DynamicObject/NPC430Tombstone"), x, z, this.NextId(), npc, originalHp, stageTime));
+		}
+
+		// The fox bosses' objects. The fire pillar and the fire blast carry their camp id last;
+		// the stone and the fireball belong to the fox that makes them, whose id they keep.
+		public T CreateDynamicFX<T>(Vector3 position, float chargeTime, float smallAttackRatio, float bigAttackRatio, float damageRatio, float pullAngle, float angularVelocity, float attackFlyAngle, float staggerValue, BaseNPC owner, float pullStrength, float campId) where T : BaseDynamicObject
+		{
+			return this.Add(new NPC370FirePillar(LoadPrefab("DynamicObject/NPC370FirePillar"), position, (int)campId, chargeTime, smallAttackRatio, bigAttackRatio, damageRatio, pullAngle, angularVelocity, attackFlyAngle, staggerValue, owner, pullStrength)) as T;
+		}
+
+		public T CreateDynamicFX<T>(Vector3 position, float damageRatio, float maxDamageRatio, float attackFlyAngle, BaseNPC owner, float campId) where T : BaseDynamicObject
+		{
+			return this.CreateFireBlast(position, damageRatio, maxDamageRatio, attackFlyAngle, owner, campId) as T;
+		}
+
+		public T CreateDynamicFX<T>(BaseNPC owner, float x, float z, float maxHealth, float maxHitDamage, float threshold, float staggerValue, float knockbackForce, float hitCooldownTime) where T : BaseDynamicObject
+		{
+			return this.Add(new NPC370Stone(LoadPrefab("DynamicObject/NPC370Stone"), owner.GetInstanceId(), (int)x, (int)z, maxHealth, maxHitDamage, threshold, staggerValue, knockbackForce, hitCooldownTime)) as T;
+		}
+
+		public T CreateDynamicFX<T>(BaseNPC owner, float x, float z, float atk, float range, float force, float innerDamage, float speed) where T : BaseDynamicObject
+		{
+			return this.CreateFireBall(owner, x, z, atk, range, force, innerDamage, speed) as T;
+		}
+
+		public NPC370FireBlast CreateFireBlast(Vector3 position, float damageRatio, float maxDamageRatio, float attackFlyAngle, BaseNPC owner, float campId)
+		{
+			return this.Add(new NPC370FireBlast(LoadPrefab("DynamicObject/NPC370FireBlast"), position, (int)campId, damageRatio, maxDamageRatio, attackFlyAngle, owner));
+		}
+
+		public NPC370FireBall CreateFireBall(BaseNPC owner, float x, float z, float atk, float range, float force, float innerDamage, float speed)
+		{
+			return this.Add(new NPC370FireBall(LoadPrefab("DynamicObject/NPC370FireBall"), owner.GetInstanceId(), x, z, atk, range, force, innerDamage, speed));
+		}
+
+		/// <summary>
+		/// An NPC attack of the given shape at a position: its damage, the radius and stagger
+		/// ratios, when it looks for its targets, how long it stays and its splash time. A
+		/// shape that has a range gives the radius itself.
+		/// </summary>
+		public BaseNPCAttack ApplyAttack(Vector3 position, BaseNPC attacker, List<int> hitTypes, AttackShapeData shape, float damagePhy, float damageCrit, float radius, float staggerRatioMin, float staggerRatioMax, float findRemoveDelay, float duration, float splash, AttackData.AttackType attackType, System.Action<Vector3> onSplash, System.Action<BaseExplosionForNPC> onDestroyed)
+		{
+			return this.Add(new BaseNPCAttack(LoadPrefab("DynamicObject/BaseExplosion"), this.NextId(), position, attacker, hitTypes, shape, damagePhy, damageCrit, staggerRatioMin, staggerRatioMax, findRemoveDelay, duration, splash, attackType, onSplash, onDestroyed));
+		}
+
+		/// <summary>
+		/// A shot of the given damage that strikes at once the players in the bar of the given half
+		/// lengths around x, z; it steps power by the attacker's attack config.
+		/// </summary>
+		public BaseNPCAttack ApplyAttack(int x, int z, float damage, float halfLengthX, float halfLengthZ, int attackCfgId, BaseNPC attacker)
+		{
+			AttackShape_Bar bar = new AttackShape_Bar();
+			bar.length = 2f * halfLengthX;
+			bar.depth = 2f * halfLengthZ;
+			bar.isRightFaced = attacker.IsFacingRight();
+			BaseNPCAttack attack = this.ApplyAttack(new Vector3(x, 0f, z), attacker, new List<int> { 1 }, bar, damage, damage, 0f, 0f, 0f, 0f, 0f, 0f, AttackData.AttackType.None, null, null);
+			attack.fixedDeltaPowerAdd = attackCfgId;
+			return attack;
+		}
+
 		#endregion
 	}
 }
