@@ -1605,6 +1605,7 @@ namespace QuavaVan
 		public DynamicObjectManager GetLevelAttackManager() { return this.arnr(); }
 		public DynamicObjectManager GetLevelBarrierDataSource() { return this.arnr(); }
 		public DynamicObjectManager GetMatcher() { return this.arnr(); }
+		public DynamicObjectManager GetNpc470AttackSystem() { return this.arnr(); }
 
 		public StaticObjectManager GetLevelUtil() { return this.arnq(); }
 		public StaticObjectManager GetChestManager() { return this.arnq(); }
