@@ -10,7 +10,8 @@ namespace QuavaVan
         public static readonly Vector2[] DieFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
         public static readonly float[] DieFacePositionsX = new float[] { 1f };
         public static readonly int[] DieFacePositionsY = new int[] { 0 };
-        // FIXME FacePriority
+        /// <summary>How strongly a face holds against others: a skill's face wins over an idle one.</summary>
+        public enum FacePriority { FACE_IDLE_PIORITY, FACE_SKILL_ANIM_PIORITY }
         public static readonly Vector2[] FlapFaceFrames = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(0f, 1f), new Vector2(1f, 1f) };
         public static readonly float[] FlapFacePositionsX = new float[] { 1f };
         public static readonly int[] FlapFacePositionsY = new int[] { 0 };
