@@ -184,7 +184,7 @@ public class NPC_480 : NPC_470
         if (!isIndependent) {
             m_CurrState = 0;
             m_TimeAtState = m_ColorOffset[0];
-            SetState();
+            SetAnimatorState("State", m_CurrState);
         } else {
             m_Animator.SetInteger("State", 1);
             m_CurrState = 1;
@@ -192,9 +192,10 @@ public class NPC_480 : NPC_470
     }
 
     protected override void InitEffect() {
-        MonoBasicLevel.levelManager.GetAudioRegister().RegisterAudioAttributes(61);
-        MonoBasicLevel.levelManager.GetAudioRegister().RegisterAudioAttributes(62);
-        MonoBasicLevel.levelManager.GetAudioRegister().RegisterAudioAttributes(63);
+        // The blade effects' pools (61 to 63) are made ahead of the first swing.
+        MonoBasicLevel.levelManager.GetFx().pn(61);
+        MonoBasicLevel.levelManager.GetFx().pn(62);
+        MonoBasicLevel.levelManager.GetFx().pn(63);
 
         m_HandLightTrail = m_CachedTransform.Find("Body/UpBody/LeftArm/LeftArmDown2/LeftHand/HandLight").
             GetComponent<PigeonCoopToolkit.Effects.Trails.Trail>();
