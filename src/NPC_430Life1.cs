@@ -398,7 +398,7 @@ namespace QuavaVan
         {
             if (this.__n7ee0b50516caede857d357cd(data.ojb(), data.ojd()))
             {
-                Vector3 position = data.__nbd4fc42a21f1f860a1030e6e();
+                data.__nbd4fc42a21f1f860a1030e6e();
                 this.__n24255ef5d941493b9978f3aa("State", data.ojb());
             }
         }
@@ -480,11 +480,11 @@ namespace QuavaVan
                 return;
             }
             value = Mathf.Min(value, this.apjp() + 1f);
-            // oir() is read before and after the base call; a drop means the hit went through,
+            // HP is read before and after the base call; a drop means the hit went through,
             // which grants a short invincibility window.
-            int num = this.oir();
+            int num = this.HP;
             base.__n0b8cdd05938091807dbc06c0(bypassInvincible, value, feature, type, level, range, mode, attacker);
-            int num2 = this.oir();
+            int num2 = this.HP;
             if ((num > num2) && !this.__n6deee4c736ca38568070d985())
             {
                 this.oec.jpd(new PNPCInvincibleBuff(this.apiw(), this.pgy.value, this.pgz.value, false));
@@ -641,7 +641,7 @@ namespace QuavaVan
                 PNPCInvincibleBuff buff = this.oec.jpd(0x42) as PNPCInvincibleBuff;
                 if (buff != null)
                 {
-                    buff.jyb(this.pib.value);
+                    buff.TakeHit(this.pib.value);
                 }
             }
         }
