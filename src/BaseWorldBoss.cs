@@ -67,11 +67,11 @@ namespace QuavaVan
                                     float finalValue = Mathf.Min(value, guardedAtk);
                                     if (BreakImmunity())
                                     {
-                                        // Break damage is dealt only when the player's dynamic
-                                        // state has reached their break threshold.
-                                        if (_player.getCurrentDynamicPlayerState() >= _player.m_breakThreshold.value)
+                                        // Break damage is dealt only while the player's health
+                                        // share is at or above its threshold (toc).
+                                        if (_player.apnr() >= _player.toc.value)
                                         {
-                                            _player.BeDamagedAttack(this, DataLogicV2.Pack(new AttackData(this as IEntity, finalValue * EliteSkillData.ATK_STRENGTHEN_FACTOR, !_player.IsPlayer(), true, 0, 0, AttackData.AttackFeature.NONE, AttackData.AttackType.BLOW, AttackData.AttackSource.Essence, AttackData.AttackRange.RANDOM, AttackData.AttackMode.MELEE, AttackData.AttackLevel.NORMAL)));
+                                            _player.BeAttacked(this, DataLogicV2.Pack(new AttackData(this as IEntity, finalValue * EliteSkillData.ATK_STRENGTHEN_FACTOR, !_player.IsPlayer(), true, 0, 0, AttackData.AttackFeature.NONE, AttackData.AttackType.BLOW, AttackData.AttackSource.Essence, AttackData.AttackRange.RANDOM, AttackData.AttackMode.MELEE, AttackData.AttackLevel.NORMAL)));
                                         }
                                     }
                                     if (HasThunderEffect())
@@ -89,19 +89,19 @@ namespace QuavaVan
                                     {
                                         if (!IsPushBackDisabled())
                                         {
-                                            _player.PushedBack();
-                                            _player.StopMove();
+                                            _player.PushBack();
+                                            _player.__n465a2bc90d4b81f7bbea3071();
                                         }
                                     }
                                 }
                             }
                         }
-                        // Sends an aggregation message at a random offset inside this level's
-                        // aggro range and centre, relative to the boss.
+                        // A hit splash plays at a random offset inside this level's range and
+                        // centre, relative to the boss, facing the way the hit came from.
                         Vector2 _aggrRange = NPCData.GetAggrRange(m_level);
                         Vector2 _reposition = new Vector2(UnityEngine.Random.Range(_aggrRange.x, NPCData.GetAggrRange(m_level).y), UnityEngine.Random.Range(NPCData.GetAggrCenter(m_level).x, NPCData.GetAggrCenter(m_level).y));
                         Vector3 _aggrPoolBase = new Vector3(m_entity.transform.position.x + _reposition.x, m_entity.transform.position.y + _reposition.y, m_entity.transform.position.z);
-                        MonoBasicLevel.levelManager.GetAggrPool().AggregationMsg(_aggrPoolBase, isPlayer);
+                        MonoBasicLevel.levelManager.GetFx().pl(_aggrPoolBase, isPlayer);
                         switch (attackType)
                         {
                             case AttackData.AttackType.BLOW:
@@ -131,8 +131,9 @@ namespace QuavaVan
             {
                 MonoGizmoManager.GetInstance().PopupTextAtWorld(m_entity.transform.position, "-" + value.ToString("F2"));
             }
-            // Every hit that passes the opening checks is recorded, shielded or not.
-            MonoBasicLevel.levelManager.RecordDamageFromNPCs(value);
+            // Every hit that passes the opening checks is recorded, shielded or not: the level
+            // design counts it toward the boss score.
+            MonoBasicLevel.levelManager.ahak(value);
         }
 
         public override void OnBeAffected(int _index, float _time)
