@@ -1528,6 +1528,8 @@ namespace QuavaVan
         public static int GetCurrentStoryProgress() { return StoryGeneralLogic.GetStoryPhase(); }
         public static int GetLevel() { return aqpm(); }
         public static int GetHardCoin() { return aabe(); }
+        /// <summary>The seconds already counted toward the next stamina point, the form aabc(int) takes back.</summary>
+        public static int GetCountDown() { return (int)(DateTime.Now - aqpc()).TotalSeconds; }
         public static int GetCoins() { return aabf(); }
         public static int GetMyID() { return aqoz(); }
         public static int GetPlayerId() { return aqoz(); }
