@@ -157,6 +157,9 @@ namespace QuavaVan {
 		public void UpdateAI() { OnUpdate(); }
 		public void castSkillOnDeathClientOnly() { castSkill(); }
 		public float GetSkillCooldown() { return GetCD(); }
+		/// <summary>A skill reaches its range around its boss: the centre and reach a boss's purify check reads.</summary>
+		public Vector3 centerPos() { return m_BaseBoss.archorPos(); }
+		public float charge() { return GetRange(); }
 		public float _GetSelfCDTime() { return GetCD(); }
 		public float ojd() { return GetCD(); }
 		public float getMyWatingTimeAfterReleaseSkill() { return GetTimer(); }
