@@ -502,7 +502,7 @@ namespace QuavaVan
         /// </summary>
         public void TurnFaceToTarget()
         {
-            Vector3 vector = GetTargetCtr().archorPos() - archorPos();
+            Vector3 vector = MonoBasicLevel.levelManager.arnk().audioManager_getPosition() - archorPos();
             if ((vector.x > 0f) == isDirRight())
             {
                 TransformExtension.aoqi(archorTrans(), -archorTrans().localScale.x);
@@ -518,7 +518,7 @@ namespace QuavaVan
             // skillIndex must be set before the query, so that getAttackData on the hit uses the
             // slap values.
             skillIndex = 0;
-            List<ICollision> list = InteractiveManager.nyy(this, (int)EntityData.EntityId.NONE, 1);
+            List<ICollision> list = InteractiveManager.nyy(this, EntityData.nvh, new int[] { 1 });
             using (List<ICollision>.Enumerator enumerator = list.GetEnumerator())
             {
                 while (enumerator.MoveNext())
@@ -584,7 +584,7 @@ namespace QuavaVan
             // after it, so the shifted border from getBorderPos applies only to this check.
             skillIndex = 1;
             bodyCheck = true;
-            List<ICollision> list = InteractiveManager.nyy(this, (int)EntityData.EntityId.NONE, 1, 46);
+            List<ICollision> list = InteractiveManager.nyy(this, EntityData.nvh, new int[] { 1, 46 });
             
             bodyCheck = false;
             // The state changes only when at least one target was found.
