@@ -2132,8 +2132,14 @@ namespace QuavaVan
         // The opponent or helper a friend fight is started with (the friend detail dialog sets it);
         // the level end page names a helper who is not a friend by it.
         private static string levelAnonName;
-        public static void SetLevelAnonInfo(int playerId, int level, int costume1, int weapon1, int costume2, int weapon2, int costume3, int weapon3, string name) { levelAnonName = name; }
+        public static void SetLevelAnonInfo(int playerId, int level, int[] equipmentIds, string name) { levelAnonName = name; }
         public static string GetHelperName() { return levelAnonName; }
+        // The player's stamina count and profile border (equipped emblem) as the friend fight
+        // started, kept with the level (nothing in the level reads them).
+        private static int levelCountDown;
+        private static int levelProfileBorder;
+        public static void SetLevelCountDown(int p_value) { levelCountDown = p_value; }
+        public static void SetLevelProfileBorder(int p_value) { levelProfileBorder = p_value; }
         public static void zom(int p_value) { worldBossEscortProgress = p_value; }
         public static void zol(int p_value) { worldBossLeftTimeProgress = p_value; }
         public static int zpd() { return worldBossEscortProgress; }
