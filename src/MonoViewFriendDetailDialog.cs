@@ -246,7 +246,7 @@ namespace QuavaVan
         #region SetupDresserDetailUI
 
         /// <summary>
-        /// Shows up to two skills of the leader's slot-0 weapon and equipment. It does this only
+        /// Shows up to two skills of the leader's slot-0 item. It does this only
         /// when the player is a friend or a community member; anyone else gets the "no costume"
         /// hint and the skill hint text is hidden.
         /// </summary>
@@ -256,11 +256,8 @@ namespace QuavaVan
                 (FriendGeneralLogicV2.GetFriendItemByUserId(mFriendBase.GetUserID()) != null ||
                 CommunityGeneralLogic.GetMemberByID(mFriendBase.GetUserID()) != null))
             {
-                // Index 0 is the leader's first slot. The lock values are narrowed to byte to
-                // match MetaWith.
-                EquipmentMetaBase equip = EquipmentMetaBase.MetaWith(mFriendBase.GetLeaderWpMeltRank(0), mFriendBase.GetLeaderWpRefineRank(0),
-                    (byte) mFriendBase.GetLeaderWpLocked(0), mFriendBase.GetLeaderEquipMeltRank(0), mFriendBase.GetLeaderEquipRefineRank(0),
-                    (byte) mFriendBase.GetLeaderEquipLocked(0));
+                // Index 0 is the leader's first slot: its item at its level.
+                EquipmentMetaBase equip = EquipmentMetaBase.Create(mFriendBase.GetEquipmentTypeId(0), mFriendBase.GetEquipmentLevelAt(0));
                 // At most two skill frames are shown, even if the equipment has more. Skills with
                 // an empty title are skipped, so zero or one frame is also possible.
                 int count = Mathf.Min(equip.GetSkillCount(), 2);
@@ -282,9 +279,9 @@ namespace QuavaVan
                     // levels. Otherwise the plain description is shown.
                     if (equip.GetUnlockedSkillLevel(i) > 0)
                     {
-                        string skillDespForShow = equip.GetSkillDescriptionWithLevel(i, equip.GetUnlockedSkillLevel(i),
-                            CommonMenuUIData.COMMON_TEXT_MESH_WIDTH_SHORT,
-                            CommonMenuUIData.COMMON_TEXT_MESH_HEIGHT);
+                        string skillDespForShow = equip.GetPropFromLevel(i, equip.GetUnlockedSkillLevel(i),
+                            CommonMenuUIData.LightTextBgColor,
+                            CommonMenuUIData.LightTextHighBgColor);
                         CommonMenuUIData.SetDialogText(skillFrame.Find("DespText"), skillDespForShow);
 
                         MonoEquipmentDetailPageManager.SetupSkillFramePropLevels(skillFrame,
@@ -431,7 +428,7 @@ namespace QuavaVan
             mFriendBox.transform.position = iconPos;
             mFriendBox.transform.parent = transform;
 
-            int costumeId = friend.GetLeaderCostumeId();
+            int costumeId = friend.GetHeadSpriteID();
             // Costume icons are split across several sheets of COSTUME_COUNT_PER_ROW each. Ids 1
             // to N stay on the prefab's own material (layer 0). Id N+1 maps to layer 1 with local
             // id 1, and the id is rebased below.
@@ -541,13 +538,12 @@ namespace QuavaVan
                     FriendItemV2 friend = (mFriendID == 0 ? mFriendBase : FriendGeneralLogicV2.GetFriendItemByUserId(mFriendID));
                     if (friend != null)
                         LevelGeneralLogicV2.SetLevelAnonInfo(friend.GetUserID(), friend.GetLevel(), 
-                                friend.GetFirstCostume(), friend.GetFirstWeapon(), friend.GetSecondCostume(),
-                                friend.GetSecondWeapon(), friend.GetThirdCostume(), friend.GetThirdWeapon(),
+                                friend.GetEquipmentIds(),
                                 friend.GetDisplayName());
 
                     LevelGeneralLogicV2.SetLevelCountDown(PlayerGeneralLogicV2.GetCountDown());
                     LevelGeneralLogicV2.SetLevelVipLevel(VIPGeneralLogic.GetVipLevel());
-                    LevelGeneralLogicV2.SetLevelProfileBorder(PlayerGeneralLogicV2.GetProfileBorderId());
+                    LevelGeneralLogicV2.SetLevelProfileBorder(EmblemGeneralLogic.GetCurEmblemId());
 
                     if (GameObject.FindWithTag("PlayerProps"))
                     {
@@ -577,8 +573,7 @@ namespace QuavaVan
                     if (friend != null)
                     {
                         LevelGeneralLogicV2.SetLevelAnonInfo(friend.GetUserID(), friend.GetLevel(),
-                            friend.GetFirstCostume(), friend.GetFirstWeapon(), friend.GetSecondCostume(),
-                            friend.GetSecondWeapon(), friend.GetThirdCostume(), friend.GetThirdWeapon(),
+                            friend.GetEquipmentIds(),
                             friend.GetDisplayName());
 
                         LevelGeneralLogicV2.SetLevelCountDown(PlayerGeneralLogicV2.GetCountDown());
