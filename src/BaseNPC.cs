@@ -672,7 +672,7 @@ namespace QuavaVan
         public List<AudioSource> _audios { get => oax; set => oax = value; }
         public float _baseScale;
         public virtual void _beatBackProcess() { }
-        public bool _bloodAudio;
+        public AudioSource _bloodAudio;
         public float _buffateMulti;
         public float _buffateRadius;
         public float _buffateTime;
@@ -681,7 +681,7 @@ namespace QuavaVan
         public float _chargeSpeed;
         protected virtual void _createKnockedWhenStandOnCheckPoint() { }
         public float[] _DeltaDelay;
-        public float _dieAudio;
+        public AudioSource _dieAudio;
         public int _dieHeight;
         public int _endScale;
         public NPC_370_Fox1_AI _entityStateManager;
