@@ -571,7 +571,7 @@ namespace QuavaVan
 		/// </summary>
 		public static readonly int[] nvh = new int[1] { 0x40000000 };
 		public static readonly int[] nuz = new int[1] { 0x30000000 };
-		public static readonly int[] nvg = nvh, nvi = nvh, nvj = nvh, player2 = nvh, NpcAttackTypes = nvh;
+		public static readonly int[] nvg = nvh, nvi = nvh, nvj = nvh, player2 = nvh, NpcAttackTypes = nvh, dynamicobstaclekeywords = nvh, FilterNotVisited = nvh;
 		public static readonly int[] nva = nuz, nvb = nuz, enemyAndNpc = nuz, PetAttackTypes = nuz, ENEMY_LAYERS = nuz;
 		public static readonly int[] PLAYER_PET_MONSTER_NEUTRAL_QTE_YGGDRASIL_FETTER_LAYER = nvh, HERO_LAYERS = nvh, WhiteFactionEntityIDs = nvh;
 		public static readonly int[] PLAYER_PET_MONSTER_NEUTRAL_QTE_YGGDRASIL_FETTER_NPC_LAYER = nuz, HEROREVERSE_LAYERS = nuz, EnemyWithBarrierEntityIDs = nuz, npcLayers = nuz, npcInteractLayers = nuz;
