@@ -107,14 +107,14 @@ namespace QuavaVan
             // Index 0 of this array is the idle countdown used by InitBehaviour when the boss
             // starts non-alert.
             this._rotateScaleDuration = new float[] { 4f, 0f, 3.4f };
-            // Any size dynamics already created are sealed and released before the new one is
-            // made, so only one acts on BodyRoot.
+            // Any shadow made before is released before the new one is made, so only one follows
+            // BodyRoot.
             if (this._eventBaseNPCSizeDynamics != null)
             {
-                this._eventBaseNPCSizeDynamics.seal();
+                this._eventBaseNPCSizeDynamics.Release();
                 this._eventBaseNPCSizeDynamics = null;
             }
-            this._eventBaseNPCSizeDynamics = MonoBasicLevel.levelManager.GetDynamicEntityManager().CreateDynamicNPCSize(this._monoModelTransform.Find("BodyRoot"), 4.5f, false, 1f, 0f, 10f);
+            this._eventBaseNPCSizeDynamics = MonoBasicLevel.levelManager.GetShadowPS().PlayPrefab(this._monoModelTransform.Find("BodyRoot"), 4.5f, false, 1f, 0f, 10f);
             this.inSpecialMode = 0;
             this.InitFX();
             this.InitExtraComp();

@@ -60,13 +60,12 @@ namespace QuavaVan
             _fireBlastRangeRadius = new SafeFloat(NPC_370_Fox1_Data.GetShockWaveRadius(id));
             _fireBlastWidth = new SafeFloat(NPC_370_Fox1_Data.GetShockWaveWidth(id));
             _aiParams = new float[]{ 4f, 0f, 3.4f };
-            // Drops any health bar left by base setup so only the boss bar below stays attached to
-            // BodyRoot.
+            // Releases any shadow made before, so only the one below follows BodyRoot.
             if(_healthBar != null) {
-                _healthBar.OnDestroy();
+                _healthBar.Release();
                 _healthBar = null;
             }
-            _healthBar = MonoBasicLevel.levelManager.GetUIManager().CreateBossHp(_trans.Find("BodyRoot"), 4.5f, false, 1f, 0f, 10f);
+            _healthBar = MonoBasicLevel.levelManager.GetShadowPS().PlayPrefab(_trans.Find("BodyRoot"), 4.5f, false, 1f, 0f, 10f);
             _attackType = 0;
             LoadWindEffect();
             LoadAudio();
@@ -165,9 +164,9 @@ namespace QuavaVan
         }
         protected override void ConfirmBaseTarget()
         {
-            // Falls back to the local character when the target is missing, not hostile, or lacks
+            // Falls back to the local character when the target is missing, dead, or lacks
             // entity flag 0x40000000.
-            if(_target == null || !_target.IsHostile() || !EntityClassifier.ValidateEntityFlag(_target.GetEntityType(), 0x40000000)) {
+            if(_target == null || !(_target as ICollision).IsAlive() || !EntityClassifier.ValidateEntityFlag(_target.GetEntityType(), 0x40000000)) {
                 _target = MonoBasicLevel.levelManager.GetLocalCharacter();
             }
         }
@@ -264,7 +263,7 @@ namespace QuavaVan
 
             var windEffectParent = _trans.Find(parentPath);
             // When the parent is missing, the effect stays where it was spawned but is still
-            // registered with the camera.
+            // registered with the scene wind.
             if(windEffectParent) {
                 windEffectPrefab.transform.parent = windEffectParent;
                 windEffectPrefab.transform.localScale = Vector3.one;
@@ -275,7 +274,7 @@ namespace QuavaVan
                                                                 windEffectParent.position.z + localPos.z);
             }
             effect = new SceneWindObject(windEffectPrefab);
-            MonoBasicLevel.levelManager.GetCameraController().AddWindEffect(effect);
+            MonoBasicLevel.levelManager.GetSceneWindObjectManager().PushWindObject(effect);
         }
         public void StartShock(float time)
         {
