@@ -1688,6 +1688,8 @@ namespace QuavaVan
 
 		public LevelScorer getLevelScorer() { return this.arne(); }
 		public LevelScorer GetCurLevelStatistics() { return this.arne(); }
+		// The meta of the level being played, as the map keeps it.
+		public LevelMetaDataV2 GetCurLevelMeta() { return MapGeneralLogicV2.GetLevelMetaData((short)LevelGeneralLogicV2.GetCurrentLevelID()); }
 		public LevelScorer GetStatistics() { return this.arne(); }
 		public LevelScorer GetLevelStatistics() { return this.arne(); }
 		public LevelScorer getMLManager() { return this.arne(); }

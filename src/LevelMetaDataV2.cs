@@ -710,6 +710,8 @@ namespace QuavaVan
         public void SetEvaluation(int value) { this.aqhj(value); }
         // The rank the player's evaluation of the level reached (slot 0's; the other slots keep none).
         public int GetRankingIndexAt(int i) { return (i == 0) ? this.evaluation : 0; }
+        // How the level is going against its enemies, as the running level tallies it.
+        public LevelScorer GetDifficultyData() { return MonoBasicLevel.levelManager.GetCurLevelStatistics(); }
 
         // The kind of level, by the stage groups MapGeneralLogicV2 numbers its maps in: inside
         // world from 200, run from 300, haunted house from 400, faction battle from 500, deep sea

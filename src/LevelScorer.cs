@@ -426,5 +426,15 @@ namespace QuavaVan
         // player broke open no more than three boxes, as the inside world challenges check them.
         public int GetTotalCntOfRemainingReservedEnemy() { return MonoBasicLevel.levelManager.GetNPCManager().GetToCreateNPCCount(); }
         public bool IsPlayerOnlyOpenedThreeBoxes() { return MonoBasicLevel.levelManager.GetChestManager().GetOpenedContainerCount() <= 3; }
+        /// <summary>
+        /// The share of the level's enemies put out of action: those defeated among the defeated,
+        /// the living and those still to come; 0 before any enemy.
+        /// </summary>
+        public double GetMainEnemyIneffectivePercentage()
+        {
+            NPCManager npcManager = MonoBasicLevel.levelManager.GetNPCManager();
+            int total = this.GetNumEnemiesDefeat() + npcManager.GetAliveNPCNetCount() + npcManager.GetToCreateNPCCount();
+            return total > 0 ? (double)this.GetNumEnemiesDefeat() / total : 0d;
+        }
     }
 }
