@@ -106,7 +106,7 @@ namespace QuavaVan
         }
 
         // The lists and getters above under the names the enemies use.
-        public static SafeList<int> iwn { get { return ItemReward; } }
+        public static SafeList<int> iwn { get { return ExpReward; } }
         public static SafeList<float> iwq { get { return AttackSpeed; } }
         public static SafeList<float> iws { get { return MoveSpeed; } }
         public static SafeList<int> iwt { get { return HomeRoom; } }
