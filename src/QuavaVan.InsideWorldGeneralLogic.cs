@@ -845,6 +845,16 @@ namespace QuavaVan
         public static int GetWorldID() { return GetCurrentWorldLine(); }
         // The infinite ranking is asked for by the inside world map the infinite level is on.
         public static int GetWorldIDForInfinite() { return MapGeneralLogicV2.GetInsideWorldMapID(); }
+        // The infinite panel plays and resets the infinite level the player has reached.
+        public static int zdv() { return GetLargestLevelNo(); }
+        // The infinite panel's help text: the reward event's goals.
+        public static string aqfd() { return GetRewardEventFirstPurchaseHintMsg(); }
+        // Resetting the infinite level costs its world line branch's RESET_INFINITE_COST (0 without one).
+        public static int aqfo(int worldLineId)
+        {
+            InsideWorldConfigDataBranch branch = InsideWorldConfigData.Branches != null ? InsideWorldConfigData.GetBranch(worldLineId) : null;
+            return branch != null ? branch.ResetInfiniteCost : 0;
+        }
 
         /// <summary>
         /// The inside world infinite level reached: the highest open level on the current inside
