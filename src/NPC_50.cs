@@ -373,7 +373,7 @@ namespace QuavaVan
 		}
 		
 		/// <summary>
-		/// Kill sequence: HP to 0, dying state with its timer, cancel a landed charge, clear mp,
+		/// Kill sequence: HP to 0, dying state with its timer, cancel a landed charge, drop its buffs,
 		/// drop items, hide, then play the effect and shake the screen.
 		/// </summary>
 		public void doYearingAttack(bool isCurPlayer)
@@ -387,7 +387,7 @@ namespace QuavaVan
 				yearningRefreshed=false;
 				resetYearning();
 			}
-			mp.clear();
+			buffManager.Clear();
 			setDisplayState(0, false);
 			dropItems(isCurPlayer);
 			hide();
