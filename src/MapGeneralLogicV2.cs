@@ -1112,6 +1112,29 @@ namespace QuavaVan
         public static int GetFactionBattleMapID() { return zqu(); }
         public static int GetDeepSeaMapID() { return zqs(); }
         public static int GetPurchaseMapID() { return zqt(); }
+        /// <summary>
+        /// The highest difficulty slot open on any level of the map: a slot counts once its status
+        /// is neither unknown (-1), locked (0) nor absent (5). Below EASY while none is.
+        /// </summary>
+        public static BattleEnum.LevelDifficulty GetLevelMaxDifficulty()
+        {
+            int max = -1;
+            if (levelMetaDataMap != null)
+            {
+                foreach (LevelMetaDataV2 levelMeta in levelMetaDataMap.Values)
+                {
+                    for (int i = max + 1; levelMeta != null && i < MapGeneralLogicDataV2.wzp.Length; i++)
+                    {
+                        int status = levelMeta.zhs(i);
+                        if (status != -1 && status != 0 && status != 5)
+                        {
+                            max = i;
+                        }
+                    }
+                }
+            }
+            return (BattleEnum.LevelDifficulty)max;
+        }
         // The map the player was on before a jump to another stage, kept for the way back.
         private static int lastMapIdBeforeEntering;
         public static void SetLastMapIdBeforeEntering() { lastMapIdBeforeEntering = aqkx(); }
