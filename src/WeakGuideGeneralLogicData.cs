@@ -100,5 +100,23 @@ public class WeakGuideGeneralLogicData {
         // The names callers use for the members above.
     /// <summary>Each guide's flag bit in the server's flag blocks: its local id.</summary>
     static public int[] intFlagsBit { get { return LOCAL_ID; } }
+    // The weak guide manager's names for the columns: same-typed columns in their order, and the
+    // three optional groups by their shape (A a name: the shine; B a name and a number: the arrow
+    // and its rotation; C two numbers and a text: the text's position and the text).
+    static public int[] WEAK_GUIDE_CHAIN_TASK_INDEX { get { return ORDER_ID; } }
+    static public int[] WEAK_GUIDE_PLAYER_MIN_LEVEL { get { return LOCAL_ID; } }
+    static public int[] WEAK_GUIDE_PLAYER_MAX_LEVEL { get { return GROUP_ID; } }
+    static public string[] WEAK_GUIDE_TARGET_OBJECT_TAG { get { return TARGET_PARAM; } }
+    static public int[] WEAK_GUIDE_COMPLETE_CONDITION { get { return TARGET_TYPE_ID; } }
+    static public int[] WEAK_GUIDE_REQUIREMENT { get { return DETAIL_TYPE_ID; } }
+    static public bool[] weakGuideNeedShine { get { return IS_HAVE_A; } }
+    static public string[] weakGuideShownShineExtraInfo { get { return DETAIL_PARAM_A; } }
+    static public bool[] weakGuideNeedArrow { get { return IS_HAVE_B; } }
+    static public string[] weakGuideShownArrowExtraInfo { get { return DETAIL_PARAM_B; } }
+    static public float[] weakGuideArrowExtraInfo { get { return DETAIL_TIME_B; } }
+    static public bool[] weakGuideNeedText { get { return IS_HAVE_C; } }
+    static public float[] weakGuideTextPositionXInPixel { get { return DETAIL_RATIO_C; } }
+    static public float[] weakGuideTextPositionYInPixel { get { return DETAIL_WIDTH_C; } }
+    static public string[] weakGuideShownTextExtraInfo { get { return DETAIL_DIRECTION_C; } }
 }
 }
