@@ -317,7 +317,7 @@ namespace QuavaVan
                     isForceComplete = GameObject.FindWithTag ("EquipmentPowerUpResultPageManager") != null && GameObject.FindWithTag ("EquipmentPowerUpResultPageManager").GetComponent<MonoEquipmentPowerUpResultPageManager> ().HasStarPowerUp();
                     break;
                 case 22:
-                    isForceComplete = MiscData.IsStarPowerUpUsed ();
+                    isForceComplete = GameObject.FindWithTag ("EquipmentPowerUpResultPageManager") != null && GameObject.FindWithTag ("EquipmentPowerUpResultPageManager").GetComponent<MonoEquipmentPowerUpResultPageManager> ().HasStarPowerUp ();
                     break;
                 case 23:
                     isForceComplete = GameObject.FindWithTag ("LevelDetailPageManager") != null && GameObject.FindWithTag ("LevelDetailPageManager").GetComponent<MonoLevelDetailPageManager> ().IsSurviveModeAvailable ();
@@ -328,13 +328,13 @@ namespace QuavaVan
                 case 25:
                     break;
                 case 26:
-                	isForceComplete = MapGeneralLogicV2.IsPlayerInInsideWorld() && InsideWorldGeneralLogic.CanReturnToCity();
+                	isForceComplete = MapGeneralLogicV2.aqln() && !InsideWorldGeneralLogic.HaveStart();
                     break;
                 case 27:
                     isForceComplete = TaskGeneralLogic.HasTaskToComplete (1026).Count != 0;
                     break;
                 case 28:
-                    isForceComplete = PetGeneralLogic.HasPetRewardTime();
+                    isForceComplete = PetExplorerGeneralLogic.GetPOPCount() > 0;
                     break;
                 case 29:
                     isForceComplete = TaskGeneralLogic.HasTaskToComplete (46).Count != 0;
@@ -345,7 +345,7 @@ namespace QuavaVan
                 case 31:
                 case 32:
                     // True when story 650 needs no showing or its story has already played.
-                    isForceComplete = GameObject.FindWithTag ("MapPageManager") != null && MapGeneralLogicV2.IsPlayerInImmemorialCity () && (! StoryGeneralLogic.GetIsNeedShow (650) || (StoryGeneralLogic.GetIsNeedShow (650) && StoryGeneralLogic.HasStoryPlayed (StoryGeneralLogic.GetStoryID (650))));
+                    isForceComplete = GameObject.FindWithTag ("MapPageManager") != null && MapGeneralLogicV2.aqlp () && (! StoryGeneralLogic.GetIsNeedShow (650) || (StoryGeneralLogic.GetIsNeedShow (650) && StoryGeneralLogic.HasStoryPlayed (StoryGeneralLogic.GetStoryID (650))));
                     break;
             }
             return isForceComplete;
