@@ -213,6 +213,12 @@ namespace QuavaVan
         public static readonly Color LIGHT_COLOR_END = new Color(1f, 1f, 1f, 1f);
         public static readonly Color LIGHT_COLOR_EMPTY = new Color(1f, 1f, 1f, 0f);
         /// <summary>
+        /// EnvGas fades in from gasBlendColor to gasFlashColor; placeholder values (no data gives
+        /// the gas tint): opaque white from fully transparent white.
+        /// </summary>
+        public static readonly Color gasFlashColor = new Color(1f, 1f, 1f, 1f);
+        public static readonly Color gasBlendColor = new Color(1f, 1f, 1f, 0f);
+        /// <summary>
         /// Linear scan, O(n) per call. Returns the first match, so a duplicated ID would always
         /// resolve to its earlier index.
         /// </summary>

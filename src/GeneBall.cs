@@ -124,7 +124,7 @@ namespace QuavaVan
 
             //碰撞攻击
             List<ICollision> checkTargets =
-            CollisionManager.CheckTargets(this, EntityData.GetOpponentCamp(_player.GetCamp()), (int)EntityConfigV2.Layer.COLLISION_NPC);
+            CollisionManager.CheckTargets(this, EntityData.GetOpponentCamp(_player.GetCamp()), 5);
             // The ball passes through targets; each one is damaged once per flight, keyed by
             // instance ID.
             for (int i = 0; i < checkTargets.Count; i++)
@@ -150,7 +150,7 @@ namespace QuavaVan
                         {
                             var res = targetList.Add(tempInstanceID);
                             InteractiveManager.DoInteractiveCollision2(this, checkTargets[i],
-                            new int[] { (int)EntityConfigV2.Tag.COLLISION_NPC, (int)EntityConfigV2.Tag.COLLISION_PLATFORM });
+                            new int[] { 1, 19 });
 
                             bool hitNPC = (checkTargets[i] as BaseNPC) != null;
                             // Hitting the NPC held in the player's cached buff handler gives the

@@ -129,7 +129,7 @@ namespace QuavaVan
         {
             //碰撞攻击
             List<ICollision> checkTargets =
-                CollisionManager.CheckTargets(this, EntityData.GetOpponentCamp(_parent.GetCamp()), (int)EntityConfigV2.Layer.COLLISION_NPC);
+                CollisionManager.CheckTargets(this, EntityData.GetOpponentCamp(_parent.GetCamp()), 5);
             for (int i = 0; i < checkTargets.Count; i++)
             {
                 // As with the gene ball, each target is hit once per throw; targets of unmatched
@@ -151,7 +151,7 @@ namespace QuavaVan
                 {
                     var res = targetList.Add(tempInstanceID);
                     InteractiveManager.DoInteractiveCollision2(this, checkTargets[i],
-                        new int[] { (int)EntityConfigV2.Tag.COLLISION_NPC });
+                        new int[] { 1 });
                     if (checkTargets[i] is BaseNPC)
                     {
                         if (_parent.apoh() != null)

@@ -136,11 +136,11 @@ namespace QuavaVan
                 if (collisionRadiusDamageInterval <= 0)
                 {
                     collisionRadiusDamageInterval = collisionRadiusDamageIntervalInterval;
-                    // Area hits go to entities tagged as players, on both the collision and the
-                    // interaction NPC layers.
+                    // Area hits go to entities tagged as players and apply both the hit (1) and
+                    // the imprison (46) kinds.
                     List<ICollision> checkTargetResult = InteractiveManager.DoAreaCollisions(
                         this, EntityData.playerTag,
-                        new int[] { (int)EntityConfigV2.Layer.COLLISION_NPC, (int)EntityConfigV2.Layer.INTERACTION_NPC });
+                        new int[] { 1, 46 });
                 }
                 // Plays the impact sound once, the first time the delay has passed.
                 if (!_stoneEffectActive)

@@ -76,11 +76,11 @@ namespace QuavaVan
             if (_intervalElapsed < 0)
             {
                 _intervalElapsed = _flashInterval;
-                // The area pass targets the parent's own entity type on the player collision
-                // layer, so it affects the player's side.
+                // The area pass targets the parent's own entity type and applies the heal kind (9),
+                // so it affects the player's side.
                 List<ICollision> checkResult =
                     InteractiveManager.DoAreaCollisions(this, new int[] { _parent.GetEntityType() },
-                    new int[] { (int)EntityConfigV2.Layer.COLLISION_PLAYER });
+                    new int[] { 9 });
             }
             _totalLifeTime -= Time.deltaTime;
             if (_totalLifeTime < 0)

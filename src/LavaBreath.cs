@@ -75,17 +75,17 @@ namespace QuavaVan
                 if (_caster != null)
                 {
                     // While IsRestrainingA3 is true the breath hits the enemy-tagged side instead
-                    // of the players; both checks use the player collision layer.
+                    // of the players; both checks apply the hit kind (1).
                     if (_caster.IsRestrainingA3())
                     {
                         InteractiveManager.DoAreaCollisions(this, EntityData.enemyTag,
-                                new int[] { (int)EntityConfigV2.Layer.COLLISION_PLAYER });
+                                new int[] { 1 });
                     }
                     else
                     {
                         List<ICollision> checkResult =
                                 InteractiveManager.DoAreaCollisions(this, EntityData.playerTag,
-                                new int[] { (int)EntityConfigV2.Layer.COLLISION_PLAYER });
+                                new int[] { 1 });
                     }
                 }
             }
