@@ -12,7 +12,7 @@ namespace QuavaVan
 
         private const float ROOT_RANGE = 10f;
 
-        private const float AOERANGE = 320f;
+        protected const float AOERANGE = 320f;
 
         private bool _toRemove;
 

@@ -407,6 +407,37 @@ namespace QuavaVan
 			return this.Add(new StimulateArea(LoadPrefab(DynamicObjectData.GetObjPathByID(0x20001100)), x, z, this.NextId(), attack, needDepth, lifeDepth, player));
 		}
 
+		/// <summary>The ring of cherry blossoms a player's thrower leaves at x, z; its values are the thrower state's.</summary>
+		public CherryCircularWave spawnArea(int x, int z, BasicPlayer caster, BasePlayerState state)
+		{
+			return this.Add(new CherryCircularWave(LoadPrefab("DynamicObject/CherryCircularWave"), x, z, this.NextId(), caster, state));
+		}
+
+		/// <summary>
+		/// A weapon's cluster bomb at x, z: the given number of bombs, one at a time around the
+		/// point, each hitting with the damage and the crit the weapon rolled.
+		/// </summary>
+		public void agvv(int x, int z, float count, float damage, bool isCritical, BasicPlayer owner)
+		{
+			int bombs = (int)count;
+			float spread = (bombs > 1) ? ClusterBomb.SPREAD : 0f;
+			for (int i = 0; i < bombs; i++)
+			{
+				float angle = 2f * Mathf.PI * i / bombs;
+				Vector3 position = new Vector3(x + spread * Mathf.Cos(angle), 0f, z + spread * Mathf.Sin(angle));
+				this.Add(new ClusterBomb(LoadPrefab("DynamicObject/ClusterBomb"), this.NextId(), position, owner, damage, isCritical, i * ClusterBomb.INTERVAL, MonoBasicLevel.levelManager.arnt().apay));
+			}
+		}
+
+		/// <summary>
+		/// A weapon's disaster outbreak at x, z: one blast of the player's of the given damage and
+		/// radius, hitting what the given interaction kind hits.
+		/// </summary>
+		public BaseExplosion agvv(int x, int z, float damage, float radius, BasicPlayer owner, int hitType)
+		{
+			return this.agvv(new Vector3(x, 0f, z), owner, null, new List<int> { hitType }, damage, 0f, radius, 0f, 0f, damage, 0f, 0f, ClusterBomb.DURATION, 0f, AttackData.AttackType.Explosion, MonoBasicLevel.levelManager.arnt().apay);
+		}
+
 		/// <summary>A bomb of the player's air raid, falling at x, z; the second value is the bomb's added damage to bosses.</summary>
 		public AweBomb agvv(BasicPlayer player, int x, int z, float damage, float bossDamage)
 		{
