@@ -552,6 +552,16 @@ namespace QuavaVan
 			MonoBasicLevel.levelManager.arns().qb(position);
 		}
 
+		/// <summary>
+		/// The money the player holds in a run, as a run barrier sets it.
+		/// </summary>
+		private int money;
+
+		public void SetMoney(int money)
+		{
+			this.money = money;
+		}
+
 		public int apnt()
 		{
 			DynamicObjectManager manager = MonoBasicLevel.levelManager.arnr();

@@ -237,6 +237,14 @@ namespace QuavaVan
             return this.xCount;
         }
 
+        /// <summary>
+        /// Counts objects destroyed in a run, such as barriers the player crashes into.
+        /// </summary>
+        public void AddDestroyCount(int count)
+        {
+            this.xCount += count;
+        }
+
         public float GetScoreStep()
         {
             return this.scoreStep.value;
@@ -265,8 +273,7 @@ namespace QuavaVan
         }
 
         /// <summary>
-        /// xCount is never changed within this class, so this equals the defeat count unless xCount
-        /// is set elsewhere.
+        /// The defeat count plus xCount, the objects destroyed in a run (AddDestroyCount).
         /// </summary>
         public int GetScore()
         {

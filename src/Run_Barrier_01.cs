@@ -9,11 +9,11 @@ namespace QuavaVan
     public class Run_Barrier_01 : BaseContainer
     {
         private const int RUN_BARRIER01_ID = 269549824;
-        public Run_Barrier_01(UnityEngine.Transform src, int x, int y, int z) : base(src, Run_Barrier_01.RUN_BARRIER01_ID, x, y, new List<int>(), z)
+        public Run_Barrier_01(UnityEngine.Transform src, int x, int y, int z) : base(src, Run_Barrier_01.RUN_BARRIER01_ID, x, y, new List<int>(), z, false)
         {
         }
 
-        public override string GetBrokenEffectName()
+        public override string GetSoundPath()
         {
             return string.Empty;
         }
@@ -31,22 +31,22 @@ namespace QuavaVan
                     // Ground-plane distance, the same test BaseArea uses.
                     if (range < StaticObjectData.GetAttackRange(m_id))
                     {
-                        int playerId = MonoBasicLevel.levelManager.GetPlayerId();
+                        int playerId = character.GetPlayerID();
                         character.SetMoney(StaticObjectData.GetItemMoney(playerId));
                         // The push goes against the way the player faces: angle π when the player
                         // faces left, 0 when facing right.
                         character.BeAttacked(this, new AttackData(null, StaticObjectData.GetItemAtt(playerId), !character.IsFaceRight(), true, 0.01f, !character.IsFaceRight() ? 3.1415927f : 0f, AttackData.AttackFeature.AF_NONE, AttackData.AttackType.AT_TIER3, AttackData.AttackSource.AS_OTHER, AttackData.AttackRange.AR_NEAR, AttackData.AttackMode.AM_NORMAL, AttackData.AttackLevel.AL_LOW));
-                        this.PlayBreakEffect();
-                        this.ExecuteDestroy();
+                        this.PlayExplodeEffect();
+                        this.SelfDestruct();
                         MonoBasicLevel.levelManager.GetLevelStatistics().AddDestroyCount(1);
                         MonoBasicLevel.levelManager.GetAudioManager().PlayOneShotAudioClip("Audio/Sound/Item/ItemExplode", false, true);
                     }
                 }
             }
         }
-        protected override void PlayBreakEffect()
+        protected override void PlayExplodeEffect()
         {
-            MonoBasicLevel.levelManager.GetEffectFactory().CreateExplosion(m_transform.position, false, 1, 1.0f);
+            MonoBasicLevel.levelManager.GetParticleManager().pl(m_transform.position, false, 1, 1.0f);
         }
         public override bool IsActive()
         {

@@ -329,5 +329,22 @@ namespace QuavaVan
         {
             return 100f;
         }
+
+        /// <summary>Placeholder value: the money a run barrier leaves the player with when it hits them.</summary>
+        public const int RunBarrierMoney = 0;
+        /// <summary>Placeholder value: the damage of a run barrier's hit.</summary>
+        public const float RunBarrierAttack = 100f;
+
+        /// <summary>The money a run barrier sets its player's money to; the same for every player.</summary>
+        public static int GetItemMoney(int playerId)
+        {
+            return RunBarrierMoney;
+        }
+
+        /// <summary>The damage a run barrier deals its player; the same for every player.</summary>
+        public static float GetItemAtt(int playerId)
+        {
+            return RunBarrierAttack;
+        }
     }
 }
