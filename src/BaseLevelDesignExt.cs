@@ -1935,6 +1935,29 @@ namespace QuavaVan
 			return this.CreateRegularTimeMetronome(firstLay, frequency, 0, LDRandom.RangeInt(minTimes, maxTimes + 1), callback);
 		}
 
+		/// <summary>
+		/// The world of the stage's scene, the real world it stands in, and the stage's difficulty
+		/// as text, as the stage data gives them.
+		/// </summary>
+		protected int WorldID;
+
+		protected int realWorldID;
+
+		protected string LevelDif_str;
+
+		/// <summary>
+		/// The stage's drop destiny rate, and whether it is dynamic; 0 means the stage sets none.
+		/// </summary>
+		protected float dropDestinyRate;
+
+		protected bool isDynamicDropDestinyRate;
+
+		protected void _SetDropDestinyRateConfigData(float rate, bool isDynamic)
+		{
+			this.dropDestinyRate = rate;
+			this.isDynamicDropDestinyRate = isDynamic;
+		}
+
 		#endregion
 
 		#region Short forms

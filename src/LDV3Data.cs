@@ -2166,6 +2166,42 @@ namespace QuavaVan
         {
             return this.inLevelEventSeq[wave];
         }
+        /// <summary>
+        /// Level event 9, the in-level events: on when any wave holds one.
+        /// </summary>
+        public bool getLevelEvent9()
+        {
+            for (int i = 0; i < this.inLevelEventSeq.Count; i++)
+            {
+                if (this.inLevelEventSeq[i] != null)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+        /// <summary>
+        /// The level's drop destiny rate; 0 (none) when the level gives none.
+        /// </summary>
+        public float getDropDestinyRate()
+        {
+            if (this.levelData["dropDestinyRate"] != null)
+            {
+                return this.levelData["dropDestinyRate"].AsFloat;
+            }
+            return 0f;
+        }
+        public bool getIsDynamicDropDestinyRate()
+        {
+            return this.levelData["isDynamicDropDestinyRate"] != null && this.levelData["isDynamicDropDestinyRate"].AsBool;
+        }
+        /// <summary>
+        /// The level's difficulty as text: its hard level.
+        /// </summary>
+        public string getDiffy()
+        {
+            return this.aqzq().ToString();
+        }
         public bool arcb(int wave)
         {
             return this.bossAlertSeq[wave] > 0;

@@ -41,10 +41,10 @@ namespace QuavaVan
             this.LevelDif_str = this.acle.getDiffy();
         }
 
-        public override void LDInit()
+        public override void __n36a9e7f1c95b82ffb99743e0()
         {
-            // The drop destiny rate is configured before base.LDInit, so the first wave already
-            // sees it.
+            // The drop destiny rate is configured before the base start, so the first wave
+            // already sees it.
             if (this.acle.getDropDestinyRate() != 0)
             {
                 if (this.acle.getIsDynamicDropDestinyRate())
@@ -56,7 +56,7 @@ namespace QuavaVan
                     _SetDropDestinyRateConfigData((float)this.acle.getDropDestinyRate(), false);
                 }
             }
-            base.LDInit();
+            base.__n36a9e7f1c95b82ffb99743e0();
         }
 
         protected override void __setLevelEvent9()
@@ -212,10 +212,10 @@ namespace QuavaVan
                             UnityEngine.Random.Range(this.agbs(), this.agbt()), 130f * NPCData.hardLevelRate[__na37473f76d4814e67eb34285()], 100f, 120f);
                         break;
                     case 536877824:
-                        MonoBasicLevel.levelManager.GetNpcModelFactory().CreateBossElectPower(
+                        MonoBasicLevel.levelManager.GetNpcModelFactory().armh(
                             UnityEngine.Random.Range(MonoBasicLevel.levelManager.getVisibleXMin(),
                             MonoBasicLevel.levelManager.getVisibleXMax()),
-                            UnityEngine.Random.Range(this.agbs(), this.agbt()), 130f * NPCData.hardLevelRate[__na37473f76d4814e67eb34285()], 3f, 200f);
+                            UnityEngine.Random.Range(this.agbs(), this.agbt()), 130f * NPCData.hardLevelRate[__na37473f76d4814e67eb34285()], 3f, 200f, null);
                         break;
                 }
             }

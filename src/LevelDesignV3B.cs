@@ -120,6 +120,7 @@ namespace QuavaVan
             base.__n36a9e7f1c95b82ffb99743e0();
             this.aclf = 0;
             this.__naf6e7a8f6997348343d9e0e7();
+            this.__setLevelEvent9();
             // The stage data values are pushed into the shared static settings after the metronome
             // exists.
             this.aclp();
@@ -148,6 +149,7 @@ namespace QuavaVan
         public virtual void __n52b8ce9529783f5de541b487()
         {
             SuperDebug.Log(10, "MetronomeCore0wave." + this.aclf + ": pos=" + base.aqwe().x);
+            this.FireLevelEvent9();
             // Regular NPCs come first. Each one takes its own skill list for this wave, and every
             // skill gets a preset of 0, so the two lists stay the same length. The spawn method
             // checks that lengths match.
@@ -260,6 +262,48 @@ namespace QuavaVan
             if (this.acle.arag() == this.aclf)
             {
                 NpcLeftCountTriggerV2 arxd = this.aqwc(0, new Action(this.aclu));
+            }
+        }
+
+        /// <summary>
+        /// Level event 9 fires its callback on the core metronome's beat, before the wave spawns,
+        /// so the callback reads the wave that is about to come; it fires at most the limit given.
+        /// </summary>
+        private Action levelEvent9Callback;
+        private int levelEvent9Limit;
+        private int levelEvent9Count;
+
+        protected virtual void __setLevelEvent9()
+        {
+            this._setLevelEvent9(this.acle.getLevelEvent9(), this.__getCoreMetronomeCounterLimit(), new Action(this.__setLevelEvent9CallBack));
+        }
+
+        protected void _setLevelEvent9(bool enabled, int counterLimit, Action callback)
+        {
+            this.levelEvent9Callback = enabled ? callback : null;
+            this.levelEvent9Limit = counterLimit;
+            this.levelEvent9Count = 0;
+        }
+
+        public virtual void __setLevelEvent9CallBack()
+        {
+            SuperDebug.Log(10, "LevelEvent9 wave=" + this.aclf);
+        }
+
+        /// <summary>
+        /// The beats the core metronome gives: one a wave.
+        /// </summary>
+        public int __getCoreMetronomeCounterLimit()
+        {
+            return this.acle.arag();
+        }
+
+        private void FireLevelEvent9()
+        {
+            if (this.levelEvent9Callback != null && this.levelEvent9Count < this.levelEvent9Limit)
+            {
+                this.levelEvent9Count++;
+                this.levelEvent9Callback();
             }
         }
 
