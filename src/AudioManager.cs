@@ -304,6 +304,19 @@ namespace QuavaVan
         public void PlaySound(int music_id, float time, bool loop) { this.LaunchMusic(music_id, time, loop); }
         public void StopCurrentBgm() { this.DeActiveAudio(); }
 
+        // A level sound by its SOUND_UI index (AudioData.SFX_PATH), e.g. the train of scene 16.
+        public void playSound(int soundId) { this.Single(AudioData.SFX_PATH[soundId]); }
+
+        // The reverb mix range the scene sets as a sound source nears the camera (0 when far).
+        private float reverbMinAlpha;
+        private float reverbMaxAlpha;
+
+        public void setReverbAlpha(float minAlpha, float maxAlpha)
+        {
+            this.reverbMinAlpha = minAlpha;
+            this.reverbMaxAlpha = maxAlpha;
+        }
+
         // The cue the friend button sets when it starts or cancels a team-leader switch.
         private int blinkCue;
 

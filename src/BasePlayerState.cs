@@ -2486,6 +2486,15 @@ namespace QuavaVan
             this.syg = this.syf.value;
         }
 
+        /// <summary>
+        /// The weapon's cooldown countdown (the decapitate timer, in seconds), whose peak the
+        /// level's data collector records; below zero when ready.
+        /// </summary>
+        public float GetDownFallCD()
+        {
+            return this.syg;
+        }
+
         public virtual void __n465a2bc90d4b81f7bbea3071()
         {
         }

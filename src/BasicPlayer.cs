@@ -1979,6 +1979,12 @@ namespace QuavaVan {
 			counterTarget = null;
 		}
 
+		/// <summary>The player's skill cooldown, whose peak the level's data collector records.</summary>
+		public float GetDownFallCD()
+		{
+			return skill1CD.value;
+		}
+
 		/// <summary>Gives the player health, as a weapon's bonus does.</summary>
 		public void uaz(float amount)
 		{

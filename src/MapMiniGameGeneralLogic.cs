@@ -284,6 +284,39 @@ namespace QuavaVan
             return mShowOldPlayerEvent;
         }
 
+        //=============================================================
+        //ghost fire figs sound
+        //===============================================================
+        // Placeholder path (no data names the figs' sound asset); a missing asset loads blank.
+        private const string GHOST_FIRE_FIGS_SOUND_PATH = "Audio/Sound/UI/GhostFireFigs";
+        private static AudioSource mGhostFireFigsSound;
+
+        /// <summary>
+        /// Starts the figs sound of the ghost fire game, or stops and releases it. The game calls
+        /// it with true on every frame of the figs animation, so a playing sound is not restarted.
+        /// </summary>
+        public static void PlayGhostFireFigsSound(bool play)
+        {
+            if (play)
+            {
+                if (mGhostFireFigsSound == null)
+                {
+                    mGhostFireFigsSound = (UnityEngine.Object.Instantiate(
+                        AssetBundleManager.GetInstance().GetSharedAsset(GHOST_FIRE_FIGS_SOUND_PATH)) as GameObject).GetComponent<AudioSource>();
+                }
+                if (!AudioGeneralLogicV2.IsSoundMuted() && !mGhostFireFigsSound.isPlaying)
+                {
+                    mGhostFireFigsSound.Play();
+                }
+            }
+            else if (mGhostFireFigsSound != null)
+            {
+                mGhostFireFigsSound.Stop();
+                UnityEngine.Object.Destroy(mGhostFireFigsSound.gameObject);
+                mGhostFireFigsSound = null;
+            }
+        }
+
         // The members above under the names the mini game manager, the pinball game and the
         // debugger use.
         public static int aqlw() { return GetMinigameIx(); }

@@ -526,7 +526,8 @@ namespace QuavaVan
                     ICollision current = enumerator.Current;
                     if (current is BasicPlayer)
                     {
-                        (current as BasicPlayer).uba(4f);
+                        // The stab halts the player for 4 s (the player's written halt entry).
+                        (current as BasicPlayer).__nad406961a6518e07ac4e4003(4f);
                         // This runs once for every player in the result, so two players trigger
                         // two switches.
                         SwitchStatus(4, false);
