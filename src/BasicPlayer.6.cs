@@ -574,5 +574,15 @@ namespace QuavaVan
 			int count = manager.agvv(types, camp).Count;
 			return count;
 		}
+
+		/// <summary>
+		/// Brings the weapon in hand out again at the player's place, as the player does when it is
+		/// made, and tells the weapon listeners. Its stats stay applied once (Activate is not run again).
+		/// </summary>
+		public void ActiveWeapon()
+		{
+			this.curState.Enter(this.trans.position, this.IsEnterWithAnimation());
+			this.OnWeaponStateChanged(this.curState.GetWeaponId());
+		}
 	}
 }
