@@ -47,6 +47,8 @@ namespace QuavaVan
         // NPC bounds on x that the constructor sets.
         private int _npcDeadline;
         private int _npcBornBorderX;
+        // The escorts still owed when the battle ends; SpawnEscortNpc brings them all out.
+        private int _escortNumToTriggerBorn;
 
         /// <summary>
         /// nLevelType is kept as the level design ID, so GetLevelDesignID returns it rather than
@@ -123,10 +125,10 @@ namespace QuavaVan
                     if (MonoBasicLevel.levelManager.IsStarted())
                     {
                         this._worldProgress = PROGRESS_WAIT_ATTACK;
-                        MonoBasicLevel.levelManager.GetPlayerMgr().ActivePlayerAutoMove(true, 0.7f);
+                        MonoBasicLevel.levelManager.arnj().agoq(true, 0.7f);
                         // Pushes the full battle time to the view before any countdown starts.
                         this.__n0c296b7a09a3625de8b2f018(this._leftTime);
-                        MonoBasicLevel.levelManager.GetPlayerMgr().GetPlayerFacade().ActiveWeapon();
+                        MonoBasicLevel.levelManager.GetPlayerMgr().GetLocalPlayer().ActiveWeapon();
                     }
                     break;
 
@@ -166,9 +168,9 @@ namespace QuavaVan
                         // The three enemy arrays are indexed in parallel. The loop bound is the
                         // length of the names array, so the other arrays must be at least that
                         // long.
-                        for (int i = 0; i < LevelGeneralLogicV2.GetEnemyTypeNames().Length; i++)
+                        for (int i = 0; i < LevelGeneralLogicV2.GetWavesToMonstersTierRecord().Length; i++)
                         {
-                            LevelScorer.Add(LevelGeneralLogicV2.GetEnemyTypeIndices()[i], LevelGeneralLogicV2.GetEnemyTypeNames()[i], LevelGeneralLogicV2.GetEnemyKillCounts()[i], 0);
+                            LevelScorer.RecordPlayerGetPower(LevelGeneralLogicV2.GetWavesToMonstersIndicesRecord()[i], LevelGeneralLogicV2.GetWavesToMonstersTierRecord()[i], LevelGeneralLogicV2.GetWavesToMonstersCountRecord()[i], 0);
                         }
                         MonoBasicLevel.levelManager.SetLevelEnd(true);
                     }
@@ -229,8 +231,44 @@ namespace QuavaVan
                         monsters.Add(0x10240100);
                     }
                 }
-                int triggerId = MonoBasicLevel.levelManager.GetLevelScriptActions().DanmachiTriggerNpcGroup(new Vector3((float)num2, item * LevelConstants.MOVE_ON_YZ_LINE_RATIO, (float)item), monsters, true, 32f);
+                int triggerId = this.TriggerNpcGroup(new Vector3((float)num2, item * LevelConstants.MOVE_ON_YZ_LINE_RATIO, (float)item), monsters, true, 32f);
             }
+        }
+
+        /// <summary>
+        /// Brings out every escort still owed at once, as one group of the formation's first escort
+        /// type at a random x in [200, 500) on a lane in [50, map range - 50).
+        /// </summary>
+        public void SpawnEscortNpc()
+        {
+            List<int> escorts = new List<int>();
+            for (int i = 0; i < this._escortNumToTriggerBorn; i++)
+            {
+                escorts.Add(0x10210100);
+            }
+            int x = UnityEngine.Random.Range(200, 500);
+            int z = UnityEngine.Random.Range(50, MonoBasicLevel.levelManager.GetMaxZ() - 50);
+            this.TriggerNpcGroup(new Vector3((float)x, z * LevelConstants.MOVE_ON_YZ_LINE_RATIO, (float)z), escorts, true, 32f);
+            this._escortNumToTriggerBorn = 0;
+        }
+
+        /// <summary>
+        /// Makes one NPC of each listed type around position, spread along x by spacing and
+        /// centred on it, and hands back the first one's runtime id (0 when the list is empty).
+        /// </summary>
+        protected int TriggerNpcGroup(Vector3 position, List<int> npcTypes, bool skipBorn, float spacing)
+        {
+            int firstId = 0;
+            for (int i = 0; i < npcTypes.Count; i++)
+            {
+                float offset = (i - (npcTypes.Count - 1) * 0.5f) * spacing;
+                int runtimeId = this.ExtCreateNPC(npcTypes[i], (int)(position.x + offset), (int)position.z, skipBorn, null, null);
+                if (firstId == 0)
+                {
+                    firstId = runtimeId;
+                }
+            }
+            return firstId;
         }
 
         protected override void __n3b1b07a15d2ef91320f5ba77(NpcCreateInfoV3 npcCreateInfo, int triggerID)
