@@ -1768,6 +1768,11 @@ namespace QuavaVan
 		public bool IsStarted() { return this.arog(); }
 		public bool IsBattleStart() { return this.arog(); }
 
+		// The countdown that opens a round once the level runs: it lasts as long as the PvP intro
+		// (stateDurations[8]) and is counted on the play time, so it goes only while the level runs.
+		public float GetCountDown() { return Mathf.Max(0f, LevelManagerV2.stateDurations[8] - this.levelScorer.arqe()); }
+		public bool IsCountDownEnd() { return this.GetCountDown() <= 0f; }
+
 		public bool IsLevelEnd() { return this.aros(); }
 		// The level's outcome as the audio reads it once the level has ended.
 		public bool IsLevelFail() { return this.aros() && !this.levelWon; }
