@@ -151,7 +151,27 @@ namespace QuavaVan
         protected int SpawnAt(int x, int z, List<int> poses, bool isAutoPose)
         {
             // The spawn height is derived from z through LevelConstants.LevelScale.
-            return MonoBasicLevel.levelManager.GetNpcManager().CreateNpcFromLevel(new Vector3(x, z * LevelConstants.LevelScale, z), poses, isAutoPose);
+            return CreateNpcGroup(new Vector3(x, z * LevelConstants.LevelScale, z), poses, isAutoPose);
+        }
+        /// <summary>
+        /// Placeholder value: the x spacing between the NPCs of one spawned group; no data names it.
+        /// </summary>
+        private const float NPC_GROUP_SPACING = 32f;
+
+        /// <summary>
+        /// One NPC of each listed kind comes out around position, spread along x and centred on it.
+        /// Gives the first one's runtime id, or 0 for an empty list.
+        /// </summary>
+        protected int CreateNpcGroup(Vector3 position, List<int> kinds, bool skipBorn)
+        {
+            int firstId = 0;
+            for (int i = 0; i < kinds.Count; i++)
+            {
+                float offset = (i - (kinds.Count - 1) * 0.5f) * NPC_GROUP_SPACING;
+                int runtimeId = ExtCreateNPC(kinds[i], (int) (position.x + offset), (int) position.z, skipBorn, null, null);
+                if (firstId == 0) firstId = runtimeId;
+            }
+            return firstId;
         }
         /// <summary>
         /// countdownStep moves 0 to 1 at 0.9 or less and 1 to 2 at 0.1 or less. Each step fires
@@ -167,9 +187,9 @@ namespace QuavaVan
                 {
                     SpawnRandomNpcs();
                     MonoBasicLevel.levelManager.GetMonoLevelDesignManager().ShowReadyGoText("READY!", false);
-                    MonoBasicLevel.levelManager.GetMonoLevelDesignManager().SetLevelLevelBarVisible(true);
+                    MonoBasicLevel.levelManager.GetMonoLevelDesignManager().CreateHeadText(true);
                     __n0c296b7a09a3625de8b2f018(m_GameTimeLeft);
-                    MonoBasicLevel.levelManager.GetMonoLevelDesignManager().UpdateLevelLevelBar();
+                    MonoBasicLevel.levelManager.GetMonoLevelDesignManager().Refresh();
                     ++countdownStep;
                 }
             }
@@ -329,16 +349,16 @@ namespace QuavaVan
                         var flight_330 = UnityEngine.Random.value > 0.5f;
                         if (flight_330)
                         {
-                            NPC330Flight flight1 = MonoBasicLevel.levelManager.GetFlightNpcManager().CreateFlightNpc(SCREEN_LEFT_X+50, UnityEngine.Random.Range(SCENE_DOWN + 50, SCENE_UP - 50), 1, e.Datas[0], e.Datas[1]);
+                            NPC330Flight flight1 = MonoBasicLevel.levelManager.GetFlightNpcManager().func_ace(SCREEN_LEFT_X+50, UnityEngine.Random.Range(SCENE_DOWN + 50, SCENE_UP - 50), 0, 1);
                         }
                         else
                         {
-                            NPC330Flight flight2 = MonoBasicLevel.levelManager.GetFlightNpcManager().CreateFlightNpc(FIXED_SCREEN_UP_X-50, UnityEngine.Random.Range(SCENE_DOWN + 50, SCENE_UP - 50), -1, e.Datas[0], e.Datas[1]);
+                            NPC330Flight flight2 = MonoBasicLevel.levelManager.GetFlightNpcManager().func_ace(FIXED_SCREEN_UP_X-50, UnityEngine.Random.Range(SCENE_DOWN + 50, SCENE_UP - 50), 0, -1);
                         }
                     }
                     else
                     {
-                        NPC330Flight flight3 = MonoBasicLevel.levelManager.GetFlightNpcManager().CreateFlightNpc((int) e.Datas[0], (int) e.Datas[1], (int) e.Datas[2], e.Datas[3], e.Datas[4]);
+                        NPC330Flight flight3 = MonoBasicLevel.levelManager.GetFlightNpcManager().func_ace((int) e.Datas[0], (int) e.Datas[1], 0, (int) e.Datas[2]);
                     }
                     break;
                 case "EmissionColor":
