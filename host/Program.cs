@@ -22,6 +22,7 @@ public static class Program
     static readonly Dictionary<string, string> CarrierNames = new Dictionary<string, string>
     {
         { "MonoTheIndex", "IndexLoading" },
+        { "MonoBasicLevel", "BasicLevel" },
     };
 
     // The class that each scene loaded by name starts.
@@ -30,6 +31,7 @@ public static class Program
         { "GameEntryScene", "MonoGameEntry" },
         { "IndexMenu", "MonoTheIndex" },
         { "LoadingMenuV2", "MonoTheLoading" },
+        { "GameLevelScene", "MonoBasicLevel" },
     };
 
     public static int Main(string[] args)
@@ -66,7 +68,9 @@ public static class Program
         }
         if (SceneObjects.TryGetValue(type.Name, out string[] placeholders))
             foreach (string placeholder in placeholders) StandIn.Placeholder(placeholder);
-        new GameObject(CarrierNames.TryGetValue(type.Name, out string carrier) ? carrier : type.Name).AddComponent(type);
+        GameObject carrierObject = new GameObject(CarrierNames.TryGetValue(type.Name, out string carrier) ? carrier : type.Name);
+        if (carrier != null) carrierObject.tag = carrier;
+        carrierObject.AddComponent(type);
         return true;
     }
 }
