@@ -229,12 +229,12 @@ namespace QuavaVan
 		/// </summary>
 		public NPC320Flight registerNPC320OnfiledLightArrowWave(int x, int z, int ownerId, int direction)
 		{
-			return this.Add(new NPC320Flight(LoadPrefab("DynamicObject/NPC320Flight"), x, z, ownerId, direction, true));
+			return this.Add(new NPC320Flight(LoadPrefab("DynamicObject/NPC320Flight"), this.NextId(), x, z, direction, true));
 		}
 
 		public NPC330Flight func_ace(int x, int z, int ownerId, int direction)
 		{
-			return this.Add(new NPC330Flight(LoadPrefab("DynamicObject/NPC330Flight"), x, z, ownerId, direction, true));
+			return this.Add(new NPC330Flight(LoadPrefab("DynamicObject/NPC330Flight"), this.NextId(), x, z, direction, true));
 		}
 
 		/// <summary>
