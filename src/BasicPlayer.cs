@@ -1529,6 +1529,13 @@ namespace QuavaVan {
 		public BasePlayerState apnl() { return tir; }
 		public BasePlayerState getCurrentDynamicPlayerState() { return tir; }
 
+		/// <summary>The boss bullet level a level design turns on for this player.</summary>
+		private float m_BossBulletLevel;
+		public void uaw(float a) { m_BossBulletLevel = a; }
+		private HittedPackage m_HittedPackage;
+		/// <summary>The player's hit package, made on first use.</summary>
+		public HittedPackage GetHittedPackage() { return m_HittedPackage ?? (m_HittedPackage = new HittedPackage()); }
+
 		/// <summary>Folds the passive and costume properties into the player's stats.</summary>
 		public void SetupEquipment(int[] possiveIds, int[] possiveLevels, int[,] possiveRolls, int[] costumeIds, int[] costumeLevels, int[,] costumeRolls)
 		{
