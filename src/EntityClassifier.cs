@@ -135,6 +135,16 @@ namespace QuavaVan
 		public static bool inOwnTypeGroup(int entityTag, int[] args) { return EntityHasTag(entityTag, args); }
 		public static bool Convert(int entityTag, int[] args) { return EntityHasTag(entityTag, args); }
 
+		/// <summary>
+		/// Whether an NPC of this type only shows a state and takes no part in the fight: the
+		/// merchant (type 0x30000700), which digs and flees but never attacks, so the NPC counts
+		/// leave it out.
+		/// </summary>
+		public static bool IsStateIndicationNPC(int entityTag)
+		{
+			return MatchAssignation(entityTag, 0x30000700);
+		}
+
 		// The static objects' class ids: 0x10 marks a static object, the next byte its category
 		// and the byte after it the kind within the category. The item classes carry the same ids.
 		public const int container_static_tin = 0x10100100;
