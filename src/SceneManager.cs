@@ -184,5 +184,14 @@ namespace QuavaVan
         public SceneWind apqu() { return GetSceneWind(); }
         public Color apqv() { return GetOrgColor(); }
         public ColorSliderTo apqw() { return GetColorSlider(); }
+
+        // The merchants the level makes on this ground take ids one after another.
+        private int m_MerchantID;
+        public int GenerateNextMerchantID() { return ++m_MerchantID; }
+
+        // The positions the scene takes hold of: the NPC manager hands over each living NPC's
+        // position when it restarts the flow.
+        private List<Vector3> m_PossessedPositions = new List<Vector3>();
+        public void PossessObject(Vector3 position) { m_PossessedPositions.Add(position); }
     }
 }
