@@ -1710,10 +1710,18 @@ namespace QuavaVan
 		private FactionGeneralLogic factionGeneralLogic;
 		/// <summary>The opposing faction's shared HP in this level, made on first use.</summary>
 		public FactionGeneralLogic GetFactionGeneralLogic() { return this.factionGeneralLogic ?? (this.factionGeneralLogic = new FactionGeneralLogic()); }
+		private TestDataManager testDataManager;
+		/// <summary>The weapon and costume ids a weapon test runs with, made on first use.</summary>
+		public TestDataManager GetTestDataManager() { return this.testDataManager ?? (this.testDataManager = new TestDataManager()); }
+		private ITombstoneOwner tombstoneOwner;
+		/// <summary>What takes over an exploding tombstone in this level; none unless one is set.</summary>
+		public ITombstoneOwner GetTombstoneOwner() { return this.tombstoneOwner; }
+		public void SetTombstoneOwner(ITombstoneOwner owner) { this.tombstoneOwner = owner; }
 
 		public SceneManager GetCurrentMap() { return this.arob(); }
 				public SceneManager GetEnvironmentManager() { return this.arob(); }
 		public SceneManager GetDecorationHandler() { return this.arob(); }
+		public SceneManager GetGroundManager() { return this.arob(); }
 		public SceneManager getMap() { return this.arob(); }
 
 		public SceneWind GetSceneWindObjectManager() { return this.aroa(); }
