@@ -500,6 +500,16 @@ namespace QuavaVan
 			return this.Add(new NPC160Throw(LoadPrefab("DynamicObject/NPC160Throw"), x, height, z, targetX, targetZ, this.NextId(), atk, halfRadius, force, npc));
 		}
 
+		/// <summary>
+		/// A monster of the given NPC type that an object turns into at x, z, facing the player; made
+		/// by the NPC manager, which hands back its instance id.
+		/// </summary>
+		public int DC_Create_Monster(int npcType, int x, int z)
+		{
+			bool isFacingLeft = x > MonoBasicLevel.levelManager.GetPlayer().GetPosition().x;
+			return MonoBasicLevel.levelManager.arnm().CreateNPC(npcType, x, z, isFacingLeft, null, null, 0);
+		}
+
 		/// <summary>An explosion that an enemy's object sets off at a point.</summary>
 		public BaseExplosionForNPC DC_Create_ExplosionForNPC(Vector3 position, BaseNPC attacker, List<int> hitTypes, float damagePhy, float damageCrit, float radius, float staggerRatioMin, float staggerRatioMax, float findRemoveDelay, float duration, float splash, AttackData.AttackType attackType, System.Action<Vector3> onSplash)
 		{
