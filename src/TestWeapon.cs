@@ -63,6 +63,61 @@ namespace QuavaVan
             AddOneLog("Assets/Resources/Data/Levels/TestWeapon/testweaponNormal.txt", tLevel + "\t" + tOriGinalNpcCount + text + "\n");
         }
 
+        // The weapon test harness builds the record with the weapon and costume under test as its
+        // first two values, loads the weapon's clips before a round and unloads them after it.
+
+        /// <summary>
+        /// Placeholder value: no table or caller gives the number of rounds a weapon test loads.
+        /// </summary>
+        private const int customAmmo = 30;
+
+        /// <summary>
+        /// Empties the tested weapon's clip and puts the test's own number of rounds in it, capped
+        /// at the clip's size.
+        /// </summary>
+        public void SetCustomAmmo() {
+            foreach (var state in GetTestedStates(true)) {
+                state.__n7d2862621c8bd4880d60e30b();
+                state.__n01da380a2b8585b596309066(customAmmo);
+            }
+        }
+
+        public void GiveAmmoToEveryClip() {
+            foreach (var state in GetTestedStates(false)) {
+                state.__n730cf5cef8fe9097fe1f450c(1f);
+            }
+        }
+
+        /// <summary>
+        /// Empties the tested weapon's clip and records the hp the round took from the NPCs,
+        /// bosses and static objects as one value (no DoT is measured), then writes the record.
+        /// </summary>
+        public void Unload(float aliveNpcLostHp, float aliveBossLostHp, float staticObjectLostHp) {
+            foreach (var state in GetTestedStates(true)) {
+                state.__n7d2862621c8bd4880d60e30b();
+            }
+            RecordNpc((int)(aliveNpcLostHp + aliveBossLostHp + staticObjectLostHp), 0, 0);
+            WriteNormalRecord();
+        }
+
+        /// <summary>
+        /// The local player's weapon states: only the tested weapon's (the first value) or all.
+        /// </summary>
+        private List<BasePlayerState> GetTestedStates(bool onlyTested) {
+            var states = new List<BasePlayerState>();
+            BasicPlayer player = MonoBasicLevel.levelManager.arnl().arri();
+            BasePlayerState[] all = (player == null) ? null : player.GetPlayerStates();
+            if (all == null) {
+                return states;
+            }
+            foreach (var state in all) {
+                if (state != null && (!onlyTested || state.GetWeaponId() == tLevel)) {
+                    states.Add(state);
+                }
+            }
+            return states;
+        }
+
         /// <summary>
         /// Creates the file on first use and appends afterwards. The directory must already exist.
         /// </summary>
