@@ -1208,6 +1208,27 @@ public class NPCManager {
     public int ahex(int npcId, int xPos, int yPos, bool isFacingLeft, List<int> toKillSelectors, List<int> toKillParams, List<int> predifinedSkills, List<int> customNPCPosX, List<int> customNPCPosY, int extraSetting) { return CreateNPC(npcId, xPos, yPos, isFacingLeft, toKillSelectors, toKillParams, predifinedSkills, customNPCPosX, customNPCPosY, extraSetting); }
     public int ahex(int npcId, int xPos, int yPos, bool isFacingLeft, List<int> toKillSelectors, List<int> toKillParams, List<int> predifinedSkills, List<int> customNPCPosX, List<int> customNPCPosY, bool enableDelayedCreate, int extraSetting) { return CreateNPC(npcId, xPos, yPos, isFacingLeft, toKillSelectors, toKillParams, predifinedSkills, customNPCPosX, customNPCPosY, enableDelayedCreate, extraSetting); }
 
+    // A level design's stable random choices: the ids below the design's choice count have a
+    // setting, and a choice is used once a living or queued NPC carries it in its extra setting,
+    // where the design's generate call puts it.
+    public bool arqz(int choice) { return choice >= 0 && choice < MonoBasicLevel.levelManager.arng().GetStableRandomChoiceNum(); }
+    public bool ahez(int choice) {
+        for (int i = 0; i < _listLivingNPCs.Count; i++) {
+            if (_listLivingNPCs[i].m_UniqueID == choice) {
+                return true;
+            }
+        }
+        for (int i = 0; i < _lisToGreateNPCMeta.Count; i++) {
+            if (_lisToGreateNPCMeta[i].GetExtraSetting() == choice) {
+                return true;
+            }
+        }
+        return false;
+    }
+    // The danger radar spans the window that dynamic creation keeps NPCs in.
+    public int arqw() { return (int)_cameraMinPos; }
+    public int arqx() { return (int)_cameraMaxPos; }
+
         #endregion
 
 }
