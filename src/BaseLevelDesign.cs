@@ -775,6 +775,14 @@ public class BaseLevelDesign {
         MonoBasicLevel.levelManager.arnm ().ahfg ();
     }
 
+    /// <summary>
+    /// Turns the player to face right (true) or left, as the NPC manager asks when the player
+    /// leaves its creation window past that edge.
+    /// </summary>
+    public virtual void TurnHead (bool _faceRight) {
+        MonoBasicLevel.levelManager.arnk ().uat (_faceRight);
+    }
+
     public int GetDangerRadarStart () {
         return MonoBasicLevel.levelManager.arnm ().arqw ();
     }
