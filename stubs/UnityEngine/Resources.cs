@@ -2,7 +2,8 @@
 // is "<app base directory>/Assets/Resources/<path>.<ext>" (ext .txt, .bytes, .json, .xml or .csv, or the
 // path as given; env STANDIN_DATA_PATH moves the Assets folder): Load of such a path gives a TextAsset
 // holding the file. Any other path is art, which is not here: Load gives a blank placeholder prefab, an
-// empty GameObject named after the path (see GameObject.isPlaceholder).
+// empty GameObject named after the path (see GameObject.isPlaceholder); a path in a fonts folder is a
+// font, so a blank Font.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -21,7 +22,8 @@ namespace UnityEngine
             if (string.IsNullOrEmpty(path)) return null;
             if (loaded.TryGetValue(path, out Object cached) && cached) return cached;
             string file = FindDataFile(Path.Combine(DataFolder, path));
-            Object asset = file != null ? new TextAsset(File.ReadAllBytes(file), Path.GetFileNameWithoutExtension(file)) : (Object)Placeholder(path);
+            Object asset = file != null ? new TextAsset(File.ReadAllBytes(file), Path.GetFileNameWithoutExtension(file))
+                : path.StartsWith("Font", StringComparison.OrdinalIgnoreCase) ? new Font { name = path.Substring(path.LastIndexOf('/') + 1) } : (Object)Placeholder(path);
             loaded[path] = asset;
             return asset;
         }
