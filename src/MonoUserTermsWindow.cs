@@ -40,6 +40,7 @@ namespace QuavaVan
 
         private void AcceptCallBack()
         {
+            PlayerGeneralLogicV2.aqqu();
             UnityEngine.Object.Destroy(base.gameObject);
             if (this._acceptCallBack != null)
             {
