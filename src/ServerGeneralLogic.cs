@@ -103,8 +103,20 @@ namespace QuavaVan
             return ServerListLoaded();
         }
 
+        /// <summary>The servers of the server list (ServerGeneralLogicData), loaded on first use.</summary>
         public static List<ServerItem> GetServerList()
         {
+            if (serverList.Count == 0)
+            {
+                if (ServerGeneralLogicData.serverID == null)
+                {
+                    ServerGeneralLogicData.Load();
+                }
+                for (int i = 0; i < ServerGeneralLogicData.serverID.Length; i++)
+                {
+                    serverList.Add(new ServerItem(ServerGeneralLogicData.serverID[i], ServerGeneralLogicData.serverShowName[i], ServerGeneralLogicData.serverStatus[i], ServerGeneralLogicData.serverRegisterOpen[i], ServerGeneralLogicData.serverStatus[i] == ServerGeneralLogicData.SERVER_STATUS_MAINTENACE));
+                }
+            }
             return serverList;
         }
 
