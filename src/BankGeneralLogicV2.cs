@@ -264,6 +264,10 @@ namespace QuavaVan
                 LoadingWheel.Hide("LoadingWheel");
             });
             LoadingWheel.Hide("LoadingWheel");
+            if (doCallBack != null)
+            {
+                doCallBack(id);
+            }
         }
 
         public static string GetIapReceipt()

@@ -20,10 +20,11 @@ namespace QuavaVan
             }
         }
 
-        /// <summary>Makes the local profile: every missing saved value gets its default.</summary>
+        /// <summary>Makes the local profile: every missing saved value gets its default, the bank's included.</summary>
         public static void InitLocalCustomUser()
         {
             PlayerGeneralLogicV2.aaay();
+            BankGeneralLogicV2.Init();
         }
 
         /// <summary>Loads the text and data tables again, after new data has arrived.</summary>
