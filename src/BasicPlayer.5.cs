@@ -817,6 +817,16 @@ namespace QuavaVan
         }
 
         /// <summary>
+        /// A money or ammo good that the player's pet fetched: the player gets the pickup flash and
+        /// voice of uco, while the pet shows the money burst itself.
+        /// </summary>
+        public void ubj()
+        {
+            tij.aozw(2);
+            tiv.ugw();
+        }
+
+        /// <summary>
         /// Knockback starts only when none is already in progress, the toc threshold is zero, the
         /// player is alive and tuq is false. The offset is a*(cos b, sin b) with b in radians.
         /// Example: a=100, b=0 gives (100, 0).
