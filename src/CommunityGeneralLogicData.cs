@@ -588,5 +588,21 @@ namespace QuavaVan
         public static float GetAmmoBonus(int guildSkillId, int level) { return GetAmmoIncrease(guildSkillId, level); }
         public static float GetHpBonus(int guildSkillId, int level) { return GetHpIncrease(guildSkillId, level); }
         public static float GetGoldBonus(int guildSkillId, int level) { return GetGoldIncrease(guildSkillId, level); }
+
+        /// <summary>
+        /// A community's icon ID is its badge's ID (CommunityItem.GetIALC); this gives that badge's
+        /// cell in the badge icons (the badge table's icon column), or the ID itself when no badge has it.
+        /// </summary>
+        public static int TransformFromIconIDToCommonSpriteIndex(int iconId)
+        {
+            for (int i = 1; i <= BADGE_COUNT; i++)
+            {
+                if (BadgeIdList[i] == iconId)
+                {
+                    return BadgeIconList[i];
+                }
+            }
+            return iconId;
+        }
 	}
 }
