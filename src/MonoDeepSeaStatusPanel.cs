@@ -120,7 +120,7 @@ namespace QuavaVan
             if (rewardItem.GetRewardType() == 1)
             {
                 // The equipment icon is drawn at 0.85 scale, while non-equipment icons use 1.
-                EquipmentOnlyIconFrame frame = new EquipmentOnlyIconFrame(new EquipmentOnlyIconFrame.OnEquipment(this.OpenEquipmentDetail), rewardItem.GetRewardEquipmentId(), rewardItem.GetRewardTier(), rewardItem.GetRewardLevel(), rewardItem.GetNumText(), 0.85f, 1);
+                EquipmentOnlyIconFrame frame = new EquipmentOnlyIconFrame(new EquipmentOnlyIconFrame.OnEquipment(this.OpenEquipmentDetail), rewardItem.GetRewardEquipmentId(), rewardItem.GetQuality(), rewardItem.GetItemType(), rewardItem.GetRewardAmount(), 0.85f, 1);
                 frame.GetTransform().parent = base.transform.Find("AwardTabManager/AwardBackground");
                 frame.GetTransform().localPosition = localPostion;
                 frame.OnEquipping();
@@ -130,7 +130,7 @@ namespace QuavaVan
             // negative types fall through to the exception.
             if (rewardItem.GetRewardType() >= 2)
             {
-                NonEquipmentOnlyIconFrame frame2 = new NonEquipmentOnlyIconFrame(new NonEquipmentOnlyIconFrame.OnClick(this.OpenNonEquipmentDetail), rewardItem.GetRewardType(), 1f, rewardItem.GetNumText(), 1);
+                NonEquipmentOnlyIconFrame frame2 = new NonEquipmentOnlyIconFrame(new NonEquipmentOnlyIconFrame.OnClick(this.OpenNonEquipmentDetail), rewardItem.GetRewardType(), 1f, rewardItem.GetRewardAmount(), 1);
                 frame2.GetTransform().parent = base.transform.Find("AwardTabManager/AwardBackground");
                 frame2.GetTransform().localPosition = localPostion;
                 return frame2;

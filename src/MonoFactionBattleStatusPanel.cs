@@ -342,7 +342,7 @@ namespace QuavaVan
 			// Reward type 1 is equipment, 2 and up are non-equipment, and anything below 1 throws.
 			if (item.GetRewardType() == 1)
 			{
-				EquipmentOnlyIconFrame equipmentOnlyIconFrame = new EquipmentOnlyIconFrame(OnClickEquipmentThumbnailCallBackProxy, item.GetEquipmentModuleTagType(), item.GetEquipmentSuitTagType(), item.GetEquipmentSlotTagType(), item.GetRewardAmount(), 0.85f, 1);
+				EquipmentOnlyIconFrame equipmentOnlyIconFrame = new EquipmentOnlyIconFrame(OnClickEquipmentThumbnailCallBackProxy, item.GetRewardEquipmentId(), item.GetQuality(), item.GetItemType(), item.GetRewardAmount(), 0.85f, 1);
 				equipmentOnlyIconFrame.transform.parent = base.transform.Find("AwardTabManager/AwardBackground");
 				equipmentOnlyIconFrame.transform.localPosition = localPosition;
 				// Only equipment icons get the fly-in effect.

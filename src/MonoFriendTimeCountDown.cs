@@ -70,9 +70,9 @@ namespace QuavaVan
             // Follows the player 230 units above; the position updates even while the countdown is
             // on hold.
             transform.position = new Vector3(0f, 230f, -1f) + _playerMotor.getPosition();
-            // The countdown stops while the level is on hold or the match does not auto-continue.
-            if (MonoBasicLevel.levelManager.isHoldLevel()
-                || !MonoBasicLevel.levelManager.getMatchManager().isMatchAutoContinue()) 
+            // The countdown stops while the level is paused or not running.
+            if (MonoBasicLevel.levelManager.isPaused()
+                || !MonoBasicLevel.levelManager.isStarted()) 
             {
                 return;
             }

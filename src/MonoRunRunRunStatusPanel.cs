@@ -222,7 +222,7 @@ namespace QuavaVan
 			int itemType = item.GetItemType();
 			if (itemType == 1)
 			{
-				EquipmentOnlyIconFrame equipmentOnlyIconFrame = new EquipmentOnlyIconFrame(new EquipmentOnlyIconFrame.OnEquipment(this.onEquipment), item.GetItemIndex(), item.GetMinRarity(), item.GetMaxRarity(), item.GetScorllView(), 0.85f, 1);
+				EquipmentOnlyIconFrame equipmentOnlyIconFrame = new EquipmentOnlyIconFrame(new EquipmentOnlyIconFrame.OnEquipment(this.onEquipment), item.GetRewardEquipmentId(), item.GetQuality(), item.GetItemType(), item.GetRewardAmount(), 0.85f, 1);
 				equipmentOnlyIconFrame.GetButtonTransform().parent = base.transform.Find("AwardTabManager/AwardBackground");
 				equipmentOnlyIconFrame.GetButtonTransform().localPosition = pos;
 				equipmentOnlyIconFrame.EnableIconBlurMask();
@@ -231,7 +231,7 @@ namespace QuavaVan
 			bool flag = itemType >= 2;
 			if (flag)
 			{
-				NonEquipmentOnlyIconFrame nonEquipmentOnlyIconFrame = new NonEquipmentOnlyIconFrame(new NonEquipmentOnlyIconFrame.OnClick(this.onNonEquipment), itemType, 1f, item.GetScorllView(), 1);
+				NonEquipmentOnlyIconFrame nonEquipmentOnlyIconFrame = new NonEquipmentOnlyIconFrame(new NonEquipmentOnlyIconFrame.OnClick(this.onNonEquipment), itemType, 1f, item.GetRewardAmount(), 1);
 				nonEquipmentOnlyIconFrame.GetButtonTransform().parent = base.transform.Find("AwardTabManager/AwardBackground");
 				nonEquipmentOnlyIconFrame.GetButtonTransform().localPosition = pos;
 				return nonEquipmentOnlyIconFrame;

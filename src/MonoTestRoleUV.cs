@@ -9,7 +9,7 @@ namespace QuavaVan
 	{
 		public void Awake()
 		{
-			RoleUVGeneralLogic.ChangeUvOfRoles ();
+			RoleUVGeneralLogic.InitRoleConfig ();
 		}
 
 		public void Start()
