@@ -9,6 +9,8 @@ namespace UnityEngine
         // instances are still the original's.
         private int instancedFor;
         private readonly MaterialPropertyBlock block = new MaterialPropertyBlock();
+        private static Texture2D blankArt;
+        private static Texture2D BlankArt { get { return blankArt ?? (blankArt = new Texture2D(512, 512)); } }
 
         public bool enabled { get; set; } = true;
 
@@ -37,8 +39,8 @@ namespace UnityEngine
             {
                 if (instanced == null || instancedFor != GetInstanceID())
                 {
-                    // A renderer of missing art has one blank material.
-                    if (shared.Length == 0) shared = new[] { new Material((Shader)null) };
+                    // A renderer of missing art has one blank material; where it is art, with a blank atlas-sized texture.
+                    if (shared.Length == 0) shared = new[] { new Material((Shader)null) { mainTexture = gameObject.isPlaceholder ? BlankArt : null } };
                     instanced = new Material[shared.Length];
                     for (int i = 0; i < shared.Length; i++) instanced[i] = shared[i] != null ? new Material(shared[i]) : null;
                     shared = (Material[])instanced.Clone();
