@@ -893,5 +893,63 @@ namespace QuavaVan
 
         public override int __n77adfc95029e73b173f60e55() => 
             0x30;
+
+        #region The challenge's rates, time limit and end
+
+        // The time limit's trigger, kept so that the end of the challenge can take it away.
+        private TimeTrigger _timeLimitTrigger;
+
+        /// <summary>
+        /// The stage's gold rate and exp rate (agbj and agbk, as the patch rule of LevelDesignV3B
+        /// sets them); a server-run fixed challenge pays a tenth.
+        /// </summary>
+        private void __nd388221116240aed3ee378a5(float goldRate)
+        {
+            this.agbj = goldRate;
+        }
+
+        private void __n7ca19a2994e0f667ba5e504e(float expRate)
+        {
+            this.agbk = expRate;
+        }
+
+        /// <summary>
+        /// The challenge enters its free fight with the first stage's countdown before its
+        /// monster scripts run.
+        /// </summary>
+        private void __n6c166939bbd94a6b63f83d11()
+        {
+            this.ExtSetupPlayerAndEnterFreeFight();
+        }
+
+        /// <summary>
+        /// The stage is lost once the level clock has run the given seconds.
+        /// </summary>
+        private void __n167fa3bd837a7c1db48f1fdd(int seconds)
+        {
+            this._timeLimitTrigger = this.AddTriggerAfterTime(seconds, () => this.SetLevelResult(false));
+        }
+
+        /// <summary>
+        /// The reward stands: the time limit no longer runs.
+        /// </summary>
+        private void __n6cd1a1a840a03e7e590161f9()
+        {
+            if (this._timeLimitTrigger != null)
+            {
+                this.DeleteTimeTriggerAt(this._timeLimitTrigger);
+                this._timeLimitTrigger = null;
+            }
+        }
+
+        /// <summary>
+        /// The go arrow points the player on to the reward and the destination.
+        /// </summary>
+        private void __n39ba007e4f3123afdea23f20()
+        {
+            MonoBasicLevel.levelManager.arnj().TriggerGoArrow();
+        }
+
+        #endregion
     }
 }
