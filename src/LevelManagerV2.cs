@@ -1716,6 +1716,9 @@ namespace QuavaVan
 		private ITombstoneOwner tombstoneOwner;
 		/// <summary>What takes over an exploding tombstone in this level; none unless one is set.</summary>
 		public ITombstoneOwner GetTombstoneOwner() { return this.tombstoneOwner; }
+		private LevelBuffManager levelBuffManager;
+		/// <summary>The level's buff state, made on first use; no level is entered from a level record yet.</summary>
+		public LevelBuffManager getLevelBuffManager() { return this.levelBuffManager ?? (this.levelBuffManager = new LevelBuffManager(false)); }
 		public void SetTombstoneOwner(ITombstoneOwner owner) { this.tombstoneOwner = owner; }
 
 		public SceneManager GetCurrentMap() { return this.arob(); }
@@ -1798,7 +1801,8 @@ namespace QuavaVan
 		public bool IsInDialog() { return this.arok(); }
 
 		public bool isPauseDialog() { return this.aroi(); }
-		public bool isQuitDialog() { return this.arok(); }
+		// The quit dialog stands while the level is in state 4 (aroq), as InLevelUIManagerV3 shows it.
+		public bool isQuitDialog() { return this.aroq(); }
 
 		public int GetMinZ() { return this.arof(); }
 		public int GetMoveArea_Lower() { return this.aroj(); }

@@ -128,11 +128,11 @@ namespace QuavaVan
         {
             if (MonoBasicLevel.levelManager.isTrialLevel())
             {
-                MonoBasicLevel.levelManager.stayAndExit(false);
+                MonoBasicLevel.levelManager.arox(false);
             }
             else
             {
-                MonoBasicLevel.levelManager.exit(false);
+                MonoBasicLevel.levelManager.ahak(false);
             }
 
             Destroy();

@@ -103,6 +103,15 @@ namespace QuavaVan
 			}
 		}
 
+		/// <summary>
+		/// The in-level quit dialog keeps its confirm button only once the player is past the
+		/// tutorial, so a tutorial level can't be left half way.
+		/// </summary>
+		public static bool isNeedInLevelTutorialA104Setup ()
+		{
+			return BeyongTutor();
+		}
+
 		public static bool BeyongTutor ()
 		{
 			return progress > TutorialGeneralLogicData.INT_TUTOR_FINISH;
