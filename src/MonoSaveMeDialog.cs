@@ -129,22 +129,22 @@ namespace QuavaVan
         {
             string strDesp = string.Empty;
             // Remaining revives are shown only for OutSide and the two world boss types. OutSide
-            // allows 3, so 1 death shows 2. The value is not clamped and turns negative once
-            // deaths exceed the limit.
-            if (LevelGeneralLogicV2.GetLevelType() == LevelType.OutSide || LevelGeneralLogicV2.GetLevelType() == LevelType.WorldBoss || LevelGeneralLogicV2.GetLevelType() == LevelType.WorldBossTest)
+            // allows 3, so 1 revive used shows 2. The value is not clamped and turns negative once
+            // revives exceed the limit.
+            if (LevelGeneralLogicV2.GetLevelType() == LEVEL_TYPE_OUTSIDE || LevelGeneralLogicV2.GetLevelType() == LEVEL_TYPE_WORLD_BOSS || LevelGeneralLogicV2.GetLevelType() == LEVEL_TYPE_WORLD_BOSS_TEST)
             {
                 strDesp = LocalizationGeneralLogicData.GetStringByMapID(TEXTMAP_SAVE_ME_LEFT);
                 Regex pattern = new Regex("#1");
                 if (pattern.IsMatch(strDesp))
                 {
                     int revive = 0;
-                    if (LevelGeneralLogicV2.GetLevelType() == LevelType.OutSide)
+                    if (LevelGeneralLogicV2.GetLevelType() == LEVEL_TYPE_OUTSIDE)
                     {
-                        revive = 3 - MonoBasicLevel.levelManager.GetMonsterTideDirector().GetMonsterStageDieCnt();
+                        revive = 3 - LevelGeneralLogicV2.GetHasResurrectedTimes();
                     }
-                    else if (LevelGeneralLogicV2.GetLevelType() == LevelType.WorldBoss || LevelGeneralLogicV2.GetLevelType() == LevelType.WorldBossTest)
+                    else if (LevelGeneralLogicV2.GetLevelType() == LEVEL_TYPE_WORLD_BOSS || LevelGeneralLogicV2.GetLevelType() == LEVEL_TYPE_WORLD_BOSS_TEST)
                     {
-                        revive = WorldBossGeneralLogicData.MaxReviveCnt - MonoBasicLevel.levelManager.GetMonsterTideDirector().GetMonsterStageDieCnt();
+                        revive = WorldBossGeneralLogicData.MaxReviveCnt - LevelGeneralLogicV2.GetHasResurrectedTimes();
                     }
 
                     strDesp = pattern.Replace(strDesp, string.Concat(string.Empty, revive));
@@ -174,9 +174,9 @@ namespace QuavaVan
             }
             // The three arrays are read in parallel by index. Level and star are cast to byte, so
             // values above 255 wrap.
-            int[] arrayEquipment = LevelScorer.getEquipMonsterIDArr();
-            int[] arrayEquipmentLevel = LevelScorer.getEquipMonsterLevelArr();
-            int[] arrayEquipmentStar = LevelScorer.getEquipMonsterStarArr();
+            int[] arrayEquipment = LevelScorer.GetPowerCsobj();
+            int[] arrayEquipmentLevel = LevelScorer.GetNumAv();
+            int[] arrayEquipmentStar = LevelScorer.GetCsobj();
             List<EquipmentMetaBase> listMB = new List<EquipmentMetaBase>();
             for (int i = 0; i < arrayEquipment.Length; i++)
             {
@@ -214,8 +214,8 @@ namespace QuavaVan
                 // front of the dialog.
                 this._listFrame[j].transform.localPosition = new Vector3(FRAME_X_START + m * FRAME_X_DISTANCE + ((x_parts <= 1) ? startLeft[x_parts] : startLeft[1]), FRAME_Y_START + x_parts * FRAME_Y_DISTANCE, -0.1f);
                 this._listFrame[j].transform.localScale = Vector3.one * TWEEN_TIME;
-                // All icons turn grey when CheckIfWinNextTimeMatch holds.
-                if (LevelGeneralLogicV2.CheckIfWinNextTimeMatch())
+                // All icons turn grey in a trial level, which the pause dialog also shows its own way.
+                if (MonoBasicLevel.levelManager.isTrialLevel())
                 {
                     this._listFrame[j].SetGreyMaterial();
                 }
@@ -228,9 +228,10 @@ namespace QuavaVan
 
         protected void SetupSoftCoinText()
         {
-            // Coins shown = real drop × (1 + drop bonus) × local coin rate, truncated toward zero.
-            // 200 × 1.5 × 1.2 gives 360.
-            int softcoin = (int)(MonoBasicLevel.levelManager.GetEquipmentDirector().GetRealDropCoin() * (1f + MonoBasicLevel.levelManager.GetMonsterTideDirector().DropSoftCoin.value) * MonoBasicLevel.levelManager.GetDropRateDirector().GetLocalDropRateCoin());
+            // Coins shown are the level's gold so far, as the pause dialog shows it: the scorer's
+            // base coins × the player's gold multiplier × the stage's gold factor, truncated
+            // toward zero. 200 × 1.5 × 1.2 gives 360.
+            int softcoin = (int)(MonoBasicLevel.levelManager.getLevelScorer().GetScoreColor() * MonoBasicLevel.levelManager.GetPlayerManager().arrm().twl.value * MonoBasicLevel.levelManager.arng().__n7fac881506fcb40e1779538a());
             Transform imgSoftCoinNum = base.transform.Find("SoftCoinNum");
             if (imgSoftCoinNum != null)
             {
@@ -480,7 +481,7 @@ namespace QuavaVan
         public void CancelCallBack()
         {
             // Cancelling ends the level as a defeat.
-            MonoBasicLevel.levelManager.DoDefeat();
+            MonoBasicLevel.levelManager.ahak(false);
             this.Destroy();
         }
 
@@ -488,7 +489,7 @@ namespace QuavaVan
         {
             // Buy the cut tier, let the level recheck the revive, then close.
             LevelGeneralLogicV2.BuyHardCoin(this._cutHCType);
-            MonoBasicLevel.levelManager.CheckIfCanRevive();
+            MonoBasicLevel.levelManager.ahbd();
             this.Destroy();
         }
 
@@ -496,13 +497,13 @@ namespace QuavaVan
         {
             // Same as above, but with the next tier.
             LevelGeneralLogicV2.BuyHardCoin(this._buyHCType);
-            MonoBasicLevel.levelManager.CheckIfCanRevive();
+            MonoBasicLevel.levelManager.ahbd();
             this.Destroy();
         }
 
         private bool IsSoftCoinEnough()
         {
-            if (GlobalVars.bIsFirstPlayStory && MonoBasicLevel.levelManager.GetLevelType() == 1 && !MapGeneralLogicV2.CheckIfItemIsPossessed(1, 0))
+            if (GlobalVars.bIsFirstPlayStory && MonoBasicLevel.levelManager.GetLevelType() == 1 && !MapGeneralLogicV2.HaveHeChengYu(1, 0))
             {
                 return true;
             }
@@ -516,6 +517,12 @@ namespace QuavaVan
             return this.IsSoftCoinEnough() || VIPGeneralLogic.GetHardRevive() > 0 || PlayerGeneralLogicV2.GetHardCoin() >= PriceData.GetReviveCost();
         }
 
+        // The level types (LevelGeneralLogicV2.GetLevelType()) that count revives: the two world
+        // boss types, as LevelManagerV2 treats 300 and 310, and the outside level.
+        private const int LEVEL_TYPE_WORLD_BOSS = 300;
+        private const int LEVEL_TYPE_WORLD_BOSS_TEST = 310;
+        // Placeholder value: no data or caller names the outside level's type code.
+        private const int LEVEL_TYPE_OUTSIDE = -1;
         private const int TEXTMAP_TITLE_START = 10083;
         private const int TEXTMAP_START = 10082;
         private const int TEXTMAP_OK = 10006;

@@ -29,6 +29,8 @@ namespace QuavaVan {
         private static int next_sexID_used;
         private static int num_of_bonus_daily_untaken;
         private static int next_xBuyID_used;
+        // The revives the player's VIP rank still has in hand for this level; none until given.
+        private static int hard_revive_left;
 
         private static List<VIPBonusItem>[] vip_bonus_items;
 
@@ -38,6 +40,7 @@ namespace QuavaVan {
             cur_accmulated_xBuy_num = 0;
             cur_rationPurchasedNum = 0;
             cur_sexOrderRefreshTimesUsed = 0;
+            hard_revive_left = 0;
             VIPGeneralLogicData.ParseLocalData ();
 
             // IsEnable always returns true, so the bonus table below is always built.
@@ -140,6 +143,10 @@ namespace QuavaVan {
             }   
 
             return result;
+        }
+
+        public static int GetHardRevive() {
+            return hard_revive_left;
         }
 
         public static int GetCurRationPurchasedNum() {
