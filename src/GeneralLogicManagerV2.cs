@@ -20,11 +20,14 @@ namespace QuavaVan
             }
         }
 
-        /// <summary>Makes the local profile: every missing saved value gets its default, the bank's included.</summary>
+        /// <summary>Makes the local profile: every missing saved value gets its default, the bank's, the VIP level's and the map's saved stages included, and the stage info table the map page reads.</summary>
         public static void InitLocalCustomUser()
         {
             PlayerGeneralLogicV2.aaay();
             BankGeneralLogicV2.Init();
+            VIPGeneralLogic.InitStatics();
+            MapGeneralLogicV2.zqn();
+            StageInfoGeneralLogicData.Load();
         }
 
         /// <summary>Loads the text and data tables again, after new data has arrived.</summary>
