@@ -303,7 +303,8 @@ namespace QuavaVan
         public static string wve(int textId) { return GetText(textId); }
         public static int wve(string key) { return ParseTextKey(key); }
         public static string GetTextString(int textId) { return GetText(textId); }
-        public static string GetBossNameTextId(int textId) { return GetText(textId); }
+        // A boss's name is the name of the level it is fought in.
+        public static int GetBossNameTextId(int bossId) { LevelMetaDataV2 level; return MapGeneralLogicDataV2.AllLevelMeta.TryGetValue(bossId, out level) && level != null ? level.zhj() : 0; }
         public static string GetStateDescription(int textId) { return GetText(textId); }
         public static int GetStateID(string key) { return ParseTextKey(key); }
         public static string GetShowText(int textId) { return GetText(textId); }

@@ -380,6 +380,24 @@ namespace QuavaVan
                 return type;
             }
 
+            /// <summary>
+            /// The id of the map's index-th boss (from 0), its levels taken in id order; a boss is
+            /// the level it is fought in. 0 past the last.
+            /// </summary>
+            public int GetBossIDList(int index)
+            {
+                List<int> ids = new List<int>();
+                foreach (KeyValuePair<int, LevelMetaDataV2> level in AllLevelMeta)
+                {
+                    if (level.Value != null && level.Value.zhk() == this.mapId)
+                    {
+                        ids.Add(level.Key);
+                    }
+                }
+                ids.Sort();
+                return index < ids.Count ? ids[index] : 0;
+            }
+
             public string GetLevelName(int levelId)
             {
                 LevelMetaDataV2 level;

@@ -1093,6 +1093,7 @@ namespace QuavaVan
 
         // The names callers use for the members above.
         public static LevelMetaDataV2 GetLevelMetaData(short levelId) { return zqn(levelId); }
+        public static MapGeneralLogicDataV2.StageData GetMapDataByID(short mapId) { return MapGeneralLogicDataV2.stage_map[mapId]; }
         /// <summary>Whether the level's slot is open (the tutorial asks it of level 1, slot 0).</summary>
         public static bool HaveHeChengYu(int levelId, int index) { return zqy(levelId, index); }
         public static Dictionary<int, LevelMetaDataV2> GetMetaDataDict() { return aqkz(); }
