@@ -469,6 +469,8 @@ namespace QuavaVan
         public static bool IsSuitMatch(int equipSuitId, int petId) { PetDataItem pet = GetPetData(petId); return (pet != null) && (pet.GetChipSuitID() == equipSuitId); }
         public static float zzp(int petId, int foodType) { return GetPetFeedExp(petId, foodType); }
         public static PetChipDataItem GetPetChipDataItem(int petChipId) { return GetPetChip(petChipId); }
+        // The mileage a sync of a hundred percent costs: the full sync that PriceData prices.
+        public static int GetMilePerHundredPercent() { return PriceData.GetPetSynNeededMileage(); }
 
 		#region Pet combine
 		// The pet whose combine from chips waits to be shown on the pet box (0 when none); the box
