@@ -57,7 +57,7 @@ namespace QuavaVan
 
             // flg is true when the player has enough mileage; it picks the full-sync button text
             // and clears the warning.
-            bool flg = needed <= PlayerGeneralLogicV2.GetMileageNum();
+            bool flg = needed <= PlayerGeneralLogicV2.GetHardCoin();
 
             _labelTitle.text = LocalizationGeneralLogicData.GetTextById(titleTxtId);
 
@@ -65,7 +65,7 @@ namespace QuavaVan
             // Fills the placeholders #1 with the mileage needed, #2 with the pet's maximum sync
             // rate and #3 with mileage per hundred percent.
             cont = cont.Replace("#1", needed.ToString());
-            cont = cont.Replace("#2", PetGeneralLogic.GetRabbitPetMeta().GetMaxSynRate().ToString());
+            cont = cont.Replace("#2", PetGeneralLogic.GetPetInBattleMeta().GetMaxSYNLevel().ToString());
             cont = cont.Replace("#3", PetGeneralLogic.GetMilePerHundredPercent().ToString());
             _labelContent.text = cont;
 
@@ -87,7 +87,7 @@ namespace QuavaVan
             // Mileage is checked again at click time rather than trusting flg from Init; when
             // short, both pages are closed and the mileage purchase flow is started on the network
             // manager, since this dialog is being destroyed.
-            if (PlayerGeneralLogicV2.GetMileageNum() < PriceData.GetPetSynNeededMileage())
+            if (PlayerGeneralLogicV2.GetHardCoin() < PriceData.GetPetSynNeededMileage())
             {
                 if (GameObject.FindWithTag("LevelDetailPageManager"))
                 {

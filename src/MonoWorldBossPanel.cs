@@ -349,7 +349,7 @@ namespace QuavaVan
 		{
 			if (info.getType() == 1)
 			{
-				EquipmentOnlyIconFrame btn = new EquipmentOnlyIconFrame(new EquipmentOnlyIconFrame.OnEquipment(this.ShowEquipmentDetail), info.getMetaID(), info.getItemQuality(), info.getItemRarityLevel(), info.getBuyNum(), 0.85f, 1);
+				EquipmentOnlyIconFrame btn = new EquipmentOnlyIconFrame(new EquipmentOnlyIconFrame.OnEquipment(this.ShowEquipmentDetail), info.getMetaID(), info.GetQuality(), info.GetItemType(), info.getBuyNum(), 0.85f, 1);
 				btn.GetGameObject().parent = this.transform.Find("AwardTabManager/AwardBackground");
 				btn.GetGameObject().localPosition = localPos;
 				btn.InitAnimation();
