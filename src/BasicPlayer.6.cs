@@ -528,6 +528,23 @@ namespace QuavaVan
 			}
 		}
 
+		/// <summary>
+		/// The notice of a gun left dry: after three trigger pulls with no ammo and nothing to pay
+		/// a shot with, the level's HUD shows its warning hint.
+		/// </summary>
+		public void ubc()
+		{
+			MonoBasicLevel.levelManager.arnj().ShowWarningHint();
+		}
+
+		/// <summary>The frosty armor the player carries, if any; none unless one is given.</summary>
+		private FrostyArmorAbility frostyArmorAbility;
+
+		public FrostyArmorAbility FrostyArmorAbility()
+		{
+			return frostyArmorAbility;
+		}
+
 		public bool appx()
 		{
 			return tiu.jqh();
