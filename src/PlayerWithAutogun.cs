@@ -1119,7 +1119,10 @@ namespace QuavaVan
                 {
                     if ((this.tfy.value > 0f) || (this.tfx.value > 0f))
                     {
-                        MonoBasicLevel.levelManager.arnr().agvv(npc, this.swy, WeaponGeneralLogicV2.aarw(this.sxe.value, this.sxf.value, this.sxg.value), this.tfy.value, npc.GetLife().acpq(), this.tfx.value);
+                        // The chain bomb is one bomb at the fallen NPC, hitting with tfy of the weapon's
+                        // attack and tfx of the NPC's full life.
+                        Vector3 bombPosition = npc.__nbd4fc42a21f1f860a1030e6e();
+                        MonoBasicLevel.levelManager.arnr().agvv((int)bombPosition.x, (int)bombPosition.z, 1f, WeaponGeneralLogicV2.aarw(this.sxe.value, this.sxf.value, this.sxg.value) * this.tfy.value + npc.GetLife().acpq() * this.tfx.value, false, this.swy);
                     }
                 }
             }
