@@ -508,7 +508,7 @@ namespace QuavaVan
                     }
                     if (hitAny)
                     {
-                        swy.ubn();
+                        swy.ubp();
                     }
                     // Any query result, even one that fails the facing check, counts as a hit for
                     // shake. An empty result gives a quarter-length shake.
