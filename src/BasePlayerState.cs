@@ -76,6 +76,8 @@ namespace QuavaVan
         private AudioSource electShootSound;
         protected float sxl;
         protected string[] sxm;
+        /// <summary>The keys of the weapon's equipped abilities, in slot order.</summary>
+        protected List<string> abilityKeys = new List<string>();
         protected List<int> sxn;
         protected List<int> sxo;
         protected float syg; //斩首CD计时
@@ -368,6 +370,7 @@ namespace QuavaVan
                     continue;
                 }
                 string abilityKey = EquipmentGeneralLogicData.wrr(mm);
+                this.abilityKeys.Add(abilityKey);
                 int yy = z[k];
                 // Abilities apply in slot order, and later slots overwrite fields shared with
                 // earlier ones. Fragile, induce_fragile and stalker share szx..szz. Sheep and
@@ -1854,6 +1857,12 @@ namespace QuavaVan
         public string[] apne()
         {
             return this.sxm;
+        }
+
+        /// <summary>The keys of the weapon's equipped abilities, which its shots look through.</summary>
+        public List<string> GetSkillRaarityControlMap()
+        {
+            return this.abilityKeys;
         }
 
         public List<int> apnf()
