@@ -546,6 +546,12 @@ namespace QuavaVan
 			return this.Add(new GoldenDite(LoadPrefab("DynamicObject/GoldenDite"), this.NextId(), position, player));
 		}
 
+		/// <summary>The soul cut a player's blade casts at the player: its damage, its reach and the swing's crit.</summary>
+		public SeeleCut agvv(BasicPlayer player, float damage, float reach, bool isCritical)
+		{
+			return this.Add(new SeeleCut(LoadPrefab("DynamicObject/SeeleCut"), this.NextId(), player, damage, reach, isCritical, MonoBasicLevel.levelManager.arnt().apay));
+		}
+
 		#endregion
 
 		#region NPC_420's gas, shots, traps and stones
