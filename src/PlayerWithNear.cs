@@ -576,7 +576,7 @@ namespace QuavaVan
                     }
                     if (flag2)
                     {
-                        this.swy.ubn();
+                        this.swy.ubp();
                     }
                     this.swy.ueg();
                     if (UnityEngine.Random.value < this.tcb.value)
@@ -740,7 +740,7 @@ namespace QuavaVan
             float num4 = 180f;
             // The damage area is centred 180 units ahead, stays for 2 s, and has size 200. The
             // coordinates are truncated to int.
-            MonoBasicLevel.levelManager.arnr().arme((int)(num3 * num4 + this.swy.__nbd4fc42a21f1f860a1030e6e().x), (int)this.swy.__nbd4fc42a21f1f860a1030e6e().z, damagePercentage, stayTime, num2, this.swy);
+            MonoBasicLevel.levelManager.arnr().agvv((int)(num3 * num4 + this.swy.__nbd4fc42a21f1f860a1030e6e().x), (int)this.swy.__nbd4fc42a21f1f860a1030e6e().z, damagePercentage, stayTime, num2, this.swy);
         }
 
         private void FireGeneBall()
