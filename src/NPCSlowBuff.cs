@@ -43,7 +43,7 @@ namespace QuavaVan
                     this.m_Effect = astrictEffect.gameObject;
                     // The animator state is set to 2 only when this base check is false; a newly
                     // created effect keeps its default state.
-                    if (!this.__n9652595f37edd08c51dfa265())
+                    if (!this.IsHidden())
                     {
                         this.m_Effect.GetComponent<Animator>().SetInteger("state", 2);
                     }
@@ -91,7 +91,7 @@ namespace QuavaVan
             {
                 if (this.m_Effect != null)
                 {
-                    if (!this.__n36a9e7f1c95b82ffb99743e0())
+                    if (!this.IsHidden())
                     {
                         // The bind effect is switched to state 1 and not destroyed, which leaves
                         // it in place for the next bind to reuse.
