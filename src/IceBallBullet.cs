@@ -86,11 +86,11 @@ namespace QuavaVan
             if (_OnHitTest())
             {
                 ICollision checkResult =
-                        InteractiveManager.DoInteractiveCollision3(this, 
-                        EntityData.GetCombatTargetTag(_player.GetEntityID()),
-                        new int[] { (int)EntityConfigV2.Tag.COLLISION_NPC, 
-                        (int)EntityConfigV2.Tag.PROP, 
-                        (int)EntityConfigV2.Tag.COLLISION_BULLET });
+                        InteractiveManager.GetCollisionWith(this, 
+                        EntityData.GetAllEnemyList(_player.IsAlly()),
+                        new int[] { 1, 
+                        5, 
+                        40 });
 
                 // The special-bullet damage hook and the air jump only fire when the resolved
                 // target is an NPC.
@@ -125,14 +125,14 @@ namespace QuavaVan
                 switch(item)
                 {
                     case "ratio_range_explosion":
-                        if (UnityEngine.Random.value < _parentState.GetSkillRaarityExplosionChance())
+                        if (UnityEngine.Random.value < _parentState.__n203ad326f3bcd6e301274d19())
                         {
                             // Set before the area hit so that GetAttackData applies the explosion
                             // amplification to those hits, and to later hits from this ball too.
                             this.isExplosionSkill = true;
                             List<ICollision> checkResult =
-                                InteractiveManager.DoAreaCollisions(this, EntityData.GetCombatTargetTag(this._player != null? this._player.GetEntityID():false),
-                                new int[] { (int)EntityConfigV2.Layer.COLLISION_NPC });
+                                InteractiveManager.DoAreaCollisions(this, EntityData.GetAllEnemyList(this._player != null? this._player.IsAlly():false),
+                                new int[] { 1 });
                             Vector3 preSelfPos = charTransform.position;
                             // The explosion effect appears 20 units above the ball and is tinted
                             // through each particle material's _Emission colour.
@@ -162,7 +162,7 @@ namespace QuavaVan
 
         private bool _OnHitTest()
         {
-            ICollision result = CollisionManager.CheckTarget(this, EntityData.GetCombatTargetTag(_player.GetEntityID()), (int)EntityConfigV2.Layer.PROP);
+            ICollision result = CollisionManager.CheckTarget(this, EntityData.GetAllEnemyList(_player.IsAlly()), CollisionType.Hit);
             if (result != null)
             {
                 // On a prop hit the ball snaps to the prop's centre, so the burst and the area hit
@@ -216,7 +216,7 @@ namespace QuavaVan
             // = 300.
             if (this.isExplosionSkill)
             {
-                attackPower *= _parentState.GetSkillRaarityExplosionAdditionalAmplification();
+                attackPower *= _parentState.__n95c55e3cd9596c0154c2ec4f();
             }
             // The hit counts as from the left when the model's x scale is negative, as set for
             // positive speed in the constructor.
