@@ -315,13 +315,13 @@ namespace QuavaVan
 		}
 
 		/// <summary>The attack level of a hit: critical or normal.</summary>
-		protected AttackData.AttackLevel rzj(bool critical)
+		public AttackData.AttackLevel rzj(bool critical)
 		{
 			return critical ? AttackData.AttackLevel.AL_CRI : AttackData.AttackLevel.Normal;
 		}
 
 		/// <summary>Rolls a critical hit at the given chance.</summary>
-		protected bool __n218dce40be32f613cff79013(float chance)
+		public bool __n218dce40be32f613cff79013(float chance)
 		{
 			return UnityEngine.Random.value < chance;
 		}
@@ -330,6 +330,54 @@ namespace QuavaVan
 		public float __n37bb3b15f28a17babc239305(float damage, bool critical)
 		{
 			return critical ? damage * CRITICAL_RATIO : damage;
+		}
+
+		/// <summary>The move tuning of the pets' tables (Pet_10_Data, Pet_21_Data), for a kind of pet that
+		/// has no table of its own.</summary>
+		protected void SetDefaultMoveTuning()
+		{
+			ryj = 100f;
+			rxl = 1f;
+			rxo = 2f;
+			rxt = 1000f;
+			rxu = 300f;
+			rxv = 120f;
+			rxw = 270f;
+			rxx = 600f;
+			rxy = 30f;
+			rxz = 250000f;
+			rya = 1f;
+		}
+
+		/// <summary>The owner's opponents within the given radius of a point on the ground.</summary>
+		protected List<ICollision> EnemiesAround(Vector3 center, float radius)
+		{
+			if (rxh == null)
+			{
+				return new List<ICollision>();
+			}
+			return CollisionManager.kjs(center.x, center.z, EntityData.nvl(rxh.appd()), radius);
+		}
+
+		/// <summary>Where the pet aims: the enemy it keeps an eye on, or with none the point ahead of it at its reach.</summary>
+		protected Vector3 AimPoint()
+		{
+			if (__n0d8956e2d0bb1d75564b4539())
+			{
+				return rxk.__nbd4fc42a21f1f860a1030e6e();
+			}
+			Vector3 ahead = __nbd4fc42a21f1f860a1030e6e();
+			ahead.x += __n1f18d650d205d71d934c3646() ? -__n17564af7f02d007fde572f14() : __n17564af7f02d007fde572f14();
+			return ahead;
+		}
+
+		/// <summary>A strike of the pet's skill at a point: the owner's opponents within the radius take
+		/// the damage (doubled when critical) and the stagger, as the pets' keyframe hits deal them.</summary>
+		protected BasePetAttack StrikeAt(Vector3 position, float damage, float radius, float stagger, float critical)
+		{
+			bool isCritical = __n218dce40be32f613cff79013(critical);
+			AttackData attackData = new AttackData(this, __n37bb3b15f28a17babc239305(damage, isCritical), __n1f18d650d205d71d934c3646(), true, stagger, 0f, AttackData.AttackFeature.EMPTY, AttackData.AttackType.Damage, AttackData.AttackSource.Skill, AttackData.AttackRange.SMALL, AttackData.AttackMode.SINGLE, rzj(isCritical));
+			return MonoBasicLevel.levelManager.arnr().agvv(position, this, new AttackShape_Range(radius, 1f, 1f), new List<int> { 1 }, attackData, 0.1f, 0f, 0.15f, 0f, null, null);
 		}
 
 		// The distances and speeds the move rules read from the tuning.
@@ -479,6 +527,42 @@ namespace QuavaVan
 
 		/// <summary>Reads the animator's state into ryr; a kind of pet maps its own states.</summary>
 		protected virtual void __nca6c6588fa01171b20074034() { }
+
+		/// <summary>Reads the animator's state by the state names of the given kind of pet (Born, Fly,
+		/// Attack1, Attack2, Super): an attack asked for is taken up once its state is reached, and the
+		/// super starts, with its cooldown, as its state is entered.</summary>
+		protected void ReadAnimatorStates(string kindName)
+		{
+			int hash = ryp.GetCurrentAnimatorStateInfo(0).nameHash;
+			string prefix = "BaseLayer." + kindName;
+			if (hash == Animator.StringToHash(prefix + "Born"))
+			{
+				ryr = STATE_BORN;
+			}
+			else if (hash == Animator.StringToHash(prefix + "Fly"))
+			{
+				ryr = STATE_RUN;
+			}
+			else if (hash == Animator.StringToHash(prefix + "Attack1") || hash == Animator.StringToHash(prefix + "Attack2"))
+			{
+				int state = hash == Animator.StringToHash(prefix + "Attack1") ? STATE_ATTACK_1 : STATE_ATTACK_2;
+				if (ryq == state)
+				{
+					rzv();
+				}
+				ryr = state;
+			}
+			else if (hash == Animator.StringToHash(prefix + "Super"))
+			{
+				if (ryq == STATE_SUPER)
+				{
+					rzv();
+					__n67399f7b7b578ddfb367d6e7();
+					rzf = apmd();
+				}
+				ryr = STATE_SUPER;
+			}
+		}
 
 		/// <summary>Refreshes the follow point; a kind of pet that keeps its own follow point fills it in.</summary>
 		protected virtual void __nf67213595624d183689a4109() { }
