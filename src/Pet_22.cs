@@ -4,6 +4,141 @@ using System.Collections.Generic;
 
 namespace QuavaVan
 {
+    /// <summary>
+    /// The fire pet: it throws a burning ball at the enemy it keeps an eye on (Fire), sends a chain
+    /// of fire from its hand that jumps on from enemy to enemy (HandFire), and blows a wind on its
+    /// owner that helps the owner dodge (AddWindBuff). The balls and chains it sends run each frame
+    /// with it.
+    /// </summary>
+    public class Pet_22 : BasePet
+    {
+        // No data table of this pet is known: the tuning below is placeholder values.
+        private const float CHAIN_DAMAGE_RATIO = 1f; // placeholder value
+        private const float CHAIN_RADIUS = 100f; // placeholder value
+        private const float CHAIN_STAGGER = 1f; // placeholder value
+        private const float CHAIN_EDGE_RATIO = 0.5f; // placeholder value
+        private const int CHAIN_JUMPS = 3; // placeholder value
+        private const float BALL_DAMAGE_RATIO = 1f; // placeholder value
+        private const float WIND_DODGE_RATIO = 0.2f; // placeholder value
+        private const float WIND_DURATION = 5f; // placeholder value
+        /// <summary>The hand and the ball start this high above the pet, as the chain raises its targets.</summary>
+        private const float HAND_HEIGHT = 100f;
+        /// <summary>The particle of the burning ball, whose burst the chain's blast shows.</summary>
+        private const int BURST_PARTICLE = 101;
+
+        /// <summary>The hit being dealt: 102 a chain's, 201 a ball's.</summary>
+        public int stm;
+        /// <summary>The chain's blast: its damage, radius, stagger and the share dealt at its edge.</summary>
+        public SafeFloat suf = new SafeFloat(0f);
+        public SafeFloat suh = new SafeFloat(0f);
+        public SafeFloat sui = new SafeFloat(0f);
+        public SafeFloat suj = new SafeFloat(0f);
+        /// <summary>The burning ball's damage.</summary>
+        protected SafeFloat ballDamage = new SafeFloat(0f);
+        protected readonly List<PetBurningChain> chains = new List<PetBurningChain>();
+        protected readonly List<PetBurningBall> balls = new List<PetBurningBall>();
+
+        public Pet_22(GameObject model, int petId, int posIndex, int isClone, int level, BasicPlayer owner) : base(model, petId, posIndex, isClone, level, owner)
+        {
+            SetDefaultMoveTuning();
+            suf.value = ryl.value * CHAIN_DAMAGE_RATIO;
+            suh.value = CHAIN_RADIUS;
+            sui.value = CHAIN_STAGGER;
+            suj.value = CHAIN_EDGE_RATIO;
+            ballDamage.value = ryl.value * BALL_DAMAGE_RATIO;
+            rzc = new Action(rzr);
+            rxj.GetComponent<MonoBasePetScripts>().InitState(this);
+        }
+
+        protected override void __nca6c6588fa01171b20074034()
+        {
+            ReadAnimatorStates(GetType().Name);
+        }
+
+        public override void __nc555eab45d08845ae9f10d45()
+        {
+            base.__nc555eab45d08845ae9f10d45();
+            // A chain may start the next one while it runs, so only those there at the start run now.
+            int count = chains.Count;
+            for (int i = 0; i < count; i++)
+            {
+                chains[i].ssw();
+            }
+            for (int i = 0; i < balls.Count; i++)
+            {
+                balls[i].stg();
+            }
+            chains.RemoveAll(delegate(PetBurningChain chain) { if (chain.apmv()) { chain.ssv(); return true; } return false; });
+            balls.RemoveAll(delegate(PetBurningBall ball) { if (ball.apmx()) { ball.sti(); return true; } return false; });
+        }
+
+        public override void __n7a4f21b2c6b9c69afb76b227()
+        {
+            base.__n7a4f21b2c6b9c69afb76b227();
+            foreach (PetBurningChain chain in chains)
+            {
+                chain.ssv();
+            }
+            foreach (PetBurningBall ball in balls)
+            {
+                ball.sti();
+            }
+            chains.Clear();
+            balls.Clear();
+        }
+
+        /// <summary>A ball's hit (stm 201) deals the ball's damage, a chain's (102) the chain's.</summary>
+        public override AttackData __n3b1b07a15d2ef91320f5ba77(ICollision target)
+        {
+            bool isCritical = __n218dce40be32f613cff79013(0f);
+            float damage = stm == 201 ? ballDamage.value : suf.value;
+            return DataLogicV2.abif(new AttackData(this, __n37bb3b15f28a17babc239305(damage, isCritical), target.__nbd4fc42a21f1f860a1030e6e().x < __nbd4fc42a21f1f860a1030e6e().x, true, sui.value, 0f, AttackData.AttackFeature.EMPTY, AttackData.AttackType.Damage, AttackData.AttackSource.Skill, AttackData.AttackRange.SMALL, AttackData.AttackMode.SINGLE, rzj(isCritical)));
+        }
+
+        /// <summary>The chain's blast at a point shows a burst of fire there.</summary>
+        public void suu(Vector3 position)
+        {
+            MonoBasicLevel.levelManager.arnt().zk(BURST_PARTICLE, position, new int?(1));
+        }
+
+        /// <summary>A chain of fire from a point to a target, with the ids it has hit and the jumps it has left.</summary>
+        public void suu(Vector3 start, Vector3 target, ICollision targetCollision, List<int> alreadyHit, int jumps, Pet_22 pet)
+        {
+            chains.Add(new PetBurningChain(start, target, targetCollision, alreadyHit, jumps, pet));
+        }
+
+        /// <summary>Throws a burning ball at the enemy the pet keeps an eye on; with none it flies ahead and goes out.</summary>
+        public void OnAtk_Fire()
+        {
+            Vector3 start = __nbd4fc42a21f1f860a1030e6e();
+            start.y += HAND_HEIGHT;
+            ICollision target = __n0d8956e2d0bb1d75564b4539() ? rxk : null;
+            Vector3 targetPos = target != null ? target.__nbd4fc42a21f1f860a1030e6e() : __nbd4fc42a21f1f860a1030e6e() + new Vector3(__n1f18d650d205d71d934c3646() ? -__n17564af7f02d007fde572f14() : __n17564af7f02d007fde572f14(), 0f, 0f);
+            balls.Add(new PetBurningBall(start, targetPos, target, this));
+        }
+
+        /// <summary>Sends a chain of fire from the pet's hand to the enemy it keeps an eye on.</summary>
+        public void OnAtk_HandFire()
+        {
+            if (!__n0d8956e2d0bb1d75564b4539())
+            {
+                return;
+            }
+            Vector3 hand = __nbd4fc42a21f1f860a1030e6e();
+            hand.y += HAND_HEIGHT;
+            suu(hand, rxk.__nbd4fc42a21f1f860a1030e6e(), rxk, new List<int>(), CHAIN_JUMPS, this);
+        }
+
+        /// <summary>Blows a wind on the owner that raises its dodge for a while.</summary>
+        public void OnSkl_AddWindBuff()
+        {
+            if (rxh != null)
+            {
+                rxh.ueh(WIND_DODGE_RATIO, WIND_DURATION);
+            }
+        }
+    }
+
     public class PetBurningChain
     {
         private const float chainLength = 0.5f;
