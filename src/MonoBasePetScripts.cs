@@ -14,17 +14,17 @@ namespace QuavaVan
 
         public void Lightning()
         {
-            _myPet.OnAtk_Left1();
+            _myPet.CalcNormalPowderAreaTime();
         }
 
         public void SuperPower()
         {
-            _myPet.OnAtk_Left3();
+            _myPet.CalcSuperZoneAreaV2();
         }
 
         public void LightBall()
         {
-            _myPet.OnAtk_Left2();
+            _myPet.CalcSuperThunderArea();
         }
     }
 
@@ -426,12 +426,12 @@ namespace QuavaVan
 
         public void SuperPower()
         {
-            _myPet.OnAtk_superAttackStart();
+            _myPet.StartSuperSkill();
         }
 
         public void AddDeathMark()
         {
-            _myPet.OnSkl_AddMark();
+            _myPet.CastDeathMark();
         }
     }
 
@@ -457,7 +457,7 @@ namespace QuavaVan
 
         public void ThrowGift()
         {
-            _myPet.On_SuperAttack_Start();
+            _myPet.DoGiftBoxAttack();
         }
     }
 
@@ -581,7 +581,7 @@ namespace QuavaVan
 
         public void NuanSuperAnim()
         {
-            _myPet.On_NuanSuper_Start();
+            _myPet.DoSuperAttackSound();
             // The transform lookup is cached after the first find; if the path is missing Find
             // returns null and null is registered.
             if (_bigCatTransform == null)
@@ -595,7 +595,7 @@ namespace QuavaVan
 
         public void DoSuperAttack()
         {
-            _myPet.On_SuperAttack();
+            _myPet.DoSuperFunctionWithDelay();
             // Only destroys the meat shadow when MeatComeOut already ran; otherwise nothing
             // happens.
             if (_shadowMeat != null)

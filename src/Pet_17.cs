@@ -319,6 +319,12 @@ namespace QuavaVan
         {
         }
 
+        /// <summary>Shows the face of the given id, as the super's keyframe asks for its face.</summary>
+        public void AddSkl_SuperFace(int faceId)
+        {
+            ChangeFace(faceId);
+        }
+
         public void DoGiftBoxAttack()
         {
 			// The offset goes right when the pet faces left, so the box lands behind the facing
