@@ -14,6 +14,9 @@ namespace UnityEngine
 
         public bool enabled { get; set; } = true;
 
+        // The order within its sorting layer; kept, nothing is drawn.
+        public int sortingOrder { get; set; }
+
         public Material sharedMaterial
         {
             get { return shared.Length > 0 ? shared[0] : null; }
