@@ -547,6 +547,15 @@ namespace QuavaVan
         public static void TransformPositionVerticalWithOffset(this Transform transform, float value) { transform.aopr(value); }
         public static void SetAlpha(this Material material, float alpha) { material.aopq(alpha); }
 
+        // The sorting order of every renderer on the object and under it.
+        public static void SetOrderInLayer(this Transform transform, int order)
+        {
+            foreach (Renderer renderer in transform.GetComponentsInChildren<Renderer>(true))
+            {
+                renderer.sortingOrder = order;
+            }
+        }
+
         // The effect's particle system, on the object or under it.
         public static ParticleSystem GetParticleEmitter(this GameObject gameObject) { return gameObject.GetComponentInChildren<ParticleSystem>(); }
 
