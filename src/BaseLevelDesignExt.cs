@@ -1861,6 +1861,16 @@ namespace QuavaVan
 			return MonoBasicLevel.levelManager.arnr().agvv(x, z, startBurstTime, freezeDuration, range);
 		}
 
+		/// <summary>
+		/// Plays the level effect of the given id on the ground at x, z; the effect's id, or 0 when
+		/// its pool has none free.
+		/// </summary>
+		protected int SpawnEffectFromLevel(int effectId, int x, int z)
+		{
+			BaseShurikenParticle effect = MonoBasicLevel.levelManager.arnt().zk(effectId, new Vector3(x, 0f, z));
+			return (effect == null) ? 0 : effect.GetPoolID();
+		}
+
 		protected void SetFreeFightState(bool isFreeFight)
 		{
 			this._isFreeFight = isFreeFight;
