@@ -40,7 +40,7 @@ namespace QuavaVan
 
             // Runs after the screen sizes are set, because the start z is the midpoint of the
             // level bounds.
-            base.StartSyncScroll(SYNC_SCROLL_SPEED, (GetLevelMinZ() + GetLevelMaxZ()) / 2);
+            base.__n7cb7c4547cf2653590d7a9ac(SYNC_SCROLL_SPEED, (GetLevelMinZ() + GetLevelMaxZ()) / 2);
 
             SuperDebug.Log(10,
                 "LD_BOSS_A bossLevel = " + m_boss_level + "; hardLevel=" + HardLevel);
@@ -153,8 +153,8 @@ namespace QuavaVan
         }
 
         /// <summary>
-        /// True means too close: the LDUtils.GetSquarDist value from (GetSpawnRadius, n) is under
-        /// 150. With minZ 0 and maxZ 1000, n is 800.
+        /// True means too close: the ground distance to (GetSpawnRadius, n) is under 150. With
+        /// minZ 0 and maxZ 1000, n is 800.
         /// </summary>
         private bool CheckPos(Vector3 pos)
         {
@@ -165,7 +165,7 @@ namespace QuavaVan
 
             var radius = GetSpawnRadius();
 
-            var limit = LDUtils.GetSquarDist(pos, radius, n);
+            var limit = LDUtils.abbh(pos, new Vector3(radius, pos.y, n));
             if (limit < 150)
             {
                 return true;
@@ -288,7 +288,7 @@ namespace QuavaVan
             return pos;
         }
 
-        public override int GetDifficultyTier()
+        public override int __na37473f76d4814e67eb34285()
         {
             return HardLevel;
         }
@@ -304,17 +304,17 @@ namespace QuavaVan
             };
         }
 
-        public override int GetPlayerMaxLevel()
+        public override int __nbeead77994cf573341ec17b5()
         {
             return GetPhaseValue(m_boss_level);
         }
 
-        public override int GetEndWave()
+        public override int __n83891d7fe85c33e52c8b4e58()
         {
             return GetPhaseValue(m_boss_level);
         }
 
-        public override int GetTimeLimitSeconds()
+        public override int __n77adfc95029e73b173f60e55()
         {
             return GetPhaseInterval(m_boss_level);
         }
