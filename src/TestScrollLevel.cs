@@ -4,8 +4,8 @@ namespace QuavaVan
     using UnityEngine;
 
     /// <summary>
-    /// Scrolling level whose waves are driven by the scene_elements script through
-    /// MetronomeInterval.
+    /// Scrolling level whose waves are driven by the scene_elements script through the design's
+    /// state machine: "sna" spawns a wave, "snb" a special wave and "sd" the end.
     /// </summary>
     public class TestScrollLevel : BaseLevelDesignExt
     {
@@ -14,8 +14,8 @@ namespace QuavaVan
         private const int CURVE_GREAT_END = 3;
         private const int CURVE_ANCHOR_END = 4;
         /// <summary>
-        /// The tokens are read by MetronomeInterval. The wx values rise in steps of 600, the same
-        /// step SpawnWave adds to curY.
+        /// The tokens are read by the state machine. The wx values rise in steps of 600, the same
+        /// step the wave ("sna") adds to curY.
         /// </summary>
         private static readonly string[] scene_elements = {
             "wt1", "sna1", "wt0", "wnl0", "snb1",
@@ -51,11 +51,11 @@ namespace QuavaVan
         }
 
         /// <summary>
-        /// Each wave spawns sceneRepeat plain NPCs, then one elite. sceneRepeat starts at 5 and
+        /// The wave ("sna"). Each wave spawns sceneRepeat plain NPCs, then one elite. sceneRepeat starts at 5 and
         /// gains one per wave. curY goes 1500, 2100, 2700 and so on, and wave 0 skips the progress
         /// update.
         /// </summary>
-        protected override void SpawnWave(int wave) {
+        protected override void OnSpawnedThiefDidNotSpawned(int wave) {
             for (int i = sceneRepeat - 1; i >= 0; i--) {
                 SpawnNpc(0x30000100, (float) (curY - 360));
             }
@@ -68,9 +68,9 @@ namespace QuavaVan
         }
 
         /// <summary>
-        /// Unlike SpawnWave, this leaves curY unchanged.
+        /// The special wave ("snb"): an ammo container. Unlike the wave, this leaves curY unchanged.
         /// </summary>
-        protected override void SpawnSpecialWave(int wave) {
+        protected override void OnSpawnContainerDidNotSpawned(int wave) {
             ResetWaveState();
             PrepareWave();
             SpawnLaneNpc(true, (float) (curY - 300));
@@ -91,7 +91,23 @@ namespace QuavaVan
             if (weapon) {
                 poses.Add(270598400);
             }
-            int num5 = RegularBornNpc(nX, num3, poses, true);
+            int num5 = ExtCreateStaticObject(nX, num3, poses, true);
+        }
+
+        /// <summary>
+        /// The wave indicator: off when a wave's state starts over, on while the next wave is
+        /// made, and set to the x of the last wave spawned.
+        /// </summary>
+        private void ResetWaveState() {
+            SetIndicator(false);
+        }
+
+        private void PrepareWave() {
+            SetIndicator(true);
+        }
+
+        private void UpdateWaveProgress(int waveX) {
+            SetIndicatorPosition(waveX);
         }
 
         protected void SpawnNpc(int cmd, float curY) {
@@ -125,7 +141,10 @@ namespace QuavaVan
             var c = ExtCreateNPC(a, x, z, poseList, null);
         }
 
-        protected override void SpawnRandomTrap(int curY) {
+        /// <summary>
+        /// The end ("sd"): the angel effect near the level's right edge.
+        /// </summary>
+        protected override void OnSpawnSpawnDestinationDidNotSpawned(int curY) {
             var npcTransformInfo = GetRandomSpawnPoint();
             var num = SpawnEffectFromLevel((int) LevelConstants.EffectResId.eff_scrolllevel_angel,
                 (int) npcTransformInfo.x, (int) npcTransformInfo.z);
@@ -148,7 +167,7 @@ namespace QuavaVan
             base.__n36a9e7f1c95b82ffb99743e0();
             // Level data must exist before the metronome starts issuing waves.
             InitLevelDesignData();
-            MetronomeInterval(new List<string>(scene_elements));
+            StartStateMachine(new List<string>(scene_elements));
         }
 
 
@@ -164,19 +183,19 @@ namespace QuavaVan
             };
         }
 
-        public override int GetDifficultyTier() {
+        public override int __na37473f76d4814e67eb34285() {
             return 1;
         }
 
-        public override int GetPlayerMaxLevel() {
+        public override int __nbeead77994cf573341ec17b5() {
             return 0;
         }
 
-        public override int GetEndWave() {
+        public override int __n83891d7fe85c33e52c8b4e58() {
             return 0;
         }
 
-        public override int GetTimeLimitSeconds() {
+        public override int __n77adfc95029e73b173f60e55() {
             // 48 seconds.
             return 0x30;
         }
