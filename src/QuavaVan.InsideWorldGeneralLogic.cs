@@ -904,6 +904,93 @@ namespace QuavaVan
         }
 
         /// <summary>
+        /// The world lines the player can change to: every configured line once the inside world
+        /// is unlocked, none before.
+        /// </summary>
+        public static int GetUnlockedWorldLineCount()
+        {
+            return IsUnlock() && InsideWorldConfigData.Branches != null ? InsideWorldConfigData.Branches.Count : 0;
+        }
+
+        /// <summary>
+        /// The player's own row in the current world line's ranking (rank type 2, as the rank box
+        /// asks for "my rank"); null until that ranking has come.
+        /// </summary>
+        private static RankPlayerItem GetMyWorldLineRow()
+        {
+            if (_rankingPlayerDataBuffer == null || _curWorldLine <= 0)
+            {
+                return null;
+            }
+            List<RankPlayerItem> rows = GetPlayerRankingData(2, _curWorldLine);
+            if (rows != null)
+            {
+                foreach (RankPlayerItem row in rows)
+                {
+                    if (row.IsMyRanking())
+                    {
+                        return row;
+                    }
+                }
+            }
+            return null;
+        }
+
+        /// <summary>The player's rank in the current world line, 0 while unranked.</summary>
+        public static int GetMyWorldLineRank()
+        {
+            RankPlayerItem row = GetMyWorldLineRow();
+            return row != null ? row.GetRank() : 0;
+        }
+
+        /// <summary>
+        /// The rank reward (type 1 or 2) of the current world line that the player's rank reaches:
+        /// the tier with the smallest rank bound that still covers it (bound 10 covers ranks 1 to
+        /// 10). Null while unranked or with no tier.
+        /// </summary>
+        public static RankRewardItem GetMyWorldLineRankReward()
+        {
+            int rank = GetMyWorldLineRank();
+            List<RankRewardItem> rewards = _rankingRewardListDict != null ? GetRankRewardListById(_curWorldLine) : null;
+            RankRewardItem reached = null;
+            if (rank <= 0 || rewards == null)
+            {
+                return null;
+            }
+            foreach (RankRewardItem item in rewards)
+            {
+                if ((item.GetCondition() == 1 || item.GetCondition() == 2) && item.GetRank() >= rank && (reached == null || item.GetRank() < reached.GetRank()))
+                {
+                    reached = item;
+                }
+            }
+            return reached;
+        }
+
+        /// <summary>
+        /// The point reward (type 3) of the current world line that the player's score reaches:
+        /// the one with the highest point need not above it. Null with none reached.
+        /// </summary>
+        public static RankRewardItem GetMyWorldLineScoreReward()
+        {
+            int score = GetTotalGameScore();
+            List<RankRewardItem> rewards = _rankingRewardListDict != null ? GetRankRewardListById(_curWorldLine) : null;
+            RankRewardItem reached = null;
+            if (rewards == null)
+            {
+                return null;
+            }
+            foreach (RankRewardItem item in rewards)
+            {
+                if (item.GetCondition() == 3 && item.GetMinPoint() <= score && (reached == null || item.GetMinPoint() > reached.GetMinPoint()))
+                {
+                    reached = item;
+                }
+            }
+            return reached;
+        }
+
+        /// <summary>
         /// The count a locked inside world map asks for: its INSIDE_STAGE_UNLOCK_SNUM entry in the
         /// current world line's branch, 0 when the branch does not list the map.
         /// </summary>
