@@ -64,8 +64,8 @@ namespace QuavaVan
             // Touching the panel area calls ShowRank, which closes the panel unless the touch
             // ended a move.
             _touchEventListener = new TouchEventListener(this.transform, 430, 430, null, ShowRank);
-            string rankStr = LocalizationGeneralLogicData.GetContentById(RANK_TEXT_ID) + ":" + InsideWorldGeneralLogic.GetCurrentWorldLine().CurrentInsideWorldLine.PlayerRank;
-            string scoreStr = LocalizationGeneralLogicData.GetContentById(WORLD_SCORE_TEXT_ID) + ":" + InsideWorldGeneralLogic.GetCurrentWorldLine().CurrentInsideWorldLine.CurrentPlayerPoint;
+            string rankStr = LocalizationGeneralLogicData.GetContentById(RANK_TEXT_ID) + ":" + InsideWorldGeneralLogic.GetMyWorldLineRank();
+            string scoreStr = LocalizationGeneralLogicData.GetContentById(WORLD_SCORE_TEXT_ID) + ":" + InsideWorldGeneralLogic.GetTotalGameScore();
             // Uses local time, so the result depends on the device clock; a past end time gives
             // negative parts.
             System.TimeSpan timeSpan = InsideWorldGeneralLogic.GetWorldLineEndTime() - System.DateTime.Now;
@@ -76,8 +76,8 @@ namespace QuavaVan
             // the countdown gives way to a fixed end text.
             if (!InsideWorldGeneralLogic.GetOpenStatus())
             {
-                rankStr = LocalizationGeneralLogicData.GetContentById(MY_RANK_TEXT_ID) + ":" + InsideWorldGeneralLogic.GetCurrentWorldLine().CurrentInsideWorldLine.PlayerRank;
-                scoreStr = LocalizationGeneralLogicData.GetContentById(MY_WORLD_SCORE_TEXT_ID) + ":" + InsideWorldGeneralLogic.GetCurrentWorldLine().CurrentInsideWorldLine.CurrentPlayerPoint;
+                rankStr = LocalizationGeneralLogicData.GetContentById(MY_RANK_TEXT_ID) + ":" + InsideWorldGeneralLogic.GetMyWorldLineRank();
+                scoreStr = LocalizationGeneralLogicData.GetContentById(MY_WORLD_SCORE_TEXT_ID) + ":" + InsideWorldGeneralLogic.GetTotalGameScore();
                 timeStr = LocalizationGeneralLogicData.GetContentById(END_TIME_TEXT_ID);
             }
             // Title text ids run one per world, starting at the id for world 1; world 3 uses 10886
@@ -267,7 +267,7 @@ namespace QuavaVan
             _nonEquipmentButtonBase2 = null;
             // A null reward item or list leaves the tab empty; entries after the third are not
             // shown.
-            RankRewardItem _rankRewardItem = InsideWorldGeneralLogic.GetCurrentWorldLine().GetRankReward();
+            RankRewardItem _rankRewardItem = InsideWorldGeneralLogic.GetMyWorldLineRankReward();
             if (_rankRewardItem != null)
             {
                 var rewardList = _rankRewardItem.GetReward();
@@ -312,7 +312,7 @@ namespace QuavaVan
                 _nonEquipmentButtonBase2.Destroy();
             }
             _nonEquipmentButtonBase2 = null;
-            RankRewardItem _rankRewardItem = InsideWorldGeneralLogic.GetCurrentWorldLine().GetScoreReward();
+            RankRewardItem _rankRewardItem = InsideWorldGeneralLogic.GetMyWorldLineScoreReward();
             if (_rankRewardItem != null)
             {
                 var rewardList = _rankRewardItem.GetReward();
@@ -343,7 +343,7 @@ namespace QuavaVan
             // Equipment
             if (_rewardItem.GetRewardType() == 1)
             {
-                EquipmentOnlyIconFrame _equipmentOnlyIconFrame = new EquipmentOnlyIconFrame(_Equipment_CallBack, _rewardItem.GetTypeId(), _rewardItem.GetMinorType(), _rewardItem.GetMinorTypeId(), _rewardItem.GetNumber(), 0.85f);
+                EquipmentOnlyIconFrame _equipmentOnlyIconFrame = new EquipmentOnlyIconFrame(_Equipment_CallBack, _rewardItem.GetRewardEquipmentId(), _rewardItem.GetQuality(), _rewardItem.GetItemType(), _rewardItem.GetNumber(), 0.85f);
                 _equipmentOnlyIconFrame.TransformBase._transform.parent = this.transform.Find("AwardTabManager/AwardBackground");
                 _equipmentOnlyIconFrame.TransformBase._transform.localPosition = pos;
                 // Only equipment icons get a label set up here.
