@@ -20,7 +20,7 @@ namespace QuavaVan
             }
         }
 
-        /// <summary>Makes the local profile: every missing saved value gets its default, the bank's, the VIP level's and the map's saved stages included, and the stage info table the map page reads.</summary>
+        /// <summary>Makes the local profile: every missing saved value gets its default, the bank's, the VIP level's and the map's saved stages included, the pet explorers', and the stage info and achievement tables the map and task pages read.</summary>
         public static void InitLocalCustomUser()
         {
             PlayerGeneralLogicV2.aaay();
@@ -28,6 +28,8 @@ namespace QuavaVan
             VIPGeneralLogic.InitStatics();
             MapGeneralLogicV2.zqn();
             StageInfoGeneralLogicData.Load();
+            AchievementGeneralLogic.Init();
+            PetExplorerGeneralLogic.Load();
         }
 
         /// <summary>Loads the text and data tables again, after new data has arrived.</summary>
