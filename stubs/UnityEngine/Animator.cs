@@ -83,6 +83,7 @@ namespace UnityEngine
         public void SetTrigger(int id) { Sync(); parameters[id] = true; }
 
         public void SetLayerWeight(int layerIndex, float weight) => GetLayer(layerIndex).weight = weight;
+        public float GetLayerWeight(int layerIndex) => GetLayer(layerIndex).weight;
 
         public void Play(string stateName) => Play(stateName, -1, float.NegativeInfinity);
         public void Play(string stateName, int layer) => Play(stateName, layer, float.NegativeInfinity);
