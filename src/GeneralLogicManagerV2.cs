@@ -37,10 +37,13 @@ namespace QuavaVan
         {
             LocalizationGeneralLogicData.LoadTextMap();
             ServerGeneralLogicData.Load();
-            EquipmentGeneralLogicData.Init();
+            MiscData.Load();
+            // The equipment tables read the weapon, costume, passive and material tables.
+            WeaponGeneralLogicV2.LoadWeaponData();
             CostumeGeneralLogicV2.yno();
             PossiveGeneralLogicV2.aadl();
             MaterialGeneralLogic.Init();
+            EquipmentGeneralLogicData.Init();
             MapGeneralLogicV2.zqn();
             RoleUVGeneralLogic.InitRoleConfig();
         }
