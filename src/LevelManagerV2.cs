@@ -1902,6 +1902,19 @@ namespace QuavaVan
 		/// <summary>Slow-motion requests are counted; each AddSlowMotionCount is paired with a RemoveSlowMotionCount.</summary>
 		public void AddSlowMotionCount() { this.slowMotionCount++; }
 		public void RemoveSlowMotionCount() { this.slowMotionCount--; }
+
+		/// <summary>
+		/// Debug: marks every collision object of the level (arnp) at its position with its radius
+		/// in the gizmo overlay, whose popups fade on their own.
+		/// </summary>
+		public void ShowCollider(bool show) {
+			if (!show) {
+				return;
+			}
+			foreach (ICollision collision in this.arnp()) {
+				MonoGizmoManager.GetInstance().PopupTextAtWorld(collision.GetPosition(), "R" + collision.GetRadius());
+			}
+		}
 		public void pause() { this.ahay(); }
 		public void resume() { this.ahbb(); }
 		public void continuePlay() { this.ahbb(); }
