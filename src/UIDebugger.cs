@@ -306,7 +306,7 @@ namespace QuavaVan
         {
             if (this.text.StartsWith("//INVINCIBLE"))
             {
-                MonoBasicLevel.levelManager.GetGiantToEditInstanceID().EnableInvincible(true);
+                MonoBasicLevel.levelManager.GetPlayer().ucm(true);
             }
         }
     }
