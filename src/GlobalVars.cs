@@ -215,8 +215,9 @@ namespace QuavaVan
         public static string GetVersion() { return "v" + BUILD_VERSION; }
         public static string GetVersionServerTest() { return GetVersion() + " test"; }
         public static string GetDocVersionString() { return BUILD_VERSION + "." + CLIENT_VERSION; }
-        public static string GetRemoteVersionConfigURL() { return "http://" + SERVER_HOST + "/version.txt"; }
-        public static string GetOfflineVersionConfigURL() { return "http://" + SERVER_HOST + "/offline_version.txt"; }
+        // The version files are web pages on the server's host, not on its game socket's port.
+        public static string GetRemoteVersionConfigURL() { return "http://" + ServerGeneralLogic.aqrv() + "/version.txt"; }
+        public static string GetOfflineVersionConfigURL() { return "http://" + ServerGeneralLogic.aqrv() + "/offline_version.txt"; }
 
         public static string GetServerAndClientVersionInfo(WWW remote, WWW offline)
         {
