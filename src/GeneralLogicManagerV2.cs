@@ -38,6 +38,7 @@ namespace QuavaVan
             LocalizationGeneralLogicData.LoadTextMap();
             ServerGeneralLogicData.Load();
             MiscData.Load();
+            AudioGeneralLogicV2.Init();
             // The equipment tables read the weapon, costume, passive and material tables.
             WeaponGeneralLogicV2.LoadWeaponData();
             CostumeGeneralLogicV2.yno();
