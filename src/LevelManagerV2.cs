@@ -1710,6 +1710,9 @@ namespace QuavaVan
 		private FactionGeneralLogic factionGeneralLogic;
 		/// <summary>The opposing faction's shared HP in this level, made on first use.</summary>
 		public FactionGeneralLogic GetFactionGeneralLogic() { return this.factionGeneralLogic ?? (this.factionGeneralLogic = new FactionGeneralLogic()); }
+		private JumpDirector jumpDirector;
+		/// <summary>What the level's buttons report to, made on first use.</summary>
+		public JumpDirector GetJumpDirector() { return this.jumpDirector ?? (this.jumpDirector = new JumpDirector()); }
 		private TestDataManager testDataManager;
 		/// <summary>The weapon and costume ids a weapon test runs with, made on first use.</summary>
 		public TestDataManager GetTestDataManager() { return this.testDataManager ?? (this.testDataManager = new TestDataManager()); }
