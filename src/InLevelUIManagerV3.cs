@@ -1615,6 +1615,15 @@ public class InLevelUIManagerV3
 
     public void agqi() { this.ShowPauseBG(); }
 
+    // The snapshot's hold: the snapshot button ignores taps while the detail pause is on, and a
+    // capture's resume turns it off and puts the game speed back to normal (1).
+    private bool detailPause;
+    public float GameSpeed { get; private set; } = 1f;
+
+    public bool GetDetailPause() { return this.detailPause; }
+    public void ResetDetailPause() { this.detailPause = false; }
+    public void ResetGameSpeed() { this.GameSpeed = 1f; }
+
     // Counts the presses on the level's buttons that start no attack; the buttons add 0 on a press.
     private int notAttackableTouchTimes;
 
