@@ -15,6 +15,9 @@ namespace QuavaVan
         public static readonly Vector2 TASK_ICON_OFFSET_POSITION;
         public static readonly Vector2 WORLD_ICON_SIZE;
         public static readonly Vector2 WORLD_ICON_OFFSET_POSITION;
+        // Placeholder value: the snapshot button's touch area, taken as the 100x100 of the pause
+        // button it sits 100 units left of; no data gives its size.
+        public static readonly Vector2 SNAP_SHOOT_BUTTON_SIZE = new Vector2(100f, 100f);
         /// <summary>
         /// Runs on first use of InLevelUIData, so the level type must already be decided by then.
         /// The offset is fixed afterwards for the life of the process.
