@@ -22,7 +22,7 @@ namespace QuavaVan
 				return;
 			}
 
-			FriendGeneralLogicDataV2.bSnapShot = true;
+			FriendGeneralLogicDataV2.PictureReady = true;
 
 			// The same file name is overwritten on every capture.
 			Application.CaptureScreenshot("lanraraPic.png");
