@@ -34,6 +34,12 @@ namespace QuavaVan
         {
             this._uiAudioManager.PlayAudioBGM();
             this.ChangeActiveTab(this._activeTab);
+            if (_showMapDirectly && GameObject.Find("MapPageManager") == null)
+            {
+                _showMapDirectly = false;
+                UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("MenusV2/Map/MapPageManager")).name = "MapPageManager";
+                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().Init(MapGeneralLogicV2.aqlu());
+            }
         }
 
         public UIAudioManager GetUIAudioManager()
