@@ -44,7 +44,7 @@ namespace QuavaVan
             CostumeGeneralLogicV2.yno();
             PossiveGeneralLogicV2.aadl();
             MaterialGeneralLogic.Init();
-            EquipmentGeneralLogicData.Init();
+            EquipmentGeneralLogic.Init();
             MapGeneralLogicV2.zqn();
             RoleUVGeneralLogic.InitRoleConfig();
         }
