@@ -3,7 +3,14 @@ namespace UnityEngine
 {
     public class SkinnedMeshRenderer : Renderer
     {
-        public Mesh sharedMesh { get; set; }
+        private Mesh skinnedMesh;
+
+        // Missing art's skinned mesh is a blank mesh.
+        public Mesh sharedMesh
+        {
+            get { return skinnedMesh ?? (gameObject.isPlaceholder ? (skinnedMesh = new Mesh()) : null); }
+            set { skinnedMesh = value; }
+        }
 
         internal override Mesh BoundsMesh() => sharedMesh;
 
