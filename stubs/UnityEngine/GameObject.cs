@@ -85,7 +85,7 @@ namespace UnityEngine
             foreach (Component c in components)
                 if (type.IsInstanceOfType(c) && !c.isDestroyed) return c;
             if (isPlaceholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
-                return AddComponent(type);
+                return StandIn.AddComponent(this, type, true);
             return null;
         }
 

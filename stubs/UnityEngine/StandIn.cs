@@ -104,7 +104,11 @@ namespace UnityEngine
             return found;
         }
 
-        internal static Component AddComponent(GameObject go, Type type)
+        internal static Component AddComponent(GameObject go, Type type) { return AddComponent(go, type, false); }
+
+        // fromPrefab: a component that blank art holds (asked for on a placeholder), whose references
+        // the prefab would set are filled before Awake (see FillPrefabReferences).
+        internal static Component AddComponent(GameObject go, Type type, bool fromPrefab)
         {
             if (go.isDestroyed || type == null || type.IsAbstract || !typeof(Component).IsAssignableFrom(type)) return null;
             if (type == typeof(Transform)) return go.transform;
@@ -113,12 +117,27 @@ namespace UnityEngine
             Component c = (Component)Activator.CreateInstance(type, true);
             c.owner = go;
             go.components.Add(c);
+            if (fromPrefab) FillPrefabReferences(c);
             if (c is MonoBehaviour mb && !go.isAsset)
             {
                 behaviours.Add(mb);
                 if (go.activeInHierarchy) Wake(mb);
             }
             return c;
+        }
+
+        // The GameObject and Transform fields that the engine saves with a prefab (public or
+        // [SerializeField]) and that the blank art leaves empty: blank children named after the field,
+        // as a Find on blank art gives.
+        static void FillPrefabReferences(Component c)
+        {
+            for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (f.IsInitOnly || f.IsNotSerialized || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || f.GetValue(c) != null) continue;
+                    if (f.FieldType == typeof(Transform)) f.SetValue(c, c.owner.transform.Find(f.Name));
+                    else if (f.FieldType == typeof(GameObject)) f.SetValue(c, c.owner.transform.Find(f.Name).gameObject);
+                }
         }
 
         // Awake, then OnEnable, of a script whose object is (or has become) active.
