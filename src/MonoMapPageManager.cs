@@ -850,6 +850,7 @@ namespace QuavaVan
         private void InitNormalMapButtons()
         {
             EraseWaveSurfers();
+            InitLevelMetaBasicInfo();
             // MapNameConfig is read one below the current map index, which is treated as 1-based.
             // For example, index 3 of 5 maps shows entries [2] and [4]. MapPathConfig and
             // MapTitleConfig below take the index without the shift.
