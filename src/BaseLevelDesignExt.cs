@@ -2100,5 +2100,39 @@ namespace QuavaVan
 		}
 
 		#endregion
+
+		#region Generation settings
+
+		// The thresholds of the design's cut-scene, elite and combat generation, and whether extra
+		// spawn positions are picked by priority (with its threshold and range). A design sets them
+		// in its constructor.
+		protected int _createCutSceneThreshold;
+		protected int _createEliteThreshold;
+		protected int _createCombatThreshold;
+		protected bool _usePriorityForAddExtraPos;
+		protected int _priorityETThreshold;
+		protected int _priorityExtraPosRange;
+
+		/// <summary>
+		/// The scene's spawn point offsets and its spawn points' scene transfers, from SceneData.
+		/// </summary>
+		protected Dictionary<int, Vector3> _deltaDict = new Dictionary<int, Vector3>();
+		protected Dictionary<int, int> _sceneTransferInfo = new Dictionary<int, int>();
+
+		// The rate of each block target (target index to rate), for the A and B tables.
+		private Dictionary<int, int> _blockTargetRateA = new Dictionary<int, int>();
+		private Dictionary<int, int> _blockTargetRateB = new Dictionary<int, int>();
+
+		protected void SetBlockTargetRate_A(Dictionary<int, int> rates)
+		{
+			this._blockTargetRateA = rates;
+		}
+
+		protected void SetBlockTargetRate_B(Dictionary<int, int> rates)
+		{
+			this._blockTargetRateB = rates;
+		}
+
+		#endregion
 	}
 }

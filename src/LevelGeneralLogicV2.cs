@@ -1040,6 +1040,29 @@ namespace QuavaVan
 			return LevelGeneralLogicV2.RemainSecondForEliteReason;
 		}
 
+		/// <summary>
+		/// The NPC select table: each entry's NPC key, its select probability and its elite
+		/// probability, at matching indices. No level data fills it, so it starts empty.
+		/// </summary>
+		private static int[] NPCSelectKeys = new int[0];
+		private static int[] NPCSelectProbabilities = new int[0];
+		private static int[] NPCEliteProbabilities = new int[0];
+
+		public static int[] GetNPCSelectKeys()
+		{
+			return LevelGeneralLogicV2.NPCSelectKeys;
+		}
+
+		public static int[] GetNPCSelectProbabilities()
+		{
+			return LevelGeneralLogicV2.NPCSelectProbabilities;
+		}
+
+		public static int[] GetNPCEliteProbabilities()
+		{
+			return LevelGeneralLogicV2.NPCEliteProbabilities;
+		}
+
 		public static int GetFinishBonus()
 		{
 			return LevelGeneralLogicV2.FinishBonus;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace QuavaVan
@@ -92,6 +93,23 @@ namespace QuavaVan
         public static int GetMaxNpcBornX(int sceneId)
         {
             return GlobalVars.auu();
+        }
+
+        /// <summary>
+        /// The offsets of the scene's spawn points, by spawn point; the plain layout moves none.
+        /// </summary>
+        public static Dictionary<int, Vector3> SpawnPointDeltaInfoForLevelWithScene(int sceneId)
+        {
+            return new Dictionary<int, Vector3>();
+        }
+
+        /// <summary>
+        /// The scene each of the scene's spawn points hands over to; the plain layout has one
+        /// scene and hands over none.
+        /// </summary>
+        public static Dictionary<int, int> SpawnPointSceneTransferInfoForLevelWithScene(int sceneId)
+        {
+            return new Dictionary<int, int>();
         }
     }
 }

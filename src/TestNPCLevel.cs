@@ -486,7 +486,7 @@ namespace QuavaVan
             // Increments every update, so this block runs exactly once, on the 120th call.
             if ((_tempHandle += 1) == 120)
             {
-                int spawn0 = SpawnMonsterInExtraGroup(0x10250100, (int)base.__n9652595f37edd08c51dfa265().x, (int)base.__n9652595f37edd08c51dfa265().z);
+                int spawn0 = MonoBasicLevel.levelManager.arnq().CreateGood(0x10250100, (int)base.__n9652595f37edd08c51dfa265().x, (int)base.__n9652595f37edd08c51dfa265().z);
                 // Each of these passes whether _conbineHandle is even, so the flag alternates
                 // between successive level instances.
                 int spawn1 = MonoBasicLevel.levelManager.GetLevelMap().SpawnMonsterAt(0x10500100, 6900, 400, _conbineHandle % 2 == 0, true);
@@ -506,21 +506,21 @@ namespace QuavaVan
                 int spawn14 = MonoBasicLevel.levelManager.GetLevelMap().SpawnMonsterAt(0x10500100, 6900, 500, _conbineHandle % 2 == 0, true);
                 int spawn15 = MonoBasicLevel.levelManager.GetLevelMap().SpawnMonsterAt(0x10500400, 6900, 800, _conbineHandle % 2 == 0, true);
                 int spawn16 = MonoBasicLevel.levelManager.GetLevelMap().SpawnMonsterAt(0x10500700, 6700, 700, _conbineHandle % 2 == 0, true);
-                int spawn17 = MonoBasicLevel.levelManager.GetLevelMap().SpawnMonsterAt(0x10270300, 5000, 100);
-                int spawn18 = MonoBasicLevel.levelManager.GetLevelMap().SpawnMonsterAt(0x10270500, 5000, 300);
-                int spawn19 = MonoBasicLevel.levelManager.GetLevelMap().SpawnMonsterAt(0x10270400, 5000, 500);
-                int spawn20 = MonoBasicLevel.levelManager.GetLevelMap().SpawnMonsterAt(0x10270600, 5000, 700);
+                int spawn17 = MonoBasicLevel.levelManager.arnq().CreateGood(0x10270300, 5000, 100);
+                int spawn18 = MonoBasicLevel.levelManager.arnq().CreateGood(0x10270500, 5000, 300);
+                int spawn19 = MonoBasicLevel.levelManager.arnq().CreateGood(0x10270400, 5000, 500);
+                int spawn20 = MonoBasicLevel.levelManager.arnq().CreateGood(0x10270600, 5000, 700);
                 int spawn21 = MonoBasicLevel.levelManager.GetLevelMap().SpawnMonsterAt(0x10500B00, 6000, 600, false, true);
 
                 // These three use named item roots with their own coordinates rather than plain
                 // map positions.
-                int item0 = MonoBasicLevel.levelManager.GetLevelMap().SpawnMonsterAt(0x10700100, "Scene26ItemRoot_02", 5500, 9500);
-                int item1 = MonoBasicLevel.levelManager.GetLevelMap().SpawnMonsterAt(0x10700200, "Scene26ItemRoot_01", 0, 9500);
-                int item2 = MonoBasicLevel.levelManager.GetLevelMap().SpawnMonsterAt(0x10700300, "Scene26ItemRoot_01", 4000, 9500);
-                int item00 = MonoBasicLevel.levelManager.GetLevelMap().SpawnMonsterAt(0x10100400, 6800, 260, new List<int>(), true);
-                int item11 = MonoBasicLevel.levelManager.GetLevelMap().SpawnMonsterAt(0x10100100, 6900, 260, new List<int>(), true);
-                int item22 = MonoBasicLevel.levelManager.GetLevelMap().SpawnMonsterAt(0x10100200, 7000, 260, new List<int>(), true);
-                int item23 = MonoBasicLevel.levelManager.GetLevelMap().SpawnMonsterAt(0x10100300, 7100, 260, new List<int>(), true);
+                int item0 = MonoBasicLevel.levelManager.arnq().CreateScenePlot(0x10700100, "Scene26ItemRoot_02", 5500, 9500);
+                int item1 = MonoBasicLevel.levelManager.arnq().CreateScenePlot(0x10700200, "Scene26ItemRoot_01", 0, 9500);
+                int item2 = MonoBasicLevel.levelManager.arnq().CreateScenePlot(0x10700300, "Scene26ItemRoot_01", 4000, 9500);
+                int item00 = CreateStaticObject(0x10100400, 6800, 260, new List<int>(), true);
+                int item11 = CreateStaticObject(0x10100100, 6900, 260, new List<int>(), true);
+                int item22 = CreateStaticObject(0x10100200, 7000, 260, new List<int>(), true);
+                int item23 = CreateStaticObject(0x10100300, 7100, 260, new List<int>(), true);
             }
         }
 
@@ -538,7 +538,7 @@ namespace QuavaVan
             // The debugger object must exist before the update method and the level getter run, as
             // both call GetComponent on it without a null check.
             _levelDebugger = GameObject.Instantiate(AssetBundleManager.GetInstance().Load("Test/TestLevelDebugger")) as GameObject;
-            var handle = this.AddPlayerGroup(0x10410100, 1600, 600);
+            var handle = this.agbm(0x10410100, 1600, 600);
         }
 
         public override int __na37473f76d4814e67eb34285()
