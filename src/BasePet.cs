@@ -118,6 +118,68 @@ namespace QuavaVan
 		protected PetMeta getPetMeta() { return apmc(); }
 		protected PetMeta GetPetMeta() { return apmc(); }
 		protected Vector3 getActorPosition() { return __nbd4fc42a21f1f860a1030e6e(); }
+		protected Transform _modelTransform { get { return rxj; } set { rxj = value; } }
+		protected Animator animator { get { return ryp; } set { ryp = value; } }
+		protected Animator _animator { get { return ryp; } set { ryp = value; } }
+		protected int contorlingFSM { get { return ryr; } set { ryr = value; } }
+		protected int _curAnimatorHashID { get { return ryr; } set { ryr = value; } }
+		protected int UpdatedFSM { get { return ryq; } set { ryq = value; } }
+		protected int _curAnimatorHashName { get { return ryq; } set { ryq = value; } }
+		protected int currFSMAttackIndex { get { return ryu; } set { ryu = value; } }
+		protected int _tickCounter { get { return ryu; } set { ryu = value; } }
+		protected Vector3 _growthAttrOffset { get { return ryg; } set { ryg = value; } }
+		protected SafeFloat _curAttack { get { return ryl; } set { ryl = value; } }
+		protected CutInInfo petCutInData { get { return rxi; } set { rxi = value; } }
+		protected CutInInfo _cutInMeta { get { return rxi; } set { rxi = value; } }
+		protected float m_HitFaceMinInterval { get { return rxa; } set { rxa = value; } }
+		protected float m_HitFaceMinSpace { get { return rxb; } set { rxb = value; } }
+		protected void SetFaceState(int faceId) { rzm(faceId); }
+		// What is left of the super's cooldown, and its length, as the super's state sets them.
+		protected float faceInterval { get { return rzf; } set { rzf = value; } }
+		protected float m_LastSPSkillTime { get { return rzf; } set { rzf = value; } }
+		protected float _curWaitAttackTarget { get { return rzf; } set { rzf = value; } }
+		protected float GetFaceInterval() { return apmd(); }
+		protected float getCurSkillLevel() { return apmd(); }
+		protected float GetSuperAttackTarget() { return apmd(); }
+		// The faces' priorities (faceIdentity): normal, blink, hurt, with the owner.
+		protected const int faceNormal = 0;
+		protected const int faceNormal2 = 1;
+		protected const int faceHurt = 2;
+		protected const int faceWithMaster = 3;
+		// The eleven tuning values, in the order the pets' data loads copy them.
+		protected float MaxHealth { get { return ryj; } set { ryj = value; } }
+		protected float m_PetData { get { return ryj; } set { ryj = value; } }
+		protected float _roundAttackDelay { get { return ryj; } set { ryj = value; } }
+		protected float Defense { get { return rxl; } set { rxl = value; } }
+		protected float m_PetSkin { get { return rxl; } set { rxl = value; } }
+		protected float _standRunStVelocity { get { return rxl; } set { rxl = value; } }
+		protected float BaseAttackDelta { get { return rxo; } set { rxo = value; } }
+		protected float m_BornSkill { get { return rxo; } set { rxo = value; } }
+		protected float _standRunStDist { get { return rxo; } set { rxo = value; } }
+		protected float AttackAltitude { get { return rxt; } set { rxt = value; } }
+		protected float m_IdleSkill { get { return rxt; } set { rxt = value; } }
+		protected float _moveMaxSpeed { get { return rxt; } set { rxt = value; } }
+		protected float FloatSpeed { get { return rxu; } set { rxu = value; } }
+		protected float m_WithMasterSkill { get { return rxu; } set { rxu = value; } }
+		protected float _moveMinSpeed { get { return rxu; } set { rxu = value; } }
+		protected float MoveDamping { get { return rxv; } set { rxv = value; } }
+		protected float m_NormalAttackSkill { get { return rxv; } set { rxv = value; } }
+		protected float _moveAcceleration { get { return rxv; } set { rxv = value; } }
+		protected float StayEnergy { get { return rxw; } set { rxw = value; } }
+		protected float m_WaveAttackSkill { get { return rxw; } set { rxw = value; } }
+		protected float _moveDeceleration { get { return rxw; } set { rxw = value; } }
+		protected float MoveEnergy { get { return rxx; } set { rxx = value; } }
+		protected float m_SuperSkill { get { return rxx; } set { rxx = value; } }
+		protected float _lowSmoothTime { get { return rxx; } set { rxx = value; } }
+		protected float SuperEnergy { get { return rxy; } set { rxy = value; } }
+		protected float m_BattleHurtSkill { get { return rxy; } set { rxy = value; } }
+		protected float _highSmoothTime { get { return rxy; } set { rxy = value; } }
+		protected float TargetDetectRadiusSqr { get { return rxz; } set { rxz = value; } }
+		protected float m_FaintSkill { get { return rxz; } set { rxz = value; } }
+		protected float _flyDragAcceleration { get { return rxz; } set { rxz = value; } }
+		protected float AttackInterval { get { return rya; } set { rya = value; } }
+		protected float m_DeadSkill { get { return rya; } set { rya = value; } }
+		protected float _attackAccuracy { get { return rya; } set { rya = value; } }
 
 		public HPPet hpState;
 		private readonly int petId;

@@ -3,22 +3,22 @@ using UnityEngine;
 namespace QuavaVan
 {
 	/// <summary>
-	/// Pet_16's data, skin and skill names, its super skill's spread, fall and owner effect, its skill
+	/// Pet_16's move and attack tuning (as the other pets' tables), its super skill's spread, fall and owner effect, its skill
 	/// speed-up, and its faces' UV quads on a 4 by 4 face sheet; the plain working values.
 	/// </summary>
 	public static class Pet_16_Data
 	{
-		public static string m_PetData = "PetData";
-		public static string m_PetSkin = "Pet_Skin";
-		public static string m_BornSkill = "Born";
-		public static string m_IdleSkill = "Idle";
-		public static string m_WithMasterSkill = "WithMaster";
-		public static string m_NormalAttackSkill = "NormalAttack";
-		public static string m_WaveAttackSkill = "WaveAttack";
-		public static string m_SuperSkill = "Super";
-		public static string m_BattleHurtSkill = "BattleHurt";
-		public static string m_FaintSkill = "Faint";
-		public static string m_DeadSkill = "Dead";
+		public static float m_PetData = 100f;
+		public static float m_PetSkin = 1f;
+		public static float m_BornSkill = 2f;
+		public static float m_IdleSkill = 1000f;
+		public static float m_WithMasterSkill = 300f;
+		public static float m_NormalAttackSkill = 120f;
+		public static float m_WaveAttackSkill = 270f;
+		public static float m_SuperSkill = 600f;
+		public static float m_BattleHurtSkill = 30f;
+		public static float m_FaintSkill = 250000f;
+		public static float m_DeadSkill = 1f;
 		public const int m_Face_Material = 1;
 		public static readonly Vector2[] m_Face1_NormalColors = Cell(0, 3);
 		public static readonly Vector2[] m_Face2_NormalColors = Cell(1, 3);
