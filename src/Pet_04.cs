@@ -34,7 +34,7 @@ namespace QuavaVan
             gungnirExplosiveCoefficient.value = Pet_04_Data.GungnirExplosiveCoefficient;
             bladeSightRange.value = Pet_04_Data.BladeSightRange.value;
             this.LocalHealthBarUiPos = new Vector3(0f, 180f, -10f);
-            this.petCutInData = CutInData.CreateData(1);
+            this.petCutInData = CutInData.GetCutInInfo(1);
             this.petRoot.GetComponent<MonoPet04Scripts>().InitState(this);
         }
 

@@ -50,7 +50,7 @@ namespace QuavaVan
             this._normalBoomDamageV2.value = Pet_06_Data.NormalBoomDamageV2.value;
             this._normalBoomFxSpeedV2.value = Pet_06_Data.NormalBoomFxSpeedV2.value;
             base._growthAttrOffset = new Vector3(-30f, 180f, -10f);
-            base._cutInMeta = CutInData.GetCutInMeta(2);
+            base._cutInMeta = CutInData.GetCutInInfo(2);
             base._modelTransform.GetComponent<MonoPet06Scripts>().InitState(this);
         }
 
