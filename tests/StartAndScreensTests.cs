@@ -1,0 +1,94 @@
+using System;
+using UnityEngine;
+using Object = UnityEngine.Object;
+using Xunit;
+
+namespace QuavaVan.Tests
+{
+    // The game's start as the host joins it: the entry scene loads the title screen, whose steps
+    // show the user terms, then the server box, and move on as the player answers them.
+    [Collection("StandIn")]
+    public class StartAndScreensTests
+    {
+        public StartAndScreensTests() { StandIn.Reset(); }
+
+        // The class a scene starts, on its carrier, with the scene objects it finds by name.
+        static void StartScene(Type type, string carrier, params string[] sceneObjects)
+        {
+            foreach (string name in sceneObjects) StandIn.Placeholder(name);
+            new GameObject(carrier).AddComponent(type);
+        }
+
+        static void Frames(int n) { for (int i = 0; i < n; i++) StandIn.Frame(1f / 30f); }
+
+        // A tap (down, then up) on the point of the screen where a menu object stands.
+        static void Tap(GameObject target)
+        {
+            Vector3 p = target.transform.position;
+            Vector2 at = new Vector2((p.x / GlobalVars.GetRealWidth() + 0.5f) * Screen.width, (p.y / GlobalVars.GetRealHeight() + 0.5f) * Screen.height);
+            Input.SetTouch(new Touch { position = at, phase = TouchPhase.Began });
+            StandIn.Frame(1f / 30f);
+            Input.SetTouch(new Touch { position = at, phase = TouchPhase.Ended });
+            StandIn.Frame(1f / 30f);
+        }
+
+        [Fact]
+        public void EntryLoadsTheTitleScreenWhoseTermsAndServerBoxLeadToTheTouchToEnter()
+        {
+            // A first start: the terms not yet agreed, no server list loaded.
+            PlayerPrefs.DeleteKey("Have_Agree_User_Terms");
+            ServerGeneralLogicData.serverID = null;
+            StartScene(typeof(MonoGameEntry), "MonoGameEntry", "IndexLogoIPhone5", "IndexLogoIPad");
+            Frames(2);
+            Assert.Equal("IndexMenu", Application.loadedLevelName);
+
+            StartScene(typeof(MonoTheIndex), "IndexLoading", "IndexLogoIPhone5", "IndexLogoIPad", "IndexCG", "Logo", "LOGO_INTRO", "LoginButton", "ServerButton");
+            Frames(90);
+            GameObject terms = GameObject.FindWithTag("UserTermsWindow");
+            Assert.NotNull(terms);
+
+            Tap(terms.transform.Find("AcceptButton").gameObject);
+            Frames(3);
+            Assert.Null(GameObject.FindWithTag("UserTermsWindow"));
+            Assert.True(PlayerGeneralLogicV2.aqqj());
+            Assert.NotNull(GameObject.FindWithTag("TouchToContinue"));
+            GameObject serverBox = GameObject.FindWithTag("ServerBoxPageManager");
+            Assert.NotNull(serverBox);
+
+            Tap(serverBox.transform.Find("ScrollerView/ServerFrameButton(Clone)/ChooseButton").gameObject);
+            Frames(3);
+            Assert.Null(GameObject.FindWithTag("ServerBoxPageManager"));
+            Assert.Equal(ServerGeneralLogic.GetServerList()[0].GetServerId(), ServerGeneralLogic.getCurrentServerID());
+            Assert.Equal("IndexMenu", Application.loadedLevelName);
+        }
+
+        // The map page, opened as the menus open it; its stage info dialog opens and goes back.
+        [Fact]
+        public void MapPageOpensItsStageInfoDialogAndClosesWithItsObjects()
+        {
+            StandIn.Placeholder("HUDCamera");
+            StandIn.Placeholder("GeneralFG");
+            GeneralLogicManagerV2.InitLocalCustomUser();
+            Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("MenusV2/Map/MapPageManager")).name = "MapPageManager";
+            MonoMapPageManager map = GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>();
+            map.Init((int)MapGeneralLogicDataV2.MapIndexType.NORMAL_MAP);
+            Frames(5);
+            Assert.NotNull(GameObject.Find("MapView"));
+            Assert.NotNull(GameObject.Find("ButtonStageInfo"));
+
+            map.StageInfoCallBack();
+            Frames(10);
+            MonoStageInfoDialog dialog = GameObject.Find("StageInfoDialog").GetComponent<MonoStageInfoDialog>();
+            Assert.Equal(Vector3.one, dialog.transform.localScale);
+            UIEventListener.Get(dialog._buttonBack).onClick(dialog._buttonBack);
+            Frames(10);
+            Assert.Null(GameObject.Find("StageInfoDialog"));
+
+            map.Destroy();
+            Frames(1);
+            Assert.Null(GameObject.Find("MapPageManager"));
+            Assert.Null(GameObject.Find("MapView"));
+            Assert.Null(GameObject.Find("ButtonStageInfo"));
+        }
+    }
+}
