@@ -58,10 +58,10 @@ namespace QuavaVan
                         forward, attackLayer, owner, false, -1f, 0.8f, "Audio/Sound/Player/Weapons/ThrowAExplode",
                         weaponType, fromState, false)
         {
-            this._explodeEffectStrength = WeaponGeneralLogicDataV2.getExplodeEffectStrength(weaponType);
+            this._explodeEffectStrength = WeaponGeneralLogicDataV2.apuw(weaponType);
             // The screen-shake duration is stretched to 1.5 times the weapon's base explode effect
             // time.
-            this._explodeEffectTime = 1.5f * WeaponGeneralLogicDataV2.getExplodeEffectTime(weaponType);
+            this._explodeEffectTime = 1.5f * WeaponGeneralLogicDataV2.apuy(weaponType);
             this._brain_is3D = false;
             // The charge counts up from empty to breakChargeMax. Hits add their damage multiplier,
             // and reaching max triggers the explosion.
@@ -71,7 +71,7 @@ namespace QuavaVan
             this._brain_attractRange = attractPlayerRange;
             this._brain_chargingEffect = null;
             this._body_flasher = new Flasher(
-                    this.ThrowerObject.GetComponentInChildren<Renderer>(),
+                    this.thing.GetComponentInChildren<Renderer>(),
                     Thrower_Induce._bodyFlashColor,
                     BODY_FLASH_STRENGTH_1,
                     BODY_FLASH_STRENGTH_2,
@@ -82,7 +82,7 @@ namespace QuavaVan
                     true);
         }
 
-        public override void WasDestroyed()
+        public override void __n7c6348f7ea8a4e831aafe688()
         {
             if (this._audioThrowLoopSource != null)
             {
@@ -90,28 +90,28 @@ namespace QuavaVan
                 UnityEngine.Object.Destroy(this._audioThrowLoopSource.gameObject);
             }
             // The old effect source is replaced with the abandon sound before removal. The drop
-            // sound effect plays even when muted, while the abandon clip respects the mute
+            // effect plays even when muted, while the abandon clip respects the mute
             // setting.
-            UnityEngine.Object.Destroy(this._audioThrowEffect.gameObject);
-            this._audioThrowEffect =
+            UnityEngine.Object.Destroy(this.audio.gameObject);
+            this.audio =
                     (UnityEngine.Object.Instantiate(AssetBundleManager.getInstance().Load("Audio/Sound/Player/Weapons/ThrowAbandon")) as GameObject).
                     GetComponent<AudioSource>();
-            this._audioThrowEffect.loop = false;
-            MonoBasicLevel.levelManager.getBgm().PlayDropSE(this.ThrowerObject.position);
+            this.audio.loop = false;
+            MonoBasicLevel.levelManager.getEffectManager().pn(this.thing.position);
             if (!AudioGeneralLogicV2.isAllMute())
             {
-                this._audioThrowEffect.Play();
+                this.audio.Play();
             }
-            this._Remove();
+            this.onAtkEnd();
         }
 
         public void explodeThrower()
         {
-            if (this._isRemoved)
+            if (this.isDead)
                 return;
 
             // The loop is stopped before the explosion sounds so the two do not overlap.
-            // _isRemoved guards against a second explosion from the timer and the charge firing on
+            // isDead guards against a second explosion from the timer and the charge firing on
             // the same object.
             if (this._audioThrowLoopSource != null)
             {
@@ -125,43 +125,43 @@ namespace QuavaVan
             if (this.ExplodeRadius > 0f)
             {
                 this.explodeCollisionDetector();
-                MonoBasicLevel.levelManager.getBgm().PlaySE(this.ThrowerObject.position, false, 1, 1f);
-                MonoBasicLevel.levelManager.getEffectManager().PlayExplodeEffect(
+                MonoBasicLevel.levelManager.getEffectManager().pl(this.thing.position, false, 1, 1f);
+                MonoBasicLevel.levelManager.GetCameraShaker().ajp(
                         this._explodeEffectStrength,
                         this._explodeEffectTime);
                 // The previous effect source is destroyed and replaced, so only one effect
                 // AudioSource belongs to the thrower at a time.
-                UnityEngine.Object.Destroy(this._audioThrowEffect.gameObject);
-                this._audioThrowEffect =
+                UnityEngine.Object.Destroy(this.audio.gameObject);
+                this.audio =
                         (UnityEngine.Object.Instantiate(AssetBundleManager.getInstance().Load("Audio/Sound/Player/Weapons/RPGExplode")) as GameObject).
                         GetComponent<AudioSource>();
-                this._audioThrowEffect.loop = false;
+                this.audio.loop = false;
                 if (!AudioGeneralLogicV2.isAllMute())
                 {
-                    this._audioThrowEffect.Play();
+                    this.audio.Play();
                 }
             }
             else
             {
-                MonoBasicLevel.levelManager.getBgm().PlaySE(
-                        this.ThrowerObject.position,
-                        WeaponGeneralLogicV2.weaponThrowSoundID[this._throwType]);
+                MonoBasicLevel.levelManager.getEffectManager().pl(
+                        this.thing.position,
+                        WeaponGeneralLogicV2.aapf[this.weaponIndex]);
                 if (!AudioGeneralLogicV2.isAllMute())
                 {
-                    this._audioThrowEffect.Play();
+                    this.audio.Play();
                 }
             }
-            this._Remove();
+            this.onAtkEnd();
         }
 
         protected void explodeCollisionDetector()
         {
-            // The status is set first so getEffectRange reports ExplodeRadius while the collision
+            // The status is set first so the effect range reports ExplodeRadius while the collision
             // query runs.
             this._statusLayer = STATUS_EXPLODE;
             List<ICollision> list = InteractiveManager.GetCollisions(
                     this,
-                    EntityData.GetOpposingCamp(this._ownerID.GetCamp()),
+                    EntityData.nvk(this.owner.appd()),
                     new int[]
                     {
                         1
@@ -177,10 +177,10 @@ namespace QuavaVan
                 // The loop stops at the first match, so NPCs after it are not examined.
                 if (list[i] is BaseNPC)
                 {
-                    if (this._ownerID.GetOwnerEntity() != null &&
-                            (list[i] as BaseNPC).GetModelID() == this._ownerID.GetOwnerEntity().GetModelID())
+                    if (this.owner.apoh() != null &&
+                            (list[i] as BaseNPC).__nce43ee4403938454977cd110() == this.owner.apoh().__nce43ee4403938454977cd110())
                     {
-                        this._ownerID.KillOwnerNoInvincible();
+                        this.owner.udb();
                         break;
                     }
                 }
@@ -188,22 +188,22 @@ namespace QuavaVan
             // OnExplodeHitNPC is called at most once per explosion, however many NPCs are hit.
             if (flag)
             {
-                this._ownerRefPlayer.OnExplodeHitNPC();
+                this.weaponEffect.__n79c2a5503350b435a0038d95();
             }
         }
 
-        protected override void statusTransition_Thrown_2()
+        protected override void doFinishAttack()
         {
             // The position is switched into 3D space with a fixed vertical bias, and the item
             // depth is derived from z. This must happen before _brain_is3D enables the per-tick
             // logic.
-            TransformExtension.SetPosYBias(this.ThrowerObject, POS_Y_BIAS_3D);
-            TransformExtension.SetItemYPos(this.ThrowerObject, this.ThrowerObject.position.z * LevelConstants.WorldYPosMultiplier);
+            TransformExtension.SetPosYBias(this.thing, POS_Y_BIAS_3D);
+            TransformExtension.SetItemYPos(this.thing, this.thing.position.z * LevelConstants.WorldYPosMultiplier);
             this._brain_is3D = true;
             // The explode countdown starts from decayStopDelay at the moment of sticking, not at
             // construction.
             this._brain_delayExplode = this._brain_chargeTimer;
-            bool flag = this.ThrowerAnimation.Play("Throw_1_Ani");
+            bool flag = this.animations.Play("Throw_1_Ani");
             // The looping sound is owned by this thrower. Every removal path stops it and destroys
             // its GameObject before _Remove.
             this._audioThrowLoopSource =
@@ -215,17 +215,17 @@ namespace QuavaVan
             }
         }
 
-        public override void Destroy()
+        public override void destroy()
         {
             // The flasher gets one last update before the base teardown, so any running flash is
             // advanced before the object goes.
             this._body_flasher.update();
-            base.Destroy();
+            base.destroy();
         }
 
-        protected override void ReceiveEvents()
+        protected override void __n4e399d0536e9eb556ea05e7c()
         {
-            base.ReceiveEvents();
+            base.__n4e399d0536e9eb556ea05e7c();
             if (this._brain_is3D)
             {
                 // The stage-clear check runs every tick, so the loop stays paused for as long as
@@ -271,7 +271,7 @@ namespace QuavaVan
                     {
                         this._brain_chargingEffect =
                                 UnityEngine.Object.Instantiate(AssetBundleManager.getInstance().Load("Effect/PureParticle/SmokeParticle")) as GameObject;
-                        this._brain_chargingEffect.transform.position = this.ThrowerObject.position;
+                        this._brain_chargingEffect.transform.position = this.thing.position;
                         TransformExtension.SetRotationZ(this._brain_chargingEffect.transform, 70f);
                         TransformExtension.SetScaleX(this._brain_chargingEffect.transform, 5f);
                         // A render queue of 3100 draws the smoke after the default transparent
@@ -287,12 +287,19 @@ namespace QuavaVan
             this._statusLayer = STATUS_IDLE;
             List<ICollision> list = InteractiveManager.GetCollisions(
                     this,
-                    EntityData.CAMP_ENEMY,
+                    EntityData.nvk(this.owner.appd()),
                     new int[]
                     {
                         6
                     });
         }
+
+        // The interface members under the names the interactions call, handing on to the ones
+        // written here.
+        public void __ne492ba2583428d98c712a540(IAttackerV2 attacker) { this.onAttackerEnter(attacker); }
+        public void __n13e645db6ab5483ac7a1529f(IAttackerV2 attacker) { this.onAttackerExit(attacker); }
+        public bool __nccbc7e295b64b8522d1a9776(ICollision attackee, AttackData attackData) { return this.calculateDamage(attackee, attackData); }
+        public float __nd5ed949ae07bd0a886af07b6() { return this.getBreakChargingDecayDelay(); }
 
         public void onAttackerEnter(IAttackerV2 attacker)
         {
@@ -333,20 +340,20 @@ namespace QuavaVan
                 this._audioThrowLoopSource.Stop();
                 UnityEngine.Object.Destroy(this._audioThrowLoopSource.gameObject);
             }
-            MonoBasicLevel.levelManager.getBgm().PlaySE(this.ThrowerObject.position, WeaponGeneralLogicV2.weaponThrowSoundID[this._throwType]);
+            MonoBasicLevel.levelManager.getEffectManager().pl(this.thing.position, WeaponGeneralLogicV2.aapf[this.weaponIndex]);
             if (!AudioGeneralLogicV2.isAllMute())
             {
-                this._audioThrowEffect.Play();
+                this.audio.Play();
             }
-            this._Remove();
+            this.onAtkEnd();
         }
 
-        public override void _Remove()
+        public override void onAtkEnd()
         {
-            base._Remove();
+            base.onAtkEnd();
         }
 
-        public override bool isSticking()
+        public override bool __n8cbe9b40a9caad8751f0d148()
         {
             return this._brain_is3D;
         }
@@ -354,15 +361,15 @@ namespace QuavaVan
         public override bool attachableToPlayer()
         {
             // The thrower can attach only while it is not removed and its transform still exists.
-            return !base.isRemoved() && !(this.ThrowerObject == null);
+            return !base.isRemoved() && !(this.thing == null);
         }
 
         public Transform getTransform()
         {
-            return this.ThrowerObject;
+            return this.thing;
         }
 
-        public override int getEffectRange()
+        public override int __n2b4c342f5433ebe591a1da77()
         {
             float num = 0f;
             switch (_statusLayer)
@@ -402,9 +409,9 @@ namespace QuavaVan
                 return true;
             }
             bool flag = false;
-            for (int i = 0; i < this._bulletKillEvents.Count; i++)
+            for (int i = 0; i < this.targetType.Count; i++)
             {
-                if (this._bulletKillEvents[i] == 3)
+                if (this.targetType[i] == 3)
                 {
                     flag = true;
                 }
@@ -420,7 +427,7 @@ namespace QuavaVan
             // After the first hit the effect range switches to the attraction radius under
             // STATUS_THROWN. That radius is the same one STATUS_IDLE uses.
             this._statusLayer = STATUS_THROWN;
-            InteractiveManager.ReceiveDamage(this, attackee, this._bulletKillEvents.ToArray());
+            InteractiveManager.ReceiveDamage(this, attackee, this.targetType.ToArray());
             return true;
         }
 
@@ -429,13 +436,13 @@ namespace QuavaVan
             return this._brain_breakChargeCurrent.getPer();
         }
 
-        public override AttackData buildAttackData(ICollision other)
+        public override AttackData getAttackData(ICollision other)
         {
             Vector3 otherPos = other.GetBodyPosition();
             // Height (y) is ignored, so targets above or below the explosive are measured only by
             // their ground-plane offset.
-            float num = otherPos.x - this.ThrowerObject.position.x;
-            float num2 = otherPos.z - this.ThrowerObject.position.z;
+            float num = otherPos.x - this.thing.position.x;
+            float num2 = otherPos.z - this.thing.position.z;
             float num3 = Mathf.Sqrt(num * num + num2 * num2);
             // Damage falls off linearly with horizontal (x/z) distance; the factor is clamped at 0
             // so anything beyond ExplodeRadius still gets the floor. Example: radius 4, distance 3
@@ -447,20 +454,20 @@ namespace QuavaVan
             float damage = this.ThrowerPower * (0.3f + 0.7f * num4);
             // The distance-scaled damage is further scaled by the owner's current power before
             // multipliers are applied.
-            damage *= this._ownerRefPlayer.GetPower();
+            damage *= this.weaponEffect.__n0b427acd4088d248408e38b3();
             return DataLogicV2.calcDamageMultiplier(
                     new AttackData(
-                            this.getSenderID(),
+                            this.getCaster(),
                             damage,
-                            other.GetBodyPosition().x - this.ThrowerObject.position.x < 0f,
+                            other.GetBodyPosition().x - this.thing.position.x < 0f,
                             true,
                             this.ThrowerKillValue * (0.3f + 0.7f * num4),
                             Mathf.Atan2(
-                                otherPos.z - this.ThrowerObject.position.z,
-                                otherPos.x - this.ThrowerObject.position.x),
-                            DataLogicV2.getWeaponArmorType(this._throwType),
-                            DataLogicV2.getWeaponDamageType(this._throwType),
-                            DataLogicV2.getWeaponRank(this._throwType),
+                                otherPos.z - this.thing.position.z,
+                                otherPos.x - this.thing.position.x),
+                            DataLogicV2.getWeaponArmorType(this.weaponIndex),
+                            DataLogicV2.getWeaponDamageType(this.weaponIndex),
+                            DataLogicV2.getWeaponRank(this.weaponIndex),
                             AttackData.AttackRange.Small,
                             AttackData.AttackMode.Damage,
                             AttackData.AttackLevel.Normal));
@@ -473,12 +480,12 @@ namespace QuavaVan
                 this._audioThrowLoopSource.Stop();
                 UnityEngine.Object.Destroy(this._audioThrowLoopSource.gameObject);
             }
-            MonoBasicLevel.levelManager.getBgm().PlaySE(this.ThrowerObject.position, WeaponGeneralLogicV2.weaponThrowSoundID[this._throwType]);
+            MonoBasicLevel.levelManager.getEffectManager().pl(this.thing.position, WeaponGeneralLogicV2.aapf[this.weaponIndex]);
             if (!AudioGeneralLogicV2.isAllMute())
             {
-                this._audioThrowEffect.Play();
+                this.audio.Play();
             }
-            this._Remove();
+            this.onAtkEnd();
         }
     }
 }
