@@ -143,6 +143,18 @@ namespace QuavaVan
 			return AssetBundleManager.abl().apbh(DynamicObjectData.GetObjPathByID(objectId));
 		}
 
+		// Placeholder value: no table holds the attack-up scale of placed throwers.
+		private const float PLACED_ATTACK_UP_SCALE = 1f;
+
+		/// <summary>
+		/// The scale by which the owner's attack-up value (tpo) raises a placed thrower's damage
+		/// and bullet time: 1 + tpo * scale.
+		/// </summary>
+		public float agvw()
+		{
+			return PLACED_ATTACK_UP_SCALE;
+		}
+
 		private static GameObject LoadPrefab(string path)
 		{
 			return AssetBundleManager.abl().apbh(path) as GameObject;
