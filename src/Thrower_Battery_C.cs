@@ -106,7 +106,7 @@ namespace QuavaVan
 			this.placeSound.loop = false;
 			// Passed as literals here, matching the DefaultThrowerFlags and ThrowScale values
 			// declared above; if either constant changes, update this call as well.
-			this.kye(initData, 537921024, throwerType, position, isFaceRight, minVelocityRange, maxVelocityRange, impulseRange, throwerSubType, attackTypeID, masterPlayer, false, -1f, 0.8f, pool, sessionId, playerState, true);
+			this.ctor(initData, 537921024, throwerType, position, isFaceRight, minVelocityRange, maxVelocityRange, impulseRange, throwerSubType, attackTypeID, masterPlayer, false, -1f, 0.8f, pool, sessionId, playerState, true);
 		}
 
 		protected static readonly int[] idolShootTypes = new int[4]
@@ -126,11 +126,11 @@ namespace QuavaVan
 		{
 			// Guard against a second explosion; both the timer in the update loop and the external
 			// entry point can reach here.
-			if (this.knl)
+			if (this.isDead)
 			{
 				return;
 			}
-			if (this.kvp.__n218dce40be32f613cff79013(this.criticalRate))
+			if (this.weaponEffect.__n218dce40be32f613cff79013(this.criticalRate))
 			{
 				this.isCritical = true;
 			}
@@ -141,9 +141,9 @@ namespace QuavaVan
 			// Set before the target query below so the radius getter reports effectiveRadius for
 			// this blast.
 			this.isFinalBlast = true;
-			List<ICollision> list = InteractiveManager.nyy(this, EntityData.nvk(this.kvf.appd()), new int[] { 1 });
+			List<ICollision> list = InteractiveManager.nyy(this, EntityData.nvk(this.owner.appd()), new int[] { 1 });
 			bool flag = false;
-			// Any NPC in the blast marks the hit; if it matches kvf's apoh entity, kvf.udb runs
+			// Any NPC in the blast marks the hit; if it matches owner's apoh entity, owner.udb runs
 			// once and the scan stops at that entity.
 			for (int i = 0; i < list.Count; i++)
 			{
@@ -153,11 +153,11 @@ namespace QuavaVan
 				}
 				if (list[i] is BaseNPC)
 				{
-					if (this.kvf.apoh() != null)
+					if (this.owner.apoh() != null)
 					{
-						if (((BaseNPC)list[i]).__nce43ee4403938454977cd110() == this.kvf.apoh().__nce43ee4403938454977cd110())
+						if (((BaseNPC)list[i]).__nce43ee4403938454977cd110() == this.owner.apoh().__nce43ee4403938454977cd110())
 						{
-							this.kvf.udb();
+							this.owner.udb();
 							break;
 						}
 					}
@@ -165,13 +165,13 @@ namespace QuavaVan
 			}
 			if (flag)
 			{
-				this.kvp.__n79c2a5503350b435a0038d95();
+				this.weaponEffect.__n79c2a5503350b435a0038d95();
 			}
 			this.PlayExplosionEffect();
 			MonoBasicLevel.levelManager.arnh().ajp(this.shakeStrength, this.shakeDuration);
 			if (!AudioGeneralLogicV2.apwa())
 			{
-				this.kve.Play();
+				this.audio.Play();
 			}
 			this.__n68aa2e2ee5dff96e3355e6c7();
 		}
@@ -194,14 +194,14 @@ namespace QuavaVan
 			}
 		}
 
-		protected override void __n4035dc9b43ed6ea1464a92b4()
+		protected override void doFinishAttack()
 		{
 			UnityEngine.Vector3 position = this.knf.position;
 			bool flag = base.__n1f18d650d205d71d934c3646();
 			UnityEngine.Object.Destroy(this.knd);
 			// The thrown body is replaced by the placed model. Position, depth scale and facing
 			// are captured first, because knf points at the new transform afterwards.
-			this.knd = UnityEngine.Object.Instantiate(MonoBasicLevel.levelManager.arnr().agvz(this.kvg)) as UnityEngine.GameObject;
+			this.knd = UnityEngine.Object.Instantiate(MonoBasicLevel.levelManager.arnr().agvz(this.weaponIndex)) as UnityEngine.GameObject;
 			this.kne = this.knd.animation;
 			this.knf = this.knd.transform;
 			TransformExtension.aoqt(this.knf, 0f);
@@ -211,7 +211,7 @@ namespace QuavaVan
 			// negates the base result, so the flag read here is already inverted.
 			TransformExtension.aoqi(this.knf, flag ? this.knf.localScale.z : -this.knf.localScale.z);
 			MonoBasicLevel.levelManager.arns().pn(this.knf.position);
-			this.kvm = MonoBasicLevel.levelManager.arns().pl(this.knf, 0.8f, false, 1f, 0f, 2f);
+			this.shadowObj = MonoBasicLevel.levelManager.arns().pl(this.knf, 0.8f, false, 1f, 0f, 2f);
 			this.isPlaced = true;
 			this.remainingTime = this.persistingTime;
 			this.tickTimer = this.tickInterval;
@@ -315,18 +315,18 @@ namespace QuavaVan
 			// Cleared before the skills query targets, so the radius getter returns summonRange
 			// for field ticks rather than the explosion radius.
 			this.isFinalBlast = false;
-			foreach (string skillEff in this.kvp.apne())
+			foreach (string skillEff in this.weaponEffect.apne())
 			{
 				switch (skillEff)
 				{
 				case "light_field":
-					InteractiveManager.nyy(this, new int[1] { this.kvf.__ndbc1b4c900ffe48d575b5da5() }, new int[] { 39 });
+					InteractiveManager.nyy(this, new int[1] { this.owner.__ndbc1b4c900ffe48d575b5da5() }, new int[] { 39 });
 					break;
 				case "curse_field":
 					// A random ID from idolShootTypes is picked each tick, so each curse tick
 					// applies one of four attack types.
 					int num1 = UnityEngine.Random.Range(0, Thrower_Battery_C.idolShootTypes.Length);
-					InteractiveManager.nyy(this, EntityData.nvm(this.kvf.appd()), new int[] { Thrower_Battery_C.idolShootTypes[num1] });
+					InteractiveManager.nyy(this, EntityData.nvm(this.owner.appd()), new int[] { Thrower_Battery_C.idolShootTypes[num1] });
 					break;
 				case "last_world":
 					this.FireLastWorld();
@@ -342,43 +342,43 @@ namespace QuavaVan
 		{
 			InteractiveManager.nyy(this, new int[1]
 			{
-				this.kvf.__ndbc1b4c900ffe48d575b5da5()
+				this.owner.__ndbc1b4c900ffe48d575b5da5()
 			}, new int[]
 			{
 				9
 			});
-			UnityEngine.Vector3 position = this.kvf.__nbd4fc42a21f1f860a1030e6e();
+			UnityEngine.Vector3 position = this.owner.__nbd4fc42a21f1f860a1030e6e();
 			// The range check uses only the x/z plane, ignoring height. Inside summonRange the
 			// ally is flagged as held (tuq), and ucr runs when apph allows it.
-			if (UnityEngine.Vector2.Distance(new UnityEngine.Vector2(position.x, this.kvf.__nbd4fc42a21f1f860a1030e6e().z), new UnityEngine.Vector2(this.__nbd4fc42a21f1f860a1030e6e().x, this.__nbd4fc42a21f1f860a1030e6e().z)) < this.summonRange)
+			if (UnityEngine.Vector2.Distance(new UnityEngine.Vector2(position.x, this.owner.__nbd4fc42a21f1f860a1030e6e().z), new UnityEngine.Vector2(this.__nbd4fc42a21f1f860a1030e6e().x, this.__nbd4fc42a21f1f860a1030e6e().z)) < this.summonRange)
 			{
-				this.kvf.tuq = true;
-				if (this.kvf.apph())
+				this.owner.tuq = true;
+				if (this.owner.apph())
 				{
-					this.kvf.ucr();
+					this.owner.ucr();
 				}
 			}
 			else
 			{
-				this.kvf.tuq = false;
+				this.owner.tuq = false;
 			}
 		}
 
 		public void FireLastWorld()
 		{
 			UnityEngine.Vector3 crossoverPosition = this.__nbd4fc42a21f1f860a1030e6e() + new UnityEngine.Vector3(0f, 0f, 0f);
-			float damageRate = this.kvp.tgx();
+			float damageRate = this.weaponEffect.tgx();
 			float attackParam = 0.3f;
 			AttackData.AttackType attackType = AttackData.AttackType.Raging;
 			BasicPlayer player = MonoBasicLevel.levelManager.arnl().arrm();
 			// The owner's three stat bonuses multiply together, then the owner's boost scales
-			// them. The stats are read from the player that arnl returns, not from kvf.
-			float hurtParam = this.maxDamage * (1 + player.tjj.value) * (1 + player.twd.value) * (1 + player.tvq.value) * (1 + this.kvf.tpo.value * MonoBasicLevel.levelManager.arnr().agvw());
-			hurtParam *= this.kvp.__n0b427acd4088d248408e38b3();
-			float attackParam_high = this.kvp.tgw() * hurtParam;
+			// them. The stats are read from the player that arnl returns, not from owner.
+			float hurtParam = this.maxDamage * (1 + player.tjj.value) * (1 + player.twd.value) * (1 + player.tvq.value) * (1 + this.owner.tpo.value * MonoBasicLevel.levelManager.arnr().agvw());
+			hurtParam *= this.weaponEffect.__n0b427acd4088d248408e38b3();
+			float attackParam_high = this.weaponEffect.tgw() * hurtParam;
 			// The high value is passed twice: once in full and once at 70% as a second damage
 			// term.
-			MonoBasicLevel.levelManager.arnr().agvv(crossoverPosition, player, this.kvp, new List<int>
+			MonoBasicLevel.levelManager.arnr().agvv(crossoverPosition, player, this.weaponEffect, new List<int>
 			{
 				1
 			}, attackParam_high, 0f, damageRate, 0f, 0f, attackParam_high * 0.7f, 0f, 0f, attackParam, 0f, attackType, null);
@@ -424,11 +424,11 @@ namespace QuavaVan
 			}
 			// Releases the ally from being held, so it is not left flagged after the device is
 			// gone.
-			foreach (string skillEff in this.kvp.apne())
+			foreach (string skillEff in this.weaponEffect.apne())
 			{
 				if (skillEff == "idol_summon")
 				{
-					this.kvf.tuq = false;
+					this.owner.tuq = false;
 				}
 			}
 			base.__n064b59039fc2d97b04d82933();
@@ -540,24 +540,24 @@ namespace QuavaVan
 			// Damage lerps between minDamage at the edge and maxDamage at the centre. With max
 			// 200, min 40 and falloff 0.75 that is 160 * 0.75 + 40 = 160, before the owner's boost
 			// factor.
-			float hurtParam = ((this.maxDamage - this.minDamage) * num2 + this.minDamage) * (1 + this.kvf.tpo.value * MonoBasicLevel.levelManager.arnr().agvw());
+			float hurtParam = ((this.maxDamage - this.minDamage) * num2 + this.minDamage) * (1 + this.owner.tpo.value * MonoBasicLevel.levelManager.arnr().agvw());
 			AttackData.AttackLevel attackLevel;
 			if (this.isCritical)
 			{
-				// The critical multiplier is 2 plus kvf.tly, floored at 1, so a negative tly can
+				// The critical multiplier is 2 plus owner.tly, floored at 1, so a negative tly can
 				// shrink a crit to no bonus but never below normal damage.
-				hurtParam = hurtParam * UnityEngine.Mathf.Max(1f, 2f + this.kvf.tly.value);
+				hurtParam = hurtParam * UnityEngine.Mathf.Max(1f, 2f + this.owner.tly.value);
 				attackLevel = AttackData.AttackLevel.High;
 			}
 			else
 			{
 				attackLevel = AttackData.AttackLevel.Normal;
 			}
-			hurtParam *= this.kvp.__n0b427acd4088d248408e38b3();
+			hurtParam *= this.weaponEffect.__n0b427acd4088d248408e38b3();
 			// Knockback uses the same falloff as damage, moving from edgeImpact at the rim to
 			// centerImpact at the centre; the angle is taken in the x/z plane from the device
 			// towards the target.
-			return DataLogicV2.abif(new AttackData(this.__n52b8ce9529783f5de541b487(), hurtParam, collision.__nbd4fc42a21f1f860a1030e6e().x - this.knf.position.x < 0f, true, this.edgeImpact + (this.centerImpact - this.edgeImpact) * num2, UnityEngine.Mathf.Atan2(position.z - this.knf.position.z, position.x - this.knf.position.x), DataLogicV2.abif(this.kvg), DataLogicV2.aqxq(this.kvg), DataLogicV2.aqxr(this.kvg), AttackData.AttackRange.Melee, AttackData.AttackMode.Attack, attackLevel));
+			return DataLogicV2.abif(new AttackData(this.__n52b8ce9529783f5de541b487(), hurtParam, collision.__nbd4fc42a21f1f860a1030e6e().x - this.knf.position.x < 0f, true, this.edgeImpact + (this.centerImpact - this.edgeImpact) * num2, UnityEngine.Mathf.Atan2(position.z - this.knf.position.z, position.x - this.knf.position.x), DataLogicV2.abif(this.weaponIndex), DataLogicV2.aqxq(this.weaponIndex), DataLogicV2.aqxr(this.weaponIndex), AttackData.AttackRange.Melee, AttackData.AttackMode.Attack, attackLevel));
 		}
 
 		public void __n1b9182302d3fd5a06d908f10()
@@ -565,7 +565,7 @@ namespace QuavaVan
 			MonoBasicLevel.levelManager.arns().pn(this.knf.position);
 			if (!AudioGeneralLogicV2.apwa())
 			{
-				this.kve.Play();
+				this.audio.Play();
 			}
 			this.__n68aa2e2ee5dff96e3355e6c7();
 		}
