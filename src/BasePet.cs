@@ -208,6 +208,7 @@ namespace QuavaVan
 				rxj.position = owner.__nbd4fc42a21f1f860a1030e6e() + FOLLOW_OFFSET;
 			}
 			rxp = rxj.position;
+			InitPetBone();
 			__nc42522128b49193de8cd45d8();
 			PetMeta meta = apmc();
 			for (int i = 0; i < meta.GetPropCount(); i++)
@@ -217,6 +218,8 @@ namespace QuavaVan
 					__n7306c1520838bd3b312946c6(i);
 				}
 			}
+			UpdateAdditiveTalent();
+			UpdateNurturantTalent();
 			__n9b0d9ea2b13953454052944b();
 			__naa41ac85f24472e7b23a6429();
 		}
@@ -634,6 +637,14 @@ namespace QuavaVan
 
 		/// <summary>Reads the skill in the given slot of the pet's meta.</summary>
 		protected virtual void __n7306c1520838bd3b312946c6(int slot) { }
+
+		/// <summary>Finds the parts of the model a kind of pet moves or shows itself.</summary>
+		public virtual void InitPetBone() { }
+
+		/// <summary>The bonuses a kind of pet draws from its skills' values once all are read: those
+		/// that scale its skills, and those it gives its owner.</summary>
+		protected virtual void UpdateAdditiveTalent() { }
+		protected virtual void UpdateNurturantTalent() { }
 
 		/// <summary>Builds the pet's faces.</summary>
 		protected virtual void __n9b0d9ea2b13953454052944b() { }
