@@ -47,6 +47,17 @@ namespace QuavaVan
         private static List<string> s_failedAssetPathList;
         private static Dictionary<int, bool> s_bipTagDict;
 
+        /// <summary>The player's stats that a talent raises.</summary>
+        public enum Stat { Luck }
+        /// <summary>The player's talent index in a stat; no data holds it.</summary>
+        private const int PLAYER_TALENT_INDEX = 0; // placeholder value
+
+        /// <summary>The player's talent index in the given stat, as a pet's skill scales by it.</summary>
+        public static int GetPlayerTalentIndex(Stat stat)
+        {
+            return PLAYER_TALENT_INDEX;
+        }
+
         public static void Init()
         {
             EquipmentGeneralLogicData.Init();
