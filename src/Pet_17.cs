@@ -36,45 +36,47 @@ namespace QuavaVan
         protected float giftFlyTime = 0.4f;
         protected float bigCatMoveSpeed = 2.75f;
         protected float bigCatMoveDist = 350.0f;
+        /// <summary>The storm the big cat falls from; no data names its particle.</summary>
+        private const int THUNDER_STORM_PARTICLE = 78; // placeholder value
 
 		public Pet_17(GameObject clone_source, int level, int ls, int pr, int go, BasicPlayer o) : base(clone_source, level, ls, pr, go, o)
 		{
-            avatarId = Pet_17_Data.AvatarId;
-			iAtk = Pet_17_Data.IAtk;
-			bxAtk = Pet_17_Data.BxAtk;
-			snAtk = Pet_17_Data.SnAtk;
-			skX = Pet_17_Data.SkX;
-			skXCr = Pet_17_Data.SkXCr;
-			skY = Pet_17_Data.SkY;
-			skYCr = Pet_17_Data.SkYCr;
-			skZ = Pet_17_Data.SkZ;
-			skZCr = Pet_17_Data.SkZCr;
-			skillCueRot = Pet_17_Data.SkillCueRot;
+            ryj = Pet_17_Data.AvatarId;
+			rxl = Pet_17_Data.IAtk;
+			rxo = Pet_17_Data.BxAtk;
+			rxt = Pet_17_Data.SnAtk;
+			rxu = Pet_17_Data.SkX;
+			rxv = Pet_17_Data.SkXCr;
+			rxw = Pet_17_Data.SkY;
+			rxx = Pet_17_Data.SkYCr;
+			rxy = Pet_17_Data.SkZ;
+			rxz = Pet_17_Data.SkZCr;
+			rya = Pet_17_Data.SkillCueRot;
 
 			giftExplodeRadius_dyn.value = Pet_17_Data.GiftExplodeRadius;
 			giftHitForce_dyn.value = Pet_17_Data.GiftHitForce;
 			bigCatExplodeRadius_dyn.value = Pet_17_Data.BigCatExplodeRadius;
 
-			statusBubblePos = new Vector3(30.0f, 230.0f, -10.0f);
+			ryg = new Vector3(30.0f, 230.0f, -10.0f);
 
-			cutInDataId = CutInData.GetCutInDataId (1);
+			rxi = CutInData.apco (1);
 
             // Wires the scene script to this pet; petInstance must already be set by the base
             // constructor.
-            petInstance.GetComponent<MonoPet17Scripts>().InitState(this);
+            rxj.GetComponent<MonoPet17Scripts>().InitState(this);
 
-            canUseNormalLogicDest = useNormalLogicDest = true;
-            useLogicDest = true;
-            petActionFunc = new System.Action(DoPetAction);
+            ryd = ryb = true;
+            ryc = true;
+            rzc = new System.Action(rzr);
 		}
 
-		protected override void InitMyCharacterFace ()    //detail face setting
+		protected override void __n9b0d9ea2b13953454052944b ()    //detail face setting
 		{
 			// Copies the shared mesh so face UV changes affect only this pet and not other
 			// instances using the same mesh.
-			Mesh tmpMesh = ((SkinnedMeshRenderer)petInstance.Find ("Pet_Skin").renderer).sharedMesh;
+			Mesh tmpMesh = ((SkinnedMeshRenderer)rxj.Find ("Pet_Skin").renderer).sharedMesh;
 			Mesh mesh = UnityEngine.Object.Instantiate (tmpMesh) as Mesh;
-			((SkinnedMeshRenderer)petInstance.Find ("Pet_Skin").renderer).sharedMesh = mesh;   //copy a mesh
+			((SkinnedMeshRenderer)rxj.Find ("Pet_Skin").renderer).sharedMesh = mesh;   //copy a mesh
 
 			List <BaseCharacterFace> myFaceData = new List<BaseCharacterFace> ();
 			Vector2[] uvs = new Vector2[4];
@@ -89,8 +91,8 @@ namespace QuavaVan
 			reps = new int[1];
 			myFaceData.Add(new BaseCharacterFace(2, 1, 0.125f, uvs, Pet_17_Data.FaceUvSize, delays, reps));               //lost
 
-			playerWinDur = 0.8f;
-			playerVictoryDur = 5;
+			rxa = 0.8f;
+			rxb = 5;
 
 			uvs = new Vector2[4];
 			Pet_17_Data.LostFaceUvs.CopyTo (uvs, 0);
@@ -111,15 +113,15 @@ namespace QuavaVan
 			myFaceData.Add(new BaseCharacterFace(Pet_17_Data.BattleFaceId, 4, 2.5f, uvs, Pet_17_Data.FaceUvSize, delays, reps));               //battle
 
 			// Face 1, the normal face, is both the default and the first face shown.
-			characterFaceManager = new CharacterFaceManager (myFaceData, 1, mesh);  //default face is 1
+			rwz = new CharacterFaceManager (myFaceData, 1, mesh);  //default face is 1
 
 			ChangeFace (1);
 		}
 
-		public override bool IsFacingRight()
+		public bool IsFacingRight()
 		{
 			// Facing is taken from the sign of the horizontal scale.
-			return petInstance.localScale.x > 0;
+			return rxj.localScale.x > 0;
 		}
 
 		protected override void UpdateAdditiveTalent() 
@@ -131,17 +133,17 @@ namespace QuavaVan
             float buf = maxTalent * talentBuf_dyn.value > maxBuf_dyn.value ? maxBuf_dyn.value : maxTalent * talentBuf_dyn.value;
             // The bonus is spread over the pet level: with buf 8 at level 4, both attack powers
             // are multiplied by 1 + 8 / 4 = 3. A level of zero would divide by zero.
-            float speedAddRadio = 1.0f + buf / petLevel.value;
+            float speedAddRadio = 1.0f + buf / ryl.value;
             // Scales the values written by UpdateIconBuffValue in place, so this must run after
             // them; running it twice multiplies twice.
             giftAtkPower_dyn.value *= speedAddRadio;
             bigCatAtkPower_dyn.value *= speedAddRadio;
         }
 
-		protected override void UpdateIconBuffValue(int buffIndex)
+		protected override void __n7306c1520838bd3b312946c6(int buffIndex)
 		{
-            var talentSet =  GetTalentSetFromLibary();
-			string talentName = talentSet.GetTalentName (buffIndex);
+            var talentSet =  apmc();
+			string talentName = talentSet.__ne77b9a9ae9e30b0dbdb6f510 (buffIndex);
 			if (talentName != null) {
 				// Maps each known talent name to its effect; any other name, or no name, throws.
 				var iconBufApplyValueSwitch = new Dictionary<string, int> (4) {
@@ -156,13 +158,13 @@ namespace QuavaVan
 					switch (key) {
 						case 0: {
 							//暖心礼盒
-							giftAtkPower_dyn.value = petLevel.value * talentSet.GetTalentValue (buffIndex, 0);
+							giftAtkPower_dyn.value = ryl.value * talentSet.ysd (buffIndex, 0);
 									break;
 								}
 						case 1: {
 							//猫咪发射台
-							bigCatAtkPower_dyn.value = petLevel.value * talentSet.GetTalentValue (buffIndex, 0);
-                            bigCatCritBuf_dyn.value = talentSet.GetTalentValue(buffIndex, 1);
+							bigCatAtkPower_dyn.value = ryl.value * talentSet.ysd (buffIndex, 0);
+                            bigCatCritBuf_dyn.value = talentSet.ysd(buffIndex, 1);
                             // This talent level clears the speed buffs that the next level sets.
                             bigCatExploSpeedBuf_dyn.value = 0.0f;
                             bigCatExploSpeedCdBuf_dyn.value = 0.0f;
@@ -170,16 +172,16 @@ namespace QuavaVan
 								}
 						case 2: {
 							//猫咪加速器
-							bigCatAtkPower_dyn.value = petLevel.value * talentSet.GetTalentValue (buffIndex, 0);
-                            bigCatCritBuf_dyn.value = talentSet.GetTalentValue(buffIndex, 1);
-                            bigCatExploSpeedBuf_dyn.value = talentSet.GetTalentValue(buffIndex, 2);
-                            bigCatExploSpeedCdBuf_dyn.value = talentSet.GetTalentValue(buffIndex, 3);
+							bigCatAtkPower_dyn.value = ryl.value * talentSet.ysd (buffIndex, 0);
+                            bigCatCritBuf_dyn.value = talentSet.ysd(buffIndex, 1);
+                            bigCatExploSpeedBuf_dyn.value = talentSet.ysd(buffIndex, 2);
+                            bigCatExploSpeedCdBuf_dyn.value = talentSet.ysd(buffIndex, 3);
 									break;
 								}
 						case 3: {
 							//保暖衣
-							talentBuf_dyn.value = talentSet.GetTalentValue (buffIndex, 0);
-                            maxBuf_dyn.value = talentSet.GetTalentValue(buffIndex, 1);
+							talentBuf_dyn.value = talentSet.ysd (buffIndex, 0);
+                            maxBuf_dyn.value = talentSet.ysd(buffIndex, 1);
 									break;
 								}
 					}
@@ -192,99 +194,99 @@ namespace QuavaVan
 			}                 
 		}
 
-		protected override void MakeSoundMap()
+		protected override void __naa41ac85f24472e7b23a6429()
 		{
-            base.MakeSoundMap();
+            base.__naa41ac85f24472e7b23a6429();
 
 			AudioSource catBornAudio = ((GameObject)UnityEngine.Object.Instantiate (AssetBundleManager.GetInstance ().LoadAsset ("Audio/Sound/Pets/Pet_BigCatFall"))).GetComponent<AudioSource> ();            
             catBornAudio.loop = false;
-			soundMap.Add(KEY_CATBORN_AUDIO, catBornAudio);
+			ryo.Add(KEY_CATBORN_AUDIO, catBornAudio);
 
 			AudioSource catSlipAudio = ((GameObject)UnityEngine.Object.Instantiate (AssetBundleManager.GetInstance ().LoadAsset ("Audio/Sound/Pets/Pet_BigCatSlip"))).GetComponent<AudioSource> ();            
 			catSlipAudio.loop = false;
-			soundMap.Add(KEY_CATSLIP_AUDIO, catSlipAudio);
+			ryo.Add(KEY_CATSLIP_AUDIO, catSlipAudio);
 
 			AudioSource boxBlowAudio = ((GameObject)UnityEngine.Object.Instantiate (AssetBundleManager.GetInstance ().LoadAsset ("Audio/Sound/Player/Weapons/RPGExplode"))).GetComponent<AudioSource> ();            
 			boxBlowAudio.loop = false;
-			soundMap.Add(KEY_BOXEXPLODE_AUDIO, boxBlowAudio);
+			ryo.Add(KEY_BOXEXPLODE_AUDIO, boxBlowAudio);
 
 
 			AudioSource boxBlowBombBlowAudio = ((GameObject)UnityEngine.Object.Instantiate (AssetBundleManager.GetInstance ().LoadAsset ("Audio/Sound/Player/Weapons/ThrowAExplode"))).GetComponent<AudioSource> ();            
 			boxBlowBombBlowAudio.loop = false;
-			soundMap.Add(KEY_BOXBOMBEXPLODE_AUDIO, boxBlowBombBlowAudio);
+			ryo.Add(KEY_BOXBOMBEXPLODE_AUDIO, boxBlowBombBlowAudio);
 		}
 
 		public override void InitPetBone()
 		{
-			boxGiftPart = petInstance.Find ("Root/UpBody/RightArm/RightHand1/BoxRoot/GiftBox");
+			boxGiftPart = rxj.Find ("Root/UpBody/RightArm/RightHand1/BoxRoot/GiftBox");
 		}
 
-		public override void UpdePet() 
+		public override void __nc555eab45d08845ae9f10d45() 
 		{           
-			UpdatePetState ();
+			base.__nc555eab45d08845ae9f10d45 ();
 		}
 
-		protected override void UpdateCat17()
+		protected override void __nca6c6588fa01171b20074034()
 		{
 			// Counts down the gift flight that ExplodeGift reads to place the box.
 			if (giftExploTime.value > 0.0f) {
 				giftExploTime.value -= Time.deltaTime;
 			}
-			AnimatorStateInfo animTagInfo = playerAnimator.GetCurrentAnimatorStateInfo (0);
+			AnimatorStateInfo animTagInfo = ryp.GetCurrentAnimatorStateInfo (0);
 			if (animTagInfo.nameHash == Animator.StringToHash ("BaseLayer.Pet_17Born")) {
-                curPetState = 1;
+                ryr = 1;
 			} else if(animTagInfo.nameHash == Animator.StringToHash ("BaseLayer.Pet_17Fly")) {
-			    curPetState = 21;
+			    ryr = 21;
 				if(!boxGiftPart.gameObject.activeSelf)
 					boxGiftPart.gameObject.SetActive(true);
 			} else if(animTagInfo.nameHash == Animator.StringToHash ("BaseLayer.Pet_17Attack1")) {
-				if (animId == 101) {
-					playerHurtReactIndex = 0;
+				if (ryq == 101) {
+					ryu = 0;
 				}
-                curPetState = 101;
+                ryr = 101;
 			} else if(animTagInfo.nameHash == Animator.StringToHash ("BaseLayer.Pet_17WaitCat")) {
-				if (animId == 201) {
+				if (ryq == 201) {
                     // Only spawns the cat when this state is entered from anim 201, and restarts
                     // the cooldown at the same time.
-                    DoCreateBigCat();
-					cdCount = GetRealCd();
+                    __n67399f7b7b578ddfb367d6e7();
+					rzf = apmd();
 				}
-                curPetState = 201;
+                ryr = 201;
 			} else if(animTagInfo.nameHash == Animator.StringToHash ("BaseLayer.Pet_17Super")) {
-                curPetState = 201;
+                ryr = 201;
 			}
 		}
 
-		protected override void CalcLogicDestByPlayerPos ()
+		protected override void __n44602a999abbebedf7de0ae1 ()
 		{
 			// While a hurt reaction with a special route is active, that route overrides normal
 			// following.
-			if (playerHurtReactIndex != 0) {
-				if (attackFuncDict[playerHurtReactIndex].needDoHurtReactFunc) {
-                    logicDest = ComputeSpecialAttackRoute();
-					canUseNormalLogicDest = false;
+			if (ryu != 0) {
+				if (ryv[ryu].hoa) {
+                    rxq = __n3c5f62aba990d251fa6309ec();
+					ryd = false;
 					return;
 				}
 			}
-			canUseNormalLogicDest = useNormalLogicDest;
-			float playerDestDist = Vector3.Distance (player.GetPosition (), GetPosition ());
+			ryd = ryb;
+			float playerDestDist = Vector3.Distance (rxh.__nbd4fc42a21f1f860a1030e6e (), __nbd4fc42a21f1f860a1030e6e ());
 			// Too far from the player: picks a new target and restarts the route from the current
 			// position.
-			if (playerDestDist > CalcMaxDistance()) {
-				SetNewMoveTargetPos ();
-				logicPointDest = GetPosition ();
-				logicDest = GenerateLogicDestPoint ();
+			if (playerDestDist > __n0b4c14f59eb1ee3364b19cd8()) {
+				__n3c71c1a61228bd976f7a3e0f ();
+				rxp = __nbd4fc42a21f1f860a1030e6e ();
+				rxq = __nfb8da7eb5b1b399e7321179d ();
 			} else {
-				if (playerDestDist > CatchPlayerDIstanceNear()) {
-					greatestDist = ComputeSpecialAttackRoute ();
-				} else if (playerDestDist > CatchPlayerDistanceMid()) {
-					greatestDist = GenerateLogicDestPoint ();
+				if (playerDestDist > __n29fc79494a0048a5dce25209()) {
+					rxr = __n3c5f62aba990d251fa6309ec ();
+				} else if (playerDestDist > __n30fc442b746fbdd8910df9c3()) {
+					rxr = __nfb8da7eb5b1b399e7321179d ();
 				} else {
 					// Close to the player, a fixed value of 10 is used instead of a computed
 					// route.
-					greatestDist = 10.0f;
+					rxr = 10.0f;
 				}
-				logicDest = greatestDist;
+				rxq = rxr;
 			}
 		}
 
@@ -292,30 +294,30 @@ namespace QuavaVan
 		{
 		}
 
-	    protected override void UpdateState_DoAttack () 
+	    protected override void __n27e585329a694b76ebd58676 () 
 		{
-            DoCalcShowHp();
-            CalcLogicDestByPlayerPos ();
-            CheckPlayerHurtReact();
+            __n49958ca2e72a5dc877c0fa9f();
+            __n44602a999abbebedf7de0ae1 ();
+            __n6273ce2923ece709dc889c21();
 		}
-        protected override void UpdateState_DoSpecialAttack () 
+        protected override void __n83cc0c779806c41457a9e876 () 
 		{
-			DoCalcShowHp ();
+			__n49958ca2e72a5dc877c0fa9f ();
 		}
-        protected override void UpdateState_Fly () 
+        protected override void __na8e774a529ecac8cd402f402 () 
 		{
-			DoCalcShowHp ();
+			__n49958ca2e72a5dc877c0fa9f ();
 		}
-        protected override void UpdateState_Normal () 
+        protected override void __n47f844a39ac23142445523cb () 
 		{
-			DoCalcShowHp ();
-			CheckPlayerHurtReact ();
+			__n49958ca2e72a5dc877c0fa9f ();
+			__n6273ce2923ece709dc889c21 ();
 		}
-        protected override void UpdateState_DoSuperAttack() 
+        protected override void __n9385514d971afeefb74d9e1a() 
 		{
-			CheckPlayerHurtReact ();
+			__n6273ce2923ece709dc889c21 ();
 		}
-        protected override void UpdateState_Idle()
+        protected override void __nf700d2c90e33a34b079f7004()
         {
         }
 
@@ -329,9 +331,9 @@ namespace QuavaVan
         {
 			// The offset goes right when the pet faces left, so the box lands behind the facing
 			// direction; the gift rotation and big-cat placement use the same flipped sign.
-			float rad = !IsFacingRight() ? 1 : -1;
-			Vector3 dir = GetPosition ();
-			dir.x += rad * attackFuncDict [101].needHurtReactRadius;
+			float rad = !__n1f18d650d205d71d934c3646() ? 1 : -1;
+			Vector3 dir = __nbd4fc42a21f1f860a1030e6e ();
+			dir.x += rad * ryv [101].hob;
 			giftPos = boxGiftPart.position;
 			giftStopPos = dir;
 			// Height is derived from depth so the box moves on the ground plane of the level,
@@ -354,21 +356,21 @@ namespace QuavaVan
 				// manager below share giftFlyTime, so they stay in step.
 				giftPetAnim.speed = 1 / giftTimeOrg.value;
 				giftPetAnim.SetTrigger ("Throw");
-				giftObject.transform.SetRotate(!IsFacingRight() ? 0 : 180);
+				giftObject.transform.SetRotate(!__n1f18d650d205d71d934c3646() ? 0 : 180);
 			}
 			
 			List<int> targetLayers = new List<int>();
 			targetLayers.Add(1);
-            bool hasCrit = CalcCritical(0.0f);
-			AttackData dmgData = new AttackData(this, CalcPlayerDamage(giftAtkPower_dyn.value, hasCrit), IsFacingRight(), true, giftHitForce_dyn.value,
+            bool hasCrit = __n218dce40be32f613cff79013(0.0f);
+			AttackData dmgData = new AttackData(this, __n37bb3b15f28a17babc239305(giftAtkPower_dyn.value, hasCrit), __n1f18d650d205d71d934c3646(), true, giftHitForce_dyn.value,
 					0.0f, AttackData.AttackFeature.NORMAL, 
 					AttackData.AttackType.NORMAL_DAMAGE, AttackData.AttackSource.PET_ATTACK_RENDER, 
 					AttackData.AttackRange.RANGE_WEAPON, AttackData.AttackMode.SINGLE,
-                    GetCritSourceFromCrit(hasCrit));
+                    rzj(hasCrit));
             boxGiftPart.gameObject.SetActive(false);
 			// The hit is resolved at dir after giftFlyTime, so the damage lands where the box
 			// stops; DoBomb and ExplodeGift are passed in as callbacks and both use giftObject.
-			BasePetAttack logicBulletData = MonoBasicLevel.levelManager.GetLevelAttackManager().DoPetLogicAttackWithDelay (dir, this, new AttackShape_Range(giftExplodeRadius_dyn.value, 0.3f, 0.3f), targetLayers, dmgData, giftFlyTime, giftFlyTime, giftFlyTime + 0.05f, giftFlyTime, DoBomb, ExplodeGift);
+			BasePetAttack logicBulletData = MonoBasicLevel.levelManager.GetLevelAttackManager().agvv (dir, this, new AttackShape_Range(giftExplodeRadius_dyn.value, 0.3f, 0.3f), targetLayers, dmgData, giftFlyTime, giftFlyTime, giftFlyTime + 0.05f, giftFlyTime, DoBomb, ExplodeGift);
             MonoBasicLevel.levelManager.GetMainCamera().ShakeCamera(0.2f, 2.0f);
     }
         public void DoBomb(Vector3 pos)
@@ -376,7 +378,7 @@ namespace QuavaVan
             BaseShurikenParticle monoShurikenParicle = MonoBasicLevel.levelManager.GetLevelShurikenParticleManager().Create(77, pos, null);
             giftObject.SetActive(false);
             // Key 14 is the box bomb explosion sound.
-            PlayNormalSound(14, 0.0f);
+            rzl(14, 0.0f);
         }
         public void ExplodeGift(BaseExplosion explosion)
         {
@@ -391,23 +393,23 @@ namespace QuavaVan
                 giftObject.transform.position = pos;
             }
         }
-		protected override void DoCreateBigCat ()
+		protected override void __n67399f7b7b578ddfb367d6e7 ()
 		{
-			float rad = !player.IsFacingRight() ? 1 : -1;
-			bigCatPos = player.GetPosition ();
+			float rad = !rxh.__n1f18d650d205d71d934c3646() ? 1 : -1;
+			bigCatPos = rxh.__nbd4fc42a21f1f860a1030e6e ();
 			bigCatPos.x += rad * bigCatMoveDist;
 			// The cat stands on the ground plane at the depth of the player, with no lift.
 			bigCatPos.y = bigCatPos.z * LevelConstants.Z_RATIO;
             float angle;
             // Turns the pet toward the side on which the cat will appear.
-            if (bigCatPos.x > petInstance.position.x)
+            if (bigCatPos.x > rxj.position.x)
                 angle = 1.0f;
             else
                 angle = -1.0f;
-            SetOppoShowPet(angle);
-			PlayNormalSound (1, 0.0f);
-			ResetPowerShow ();
-			MonoBasicLevel.levelManager.GetLevelExplosionManager().DoThunderStorm(bigCatPos);
+            apmi(angle);
+			rzl (1, 0.0f);
+			rzv ();
+			MonoBasicLevel.levelManager.arnt().zk(THUNDER_STORM_PARTICLE, bigCatPos);
 			// Creates the cat once, sets up its particles and scripts, then reuses the same object
 			// on later casts.
 			if (bigCatObject == null) {
@@ -425,20 +427,20 @@ namespace QuavaVan
 					animation.speed = 1;
 					animation.SetTrigger ("Attack");
 				}
-				bigCatObject.transform.SetRotate(!player.IsFacingRight() ? 0 : 180);
+				bigCatObject.transform.SetRotate(!rxh.__n1f18d650d205d71d934c3646() ? 0 : 180);
 			}
 		}
         public void EndOfBoxExplosion(Vector3 pos)
         {
-			MonoBasicLevel.levelManager.GetLevelExplosionManager().DoExplosion (pos, false, 1, 1.0f);
+			MonoBasicLevel.levelManager.arns().pl (pos, false, 1, 1.0f);
 			MonoBasicLevel.levelManager.GetMainCamera().ShakeCamera (0.5f, 10.0f);
-			PlayNormalSound (13, 0.0f);
+			rzl (13, 0.0f);
 		}
         public void DoSuperAttackSound()
         {
-            playerAnimator.SetTrigger ("BigCat");
+            ryp.SetTrigger ("BigCat");
             boxGiftPart.gameObject.SetActive(false);
-			PlayNormalSound (11, 0.0f);
+			rzl (11, 0.0f);
        }
         public void DoSuperFunctionWithDelay()
         {
@@ -446,24 +448,24 @@ namespace QuavaVan
 			targetLayers.Add(1);
 			// The chain check adds layer 18 to the targets and, further down, turns on the speed
 			// buffs; it is called twice, so both calls must give the same answer.
-			if (CheckChain())
+			if (rzk())
 				targetLayers.Add(18);
 
-            bool hasCrit = CalcCritical(bigCatCritBuf_dyn.value);
-			AttackData dmgData = DataLogicV2.MakeCritData(new AttackData(this, CalcPlayerDamage(bigCatAtkPower_dyn.value, hasCrit), IsFacingRight(), true, bigCatHitForce_dyn.value,
+            bool hasCrit = __n218dce40be32f613cff79013(bigCatCritBuf_dyn.value);
+			AttackData dmgData = DataLogicV2.MakeCritData(new AttackData(this, __n37bb3b15f28a17babc239305(bigCatAtkPower_dyn.value, hasCrit), __n1f18d650d205d71d934c3646(), true, bigCatHitForce_dyn.value,
 					0.0f, AttackData.AttackFeature.NORMAL, 
 					AttackData.AttackType.NORMAL_DAMAGE, AttackData.AttackSource.PET_ATTACK_RENDER, 
 					AttackData.AttackRange.RANGE_WEAPON, AttackData.AttackMode.SINGLE,
-                    GetCritSourceFromCrit(hasCrit)));
+                    rzj(hasCrit)));
 			// Damage lands at the cat position with no delay; EndOfBoxExplosion plays the blast
 			// effect, the camera shake and the sound.
-			BasePetAttack logicData = MonoBasicLevel.levelManager.GetLevelAttackManager().DoPetLogicAttackWithDelay (bigCatPos, this, new AttackShape_Range(bigCatExplodeRadius_dyn.value, 0.3f, 0.3f), targetLayers, dmgData, 0.0f, 0, 0.5f, 0, EndOfBoxExplosion, null);
-            if (CheckChain()) {
+			BasePetAttack logicData = MonoBasicLevel.levelManager.GetLevelAttackManager().agvv (bigCatPos, this, new AttackShape_Range(bigCatExplodeRadius_dyn.value, 0.3f, 0.3f), targetLayers, dmgData, 0.0f, 0, 0.5f, 0, EndOfBoxExplosion, null);
+            if (rzk()) {
 				logicData.blowRate = bigCatExploSpeedBuf_dyn.value;
 				logicData.shieldValue = bigCatExploSpeedCdBuf_dyn.value;
             }
             // The slip sound is played with a 0.5 second delay.
-            PlayNormalSound (12, 0.5f);
+            rzl (12, 0.5f);
         }
 	}
 }

@@ -3,22 +3,25 @@ using UnityEngine;
 namespace QuavaVan
 {
 	/// <summary>
-	/// Pet_17's tuning (its avatar, attacks, skill offsets and the gift's and big cat's blasts) and its
+	/// Pet_17's tuning (its avatar, move tuning and the gift's and big cat's blasts) and its
 	/// faces (ids and UV quads on a 4 by 4 face sheet); the plain working values.
 	/// </summary>
 	public static class Pet_17_Data
 	{
 		public const int AvatarId = 17;
+		// Pet_17 copies these into the pets' move tuning in its order (the search and wander intervals,
+		// the jump-back and hurry distances, the walking and hurrying speeds, the reach, the creep
+		// distance and the last two): the values of the other pets' tables.
 		public static float IAtk = 1f;
-		public static float BxAtk = 1f;
-		public static float SnAtk = 1f;
-		public static float SkX = 0f;
-		public static float SkXCr = 0f;
-		public static float SkY = 0f;
-		public static float SkYCr = 0f;
-		public static float SkZ = 0f;
-		public static float SkZCr = 0f;
-		public static float SkillCueRot = 0f;
+		public static float BxAtk = 2f;
+		public static float SnAtk = 1000f;
+		public static float SkX = 300f;
+		public static float SkXCr = 120f;
+		public static float SkY = 270f;
+		public static float SkYCr = 600f;
+		public static float SkZ = 30f;
+		public static float SkZCr = 250000f;
+		public static float SkillCueRot = 1f;
 		public static float GiftExplodeRadius = 200f;
 		public static float GiftHitForce = 1f;
 		public static float BigCatExplodeRadius = 300f;
