@@ -545,6 +545,18 @@ namespace QuavaVan
 			return frostyArmorAbility;
 		}
 
+		/// <summary>
+		/// Puts the frosty armor on the player (a weapon's frosty_armor effect): the armor's
+		/// reduction ratio and time, then its coldness and blast damage, in the buff's order.
+		/// </summary>
+		public void AddFrostArmor(float ratio, float duration, float coldness, float damage)
+		{
+			if (!apos())
+			{
+				tiu.jpd(new FrostyArmorBuff(this, ratio, duration, coldness, damage));
+			}
+		}
+
 		public bool appx()
 		{
 			return tiu.jqh();
