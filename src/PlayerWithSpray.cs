@@ -54,51 +54,51 @@ namespace QuavaVan
 		/// </summary>
 		public PlayerWithSpray (Animation anim, Transform modelTransform, BasicPlayer player, GameObject shootBornEffect, int star, int levelNo, int weaponNo, int weaponTableNo, int[] weaponEffectMask, int[] traceEffectWeaponTableNumbers) : base(anim, modelTransform, player, star, levelNo, weaponNo, weaponTableNo, weaponEffectMask, traceEffectWeaponTableNumbers)
 		{
-			animationWalkToSpray = WeaponGeneralLogicV2.SpecificWeaponMotion [weaponTableNo];
-			animationWalkSprayLoop = WeaponGeneralLogicV2.SpecificWeaponIdleLoop [weaponTableNo];
-			animationWalkSprayStart = WeaponGeneralLogicV2.SpecificWeaponAttackStart [weaponTableNo];
-			animationWalkSprayAttack = WeaponGeneralLogicV2.SpecificWeaponAttack [weaponTableNo];
-			animationWalkSprayAttackIn = WeaponGeneralLogicV2.SpecificWeaponLoopIn [weaponTableNo];
-			animationWalkSprayAttackOut = WeaponGeneralLogicV2.SpecificWeaponLoopOut [weaponTableNo];
-			animationWalkSprayEnd = WeaponGeneralLogicV2.SpecificWeaponEnd [weaponTableNo];
-			animationBackSprayAttack = WeaponGeneralLogicV2.SpecificWeaponBackAttack [weaponTableNo];
-			animationBackSprayAttackOut = WeaponGeneralLogicV2.SpecificWeaponBackLoopOut [weaponTableNo];
-			animationBoostAttackOut = WeaponGeneralLogicV2.SpecificWeaponSkillEnd [weaponTableNo];
+			animationWalkToSpray = WeaponGeneralLogicV2.aaqy [weaponTableNo];
+			animationWalkSprayLoop = WeaponGeneralLogicV2.aaqz [weaponTableNo];
+			animationWalkSprayStart = WeaponGeneralLogicV2.aara [weaponTableNo];
+			animationWalkSprayAttack = WeaponGeneralLogicV2.aarb [weaponTableNo];
+			animationWalkSprayAttackIn = WeaponGeneralLogicV2.aare [weaponTableNo];
+			animationWalkSprayAttackOut = WeaponGeneralLogicV2.aarf [weaponTableNo];
+			animationWalkSprayEnd = WeaponGeneralLogicV2.aarg [weaponTableNo];
+			animationBackSprayAttack = WeaponGeneralLogicV2.aari [weaponTableNo];
+			animationBackSprayAttackOut = WeaponGeneralLogicV2.aaqx [weaponTableNo];
+			animationBoostAttackOut = WeaponGeneralLogicV2.aark [weaponTableNo];
 			animationDie = "All_Die";
-			ammunition = new SafeInt (WeaponGeneralLogicV2.GetBaseAmmunition (weaponTableNo, levelNo), 1f);
+			ammunition = new SafeInt (WeaponGeneralLogicV2.GetWeaponStandardHoldV2 (weaponTableNo, levelNo), 1f);
 			// Cooldown is the inverse of the combat rating: a rating of 4 gives 0.25 seconds
 			// between shots. A rating of zero gives an infinite cooldown.
-			baseCoolDownTime = new SafeFloat (1f / WeaponGeneralLogicV2.GetCombatRating (weaponTableNo, levelNo));
-			attackSpeed = new SafeFloat (WeaponGeneralLogicV2.SpecificBaseSpeed [weaponTableNo]);
-			loadTime = new SafeFloat (WeaponGeneralLogicV2.SpecificBaseLoading [weaponTableNo]);
+			baseCoolDownTime = new SafeFloat (1f / WeaponGeneralLogicV2.aque (weaponTableNo, levelNo));
+			attackSpeed = new SafeFloat (WeaponGeneralLogicV2.aapr [weaponTableNo]);
+			loadTime = new SafeFloat (WeaponGeneralLogicV2.aaps [weaponTableNo]);
 			// Energy restraint scales the charge down before truncation: a charge of 10 with
 			// restraint 0.25 gives 7.
-			energyIncreased = new SafeInt ((int)(WeaponGeneralLogicV2.SpecificEnergyCharge [weaponTableNo] * (1f - player.energyRestraint.value)));
-			baseForce = new SafeFloat (WeaponGeneralLogicV2.SpecificBaseForce [weaponTableNo]);
-			traceFrameNumber = (int)WeaponGeneralLogicDataV2.GetFrameNumbers (weaponTableNo).x;
-			throwSparkFrameNumber = (int)WeaponGeneralLogicDataV2.GetFrameNumbers (weaponTableNo).y;
-			knockBackByThrowTimes = WeaponGeneralLogicDataV2.GetKnockBackRatioByThrow (weaponTableNo);
+			energyIncreased = new SafeInt ((int)(WeaponGeneralLogicV2.aapt [weaponTableNo] * (1f - player.tns.value)));
+			baseForce = new SafeFloat (WeaponGeneralLogicV2.aapu [weaponTableNo]);
+			traceFrameNumber = (int)WeaponGeneralLogicDataV2.xzf (weaponTableNo).x;
+			throwSparkFrameNumber = (int)WeaponGeneralLogicDataV2.xzf (weaponTableNo).y;
+			knockBackByThrowTimes = WeaponGeneralLogicDataV2.apuw (weaponTableNo);
 			// The damage knock-back ratio is scaled by 1.5 before it is passed to the screen
 			// shake.
-			knockBackByDamageTimes = 1.5f * WeaponGeneralLogicDataV2.GetKnockBackRatioByDamage (weaponTableNo);
-			shootOffset = WeaponGeneralLogicV2.SpecificPos [weaponTableNo];
-			forceMaxRatio = WeaponGeneralLogicV2.SpecificForceRatio [weaponTableNo];
-			traceForceMaxRatio = WeaponGeneralLogicV2.SpecificForceOnHit [weaponTableNo];
-			traceAngleMaxRatio = WeaponGeneralLogicV2.SpecificForceOnHitUpDown [weaponTableNo];
-			restraintAfterPayForceMaxRatio = WeaponGeneralLogicV2.SpecificForceOnPayment [weaponTableNo];
-			interruptTime = WeaponGeneralLogicV2.SpecificBaseInterruptTime [weaponTableNo];
-			interruptFrame = WeaponGeneralLogicV2.SpecificBaseInterruptFrame [weaponTableNo];
+			knockBackByDamageTimes = 1.5f * WeaponGeneralLogicDataV2.apuy (weaponTableNo);
+			shootOffset = WeaponGeneralLogicV2.aarm [weaponTableNo];
+			forceMaxRatio = WeaponGeneralLogicV2.aarn [weaponTableNo];
+			traceForceMaxRatio = WeaponGeneralLogicV2.aaro [weaponTableNo];
+			traceAngleMaxRatio = WeaponGeneralLogicV2.aarp [weaponTableNo];
+			restraintAfterPayForceMaxRatio = WeaponGeneralLogicV2.aarq [weaponTableNo];
+			interruptTime = WeaponGeneralLogicV2.aarr [weaponTableNo];
+			interruptFrame = WeaponGeneralLogicV2.aars [weaponTableNo];
 			alertSprayStance = false;
 			gunFirer = new GunFirer (2, shootBornEffect, 1, null);
 			// Magazine size grows with the player's extra magazine ratio and is never below 1:
 			// base 4 with ratio 0.5 gives 6; base 0 still gives 1.
-			coolDownCounter = new Counter ((int)Mathf.Max (baseMagazineSize.value * (1f + player.extraMagazineSize.value), 1f));
+			coolDownCounter = new Counter ((int)Mathf.Max (baseMagazineSize.value * (1f + player.tjp.value), 1f));
 			coolDownTime = new SafeFloat (0f);
-			animationKey = WeaponGeneralLogicV2.SpecificWeaponType [weaponTableNumber.value];
+			animationKey = WeaponGeneralLogicV2.aapf [weaponTableNumber.value];
 			// Number of empty-trigger pulls before the player is switched to another fire mode;
 			// reset to 3 after each switch.
 			sprayAttackTimer = 3;
-			SetSpecificWeaponState ();
+			__n30f3eb204192f8496e6b3b83 ();
 		}
 
 		/// <summary>
@@ -106,7 +106,7 @@ namespace QuavaVan
 		/// Animation component. Called again from Initialize to restore layers, blend modes and
 		/// speeds.
 		/// </summary>
-		public override void SetSpecificWeaponState ()
+		public override void __n30f3eb204192f8496e6b3b83 ()
 		{
 			animationInstance [animationWalkSprayAttack].blendMode = AnimationBlendMode.Blend;
 			animationInstance [animationWalkSprayAttackIn].blendMode = AnimationBlendMode.Blend;
@@ -137,17 +137,17 @@ namespace QuavaVan
 			randomDuration = UnityEngine.Random.value * 7f;
 		}
 
-		public override void ShootMiniBullet ()
+		public override void __nc555eab45d08845ae9f10d45 ()
 		{
-			base.ShootMiniBullet ();
+			base.__nc555eab45d08845ae9f10d45 ();
 			// A locked weapon skips both firing and animation updates for this call.
-			if (MonoBasicLevel.levelManager.WeaponLocked ()) {
+			if (MonoBasicLevel.levelManager.arpa ()) {
 				return;
 			}
 			// Firing is blocked while firing is disabled or the player is invincible, but stance
 			// animations still update.
-			if (MonoBasicLevel.levelManager.DisableFiring () == false) {
-				if (!player.isInvincible ()) {
+			if (MonoBasicLevel.levelManager.arnc () == false) {
+				if (!player.appo ()) {
 					Attack ();
 				}
 			}
@@ -155,12 +155,12 @@ namespace QuavaVan
 			gunFirer.Update ();
 		}
 
-		public override int GetMagazineSize ()
+		public override int __n1347c120e654db31caff99d4 ()
 		{
 			return coolDownCounter.getMaxCounter ();
 		}
 
-		public override int GetRemainingAmmunition ()
+		public override int __ndce37f3512b6337d27290436 ()
 		{
 			return coolDownCounter.getCurCounter ();
 		}
@@ -168,7 +168,7 @@ namespace QuavaVan
 		/// <summary>
 		/// Despite its name this sets the magazine maximum, not the current count.
 		/// </summary>
-		public override void SetCurrentAmmunition (int counter)
+		public override void __n01da380a2b8585b596309066 (int counter)
 		{
 			coolDownCounter.setMaxCounter (counter);
 		}
@@ -176,7 +176,7 @@ namespace QuavaVan
 		/// <summary>
 		/// Despite its name this writes the counter's current value, not the cooldown timer.
 		/// </summary>
-		public override void SetCoolDownTime (float time)
+		public override void __n730cf5cef8fe9097fe1f450c (float time)
 		{
 			coolDownCounter.setCurCounter (time);
 		}
@@ -184,7 +184,7 @@ namespace QuavaVan
 		/// <summary>
 		/// Refills the magazine by setting the current count to the maximum.
 		/// </summary>
-		public override void ControlAmmunition ()
+		public override void __n7d2862621c8bd4880d60e30b ()
 		{
 			coolDownCounter.setCurCounter (coolDownCounter.getMaxCounter ());
 		}
@@ -203,7 +203,7 @@ namespace QuavaVan
 				if (!animationInstance.IsPlaying (animationDie)) {
 					animationInstance.Stop ();
 					animationInstance.Play (animationDie);
-					player.GetFaceAnimator ().SetExpression (6);
+					player.apoc ().kji (6);
 				}
 				return;
 			}
@@ -239,15 +239,15 @@ namespace QuavaVan
 			} else {
 				randomDuration = UnityEngine.Random.value * 7f;
 				if (UnityEngine.Random.value < 0.5f) {
-					player.GetFaceAnimator ().SetExpression (3);
+					player.apoc ().kji (3);
 				} else {
-					player.GetFaceAnimator ().SetExpression (2);
+					player.apoc ().kji (2);
 				}
 			}
 
-			if (player.isInRunState ()) {
+			if (player.apoq ()) {
 				animationInstance [animationWalkSprayLoop].speed = 2.5f;
-				player.GetFaceAnimator ().SetExpression (5);
+				player.apoc ().kji (5);
 			} else {
 				animationInstance [animationWalkSprayLoop].speed = 1.3f;
 				if (animationInstance.IsPlaying (animationWalkSprayEnd)) {
@@ -278,7 +278,7 @@ namespace QuavaVan
 				}
 			}
 
-			if (player.isRunAttackTapped ()) {
+			if (player.apou ()) {
 				if (weaponStance == 1) {
 					if (!animationInstance.IsPlaying (animationWalkSprayEnd)) {
 						animationInstance.Play (animationWalkSprayEnd);
@@ -288,7 +288,7 @@ namespace QuavaVan
 						animationInstance.Play (animationBackSprayAttack);
 					}
 				}
-				player.GetFaceAnimator ().SetExpression (5);
+				player.apoc ().kji (5);
 			}
 
 			// The hit reaction flag is consumed here, so it plays at most once per flag set.
@@ -312,22 +312,22 @@ namespace QuavaVan
 		/// </summary>
 		private void Attack ()
 		{
-			if (weaponStance == 3 || !player.IsWeaponAction ()) {
+			if (weaponStance == 3 || !player.uat ()) {
 				return;
 			}
 			coolDownTime.value -= Time.deltaTime;
 			alertSprayStance = false;
-			IController controller = player.GetController ();
-			if (controller.GetAttackState (playerIndex + 1) == 2) {
+			IController controller = player.apnz ();
+			if (controller.__nbd4fc42a21f1f860a1030e6e (playerIndex + 1) == 2) {
 				if (coolDownTime.value <= 0 && isHitReacting == false) {
 					// Empty magazine without free bullets: plays the empty action and counts
 					// towards a forced fire-mode change after three tries.
 					if (coolDownCounter.isCounterZero () && !isFreeBullet) {
-						PlayWeaponAction (2);
-						player.weaponCore ().scrollReload ();
+						tgn (2);
+						player.apny ().ugu ();
 						sprayAttackTimer--;
 						if (sprayAttackTimer <= 0) {
-							player.scrollChangeFire ();
+							player.ubc ();
 							sprayAttackTimer = 3;
 						}
 					} else {
@@ -335,54 +335,54 @@ namespace QuavaVan
 						// Free bullets leave the counter at 0; otherwise it is set to 1 instead of
 						// being decremented.
 						coolDownCounter.setCurCounter (isFreeBullet ? 0 : 1);
-						PlayReplacementMole ();
+						apnd ();
 
 						alertSprayStance = true;
 
 						// Attack is announced to the interaction system before the shot is
 						// spawned.
-						InteractiveManager.NotifyAttack (this, player, hitEffectRange.ToArray ());
+						InteractiveManager.NotifyAttack (this, player, sxn.ToArray ());
 
-						Gun ();
+						__nb526b58ea54eb5e51923aaa2 ();
 					}
 				}
 			}
 		}
 
-		protected override void Gun ()
+		protected override void __nb526b58ea54eb5e51923aaa2 ()
 		{
-			base.Gun ();
-			PlayWeaponAction (0);
+			base.__nb526b58ea54eb5e51923aaa2 ();
+			tgn (0);
 			PlayShootEffects (player.IsFacingLeft ());
 
 			// Each extra effect string triggers its support effect once per shot; unknown strings
 			// are ignored.
-			foreach (string effect in GetExtraEffects ()) {
+			foreach (string effect in GetSkillRaarityControlMap ()) {
 				switch (effect) {
 				case "heal":
-					player.Heal ();
+					player.__n951a5261ad98036aba4de65a (__ne48ad1d01f74999036479911 (), true);
 					break;
 				case "sacrifice":
 					// The sacrifice effect sets attack to attack times sacrificeRatio, then adds a
 					// shield or refreshes an existing one.
-					player.scrollAttackTo (player.attack () * sacrificeRatio.value);
-					if (!player.hasShield ()) {
-						player.AddShield (sacrificeShieldValue.value, sacrificeShieldTime.value);
+					player.uay (player.apni () * tck.value);
+					if (!player.IsProtected ()) {
+						player.__na784a056866de4b77e188393 (tcm.value, tcl.value);
 					} else {
-						player.RefreshShield ();
+						player.__na784a056866de4b77e188393 (tcm.value, tcl.value);
 					}
 					break;
 				case "frosty_armor":
-					player.AddFrostArmor (frostArmorDefense.value, frostArmorDuration.value, frostSlowRatio.value, frostSlowDuration.value);
+					player.AddFrostArmor (tcp.value, tcq.value, GetSlowRatio (), GetSlowDuration ());
 					break;
 				case "purify":
-					player.Purify (purifyDuration.value);
+					player.ubb (tdh.value);
 					break;
 				case "awe_bomb":
-					player.ApplyAweBomb (aweBombDamage.value, aweBombRange.value);
+					player.uef (tdl.value, tdm.value);
 					break;
 				case "light_induce":
-					MonoBasicLevel.levelManager.bulletFactory ().BirthLightInduction (player);
+					MonoBasicLevel.levelManager.bulletFactory ().agvv (player);
 					break;
 				}
 			}
@@ -390,46 +390,46 @@ namespace QuavaVan
 
 		private void PlayShootEffects (bool facingLeft)
 		{
-			MonoBasicLevel.levelManager.fx ().PlaySprayShootEffect (shootBornTransform.position, facingLeft, animationKey);
-			MonoBasicLevel.levelManager.shake ().shakeOnce (knockBackByThrowTimes, knockBackByDamageTimes);
+			MonoBasicLevel.levelManager.fx ().pl (modelTransform.position, facingLeft, animationKey);
+			MonoBasicLevel.levelManager.shake ().ajp (knockBackByThrowTimes, knockBackByDamageTimes);
 		}
 
-		public override void Initialize (Vector3 orientationVec3, bool isFreeEnergy)
+		public override void __n58f7b0780592032e4d8602a3 (Vector3 orientationVec3, bool isFreeEnergy)
 		{
-			base.Initialize (orientationVec3, isFreeEnergy);
-			SetSpecificWeaponState ();
-			gunFirer.ResetLoadingLasers ();
+			base.__n58f7b0780592032e4d8602a3 (orientationVec3, isFreeEnergy);
+			__n30f3eb204192f8496e6b3b83 ();
+			gunFirer.Reset ();
 		}
 
-		public override void AnimationStill ()
+		public override void __na06c8553813cf53188d73c1b ()
 		{
-			base.AnimationStill ();
+			base.__na06c8553813cf53188d73c1b ();
 			AnimationFight ();
 		}
 
-		public override void Update ()
+		public override void __n6ab26e5d14ad455b0508f428 ()
 		{
 			if (coolDownTime.value > 0) {
 				coolDownTime.value -= Time.deltaTime;
 			}
-			base.Update ();
+			base.__n6ab26e5d14ad455b0508f428 ();
 			gunFirer.Update ();
 		}
 
 		/// <summary>
 		/// This weapon reports a fixed large barrel heat value.
 		/// </summary>
-		public override int GetBarrelHeat ()
+		public override int __n2b4c342f5433ebe591a1da77 ()
 		{
 			return 999999;
 		}
 
-		public override void SetBaseWeaponLoad (float f)
+		public override void __n12200e3db252eac7e87be072 (float f)
 		{
 			baseCoolDownTime.value = f;
 		}
 
-		public override float GetBaseWeaponLoad ()
+		public override float __n471c3cec4a5849072570e14a ()
 		{
 			return baseCoolDownTime.value;
 		}
