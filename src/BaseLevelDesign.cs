@@ -1201,6 +1201,13 @@ public class BaseLevelDesign {
     }
 
     /// <summary>
+    /// The upper end of the same count; 0 when the stage asks for none.
+    /// </summary>
+    public virtual int __n52ea4c3bb569c1f05997042a () {
+        return 0;
+    }
+
+    /// <summary>
     /// The hp below which the stage keeps its player from falling; 0 keeps nothing.
     /// </summary>
     public virtual float __nfbc5bc32805d29f815000497 () {

@@ -2056,6 +2056,41 @@ namespace QuavaVan
 			SuperDebug.Log(10, "NPC " + runtimeId + " died, action " + this.aayh);
 		}
 
+		// The born and die animations of the last NPC that carried them, and their handlers.
+		protected int _nOnBornAnimActionId;
+
+		protected int _nOnDeadAnimActionId;
+
+		protected virtual void NpcBornAnimAction(int runtimeId)
+		{
+			SuperDebug.Log(10, "NPC " + runtimeId + " born, animation " + this._nOnBornAnimActionId);
+		}
+
+		protected virtual void NpcDeadAnimAction(int runtimeId)
+		{
+			SuperDebug.Log(10, "NPC " + runtimeId + " died, animation " + this._nOnDeadAnimActionId);
+		}
+
+		/// <summary>
+		/// An NPC that calls an action died: the action is called once none of the design's NPCs
+		/// stands.
+		/// </summary>
+		protected virtual void CallActionOnNpcIfAllDead(int runtimeId)
+		{
+			if (this.GetAliveFriendlyMonsterCount() == 0)
+			{
+				SuperDebug.Log(10, "NPC " + runtimeId + " died last, action called");
+			}
+		}
+
+		/// <summary>
+		/// The player died while an NPC that calls an action stood: the action is called.
+		/// </summary>
+		protected virtual void CallActionOnNpcIfPlayerDie(int runtimeId)
+		{
+			SuperDebug.Log(10, "Player died before NPC " + runtimeId + ", action called");
+		}
+
 		/// <summary>
 		/// An NPC's hp fell past a step: the NPC types listed for it come out beside it.
 		/// </summary>

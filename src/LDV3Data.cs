@@ -1406,6 +1406,34 @@ namespace QuavaVan
             }
             return 0f;
         }
+        /// <summary>
+        /// The running stage's bonus items at its start, and the least and most QTEs of its run;
+        /// 0 when the level doesn't set them.
+        /// </summary>
+        public float GetRunItemBonusNumAtStart()
+        {
+            if (this.levelData["runItemBonusNumAtStart"] != null)
+            {
+                return this.levelData["runItemBonusNumAtStart"].AsFloat;
+            }
+            return 0f;
+        }
+        public int GetRunQTENumMin()
+        {
+            if (this.levelData["runQTENumMin"] != null)
+            {
+                return this.levelData["runQTENumMin"].AsInt;
+            }
+            return 0;
+        }
+        public int GetRunQTENumMax()
+        {
+            if (this.levelData["runQTENumMax"] != null)
+            {
+                return this.levelData["runQTENumMax"].AsInt;
+            }
+            return 0;
+        }
         public int arbf()
         {
             if (this.levelData["coinGoalRunRunRun"] != null)

@@ -31,9 +31,9 @@ namespace QuavaVan
                 base.__n36a9e7f1c95b82ffb99743e0();
 
                 // spawn bonus at start
-                if (_config.GetRunItemBonusNumAtStart() > 0.0f)
+                if (acjt.GetRunItemBonusNumAtStart() > 0.0f)
                 {
-                    CreateRunItemBonus(_config.GetRunItemBonusNumAtStart(),true);
+                    CreateRunItemBonus(acjt.GetRunItemBonusNumAtStart(),true);
                 }
         }
 
@@ -43,17 +43,17 @@ namespace QuavaVan
             // Start items are anchored at the player's start x and the middle of the allowed z
             // band. For example, a z range of 10 to 50 gives refZ = 30, and a pattern point (4,
             // -6) becomes (4 + refX, 24) after the camp offset already held in x.
-            int refX = (int)MonoBasicLevel.levelManager.GetBattleMap().GetPlayerStartCenterPos().x;
+            int refX = this.agbx();
             // This is integer division, so an odd sum rounds toward zero.
             int refZ = (MonoBasicLevel.levelManager.GetMaximumPosZ() + MonoBasicLevel.levelManager.GetMinimumPosZ()) / 2;
 
             int newId;
 
-            if (_config.GetRunItemsAtStart(_situationID) != null && _config.GetRunItemsAtStart(_situationID).Count > 0)
+            if (acjt.arbs(acju) != null && acjt.arbs(acju).Count > 0)
             {
-                for (int i = 0; i < _config.GetRunItemsAtStart(_situationID).Count; i++)
+                for (int i = 0; i < acjt.arbs(acju).Count; i++)
                 {
-                    RunItemInfo itemInfo = _config.GetRunItemsAtStart(_situationID)[i];
+                    RunItemInfo itemInfo = acjt.arbs(acju)[i];
                     int patternID = itemInfo.patternID;
 
                     if (patternID > 0)
@@ -63,7 +63,7 @@ namespace QuavaVan
                         // goes out of range.
                         for (int j = 0; j < _campConfigVec[patternID - 1].Count; j++)
                         {
-                            int itemID = _config.GetRunItemsAtStart(_situationID)[i].itemID;
+                            int itemID = acjt.arbs(acju)[i].itemID;
                             // Item IDs not listed in this switch are skipped without a log entry.
                             // One item ID gets a plain object, another goes through the base
                             // placement call, and the rest use InitSingleRunItem.
@@ -71,7 +71,7 @@ namespace QuavaVan
                             {
                                 case 269549824:
                                     
-                                    newId = InitSingleObject(
+                                    newId = CreateStaticObject(
                                         269549824, 
                                         (int)_campConfigVec[patternID - 1][j].x + refX, 
                                         (int)_campConfigVec[patternID - 1][j].y + refZ,
@@ -80,14 +80,14 @@ namespace QuavaVan
                                     break;
                                 case 270991616:
                                     
-                                    newId = InitSingleRunItem(
+                                    newId = MonoBasicLevel.levelManager.arnq().CreateGood(
                                         270991616,
                                         (int)_campConfigVec[patternID - 1][j].x + refX,
                                         (int)_campConfigVec[patternID - 1][j].y + refZ);
                                     break;
                                 
                                 case 270991872:
-                                    newId = InitSingleRunItem(
+                                    newId = MonoBasicLevel.levelManager.arnq().CreateGood(
                                         270991872,
                                         (int)_campConfigVec[patternID - 1][j].x + refX,
                                         (int)_campConfigVec[patternID - 1][j].y + refZ);
@@ -103,28 +103,28 @@ namespace QuavaVan
 
                                     break;
                                 case 270992128:
-                                    newId = InitSingleRunItem(
+                                    newId = MonoBasicLevel.levelManager.arnq().CreateGood(
                                         270992128,
                                         (int)_campConfigVec[patternID - 1][j].x + refX,
                                         (int)_campConfigVec[patternID - 1][j].y + refZ);
                                     break;
 
                                 case 270992384:
-                                    newId = InitSingleRunItem(
+                                    newId = MonoBasicLevel.levelManager.arnq().CreateGood(
                                         270992384,
                                         (int)_campConfigVec[patternID - 1][j].x + refX, 
                                         (int)_campConfigVec[patternID - 1][j].y + refZ);
                                     break;
 
                                 case 270992896:
-                                    newId = InitSingleRunItem(
+                                    newId = MonoBasicLevel.levelManager.arnq().CreateGood(
                                         270992896, 
                                         (int)_campConfigVec[patternID - 1][j].x + refX,
                                         (int)_campConfigVec[patternID - 1][j].y + refZ);
                                     break;
 
                                 case 270992640:
-                                    newId = InitSingleRunItem(
+                                    newId = MonoBasicLevel.levelManager.arnq().CreateGood(
                                         270992640, 
                                         (int)_campConfigVec[patternID - 1][j].x + refX,
                                         (int)_campConfigVec[patternID - 1][j].y + refZ);
@@ -144,17 +144,17 @@ namespace QuavaVan
         protected override void __n9bc23741223ce09509d6bc0f()
         {
 
-            for (int i = 0; i < _config.GetCommonNPCNum(_situationID); ++i)
+            for (int i = 0; i < acjt.abyx(acju); ++i)
             {
-                NpcCreateInfoV3 npcInfo = _config.GetCommonNPCInfo();
+                NpcCreateInfoV3 npcInfo = acjt.araa();
                 SuperDebug.Log(10, "Create a thief NPC !");
                 // Thieves spawn at the level start z plus the lateral offset, used here as the x
                 // argument, and at a random z within the band.
-                int newId = InitSingleAIBaseNpc(805308160,  GetLevelStartPosZ() + GetLateralCheckOffset(),UnityEngine.Random.Range(GetMinimumPosZ(), GetMaximumPosZ()), false, null,
-                    npcInfo._camp,
-                    npcInfo._aiConfigId,
-                    npcInfo._aiConfigId2,
-                    npcInfo._aiMonsterInfo);
+                int newId = base.aaza(805308160,  agby() + GetLateralCheckOffset(),UnityEngine.Random.Range(this.agbs(), this.agbt()), false, null,
+                    npcInfo.acnv,
+                    npcInfo.acnw,
+                    npcInfo.acnx,
+                    npcInfo.acny);
             }
         }
 
@@ -176,13 +176,13 @@ namespace QuavaVan
         protected override void __n3b1b07a15d2ef91320f5ba77(NpcCreateInfoV3 info, int bornType)
         {
             // No NPC is spawned while the level manager is resting.
-            if (MonoBasicLevel.levelManager.is_resting())
+            if (MonoBasicLevel.levelManager.aros())
             {
                 return;
             }
 
-            float curNpcMinPosZ = GetMinimumPosZ();
-            float curNpcMaxPosZ = GetMaximumPosZ();
+            float curNpcMinPosZ = this.agbs();
+            float curNpcMaxPosZ = this.agbt();
             Vector3 posPicker;
             bool canCheckObstacle;
 
@@ -192,7 +192,7 @@ namespace QuavaVan
             if (bornType == 10)
             {
                 posPicker.z = (curNpcMinPosZ + curNpcMaxPosZ) / 2.0f;
-                posPicker.x = GetAheadOfPlayerBornPosX();
+                posPicker.x = this.ardb();
                 canCheckObstacle = false;
             }
             else
@@ -213,20 +213,20 @@ namespace QuavaVan
                     else
                     {
                         posPicker.z = Random.Range(curNpcMinPosZ, curNpcMaxPosZ);
-                        posPicker.x = GetOutOfMapChallengeBornPosX();
+                        posPicker.x = this.ardg();
                         canCheckObstacle = true;
                     }
                 }
             }
 
-            if (info._patternPicker != null)
+            if (info.acnt != null)
             {
                 // The second preset list must match the first in length. The two are then joined,
                 // so the first list holds both sets and is changed in place on the shared info
                 // object. A mismatch throws.
-                if (info._patternPicker.Count == info._list_patternPicker2.Count)
+                if (info.acnt.Count == info.acnu.Count)
                 {
-                    info._patternPicker.AddRange(info._list_patternPicker2);
+                    info.acnt.AddRange(info.acnu);
                 }
                 else
                 {
@@ -244,64 +244,64 @@ namespace QuavaVan
 
             // Level 0 takes the overload without a level argument, and any other level is passed
             // through.
-            if (info._level == 0)
+            if (info.acnz == 0)
             {
-                id = InitSingleAIBaseNpc(info._monsterId, (int)posPicker.x, (int)posPicker.z, canCheckObstacle, info._patternPicker,
-                    info._camp,
-                    info._aiConfigId,
-                    info._aiConfigId2,
-                    info._aiMonsterInfo);
+                id = base.aaza(info.acnr, (int)posPicker.x, (int)posPicker.z, canCheckObstacle, info.acnt,
+                    info.acnv,
+                    info.acnw,
+                    info.acnx,
+                    info.acny);
             }
             else
             {
-                id = InitSingleAIBaseNpc(info._monsterId, info._level, (int)posPicker.x, (int)posPicker.z, canCheckObstacle,
-                    info._patternPicker,
-                    info._camp,
-                    info._aiConfigId,
-                    info._aiConfigId2,
-                    info._aiMonsterInfo);
+                id = base.aaza(info.acnr, info.acnz, (int)posPicker.x, (int)posPicker.z, canCheckObstacle,
+                    info.acnt,
+                    info.acnv,
+                    info.acnw,
+                    info.acnx,
+                    info.acny);
             }
 
-            if (info._onBornActionId > 0)
+            if (info.acoa > 0)
             {
                 // The action and animation IDs are stored in single shared fields, so the next NPC
                 // spawned with a trigger overwrites the values used by the earlier NPC's
                 // callbacks.
-                _nOnBornActionId = info._onBornActionId;
-                AddNewTriggerOnNpc(id, new OnNpcBorn(NpcOnBornAction));
+                this.aayg = info.acoa;
+                base.aaza(id, new OnNpcBorn(this.aazd));
             }
 
-            if (info._onDeadActionId > 0)
+            if (info.acob > 0)
             {
-                _nOnDeadActionId = info._onDeadActionId;
-                AddNewTriggerOnNpc(id, new OnNpcDie(NpcOnDieAction));
+                this.aayh = info.acob;
+                base.aaza(id, new OnNpcDie(this.aaze));
             }
 
-            if (info._onBornAnimId > 0)
+            if (info.acof > 0)
             {
-                _nOnBornAnimActionId = info._onBornAnimId;
-                AddNewTriggerOnNpc(id, new OnNpcBorn(NpcBornAnimAction));
+                _nOnBornAnimActionId = info.acof;
+                base.aaza(id, new OnNpcBorn(NpcBornAnimAction));
             }
 
-            if (info._onDeadAnimId > 0)
+            if (info.acog > 0)
             {
-                _nOnDeadAnimActionId = info._onDeadAnimId;
-                AddNewTriggerOnNpc(id, new OnNpcDie(NpcDeadAnimAction));
+                _nOnDeadAnimActionId = info.acog;
+                base.aaza(id, new OnNpcDie(NpcDeadAnimAction));
             }
 
             // The HP-low trigger is added only for a positive ratio, and it carries its own action
             // ID rather than using a shared field.
-            if (info._onHpLowRatio > 0.0f)
+            if (info.acoc > 0.0f)
             {
-                AddNewTriggerOnNpc(id, info._onHpLowRatio, info._onHpLowActionId, new OnTriggerNPCHpRatioDrop(NPCOnHpLow));
+                base.aaza(id, info.acoc, info.acod, new OnTriggerNPCHpRatioDrop(this.aaza));
             }
 
             // Both triggers are added: one fires on this NPC's death and the other on the player's
             // death.
             if (info._callActionOnNpcId > 0)
             {
-                AddNewTriggerOnNpc(id, new OnNpcDie(CallActionOnNpcIfAllDead));
-                AddNewTriggerOnPlayer(id, new OnTriggerPlayerDie(CallActionOnNpcIfPlayerDie));
+                base.aaza(id, new OnNpcDie(CallActionOnNpcIfAllDead));
+                base.TriggerWhenPlayerDie(id, new OnTriggerPlayerDie(CallActionOnNpcIfPlayerDie));
             }
         }
        
@@ -311,10 +311,10 @@ namespace QuavaVan
             SuperDebug.Log(10, "CreateFinalDestination");
             // The final destination position is reset to -1 before the finish object is placed.
             _finalDestinationPosXForRRR = -1f;
-            float minimumPosZ = GetMinimumPosZ();
-            float maximumPosZ = GetMaximumPosZ();
+            float minimumPosZ = this.agbs();
+            float maximumPosZ = this.agbt();
             // The finish line sits at the final destination x, centred on the z band.
-            int id = InitSingleObject(272761088, __n4e399d0536e9eb556ea05e7c(), (int)((minimumPosZ + maximumPosZ) / 2.0f));
+            int id = this.agbm(272761088, __n4e399d0536e9eb556ea05e7c(), (int)((minimumPosZ + maximumPosZ) / 2.0f));
         }
 
         private void loadCampObjConfig()
@@ -351,16 +351,16 @@ namespace QuavaVan
 
         public override int __nca6c6588fa01171b20074034()
         {
-            // For example, with levelLength 100, 200 per phase and 8 situations, this is 100 + 200
-            // × 3 + 50 = 750. That is 4 phases and 825 units short of the finish line at 100 + 200
-            // × 7 + 875 = 1575.
-            return (int)(levelLength + _config.GetRunLengthPerPhase() * (_config.GetMaxSituationNum() - 5) + 50.0f);
+            // For example, with FirstWaveX 800, 200 per phase and 8 situations, this is 800 + 200
+            // × 3 + 50 = 1450. That is 4 phases and 825 units short of the finish line at 800 + 200
+            // × 7 + 875 = 2275.
+            return (int)(FirstWaveX + acjt.aqzr() * (acjt.arag() - 5) + 50.0f);
         }
 
         public override int __n4e399d0536e9eb556ea05e7c()
         {
             // The same base as the value above, but using (situations - 1) phases plus 875.
-            return (int)(levelLength + _config.GetRunLengthPerPhase() * (_config.GetMaxSituationNum() - 1) + 875.0f);
+            return (int)(FirstWaveX + acjt.aqzr() * (acjt.arag() - 1) + 875.0f);
         }
 
         public override float[] __n42809720add7c9285d851b6b()
@@ -370,12 +370,12 @@ namespace QuavaVan
 
         public override int __n1041c8358b05357711c5ed04()
         {
-            return _config.GetRunQTENumMin();
+            return acjt.GetRunQTENumMin();
         }
 
         public override int __n52ea4c3bb569c1f05997042a()
         {
-            return _config.GetRunQTENumMax();
+            return acjt.GetRunQTENumMax();
         }
     }
 }

@@ -12,6 +12,10 @@ namespace QuavaVan
     public class LevelDesignV3A : BaseLevelDesignExt
     {
         private const int StartX = 100;
+        /// <summary>
+        /// The run before the first wave.
+        /// </summary>
+        protected const int FirstWaveX = 800;
         private const int DestinationId = 0x10410100;
         protected LDV3Data acjt;
         protected int acju;
@@ -63,7 +67,7 @@ namespace QuavaVan
         /// </summary>
         protected override int __n064b59039fc2d97b04d82933()
         {
-            return 800 + (int)this.acjt.aqzr() * (this.acjt.arag() - 1) + 820 + 500;
+            return FirstWaveX + (int)this.acjt.aqzr() * (this.acjt.arag() - 1) + 820 + 500;
         }
 
         public override void __n36a9e7f1c95b82ffb99743e0()
@@ -71,6 +75,10 @@ namespace QuavaVan
             base.__n36a9e7f1c95b82ffb99743e0();
             this.acju = 0;
             this.metronome = base.CreateRegularDistanceMetronome(0f, this.acjt.aqzr(), this.acjt.arag(), new Action(this.__n52b8ce9529783f5de541b487));
+            if (this.__nca6c6588fa01171b20074034() >= 0)
+            {
+                base.AddTriggerAtDistance(this.__nca6c6588fa01171b20074034(), new Action(this.__n320e5e302b7c4c1bca978524));
+            }
         }
 
         /// <summary>
@@ -79,16 +87,15 @@ namespace QuavaVan
         public virtual void __n52b8ce9529783f5de541b487()
         {
             SuperDebug.Log(10, "MetronomeCore0wave." + this.acju + ": pos=" + base.aqwe().x);
-            for (int i = 0; i < this.acjt.abyx(this.acju); i++)
-            {
-                this.SpawnNpc(this.acjt.araa());
-            }
+            this.__n9bc23741223ce09509d6bc0f();
             List<NpcCreateInfoV3> elites = this.acjt.arbq(this.acju);
             if (elites != null)
             {
                 for (int i = 0; i < elites.Count; i++)
                 {
-                    this.SpawnNpc(elites[i]);
+                    // Elites and bosses take the ahead-of-the-player slot (born type 10) unless
+                    // the data asks for a random born type.
+                    this.__n3b1b07a15d2ef91320f5ba77(elites[i], this.acjt.arar() ? this.acjt.arbl() : 10);
                 }
             }
             List<NpcCreateInfoV3> bosses = this.acjt.arby(this.acju);
@@ -96,10 +103,34 @@ namespace QuavaVan
             {
                 for (int i = 0; i < bosses.Count; i++)
                 {
-                    this.SpawnNpc(bosses[i]);
+                    this.__n3b1b07a15d2ef91320f5ba77(bosses[i], this.acjt.arau() ? this.acjt.arbl() : 10);
                 }
             }
             this.__na768f894220cdae2ac798d95();
+            this.__n48986d85f8c0a0601ef7c44a();
+            this.acju++;
+            if (this.acju == this.acjt.arag() && this.__nca6c6588fa01171b20074034() < 0)
+            {
+                base.aqwc(0, new Action(this.CreateFinalDestination));
+            }
+        }
+
+        /// <summary>
+        /// The wave's normal enemies.
+        /// </summary>
+        protected virtual void __n9bc23741223ce09509d6bc0f()
+        {
+            for (int i = 0; i < this.acjt.abyx(this.acju); i++)
+            {
+                this.SpawnNpc(this.acjt.araa());
+            }
+        }
+
+        /// <summary>
+        /// The wave's objects, ahead of the player.
+        /// </summary>
+        protected virtual void __n48986d85f8c0a0601ef7c44a()
+        {
             List<int> objectIds = this.acjt.arbz(this.acju);
             if (objectIds != null)
             {
@@ -108,11 +139,15 @@ namespace QuavaVan
                     base.__n56b0b5c83946730ecf5ab1ec(objectIds[i], this.ardb(), UnityEngine.Random.Range(this.agbs(), this.agbt()), true);
                 }
             }
-            this.acju++;
-            if (this.acju == this.acjt.arag())
-            {
-                base.aqwc(0, new Action(this.CreateFinalDestination));
-            }
+        }
+
+        /// <summary>
+        /// An elite or boss of the wave, by its born type (1 front, 2 around, 3 back, 10 the
+        /// ahead-of-the-player slot); this stage brings every enemy in from the screen's right edge.
+        /// </summary>
+        protected virtual void __n3b1b07a15d2ef91320f5ba77(NpcCreateInfoV3 info, int bornType)
+        {
+            this.SpawnNpc(info);
         }
 
         /// <summary>
@@ -154,7 +189,68 @@ namespace QuavaVan
         protected virtual void CreateFinalDestination()
         {
             SuperDebug.Log(10, "CreateFinalDestination");
-            this.agbm(DestinationId, this.agat - 500, (this.agbs() + this.agbt()) / 2);
+            this.agbm(DestinationId, this.__n4e399d0536e9eb556ea05e7c(), (this.agbs() + this.agbt()) / 2);
+        }
+
+        /// <summary>
+        /// The x of the final destination.
+        /// </summary>
+        public virtual int __n4e399d0536e9eb556ea05e7c()
+        {
+            return this.agat - 500;
+        }
+
+        /// <summary>
+        /// The x at which the player sets off the final trigger; below 0 the stage has none and
+        /// its destination comes after the last wave is cleared.
+        /// </summary>
+        public virtual int __nca6c6588fa01171b20074034()
+        {
+            return -1;
+        }
+
+        /// <summary>
+        /// The player reached the final trigger's x.
+        /// </summary>
+        public virtual void __n320e5e302b7c4c1bca978524()
+        {
+            this.CreateFinalDestination();
+        }
+
+        /// <summary>
+        /// The x of the final destination as the running stage last placed it; -1 while it is
+        /// being placed.
+        /// </summary>
+        protected float _finalDestinationPosXForRRR = -1f;
+
+        /// <summary>
+        /// The bonus items of a running stage: num coins ahead of the player, or ahead of the
+        /// player's start when the stage begins.
+        /// </summary>
+        protected void CreateRunItemBonus(float num, bool atStart)
+        {
+            for (int i = 0; i < (int)num; i++)
+            {
+                int x = atStart ? (this.agbx() + UnityEngine.Random.Range(300, 600)) : this.ardb();
+                MonoBasicLevel.levelManager.arnq().CreateGood(EntityClassifier.run_coin01, x, UnityEngine.Random.Range(this.agbs(), this.agbt()));
+            }
+        }
+
+        /// <summary>
+        /// A born spot behind the player, on a random depth of the lane.
+        /// </summary>
+        protected Vector3 GetBehindOfPlayerRandomBornPos()
+        {
+            return new Vector3(base.aqwe().x - UnityEngine.Random.Range(300, 600), 0f, UnityEngine.Random.Range(this.agbs(), this.agbt()));
+        }
+
+        /// <summary>
+        /// A born x inside the screen.
+        /// </summary>
+        protected int GetInMapChallengeBornPosX()
+        {
+            int right = MonoBasicLevel.levelManager.arop();
+            return UnityEngine.Random.Range(right - GlobalVars.auu(), right);
         }
 
         /// <summary>

@@ -24,6 +24,11 @@ namespace QuavaVan
         public int acoh;
         public int acoi;
         public bool acoj;
+        /// <summary>
+        /// The NPC whose action is called once this NPC and the rest have died, or the player has;
+        /// 0 calls none.
+        /// </summary>
+        public int _callActionOnNpcId;
 
         public NpcCreateInfoV3()
         {
