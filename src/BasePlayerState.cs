@@ -2504,6 +2504,15 @@ namespace QuavaVan
             return this.syg;
         }
 
+        /// <summary>
+        /// How far that cooldown has run: 0 just after it restarts, 1 once it is ready (or when the
+        /// weapon has none).
+        /// </summary>
+        public float GetBloomReadyPercent()
+        {
+            return (this.syg < 0f || this.syf.value <= 0f) ? 1f : Mathf.Clamp01(1f - this.syg / this.syf.value);
+        }
+
         public virtual void __n465a2bc90d4b81f7bbea3071()
         {
         }
