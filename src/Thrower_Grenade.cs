@@ -33,7 +33,7 @@ namespace QuavaVan {
       string bundleName;
       // Every grenade type must be listed here and in both explode switches. A type missing from
       // any of them throws InvalidStateException.
-      switch (WeaponGeneralLogicV2.weaponLeveldesignId[skillId]) {
+      switch (WeaponGeneralLogicV2.aapf[skillId]) {
         case "bomb_1":
         case "bomb_2":
         case "bomb_5":
@@ -97,32 +97,32 @@ namespace QuavaVan {
         default:
           throw new MoleExceptions.InvalidStateException();
       }
-      this.explodeHealRange = WeaponGeneralLogicDataV2.GetWeaponCureRange(skillId);
-      // The cure interval is stretched by half again for grenades. An interval of 2 becomes 3.
-      this.explodeHealInterval = WeaponGeneralLogicDataV2.GetWeaponCureInterval(skillId) * 1.5f;
-      base.Init(startObj, 537920000, weaponId, startPos, isLeft, targetOffset, weaponSize, scaleSize, playerEffectId, directionFlag, player, true, -1f, 0.6f, bundleName, skillId, _playerState, true);
+      this.explodeHealRange = WeaponGeneralLogicDataV2.apuw(skillId);
+      // The shake time is stretched by half again for grenades. A time of 2 becomes 3.
+      this.explodeHealInterval = WeaponGeneralLogicDataV2.apuy(skillId) * 1.5f;
+      this.ctor(startObj, 537920000, weaponId, startPos, isLeft, targetOffset, weaponSize, scaleSize, playerEffectId, directionFlag, player, true, -1f, 0.6f, bundleName, skillId, _playerState, true);
       // Action id 1 is the interaction filter for the damage query in Explode and for the black
       // hole's list. It is added after base.Init, so Init does not see it.
-      this.failAction_Success.Add(1);
-      base.attackScale = attackScale;
+      this.targetType.Add(1);
+      this.baseDamage = attackScale;
       this.grenadeDamage = damage;
       // grenadeMinDamage is stored as an absolute value: the ratio times attackScale. It must be
-      // set after base.attackScale is assigned, or the ratio would scale the old value.
-      this.grenadeMinDamage = minDamageRatio * base.attackScale;
+      // set after this.baseDamage is assigned, or the ratio would scale the old value.
+      this.grenadeMinDamage = minDamageRatio * this.baseDamage;
       this.grenadeExplodeRange = explodeRange;
       this.grenadeMaxStiff = maxStiff;
       this.grenadeMinStiff = minStiff;
     }
 
-    protected override void Explode() {
-      if (this.unableInit) {
+    protected override void doFinishAttack() {
+      if (this.isDead) {
         return;
       }
-      Vector3 position = base.view.position;
+      Vector3 position = this.thing.position;
       this.posX = position.x;
       // The critical roll happens once per explosion. Every target hit by this grenade then shares
       // the same critical result.
-      if (base.playerState.RollCritical(this.grenadeDamage)) {
+      if (this.weaponEffect.__n218dce40be32f613cff79013(this.grenadeDamage)) {
         this.isCritical = true;
       } else {
         this.isCritical = false;
@@ -130,12 +130,12 @@ namespace QuavaVan {
       // flag controls whether the standard area damage runs. Black holes clear it because the
       // explosion they spawn does its own damage.
       bool flag = true;
-      switch (WeaponGeneralLogicV2.weaponLeveldesignId[base.skillId]) {
+      switch (WeaponGeneralLogicV2.aapf[this.weaponIndex]) {
         case "bomb_flash_1":
         case "bomb_flash_2":
         case "bomb_flash_3":
-          MonoBasicLevel.levelManager.GetLevelEffectDataSource().BirthGlitterTwinkle(base.view.position, false, 1, 1f);
-          MonoBasicLevel.levelManager.GetLevelCameraManager().PlayCameraEffect();
+          MonoBasicLevel.levelManager.GetLevelEffectDataSource().BirthGlitterTwinkle(this.thing.position, false, 1, 1f);
+          MonoBasicLevel.levelManager.arnj().FlashScreen();
           break;
 
         case "bomb_1":
@@ -148,18 +148,18 @@ namespace QuavaVan {
         case "bomb_11":
         case "bomb_stim_1":
         case "bomb_stim_2":
-          MonoBasicLevel.levelManager.GetLevelEffectDataSource().BirthGlitterTwinkle(base.view.position, false, 1, 1f);
+          MonoBasicLevel.levelManager.GetLevelEffectDataSource().BirthGlitterTwinkle(this.thing.position, false, 1, 1f);
           break;
 
         case "bomb_3":
         case "bomb_4":
         case "bomb_6":
-          MonoBasicLevel.levelManager.GetLevelEffectDataSource().BirthGlitterTwinkle(base.view.position, true, 1, 1f);
+          MonoBasicLevel.levelManager.GetLevelEffectDataSource().BirthGlitterTwinkle(this.thing.position, true, 1, 1f);
           break;
 
         case "bomb_elect_1":
         case "bomb_elect_2":
-          MonoBasicLevel.levelManager.GetLevelEffectDataSource().BirthElectricCircle(base.view.position);
+          MonoBasicLevel.levelManager.GetLevelEffectDataSource().po(this.thing.position);
           if (!AudioGeneralLogicV2.IsSoundMuted()) {
             this.throw_d_shot_audio.Play();
           }
@@ -168,12 +168,12 @@ namespace QuavaVan {
         case "bomb_heal_1":
         case "bomb_heal_2":
         case "bomb_heal_3":
-          MonoBasicLevel.levelManager.GetLevelEffectDataSource().BirthBottleBroken(base.view.position);
+          MonoBasicLevel.levelManager.GetLevelEffectDataSource().pl(this.thing.position, false, 1, 1f);
           break;
 
         case "bomb_tesla_1":
         case "bomb_tesla_2":
-          MonoBasicLevel.levelManager.GetLevelEffectDataSource().BirthWaveSprite(base.view.position);
+          MonoBasicLevel.levelManager.GetLevelEffectDataSource().po(this.thing.position);
           break;
 
         case "bomb_blackhole_1":
@@ -184,33 +184,33 @@ namespace QuavaVan {
 
         case "bomb_dark_sanction1":
         case "bomb_dark_sanction2":
-          MonoBasicLevel.levelManager.GetLevelEffectDataSource().BirthGlitterTwinkle(base.view.position, false, 1, 1f);
+          MonoBasicLevel.levelManager.GetLevelEffectDataSource().BirthGlitterTwinkle(this.thing.position, false, 1, 1f);
           break;
 
         case "bomb_iceberg1":
         case "bomb_iceberg2":
           flag = true;
-          MonoBasicLevel.levelManager.GetLevelShootEffectDataSource().CreateShootEffect(0x1c, base.view.position, new int?(1));
+          MonoBasicLevel.levelManager.GetLevelShootEffectDataSource().CreateShootEffect(0x1c, this.thing.position, new int?(1));
           this.LaunchBarrier(300f, 3, 0.5f);
           break;
 
         case "bomb_cherry_1":
         case "bomb_cherry_2":
-          MonoBasicLevel.levelManager.GetLevelShootEffectDataSource().CreateCherryExplode(base.view.position);
+          MonoBasicLevel.levelManager.GetLevelShootEffectDataSource().pl(this.thing.position, false, 1, 1f);
           flag = true;
           break;
 
         case "bomb_purify_1":
         case "bomb_purify_2":
         {
-          BaseShurikenParticle _particle = MonoBasicLevel.levelManager.GetLevelShootEffectDataSource().CreateShootEffect(0x43, base.view.position, default(int?));
+          BaseShurikenParticle _particle = MonoBasicLevel.levelManager.GetLevelShootEffectDataSource().CreateShootEffect(0x43, this.thing.position, default(int?));
           flag = true;
           break;
         }
 
         case "bomb_ice_1":
         case "bomb_ice_2":
-          MonoBasicLevel.levelManager.GetLevelEffectDataSource().BirthIceCircle(base.view.position);
+          MonoBasicLevel.levelManager.GetLevelEffectDataSource().pm(this.thing.position);
           flag = true;
           break;
 
@@ -220,9 +220,9 @@ namespace QuavaVan {
       if (flag) {
         this.LaunchGrenadeExplode();
         this.state = 1;
-        // Assigning state 1 before this query makes GetReportActionType report the explode range
+        // Assigning state 1 before this query makes the effect range report the explode range
         // during the hit. LaunchGrenadeExplode may have set state 2 just before.
-        List<ICollision> source = InteractiveManager.GetInteractiveValues(this, EntityData.getEntityDataV2(base._owner.getAttackerID()), base.failAction_Success.ToArray());
+        List<ICollision> source = InteractiveManager.GetInteractiveValues(this, EntityData.nvk(this.owner.appd()), this.targetType.ToArray());
         bool bloomResistCheck = false;
         // The loop stops at the first NPC whose element reaction matches the owner's other
         // element. The bloom resist flag only sees NPCs up to that point.
@@ -230,30 +230,30 @@ namespace QuavaVan {
           if (source[i] is BaseNPC) {
             bloomResistCheck = true;
           }
-          // Getting the other element is repeated here because StopTheOtherElement is called while
+          // Getting the owner's entity is repeated here because its kill (udb) is called while
           // the list is still being walked.
-          if ((source[i] is BaseNPC) && (base._owner.getCurTheOtherElement() != null)) {
-            if ((source[i] as BaseNPC).GetElementReaction() == base._owner.getCurTheOtherElement().GetElementReaction()) {
-              base._owner.StopTheOtherElement();
+          if ((source[i] is BaseNPC) && (this.owner.apoh() != null)) {
+            if ((source[i] as BaseNPC).__nce43ee4403938454977cd110() == this.owner.apoh().__nce43ee4403938454977cd110()) {
+              this.owner.udb();
               break;
             }
           }
         }
         if (bloomResistCheck) {
-          base.playerState.TriggerBloomResist();
+          this.weaponEffect.__n79c2a5503350b435a0038d95();
         }
       }
-      // Healing around the blast runs for every grenade type, including black holes and the
-      // no-damage path.
-      MonoBasicLevel.levelManager.GetLevelGameCommonLogic().MindBlow(this.explodeHealRange, this.explodeHealInterval);
+      // The screen shake runs for every grenade type, including black holes and the no-damage
+      // path.
+      MonoBasicLevel.levelManager.arnh().ajp(this.explodeHealRange, this.explodeHealInterval);
       if (!AudioGeneralLogicV2.IsSoundMuted()) {
-        base.hitAudio.Play();
+        this.audio.Play();
       }
-      base.DestroyProjectile();
+      this.onAtkEnd();
     }
 
-    public override void ExplodeWithoutDamage() {
-      switch (WeaponGeneralLogicV2.weaponLeveldesignId[base.skillId]) {
+    public override void showHitTrace() {
+      switch (WeaponGeneralLogicV2.aapf[this.weaponIndex]) {
         case "bomb_1":
         case "bomb_2":
         case "bomb_5":
@@ -270,23 +270,23 @@ namespace QuavaVan {
         case "bomb_9":
         case "bomb_10":
         case "bomb_11":
-          MonoBasicLevel.levelManager.GetLevelEffectDataSource().BirthGlitterTwinkle(base.view.position, false, 1, 1f);
+          MonoBasicLevel.levelManager.GetLevelEffectDataSource().BirthGlitterTwinkle(this.thing.position, false, 1, 1f);
           break;
 
         case "bomb_elect_1":
         case "bomb_elect_2":
-          MonoBasicLevel.levelManager.GetLevelEffectDataSource().BirthElectricCircle(base.view.position);
+          MonoBasicLevel.levelManager.GetLevelEffectDataSource().po(this.thing.position);
           break;
 
         case "bomb_heal_1":
         case "bomb_heal_2":
         case "bomb_heal_3":
-          MonoBasicLevel.levelManager.GetLevelEffectDataSource().BirthBottleBroken(base.view.position);
+          MonoBasicLevel.levelManager.GetLevelEffectDataSource().pl(this.thing.position, false, 1, 1f);
           break;
 
         case "bomb_tesla_1":
         case "bomb_tesla_2":
-          MonoBasicLevel.levelManager.GetLevelEffectDataSource().BirthWaveSprite(base.view.position);
+          MonoBasicLevel.levelManager.GetLevelEffectDataSource().po(this.thing.position);
           break;
 
         case "bomb_blackhole_1":
@@ -308,29 +308,29 @@ namespace QuavaVan {
         default:
           throw new MoleExceptions.InvalidStateException();
       }
-      MonoBasicLevel.levelManager.GetLevelGameCommonLogic().MindBlow(this.explodeHealRange, this.explodeHealInterval);
+      MonoBasicLevel.levelManager.arnh().ajp(this.explodeHealRange, this.explodeHealInterval);
       if (!AudioGeneralLogicV2.IsSoundMuted()) {
-        base.hitAudio.Play();
+        this.audio.Play();
       }
-      base.DestroyProjectile();
+      this.onAtkEnd();
     }
 
-    protected override void OnUpdate() {
-      base.OnUpdate();
+    protected override void __n4e399d0536e9eb556ea05e7c() {
+      base.__n4e399d0536e9eb556ea05e7c();
       // An early detonation on trap energy is only checked while bloom is not fully charged.
       if (!this.IsPowerImmense()) {
-        if (base.playerState.GetBloomReadyPercent() != 1f) {
-          ICollision energy = CollisionManager.CheckCollisionWithTrapEnergy(this, EntityData.getEntityDataV2(base._owner.getAttackerID()), 3);
+        if (this.weaponEffect.GetBloomReadyPercent() != 1f) {
+          ICollision energy = CollisionManager.kjs(this, EntityData.nvk(this.owner.appd()), 3);
           if (energy != null) {
-            this.posX = base.view.position.x;
-            // bloomCheck makes GetShieldAttackData scale damage by the bloom ready percent. This
+            this.posX = this.thing.position.x;
+            // bloomCheck makes getAttackData scale damage by the bloom ready percent. This
             // happens only on this path, where the percent is below 1.
             this.bloomCheck = true;
             this.LaunchGrenadeExplode();
             this.state = 1;
-            InteractiveManager.TriggerInteraction(this, energy, base.failAction_Success.ToArray());
-            MonoBasicLevel.levelManager.GetLevelShootEffectDataSource().CreateShootEffect(0x1a, base.view.position, new int?(1));
-            base.DestroyProjectile();
+            InteractiveManager.Interact(this, energy, this.targetType.ToArray());
+            MonoBasicLevel.levelManager.GetLevelShootEffectDataSource().CreateShootEffect(0x1a, this.thing.position, new int?(1));
+            this.onAtkEnd();
           }
         }
       }
@@ -342,13 +342,13 @@ namespace QuavaVan {
       if (this.startHurtTime >= 0f) {
         this.state = 2;
         // The count of matching entities becomes HurtTimes, which feeds the multi-hit bonus in
-        // GetShieldAttackData.
+        // getAttackData.
         List<ICollision> list = InteractiveManager.GetInteractiveValues(this, new int[] { 536876800, 536876032, 536877568, 536872704, 536883968, 536882688, 536883200 }, new int[] { 0x31 });
         this.HurtTimes = list.Count;
       }
     }
 
-    public override int GetReportActionType() {
+    public override int __n2b4c342f5433ebe591a1da77() {
       int num = 0;
       switch (this.state) {
         case 1:
@@ -371,19 +371,19 @@ namespace QuavaVan {
       return 40;
     }
 
-    public override float GetShieldProp() {
+    public override float __n01ba4719c80b6fe911b091a7() {
       return 1f;
     }
 
-    public override AttackData GetShieldAttackData(ICollision entity) {
+    public override AttackData getAttackData(ICollision entity) {
       // State 3 is set only by an environment hit. It deals the owner's flat attack strength with
       // no falloff, critical or bonus scaling.
       if (this.state == 3) {
-        return DataLogicV2.ApplyAttackModifiers(new AttackData(base._owner, base._owner.attackStrength.value, (entity.GetPosition().x - base.view.position.x) < 0f, true, 0f, 0f, DataLogicV2.getAttackerElementType(base.skillId), DataLogicV2.getAttackSkillId(base.skillId), DataLogicV2.getAppendSkillId(base.skillId), AttackData.AttackRange.BALL, AttackData.AttackMode.Burst, AttackData.AttackLevel.NORMAL));
+        return DataLogicV2.ApplyAttackModifiers(new AttackData(this.owner, this.owner.tmv.value, (entity.GetPosition().x - this.thing.position.x) < 0f, true, 0f, 0f, DataLogicV2.getAttackerElementType(this.weaponIndex), DataLogicV2.getAttackSkillId(this.weaponIndex), DataLogicV2.getAppendSkillId(this.weaponIndex), AttackData.AttackRange.BALL, AttackData.AttackMode.Burst, AttackData.AttackLevel.NORMAL));
       }
       Vector3 position = entity.GetPosition();
-      float num = position.x - base.view.position.x;
-      float num2 = position.z - base.view.position.z;
+      float num = position.x - this.thing.position.x;
+      float num2 = position.z - this.thing.position.z;
       float num3 = Mathf.Sqrt((num * num) + (num2 * num2));
       // The distance is taken on the x/z plane only, so height differences do not reduce damage.
       // If grenadeExplodeRange is zero, this divides by zero.
@@ -392,17 +392,17 @@ namespace QuavaVan {
       // Damage falls off linearly from attackScale at the centre to grenadeMinDamage at the edge
       // and stays at the minimum beyond the range. With attackScale 100, grenadeMinDamage 20 and a
       // target at half the range, num4 is 0.5 and the damage is 60 before the multipliers.
-      float num5 = ((base.attackScale - this.grenadeMinDamage) * num4) + this.grenadeMinDamage;
+      float num5 = ((this.baseDamage - this.grenadeMinDamage) * num4) + this.grenadeMinDamage;
       AttackData.AttackLevel burst = AttackData.AttackLevel.NORMAL;
       if (this.isCritical) {
         // A critical multiplies damage by 2 plus the owner's critical damage bonus, but never by
         // less than 1. A bonus of 0.5 gives 2.5x, and a bonus of -1.5 or lower is held at 1x.
-        num5 *= Mathf.Max(1f, 2f + base._owner.criticalDamage.value);
+        num5 *= Mathf.Max(1f, 2f + this.owner.tly.value);
         burst = AttackData.AttackLevel.CRIT;
       }
-      num5 *= base.playerState.GetMindBlowPercent();
+      num5 *= this.weaponEffect.__n0b427acd4088d248408e38b3();
       if (this.bloomCheck) {
-        num5 *= base.playerState.GetBloomReadyPercent();
+        num5 *= this.weaponEffect.GetBloomReadyPercent();
       }
       if (this.extraHitBonus > 0f) {
         // Each target counted by LaunchGrenadeExplode adds extraHitBonus once. A bonus of 0.1 with
@@ -414,14 +414,14 @@ namespace QuavaVan {
       float stiffMin = this.grenadeMinStiff + ((this.grenadeMaxStiff - this.grenadeMinStiff) * num4);
       // The knockback angle is measured from posX, the x recorded when the grenade exploded,
       // rather than from the current view position.
-      return DataLogicV2.ApplyAttackModifiers(new AttackData(this.GetReporter(), num5, (entity.GetPosition().x - base.view.position.x) < 0f, true, stiffMin, Mathf.Atan2(position.z - base.view.position.z, position.x - this.posX), DataLogicV2.getAttackerElementType(base.skillId), DataLogicV2.getAttackSkillId(base.skillId), DataLogicV2.getAppendSkillId(base.skillId), AttackData.AttackRange.BALL, AttackData.AttackMode.Burst, burst));
+      return DataLogicV2.ApplyAttackModifiers(new AttackData(this.getCaster(), num5, (entity.GetPosition().x - this.thing.position.x) < 0f, true, stiffMin, Mathf.Atan2(position.z - this.thing.position.z, position.x - this.posX), DataLogicV2.getAttackerElementType(this.weaponIndex), DataLogicV2.getAttackSkillId(this.weaponIndex), DataLogicV2.getAppendSkillId(this.weaponIndex), AttackData.AttackRange.BALL, AttackData.AttackMode.Burst, burst));
     }
 
-    public override IEntity GetReporter() {
-      return base._owner;
+    public override IEntity getCaster() {
+      return this.owner;
     }
 
-    public override void UnInit() {
+    public override void destroy() {
       if (this.throw_d_shot_audio) {
         // Destruction is delayed by the clip length, so a sound that is still playing is not cut
         // off.
@@ -430,25 +430,25 @@ namespace QuavaVan {
       if (this.throw_d_explode_audio) {
         UnityEngine.Object.Destroy(this.throw_d_explode_audio.gameObject, this.throw_d_explode_audio.clip.length);
       }
-      base.UnInit();
+      base.destroy();
     }
 
     public void LaunchBlackhole() {
       List<int> list = new List<int>();
-      list.AddRange(base.failAction_Success.ToArray());
-      BaseExplosion explosion = MonoBasicLevel.levelManager.GetLevelExplosionDataSource().CreateExplosion(base.view.position, base._owner, base.playerState, list, base.attackScale, this.grenadeDamage, this.grenadeExplodeRange, this.grenadeMaxStiff, this.grenadeMinStiff, this.grenadeMinDamage, 0.25f, 0.12f, 0.3f, 0f, AttackData.AttackType.GRADUAL_LINEAR, new Action<Vector3>(MonoBasicLevel.levelManager.GetLevelShootEffectDataSource().CreateBlackholeExplode));
+      list.AddRange(this.targetType.ToArray());
+      BaseExplosion explosion = MonoBasicLevel.levelManager.GetLevelExplosionDataSource().agvv(this.thing.position, this.owner, this.weaponEffect, list, this.baseDamage, this.grenadeDamage, this.grenadeExplodeRange, this.grenadeMaxStiff, this.grenadeMinStiff, this.grenadeMinDamage, 0.25f, 0.12f, 0.3f, 0f, AttackData.AttackType.GRADUAL_LINEAR, new Action<Vector3>(MonoBasicLevel.levelManager.arnt().apay));
     }
 
     public void LaunchBarrier(float center_dis, int barrier_num, float barrier_space) {
       // A negative x scale is treated as facing right.
-      bool isFacingRight = base.view.localScale.x < 0f;
+      bool isFacingRight = this.thing.localScale.x < 0f;
       if (isFacingRight) {
         // The barriers spread in a fan of barrier_num angles spaced barrier_space apart on a
         // circle of radius center_dis. The circle's centre is center_dis ahead, so the middle
         // barrier sits at the grenade's own x. With 3 barriers and a spacing of 0.5, the angles
         // are π-0.5, π and π+0.5.
         float num = 3.1415927f - (((barrier_num - 1) * barrier_space) / 2f);
-        Vector3 barrierCenter = base.view.position + new Vector3(center_dis, 0f, 0f);
+        Vector3 barrierCenter = this.thing.position + new Vector3(center_dis, 0f, 0f);
         for (int i = 0; i < barrier_num; i++) {
           float num3 = num + (barrier_space * i);
           float num4 = barrierCenter.x + (Mathf.Cos(num3) * center_dis);
@@ -456,29 +456,29 @@ namespace QuavaVan {
           // z is clamped into the level's depth bounds. x is not clamped, and both are truncated
           // to integers.
           num5 = Mathf.Clamp(num5, (float) MonoBasicLevel.levelManager.getMinimumZ(), (float) MonoBasicLevel.levelManager.getMaximumZ());
-          BaseBarrier barrier = MonoBasicLevel.levelManager.GetLevelBarrierDataSource().InstantiateBarrier((int) num4, (int) num5, base.playerState.GetSkin());
+          BaseBarrier barrier = MonoBasicLevel.levelManager.arnq().ahip((int) num4, (int) num5, this.weaponEffect.__nb59853b60c2016ea3ce197b2());
         }
       } else {
         // Facing left mirrors the fan around angle 0, with the centre placed behind.
         float num6 = ((barrier_num - 1) * barrier_space) / 2f;
-        Vector3 vector2 = base.view.position + new Vector3(-center_dis, 0f, 0f);
+        Vector3 vector2 = this.thing.position + new Vector3(-center_dis, 0f, 0f);
         for (int j = 0; j < barrier_num; j++) {
           float num8 = num6 - (barrier_space * j);
           float num9 = vector2.x + (Mathf.Cos(num8) * center_dis);
           float num10 = vector2.z + (Mathf.Sin(num8) * center_dis);
           num10 = Mathf.Clamp(num10, (float) MonoBasicLevel.levelManager.getMinimumZ(), (float) MonoBasicLevel.levelManager.getMaximumZ());
-          BaseBarrier obj2 = MonoBasicLevel.levelManager.GetLevelBarrierDataSource().InstantiateBarrier((int) num9, (int) num10, base.playerState.GetSkin());
+          BaseBarrier obj2 = MonoBasicLevel.levelManager.arnq().ahip((int) num9, (int) num10, this.weaponEffect.__nb59853b60c2016ea3ce197b2());
         }
       }
     }
 
     protected override void OnEnvironmentHit() {
-      if (base._owner != null) {
-        if (base._owner.attackStrength.value > 0f) {
+      if (this.owner != null) {
+        if (this.owner.tmv.value > 0f) {
           BaseShurikenParticle _particle = MonoBasicLevel.levelManager.GetLevelShootEffectDataSource().CreateShootEffect(0x6a, this.GetPosition(), default(int?));
           this.state = 3;
           // The result is discarded. The call is made for its effect while state is 3.
-          InteractiveManager.GetInteractiveValues(this, EntityData.staticEGeneralBullet, new int[] { 1 });
+          InteractiveManager.GetInteractiveValues(this, EntityData.nvk(this.owner.appd()), new int[] { 1 });
           if (!AudioGeneralLogicV2.IsSoundMuted()) {
             // The explode sound is created once, on the first unmuted hit, and reused after that.
             // UnInit destroys it.
