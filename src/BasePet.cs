@@ -141,11 +141,17 @@ namespace QuavaVan
 		protected float GetFaceInterval() { return apmd(); }
 		protected float getCurSkillLevel() { return apmd(); }
 		protected float GetSuperAttackTarget() { return apmd(); }
-		// The faces' priorities (faceIdentity): normal, blink, hurt, with the owner.
+		// The faces' priorities (faceIdentity): normal, blink, hurt, with the owner, dying (the last face, as Pet_03/04's).
 		protected const int faceNormal = 0;
 		protected const int faceNormal2 = 1;
 		protected const int faceHurt = 2;
 		protected const int faceWithMaster = 3;
+		protected const int faceDie = 4;
+		/// <summary>The owner's events as a kind of pet takes them: whether the owner's going takes the pet
+		/// along, what the pet runs each frame as it keeps up with its owner, and the owner it keeps up with.</summary>
+		protected bool m_Master_Event_DestroyAttachedPet;
+		protected Action m_Master_Event_SyncPosition;
+		protected BasicPlayer m_OwnEntity;
 		// The eleven tuning values, in the order the pets' data loads copy them.
 		protected float MaxHealth { get { return ryj; } set { ryj = value; } }
 		protected float m_PetData { get { return ryj; } set { ryj = value; } }
@@ -256,7 +262,7 @@ namespace QuavaVan
 		public int __n2f0fd1e89b8de1d57292742e() { return 0; }
 		public virtual int __n2b4c342f5433ebe591a1da77() { return __ndbc1b4c900ffe48d575b5da5(); }
 		public float __n01ba4719c80b6fe911b091a7() { return 1f; }
-		public bool __ne7cf46a078fed4fafd0b5e3a() { return rxh != null && rxh.IsAlive(); }
+		public virtual bool __ne7cf46a078fed4fafd0b5e3a() { return rxh != null && rxh.IsAlive(); }
 		public int __nce43ee4403938454977cd110() { return petId; }
 
 		/// <summary>Whether the pet faces left (toward -x).</summary>
@@ -546,6 +552,10 @@ namespace QuavaVan
 		public virtual void __nc555eab45d08845ae9f10d45()
 		{
 			ryq = ryu;
+			if (m_Master_Event_SyncPosition != null)
+			{
+				m_Master_Event_SyncPosition();
+			}
 			if (ryp != null)
 			{
 				__nca6c6588fa01171b20074034();
@@ -660,6 +670,18 @@ namespace QuavaVan
 
 		/// <summary>The super starts.</summary>
 		protected virtual void __n67399f7b7b578ddfb367d6e7() { }
+
+		/// <summary>Shows the pet's cut-in, if it has one, as the super starts.</summary>
+		protected void __eventShowCutIn()
+		{
+			if (rxi != null)
+			{
+				MonoBasicLevel.levelManager.ahaj.StartCoroutine(MonoBasicLevel.levelManager.arnn().ahfo(this, rxi));
+			}
+		}
+
+		/// <summary>The pet is paused (its counterpart, starting again, is above); a kind of pet that keeps work of its own stops it here.</summary>
+		public virtual void OnPetPause() { }
 
 		/// <summary>The pet starts again after a pause: it faces its owner's way.</summary>
 		public virtual void __n30f3eb204192f8496e6b3b83()
