@@ -519,6 +519,46 @@ namespace QuavaVan
 			}
 		}
 
+		/// <summary>How far around the player a pet's death mark reaches, and how long the player's share of a
+		/// pet's spread lasts; placeholder values (no table of the pets' marks is known).</summary>
+		private const float DEATH_MARK_RANGE = 600f;
+		private const float SPREAD_EFFECT_TIME = 5f;
+
+		/// <summary>A pet's death mark on the player's opponents within its reach: each is marked now and, once
+		/// the given time has run, takes the given damage as the player's hit if it is still there.</summary>
+		public void applyDeathMark(float duration, float damage)
+		{
+			Vector3 center = __nbd4fc42a21f1f860a1030e6e();
+			List<ICollision> marked = CollisionManager.kjs(center.x, center.z, EntityData.nvl(appd()), DEATH_MARK_RANGE);
+			MonoBasicLevel.levelManager.ahaj.StartCoroutine(DeathMarkFall(marked, duration, damage));
+		}
+
+		private IEnumerator DeathMarkFall(List<ICollision> marked, float duration, float damage)
+		{
+			yield return new WaitForSeconds(duration);
+			for (int i = 0; i < marked.Count; i++)
+			{
+				IAttackeeV2 target = marked[i] as IAttackeeV2;
+				if (target != null && marked[i].__ne7cf46a078fed4fafd0b5e3a())
+				{
+					bool fromLeft = target.__nbd4fc42a21f1f860a1030e6e().x < __nbd4fc42a21f1f860a1030e6e().x;
+					target.__nccbc7e295b64b8522d1a9776(this, new AttackData(this, damage, fromLeft, true, 0f, 0f, AttackData.AttackFeature.EMPTY, AttackData.AttackType.Damage, AttackData.AttackSource.Skill, AttackData.AttackRange.SMALL, AttackData.AttackMode.SINGLE, AttackData.AttackLevel.Normal));
+				}
+			}
+		}
+
+		/// <summary>The player's share of a pet's spread: its critical chance rises by the given ratio for a while.</summary>
+		public void applySpreadEffect(float ratio)
+		{
+			uek(ratio, SPREAD_EFFECT_TIME);
+		}
+
+		/// <summary>A pet's bonus to the player: the holy shield for the given seconds.</summary>
+		public void applySpBonus(float duration)
+		{
+			ubc(duration);
+		}
+
 		public void ubc(float duration)
 		{
 			bool flag = tio.arek();
