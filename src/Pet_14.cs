@@ -10,6 +10,17 @@ namespace QuavaVan
     /// </summary>
     public class Pet_14 : Pet_13
     {
+        // The super skill's interval, length and effect wait (from Pet_14_Data), and the skill values its levels set.
+        protected SafeFloat m_SP_SkillInterval = new SafeFloat(0f);
+        protected SafeFloat m_SP_SkillMaxTime = new SafeFloat(0f);
+        protected SafeFloat m_SP_SkillDuration = new SafeFloat(0f);
+        protected SafeFloat m_SP_VFX_Wait_Seconds;
+        protected SafeFloat m_SP_Damage = new SafeFloat(0f);
+        protected SafeFloat m_SkillAddingSpeed = new SafeFloat(0f);
+        protected SafeFloat m_SkillAddingSpeed_Damage = new SafeFloat(0f);
+        protected SafeFloat m_SkillAddingSpeed_Time = new SafeFloat(0f);
+        protected SafeFloat m_World_1_Speed = new SafeFloat(0f);
+
         public Pet_14(GameObject petGO, int petId, int reminder, int star, int level, BasicPlayer master) : base(petGO, petId, reminder, star, level, master)
         {
         }
@@ -18,7 +29,7 @@ namespace QuavaVan
         /// Runs from the base constructor, so every field copied here must already exist on the
         /// base type; nothing of this subclass's own initialisers should be relied on inside.
         /// </summary>
-        protected override void __onInitPetData(GameObject petGO, int petId, int reminder, int star, int level, BasicPlayer master)
+        protected override void __nc42522128b49193de8cd45d8()
         {
             m_PetData = Pet_14_Data.m_PetData;
             m_PetSkin = Pet_14_Data.m_PetSkin;
@@ -40,7 +51,7 @@ namespace QuavaVan
             // Facing offset applied to this actor; the three components differ from the Pet_15
             // family and are tuned for this model.
             actorForward = new Vector3(30f, 180f, -10f);
-            m_CutInPrefab = CutInData.getCutInPrefab(6);
+            rxi = CutInData.apco(6);
             m_PetObj.GetComponent<MonoPet14Scripts>().InitState(this);
         }
 
@@ -48,7 +59,7 @@ namespace QuavaVan
         /// Each level names exactly one skill key; a null key or a key not listed here throws, so a
         /// new level key in the data needs a case here first.
         /// </summary>
-        protected override void __onSetLevelData(int level)
+        protected override void __n7306c1520838bd3b312946c6(int level)
         {
             PetMeta meta = getPetMeta();
             string valueKey = meta.getLevelKey(level);
@@ -57,12 +68,12 @@ namespace QuavaVan
                 case "p_time_bite":
                     // Damage scales with base attack; a base attack of 100 and a level value of
                     // 1.5 give 150.
-                    m_SP_Damage.value = m_BaseAttack.value * meta.getLevelValue(level, 0);
+                    m_SP_Damage.value = baseAttack.value * meta.getLevelValue(level, 0);
                     break;
                 case "p_min_fallen":
                     // Column 0 is multiplied by base attack while columns 1 and 2 are stored raw,
                     // so the columns of this key are not interchangeable.
-                    m_SkillAddingSpeed.value = m_BaseAttack.value * meta.getLevelValue(level, 0);
+                    m_SkillAddingSpeed.value = baseAttack.value * meta.getLevelValue(level, 0);
                     m_SkillAddingSpeed_Damage.value = meta.getLevelValue(level, 1);
                     m_SkillAddingSpeed_Time.value = meta.getLevelValue(level, 2);
                     break;
@@ -82,7 +93,7 @@ namespace QuavaVan
             throw new MoleExceptions.InvalidStateException();
         }
         
-        protected override void __onSetFaceData()
+        protected override void __n9b0d9ea2b13953454052944b()
         {
             // The head mesh is cloned before faces are built so face changes edit this pet's copy,
             // not the mesh shared by every instance of the asset.
@@ -169,7 +180,7 @@ namespace QuavaVan
         /// Maps the current animator state on layer 0 to a PetState each frame; any state not
         /// listed keeps the previous m_CurState.
         /// </summary>
-        protected override void __onUpdateState()
+        protected override void __nca6c6588fa01171b20074034()
         {
             AnimatorStateInfo animatorStateInfo = m_PetAnimator.GetCurrentAnimatorStateInfo(0);
             bool isFlighting = false;
@@ -202,7 +213,7 @@ namespace QuavaVan
                 // The special skill is created only when the previous state was already Skill_SP,
                 // so the three Super states share one trigger path.
                 if (m_LastPetState == (int) PetState.Skill_SP) {
-                    __onCreateSPSkill();
+                    __n67399f7b7b578ddfb367d6e7();
                     m_LastSPSkillTime = getCurSkillLevel();
                 }
                 m_CurState = (int) PetState.Skill_SP;
