@@ -40,7 +40,7 @@ namespace QuavaVan
             // constructor body finishes.
             __onInitPetData(petGO, petId, reminder, star, level, master);
             
-            m_CanSetDestination = m_CanDodgePlace = true;
+            ryd = ryb = true;
             m_Master_Event_DestroyAttachedPet = true;
             m_Master_Event_SyncPosition = SyncOwnEntity;
             // Both effect objects are created once per pet and repositioned on each use rather
@@ -79,7 +79,7 @@ namespace QuavaVan
             m_PetObj.GetComponent<MonoPet15Scripts>().InitState(this);
         }
 
-        protected override void __onSetFaceData()
+        protected override void __n9b0d9ea2b13953454052944b()
         {
             Mesh headMesh = ((SkinnedMeshRenderer) m_PetObj.transform.Find("Pet_Skin").renderer).sharedMesh;
             Mesh cloneHeadMesh = Object.Instantiate(headMesh) as Mesh; 
@@ -144,12 +144,12 @@ namespace QuavaVan
             ChangeFace(1);
         }
 
-        public override bool IsFacingRight()
+        public virtual bool IsFacingRight()
         {
             return m_PetObj.localScale.x > 0;
         }
 
-        protected override void __onSetLevelData(int level)
+        protected override void __n7306c1520838bd3b312946c6(int level)
         {
             PetMeta meta = getPetMeta();
             string valueKey = meta.getLevelKey(level);
@@ -184,9 +184,9 @@ namespace QuavaVan
             throw new MoleExceptions.InvalidStateException();
         }
 
-        protected override void __eventInitAudios()
+        protected override void __naa41ac85f24472e7b23a6429()
         {
-            base.__eventInitAudios();
+            base.__naa41ac85f24472e7b23a6429();
 
             AudioSource audio = (Object.Instantiate(AssetBundleManager.getInstance().getPrefab("Audio/Sound/NPCEffect/BossSummon")) as GameObject).GetComponent<AudioSource>();
             audio.loop = false;
@@ -197,13 +197,13 @@ namespace QuavaVan
             m_AudioMap.Add(AUDIO_DEATH_MARK, audio2); 
         }
 
-        public override void OnPetShow()
+        public virtual void OnPetShow()
         {
         }
 
-        public override void OnPetRefresh()
+        public virtual void OnPetRefresh()
         {
-            __eventRefreshFace();
+            ChangeFace(1);
         }
 
         /// <summary>
@@ -218,10 +218,10 @@ namespace QuavaVan
             actorPos.z = actorPos.z - 10f;
             m_DelaySummonPrefab.transform.position = actorPos;
             m_DelaySummonPrefab.particleSystem.Play();
-            __onPlayAudio(AUDIO_DEATH_MARK, 0f);
+            rzl(AUDIO_DEATH_MARK, 0f);
         }
 
-        protected override void __onUpdateState()
+        protected override void __nca6c6588fa01171b20074034()
         {
 
             // Counts down the life of the summoned effect; when it reaches zero or below the
@@ -256,7 +256,7 @@ namespace QuavaVan
                 return;
             } else if (stateInfo.nameHash == Animator.StringToHash("BaseLayer.Pet_15Super")) {
                 if (m_LastPetState == (int) PetState.Skill_SP) {
-                    __onCreateSPSkill();
+                    __n67399f7b7b578ddfb367d6e7();
                     m_LastSPSkillTime = getCurSkillLevel();
                 }
                 m_CurState = (int) PetState.Skill_SP;
@@ -267,74 +267,74 @@ namespace QuavaVan
         /// While an attack skill runs in the current slot the pet holds the attack spacing and may
         /// not set a destination.
         /// </summary>
-        protected override void __updateFollowSpace()
+        protected override void __n44602a999abbebedf7de0ae1()
         {
             if (m_UsingSlot_ID != 0) {
-                if (m_SlotArray[m_UsingSlot_ID].isDoingAttackSkill) {
-                    m_CurTransitionSpace = getAttackSpace();
-                    m_CanSetDestination = false;
+                if (ryv[m_UsingSlot_ID].hoa) {
+                    rxq = __n3c5f62aba990d251fa6309ec();
+                    ryd = false;
                     return;
                 }
             }
-            m_CanSetDestination = m_CanDodgePlace;
-            float dist = Vector3.Distance(m_Master.getActorPosition(), getActorPosition());
+            ryd = ryb;
+            float dist = Vector3.Distance(m_Master.__nbd4fc42a21f1f860a1030e6e(), getActorPosition());
             // Beyond the maximum follow distance the pet is reset next to the master instead of
             // walking back.
-            if (dist > getMaxFollowDistance()) {
-                __resetToMaster();
-                m_DestroyMotionTarget = getActorPosition();
-                m_CurTransitionSpace = getFollowSpace();
+            if (dist > __n0b4c14f59eb1ee3364b19cd8()) {
+                __n3c71c1a61228bd976f7a3e0f();
+                rxp = getActorPosition();
+                rxq = __nfb8da7eb5b1b399e7321179d();
             } else {
-                if (dist > getAttackSpaceLimit()) {
-                    m_DestinationSpace = getAttackSpace();
-                } else if (dist > getFollowSpaceLimit()) {
-                    m_DestinationSpace = getFollowSpace();
+                if (dist > __n29fc79494a0048a5dce25209()) {
+                    rxr = __n3c5f62aba990d251fa6309ec();
+                } else if (dist > __n30fc442b746fbdd8910df9c3()) {
+                    rxr = __nfb8da7eb5b1b399e7321179d();
                 } else {
                     // Inside the follow limit the spacing falls to a fixed 10.
-                    m_DestinationSpace = 10f;
+                    rxr = 10f;
                 }
-                m_CurTransitionSpace = m_DestinationSpace;
+                rxq = rxr;
             }
         }
 
-        public override bool isOwnEntityAlive()
+        public override bool __ne7cf46a078fed4fafd0b5e3a()
         {
-            return m_OwnEntity != null && m_OwnEntity.isAlive();
+            return m_OwnEntity != null && m_OwnEntity.IsAlive();
         }
 
-        protected override void __onBirthUpdate()
+        protected override void __nf700d2c90e33a34b079f7004()
         {
         }
 
-        protected override void __onIdleUpdate()
+        protected override void __n27e585329a694b76ebd58676()
         {
-            __updateTarget();
-            __updateFollowSpace();
-            __updateMove();
+            __n49958ca2e72a5dc877c0fa9f();
+            __n44602a999abbebedf7de0ae1();
+            __n6273ce2923ece709dc889c21();
         }
 
-        protected override void __onSkill1Update()
+        protected override void __n83cc0c779806c41457a9e876()
         {
-            __updateTarget();
+            __n49958ca2e72a5dc877c0fa9f();
         }
 
-        protected override void __onSkill2Update()
+        protected override void __n2e02f7288d8ba05c1d03e7f5()
         {
-            __updateTarget();
+            __n49958ca2e72a5dc877c0fa9f();
         }
 
-        protected override void __onSkillSPUpdate()
+        protected override void __n9385514d971afeefb74d9e1a()
         {
-            __updateTarget();
-            __updateMove();
+            __n49958ca2e72a5dc877c0fa9f();
+            __n6273ce2923ece709dc889c21();
         }
 
-        protected override void __onHurtUpdate()
+        protected virtual void __onHurtUpdate()
         {
-            __updateMove();
+            __n6273ce2923ece709dc889c21();
         }
 
-        protected override void __onDeadUpdate()
+        protected virtual void __onDeadUpdate()
         {
         }
 
@@ -358,16 +358,16 @@ namespace QuavaVan
                 m_SkillAddingSpeed_Time.value = m_SkillAddingSpeed.value;
             }
 
-            if (m_Master.isInBattleField()) {
-                Vector3 masterPos = m_Master.getActorPosition();
+            if (m_Master.IsAlive()) {
+                Vector3 masterPos = m_Master.__nbd4fc42a21f1f860a1030e6e();
                 // Enemies are searched on the x/z plane around the master, not around the pet.
-                List<ICollision> collisionList = CollisionManager.getCollisionsInRange(masterPos.x, masterPos.z, EntityData.getEnemyCollisionMask(m_Master.getCampId()), m_SP_SpreadRange.value);
+                List<ICollision> collisionList = CollisionManager.getCollisionsInRange(masterPos.x, masterPos.z, EntityData.nvl(m_Master.appd()), m_SP_SpreadRange.value);
                 for (int i = 0; i < collisionList.Count; i++) {
                     InteractiveManager.interact(this, collisionList[i], new int[]{ 17, 15, 16 });
                 }
             }
 
-            Vector3 hurtEntityPos = m_Master.getActorPosition();
+            Vector3 hurtEntityPos = m_Master.__nbd4fc42a21f1f860a1030e6e();
             // Effect is placed 120 above the master and 10 toward the camera.
             hurtEntityPos.y = hurtEntityPos.y + 120f;
             hurtEntityPos.z = hurtEntityPos.z - 10f;
@@ -375,28 +375,28 @@ namespace QuavaVan
             m_DelayCreateEntityPrefab.particleSystem.Play();
             m_Master.applySpreadEffect(m_SP_MasterEffect.value);
 
-            __onPlayAudio(AUDIO_SPREAD, 0f);
+            rzl(AUDIO_SPREAD, 0f);
 
             // The bonus is granted only when the battle-mode check passes; it is sized by the SP
             // wait value set per level.
-            if (__eventCheckBattleModeUnsafe()) {
+            if (rzk()) {
                 m_Master.applySpBonus(m_SP_VFX_Wait_Seconds.value);
             }
 
             yield break;
         }
 
-        protected override void __onCreateSPSkill()
+        protected override void __n67399f7b7b578ddfb367d6e7()
         {
             RotateToMaster();
             ChangeFace(4);
-            __onPlayAudio(1, 0f);
+            rzl(1, 0f);
             __eventShowCutIn();
         }
 
         public void RotateToMaster()
         {
-            Vector3 dir = m_Master.getActorPosition() - getActorPosition();
+            Vector3 dir = m_Master.__nbd4fc42a21f1f860a1030e6e() - getActorPosition();
             // Flips the model when its facing matches the side the master is on; with the master
             // to the right and the pet facing right it flips to face left, so x scale sign encodes
             // facing.
@@ -410,9 +410,9 @@ namespace QuavaVan
             base.OnPetPause();
         }
 
-        public override void OnPetResume()
+        public override void __n30f3eb204192f8496e6b3b83()
         {
-            base.OnPetResume();
+            base.__n30f3eb204192f8496e6b3b83();
         }
 
         /// <summary>
@@ -428,52 +428,52 @@ namespace QuavaVan
         /// The fragile, weak and slow getters all return the same three fields, so one level change
         /// affects all three effects alike.
         /// </summary>
-        public float getFragileRange()
+        public float __na54ea6ca6463b21207d1c74c()
         {
             return m_SP_Range.value;
         }
 
-        public float getFragileFallen()
+        public float __n5692a83b2b71e9efce4fa23a()
         {
             return m_SP_HurtFallen.value;
         }
 
-        public float getFragileHurtRange()
+        public float __n7b8cedd02dc269dabcb39249()
         {
             return m_SP_HurtRange.value;
         }
 
-        public float getWeakRange()
+        public float __nd164c52bd61f51fbc290533b()
         {
             return m_SP_Range.value;
         }
 
-        public float getWeakFallen()
+        public float __n57589bce2c19b8f1fe68accf()
         {
             return m_SP_HurtFallen.value;
         }
 
-        public float getWeakHurtRange()
+        public float __nae1a37cd03b1a14adcd21616()
         {
             return m_SP_HurtRange.value;
         }
 
-        public float getSlowRange()
+        public float __n7fac881506fcb40e1779538a()
         {
             return m_SP_Range.value;
         }
 
-        public float getSlowFallen()
+        public float __nc7b99f1c681eaad2096f54c0()
         {
             return m_SP_HurtFallen.value;
         }
 
-        public float getSlowHurtRange()
+        public float __n8f11b05da785e43e713d0377()
         {
             return m_SP_HurtRange.value;
         }
 
-        public int getElementType()
+        public int __n0bccb20c1e6954898629a4af()
         {
             return 0;
         }
