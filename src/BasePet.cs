@@ -683,6 +683,10 @@ namespace QuavaVan
 		/// <summary>The pet is paused (its counterpart, starting again, is above); a kind of pet that keeps work of its own stops it here.</summary>
 		public virtual void OnPetPause() { }
 
+		/// <summary>A kind of pet stops what it shows while it is stunned, and takes it up again after (Pet_03/04's hand glow).</summary>
+		public virtual void __clearBehaviorAfterStuned() { }
+		public virtual void __recoverBehaviorAfterStuned() { }
+
 		/// <summary>The pet starts again after a pause: it faces its owner's way.</summary>
 		public virtual void __n30f3eb204192f8496e6b3b83()
 		{
