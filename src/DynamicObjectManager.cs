@@ -540,6 +540,12 @@ namespace QuavaVan
 			return this.Add(new BasePetAttack(LoadPrefab("DynamicObject/BaseExplosion"), this.NextId(), position, pet, shape, hitTypes, attackData, energyRecovery, remainTime, splash, duration, onSplash, onRelease));
 		}
 
+		/// <summary>One blade of a pet's blade shower at x, z: its attack, how far it sees, whether it drops a magic item, and the summon attack it adds.</summary>
+		public PetInfiniteBlade CreateInfiniteBladeData(BasePet pet, int x, int z, float attack, float sightRange, bool isMagicItem, float summonAttack)
+		{
+			return this.Add(new PetInfiniteBlade(LoadPrefab("Pet/Skills/InfiniteBlade/InfiniteBlade"), pet, x, z, attack, sightRange, isMagicItem, summonAttack));
+		}
+
 		/// <summary>The sword wave a player's blade sends from a point at speed (negative to the left), gliding for the given length.</summary>
 		public SwordWave agvv(Vector3 position, float speed, float attack, float glide, float gradeParam, BasicPlayer player, int ownerId, int skillId, BasePlayerState weapon)
 		{
