@@ -63,6 +63,46 @@ namespace QuavaVan
         /// </summary>
         public static Color ParticleColor = new Color(1f, 0.3647059f, 0.41568628f, 0.5019608f);
 
+        /// <summary>The matrix decoration the spear leaves behind the pet; no data names its particle.</summary>
+        private const int MATRIX_PARTICLE = 38; // placeholder value
+
+        /// <summary>What the pet runs as it starts again after a pause: the base's resume unless set otherwise.</summary>
+        protected Action requestResumeCheck;
+
+        // The base's steps under the names Pet_03 and Pet_04 override.
+        public override void InitPetBone() { this.OnBorn(); }
+        protected override void __n9b0d9ea2b13953454052944b() { this.InitFaceManager(); }
+        protected override void __n7306c1520838bd3b312946c6(int slot) { this.InitPetSkillCoroutine(slot); }
+        protected override void __nca6c6588fa01171b20074034() { this.AI_UpdateAnim(); }
+        protected override void __n67399f7b7b578ddfb367d6e7() { this.BeforeSuperAttack(); }
+
+        public override void __n30f3eb204192f8496e6b3b83()
+        {
+            if (this.requestResumeCheck != null)
+            {
+                this.requestResumeCheck();
+            }
+        }
+
+        /// <summary>The base's resume: the pet faces its owner's way.</summary>
+        protected void RequestResumeMethod()
+        {
+            base.__n30f3eb204192f8496e6b3b83();
+        }
+
+        /// <summary>Faces the pet by the sign of the model's x scale as made: 1 leaves the model as made
+        /// (facing left), -1 turns it to the right.</summary>
+        protected void SetFaceDir(float dir)
+        {
+            this.apmi(-dir);
+        }
+
+        /// <summary>Whether the owner has the summon mastery (its passives' and costume's summon_mastery values).</summary>
+        protected bool HasSummonSkill()
+        {
+            return this.rxh != null && this.rxh.tlj.value > 0f;
+        }
+
         public Pet_03(GameObject puppetObj, int runtimeId, int weaponId, int weaponLevel,
             int glyphId, BasicPlayer player) : base(puppetObj, runtimeId, weaponId, weaponLevel, glyphId, player)
         {
@@ -114,7 +154,7 @@ namespace QuavaVan
             this.gungnirExplosiveCoefficient.value = Pet_03_Data.GungnirExplosiveCoefficient;
             this.bladeSightRange.value = Pet_03_Data.BladeSightRange.value;
             this.LocalHealthBarUiPos = new Vector3(0f, 180f, -10f);
-            this.petCutInData = CutInData.CreateData(1);
+            this.petCutInData = CutInData.GetCutInInfo(1);
             // Requires a MonoPet03Scripts component on petRoot; without it GetComponent returns
             // null and this call throws.
             this.petRoot.GetComponent<MonoPet03Scripts>().InitState(this);
@@ -125,7 +165,7 @@ namespace QuavaVan
         /// draws on a private copy of the skin mesh so swapping face UVs does not change the shared
         /// asset used by other instances.
         /// </summary>
-        protected override void InitFaceManager()
+        protected virtual void InitFaceManager()
         {
             Mesh originalMesh = ((SkinnedMeshRenderer)this.petRoot.Find("Pet_Skin").renderer).sharedMesh;
             Mesh sharedMesh = UnityEngine.Object.Instantiate(originalMesh) as Mesh;
@@ -171,28 +211,27 @@ namespace QuavaVan
         /// Registers four one-shot sounds under keys 11 to 14, the same values as the Audio*
         /// constants. Adding a key that already exists throws, so this must run only once per pet.
         /// </summary>
-        protected override void InitPetClipEvent()
+        protected override void __naa41ac85f24472e7b23a6429()
         {
-            base.InitPetClipEvent();
+            base.__naa41ac85f24472e7b23a6429();
             AudioSource audioSource = ((GameObject)UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadResource("Audio/Sound/Pets/Pet_Fit"))).GetComponent<AudioSource>();
             audioSource.loop = false;
-            this.audioSources.Add(11, audioSource);
+            this.ryo.Add(11, audioSource);
             AudioSource audioSource2 = ((GameObject)UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadResource("Audio/Sound/NPC/NPC300SpearAttack"))).GetComponent<AudioSource>();
             audioSource2.loop = false;
-            this.audioSources.Add(12, audioSource2);
+            this.ryo.Add(12, audioSource2);
             AudioSource audioSource3 = ((GameObject)UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadResource("Audio/Sound/Player/Weapons/WingmanFire"))).GetComponent<AudioSource>();
             audioSource3.loop = false;
-            this.audioSources.Add(13, audioSource3);
+            this.ryo.Add(13, audioSource3);
             AudioSource audioSource4 = ((GameObject)UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadResource("Audio/Sound/NPCEffect/FlySwordNearAttack"))).GetComponent<AudioSource>();
             audioSource4.loop = false;
-            this.audioSources.Add(14, audioSource4);
+            this.ryo.Add(14, audioSource4);
         }
 
-        public override bool IsFaceRight()
+        public bool IsFaceRight()
         {
-            // A positive x scale means facing left, because the model is authored facing left.
-            // Flipping the sign of the scale flips this result too.
-            return !(this.petRoot.localScale.x > 0f);
+            // The model is made facing left: as made (unturned) it faces left, turned it faces right.
+            return !this.__n1f18d650d205d71d934c3646();
         }
 
         /// <summary>
@@ -200,7 +239,7 @@ namespace QuavaVan
         /// coefficient 0, so baseAttack must already be set. A null or unknown skill element throws
         /// InvalidStateException. The "_ss" variant is the "_s" variant plus a summon coefficient.
         /// </summary>
-        protected override void InitPetSkillCoroutine(int skillId)
+        protected virtual void InitPetSkillCoroutine(int skillId)
         {
             PetMeta petMeta = this.GetPetMeta();
             string text = petMeta.GetSkillElement(skillId);
@@ -255,7 +294,7 @@ namespace QuavaVan
         /// missing, handParticle stays null, and OutAttackInternal, OutSuper and
         /// event_Super_FireShuriken dereference it without a check.
         /// </summary>
-        public override void OnBorn()
+        public virtual void OnBorn()
         {
             Transform transform = this.petRoot.Find("BodyRoot/UpBody/FrontArm/FrontHand/FrontHand_J");
 
@@ -272,9 +311,9 @@ namespace QuavaVan
             }
         }
 
-        public override void OnDestroy()
+        public override void __n7a4f21b2c6b9c69afb76b227()
         {
-            this.event_Object_Clear();
+            base.__n7a4f21b2c6b9c69afb76b227();
         }
 
         /// <summary>
@@ -282,7 +321,7 @@ namespace QuavaVan
         /// attacks, 201 super. The reset and setup run only when the updated FSM already equals the
         /// state's id.
         /// </summary>
-        protected override void AI_UpdateAnim()
+        protected virtual void AI_UpdateAnim()
         {
             AnimatorStateInfo animatorStateInfo = this.animator.GetCurrentAnimatorStateInfo(0);
             if (animatorStateInfo.nameHash == Animator.StringToHash("BaseLayer.Pet_03Born"))
@@ -328,76 +367,76 @@ namespace QuavaVan
         /// float altitude. Closer in, altitude falls step by step: attack, then float, then a fixed
         /// 10.
         /// </summary>
-        protected override void AI_UpdateStatus()
+        protected override void __n44602a999abbebedf7de0ae1()
         {
             // An index of 0 means no attack is active, so fsmAttackStatus[0] is never looked at.
-            if (this.currFSMAttackIndex != 0 && this.fsmAttackStatus[this.currFSMAttackIndex].isKeyComboInput)
+            if (this.currFSMAttackIndex != 0 && this.ryv[this.currFSMAttackIndex].hoa)
             {
-                this.targetAltitude = this.GetAttackAltitude();
+                this.rxq = this.__n3c5f62aba990d251fa6309ec();
                 this.needIgnoreCollision = false;
                 return;
             }
             this.needIgnoreCollision = this.recordNeedIgnoreCollision;
-            float distOfOwner = Vector3.Distance(this.owner.GetPosition(), this.GetPosition());
-            if (distOfOwner > this.GetFlyStopDist())
+            float distOfOwner = Vector3.Distance(this.rxh.__nbd4fc42a21f1f860a1030e6e(), this.__nbd4fc42a21f1f860a1030e6e());
+            if (distOfOwner > this.__n0b4c14f59eb1ee3364b19cd8())
             {
-                this.FlyAffectFactorSpeedDamping();
+                this.__n3c71c1a61228bd976f7a3e0f();
                 // Setting the destination to the current position stops horizontal chasing for
                 // this frame.
-                this.myDestination = this.GetPosition();
-                this.targetAltitude = this.GetFloatAltitude();
+                this.rxp = this.__nbd4fc42a21f1f860a1030e6e();
+                this.rxq = this.__nfb8da7eb5b1b399e7321179d();
                 return;
             }
-            if (distOfOwner > this.GetStateChangingDist())
+            if (distOfOwner > this.__n29fc79494a0048a5dce25209())
             {
-                this.attackAltitudeTemp = this.GetAttackAltitude();
+                this.rxr = this.__n3c5f62aba990d251fa6309ec();
             }
-            else if (distOfOwner > this.GetCloseTargetDist())
+            else if (distOfOwner > this.__n30fc442b746fbdd8910df9c3())
             {
-                this.attackAltitudeTemp = this.GetFloatAltitude();
+                this.rxr = this.__nfb8da7eb5b1b399e7321179d();
             }
             else
             {
-                this.attackAltitudeTemp = 10f;
+                this.rxr = 10f;
             }
-            this.targetAltitude = this.attackAltitudeTemp;
+            this.rxq = this.rxr;
         }
 
 
-        protected override void InitFSMTransitCallback()
+        protected override void __nf700d2c90e33a34b079f7004()
         {
         }
 
-        protected override void FSMInStay()
+        protected override void __n27e585329a694b76ebd58676()
         {
-            this.UpdateFacing();
-            this.AI_UpdateStatus();
-            this.FSMCheck_InternalSubFSMCutIn();
+            this.__n49958ca2e72a5dc877c0fa9f();
+            this.__n44602a999abbebedf7de0ae1();
+            this.__n6273ce2923ece709dc889c21();
         }
 
-        protected override void FSMInWalk()
+        protected override void __na8e774a529ecac8cd402f402()
         {
-            this.UpdateFacing();
+            this.__n49958ca2e72a5dc877c0fa9f();
         }
 
-        protected override void FSMInAttack()
+        protected override void __n83cc0c779806c41457a9e876()
         {
-            this.UpdateFacing();
+            this.__n49958ca2e72a5dc877c0fa9f();
         }
 
-        protected override void FSMInSuper()
+        protected override void __n9385514d971afeefb74d9e1a()
         {
-            this.UpdateFacing();
-            this.FSMCheck_InternalSubFSMCutIn();
+            this.__n49958ca2e72a5dc877c0fa9f();
+            this.__n6273ce2923ece709dc889c21();
         }
 
-        protected override void OutAttackInternal()
+        protected override void __n2e02f7288d8ba05c1d03e7f5()
         {
-            this.FSMCheck_InternalSubFSMCutIn();
+            this.__n6273ce2923ece709dc889c21();
             this.handParticle.GetColorEffect().particleSystem.Clear();
         }
 
-        protected override void OutSuper()
+        protected override void __n47f844a39ac23142445523cb()
         {
             this.handParticle.GetColorEffect().particleSystem.Clear();
         }
@@ -406,29 +445,29 @@ namespace QuavaVan
         /// Places the pet 130 units behind its owner, facing the owner's way, then starts the super
         /// face, the red eyes and the cut-in.
         /// </summary>
-        protected override void BeforeSuperAttack()
+        protected virtual void BeforeSuperAttack()
         {
-            this.myDestination = this.owner.GetPosition();
-            this.myDestination.x += this.owner.IsFaceRight() ? -130 : 130;
-            this.petRoot.position = this.myDestination;
+            this.rxp = this.rxh.__nbd4fc42a21f1f860a1030e6e();
+            this.rxp.x += this.rxh.IsFaceRight() ? -130 : 130;
+            this.petRoot.position = this.rxp;
             // SetFaceDir takes -1 for right here, matching the inverted scale convention in
             // IsFaceRight.
-            this.SetFaceDir((!this.owner.IsFaceRight()) ? 1f : -1f);
+            this.SetFaceDir((!this.rxh.IsFaceRight()) ? 1f : -1f);
             this.ChangeFace(Pet_03_Data.SuperFaceId);
-            this.CallClipEventAnim(1, 0f);
+            this.rzl(1, 0f);
             if (this.redEyesObj != null)
             {
                 // The eyes sit 143 up and 15 toward the facing side. World position is the pet
                 // position plus this offset.
                 Vector3 localPosition = new Vector3((float)((!this.IsFaceRight()) ? 15 : -15), 143f, -10f);
-                this.redEyesObj.transform.position = this.GetPosition() + localPosition;
+                this.redEyesObj.transform.position = this.__nbd4fc42a21f1f860a1030e6e() + localPosition;
                 this.redEyesObj.particleSystem.Play();
             }
             if (this.petCutInData != null)
             {
                 // Runs on the level's activity object, so the cut-in is not tied to the pet's own
                 // lifetime.
-                MonoBasicLevel.levelManager.mActivity.StartCoroutine(MonoBasicLevel.levelManager.GetActionSkillHandler().PlayActionSkillCutin(this, this.petCutInData));
+                MonoBasicLevel.levelManager.mActivity.StartCoroutine(MonoBasicLevel.levelManager.arnn().ahfo(this, this.petCutInData));
             }
         }
 
@@ -441,9 +480,9 @@ namespace QuavaVan
             float num = (!this.IsFaceRight()) ? -1 : 1;
             float num2 = -500f * num;
             // Accumulates on each call rather than resetting.
-            this.randomPosOffset.x = this.randomPosOffset.x + num2;
-            this.CallClipEventAnim(13, 0f);
-            BaseAutomissle baseAutomissle = MonoBasicLevel.levelManager.DynamicObjectManager().CreateBaseAutomissleData(this.GetPosition().x + 15f * num, this.GetPosition().z, this.mainPlayer, !this.IsFaceRight(), this.glowBallAttack.value, this, 0, Pet_03.ParticleColor);
+            this.rxp.x = this.rxp.x + num2;
+            this.rzl(13, 0f);
+            BaseAutomissle baseAutomissle = MonoBasicLevel.levelManager.DynamicObjectManager().agvv(this.__nbd4fc42a21f1f860a1030e6e().x + 15f * num, this.__nbd4fc42a21f1f860a1030e6e().z, this.rxk, !this.IsFaceRight(), this.glowBallAttack.value, this, 0, Pet_03.ParticleColor);
             this.handParticle.GetColorEffect().particleSystem.Clear();
             this.ChangeFace(4);
         }
@@ -463,20 +502,20 @@ namespace QuavaVan
         /// </summary>
         public void event_shuriken2()
         {
-            this.EffectAssembleCenter(this.GetPosition());
-            this.CallClipEventAnim(11, 0f);
+            this.EffectAssembleCenter(this.__nbd4fc42a21f1f860a1030e6e());
+            this.rzl(11, 0f);
             float num = (!this.IsFaceRight()) ? -1 : 1;
-            Vector3 position = this.GetPosition();
+            Vector3 position = this.__nbd4fc42a21f1f860a1030e6e();
             position.x += num * 220f;
-            this.targetAltitude = 40f;
+            this.rxq = 40f;
             float num2 = -100f * num;
-            this.myDestination = this.GetPosition();
-            this.myDestination.x += num2;
+            this.rxp = this.__nbd4fc42a21f1f860a1030e6e();
+            this.rxp.x += num2;
             List<int> list = new List<int>();
             list.Add(1);
             // Critical is rolled once, so the damage rate and the sound intervals agree.
-            bool getCritical = this.GetCritical(this.gungnirCriticalRate.value);
-            float attackRate = this.GetAttackRate(this.gungnirAttack.value, getCritical);
+            bool getCritical = this.__n218dce40be32f613cff79013(this.gungnirCriticalRate.value);
+            float attackRate = this.__n37bb3b15f28a17babc239305(this.gungnirAttack.value, getCritical);
             bool faceRight = this.IsFaceRight();
             bool isExplosive = true;
             float explosiveCoefficient = this.gungnirExplosiveCoefficient.value;
@@ -486,10 +525,10 @@ namespace QuavaVan
             AttackData.AttackSource attackSource = AttackData.AttackSource.RS_Monster;
             AttackData.AttackRange attackRange = AttackData.AttackRange.RT_Single;
             AttackData.AttackMode attackMode = AttackData.AttackMode.AM_Normal;
-            List<float> attackSoundInterval = this.PetAttackSoundInterval(getCritical);
+            AttackData.AttackLevel attackSoundInterval = this.rzj(getCritical);
             AttackData attackData = DataLogicV2.ToOptimize_AttackData(new AttackData(this, attackRate, faceRight, isExplosive, explosiveCoefficient, explosiveCollidingInterval, attackFeature, attackType, attackSource, attackRange, attackMode, attackSoundInterval));
             // The lambda calls the Vector3 overload, not this method, so there is no recursion.
-            BasePetAttack basePetAttack = MonoBasicLevel.levelManager.DynamicObjectManager().CreateBasePetAttack(position, this, new AttackShape_Range(this.gungnirRange.value, 1f, 1f), list, attackData, 0.9f, 0.9f, 0.95f, 0.9f, delegate (Vector3 pos)
+            BasePetAttack basePetAttack = MonoBasicLevel.levelManager.DynamicObjectManager().agvv(position, this, new AttackShape_Range(this.gungnirRange.value, 1f, 1f), list, attackData, 0.9f, 0.9f, 0.95f, 0.9f, delegate (Vector3 pos)
             {
                 this.event_shuriken2(pos);
             }, null);
@@ -502,11 +541,11 @@ namespace QuavaVan
         public void event_shuriken2(Vector3 endPos)
         {
             float num = (!this.IsFaceRight()) ? -1f : 1f;
-            this.targetAltitude = 300f;
+            this.rxq = 300f;
             float num2 = -100f * num;
-            this.myDestination = this.GetPosition();
-            this.myDestination.x += num2;
-            this.CallClipEventAnim(12, 0f);
+            this.rxp = this.__nbd4fc42a21f1f860a1030e6e();
+            this.rxp.x += num2;
+            this.rzl(12, 0f);
             MonoBasicLevel.levelManager.GetFxHandler().CreateBaseShurikenParticle(37, endPos, null);
         }
 
@@ -518,7 +557,7 @@ namespace QuavaVan
             float left = pos.x;
             left += ((!this.IsFaceRight()) ? 140 : -140);
             pos.x = left;
-            MonoBasicLevel.levelManager.GetDecorationHandler().CreateMatrix(pos, this.IsFaceRight());
+            MonoBasicLevel.levelManager.arnt().zk(MATRIX_PARTICLE, pos);
         }
 
         /// <summary>
@@ -528,8 +567,8 @@ namespace QuavaVan
         /// </summary>
         public IEnumerator PlayInternalSubFSMCutIn()
         {
-            MonoBasicLevel.levelManager.GetBackgroundEffectHandler().Play(Color.black);
-            MonoBasicLevel.levelManager.GetPostEffect().GetBlackAndWhiteEffect().ResetColorTo(new Color(0.1f, 0.1f, 0.1f, 0.2f), 0.4f, ColorSliderTo.TIME_SCALE);
+            MonoBasicLevel.levelManager.arnh().ajm(Color.black);
+            MonoBasicLevel.levelManager.arob().apqw().ResetParameters(new Color(0.1f, 0.1f, 0.1f, 0.2f), 0.4f, ColorSliderTo.PRIORITY_USESKILL);
             float timer = 1f;
             while (timer > 0f)
             {
@@ -541,7 +580,7 @@ namespace QuavaVan
             }
             string name = "Pet/Skills/InfiniteBlade/InfiniteBlade_Support";
             GameObject supportBladeObj = UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadResource(name)) as GameObject;
-            supportBladeObj.transform.parent = MonoBasicLevel.levelManager.GetBackgroundEffectHandler().GetControlParentTransform();
+            supportBladeObj.transform.parent = MonoBasicLevel.levelManager.arnh().apby();
             // The z of 1900 sits behind gameplay objects. y is half the frame height, inside the
             // background effect's parent.
             supportBladeObj.transform.localPosition = new Vector3(0f, (float)(GlobalVars.GetGameFrameHeight() / 2), 1900f);
@@ -599,7 +638,7 @@ namespace QuavaVan
                 infiniteBladeList[i].Destroy();
                 i++;
             }
-            this.CallClipEventAnim(14, 0.4f);
+            this.rzl(14, 0.4f);
             timer = 0.8f;
             while (timer > 0f)
             {
@@ -612,9 +651,9 @@ namespace QuavaVan
             UnityEngine.Object.Destroy(supportBladeObj);
             // Restoring colours must wait until the support blade is gone. The 0.8 s wait lets the
             // sound queued with a 0.4 s delay play first.
-            MonoBasicLevel.levelManager.GetPostEffect().GetBlackAndWhiteEffect().ResetColorTo(MonoBasicLevel.levelManager.GetPostEffect().GetBlackAndWhiteEffectOriginalColor(), 0.5f, ColorSliderTo.TIME_SCALE);
-            MonoBasicLevel.levelManager.GetPostEffect().GetBlackAndWhiteEffect().EnableColorEffect();
-            MonoBasicLevel.levelManager.GetBackgroundEffectHandler().Play(SceneData.BG_COLOR);
+            MonoBasicLevel.levelManager.arob().apqw().ResetParameters(MonoBasicLevel.levelManager.arob().apqv(), 0.5f, ColorSliderTo.PRIORITY_USESKILL);
+            MonoBasicLevel.levelManager.arob().apqw().RemovePriority();
+            MonoBasicLevel.levelManager.arnh().ajm(SceneData.BG_COLOR);
             yield break;
         }
 

@@ -3,20 +3,23 @@ using UnityEngine;
 namespace QuavaVan
 {
 	/// <summary>
-	/// Pet_03's tuning (health, defence, attack and float values, the spear's and blades' ranges) and its
+	/// Pet_03's tuning (its move tuning, the spear's and blades' ranges) and its
 	/// faces' UV quads on a 4 by 4 face sheet; the plain working values.
 	/// </summary>
 	public static class Pet_03_Data
 	{
+		// Pet_03 copies these into the pets' move tuning in its order (the search and wander intervals,
+		// the jump-back and hurry distances, the walking and hurrying speeds, the reach, the creep
+		// distance and the last two): the values of the other pets' tables.
 		public static float MaxHealth = 100f;
 		public static float Defense = 1f;
-		public static float BaseAttackDelta = 0.5f;
-		public static float AttackAltitude = 100f;
-		public static float FloatSpeed = 1f;
-		public static float MoveDamping = 0.9f;
-		public static float StayEnergy = 1f;
-		public static float MoveEnergy = 2f;
-		public static float SuperEnergy = 10f;
+		public static float BaseAttackDelta = 2f;
+		public static float AttackAltitude = 1000f;
+		public static float FloatSpeed = 300f;
+		public static float MoveDamping = 120f;
+		public static float StayEnergy = 270f;
+		public static float MoveEnergy = 600f;
+		public static float SuperEnergy = 30f;
 		public static float TargetDetectRadiusSqr = 250000f;
 		public static float AttackInterval = 1f;
 		public static float GungnirRange = 600f;
