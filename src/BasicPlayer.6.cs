@@ -585,6 +585,9 @@ namespace QuavaVan
 			return frostyArmorAbility;
 		}
 
+		/// <summary>The reach the player's rockets add to their explosion; placeholder value: no costume or passive property of this version's tables sets it, so it keeps its starting 0.</summary>
+		public SafeFloat burnDurationBonus = new SafeFloat(0f);
+
 		/// <summary>
 		/// Puts the frosty armor on the player (a weapon's frosty_armor effect): the armor's
 		/// reduction ratio and time, then its coldness and blast damage, in the buff's order.
