@@ -279,6 +279,24 @@ namespace QuavaVan
 		}
 
 		/// <summary>
+		/// The thunder field a pet leaves at x, z: for the given seconds it strikes the enemies within
+		/// range for its damage.
+		/// </summary>
+		public ThunderArea appearThunderArea(int x, int z, float damage, float duration, float range, IEntity owner)
+		{
+			return this.Add(new ThunderArea(LoadPrefab("DynamicObject/EmptyParticleObject"), x, z, this.NextId(), damage, duration, range, owner));
+		}
+
+		/// <summary>
+		/// The bolt a pet's strike shows where it lands at x, z; the strike's attack deals the hit, so
+		/// the bolt deals none.
+		/// </summary>
+		public PetElectThunder appearElecThunder(int x, int z, BasePet pet)
+		{
+			return this.Add(new PetElectThunder(LoadPrefab("DynamicObject/PetThunder"), x, z, 0f, 0f, pet));
+		}
+
+		/// <summary>
 		/// The electric bullet a player's pistol shoots from x, z; it flies at speed (negative to the
 		/// left) until it hits or has flown its range. It has no art of its own: it takes the
 		/// electric bullet's.
@@ -388,6 +406,16 @@ namespace QuavaVan
 		}
 
 		public FireFly SpawnFireFly(BasicPlayer player) => this.agvv(player);
+
+		/// <summary>
+		/// A player's rocket from a point: its speed (its sign is its way), damage, radius, blast
+		/// reach and forces, the share of damage left at the blast's edge, whether it blows at once,
+		/// its weapon and state, and the damage ratio of the smash wave it may raise.
+		/// </summary>
+		public BaseRPGArrow GetRPGBullet(Vector3 position, float speed, float damage, float radius, float force, float minForce, float maxForce, float expRadiusRatio, bool onlyAttackEnemy, BasicPlayer player, int weapon, BasePlayerState playerState, bool defineBodySE, float updateInterval)
+		{
+			return this.Add(new BaseRPGArrow(LoadPrefab("DynamicObject/RPGArrow"), position, this.NextId(), speed, damage, radius, force, minForce, maxForce, expRadiusRatio, onlyAttackEnemy, player, weapon, playerState, defineBodySE, updateInterval));
+		}
 
 		/// <summary>A wingman's homing missile from x, z toward the target; a wingman index above 0 picks its colour, else chainColor.</summary>
 		public BaseAutomissle agvv(float x, float z, ICollision target, bool isTurnLeft, float damageRate, IEntity master, int wingmanIndex, Color chainColor)
