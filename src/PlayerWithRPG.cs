@@ -75,6 +75,12 @@ namespace QuavaVan
 
         protected int emptyShotCounter;
 
+        /// <summary>Extra shots still queued by a multi-shot ratio, each fired 0.1 seconds after the last.</summary>
+        protected int pendingExtraShots;
+
+        /// <summary>Seconds since the last shot while extra shots are queued.</summary>
+        protected float extraShotTimer;
+
         /// <summary>
         /// Cooldown value captured after all constructor bonuses, used as the reference when
         /// UpdateNewChargingSpeed computes chargingSpeedScale.
@@ -97,53 +103,53 @@ namespace QuavaVan
             : base(animation, charModelTransform, player1, level, elementType, gunType, wType, specialBonus, alwaysBonus)
         {
 
-            standAnimation = WeaponGeneralLogicV2.RPGStandAnims[wType];
-            runAnimation = WeaponGeneralLogicV2.RPGRunAnims[wType];
-            fireAnimation = WeaponGeneralLogicV2.RPGFireAnims[wType];
-            afterFireAnimation = WeaponGeneralLogicV2.RPGAfterFireAnims[wType];
-            extraFireAnimation = WeaponGeneralLogicV2.RPGExtraFireAnims[wType];
-            waterStandAnimation = WeaponGeneralLogicV2.RPGWaterStandAnims[wType];
-            waterRunAnimation = WeaponGeneralLogicV2.RPGWaterRunAnims[wType];
-            hitAnimation = WeaponGeneralLogicV2.RPGHitAnims[wType];
-            runHitAnimation = WeaponGeneralLogicV2.RPGRunHitAnims[wType];
+            standAnimation = WeaponGeneralLogicV2.aaqy[wType];
+            runAnimation = WeaponGeneralLogicV2.aaqz[wType];
+            fireAnimation = WeaponGeneralLogicV2.aara[wType];
+            afterFireAnimation = WeaponGeneralLogicV2.aarb[wType];
+            extraFireAnimation = WeaponGeneralLogicV2.aare[wType];
+            waterStandAnimation = WeaponGeneralLogicV2.aarg[wType];
+            waterRunAnimation = WeaponGeneralLogicV2.aari[wType];
+            hitAnimation = WeaponGeneralLogicV2.aaqx[wType];
+            runHitAnimation = WeaponGeneralLogicV2.aark[wType];
             dieAnimation = "All_Die";
 
             // Stored as seconds between shots, the reciprocal of the table value; a table value of
             // 2 gives 0.5.
-            chargingSpeed = new global::SafeFloat(1f / WeaponGeneralLogicV2.GetRPGFireInterval(wType, elementType));
+            chargingSpeed = new global::SafeFloat(1f / WeaponGeneralLogicV2.aque(wType, elementType));
             
-            recoilDuration = new global::SafeFloat(WeaponGeneralLogicV2.RPGRecoilDurations[wType]);
-            blastRadius = new global::SafeFloat(WeaponGeneralLogicV2.RPGBlastRadii[wType]);
-            knockbackForce = new global::SafeFloat(WeaponGeneralLogicV2.RPGKnockbackForces[wType]);
+            recoilDuration = new global::SafeFloat(WeaponGeneralLogicV2.aaqb[wType]);
+            blastRadius = new global::SafeFloat(WeaponGeneralLogicV2.aapr[wType]);
+            knockbackForce = new global::SafeFloat(WeaponGeneralLogicV2.aaps[wType]);
             // Spread is truncated to a whole number of degrees after the reduction; a table spread
             // of 10 with a 0.25 reduction gives 7.
-            spreadAngle = new global::SafeInt((int)(WeaponGeneralLogicV2.RPGSpreadAngles[wType] * (1f - player1.rpgSpreadReduction.value)));
-            projectileSpeed = new global::SafeFloat(WeaponGeneralLogicV2.RPGProjectileSpeeds[wType]);
-            burnDuration = new global::SafeFloat(WeaponGeneralLogicV2.RPGBurnDurations[wType]);
-            splashDamage = new global::SafeFloat(WeaponGeneralLogicV2.RPGSplashDamages[wType]);
+            spreadAngle = new global::SafeInt((int)(WeaponGeneralLogicV2.aapt[wType] * (1f - player1.tns.value)));
+            projectileSpeed = new global::SafeFloat(WeaponGeneralLogicV2.aapy[wType]);
+            burnDuration = new global::SafeFloat(WeaponGeneralLogicV2.aapx[wType]);
+            splashDamage = new global::SafeFloat(WeaponGeneralLogicV2.aaqf[wType]);
 
-            firingOffsetX = (int) WeaponGeneralLogicDataV2.GetRPGFiringPos(wType).x;
-            firingOffsetY = (int) WeaponGeneralLogicDataV2.GetRPGFiringPos(wType).y;
+            firingOffsetX = (int) WeaponGeneralLogicDataV2.xzf(wType).x;
+            firingOffsetY = (int) WeaponGeneralLogicDataV2.xzf(wType).y;
 
-            cameraQuakeDuration = WeaponGeneralLogicDataV2.GetRPGHitMonsterRecoilDuration(wType);
+            cameraQuakeDuration = WeaponGeneralLogicDataV2.apuw(wType);
             // The hit quake distance is scaled by 1.5; a table value of 2 gives 3.
-            cameraQuakeDistance = 1.5f * WeaponGeneralLogicDataV2.GetRPGHitMonsterRecoilDistance(wType);
+            cameraQuakeDistance = 1.5f * WeaponGeneralLogicDataV2.apuy(wType);
 
             // The emblem bonus is added before the charge-speed multiplier, so the bonus is scaled
             // too: (4 + 1) * (1 + 0.2) = 6.
-            chargePower = new global::SafeFloat((WeaponGeneralLogicV2.RPGChargePowers[wType] + emblemChargeBonus.value) * (1f + player.chargeSpeedBonus.value));
+            chargePower = new global::SafeFloat((WeaponGeneralLogicV2.aapu[wType] + syq.value) * (1f + player.tlv.value));
             // Depends on chargePower already holding its bonus-adjusted value, so it must stay
             // after the line above.
-            chargeDamage = new global::SafeFloat(WeaponGeneralLogicV2.RPGChargeDamageRatios[wType] * chargePower.value);
+            chargeDamage = new global::SafeFloat(WeaponGeneralLogicV2.aaqg[wType] * chargePower.value);
             hasFired = false;
             gunFirer = new GunFirer(2, weaponGameObject, 1, null);
 
             // Capacity is at least 1 even if bonuses drive the product to zero or below; maxBullet
             // 10 with bonuses 0.3 and 0.2 gives 15.
-            ammoCounter = new Counter((int) Mathf.Max(maxBullet.value * (1f + player.fullAmmoBonus.value + player.allAmmoBonus.value), 1f));
+            ammoCounter = new Counter((int) Mathf.Max(maxBullet.value * (1f + player.tpp.value + player.tjp.value), 1f));
             // Fire-rate bonus shortens the cooldown, with a floor of 0.05 seconds; a bonus of 1 or
             // more would otherwise give zero or a negative interval.
-            chargingSpeed.value = Mathf.Max(0.05f, (1f - player.fireRateBonus.value) * chargingSpeed.value);       
+            chargingSpeed.value = Mathf.Max(0.05f, (1f - player.tpq.value) * chargingSpeed.value);       
 
             fireCooldown = new global::SafeFloat(0f);
             recoilTimer = 0f;
@@ -154,14 +160,14 @@ namespace QuavaVan
             // InitAnimation is called last because it indexes the animation names assigned above.
             emptyShotCounter = EmptyShotLimit;
             
-            InitAnimation();
+            __n30f3eb204192f8496e6b3b83();
         }
 
         /// <summary>
         /// Layers rank the overlays: fire clips on 2 over water and run-hit on 1, hit on 4, and die
         /// on 10 above everything; die clamps on its last frame.
         /// </summary>
-        public override void InitAnimation()
+        public override void __n30f3eb204192f8496e6b3b83()
         {
             charAnimation[fireAnimation].layer = 2;
             charAnimation[fireAnimation].blendMode = AnimationBlendMode.Additive;
@@ -187,11 +193,11 @@ namespace QuavaVan
         }
 
 
-        public override void Update()
+        public override void __nc555eab45d08845ae9f10d45()
         {
             // During recoil the base movement update is skipped and the character is forced to
             // stand, except when dashing or dead (moveState 3).
-            if (recoilTimer > 0 && !player.isDashing())
+            if (recoilTimer > 0 && !player.appl())
             {
                 if (moveState != 3)
                 {
@@ -200,12 +206,12 @@ namespace QuavaVan
             }
             else
             {
-                base.Update();
+                base.__nc555eab45d08845ae9f10d45();
             }
 
             // In lock state nothing below runs: recoil does not count down, no attack happens and
             // animations are not updated.
-            if (MonoBasicLevel.levelManager.IsLockState())
+            if (MonoBasicLevel.levelManager.arpa())
             {
                 return;
             }
@@ -215,9 +221,9 @@ namespace QuavaVan
                 recoilTimer -= Time.deltaTime;
             }
 
-            if (!MonoBasicLevel.levelManager.IsNotMoving())
+            if (!MonoBasicLevel.levelManager.arnc())
             {
-                if (!player.isDaoDashing())
+                if (!player.appo())
                 {
                     DoAttack();
                 }
@@ -230,30 +236,30 @@ namespace QuavaVan
             }
 
             UpdateAnimation();
-            gunFirer.Tick();
+            gunFirer.Update();
         }
 
-        public override int GetAmmoCap()
+        public override int __n1347c120e654db31caff99d4()
         {
             return ammoCounter.GetAmmoCap();
         }
 
-        public override int GetRemainingBulletNumberNoReload()
+        public override int __ndce37f3512b6337d27290436()
         {
             return ammoCounter.GetCount();
         }
 
-        public override void SetAmmoCap(int ammoCap)
+        public override void __n01da380a2b8585b596309066(int ammoCap)
         {
             ammoCounter.SetAmmoCap(ammoCap);
         }
 
-        public override void SetRemainingBullet(float remainingBullet)
+        public override void __n730cf5cef8fe9097fe1f450c(float remainingBullet)
         {
             ammoCounter.SetCount(remainingBullet);
         }
 
-        public override void LoadAmmo()
+        public override void __n7d2862621c8bd4880d60e30b()
         {
             ammoCounter.SetCount(ammoCounter.GetAmmoCap());
         }
@@ -272,7 +278,7 @@ namespace QuavaVan
                 {
                     charAnimation.Stop();
                     bool flag = charAnimation.Play(dieAnimation);
-                    player.getSoundCenter().PlayUnitSound(6);
+                    player.apoc().kji(6);
                 }
                 return;
             }
@@ -300,18 +306,18 @@ namespace QuavaVan
                 idleSoundTimer = UnityEngine.Random.value * 7f;
                 if (UnityEngine.Random.value < 0.5f)
                 {
-                    player.getSoundCenter().PlayUnitSound(3);
+                    player.apoc().kji(3);
                 }
                 else
                 {
-                    player.getSoundCenter().PlayUnitSound(2);
+                    player.apoc().kji(2);
                 }
             }
 
-            if (player.isSpeedBuffed())
+            if (player.apoq())
             {
                 charAnimation[runAnimation].speed = 2.5f;
-                player.getSoundCenter().PlayUnitSound(5);
+                player.apoc().kji(5);
             }
             else
             {
@@ -345,7 +351,7 @@ namespace QuavaVan
                     charAnimation[afterFireAnimation].time = 0.02f;
                 }
             }
-            if (player.IsInWater())
+            if (player.apou())
             {
                 if (moveState == 1)
                 {
@@ -361,7 +367,7 @@ namespace QuavaVan
                         charAnimation.Play(waterRunAnimation);
                     }
                 }
-                player.getSoundCenter().PlayUnitSound(5);
+                player.apoc().kji(5);
             }
             if (isHit)
             {
@@ -388,7 +394,7 @@ namespace QuavaVan
 
         private void DoAttack()
         {
-            if (moveState == 3 || !player.CanAttack())
+            if (moveState == 3 || !player.uat())
             {
                 return;
             }
@@ -402,21 +408,21 @@ namespace QuavaVan
             // Cleared every attack tick so UpdateAnimation sees it only on the frame a shot is
             // fired.
             hasFired = false;
-            IController controller = player.getController();
+            IController controller = player.apnz();
             bool flag = pendingExtraShots > 0 && extraShotTimer >= 0.1f;
             bool isNotConsumeAmmo;
             // isNotConsumeAmmo is true when the shot may proceed; for energy weapons it compares
             // the shot cost ratio against the shield ratio, and it is false when ammoCost is zero
             // or less.
-            if (!isAmmoBased)
+            if (!isFreeBullet)
             {
                 if (ammoCounter.CanDecrease())
                 {
-                    if (player.ammoCost.value > 0f)
+                    if (player.tlz.value > 0f)
                     {
                         // Example: cost 1, attack 200, cap 10, ammoCost 2 gives 2 * 200 / 100 / 10
                         // / 2 = 0.2, allowed if the shield ratio exceeds 0.2.
-                        isNotConsumeAmmo = ((1 + player.normalAmmoCost.value) * player.GetAttackValue() / 100d / ammoCounter.GetAmmoCap() / player.ammoCost.value < player.GetDaoShieldRatio());
+                        isNotConsumeAmmo = ((1 + player.trj.value) * player.apni() / 100d / ammoCounter.GetAmmoCap() / player.tlz.value < player.apnn());
                     }
                     else
                     {
@@ -435,21 +441,21 @@ namespace QuavaVan
             bool flag2 = isNotConsumeAmmo;
             // An extra shot fires regardless of input, cooldown or hit state; a normal shot needs
             // key state 2, an elapsed cooldown and no hit.
-            if (flag || (controller.GetKeyCodeData(weaponSlot + 1) == 2 && fireCooldown.value <= 0 && !isHit))
+            if (flag || (controller.__nbd4fc42a21f1f860a1030e6e(weaponSlot + 1) == 2 && fireCooldown.value <= 0 && !isHit))
             {
                 float magnificationRatio;
                 if (!flag2 && !flag)
                 {
-                    SetFireState(2);
-                    player.getUIPlayerEnergyShield().ShowEmpty();
+                    tgn(2);
+                    player.apny().ugu();
                     // Empty-shot counting applies only when ammoCost is zero or less; the early
                     // return skips the rest of this shot.
-                    if (player.ammoCost.value <= 0f)
+                    if (player.tlz.value <= 0f)
                     {
                         emptyShotCounter--;
                         if (emptyShotCounter <= 0)
                         {
-                            player.NotifyOutOfEnergy();
+                            player.ubc();
                             emptyShotCounter = EmptyShotLimit;
                             return;
                         }
@@ -459,24 +465,24 @@ namespace QuavaVan
                 {
                     if (!flag)
                     {
-                        magnificationRatio = attackDamage.value * player.damageBonus.value * player.GetDamageRatio(weaponSlot + 1);
+                        magnificationRatio = attackDamage.value * player.tmc.value * player.appy(weaponSlot + 1);
                         // Cooldown covers both the firing interval and the after-fire clip length,
                         // so the follow-through finishes before the next shot.
                         fireCooldown.value = chargingSpeed.value + charAnimation[afterFireAnimation].length;
                         recoilTimer = recoilDuration.value * chargingSpeedScale;
-                        int nextRemainingBullet = CalculateTotalConsumingBullet(ammoCounter.GetCount(), ammoCounter.GetAmmoCap());
-                        if (ammoCounter.CanDecrease() && !isAmmoBased)
+                        int nextRemainingBullet = tgo(ammoCounter.GetCount(), ammoCounter.GetAmmoCap());
+                        if (ammoCounter.CanDecrease() && !isFreeBullet)
                         {
-                            player.ChangeRemainingBulletRatio(nextRemainingBullet * player.GetAttackValue() / 100f / ammoCounter.GetAmmoCap() / player.ammoCost.value);
-                            player.setNewBullSkillTime(3, 5);
+                            player.uay(nextRemainingBullet * player.apni() / 100f / ammoCounter.GetAmmoCap() / player.tlz.value);
+                            player.uca(3, 5);
                         }
                         else
                         {
                             ammoCounter.SetCount(nextRemainingBullet);
-                            UpdateRemainingBullet();
+                            apnd();
                         }
                         hasFired = true;
-                        if (multiShotDamageRatio.value > 0f)
+                        if (szb.value > 0f)
                         {
                             // A multi-shot ratio above zero queues two extra shots, each fired 0.1
                             // seconds apart with a zero magnification ratio.
@@ -493,12 +499,12 @@ namespace QuavaVan
                         pendingExtraShots--;
                     }
                     extraShotTimer = 0f;
-                    DoAnimation();
+                    __nb526b58ea54eb5e51923aaa2();
                     // Spread in degrees converted to radians; GROUND_CONST projects the angle into
                     // the beam target angle.
                     float rotationYAngle = UnityEngine.Random.Range(-spreadAngle.value, spreadAngle.value) * 0.017453292f;
                     float beamTargetAngle = rotationYAngle * LevelConstants.GROUND_CONST;
-                    if (player.IsFacingRight())
+                    if (player.__n1f18d650d205d71d934c3646())
                     {
                         if (rotationYAngle > 0f)
                         {
@@ -513,9 +519,9 @@ namespace QuavaVan
                             beamTargetAngle = -3.1415927f - beamTargetAngle;
                         }
                     }
-                    ICollision nearestCollision = CollisionManager.GetNearestEnemyCollision(this, rotationYAngle, EntityData.GetEntityGroup(player.getPlayerEntityType()));
+                    ICollision nearestCollision = CollisionManager.kjs(this, rotationYAngle, EntityData.nvk(player.appd()));
                     float beamOffsetX = GlobalVars.GetBeamLength() * 2f;
-                    if (player.IsFacingRight())
+                    if (player.__n1f18d650d205d71d934c3646())
                     {
                         beamOffsetX = -beamOffsetX;
                     }
@@ -524,11 +530,11 @@ namespace QuavaVan
                     beamOffset.z += UnityEngine.Mathf.Abs(beamOffsetX) * UnityEngine.Mathf.Sin(rotationYAngle);
                     beamOffset.y = beamOffset.z * LevelConstants.GROUND_CONST;
                     beamOffset -= modelTransform.position;
-                    Vector3 coord = player.getPlayerPosition();
+                    Vector3 coord = player.__nbd4fc42a21f1f860a1030e6e();
                     coord.x += beamOffsetX;
                     // Lock-on only replaces the default aim point when the enemy is at or beyond
                     // it in the facing direction.
-                    if (nearestCollision != null && ((player.IsFacingRight() && nearestCollision.getPlayerPosition().x >= coord.x) || (!player.IsFacingRight() && nearestCollision.getPlayerPosition().x <= coord.x)))
+                    if (nearestCollision != null && ((player.__n1f18d650d205d71d934c3646() && nearestCollision.getPlayerPosition().x >= coord.x) || (!player.__n1f18d650d205d71d934c3646() && nearestCollision.getPlayerPosition().x <= coord.x)))
                     {
                         coord = nearestCollision.getPlayerPosition();
                     }
@@ -539,7 +545,7 @@ namespace QuavaVan
                     {
                         nearestCollision = null;
                     }
-                    if (player.IsFacingRight())
+                    if (player.__n1f18d650d205d71d934c3646())
                     {
                         if (coord.x > modelTransform.position.x + beamRange * 0.5)
                         {
@@ -559,9 +565,9 @@ namespace QuavaVan
                         flag3 = true;
                     }
                     doRPGBeam(flag3, magnificationRatio);
-                    MonoBasicLevel.levelManager.getCameraUpdate().setCameraShake(modelTransform.position, player.IsFacingRight());
-                    DoRPGDamage(beamOffset, player.IsFacingRight());
-                    SetFireState(0);
+                    MonoBasicLevel.levelManager.fx().pp(modelTransform.position, player.__n1f18d650d205d71d934c3646());
+                    DoRPGDamage(beamOffset, player.__n1f18d650d205d71d934c3646());
+                    tgn(0);
                 }
             }
         }
@@ -571,7 +577,7 @@ namespace QuavaVan
             float num = modelTransform.position.x;
             float num2 = modelTransform.position.y;
             float z = modelTransform.position.z;
-            if (player.IsFacingRight())
+            if (player.__n1f18d650d205d71d934c3646())
             {
                 // The firing offset is mirrored by facing, matching the sign used for the beam
                 // offset.
@@ -582,52 +588,52 @@ namespace QuavaVan
                 num += (float)firingOffsetX;
             }
             num2 += (float)firingOffsetY;
-            gunFirer.fire(num, num2, z, 1f, 0f, beamOffset, isFacingRight);
-            MonoBasicLevel.levelManager.getCameraQuake().StartQuake(cameraQuakeDuration, cameraQuakeDistance);
+            gunFirer.Fire(num, num2, z, 1f, 0f, beamOffset, isFacingRight);
+            MonoBasicLevel.levelManager.getCameraQuake().ajp(cameraQuakeDuration, cameraQuakeDistance);
         }
 
-        public override void Revive(Vector3 position, bool isFacingRight)
+        public override void __n58f7b0780592032e4d8602a3(Vector3 position, bool isFacingRight)
         {
-            base.Revive(position, isFacingRight);
+            base.__n58f7b0780592032e4d8602a3(position, isFacingRight);
             pendingExtraShots = 0;
             extraShotTimer = 0f;
             recoilTimer = 0f;
-            InitAnimation();
+            __n30f3eb204192f8496e6b3b83();
             // Called after InitAnimation so the revived state starts with reset extra-shot, recoil
             // and animation state.
-            gunFirer.fire();
+            gunFirer.Reset();
         }
 
-        public override void UpdateAnimationOnly()
+        public override void __na06c8553813cf53188d73c1b()
         {
-            base.UpdateAnimationOnly();
+            base.__na06c8553813cf53188d73c1b();
             UpdateAnimation();
         }
 
-        public override void UpdateWhilePaused()
+        public override void __n6ab26e5d14ad455b0508f428()
         {
             // Keeps the cooldown running while paused so a pause does not delay the next shot.
             if (fireCooldown.value > 0f)
             {
                 fireCooldown.value -= UnityEngine.Time.deltaTime;
             }
-            base.UpdateWhilePaused();
-            gunFirer.Tick();
+            base.__n6ab26e5d14ad455b0508f428();
+            gunFirer.Update();
         }
 
         public void doRPGBeam(bool hasTarget, float magnificationRatio)
         {
-            float num = attackDamage.value * player.GetDamageRatio(weaponSlot + 1);
+            float num = attackDamage.value * player.appy(weaponSlot + 1);
             // With no multi-shot ratio the damage uses a factor of 1 rather than 0.
-            float num2 = num * (multiShotDamageRatio.value > 0f ? multiShotDamageRatio.value : 1f);
-            float num3 = splashDamage.value * (multiShotDamageRatio.value > 0f ? multiShotDamageRatio.value : 1f);
+            float num2 = num * (szb.value > 0f ? szb.value : 1f);
+            float num3 = splashDamage.value * (szb.value > 0f ? szb.value : 1f);
             // Direction sign: +1 facing left, -1 facing right, applied to spawn offset and
             // projectile speed.
-            float num4 = !player.IsFacingRight() ? 1f : -1f;
-            BaseRPGArrow newRPGArrow = MonoBasicLevel.levelManager.getPoolManager().GetRPGBullet(modelTransform.position + new Vector3(beamRange * num4, 0f, 0f), projectileSpeed.value * num4, num2, blastRadius.value, burnDuration.value + player.burnDurationBonus.value, chargePower.value, chargeDamage.value, num3, hasTarget, player, player.getElementType(), elementPower.value, this, true, magnificationRatio);
+            float num4 = !player.__n1f18d650d205d71d934c3646() ? 1f : -1f;
+            BaseRPGArrow newRPGArrow = MonoBasicLevel.levelManager.getPoolManager().GetRPGBullet(modelTransform.position + new Vector3(beamRange * num4, 0f, 0f), projectileSpeed.value * num4, num2, blastRadius.value, burnDuration.value + player.burnDurationBonus.value, chargePower.value, chargeDamage.value, num3, hasTarget, player, __n17ad7c180b87fe33a4031ee9(), this, true, magnificationRatio);
         }
 
-        public override void UpdateNewChargingSpeed(float newChargingSpeedValue)
+        public override void __n12200e3db252eac7e87be072(float newChargingSpeedValue)
         {
             chargingSpeed.value = newChargingSpeedValue;
             // Example: base 0.5 and new value 0.25 give a scale of 0.5, halving later recoil
@@ -635,12 +641,12 @@ namespace QuavaVan
             chargingSpeedScale = newChargingSpeedValue / baseChargingSpeed;
         }
 
-        public override float GetChargingSpeed()
+        public override float __n471c3cec4a5849072570e14a()
         {
             return chargingSpeed.value;
         }
 
-        public override void resetShieldstone()
+        public override void __n465a2bc90d4b81f7bbea3071()
         {
             hasFired = false;
         }
