@@ -81,9 +81,9 @@ namespace QuavaVan
         {
             // Screen shake for each shot is taken from the level tables: the timer is the level
             // increment, and the amplitude is 1.5 times the level's max hurt.
-            this.shootShakeTimer = WeaponGeneralLogicDataV2.getIncrement(level);
-            this.shootShakeAmplitude = 1.5f * WeaponGeneralLogicDataV2.getMaxHurt(level);
-            this.usedSkillIds.Add(1);
+            this.shootShakeTimer = WeaponGeneralLogicDataV2.apuw(level);
+            this.shootShakeAmplitude = 1.5f * WeaponGeneralLogicDataV2.apuy(level);
+            this.targetType.Add(1);
             this.shootFlags = false;
             // This value becomes windupTimer in initComponents, so it serves as the turret's
             // lifetime.
@@ -95,11 +95,11 @@ namespace QuavaVan
             this.speedMin = startAngle;
             this.speedMax = endAngle;
             this.pickAngle = hurtBonus;
-            this.firePointOffsetX = WeaponGeneralLogicDataV2.getFirePointOffset(level).x;
-            this.firePointOffsetY = WeaponGeneralLogicDataV2.getFirePointOffset(level).y;
+            this.firePointOffsetX = WeaponGeneralLogicDataV2.getSkillShootOffset(level).x;
+            this.firePointOffsetY = WeaponGeneralLogicDataV2.getSkillShootOffset(level).y;
             this.fireSound = ((GameObject)UnityEngine.Object.Instantiate(AssetBundleManager.getInstance().load("Audio/Sound/Player/Weapons/ThrowAExplode"))).GetComponent<AudioSource>();
             this.fireSound.loop = false;
-            this.weaponId = WeaponGeneralLogicV2.weaponId[this.configId];
+            this.weaponId = WeaponGeneralLogicV2.weaponId[this.weaponIndex];
             this.shootType = getShootType(this.weaponId);
 
             if (this.shootType == ShootType.ChargeShoot)
@@ -143,7 +143,7 @@ namespace QuavaVan
 
             // When the channel's attack-up value is positive, the attack-up effect is attached on
             // the first logic update.
-            if (ApplicationDataManager.Channel.attackUp.value > 0.0)
+            if (this.owner.tpo.value > 0.0)
             {
                 isNeedAttackUp = true;
             }
@@ -199,17 +199,17 @@ namespace QuavaVan
         /// The pick sound is replaced with the abandon sound before playing, so recycling sounds
         /// different from expiring or using the turret.
         /// </summary>
-        public override void recycle()
+        public override void __n7c6348f7ea8a4e831aafe688()
         {
-            UnityEngine.Object.Destroy(this.pickSound.gameObject);
-            this.pickSound = ((GameObject)UnityEngine.Object.Instantiate(AssetBundleManager.getInstance().load("Audio/Sound/Player/Weapons/ThrowAbandon"))).GetComponent<AudioSource>();
-            this.pickSound.loop = false;
-            MonoBasicLevel.levelManager.getWorldSfxSystem().createOneShotWorldSfx(this.transform.position);
+            UnityEngine.Object.Destroy(this.audio.gameObject);
+            this.audio = ((GameObject)UnityEngine.Object.Instantiate(AssetBundleManager.getInstance().load("Audio/Sound/Player/Weapons/ThrowAbandon"))).GetComponent<AudioSource>();
+            this.audio.loop = false;
+            MonoBasicLevel.levelManager.getWorldSfxSystem().pn(this.transform.position);
             if (!AudioGeneralLogicV2.getisSoundOff())
             {
-                this.pickSound.Play();
+                this.audio.Play();
             }
-            this.hideDisappear();
+            this.onAtkEnd();
         }
 
         /// <summary>
@@ -218,30 +218,30 @@ namespace QuavaVan
         /// </summary>
         public void expire()
         {
-            if (this.isDestroyed)
+            if (this.isDead)
             {
                 return;
             }
-            MonoBasicLevel.levelManager.getWorldSfxSystem().createOneShotWorldSfx(this.transform.position);
+            MonoBasicLevel.levelManager.getWorldSfxSystem().pn(this.transform.position);
             if (!AudioGeneralLogicV2.getisSoundOff())
             {
-                this.pickSound.Play();
+                this.audio.Play();
             }
-            this.hideDisappear();
+            this.onAtkEnd();
         }
 
         /// <summary>
         /// The turret swaps its placeholder prefab for the configured thrower model. It then
         /// restores position and facing, because the new instance starts at its own defaults.
         /// </summary>
-        protected override void initComponents()
+        protected override void doFinishAttack()
         {
             Vector3 position = this.transform.position;
-            bool flag = base.IsFacingRight();
-            UnityEngine.Object.Destroy(this.prefabInstance);
-            this.prefabInstance = (GameObject)UnityEngine.Object.Instantiate(MonoBasicLevel.levelManager.getThrowerConfig().getNormalThrower(this.configId));
-            this.animation = this.prefabInstance.animation;
-            this.transform = this.prefabInstance.transform;
+            bool flag = base.__n1f18d650d205d71d934c3646();
+            UnityEngine.Object.Destroy(this.knd);
+            this.knd = (GameObject)UnityEngine.Object.Instantiate(MonoBasicLevel.levelManager.arnr().agvz(this.weaponIndex));
+            this.animation = this.knd.animation;
+            this.knf = this.knd.transform;
             TransformExtension.setEulerAngleZ(this.transform, -0.5f);
             this.transform.position = position;
             // Height on screen is derived from depth. For example, z = 100 gives y = 100 *
@@ -265,9 +265,9 @@ namespace QuavaVan
             {
                 TransformExtension.setPositionY(this.transform, this.transform.position.y - 10f);
             }
-            MonoBasicLevel.levelManager.getWorldSfxSystem().createOneShotWorldSfx(this.transform.position);
-            this.shadow = MonoBasicLevel.levelManager.getWorldSfxSystem().AddShadow(this.transform, 0.8f, false, 1f, 0f, 2f);
-            // Shooting starts only here. Until then canUse is false and updateLogic returns early.
+            MonoBasicLevel.levelManager.getWorldSfxSystem().pn(this.transform.position);
+            this.shadowObj = MonoBasicLevel.levelManager.getWorldSfxSystem().pl(this.transform, 0.8f, false, 1f, 0f, 2f);
+            // Shooting starts only here. Until then canUse is false and the update returns early.
             this.shootFlags = true;
             this.windupTimer = this.interval;
             // The first target search runs after searchInterval (0.3 seconds). No shot is fired on
@@ -285,9 +285,9 @@ namespace QuavaVan
             base.doUpdate();
         }
 
-        protected override void updateLogic()
+        protected override void __n4e399d0536e9eb556ea05e7c()
         {
-            base.updateLogic();
+            base.__n4e399d0536e9eb556ea05e7c();
             if (!this.shootFlags)
             {
                 return;
@@ -338,7 +338,7 @@ namespace QuavaVan
             }
             if (this.gunFirer != null)
             {
-                this.gunFirer.update();
+                this.gunFirer.Update();
             }
             updateVFX();
         }
@@ -350,7 +350,7 @@ namespace QuavaVan
         public void dischargeFireball()
         {
             ICollision neareastMonster = null;
-            List<ICollision> collisionList = CollisionManager.getGroundCollisionListForItem(EntityData.getMasks(this.entityData.getCollisionType()));
+            List<ICollision> collisionList = CollisionManager.kjs(EntityData.nvk(this.owner.appd()));
             using (List<ICollision>.Enumerator enumerator = collisionList.GetEnumerator())
             {
                 ICollision candidate;
@@ -374,13 +374,13 @@ namespace QuavaVan
                     {
                         continue;
                     }
-                    // When IsFacingRight() is true, only candidates to the left within 1200 units
+                    // When the inverted facing is true, only candidates to the left within 1200 units
                     // pass. Otherwise, only candidates to the right within 1200 units pass.
-                    if (IsFacingRight() && (candidate.getPosition().x - this.transform.position.x >= 0f || this.transform.position.x - candidate.getPosition().x > 1200f))
+                    if (__n1f18d650d205d71d934c3646() && (candidate.getPosition().x - this.transform.position.x >= 0f || this.transform.position.x - candidate.getPosition().x > 1200f))
                     {
                         continue;
                     }
-                    if (IsFacingRight() || (candidate.getPosition().x - this.transform.position.x > 0f && candidate.getPosition().x - this.transform.position.x <= 1200f))
+                    if (__n1f18d650d205d71d934c3646() || (candidate.getPosition().x - this.transform.position.x > 0f && candidate.getPosition().x - this.transform.position.x <= 1200f))
                     {
                         // The first valid candidate seeds the comparison. Ties keep the earlier
                         // candidate, because the comparison is strict.
@@ -413,7 +413,7 @@ namespace QuavaVan
             float num2 = num * LevelConstants.ACTIVE_WORLD_VERTICAL_OFFSET;
             // The angle is mirrored about π so the spread points left. For example, +0.1 becomes π
             // − 0.1, and −0.1 becomes −π + 0.1.
-            if (IsFacingRight())
+            if (__n1f18d650d205d71d934c3646())
             {
                 if (num > 0f)
                 {
@@ -426,10 +426,10 @@ namespace QuavaVan
                     num2 = -3.14159274f - num2;
                 }
             }
-            ICollision hitGround = CollisionManager.getGroundCollisionForItem(this, num, EntityData.getGroundHeightMask(this.entityData.getCollisionType()));
+            ICollision hitGround = CollisionManager.kjs(this, num, EntityData.nvk(this.owner.appd()));
             // Without a hit, the tracer runs a default length of two feet along the angle.
             float num3 = GlobalVars.getHorizontalUnitsPerFoot() * 2f;
-            if (IsFacingRight())
+            if (__n1f18d650d205d71d934c3646())
             {
                 num3 = -num3;
             }
@@ -446,7 +446,7 @@ namespace QuavaVan
                 // is forced from facing.
                 if (temporaryDir == 0f)
                 {
-                    if (IsFacingRight())
+                    if (__n1f18d650d205d71d934c3646())
                     {
                         temporaryDir = -1f;
                     }
@@ -455,14 +455,14 @@ namespace QuavaVan
                         temporaryDir = 1f;
                     }
                 }
-                // The hit counts only when IsValidAttack rejects it. In that case the tracer is
+                // The hit counts only when the range check rejects it. In that case the tracer is
                 // cut to the hit point. Otherwise the hit is dropped and the bullet flies its
                 // default length.
-                if (!BattleInfo.IsValidAttack(temporaryDir, this.speedMax))
+                if (!this.weaponEffect.__n43882baa21a7479ae6990c2a(temporaryDir, this.speedMax))
                 {
                     between = hitGround.getPosition() - this.transform.position;
                     num3 = temporaryDir;
-                    if (BattleInfo.IsOneHitDeath(this.speedMin))
+                    if (this.weaponEffect.__n218dce40be32f613cff79013(this.speedMin))
                     {
                         this.isAttackUp = true;
                     }
@@ -470,7 +470,7 @@ namespace QuavaVan
                     {
                         this.isAttackUp = false;
                     }
-                    ICollision hitActor = InteractiveManager.getHitActor(this, hitGround, this.usedSkillIds.ToArray());
+                    ICollision hitActor = InteractiveManager.getHitActor(this, hitGround, this.targetType.ToArray());
                 }
                 else
                 {
@@ -479,16 +479,16 @@ namespace QuavaVan
             }
             if (hitGround is BaseNPC)
             {
-                BattleInfo.ComboUpDateByAddWithNoParam();
+                this.weaponEffect.__n79c2a5503350b435a0038d95();
             }
-            if (hitGround is BaseNPC && this.belongToState.getAttackTarget() != null)
+            if (hitGround is BaseNPC && this.owner.apoh() != null)
             {
-                if ((hitGround as BaseNPC).getBelongToNpcThread() == this.belongToState.getAttackTarget().getBelongToNpcThread())
+                if ((hitGround as BaseNPC).__nce43ee4403938454977cd110() == this.owner.apoh().__nce43ee4403938454977cd110())
                 {
-                    this.belongToState.onPlayerAttackOpened();
+                    this.owner.udb();
                 }
             }
-            this.shoot(num2, num3, between, IsFacingRight());
+            this.shoot(num2, num3, between, __n1f18d650d205d71d934c3646());
             // The fire animation is scaled to match the shot rate. For example, 0.1667 / 0.5 gives
             // a speed of about 0.33.
             this.animation["MachineGunFireAni"].speed = this.FlameSpawnTimer / this.shootInterval;
@@ -504,7 +504,7 @@ namespace QuavaVan
             float num = this.transform.position.x;
             float num2 = this.transform.position.y;
             float num3 = this.transform.position.z;
-            if (IsFacingRight())
+            if (__n1f18d650d205d71d934c3646())
             {
                 num -= this.firePointOffsetX;
             }
@@ -515,15 +515,15 @@ namespace QuavaVan
             num2 += this.firePointOffsetY;
             if (this.gunFirer != null)
             {
-                this.gunFirer.fire(num, num2, num3, temporaryDir, temporaryAngle, between, flip);
+                this.gunFirer.Fire(num, num2, num3, temporaryDir, temporaryAngle, between, flip);
             }
-            MonoBasicLevel.levelManager.getHUDUIManager().startShake(this.shootShakeTimer, this.shootShakeAmplitude);
+            MonoBasicLevel.levelManager.arnh().ajp(this.shootShakeTimer, this.shootShakeAmplitude);
             Vector3 off = this.flameOffsetXY;
             if (flip)
             {
                 off.x = -off.x;
             }
-            MonoBasicLevel.levelManager.getWorldSfxSystem().createBulletCaseFlyWorldSfx(this.transform.position + off, IsFacingRight(), this.FlameSpeedMinAndMax, this.FlameRangeYMinAndMax, this.FlameRotateSpeedMinAndMax, this.FlameScaleMinAndMax, (int)this.FlameRotateSpeed, (int)this.FlameLifeTime);
+            MonoBasicLevel.levelManager.getWorldSfxSystem().createBulletCaseFlyWorldSfx(this.transform.position + off, __n1f18d650d205d71d934c3646(), this.FlameSpeedMinAndMax, this.FlameRangeYMinAndMax, this.FlameRotateSpeedMinAndMax, this.FlameScaleMinAndMax, (int)this.FlameRotateSpeed, (int)this.FlameLifeTime);
             if (!AudioGeneralLogicV2.getisSoundOff())
             {
                 // The sound is stopped before it plays, so each shot restarts the clip instead of
@@ -574,7 +574,7 @@ namespace QuavaVan
             {
                 return;
             }
-            if (IsFacingRight())
+            if (__n1f18d650d205d71d934c3646())
             {
                 TransformExtension.setEulerAngleY(this.particleParent.transform, 0f);
                 this.particleParent.transform.localPosition = this.transform.position + new Vector3(-this.firePointOffsetX, this.firePointOffsetY, -5f);
@@ -635,7 +635,7 @@ namespace QuavaVan
             Transform particleTransform = this.particleParent2.transform;
             Vector3 a = this.getPosition();
             float num;
-            if (IsFacingRight())
+            if (__n1f18d650d205d71d934c3646())
             {
                 num = -1f;
             }
@@ -664,7 +664,7 @@ namespace QuavaVan
             float num2 = num * LevelConstants.ACTIVE_WORLD_VERTICAL_OFFSET;
             // The ray length is negative when facing left by the inverted rule.
             float num3 = 1200f;
-            if (IsFacingRight())
+            if (__n1f18d650d205d71d934c3646())
             {
                 if (num > 0f)
                 {
@@ -678,7 +678,7 @@ namespace QuavaVan
                 }
                 num3 = -1200f;
             }
-            List<ICollision> groundCollisionListForItem = CollisionManager.getGroundCollisionListForItem(this, num, num3, EntityData.getGroundHeightMask(this.entityData.getCollisionType()));
+            List<ICollision> groundCollisionListForItem = CollisionManager.kjt(this, num, num3, EntityData.nvk(this.owner.appd()));
             bool flag = false;
             bool flag2 = false;
             int num4 = 0;
@@ -699,14 +699,14 @@ namespace QuavaVan
                             num4++;
                         }
                     }
-                    ICollision hitActor = InteractiveManager.getHitActor(this, current2, this.usedSkillIds.ToArray());
+                    ICollision hitActor = InteractiveManager.getHitActor(this, current2, this.targetType.ToArray());
                     if (!flag2 && current2 is BaseNPC)
                     {
                         flag2 = true;
                     }
                     if (!flag && current2 is BaseNPC)
                     {
-                        if (this.belongToState.getAttackTarget() != null && (current2 as BaseNPC).getBelongToNpcThread() == this.belongToState.getAttackTarget().getBelongToNpcThread())
+                        if (this.owner.apoh() != null && (current2 as BaseNPC).__nce43ee4403938454977cd110() == this.owner.apoh().__nce43ee4403938454977cd110())
                         {
                             flag = true;
                         }
@@ -715,15 +715,15 @@ namespace QuavaVan
             }
             if (flag2)
             {
-                BattleInfo.ComboUpDateByAddWithNoParam();
+                this.weaponEffect.__n79c2a5503350b435a0038d95();
             }
             if (flag)
             {
-                this.belongToState.onPlayerAttackOpened();
+                this.owner.udb();
             }
         }
 
-        public override void destroySelf()
+        public override void destroy()
         {
             if (this.fireSound != null)
             {
@@ -753,27 +753,27 @@ namespace QuavaVan
                 this.arrow = null;
             }
             this.animatorArrow = null;
-            base.destroySelf();
+            base.destroy();
         }
 
-        public override void use()
+        public void __n1b9182302d3fd5a06d908f10()
         {
-            MonoBasicLevel.levelManager.getWorldSfxSystem().createOneShotWorldSfx(this.transform.position);
+            MonoBasicLevel.levelManager.getWorldSfxSystem().pn(this.transform.position);
             if (!AudioGeneralLogicV2.getisSoundOff())
             {
-                this.pickSound.Play();
+                this.audio.Play();
             }
-            this.hideDisappear();
+            this.onAtkEnd();
         }
-        public override void hideDisappear()
+        public override void onAtkEnd()
         {
-            base.hideDisappear();
+            base.onAtkEnd();
             if (this.gunFirer != null)
             {
-                this.gunFirer.clear();
+                this.gunFirer.Reset();
             }
         }
-        public override bool canUse()
+        public override bool __n8cbe9b40a9caad8751f0d148()
         {
             return this.shootFlags;
         }
@@ -786,39 +786,39 @@ namespace QuavaVan
             return 999999;
         }
 
-        public override int getMaxUseDistance()
+        public override int __ne77b9a9ae9e30b0dbdb6f510()
         {
             return 50;
         }
-        public override AttackData lockHitTarget(ICollision other)
+        public override AttackData getAttackData(ICollision other)
         {
             // Damage scales with attack-up. For example, hurt 10, attack-up 1 and an attack-up
             // value of 0.5 give 15.
-            float hitPoint = this.hurt * (1f + (float)ApplicationDataManager.Channel.attackUp.value * MonoBasicLevel.levelManager.getThrowerConfig().getAttackUpValue());
+            float hitPoint = this.hurt * (1f + (float)this.owner.tpo.value * MonoBasicLevel.levelManager.arnr().agvw());
 
             AttackData.AttackLevel level;
             if (this.isAttackUp)
             {
                 // A one-hit-death attack multiplies damage by at least 1. A oneHitDeath value of 0
                 // gives ×2, so 15 becomes 30, and the attack is raised to LEVEL2.
-                hitPoint *= Mathf.Max(1f, 2f + ApplicationDataManager.Channel.oneHitDeath.value);
+                hitPoint *= Mathf.Max(1f, 2f + this.owner.tly.value);
                 level = AttackData.AttackLevel.LEVEL2;
             }
             else
             {
                 level = AttackData.AttackLevel.LEVEL1;
             }
-            hitPoint *= BattleInfo.getPlayerHurtFreezePercentage();
-            return DataLogicV2.getHittedData(new AttackData(base.getEntityType(), hitPoint, IsFacingRight(), true, 0f, 0f, DataLogicV2.getBuffPercent(this.configId), DataLogicV2.getBuffMinTime(this.configId), DataLogicV2.getBuffMaxTime(this.configId), AttackData.AttackRange.LONG_RANGE, AttackData.AttackMode.INVALID, level));
+            hitPoint *= this.weaponEffect.__n0b427acd4088d248408e38b3();
+            return DataLogicV2.getHittedData(new AttackData(this.getCaster(), hitPoint, __n1f18d650d205d71d934c3646(), true, 0f, 0f, DataLogicV2.getBuffPercent(this.weaponIndex), DataLogicV2.getBuffMinTime(this.weaponIndex), DataLogicV2.getBuffMaxTime(this.weaponIndex), AttackData.AttackRange.LONG_RANGE, AttackData.AttackMode.INVALID, level));
         }
 
         /// <summary>
         /// Returns the opposite of the base facing, and every direction check in this class relies
         /// on that.
         /// </summary>
-        public override bool IsFacingRight()
+        public override bool __n1f18d650d205d71d934c3646()
         {
-            return !base.IsFacingRight();
+            return !base.__n1f18d650d205d71d934c3646();
         }
         public void onLifeEnd()
         {
@@ -829,7 +829,7 @@ namespace QuavaVan
             this.go_AttackUp2 = (GameObject)UnityEngine.Object.Instantiate(AssetBundleManager.getInstance().load("Effect/PureParticle/AttackUp2Particle"));
             this.go_AttackUp2.transform.parent = this.transform;
             this.go_AttackUp2.transform.localPosition = new Vector3(0f, 0f, 10f);
-            MonoBasicLevel.levelManager.getVFXController().tuneSorting(this.go_AttackUp2, 3100);
+            MonoBasicLevel.levelManager.arnj().agoq(this.go_AttackUp2, 3100);
         }
         /// <summary>
         /// Delayed callbacks check for recycling, because the turret may be gone by the time they
@@ -837,7 +837,7 @@ namespace QuavaVan
         /// </summary>
         private void attackUpDone1()
         {
-            if (!this.isRecycled())
+            if (!this.isDead)
             {
                 if (this.particleParent2 != null)
                 {
@@ -847,7 +847,7 @@ namespace QuavaVan
         }
         private void fireThrow()
         {
-            if (!this.isRecycled())
+            if (!this.isDead)
             {
                 if (this.animatorArrow != null)
                 {
@@ -865,7 +865,7 @@ namespace QuavaVan
                         {
                             // The arrow is rotated 180 degrees and placed 73 units above the
                             // turret when facing by the inverted rule.
-                            TransformExtension.setEulerAngleZ(this.arrow.transform, (!IsFacingRight()) ? 0 : 180);
+                            TransformExtension.setEulerAngleZ(this.arrow.transform, (!__n1f18d650d205d71d934c3646()) ? 0 : 180);
                             this.arrow.transform.position = this.transform.position + new Vector3(0f, 73f, 0f);
                         }
                     }
