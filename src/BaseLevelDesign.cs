@@ -76,6 +76,40 @@ public class BaseLevelDesign {
         throw new MoleExceptions.AbstractFunctionException ();
     }
 
+    /// <summary>
+    /// The survival barriers' second edges, which some task stages set apart from the first
+    /// (a negative edge means none).
+    /// </summary>
+    protected void _take2ndRight (float borderRight) {
+        m_BorderRight = (int)borderRight;
+    }
+
+    protected void _take2ndLeft (float borderLeft) {
+        m_BorderLeft = (int)borderLeft;
+    }
+
+    /// <summary>
+    /// The stage's level events 1 to 16, on or off as its stage data sets them.
+    /// </summary>
+    private static readonly bool[] s_LevelEvents = new bool[17];
+
+    public static void _setLevelEvent1 (bool on) { s_LevelEvents[1] = on; }
+    public static void _setLevelEvent2 (bool on) { s_LevelEvents[2] = on; }
+    public static void _setLevelEvent3 (bool on) { s_LevelEvents[3] = on; }
+    public static void _setLevelEvent4 (bool on) { s_LevelEvents[4] = on; }
+    public static void _setLevelEvent5 (bool on) { s_LevelEvents[5] = on; }
+    public static void _setLevelEvent6 (bool on) { s_LevelEvents[6] = on; }
+    public static void _setLevelEvent7 (bool on) { s_LevelEvents[7] = on; }
+    public static void _setLevelEvent8 (bool on) { s_LevelEvents[8] = on; }
+    public static void _setLevelEvent9 (bool on) { s_LevelEvents[9] = on; }
+    public static void _setLevelEvent10 (bool on) { s_LevelEvents[10] = on; }
+    public static void _setLevelEvent11 (bool on) { s_LevelEvents[11] = on; }
+    public static void _setLevelEvent12 (bool on) { s_LevelEvents[12] = on; }
+    public static void _setLevelEvent13 (bool on) { s_LevelEvents[13] = on; }
+    public static void _setLevelEvent14 (bool on) { s_LevelEvents[14] = on; }
+    public static void _setLevelEvent15 (bool on) { s_LevelEvents[15] = on; }
+    public static void _setLevelEvent16 (bool on) { s_LevelEvents[16] = on; }
+
     public virtual void SetBorder (int borderLeft, int borderRight) {
         m_BorderLeft = borderLeft;
         m_BorderRight = borderRight;

@@ -2169,5 +2169,150 @@ namespace QuavaVan
 		}
 
 		#endregion
+
+		#region The super wave design's hazards and NPC hooks
+
+		/// <summary>
+		/// The hard level that the stage data is loaded with: the design's parameter, or the task
+		/// file's.
+		/// </summary>
+		protected int hardLevel_param;
+
+		// The boss line fire: a row of fires along the lane's middle across the screen.
+		private List<int> _bossLineFireIds = new List<int>();
+
+		/// <summary>
+		/// Lights count fires in a row along the middle of the lane, evenly across the screen; with
+		/// clearOld the row still burning is put out first.
+		/// </summary>
+		protected void Create32Linefrid(int count, bool clearOld)
+		{
+			if (clearOld)
+			{
+				this.Create32Linefirefinish();
+			}
+			int right = MonoBasicLevel.levelManager.arop();
+			int left = right - GlobalVars.auu();
+			int z = (this.agbs() + this.agbt()) / 2;
+			float duration = 3f * NPCData.bxk[this.__na37473f76d4814e67eb34285()];
+			for (int i = 0; i < count; i++)
+			{
+				int x = left + (right - left) * (2 * i + 1) / (2 * count);
+				this._bossLineFireIds.Add(this.arka(x, z, duration).__nce43ee4403938454977cd110());
+			}
+		}
+
+		/// <summary>
+		/// Puts out the boss line fire.
+		/// </summary>
+		protected void Create32Linefirefinish()
+		{
+			for (int i = 0; i < this._bossLineFireIds.Count; i++)
+			{
+				this.agbn(this._bossLineFireIds[i]);
+			}
+			this._bossLineFireIds.Clear();
+		}
+
+		// The kills of the one-kill tasks 32 and 33.
+		protected int _task032KillCount;
+		protected int _task033KillCount;
+
+		protected void _task032(int runtimeId)
+		{
+			this._task032KillCount++;
+		}
+
+		protected void _task033(int runtimeId)
+		{
+			this._task033KillCount++;
+		}
+
+		/// <summary>
+		/// A dead NPC that carried an hp drop leaves a health pack where it fell, at the design's
+		/// drop chance (agbj) or, for an hp damage drop, its drop rate (agbk).
+		/// </summary>
+		protected virtual void HpDropCustom(int runtimeId)
+		{
+			if (UnityEngine.Random.value < this.agbj)
+			{
+				this.arkd(this.GetDropX(runtimeId), 0f);
+			}
+		}
+
+		protected virtual void HpDamageDropCustom(int runtimeId)
+		{
+			if (UnityEngine.Random.value < this.agbk)
+			{
+				this.arkd(this.GetDropX(runtimeId), 0f);
+			}
+		}
+
+		private int GetDropX(int runtimeId)
+		{
+			BaseNPC npc = this.GetNpcByUniqueId(runtimeId);
+			return (int)((npc != null) ? npc.GetPosition().x : this.GetPlayerPosition().x);
+		}
+
+		// The haste and shield of the last NPC that carried them (seconds after its birth or death,
+		// and the shield's strength), and their handlers.
+		protected float _hasteTimer;
+		protected float _hasteTimer2;
+		protected float _addShield;
+		protected float _removeShield;
+
+		protected virtual void _hasteNpcAfterTimer(int runtimeId)
+		{
+			SuperDebug.Log(10, "NPC " + runtimeId + " born, haste after " + this._hasteTimer + "s");
+		}
+
+		protected virtual void _hasteDieAfterTimer(int runtimeId)
+		{
+			SuperDebug.Log(10, "NPC " + runtimeId + " died, haste after " + this._hasteTimer2 + "s");
+		}
+
+		protected virtual void _shieldAfterCreate(int runtimeId)
+		{
+			BaseNPC npc = this.GetNpcByUniqueId(runtimeId);
+			if (npc != null)
+			{
+				npc.enableShieldEffect();
+			}
+			SuperDebug.Log(10, "NPC " + runtimeId + " born, shield " + this._addShield);
+		}
+
+		protected virtual void _shieldAfterRemove(int runtimeId)
+		{
+			SuperDebug.Log(10, "NPC " + runtimeId + " died, shield removed after " + this._removeShield + "s");
+		}
+
+		// The stage's look, as its data sets it: the red envelope gathering, the bath light
+		// effect, the light's delay and whether the skybox is off.
+		protected bool m_RedEnvelopeGathering;
+		protected bool m_BathLightEffect;
+		protected float m_DelayLight;
+		protected bool m_SkyboxDisabled;
+
+		protected void _LDDConfigGathering(bool redEnvelope)
+		{
+			this.m_RedEnvelopeGathering = redEnvelope;
+		}
+
+		protected void _LDDConfigEffect(bool bathLight)
+		{
+			this.m_BathLightEffect = bathLight;
+		}
+
+		protected void _LDDConfigDelayLight(float delay)
+		{
+			this.m_DelayLight = delay;
+		}
+
+		protected void _LDDConfigSkybox(bool disabled)
+		{
+			this.m_SkyboxDisabled = disabled;
+		}
+
+		#endregion
 	}
 }

@@ -4,6 +4,7 @@ using QuavaVan.MoleExceptions;
 using SimpleJSON;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 
@@ -1434,6 +1435,78 @@ namespace QuavaVan
             }
             return 0;
         }
+        /// <summary>
+        /// The survival barriers' second edges of the typhoon task and the key point of task 26;
+        /// -1 (none) when the level doesn't set them.
+        /// </summary>
+        public int getBorderX2Right()
+        {
+            return (this.levelData["borderX2Right"] != null) ? this.levelData["borderX2Right"].AsInt : -1;
+        }
+        public int getBorderX2Left()
+        {
+            return (this.levelData["borderX2Left"] != null) ? this.levelData["borderX2Left"].AsInt : -1;
+        }
+        public float getKeyPointDropChance()
+        {
+            return (this.levelData["keyPointDropChance"] != null) ? this.levelData["keyPointDropChance"].AsFloat : -1f;
+        }
+        /// <summary>
+        /// Whether the level brings a partner, and its look: the red envelope gathering, the bath
+        /// light, the light's delay and the skybox turned off; off (0) when the level doesn't set
+        /// them.
+        /// </summary>
+        public bool getHasFriend()
+        {
+            return this.levelData["hasFriend"] != null && this.levelData["hasFriend"].AsBool;
+        }
+        public bool getRedEnvelopeFlag()
+        {
+            return this.levelData["redEnvelope"] != null && this.levelData["redEnvelope"].AsBool;
+        }
+        public bool getEnableBathLight()
+        {
+            return this.levelData["enableBathLight"] != null && this.levelData["enableBathLight"].AsBool;
+        }
+        public float getDelayLight()
+        {
+            return (this.levelData["delayLight"] != null) ? this.levelData["delayLight"].AsFloat : 0f;
+        }
+        public bool getDisableSkybox()
+        {
+            return this.levelData["disableSkybox"] != null && this.levelData["disableSkybox"].AsBool;
+        }
+        /// <summary>
+        /// Level events 1 to 16: on when the level sets "levelEvent" and the number; event 9 is the
+        /// in-level events.
+        /// </summary>
+        private bool HasLevelEvent(int number)
+        {
+            JSONNode node = this.levelData["levelEvent" + number];
+            return node != null && node.AsBool;
+        }
+        public bool getHasLevelEvent1() { return this.HasLevelEvent(1); }
+        public bool getHasLevelEvent2() { return this.HasLevelEvent(2); }
+        public bool getHasLevelEvent3() { return this.HasLevelEvent(3); }
+        public bool getHasLevelEvent4() { return this.HasLevelEvent(4); }
+        public bool getHasLevelEvent5() { return this.HasLevelEvent(5); }
+        public bool getHasLevelEvent6() { return this.HasLevelEvent(6); }
+        public bool getHasLevelEvent7() { return this.HasLevelEvent(7); }
+        public bool getHasLevelEvent8() { return this.HasLevelEvent(8); }
+        public bool getHasLevelEvent9() { return this.getLevelEvent9(); }
+        public bool getHasLevelEvent10() { return this.HasLevelEvent(10); }
+        public bool getHasLevelEvent11() { return this.HasLevelEvent(11); }
+        public bool getHasLevelEvent12() { return this.HasLevelEvent(12); }
+        public bool getHasLevelEvent13() { return this.HasLevelEvent(13); }
+        public bool getHasLevelEvent14() { return this.HasLevelEvent(14); }
+        public bool getHasLevelEvent15() { return this.HasLevelEvent(15); }
+        public bool getHasLevelEvent16() { return this.HasLevelEvent(16); }
+        /// <summary>
+        /// The count of the boss line fire of each task mode; no task table ships, so every mode
+        /// takes the same count.
+        /// </summary>
+        private const int BossLineFireCountPlaceholder = 32; // placeholder value
+        public static readonly int[] threshold = Enumerable.Repeat(BossLineFireCountPlaceholder, 64).ToArray();
         public int arbf()
         {
             if (this.levelData["coinGoalRunRunRun"] != null)

@@ -105,7 +105,7 @@ namespace QuavaVan
 			// valid index into that table.
 			Create32Linefrid(LDV3Data.threshold[TaskMode], true);
 			// The line-fire finish runs 0.1 seconds after the grid is created.
-			var num = TimeTriggerNormal(0.1f, _Boss302LineFire);
+			var num = AddTriggerAfterTime(0.1f, _Boss302LineFire);
 		}
 
 		private void _Boss302LineFire()
@@ -139,7 +139,7 @@ namespace QuavaVan
 			// TaskUniqueID and hardLevel_param from the task file, and LDV3Data takes those
 			// values.
 			TaskScriptLoad();
-			int seedA = LevelGeneralLogicV2.getSeedForIndependentSystem();
+			int seedA = LevelGeneralLogicV2.znm();
 			// The level random source is seeded before the script is loaded, so script-side draws
 			// come from this seed.
 			LDRandom.SetSeed(seedA);
@@ -166,8 +166,8 @@ namespace QuavaVan
 
 			// These intervals also act as on/off switches: values of zero or below disable the
 			// swirl and missile spawners in LDUpdate.
-			mBossTimer201 = curData.getBoss201Interval();
-			mBossTimer402 = curData.getBoss402Interval();
+			mBossTimer201 = curData.abzi();
+			mBossTimer402 = curData.abzj();
 			//设定默认出生点
 			if (TaskMode == 3) //台风任务出生在地图中上下错开挺远的地方
 			{
@@ -178,46 +178,46 @@ namespace QuavaVan
 			{
 				_take2ndRight(curData.getKeyPointDropChance());
 			}
-			if (LevelGeneralLogicV2.patchLogic() == 1)
+			if (LevelGeneralLogicV2.aqie() == 1)
 			{
-				extraDropTrigger = MapGeneralLogicDataV2.drop_trigger.value;
-				extraDropRate = MapGeneralLogicDataV2.drop_rate.value;
+				agbj = MapGeneralLogicDataV2.drop_trigger.value;
+				agbk = MapGeneralLogicDataV2.drop_rate.value;
 			}
 			hasFriend = IsOnline || curData.getHasFriend();
 			//背景
-			SceneID = curData.get_BackGround();
-			WorldID = SceneData.GetSceneWorldID(SceneID);
-			realWorldID = SceneData.GetSceneRealWorldID(SceneID);
+			agbe = curData.arac();
+			WorldID = SceneData.GetSceneWorldID(agbe);
+			realWorldID = SceneData.GetSceneRealWorldID(agbe);
 			LevelDif_str = curData.getDiffy();
 			_tsLoadLevelAttributes();
 
 			// The borders start collapsed at the fixed start X (1280); the right refresh border
 			// sits one unit past it, and _BorderSyncCore syncs them on the vertical midline.
-			rightBorderX = leftBorderX = getMetroCameraLSafe();
-			rightRefreshBorderX = rightBorderX + 1;
-			mBorderInited = false;
-			_BorderSyncCore(NPCTYPELIST, (GetUpBorderY() + GetDownBorderY()) / 2);
+			agat = agax = getMetroCameraLSafe();
+			agba = agat + 1;
+			agbb = false;
+			__n7cb7c4547cf2653590d7a9ac(NPCTYPELIST, (agbs() + agbt()) / 2);
 			// Both fallback elite spawn points are placed on the vertical midline between the up
 			// and down borders.
-			NpcFixPos.z = (GetUpBorderY() + GetDownBorderY()) / 2f;
-			NpcFixPos2.z = (GetUpBorderY() + GetDownBorderY()) / 2f;
+			NpcFixPos.z = (agbs() + agbt()) / 2f;
+			NpcFixPos2.z = (agbs() + agbt()) / 2f;
 			SuperDebug.Log(10,
 				"LevelDesignSuperV3B init: rightBorderX=" + getMetroCameraLSafe() + "; hardLevel=" +
-				curData.getHardLevel() + "; GetNumWaves=" + curData.getNumWaves() + "; GetWaveDistance=" +
-				curData.getWaveDistance());
+				curData.aqzq() + "; GetNumWaves=" + curData.arag() + "; GetWaveDistance=" +
+				curData.aqzr());
 			_LDDConfigGathering(curData.getRedEnvelopeFlag());
 			_LDDConfigEffect(curData.getEnableBathLight());
 			_LDDConfigDelayLight(curData.getDelayLight());
 			_LDDConfigSkybox(curData.getDisableSkybox());
 		}
 
-		public override void LDInit()
+		public override void __n36a9e7f1c95b82ffb99743e0()
 		{
-			base.LDInit();
+			base.__n36a9e7f1c95b82ffb99743e0();
 			curWave = 0;
 			// The metronome fires NpcWaveRepetition once per wave, up to getNumWaves() times;
 			// curData must already be loaded.
-			mCoreTimeMetronome = CreateTimeMetronome(TaskCreateMiniYinYang, __getNpcHardFixIncSpeedMetronome007(), curData.getNumWaves(), getAimPlayerX(), NpcWaveRepetition);
+			mCoreTimeMetronome = aaza(TaskCreateMiniYinYang, __getNpcHardFixIncSpeedMetronome007(), curData.arag(), getAimPlayerX(), NpcWaveRepetition);
 			NpcWaveMaster();
 			SetLevelEvents();
 		}
@@ -226,7 +226,7 @@ namespace QuavaVan
 		{
 			string fileName = "Data/Levels/Task/TaskModeData";
 			SuperDebug.Log(10, "Loading file :" + fileName);
-			TextAsset asset = AssetBundleData.LoadAssetFromBundle(fileName) as TextAsset;
+			TextAsset asset = AssetBundleData.LoadAsset(fileName) as TextAsset;
 			JSONNode jsonNode = JSON.Parse(asset.text);
 			SuperDebug.Log(10, string.Concat(new string[]
 			{
@@ -291,9 +291,9 @@ namespace QuavaVan
 					// Task 1 reuses these three fields: MinInterval becomes the thunder damage
 					// base, and ShortenSpeed and MinInterval1Sec become the start and end spawn
 					// intervals in RefreshFront.
-					MinInterval = curData.getPlayerDepth();
-					ShortenSpeed = curData.getBossCreateInterval();
-					MinInterval1Sec = curData.getBossCreateMin();
+					MinInterval = curData.abzn();
+					ShortenSpeed = curData.abzo();
+					MinInterval1Sec = curData.abzp();
 					break;
 				}
 				case 2:
@@ -339,29 +339,29 @@ namespace QuavaVan
 		/// </summary>
 		public void NpcWaveRepetition()
 		{
-			SuperDebug.Log(10, "MetronomeCore0wave." + curWave + ": pos=" + GetAimPlantPosition().x);
+			SuperDebug.Log(10, "MetronomeCore0wave." + curWave + ": pos=" + aqwe().x);
 			int i;
 			int posGenerateMethod;
-			for (i = 0; i < curData.getNormalNpcSpecs(curWave); ++i)
+			for (i = 0; i < curData.abyx(curWave); ++i)
 			{
-				NpcCreateInfoV3 NewNpc = curData.getNormalNpcInfo();
-				posGenerateMethod = curData.getNpcPosGenerateMethod();
+				NpcCreateInfoV3 NewNpc = curData.araa();
+				posGenerateMethod = curData.arbl();
 				switch (TaskMode)
 				{
 					case 25:
 					{
-						int task25Skill = curData.getTask25EliteSkill(curWave);
+						int task25Skill = curData.abyt(curWave);
 						if (task25Skill != 0)
 						{
-							NewNpc.presetEliteSkill.Add(task25Skill);
-							NewNpc.presetEliteSkillLevel.Add(0);
+							NewNpc.acnt.Add(task25Skill);
+							NewNpc.acnu.Add(0);
 						}
 						break;
 					}
 					case 35:
 					{
-						NewNpc.presetEliteSkill.Add(8);
-						NewNpc.presetEliteSkillLevel.Add(0);
+						NewNpc.acnt.Add(8);
+						NewNpc.acnu.Add(0);
 						// Random.Range with int arguments excludes the upper bound, so this draws
 						// 1 to 14. Values 5 and 8 are remapped to 1, which keeps 8 (already added)
 						// from appearing twice.
@@ -370,30 +370,30 @@ namespace QuavaVan
 						{
 							randomSkill = 1;
 						}
-						NewNpc.presetEliteSkill.Add(randomSkill);
-						NewNpc.presetEliteSkillLevel.Add(0);
+						NewNpc.acnt.Add(randomSkill);
+						NewNpc.acnu.Add(0);
 						break;
 					}
 				}
 				// A non-empty per-wave skill list replaces any task 25 or task 35 skills added
 				// above.
-				List<int> waveEliteSkills = curData.getWaveEliteSkills(curWave);
+				List<int> waveEliteSkills = curData.arbr(curWave);
 				if (waveEliteSkills != null)
 				{
 					if (waveEliteSkills.Count > 0)
 					{
-						NewNpc.presetEliteSkill = new List<int>();
-						NewNpc.presetEliteSkillLevel = new List<int>();
+						NewNpc.acnt = new List<int>();
+						NewNpc.acnu = new List<int>();
 						for (int k = 0; k < waveEliteSkills.Count; ++k)
 						{
-							NewNpc.presetEliteSkill.Add(waveEliteSkills[k]);
-							NewNpc.presetEliteSkillLevel.Add(0);
+							NewNpc.acnt.Add(waveEliteSkills[k]);
+							NewNpc.acnu.Add(0);
 						}
 					}
 				}
 				CreateNpcPositionF(NewNpc, posGenerateMethod);
 			}
-			List<NpcCreateInfoV3> eliteList = curData.getEliteNpcList(curWave);
+			List<NpcCreateInfoV3> eliteList = curData.arbq(curWave);
 			if (eliteList != null)
 			{
 				if (eliteList.Count > 0)
@@ -402,50 +402,50 @@ namespace QuavaVan
 					{
 						// Method 10 places elites on the midline at the camera-born X; otherwise
 						// the script's method is used.
-						posGenerateMethod = !curData.getEliteRandomPos() ? 10 : curData.getNpcPosGenerateMethod();
+						posGenerateMethod = !curData.arar() ? 10 : curData.arbl();
 						SuperDebug.Log(10, "Create a EliteNPC !!");
 						CreateNpcPositionF(eliteList[i], posGenerateMethod);
 					}
 				}
 			}
-			List<NpcCreateInfoV3> smallBossList = curData.getSmallBossList(curWave);
+			List<NpcCreateInfoV3> smallBossList = curData.arby(curWave);
 			if (smallBossList != null)
 			{
 				if (smallBossList.Count > 0)
 				{
 					for (i = 0; i < smallBossList.Count; ++i)
 					{
-						posGenerateMethod = !curData.getSmallBossRandomPos() ? 10 : curData.getNpcPosGenerateMethod();
+						posGenerateMethod = !curData.arau() ? 10 : curData.arbl();
 						SuperDebug.Log(10, "Create a small boss NPC !!!");
 						CreateNpcPositionF(smallBossList[i], posGenerateMethod);
 					}
 				}
 			}
 			CreateStaticFireNPC();
-			for (i = 0; i < curData.getVirusPoolSpecs(curWave); ++i)
+			for (i = 0; i < curData.abyy(curWave); ++i)
 			{
-				posGenerateMethod = curData.getFirePosGenerateMethod();
+				posGenerateMethod = curData.arbm();
 				CreateVirusPool(posGenerateMethod);
 			}
-			for (i = 0; i < curData.getWideFireSpecs(curWave); ++i)
+			for (i = 0; i < curData.abyz(curWave); ++i)
 			{
 				CreateCorner();
 			}
-			for (i = 0; i < curData.getClearFireSpecs(curWave); ++i)
+			for (i = 0; i < curData.abzb(curWave); ++i)
 			{
 				CheckTaskCreateStaticFire();
 				CheckTaskCreateWideFire();
 				mMovingFireTimer = -1f;
 			}
-			for (i = 0; i < curData.getThiefCreateSpecs(curWave); ++i)
+			for (i = 0; i < curData.abyv(curWave); ++i)
 			{
-				NpcCreateInfoV3 thiefInfo = curData.getThiefCreateInfo();
+				NpcCreateInfoV3 thiefInfo = curData.aqzt();
 				// For thieves the NPC type comes from this constant, not from thiefInfo; only
 				// stats are read from the script.
 				int curThief = 805308160;
 				SuperDebug.Log(10, "Create a thief NPC !");
-				CreateNpc(curThief, GetLeftBornForEliteCompact(), Random.Range(GetUpBorderY(), GetDownBorderY()), false, null,
-					thiefInfo.presetHP, thiefInfo.presetAtk, thiefInfo.presetDef, thiefInfo.presetSpeed);
+				base.aaza(curThief, GetLeftBornForEliteCompact(), Random.Range(agbs(), agbt()), false, null,
+					thiefInfo.acnv, thiefInfo.acnw, thiefInfo.acnx, thiefInfo.acny);
 			}
 			bool mLevelRoute;
 			NpcCreateInfoV3 EliteNPC;
@@ -453,16 +453,16 @@ namespace QuavaVan
 			if (((NPCIndex == 3) || (NPCIndex == 400))
 			    && TaskUniqueID != 0)
 			{
-				for (i = 0; i < curData.getDoOutbreakSpecs(curWave); ++i)
+				for (i = 0; i < curData.abyu(curWave); ++i)
 				{
-					base.DoOutbreak();
+					base.__n90b2d5f2ccd3e9e445f92d77();
 					mLevelRoute = LevelGeneralLogicV2.randomLevelRouteLogic();
-					EliteNPC = curData.getEliteNpcInfo(mLevelRoute);
-					posGenerateMethod = curData.getNpcPosGenerateMethod();
+					EliteNPC = curData.abyr(mLevelRoute);
+					posGenerateMethod = curData.arbl();
 					CreateNpcPositionF(EliteNPC, posGenerateMethod);
 				}
 			}
-			if (curData.getCreateNormalNpcRegularly(curWave))
+			if (curData.arbp(curWave))
 			{
 				if (mLaserFireList.Count > 0)
 				{
@@ -478,15 +478,15 @@ namespace QuavaVan
 					Create_a_Partner();
 				}
 			}
-			if (curData.getHasNormalNpcRange(curWave))
+			if (curData.arcb(curWave))
 			{
-				base.DoOutbreak();
+				base.__n90b2d5f2ccd3e9e445f92d77();
 			}
-			if (curData.getHasNormalNpcWave(curWave))
+			if (curData.arcc(curWave))
 			{
-				base.NormalNpcWave();
+				base.__n7c6348f7ea8a4e831aafe688();
 			}
-			List<int> CreatureConfig = curData.getCreatureConfig(curWave);
+			List<int> CreatureConfig = curData.arbz(curWave);
 			if (CreatureConfig != null)
 			{
 				if (CreatureConfig.Count > 0)
@@ -497,19 +497,19 @@ namespace QuavaVan
 					}
 				}
 			}
-			if (curData.getElementEvent(curWave))
+			if (curData.arbu(curWave))
 			{
-				var TempNPC_A = NormalSafeNpcRequest((FactionID)1);
+				var TempNPC_A = GenerateFactionBase((FactionID)1);
 			}
-			if (curData.getErmuEvent(curWave))
+			if (curData.arca(curWave))
 			{
-				var TempNPC_B = NormalSafeNpcRequest((FactionID)2);
+				var TempNPC_B = GenerateFactionBase((FactionID)2);
 			}
 			curWave++;
 			// After the final wave, the boss stage starts when the NPC count reaches zero.
-			if (curData.getNumWaves() == curWave)
+			if (curData.arag() == curWave)
 			{
-				var listener = NpcLeftCountTriggerV2(0, NpcLeftZeroBossLocation);
+				var listener = aqwc(0, NpcLeftZeroBossLocation);
 			}
 		}
 
@@ -518,7 +518,7 @@ namespace QuavaVan
 			// The wave metronome pauses until every NPC, the partner included, is gone, and then
 			// resumes.
 			mCoreTimeMetronome.PauseMetronome();
-			var num = NpcLeftCountTrigger(0,Create_a_Partner181);
+			var num = aqwb(0,Create_a_Partner181);
 		}
 
 		public void Create_a_Partner181()
@@ -530,13 +530,13 @@ namespace QuavaVan
 		{
 			// While enemies are invisible, nothing is spawned and no death or born hooks are
 			// registered.
-			if (MonoBasicLevel.levelManager.IsEnemyInvisible())
+			if (MonoBasicLevel.levelManager.aros())
 			{
 				return;
 			}
 
-			float borderUp = GetUpBorderY();
-			float borderDown = GetDownBorderY();
+			float borderUp = agbs();
+			float borderDown = agbt();
 			Vector3 realSpawnPosition = default(Vector3);
 			bool flag2;
 
@@ -571,11 +571,11 @@ namespace QuavaVan
 			// The skill list is flattened as all skill IDs followed by all levels. For example,
 			// [8,3] with levels [0,0] becomes [8,3,0,0]. This mutates the preset, so reusing the
 			// same preset appends the levels again.
-			if (preset.presetEliteSkill != null)
+			if (preset.acnt != null)
 			{
-				if (preset.presetEliteSkill.Count == preset.presetEliteSkillLevel.Count)
+				if (preset.acnt.Count == preset.acnu.Count)
 				{
-					preset.presetEliteSkill.AddRange(preset.presetEliteSkillLevel);
+					preset.acnt.AddRange(preset.acnu);
 				}
 				else
 				{
@@ -586,18 +586,18 @@ namespace QuavaVan
 
 			int uniNpcID;
 			// Task 5 with pos 0 drops elite skills.
-			if (preset.pos != 0) uniNpcID = CreateNpc(preset.npctype, preset.pos, (int)realSpawnPosition.x, (int)realSpawnPosition.z, flag2, preset.presetEliteSkill, preset.presetHP, preset.presetAtk, preset.presetDef, preset.presetSpeed);
+			if (preset.acnz != 0) uniNpcID = base.aaza(preset.acnr, preset.acnz, (int)realSpawnPosition.x, (int)realSpawnPosition.z, flag2, preset.acnt, preset.acnv, preset.acnw, preset.acnx, preset.acny);
 			else
 			{
 				if (TaskMode == 5)
 				{
-					uniNpcID = CreateNpc(preset.npctype, (int)realSpawnPosition.x, (int)realSpawnPosition.z, flag2, null,
-										preset.presetHP, preset.presetAtk, preset.presetDef, preset.presetSpeed);
+					uniNpcID = base.aaza(preset.acnr, (int)realSpawnPosition.x, (int)realSpawnPosition.z, flag2, null,
+										preset.acnv, preset.acnw, preset.acnx, preset.acny);
 				}
 				else
 				{
-					uniNpcID = CreateNpc(preset.npctype, (int)realSpawnPosition.x, (int)realSpawnPosition.z, flag2, preset.presetEliteSkill,
-										preset.presetHP, preset.presetAtk, preset.presetDef, preset.presetSpeed);
+					uniNpcID = base.aaza(preset.acnr, (int)realSpawnPosition.x, (int)realSpawnPosition.z, flag2, preset.acnt,
+										preset.acnv, preset.acnw, preset.acnx, preset.acny);
 				}
 			}
 
@@ -605,12 +605,12 @@ namespace QuavaVan
 			{
 				case 32:
 				{
-					OnNpcDieOneKill(uniNpcID, _task032);
+					TriggerWhenNpcDie(uniNpcID, _task032);
 					break;
 				}
 				case 33:
 				{
-					OnNpcDieOneKill(uniNpcID, _task033);
+					TriggerWhenNpcDie(uniNpcID, _task033);
 					break;
 				}
 			}
@@ -619,49 +619,49 @@ namespace QuavaVan
 			// sets the value every registered hook reads.
 			if (preset.hpDropChance > 0)
 			{
-				extraDropTrigger = preset.hpDropChance;
-				OnNpcDie(uniNpcID, HpDropCustom);
+				agbj = preset.hpDropChance;
+				TriggerWhenNpcDie(uniNpcID, HpDropCustom);
 			}
 
 			if (preset.hpDamageDropChance > 0)
 			{
-				extraDropRate = preset.hpDamageDropChance;
-				OnNpcDie(uniNpcID, HpDamageDropCustom);
+				agbk = preset.hpDamageDropChance;
+				TriggerWhenNpcDie(uniNpcID, HpDamageDropCustom);
 			}
 
-			if (preset.skillChance > 0f)
+			if (preset.acoc > 0f)
 			{
-				TriggerSkillOnHpRatioDrop(uniNpcID, preset.skillChance, preset.skillID, SpawnSkillByChance);
+				TriggerWhenNpcHpRatioDrop(uniNpcID, preset.acoc, preset.acod, new OnTriggerNPCHpRatioDrop(this.aaza));
 			}
 
 			if (preset.npcHasteAfterCreateTime > 0)
 			{
 				_hasteTimer = preset.npcHasteAfterCreateTime;
-				OnNpcBorn(uniNpcID, _hasteNpcAfterTimer);
+				TriggerWhenNpcBorn(uniNpcID, _hasteNpcAfterTimer);
 			}
 			if (preset.npcHasteAfterDieTime > 0)
 			{
 				_hasteTimer2 = preset.npcHasteAfterDieTime;
-				OnNpcDie(uniNpcID, _hasteDieAfterTimer);
+				TriggerWhenNpcDie(uniNpcID, _hasteDieAfterTimer);
 			}
 
 			if (preset.npcShield > 0)
 			{
 				_addShield = preset.npcShield;
-				OnNpcBorn(uniNpcID, _shieldAfterCreate);
+				TriggerWhenNpcBorn(uniNpcID, _shieldAfterCreate);
 			}
 
 			if (preset.removeShieldTime > 0)
 			{
 				_removeShield = preset.removeShieldTime;
-				OnNpcDie(uniNpcID, _shieldAfterRemove);
+				TriggerWhenNpcDie(uniNpcID, _shieldAfterRemove);
 			}
 		}
 
 		private void CreateVirusPool(int posGenerateMethod)
 		{
-			float left = GetUpBorderY();
-			float right = GetDownBorderY();
+			float left = agbs();
+			float right = agbt();
 			Vector3 realSpawnPosition = default(Vector3);
 
 			if (posGenerateMethod == 2)
@@ -673,10 +673,10 @@ namespace QuavaVan
 				realSpawnPosition.z = Random.Range(left, right);
 				realSpawnPosition.x = Get_40location();
 			}
-			// Fire strength is 3 scaled by the difficulty rate; __get_hardLevel() must be a valid
+			// Fire strength is 3 scaled by the difficulty rate; the hard level must be a valid
 			// index into hardLevelRate.
-			float firePoint = 3f * NPCData.hardLevelRate[__get_hardLevel()];
-			int num = CreateSpecialFire((int)realSpawnPosition.x, (int)realSpawnPosition.z, firePoint).GetNpcID();
+			float firePoint = 3f * NPCData.hardLevelRate[__na37473f76d4814e67eb34285()];
+			int num = arka((int)realSpawnPosition.x, (int)realSpawnPosition.z, firePoint).__nce43ee4403938454977cd110();
 			mLaserFireList.Add(num);
 		}
 
@@ -688,21 +688,21 @@ namespace QuavaVan
 			float num = 1f;
 			float num2 = 0f;
 			//加入静电
-			float PowerfieldPoint = 3f * NPCData.hardLevelRate[__get_hardLevel()];
-			int num3 = CreateWideFire((int)GetRandomWideFirePosition.x, PowerfieldPoint, num, num2).GetNpcID();
+			float PowerfieldPoint = 3f * NPCData.hardLevelRate[__na37473f76d4814e67eb34285()];
+			int num3 = agbm((int)GetRandomWideFirePosition.x, PowerfieldPoint, num, num2).__nce43ee4403938454977cd110();
 			mWideFireList.Add(num3);
 		}
 
 		private void GenerateCreature(int inputId)
 		{
-			base.CreateNpcAt(inputId, Get_80Location(), Random.Range(GetUpBorderY(), GetDownBorderY()), true);
+			base.__n56b0b5c83946730ecf5ab1ec(inputId, Get_80Location(), Random.Range(agbs(), agbt()), true);
 		}
 
 		private void CreateLineFire(float fDirection)
 		{
-			Vector3 aimPosition = GetAimPlantPosition();
+			Vector3 aimPosition = aqwe();
 			int x = (int)aimPosition.x + Random.Range(-100, 100);
-			int z = (int)GetAimPlantPosition().z + Random.Range(-50, 50);
+			int z = (int)aqwe().z + Random.Range(-50, 50);
 			int num;
 			// A direction of zero or above gives -1, and a negative direction gives 1.
 			if (fDirection >= 0)
@@ -718,10 +718,10 @@ namespace QuavaVan
 		{
 			int num = 0;
 			//加入静电
-			while (num < curData.getCreateFireSpecs(curWave))
+			while (num < curData.abyw(curWave))
 			{
-				List<int> firelist = curData.get_FireList_120hard();
-				int GetARandomPointInRigion = CreateWideFireAndFoundation(Get_80Location(), Random.Range(GetUpBorderY(), GetDownBorderY()), firelist, true);
+				List<int> firelist = curData.aqzu();
+				int GetARandomPointInRigion = aazb(Get_80Location(), Random.Range(agbs(), agbt()), firelist, true);
 				num++;
 			}
 		}
@@ -745,7 +745,7 @@ namespace QuavaVan
 			int num = 0;
 			while (num < mLaserFireList.Count)
 			{
-				DeleteNpcID(mLaserFireList[num]);
+				agbn(mLaserFireList[num]);
 				num++;
 			}
 			mLaserFireList.Clear();
@@ -755,7 +755,7 @@ namespace QuavaVan
 		{
 			for (int i = 0; i < mWideFireList.Count; i++)
 			{
-				DeleteWideFire(mWideFireList[i]);
+				agbo(mWideFireList[i]);
 				SuperDebug.Log(10,"DeleteAllWideFire ID:" + mWideFireList[i]);
 			}
 			mWideFireList.Clear();
@@ -764,18 +764,18 @@ namespace QuavaVan
 		public void Create_Boss_Mission_6_Result()
 		{
 			SuperDebug.Log(10, "CreateFinalDestination");
-			float borderUp = GetUpBorderY();
-			float borderDown = GetDownBorderY();
+			float borderUp = agbs();
+			float borderDown = agbt();
 			// The boss is placed at x 680 on the vertical midline. In task 1 this also turns on
 			// the orb and thunder loop in CheckActionCoreFront.
-			int num = GetARandomPointInRigion(272695552, GetMonsterPosition(), (int)(borderUp + borderDown) / 2);
+			int num = agbm(272695552, GetMonsterPosition(), (int)(borderUp + borderDown) / 2);
 			if (TaskMode == 1)
 				metronomeFlag = true;
 		}
 
-		public override void LDUpdate()
+		public override void __nffe679bb831c95b67dc17819()
 		{
-			base.LDUpdate();
+			base.__nffe679bb831c95b67dc17819();
 			CheckTaskCreateMovingFire(); //任务任务管理&火焰管理
 			switch (TaskMode)
 			{
@@ -797,11 +797,11 @@ namespace QuavaVan
 			}
 		}
 
-		public override void OnLevelEnd()
+		public override void __n58f7b0780592032e4d8602a3()
 		{
 			if (TaskMode == 22 || TaskMode == 23 || TaskMode == 41)
 			{
-				LDV3Data.setTaskTimeout();
+				LDV3Data.arbg();
 			}
 		}
 
@@ -825,32 +825,32 @@ namespace QuavaVan
 			int j = 0;
 			while (j < mPowerfieldList.Count)
 			{
-				int num = (int)mPowerfieldList[j].GetPowerFieldX();
-				int LineposZ = (int)mPowerfieldList[j].GetPowerFieldZ();
+				int num = (int)mPowerfieldList[j].GetX();
+				int LineposZ = (int)mPowerfieldList[j].GetY();
 				int num2 = 2;
 				float num3 = 150f;
-				int num4 = mPowerfieldList[j].GetPowerFieldCount();
-				int powerCoun = mPowerfieldList[j].GetUnSetFlag();
-				mPowerfieldList[j].AddToNpcTimer(Time.deltaTime);
-				if (mPowerfieldList[j].GetNpcTimer() <= 0)
+				int num4 = mPowerfieldList[j].GetHitCount();
+				int powerCoun = mPowerfieldList[j].GetMaxLayerNum();
+				mPowerfieldList[j].AddAge(Time.deltaTime);
+				if (mPowerfieldList[j].GetAge() <= 0)
 				{
 					// Each step moves 150 units along the line from its origin, and the damage is
 					// doubled relative to static fire.
-					int num5 = CreateSpecialFire((int)(num + num4 * powerCoun * num3), LineposZ, 3f * NPCData.hardLevelRate[__get_hardLevel()] * num2)
-						.GetNpcID();
-					mPowerfieldList[j].SetPowerNpcID(num5);
-					mPowerfieldList[j].AddToNpcCount();
-					mPowerfieldList[j].CheckPowerArea();
-					if (mPowerfieldList[j].GetPowerFieldCount() >= 2)
+					int num5 = arka((int)(num + num4 * powerCoun * num3), LineposZ, 3f * NPCData.hardLevelRate[__na37473f76d4814e67eb34285()] * num2)
+						.__nce43ee4403938454977cd110();
+					mPowerfieldList[j].AddCharacter(num5);
+					mPowerfieldList[j].AddHit();
+					mPowerfieldList[j].SetAge();
+					if (mPowerfieldList[j].GetHitCount() >= 2)
 					{
-						DeleteNpcID(mPowerfieldList[j].GetPowerNpcID(0));
-						mPowerfieldList[j].AddToPowerListCount();
+						agbn(mPowerfieldList[j].GetCharacterIndex(0));
+						mPowerfieldList[j].RemoveOldestCharacter();
 					}
-					if (mPowerfieldList[j].GetPowerFieldCount() >= 10)
+					if (mPowerfieldList[j].GetHitCount() >= 10)
 					{
-						for (int k = 0; k < mPowerfieldList[j].GetTotalNumPowerNpc(); k++)
+						for (int k = 0; k < mPowerfieldList[j].GetCharacterCount(); k++)
 						{
-							DeleteNpcID(mPowerfieldList[j].GetPowerNpcID(k));
+							agbn(mPowerfieldList[j].GetCharacterIndex(k));
 						}
 						// After RemoveAt, j still increments, so the next line is skipped for this
 						// frame.
@@ -868,13 +868,13 @@ namespace QuavaVan
 				mNpc023Timer -= Time.deltaTime;
 				if (mNpc023Timer <= 0)
 				{
-					float y = NPC_80_Data.GetSwirlDamage(__get_hardLevel());
+					float y = NPC_80_Data.GetSwirlDamage(__na37473f76d4814e67eb34285());
 					float z = 100f;
 					float w = 160f;
-					int x = (int)(GetAimPlantPosition().x + Random.Range(-300, 300));
-					int npc023Y = Random.Range(GetUpBorderY(), GetDownBorderY());
+					int x = (int)(aqwe().x + Random.Range(-300, 300));
+					int npc023Y = Random.Range(agbs(), agbt());
 					BossElectSwirl mode =
-					MonoBasicLevel.levelManager.GetNpcModelFactory().CreateBossElectSwirl(x, npc023Y, -1, y, z, w);
+					MonoBasicLevel.levelManager.GetNpcModelFactory().GetBossElectSwirl(x, npc023Y, -1, y, z, w);
 					mNpc023Timer = mBossTimer201;
 				}
 			}
@@ -889,7 +889,7 @@ namespace QuavaVan
 				{
 					MonoBasicLevel.levelManager.GetSoundManager().PlaySound(
 						"Audio/Sound/NPC/NPC400/NPC400RadioSound", false, false);
-					BackMissle missle = MonoBasicLevel.levelManager.GetNpcModelFactory().CreateBackMissle(true, NPC_400_Data.GetMissileDamage(__get_hardLevel()));
+					BackMissle missle = MonoBasicLevel.levelManager.GetNpcModelFactory().agvv(true, NPC_400_Data.GetMissileDamage(__na37473f76d4814e67eb34285()));
 					// The int overload adds -1 or 0, so the interval only ever shrinks or stays
 					// the same.
 					mBossTimer402 += Random.Range(-1, 1);
@@ -900,10 +900,10 @@ namespace QuavaVan
 
 		private void _tsLoadLevelAttributes()
 		{
-			levelAttrForStageIDForSecondVal = new LevelDesignGatheredData();
-			levelAttrForStageIDForSecondVal.playMode = 0;
-			levelAttrForStageIDForSecondVal.levelDif = curData.getHardLevel();
-			levelAttrForStageIDForSecondVal.NPCIndex = NPCIndex;
+			aaxi = new LevelDesignGatheredData();
+			aaxi.abbq = 0;
+			aaxi.abbr = curData.aqzq();
+			aaxi.abbs = NPCIndex;
 		}
 
 		public int Get_80Location()
@@ -932,7 +932,7 @@ namespace QuavaVan
 
 		public int GetLeftBornForElite()
 		{
-			return !IsIn_320For350(NpcFixPos) ? (int)(NpcFixPos.x) : (int)(NpcFixPos2.x);
+			return !aaza(NpcFixPos) ? (int)(NpcFixPos.x) : (int)(NpcFixPos2.x);
 		}
 
 		public Vector3 GetCameraBornX()
@@ -940,8 +940,8 @@ namespace QuavaVan
 			int num = 3;
 			float value = 230f;
 			float value2 = 1130f;
-			float leftx = GetUpBorderY();
-			float rightx = GetDownBorderY();
+			float leftx = agbs();
+			float rightx = agbt();
 			Vector3 gcv = Vector3.zero;
 			// Up to three tries are made to avoid the blocked region; after that the third sample
 			// is used anyway.
@@ -949,7 +949,7 @@ namespace QuavaVan
 			{
 				gcv.x = Random.Range(value, value2);
 				gcv.z = Random.Range(leftx, rightx);
-				if (!IsIn_320For350(gcv))
+				if (!aaza(gcv))
 				{
 					break;
 				}
@@ -957,54 +957,54 @@ namespace QuavaVan
 			return gcv;
 		}
 
-		public override int[] GetNPCTypeList()
+		public override int[] __n43f49fdc2a29a7892a8ecf82()
 		{
-			List<int> list = curData.get_NPCTypeList_40hard();
+			List<int> list = curData.arab();
 			int[] aRRAY = new int[(list.Count)];
 			list.CopyTo(aRRAY);
 			SuperDebug.Log(10, "GetNPCTypeList:" + LDUtils.IntArrayToString(aRRAY));
 			return aRRAY;
 		}
 
-		public override int __get_hardLevel()
+		public override int __na37473f76d4814e67eb34285()
 		{
-			return curData.getHardLevelValue();
+			return curData.aqzx();
 		}
 
-		public override int GetMetronomeCoreCounter()
+		public override int __n19e3cd7e6f87199d50a61a6f()
 		{
 			return curWave;
 		}
 
-		public override int CheckGameMode()
+		public override int __nbeead77994cf573341ec17b5()
 		{
 			return 0;
 		}
 
-		public override int GetTryTime()
+		public override int __n9d1e0e2d9459d06523ad13e2()
 		{
-			return (curData.GetRetryTimes() >= 0) ? curData.GetRetryTimes() : 0;
+			return (curData.arbj() >= 0) ? curData.arbj() : 0;
 		}
 
-		public override float GetNpcGenFreq()
+		public override float __n7fac881506fcb40e1779538a()
 		{
 			// Without a hard NPC setting and with retries allowed, the frequency is zero.
-			if (!curData.HasNpcHard())
+			if (!curData.aram())
 			{
-				if (curData.GetRetryTimes() > 0)
+				if (curData.arbj() > 0)
 				{
 					return 0;
 				}
 			}
-			return extraDropTrigger;
+			return agbj;
 		}
 
-		public override int GetCollideNumLimit()
+		public override int __n83891d7fe85c33e52c8b4e58()
 		{
 			return 1;
 		}
 
-		public override int GetElixirNumLimit()
+		public override int __n77adfc95029e73b173f60e55()
 		{
 			return 1;
 		}
@@ -1055,7 +1055,7 @@ namespace QuavaVan
 		{
 			// The interval moves from ShortenSpeed to MinInterval1Sec as the waves progress. For
 			// example, wave 5 of 10 gives the midpoint.
-			float creationShortenInterval = Mathf.Lerp(ShortenSpeed, MinInterval1Sec, Mathf.Min(1f * curWave / curData.getNumWaves(), 1));
+			float creationShortenInterval = Mathf.Lerp(ShortenSpeed, MinInterval1Sec, Mathf.Min(1f * curWave / curData.arag(), 1));
 			mFrontTimer -= Time.deltaTime;
 			if (mFrontTimer < 0)
 			{
@@ -1096,7 +1096,7 @@ namespace QuavaVan
 				break;
 			}
 
-			MonoBasicLevel.levelManager.GetNpcModelFactory().CreateBossElectThunder((int)spawnX, (int)spawnZ, MinInterval * NPCData.hardLevelRate[__get_hardLevel()], 100f, 120f);
+			MonoBasicLevel.levelManager.GetNpcModelFactory().CreateBossElectThunder((int)spawnX, (int)spawnZ, MinInterval * NPCData.hardLevelRate[__na37473f76d4814e67eb34285()], 100f, 120f);
 		}
 
 

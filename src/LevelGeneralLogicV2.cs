@@ -1048,6 +1048,15 @@ namespace QuavaVan
 		private static int[] NPCSelectProbabilities = new int[0];
 		private static int[] NPCEliteProbabilities = new int[0];
 
+		/// <summary>
+		/// The route of a task's unique NPC, drawn from the level's seeded random source: true
+		/// takes the route with the first-time drops.
+		/// </summary>
+		public static bool randomLevelRouteLogic()
+		{
+			return LDRandom.aqwm() > 0.5f;
+		}
+
 		public static int[] GetNPCSelectKeys()
 		{
 			return LevelGeneralLogicV2.NPCSelectKeys;

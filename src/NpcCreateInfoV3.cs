@@ -29,6 +29,17 @@ namespace QuavaVan
         /// 0 calls none.
         /// </summary>
         public int _callActionOnNpcId;
+        /// <summary>
+        /// The super wave design's hooks on the NPC: the hp drop chance and hp damage drop rate at
+        /// its death, the seconds to its haste after its birth and after its death, its shield and
+        /// the seconds to the shield's removal; 0 sets none.
+        /// </summary>
+        public float hpDropChance;
+        public float hpDamageDropChance;
+        public float npcHasteAfterCreateTime;
+        public float npcHasteAfterDieTime;
+        public float npcShield;
+        public float removeShieldTime;
 
         public NpcCreateInfoV3()
         {
