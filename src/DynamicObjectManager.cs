@@ -580,6 +580,12 @@ namespace QuavaVan
 			return this.Add(new SwordWave(LoadPrefab("DynamicObject/SwordWave"), position, ownerId, speed, attack, glide, gradeParam, player, skillId, weapon));
 		}
 
+		/// <summary>The ice ball a player's placed battery fires from x, z at speed (negative to the left): its attack, range and the two effect values, its owner's id and weapon.</summary>
+		public IceBallBullet agvv(int x, int z, float speed, float attackPower, float range, float dslt, float dobt, BasicPlayer player, int ownerId, int skillId, BasePlayerState state)
+		{
+			return this.Add(new IceBallBullet(LoadPrefab("DynamicObject/IceBallBullet"), x, z, this.NextId(), speed, attackPower, range, dslt, dobt, player, ownerId, skillId, state));
+		}
+
 		/// <summary>The gene ball a player's blade throws from a point at speed (negative to the left).</summary>
 		public GeneBall agvv(Vector3 position, float speed, float attack, float dslt, float dobt, BasicPlayer player, BasePlayerState weapon)
 		{
