@@ -64,8 +64,8 @@ namespace QuavaVan
 
         public Thrower_Battery_A(GameObject prototypeObject, int hashX, Vector3 posStart, bool isLeft, Vector2 createToposStart, Vector2 createDistance, Vector2 createToposEnd, int createTime, int hashZ, BasicPlayer player, float pFiringSpeed, int waveId, float vel, float pBulletDuration, float waveLenArg, float pBulletLength, float pAtk, float pAtk2, float pDuration, float pAttackUp2Time, int pGrade, BasePlayerState play_state) : base(prototypeObject, TagBits, hashX, posStart, isLeft, createToposStart, createDistance, createToposEnd, createTime, hashZ, player, false, -1f, THROW_FORMATION, "Audio/Sound/Player/Weapons/ThrowAExplode", pGrade, play_state, true)
 		{
-			mAttack = WeaponGeneralLogicDataV2.GetWeaponAttack(pGrade);
-			mAttackUp2 = 1.5f * WeaponGeneralLogicDataV2.GetWeaponAttackUp2(pGrade);
+			mAttack = WeaponGeneralLogicDataV2.apuw(pGrade);
+			mAttackUp2 = 1.5f * WeaponGeneralLogicDataV2.apuy(pGrade);
             workingStatus = false;
             firingSpeed = pFiringSpeed;
             bulletVelocity = vel;
@@ -76,8 +76,8 @@ namespace QuavaVan
             bulletAttackUp2 = pAtk2;
             bulletEffectDuration = pDuration;
             attackUp2RemainTime = pAttackUp2Time;
-            firingRange = WeaponGeneralLogicDataV2.GetWeaponFiringOffset(pGrade).x;
-            atk2YOffset = WeaponGeneralLogicDataV2.GetWeaponFiringOffset(pGrade).y;
+            firingRange = WeaponGeneralLogicDataV2.getSkillShootOffset(pGrade).x;
+            atk2YOffset = WeaponGeneralLogicDataV2.getSkillShootOffset(pGrade).y;
             fireAudioSource = ((GameObject)Object.Instantiate(AssetBundleManager.GetInstance().GetGameObject("Audio/Sound/Player/Weapons/ThrowAExplode"))).GetComponent<AudioSource>();
             fireAudioSource.loop = false;
             fireSoundPath = WeaponGeneralLogicV2.wNameTable[pGrade];
@@ -91,54 +91,54 @@ namespace QuavaVan
                 fireGunAudioSource = ((GameObject)Object.Instantiate(AssetBundleManager.GetInstance().GetGameObject("Audio/Sound/Player/Weapons/RPGFire"))).GetComponent<AudioSource>();
                 fireGunAudioSource.loop = false;
             }
-            if (thrower.m_AttackUp2SkillFlag.value > 0)
+            if (owner.tpo.value > 0)
             {
                 attackUpFlag = true;
             }
 		}
 		
-		public override void _SetThrowBatchFactoryFullCacheFlag()
+		public override void __n7c6348f7ea8a4e831aafe688()
 		{
-			Object.Destroy(audioSource.gameObject);
-			audioSource = ((GameObject)Object.Instantiate(AssetBundleManager.GetInstance().GetGameObject("Audio/Sound/Player/Weapons/ThrowAbandon"))).GetComponent<AudioSource>();
-			audioSource.loop = false;
-			MonoBasicLevel.levelManager.GetLevelUtil().DropWeapon(objectTransform.position);
+			Object.Destroy(audio.gameObject);
+			audio = ((GameObject)Object.Instantiate(AssetBundleManager.GetInstance().GetGameObject("Audio/Sound/Player/Weapons/ThrowAbandon"))).GetComponent<AudioSource>();
+			audio.loop = false;
+			MonoBasicLevel.levelManager.GetEffectManager().pn(objectTransform.position);
 			if (AudioGeneralLogicV2.IsInTutorialMode() == false)
 			{
-				audioSource.Play();
+				audio.Play();
 			}
-			_DestroyThrowBatchFromFactory();
+			onAtkEnd();
 		}
 
 		public void _SetThrowBatchFactoryFullCacheFlagByLimited()
 		{
-			if (isCast)
+			if (isDead)
 			{
 				return;
 			}
-			MonoBasicLevel.levelManager.GetLevelUtil().DropWeapon(objectTransform.position);
+			MonoBasicLevel.levelManager.GetEffectManager().pn(objectTransform.position);
 			if (AudioGeneralLogicV2.IsInTutorialMode() == false)
 			{
-				audioSource.Play();
+				audio.Play();
 			}
-			_DestroyThrowBatchFromFactory();
+			onAtkEnd();
 		}
     
 		
-		protected override void _CastGameObjectA()
+		protected override void doFinishAttack()
 		{
 			Vector3 posCast = objectTransform.position;
-			bool castIsLeft = base._IsLeft();
-			Object.Destroy(prototypeObjA);
-			prototypeObjA = (GameObject)Object.Instantiate(MonoBasicLevel.levelManager.GetWeaponUtil().GetWeaponPrefab(weaponId));
-			animation = prototypeObjA.animation;
-			objectTransform = prototypeObjA.transform;
+			bool castIsLeft = base.__n1f18d650d205d71d934c3646();
+			Object.Destroy(knd);
+			knd = (GameObject)Object.Instantiate(MonoBasicLevel.levelManager.arnr().agvz(weaponIndex));
+			animation = knd.animation;
+			objectTransform = knd.transform;
 			objectTransform.SetFaceAngle(FaceOffset);
 			objectTransform.position = posCast;
 			objectTransform.SetScale(posCast.z * LevelConstants.COORD_SCALE_DISTANCE_TO_LEVEL_SCALE_MAGIC);
 			objectTransform.SetLocalScaleZ((!castIsLeft) ? (0f - objectTransform.localScale.z) : objectTransform.localScale.z);
-			MonoBasicLevel.levelManager.GetLevelUtil().DropWeapon(objectTransform.position);
-			maskRemovee = MonoBasicLevel.levelManager.GetLevelUtil().FollowObjectAddMask(objectTransform, 0.8f, false, 1f, 0f, 2f);
+			MonoBasicLevel.levelManager.GetEffectManager().pn(objectTransform.position);
+			shadowObj = MonoBasicLevel.levelManager.GetEffectManager().pl(objectTransform, 0.8f, false, 1f, 0f, 2f);
 			workingStatus = true;
 			timeToFire = firingSpeed;
 			checkScanTimeCount = checkScanTimeMant;
@@ -154,9 +154,9 @@ namespace QuavaVan
             base._EnterBattleMapBattle();
         }
 
-        protected override void _BattleFixedUpdate()
+        protected override void __n4e399d0536e9eb556ea05e7c()
         {
-            base._BattleFixedUpdate();
+            base.__n4e399d0536e9eb556ea05e7c();
             if (workingStatus)
             {
                 if (attackUpFlag)
@@ -206,7 +206,7 @@ namespace QuavaVan
         public void ScanFootTarget()
         {
             ICollision tempList = null;
-            List<ICollision> detectedCollisions = CollisionManager.GetBattleCollisionByTagClassATK1(EntityData.BattleMathDifferent(thrower.GetEntityCamp()));
+            List<ICollision> detectedCollisions = CollisionManager.kjs(EntityData.nvk(owner.appd()));
             foreach (ICollision col in detectedCollisions)
             {
                 if (col.IsVariableValid())
@@ -216,7 +216,7 @@ namespace QuavaVan
                     {
                         continue;
                     }
-                    if ((_IsLeft() == true && col._GetCollisionObjectPosition().x - objectTransform.position.x >= 0) || (_IsLeft() == true && (objectTransform.position.x - col._GetCollisionObjectPosition().x) > SCAN_FOOT_RANGE) || (_IsLeft() == false && col._GetCollisionObjectPosition().x - objectTransform.position.x <= 0) || (_IsLeft() == false && (col._GetCollisionObjectPosition().x - objectTransform.position.x) > SCAN_FOOT_RANGE))
+                    if ((__n1f18d650d205d71d934c3646() == true && col._GetCollisionObjectPosition().x - objectTransform.position.x >= 0) || (__n1f18d650d205d71d934c3646() == true && (objectTransform.position.x - col._GetCollisionObjectPosition().x) > SCAN_FOOT_RANGE) || (__n1f18d650d205d71d934c3646() == false && col._GetCollisionObjectPosition().x - objectTransform.position.x <= 0) || (__n1f18d650d205d71d934c3646() == false && (col._GetCollisionObjectPosition().x - objectTransform.position.x) > SCAN_FOOT_RANGE))
                     {
                         continue;
                     }
@@ -246,7 +246,7 @@ namespace QuavaVan
             {
                 inXFlag = false;
             }
-            if (_IsLeft() == true)
+            if (__n1f18d650d205d71d934c3646() == true)
             {
                 if (attackeeTemp._GetCollisionObjectPosition().x > objectTransform.position.x + firingRange * 0.5f)
                 {
@@ -260,19 +260,19 @@ namespace QuavaVan
                     inXFlag = false;
                 }
             }
-            float atk2RemainingSec = bulletDuration * (1f + thrower.m_AttackUp2SkillFlag.value * MonoBasicLevel.levelManager.GetWeaponUtil().GetSpeedUpPowerScale());
+            float atk2RemainingSec = bulletDuration * (1f + owner.tpo.value * MonoBasicLevel.levelManager.arnr().agvw());
 
-            float attackUpRemainingSec = attackUp2RemainTime * (1f + thrower.m_AttackUp2SkillFlag.value * MonoBasicLevel.levelManager.GetWeaponUtil().GetSpeedUpPowerScale());
+            float attackUpRemainingSec = attackUp2RemainTime * (1f + owner.tpo.value * MonoBasicLevel.levelManager.arnr().agvw());
             
-            float _toDir = (_IsLeft() == true) ? (-1) : 1;
+            float _toDir = (__n1f18d650d205d71d934c3646() == true) ? (-1) : 1;
             if (fireSoundPath == "place_rpg_battery_3" || fireSoundPath == "place_rpg_battery_4")
             {
                 offsetPos = objectTransform.position + new Vector3(firingRange * _toDir, atk2YOffset, 0);
-                MonoBasicLevel.levelManager.GetWeaponUtil().SetHostileRangeBomb((int)offsetPos.x, (int)offsetPos.z, bulletVelocity * _toDir, atk2RemainingSec, bulletAttack, bulletAttackUp2, bulletEffectDuration, thrower, thrower._GetID(), weaponId, bodyguardArea);
+                MonoBasicLevel.levelManager.arnr().agvv((int)offsetPos.x, (int)offsetPos.z, bulletVelocity * _toDir, atk2RemainingSec, bulletAttack, bulletAttackUp2, bulletEffectDuration, owner, owner.__nce43ee4403938454977cd110(), weaponIndex, weaponEffect);
             }
             else
             {
-                MonoBasicLevel.levelManager.GetWeaponUtil().SetHostileRangeBomb(objectTransform.position + new Vector3(firingRange * _toDir, atk2YOffset, 0), bulletVelocity * _toDir, atk2RemainingSec, bulletLength, bulletAttack, bulletAttackUp2, bulletEffectDuration, attackUpRemainingSec, inXFlag, thrower, thrower._GetID(), weaponId, bodyguardArea, false, 0f);
+                MonoBasicLevel.levelManager.arnr().GetRPGBullet(objectTransform.position + new Vector3(firingRange * _toDir, atk2YOffset, 0), bulletVelocity * _toDir, atk2RemainingSec, bulletLength, bulletAttack, bulletAttackUp2, bulletEffectDuration, attackUpRemainingSec, inXFlag, owner, weaponIndex, weaponEffect, false, 0f);
             }
             animation["MachineRPGFireAni"].speed = firingRateScale / waveLen;
             animation.Play("MachineRPGFireAni");
@@ -289,43 +289,43 @@ namespace QuavaVan
 
         #region BaseDynamicObject Overrides
         
-        public override void _BeforeDestorySetProperty()
+        public override void destroy()
         {
             fireAudioSource.Stop();
             Object.Destroy(fireAudioSource.gameObject, fireAudioSource.clip.length);
             fireGunAudioSource.Stop();
             Object.Destroy(fireGunAudioSource.gameObject, fireGunAudioSource.clip.length);
-            base._BeforeDestorySetProperty();
+            base.destroy();
         }
 
-        public override void _OnAddToCompletionTerminator()
+        public void __n1b9182302d3fd5a06d908f10()
         {
-            MonoBasicLevel.levelManager.GetLevelUtil().DropWeapon(objectTransform.position);
+            MonoBasicLevel.levelManager.GetEffectManager().pn(objectTransform.position);
             if (AudioGeneralLogicV2.IsInTutorialMode() == false)
             {
-                audioSource.Play();
+                audio.Play();
             }
-            _DestroyThrowBatchFromFactory();
+            onAtkEnd();
         }
 
-        public override void _DestroyThrowBatchFromFactory()
+        public override void onAtkEnd()
         {
-            base._DestroyThrowBatchFromFactory();
+            base.onAtkEnd();
         }
 
-		public override bool IsWorking()
+		public override bool __n8cbe9b40a9caad8751f0d148()
 		{
 			return workingStatus;
 		}
 
-		public override int _GetStaticCircleGridHeight()
+		public override int __ne77b9a9ae9e30b0dbdb6f510()
 		{
 			return 50;
 		}
 
-		public override bool _IsLeft()
+		public override bool __n1f18d650d205d71d934c3646()
 		{
-			return !base._IsLeft();
+			return !base.__n1f18d650d205d71d934c3646();
 		}
         #endregion
 
@@ -339,7 +339,7 @@ namespace QuavaVan
             attackUp2PE = (GameObject)Object.Instantiate(AssetBundleManager.GetInstance().GetGameObject("Effect/PureParticle/AttackUp2Particle"));
             attackUp2PE.transform.parent = objectTransform;
             attackUp2PE.transform.localPosition = new Vector3(0, 0, 10);
-            MonoBasicLevel.levelManager.GetViewUtil().DoSetChildrenRenderQueue(attackUp2PE, 3100);
+            MonoBasicLevel.levelManager.arnj().agoq(attackUp2PE, 3100);
             
         }
     }
