@@ -17,6 +17,8 @@ namespace QuavaVan
         /// PlayGrowthAttrAudio adds it with the literal 11, so the two must stay equal.
         /// </summary>
         public const int AUDIO_ID_THUNDER_CLOUD = 11;
+        /// <summary>Placeholder value: the range of the ground shake as the storm breaks (no data gives it; the pets' small shakes use 2).</summary>
+        private const float STORM_GROUND_SHAKE_RANGE = 2f;
         protected GameObject _upShadow;
         protected GameObject _blowShadow;
         protected GameObject _upShadowFx;
@@ -44,8 +46,8 @@ namespace QuavaVan
         public Pet_05(GameObject part, int teamPetPosition, int level, int levelBreak, int curLifePercent, BasicPlayer owner) : base(part, teamPetPosition, level, levelBreak, curLifePercent, owner)
         {
             this.InitPetData(part, teamPetPosition, level, levelBreak, curLifePercent, owner);
-            base._shouldTick = base._shouldTickConst = true;
-            base._isRangedAttacker = true;
+            base.ryd = base.ryb = true;
+            base.ryc = true;
             // The three effect objects are made once here and reused by each cast, which only
             // moves and replays them. Layer 0xc1c is given to every effect this class creates.
             this._upShadow = UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadResource("Pet/Skills/Storm/StormReady")) as GameObject;
@@ -55,7 +57,7 @@ namespace QuavaVan
             this._upShadowFx = UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadResource("Pet/Skills/Elect/ElectUp")) as GameObject;
             ShurikenParticleManager.SetParticleLayer(this._upShadowFx.transform, 0xc1c);
             // AttackPostUpdate is hooked up last, so nothing set up above depends on it.
-            this.AttackPostUpdate = new Action(this.OnAttackPostUpdate);
+            base.rzc = new Action(this.rzr);
         }
 
         /// <summary>
@@ -81,7 +83,7 @@ namespace QuavaVan
             this._normalBoomDamageV2.value = Pet_05_Data.NormalBoomDamageV2.value;
             this._normalBoomFxSpeedV2.value = Pet_05_Data.NormalBoomFxSpeedV2.value;
             base._growthAttrOffset = new Vector3(-30f, 180f, -10f);
-            base._cutInMeta = CutInData.GetCutInMeta(2);
+            base._cutInMeta = CutInData.GetCutInInfo(2);
             base._modelTransform.GetComponent<MonoPet05Scripts>().InitState(this);
         }
 
@@ -91,7 +93,7 @@ namespace QuavaVan
         /// null rule or a rule not in the map throws InvalidStateException, so every rule in the
         /// pet data must appear below.
         /// </summary>
-        protected override void CalcGrowthAttrDamage(int growthLevel)
+        protected override void __n7306c1520838bd3b312946c6(int growthLevel)
         {
             PetMeta meta = this.GetPetMeta();
             string str = meta.GetGrowthAttrRule(growthLevel);
@@ -152,22 +154,22 @@ namespace QuavaVan
         /// Registers a one-shot thunder cloud sound as well as the sounds the base class adds. Loop
         /// is turned off so it plays once for each trigger.
         /// </summary>
-        protected override void PlayGrowthAttrAudio()
+        protected override void __naa41ac85f24472e7b23a6429()
         {
-            base.PlayGrowthAttrAudio();
+            base.__naa41ac85f24472e7b23a6429();
             GameObject gameObject = UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadResource("Audio/Sound/Pets/Pet_ThunderCloud2")) as GameObject;
             AudioSource item = gameObject.GetComponent<AudioSource>();
             item.loop = false;
             // A second call would add key 11 again. If _romUpActionToAudio is a Dictionary, that
             // call throws.
-            base._romUpActionToAudio.Add(11, item);
+            base.ryo.Add(11, item);
         }
 
         /// <summary>
         /// Swaps in a copy of the shared mesh before the face UVs are edited, so other users of the
         /// same mesh asset keep their look.
         /// </summary>
-        protected override void SetupFaceAnimation()
+        protected override void __n9b0d9ea2b13953454052944b()
         {
             Mesh b = (base._modelTransform.Find("Pet_Skin").renderer as SkinnedMeshRenderer).sharedMesh;
             Mesh mesh2 = UnityEngine.Object.Instantiate(b) as Mesh;
@@ -183,8 +185,8 @@ namespace QuavaVan
             faceTime = new float[1];
             faceClip = new int[1];
             faces.Add(new BaseCharacterFace(2, 1, 0.125f, faceUvs, Pet_05_Data.s_faceSheet, faceTime, faceClip));
-            base._faceInterval = 0.8f;
-            base._faceBlink = 5f;
+            base.rxa = 0.8f;
+            base.rxb = 5f;
             faceUvs = new Vector2[4];
             Pet_05_Data.FaceUVs_Alert.CopyTo(faceUvs, 0);
             faceTime = new float[1];
@@ -208,20 +210,20 @@ namespace QuavaVan
             faceTime = new float[1];
             faceClip = new int[1];
             faces.Add(new BaseCharacterFace(Pet_05_Data.FACE_FAN_ACTION, 4, 1.5f, faceUvs, Pet_05_Data.s_faceSheet, faceTime, faceClip));
-            base._faceController = new CharacterFaceManager(faces, 1, mesh2);
+            base.rwz = new CharacterFaceManager(faces, 1, mesh2);
             this.SetFaceState(1);
         }
 
-        public override void EnterNormalMode()
+        public override void __n30f3eb204192f8496e6b3b83()
         {
         }
 
-        public override void EnterSuperMode()
+        public override void __n453c5964ad7110b8e05e51d3()
         {
-            this.SuperCharge();
+            this.__nf67213595624d183689a4109();
         }
 
-        public override bool IsFacingLeft()
+        public virtual bool IsFacingLeft()
         {
             // A scale of exactly 0 counts as facing left.
             return !(base._modelTransform.localScale.x > 0f);
@@ -232,7 +234,7 @@ namespace QuavaVan
         /// one-time action only when its ID is already the requested name, which means the request
         /// has been taken up. Layer 1 is weighted in only while flying.
         /// </summary>
-        protected override void PostUpdateAnimationExecution()
+        protected override void __nca6c6588fa01171b20074034()
         {
             AnimatorStateInfo currentAnimatorStateInfo = base._animator.GetCurrentAnimatorStateInfo(0);
             bool flag = false;
@@ -268,7 +270,7 @@ namespace QuavaVan
                 // the super target.
                 if (base._curAnimatorHashName == 0xC9)
                 {
-                    this.ChangeToSuper();
+                    this.__n67399f7b7b578ddfb367d6e7();
                     base._curWaitAttackTarget = this.GetSuperAttackTarget();
                 }
                 base._curAnimatorHashID = 0xC9;
@@ -289,89 +291,89 @@ namespace QuavaVan
         /// start it runs back to the owner, then boost, normal, and a fixed 40 as the owner gets
         /// closer.
         /// </summary>
-        protected override void ProcessAttackTarget()
+        protected override void __n44602a999abbebedf7de0ae1()
         {
             if (base._tickCounter != 0)
             {
-                AttackActionMeta meta = base._attackActions[base._tickCounter];
-                if (meta.CameraShakeEnabled)
+                PetActionData meta = base.ryv[base._tickCounter];
+                if (meta.hoa)
                 {
-                    base._attackRange = this.GetAttackRange_Boost();
-                    base._shouldTick = false;
+                    base.rxq = this.__n3c5f62aba990d251fa6309ec();
+                    base.ryd = false;
                     return;
                 }
             }
-            base._shouldTick = base._shouldTickConst;
-            float num = Vector3.Distance(base._owner.GetPosition(), this.GetPosition());
-            if (num > this.GetDebugRangedAttackBegin())
+            base.ryd = base.ryb;
+            float num = Vector3.Distance(base.rxh.GetPosition(), this.__nbd4fc42a21f1f860a1030e6e());
+            if (num > this.__n0b4c14f59eb1ee3364b19cd8())
             {
-                this.GetStandbyRun();
+                this.__n3c71c1a61228bd976f7a3e0f();
                 // The destination is pinned to the current position so it doesn't drift toward an
                 // old target while the standby run takes over.
-                this._curDesPos = this.GetPosition();
-                base._attackRange = this.GetAttackRange_Normal();
+                this.rxp = this.__nbd4fc42a21f1f860a1030e6e();
+                base.rxq = this.__nfb8da7eb5b1b399e7321179d();
             }
             else
             {
-                if (num > this.GetDebugFarAttackBegin())
+                if (num > this.__n29fc79494a0048a5dce25209())
                 {
-                    base._desiredAttackRange = this.GetAttackRange_Boost();
+                    base.rxr = this.__n3c5f62aba990d251fa6309ec();
                 }
-                else if (num > this.GetDebugNearAttackBegin())
+                else if (num > this.__n30fc442b746fbdd8910df9c3())
                 {
-                    base._desiredAttackRange = this.GetAttackRange_Normal();
+                    base.rxr = this.__nfb8da7eb5b1b399e7321179d();
                 }
                 else
                 {
-                    base._desiredAttackRange = 40f;
+                    base.rxr = 40f;
                 }
-                base._attackRange = base._desiredAttackRange;
+                base.rxq = base.rxr;
             }
         }
 
-        protected override void ResetSkillProcessState()
+        protected override void __nf700d2c90e33a34b079f7004()
         {
         }
 
-        protected override void RoundAttack()
+        protected override void __n27e585329a694b76ebd58676()
         {
-            this.ForceChangeHostileTargetBySection();
-            this.ProcessAttackTarget();
-            this.DoAttackAniUpdateJudge();
+            this.__n49958ca2e72a5dc877c0fa9f();
+            this.__n44602a999abbebedf7de0ae1();
+            this.__n6273ce2923ece709dc889c21();
         }
 
-        protected override void StandbyRun()
+        protected override void __na8e774a529ecac8cd402f402()
         {
-            this.ForceChangeHostileTargetBySection();
+            this.__n49958ca2e72a5dc877c0fa9f();
         }
 
-        protected override void StandbyStop()
+        protected override void __n47f844a39ac23142445523cb()
         {
-            this.ForceChangeHostileTargetBySection();
+            this.__n49958ca2e72a5dc877c0fa9f();
         }
 
-        protected override void StandbyInit()
-        {
-        }
-
-        protected override void SuperBanish()
+        protected override void __n83cc0c779806c41457a9e876()
         {
         }
 
-        protected override void SuperEnd()
+        protected override void __n2e02f7288d8ba05c1d03e7f5()
         {
         }
 
-        protected override void ChangeToSuper()
+        protected override void __n9385514d971afeefb74d9e1a()
         {
-            this._curDesPos = base._owner.GetPosition();
+        }
+
+        protected override void __n67399f7b7b578ddfb367d6e7()
+        {
+            this.rxp = base.rxh.GetPosition();
             // Places the pet 130 units ahead of the owner in the way the owner faces and turns it
             // the same way.
-            int num = !base._owner.IsFacingLeft() ? 130 : -130;
-            this._curDesPos.x += num;
-            base._modelTransform.position = this._curDesPos;
+            int num = !base.rxh.IsFacingLeft() ? 130 : -130;
+            this.rxp.x += num;
+            base._modelTransform.position = this.rxp;
             float x;
-            if (base._owner.IsFacingLeft())
+            if (base.rxh.IsFacingLeft())
             {
                 x = -1f;
             }
@@ -379,13 +381,13 @@ namespace QuavaVan
             {
                 x = 1f;
             }
-            this.SetModelScale(x);
+            base._modelTransform.aoqi(x);
             this.SetFaceState(Pet_05_Data.FACE_FAN_ACTION);
-            this.ForceChangeExtraAni(1, 0f);
-            this.LookForward();
+            this.rzl(1, 0f);
+            this.rzv();
             if (base._cutInMeta != null)
             {
-                Coroutine coroutine = MonoBasicLevel.levelManager.coroutineHandler.StartCoroutine(MonoBasicLevel.levelManager.GetFxManager().PlayPetCutInFxWithoutTarget((BasePet) this, base._cutInMeta));
+                Coroutine coroutine = MonoBasicLevel.levelManager.coroutineHandler.StartCoroutine(MonoBasicLevel.levelManager.arnn().ahfo((BasePet) this, base._cutInMeta));
             }
         }
 
@@ -396,15 +398,15 @@ namespace QuavaVan
         /// </summary>
         public void CalcNormalPowderAreaTime()
         {
-            Vector3 position = this.GetPosition();
-            if (this.CheckHasNextPresetPoint())
+            Vector3 position = this.__nbd4fc42a21f1f860a1030e6e();
+            if (this.__n0d8956e2d0bb1d75564b4539())
             {
-                position = base._nextPresetPoint.GetPosition();
+                position = base.rxk.__nbd4fc42a21f1f860a1030e6e();
             }
             else
             {
                 Vector3 vector2 = (Vector3) (Quaternion.Euler(0f, (float) UnityEngine.Random.Range(0, 360), 0f) * Vector3.right);
-                Vector3 vector3 = (Vector3) (vector2 * UnityEngine.Random.Range(200f, this.GetRandomAppearArea()));
+                Vector3 vector3 = (Vector3) (vector2 * UnityEngine.Random.Range(200f, this.__n17564af7f02d007fde572f14()));
                 position += vector3;
             }
             this.SetFaceState(4);
@@ -418,11 +420,11 @@ namespace QuavaVan
         public void CalcSuperThunderArea()
         {
             float num = !this.IsFacingLeft() ? -1 : 1;
-            Vector3 position = this.GetPosition();
+            Vector3 position = this.__nbd4fc42a21f1f860a1030e6e();
             position.x += num * 300f;
             if (this._blowShadow != null)
             {
-                Vector3 vector2 = this.GetPosition();
+                Vector3 vector2 = this.__nbd4fc42a21f1f860a1030e6e();
                 vector2.y += 140f;
                 vector2.x += !this.IsFacingLeft() ? -30 : 30;
                 this._blowShadow.transform.position = vector2;
@@ -431,7 +433,7 @@ namespace QuavaVan
                 this._blowShadow.transform.RotateZ(!this.IsFacingLeft() ? -90 : 90);
                 this._blowShadow.particleSystem.Play();
             }
-            ThunderArea unit = MonoBasicLevel.levelManager.GetEntityManager().appearThunderArea((int) position.x, (int) position.z, this._chargedBigBoomDamage.value, this._chargedBigBoomThunderInterval.value, this._normalBoomFxSpeedV2.value, (IEntity) this);
+            ThunderArea unit = MonoBasicLevel.levelManager.GetDynamicObjectManager().appearThunderArea((int) position.x, (int) position.z, this._chargedBigBoomDamage.value, this._chargedBigBoomThunderInterval.value, this._normalBoomFxSpeedV2.value, (IEntity) this);
         }
 
         /// <summary>
@@ -442,14 +444,14 @@ namespace QuavaVan
         {
             if (this._upShadow != null)
             {
-                Vector3 vector = this.GetPosition();
+                Vector3 vector = this.__nbd4fc42a21f1f860a1030e6e();
                 vector.y += 280f;
                 this._upShadow.transform.position = vector;
                 this._upShadow.particleSystem.Play();
             }
             if (this._upShadowFx != null)
             {
-                Vector3 vector2 = this.GetPosition();
+                Vector3 vector2 = this.__nbd4fc42a21f1f860a1030e6e();
                 vector2.y += 180f;
                 vector2.z -= 10f;
                 this._upShadowFx.transform.position = vector2;
@@ -473,21 +475,21 @@ namespace QuavaVan
             float damage = 0f;
             if (centerPos)
             {
-                crit = base.CheckCrit(this._chargedThunderCritRate.value);
+                crit = base.__n218dce40be32f613cff79013(this._chargedThunderCritRate.value);
                 damage = this._chargedThunderDamage.value;
             }
             else
             {
-                crit = base.CheckCrit(0f);
+                crit = base.__n218dce40be32f613cff79013(0f);
                 damage = this._stormDamage.value;
-                if (this.CheckGrowthAttrLevel())
+                if (this.rzk())
                 {
                     layers.Add(4);
                 }
             }
-            AttackData atk = DataLogicV2.Evaluate(new AttackData((IEntity) this, base.GetDamageValue(damage, crit), this.IsFacingLeft(), true, this._normalBoomDamageV2.value, 0f, AttackData.AttackFeature.Default, AttackData.AttackType.Thunder, AttackData.AttackSource.Skill, AttackData.AttackRange.Close, AttackData.AttackMode.Normal, this.GetKillEffect(crit)));
-            BasePetAttack attackByTime = MonoBasicLevel.levelManager.GetEntityManager().addAttackByTime(pos, (BasePet) this, (AttackShapeData) new AttackShape_Range(this._normalBoomDamage.value, 1f, 1f), layers, atk, (delayTime + 0.1f), (delayTime + 0.1f), (delayTime + 0.2f), delayTime, new Action<Vector3>(this.CreateNormalBoomAreaV2), (Action<BaseExplosion>) null);
-            if (!centerPos && this.CheckGrowthAttrLevel())
+            AttackData atk = DataLogicV2.Evaluate(new AttackData((IEntity) this, base.__n37bb3b15f28a17babc239305(damage, crit), this.IsFacingLeft(), true, this._normalBoomDamageV2.value, 0f, AttackData.AttackFeature.Default, AttackData.AttackType.Thunder, AttackData.AttackSource.Skill, AttackData.AttackRange.Close, AttackData.AttackMode.Normal, this.rzj(crit)));
+            BasePetAttack attackByTime = MonoBasicLevel.levelManager.GetDynamicObjectManager().agvv(pos, (BasePet) this, (AttackShapeData) new AttackShape_Range(this._normalBoomDamage.value, 1f, 1f), layers, atk, (delayTime + 0.1f), (delayTime + 0.1f), (delayTime + 0.2f), delayTime, new Action<Vector3>(this.CreateNormalBoomAreaV2), (Action<BaseExplosion>) null);
+            if (!centerPos && this.rzk())
             {
                 attackByTime.SetSpeed(this._stormSpeed.value);
                 attackByTime.SetWidth(this._stormWidth.value);
@@ -496,7 +498,7 @@ namespace QuavaVan
 
         public void CreateNormalBoomAreaV2(Vector3 pos)
         {
-            PetElectThunder unit = MonoBasicLevel.levelManager.GetEntityManager().appearElecThunder((int) pos.x, (int) pos.z, (BasePet) this);
+            PetElectThunder unit = MonoBasicLevel.levelManager.GetDynamicObjectManager().appearElecThunder((int) pos.x, (int) pos.z, (BasePet) this);
         }
 
         /// <summary>
@@ -511,16 +513,16 @@ namespace QuavaVan
             float counter = 0f;
             string prefab = "Pet/Skills/Storm/Storm";
             GameObject stormForm = UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadResource(prefab)) as GameObject;
-            stormForm.transform.parent = MonoBasicLevel.levelManager.GetCameraControler().GetHolder();
+            stormForm.transform.parent = MonoBasicLevel.levelManager.GetCameraControler().apby();
             // The storm is parented to the camera holder, so it moves with the camera.
             stormForm.transform.localPosition = new Vector3(0f, (float) (GlobalVars.GetDesignWidth() / 2), 1900f);
-            this.ForceChangeExtraAni(11, 0f);
+            this.rzl(11, 0f);
             MonoBasicLevel.levelManager.GetCameraControler().SetBGColor(Color.black);
-            MonoBasicLevel.levelManager.GetUIManager().GetMaskTransition().FlashTo(new Color(0.1f, 0.1f, 0.1f, 0f), 0.4f, ColorSliderTo.Linear);
-            MonoBasicLevel.levelManager.GetCameraControler().ZoomTo(4f, 2f);
+            MonoBasicLevel.levelManager.arob().apqw().ResetParameters(new Color(0.1f, 0.1f, 0.1f, 0f), 0.4f, ColorSliderTo.PRIORITY_USESKILL);
+            MonoBasicLevel.levelManager.GetCameraControler().Shake(4f, 2f);
             // Recorded before the zoom, so all the bolts aim at the area seen when the storm
             // began.
-            float lookAtX = MonoBasicLevel.levelManager.GetCameraControler().GetLookAtPos().x;
+            float lookAtX = MonoBasicLevel.levelManager.GetCameraControler().GetPosition().x;
             while (counter < 4f)
             {
                 if (!MonoBasicLevel.levelManager.IsPaused())
@@ -530,9 +532,9 @@ namespace QuavaVan
                 yield return null;
             }
             UnityEngine.Object.Destroy(stormForm);
-            MonoBasicLevel.levelManager.GetCameraControler().ZoomTo(0.2f, 15f);
-            MonoBasicLevel.levelManager.GetUIManager().GetMaskTransition().FlashTo(new Color(0.1f, 0.1f, 0.1f, 5f), 0.5f, ColorSliderTo.Linear);
-            MonoBasicLevel.levelManager.GetLevelController().ShakeGround(0.5f);
+            MonoBasicLevel.levelManager.GetCameraControler().Shake(0.2f, 15f);
+            MonoBasicLevel.levelManager.arob().apqw().ResetParameters(new Color(0.1f, 0.1f, 0.1f, 5f), 0.5f, ColorSliderTo.PRIORITY_USESKILL);
+            MonoBasicLevel.levelManager.GetLevelController().Shake(0.5f, STORM_GROUND_SHAKE_RANGE);
             for (int i = 0; i < 10; i++)
             {
                 this.CreateNormalBoomAreaV2(lookAtX, 1, i * 0.2f);
@@ -553,8 +555,8 @@ namespace QuavaVan
                 }
                 yield return null;
             }
-            MonoBasicLevel.levelManager.GetUIManager().GetMaskTransition().FlashTo(MonoBasicLevel.levelManager.GetUIManager().GetMaskNormalColor(), 0.5f, ColorSliderTo.Linear);
-            MonoBasicLevel.levelManager.GetUIManager().GetMaskTransition().EndFlash();
+            MonoBasicLevel.levelManager.arob().apqw().ResetParameters(MonoBasicLevel.levelManager.arob().apqv(), 0.5f, ColorSliderTo.PRIORITY_USESKILL);
+            MonoBasicLevel.levelManager.arob().apqw().RemovePriority();
             MonoBasicLevel.levelManager.GetCameraControler().SetBGColor(SceneData.BG_COLOR);
         }
 
@@ -572,14 +574,14 @@ namespace QuavaVan
             }
         }
 
-        public override void OnStageEnter()
+        public override void __n58f7b0780592032e4d8602a3()
         {
-            base.OnStageEnter();
+            base.__n58f7b0780592032e4d8602a3();
         }
 
-        public override void OnStageExit()
+        public override void __n7a4f21b2c6b9c69afb76b227()
         {
-            base.OnStageExit();
+            base.__n7a4f21b2c6b9c69afb76b227();
         }
     }
 }
