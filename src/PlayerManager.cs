@@ -22,7 +22,7 @@ namespace QuavaVan
 		public int ahgm(int characterId, int armorId, int[] mainWeapons, int[] weaponIds, int[] pendantIds, int supportId, int[] skillIds, int[] skillLevels, int[] skillSlots, int communityBonus, int[] partnerIds, int[] talentIds, int[] talentLevels, int[,] attributeTable, int[,] bonusTable, int[,] extraTable, int x, int y, bool isNear, int firstIndex)
 		{
 			bool isMain = players.Count == 0;
-			BasicPlayer player = new BasicPlayer(Level(skillLevels), characterId, new int[] { armorId }, Slots(weaponIds), pendantIds, 0, skillIds, Slots(skillSlots), partnerIds, supportId, new int[] { communityBonus }, Slots(talentLevels), talentIds, attributeTable, bonusTable, extraTable, x, y, isMain, isNear, PLAYER_CAMP);
+			BasicPlayer player = new BasicPlayer(characterId, armorId, mainWeapons, Slots(weaponIds), pendantIds, supportId, skillIds, skillLevels, skillSlots, communityBonus, partnerIds, talentIds, talentLevels, attributeTable, bonusTable, extraTable, x, y, isMain, isNear, PLAYER_CAMP);
 			players.Add(player);
 			return Register(player);
 		}
@@ -30,7 +30,7 @@ namespace QuavaVan
 		/// <summary>Makes the PvP opponent and gives its index.</summary>
 		public int ahgn(int characterId, int armorId, int[] mainWeapons, int[] weaponIds, int[] pendantIds, int supportId, int[] skillIds, int[] skillLevels, int[] skillSlots, int communityBonus, int[] partnerIds, int[] talentIds, int[] talentLevels, int[,] attributeTable, int[,] bonusTable, int[,] extraTable, int x, int y, bool isNear, int firstIndex)
 		{
-			BasicPlayer player = new EnemyPlayer(Level(skillLevels), characterId, new int[] { armorId }, Slots(weaponIds), pendantIds, 0, skillIds, Slots(skillSlots), partnerIds, supportId, new int[] { communityBonus }, Slots(talentLevels), talentIds, attributeTable, bonusTable, extraTable, x, y, false, isNear, PLAYER_CAMP);
+			BasicPlayer player = new EnemyPlayer(characterId, armorId, mainWeapons, Slots(weaponIds), pendantIds, supportId, skillIds, skillLevels, skillSlots, communityBonus, partnerIds, talentIds, talentLevels, attributeTable, bonusTable, extraTable, x, y, false, isNear, PLAYER_CAMP);
 			opponents.Add(player);
 			return Register(player);
 		}
@@ -41,11 +41,6 @@ namespace QuavaVan
 			all.Add(player);
 			player.uaq(index);
 			return index;
-		}
-
-		private static int Level(int[] levels)
-		{
-			return (levels != null && levels.Length > 0) ? Mathf.Max(1, levels[0]) : 1;
 		}
 
 		/// <summary>The player holds three weapon slots; missing ones are empty (0).</summary>
