@@ -3,7 +3,7 @@
 // path as given; env STANDIN_DATA_PATH moves the Assets folder): Load of such a path gives a TextAsset
 // holding the file. Any other path is art, which is not here: Load gives a blank placeholder prefab, an
 // empty GameObject named after the path (see GameObject.isPlaceholder); a path in a fonts folder is a
-// font, so a blank Font.
+// font, so a blank Font; a path in an icons folder is a picture, so a blank Texture2D.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -23,9 +23,17 @@ namespace UnityEngine
             if (loaded.TryGetValue(path, out Object cached) && cached) return cached;
             string file = FindDataFile(Path.Combine(DataFolder, path));
             Object asset = file != null ? new TextAsset(File.ReadAllBytes(file), Path.GetFileNameWithoutExtension(file))
-                : path.StartsWith("Font", StringComparison.OrdinalIgnoreCase) ? new Font { name = path.Substring(path.LastIndexOf('/') + 1) } : (Object)Placeholder(path);
+                : path.StartsWith("Font", StringComparison.OrdinalIgnoreCase) ? new Font { name = path.Substring(path.LastIndexOf('/') + 1) }
+                : InIconFolder(path) ? new Texture2D { name = path.Substring(path.LastIndexOf('/') + 1) } : (Object)Placeholder(path);
             loaded[path] = asset;
             return asset;
+        }
+
+        // A folder of icons (its name ends in "Icon", as "InLevelUI_V3/InLevelWeaponIcon/001") holds pictures.
+        static bool InIconFolder(string path)
+        {
+            int slash = path.LastIndexOf('/');
+            return slash > 0 && path.Substring(0, slash).EndsWith("Icon", StringComparison.Ordinal);
         }
 
         static string FindDataFile(string pathWithoutExtension)
