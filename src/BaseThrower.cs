@@ -224,7 +224,7 @@ namespace QuavaVan
             this.state = state;
             // These values are copied one by one from state and used by the getters below, which
             // feed the hit interfaces this class implements.
-            this.blackFireBuffList = new List<int>(state.apnf());
+            this.blackFireBuffList = state.apnf();
             this.SPBonus = this.state.__n4d0ee73ed74e8041e76e8998();
             this.blackFireAttackBonus = this.state.__n60734cbaf376719209137b4a();
             this.blackFireBlock = this.state.__n39ba007e4f3123afdea23f20();
