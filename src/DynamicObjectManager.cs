@@ -417,6 +417,57 @@ namespace QuavaVan
 			return this.Add(new BaseRPGArrow(LoadPrefab("DynamicObject/RPGArrow"), position, this.NextId(), speed, damage, radius, force, minForce, maxForce, expRadiusRatio, onlyAttackEnemy, player, weapon, playerState, defineBodySE, updateInterval));
 		}
 
+		/// <summary>
+		/// The things a player's throw weapon throws from a point, as the throw state hands them
+		/// on in its throwers' order: which way it flies (true to the left), its flight's speed,
+		/// lift and side ranges, its spin and bounces, the thrower and the id of its owner, the
+		/// thrower's own values, its weapon and its state. Each gets an id of its own; the owner
+		/// id is the thrower's.
+		/// </summary>
+		public Thrower_Induce BirthInductionObject(Vector3 position, bool isLeft, Vector2 speedRange, Vector2 liftRange, Vector2 sideRange, int spin, int bounces, BasicPlayer player, int ownerId, int breakChargeMax, float decayStopDelay, float breakChargingDecayDelay, int throwerId, float attractRange, int weaponId, BasePlayerState state)
+		{
+			return this.Owned(new Thrower_Induce(LoadPrefab("DynamicObject/ThrowInduce"), this.NextId(), position, isLeft, speedRange, liftRange, sideRange, spin, bounces, player, breakChargeMax, decayStopDelay, breakChargingDecayDelay, throwerId, attractRange, weaponId, state), ownerId);
+		}
+
+		public Thrower_Grenade BirthGrenadeBomb(Vector3 position, bool isLeft, Vector2 speedRange, Vector2 liftRange, Vector2 sideRange, int spin, int bounces, BasicPlayer player, int ownerId, float damage, float critRate, float explodeRange, float maxStiff, float minStiff, float minDamageRatio, int weaponId, BasePlayerState state)
+		{
+			return this.Owned(new Thrower_Grenade(LoadPrefab("DynamicObject/ThrowGrenade"), this.NextId(), position, isLeft, speedRange, liftRange, sideRange, spin, bounces, player, damage, critRate, explodeRange, maxStiff, minStiff, minDamageRatio, weaponId, state), ownerId);
+		}
+
+		/// <summary>A mine (a stalker mine walks toward its target, the player's steers along x); its fuse of 0 or less waits for a touch.</summary>
+		public Thrower_Mine BirthMine(Vector3 position, bool isLeft, Vector2 speedRange, Vector2 liftRange, Vector2 sideRange, int spin, int bounces, BasicPlayer player, int ownerId, float damage, float critRate, float damageRadius, float maxStunTime, float minStunTime, float minDamageRatio, int damageType, int weaponId, float fuseTime, BasePlayerState state)
+		{
+			return this.Owned(new Thrower_Mine(LoadPrefab("DynamicObject/ThrowMine"), this.NextId(), position, isLeft, speedRange, liftRange, sideRange, spin, bounces, player, damage, critRate, damageRadius, maxStunTime, minStunTime, minDamageRatio, damageType, weaponId, fuseTime, state), ownerId);
+		}
+
+		public Thrower_Mine_Player_Control BirthMinePlayer(Vector3 position, bool isLeft, Vector2 speedRange, Vector2 liftRange, Vector2 sideRange, int spin, int bounces, BasicPlayer player, int ownerId, float damage, float critRate, float damageRadius, float maxStunTime, float minStunTime, float minDamageRatio, int damageType, int weaponId, float fuseTime, BasePlayerState state)
+		{
+			return this.Owned(new Thrower_Mine_Player_Control(LoadPrefab("DynamicObject/ThrowMinePlayerControl"), this.NextId(), position, isLeft, speedRange, liftRange, sideRange, spin, bounces, player, damage, critRate, damageRadius, maxStunTime, minStunTime, minDamageRatio, damageType, weaponId, fuseTime, state), ownerId);
+		}
+
+		/// <summary>The placed batteries: the rocket battery (A), the auto gun battery (B) and the field battery (C), each with its own values in its constructor's order.</summary>
+		public Thrower_Battery_A BirthBatteryAutoGun_2015(Vector3 position, bool isLeft, Vector2 speedRange, Vector2 liftRange, Vector2 sideRange, int spin, int bounces, BasicPlayer player, int ownerId, float firingSpeed, int waveId, float bulletSpeed, float bulletDuration, float waveLength, float bulletLength, float attack, float attackUp, float duration, float attackUpTime, int weaponId, BasePlayerState state)
+		{
+			return this.Owned(new Thrower_Battery_A(LoadPrefab("DynamicObject/ThrowBatteryA"), this.NextId(), position, isLeft, speedRange, liftRange, sideRange, spin, bounces, player, firingSpeed, waveId, bulletSpeed, bulletDuration, waveLength, bulletLength, attack, attackUp, duration, attackUpTime, weaponId, state), ownerId);
+		}
+
+		public Thrower_Battery_B BirthBatteryAdjustAutoGun_2015(Vector3 position, bool isLeft, Vector2 speedRange, Vector2 liftRange, Vector2 sideRange, int spin, int bounces, BasicPlayer player, int ownerId, float interval, int bulletHurt, float finalHurt, float hurtIncrement, float startAngle, float endAngle, float hurtBonus, int weaponId, BasePlayerState state)
+		{
+			return this.Owned(new Thrower_Battery_B(LoadPrefab("DynamicObject/ThrowBatteryB"), this.NextId(), position, isLeft, speedRange, liftRange, sideRange, spin, bounces, player, interval, bulletHurt, finalHurt, hurtIncrement, startAngle, endAngle, hurtBonus, weaponId, state), ownerId);
+		}
+
+		/// <summary>The field battery: its constructor has no slot for the count the throw state hands on with it (with the player's turret bonus), so that count goes unused.</summary>
+		public Thrower_Battery_C BirthBatteryHighSpeedMageGun_2015(Vector3 position, bool isLeft, Vector2 speedRange, Vector2 liftRange, Vector2 sideRange, int spin, int bounces, BasicPlayer player, int ownerId, float persistingTime, float damage, float minDamage, float effectiveRadius, float edgeImpact, float centerImpact, float critRate, int count, int weaponId, BasePlayerState state)
+		{
+			return this.Owned(new Thrower_Battery_C(LoadPrefab("DynamicObject/ThrowBatteryC"), this.NextId(), position, isLeft, speedRange, liftRange, sideRange, spin, bounces, player, persistingTime, damage, minDamage, effectiveRadius, edgeImpact, centerImpact, critRate, weaponId, state), ownerId);
+		}
+
+		private T Owned<T>(T thrower, int ownerId) where T : BaseThrower
+		{
+			this.Add(thrower).__nc3aefc14ee1131201d705d4d(ownerId);
+			return thrower;
+		}
+
 		/// <summary>A wingman's homing missile from x, z toward the target; a wingman index above 0 picks its colour, else chainColor.</summary>
 		public BaseAutomissle agvv(float x, float z, ICollision target, bool isTurnLeft, float damageRate, IEntity master, int wingmanIndex, Color chainColor)
 		{
