@@ -562,6 +562,8 @@ public class WeaponGeneralLogicV2
         public static float aqug(int id, int weaponBaseType) { return GetWeaponShowPropHoldV2(id, weaponBaseType); }
         public static int aasa(int id, int lv) { return GetWeaponAmmoMaxV2(id, lv); }
         public static int aasb(int id, int lv) { return GetWeaponOriginAmmoTakenTypeCount(id, lv); }
+        /// <summary>The throw weapon's second time curve, on the column pair after the placed weapon's time (aasb's 42 and 43): columns 44 and 45.</summary>
+        public static float GetForceObjectBySpikeTimes(int id, int lv) { return ExtraParam3[id] + (lv - 1) * ExtraParam4[id]; }
         /// <summary>The weapon meta ids, 1 to AllWeaponNum; slot 0 is left unused.</summary>
         public static int[] AllWeaponId { get { int[] ids = new int[WeaponID.Length]; for (int i = 1; i < ids.Length; i++) { ids[i] = i; } return ids; } }
         /// <summary>The rarity each weapon has in the table: column 2, as in the costume and material tables.</summary>
