@@ -789,6 +789,8 @@ namespace QuavaVan {
 		public SafeFloat extraCritRatio;
 		public SafeFloat extraDamageRatio;
 		public SafeFloat extraDodgeRatio;
+		/// <summary>The size a thrown bomb or mine gains on top of its weapon's; no passive or costume of this version's tables raises it, so it keeps its starting 0.</summary>
+		public SafeFloat extraForce = new SafeFloat(0);
 		public SafeFloat extraHealRatio;
 		public SafeFloat extraMagazineSize;
 		public SafeFloat fBehitHealRatio;
