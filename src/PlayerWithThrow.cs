@@ -53,51 +53,51 @@ namespace QuavaVan
 		/// </summary>
 		private static List<int> ThrowTypes = new List<int>() { 146, 220, 244, 256, 291, 116 };
 		/// <summary>
-		/// Null unless additionalWeaponNumbers is above zero; holds one child state per entry in
+		/// Null unless tfc (the seven_trial value) is above zero; holds one child state per entry in
 		/// ThrowTypes, passed to spawned objects as their owner.
 		/// </summary>
 		private Dictionary<int, PlayerWithThrow> additionalStates;
 
 		public PlayerWithThrow (Animation anim, Transform modelTransform, BasicPlayer player, GameObject shootBornEffect, int star, int levelNo, int weaponNo, int weaponTableNo, int[] weaponEffectMask, int[] traceEffectWeaponTableNumbers) : base(anim, modelTransform, player, star, levelNo, weaponNo, weaponTableNo, weaponEffectMask, traceEffectWeaponTableNumbers)
 		{
-			animationWalkToThrow = WeaponGeneralLogicV2.SpecificWeaponMotion [weaponTableNo];
-			animationWalkThrowLoop = WeaponGeneralLogicV2.SpecificWeaponIdleLoop [weaponTableNo];
-			animationWalkThrowStart = WeaponGeneralLogicV2.SpecificWeaponAttackStart [weaponTableNo];
-			animationWalkThrowAttack = WeaponGeneralLogicV2.SpecificWeaponAttack [weaponTableNo];
-			animationWalkThrowEnd = WeaponGeneralLogicV2.SpecificWeaponEnd [weaponTableNo];
-			animationBackThrowAttack = WeaponGeneralLogicV2.SpecificWeaponBackAttack [weaponTableNo];
-			animationBackThrowAttackOut = WeaponGeneralLogicV2.SpecificWeaponBackLoopOut [weaponTableNo];
-			animationBoostAttackOut = WeaponGeneralLogicV2.SpecificWeaponSkillEnd [weaponTableNo];
+			animationWalkToThrow = WeaponGeneralLogicV2.aaqy [weaponTableNo];
+			animationWalkThrowLoop = WeaponGeneralLogicV2.aaqz [weaponTableNo];
+			animationWalkThrowStart = WeaponGeneralLogicV2.aara [weaponTableNo];
+			animationWalkThrowAttack = WeaponGeneralLogicV2.aarb [weaponTableNo];
+			animationWalkThrowEnd = WeaponGeneralLogicV2.aarg [weaponTableNo];
+			animationBackThrowAttack = WeaponGeneralLogicV2.aari [weaponTableNo];
+			animationBackThrowAttackOut = WeaponGeneralLogicV2.aaqx [weaponTableNo];
+			animationBoostAttackOut = WeaponGeneralLogicV2.aark [weaponTableNo];
 			animationDie = "All_Die";
-			baseCoolDownTime = new SafeFloat (1f / WeaponGeneralLogicV2.GetCombatRating (weaponTableNo, levelNo));
-			attackSpeed = new SafeFloat (WeaponGeneralLogicV2.SpecificBaseSpeed [weaponTableNo]);
-			loadTime = new SafeFloat (WeaponGeneralLogicV2.SpecificBaseLoading [weaponTableNo]);
-			energyIncreased = new SafeInt ((int)(WeaponGeneralLogicV2.SpecificEnergyCharge [weaponTableNo] * (1f - player.energyRestraint.value)));
-			traceFrameNumber = (int)WeaponGeneralLogicDataV2.GetFrameNumbers (weaponTableNo).x;
-			throwSparkFrameNumber = (int)WeaponGeneralLogicDataV2.GetFrameNumbers (weaponTableNo).y;
-			shootOffset = WeaponGeneralLogicDataV2.GetBulletPosition (weaponTableNo);
-			forceMaxRatio = WeaponGeneralLogicDataV2.GetOnHitForceMax (weaponTableNo);
-			traceForceMaxRatio = WeaponGeneralLogicDataV2.GetOnHitForce (weaponTableNo);
-			traceAngleMaxRatio = WeaponGeneralLogicDataV2.GetOnHitForceUpDown (weaponTableNo);
-			knockBackByThrowFrames = WeaponGeneralLogicDataV2.GetKnockBackFramesByThrow (weaponTableNo);
-			knockBackByDamageFrames = WeaponGeneralLogicDataV2.GetKnockBackFramesByDamage (weaponTableNo);
+			baseCoolDownTime = new SafeFloat (1f / WeaponGeneralLogicV2.aque (weaponTableNo, levelNo));
+			attackSpeed = new SafeFloat (WeaponGeneralLogicV2.aapr [weaponTableNo]);
+			loadTime = new SafeFloat (WeaponGeneralLogicV2.aaps [weaponTableNo]);
+			energyIncreased = new SafeInt ((int)(WeaponGeneralLogicV2.aapt [weaponTableNo] * (1f - player.tns.value)));
+			traceFrameNumber = (int)WeaponGeneralLogicDataV2.xzf (weaponTableNo).x;
+			throwSparkFrameNumber = (int)WeaponGeneralLogicDataV2.xzf (weaponTableNo).y;
+			shootOffset = WeaponGeneralLogicDataV2.getSkillInitAngle (weaponTableNo);
+			forceMaxRatio = WeaponGeneralLogicDataV2.getSkillCrosshairSensitivity (weaponTableNo);
+			traceForceMaxRatio = WeaponGeneralLogicDataV2.getSkillCrosshairInitDistance (weaponTableNo);
+			traceAngleMaxRatio = WeaponGeneralLogicDataV2.getSkillGunpointOffset (weaponTableNo);
+			knockBackByThrowFrames = WeaponGeneralLogicDataV2.getSkillTotalAmmo (weaponTableNo);
+			knockBackByDamageFrames = WeaponGeneralLogicDataV2.getSkillBulletPerBullet (weaponTableNo);
 			alertThrowStance = false;
-			coolDownCounter = new Counter ((int)Mathf.Max (baseMagazineSize.value * (1f + player.extraMagazineSize.value), 1f));
+			coolDownCounter = new Counter ((int)Mathf.Max (baseMagazineSize.value * (1f + player.tjp.value), 1f));
 			coolDownTime = new SafeFloat (0f);
 			throwAttackTimer = 3;
 			changingBulletsFiringTimer = 0.0f;
-			SetSpecificWeaponState ();
+			__n30f3eb204192f8496e6b3b83 ();
 			// Child states are built only by this constructor. If any ThrowTypes entry itself has
-			// additionalWeaponNumbers above zero, construction would recurse for every child.
-			if (additionalWeaponNumbers.value > 0f) {
+			// tfc above zero, construction would recurse for every child.
+			if (tfc.value > 0f) {
 				additionalStates = new Dictionary<int, PlayerWithThrow> ();
 				foreach (int id in ThrowTypes) {
-					additionalStates.Add (id, new PlayerWithThrow (anim, modelTransform, player, shootBornEffect, star, levelNo, weaponNo, id, WeaponGeneralLogicV2.GetEffectMask (id), traceEffectWeaponTableNumbers));
+					additionalStates.Add (id, new PlayerWithThrow (anim, modelTransform, player, shootBornEffect, star, levelNo, weaponNo, id, WeaponGeneralLogicV2.GetAmmoLoadTypeID (id), traceEffectWeaponTableNumbers));
 				}
 			}
 		}
 
-		public override void SetSpecificWeaponState ()
+		public override void __n30f3eb204192f8496e6b3b83 ()
 		{
 			animationInstance [animationWalkThrowAttack].blendMode = AnimationBlendMode.Blend;
 			animationInstance [animationWalkThrowStart].layer = 1;
@@ -120,41 +120,41 @@ namespace QuavaVan
 			randomDuration = UnityEngine.Random.value * 7f;
 		}
 
-		public override void ShootMiniBullet ()
+		public override void __nc555eab45d08845ae9f10d45 ()
 		{
-			base.ShootMiniBullet ();
-			if (MonoBasicLevel.levelManager.WeaponLocked ()) {
+			base.__nc555eab45d08845ae9f10d45 ();
+			if (MonoBasicLevel.levelManager.arpa ()) {
 				return;
 			}
-			if (MonoBasicLevel.levelManager.DisableFiring () == false) {
-				if (!player.isInvincible ()) {
+			if (MonoBasicLevel.levelManager.arnc () == false) {
+				if (!player.appo ()) {
 					Attack ();
 				}
 			}
 			AnimationFight ();
 		}
 
-		public override int GetMagazineSize ()
+		public override int __n1347c120e654db31caff99d4 ()
 		{
 			return coolDownCounter.getMaxCounter ();
 		}
 
-		public override int GetRemainingAmmunition ()
+		public override int __ndce37f3512b6337d27290436 ()
 		{
 			return coolDownCounter.getCurCounter ();
 		}
 
-		public override void SetCurrentAmmunition (int counter)
+		public override void __n01da380a2b8585b596309066 (int counter)
 		{
 			coolDownCounter.setMaxCounter (counter);
 		}
 
-		public override void SetCoolDownTime (float time)
+		public override void __n730cf5cef8fe9097fe1f450c (float time)
 		{
 			coolDownCounter.setCurCounter (time);
 		}
 
-		public override void ControlAmmunition ()
+		public override void __n7d2862621c8bd4880d60e30b ()
 		{
 			coolDownCounter.setCurCounter (coolDownCounter.getMaxCounter ());
 		}
@@ -168,7 +168,7 @@ namespace QuavaVan
 				if (!animationInstance.IsPlaying (animationDie)) {
 					animationInstance.Stop ();
 					animationInstance.Play (animationDie);
-					player.GetFaceAnimator ().SetExpression (6);
+					player.apoc ().kji (6);
 				}
 				return;
 			}
@@ -197,15 +197,15 @@ namespace QuavaVan
 			} else {
 				randomDuration = UnityEngine.Random.value * 7f;
 				if (UnityEngine.Random.value < 0.5f) {
-					player.GetFaceAnimator ().SetExpression (3);
+					player.apoc ().kji (3);
 				} else {
-					player.GetFaceAnimator ().SetExpression (2);
+					player.apoc ().kji (2);
 				}
 			}
 
-			if (player.isInRunState ()) {
+			if (player.apoq ()) {
 				animationInstance [animationWalkThrowLoop].speed = 2.5f;
-				player.GetFaceAnimator ().SetExpression (5);
+				player.apoc ().kji (5);
 
 			} else {
 				animationInstance [animationWalkThrowLoop].speed = 1.3f;
@@ -230,7 +230,7 @@ namespace QuavaVan
 				}
 			}
 
-			if (player.isRunAttackTapped ()) {
+			if (player.apou ()) {
 				if (weaponStance == 1) {
 					if (!animationInstance.IsPlaying (animationWalkThrowEnd)) {
 						animationInstance.Play (animationWalkThrowEnd);
@@ -240,7 +240,7 @@ namespace QuavaVan
 						animationInstance.Play (animationBackThrowAttack);
 					}
 				}
-				player.GetFaceAnimator ().SetExpression (5);
+				player.apoc ().kji (5);
 			}
 
 			if (isHitReacting) {
@@ -263,20 +263,20 @@ namespace QuavaVan
 		/// </summary>
 		private void Attack ()
 		{
-			if (weaponStance == THROW_ANIMATION_COUNT || !player.IsWeaponAction ()) {
+			if (weaponStance == THROW_ANIMATION_COUNT || !player.uat ()) {
 				return;
 			}
 			coolDownTime.value -= Time.deltaTime;
 			alertThrowStance = false;
-			IController controller = player.GetController ();
+			IController controller = player.apnz ();
 			bool bulletsAvailable;
 			// Energy-paid shot check. With attack 200, extraPowerSkillThrowNumbers 0, magazine 4
 			// and MaxEnergyIncreasedTime 2, the cost is 200/100/4/2 = 0.25, and the shot is
 			// allowed when energy exceeds that.
 			if (!isFreeBullet && coolDownCounter.isCounterZero ()) {
-				if (player.MaxEnergyIncreasedTime.value > 0f) {
-					bulletsAvailable = (1 + player.extraPowerSkillThrowNumbers.value) * player.attack () / 100.0
-						/ coolDownCounter.getMaxCounter () / player.MaxEnergyIncreasedTime.value < player.energy ();
+				if (player.tlz.value > 0f) {
+					bulletsAvailable = (1 + player.trj.value) * player.apni () / 100.0
+						/ coolDownCounter.getMaxCounter () / player.tlz.value < player.apnn ();
 				} else {
 					// Without a positive energy time no energy-paid shot is possible, which also
 					// avoids dividing by zero below.
@@ -285,16 +285,16 @@ namespace QuavaVan
 			} else {
 				bulletsAvailable = true;
 			}
-			if (controller.GetAttackState (playerIndex + 1) == 2) {
+			if (controller.__nbd4fc42a21f1f860a1030e6e (playerIndex + 1) == 2) {
 				if (coolDownTime.value <= 0 && !isHitReacting) {
 					if (!bulletsAvailable) {
-						PlayWeaponAction (2);
-						player.weaponCore ().scrollReload ();
+						tgn (2);
+						player.apny ().ugu ();
 						// The forced fire-mode change after three empty pulls only counts when
 						// energy-paid shots are disabled.
-						if (player.MaxEnergyIncreasedTime.value <= 0) {
+						if (player.tlz.value <= 0) {
 							if ((throwAttackTimer = throwAttackTimer - 1) <= 0) {
-								player.scrollChangeFire ();
+								player.ubc ();
 								throwAttackTimer = 3;
 							}
 						}
@@ -302,23 +302,23 @@ namespace QuavaVan
 						coolDownTime.value = baseCoolDownTime.value;
 						// The counter is overwritten with the progress value rather than
 						// decremented.
-						int currentProgress = CalculateThrowProgress (coolDownCounter.getCurCounter (), coolDownCounter.getMaxCounter ());
+						int currentProgress = tgo (coolDownCounter.getCurCounter (), coolDownCounter.getMaxCounter ());
 						if (coolDownCounter.isCounterZero () && !isFreeBullet) {
 							// Energy-paid path: the attack value is set to progress times attack
 							// over 100, divided by magazine size and energy time, and no
 							// ammunition is used.
-							player.scrollAttackTo (currentProgress * player.attack () / 100f / coolDownCounter.getMaxCounter () / player.MaxEnergyIncreasedTime.value);
-							player.scrollEnergyIncrease (3, 5);
+							player.uay (currentProgress * player.apni () / 100f / coolDownCounter.getMaxCounter () / player.tlz.value);
+							player.uca (3, 5);
 						} else {
 							coolDownCounter.setCurCounter (currentProgress);
-							PlayReplacementMole ();
+							apnd ();
 						}
 						alertThrowStance = true;
-						Gun ();
+						__nb526b58ea54eb5e51923aaa2 ();
 						// The projectile spawns through IncreasedStatus after this short timer,
 						// not in this frame.
 						changingBulletsFiringTimer = CHANGE_BULLETS_FIRING_INTERVAL;
-						PlayWeaponAction (0);
+						tgn (0);
 					}
 				}
 			}
@@ -341,28 +341,28 @@ namespace QuavaVan
 		{
 			int weaponTableNumbers = weaponTableNumber.value;
 			float rand = 1.0f;
-			if (additionalWeaponNumbers.value > 0f) {
+			if (tfc.value > 0f) {
 				weaponTableNumbers = CollectionExtension.aopo (ThrowTypes);
-				// With random extra throws the damage multiplier becomes additionalWeaponNumbers
+				// With random extra throws the damage multiplier becomes tfc
 				// instead of 1.
-				rand = additionalWeaponNumbers.value;
-				baseCoolDownTime = new SafeFloat (1f / WeaponGeneralLogicV2.GetCombatRating (weaponTableNumbers, weaponLevel.value));
-				attackSpeed = new SafeFloat (WeaponGeneralLogicV2.SpecificBaseSpeed [weaponTableNumbers]);
-				loadTime = new SafeFloat (WeaponGeneralLogicV2.SpecificBaseLoading [weaponTableNumbers]);
-				energyIncreased = new SafeInt ((int)(WeaponGeneralLogicV2.SpecificEnergyCharge [weaponTableNumbers] * (1f - player.energyRestraint.value)));
-				traceFrameNumber = (int)WeaponGeneralLogicDataV2.GetFrameNumbers (weaponTableNumbers).x;
-				throwSparkFrameNumber = (int)WeaponGeneralLogicDataV2.GetFrameNumbers (weaponTableNumbers).y;
-				shootOffset = WeaponGeneralLogicDataV2.GetBulletPosition (weaponTableNumbers);
-				forceMaxRatio = WeaponGeneralLogicDataV2.GetOnHitForceMax (weaponTableNumbers);
-				traceForceMaxRatio = WeaponGeneralLogicDataV2.GetOnHitForce (weaponTableNumbers);
-				traceAngleMaxRatio = WeaponGeneralLogicDataV2.GetOnHitForceUpDown (weaponTableNumbers);
-				knockBackByThrowFrames = WeaponGeneralLogicDataV2.GetKnockBackFramesByThrow (weaponTableNumbers);
-				knockBackByDamageFrames = WeaponGeneralLogicDataV2.GetKnockBackFramesByDamage (weaponTableNumbers);
+				rand = tfc.value;
+				baseCoolDownTime = new SafeFloat (1f / WeaponGeneralLogicV2.aque (weaponTableNumbers, weaponLevel.value));
+				attackSpeed = new SafeFloat (WeaponGeneralLogicV2.aapr [weaponTableNumbers]);
+				loadTime = new SafeFloat (WeaponGeneralLogicV2.aaps [weaponTableNumbers]);
+				energyIncreased = new SafeInt ((int)(WeaponGeneralLogicV2.aapt [weaponTableNumbers] * (1f - player.tns.value)));
+				traceFrameNumber = (int)WeaponGeneralLogicDataV2.xzf (weaponTableNumbers).x;
+				throwSparkFrameNumber = (int)WeaponGeneralLogicDataV2.xzf (weaponTableNumbers).y;
+				shootOffset = WeaponGeneralLogicDataV2.getSkillInitAngle (weaponTableNumbers);
+				forceMaxRatio = WeaponGeneralLogicDataV2.getSkillCrosshairSensitivity (weaponTableNumbers);
+				traceForceMaxRatio = WeaponGeneralLogicDataV2.getSkillCrosshairInitDistance (weaponTableNumbers);
+				traceAngleMaxRatio = WeaponGeneralLogicDataV2.getSkillGunpointOffset (weaponTableNumbers);
+				knockBackByThrowFrames = WeaponGeneralLogicDataV2.getSkillTotalAmmo (weaponTableNumbers);
+				knockBackByDamageFrames = WeaponGeneralLogicDataV2.getSkillBulletPerBullet (weaponTableNumbers);
 				// Ammunition and baseMagazineSize are replaced here, but the magazine counter
 				// keeps its existing maximum.
-				ammunition = new SafeInt (WeaponGeneralLogicV2.GetAmmunition (weaponTableNumbers, 
+				ammunition = new SafeInt (WeaponGeneralLogicV2.aarw (weaponTableNumbers, 
                                                                      weaponLevel.value, weaponEvolveLevel.value));
-				baseMagazineSize = new SafeInt (WeaponGeneralLogicV2.GetMagazineSize (weaponTableNumbers, 
+				baseMagazineSize = new SafeInt (WeaponGeneralLogicV2.aarx (weaponTableNumbers, 
 				                                                                     weaponLevel.value, weaponEvolveLevel.value));
 			}
 			Shoot (weaponTableNumbers, rand);
@@ -373,45 +373,45 @@ namespace QuavaVan
 			// The shot offset is copied before mirroring, so the stored offset stays unmirrored.
 			Vector3 pos = shootOffset;
 			Vector2 force = forceMaxRatio;
-			float baseForce = WeaponGeneralLogicV2.SpecificBaseForce [weaponTableNumbers];
-			float extraAttackSpeed = (WeaponGeneralLogicV2.SpecificExtraAttackSpeed [weaponTableNumbers] + bonusAttackSpeed.value) * (1f + player.extraAttackSpeedRatio.value);
-			float forwardSpeed = WeaponGeneralLogicV2.SpecificForwardSpeed [weaponTableNumbers] * extraAttackSpeed;
-			float effectProb = WeaponGeneralLogicV2.SpecificExtraEffectProb [weaponTableNumbers];
-			float attackProgressTimes = WeaponGeneralLogicV2.GetAttackProgressTimes (weaponTableNumbers, weaponLevel.value);
-			float unForceTimes = WeaponGeneralLogicV2.GetUnForceObjectBySpikeTimes (weaponTableNumbers, weaponLevel.value);
+			float baseForce = WeaponGeneralLogicV2.aapx [weaponTableNumbers];
+			float extraAttackSpeed = (WeaponGeneralLogicV2.aapu [weaponTableNumbers] + syq.value) * (1f + player.tlv.value);
+			float forwardSpeed = WeaponGeneralLogicV2.aaqf [weaponTableNumbers] * extraAttackSpeed;
+			float effectProb = WeaponGeneralLogicV2.aaqg [weaponTableNumbers];
+			float attackProgressTimes = WeaponGeneralLogicV2.aasa (weaponTableNumbers, weaponLevel.value);
+			float unForceTimes = WeaponGeneralLogicV2.aasb (weaponTableNumbers, weaponLevel.value);
 			float forceTimes = WeaponGeneralLogicV2.GetForceObjectBySpikeTimes (weaponTableNumbers, weaponLevel.value);
-			float recoH = WeaponGeneralLogicV2.SpecificRecoh [weaponTableNumbers];
-			float randomFireStepDeg = WeaponGeneralLogicV2.SpecificRandomFireStepDeg [weaponTableNumbers];
-			float ballRound = WeaponGeneralLogicV2.SpecificBallRound [weaponTableNumbers];
+			float recoH = WeaponGeneralLogicV2.aapv [weaponTableNumbers];
+			float randomFireStepDeg = WeaponGeneralLogicV2.aaqe [weaponTableNumbers];
+			float ballRound = WeaponGeneralLogicV2.aapy [weaponTableNumbers];
 			// In stance 2 both force components rise by a quarter of the player's extra angle: an
 			// extra angle of 8 adds 2 to each.
 			if (weaponStance == 2) {
-				force.x = force.x + player.extraAngle () * 0.25f;
-				force.y = force.y + player.extraAngle () * 0.25f;
+				force.x = force.x + player.apow () * 0.25f;
+				force.y = force.y + player.apow () * 0.25f;
 			}
 			if (player.IsFacingLeft ()) {
 				pos.x = -pos.x;
 			}
 			// Damage is the ammunition value times the final attack ratio times the multiplier: 40
 			// ammunition, ratio 1.5 and multiplier 1 give 60.
-			float Damage = ammunition.value * player.finalAttackRatio (playerIndex + 1) * rand;
+			float Damage = ammunition.value * player.appy (playerIndex + 1) * rand;
 			PlayerWithThrow state = this;
 			// Spawned objects get the matching child state as their owner when a random type was
 			// picked; otherwise they get this state.
 			if (weaponTableNumber.value != weaponTableNumbers) {
-				if (additionalWeaponNumbers.value > 0f && additionalStates.ContainsKey (weaponTableNumbers)) {
+				if (tfc.value > 0f && additionalStates.ContainsKey (weaponTableNumbers)) {
 					state = additionalStates [weaponTableNumbers];
 				}
 			}
 			// Only the first four characters of the weapon type pick the spawn kind, so every type
 			// string must be at least four characters long and begin with one of these prefixes.
-			switch (WeaponGeneralLogicV2.SpecificWeaponType [weaponTableNumbers].Substring (0, 4)) {
+			switch (WeaponGeneralLogicV2.aapf [weaponTableNumbers].Substring (0, 4)) {
 			case "indu":
 				MonoBasicLevel.levelManager.bulletFactory ().BirthInductionObject ((player.GetPosition () + pos), 
 				                                                                         player.IsFacingLeft (), force, 
 				                                                                         traceForceMaxRatio, traceAngleMaxRatio, 
 				                                                                         knockBackByThrowFrames, knockBackByDamageFrames, 
-				                                                                         player, player.GetPlayerSpikeSpeed (), 
+				                                                                         player, player.GetPlayerID (), 
 				                                                                         (int)attackProgressTimes, unForceTimes, forceTimes, 
 				                                                                         (int)recoH, randomFireStepDeg, 
 				                                                                         weaponTableNumbers, state);
@@ -421,7 +421,7 @@ namespace QuavaVan
 				                                                                         player.IsFacingLeft (), force, 
 				                                                                         traceForceMaxRatio, traceAngleMaxRatio, 
 				                                                                         knockBackByThrowFrames, knockBackByDamageFrames, 
-				                                                                         player, player.GetPlayerSpikeSpeed (), 
+				                                                                         player, player.GetPlayerID (), 
 				                                                                         Damage, attackSpeed.value, 
 				                                                                         baseForce + player.extraForce.value, 
 				                                                                         extraAttackSpeed, forwardSpeed, effectProb, 
@@ -431,13 +431,13 @@ namespace QuavaVan
 
 				// Only these two exact stalker types spawn the player-tracking mine; all other
 				// trap types spawn a plain mine.
-				if (WeaponGeneralLogicV2.SpecificWeaponType[weaponTableNumbers] == "trap_stalker_5" || 
-				    WeaponGeneralLogicV2.SpecificWeaponType[weaponTableNumbers] == "trap_stalker_6"){
+				if (WeaponGeneralLogicV2.aapf [weaponTableNumbers] == "trap_stalker_5" || 
+				    WeaponGeneralLogicV2.aapf [weaponTableNumbers] == "trap_stalker_6"){
 					MonoBasicLevel.levelManager.bulletFactory ().BirthMinePlayer ((player.GetPosition () + pos), 
 					                                                                       player.IsFacingLeft (), force, 
 					                                                                       traceForceMaxRatio, traceAngleMaxRatio, 
 					                                                                       knockBackByThrowFrames, knockBackByDamageFrames, 
-					                                                                       player, player.GetPlayerSpikeSpeed (), 
+					                                                                       player, player.GetPlayerID (), 
 					                                                                       Damage, attackSpeed.value, 
 					                                                                       baseForce + player.extraForce.value, 
 					                                                                       extraAttackSpeed, forwardSpeed, effectProb, 
@@ -447,7 +447,7 @@ namespace QuavaVan
 					                                                                       player.IsFacingLeft (), force, 
 					                                                                       traceForceMaxRatio, traceAngleMaxRatio, 
 					                                                                       knockBackByThrowFrames, knockBackByDamageFrames, 
-					                                                                       player, player.GetPlayerSpikeSpeed (), 
+					                                                                       player, player.GetPlayerID (), 
 					                                                                       Damage, attackSpeed.value, 
 					                                                                       baseForce + player.extraForce.value, 
 					                                                                       extraAttackSpeed, forwardSpeed, effectProb, 
@@ -457,8 +457,8 @@ namespace QuavaVan
 			case "plac":
 				// Turret types add the player's hot collection value to recoH before it is
 				// truncated to an int.
-				recoH += player.maxHotCollection.value;
-				if (WeaponGeneralLogicV2.SpecificWeaponType [weaponTableNumbers].StartsWith ("place_rpg_battery")) {
+				recoH += player.tpm.value;
+				if (WeaponGeneralLogicV2.aapf [weaponTableNumbers].StartsWith ("place_rpg_battery")) {
 					MonoBasicLevel.levelManager.bulletFactory ().BirthBatteryAutoGun_2015 (
 					                                                                                                 (player.GetPosition () + pos), 
 					                                                                                                      player.IsFacingLeft (), 
@@ -468,7 +468,7 @@ namespace QuavaVan
 					                                                                                                      knockBackByThrowFrames, 
 					                                                                                                      knockBackByDamageFrames, 
 					                                                                                                      player, 
-					                                                                                                      player.GetPlayerSpikeSpeed (), 
+					                                                                                                      player.GetPlayerID (), 
 					                                                                                                      unForceTimes, 
 					                                                                                                      (int)recoH, 
 					                                                                                                      ballRound, 
@@ -481,7 +481,7 @@ namespace QuavaVan
 					                                                                                                      effectProb, 
 					                                                                                                      weaponTableNumbers, 
 					                                                                                                      state);
-				} else if (WeaponGeneralLogicV2.SpecificWeaponType [weaponTableNumbers].StartsWith ("place_autogun_battery")) {
+				} else if (WeaponGeneralLogicV2.aapf [weaponTableNumbers].StartsWith ("place_autogun_battery")) {
 					MonoBasicLevel.levelManager.bulletFactory ().BirthBatteryAdjustAutoGun_2015 (
 					                                                                                                 (player.GetPosition () + pos), 
 					                                                                                                      player.IsFacingLeft (), 
@@ -491,7 +491,7 @@ namespace QuavaVan
 					                                                                                                      knockBackByThrowFrames, 
 					                                                                                                      knockBackByDamageFrames, 
 					                                                                                                      player, 
-					                                                                                                      player.GetPlayerSpikeSpeed (), 
+					                                                                                                      player.GetPlayerID (), 
 					                                                                                                      unForceTimes, 
 					                                                                                                      (int)recoH, 
 					                                                                                                      Damage, 
@@ -500,7 +500,7 @@ namespace QuavaVan
 					                                                                                                      loadTime.value, 
 					                                                                                                      energyIncreased.value, 
 					                                                                                                      weaponTableNumbers, state);
-				} else if (WeaponGeneralLogicV2.SpecificWeaponType [weaponTableNumbers].StartsWith ("place_field_battery")) {
+				} else if (WeaponGeneralLogicV2.aapf [weaponTableNumbers].StartsWith ("place_field_battery")) {
 					MonoBasicLevel.levelManager.bulletFactory ().BirthBatteryHighSpeedMageGun_2015 (
 					                                                                                                 (player.GetPosition () + pos), 
 					                                                                                                      player.IsFacingLeft (), 
@@ -510,7 +510,7 @@ namespace QuavaVan
 					                                                                                                      knockBackByThrowFrames, 
 					                                                                                                      knockBackByDamageFrames, 
 					                                                                                                      player, 
-					                                                                                                      player.GetPlayerSpikeSpeed (), 
+					                                                                                                      player.GetPlayerID (), 
 					                                                                                                      unForceTimes, 
 					                                                                                                      Damage, 
 					                                                                                                      effectProb, 
@@ -533,27 +533,27 @@ namespace QuavaVan
 			}
 		}
 
-		public override void Initialize (Vector3 orientationVec3, bool isFreeEnergy)
+		public override void __n58f7b0780592032e4d8602a3 (Vector3 orientationVec3, bool isFreeEnergy)
 		{
-			base.Initialize (orientationVec3, isFreeEnergy);
+			base.__n58f7b0780592032e4d8602a3 (orientationVec3, isFreeEnergy);
 			// Cooldown is cleared on initialize so the first shot is not delayed by a previous
 			// session.
 			coolDownTime.value = 0;
-			SetSpecificWeaponState ();
+			__n30f3eb204192f8496e6b3b83 ();
 		}
 
-		public override void AnimationStill ()
+		public override void __na06c8553813cf53188d73c1b ()
 		{
-			base.AnimationStill ();
+			base.__na06c8553813cf53188d73c1b ();
 			AnimationFight ();
 		}
 
-		public override void SetBaseWeaponLoad (float f)
+		public override void __n12200e3db252eac7e87be072 (float f)
 		{
 			baseCoolDownTime.value = f;
 		}
 
-		public override float GetBaseWeaponLoad ()
+		public override float __n471c3cec4a5849072570e14a ()
 		{
 			return baseCoolDownTime.value;
 		}
