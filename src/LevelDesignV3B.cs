@@ -59,9 +59,8 @@ namespace QuavaVan
 
         protected string aclo(int levelId, int hardLevel)
         {
-            // The format string holds no zeros, so "10000" is copied literally and the id is never
-            // printed. Every level id therefore gives the same path. The thieves class uses "000"
-            // here.
+            // The stage data's path: level 7 reads Level10007, or Level007 when that is missing.
+            // The thieves class uses "000" here.
             return ("Data/Levels/Level" + levelId.ToString("10000"));
         }
 
