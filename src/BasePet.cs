@@ -639,8 +639,8 @@ namespace QuavaVan
 			}
 		}
 
-		/// <summary>Refreshes the follow point; a kind of pet that keeps its own follow point fills it in.</summary>
-		protected virtual void __nf67213595624d183689a4109() { }
+		/// <summary>Refreshes the follow point: by default the wander countdown's place beside the owner; a kind of pet that keeps its own follow point fills it in.</summary>
+		protected virtual void __nf67213595624d183689a4109() { __nba2aef4e8af127c8f0356848(); }
 
 		/// <summary>Sets the tuning a kind of pet keeps apart from its data table.</summary>
 		protected virtual void __nc42522128b49193de8cd45d8() { }
