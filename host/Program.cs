@@ -16,6 +16,7 @@ public static class Program
         { "MonoGameEntry", new[] { "IndexLogoIPhone5", "IndexLogoIPad" } },
         { "MonoTheIndex", new[] { "IndexLogoIPhone5", "IndexLogoIPad", "IndexCG", "Logo", "LOGO_INTRO", "LoginButton", "ServerButton" } },
         { "MonoTheLoading", new[] { "LoadingCG" } },
+        { "MonoBasicLevel", new[] { "HUDCamera" } },
     };
 
     // The scene object that carries a started class, where it is not named after the class.
