@@ -58,7 +58,7 @@ namespace QuavaVan
         /// Same rule mapping as Pet_05. A rule string missing from the map throws
         /// InvalidStateException.
         /// </summary>
-        protected override void CalcGrowthAttrDamage(int growthLevel)
+        protected override void __n7306c1520838bd3b312946c6(int growthLevel)
         {
             PetMeta meta = this.GetPetMeta();
             string str = meta.GetGrowthAttrRule(growthLevel);
@@ -114,7 +114,7 @@ namespace QuavaVan
         /// Same state handling as Pet_05 but with the Pet_06 state names. The cheer face still uses
         /// the ID from Pet_05_Data.
         /// </summary>
-        protected override void PostUpdateAnimationExecution()
+        protected override void __nca6c6588fa01171b20074034()
         {
             Vector2 vector2;
             AnimatorStateInfo currentAnimatorStateInfo = base._animator.GetCurrentAnimatorStateInfo(0);
@@ -149,7 +149,7 @@ namespace QuavaVan
             {
                 if (base._curAnimatorHashName == 0xC9)
                 {
-                    this.ChangeToSuper();
+                    this.__n67399f7b7b578ddfb367d6e7();
                     base._curWaitAttackTarget = this.GetSuperAttackTarget();
                 }
                 base._curAnimatorHashID = 0xC9;

@@ -44,7 +44,7 @@ namespace QuavaVan
             m_PetObj.GetComponent<MonoPet16Scripts>().InitState(this);
         }
 
-        protected override void __onSetFaceData()
+        protected override void __n9b0d9ea2b13953454052944b()
         {
             // Clones the head mesh so face edits stay on this instance.
             Mesh headMesh = ((SkinnedMeshRenderer) m_PetObj.transform.Find("Pet_Skin").renderer).sharedMesh;
@@ -116,7 +116,7 @@ namespace QuavaVan
         /// Same as the Pet_15 update apart from the state names; changes to one usually need the
         /// same change in the other.
         /// </summary>
-        protected override void __onUpdateState()
+        protected override void __nca6c6588fa01171b20074034()
         {
             // Destroys the summoned effect once when its timer crosses zero.
             if (m_SkillAddingSpeed_Time.value > 0) {
@@ -149,7 +149,7 @@ namespace QuavaVan
                 // The special skill fires only on a repeated Skill_SP state, matching the other
                 // pets.
                 if (m_LastPetState == (int) PetState.Skill_SP) {
-                    __onCreateSPSkill();
+                    __n67399f7b7b578ddfb367d6e7();
                     m_LastSPSkillTime = getCurSkillLevel();
                 }
                 m_CurState = (int) PetState.Skill_SP;
