@@ -12,6 +12,7 @@ namespace UnityEngine
         internal bool keptOnLoad;
         internal bool isAsset;       // a loaded prefab: not in the scene, not updated, found by no Find
         internal bool isPlaceholder; // blank art: a Find or GetComponent that finds nothing makes what is asked
+        internal System.Text.Json.JsonElement savedFields; // a shipped prefab file's field values (see Resources)
         Transform cachedTransform;
 
         public string tag = "Untagged";

@@ -3,7 +3,9 @@
 // path as given; env STANDIN_DATA_PATH moves the Assets folder): Load of such a path gives a TextAsset
 // holding the file. Any other path is art, which is not here: Load gives a blank placeholder prefab, an
 // empty GameObject named after the path (see GameObject.isPlaceholder); a path in a fonts folder is a
-// font, so a blank Font; a path in an icons folder is a picture, so a blank Texture2D.
+// font, so a blank Font; a path in an icons folder is a picture, so a blank Texture2D. A prefab whose
+// saved field values a job needs ships as "<path>.prefab" (JSON: component type name -> field name ->
+// value): the placeholder's components of those types take the values when made (StandIn.AddComponent).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -48,6 +50,8 @@ namespace UnityEngine
         {
             GameObject prefab = new GameObject(path.Substring(path.LastIndexOf('/') + 1), true);
             prefab.isPlaceholder = true;
+            string saved = Path.Combine(DataFolder, path + ".prefab");
+            if (File.Exists(saved)) prefab.savedFields = System.Text.Json.JsonDocument.Parse(File.ReadAllText(saved)).RootElement.Clone();
             return prefab;
         }
 

@@ -117,7 +117,7 @@ namespace UnityEngine
             Component c = (Component)Activator.CreateInstance(type, true);
             c.owner = go;
             go.components.Add(c);
-            if (fromPrefab) FillPrefabReferences(c);
+            if (fromPrefab) { FillPrefabReferences(c); SetSavedFields(c); }
             if (c is MonoBehaviour mb && !go.isAsset)
             {
                 behaviours.Add(mb);
@@ -138,6 +138,17 @@ namespace UnityEngine
                     if (f.FieldType == typeof(Transform)) f.SetValue(c, c.owner.transform.Find(f.Name));
                     else if (f.FieldType == typeof(GameObject)) f.SetValue(c, c.owner.transform.Find(f.Name).gameObject);
                 }
+        }
+
+        // The field values that a shipped prefab file saves for a component of this type (see Resources.Placeholder).
+        static void SetSavedFields(Component c)
+        {
+            if (c.owner.savedFields.ValueKind != System.Text.Json.JsonValueKind.Object || !c.owner.savedFields.TryGetProperty(c.GetType().Name, out System.Text.Json.JsonElement fields)) return;
+            foreach (System.Text.Json.JsonProperty p in fields.EnumerateObject())
+            {
+                FieldInfo f = c.GetType().GetField(p.Name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                if (f != null) f.SetValue(c, System.Text.Json.JsonSerializer.Deserialize(p.Value.GetRawText(), f.FieldType, new System.Text.Json.JsonSerializerOptions { IncludeFields = true }));
+            }
         }
 
         // Awake, then OnEnable, of a script whose object is (or has become) active.
@@ -392,6 +403,7 @@ namespace UnityEngine
             copy.layer = source.layer;
             copy.activeFlag = source.activeFlag;
             copy.isPlaceholder = source.isPlaceholder;
+            copy.savedFields = source.savedFields;
             copy.transform.CopyLocal(source.transform);
             foreach (Component c in source.components)
             {
