@@ -47,63 +47,71 @@ namespace QuavaVan
         protected string specialBulletType;
         protected int extraHitCount;
         protected GunFirer critGunFirer;
+        // The ammo bonus and the diadem explosion's damage, which no ability of this version's
+        // weapon table sets: the per-shot step, the cap, the energy-mode trigger and the damage
+        // keep their starting 0, and the bonus is kept as the shots build it.
+        protected global::SafeFloat ammoBonus = new global::SafeFloat(0f);
+        protected global::SafeFloat ammoBonusPerShot = new global::SafeFloat(0f);
+        protected global::SafeFloat maxAmmoBonus = new global::SafeFloat(0f);
+        protected global::SafeFloat ammoBonusTrigger = new global::SafeFloat(0f);
+        protected global::SafeFloat diademDamage = new global::SafeFloat(0f);
 
         public PlayerWithShotgun(Animation animation, Transform transform, BasicPlayer player, GameObject shootPoint, int zOrder, int level,
             int resonanceLevel, int skillId, int[] consAlive, int[] consStar) : base(animation, transform, player, zOrder, level, resonanceLevel, skillId, consAlive, consStar)
         {
-            this.idleAnimName = WeaponGeneralLogicV2.IdleAnimNames[skillId];
-            this.moveAnimName = WeaponGeneralLogicV2.MoveAnimNames[skillId];
-            this.moveFireAnimName = WeaponGeneralLogicV2.MoveFireAnimNames[skillId];
-            this.idleFireAnimName = WeaponGeneralLogicV2.IdleFireAnimNames[skillId];
-            this.moveFireBlendAnimName = WeaponGeneralLogicV2.MoveFireBlendAnimNames[skillId];
-            this.idleReloadAnimName = WeaponGeneralLogicV2.IdleReloadAnimNames[skillId];
-            this.moveReloadAnimName = WeaponGeneralLogicV2.MoveReloadAnimNames[skillId];
-            this.idleChargeAnimName = WeaponGeneralLogicV2.IdleChargeAnimNames[skillId];
-            this.moveChargeAnimName = WeaponGeneralLogicV2.MoveChargeAnimNames[skillId];
+            this.idleAnimName = WeaponGeneralLogicV2.aaqy[skillId];
+            this.moveAnimName = WeaponGeneralLogicV2.aaqz[skillId];
+            this.moveFireAnimName = WeaponGeneralLogicV2.aara[skillId];
+            this.idleFireAnimName = WeaponGeneralLogicV2.aarb[skillId];
+            this.moveFireBlendAnimName = WeaponGeneralLogicV2.aarc[skillId];
+            this.idleReloadAnimName = WeaponGeneralLogicV2.aarg[skillId];
+            this.moveReloadAnimName = WeaponGeneralLogicV2.aari[skillId];
+            this.idleChargeAnimName = WeaponGeneralLogicV2.aaqx[skillId];
+            this.moveChargeAnimName = WeaponGeneralLogicV2.aark[skillId];
             this.dieAnimName = "All_Die";
             // The interval is the inverse of the fire rate: a rate of 4 gives 0.25 s between
             // shots.
-            this.fireInterval = new global::SafeFloat(1.0f / WeaponGeneralLogicV2.GetFireRate(skillId, level));
-            this.maxDamageRange = new global::SafeFloat(WeaponGeneralLogicV2.MaxDamageRanges[skillId]);
-            this.minHitRange = new global::SafeFloat(WeaponGeneralLogicV2.MinHitRanges[skillId]);
-            this.spreadAngle = WeaponGeneralLogicV2.SpreadAngles[skillId];
+            this.fireInterval = new global::SafeFloat(1.0f / WeaponGeneralLogicV2.aque(skillId, level));
+            this.maxDamageRange = new global::SafeFloat(WeaponGeneralLogicV2.aapr[skillId]);
+            this.minHitRange = new global::SafeFloat(WeaponGeneralLogicV2.aaps[skillId]);
+            this.spreadAngle = WeaponGeneralLogicV2.OriginDamage[skillId];
             // Jitter shrinks with the player's jitter reduction. A reduction of 1 removes it, and
             // casting to int drops the fraction.
-            this.angleJitter = (int) (WeaponGeneralLogicV2.AngleJitters[skillId] * (1 - player.jitterReduction.value));
-            this.pelletCount = WeaponGeneralLogicV2.PelletCounts[skillId];
+            this.angleJitter = (int) (WeaponGeneralLogicV2.aapt[skillId] * (1 - player.tns.value));
+            this.pelletCount = WeaponGeneralLogicV2.aapv[skillId];
             this.muzzleOffsetX = (int) WeaponGeneralLogicDataV2.GetMuzzleOffset(skillId).x;
             this.muzzleOffsetY = (int) WeaponGeneralLogicDataV2.GetMuzzleOffset(skillId).y;
             this.shakeAmount = WeaponGeneralLogicDataV2.GetShakeAmount(skillId);
             this.shakeTime = 1.5f * WeaponGeneralLogicDataV2.GetShakeTime(skillId);
-            this.shellOffset = WeaponGeneralLogicV2.ShellOffsets[skillId];
-            this.shellParamA = WeaponGeneralLogicV2.ShellParamsA[skillId];
-            this.shellParamB = WeaponGeneralLogicV2.ShellParamsB[skillId];
-            this.shellParamC = WeaponGeneralLogicV2.ShellParamsC[skillId];
-            this.shellParamD = WeaponGeneralLogicV2.ShellParamsD[skillId];
-            this.shellParamE = WeaponGeneralLogicV2.ShellParamsE[skillId];
-            this.shellParamF = WeaponGeneralLogicV2.ShellParamsF[skillId];
+            this.shellOffset = WeaponGeneralLogicV2.aarm[skillId];
+            this.shellParamA = WeaponGeneralLogicV2.aarn[skillId];
+            this.shellParamB = WeaponGeneralLogicV2.aaro[skillId];
+            this.shellParamC = WeaponGeneralLogicV2.aarp[skillId];
+            this.shellParamD = WeaponGeneralLogicV2.aarq[skillId];
+            this.shellParamE = WeaponGeneralLogicV2.aarr[skillId];
+            this.shellParamF = WeaponGeneralLogicV2.aars[skillId];
             // Resonance adds to the base knockback before the player's percentage bonus multiplies
             // it.
-            this.knockback = new global::SafeFloat((WeaponGeneralLogicV2.Knockbacks[skillId] + this.resonance.value) *
-                                                   (1 + this.player.knockbackBonus.value));
-            this.consStarList1.Add(1);
+            this.knockback = new global::SafeFloat((WeaponGeneralLogicV2.aapu[skillId] + this.syq.value) *
+                                                   (1 + this.player.tlv.value));
+            this.sxn.Add(1);
             this.justFired = false;
             // A separate muzzle effect instance is used unless the switch is at float.MaxValue. In
             // that case the supplied shoot point is used directly.
-            if (this.muzzleEffectSwitch.value != float.MaxValue)
+            if (this.teq.value != float.MaxValue)
             {
                 GameObject prefab = AssetBundleManager.GetInstance().Load("Effect/GunFire/GunEffect_07") as GameObject;
-                this.shootPointList = new GunFirer(2,
+                this.tge = new GunFirer(2,
                     UnityEngine.Object.Instantiate<GameObject>(prefab), this.pelletCount, null);
             }
             else
             {
-                this.shootPointList = new GunFirer(2, shootPoint, this.pelletCount, null);
+                this.tge = new GunFirer(2, shootPoint, this.pelletCount, null);
             }
 
             // The crit firer and its sound exist only when crit is possible. Code using them
             // checks for null or depends on a crit having occurred.
-            if (this.factorCrit.value > 0.0f)
+            if (this.syp.value > 0.0f)
             {
                 GameObject prefab = AssetBundleManager.GetInstance().Load("Effect/GunFire/GunEffect_05") as GameObject;
                 this.critGunFirer = new GunFirer(2, UnityEngine.Object.Instantiate<GameObject>(prefab),
@@ -116,15 +124,15 @@ namespace QuavaVan
 
             // Capacity is the per-shot consumption after bonuses, but never less than 1, so the
             // divisions by Capacity() above never divide by zero.
-            this.ammoCounter = new Counter((int) Mathf.Max(this.consumePerFire.value * (1 + this.player.consumeBonus.value), 1f));
+            this.ammoCounter = new Counter((int) Mathf.Max(this.sxi.value * (1 + this.player.tjp.value), 1f));
             this.fireCooldown = new global::SafeFloat(0.0f);
             this.emptyFireCount = 3;
-            this.specialBulletType = WeaponGeneralLogicV2.SpecialBulletTypes[this.skillInfoId.value];
-            InitBuffOnCreate();
+            this.specialBulletType = WeaponGeneralLogicV2.aapf[this.sxe.value];
+            __n30f3eb204192f8496e6b3b83();
             PreloadSound();
         }
 
-        public override void InitBuffOnCreate()
+        public override void __n30f3eb204192f8496e6b3b83()
         {
             // Fire, reload and move-charge clips are additive on layer 1 so they sit on top of the
             // idle or move base motion. Idle charge blends on layer 2 instead.
@@ -151,91 +159,91 @@ namespace QuavaVan
             this.mothStateSet[this.dieAnimName].layer = 10;
             this.mothStateSet[this.dieAnimName].blendMode = AnimationBlendMode.Blend;
             // The next idle flourish comes after a random 0–7 s.
-            this.idleMotionTimer = UnityEngine.Random.value * 7.0;
+            this.sxl = UnityEngine.Random.value * 7f;
         }
 
         private void PreloadSound()
         {
-            if (this.factorCrit.value > 0.0f)
+            if (this.syp.value > 0.0f)
             {
                 AudioSource item =
                     (UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().Load("Audio/Sound/Player/Weapons/ShotgunCrit")) as GameObject)
                     .GetComponent<AudioSource>();
                 item.loop = false;
-                this.loadedMonoAS.Add(item);
+                this.sxj.Add(item);
             }
         }
 
-        public override void OnDash()
+        public override void __nc555eab45d08845ae9f10d45()
         {
-            base.OnDash();
-            if (MonoBasicLevel.levelManager.IsGameOver())
+            base.__nc555eab45d08845ae9f10d45();
+            if (MonoBasicLevel.levelManager.arpa())
             {
                 return;
             }
 
             // Fire input is ignored while paused or fire-locked, but animation and firer ticking
             // still run.
-            if (!MonoBasicLevel.levelManager.IsPaused() && !this.player.IsFireLocked()) this.HandleFire();
+            if (!MonoBasicLevel.levelManager.arnc() && !this.player.appo()) this.HandleFire();
             this.PlayMotionAnimation();
-            this.shootPointList.Tick();
+            this.tge.nm();
             if (this.critGunFirer != null)
             {
-                this.critGunFirer.Tick();
+                this.critGunFirer.nm();
             }
         }
 
-        public override int GetConsumeInt()
+        public override int __n1347c120e654db31caff99d4()
         {
-            return this.ammoCounter.Capacity();
+            return this.ammoCounter.acop();
         }
 
-        public override int GetLeftConsumeInt()
+        public override int __ndce37f3512b6337d27290436()
         {
-            return this.ammoCounter.Left();
+            return this.ammoCounter.acoo();
         }
 
-        public override void SetConsumeInt(int input)
+        public override void __n01da380a2b8585b596309066(int input)
         {
-            this.ammoCounter.Capacity(input);
+            this.ammoCounter.acop(input);
         }
 
-        public override void SetLeftConsumeFloat(float input)
+        public override void __n730cf5cef8fe9097fe1f450c(float input)
         {
-            this.ammoCounter.Left(input);
+            this.ammoCounter.acoo(input);
         }
 
-        public override void RefillLeftConsume()
+        public override void __n7d2862621c8bd4880d60e30b()
         {
-            this.ammoCounter.Left(this.ammoCounter.Capacity());
+            this.ammoCounter.acoo(this.ammoCounter.acop());
         }
 
         private void PlayMotionAnimation()
         {
-            if (this.isDead)
+            if (this.tgf)
             {
                 return;
             }
 
             // Motion 3 is death. The IsPlaying check keeps the clip from restarting every frame,
             // and the return skips all other animation handling.
-            if (this.playMotionId == 3)
+            if (this.sxb == 3)
             {
                 if (!this.mothStateSet.IsPlaying(this.dieAnimName))
                 {
                     this.mothStateSet.Stop();
                     this.mothStateSet.Play(this.dieAnimName);
-                    this.player.GetMessageQueue().Enqueue(6);
+                    this.player.apoc().kji(6);
                 }
 
                 return;
             }
 
-            if (this.playMotionId == 1)
+            if (this.sxb == 1)
             {
                 this.mothStateSet.CrossFade(this.idleAnimName);
             }
-            else if (this.playMotionId == 2)
+            else if (this.sxb == 2)
             {
                 if (this.mothStateSet.IsPlaying(this.idleChargeAnimName))
                 {
@@ -258,27 +266,27 @@ namespace QuavaVan
 
             // When the timer runs out, one of two idle messages is picked with equal chance and
             // the timer is rolled again.
-            if (this.idleMotionTimer < 0.0)
+            if (this.sxl < 0.0)
             {
-                this.idleMotionTimer = UnityEngine.Random.value * 7.0;
+                this.sxl = UnityEngine.Random.value * 7f;
                 if (UnityEngine.Random.value < 0.5f)
                 {
-                    this.player.GetMessageQueue().Enqueue(3);
+                    this.player.apoc().kji(3);
                 }
                 else
                 {
-                    this.player.GetMessageQueue().Enqueue(2);
+                    this.player.apoc().kji(2);
                 }
             }
             else
             {
-                this.idleMotionTimer -= UnityEngine.Time.deltaTime;
+                this.sxl -= UnityEngine.Time.deltaTime;
             }
 
-            if (this.player.IsRushing())
+            if (this.player.apoq())
             {
                 this.mothStateSet[this.moveAnimName].speed = 2.5f;
-                this.player.GetMessageQueue().Enqueue(5);
+                this.player.apoc().kji(5);
             }
             else
             {
@@ -296,7 +304,7 @@ namespace QuavaVan
 
             if (this.justFired)
             {
-                if (this.playMotionId == 1)
+                if (this.sxb == 1)
                 {
                     // Rewinding the clip when it is already playing lets rapid shots restart the
                     // kick without stacking another play.
@@ -309,7 +317,7 @@ namespace QuavaVan
                         this.mothStateSet.Play(this.idleFireAnimName);
                     }
                 }
-                else if (this.playMotionId == 2)
+                else if (this.sxb == 2)
                 {
                     // The move fire clip starts slightly in, at 0.02 s.
                     this.mothStateSet[this.moveFireAnimName].time = 0.02f;
@@ -317,16 +325,16 @@ namespace QuavaVan
                 }
             }
 
-            if (this.player.IsReloading())
+            if (this.player.apou())
             {
-                if (this.playMotionId == 1)
+                if (this.sxb == 1)
                 {
                     if (!this.mothStateSet.IsPlaying(this.idleReloadAnimName))
                     {
                         this.mothStateSet.Play(this.idleReloadAnimName);
                     }
                 }
-                else if (this.playMotionId == 2)
+                else if (this.sxb == 2)
                 {
                     if (!this.mothStateSet.IsPlaying(this.moveReloadAnimName))
                     {
@@ -334,22 +342,22 @@ namespace QuavaVan
                     }
                 }
 
-                this.player.GetMessageQueue().Enqueue(5);
+                this.player.apoc().kji(5);
             }
 
-            if (this.charging)
+            if (this.sxc)
             {
                 // Charging is cleared every frame, so the charge clip only starts while something
                 // keeps setting it again.
-                this.charging = false;
-                if (this.playMotionId == 1)
+                this.sxc = false;
+                if (this.sxb == 1)
                 {
                     if (!this.mothStateSet.IsPlaying(this.idleChargeAnimName))
                     {
                         this.mothStateSet.Play(this.idleChargeAnimName);
                     }
                 }
-                else if (this.playMotionId == 2)
+                else if (this.sxb == 2)
                 {
                     if (!this.mothStateSet.IsPlaying(this.moveChargeAnimName))
                     {
@@ -361,7 +369,7 @@ namespace QuavaVan
 
         protected void HandleFire()
         {
-            if (this.playMotionId == 3 || !this.player.CanFire())
+            if (this.sxb == 3 || !this.player.uat())
             {
                 return;
             }
@@ -370,26 +378,26 @@ namespace QuavaVan
             // counting down when the slot isn't firing.
             this.fireCooldown.value -= UnityEngine.Time.deltaTime;
             this.justFired = false;
-            IController playerData = this.player.GetController();
+            IController playerData = this.player.apnz();
             // The shot is allowed when nothing is consumed, the counter is unlimited, or the
             // energy one shot costs is below the current energy. With 100 max energy, capacity 10,
             // no cost bonus and efficiency 1, a shot costs 1 energy, so at least a little more
             // than 1 is needed. The efficiency > 0 test comes first so the division never runs
             // with zero efficiency.
-            bool flag = this.notConsume || !this.ammoCounter.IsLimited() || this.player.energyEfficiency.value > 0.0f &&
-                        (1 + this.player.energyCostBonus.value) * this.player.GetMaxEnergy() / 100d /
-                        this.ammoCounter.Capacity() / this.player.energyEfficiency.value < this.player.GetEnergy();
+            bool flag = this.syw || !this.ammoCounter.areb() || this.player.tlz.value > 0.0f &&
+                        (1 + this.player.trj.value) * this.player.apni() / 100d /
+                        this.ammoCounter.acop() / this.player.tlz.value < this.player.apnn();
             // State 2 on the slot's button is treated as held, and fires again each time the
             // cooldown runs out.
-            if (playerData.GetButtonState(this.slotIndex + 1) == 2)
+            if (playerData.__nbd4fc42a21f1f860a1030e6e(this.sxd + 1) == 2)
             {
-                if (this.fireCooldown.value <= 0 && !this.charging)
+                if (this.fireCooldown.value <= 0 && !this.sxc)
                 {
                     if (!flag)
                     {
-                        this.PlayFireFeedback(2);
-                        this.player.GetEmptyAmmoHint().Show();
-                        if (this.player.energyEfficiency.value <= 0f)
+                        this.tgn(2);
+                        this.player.apny().ugu();
+                        if (this.player.tlz.value <= 0f)
                         {
                             // Only without energy efficiency do empty trigger pulls count down.
                             // Every third empty pull raises OnOutOfAmmo, then the count restarts
@@ -397,7 +405,7 @@ namespace QuavaVan
                             this.emptyFireCount--;
                             if (this.emptyFireCount <= 0)
                             {
-                                this.player.OnOutOfAmmo();
+                                this.player.ubc();
                                 this.emptyFireCount = 3;
                             }
                         }
@@ -405,37 +413,37 @@ namespace QuavaVan
                     else
                     {
                         this.fireCooldown.value = this.fireInterval.value;
-                        int num = this.InternalGenerateBullData(this.ammoCounter.Left(), this.ammoCounter.Capacity());
-                        if (this.ammoCounter.IsLimited() && !this.notConsume)
+                        int num = this.tgo(this.ammoCounter.acoo(), this.ammoCounter.acop());
+                        if (this.ammoCounter.areb() && !this.syw)
                         {
                             // This branch runs only when the counter is limited and consumption is
                             // on, so the check above passed through its efficiency test and the
                             // divisor here is above zero. The cost is num times the per-shot share
                             // of max energy, divided by efficiency.
-                            this.player.ConsumeEnergy(num * this.player.GetMaxEnergy() / 100f / this.ammoCounter.Capacity() /
-                                                      this.player.energyEfficiency.value);
-                            this.player.PlayRecoil(3, 5);
+                            this.player.uay(num * this.player.apni() / 100f / this.ammoCounter.acop() /
+                                                      this.player.tlz.value);
+                            this.player.uca(3, 5);
                             if (this.ammoBonusTrigger.value > 0.0f)
                             {
-                                this.InitTemporaryPiece();
+                                this.apnd();
                             }
                         }
                         else
                         {
-                            this.ammoCounter.Left(num);
+                            this.ammoCounter.acoo(num);
                             // The ammo bonus grows with the rounds already spent and is capped at
                             // maxAmmoBonus. With 0.05 per shot and 4 of 10 left, it is 0.3.
-                            this.ammoBonus.value = this.ammoBonusPerShot.value * (this.ammoCounter.Capacity() - this.ammoCounter.Left());
+                            this.ammoBonus.value = this.ammoBonusPerShot.value * (this.ammoCounter.acop() - this.ammoCounter.acoo());
                             if (this.ammoBonus.value > this.maxAmmoBonus.value)
                             {
                                 this.ammoBonus.value = this.maxAmmoBonus.value;
                             }
 
-                            this.InitTemporaryPiece();
+                            this.apnd();
                         }
 
                         this.justFired = true;
-                        this.SendSpecialAttackContactMessageExpireImmediately();
+                        this.__nb526b58ea54eb5e51923aaa2();
                         if (this.specialBulletType == "freeze_arrow_1")
                         {
                             this.CreateFreezeArrow();
@@ -461,15 +469,15 @@ namespace QuavaVan
             wp = transform.position;
             float y = wp.y;
             float z = transform.position.z;
-            if (player.IsFacingLeft())
+            if (player.__n1f18d650d205d71d934c3646())
                 x -= this.muzzleOffsetX;
             else
                 x += this.muzzleOffsetX;
             y += this.muzzleOffsetY;
             if (isYEvent)
-                this.critGunFirer.Play(x, y, z, recoilArr, disArray, bulletPosBuffer, isFlipX);
+                this.critGunFirer.nl(x, y, z, recoilArr, disArray, bulletPosBuffer, isFlipX);
             else
-                this.shootPointList.Play(x, y, z, recoilArr, disArray, bulletPosBuffer, isFlipX);
+                this.tge.nl(x, y, z, recoilArr, disArray, bulletPosBuffer, isFlipX);
             MonoBasicLevel.levelManager.GetCameraShaker().Shake(this.shakeAmount, this.shakeTime);
             Vector3 arn = this.shellOffset;
             if (isFlipX)
@@ -477,7 +485,7 @@ namespace QuavaVan
                 arn.x = -arn.x;
             }
 
-            MonoBasicLevel.levelManager.GetShellEmitter().EmitShell(this.transform.position + arn, this.player.IsFacingLeft(), this.shellParamA,
+            MonoBasicLevel.levelManager.arns().ps(this.transform.position + arn, this.player.__n1f18d650d205d71d934c3646(), this.shellParamA,
                 this.shellParamB, this.shellParamC, this.shellParamD, this.shellParamE, this.shellParamF);
         }
 
@@ -488,7 +496,7 @@ namespace QuavaVan
             wp = transform.position;
             float y = wp.y;
             float z = transform.position.z;
-            if (this.player.IsFacingLeft())
+            if (this.player.__n1f18d650d205d71d934c3646())
             {
                 x -= this.muzzleOffsetX;
             }
@@ -498,56 +506,56 @@ namespace QuavaVan
             }
 
             y += this.muzzleOffsetY;
-            this.shootPointList.Play(x, y, z, isFlipX);
+            this.tge.nl(x, y, z, isFlipX);
             MonoBasicLevel.levelManager.GetCameraShaker().Shake(this.shakeAmount, this.shakeTime);
         }
 
-        public override void Respawn(Vector3 position, bool facingLeft)
+        public override void __n58f7b0780592032e4d8602a3(Vector3 position, bool facingLeft)
         {
             // Animation settings are reapplied after respawn, and both firers are restarted.
-            base.Respawn(position, facingLeft);
-            this.InitBuffOnCreate();
-            this.shootPointList.Play();
+            base.__n58f7b0780592032e4d8602a3(position, facingLeft);
+            this.__n30f3eb204192f8496e6b3b83();
+            this.tge.nl();
             if (this.critGunFirer != null)
             {
-                this.critGunFirer.Play();
+                this.critGunFirer.nl();
             }
         }
 
-        public override void ProcessAnimationLogic()
+        public override void __na06c8553813cf53188d73c1b()
         {
-            base.ProcessAnimationLogic();
+            base.__na06c8553813cf53188d73c1b();
             this.PlayMotionAnimation();
         }
 
-        public override void USelect()
+        public override void __n6ab26e5d14ad455b0508f428()
         {
             if (this.fireCooldown.value > 0.0f)
             {
                 this.fireCooldown.value -= UnityEngine.Time.deltaTime;
             }
 
-            base.USelect();
-            this.shootPointList.Tick();
+            base.__n6ab26e5d14ad455b0508f428();
+            this.tge.nm();
             if (this.critGunFirer != null)
             {
-                this.critGunFirer.Tick();
+                this.critGunFirer.nm();
             }
         }
 
-        public override int GenerateBullData()
+        public override int __n2b4c342f5433ebe591a1da77()
         {
             return 999999;
         }
 
-        public override AttackData GenerateAttackData(ICollision receiver)
+        public override AttackData __n3b1b07a15d2ef91320f5ba77(ICollision receiver)
         {
-            float num = this.factorPhyDmg.value * this.player.GetDamageFactor(this.slotIndex + 1);
+            float num = this.sxh.value * this.player.appy(this.sxd + 1);
             AttackData.AttackLevel attackLevel;
             if (this.isMaxLevelHit)
             {
                 // A max-range hit multiplies damage by 2 plus the bonus, never by less than 1.
-                num *= Mathf.Max(1f, 2f + this.player.maxHitDamageBonus.value);
+                num *= Mathf.Max(1f, 2f + this.player.tly.value);
                 attackLevel = AttackData.AttackLevel.Max;
             }
             else
@@ -555,35 +563,35 @@ namespace QuavaVan
                 attackLevel = AttackData.AttackLevel.Min;
             }
 
-            num *= 1f + this.extraHitCount * this.factorCritDamage.value;
-            if (this.factorDmgMulDist.value > 0.0)
+            num *= 1f + this.extraHitCount * this.tcx.value;
+            if (this.tdf.value > 0.0)
             {
                 // The distance bonus is linear in horizontal distance: 0.1 per unit at 200 units
                 // adds 20 flat damage before the ammo and injury multipliers.
-                num += this.factorDmgMulDist.value *
+                num += this.tdf.value *
                        Mathf.Abs(this.transform.position.x - receiver.GetDamagepointPositionXY().x);
             }
 
             num *= 1f + this.ammoBonus.value;
-            num *= this.GetInternalInjuryFactor();
-            AttackData attackData = new AttackData(this.GetIDamageable(), num, this.DeterminAttackType(receiver),
+            num *= this.__n0b427acd4088d248408e38b3();
+            AttackData attackData = new AttackData(this.__n52b8ce9529783f5de541b487(), num, this.__na37473f76d4814e67eb34285(receiver),
                 true, this.knockback.value, this.hitDirection,
-                DataLogicV2.Resolve(this.skillInfoId.value), DataLogicV2.GetHitStun(this.skillInfoId.value), DataLogicV2.GetHitEffect(this.skillInfoId.value),
+                DataLogicV2.Resolve(this.sxe.value), DataLogicV2.GetHitStun(this.sxe.value), DataLogicV2.GetHitEffect(this.sxe.value),
                 AttackData.AttackRange.Normal, AttackData.AttackMode.Chop, attackLevel);
             return DataLogicV2.Resolve(attackData);
         }
 
-        public int GetInstanceId()
+        public int __nce43ee4403938454977cd110()
         {
             return 0;
         }
 
-        public override void RebakeLaserEnergyFixedBuff(float input)
+        public override void __n12200e3db252eac7e87be072(float input)
         {
             this.fireInterval.value = input;
         }
 
-        public override float FetchLaserEnergyFixedBuff()
+        public override float __n471c3cec4a5849072570e14a()
         {
             return this.fireInterval.value;
         }
@@ -612,7 +620,7 @@ namespace QuavaVan
                 // For a left-facing player the angle is mirrored across the vertical axis. A
                 // positive a becomes pi - a and a negative a becomes -pi - a, so the sign, and
                 // with it the up or down side, is kept.
-                if (this.player.IsFacingLeft())
+                if (this.player.__n1f18d650d205d71d934c3646())
                 {
                     if (num4 > 0f)
                     {
@@ -632,15 +640,15 @@ namespace QuavaVan
                 List<ICollision> list3 = new List<ICollision>();
                 // A pellet takes at most one of three paths: pierce, crit, or a plain single
                 // raycast. The crit roll happens only when the pierce roll fails.
-                if (UnityEngine.Random.value < this.pierceChance.value)
+                if (UnityEngine.Random.value < this.sxp.value)
                 {
                     flag5 = true;
-                    list2 = CollisionManager.RaycastAll(this,
+                    list2 = CollisionManager.kjt(this,
                         num4,
-                        this.IsFacingLeft()
+                        this.__n1f18d650d205d71d934c3646()
                             ? -GlobalVars.GetScreenWidth() * 2
                             : GlobalVars.GetScreenWidth() * 2,
-                        EntityData.GetEnemyMask(this.player.GetTeam()));
+                        EntityData.nvk(this.player.appd()));
                     for (int j = 0; j < list2.Count; j++)
                     {
                         // A piercing pellet damages at most the first 4 targets the ray returns,
@@ -655,14 +663,14 @@ namespace QuavaVan
                         }
                     }
                 }
-                else if (UnityEngine.Random.value < this.factorCrit.value)
+                else if (UnityEngine.Random.value < this.syp.value)
                 {
-                    list2 = CollisionManager.RaycastAll(this,
+                    list2 = CollisionManager.kjt(this,
                         num4,
-                        this.IsFacingLeft()
+                        this.__n1f18d650d205d71d934c3646()
                             ? -GlobalVars.GetScreenWidth() * 2
                             : GlobalVars.GetScreenWidth() * 2,
-                        EntityData.GetEnemyMask(this.player.GetTeam()));
+                        EntityData.nvk(this.player.appd()));
                     if (list2.Count > 0)
                     {
                         flag4 = true;
@@ -674,7 +682,7 @@ namespace QuavaVan
                     // targets.
                     for (int j = 1; j < list2.Count; j++)
                     {
-                        if (j < 4 && UnityEngine.Random.value < this.factorCrit.value)
+                        if (j < 4 && UnityEngine.Random.value < this.syp.value)
                         {
                             list3.Add(list2[j]);
                         }
@@ -688,7 +696,7 @@ namespace QuavaVan
                 {
                     ICollision collision = CollisionManager.Raycast(this,
                         num4,
-                        EntityData.GetEnemyMask(this.player.GetTeam()));
+                        EntityData.nvk(this.player.appd()));
                     if (collision != null)
                     {
                         list3.Add(collision);
@@ -697,7 +705,7 @@ namespace QuavaVan
 
                 // By default the trail runs two screen widths, negative when facing left.
                 array[i] = GlobalVars.GetScreenWidth() * 2;
-                if (this.player.IsFacingLeft())
+                if (this.player.__n1f18d650d205d71d934c3646())
                 {
                     array[i] = -array[i];
                 }
@@ -717,7 +725,7 @@ namespace QuavaVan
                     // check and the direction tests below always see a sign.
                     if (num2 == 0f)
                     {
-                        if (this.player.IsFacingLeft())
+                        if (this.player.__n1f18d650d205d71d934c3646())
                         {
                             num2 = -1f;
                         }
@@ -727,7 +735,7 @@ namespace QuavaVan
                         }
                     }
 
-                    flag2 = this.InternalCheckCollide(num2, this.minHitRange.value);
+                    flag2 = this.__n43882baa21a7479ae6990c2a(num2, this.minHitRange.value);
                     // Only a plain single-target pellet has its trail cut short at the target.
                     // Pierce and crit trails keep their full length.
                     if (!flag2 && !flag5 && !flag4)
@@ -741,7 +749,7 @@ namespace QuavaVan
                 // These are recomputed for each pellet before Interact runs, because
                 // GenerateAttackData reads isMaxLevelHit and extraHitCount while the hit is being
                 // applied.
-                if (this.CheckFire(this.maxDamageRange.value))
+                if (this.__n218dce40be32f613cff79013(this.maxDamageRange.value))
                 {
                     this.isMaxLevelHit = true;
                 }
@@ -758,8 +766,8 @@ namespace QuavaVan
                         // When the enemy faces the same way as the player and stands behind the
                         // player, knockback points along the enemy's facing. Otherwise it follows
                         // the pellet angle.
-                        if (collision2.IsFacingLeft() == this.player.IsFacingLeft() &&
-                            ((this.player.IsFacingLeft() && num2 > 0f) || (!this.player.IsFacingLeft() && num2 < 0f)))
+                        if (collision2.IsFacingLeft() == this.player.__n1f18d650d205d71d934c3646() &&
+                            ((this.player.__n1f18d650d205d71d934c3646() && num2 > 0f) || (!this.player.__n1f18d650d205d71d934c3646() && num2 < 0f)))
                         {
                             this.hitDirection = 3.14159274f * (collision2.IsFacingLeft() ? 0 : 1);
                         }
@@ -769,7 +777,7 @@ namespace QuavaVan
                         }
 
                         list.Add(collision2);
-                        InteractiveManager.Interact(this, collision2, this.consStarList1.ToArray());
+                        InteractiveManager.nyw(this, collision2, this.sxn.ToArray());
                         if (flag5 || flag4)
                         {
                             // The count rises after Interact, so on a pierce or crit chain the
@@ -782,10 +790,10 @@ namespace QuavaVan
                         // pellets hit that target.
                         if (!flag3 && collision2 is BaseNPC)
                         {
-                            if (this.player.GetLockedTarget() != null)
+                            if (this.player.apoh() != null)
                             {
                                 if ((collision2 as BaseNPC).GetInstanceId() ==
-                                    this.player.GetLockedTarget().GetInstanceId())
+                                    this.player.apoh().GetInstanceId())
                                 {
                                     flag3 = true;
                                 }
@@ -811,18 +819,18 @@ namespace QuavaVan
 
             if (flag)
             {
-                this.InternalOnHitEnemy();
+                this.__n79c2a5503350b435a0038d95();
             }
 
             if (flag3)
             {
-                this.player.OnHitLockedTarget();
+                this.player.udb();
             }
 
             // The last pellet's crit state picks the firer. flag4 can only be true when factorCrit
             // is above zero, which is exactly when critGunFirer was created, so it is not null
             // here.
-            this.GenerateCrosswise(array3, array, array2, this.player.IsFacingLeft(), flag4);
+            this.GenerateCrosswise(array3, array, array2, this.player.__n1f18d650d205d71d934c3646(), flag4);
             this.OnKeyRust(flag4);
         }
 
@@ -830,7 +838,7 @@ namespace QuavaVan
         {
             // Feedback 3 marks a crit shot and 0 a normal one.
             int num = (!isYEvent) ? 0 : 3;
-            this.PlayFireFeedback(num);
+            this.tgn(num);
         }
 
         protected void CreateFreezeArrow()
@@ -838,17 +846,17 @@ namespace QuavaVan
             //引线的长度
             float maxValue = 130f;
             //箭矢移速
-            float num = WeaponGeneralLogicV2.ProjectileSpeeds[this.skillInfoId.value];
+            float num = WeaponGeneralLogicV2.aapy[this.sxe.value];
             //角度
-            float num2 = WeaponGeneralLogicV2.ProjectileAngles[this.skillInfoId.value];
+            float num2 = WeaponGeneralLogicV2.aapx[this.sxe.value];
             //击退
             float num3 = this.knockback.value;
             //硬直
-            float num4 = WeaponGeneralLogicV2.StunFactors[this.skillInfoId.value] * num3;
+            float num4 = WeaponGeneralLogicV2.aaqg[this.sxe.value] * num3;
             //偏移
             float num5 = UnityEngine.Random.Range(-this.angleJitter, this.angleJitter) * 0.017453292f;
             float num6 = num5 * LevelConstants.DepthSlope;
-            if (player.IsFacingLeft())
+            if (player.__n1f18d650d205d71d934c3646())
             {
                 if (num5 > 0f)
                 {
@@ -864,10 +872,10 @@ namespace QuavaVan
 
             //方向射线碰撞
             ICollision collision = CollisionManager.Raycast(this, num5,
-                EntityData.GetEnemyMask(this.player.GetTeam()));
+                EntityData.nvk(this.player.appd()));
             float num7 = GlobalVars.GetScreenWidth() * 2f;
             float num8;
-            if (this.player.IsFacingLeft())
+            if (this.player.__n1f18d650d205d71d934c3646())
             {
                 num7 = -num7;
             }
@@ -877,12 +885,12 @@ namespace QuavaVan
             vector.z += Mathf.Abs(num7) * Mathf.Sin(num5);
             vector.y = vector.z * LevelConstants.DepthSlope;
             vector -= this.transform.position;
-            Vector3 vector2 = this.player.GetDamagepointPositionXY();
+            Vector3 vector2 = this.player.__nbd4fc42a21f1f860a1030e6e();
             vector2.x += num7;
             if (collision != null)
             {
-                if ((this.player.IsFacingLeft() && collision.GetDamagepointPositionXY().x >= vector2.x) ||
-                    (!this.player.IsFacingLeft() && collision.GetDamagepointPositionXY().x <= vector2.x))
+                if ((this.player.__n1f18d650d205d71d934c3646() && collision.GetDamagepointPositionXY().x >= vector2.x) ||
+                    (!this.player.__n1f18d650d205d71d934c3646() && collision.GetDamagepointPositionXY().x <= vector2.x))
                 {
                     vector2 = collision.GetDamagepointPositionXY();
                 }
@@ -898,7 +906,7 @@ namespace QuavaVan
             }
 
             // A target more than half the fuse length behind the player is also dropped.
-            if (this.player.IsFacingLeft())
+            if (this.player.__n1f18d650d205d71d934c3646())
             {
                 if (vector2.x > this.transform.position.x + maxValue * 0.5)
                 {
@@ -916,30 +924,28 @@ namespace QuavaVan
                 flag = true;
             }
 
-            num8 = this.factorPhyDmg.value * this.player.GetDamageFactor(this.slotIndex + 1);
-            if (this.player.IsFacingLeft())
+            num8 = this.sxh.value * this.player.appy(this.sxd + 1);
+            if (this.player.__n1f18d650d205d71d934c3646())
             {
                 // The arrow spawns 130 units ahead of the player, and its speed sign follows the
                 // facing.
-                MonoBasicLevel.levelManager.GetDynamicObjectManager().Spawn(
+                MonoBasicLevel.levelManager.GetDynamicObjectManager().agvv(
                     (int) (this.transform.position.x - maxValue), (int) this.transform.position.z,
-                    -num, num8, num2 + this.player.arrowAngleBonus.value, num3, num4, flag, this.player,
-                    this.player.GetInstanceId(),
-                    this.GetAttackVar(), this.skillInfoId.value,
+                    -num, num8, num2, num3, num4, this.player,
+                    this.player.__nce43ee4403938454977cd110(), this.sxe.value,
                     this);
             }
             else
             {
-                MonoBasicLevel.levelManager.GetDynamicObjectManager().Spawn(
+                MonoBasicLevel.levelManager.GetDynamicObjectManager().agvv(
                     (int) (this.transform.position.x + maxValue), (int) this.transform.position.z, num,
-                    num8, num2 + this.player.arrowAngleBonus.value, num3, num4, flag, this.player,
-                    this.player.GetInstanceId(),
-                    this.GetAttackVar(), this.skillInfoId.value,
+                    num8, num2, num3, num4, this.player,
+                    this.player.__nce43ee4403938454977cd110(), this.sxe.value,
                     this);
             }
 
-            MonoBasicLevel.levelManager.GetShellEmitter().EmitCasing(this.transform.position, this.player.IsFacingLeft());
-            GenerateCrosswise(vector, this.player.IsFacingLeft());
+            MonoBasicLevel.levelManager.arns().pq(this.transform.position, this.player.__n1f18d650d205d71d934c3646());
+            GenerateCrosswise(vector, this.player.__n1f18d650d205d71d934c3646());
             OnKeyRust(false);
         }
 
@@ -953,36 +959,43 @@ namespace QuavaVan
             wp = transform.position;
             y = wp.y;
             z = transform.position.z;
-            if (player.IsFacingLeft())
+            if (player.__n1f18d650d205d71d934c3646())
                 x -= this.muzzleOffsetX;
             else
                 x += this.muzzleOffsetX;
             y += this.muzzleOffsetY;
 
-            float num2 = WeaponGeneralLogicV2.ProjectileAngles[this.skillInfoId.value];
+            float num2 = WeaponGeneralLogicV2.aapx[this.sxe.value];
 
             // Only one target is picked inside a cone of spreadAngle, converted to radians.
             ICollision collision = CollisionManager.FindInCone(this, this.spreadAngle * 0.0174532924f, 20f,
                 num2,
-                EntityData.GetEnemyMask(this.player.GetTeam()));
+                EntityData.nvk(this.player.appd()));
 
             MonoBasicLevel.levelManager.GetParticleManager().Play(11, new Vector3(x, y, z), 1);
 
             if (collision != null)
             {
-                MonoBasicLevel.levelManager.GetDynamicObjectManager().Spawn(
+                MonoBasicLevel.levelManager.GetDynamicObjectManager().agvv(
                     new Vector3(x, y, z),
                     collision.GetDamagepointPositionXY(), collision, this.GetChainDamage(),
-                    (int) this.chainJumpCount.value, (int) this.chainTargetCount.value, new List<int>(), this.player);
+                    (int) this.tcn.value, (int) this.tco.value, new List<int>(), this.player);
                 return;
             }
 
             // On a miss, a bolt still goes 500 units forward with no target, zero damage and one
             // target, so the effect plays anyway.
-            MonoBasicLevel.levelManager.GetDynamicObjectManager().Spawn(
+            MonoBasicLevel.levelManager.GetDynamicObjectManager().agvv(
                 new Vector3(x, y, z),
-                new Vector3(x + (!this.player.IsFacingLeft() ? 500 : -500), y, z), null, 0f, 0, 1, new List<int>(),
+                new Vector3(x + (!this.player.__n1f18d650d205d71d934c3646() ? 500 : -500), y, z), null, 0f, 0, 1, new List<int>(),
                 this.player);
+        }
+
+        // The chain lightning hits with the weapon's attack for its slot, as the pistol's
+        // electric bullet does.
+        private float GetChainDamage()
+        {
+            return this.sxh.value * this.player.appy(this.sxd + 1);
         }
 
         private void PerformDiadem(List<ICollision> list)
@@ -1021,7 +1034,7 @@ namespace QuavaVan
         {
             Vector3 xy = enemy.GetDamagepointPositionXY();
             int num;
-            if (this.IsFacingLeft())
+            if (this.__n1f18d650d205d71d934c3646())
             {
                 num = -1;
             }
@@ -1032,7 +1045,7 @@ namespace QuavaVan
 
             // The explosion is placed 50 units past the enemy on the player's facing side.
             Vector3 pos = xy + new Vector3((float) (num * 50), 0f, 0f);
-            MonoBasicLevel.levelManager.GetDynamicObjectManager().Spawn(pos, this.player, null,
+            MonoBasicLevel.levelManager.GetDynamicObjectManager().agvv(pos, this.player, null,
                 new List<int>
                 {
                     1
@@ -1040,7 +1053,7 @@ namespace QuavaVan
                 this.diademDamage.value, 0f, 180f, 0f, 0f,
                 this.diademDamage.value * 0.5f, 0f, 0f,
                 0.3f, 0f, AttackData.AttackType.Diadem,
-                MonoBasicLevel.levelManager.GetParticleManager().PlayAt);
+                MonoBasicLevel.levelManager.arnt().apay);
         }
     }
 }
