@@ -407,6 +407,12 @@ namespace QuavaVan
 
 		public FireFly SpawnFireFly(BasicPlayer player) => this.agvv(player);
 
+		/// <summary>The black arrow a sniper's black shot sends from a point, the way the shot faces.</summary>
+		public BlackArrow SpawnBlackArrow(Vector3 position, bool facingLeft)
+		{
+			return this.Add(new BlackArrow(LoadPrefab("DynamicObject/BlackArrow"), position, this.NextId(), facingLeft));
+		}
+
 		/// <summary>
 		/// A player's rocket from a point: its speed (its sign is its way), damage, radius, blast
 		/// reach and forces, the share of damage left at the blast's edge, whether it blows at once,
