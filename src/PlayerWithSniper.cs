@@ -59,51 +59,57 @@ namespace QuavaVan
         protected BaseShurikenParticle _thirdUnitFullyChargedParticle;
         protected Transform _firstShotParticle;
         protected SafeFloat _fireFlyRecallTimer = new SafeFloat(ZERO_TIME);
+        // Placeholder values: no table or ability of this version gives the recalled fireflies'
+        // speed factor or the charge time after which they are recalled.
+        protected const float FIREFLY_SPEED_MULTIPLIER = 1f;
+        protected const float FIREFLY_RECALL_DELAY = 0.5f;
+        protected SafeFloat _fireFlySpeedMultiplier = new SafeFloat(FIREFLY_SPEED_MULTIPLIER);
+        protected SafeFloat _fireFlyRecallDelay = new SafeFloat(FIREFLY_RECALL_DELAY);
         public PlayerWithSniper(Animation animation, Transform transform, BasicPlayer entity, GameObject gameObj, int entityClassificationIndex, int characterId, int weaponId, int talentId, int[] always0Array, int[] always1Array) :
             base(animation, transform, entity, entityClassificationIndex, characterId, weaponId, talentId, always0Array, always1Array)
         {
-            _shoot1Ani = WeaponGeneralLogicV2._weaponBasicAttackShoot1Ani[talentId];
-            _shoot2Ani = WeaponGeneralLogicV2._weaponNormalAtkAni[talentId];
-            _recoilAni = WeaponGeneralLogicV2._weaponNormalAtkChargeAni1[talentId];
-            _chargeAni = WeaponGeneralLogicV2._weaponNormalAtkChargeAni2[talentId];
-            _hurt1Ani = WeaponGeneralLogicV2._weaponNormalAtkChargeAni3[talentId];
-            _hurt2Ani = WeaponGeneralLogicV2._weaponBasicAttackShoot1ChargeEffectAni[talentId];
-            _fire1Ani = WeaponGeneralLogicV2._weaponNormalAtkChargeEffectAni[talentId];
-            _fire2Ani = WeaponGeneralLogicV2._weaponBasicAttackShoot1EffectAni[talentId];
-            _chargeFullAni = WeaponGeneralLogicV2._weaponNormalAtkEffectAni[talentId];
+            _shoot1Ani = WeaponGeneralLogicV2.aaqy[talentId];
+            _shoot2Ani = WeaponGeneralLogicV2.aaqz[talentId];
+            _recoilAni = WeaponGeneralLogicV2.aara[talentId];
+            _chargeAni = WeaponGeneralLogicV2.aarb[talentId];
+            _hurt1Ani = WeaponGeneralLogicV2.aarg[talentId];
+            _hurt2Ani = WeaponGeneralLogicV2.aari[talentId];
+            _fire1Ani = WeaponGeneralLogicV2.aaqx[talentId];
+            _fire2Ani = WeaponGeneralLogicV2.aark[talentId];
+            _chargeFullAni = WeaponGeneralLogicV2.aare[talentId];
             _die = "All_Die";
             // Cooldown is the fire interval minus the charge duration, so one charge plus one
             // cooldown spans 1 / fire rate seconds. Example: fire rate 0.5 and charge 1.2 give 2 -
             // 1.2 = 0.8 s of cooldown. A charge longer than the interval makes this negative, so
             // the cooldown gate passes at once.
-            _defaultCooldownTime = new SafeFloat(1f / WeaponGeneralLogicV2.GetFireRate(talentId, characterId) - WeaponGeneralLogicV2._weaponChargeDuration[talentId]);
+            _defaultCooldownTime = new SafeFloat(1f / WeaponGeneralLogicV2.aque(talentId, characterId) - WeaponGeneralLogicV2.StorageTime[talentId]);
             _chargeAniLength = 0.6f;
-            _tripleCritChance = new SafeFloat(WeaponGeneralLogicV2._weaponTripleCritChance[talentId]);
-            _tripleCritDamage = new SafeFloat(WeaponGeneralLogicV2._weaponTripleCritDamageMultiplier[talentId]);
+            _tripleCritChance = new SafeFloat(WeaponGeneralLogicV2.aapr[talentId]);
+            _tripleCritDamage = new SafeFloat(WeaponGeneralLogicV2.aaps[talentId]);
             // Scatter is scaled down by the entity's reduction and truncated to whole degrees.
             // Example: 7 degrees with 0.5 reduction gives (int)3.5 = 3, so the shot spreads within
             // plus or minus 3 degrees.
-            _offsetAngle = new SafeInt((int)(WeaponGeneralLogicV2._weaponScatteringAngle[talentId] * (1f - entity.scatteringReduction.value)));
+            _offsetAngle = new SafeInt((int)(WeaponGeneralLogicV2.aapt[talentId] * (1f - entity.tns.value)));
             _muzzleOffsetX = (int)WeaponGeneralLogicDataV2.GetMuzzleOffset(talentId).x;
             _muzzleOffsetY = (int)WeaponGeneralLogicDataV2.GetMuzzleOffset(talentId).y;
             _shakeStrength = WeaponGeneralLogicDataV2.GetShakeStrength(talentId);
             _shakeDuration = 1.5f * WeaponGeneralLogicDataV2.GetShakeDuration(talentId);
-            _fireEffectOffset = WeaponGeneralLogicV2._weaponAttackRaycastPosOffset_c[talentId];
-            _shotParticleUpRandom = WeaponGeneralLogicV2._weaponShootUpParticleRandomRange[talentId];
-            _shotParticleUpSpeed = WeaponGeneralLogicV2._weaponShootUpParticleUpV[talentId];
-            _shotParticleUpAccel = WeaponGeneralLogicV2._weaponShootUpParticleTangentAccel[talentId];
-            _shotParticleLeftRandom = WeaponGeneralLogicV2._weaponShootLeftParticleRandomRange[talentId];
-            _shotParticleEmitCount = WeaponGeneralLogicV2._weaponShootingEmitCount[talentId];
-            _shotParticleEmitFrequency = WeaponGeneralLogicV2._weaponShootingEmitFreq[talentId];
+            _fireEffectOffset = WeaponGeneralLogicV2.aarm[talentId];
+            _shotParticleUpRandom = WeaponGeneralLogicV2.aarn[talentId];
+            _shotParticleUpSpeed = WeaponGeneralLogicV2.aaro[talentId];
+            _shotParticleUpAccel = WeaponGeneralLogicV2.aarp[talentId];
+            _shotParticleLeftRandom = WeaponGeneralLogicV2.aarq[talentId];
+            _shotParticleEmitCount = WeaponGeneralLogicV2.aarr[talentId];
+            _shotParticleEmitFrequency = WeaponGeneralLogicV2.aars[talentId];
             // The base charge time already includes the weapon's charge-time reduction.
             // GetChargeDuration applies the high-HP reduction on top of this when each charge
             // starts.
-            _baseChargeTime = new SafeFloat(WeaponGeneralLogicV2._weaponChargeDuration[talentId] * (1f - _chargeTimeReduction.value));
+            _baseChargeTime = new SafeFloat(WeaponGeneralLogicV2.StorageTime[talentId] * (1f - syr.value));
             _chargeTime = new SafeFloat(_baseChargeTime.value);
-            _entityClassifications.Add(1);
-            if (InteractiveManager.HasInteraction(_entityClassifications, 37))
+            sxn.Add(1);
+            if (InteractiveManager.nyw(sxn, 37))
             {
-                _attackEntityClassifications.Add(536877824);
+                sxo.Add(536877824);
             }
             // The order of these four adds fixes their list positions, which must match
             // SOUND_SNIPER_UP (3) through SOUND_QB_READY (6). The base state is expected to have
@@ -126,11 +132,11 @@ namespace QuavaVan
             // Capacity is the reload size times one plus the capacity bonus, floored at 1. Later
             // code divides by this capacity, so it must never be zero. Example: 4 * (1 + 0.3) =
             // 5.2, which becomes 5.
-            _magazine = new Counter((int)Mathf.Max(_maxAmmoBeforeReload.value * (1f + _entity.ammoCapacityBonus.value), 1f));
+            _magazine = new Counter((int)Mathf.Max(_maxAmmoBeforeReload.value * (1f + _entity.tjp.value), 1f));
             _cooldownTimer = new SafeFloat(ZERO_TIME);
             _chargeTimer = new SafeFloat(ZERO_TIME);
             _emptyShotWarningCounter = EMPTY_SHOT_WARNING_COUNT;
-            InitAnimations();
+            __n30f3eb204192f8496e6b3b83();
             _effectNormalParticle = UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("Effect/PureParticle/SuperChargeParticle")) as GameObject;
             _effectNormalParticle.particleEmitter.emit = false;
             _effectNormalParticle.renderer.materials[0].renderQueue = 3100;
@@ -152,14 +158,14 @@ namespace QuavaVan
                 // output. UpdateShooting later toggles it with Play and Stop.
                 ShurikenParticleManager.Play(_firstShotParticle, 3100);
                 ShurikenParticleManager.Clear(_firstShotParticle);
-                _firstShotParticle.parent = spineBone.Find(GetWeaponTagName());
+                _firstShotParticle.parent = sxa.Find(apna());
                 _firstShotParticle.localScale = Vector3.one;
                 _firstShotParticle.localPosition = new Vector3(-155f, 3f, 0f);
             }
         }
 
         protected static readonly Vector3 CHARGE_EFFECT_SCALE = new Vector3(0.95f, 0.85f, 0.95f);
-        public override void InitAnimations()
+        public override void __n30f3eb204192f8496e6b3b83()
         {
             _animation[_recoilAni].layer = 3;
             _animation[_recoilAni].blendMode = AnimationBlendMode.Blend;
@@ -191,25 +197,25 @@ namespace QuavaVan
             _idleTimer = UnityEngine.Random.value * 7f;
         }
 
-        public override void Update()
+        public override void __nc555eab45d08845ae9f10d45()
         {
             // While dead, stunned or reviving, every charge, cooldown and retention state is
             // cleared and pooled effects are returned. Otherwise the shot would resume when
             // control comes back. This block does not return, so animation and weapon updates
             // still run.
-            if (_entity.IsDead() || _entity.IsStunned() || _entity.IsReviving())
+            if (_entity.IsDead() || _entity.appo() || _entity.txl.IsReviving())
             {
                 _hasShot = false;
                 _cooldownTimer.value = ZERO_TIME;
                 _isCharging = false;
                 _chargeTimer.value = ZERO_TIME;
-                _triRetentionMode = false;
-                _triRetentionTimer = ZERO_TIME;
+                szh = false;
+                szi = ZERO_TIME;
                 _effectNormalParticle.particleEmitter.emit = false;
                 _effectChargeParticle.transform.localScale = Vector3.zero;
                 _effectChargeParticleAnimation.Stop();
-                _largeHoldShootMode = false;
-                _largeHoldShootCounter = ZERO_TIME;
+                szj = false;
+                szk = ZERO_TIME;
                 if (_fullyChargedConsecutiveParticle != null)
                 {
                     MonoBasicLevel.levelManager.GetParticlePool().Despawn(79, _fullyChargedConsecutiveParticle);
@@ -225,56 +231,56 @@ namespace QuavaVan
             // pose is forced. State 3 is left alone so death cannot be overridden.
             if (_isCharging || _cooldownTimer.value > 0)
             {
-                if (_cachedState != 3)
+                if (sxb != 3)
                 {
-                    _cachedState = 1;
+                    sxb = 1;
                 }
             }
             else
             {
-                base.Update();
+                base.__nc555eab45d08845ae9f10d45();
             }
             // Pausing freezes everything below, including timers. State resets and the base update
             // above still run while paused.
             if (MonoBasicLevel.levelManager.IsPaused())
                 return;
-            if (!MonoBasicLevel.levelManager.IsInCutscene())
+            if (!MonoBasicLevel.levelManager.arnc())
             {
-                if (!_entity.IsStunned())
+                if (!_entity.appo())
                     UpdateShooting();
             }
             UpdateAnimation();
-            UpdateWeaponState();
+            __n8af9015d11cf6d63d0346cbd();
             _fireHelper.Update();
         }
 
-        public override int GetMaxAmmo()
+        public override int __n1347c120e654db31caff99d4()
         {
             return _magazine.GetCapacity();
         }
 
-        public override int GetCurrentAmmo()
+        public override int __ndce37f3512b6337d27290436()
         {
             return _magazine.GetCount();
         }
 
-        public override void SetMaxAmmo(int amount)
+        public override void __n01da380a2b8585b596309066(int amount)
         {
             _magazine.SetCapacity(amount);
         }
 
-        public override void SetAmmo(float amount)
+        public override void __n730cf5cef8fe9097fe1f450c(float amount)
         {
             _magazine.SetCount(amount);
         }
 
-        public override void RefillAmmo()
+        public override void __n7d2862621c8bd4880d60e30b()
         {
             _magazine.SetCount(_magazine.GetCapacity());
         }
 
         /// <summary>
-        /// This drives the layered animation from _cachedState. State 3 plays the death clip only,
+        /// This drives the layered animation from sxb. State 3 plays the death clip only,
         /// state 1 is the shooting pose and state 2 is the alternate pose. It then layers hurt,
         /// fire, charge and idle expression clips on top.
         /// </summary>
@@ -284,17 +290,17 @@ namespace QuavaVan
             {
                 return;
             }
-            if (_cachedState == 3)
+            if (sxb == 3)
             {
                 if (!_animation.IsPlaying(_die))
                 {
                     _animation.Stop();
                     _animation.Play(_die);
-                    _entity.GetExpressionController().SetExpression(6);
+                    _entity.apoc().kji(6);
                 }
                 return;
             }
-            if (_cachedState == 1)
+            if (sxb == 1)
             {
                 if (_isCharging)
                 {
@@ -311,7 +317,7 @@ namespace QuavaVan
                 }
                 _animation.CrossFade(_shoot1Ani);
             }
-            else if (_cachedState == 2)
+            else if (sxb == 2)
             {
                 if (_animation.IsPlaying(_fire1Ani))
                 {
@@ -329,17 +335,17 @@ namespace QuavaVan
                 _idleTimer = UnityEngine.Random.value * 7f;
                 if (UnityEngine.Random.value < 0.5f)
                 {
-                    _entity.GetExpressionController().SetExpression(3);
+                    _entity.apoc().kji(3);
                 }
                 else
                 {
-                    _entity.GetExpressionController().SetExpression(2);
+                    _entity.apoc().kji(2);
                 }
             }
-            if (_entity.IsDashing())
+            if (_entity.apoq())
             {
                 _animation[_shoot2Ani].speed = 2.5f;
-                _entity.GetExpressionController().SetExpression(5);
+                _entity.apoc().kji(5);
             }
             else
             {
@@ -360,7 +366,7 @@ namespace QuavaVan
                 // reaches zero.
                 if (_chargeTimer.value <= _chargeTime.value * 0.5)
                 {
-                    _entity.GetExpressionController().SetExpression(4);
+                    _entity.apoc().kji(4);
                     if (_chargeTimer.value <= 0)
                     {
                         if (!_animation.IsPlaying(_chargeFullAni))
@@ -377,37 +383,37 @@ namespace QuavaVan
                     _animation.Stop(_chargeFullAni);
                 }
             }
-            if (_entity.IsTakingDamage())
+            if (_entity.apou())
             {
-                if (_cachedState == 1)
+                if (sxb == 1)
                 {
                     if (!_animation.IsPlaying(_hurt1Ani))
                     {
                         _animation.Play(_hurt1Ani);
                     }
                 }
-                else if (_cachedState == 2)
+                else if (sxb == 2)
                 {
                     if (!_animation.IsPlaying(_hurt2Ani))
                     {
                         _animation.Play(_hurt2Ani);
                     }
                 }
-                _entity.GetExpressionController().SetExpression(5);
+                _entity.apoc().kji(5);
             }
-            // _justShot is used up here. It also blocks a new charge in UpdateShooting until this
+            // sxc is used up here. It also blocks a new charge in UpdateShooting until this
             // method has cleared it.
-            if (_justShot)
+            if (sxc)
             {
-                _justShot = false;
-                if (_cachedState == 1)
+                sxc = false;
+                if (sxb == 1)
                 {
                     if (!_animation.IsPlaying(_fire1Ani))
                     {
                         _animation.Play(_fire1Ani);
                     }
                 }
-                else if (_cachedState == 2)
+                else if (sxb == 2)
                 {
                     if (!_animation.IsPlaying(_fire2Ani))
                     {
@@ -429,21 +435,21 @@ namespace QuavaVan
         /// </summary>
         private void UpdateShooting()
         {
-            if (_cachedState == 3 || !_entity.IsControllable())
+            if (sxb == 3 || !_entity.uat())
             {
                 return;
             }
             // The cooldown keeps going negative while idle. Only the "<= 0" check matters, and a
             // new shot sets it back to the full value.
             _cooldownTimer.value -= Time.deltaTime;
-            _bombAccTime += Time.deltaTime;
+            szo += Time.deltaTime;
             _hasShot = false;
             // Consecutive mode turns on once enough time has passed since the last shot. A shot
-            // resets _bombAccTime, so the first shot after a pause gets the bonus.
-            _isHoldShotConsecutiveMode = _bombAccTime >= _bombDuration.value;
+            // resets szo, so the first shot after a pause gets the bonus.
+            szn = szo >= szm.value;
             if (_firstShotParticle != null)
             {
-                if (_isHoldShotConsecutiveMode)
+                if (szn)
                 {
                     ShurikenParticleManager.Play(_firstShotParticle);
                 }
@@ -452,23 +458,23 @@ namespace QuavaVan
                     ShurikenParticleManager.Stop(_firstShotParticle);
                 }
             }
-            IController controller = _entity.GetController();
+            IController controller = _entity.apnz();
             // Tri-retention needs either enough ammo in the magazine, or enough energy to pay for
             // that ammo cost. Energy per round is maxEnergy / 100 / capacity / costRate. Example:
             // max 100, capacity 5, rate 1 gives 0.2 energy per round, so a cost of 3 needs more
             // than 0.6 energy.
-            bool canTriRetention = _magazine.GetCount() >= _tripleThirdUnitPerformanceAmmoCost.value
-                || _entity.energyCostRate.value > 0f
-                && _tripleThirdUnitPerformanceAmmoCost.value * _entity.GetMaxEnergy() / 100d / _magazine.GetCapacity() / _entity.energyCostRate.value < _entity.GetEnergy();
+            bool canTriRetention = _magazine.GetCount() >= szg.value
+                || _entity.tlz.value > 0f
+                && szg.value * _entity.apni() / 100d / _magazine.GetCapacity() / _entity.tlz.value < _entity.apnn();
             bool hasAmmo;
             // With an empty magazine, a shot can still be fired by paying energy, at (1 +
             // extraShotCost) rounds' worth. A cost rate of zero or less means energy cannot stand
             // in, and the shot is refused.
-            if (!_ignoreAmmoLimit && _magazine.IsEmpty())
+            if (!syw && _magazine.IsEmpty())
             {
-                if (_entity.energyCostRate.value > 0f)
+                if (_entity.tlz.value > 0f)
                 {
-                    hasAmmo = (1 + _entity.extraShotCost.value) * _entity.GetMaxEnergy() / 100d / _magazine.GetCapacity() / _entity.energyCostRate.value < _entity.GetEnergy();
+                    hasAmmo = (1 + _entity.trj.value) * _entity.apni() / 100d / _magazine.GetCapacity() / _entity.tlz.value < _entity.apnn();
                 }
                 else
                 {
@@ -481,9 +487,9 @@ namespace QuavaVan
             }
             // Button state 2 is taken as the press or hold that starts a charge. States 1 and 3
             // below are treated as release.
-            if (controller.GetButtonState(_playerIndex + 1) == 2)
+            if (controller.__nbd4fc42a21f1f860a1030e6e(_playerIndex + 1) == 2)
             {
-                if (_cooldownTimer.value <= 0 && !_justShot)
+                if (_cooldownTimer.value <= 0 && !sxc)
                 {
                     if (!hasAmmo)
                     {
@@ -492,13 +498,13 @@ namespace QuavaVan
                         // fallback, the energy tip is shown.
                         if (!_playerSoundList[2].isPlaying)
                         {
-                            PlaySound(2);
-                            _entity.GetUi().FlashEnergyBar();
-                            if (_entity.energyCostRate.value <= 0f)
+                            tgn(2);
+                            _entity.apny().ugu();
+                            if (_entity.tlz.value <= 0f)
                             {
                                 if (--_emptyShotWarningCounter <= 0)
                                 {
-                                    _entity.ShowEnergyTip();
+                                    _entity.ubc();
                                     _emptyShotWarningCounter = EMPTY_SHOT_WARNING_COUNT;
                                 }
                             }
@@ -512,10 +518,10 @@ namespace QuavaVan
                         _isCharging = true;
                         _chargeTimer.value = _chargeTime.value;
                         _fireFlyRecallTimer.value = _fireFlyRecallDelay.value;
-                        _triRetentionMode = false;
-                        _triRetentionTimer = ZERO_TIME;
-                        _largeHoldShootMode = false;
-                        _largeHoldShootCounter = ZERO_TIME;
+                        szh = false;
+                        szi = ZERO_TIME;
+                        szj = false;
+                        szk = ZERO_TIME;
                     }
                 }
             }
@@ -525,15 +531,15 @@ namespace QuavaVan
                 _fireFlyRecallTimer.value -= Time.deltaTime;
                 if (_chargeTimer.value > 0)
                 {
-                    if (controller.GetButtonState(_playerIndex + 1) == 1
-                        || controller.GetButtonState(_playerIndex + 1) == 3)
+                    if (controller.__nbd4fc42a21f1f860a1030e6e(_playerIndex + 1) == 1
+                        || controller.__nbd4fc42a21f1f860a1030e6e(_playerIndex + 1) == 3)
                     {
                         _isCharging = false;
                         _chargeTimer.value = ZERO_TIME;
-                        _triRetentionMode = false;
-                        _triRetentionTimer = ZERO_TIME;
-                        _largeHoldShootMode = false;
-                        _largeHoldShootCounter = ZERO_TIME;
+                        szh = false;
+                        szi = ZERO_TIME;
+                        szj = false;
+                        szk = ZERO_TIME;
                     }
                     // This finds the position within the current loop of the looping charge clip.
                     // The up sound plays in its first 0.1 s and the aimed sound between 0.4 and
@@ -544,14 +550,14 @@ namespace QuavaVan
                     {
                         if (!_playerSoundList[SOUND_SNIPER_UP].isPlaying)
                         {
-                            PlaySound(SOUND_SNIPER_UP);
+                            tgn(SOUND_SNIPER_UP);
                         }
                     }
                     if (localNormalizedTime > AIMED_SOUND_TIME && localNormalizedTime < 0.5f)
                     {
                         if (!_playerSoundList[SOUND_SNIPER_AIMED].isPlaying)
                         {
-                            PlaySound(SOUND_SNIPER_AIMED);
+                            tgn(SOUND_SNIPER_AIMED);
                         }
                     }
                 }
@@ -559,46 +565,46 @@ namespace QuavaVan
                 {
                     // Both counters measure time held after full charge. They decide the mode when
                     // the button is released.
-                    _triRetentionTimer += Time.deltaTime;
-                    _largeHoldShootCounter += Time.deltaTime;
-                    if (controller.GetButtonState(_playerIndex + 1) == 1
-                        || controller.GetButtonState(_playerIndex + 1) == 3)
+                    szi += Time.deltaTime;
+                    szk += Time.deltaTime;
+                    if (controller.__nbd4fc42a21f1f860a1030e6e(_playerIndex + 1) == 1
+                        || controller.__nbd4fc42a21f1f860a1030e6e(_playerIndex + 1) == 3)
                     {
-                        ConsumeAmmo();
+                        __nb526b58ea54eb5e51923aaa2();
                         // The modes are decided on release, before the ammo is deducted. They stay
                         // set through the hit and GetAttackData, then get cleared at the end of
                         // the shot.
-                        _triRetentionMode = _triRetentionTimer >= _triRetentionDuration.value && canTriRetention;
-                        _largeHoldShootMode = _largeHoldShootCounter >= _largeHoldShootDuration.value && hasAmmo;
+                        szh = szi >= szf.value && canTriRetention;
+                        szj = szk >= tfk.value && hasAmmo;
                         _isCharging = false;
                         _cooldownTimer.value = _defaultCooldownTime.value;
-                        // If the magazine is empty and ammo limits apply, the value from
-                        // GetAmmoAfterShot is charged as energy, converted at maxEnergy / 100 /
-                        // capacity / rate. Otherwise it becomes the new magazine count.
-                        int ammoAfterShot = GetAmmoAfterShot(_magazine.GetCount(), _magazine.GetCapacity());
-                        if (_magazine.IsEmpty() && !_ignoreAmmoLimit)
+                        // If the magazine is empty and ammo limits apply, the shot's cost from
+                        // tgo is charged as energy, converted at maxEnergy / 100 / capacity /
+                        // rate. Otherwise it is taken from the magazine.
+                        int ammoAfterShot = tgo(_magazine.GetCount(), _magazine.GetCapacity());
+                        if (_magazine.IsEmpty() && !syw)
                         {
-                            _entity.ConsumeEnergy(ammoAfterShot * _entity.GetMaxEnergy() / 100f / _magazine.GetCapacity() / _entity.energyCostRate.value);
-                            _entity.SetEnergyBarState(3, 5);
+                            _entity.uay(ammoAfterShot * _entity.apni() / 100f / _magazine.GetCapacity() / _entity.tlz.value);
+                            _entity.uca(3, 5);
                         }
                         else
                         {
                             _magazine.SetCount(ammoAfterShot);
-                            OnAmmoChanged();
+                            apnd();
                         }
                         // Fireflies are called only when the charge lasted longer than the recall
                         // delay. Five or more active fireflies spawn two more.
                         if (_fireFlyRecallTimer.value < 0f && _fireFlySpeedMultiplier.value > 0f)
                         {
-                            List<BaseDynamicObject> laneObjectsOfClassifications = MonoBasicLevel.levelManager.GetDynamicObjectManager().GetObjectsOfClassifications(new int[]
+                            List<BaseDynamicObject> laneObjectsOfClassifications = MonoBasicLevel.levelManager.GetDynamicObjectManager().GetDynamicObjects(new int[]
                             {
                                 536891392
-                            }, _entity.GetId());
+                            }, _entity.__nce43ee4403938454977cd110());
                             foreach (BaseDynamicObject dynamicObject in laneObjectsOfClassifications)
                             {
                                 FireFly current = (FireFly)dynamicObject;
                                 Vector3 target = _entity.GetPosition() + new Vector3((!_entity.IsFacingLeft() ? 600 : -600), 100f, 0f);
-                                float speed = WeaponGeneralLogicV2.GetBulletSpeed(_weaponId.value, _characterId.value, _talentId.value) * _fireFlySpeedMultiplier.value;
+                                float speed = WeaponGeneralLogicV2.aaqd[_weaponId.value] * _fireFlySpeedMultiplier.value;
                                 current.FlyTo(target, speed);
                             }
                             if (laneObjectsOfClassifications.Count >= 5)
@@ -637,23 +643,23 @@ namespace QuavaVan
                         {
                             range = -range;
                         }
-                        Vector3 localOffset = spineBone.position;
+                        Vector3 localOffset = sxa.position;
                         localOffset.x += Mathf.Abs(range) * Mathf.Cos(angle);
                         localOffset.z += Mathf.Abs(range) * Mathf.Sin(angle);
                         // Y is derived from Z with the perspective ratio, so the end point lies on
                         // the projected ground plane rather than on the raw angle.
                         localOffset.y = localOffset.z * LevelConstants.PerspectiveRatio;
-                        localOffset -= spineBone.position;
+                        localOffset -= sxa.position;
                         bool isShootFriendNPC = false;
                         float shootDistance = range;
                         // The targets are the classifications for this entity type plus any extra
                         // attack classifications. The extra one is added in the constructor when
                         // interaction 37 applies.
-                        int[] targetClassifications = new int[EntityData.GetTargetClassifications(_entity.GetClassificationIndex()).Length + _attackEntityClassifications.Count];
-                        EntityData.GetTargetClassifications(_entity.GetClassificationIndex()).CopyTo(targetClassifications, 0);
-                        _attackEntityClassifications.CopyTo(targetClassifications, EntityData.GetTargetClassifications(_entity.GetClassificationIndex()).Length);
+                        int[] targetClassifications = new int[EntityData.nvk(_entity.appd()).Length + sxo.Count];
+                        EntityData.nvk(_entity.appd()).CopyTo(targetClassifications, 0);
+                        sxo.CopyTo(targetClassifications, EntityData.nvk(_entity.appd()).Length);
                         List<ICollision> collisions = CollisionManager.Raycast(this, angle, range, targetClassifications);
-                        if (RollCritical(_tripleCritChance.value))
+                        if (__n218dce40be32f613cff79013(_tripleCritChance.value))
                         {
                             _isChargeCritShot = true;
                         }
@@ -663,7 +669,7 @@ namespace QuavaVan
                         }
                         // Consecutive-mode shots never miss. Otherwise the evade roll depends on
                         // the ray's signed length.
-                        bool missed = !_isHoldShotConsecutiveMode && RollEvade(shootDistance, _tripleCritDamage.value);
+                        bool missed = !szn && __n43882baa21a7479ae6990c2a(shootDistance, _tripleCritDamage.value);
                         bool hitEnemy = false;
                         int index = 0;
                         while (index < collisions.Count)
@@ -675,10 +681,10 @@ namespace QuavaVan
                                 if (!missed)
                                 {
                                     ICollision feedback = collisions[index];
-                                    List<int> classifications = new List<int>(_entityClassifications);
+                                    List<int> classifications = new List<int>(sxn);
                                     // Classification 67 marks the large-hold shot for the
                                     // interaction, and is added only for this hit's copy.
-                                    if (_largeHoldShootMode)
+                                    if (szj)
                                     {
                                         classifications.Add(67);
                                     }
@@ -688,9 +694,9 @@ namespace QuavaVan
                                     // at most once even if the partner is hit more than once.
                                     if (!isShootFriendNPC && feedbackAsBaseNPC != null)
                                     {
-                                        if (_entity.GetPartner() != null)
+                                        if (_entity.apoh() != null)
                                         {
-                                            if (feedbackAsBaseNPC.GetId() == _entity.GetPartner().GetId())
+                                            if (feedbackAsBaseNPC.GetId() == _entity.apoh().GetId())
                                             {
                                                 isShootFriendNPC = true;
                                             }
@@ -701,9 +707,9 @@ namespace QuavaVan
                                         hitEnemy = true;
                                         if (!feedbackAsBaseNPC.IsDead())
                                         {
-                                            if (_fireFlySpawnChance.value > 0f)
+                                            if (tfj.value > 0f)
                                             {
-                                                if (UnityEngine.Random.value < _fireFlySpawnChance.value)
+                                                if (UnityEngine.Random.value < tfj.value)
                                                 {
                                                     MonoBasicLevel.levelManager.GetDynamicObjectManager().SpawnFireFly(_entity);
                                                 }
@@ -716,44 +722,44 @@ namespace QuavaVan
                         }
                         if (hitEnemy)
                         {
-                            OnHitEnemy();
+                            __n79c2a5503350b435a0038d95();
                         }
                         if (isShootFriendNPC)
                         {
-                            _entity.OnHitPartner();
+                            _entity.udb();
                         }
                         Fire(projectedAngle, range, localOffset, _entity.IsFacingLeft());
-                        PlaySound(0);
-                        if (_triRetentionMode)
+                        tgn(0);
+                        if (szh)
                         {
                             GameObject explodeParticle = UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("Effect/PureParticle/SuperChargeExplodeParticle")) as GameObject;
                             explodeParticle.transform.position = _entity.GetPosition() + new Vector3((!_entity.IsFacingLeft() ? -9 : 9), 100f, 0f);
                             explodeParticle.transform.renderer.materials[0].renderQueue = 3100;
                         }
-                        if (_largeHoldShootMode)
+                        if (szj)
                         {
                             MonoBasicLevel.levelManager.GetParticlePool().Spawn(83, _entity.GetPosition() + new Vector3(0f, 90f, -20f), null);
                         }
-                        _isHoldShotConsecutiveMode = false;
-                        _bombAccTime = ZERO_TIME;
-                        _triRetentionMode = false;
-                        _triRetentionTimer = ZERO_TIME;
-                        _largeHoldShootMode = false;
-                        _largeHoldShootCounter = ZERO_TIME;
+                        szn = false;
+                        szo = ZERO_TIME;
+                        szh = false;
+                        szi = ZERO_TIME;
+                        szj = false;
+                        szk = ZERO_TIME;
                     }
                 }
             }
             // A MaxValue duration means the weapon has no tri-retention. Then all charge-effect
             // handling is skipped.
-            if (_triRetentionDuration.value < float.MaxValue)
+            if (szf.value < float.MaxValue)
             {
-                if (_triRetentionTimer <= 0)
+                if (szi <= 0)
                 {
                     _effectNormalParticle.particleEmitter.emit = false;
                     _effectChargeParticle.transform.localScale = Vector3.zero;
                     _effectChargeParticleAnimation.Stop();
                 }
-                else if (_triRetentionTimer >= _triRetentionDuration.value && canTriRetention)
+                else if (szi >= szf.value && canTriRetention)
                 {
                     if (!_playerSoundList[SOUND_FULLY_CHARGED].isPlaying)
                     {
@@ -761,7 +767,7 @@ namespace QuavaVan
                         // long hold does not replay it.
                         if (_effectChargeParticle.transform.localScale == Vector3.zero)
                         {
-                            PlaySound(SOUND_FULLY_CHARGED);
+                            tgn(SOUND_FULLY_CHARGED);
                         }
                     }
                     _effectNormalParticle.particleEmitter.emit = true;
@@ -804,14 +810,14 @@ namespace QuavaVan
             // The large-hold effects step up from the consecutive particle (pool 79) to the
             // third-unit particle (pool 82). Each is spawned once and returned when there is no
             // hold or no ammo.
-            if (_largeHoldShootDuration.value != float.MaxValue)
+            if (tfk.value != float.MaxValue)
             {
-                if (_largeHoldShootCounter > _largeHoldShootDuration.value && hasAmmo)
+                if (szk > tfk.value && hasAmmo)
                 {
                     if (_thirdUnitFullyChargedParticle == null)
                     {
-                        _thirdUnitFullyChargedParticle = MonoBasicLevel.levelManager.GetParticlePool().Spawn(82, GetPosition() + new Vector3(0, 0, -20f), null);
-                        PlaySound(SOUND_QB_READY);
+                        _thirdUnitFullyChargedParticle = MonoBasicLevel.levelManager.GetParticlePool().Spawn(82, __nbd4fc42a21f1f860a1030e6e() + new Vector3(0, 0, -20f), null);
+                        tgn(SOUND_QB_READY);
                     }
                     if (_fullyChargedConsecutiveParticle != null)
                     {
@@ -821,11 +827,11 @@ namespace QuavaVan
                         _fullyChargedConsecutiveParticle = null;
                     }
                 }
-                else if (_largeHoldShootCounter > 0 && hasAmmo)
+                else if (szk > 0 && hasAmmo)
                 {
                     if (_fullyChargedConsecutiveParticle == null)
                     {
-                        _fullyChargedConsecutiveParticle = MonoBasicLevel.levelManager.GetParticlePool().Spawn(79, GetPosition() + new Vector3(0, 60f, -20f), null);
+                        _fullyChargedConsecutiveParticle = MonoBasicLevel.levelManager.GetParticlePool().Spawn(79, __nbd4fc42a21f1f860a1030e6e() + new Vector3(0, 60f, -20f), null);
                     }
                 }
                 else
@@ -850,25 +856,25 @@ namespace QuavaVan
         protected float GetChargeDuration()
         {
             float chargeDuration = _baseChargeTime.value;
-            if (_entity.GetHpRatio() > _entity.highHpThreshold.value)
+            if (_entity.apnr() > _entity.top.value)
             {
-                chargeDuration *= 1f - _entity.highHpChargeReduction.value;
+                chargeDuration *= 1f - _entity.toq.value;
             }
             return chargeDuration;
         }
 
         protected void Fire(float angle, float shootDistance, Vector3 localOffset, bool isLeft)
         {
-            float positionX = spineBone.position.x;
-            float positionY = spineBone.position.y;
-            float positionZ = spineBone.position.z;
+            float positionX = sxa.position.x;
+            float positionY = sxa.position.y;
+            float positionZ = sxa.position.z;
             MonoBasicLevel.levelManager.GetCameraShaker().Shake(_shakeStrength, _shakeDuration);
             Vector3 effectOffset = _fireEffectOffset;
             if (isLeft)
             {
                 effectOffset.x = -effectOffset.x;
             }
-            MonoBasicLevel.levelManager.GetEffectManager().PlayShotEffect(spineBone.position + effectOffset, _entity.IsFacingLeft(), _shotParticleUpRandom, _shotParticleUpSpeed, _shotParticleUpAccel, _shotParticleLeftRandom, _shotParticleEmitCount, _shotParticleEmitFrequency);
+            MonoBasicLevel.levelManager.GetEffectManager().ps(sxa.position + effectOffset, _entity.IsFacingLeft(), _shotParticleUpRandom, _shotParticleUpSpeed, _shotParticleUpAccel, _shotParticleLeftRandom, _shotParticleEmitCount, _shotParticleEmitFrequency);
             if (_entity.IsFacingLeft())
             {
                 positionX -= _muzzleOffsetX;
@@ -880,7 +886,7 @@ namespace QuavaVan
             positionY += _muzzleOffsetY;
             // Attack methods "black_shot_1" and "black_shot_2" fire from the muzzle point without
             // a ray angle, and spawn a black arrow. All other methods fire the ray.
-            if (WeaponGeneralLogicV2._weaponAttackMethod[_weaponId.value] == "black_shot_1" || WeaponGeneralLogicV2._weaponAttackMethod[_weaponId.value] == "black_shot_2")
+            if (WeaponGeneralLogicV2.aapf[_weaponId.value] == "black_shot_1" || WeaponGeneralLogicV2.aapf[_weaponId.value] == "black_shot_2")
             {
                 _fireHelper.Fire(positionX, positionY, positionZ, isLeft);
                 MonoBasicLevel.levelManager.GetDynamicObjectManager().SpawnBlackArrow(new Vector3(positionX, positionY, positionZ), isLeft);
@@ -888,16 +894,16 @@ namespace QuavaVan
             else
             {
                 _fireHelper.Fire(positionX, positionY, positionZ, shootDistance, angle, localOffset, isLeft);
-                if (WeaponGeneralLogicV2._weaponAttackMethod[_weaponId.value] == "elect_shot_1")
+                if (WeaponGeneralLogicV2.aapf[_weaponId.value] == "elect_shot_1")
                 {
-                    MonoBasicLevel.levelManager.GetEffectManager().PlayElectricEffect(new Vector3(positionX, positionY, positionZ), isLeft);
+                    MonoBasicLevel.levelManager.GetEffectManager().pu(new Vector3(positionX, positionY, positionZ), isLeft);
                 }
             }
         }
 
-        public override void Hide()
+        public override void __nb9962538acb6bacba419740c()
         {
-            base.Hide();
+            base.__nb9962538acb6bacba419740c();
             _effectNormalParticle.particleEmitter.emit = false;
             _effectChargeParticle.transform.localScale = Vector3.zero;
             _effectChargeParticleAnimation.Stop();
@@ -907,16 +913,16 @@ namespace QuavaVan
         /// Reset clears every charge, cooldown and mode state, and returns pooled effects. It also
         /// reapplies the animation settings, because charge time resets to the base value.
         /// </summary>
-        public override void Reset(Vector3 newRelativePosition, bool isLeft)
+        public override void __n58f7b0780592032e4d8602a3(Vector3 newRelativePosition, bool isLeft)
         {
-            base.Reset(newRelativePosition, isLeft);
+            base.__n58f7b0780592032e4d8602a3(newRelativePosition, isLeft);
             _chargeTime.value = _baseChargeTime.value;
             _cooldownTimer.value = ZERO_TIME;
             _chargeTimer.value = ZERO_TIME;
-            _triRetentionTimer = ZERO_TIME;
-            _triRetentionMode = false;
-            _largeHoldShootCounter = ZERO_TIME;
-            _largeHoldShootMode = false;
+            szi = ZERO_TIME;
+            szh = false;
+            szk = ZERO_TIME;
+            szj = false;
             if (_fullyChargedConsecutiveParticle != null)
             {
                 MonoBasicLevel.levelManager.GetParticlePool().Despawn(79, _fullyChargedConsecutiveParticle);
@@ -929,29 +935,29 @@ namespace QuavaVan
             }
             _hasShot = false;
             _isCharging = false;
-            _isHoldShotConsecutiveMode = false;
-            _bombAccTime = ZERO_TIME;
-            InitAnimations();
-            _fireHelper.Clear();
+            szn = false;
+            szo = ZERO_TIME;
+            __n30f3eb204192f8496e6b3b83();
+            _fireHelper.Reset();
             _effectNormalParticle.particleEmitter.emit = false;
             _effectChargeParticle.transform.localScale = Vector3.zero;
             _effectChargeParticleAnimation.Stop();
         }
 
-        public override void RefreshAnimation()
+        public override void __na06c8553813cf53188d73c1b()
         {
-            base.RefreshAnimation();
+            base.__na06c8553813cf53188d73c1b();
             UpdateAnimation();
         }
 
-        public override void UpdateWeaponOnly()
+        public override void __n6ab26e5d14ad455b0508f428()
         {
-            base.UpdateWeaponOnly();
-            UpdateWeaponState();
+            base.__n6ab26e5d14ad455b0508f428();
+            __n8af9015d11cf6d63d0346cbd();
             _fireHelper.Update();
         }
 
-        public override int GetMaxTargetCount()
+        public override int __n2b4c342f5433ebe591a1da77()
         {
             // This is effectively unlimited, so the raycast does not cap the number of targets.
             // The five-target filter in UpdateShooting limits hits instead.
@@ -963,19 +969,19 @@ namespace QuavaVan
         /// per-second hold bonus, consecutive mode, then the damage multiplier. Later levels
         /// override earlier attack levels.
         /// </summary>
-        public override AttackData GetAttackData(ICollision target)
+        public override AttackData __n3b1b07a15d2ef91320f5ba77(ICollision target)
         {
-            float attackPower = _attackPower.value * _entity.GetAttackRate(_playerIndex + 1);
+            float attackPower = _attackPower.value * _entity.appy(_playerIndex + 1);
             AttackData.AttackLevel attackLevel;
             float critMultiplier;
             if (_isChargeCritShot)
             {
                 // The crit multiplier is 2 plus bonuses, floored at 1. Example: a 0.5 crit bonus
                 // and a 0.3 high-HP bonus give 2.8x.
-                critMultiplier = 2f + _entity.critDamageBonus.value;
-                if (_entity.GetHpRatio() > _entity.highHpThreshold.value)
+                critMultiplier = 2f + _entity.tly.value;
+                if (_entity.apnr() > _entity.top.value)
                 {
-                    critMultiplier += _entity.highHpCritBonus.value;
+                    critMultiplier += _entity.tor.value;
                 }
                 attackPower *= Mathf.Max(1f, critMultiplier);
                 attackLevel = AttackData.AttackLevel.BREAK_LV1;
@@ -985,57 +991,57 @@ namespace QuavaVan
                 attackLevel = AttackData.AttackLevel.NORMAL_LV1;
             }
 
-            if (_triRetentionMode)
+            if (szh)
             {
-                attackPower *= _triRetentionAttackMultiplier.value;
+                attackPower *= sze.value;
                 attackLevel = AttackData.AttackLevel.BREAK_LV2;
             }
 
-            if (_distanceDamageBonus.value > 0)
+            if (tdf.value > 0)
             {
-                attackPower += _distanceDamageBonus.value * Mathf.Abs(spineBone.position.x - target.GetPosition().x);
+                attackPower += tdf.value * Mathf.Abs(sxa.position.x - target.GetPosition().x);
             }
             int steps;
             float bonus;
-            if (_addedMultiplierAtkPerSecond.value > 0f)
+            if (tff.value > 0f)
             {
-                if (_addedMultiplierAtk.value > 0f && _triRetentionTimer > 0.5f)
+                if (tfg.value > 0f && szi > 0.5f)
                 {
                     // Past 0.5 s of retention, each full interval adds a step, capped at the
                     // maximum, on top of a 5x base. Example: 2.0 s held with a 0.5 s interval
                     // gives 3 steps. At 0.2 per step that is 0.6, so the shot does 5.6x.
-                    steps = (int)((_triRetentionTimer - 0.5f) / _addedMultiplierAtkPerSecond.value);
-                    bonus = Mathf.Min(steps * _addedMultiplierAtk.value, _addedMultiplierAtkMax.value);
+                    steps = (int)((szi - 0.5f) / tff.value);
+                    bonus = Mathf.Min(steps * tfg.value, tfh.value);
                     attackPower *= 5f + bonus;
                 }
             }
-            if (_isHoldShotConsecutiveMode)
+            if (szn)
             {
-                attackPower *= _consecutiveAttackMultiplier.value;
+                attackPower *= szl.value;
                 attackLevel = AttackData.AttackLevel.BREAK_LV2;
             }
-            attackPower *= GetDamageMultiplier();
-            return DataLogicV2.ApplyWeaponBuffs(new AttackData(GetAttackerId(), attackPower, GetHitDirection(target), true, 0f, 0f, DataLogicV2.GetElementType(_weaponId.value), DataLogicV2.GetElementRate(_weaponId.value), DataLogicV2.GetElementDuration(_weaponId.value), AttackData.AttackRange.LONG, AttackData.AttackMode.ST, attackLevel));
+            attackPower *= __n0b427acd4088d248408e38b3();
+            return DataLogicV2.ApplyWeaponBuffs(new AttackData(__n52b8ce9529783f5de541b487(), attackPower, __na37473f76d4814e67eb34285(target), true, 0f, 0f, DataLogicV2.GetElementType(_weaponId.value), DataLogicV2.GetElementRate(_weaponId.value), DataLogicV2.GetElementDuration(_weaponId.value), AttackData.AttackRange.LONG, AttackData.AttackMode.ST, attackLevel));
         }
 
-        public int GetId()
+        public int __nce43ee4403938454977cd110()
         {
             return 0;
         }
 
-        public override void SetCooldownTime(float value)
+        public override void __n12200e3db252eac7e87be072(float value)
         {
             _defaultCooldownTime.value = value;
         }
 
-        public override float GetCooldownTime()
+        public override float __n471c3cec4a5849072570e14a()
         {
             return _defaultCooldownTime.value;
         }
 
-        public override void Deactivate()
+        public override void __n4378cb6f11e6e49c92102e83()
         {
-            base.Deactivate();
+            base.__n4378cb6f11e6e49c92102e83();
             if (_firstShotParticle != null)
             {
                 ShurikenParticleManager.Stop(_firstShotParticle);
