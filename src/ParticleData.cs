@@ -26,7 +26,9 @@ namespace QuavaVan
         public const int TypeCount = 64;
 
         public static readonly string[] hmh = Fill(i => "Effect/Particle/Particle" + i);
-        public static readonly int[] hmi = Fill(i => i);
+        // The loaded prefab slots are 1..51 (ParticleManager); which slot each id past 51 shares is
+        // not known, so those ids share the last one (placeholder).
+        public static readonly int[] hmi = Fill(i => Mathf.Min(i, 51));
         public static readonly int[] hmj = Fill(i => 4);
         public static readonly int[] hmk = Fill(i => 1);
         public static readonly string[] hml = Fill(i => "Particle" + i);
