@@ -17,7 +17,7 @@ namespace QuavaVan
         private float life = LifeTime;
         private bool arrived;
 
-        public FireFly(GameObject obj, int x, int z, int id, IEntity owner) : base(obj, DynamicObjectData.ID_NONE, x, z, id, false, false)
+        public FireFly(GameObject obj, int x, int z, int id, IEntity owner) : base(obj, 536891392, x, z, id, false, false) // the type the player and the sniper count and recall fireflies by
         {
             this.owner = owner;
             objectTransform.position = new Vector3(x, 0f, z);
