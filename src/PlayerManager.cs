@@ -23,6 +23,8 @@ namespace QuavaVan
 		{
 			bool isMain = players.Count == 0;
 			BasicPlayer player = new BasicPlayer(characterId, armorId, mainWeapons, Slots(weaponIds), pendantIds, supportId, skillIds, skillLevels, skillSlots, communityBonus, partnerIds, talentIds, talentLevels, attributeTable, bonusTable, extraTable, x, y, isMain, isNear, PLAYER_CAMP);
+			// The local side moves by the level's stick and buttons (the opponent has its own controller).
+			player.txf = MonoBasicLevel.levelManager.arni();
 			players.Add(player);
 			return Register(player);
 		}
