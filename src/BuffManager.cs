@@ -130,6 +130,11 @@ namespace QuavaVan
 			}
 		}
 
+		public bool IsPaused()
+		{
+			return paused;
+		}
+
 		public void Resume()
 		{
 			paused = false;
