@@ -8,8 +8,8 @@ namespace QuavaVan
         void Tick_AI_Weapon_DistanceBreak()
         {
             // Stages 1 to 8 each write one defence ratio. Any other stage value changes nothing.
-            int passTime_s = LevelGeneralLogicV2.GetPassTimeStage();
-            float hitRatio = LevelGeneralLogicV2.GetPassHitRatio();
+            int passTime_s = GetPassTimeStage();
+            float hitRatio = GetPassHitRatio();
             switch (passTime_s)
             {
                 case 1:
@@ -46,9 +46,9 @@ namespace QuavaVan
             }
             // A buff is added every time this runs while the event exists. How repeats stack is up
             // to the buff container.
-            if(MonoBasicLevel.levelManager.IsExistRunRunRunEvent())
+            if(IsExistRunRunRunEvent())
             {
-                mPlayerBuffContainer.AddBuff(new RunRunRunSpdUpBuff(this, 15f, 35f));
+                tiu.AddBuff(new RunRunRunSpdUpBuff(this, 15f, 35f));
             }
         }
 
@@ -65,9 +65,9 @@ namespace QuavaVan
             // remaining factor, so two 20% reductions give 1 - 0.8*0.8 = 36%, not 40%.
             float buffStepBd1 = 1f - moveBonus.value;
             float buffStepBd2 = 1f - controlDecreaseBonus.value;
-            for (int i = 0; i < CommunityGeneralLogicData.baseBuffCount[defenceAttr_AI_Guild.value]; i++)
+            for (int i = 0; i < CommunityGeneralLogicData.guildSkillTblEffectNum[defenceAttr_AI_Guild.value]; i++)
             {
-                string buffName = CommunityGeneralLogicData.baseBuffNames[defenceAttr_AI_Guild.value][i];
+                string buffName = CommunityGeneralLogicData.guildSkillTblEfName[defenceAttr_AI_Guild.value][i];
                 if (buffName == null)
                 {
                     continue;
@@ -87,14 +87,14 @@ namespace QuavaVan
                         bd1_gold.value += CommunityGeneralLogicData.GetGoldBonus(defenceAttr_AI_Guild.value, max_LVArrLength.value);
                         break;
                     case "guild_control_decrease":
-                        buffStepBd1 *= 1f - CommunityGeneralLogicData.GetMoveDecrease(defenceAttr_AI_Guild.value, max_LVArrLength.value);
+                        buffStepBd1 *= 1f - CommunityGeneralLogicData.GetControlDecreaseSecond(defenceAttr_AI_Guild.value, max_LVArrLength.value);
                         buffStepBd2 *= 1f - CommunityGeneralLogicData.GetControlDecrease(defenceAttr_AI_Guild.value, max_LVArrLength.value);
                         break;
                     case "guild_move_pick_increase":
-                        pickRangeBonus.value += CommunityGeneralLogicData.GetPickRangeBonus(defenceAttr_AI_Guild.value, max_LVArrLength.value);
+                        pickRangeBonus.value += CommunityGeneralLogicData.GetMovePickIncrease(defenceAttr_AI_Guild.value, max_LVArrLength.value);
                         // The pick count bonus is truncated toward zero, so a fractional value
                         // such as 1.9 adds 1.
-                        pickCountBonus.value += (int)CommunityGeneralLogicData.GetPickCountBonus(defenceAttr_AI_Guild.value, max_LVArrLength.value);
+                        pickCountBonus.value += (int)CommunityGeneralLogicData.GetMovePickIncreaseSecond(defenceAttr_AI_Guild.value, max_LVArrLength.value);
                         break;
                 }
             }
@@ -118,7 +118,7 @@ namespace QuavaVan
             
             if(VIPGeneralLogic.HasPrivilege(2, buffBonus))
             {
-                override_SlimeAmmoLevel.value += VIPGeneralLogicData.M_VIPGodBounsPreciseData[
+                override_SlimeAmmoLevel.value += VIPGeneralLogicData.critRate[
                                                                     buffBonus];
             }
         }
@@ -156,50 +156,50 @@ namespace QuavaVan
             switch (text)
             {
                 case "pistol_1":
-                    result = new PlayerWithPistol(inputID, mTransform, this, playerSName, slot, level, grade, weaponId, WeaponGeneralLogicV2.GetWeaponType(weaponId), array);
+                    result = new PlayerWithPistol(ani, trans, this, ggfire, slot, level, grade, weaponId, new int[array.Length], array);
                     // Only the two pistol types raise BigShieldSizeValue, and each spawn adds one
                     // more.
                     BigShieldSizeValue.value += 1;
                     break;
                 case "pistol_2":
-                    result = new PlayerWithPistol_2(inputID, mTransform, this, playerSName, slot, level, grade, weaponId, WeaponGeneralLogicV2.GetWeaponType(weaponId), array);
+                    result = new PlayerWithPistol_2(ani, trans, this, ggfire, slot, level, grade, weaponId, new int[array.Length], array);
                     BigShieldSizeValue.value += 1;
                     break;
                 case "shotgun_1":
-                    result = new PlayerWithShotgun(inputID, mTransform, this, playerSName, slot, level, grade, weaponId, WeaponGeneralLogicV2.GetWeaponType(weaponId), array);
+                    result = new PlayerWithShotgun(ani, trans, this, ggfire, slot, level, grade, weaponId, new int[array.Length], array);
                     break;
                 case "autogun_1":
-                    result = new PlayerWithAutogun(inputID, mTransform, this, playerSName, slot, level, grade, weaponId, WeaponGeneralLogicV2.GetWeaponType(weaponId), array);
+                    result = new PlayerWithAutogun(ani, trans, this, ggfire, slot, level, grade, weaponId, new int[array.Length], array);
                     break;
                 case "autogun_2":
-                    result = new PlayerWithAutogun_2(inputID, mTransform, this, playerSName, slot, level, grade, weaponId, mClothesId,
-                        WeaponGeneralLogicV2.GetWeaponType(weaponId), array);
+                    result = new PlayerWithAutogun_2(ani, trans, this, ggfire, slot, level, grade, weaponId, usingCostumeId,
+                        new int[array.Length], array);
                     break;
                 case "sniper_1":
-                    result = new PlayerWithSniper(inputID, mTransform, this, playerSName, slot, level, grade, weaponId, WeaponGeneralLogicV2.GetWeaponType(weaponId), array);
+                    result = new PlayerWithSniper(ani, trans, this, ggfire, slot, level, grade, weaponId, new int[array.Length], array);
                     break;
                 case "rpg_1":
-                    result = new PlayerWithRPG(inputID, mTransform, this, playerSName, slot, level, grade, weaponId, WeaponGeneralLogicV2.GetWeaponType(weaponId), array);
+                    result = new PlayerWithRPG(ani, trans, this, ggfire, slot, level, grade, weaponId, new int[array.Length], array);
                     break;
                 case "near_1":
-                    result = new PlayerWithNear(inputID, mTransform, this, playerSName, slot, level, grade, weaponId, WeaponGeneralLogicV2.GetWeaponType(weaponId), array);
+                    result = new PlayerWithNear(ani, trans, this, ggfire, slot, level, grade, weaponId, new int[array.Length], array);
                     break;
                 case "near_2":
-                    result = new PlayerWithZigZaw(inputID, mTransform, this, playerSName, slot, level, grade, weaponId, mClothesId,
-                        WeaponGeneralLogicV2.GetWeaponType(weaponId), array);
+                    result = new PlayerWithZigZaw(ani, trans, this, ggfire, slot, level, grade, weaponId, usingCostumeId,
+                        new int[array.Length], array);
                     break;
                 case "near_3":
-                    result = new PlayerWithWhip(inputID, mTransform, this, playerSName, slot, level, grade, weaponId, WeaponGeneralLogicV2.GetWeaponType(weaponId), array);
+                    result = new PlayerWithWhip(ani, trans, this, ggfire, slot, level, grade, weaponId, new int[array.Length], array);
                     break;
                 case "spray_1":
-                    result = new PlayerWithSpray(inputID, mTransform, this, playerSName, slot, level, grade, weaponId, WeaponGeneralLogicV2.GetWeaponType(weaponId), array);
+                    result = new PlayerWithSpray(ani, trans, this, ggfire, slot, level, grade, weaponId, new int[array.Length], array);
                     break;
                 case "throw_1":
-                    result = new PlayerWithThrow(inputID, mTransform, this, playerSName, slot, level, grade, weaponId, WeaponGeneralLogicV2.GetWeaponType(weaponId), array);
+                    result = new PlayerWithThrow(ani, trans, this, ggfire, slot, level, grade, weaponId, new int[array.Length], array);
                     break;
                 // An unknown weapon name falls back to PlayerWithNull instead of throwing.
                 default:
-                    result = new PlayerWithNull(inputID, mTransform, this, slot, 0);
+                    result = new PlayerWithNull(ani, trans, this, slot, 0);
                     break;
             }
             return result;
@@ -223,11 +223,11 @@ namespace QuavaVan
         private bool HasWeaponTalent(string name)
         {
             // Zero slots are skipped. The first match in any held weapon returns true.
-            for (int i = 0; i < mHoldingWeaponList.Length; i++)
+            for (int i = 0; i < weaponIds.Length; i++)
             {
-                if (mHoldingWeaponList[i] != 0)
+                if (weaponIds[i] != 0)
                 {
-                    string[] array = WeaponGeneralLogicV2.GetWeaponTalents(mHoldingWeaponList[i]);
+                    string[] array = WeaponGeneralLogicV2.aarw(weaponIds[i]);
                     foreach (string text in array)
                     {
                         if (text == name)
@@ -243,25 +243,25 @@ namespace QuavaVan
         private int CountSuitPieces(int id)
         {
             int num = 0;
-            for (int i = 0; i < mHoldingWeaponList.Length; i++)
+            for (int i = 0; i < weaponIds.Length; i++)
             {
                 // Only positive ids are counted. Each matching weapon, costume or passive adds one
                 // piece, and duplicates count separately.
-                if (mHoldingWeaponList[i] > 0 && WeaponGeneralLogicV2.weaponSuitIds[mHoldingWeaponList[i]] == id)
+                if (weaponIds[i] > 0 && EquipmentMetaBase.Create(weaponIds[i], 1).GetSeriesId() == id)
                 {
                     num++;
                 }
             }
-            for (int j = 0; j < mHoldingClothes.Length; j++)
+            for (int j = 0; j < costumeIds.Length; j++)
             {
-                if (mHoldingClothes[j] > 0 && CostumeGeneralLogicV2.costumeSuitIds[mHoldingClothes[j]] == id)
+                if (costumeIds[j] > 0 && EquipmentMetaBase.Create(costumeIds[j], 1).GetSeriesId() == id)
                 {
                     num++;
                 }
             }
-            for (int k = 0; k < mHoldingPassiveSkill.Length; k++)
+            for (int k = 0; k < possiveIds.Length; k++)
             {
-                if (mHoldingPassiveSkill[k] > 0 && PossiveGeneralLogicV2.passiveSuitIds[mHoldingPassiveSkill[k]] == id)
+                if (possiveIds[k] > 0 && PossiveGeneralLogicV2.passiveSuitIds[possiveIds[k]] == id)
                 {
                     num++;
                 }
@@ -271,36 +271,36 @@ namespace QuavaVan
 
         public void PushBackSkillAdd()
         {
-            if (mPushBackSkillV2 == null)
+            if (m_PushBackPossiveSkill == null)
             {
-                mPushBackSkillV2 = new PushBackPossiveSkill(this);
+                m_PushBackPossiveSkill = new PushBackPossiveSkill(this);
             }
         }
 
         public void PushBackSkillDelete()
         {
-            if (mPushBackSkillV2 != null)
+            if (m_PushBackPossiveSkill != null)
             {
                 // Cancel comes before Release, and the field is cleared so later Tick and Exist
                 // checks see no skill.
-                mPushBackSkillV2.Cancel();
-                mPushBackSkillV2.Release();
-                mPushBackSkillV2 = null;
+                m_PushBackPossiveSkill.ResetStatus();
+                m_PushBackPossiveSkill.Remove();
+                m_PushBackPossiveSkill = null;
             }
         }
 
         public bool CheckPushBackSkillExist()
         {
-            return !(mPushBackSkillV2 == null);
+            return !(m_PushBackPossiveSkill == null);
         }
 
         public void ActivingPushBackSkillV2()
         {
-            if (mPushBackSkillV2 != null)
+            if (m_PushBackPossiveSkill != null)
             {
                 mPushBackStateFlag = 4;
-                mPushBackSkillV2.Activate();
-                InteractiveManager.SendTriggerEvent(this, EntityData.GetInfo(GetPushBackMasterSkillID()),
+                m_PushBackPossiveSkill.Cast();
+                SendTriggerEvent(GetPushBackMasterSkillID(),
                     new int[1]
                 {
                     1
@@ -348,22 +348,22 @@ namespace QuavaVan
             // state is rebuilt.
             bl_everRebornFlag = true;
             BreakShieldPercent(CheckRebornSkillNotDone());
-            mShieldLight.Refresh(true);
+            tiv.ugj(true);
             // Position and facing are read before the state changes, so the revived state stands
             // where the body fell.
-            Vector3 position = mTransform.position;
-            bool flip = isFaceRight();
-            mWeaponNow.StateChangeHold();
-            mWeaponNow.CostumeInitStandingV2(position, flip);
-            mWeaponNow.StateChangeReborn();
-            // Revive always sets sanity back up through ChangeSanity(1f) before the buffs are
+            Vector3 position = trans.position;
+            bool flip = IsFaceRight();
+            tir.__nb9962538acb6bacba419740c();
+            tir.Enter(position, flip);
+            tir.__nea7fdfd6d2012ffacd12ee8d();
+            // Revive always sets sanity back up through the sanity heal (1f) before the buffs are
             // applied.
-            ChangeSanity(1f);
-            mStateMachine.ResetState();
+            __n0bc113ed7cda3d8c3e1f05e8(1f);
+            txh.kji();
             TickSkill();
             ResetTriggerState();
-            ClearDebuffs();
-            mRebornEffect = MonoBasicLevel.levelManager.GetEffectManager().PlayEffect(mTransform, 1f, false, 1f, 0f, 2f);
+            tiu.RemoveDebuffs();
+            mRebornEffect = MonoBasicLevel.levelManager.GetEffectManager().PlayEffect(trans, 1f, false, 1f, 0f, 2f);
             bl_everRebornFlag = false;
             mcfReborn_times = 0;
             if(GlobalVars.ShowPlayerHealth)
@@ -373,152 +373,152 @@ namespace QuavaVan
 
             if(sanityRegainRatio.value > 0)
             {
-                bool bad = mPlayerBuffContainer.AddBuff(new MedicBuff(this));
+                bool bad = tiu.AddBuff(new MedicBuff(this));
             }
             if(relativeFilterRequest.value > 0f)
             {
-                mPlayerBuffContainer.AddBuff(new PlayerBleedBuff(this));
+                tiu.AddBuff(new PlayerBleedBuff(this));
             }
             if(ammoBuffRatio.value > 0f)
             {
-                bool bad = mPlayerBuffContainer.AddBuff(new AmmoBuff(this));
+                bool bad = tiu.AddBuff(new AmmoBuff(this));
             }
             // This attribute's neutral value is 1, not 0, so the buff applies whenever it differs
             // from 1.
             if(explosiveExplosionCountBuff.value != 1d)
             {
-                bool bad = mPlayerBuffContainer.AddBuff(new AstrictBuff(bookmarkId.value,
+                bool bad = tiu.AddBuff(new AstrictBuff(bookmarkId.value,
                 explosiveExplosionCountBuff.value, this));
             }
             // The value 99999 marks the attribute as unset. Only other values add the buff.
             if(staminaRegenAmount.value != 99999f)
             {
-                mPlayerBuffContainer.AddBuff(new EvilKingEyeBuff(this,
+                tiu.AddBuff(new EvilKingEyeBuff(this,
                 staminaRegenAmount.value));
             }
             if(staminaRegenTime.value > 0f)
             {
-                bool bad = mPlayerBuffContainer.AddBuff(new FireAuraBuff(this, staminaRegenTime.value,
+                bool bad = tiu.AddBuff(new FireAuraBuff(this, staminaRegenTime.value,
                 staminaRegainReductionBonus.value));
             }
             if(staminaRegenRate.value != 99999f)
             {
-                bool bad = mPlayerBuffContainer.AddBuff(new IceHaloBuff(this, staminaRegenRate.value,
+                bool bad = tiu.AddBuff(new IceHaloBuff(this, staminaRegenRate.value,
                 staminaAmountCommon.value));
             }
             if(shapeChangingDifference.value > 0f)
             {
-                bool bad = mPlayerBuffContainer.AddBuff(new LightningShieldBuff(this, shapeChangingDifference.value,
+                bool bad = tiu.AddBuff(new LightningShieldBuff(this, shapeChangingDifference.value,
                 gForceDuration.value,
                 gForceRecast.value));
             }
             if(debuffFreezeValue_EnviremontEvent.value > 0f)
             {
-                bool bad = mPlayerBuffContainer.AddBuff(new IceBlessingBuff(this, debuffFreezeValue_EnviremontEvent.value));
+                bool bad = tiu.AddBuff(new IceBlessingBuff(this, debuffFreezeValue_EnviremontEvent.value));
             }
             if(sanityAddPerSecond.value > 0f)
             {
-                bool bad = mPlayerBuffContainer.AddBuff(new FireBlessingBuff(this, sanityAddPerSecond.value));
+                bool bad = tiu.AddBuff(new FireBlessingBuff(this, sanityAddPerSecond.value));
             }
             if(playerBuff_LiveMusic.value > 0)
             {
-                bool bad = mPlayerBuffContainer.AddBuff(new LiveMusicBuff(this));
+                bool bad = tiu.AddBuff(new LiveMusicBuff(this));
             }
             if(playerBuff_ChristmasSnow.value > 0)
             {
-                bool bad = mPlayerBuffContainer.AddBuff(new ChristmasSnowBuff(this));
+                bool bad = tiu.AddBuff(new ChristmasSnowBuff(this));
             }
             if(playerBuff_Halloween_Pumpkin.value > 0)
             {
-                bool bad = mPlayerBuffContainer.AddBuff(new HalloweenPumpkinBuff(this));
+                bool bad = tiu.AddBuff(new HalloweenPumpkinBuff(this));
             }
             if(playerBuff_Sheep.value > 0)
             {
-                bool bad = mPlayerBuffContainer.AddBuff(new NewYearSheepBuff(this));
+                bool bad = tiu.AddBuff(new NewYearSheepBuff(this));
             }
             if(dispAttackBuff.value != 99999f)
             {
-                bool bad = mPlayerBuffContainer.AddBuff(new MajesticBuff(this,
+                bool bad = tiu.AddBuff(new MajesticBuff(this,
                 dispAttackBuff.value,
                 dispDetectionBuff.value,
                 dispCriticalBuff.value));
             }
             if(distDetBuff.value != 99999f)
             {
-                mPlayerBuffContainer.AddBuff(new LureHaloBuff(this, distDetBuff.value,
+                tiu.AddBuff(new LureHaloBuff(this, distDetBuff.value,
                 distAtkBuff.value,
                 distPenetrationBuff.value));
             }
             if(distRateBuff.value != 99999f)
             {
-                bool bad = mPlayerBuffContainer.AddBuff(new LureSniperBuff(this,
+                bool bad = tiu.AddBuff(new LureSniperBuff(this,
                 distRateBuff.value,
                 distMinBuff.value,
                 distMaxBuff.value));
             }
             if(attackReductionBuff.value > 0f)
             {
-                bool bad = mPlayerBuffContainer.AddBuff(new DawnNovaBuff(this));
+                bool bad = tiu.AddBuff(new DawnNovaBuff(this));
             }
             if(gravity.value > 0f)
             {
-                bool bad = mPlayerBuffContainer.AddBuff(new MagneticAttractionBuff(this,
+                bool bad = tiu.AddBuff(new MagneticAttractionBuff(this,
                 gravity.value,
                 destAlignmentRadius.value));
             }
-            if(MonoBasicLevel.levelManager.IsExistRunRunRunEvent())
+            if(IsExistRunRunRunEvent())
             {
-                bool bad = mPlayerBuffContainer.AddBuff(new RunRunRunSpdUpBuff(this, 15, 35));
+                bool bad = tiu.AddBuff(new RunRunRunSpdUpBuff(this, 15, 35));
             }
             if(au_attackDecreaseBuff_defenceDecreaseBuff.value > 0f)
             {
-               bool bad = mPlayerBuffContainer.AddBuff(new KokoroFieldBuff(this,
+               bool bad = tiu.AddBuff(new KokoroFieldBuff(this,
                au_staminaIncreaseBuff.value,
                au_controlDecreaseBuff.value,
                au_attackDecreaseBuff_defenceDecreaseBuff.value));
             }
             if(au_balanceStaminaTime.value > 0f)
             {
-                mPlayerBuffContainer.AddBuff(new ZettaiKingBuff(this,
+                tiu.AddBuff(new ZettaiKingBuff(this,
                 au_attackIncreaseBuff.value,
                 au_balanceStaminaTime.value,
                 au_defenceDecreaseBuff.value, 60));
             }
             if(au_staminaAmountBuffRatio.value > 0f)
             {
-                bool bad = mPlayerBuffContainer.AddBuff(new SecondEternalEngineBuff(this,
+                bool bad = tiu.AddBuff(new SecondEternalEngineBuff(this,
                 au_hpPerSecondRecoverLimit.value,
                 au_staminaAmountBuffRatio.value,
                 shapeChangingMagicCrowdBoost.value));
             }
             if(comboCountRecoverHpRatio.value > 0f)
             {
-                bool bad = mPlayerBuffContainer.AddBuff(new MedicRatioBuff(this,
+                bool bad = tiu.AddBuff(new MedicRatioBuff(this,
                 au_attackIntervalBuffRatio.value,
                 comboCountRecoverHpRatio.value));
             }
             if(playerBuff_1_0.value > 0)
             {
-                mPlayerBuffContainer.AddBuff(new ZeroOneBuff(this));
+                tiu.AddBuff(new ZeroOneBuff(this));
             }
             if(playerBuff_SakuraEffect.value > 0)
             {
-                bool bad = mPlayerBuffContainer.AddBuff(new SakuraEffectBuff(this));
+                bool bad = tiu.AddBuff(new SakuraEffectBuff(this));
             }
             if(playerBuff_CrossEffect.value > 0)
             {
-                bool bad = mPlayerBuffContainer.AddBuff(new CrossEffectBuff(this));
+                bool bad = tiu.AddBuff(new CrossEffectBuff(this));
             }
             if(MonoBasicLevel.levelManager.GetSanManager() != null)
             {
-                float num_2 = MonoBasicLevel.levelManager.GetSanManager().GetValue(SanManager.DEFAULT_KEY);
+                float num_2 = MonoBasicLevel.levelManager.GetSanManager().GetSan();
             }
         }
 
         public void ResetTriggerState()
         {
             mPushBackStateFlag = 1;
-            InteractiveManager.SendTriggerEvent(this, EntityData.DefaultInfo, new int[1]
+            SendTriggerEvent(0, new int[1]
             {
                 1
             });
@@ -526,64 +526,64 @@ namespace QuavaVan
 
         public virtual void Tick()
         {
-            if(mReflectFx != null)
+            if(twm != null)
             {
-                TransformExtension.SetLocalPosX(mReflectFx.transform, !isFaceRight() ? 10 : -10);
+                TransformExtension.SetLocalPosX(twm.transform, !IsFaceRight() ? 10 : -10);
             }
-            if(mFireFx != null)
+            if(tww != null)
             {
-                TransformExtension.SetLocalPosX(mFireFx.transform, !isFaceRight() ? 10 : -10);
+                TransformExtension.SetLocalPosX(tww.transform, !IsFaceRight() ? 10 : -10);
             }
-            if(mIceFx != null)
+            if(twz != null)
             {
-                TransformExtension.SetLocalPosX(mIceFx.transform, !isFaceRight() ? 10 : -10);
+                TransformExtension.SetLocalPosX(twz.transform, !IsFaceRight() ? 10 : -10);
             }
-            if(mThunderFx != null)
+            if(txc != null)
             {
-                TransformExtension.SetLocalPosX(mThunderFx.transform, !isFaceRight() ? 10 : -10);
+                TransformExtension.SetLocalPosX(txc.transform, !IsFaceRight() ? 10 : -10);
             }
             // While paused only the weapon state ticks. The shield light is left running during
             // dialogs, and the early return skips all gameplay ticks.
             if(MonoBasicLevel.levelManager.IsPaused())
             {
-                mWeaponNow.Tick();
-                if(!mShieldLight.IsPaused())
+                tir.__nc555eab45d08845ae9f10d45();
+                if(!tiv.appz())
                 {
                     if(!MonoBasicLevel.levelManager.IsInDialog())
                     {
-                        mShieldLight.Pause();
+                        tiv.ugn();
                     }
                 }
-                if(!mPlayerBuffContainer.IsPaused())
+                if(!tiu.IsPaused())
                 {
-                    mPlayerBuffContainer.Pause();
+                    tiu.Pause();
                 }
                 return;
             }
 
             // Resume runs before any gameplay tick, so timers that stopped at pause continue from
             // the same point.
-            if(mShieldLight.IsPaused())
+            if(tiv.appz())
             {
-                mShieldLight.Resume();
+                tiv.ugr();
             }
-            if(mPlayerBuffContainer.IsPaused())
+            if(tiu.IsPaused())
             {
-                mPlayerBuffContainer.Resume();
+                tiu.Resume();
             }
             if(IsDead())
             {
                 if(MonoBasicLevel.levelManager.IsVersusLevel())
                 {
-                    switch(mPlayerCamp)
+                    switch(GetCamp())
                     {
                         // Versus levels allow only these two camps. Any other camp is a hard
                         // error.
                         case 1073742336:
-                            MonoBasicLevel.levelManager.OnVersusPlayerDead(true);
+                            MonoBasicLevel.levelManager.arox(true);
                             break;
                         case 1073742080:
-                            MonoBasicLevel.levelManager.OnVersusPlayerDead(false);
+                            MonoBasicLevel.levelManager.arox(false);
                             break;
                         default:
                             throw new MoleExceptions.InvalidStateException();
@@ -603,15 +603,15 @@ namespace QuavaVan
                                 if(mDeadCheckTimer <= 0f)
                                 {
                                     int levelId = MonoBasicLevel.levelManager.LevelId();
-                                    if(levelId == 100 && GetDeadCount() >= 3 ||
-                                        (levelId == 300 && GetDeadCount() >= WorldBossGeneralLogicData.MAX_DEAD_COUNT ||
-                                        levelId == 310 && GetDeadCount() >= WorldBossGeneralLogicData.MAX_DEAD_COUNT))
+                                    if(levelId == 100 && apod() >= 3 ||
+                                        (levelId == 300 && apod() >= WorldBossGeneralLogicData.MAX_DEAD_COUNT ||
+                                        levelId == 310 && apod() >= WorldBossGeneralLogicData.MAX_DEAD_COUNT))
                                     {
-                                        MonoBasicLevel.levelManager.FailLevel(false);
+                                        MonoBasicLevel.levelManager.ahak(false);
                                     }
                                     else
                                     {
-                                        MonoBasicLevel.levelManager.ShowRevive();
+                                        MonoBasicLevel.levelManager.ahbd();
                                     }
                                     mDeadCheckTimer = 1f;
                                 }
@@ -623,15 +623,15 @@ namespace QuavaVan
                         mRebornCountDown -= Time.deltaTime;
                         // The revive effect is shown once in the last half second of the
                         // countdown.
-                        if(mRebornCountDown <= 0.5f && mRebornSkill != null && !mRebornSkill.IsEffectShown())
+                        if(mRebornCountDown <= 0.5f && txl != null && !txl.IsReviving())
                         {
-                            mRebornSkill.ShowEffect();
+                            txl.Cast();
                         }
                         // Reborn runs only when a reborn skill exists. Without one the countdown
                         // just stays at or below zero.
-                        if(mRebornCountDown <= 0d && mRebornSkill != null)
+                        if(mRebornCountDown <= 0d && txl != null)
                         {
-                            mRebornSkill.Finish();
+                            txl.EndRevive();
                             mRebornWaiting = false;
                             Reborn();
                         }
@@ -658,63 +658,63 @@ namespace QuavaVan
             // again.
             if(MonoBasicLevel.levelManager.IsLevelEnded())
             {
-                mStateMachine.ResetState(1);
+                txh.kji(1);
             }
-            mStateMachine.Tick();
-            mShieldLight.Refresh();
+            txh.Update();
+            tiv.ugj();
             TickInvincible();
-            mWeaponNow.Tick();
+            tir.__nc555eab45d08845ae9f10d45();
             AdjustSubPlayersPosition();
             PickUpItems();
-            mPlayerBuffContainer.Tick();
-            if(mShieldSkill != null)
+            tiu.Update();
+            if(txj != null)
             {
-                mShieldSkill.Tick();
+                txj.Update();
             }
-            if(mSummonSkill != null)
+            if(txo != null)
             {
-                mSummonSkill.Tick();
+                txo.Update();
             }
-            if(mPushBackSkillV2 != null)
+            if(m_PushBackPossiveSkill != null)
             {
-                mPushBackSkillV2.Tick();
+                m_PushBackPossiveSkill.Update();
             }
-            if(mAuraSkill != null)
+            if(txq != null)
             {
-                mAuraSkill.Tick();
+                txq.update();
             }
-            if(mGuardSkill != null)
+            if(txm != null)
             {
-                mGuardSkill.Tick();
+                txm.Update();
             }
             // Outside boss levels a guard that is no longer alive is removed after its tick. On
             // boss levels it stays.
-            if(mGuardSkill != null)
+            if(txm != null)
             {
-                if(!MonoBasicLevel.levelManager.IsBossLevel() && !mGuardSkill.IsAlive())
+                if(!IsBossLevel() && !txm.IsCasting())
                 {
                     RemoveGuardSkill();
                 }
             }
-            if(mChargeSkill != null)
+            if(txi != null)
             {
-                mChargeSkill.Tick();
+                txi.Update();
             }
-            if(mRebornSkill != null)
+            if(txl != null)
             {
-                mRebornSkill.Tick();
+                txl.Update();
             }
-            if(mMirrorSkill != null)
+            if(txn != null)
             {
-                mMirrorSkill.Tick();
+                txn.Update();
             }
-            if(mThunderSkill != null)
+            if(txk != null)
             {
-                mThunderSkill.Tick();
+                txk.Update();
             }
-            if(mFreezeSkill != null)
+            if(txp != null)
             {
-                mFreezeSkill.Tick();
+                txp.Update();
             }
             if(healSkillAttr.value > 0f && healSkillTimer > 0f)
             {
@@ -739,9 +739,9 @@ namespace QuavaVan
             }
             if(GetSanity() > highSanityThreshold.value)
             {
-                if(mPlayerBuffContainer.HasBuff(2))
+                if(tiu.HasBuff(2))
                 {
-                    mPlayerBuffContainer.RemoveBuff(2);
+                    tiu.RemoveBuff(2);
                 }
             }
             // Under the threshold, invincibility is granted once each interval. The timer keeps
@@ -761,7 +761,7 @@ namespace QuavaVan
             Tick_Effect();
             // Y is derived from depth, so sorting by Y follows Z. ClampPosition recomputes it
             // after it changes Z.
-            TransformExtension.SetPosY(mTransform, mTransform.position.z * LevelConstants.ZHUAN_HUAN);
+            TransformExtension.SetPosY(trans, trans.position.z * LevelConstants.ZHUAN_HUAN);
             mHitThisFrame = false;
             if(!IsNearDeath)
             {
@@ -770,11 +770,11 @@ namespace QuavaVan
             ClampPosition();
             // Walk speed is reset each frame, so any slowdown has to be applied again every frame.
             ResetWalkSpeed();
-            for(int i = 0; i < mAttachedObjects.Count; i++)
+            for(int i = 0; i < tzx.Count; i++)
             {
-                if(mAttachedObjects[i] == null)
+                if(tzx[i] == null)
                 {
-                    mAttachedObjects.RemoveAt(i);
+                    tzx.RemoveAt(i);
                     i--;
                 }
             }
@@ -782,36 +782,36 @@ namespace QuavaVan
 
         public void SwitchToSplitPlayer()
         {
-            Vector3 position = mTransform.position;
-            bool flip = isFaceRight();
-            mWeaponNow.StateChangeHold();
-            mWeaponNow.SwitchPreStateListV2();
-            mWeaponNow = mSplitPlayers[mWeaponNow.GetSType()];
-            mWeaponNow.CostumeInitStandingV2(position, flip);
-            mWeaponNow.StateChangeShow();
-            RoleChangeUIIconSet(mWeaponNow.loadPart_StatusSkinHandler());
-            mShieldLight.DeepShow();
+            Vector3 position = trans.position;
+            bool flip = IsFaceRight();
+            tir.__nb9962538acb6bacba419740c();
+            tir.__n4378cb6f11e6e49c92102e83();
+            tir = tis[GetSType(tir)];
+            tir.Enter(position, flip);
+            tir.Activate();
+            RoleChangeUIIconSet(tir.GetWeaponId());
+            tiv.ugx();
         }
 
         public void SwitchToMainPlayer()
         {
-            Vector3 position = mTransform.position;
-            bool flip = isFaceRight();
-            mWeaponNow.StateChangeHold();
-            mWeaponNow.SwitchPreStateListV2();
-            // mMainPlayer is expected to be a PlayerWithFist. The last sub-type and the HP are
+            Vector3 position = trans.position;
+            bool flip = IsFaceRight();
+            tir.__nb9962538acb6bacba419740c();
+            tir.__n4378cb6f11e6e49c92102e83();
+            // pwf is expected to be a PlayerWithFist. The last sub-type and the HP are
             // handed over before the switch.
-            PlayerWithFist handPlayer = mMainPlayer as PlayerWithFist;
-            int id_sType = mWeaponNow.GetSType();
-            handPlayer.SetLastSubType(id_sType);
-            PlayerWithFist handPlayer2 = mMainPlayer as PlayerWithFist;
-            int hp = mWeaponNow.GetHp();
-            int maxHp = mWeaponNow.GetMaxHp();
-            handPlayer2.SyncHp(hp, maxHp);
-            mWeaponNow = mMainPlayer;
-            mWeaponNow.CostumeInitStandingV2(position, flip);
-            mWeaponNow.StateChangeShow();
-            mShieldLight.DeepShow();
+            PlayerWithFist handPlayer = pwf as PlayerWithFist;
+            int id_sType = tir.apnc();
+            lastSubType = id_sType;
+            PlayerWithFist handPlayer2 = pwf as PlayerWithFist;
+            int hp = (int)tio.acpo();
+            int maxHp = (int)tio.acpq();
+            SyncHp(hp, maxHp);
+            tir = pwf;
+            tir.Enter(position, flip);
+            tir.Activate();
+            tiv.ugx();
         }
 
         private void CheckNearDeath()
@@ -825,7 +825,7 @@ namespace QuavaVan
                     bool flag = true;
                     for(int i = 0; i < 3; i++)
                     {
-                        if(mSplitPlayers[i].GetHp() >= mSplitPlayers[i].GetMaxHp() * 0.25)
+                        if(tio.acpo() >= tio.acpq() * 0.25)
                         {
                             flag = false;
                             break;
@@ -847,7 +847,7 @@ namespace QuavaVan
         protected void ClampPosition()
         {
             // On boss levels X is not clamped, only Z.
-            if(!MonoBasicLevel.levelManager.IsBossLevel())
+            if(!IsBossLevel())
             {
                 if(IsInBattleArea())
                 {
@@ -855,97 +855,97 @@ namespace QuavaVan
                     // the level's walk range is used, except while dead or on level 500.
                     if(MonoBasicLevel.levelManager.GetBattleArea().GetMinX() >= 0 &&
                         MonoBasicLevel.levelManager.GetBattleArea().GetMaxX() >= 0 &&
-                        !MonoBasicLevel.levelManager.IsBossLevel())
+                        !IsBossLevel())
                     {
-                        Vector3 a = mTransform.position;
+                        Vector3 a = trans.position;
                         if(a.x < MonoBasicLevel.levelManager.GetBattleArea().GetMinX())
                         {
-                            TransformExtension.SetPosX(mTransform, MonoBasicLevel.levelManager.GetBattleArea().GetMinX());
+                            TransformExtension.SetPosX(trans, MonoBasicLevel.levelManager.GetBattleArea().GetMinX());
                         }
                         else
                         {
-                            Vector3 a2 = mTransform.position;
+                            Vector3 a2 = trans.position;
                             if(a2.x > MonoBasicLevel.levelManager.GetBattleArea().GetMaxX())
                             {
-                                TransformExtension.SetPosX(mTransform, MonoBasicLevel.levelManager.GetBattleArea().GetMaxX());
+                                TransformExtension.SetPosX(trans, MonoBasicLevel.levelManager.GetBattleArea().GetMaxX());
                             }
                         }
                     }
                     else if(!IsDead() && MonoBasicLevel.levelManager.LevelId() != 500)
                     {
-                        Vector2 vector = MonoBasicLevel.levelManager.GetWalkRangeX(mTransform.position);
-                        Vector3 a3 = mTransform.position;
+                        Vector2 vector = MonoBasicLevel.levelManager.GetWalkRangeX(trans.position);
+                        Vector3 a3 = trans.position;
                         if(a3.x < vector.x)
                         {
-                            TransformExtension.SetPosX(mTransform, vector.x);
+                            TransformExtension.SetPosX(trans, vector.x);
                         }
                         else
                         {
-                            Vector3 a4 = mTransform.position;
+                            Vector3 a4 = trans.position;
                             if(a4.x > vector.y)
                             {
-                                TransformExtension.SetPosX(mTransform, vector.y);
+                                TransformExtension.SetPosX(trans, vector.y);
                             }
                         }
                     }
                 }
                 else
                 {
-                    Vector3 a5 = mTransform.position;
+                    Vector3 a5 = trans.position;
                     if(a5.x < MonoBasicLevel.levelManager.GetMinX())
                     {
-                        TransformExtension.SetPosX(mTransform, MonoBasicLevel.levelManager.GetMinX());
+                        TransformExtension.SetPosX(trans, MonoBasicLevel.levelManager.GetMinX());
                     }
                     else
                     {
-                        Vector3 a6 = mTransform.position;
+                        Vector3 a6 = trans.position;
                         if(a6.x > MonoBasicLevel.levelManager.GetMaxX())
                         {
-                            TransformExtension.SetPosX(mTransform, MonoBasicLevel.levelManager.GetMaxX());
+                            TransformExtension.SetPosX(trans, MonoBasicLevel.levelManager.GetMaxX());
                         }
                     }
                 }
             }
-            Vector3 a7 = mTransform.position;
+            Vector3 a7 = trans.position;
             if(a7.z < MonoBasicLevel.levelManager.GetMinZ())
             {
-                TransformExtension.SetPosZ(mTransform, MonoBasicLevel.levelManager.GetMinZ());
+                TransformExtension.SetPosZ(trans, MonoBasicLevel.levelManager.GetMinZ());
             }
             else
             {
-                Vector3 a8 = mTransform.position;
+                Vector3 a8 = trans.position;
                 if(a8.z > MonoBasicLevel.levelManager.GetMaxZ())
                 {
-                    TransformExtension.SetPosZ(mTransform, MonoBasicLevel.levelManager.GetMaxZ());
+                    TransformExtension.SetPosZ(trans, MonoBasicLevel.levelManager.GetMaxZ());
                 }
             }
-            TransformExtension.SetPosY(mTransform, mTransform.position.z * LevelConstants.ZHUAN_HUAN);
+            TransformExtension.SetPosY(trans, trans.position.z * LevelConstants.ZHUAN_HUAN);
         }
 
         void SwitchRoleByInput()
         {
-            if(IsDead() || IsStunned())
+            if(IsDead() || appo())
             {
                 return;
             }
-            IController controller = GetController();
+            IController controller = apnz();
             for(int i = 0; i < 3; i++)
             {
                 // Input ids 1 to 3 map to split players 0 to 2. Input state 2 triggers the switch,
                 // and picking the role already active does nothing.
-                if(controller.GetInputState(i + 1) == 2)
+                if(controller.__nbd4fc42a21f1f860a1030e6e(i + 1) == 2)
                 {
-                    if(mSplitPlayers[mWeaponNow.GetSType()] != mSplitPlayers[i])
+                    if(tis[GetSType(tir)] != tis[i])
                     {
-                        Vector3 position = mTransform.position;
-                        bool flip = isFaceRight();
-                        mWeaponNow.StateChangeHold();
-                        mWeaponNow.SwitchPreStateListV2();
-                        mWeaponNow = mSplitPlayers[i];
-                        mWeaponNow.CostumeInitStandingV2(position, flip);
-                        mWeaponNow.StateChangeShow();
-                        RoleChangeUIIconSet(mWeaponNow.loadPart_StatusSkinHandler());
-                        mShieldLight.DeepShow();
+                        Vector3 position = trans.position;
+                        bool flip = IsFaceRight();
+                        tir.__nb9962538acb6bacba419740c();
+                        tir.__n4378cb6f11e6e49c92102e83();
+                        tir = tis[i];
+                        tir.Enter(position, flip);
+                        tir.Activate();
+                        RoleChangeUIIconSet(tir.GetWeaponId());
+                        tiv.ugx();
                     }
                 }
             }
@@ -959,16 +959,16 @@ namespace QuavaVan
             }
             for(int i = 0; i < 3; i++)
             {
-                if(mWeaponNow != mSplitPlayers[i])
+                if(tir != tis[i])
                 {
-                    mSplitPlayers[i].CheckTargetPosAdjust();
+                    CheckTargetPosAdjust(tis[i]);
                 }
             }
         }
 
         private void RoleChangeUIIconSet(int infoId)
         {
-            RoleUVGeneralLogic.SetUVValue(mRoleSI, infoId, mRoleInfo, mClothesId);
+            RoleUVGeneralLogic.UpdateWeaponUV(roleId, infoId, go, usingCostumeId);
         }
 
         void PickUpItems()
@@ -987,30 +987,30 @@ namespace QuavaVan
             for (int i = 0; i < range.Count; i++)
             {
                 BaseGood baseGood = range[i] as BaseGood;
-                baseGood.OnCollision(this);
-                switch (baseGood.GetGoodType())
+                baseGood.OnPickedUp(this);
+                switch (baseGood.GetStaticObjectId())
                 {
                     case 270598400:
-                        type_container_meter.ResetUV(2);
-                        CreateFX(10, 15);
+                        tij.aozw(2);
+                        uca(10, 15);
                         break;
                     case 270663936:
                     case 270926080:
                     case 270926336:
                     case 270926592:
-                        type_container_meter.ResetUV(2);
-                        ShowHealFX();
+                        tij.aozw(2);
+                        ucc();
                         break;
                     case 270729472:
                     case 270992128:
                     case 270992384:
                     case 270992640:
                     case 270992896:
-                        type_container_meter.ResetUV(2);
+                        tij.aozw(2);
                         break;
                     case 270795008:
-                        mBackpackMeter.ResetUV(2);
-                        ShowBuffFX();
+                        tik.aozw(2);
+                        uby();
                         break;
                     case 270860544:
                     case 270860800:
@@ -1018,11 +1018,11 @@ namespace QuavaVan
                         break;
                     case 270991616:
                     case 270991872:
-                        type_container_meter.ResetUV(2);
-                        ShowAmmoFX();
+                        tij.aozw(2);
+                        uca(5, 10);
                         break;
                     case 271057152:
-                        mBackpackMeter.ResetUV(2);
+                        tik.aozw(2);
                         break;
                     // An unrecognised good type throws, so every good type in this category needs
                     // a case here.
@@ -1049,74 +1049,74 @@ namespace QuavaVan
 
         public void OnShieldPickup()
         {
-            type_container_meter.ResetUV(2);
-            mShieldLight.PlayRefillEffect();
-            ShowShieldFX();
+            tij.aozw(2);
+            tiv.ugw();
+            ubz();
         }
 
         public void SetSplitPlayerHp(int id, int howMuchAdd)
         {
-            BasePlayerState basePlayerState = mSplitPlayers[id];
+            BasePlayerState basePlayerState = tis[id];
             // Sets HP to an absolute value by applying the difference, e.g. current 30 with target
             // 50 applies +20.
-            basePlayerState.ChangeHP(howMuchAdd - basePlayerState.GetHp());
+            ChangeHP(howMuchAdd - (int)tio.acpo());
         }
 
         private void Tick_Effect()
         {
-            mElemOn.Tick();
-            type_container_meter.Tick();
-            mBackpackMeter.Tick();
-            mHatMeter.Tick();
-            mShieldMeter.Tick();
-            if(mReflectFx != null && reflectOriSortingOrder > 0d)
+            til.mo();
+            tij.mo();
+            tik.mo();
+            tim.mo();
+            tin.mo();
+            if(twm != null && two > 0d)
             {
-                reflectOriSortingOrder -= Time.deltaTime;
-                if(reflectOriSortingOrder <= 0)
+                two -= Time.deltaTime;
+                if(two <= 0)
                 {
-                    reflectOriSortingOrder = 1;
-                    if(mReflect != null)
+                    two = 1;
+                    if(twn != null)
                     {
-                        if(mReflect.minEmission > 0)
+                        if(twn.minEmission > 0)
                         {
-                            mReflect.minEmission -= 1;
-                            mReflect.maxEmission = mReflect.minEmission;
+                            twn.minEmission -= 1;
+                            twn.maxEmission = twn.minEmission;
                             // Countdown rule: each step lowers minEmission by one and sets the
                             // next wait to 1 / minEmission. With minEmission at 4 the next step
                             // waits 0.33 s. At 0 the timer stays at 1 and nothing more changes.
-                            reflectOriSortingOrder /= mReflect.minEmission;
+                            two /= twn.minEmission;
                         }
                     }
                 }
             }
-            if(mFireFx != null && mFireFxTimer > 0d)
+            if(tww != null && twy > 0d)
             {
-                mFireFxTimer -= Time.deltaTime;
+                twy -= Time.deltaTime;
                 // When the timer runs out, fire emission is turned off once and the timer is
                 // pinned at 0.
-                if(mFireFxTimer <= 0)
+                if(twy <= 0)
                 {
-                    mFireFxTimer = 0;
-                    if(mFireEmitter != null)
+                    twy = 0;
+                    if(twx != null)
                     {
-                        if(mFireEmitter.emit)
+                        if(twx.emit)
                         {
-                            mFireEmitter.emit = false;
+                            twx.emit = false;
                         }
                     }
                 }
             }
-            if(mIceFx != null && mIceFxTimer > 0d)
+            if(twz != null && txb > 0d)
             {
-                mIceFxTimer -= Time.deltaTime;
-                if(mIceFxTimer <= 0)
+                txb -= Time.deltaTime;
+                if(txb <= 0)
                 {
-                    mIceFxTimer = 0;
-                    if(mIceEmitter != null)
+                    txb = 0;
+                    if(txa != null)
                     {
-                        if(mIceEmitter.emit)
+                        if(txa.emit)
                         {
-                            mIceEmitter.emit = false;
+                            txa.emit = false;
                         }
                     }
                 }
@@ -1138,7 +1138,7 @@ namespace QuavaVan
             // The near-range bonus counts only for AttackRange.Near. Gain is then scaled by (1 -
             // sanityGainReduction), so a reduction of 1 or more stops gain, e.g. base 2 + weapon 1
             // + near 0.5 = 3.5, reduced by 0.2 gives 2.8.
-            float num = hitSanityGain.value + mWeaponNow.GetHitSanityBonus() + ((abt != AttackData.AttackRange.Near) ? 0f : nearHitSanityGain.value);
+            float num = hitSanityGain.value + GetHitSanityBonus(tir) + ((abt != AttackData.AttackRange.Near) ? 0f : nearHitSanityGain.value);
             float num2 = num * (1f - sanityGainReduction.value);
             // Nothing drops unless both the scaled gain and offsetY are positive. Their product is
             // what gets turned into a sanity amount.
@@ -1146,36 +1146,36 @@ namespace QuavaVan
             {
                 if (!IsDead())
                 {
-                    if (mReflect != null)
+                    if (twn != null)
                     {
                         // Each gain raises emission by one, capped at 10, and shortens the decay
                         // wait to 1 / minEmission. At 10 the wait is 0.1 s, so a high glow fades
                         // quickly unless hits keep coming.
-                        mReflect.minEmission = Mathf.Min(10f, mReflect.minEmission + 1f);
-                        mReflect.maxEmission = mReflect.minEmission;
-                        reflectOriSortingOrder = 1f / mReflect.minEmission;
+                        twn.minEmission = Mathf.Min(10f, twn.minEmission + 1f);
+                        twn.maxEmission = twn.minEmission;
+                        two = 1f / twn.minEmission;
                     }
                     int num3 = ToSanityAmount(offsetY * num2);
-                    MonoBasicLevel.levelManager.GetDropManager().DropSanity(num3, mTransform.position);
+                    DropSanity(num3, trans.position);
                 }
             }
         }
 
         public void Tick_AbilityActivate_AddSanityPercentToWeapon()
         {
-            float num = mWeaponNow.GetExtraSanityWhenAttack();
+            float num = GetExtraSanityWhenAttack(tir);
             if (num > 0)
             {
                 if (!IsDead())
                 {
-                    if (mReflect != null)
+                    if (twn != null)
                     {
-                        mReflect.minEmission = Mathf.Min(10f, mReflect.minEmission + 1f);
-                        mReflect.maxEmission = mReflect.minEmission;
-                        reflectOriSortingOrder = 1f / mReflect.minEmission;
+                        twn.minEmission = Mathf.Min(10f, twn.minEmission + 1f);
+                        twn.maxEmission = twn.minEmission;
+                        two = 1f / twn.minEmission;
                     }
-                    ChangeSanity(num);
-                    CreateFX(5, 10);
+                    __n0bc113ed7cda3d8c3e1f05e8(num);
+                    uca(5, 10);
                 }
             }
         }
@@ -1192,14 +1192,14 @@ namespace QuavaVan
             {
                 if (bonusCountFreeMorale.value > 0)
                 {
-                    if (mReflect != null)
+                    if (twn != null)
                     {
-                        mReflect.minEmission = Mathf.Min(10f, mReflect.minEmission + 1f);
-                        mReflect.maxEmission = mReflect.minEmission;
-                        reflectOriSortingOrder = 1f / mReflect.minEmission;
+                        twn.minEmission = Mathf.Min(10f, twn.minEmission + 1f);
+                        twn.maxEmission = twn.minEmission;
+                        two = 1f / twn.minEmission;
                     }
                     int num = ToSanityAmount(bonusCountFreeMorale.value);
-                    MonoBasicLevel.levelManager.GetDropManager().DropSanity(num, mTransform.position);
+                    DropSanity(num, trans.position);
                 }
             }
             if (pDataEventPlayerRevisemaxHpInvincible.value > 0f)
@@ -1207,13 +1207,441 @@ namespace QuavaVan
                 // Both invincibility values are added together, but only when the HP value is
                 // positive.
                 ReviseInvincibleV2(pDataEventPlayerRevisemaxHpInvincible.value + pDataEventPlayerRevisemaxAtkInvincible.value, true);
-                ShowBuffFX();
+                uby();
             }
             if (pDataEventPlayerRevisemaxHostageSkillInvincible.value > 0f)
             {
                 ReviseInvincibleV2(pDataEventPlayerRevisemaxHostageSkillInvincible.value, true);
-                ShowBuffFX();
+                uby();
             }
+        }
+
+        // What this piece keeps of its own. The state it shares with the built pieces is named as
+        // they name it (trans, tir, tis, pwf, tiu, tiv, the flashers tij..tin, the effects
+        // twm..txd, the passive skills txi..txq); the values below are held only here and start
+        // at their neutral value, as the comments above read them (99999 is "unset", 1 is the
+        // neutral ratio).
+
+        // The pass-time defence ratios, one a stage of the level's running time.
+        private SafeFloat defenceRatio_AI_Passed1_10S = new SafeFloat(0f);
+        private SafeFloat defenceRatio_AI_Passed11_15S = new SafeFloat(0f);
+        private SafeFloat defenceRatio_AI_Passed16_20S = new SafeFloat(0f);
+        private SafeFloat defenceRatio_AI_Passed21_30S = new SafeFloat(0f);
+        private SafeFloat defenceRatio_AI_Passed31_40S = new SafeFloat(0f);
+        private SafeFloat defenceRatio_AI_Passed41_50S = new SafeFloat(0f);
+        private SafeFloat defenceRatio_AI_Passed51_60S = new SafeFloat(0f);
+        private SafeFloat defenceRatio_AI_Passed61_Plus = new SafeFloat(0f);
+
+        // The guild skill (its row in the guild skill table, 0 for none), its level, and the
+        // bonuses it gives.
+        private SafeInt defenceAttr_AI_Guild = new SafeInt(0);
+        private SafeInt max_LVArrLength = new SafeInt(1);
+        private SafeFloat moveBonus = new SafeFloat(0f);
+        private SafeFloat controlDecreaseBonus = new SafeFloat(0f);
+        private SafeFloat atkPowerScoreRatio = new SafeFloat(0f);
+        private SafeFloat atkBonus = new SafeFloat(0f);
+        private SafeFloat bigShieldOriDefaultValue_2 = new SafeFloat(0f);
+        private SafeFloat bd1_gold = new SafeFloat(0f);
+        private SafeFloat pickRangeBonus = new SafeFloat(0f);
+        private SafeInt pickCountBonus = new SafeInt(0);
+
+        // The VIP bonus: true reads the level's VIP level instead of the account's.
+        private bool randomBreakDown;
+        private SafeFloat override_SlimeAmmoLevel = new SafeFloat(0f);
+        private SafeInt BigShieldSizeValue = new SafeInt(0);
+
+        // The values the revive turns into buffs.
+        private SafeFloat sanityRegainRatio = new SafeFloat(0f);
+        private SafeFloat relativeFilterRequest = new SafeFloat(0f);
+        private SafeFloat ammoBuffRatio = new SafeFloat(0f);
+        private SafeFloat bookmarkId = new SafeFloat(0f);
+        private SafeFloat explosiveExplosionCountBuff = new SafeFloat(1f);
+        private SafeFloat staminaRegenAmount = new SafeFloat(99999f);
+        private SafeFloat staminaRegenTime = new SafeFloat(0f);
+        private SafeFloat staminaRegainReductionBonus = new SafeFloat(0f);
+        private SafeFloat staminaRegenRate = new SafeFloat(99999f);
+        private SafeInt staminaAmountCommon = new SafeInt(0);
+        private SafeFloat shapeChangingDifference = new SafeFloat(0f);
+        private SafeFloat gForceDuration = new SafeFloat(0f);
+        private SafeFloat gForceRecast = new SafeFloat(0f);
+        private SafeFloat debuffFreezeValue_EnviremontEvent = new SafeFloat(0f);
+        private SafeFloat sanityAddPerSecond = new SafeFloat(0f);
+        private SafeInt playerBuff_LiveMusic = new SafeInt(0);
+        private SafeInt playerBuff_ChristmasSnow = new SafeInt(0);
+        private SafeInt playerBuff_Halloween_Pumpkin = new SafeInt(0);
+        private SafeInt playerBuff_Sheep = new SafeInt(0);
+        private SafeInt playerBuff_1_0 = new SafeInt(0);
+        private SafeInt playerBuff_SakuraEffect = new SafeInt(0);
+        private SafeInt playerBuff_CrossEffect = new SafeInt(0);
+        private SafeFloat dispAttackBuff = new SafeFloat(99999f);
+        private SafeFloat dispDetectionBuff = new SafeFloat(0f);
+        private SafeFloat dispCriticalBuff = new SafeFloat(0f);
+        private SafeFloat distDetBuff = new SafeFloat(99999f);
+        private SafeFloat distAtkBuff = new SafeFloat(0f);
+        private SafeFloat distPenetrationBuff = new SafeFloat(0f);
+        private SafeFloat distRateBuff = new SafeFloat(99999f);
+        private SafeFloat distMinBuff = new SafeFloat(0f);
+        private SafeFloat distMaxBuff = new SafeFloat(0f);
+        private SafeFloat attackReductionBuff = new SafeFloat(0f);
+        private SafeFloat gravity = new SafeFloat(0f);
+        private SafeFloat destAlignmentRadius = new SafeFloat(0f);
+        private SafeFloat au_attackDecreaseBuff_defenceDecreaseBuff = new SafeFloat(0f);
+        private SafeFloat au_staminaIncreaseBuff = new SafeFloat(0f);
+        private SafeFloat au_controlDecreaseBuff = new SafeFloat(0f);
+        private SafeFloat au_balanceStaminaTime = new SafeFloat(0f);
+        private SafeFloat au_attackIncreaseBuff = new SafeFloat(0f);
+        private SafeFloat au_defenceDecreaseBuff = new SafeFloat(0f);
+        private SafeFloat au_staminaAmountBuffRatio = new SafeFloat(0f);
+        private SafeFloat au_hpPerSecondRecoverLimit = new SafeFloat(0f);
+        private SafeFloat shapeChangingMagicCrowdBoost = new SafeFloat(0f);
+        private SafeFloat comboCountRecoverHpRatio = new SafeFloat(0f);
+        private SafeFloat au_attackIntervalBuffRatio = new SafeFloat(0f);
+
+        // Revive and death.
+        private bool bl_everRebornFlag;
+        private int mcfReborn_times;
+        private ShadowParticle mRebornEffect;
+        private bool mRebornWaiting;
+        private float mRebornCountDown;
+        private float mDeadCheckTimer = 1f;
+
+        // The per-frame timers and the sanity rules of Tick.
+        private SafeFloat healSkillAttr = new SafeFloat(0f);
+        private float healSkillTimer;
+        private SafeFloat survivalTime = new SafeFloat(0f);
+        private SafeFloat counterSkillAttr = new SafeFloat(0f);
+        private float counterSkillTimer;
+        private SafeFloat dodgeSkillAttr = new SafeFloat(0f);
+        private float dodgeSkillTimer;
+        // Placeholder value: the highest sanity there is, so the high-sanity rule stays off until
+        // a threshold is set.
+        private SafeFloat highSanityThreshold = new SafeFloat(SanManager.MaxSan);
+        private SafeFloat lowSanityThreshold = new SafeFloat(0f);
+        private float lowSanityTimer;
+        private SafeFloat lowSanityInterval = new SafeFloat(0f);
+        private SafeFloat lowSanityInvincibleTime = new SafeFloat(0f);
+        private bool mHitThisFrame;
+        private bool IsNearDeath;
+        private SafeInt pData_RiddenwildPlayer = new SafeInt(0);
+        private float walkSpdRevise = 1f;
+        private int breakShieldCountDown;
+        private bool lightVocal;
+        private int mPushBackStateFlag;
+
+        // The sanity a hit and the gear give.
+        private bool wasHit;
+        private SafeFloat hitSanityGain = new SafeFloat(0f);
+        private SafeFloat nearHitSanityGain = new SafeFloat(0f);
+        private SafeFloat sanityGainReduction = new SafeFloat(0f);
+        private SafeFloat weaponHitSanityBonus = new SafeFloat(0f);
+        private SafeFloat weaponExtraSanityWhenAttack = new SafeFloat(0f);
+        private SafeFloat mReflectHeal = new SafeFloat(0f);
+        private SafeFloat mMomentumUP = new SafeFloat(0f);
+        private SafeFloat bonusCountFreeMorale = new SafeFloat(0f);
+        private SafeFloat pDataEventPlayerRevisemaxHpInvincible = new SafeFloat(0f);
+        private SafeFloat pDataEventPlayerRevisemaxAtkInvincible = new SafeFloat(0f);
+        private SafeFloat pDataEventPlayerRevisemaxHostageSkillInvincible = new SafeFloat(0f);
+
+        // The split player the fist last stood in for, and the timed invincibility.
+        private int lastSubType;
+        private float invincibleTimer;
+
+        // The trigger state the push-back skill sets: the skill that sent it and its kinds.
+        private int mTriggerSkillId;
+        private int[] mTriggerKinds;
+
+        /// <summary>The split player slot of a state; the fist stands for the one it took over from.</summary>
+        private int GetSType(BasePlayerState state)
+        {
+            return state == pwf ? lastSubType : state.apnc();
+        }
+
+        /// <summary>The states share the player's health: the hand-over sets it, capped at the maximum.</summary>
+        private void SyncHp(int hp, int maxHp)
+        {
+            tio.acpr(Mathf.Min(hp, maxHp));
+        }
+
+        /// <summary>Adds to (or, negative, takes from) the health the states share.</summary>
+        private void ChangeHP(int amount)
+        {
+            if (amount > 0)
+            {
+                tio.Add(amount);
+            }
+            else if (amount < 0)
+            {
+                tio.Sub(-amount);
+            }
+        }
+
+        /// <summary>A split player not in hand still checks its controller slot, as the one in hand does.</summary>
+        private void CheckTargetPosAdjust(BasePlayerState state)
+        {
+            state.__n7bbf3d30ce40a6175e078d7e();
+        }
+
+        private float GetHitSanityBonus(BasePlayerState state)
+        {
+            return weaponHitSanityBonus.value;
+        }
+
+        private float GetExtraSanityWhenAttack(BasePlayerState state)
+        {
+            return weaponExtraSanityWhenAttack.value;
+        }
+
+        /// <summary>The level's sanity, as the level's sanity manager reads it.</summary>
+        private float GetSanity()
+        {
+            return MonoBasicLevel.levelManager.arne().arqc();
+        }
+
+        /// <summary>A gain of sanity in whole points; the fraction is dropped.</summary>
+        private static int ToSanityAmount(float value)
+        {
+            return (int)value;
+        }
+
+        /// <summary>No sanity pickup is dropped in this version: the sanity goes to the player at once.</summary>
+        private void DropSanity(int amount, Vector3 position)
+        {
+            if (amount > 0)
+            {
+                __n0bc113ed7cda3d8c3e1f05e8(amount);
+            }
+        }
+
+        private static bool IsBossLevel()
+        {
+            return MonoBasicLevel.levelManager.GetBattleArea() is LevelDesignWorldBoss;
+        }
+
+        private static bool IsExistRunRunRunEvent()
+        {
+            return MonoBasicLevel.levelManager.GetBattleArea() is LevelDesignRunRunRun;
+        }
+
+        /// <summary>Whether a level design bounds the fight.</summary>
+        private static bool IsInBattleArea()
+        {
+            return MonoBasicLevel.levelManager.GetBattleArea() != null;
+        }
+
+        /// <summary>
+        /// The stage of the level's running time, by the stage names of the defence ratios: 1 up to
+        /// 10 s, 2 to 15 s, 3 to 20 s, 4 to 30 s, 5 to 40 s, 6 to 50 s, 7 to 60 s, 8 beyond.
+        /// </summary>
+        private static int GetPassTimeStage()
+        {
+            float seconds = MonoBasicLevel.levelManager.arne().arqe();
+            float[] bounds = new float[] { 10f, 15f, 20f, 30f, 40f, 50f, 60f };
+            for (int i = 0; i < bounds.Length; i++)
+            {
+                if (seconds <= bounds[i])
+                {
+                    return i + 1;
+                }
+            }
+            return 8;
+        }
+
+        /// <summary>The hits the player has taken a second of the level's running time.</summary>
+        private static float GetPassHitRatio()
+        {
+            LevelScorer scorer = MonoBasicLevel.levelManager.arne();
+            return scorer.GetNpcHitCnt() / Mathf.Max(1f, scorer.arqe());
+        }
+
+        /// <summary>Whether the revive skill's effect is still running.</summary>
+        private bool CheckRebornSkillNotDone()
+        {
+            return txl != null && txl.IsReviving();
+        }
+
+        private bool IsWaitingRevive()
+        {
+            return MonoBasicLevel.levelManager.aroo();
+        }
+
+        private void RemoveGuardSkill()
+        {
+            txm.Remove();
+            txm = null;
+        }
+
+        /// <summary>The id that stops every effect; other ids stop the skill effect alone.</summary>
+        private const int ALL_FX = 999;
+
+        private void DestroyFX(int id)
+        {
+            if (txg != null)
+            {
+                txg.Deactivate();
+                txg = null;
+            }
+            if (id != ALL_FX)
+            {
+                return;
+            }
+            if (twx != null)
+            {
+                twx.emit = false;
+            }
+            if (txa != null)
+            {
+                txa.emit = false;
+            }
+            if (txd != null)
+            {
+                txd.emit = false;
+            }
+        }
+
+        /// <summary>The master skill the push-back trigger reports: the first the player carries, or 0.</summary>
+        private int GetPushBackMasterSkillID()
+        {
+            return tzo != null && tzo.Length > 0 ? tzo[0] : 0;
+        }
+
+        /// <summary>
+        /// Sets the player's trigger state. A skill's trigger carrying kind 1 bounces the player
+        /// back at once; skill 0 is the reset.
+        /// </summary>
+        private void SendTriggerEvent(int skillId, int[] kinds)
+        {
+            mTriggerSkillId = skillId;
+            mTriggerKinds = kinds;
+            if (skillId != 0 && System.Array.IndexOf(kinds, 1) >= 0)
+            {
+                PushBack();
+            }
+        }
+
+        /// <summary>
+        /// Makes the player invincible for the given time. With keepLonger the longer of this
+        /// time and the time left stands.
+        /// </summary>
+        private void ReviseInvincibleV2(float time, bool keepLonger)
+        {
+            invincibleTimer = keepLonger ? Mathf.Max(invincibleTimer, time) : time;
+            if (invincibleTimer > 0f)
+            {
+                ucm(true);
+            }
+        }
+
+        private void TickInvincible()
+        {
+            if (invincibleTimer > 0f)
+            {
+                invincibleTimer -= Time.deltaTime;
+                if (invincibleTimer <= 0f)
+                {
+                    invincibleTimer = 0f;
+                    ucm(false);
+                }
+            }
+        }
+
+        // The steps of Tick, each the written step that does it.
+
+        /// <summary>Health regained a second; 99999 marks it unset.</summary>
+        private void TickHealth()
+        {
+            if (!apos() && hpHealPerSec.value != 99999f && hpHealPerSec.value > 0f)
+            {
+                uaz(hpHealPerSec.value * Time.deltaTime);
+            }
+        }
+
+        private void TickSanity()
+        {
+            Tick_AbilityActivate_AddSanityPercentToGearAndStatus();
+        }
+
+        /// <summary>The weapons not in hand regain ammo too.</summary>
+        private void TickAmmo()
+        {
+            for (int i = 0; i < tis.Length; i++)
+            {
+                if (tis[i] != tir)
+                {
+                    tis[i].__nf904fc98684571dae80b719e();
+                }
+            }
+        }
+
+        /// <summary>The recovery from a hit's knockback.</summary>
+        private void TickStamina()
+        {
+            ubs();
+        }
+
+        /// <summary>While the holy shield holds, its flash keeps running.</summary>
+        private void TickShield()
+        {
+            if (appx() && !tim.aozx())
+            {
+                tim.aozw(1);
+            }
+        }
+
+        /// <summary>The burn countdown.</summary>
+        private void TickElement()
+        {
+            ucw();
+        }
+
+        /// <summary>An AI player works its weapon through its controller; the weapon's sanity gain follows.</summary>
+        private void TickWeapon()
+        {
+            EnemyPlayerController ai = txf as EnemyPlayerController;
+            if (ai != null && !apos())
+            {
+                ai.UpdateController();
+            }
+            Tick_AbilityActivate_AddSanityPercentToWeapon();
+        }
+
+        private void TickCostume()
+        {
+            __n94190f0fcbf8b25e62422658();
+        }
+
+        private void TickPassiveSkills()
+        {
+            Tick_PassiveBonus(possiveIds, possiveStars, possiveIds, possiveStars);
+        }
+
+        private void TickGuildSkills()
+        {
+            Tick_Guild_Pass_BD_1();
+        }
+
+        private void TickEventBuffs()
+        {
+            Tick_AI_Weapon_DistanceBreak();
+        }
+
+        private void TickTalents()
+        {
+            Tick_VipBonus();
+        }
+
+        /// <summary>The halt countdown.</summary>
+        private void TickDebuffs()
+        {
+            ucu();
+        }
+
+        /// <summary>The player's skill cooldowns.</summary>
+        private void TickSkill()
+        {
+            float dt = Time.deltaTime;
+            tqr -= dt;
+            tqn -= dt;
+            tsp -= dt;
         }
     }
 }
