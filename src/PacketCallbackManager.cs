@@ -72,6 +72,14 @@ namespace QuavaVan
 						manager.Connect();
 					}
 					break;
+				case PlayerLoginPacket _:
+					// Logged in from the title screen: on to the scene set for after it, through the loading screen.
+					if (UnityEngine.GameObject.Find("IndexLoading") != null)
+					{
+						SceneGeneralLogic.aagx(MonoTheIndex.GetNextScene());
+						UnityEngine.Application.LoadLevel("LoadingMenuV2");
+					}
+					break;
 				case AdditionalStorySyncInfoPacket p:
 					AdditionalStoryGeneralLogic.UpdateStoryInfo(p);
 					break;
