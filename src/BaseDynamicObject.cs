@@ -349,7 +349,7 @@ namespace QuavaVan
         protected virtual void _CastGameObjectA() { }
         public virtual void _DestroyThrowBatchFromFactory() { }
         public virtual void _EnterBattleMapBattle() { }
-        public GameObject _entityObject;
+        public GameObject _entityObject { get => rootObject; set => rootObject = value; }
         public virtual IEntity _GetAttacker() { return default; }
         public virtual int _GetDefaultTimeSliceXCenter() { return 0; }
         public virtual int _GetDefaultTimeSliceZ() { return 0; }
@@ -371,18 +371,18 @@ namespace QuavaVan
         public float _ownerID;
         public float _ownerRefPlayer;
         public virtual void _Remove() { }
-        public Transform _rootTransform;
+        public Transform _rootTransform { get => objectTransform; set => objectTransform = value; }
         public virtual void _SetThrowBatchFactoryFullCacheFlag() { }
         public int _staticId;
         public int _throwType;
-        public Transform _transform;
+        public Transform _transform { get => objectTransform; set => objectTransform = value; }
         public virtual void Activate() { }
         public virtual void Active() { }
         public virtual int addAttackerToOwner() { return 0; }
         public virtual void AddSound(string[] p0) { }
         public virtual void AddSound(string p0, bool p1) { }
         public Animation animation { get => objectAnimation; set => objectAnimation = value; }
-        public Animation animationMap;
+        public Animation animationMap { get => objectAnimation; set => objectAnimation = value; }
         public Animation animations { get => objectAnimation; set => objectAnimation = value; }
         public virtual bool attachableToPlayer() { return false; }
         public float AttackCrit;
@@ -402,8 +402,8 @@ namespace QuavaVan
         public float bodyHp;
         public virtual AttackData buildAttackData(ICollision other) { return default; }
         public virtual bool canUse() { return false; }
-        public Animation charAnimation;
-        public Transform charTransform;
+        public Animation charAnimation { get => objectAnimation; set => objectAnimation = value; }
+        public Transform charTransform { get => objectTransform; set => objectTransform = value; }
         public virtual float ColliderHoldTime() { return 0; }
         public float[] COLOR_LIST;
         public int configId;
@@ -432,7 +432,7 @@ namespace QuavaVan
         public float EnergyRecoveryRatioOnAttack;
         public float EntityConfigV2;
         public float entityData;
-        public GameObject entityGo;
+        public GameObject entityGo { get => rootObject; set => rootObject = value; }
         public Transform entityRoot { get => objectTransform; set => objectTransform = value; }
         protected virtual void Explode() { }
         public float ExplodeRadius;
@@ -443,11 +443,11 @@ namespace QuavaVan
         public int fixedDeltaPowerAdd;
         protected virtual void FixedUpdate() { }
         public virtual void FixedUpdatePosition() { }
-        public Transform floatingObject;
+        public Transform floatingObject { get => objectTransform; set => objectTransform = value; }
         public virtual void FlyTo(Vector3 target, float speed) { }
         public int for_platform;
         public virtual void ForceFinalize() { }
-        public GameObject gameObject;
+        public GameObject gameObject { get => rootObject; set => rootObject = value; }
         public virtual AttackData GetAttackData(ICollision oppo) { return default; }
         public virtual int getAttackLevel() { return 0; }
         public virtual int getBreakType() { return 0; }
@@ -515,10 +515,10 @@ namespace QuavaVan
         public int id;
         public virtual void init(GameObject projectile, int quavaVanId, int projectileId, Vector3 direction, bool isPlayerControlX, Vector2 videoInfo, Vector2 createTimeInfo, Vector2 destroyTimeInfo, int activatedTimeScale, int deadTimeScale, BasicPlayer owner, bool p11, float p12, float p13, string audioAddress, int skillIndex, BasePlayerState playerState, bool p17) { }
         public virtual void Init(GameObject startObj, int p1, int weaponId, Vector3 startPos, bool isLeft, Vector2 targetOffset, Vector2 weaponSize, Vector2 scaleSize, int playerEffectId, int directionFlag, BasicPlayer player, bool p11, float p12, float p13, string bundleName, int skillId, BasePlayerState _playerState, bool p17) { }
-        public virtual void Init(GameObject baseOwner, int ArrowFireAreaMagicNumber, float p2, int p3, int z, bool p5, bool p6) { }
+        public virtual void Init(GameObject baseOwner, int ArrowFireAreaMagicNumber, float p2, int p3, int z, bool p5, bool p6) => __naf6e7a8f6997348343d9e0e7(baseOwner, ArrowFireAreaMagicNumber, p2, p3, z, p5, p6);
         protected virtual void initComponents() { }
         protected virtual void initHitCallback() { }
-        public virtual void InitStatic(GameObject bombGO, int p1, float p2, float p3, int level, bool p5, bool p6) { }
+        public virtual void InitStatic(GameObject bombGO, int p1, float p2, float p3, int level, bool p5, bool p6) => __naf6e7a8f6997348343d9e0e7(bombGO, p1, p2, p3, level, p5, p6);
         public virtual bool isActive() { return false; }
         public virtual bool IsBeingRemoved() { return false; }
         public virtual bool IsBombed() { return false; }
@@ -572,14 +572,14 @@ namespace QuavaVan
         public virtual void lvm() { }
         public float m_ActorPositionX;
         public float m_Duration;
-        public GameObject m_goEntity;
+        public GameObject m_goEntity { get => rootObject; set => rootObject = value; }
         public float m_iCampID;
-        public Transform m_knRectTee;
+        public Transform m_knRectTee { get => objectTransform; set => objectTransform = value; }
         public BasicPlayer m_Player;
         public float m_Splash;
         public virtual void MarkForPlayerDestroy() { }
         public float maskRemovee;
-        public Animation minerAnimationWrapper;
+        public Animation minerAnimationWrapper { get => objectAnimation; set => objectAnimation = value; }
         public Thrower_Mine MineSource;
         public int nextWingmanStatus;
         public virtual void NotifyQuest() { }
@@ -642,7 +642,7 @@ namespace QuavaVan
         public List<int> targetType;
         public float tarMonster;
         public virtual void Terminate() { }
-        public Transform thing;
+        public Transform thing { get => objectTransform; set => objectTransform = value; }
         public GameObject thingObject;
         public float thrower;
         public float ThrowerAnimation;
