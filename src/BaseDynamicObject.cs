@@ -355,14 +355,14 @@ namespace QuavaVan
         public virtual int _GetDefaultTimeSliceZ() { return 0; }
         public virtual int _GetEntityOwnerId() { return 0; }
         public virtual float _GetHorizontalSlideSpeed() { return 0; }
-        public virtual int _GetID() { return 0; }
+        public virtual int _GetID() => __nce43ee4403938454977cd110();
         public virtual int _GetSkillId() { return 0; }
         public virtual int _GetStaticCircleGridDepth() { return 0; }
         public virtual int _GetStaticCircleGridHeight() { return 0; }
         public virtual int _GetStaticCircleGridWidth() { return 0; }
         public virtual float _GetStaticCircleRadius() { return 0; }
         protected virtual void _Init() { }
-        public virtual bool _IsLeft() { return false; }
+        public virtual bool _IsLeft() => !__n1f18d650d205d71d934c3646();
         public bool _isRemoved;
         protected virtual void _LateEnterBattleMap() { }
         public virtual void _OnAddToCompletionTerminator() { }
@@ -453,12 +453,12 @@ namespace QuavaVan
         public virtual int getBreakType() { return 0; }
         public virtual int GetBulletType() { return 0; }
         public virtual IEntity getCaster() { return default; }
-        public virtual Vector3 GetCenterPos() { return default; }
+        public virtual Vector3 GetCenterPos() => __nbd4fc42a21f1f860a1030e6e();
         public virtual int GetColliInterval() { return 0; }
         public virtual int GetColliRange() { return 0; }
         public virtual int getCtrlPriority() { return 0; }
         public virtual int GetCurrentHitPoints() { return 0; }
-        public virtual Vector3 GetCurrentLocation() { return default; }
+        public virtual Vector3 GetCurrentLocation() => __nbd4fc42a21f1f860a1030e6e();
         public virtual int getCurTransit_ClientOnly() { return 0; }
         public virtual int GetDamage() { return 0; }
         public virtual int GetDamageBelongID() { return 0; }
@@ -473,17 +473,17 @@ namespace QuavaVan
         public virtual float GetEndPosition() { return 0; }
         public virtual IEntity GetEntity() { return default; }
         public virtual IEntity getEntityType() { return default; }
-        public virtual bool GetFacingDirection() { return false; }
+        public virtual bool GetFacingDirection() => __n1f18d650d205d71d934c3646();
         public virtual int GetHitLimit() { return 0; }
         public virtual int GetHpHitminusCg() { return 0; }
         public virtual int GetHpHitplusCg() { return 0; }
         public virtual int getId() { return __nce43ee4403938454977cd110(); }
-        public virtual int GetInstanceID() { return 0; }
+        public virtual int GetInstanceID() => __nce43ee4403938454977cd110();
         public virtual float getKillTimer() { return 0; }
         public virtual int getMaxUseDistance() { return 0; }
         public virtual int GetOffset() { return 0; }
         public virtual int GetOrderID() { return 0; }
-        public virtual Vector3 getPosition() { return default; }
+        public virtual Vector3 getPosition() => __nbd4fc42a21f1f860a1030e6e();
         public virtual int GetPrimaryElement() { return 0; }
         public virtual float GetRadius() { return 0; }
         public virtual int GetReportActionType() { return 0; }
@@ -527,11 +527,11 @@ namespace QuavaVan
         public bool isDestroied;
         public bool isDestroyed;
         public virtual bool IsDestroyed() { return false; }
-        public virtual bool IsFaceLeft() { return false; }
-        public virtual bool IsFaceRight() { return false; }
-        public virtual bool IsFacingLeft() { return false; }
+        public virtual bool IsFaceLeft() => !__n1f18d650d205d71d934c3646();
+        public virtual bool IsFaceRight() => __n1f18d650d205d71d934c3646();
+        public virtual bool IsFacingLeft() => !__n1f18d650d205d71d934c3646();
         public virtual bool IsFacingRight() { return false; }
-        public virtual bool isFrontFaceToRight() { return false; }
+        public virtual bool isFrontFaceToRight() => __n1f18d650d205d71d934c3646();
         public virtual bool isHiding() { return false; }
         public virtual bool IsHit() { return false; }
         public virtual bool IsHittable() { return false; }
