@@ -379,8 +379,8 @@ namespace QuavaVan
         public virtual void Activate() { }
         public virtual void Active() { }
         public virtual int addAttackerToOwner() { return 0; }
-        public virtual void AddSound(string[] p0) { }
-        public virtual void AddSound(string p0, bool p1) { }
+        public virtual void AddSound(string[] p0) => PreloadSounds(p0);
+        public virtual void AddSound(string p0, bool p1) => PlaySound(p0, p1);
         public Animation animation { get => objectAnimation; set => objectAnimation = value; }
         public Animation animationMap { get => objectAnimation; set => objectAnimation = value; }
         public Animation animations { get => objectAnimation; set => objectAnimation = value; }
@@ -549,7 +549,7 @@ namespace QuavaVan
         public int knj;
         public bool knk;
         public bool knl;
-        public virtual void kno(string p0, bool p1, int p2) { }
+        public virtual void kno(string p0, bool p1, int p2) => PlaySoundForGroup(p0, p1, p2);
         public float kpw;
         public float kve;
         public float kvf;
@@ -596,12 +596,12 @@ namespace QuavaVan
         public System.Action<Vector3> OnSplash;
         public IEntity owner;
         public AudioSource pickSound;
-        public virtual void play_sound(AudioSource LaughSound) { }
-        public virtual void PlayAudio(string p0, bool p1) { }
+        public virtual void play_sound(AudioSource LaughSound) => LaughSound.Play();
+        public virtual void PlayAudio(string p0, bool p1) => PlaySound(p0, p1);
         public float playerState;
         public virtual void playSound(string soundName, bool loop) => PlaySound(soundName, loop);
         public virtual void playSound(string soundName, float volume) => SetSoundVolume(soundName, volume);
-        public virtual void PreCacheAudio(string[] names) { }
+        public virtual void PreCacheAudio(string[] names) => PreloadSounds(names);
         public Object prefabInstance;
         public Object prototypeObjA;
         protected virtual void PublicUpdate() { }
