@@ -640,7 +640,6 @@ namespace QuavaVan
         protected virtual void statusTransition_Thrown_2() { }
         public BasicPlayer target;
         public List<int> targetType;
-        public float tarMonster;
         public virtual void Terminate() { }
         public Transform thing { get => objectTransform; set => objectTransform = value; }
         public GameObject thingObject;

@@ -60,6 +60,7 @@ namespace QuavaVan
         private float targetSearchTimer;
 
         public ICollision targetEnemy;
+        public ICollision tarMonster => targetEnemy;
 
         private const string EFFECT_PATH = "Effect/PureParticle/GlowBall";
 
@@ -754,6 +755,8 @@ namespace QuavaVan
 
             targetEnemy = null;
         }
+
+        public override void Active() => Show();
 
         public void Show()
         {
