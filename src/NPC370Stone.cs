@@ -345,6 +345,15 @@ namespace QuavaVan
 			this.BeatSpeed = value;
 		}
 
+		// The names the stone's view script (MonoNPC370StoneScript) calls.
+		public override void setOnTransitFunc(System.Action<int> p0) => SetStateChangedListener(p0);
+		public override void SetTransitState(int p0) => SetState(p0);
+		public override int getCurTransit_ClientOnly() => GetState();
+		public override float GetTransitTimer() => GetHealthRatio();
+		public override void SetTransitTimer(float p0) => SetBeatSpeed(p0);
+		public override float getKillTimer() => Health;
+		public override void doBoom_ClientOnly() => PlayGroundSound();
+
         public override IEntity GetOwner()
         {
             // The owner is whichever entity the entity manager returns for this camp ID.
