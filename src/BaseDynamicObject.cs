@@ -101,6 +101,7 @@ namespace QuavaVan
 
         private void TearDown()
         {
+            OnDestroyGameObject();
             Object.Destroy((Object)rootObject);
             ownerId = -1;
             StopAllSounds();
@@ -277,7 +278,10 @@ namespace QuavaVan
         public virtual bool IsToBeRemove() => IsCanBeRecycle();
         public virtual bool IsCanBeRecycle() => _IsDead();
         public virtual bool _IsDead() => IsDead();
-        public virtual bool IsDead() => throw new AbstractFunctionException();
+        public virtual bool IsDead() => DeathFlag();
+        public virtual bool DeathFlag() => IsBeingRemoved();
+        public virtual bool IsBeingRemoved() => IsRemovalStarted();
+        public virtual bool IsRemovalStarted() => throw new AbstractFunctionException();
 
         // Names the subclasses give this hook; __n4e399d0536e9eb556ea05e7c hands on to the first and each to the next.
         protected virtual void _Update() => OnUpdate();
@@ -289,7 +293,10 @@ namespace QuavaVan
         protected virtual void Core() => _Tick0();
         protected virtual void _Tick0() => _BattleFixedUpdate();
         protected virtual void _BattleFixedUpdate() => _OnUpdate();
-        protected virtual void _OnUpdate() => throw new AbstractFunctionException();
+        protected virtual void _OnUpdate() => PublicUpdate();
+        protected virtual void PublicUpdate() => FixedUpdate();
+        // The last name has no step of its own: subclasses that override it call it as their base step.
+        protected virtual void FixedUpdate() { }
 
         // Names the subclasses give this hook; __nca6c6588fa01171b20074034 hands on to the first and each to the next.
         protected virtual void _UpdateVFX() => UpdateView();
@@ -298,7 +305,11 @@ namespace QuavaVan
         protected virtual void LateCore() => HandleAngularVelocity();
         protected virtual void HandleAngularVelocity() => _Tick1();
         protected virtual void _Tick1() => OnLateUpdate();
-        public virtual void OnLateUpdate() => throw new AbstractFunctionException();
+        public virtual void OnLateUpdate() => UpdateCostume();
+        protected virtual void UpdateCostume() => _LateEnterBattleMap();
+        // The last name has no step of its own: subclasses that override it call it as their base step, and
+        // subclasses with no late step override none of these names.
+        protected virtual void _LateEnterBattleMap() { }
 
         // Names the subclasses give this hook; __n064b59039fc2d97b04d82933 hands on to the first and each to the next.
         public virtual void Destroy() => OnRelease();
@@ -310,7 +321,9 @@ namespace QuavaVan
         public virtual void Deinit() => Cleanup();
         public virtual void Cleanup() => PostEntityDestory();
         public virtual void PostEntityDestory() => RemoveEntity();
-        public virtual void RemoveEntity() => TearDown();
+        public virtual void RemoveEntity() => ForceFinalize();
+        public virtual void ForceFinalize() => _BeforeDestorySetProperty();
+        public virtual void _BeforeDestorySetProperty() => TearDown();
 
         // Names the subclasses give this hook; __ne77b9a9ae9e30b0dbdb6f510 hands on to the first and each to the next.
         public virtual int GetWidth() => throw new InvalidStateException();
@@ -343,7 +356,6 @@ namespace QuavaVan
         public virtual float __nd41ab920863795a707bd1797() { return 0; }
         public Animation _animation { get => objectAnimation; set => objectAnimation = value; }
         public AudioSource _audioThrowEffect;
-        public virtual void _BeforeDestorySetProperty() { }
         public float _breakChargingDecayDelay;
         public List<int> _bulletKillEvents;
         protected virtual void _CastGameObjectA() { }
@@ -364,7 +376,6 @@ namespace QuavaVan
         protected virtual void _Init() { }
         public virtual bool _IsLeft() => !__n1f18d650d205d71d934c3646();
         public bool _isRemoved;
-        protected virtual void _LateEnterBattleMap() { }
         public virtual void _OnAddToCompletionTerminator() { }
         protected virtual void _OnFirstUpdate() { }
         public IEntity _owner;
@@ -411,7 +422,6 @@ namespace QuavaVan
         public int curHp;
         public float curHpRecoverTime;
         public bool deathFlag;
-        public virtual bool DeathFlag() { return false; }
         public virtual void destroy() { }
         public virtual int DestroyDelay() { return 0; }
         public virtual void destroyEffect() { }
@@ -441,12 +451,10 @@ namespace QuavaVan
         public List<int> failAction_Success;
         protected virtual void FindRemovalTarget() { }
         public int fixedDeltaPowerAdd;
-        protected virtual void FixedUpdate() { }
         public virtual void FixedUpdatePosition() { }
         public Transform floatingObject { get => objectTransform; set => objectTransform = value; }
         public virtual void FlyTo(Vector3 target, float speed) { }
         public int for_platform;
-        public virtual void ForceFinalize() { }
         public GameObject gameObject { get => rootObject; set => rootObject = value; }
         public virtual AttackData GetAttackData(ICollision oppo) { return default; }
         public virtual int getAttackLevel() { return 0; }
@@ -520,7 +528,6 @@ namespace QuavaVan
         protected virtual void initHitCallback() { }
         public virtual void InitStatic(GameObject bombGO, int p1, float p2, float p3, int level, bool p5, bool p6) => __naf6e7a8f6997348343d9e0e7(bombGO, p1, p2, p3, level, p5, p6);
         public virtual bool isActive() { return false; }
-        public virtual bool IsBeingRemoved() { return false; }
         public virtual bool IsBombed() { return false; }
         public bool isCast;
         public bool isDead;
@@ -537,7 +544,6 @@ namespace QuavaVan
         public virtual bool IsHittable() { return false; }
         public virtual bool IsPowerImmense() { return false; }
         public virtual bool isRecycled() { return false; }
-        public virtual bool IsRemovalStarted() { return false; }
         public virtual bool isRemoved() { return false; }
         public virtual bool isSticking() { return false; }
         public virtual bool IsValid() { return false; }
@@ -604,7 +610,6 @@ namespace QuavaVan
         public virtual void PreCacheAudio(string[] names) => PreloadSounds(names);
         public Object prefabInstance;
         public Object prototypeObjA;
-        protected virtual void PublicUpdate() { }
         public float Radius;
         public virtual void ReactShuriken() { }
         protected virtual void ReadyToHit() { }
@@ -613,7 +618,8 @@ namespace QuavaVan
         public virtual void recycle() { }
         public float reducePowerParameter;
         public XPer regulator;
-        public virtual void Remove() { }
+        // Tears the object down and drops it from the level's dynamic objects, as the level's own removal by id does.
+        public virtual void Remove() => MonoBasicLevel.levelManager.arnr().Remove(__nce43ee4403938454977cd110());
         public virtual void reset() { }
         public virtual float Rotate(float p0, bool p1, bool p2) { return 0; }
         public virtual void SetAngle(float num) { }
@@ -652,7 +658,6 @@ namespace QuavaVan
         public int TYPE_ID;
         public bool unableInit;
         public virtual void UnInit() { }
-        protected virtual void UpdateCostume() { }
         protected virtual void updateInternal() { }
         protected virtual void updateLogic() { }
         public virtual void use() { }
