@@ -1093,7 +1093,8 @@ namespace QuavaVan
         public virtual bool HasChaseTarget() { return false; }
         public virtual bool HasCombatTarget() { return false; }
         public virtual bool HasDied() { return false; }
-        public virtual bool HasMoveTarget() { return false; }
+        /// <summary>True while the NPC has a target that still takes part; it moves toward mMoveTargetPos, the target's position.</summary>
+        public virtual bool HasMoveTarget() => __n6ce59dd6d92067814f6e4f0a();
         public virtual bool HasSlipF() { return false; }
         public virtual bool HasSlipL() { return false; }
         public virtual bool HasSlipR() { return false; }
@@ -1349,7 +1350,7 @@ namespace QuavaVan
         public float mMaxHP { get => obb; set => obb = value; }
         public float mModelHeight;
         public float mMoveSpeed { get => obh; set => obh = value; }
-        public Vector3 mMoveTargetPos;
+        public Vector3 mMoveTargetPos => odv.__nbd4fc42a21f1f860a1030e6e();
         public float mMoveTime;
         public CharacterFaceManager mNPCMonoControl { get => odx; set => odx = value; }
         public BattleData monsterDataBattle = new BattleData();
@@ -1368,7 +1369,8 @@ namespace QuavaVan
         public virtual float moveSpeed() { return 0; }
         // FIXME moveSpeed also used as field
         public float MoveSpeed;
-        public virtual void MoveTowardSetManual() { }
+        /// <summary>The knockback slide of the run state (apjh).</summary>
+        public virtual void MoveTowardSetManual() => apjh();
         public float movingSpeed;
         public float mp;
         public float mRadius;
