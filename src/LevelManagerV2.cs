@@ -155,6 +155,8 @@ namespace QuavaVan
 			maxX = levelDesign.agbv();
 			uiManager = new InLevelUIManagerV3(isPvP, secondaryModeFlag, levelDesign);
 			sceneManager = new SceneManager(levelDesign.agbz(), levelCamera);
+			// The table of which unit types take which effect kinds, read by every hit in the level.
+			InteractiveManager.nyw();
 			playerManager = new PlayerManager();
 			npcManager = new NPCManager();
 			petManager = new PetManager();
