@@ -82,9 +82,12 @@ namespace QuavaVan
 			return this.dynamicObjects;
 		}
 
+		/// <summary>
+		/// A copy of the objects, which the in-level arrows filter in place.
+		/// </summary>
 		public List<BaseDynamicObject> arms()
 		{
-			return this.dynamicObjects;
+			return new List<BaseDynamicObject>(this.dynamicObjects);
 		}
 
 		public List<ICollision> arlh()
