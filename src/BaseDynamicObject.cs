@@ -527,13 +527,13 @@ namespace QuavaVan
         protected virtual void initComponents() { }
         protected virtual void initHitCallback() { }
         public virtual void InitStatic(GameObject bombGO, int p1, float p2, float p3, int level, bool p5, bool p6) => __naf6e7a8f6997348343d9e0e7(bombGO, p1, p2, p3, level, p5, p6);
-        public virtual bool isActive() { return false; }
+        public virtual bool isActive() => __ne7cf46a078fed4fafd0b5e3a();
         public virtual bool IsBombed() { return false; }
         public bool isCast;
         public bool isDead;
         public bool isDestroied;
         public bool isDestroyed;
-        public virtual bool IsDestroyed() { return false; }
+        public virtual bool IsDestroyed() => __nab897fbdedfa502b2d839b6a();
         public virtual bool IsFaceLeft() => !__n1f18d650d205d71d934c3646();
         public virtual bool IsFaceRight() => __n1f18d650d205d71d934c3646();
         public virtual bool IsFacingLeft() => !__n1f18d650d205d71d934c3646();
@@ -544,7 +544,7 @@ namespace QuavaVan
         public virtual bool IsHittable() { return false; }
         public virtual bool IsPowerImmense() { return false; }
         public virtual bool isRecycled() { return false; }
-        public virtual bool isRemoved() { return false; }
+        public virtual bool isRemoved() => __nab897fbdedfa502b2d839b6a();
         public virtual bool isSticking() { return false; }
         public virtual bool IsValid() { return false; }
         public virtual bool IsWorking() { return false; }
