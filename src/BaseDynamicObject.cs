@@ -111,7 +111,7 @@ namespace QuavaVan
 
         public virtual void __n42809720add7c9285d851b6b() => throw new AbstractFunctionException();
 
-        public virtual int __na768f894220cdae2ac798d95() => ownerId;
+        public virtual int __na768f894220cdae2ac798d95() => _GetEntityOwnerId();
 
         public virtual void __nc3aefc14ee1131201d705d4d(int id) => ownerId = id;
 
@@ -326,10 +326,12 @@ namespace QuavaVan
         public virtual void _BeforeDestorySetProperty() => TearDown();
 
         // Names the subclasses give this hook; __ne77b9a9ae9e30b0dbdb6f510 hands on to the first and each to the next.
-        public virtual int GetWidth() => throw new InvalidStateException();
+        public virtual int GetWidth() => _GetStaticCircleGridWidth();
+        public virtual int _GetStaticCircleGridWidth() => throw new InvalidStateException();
 
         // Names the subclasses give this hook; __n452ba1ddef80246c48be7690 hands on to the first and each to the next.
-        public virtual int GetHeight() => throw new InvalidStateException();
+        public virtual int GetHeight() => _GetStaticCircleGridHeight();
+        public virtual int _GetStaticCircleGridHeight() => throw new InvalidStateException();
 
         // Names the subclasses give this hook; __nbd4fc42a21f1f860a1030e6e hands on to the first and each to the next.
         public virtual Vector3 GetPosition() => (Object)objectTransform == (Object)null ? Vector3.zero : objectTransform.position;
@@ -365,13 +367,12 @@ namespace QuavaVan
         public virtual IEntity _GetAttacker() { return default; }
         public virtual int _GetDefaultTimeSliceXCenter() { return 0; }
         public virtual int _GetDefaultTimeSliceZ() { return 0; }
-        public virtual int _GetEntityOwnerId() { return 0; }
+        // The name the subclasses give the owner id hook; __na768f894220cdae2ac798d95 hands on to it.
+        public virtual int _GetEntityOwnerId() => ownerId;
         public virtual float _GetHorizontalSlideSpeed() { return 0; }
         public virtual int _GetID() => __nce43ee4403938454977cd110();
         public virtual int _GetSkillId() { return 0; }
         public virtual int _GetStaticCircleGridDepth() { return 0; }
-        public virtual int _GetStaticCircleGridHeight() { return 0; }
-        public virtual int _GetStaticCircleGridWidth() { return 0; }
         public virtual float _GetStaticCircleRadius() { return 0; }
         protected virtual void _Init() { }
         public virtual bool _IsLeft() => !__n1f18d650d205d71d934c3646();
