@@ -172,6 +172,9 @@ namespace QuavaVan
             }
         }
 
+        // The name the lava boss's burst calls.
+        public override void lni() => TriggerExplodeAttack();
+
         public void Finish() {
             _isDone = true;
         }

@@ -71,6 +71,9 @@ namespace QuavaVan
                 _hasHit = false;
             }
         }
+        // The name the player's scatter calls.
+        public override void lte(Vector3 target, float num4) => SetMoveDir(target, num4);
+
         public float GetEndY()
         {
             return _destoryLifeTime;

@@ -217,6 +217,9 @@ namespace QuavaVan
             m_bLaserFired = true;
         }
 
+        // The name the fox boss calls when it clears the earth burst.
+        public override void destroyEffect() => Finish();
+
         public override bool IsFinished()
         {
             return m_bLaserFired;

@@ -243,6 +243,9 @@ namespace QuavaVan
             return num2;
         }
 
+        // The name the ray set calls.
+        public override float Rotate(float p0, bool p1, bool p2) => RotateMirrorStep(p0, p1, p2);
+
         protected void SetMirrorAlpha(float colorAlpha)
         {
             // In Unity, reading Renderer.material gives each renderer its own material copy, so

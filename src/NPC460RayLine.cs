@@ -427,6 +427,9 @@ namespace QuavaVan
             base.Remove();
         }
 
+        // The name the ray set calls.
+        public override bool IsHit() => IsAtted();
+
         public void SetBeingRemoved()
         {
             _beingRemoved = true;
