@@ -118,6 +118,8 @@ namespace UnityEngine
             c.owner = go;
             go.components.Add(c);
             if (fromPrefab) { FillPrefabReferences(c); SetSavedFields(c); }
+            // The sound a prefab's audio source holds is art too: a blank clip.
+            if (fromPrefab && c is AudioSource source) source.clip = new AudioClip();
             if (c is MonoBehaviour mb && !go.isAsset)
             {
                 behaviours.Add(mb);
