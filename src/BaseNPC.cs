@@ -335,10 +335,8 @@ namespace QuavaVan
             }
         }
 
-        protected void DyingUpdateState()
-        {
-            odq -= Time.deltaTime;
-        }
+        /// <summary>The dying state's step before its timer: the knockback of the last hit slides on.</summary>
+        protected void DyingUpdateState() => apjh();
 
         // ---- hits ----
 
@@ -456,7 +454,10 @@ namespace QuavaVan
         protected virtual void StateUpdate()
         {
             if (odp == STATE_DYING)
+            {
                 DyingUpdateState();
+                odq -= Time.deltaTime;
+            }
         }
 
         // Further names of the animation hook. Each hands on to the next; a subclass overrides the one in its own words.
