@@ -7,17 +7,16 @@ namespace QuavaVan.Tests
 {
     public class LevelJobTests
     {
-        [Fact]
-        public void TheEnteredStageMakesThePlayerAndSpawnsItsWavesFromTheStageData()
+        // What the game's start, the equipment sync and the stage's begin reply hand in, then the
+        // level scene's object: stage 1 (two waves), the player holding the table's pistol, the hero beside.
+        private static void EnterStageOne()
         {
             StandIn.Reset();
-            // What the game's start does: the local profile and the tables.
+            Random.seed = 3; // the waves' spawn places: all five come within the level's range
             GeneralLogicManagerV2.InitLocalCustomUser();
             GeneralLogicManagerV2.ReloadAllLogicManagerData();
-            // What the equipment sync does: the player owns the table's pistol and holds it.
             EquipmentGeneralLogic.Add(EquipmentMetaBase.Create(1, 1, gid: 7));
             PlayerGeneralLogicV2.aaaz(new int[] { 0, 7, 0, 0, 0, 0, 0, 0 });
-            // What the stage's begin reply hands in: stage 1, two waves, and the hero beside the player.
             LevelGeneralLogicV2.InitInfo(1, 0, 0, 2, new byte[2], new short[2], new byte[2], 0, null, null, 0, 0, 0, 0, false, null, null, false);
             LevelGeneralLogicV2.InitPlayerAndPetInfo(1, 1, new int[8], new int[7], new int[7], null, null, 0, null);
             MonoBasicLevel.levelManager = null;
@@ -25,7 +24,12 @@ namespace QuavaVan.Tests
             GameObject level = new GameObject("BasicLevel");
             level.tag = "BasicLevel";
             level.AddComponent<MonoBasicLevel>();
+        }
 
+        [Fact]
+        public void TheEnteredStageMakesThePlayerAndSpawnsItsWavesFromTheStageData()
+        {
+            EnterStageOne();
             List<BaseNPC> enemies = new List<BaseNPC>();
             MonoBasicLevel.levelManager.arnm().AddNPCCreateCallback(enemies.Add);
             for (int i = 0; i < 240; i++) StandIn.Frame(1f / 30f);
@@ -43,6 +47,42 @@ namespace QuavaVan.Tests
             Assert.Equal(5, enemies.Count);
             Assert.All(enemies, npc => Assert.IsType<NPC_01>(npc));
             Assert.Equal(0, MonoBasicLevel.levelManager.arnm().GetToCreateNPCCount());
+        }
+
+        [Fact]
+        public void ThePistolKillsTheWavesThatWalkUpAndReachingTheGoalWinsTheLevel()
+        {
+            EnterStageOne();
+            LevelManagerV2 level = MonoBasicLevel.levelManager;
+            List<BaseNPC> enemies = new List<BaseNPC>();
+            level.arnm().AddNPCCreateCallback(enemies.Add);
+            StandIn.Frame(1f / 30f);
+            BasicPlayer player = level.arnl().arrm();
+            BaseArea goal = null;
+            // The enemies walk up to the player; while one stands at it, the fire button (its centre
+            // on the 1136x640 screen) is tapped, one frame down and one up.
+            for (int f = 0; f < 1500 && goal == null; f++)
+            {
+                if (level.arnm().GetLivingNPC().Exists(npc => !npc.IsDead() && Vector3.Distance(npc.GetPosition(), player.GetPosition()) < 20f))
+                    Input.SetTouch(new Touch { fingerId = 1, position = new Vector2(956, 83), phase = f % 2 == 0 ? TouchPhase.Began : TouchPhase.Ended });
+                StandIn.Frame(1f / 30f);
+                goal = level.arnq().GetListArea().Find(area => area is BaseDestination);
+            }
+            // Every enemy of both waves was shot dead, and with the waves cleared the design set the goal.
+            Assert.Equal(5, enemies.Count);
+            Assert.All(enemies, npc => Assert.True(npc.IsDead()));
+            Assert.NotNull(goal);
+
+            // The player reaches the goal once it has risen (its walk speed is not in the build):
+            // the level finishes won and shows its win dialog.
+            Vector3 at = goal.GetPosition();
+            for (int i = 0; i < 60 && !level.aros(); i++)
+            {
+                player.ucn(at.x, at.z);
+                StandIn.Frame(1f / 30f);
+            }
+            Assert.True(level.aros());
+            Assert.NotNull(GameObject.Find("WinDialog(Clone)"));
         }
     }
 }
