@@ -12,12 +12,12 @@ namespace QuavaVan
 		private PetItem item;
 
 		public PetMeta(int id, int count, byte propCount = 0, int[] ids = null, int[] values = null, byte levelProp = 0)
-			: base(id, count, propCount, ids, values, levelProp)
+			: base(id, count, propCount, ids, values, levelProp, BaseEquipmentIDToUniqueID(id))
 		{
 		}
 
 		public PetMeta(PetItem item)
-			: base(item.GetPetID(), 1)
+			: base(item.GetPetID(), 1, gid: BaseEquipmentIDToUniqueID(item.GetPetID()))
 		{
 			this.item = item;
 			SetLevelAndExp(item.GetLevel(), item.GetExp());
@@ -41,6 +41,12 @@ namespace QuavaVan
 		}
 
 		public static int aqbc(int petId) { return GetEquipmentMetaId(petId); }
+
+		/// <summary>A pet's property slots hold no property until the server's pet item names one (id 0, the unused row).</summary>
+		public override int GetDefaultPropId(int index)
+		{
+			return 0;
+		}
 
 		public PetItem GetMeta()
 		{
