@@ -46,14 +46,11 @@ namespace QuavaVan
 			return pet;
 		}
 
-		/// <summary>The kinds that have a level pet.</summary>
-		private static readonly int[] LEVEL_PET_KINDS = { 1, 2, 3, 4, 5, 6, 7, 8, 15, 16, 17 };
-
-		// Pets and figures are made by type name: a kind still out of the build gives no pet (or the
-		// plain figure) instead of keeping the level and the menus out of it.
+		// Pets and figures are made by type name, kinds 1 to 23 as the figures: a kind with no
+		// class gives no pet (or the plain figure).
 		private static BasePet CreatePet(int kind, GameObject model, int petId, int posIndex, int isClone, int level, BasicPlayer owner)
 		{
-			System.Type type = System.Array.IndexOf(LEVEL_PET_KINDS, kind) < 0 ? null : System.Type.GetType("QuavaVan.Pet_" + kind.ToString("00"));
+			System.Type type = kind < 1 || kind > 23 ? null : System.Type.GetType("QuavaVan.Pet_" + kind.ToString("00"));
 			return type == null ? null : (BasePet)System.Activator.CreateInstance(type, model, petId, posIndex, isClone, level, owner);
 		}
 
