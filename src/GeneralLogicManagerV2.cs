@@ -45,6 +45,8 @@ namespace QuavaVan
             PossiveGeneralLogicV2.aadl();
             MaterialGeneralLogic.Init();
             EquipmentGeneralLogic.Init();
+            PetGeneralLogic.Load();
+            CutInData.Load();
             MapGeneralLogicV2.zqn();
             RoleUVGeneralLogic.InitRoleConfig();
         }
