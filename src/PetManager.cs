@@ -20,11 +20,15 @@ namespace QuavaVan
 
 		private readonly List<BasePet> pets = new List<BasePet>();
 
-		/// <summary>The level starts with no pets.</summary>
+		/// <summary>A level's pet manager starts with no pets.</summary>
+		public PetManager()
+		{
+			levelPetId = 0;
+		}
+
+		/// <summary>The level has made its players and their pets and starts: the pets made for it stay.</summary>
 		public void ahfp()
 		{
-			pets.Clear();
-			levelPetId = 0;
 		}
 
 		/// <summary>Brings the pet of the given id into the level beside its owner; null for a kind that has no level pet.</summary>
