@@ -85,8 +85,9 @@ namespace UnityEngine
         {
             foreach (Component c in components)
                 if (type.IsInstanceOfType(c) && !c.isDestroyed) return c;
+            // The engine holds no bare Renderer: the renderer of blank art (a model's skin) is a skinned mesh renderer.
             if (isPlaceholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
-                return StandIn.AddComponent(this, type, true);
+                return StandIn.AddComponent(this, type == typeof(Renderer) ? typeof(SkinnedMeshRenderer) : type, true);
             return null;
         }
 
