@@ -1028,10 +1028,12 @@ namespace QuavaVan {
 		public SafeFloat thunderEnableTime;
 		public int tia;
 		public bool tih;
-		public float tii;
+		// The walk speed: uas and uat keep it within 500 to 700 (a speed-up event adds to it up to 700), so it starts at their floor.
+		public float tii = 500f;
 		public SafeInt timeAddNpcRage;
 		public float timeScale;
-		public float tiq;
+		// The speed factor the constructor sets (speedFactor, 1) is the one apow gives and uaq sets.
+		public float tiq { get { return speedFactor; } set { speedFactor = value; } }
 		public float tiw;
 		public float tix;
 		public float tiy;
@@ -1360,7 +1362,8 @@ namespace QuavaVan {
 		public SafeFloat tvr = new SafeFloat(0);
 		public SafeFloat tvs = new SafeFloat(0);
 		public SafeFloat tvt = new SafeFloat(0);
-		public SafeFloat tvu = new SafeFloat(0);
+		// The move speed factor the constructor sets (moveSpeedFactor, 1) is the one the walk multiplies by.
+		public SafeFloat tvu { get { return moveSpeedFactor; } set { moveSpeedFactor = value; } }
 		public SafeFloat tvv = new SafeFloat(0);
 		public SafeFloat twd = new SafeFloat(0);
 		public SafeFloat twe = new SafeFloat(0);
