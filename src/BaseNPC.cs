@@ -592,7 +592,8 @@ namespace QuavaVan
         public virtual void __n064b59039fc2d97b04d82933() { }
         /// <summary>The far and near depth bounds a step may not pass: the level's lane.</summary>
         public virtual float __n0dd2f9ec55554533547ccc61() => MonoBasicLevel.levelManager.aroh();
-        protected virtual void __n1151f11ed415c0ac26da23db() { }
+        /// <summary>The strike on the target, with the hit kinds the sword enemies (NPC_30, NPC_390) strike with.</summary>
+        protected virtual void __n1151f11ed415c0ac26da23db() => InteractiveManager.apis(this, odv, new int[] { 1, 12, 29, 30, 31, 33, 41 });
         protected virtual void __n1b47e3acf9cd496936430df4() { }
         protected virtual void __n1b74f2257e81bd9d3a82c574() { }
         public virtual void __n22b41171273d13ac2bdb0b96(BaseBossSkill data) { }
@@ -626,7 +627,14 @@ namespace QuavaVan
         public virtual void __n8f6314042f2a1bd8faa382a8(int SWORD_ATTACK, bool p1) { }
         public virtual bool __n988af319139bfea146ca2abd() { return false; }
         public virtual bool __n9cf3dfc3c7e7762c2089883a() { return false; }
-        protected virtual bool __na3dd7964fff3953d5db8b671() { return false; }
+        /// <summary>Whether the NPC may attack: its target lives and stands within its reach (obe, depth scaled as the archer's reach).</summary>
+        protected virtual bool __na3dd7964fff3953d5db8b671()
+        {
+            if (!__n6ce59dd6d92067814f6e4f0a())
+                return false;
+            Vector3 d = odv.__nbd4fc42a21f1f860a1030e6e() - oar.position;
+            return new Vector2(d.x, d.z * __n01ba4719c80b6fe911b091a7()).magnitude < obe + odv.__n452ba1ddef80246c48be7690();
+        }
         /// <summary>Moves the model; CollisionManager's steering calls it each step.</summary>
         public virtual void __na54938d7f4161098f0c3961f(Vector3 newPosition)
         {
@@ -639,7 +647,23 @@ namespace QuavaVan
         public virtual void __nb8bb74ad7ace7895f89696e6(object p0) { }
         public virtual void __nb96ee1721c1195dbddd20a9b() { }
         public virtual float __nba3d722a88cacce18f229626() { return 0; }
-        protected virtual void __nbbd1748549b34a7a5d455ebf() { }
+        /// <summary>
+        /// The attack state's step: the strike lands once obd has passed and the NPC runs again after obc (both in
+        /// hundredths of a second, as m_BirthTime's 60 is the birth state's 0.6 s), or at once when its target is gone.
+        /// </summary>
+        protected virtual void __nbbd1748549b34a7a5d455ebf()
+        {
+            float before = odq;
+            odq += Time.deltaTime;
+            if (before * 100f < obd && odq * 100f >= obd)
+                __n1151f11ed415c0ac26da23db();
+            if (odq * 100f >= obc || !__n6ce59dd6d92067814f6e4f0a())
+            {
+                __n48a107005a3501ec9657e995();
+                odp = 1;
+                odq = odo[1];
+            }
+        }
         public virtual void __nc62eb9f702c5de92c10120f5() { }
         /// <summary>Walking speed: the value the run clip's speed is scaled by (obe over obd).</summary>
         public virtual float __ncb51b9fc96b6d21e3933df7e() => obe;
@@ -843,7 +867,7 @@ namespace QuavaVan
         public float attackPower { get => obm; set => obm = value; }
         public float attackRange;
         public virtual void AttackTarget(IAttackeeV2 target) { }
-        public virtual void AttackUpdateState() { }
+        public virtual void AttackUpdateState() => __nbbd1748549b34a7a5d455ebf();
         public List<AudioSource> audioObjectList { get => oax; set => oax = value; }
         public List<AudioSource> audioObjects { get => oax; set => oax = value; }
         public List<AudioSource> audios { get => oax; set => oax = value; }
@@ -876,7 +900,7 @@ namespace QuavaVan
         public virtual bool BreakImmunity() { return false; }
         public virtual bool CanBeFreeze() { return false; }
         public virtual bool CanBeHit() { return false; }
-        protected virtual bool CanCastSkill() { return false; }
+        protected virtual bool CanCastSkill() => __na3dd7964fff3953d5db8b671();
         public virtual bool CanChangeState() { return false; }
         protected virtual bool CanStartChase() { return false; }
         protected virtual bool CanUseSkillSingle() { return false; }
