@@ -10,8 +10,8 @@ namespace QuavaVan
 	/// </summary>
 	public class PlayerManager
 	{
-		/// <summary>The camp bits of a player on the local side.</summary>
-		private const int PLAYER_CAMP = 1073741824;
+		/// <summary>The entity type of a player on the local side (the player's camp in a versus level, its layer mask, and the type the hit table lists beside the enemy player's 1073742336).</summary>
+		private const int PLAYER_CAMP = 1073742080;
 		private const int SLOT_COUNT = 3;
 
 		private readonly List<BasicPlayer> players = new List<BasicPlayer>();
