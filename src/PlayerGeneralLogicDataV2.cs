@@ -64,6 +64,7 @@ namespace QuavaVan
         public static SafeList<int> xla { get { return levelVigorList; } }
         public static SafeList<int> xlb { get { return levelHPList; } }
         public static SafeList<int> LevelMaxHP { get { return levelHPList; } }
-        public static SafeList<int> xkz { get { return levelFriendshipList; } }
+        // The level's hit points, the base of a player's HP (aqpr), as a friend's HP adds LevelMaxHP.
+        public static SafeList<int> xkz { get { return levelHPList; } }
     }
 }
