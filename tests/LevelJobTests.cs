@@ -58,6 +58,8 @@ namespace QuavaVan.Tests
             level.arnm().AddNPCCreateCallback(enemies.Add);
             StandIn.Frame(1f / 30f);
             BasicPlayer player = level.arnl().arrm();
+            // The debugger's invincibility (UIDebugger's //INVINCIBLE): the enemies' strikes are ignored.
+            player.ucm(true);
             BaseArea goal = null;
             // The enemies walk up to the player; while one stands at it, the fire button (its centre
             // on the 1136x640 screen) is tapped, one frame down and one up.
