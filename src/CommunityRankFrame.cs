@@ -1,65 +1,31 @@
-using System;
-using UnityEngine;
-
 namespace QuavaVan
 {
     /// <summary>
     /// One community of a community ranking (rankType picks the ranking: 0 the world, others the
     /// local lists): its name, level and member count; a tap opens its detail dialog.
     /// </summary>
-    public class CommunityRankFrame : SimpleRectButtonBase, IVerticalScrollerFrame
+    public class CommunityRankFrame : CommunityFrame
     {
-        private const int FRAME_WIDTH = 560;
-        private const int FRAME_HEIGHT = 120;
-        private const int ROW_HEIGHT = 0x87;
-
-        private GameObject _frame;
-        private CommunityItem _community;
         private int _rankType;
 
-        public CommunityRankFrame(CommunityItem community, int rankType)
+        public CommunityRankFrame(CommunityItem community, int rankType) : base(community, "MenusV2/Community/CommunityRankFrame", FRAME_HEIGHT, ROW_HEIGHT)
         {
-            this._community = community;
             this._rankType = rankType;
-            this._frame = UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("MenusV2/Community/CommunityRankFrame")) as GameObject;
-            CommonMenuUIData.SetLabelText(this._frame.transform.Find("NameText"), community.GetName());
-            CommonMenuUIData.SetLabelText(this._frame.transform.Find("LevelText"), "Lv." + community.GetLevel());
-            CommonMenuUIData.SetLabelText(this._frame.transform.Find("MemberText"), community.GetMemberNum() + "/" + community.GetMaxMember());
-            base.CommonInit(this._frame.transform, this._frame.transform, FRAME_WIDTH, FRAME_HEIGHT);
-        }
-
-        protected override void ShowInnerRect()
-        {
-        }
-
-        protected override void UnshowInnerRect()
-        {
         }
 
         public override void OnTap()
         {
-            GameObject dialog = UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("MenusV2/Community/ViewCommunityDetailDialog")) as GameObject;
-            dialog.GetComponent<MonoViewCommunityDetailDialog>().Init(this._community, MonoViewCommunityDetailDialog.FROM_VIEW_COMMUNITY_RANKING);
+            this.OpenDetailDialog(MonoViewCommunityDetailDialog.FROM_VIEW_COMMUNITY_RANKING);
         }
 
-        public string GetName()
+        public override string GetName()
         {
             return this._rankType + "_" + this._community.GetID();
         }
 
-        public Transform GetTransform()
-        {
-            return this._frame.transform;
-        }
-
-        public int GetItemHeight()
-        {
-            return ROW_HEIGHT;
-        }
-
         public void FinalizeProperty()
         {
-            UnityEngine.Object.Destroy(this._frame);
+            this.Dispose();
         }
     }
 }
