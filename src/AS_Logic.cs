@@ -635,7 +635,18 @@ namespace QuavaVan
             // read just above. The total is kept only for display.
             this.m_returnRankListLength = stream.readInt16(this.m_returnRankListLength);
             this.m_rankPlayerItemList = new List<RankPlayerItem>();
+            for (int i = 0; i < this.m_returnRankListLength; i++)
+            {
+                this.m_rankPlayerItemList.Add(SyncInsideWorldRankReadPacket.ReadRankPlayerItem(stream));
+            }
+        }
 
+        /// <summary>
+        /// Reads one rank row as the server writes it; the other events' rank replies send their
+        /// rows the same way.
+        /// </summary>
+        public static RankPlayerItem ReadRankPlayerItem(ReadStream stream)
+        {
             int tmp_Uid = 0;
             short tmp_AvantarID = 0;
             byte tmp_Level = 0;
@@ -646,39 +657,34 @@ namespace QuavaVan
             short tmp_ChatBallX = 0;
             short tmp_ChatBallY = 0;
             PetItem ci = null;
-            // These buffers are reused for every row and hold up to 25 bytes. Each row's strings
-            // are decoded into new string objects before the next read overwrites the buffers.
+            // The two strings hold up to 25 bytes each.
             DATA_STRING tmp_AvantarFrame = new DATA_STRING(SAVE_NAME_LENGTH);
             DATA_STRING tmp_uname = new DATA_STRING(SAVE_NAME_LENGTH);
             UTF8Encoding encoding = new UTF8Encoding();
+            tmp_Uid = stream.readInt32(tmp_Uid);
+            tmp_AvantarID = stream.readInt16(tmp_AvantarID);
+            tmp_Level = stream.readUInt8(tmp_Level);
+            tmp_Rank = stream.readInt32(tmp_Rank);
+            tmp_Point = stream.readInt32(tmp_Point);
+            mSCOPInfoUid = stream.readInt32(mSCOPInfoUid);
+            tmp_ChatBallId = stream.readInt16(tmp_ChatBallId);
+            tmp_ChatBallX = stream.readInt16(tmp_ChatBallX);
+            tmp_ChatBallY = stream.readInt16(tmp_ChatBallY);
+            // The pet data sits between the chat ball coordinates and the two strings, so it
+            // must be read at exactly this point for the strings to line up.
+            ci = PetItem.fromReadStream(stream);
+            tmp_AvantarFrame = stream.readDataString(tmp_AvantarFrame);
+            tmp_uname = stream.readDataString(tmp_uname);
+            // The sixth argument is always 0, and the uid is passed as its decimal string
+            // form.
+            RankPlayerItem item = new RankPlayerItem(tmp_Uid, tmp_AvantarID, tmp_Level, tmp_Rank, tmp_Point, 0,
+                                           mSCOPInfoUid.ToString(), tmp_ChatBallId, tmp_ChatBallX, tmp_ChatBallY,
+                                           encoding.GetString(tmp_uname.getMutableRawData(), 0, tmp_uname.size()),
+                                           encoding.GetString(tmp_AvantarFrame.getMutableRawData(), 0,
+                                                                      tmp_AvantarFrame.size()));
 
-            for (int i = 0; i < this.m_returnRankListLength; i++)
-            {
-                tmp_Uid = stream.readInt32(tmp_Uid);
-                tmp_AvantarID = stream.readInt16(tmp_AvantarID);
-                tmp_Level = stream.readUInt8(tmp_Level);
-                tmp_Rank = stream.readInt32(tmp_Rank);
-                tmp_Point = stream.readInt32(tmp_Point);
-                mSCOPInfoUid = stream.readInt32(mSCOPInfoUid);
-                tmp_ChatBallId = stream.readInt16(tmp_ChatBallId);
-                tmp_ChatBallX = stream.readInt16(tmp_ChatBallX);
-                tmp_ChatBallY = stream.readInt16(tmp_ChatBallY);
-                // The pet data sits between the chat ball coordinates and the two strings, so it
-                // must be read at exactly this point for the strings to line up.
-                ci = PetItem.fromReadStream(stream);
-                tmp_AvantarFrame = stream.readDataString(tmp_AvantarFrame);
-                tmp_uname = stream.readDataString(tmp_uname);
-                // The sixth argument is always 0, and the uid is passed as its decimal string
-                // form.
-                RankPlayerItem item = new RankPlayerItem(tmp_Uid, tmp_AvantarID, tmp_Level, tmp_Rank, tmp_Point, 0,
-                                               mSCOPInfoUid.ToString(), tmp_ChatBallId, tmp_ChatBallX, tmp_ChatBallY,
-                                               encoding.GetString(tmp_uname.getMutableRawData(), 0, tmp_uname.size()),
-                                               encoding.GetString(tmp_AvantarFrame.getMutableRawData(), 0,
-                                                                          tmp_AvantarFrame.size()));
-
-                item.SetCompanion(ci);
-                this.m_rankPlayerItemList.Add(item);
-            }
+            item.SetCompanion(ci);
+            return item;
         }
 
         public override void toSPacket(WriteStream stream)

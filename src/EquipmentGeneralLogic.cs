@@ -1805,8 +1805,8 @@ namespace QuavaVan
 
         public RankPlayerItem GetRankPlayerItem()
         {
-            // The point value is passed as text, and the fourth argument is always 0.
-            return new RankPlayerItem(this.Uid, this.Level, this.VipLevel, 0, this.Rank, FactionBattleGeneralLogic.GetFactionImageIndexByFactionID(this.FactionID), this.Point.ToString(), this.CostumeId, this.RoleId, this.EmblemId, this.NickName, this.SocietyName);
+            // The rank and point are the row's fourth and fifth values; the point is passed as text too.
+            return new RankPlayerItem(this.Uid, this.Level, this.VipLevel, this.Rank, this.Point, FactionBattleGeneralLogic.GetFactionImageIndexByFactionID(this.FactionID), this.Point.ToString(), this.CostumeId, this.RoleId, this.EmblemId, this.NickName, this.SocietyName);
         }
     }
 }

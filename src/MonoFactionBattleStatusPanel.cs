@@ -125,7 +125,8 @@ namespace QuavaVan
 			CommonMenuUIData.BindSimpleLabel(base.transform.Find("ShowAwardButton/ButtonText"), 19946, CommonMenuUIData.BUTTON_TEXT_STYLE, true);
 			CommonMenuUIData.BindSimpleLabel(base.transform.Find("ReturnButton/ButtonText"), 10012, CommonMenuUIData.BUTTON_TEXT_STYLE, true);
 			touchListener = new TouchEventListener(base.transform, 430, 430, null, OnTouchBackground);
-			string text = LocalizationGeneralLogicData.GetLocString(19978) + ":" + FactionBattleGeneralLogic.GetUserRank();
+			// No rank yet (GetUserRank's int.MinValue) shows 0, as the other status panels show it.
+			string text = LocalizationGeneralLogicData.GetLocString(19978) + ":" + Mathf.Max(0, FactionBattleGeneralLogic.GetUserRank());
 			string text2 = LocalizationGeneralLogicData.GetLocString(19979) + ":" + FactionBattleGeneralLogic.GetUserFactionPoint();
 			// Compared with local DateTime.Now, so the end date is assumed to be in local time.
 			// Example: 2 days 5 hours 30 minutes left fills D%, H% and M% with 2, 5 and 30.
@@ -137,7 +138,7 @@ namespace QuavaVan
 			// and the countdown gives way to the ended text.
 			if (FactionBattleGeneralLogic.GetClientFactionBattleStatus() == FactionBattleStatus.BATTLE_STATUS_BATTLE_ENDED || FactionBattleGeneralLogic.GetClientFactionBattleStatus() == FactionBattleStatus.BATTLE_STATUS_INVALID)
 			{
-				text = LocalizationGeneralLogicData.GetLocString(19976) + ":" + FactionBattleGeneralLogic.GetUserRank();
+				text = LocalizationGeneralLogicData.GetLocString(19976) + ":" + Mathf.Max(0, FactionBattleGeneralLogic.GetUserRank());
 				text2 = LocalizationGeneralLogicData.GetLocString(10923) + ":" + FactionBattleGeneralLogic.GetUserFactionPoint();
 				text3 = LocalizationGeneralLogicData.GetLocString(19977);
 			}

@@ -106,6 +106,10 @@ namespace QuavaVan
 					break;
 				case GetFactionRankListReadPacket p:
 					FactionBattleGeneralLogic.SetRankListPacket(p);
+					// The rank box that asked for it (250) redraws its page from the list it now holds.
+					UnityEngine.GameObject factionRankBox = UnityEngine.GameObject.Find("FactionBattleRankBoxPageManager");
+					if (factionRankBox != null)
+						factionRankBox.GetComponent<MonoFactionBattleRankBoxPageManager>().Refresh();
 					break;
 				case SyncFactionUserInfoPacket p:
 					FactionBattleGeneralLogic.SetUserInfoPacket(p);
@@ -115,6 +119,33 @@ namespace QuavaVan
 					break;
 				case GetWorldBossUserRankNumReadPacket p:
 					WorldBossGeneralLogic.SetWorldBossUserRankData(p);
+					break;
+				case SyncInsideWorldPacket p:
+					InsideWorldGeneralLogic.SetSyncInfo(p);
+					break;
+				case SyncInsideWorldRankReadPacket p:
+					// The rank box asked for this page (its rank type) and world line; it shows the rows if still open.
+					InsideWorldGeneralLogic.SetPlayerRankingData(p.GetSavedInsideWorldSeasonID(), p.GetSavedInsideWorldLineID(), p.GetReturnRankPlayerList());
+					UnityEngine.GameObject insideWorldRankBox = UnityEngine.GameObject.Find("InsideWorldRankBoxPageManager");
+					if (insideWorldRankBox != null)
+						insideWorldRankBox.GetComponent<MonoInsideWorldRankBoxPageManager>().ShowRankList(p.GetSavedInsideWorldSeasonID(), p.GetSavedInsideWorldLineID(), p.GetReturnRankPlayerList());
+					break;
+				case GetInsideWorldUserRankNumReadPacket p:
+					InsideWorldGeneralLogic.SetUserRankNum(p);
+					break;
+				case SyncFactionGlobalInfoPacket p:
+					FactionBattleGeneralLogic.SetBattleStatus(p.GetFactionBattleStatus(), p.GetStartTime(), p.GetEndTime());
+					FactionBattleGeneralLogic.SetFactionItems(p.GetFactionItems(), FactionBattleGeneralLogic.GetUserFactionId());
+					FactionBattleGeneralLogic.SetFactionLevelTable(p.GetLevelNum());
+					break;
+				case SignUpFactionReadPacket p:
+					FactionBattleGeneralLogic.SetFactionItems(FactionBattleGeneralLogic.GetFactionItems(), p.GetFactionID());
+					break;
+				case GetDeepSeaRankReadPacket p:
+					DeepSeaGeneralLogic.yom(p.RankType, p.RankPlayerItems);
+					UnityEngine.GameObject deepSeaRankBox = UnityEngine.GameObject.FindWithTag("DeepSeaRankBoxPageManager");
+					if (deepSeaRankBox != null)
+						deepSeaRankBox.GetComponent<MonoDeepSeaRankBoxPageManager>().ShowRankList(p.RankType, p.RankPlayerItems);
 					break;
 			}
 		}

@@ -829,6 +829,19 @@ namespace QuavaVan
         public static List<ExchangeItem> aqfc() { return GetExchangeItemList(); }
         // The inside world coins the player holds, paid for the inside world exchange.
         static private int _insideWorldCoin = 0;
+
+        /// <summary>
+        /// The inside world's sync (187): whether it is open, the world line and coins the player
+        /// holds, the line's score and its end.
+        /// </summary>
+        public static void SetSyncInfo(SyncInsideWorldPacket packet)
+        {
+            SetInsideWorldBuffOn(packet.IsOpen != 0);
+            _curWorldLine = packet.WorldLineId;
+            _insideWorldCoin = packet.InsideWorldCoin;
+            SetTotalGameScore(packet.TotalPoint);
+            SetEndTimeFromEndTimeStamp(packet.CurrentEndTime);
+        }
         public static int GetHindranceCoin() { return _insideWorldCoin; }
         public static int aqfk() { return GetCurMainLevelReqLevDif(); }
         public static void InitCommonIDs() { Init(); }
@@ -912,35 +925,18 @@ namespace QuavaVan
             return IsUnlock() && InsideWorldConfigData.Branches != null ? InsideWorldConfigData.Branches.Count : 0;
         }
 
-        /// <summary>
-        /// The player's own row in the current world line's ranking (rank type 2, as the rank box
-        /// asks for "my rank"); null until that ranking has come.
-        /// </summary>
-        private static RankPlayerItem GetMyWorldLineRow()
+        // The player's rank and the number of ranked players, as the server pushes them (243).
+        private static GetInsideWorldUserRankNumReadPacket _userRankNumPacket;
+
+        public static void SetUserRankNum(GetInsideWorldUserRankNumReadPacket packet)
         {
-            if (_rankingPlayerDataBuffer == null || _curWorldLine <= 0)
-            {
-                return null;
-            }
-            List<RankPlayerItem> rows = GetPlayerRankingData(2, _curWorldLine);
-            if (rows != null)
-            {
-                foreach (RankPlayerItem row in rows)
-                {
-                    if (row.IsMyRanking())
-                    {
-                        return row;
-                    }
-                }
-            }
-            return null;
+            _userRankNumPacket = packet;
         }
 
         /// <summary>The player's rank in the current world line, 0 while unranked.</summary>
         public static int GetMyWorldLineRank()
         {
-            RankPlayerItem row = GetMyWorldLineRow();
-            return row != null ? row.GetRank() : 0;
+            return _userRankNumPacket != null ? _userRankNumPacket.Rank : 0;
         }
 
         /// <summary>

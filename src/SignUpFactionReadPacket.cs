@@ -1,11 +1,13 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 232; no caller reads its body, so it is read as empty and any
-	/// bytes after the head are left.
+	/// The reply to SignUpFactionWritePacket (231), sent by the server as command 232: the faction
+	/// the player is signed up to, one byte as the request sends it.
 	/// </summary>
 	public class SignUpFactionReadPacket : BaseNormalPacket
 	{
+		private byte factionID;
+
 		public SignUpFactionReadPacket() : base(232)
 		{
 		}
@@ -17,6 +19,12 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			this.factionID = stream.ReadByte(this.factionID);
+		}
+
+		public FactionID GetFactionID()
+		{
+			return (FactionID)this.factionID;
 		}
 	}
 }
