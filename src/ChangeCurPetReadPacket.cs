@@ -1,11 +1,15 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 212; no caller reads its body, so it is read as empty and any
-	/// bytes after the head are left.
+	/// The reply to choosing the pet that fights: its result and the pet id the server keeps (0 for
+	/// none).
 	/// </summary>
 	public class ChangeCurPetReadPacket : BaseNormalPacket
 	{
+		private byte retCode;
+
+		private int curPetID;
+
 		public ChangeCurPetReadPacket() : base(212)
 		{
 		}
@@ -17,6 +21,18 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			this.retCode = stream.ReadByte(this.retCode);
+			this.curPetID = stream.ReadInt(this.curPetID);
+		}
+
+		public byte GetRetCode()
+		{
+			return this.retCode;
+		}
+
+		public int GetCurPetID()
+		{
+			return this.curPetID;
 		}
 	}
 }

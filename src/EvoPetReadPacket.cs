@@ -1,11 +1,16 @@
+using System.Collections.Generic;
+
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 218; no caller reads its body, so it is read as empty and any
-	/// bytes after the head are left.
+	/// The reply to evolving a pet: its result and the pets as they are after it.
 	/// </summary>
 	public class EvoPetReadPacket : BaseNormalPacket
 	{
+		private byte retCode;
+
+		private List<PetItem> pets;
+
 		public EvoPetReadPacket() : base(218)
 		{
 		}
@@ -17,6 +22,19 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			this.retCode = stream.ReadByte(this.retCode);
+			this.pets = SyncPetPackInfoPacket.ReadPets(stream);
+		}
+
+		/// <summary>0 when it went through, else the EvoPetRetType the server answered.</summary>
+		public byte GetRetCode()
+		{
+			return this.retCode;
+		}
+
+		public List<PetItem> GetPets()
+		{
+			return this.pets;
 		}
 	}
 }

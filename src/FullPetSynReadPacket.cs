@@ -1,11 +1,16 @@
+using System.Collections.Generic;
+
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 214; no caller reads its body, so it is read as empty and any
-	/// bytes after the head are left.
+	/// The reply to filling a pet's sync: its result and the pets as they are after it.
 	/// </summary>
 	public class FullPetSynReadPacket : BaseNormalPacket
 	{
+		private byte retCode;
+
+		private List<PetItem> pets;
+
 		public FullPetSynReadPacket() : base(214)
 		{
 		}
@@ -17,6 +22,19 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			this.retCode = stream.ReadByte(this.retCode);
+			this.pets = SyncPetPackInfoPacket.ReadPets(stream);
+		}
+
+		/// <summary>0 when it went through, else the FullPetSynRetType the server answered.</summary>
+		public byte GetRetCode()
+		{
+			return this.retCode;
+		}
+
+		public List<PetItem> GetPets()
+		{
+			return this.pets;
 		}
 	}
 }

@@ -1,21 +1,12 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 265; no caller reads its body, so it is read as empty and any
-	/// bytes after the head are left.
+	/// The store's products when the server changes them, read as GetStoreProductIDListReadPacket
+	/// reads them.
 	/// </summary>
-	public class GetNewStoreProductIDListReadPacket : BaseNormalPacket
+	public class GetNewStoreProductIDListReadPacket : GetStoreProductIDListReadPacket
 	{
 		public GetNewStoreProductIDListReadPacket() : base(265)
-		{
-		}
-
-		public override void toSPacket(WriteStream stream)
-		{
-			throw new MoleExceptions.InvalidStateException();
-		}
-
-		public override void toRPacket(ReadStream stream)
 		{
 		}
 	}

@@ -1,8 +1,8 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 280; no caller reads its body, so it is read as empty and any
-	/// bytes after the head are left.
+	/// Sent by the server as command 280 while it still checks a purchase receipt; it has no body
+	/// that is read.
 	/// </summary>
 	public class IAPReceiptWaitPacket : BaseNormalPacket
 	{

@@ -438,6 +438,11 @@ namespace QuavaVan
 					packet = new SyncVIPReadPacket();
 					break;
 				}
+				case 314:
+				{
+					packet = new VIPGetAwardReadPacket();
+					break;
+				}
 				case 160:
 				{
 					packet = new UseEggMachineChainPacket();

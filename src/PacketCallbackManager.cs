@@ -98,6 +98,143 @@ namespace QuavaVan
 				case LevelPurchaseListReadPacket p:
 					LevelPurchaseGeneralLogic.Init(p);
 					break;
+				case SyncPetPackInfoPacket p:
+					// The whole bag replaces the pets held; a change only adds to them.
+					if (p.GetSyncType() == PetPackSyncType.Full)
+					{
+						PetGeneralLogic.OnPetBagChanged(p.GetPets());
+						PetGeneralLogic.OnPetChipBagChanged(p.GetChips());
+					}
+					else
+					{
+						PetGeneralLogic.RefreshPetBag(p.GetPets());
+						PetGeneralLogic.RefreshPetChipBag(p.GetChips());
+					}
+					break;
+				case ChangeCurPetReadPacket p:
+					RequestStatusManager.SetFinished(requestID, p.GetRetCode());
+					if (p.GetRetCode() == 0)
+						PetGeneralLogic.SetPetRoleId(p.GetCurPetID());
+					break;
+				case FeedPetReadPacket p:
+					RequestStatusManager.SetFinished(requestID, p.GetRetCode());
+					PetGeneralLogic.RefreshPetBag(p.GetPets());
+					break;
+				case EvoPetReadPacket p:
+					RequestStatusManager.SetFinished(requestID, p.GetRetCode());
+					PetGeneralLogic.RefreshPetBag(p.GetPets());
+					break;
+				case FullPetSynReadPacket p:
+					RequestStatusManager.SetFinished(requestID, p.GetRetCode());
+					PetGeneralLogic.RefreshPetBag(p.GetPets());
+					break;
+				case SyncPetMissionListPacket p:
+					PetExplorerGeneralLogic.UpdateDatas(p.GetMissions());
+					PacketCallbackManager.RefreshPetExplorerBox();
+					break;
+				case SyncPetMissionUserInfoPacket p:
+					PetExplorerGeneralLogic.UpdatePetExplorer(p.GetIds(), p.GetTimes());
+					PacketCallbackManager.RefreshPetExplorerBox();
+					break;
+				case PetMissionBeginReadPacket p:
+					PetExplorerItem explorer = PetExplorerGeneralLogic.GetPetExplorerItem(p.GetMissionID());
+					if (p.GetRetCode() == 0 && explorer != null)
+					{
+						// Both pets 0 is the reply to a stop.
+						explorer.isInUse = p.GetPetID1() != 0 || p.GetPetID2() != 0;
+						explorer.SetBeginMissionInfo(p.GetPetID1(), p.GetPetID2(), p.GetCost(), p.GetSuccessRatio(), p.GetCritBonus());
+						PacketCallbackManager.RefreshPetExplorerBox();
+					}
+					break;
+				case PetMissionGetAwardReadPacket p:
+					PetExplorerGeneralLogic.CurrentAward = p.GetAward();
+					if (UnityEngine.GameObject.FindWithTag("PetExplorerFinishPageManager") == null)
+					{
+						UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("MenusV2/PetExplorer/PetExplorerFinishPageManager")).name = "PetExplorerFinishPageManager";
+						UnityEngine.GameObject.FindWithTag("PetExplorerFinishPageManager").GetComponent<MonoPetExplorerFinishPageManager>().Init(false);
+					}
+					break;
+				case UseEggMachinePacket p:
+					RequestStatusManager.SetFinished(requestID, p.GetRetCode());
+					if (p.GetRetCode() == 0)
+						PacketCallbackManager.OpenEggMachineAni(p.GetEquipIDs(), p.GetLevels(), p.GetUseTimes());
+					break;
+				case UseEggMachineChainPacket p:
+					RequestStatusManager.SetFinished(requestID, p.GetRetCode());
+					if (p.GetRetCode() == 0)
+						PacketCallbackManager.OpenEggMachineAni(p.GetEquipIDs(), p.GetLevels(), p.GetMachineType());
+					break;
+				case FetchStoreInfoReadPacket p:
+					switch (p.GetStoreType())
+					{
+						case StoreType.OUTSOURCE:
+							MarketGeneralLogic.SetItems(p.GetItems());
+							if (UnityEngine.GameObject.Find("MarketPageManager") != null)
+								UnityEngine.GameObject.Find("MarketPageManager").GetComponent<MonoMarketPageManager>().NormalMarketCallBack();
+							return;
+						case StoreType.Insideworld:
+							InsideWorldGeneralLogic.SetExchangeItemList(p.GetItems());
+							break;
+						case StoreType.WorldBossFox:
+							WorldBossGeneralLogic.SetWorldBossExchangeItems(p.GetItems(), 0);
+							break;
+						case StoreType.WorldBossMirror:
+							WorldBossGeneralLogic.SetWorldBossExchangeItems(p.GetItems(), 1);
+							break;
+						case StoreType.HauntedHouse:
+							AdditionalStoryGeneralLogic.SetExchangeItems(AdditionalStoryType.HauntedHouse, p.GetItems());
+							break;
+					}
+					// The exchange page draws the tab it shows again, now from the goods held.
+					if (UnityEngine.GameObject.Find("ExchangePageManager") != null)
+						UnityEngine.GameObject.Find("ExchangePageManager").GetComponent<MonoExchangePageManager>().Init();
+					break;
+				case GetBlackMarketListReadPacket p:
+					MarketGeneralLogic.SetMarketFlag(p.GetFlag(), p.GetTime());
+					MarketGeneralLogic.SetItems(p.GetItems());
+					if (UnityEngine.GameObject.Find("MarketPageManager") != null)
+					{
+						MonoMarketPageManager market = UnityEngine.GameObject.Find("MarketPageManager").GetComponent<MonoMarketPageManager>();
+						market.SeniorMarketCallBack();
+						market.SetLeftTime(p.GetLeftRefreshSeconds(), p.GetLeftStartTime(), p.GetLeftEndTime());
+					}
+					break;
+				case BlackMarketExchangeReadPacket p:
+					// 1 is a buy that went through; the others leave the coins and goods as they were.
+					RequestStatusManager.SetFinished(requestID, p.GetRetType() == BlackMarketExchangeRetType.adjg ? 0 : (int)p.GetRetType());
+					if (p.GetRetType() == BlackMarketExchangeRetType.adjg)
+					{
+						PlayerGeneralLogicV2.aabe(p.GetCoins());
+						MarketGeneralLogic.SetItems(p.GetItems());
+						if (UnityEngine.GameObject.Find("MarketPageManager") != null)
+							UnityEngine.GameObject.Find("MarketPageManager").GetComponent<MonoMarketPageManager>().NormalMarketCallBack();
+					}
+					break;
+				case BHStoreExchangeReadPacket p:
+					RequestStatusManager.SetFinished(requestID, p.GetRetType() == BHStoreRetType.adha ? 0 : (int)p.GetRetType());
+					if (p.GetRetType() == BHStoreRetType.adha)
+					{
+						PlayerGeneralLogicV2.aabe(p.GetCoins());
+						MarketGeneralLogic.SetItems(p.GetItems());
+						if (UnityEngine.GameObject.Find("MarketPageManager") != null)
+							UnityEngine.GameObject.Find("MarketPageManager").GetComponent<MonoMarketPageManager>().SeniorMarketCallBack();
+					}
+					break;
+				case GetStoreProductIDListReadPacket p:
+					BankGeneralLogicV2.MergeProductIIDList(p.GetStoreItems(), p.GetProductIDs());
+					break;
+				case IAPReceiptReadPacket p:
+					BankGeneralLogicV2.ProcStoreBuyMessage(p.GetItemId(), p.GetItemName(), p.GetPoint(), p.GetBilling(), p.GetHeroIDs(), p.GetCures());
+					break;
+				case IAPReceiptWaitPacket _:
+					// The server still checks the receipt: the player is told to wait, and the buy ends here.
+					BankGeneralLogicV2.ShowNetworkDisconnectedDialog();
+					StoreItemFrame.CleanAllStoreItemFrame();
+					break;
+				case VIPGetAwardReadPacket p:
+					if (p.GetRetCode() == 0 && UnityEngine.GameObject.Find("VIPDetailPageManager") != null)
+						UnityEngine.GameObject.Find("VIPDetailPageManager").GetComponent<MonoVIPDetailPageManager>().ShowGetAward(p.GetVIPLevel());
+					break;
 				case SyncCarnivalReadPacket p:
 					CarnivalGeneralLogic.SetSyncCarnivalInfo(p);
 					break;
@@ -196,6 +333,29 @@ namespace QuavaVan
 				case 311: return 19;
 			}
 			return 0;
+		}
+
+		/// <summary>Lists the pet explorers again on the explorer box, when it is open.</summary>
+		private static void RefreshPetExplorerBox()
+		{
+			if (UnityEngine.GameObject.Find("PetExplorerBoxPageManager") != null)
+				UnityEngine.GameObject.Find("PetExplorerBoxPageManager").GetComponent<MonoPetExplorerBoxPageManager>().Refresh();
+		}
+
+		/// <summary>
+		/// Opens the egg animation page on a draw's items, tagged as the machine tab closes it: one
+		/// item alone, more as a chain. The tier picks the egg.
+		/// </summary>
+		private static void OpenEggMachineAni(int[] equipIDs, int[] levels, int tier)
+		{
+			if (equipIDs.Length == 0 || UnityEngine.GameObject.FindWithTag("EggMachineAniPageManager") != null)
+				return;
+			UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("MenusV2/Machine/EggMachineAniPageManager")).name = "EggMachineAniPageManager";
+			MonoEggMachineAniPageManager page = UnityEngine.GameObject.FindWithTag("EggMachineAniPageManager").GetComponent<MonoEggMachineAniPageManager>();
+			if (equipIDs.Length == 1)
+				page.Init(equipIDs[0], levels[0], tier);
+			else
+				page.Init(equipIDs, levels, tier);
 		}
 	}
 }

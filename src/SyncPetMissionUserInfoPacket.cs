@@ -1,11 +1,14 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 234; no caller reads its body, so it is read as empty and any
-	/// bytes after the head are left.
+	/// The player's running explorers: the ids in use, then the seconds left of each slot.
 	/// </summary>
 	public class SyncPetMissionUserInfoPacket : BaseNormalPacket
 	{
+		private short[] ids;
+
+		private int[] times;
+
 		public SyncPetMissionUserInfoPacket() : base(234)
 		{
 		}
@@ -17,6 +20,22 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			this.ids = new short[stream.ReadShort(0)];
+			for (int i = 0; i < this.ids.Length; i++)
+				this.ids[i] = stream.ReadShort(0);
+			this.times = new int[stream.ReadShort(0)];
+			for (int i = 0; i < this.times.Length; i++)
+				this.times[i] = stream.ReadInt(0);
+		}
+
+		public short[] GetIds()
+		{
+			return this.ids;
+		}
+
+		public int[] GetTimes()
+		{
+			return this.times;
 		}
 	}
 }

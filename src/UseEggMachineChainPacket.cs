@@ -1,13 +1,20 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Uses one chain of the egg machine; the reply has the same command.
+	/// Uses one chain of the egg machine; the reply has the same command: the type and chain as
+	/// sent, the result, then each drawn item (its id and level).
 	/// </summary>
 	public class UseEggMachineChainPacket : BaseNormalPacket
 	{
 		private byte type;
 
 		private byte chainID;
+
+		private byte retCode;
+
+		private int[] equipIDs;
+
+		private int[] levels;
 
 		public UseEggMachineChainPacket() : base(160)
 		{
@@ -27,6 +34,39 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			this.type = stream.ReadByte(this.type);
+			this.chainID = stream.ReadByte(this.chainID);
+			this.retCode = stream.ReadByte(this.retCode);
+			short count = stream.ReadShort(0);
+			this.equipIDs = new int[count];
+			this.levels = new int[count];
+			for (int i = 0; i < count; i++)
+			{
+				this.equipIDs[i] = stream.ReadInt(0);
+				this.levels[i] = stream.ReadShort(0);
+			}
+		}
+
+		public byte GetMachineType()
+		{
+			return this.type;
+		}
+
+		/// <summary>0 when the draw went through.</summary>
+		public byte GetRetCode()
+		{
+			return this.retCode;
+		}
+
+		/// <summary>The drawn items' ids, in the order they come out of the machine.</summary>
+		public int[] GetEquipIDs()
+		{
+			return this.equipIDs;
+		}
+
+		public int[] GetLevels()
+		{
+			return this.levels;
 		}
 	}
 }
