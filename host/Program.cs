@@ -6,6 +6,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using QuavaVan;
 using UnityEngine;
 
 public static class Program
@@ -17,6 +18,7 @@ public static class Program
         { "MonoTheIndex", new[] { "IndexLogoIPhone5", "IndexLogoIPad", "IndexCG", "Logo", "LOGO_INTRO", "LoginButton", "ServerButton" } },
         { "MonoTheLoading", new[] { "LoadingCG" } },
         { "MonoBasicLevel", new[] { "HUDCamera" } },
+        { "MonoMainMenuTab", new[] { "HUDCamera", "GeneralFG", "PlayerProps" } },
     };
 
     // The scene object that carries a started class, where it is not named after the class.
@@ -24,6 +26,7 @@ public static class Program
     {
         { "MonoTheIndex", "IndexLoading" },
         { "MonoBasicLevel", "BasicLevel" },
+        { "MonoMainMenuTab", "MainMenuTab" },
     };
 
     // The class that each scene loaded by name starts.
@@ -33,6 +36,7 @@ public static class Program
         { "IndexMenu", "MonoTheIndex" },
         { "LoadingMenuV2", "MonoTheLoading" },
         { "GameLevelScene", "MonoBasicLevel" },
+        { "MainMenu", "MonoMainMenuTab" },
     };
 
     public static int Main(string[] args)
@@ -58,7 +62,7 @@ public static class Program
         return 0;
     }
 
-    static bool Start(string name)
+    public static bool Start(string name)
     {
         Assembly game = Assembly.Load("QuavaVan");
         Type type = game.GetType("QuavaVan." + name) ?? game.GetType(name);
@@ -71,7 +75,20 @@ public static class Program
             foreach (string placeholder in placeholders) StandIn.Placeholder(placeholder);
         GameObject carrierObject = new GameObject(CarrierNames.TryGetValue(type.Name, out string carrier) ? carrier : type.Name);
         if (carrier != null) carrierObject.tag = carrier;
+        if (type.Name == "MonoMainMenuTab") MainMenuTabBar(carrierObject);
         carrierObject.AddComponent(type);
         return true;
+    }
+
+    // The main menu's tab bar as the scene lays it out: five tabs side by side along the bottom of
+    // the screen, each with its two faces and its badge (blank art).
+    static void MainMenuTabBar(GameObject bar)
+    {
+        for (int i = 0; i < 5; i++)
+        {
+            GameObject tab = StandIn.Placeholder("Tab" + i);
+            tab.transform.parent = bar.transform;
+            tab.transform.localPosition = new Vector3((i - 2) * 200f, 50f - GlobalVars.GetScreenHeight() / 2f, 0f);
+        }
     }
 }

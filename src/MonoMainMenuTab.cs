@@ -4,19 +4,21 @@ using UnityEngine;
 namespace QuavaVan
 {
     /// <summary>
-    /// The main menu's tab bar, tagged "MainMenuTab": it owns the menus' UI audio and shows which
-    /// tab is active. Callers switching pages light their tab here and open the page themselves.
+    /// The main menu's tab bar, tagged "MainMenuTab": it owns the menus' UI audio and its five tabs
+    /// (map, equipment, machine, friend, other; the scene's Tab0 to Tab4), which it runs each frame.
     /// </summary>
     public class MonoMainMenuTab : MonoBehaviour
     {
         private const int TAB_COUNT = 5;
         private const int MENU_MUSIC_CLIP = 1;
+        private const int TAB_WIDTH = 180;
+        private const int TAB_HEIGHT = 100;
 
         // Set when a level is left for the map, so the menu opens on the map at once.
         private static bool _showMapDirectly;
 
         private UIAudioManager _uiAudioManager;
-        private int _activeTab;
+        private TabManagerBase _tabManager;
 
         public static void SetShowMapDireclty(bool showMapDirectly)
         {
@@ -27,19 +29,38 @@ namespace QuavaVan
         {
             this._uiAudioManager = new UIAudioManager(MENU_MUSIC_CLIP);
             this._uiAudioManager.LoadUISfx();
-            this._activeTab = 0;
+            this._tabManager = new TabManagerBase(TAB_COUNT);
+            this._tabManager.InitTabs(new SingleTabBase[]
+            {
+                new MapTab(this.TabFace(0, "TabUp"), this.TabFace(0, "TabDown"), TAB_WIDTH, TAB_HEIGHT, 0, this._tabManager),
+                new EquipmentTab(this.TabFace(1, "TabUp"), this.TabFace(1, "TabDown"), TAB_WIDTH, TAB_HEIGHT, 1, this._tabManager),
+                new MachineTab(this.TabFace(2, "TabUp"), this.TabFace(2, "TabDown"), TAB_WIDTH, TAB_HEIGHT, 2, this._tabManager),
+                new FriendTab(this.TabFace(3, "TabUp"), this.TabFace(3, "TabDown"), TAB_WIDTH, TAB_HEIGHT, 3, this._tabManager),
+                new OtherTab(this.TabFace(4, "TabUp"), this.TabFace(4, "TabDown"), TAB_WIDTH, TAB_HEIGHT, 4, this._tabManager),
+            });
         }
 
+        private Transform TabFace(int index, string face)
+        {
+            return base.transform.Find("Tab" + index + "/" + face);
+        }
+
+        /// <summary>
+        /// The menu opens on the map (at once too when a level was left for the map).
+        /// </summary>
         public void Start()
         {
             this._uiAudioManager.PlayAudioBGM();
-            this.ChangeActiveTab(this._activeTab);
-            if (_showMapDirectly && GameObject.Find("MapPageManager") == null)
-            {
-                _showMapDirectly = false;
-                UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("MenusV2/Map/MapPageManager")).name = "MapPageManager";
-                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().Init(MapGeneralLogicV2.aqlu());
-            }
+            _showMapDirectly = false;
+            this.ChangeActiveTab(0);
+        }
+
+        /// <summary>
+        /// Each frame the tabs read the touch (a tap opens its tab) and refresh their badges.
+        /// </summary>
+        public void Update()
+        {
+            this._tabManager.Update();
         }
 
         public UIAudioManager GetUIAudioManager()
@@ -48,21 +69,12 @@ namespace QuavaVan
         }
 
         /// <summary>
-        /// Shows the pressed face of the given tab and the resting face of every other one.
+        /// Lights the given tab and opens it, closing the others (their pages and bars); a caller
+        /// that opens one of the tab's pages itself then takes the tab's bar down.
         /// </summary>
         public void ChangeActiveTab(int index)
         {
-            this._activeTab = index;
-            for (int i = 0; i < TAB_COUNT; i++)
-            {
-                Transform up = base.transform.Find("Tab" + i + "/TabUp");
-                Transform down = base.transform.Find("Tab" + i + "/TabDown");
-                if (up != null && down != null)
-                {
-                    up.localScale = i == index ? Vector3.zero : Vector3.one;
-                    down.localScale = i == index ? Vector3.one : Vector3.zero;
-                }
-            }
+            this._tabManager.PressAtTab(index);
         }
 
         public void OnDestroy()

@@ -138,8 +138,9 @@ namespace QuavaVan
             base.UpdateUVs();
         }
 
-        public void Update()
+        public override void Update()
         {
+            base.Update();
             if (_flasher != null)
             {
                 _flasher.Update();
