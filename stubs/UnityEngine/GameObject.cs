@@ -12,7 +12,7 @@ namespace UnityEngine
         internal bool keptOnLoad;
         internal bool isAsset;       // a loaded prefab: not in the scene, not updated, found by no Find
         internal bool isPlaceholder; // blank art: a Find or GetComponent that finds nothing makes what is asked
-        internal System.Text.Json.JsonElement savedFields; // a shipped prefab file's field values (see Resources)
+        internal System.Text.Json.JsonElement savedFields; // a shipped prefab file's part for this object (see StandIn.ApplyPrefabFile)
         Transform cachedTransform;
 
         public string tag = "Untagged";
@@ -160,8 +160,9 @@ namespace UnityEngine
             return found.Length > 0 ? found[0] : null;
         }
 
-        // A placeholder prefab's tag is unknown; the project tags a prefab with its own name, so a
-        // placeholder (or its copy) answers to a tag that is its name.
+        // The project tags a prefab with its own name: a blank prefab is tagged so when loaded (see
+        // Resources.Placeholder), and other untagged blank objects (scene objects, blank children) answer
+        // to a tag that is their name.
         public static GameObject[] FindGameObjectsWithTag(string tag)
         {
             List<GameObject> found = new List<GameObject>();

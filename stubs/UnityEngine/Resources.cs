@@ -4,8 +4,9 @@
 // holding the file. Any other path is art, which is not here: Load gives a blank placeholder prefab, an
 // empty GameObject named after the path (see GameObject.isPlaceholder); a path in a fonts folder is a
 // font, so a blank Font; a path in an icons folder is a picture, so a blank Texture2D. A prefab whose
-// saved field values a job needs ships as "<path>.prefab" (JSON: component type name -> field name ->
-// value): the placeholder's components of those types take the values when made (StandIn.AddComponent).
+// saved contents a job needs ships as "<path>.prefab" (JSON, see StandIn.ApplyPrefabFile): its tag, the
+// components it carries with their field values, and its children described the same way. A blank
+// prefab's tag is its name unless the file gives another.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -50,8 +51,9 @@ namespace UnityEngine
         {
             GameObject prefab = new GameObject(path.Substring(path.LastIndexOf('/') + 1), true);
             prefab.isPlaceholder = true;
+            prefab.tag = prefab.name;
             string saved = Path.Combine(DataFolder, path + ".prefab");
-            if (File.Exists(saved)) prefab.savedFields = System.Text.Json.JsonDocument.Parse(File.ReadAllText(saved)).RootElement.Clone();
+            if (File.Exists(saved)) StandIn.ApplyPrefabFile(prefab, System.Text.Json.JsonDocument.Parse(File.ReadAllText(saved)).RootElement.Clone());
             return prefab;
         }
 

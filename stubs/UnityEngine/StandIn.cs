@@ -128,28 +128,73 @@ namespace UnityEngine
             return c;
         }
 
-        // The GameObject and Transform fields that the engine saves with a prefab (public or
-        // [SerializeField]) and that the blank art leaves empty: blank children named after the field,
-        // as a Find on blank art gives.
+        // The GameObject, Transform and other component fields that the engine saves with a prefab (public
+        // or [SerializeField]) and that the blank art leaves empty: blank children named after the field
+        // (carrying the field's component), as a Find on blank art gives; an array of them is empty
+        // unless the prefab file gives its children.
         static void FillPrefabReferences(Component c)
         {
             for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
                     if (f.IsInitOnly || f.IsNotSerialized || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || f.GetValue(c) != null) continue;
-                    if (f.FieldType == typeof(Transform)) f.SetValue(c, c.owner.transform.Find(f.Name));
-                    else if (f.FieldType == typeof(GameObject)) f.SetValue(c, c.owner.transform.Find(f.Name).gameObject);
+                    Type element = f.FieldType.IsArray ? f.FieldType.GetElementType() : null;
+                    if (element == typeof(GameObject) || element != null && typeof(Component).IsAssignableFrom(element)) f.SetValue(c, Array.CreateInstance(element, 0));
+                    else if (f.FieldType == typeof(GameObject) || typeof(Component).IsAssignableFrom(f.FieldType)) f.SetValue(c, SavedObject(c, f.FieldType, f.Name));
                 }
         }
 
-        // The field values that a shipped prefab file saves for a component of this type (see Resources.Placeholder).
+        // The field values that a shipped prefab file saves for a component of this type (see ApplyPrefabFile).
         static void SetSavedFields(Component c)
         {
             if (c.owner.savedFields.ValueKind != System.Text.Json.JsonValueKind.Object || !c.owner.savedFields.TryGetProperty(c.GetType().Name, out System.Text.Json.JsonElement fields)) return;
             foreach (System.Text.Json.JsonProperty p in fields.EnumerateObject())
             {
                 FieldInfo f = c.GetType().GetField(p.Name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-                if (f != null) f.SetValue(c, System.Text.Json.JsonSerializer.Deserialize(p.Value.GetRawText(), f.FieldType, new System.Text.Json.JsonSerializerOptions { IncludeFields = true }));
+                PropertyInfo property = f == null ? c.GetType().GetProperty(p.Name) : null;
+                Type type = f != null ? f.FieldType : property?.PropertyType;
+                if (type == null) continue;
+                object value = SavedValue(c, type, p.Value);
+                if (f != null) f.SetValue(c, value); else property.SetValue(c, value);
+            }
+        }
+
+        // A saved value: a number for a mesh is a blank mesh of that many vertices and UVs (all zero);
+        // a list of names for an array of objects gives blank children (or blank assets) of those names.
+        static object SavedValue(Component c, Type type, System.Text.Json.JsonElement value)
+        {
+            if (type == typeof(Mesh) && value.ValueKind == System.Text.Json.JsonValueKind.Number)
+                return new Mesh { vertices = new Vector3[value.GetInt32()], uv = new Vector2[value.GetInt32()] };
+            Type element = type.IsArray ? type.GetElementType() : null;
+            if (element == null || !typeof(Object).IsAssignableFrom(element))
+                return System.Text.Json.JsonSerializer.Deserialize(value.GetRawText(), type, new System.Text.Json.JsonSerializerOptions { IncludeFields = true });
+            Array array = Array.CreateInstance(element, value.GetArrayLength());
+            int i = 0;
+            foreach (System.Text.Json.JsonElement name in value.EnumerateArray()) array.SetValue(SavedObject(c, element, name.GetString()), i++);
+            return array;
+        }
+
+        static Object SavedObject(Component c, Type type, string name)
+        {
+            if (type == typeof(GameObject)) return c.owner.transform.Find(name).gameObject;
+            if (typeof(Component).IsAssignableFrom(type)) return c.owner.transform.Find(name).gameObject.GetComponent(type);
+            Object blank = (Object)Activator.CreateInstance(type, true);
+            blank.name = name;
+            return blank;
+        }
+
+        // A shipped "<path>.prefab" (JSON object) describes what only the prefab knows: "tag" gives its
+        // tag; a key that names a component type adds that component when the prefab is loaded (so
+        // Instantiate wakes it, as the engine does), with the field values it holds (a field or property
+        // name -> value); any other key names a child, described the same way.
+        internal static void ApplyPrefabFile(GameObject go, System.Text.Json.JsonElement file)
+        {
+            go.savedFields = file;
+            foreach (System.Text.Json.JsonProperty p in file.EnumerateObject())
+            {
+                if (p.Name == "tag") go.tag = p.Value.GetString();
+                else if (FindType(p.Name) is Type type) go.GetComponent(type);
+                else ApplyPrefabFile(go.transform.Find(p.Name).gameObject, p.Value);
             }
         }
 
