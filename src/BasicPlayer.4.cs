@@ -524,6 +524,81 @@ namespace QuavaVan
             });
         }
 
+        /// <summary>
+        /// The dead player's step, once a frame (FrameUpdate, Tick): once a second it fails the level
+        /// at the death limit and otherwise offers the save-me dialog (state 3); a revive counts down.
+        /// </summary>
+        public void TickDeath()
+        {
+            if(IsDead())
+            {
+                if(MonoBasicLevel.levelManager.IsVersusLevel())
+                {
+                    switch(GetCamp())
+                    {
+                        // Versus levels allow only these two camps. Any other camp is a hard
+                        // error.
+                        case 1073742336:
+                            MonoBasicLevel.levelManager.arox(true);
+                            break;
+                        case 1073742080:
+                            MonoBasicLevel.levelManager.arox(false);
+                            break;
+                        default:
+                            throw new MoleExceptions.InvalidStateException();
+                    }
+                }
+                else
+                {
+                    if(!mRebornWaiting)
+                    {
+                        if(!IsWaitingRevive())
+                        {
+                            // The death check repeats once per second. It fails the level once the
+                            // death limit is reached and offers a revive otherwise.
+                            if(!MonoBasicLevel.levelManager.IsLevelEnded() && mDeadCheckTimer > 0f)
+                            {
+                                mDeadCheckTimer -= Time.deltaTime;
+                                if(mDeadCheckTimer <= 0f)
+                                {
+                                    int levelId = MonoBasicLevel.levelManager.LevelId();
+                                    if(levelId == 100 && apod() >= 3 ||
+                                        (levelId == 300 && apod() >= WorldBossGeneralLogicData.MAX_DEAD_COUNT ||
+                                        levelId == 310 && apod() >= WorldBossGeneralLogicData.MAX_DEAD_COUNT))
+                                    {
+                                        MonoBasicLevel.levelManager.ahak(false);
+                                    }
+                                    else
+                                    {
+                                        MonoBasicLevel.levelManager.ahbc();
+                                    }
+                                    mDeadCheckTimer = 1f;
+                                }
+                            }
+                        }
+                    }
+                    if(mRebornWaiting && mRebornCountDown > 0d)
+                    {
+                        mRebornCountDown -= Time.deltaTime;
+                        // The revive effect is shown once in the last half second of the
+                        // countdown.
+                        if(mRebornCountDown <= 0.5f && txl != null && !txl.IsReviving())
+                        {
+                            txl.Cast();
+                        }
+                        // Reborn runs only when a reborn skill exists. Without one the countdown
+                        // just stays at or below zero.
+                        if(mRebornCountDown <= 0d && txl != null)
+                        {
+                            txl.EndRevive();
+                            mRebornWaiting = false;
+                            Reborn();
+                        }
+                    }
+                }
+            }
+        }
+
         public virtual void Tick()
         {
             if(twm != null)
@@ -571,73 +646,7 @@ namespace QuavaVan
             {
                 tiu.Resume();
             }
-            if(IsDead())
-            {
-                if(MonoBasicLevel.levelManager.IsVersusLevel())
-                {
-                    switch(GetCamp())
-                    {
-                        // Versus levels allow only these two camps. Any other camp is a hard
-                        // error.
-                        case 1073742336:
-                            MonoBasicLevel.levelManager.arox(true);
-                            break;
-                        case 1073742080:
-                            MonoBasicLevel.levelManager.arox(false);
-                            break;
-                        default:
-                            throw new MoleExceptions.InvalidStateException();
-                    }
-                }
-                else
-                {
-                    if(!mRebornWaiting)
-                    {
-                        if(!IsWaitingRevive())
-                        {
-                            // The death check repeats once per second. It fails the level once the
-                            // death limit is reached and offers a revive otherwise.
-                            if(!MonoBasicLevel.levelManager.IsLevelEnded() && mDeadCheckTimer > 0f)
-                            {
-                                mDeadCheckTimer -= Time.deltaTime;
-                                if(mDeadCheckTimer <= 0f)
-                                {
-                                    int levelId = MonoBasicLevel.levelManager.LevelId();
-                                    if(levelId == 100 && apod() >= 3 ||
-                                        (levelId == 300 && apod() >= WorldBossGeneralLogicData.MAX_DEAD_COUNT ||
-                                        levelId == 310 && apod() >= WorldBossGeneralLogicData.MAX_DEAD_COUNT))
-                                    {
-                                        MonoBasicLevel.levelManager.ahak(false);
-                                    }
-                                    else
-                                    {
-                                        MonoBasicLevel.levelManager.ahbd();
-                                    }
-                                    mDeadCheckTimer = 1f;
-                                }
-                            }
-                        }
-                    }
-                    if(mRebornWaiting && mRebornCountDown > 0d)
-                    {
-                        mRebornCountDown -= Time.deltaTime;
-                        // The revive effect is shown once in the last half second of the
-                        // countdown.
-                        if(mRebornCountDown <= 0.5f && txl != null && !txl.IsReviving())
-                        {
-                            txl.Cast();
-                        }
-                        // Reborn runs only when a reborn skill exists. Without one the countdown
-                        // just stays at or below zero.
-                        if(mRebornCountDown <= 0d && txl != null)
-                        {
-                            txl.EndRevive();
-                            mRebornWaiting = false;
-                            Reborn();
-                        }
-                    }
-                }
-            }
+            TickDeath();
             TickHealth();
             TickSanity();
             TickAmmo();

@@ -1617,6 +1617,11 @@ namespace QuavaVan {
 		public void FrameUpdate()
 		{
 			float dt = Time.deltaTime;
+			// The death check of Tick, which nothing runs; it waits while the level is paused, as there.
+			if (!MonoBasicLevel.levelManager.IsPaused())
+			{
+				TickDeath();
+			}
 			ubs();
 			ucu();
 			ucw();

@@ -1,11 +1,15 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Changes the world line.
+	/// Changes the world line; the reply has the same command and no body that is read.
 	/// </summary>
 	public class InsideWorldChangeLineWritePacket : BaseNormalPacket
 	{
 		private int lineID;
+
+		public InsideWorldChangeLineWritePacket() : base(311)
+		{
+		}
 
 		public InsideWorldChangeLineWritePacket(int lineID) : base(311)
 		{
@@ -19,7 +23,6 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
-			throw new MoleExceptions.InvalidStateException();
 		}
 	}
 }

@@ -3,7 +3,9 @@ namespace QuavaVan
 	/// <summary>
 	/// The end of a level: the level, its result, score and mode, then the fields the level fills in
 	/// by kind of level (records, kills, challenge and event values, the data collected), all written
-	/// in the order declared here; the reply has the same command.
+	/// in the order declared here; the reply has the same command and holds what the level end page
+	/// shows: the soft coin, exp and pet exp rewards, the items won (id, kind and stars of each),
+	/// then the player's level, exp, soft and hard coins after the level.
 	/// </summary>
 	public class LevelFinishPacket : BaseNormalPacket
 	{
@@ -147,8 +149,45 @@ namespace QuavaVan
 			stream.WriteByte(this.aeio);
 		}
 
+		public int softCoinReward;
+
+		public int expReward;
+
+		public int petExpReward;
+
+		public int[] itemIds = new int[0];
+
+		public int[] itemKinds = new int[0];
+
+		public int[] itemStars = new int[0];
+
+		public int playerLevel;
+
+		public int playerExp;
+
+		public int softCoin;
+
+		public int hardCoin;
+
 		public override void toRPacket(ReadStream stream)
 		{
+			this.softCoinReward = stream.ReadInt(0);
+			this.expReward = stream.ReadInt(0);
+			this.petExpReward = stream.ReadInt(0);
+			int count = stream.ReadByte(0);
+			this.itemIds = new int[count];
+			this.itemKinds = new int[count];
+			this.itemStars = new int[count];
+			for (int i = 0; i < count; i++)
+			{
+				this.itemIds[i] = stream.ReadInt(0);
+				this.itemKinds[i] = stream.ReadInt(0);
+				this.itemStars[i] = stream.ReadInt(0);
+			}
+			this.playerLevel = stream.ReadShort(0);
+			this.playerExp = stream.ReadInt(0);
+			this.softCoin = stream.ReadInt(0);
+			this.hardCoin = stream.ReadInt(0);
 		}
 	}
 }

@@ -2155,6 +2155,7 @@ namespace QuavaVan
         private static int eventRank;
         private static int carnivalRank;
         public static int GetPetExpReward() { return petExpReward; }
+        public static void SetPetExpReward(int p_value) { petExpReward = p_value; }
         public static int GetWorldBossPoint() { return worldBossPoint; }
         public static int GetInsideWorldRank() { return insideWorldRank; }
         public static int GetInsideWorldCoin() { return insideWorldCoin; }

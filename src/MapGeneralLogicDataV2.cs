@@ -403,7 +403,7 @@ namespace QuavaVan
                 LevelMetaDataV2 level;
                 if (AllLevelMeta.TryGetValue(levelId, out level) && level != null)
                 {
-                    return LocalizationGeneralLogicData.wvb(level.zhj());
+                    return "TEXT" + level.zhj();
                 }
                 return string.Empty;
             }

@@ -113,7 +113,7 @@ namespace QuavaVan
         public override void Update()
         {
             // While the flag is set, Connect is called every frame until the player is logged in.
-            // After that, request status is reset once and the flag is cleared.
+            // After that, request status is reset once, the flag is cleared and the revive asked for.
             if (this._bNeedCheck)
             {
                 if (!MonoNetworkManagerV2.GetInstance().IsLogin())
@@ -124,6 +124,8 @@ namespace QuavaVan
                 {
                     RequestStatusManager.ResetRequest();
                     this._bNeedCheck = false;
+                    // The paid revive: its reply (71) ends request 4 below.
+                    RequestStatusManager.VerifyReliveRequest();
                 }
             }
 

@@ -778,6 +778,31 @@ namespace QuavaVan
 					packet = new SyncNotifyClientPacket();
 					break;
 				}
+				case 302:
+				{
+					packet = new GetAchievementAwardPacket();
+					break;
+				}
+				case 303:
+				{
+					packet = new GetTaskAwardPacket();
+					break;
+				}
+				case 304:
+				{
+					packet = new SellPackItemPacket();
+					break;
+				}
+				case 305:
+				{
+					packet = new GetDailyBonusPacket();
+					break;
+				}
+				case 311:
+				{
+					packet = new InsideWorldChangeLineWritePacket();
+					break;
+				}
 				case 280:
 				{
 					packet = new IAPReceiptWaitPacket();

@@ -80,6 +80,50 @@ namespace QuavaVan
 						UnityEngine.Application.LoadLevel("LoadingMenuV2");
 					}
 					break;
+				case LevelBeginPacket p:
+					// The stage the level detail page asked for; the map page enters the level on
+					// request 5's end.
+					LevelGeneralLogicV2.InitInfo(p.levelId, p.levelMode, p.difficultyLevel, p.wavesToMonstersCount.Length, p.wavesToMonstersCount, p.wavesToMonstersIndices, p.wavesToMonstersTier, p.summonedMonsterIds.Length, p.summonedMonsterIds, p.summonedCounts, p.eventId, p.progress, p.effectProfileId, p.friendsRefreshChance, p.fiveStarPerformed, p.bestMonsterIds, p.missionEncounterData, p.isMissionEncounterData);
+					LevelGeneralLogicV2.InitPlayerAndPetInfo(p.playerCharacter, p.playerLevel, p.weaponIds, p.weaponLevels, p.weaponGrades, p.equipmentIdLevelGrade, p.equipmentIdLevelGrade, p.playerSupport, EquipmentGeneralLogic.GetEquipment(p.petId) as PetMeta);
+					break;
+				case LevelFinishPacket p:
+					// The level's rewards and the player after it, which the map's level end page
+					// shows on request 6's end.
+					LevelGeneralLogicV2.zng(p.softCoinReward);
+					LevelGeneralLogicV2.znh(p.expReward);
+					LevelGeneralLogicV2.SetPetExpReward(p.petExpReward);
+					LevelGeneralLogicV2.SetLevelEquipmentIds(p.itemIds);
+					LevelGeneralLogicV2.SetLevelDataIdsB(p.itemKinds);
+					LevelGeneralLogicV2.SetLevelDataIdsC(p.itemStars);
+					PlayerGeneralLogicV2.aaaz(p.playerLevel);
+					PlayerGeneralLogicV2.aaba(p.playerExp);
+					PlayerGeneralLogicV2.aabe(p.softCoin);
+					PlayerGeneralLogicV2.aabd(p.hardCoin);
+					break;
+				case SyncLevelDataPacket p:
+					MapGeneralLogicV2.zqn(p.Type, p.IdArray, p.StatusArray, p.ProgressArray, p.EventIDArray, p.LeftTimeArray);
+					break;
+				case SyncPackDataPacket p:
+					PacketCallbackManager.SyncPack(p);
+					break;
+				case SyncEquipedItemPacket p:
+					PlayerGeneralLogicV2.aaaz(p.items);
+					break;
+				case SyncEquipedItemExPacket p:
+					// Each suit's items go in as that suit's, then the chosen suit is the current one.
+					for (int i = 0; i < p.GetSuits().Count; i++)
+					{
+						PlayerGeneralLogicV2.aabq(p.GetSuits()[i] + 1);
+						PlayerGeneralLogicV2.aaaz(p.GetSuitItems()[i]);
+					}
+					PlayerGeneralLogicV2.aabq(p.GetCurSuit() + 1);
+					break;
+				case SellPackItemPacket p:
+					for (int i = 0; i < p.GetItemIDs().Count; i++)
+						EquipmentGeneralLogic.RemoveByEntityID(p.GetItemIDs()[i]);
+					PlayerGeneralLogicV2.aabe(p.GetSoftCoin());
+					PacketCallbackManager.RefreshBag();
+					break;
 				case AdditionalStorySyncInfoPacket p:
 					AdditionalStoryGeneralLogic.UpdateStoryInfo(p);
 					break;
@@ -285,6 +329,35 @@ namespace QuavaVan
 						deepSeaRankBox.GetComponent<MonoDeepSeaRankBoxPageManager>().ShowRankList(p.RankType, p.RankPlayerItems);
 					break;
 			}
+		}
+
+		/// <summary>
+		/// The bag's sync: the whole bag (1), items added (2), removed (3) or changed (4); it names
+		/// the bag's capacity.
+		/// </summary>
+		private static void SyncPack(SyncPackDataPacket p)
+		{
+			List<EquipmentMetaBase> items = p.GetEquipments();
+			if (p.GetPackType() == (int)SyncPackDataPacket.OP_TYPE.OPER_INIT)
+				EquipmentGeneralLogic.Clear();
+			for (int i = 0; i < items.Count; i++)
+			{
+				if (p.GetPackType() == (int)SyncPackDataPacket.OP_TYPE.OPER_DEL)
+					EquipmentGeneralLogic.RemoveByEntityID(items[i].EntityId());
+				else
+					EquipmentGeneralLogic.Add(items[i]);
+			}
+			EquipmentGeneralLogic.SetRemainNum(p.GetPackTotalCount());
+			EquipmentGeneralLogic.yte();
+			PacketCallbackManager.RefreshBag();
+		}
+
+		/// <summary>The bag page, when open, shows the bag as it now is.</summary>
+		private static void RefreshBag()
+		{
+			UnityEngine.GameObject box = UnityEngine.GameObject.FindWithTag("EquipmentBoxPageManager");
+			if (box != null)
+				box.GetComponent<MonoEquipmentBoxPageManager>().Refresh();
 		}
 
 		/// <summary>

@@ -31,8 +31,36 @@ namespace QuavaVan
 			}
 		}
 
+		/// <summary>The reply's body is written as the request's: the suit chosen, then each suit's items.</summary>
 		public override void toRPacket(ReadStream stream)
 		{
+			this.curSuit = stream.ReadByte(0);
+			int count = stream.ReadByte(0);
+			for (int i = 0; i < count; i++)
+			{
+				byte suit = stream.ReadByte(0);
+				int[] items = new int[stream.ReadByte(0)];
+				for (int j = 0; j < items.Length; j++)
+					items[j] = stream.ReadInt(0);
+				this.afec(suit, (byte)items.Length, items);
+			}
+		}
+
+		/// <summary>The suit chosen, 0 to 5.</summary>
+		public int GetCurSuit()
+		{
+			return this.curSuit;
+		}
+
+		/// <summary>The suits read, 0 to 5, and their items, by the same index.</summary>
+		public List<byte> GetSuits()
+		{
+			return this.suits;
+		}
+
+		public List<int[]> GetSuitItems()
+		{
+			return this.suitItems;
 		}
 
 		/// <summary>Chooses the suit, 0 to 5.</summary>
