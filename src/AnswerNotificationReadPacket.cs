@@ -1,11 +1,15 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 38; no caller reads its body, so it is read as empty and any bytes
-	/// after the head are left.
+	/// The answer to a notification taken (command 38): the id the answer named and the answer, as
+	/// AnswerNotificationWritePacket wrote them.
 	/// </summary>
 	public class AnswerNotificationReadPacket : BaseNormalPacket
 	{
+		private int id;
+
+		private byte answer;
+
 		public AnswerNotificationReadPacket() : base(38)
 		{
 		}
@@ -17,6 +21,18 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			this.id = stream.ReadInt(0);
+			this.answer = stream.ReadByte(0);
+		}
+
+		public int GetId()
+		{
+			return this.id;
+		}
+
+		public byte GetAnswer()
+		{
+			return this.answer;
 		}
 	}
 }

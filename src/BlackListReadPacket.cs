@@ -1,11 +1,14 @@
+using System.Collections.Generic;
+
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 28; no caller reads its body, so it is read as empty and any bytes
-	/// after the head are left.
+	/// The players the player has blocked (command 28): a count, then their ids.
 	/// </summary>
 	public class BlackListReadPacket : BaseNormalPacket
 	{
+		private List<int> playerIDs;
+
 		public BlackListReadPacket() : base(28)
 		{
 		}
@@ -17,6 +20,15 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			short count = stream.ReadShort(0);
+			this.playerIDs = new List<int>();
+			for (int i = 0; i < count; i++)
+				this.playerIDs.Add(stream.ReadInt(0));
+		}
+
+		public List<int> GetPlayerIds()
+		{
+			return this.playerIDs;
 		}
 	}
 }

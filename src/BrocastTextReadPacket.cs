@@ -1,11 +1,12 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 78; no caller reads its body, so it is read as empty and any bytes
-	/// after the head are left.
+	/// A text the server broadcasts to every player (command 78).
 	/// </summary>
 	public class BrocastTextReadPacket : BaseNormalPacket
 	{
+		private string text;
+
 		public BrocastTextReadPacket() : base(78)
 		{
 		}
@@ -17,6 +18,12 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			this.text = stream.ReadText();
+		}
+
+		public string GetText()
+		{
+			return this.text;
 		}
 	}
 }

@@ -1,11 +1,14 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 131; no caller reads its body, so it is read as empty and any
-	/// bytes after the head are left.
+	/// A message said in the community's chat room (command 131): the sayer's id, then the message.
 	/// </summary>
 	public class CommunityChatMessageReadPacket : BaseNormalPacket
 	{
+		private int yid;
+
+		private string message;
+
 		public CommunityChatMessageReadPacket() : base(131)
 		{
 		}
@@ -17,6 +20,18 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			this.yid = stream.ReadInt(0);
+			this.message = stream.ReadText();
+		}
+
+		public int GetYID()
+		{
+			return this.yid;
+		}
+
+		public string GetMessage()
+		{
+			return this.message;
 		}
 	}
 }

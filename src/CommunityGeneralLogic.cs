@@ -617,5 +617,8 @@ namespace QuavaVan
         public static int GetState() { return communityLevelState; }
         public static int GetCommunityLevelHard() { return communityLevelHard; }
         public static void SetCommunityLevelHard(int levelHard) { communityLevelHard = levelHard; }
+        public static void SetState(int state) { communityLevelState = state; }
+        // The badge box as the server last sent it (empty before).
+        public static List<BadgeItem> GetBadgeBox() { return badgeBoxBadges ?? new List<BadgeItem>(); }
     }
 }

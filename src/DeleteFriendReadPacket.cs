@@ -1,11 +1,12 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 46; no caller reads its body, so it is read as empty and any bytes
-	/// after the head are left.
+	/// A friend deleted (command 46): the friend's id, as DeleteFriendWritePacket named it.
 	/// </summary>
 	public class DeleteFriendReadPacket : BaseNormalPacket
 	{
+		private int friendID;
+
 		public DeleteFriendReadPacket() : base(46)
 		{
 		}
@@ -17,6 +18,12 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			this.friendID = stream.ReadInt(0);
+		}
+
+		public int GetFriendId()
+		{
+			return this.friendID;
 		}
 	}
 }

@@ -1,11 +1,12 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 118; no caller reads its body, so it is read as empty and any
-	/// bytes after the head are left.
+	/// The answer to the community dismissed (command 118): its result, 0 when it is gone.
 	/// </summary>
 	public class DismissCommunityReadPacket : BaseNormalPacket
 	{
+		private byte result;
+
 		public DismissCommunityReadPacket() : base(118)
 		{
 		}
@@ -17,6 +18,12 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			this.result = stream.ReadByte(0);
+		}
+
+		public byte GetResult()
+		{
+			return this.result;
 		}
 	}
 }

@@ -83,7 +83,7 @@ namespace QuavaVan
         {
             foreach (NotificationItemV2 item in notifications)
             {
-                if (item.GetType() == notificationType && item.GetPackedIndex() == contentId)
+                if (item.GetType() == notificationType && (int)item.GetId() == contentId)
                 {
                     item.SetIsRead(true);
                 }
@@ -157,6 +157,45 @@ namespace QuavaVan
         public static int NotificationCountOfNewMessageFromFriend()
         {
             return CountUnread(NotificationTypeEnum.SERVER_MSG_RESULT);
+        }
+
+        /// <summary>The friend list as the server's friend list reply gives it.</summary>
+        public static void SetFriendList(List<FriendItemV2> list)
+        {
+            friends.Clear();
+            friends.AddRange(list);
+            friends.Sort(yzl);
+        }
+
+        /// <summary>A friend the server added (or sent again): it replaces the one of the same id.</summary>
+        public static void AddFriend(FriendItemV2 friend)
+        {
+            RemoveFriend(friend.GetFriendId());
+            friends.Add(friend);
+            friends.Sort(yzl);
+        }
+
+        public static void RemoveFriend(int friendId)
+        {
+            friends.RemoveAll(friend => friend.GetFriendId() == friendId);
+        }
+
+        public static void SetNotificationList(List<NotificationItemV2> list)
+        {
+            notifications.Clear();
+            notifications.AddRange(list);
+        }
+
+        /// <summary>A notification answered on the server is gone from the list.</summary>
+        public static void RemoveNotification(int notificationId)
+        {
+            notifications.RemoveAll(item => (int)item.GetId() == notificationId);
+        }
+
+        public static void SetInviteInfo(string code, int count)
+        {
+            inviteCode = code;
+            invitedCount = count;
         }
 
         public static void SetSortMode(int sortMode)

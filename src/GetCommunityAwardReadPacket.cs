@@ -1,11 +1,12 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 136; no caller reads its body, so it is read as empty and any
-	/// bytes after the head are left.
+	/// The answer to the community's award taken (command 136): its result, 0 when it was taken.
 	/// </summary>
 	public class GetCommunityAwardReadPacket : BaseNormalPacket
 	{
+		private byte result;
+
 		public GetCommunityAwardReadPacket() : base(136)
 		{
 		}
@@ -17,6 +18,12 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			this.result = stream.ReadByte(0);
+		}
+
+		public byte GetResult()
+		{
+			return this.result;
 		}
 	}
 }

@@ -1,11 +1,15 @@
+using System.Collections.Generic;
+
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 179; no caller reads its body, so it is read as empty and any
-	/// bytes after the head are left.
+	/// The communities that finished the community level (command 179): a count, then each community in
+	/// finish order.
 	/// </summary>
 	public class GetCommunityLevelFinishRankListReadPacket : BaseNormalPacket
 	{
+		private List<CommunityItem> communities;
+
 		public GetCommunityLevelFinishRankListReadPacket() : base(179)
 		{
 		}
@@ -17,6 +21,15 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			short count = stream.ReadShort(0);
+			this.communities = new List<CommunityItem>();
+			for (int i = 0; i < count; i++)
+				this.communities.Add(CommunitySuggestReadPacket.ReadCommunity(stream, stream.ReadInt(0)));
+		}
+
+		public List<CommunityItem> GetCommunities()
+		{
+			return this.communities;
 		}
 	}
 }

@@ -1,11 +1,14 @@
+using System.Collections.Generic;
+
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 205; no caller reads its body, so it is read as empty and any
-	/// bytes after the head are left.
+	/// The player's emblems (command 205): a count, then each emblem's id.
 	/// </summary>
 	public class GetEmblemListReadPacket : BaseNormalPacket
 	{
+		private List<EmblemItem> emblems;
+
 		public GetEmblemListReadPacket() : base(205)
 		{
 		}
@@ -17,6 +20,15 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			short count = stream.ReadShort(0);
+			this.emblems = new List<EmblemItem>();
+			for (int i = 0; i < count; i++)
+				this.emblems.Add(new EmblemItem(stream.ReadInt(0)));
+		}
+
+		public List<EmblemItem> GetEmblems()
+		{
+			return this.emblems;
 		}
 	}
 }

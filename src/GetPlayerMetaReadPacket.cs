@@ -1,11 +1,12 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 42; no caller reads its body, so it is read as empty and any bytes
-	/// after the head are left.
+	/// One player's data (command 42), asked for by id: the player as the friend list reads a friend.
 	/// </summary>
 	public class GetPlayerMetaReadPacket : BaseNormalPacket
 	{
+		private FriendItemV2 player;
+
 		public GetPlayerMetaReadPacket() : base(42)
 		{
 		}
@@ -17,6 +18,12 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			this.player = QueryFriendListReadPacket.ReadFriend(stream);
+		}
+
+		public FriendItemV2 GetPlayer()
+		{
+			return this.player;
 		}
 	}
 }

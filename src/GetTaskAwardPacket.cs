@@ -21,8 +21,15 @@ namespace QuavaVan
 			stream.WriteShort(this.taskID);
 		}
 
+		/// <summary>The reply names the id whose award was taken.</summary>
 		public override void toRPacket(ReadStream stream)
 		{
+			this.taskID = stream.ReadShort(0);
+		}
+
+		public int GetId()
+		{
+			return this.taskID;
 		}
 	}
 }

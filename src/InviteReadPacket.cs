@@ -1,11 +1,12 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 52; no caller reads its body, so it is read as empty and any bytes
-	/// after the head are left.
+	/// The answer to friends invited (command 52): its result, 0 when the invitations went out.
 	/// </summary>
 	public class InviteReadPacket : BaseNormalPacket
 	{
+		private byte result;
+
 		public InviteReadPacket() : base(52)
 		{
 		}
@@ -17,6 +18,12 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			this.result = stream.ReadByte(0);
+		}
+
+		public byte GetResult()
+		{
+			return this.result;
 		}
 	}
 }

@@ -1,11 +1,14 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 129; no caller reads its body, so it is read as empty and any
-	/// bytes after the head are left.
+	/// The community's chat room joined (command 129): a count and each member in it (id, nickname).
 	/// </summary>
 	public class JoinCommunityChatRoomReadPacket : BaseNormalPacket
 	{
+		private int[] yids;
+
+		private string[] nicknames;
+
 		public JoinCommunityChatRoomReadPacket() : base(129)
 		{
 		}
@@ -17,6 +20,24 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			short count = stream.ReadShort(0);
+			this.yids = new int[count];
+			this.nicknames = new string[count];
+			for (int i = 0; i < count; i++)
+			{
+				this.yids[i] = stream.ReadInt(0);
+				this.nicknames[i] = stream.ReadText();
+			}
+		}
+
+		public int[] GetYIDs()
+		{
+			return this.yids;
+		}
+
+		public string[] GetNicknames()
+		{
+			return this.nicknames;
 		}
 	}
 }

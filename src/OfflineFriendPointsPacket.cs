@@ -1,11 +1,12 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 77; no caller reads its body, so it is read as empty and any bytes
-	/// after the head are left.
+	/// The friend points the player's friends earned for the player while offline (command 77).
 	/// </summary>
 	public class OfflineFriendPointsPacket : BaseNormalPacket
 	{
+		private int points;
+
 		public OfflineFriendPointsPacket() : base(77)
 		{
 		}
@@ -17,6 +18,12 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			this.points = stream.ReadInt(0);
+		}
+
+		public int GetPoints()
+		{
+			return this.points;
 		}
 	}
 }

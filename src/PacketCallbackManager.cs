@@ -285,6 +285,170 @@ namespace QuavaVan
 				case GetActivityAvailableRewardInfoReadPacket p:
 					CarnivalGeneralLogic.SetAvailableRewards(p);
 					break;
+				case QueryFriendListReadPacket p:
+					FriendGeneralLogicV2.SetFriendList(p.GetFriends());
+					PacketCallbackManager.RefreshFriendBox();
+					break;
+				case SyncAdditionalFriendReadPacket p:
+					FriendGeneralLogicV2.AddFriend(p.GetFriend());
+					PacketCallbackManager.RefreshFriendBox();
+					break;
+				case DeleteFriendReadPacket p:
+					FriendGeneralLogicV2.RemoveFriend(p.GetFriendId());
+					PacketCallbackManager.RefreshFriendBox();
+					break;
+				case GetPlayerMetaReadPacket p:
+					PacketCallbackManager.ShowPlayerDetail(p.GetPlayer());
+					break;
+				case QueryNotificationListReadPacket p:
+					FriendGeneralLogicV2.SetNotificationList(p.GetNotifications());
+					if (UnityEngine.GameObject.Find("NotificationBoxPageManager") != null)
+						UnityEngine.GameObject.Find("NotificationBoxPageManager").GetComponent<MonoNotificationBoxPageManager>().Refresh(false);
+					break;
+				case SyncUsedInviteCodeReadPacket p:
+					FriendGeneralLogicV2.SetInviteInfo(p.GetInviteCode(), p.GetInvitedCount());
+					break;
+				case JoinChatRoomReadPacket p:
+					ChatGeneralLogic.SetFriendYID(p.GetChatRoomId());
+					ChatGeneralLogic.SetFriendsMap(p.GetYIDs(), p.GetNicknames());
+					break;
+				case SyncChatRoomStatePacket p:
+					if (p.IsJoined())
+						ChatGeneralLogic.AddFriendsMap(p.GetYID(), p.GetNickname());
+					else
+						ChatGeneralLogic.DelFriendsMap(p.GetYID());
+					break;
+				case ChatMessageReadPacket p:
+					// The player's own line shows the player's name (CHAT_MSG_RECV), another's the sayer's (CHAT_MSG_SEND).
+					ChatGeneralLogic.SetLastChatMessageIsMine(p.GetYID() == PlayerGeneralLogicV2.GetTempYID());
+					ChatGeneralLogic.AddFriendChatMsg(ChatGeneralLogic.IsLastChatMessageMine() ? ChatGeneralLogic.CHAT_MSG_RECV : ChatGeneralLogic.CHAT_MSG_SEND, p.GetYID(), p.GetMessage());
+					break;
+				case JoinCommunityChatRoomReadPacket p:
+					ChatGeneralLogic.ResetGuildMemberList();
+					ChatGeneralLogic.SetGuildMemberList(p.GetYIDs(), p.GetNicknames());
+					break;
+				case SyncCommunityChatRoomStatePacket p:
+					if (p.IsJoined())
+						ChatGeneralLogic.AddGuildMember(p.GetYID(), p.GetNickname());
+					else
+						ChatGeneralLogic.DelGuildMember(p.GetYID());
+					break;
+				case CommunityChatMessageReadPacket p:
+					ChatGeneralLogic.SetLastChatMessageIsMine(p.GetYID() == PlayerGeneralLogicV2.GetTempYID());
+					ChatGeneralLogic.AddGuildChatMsg(ChatGeneralLogic.IsLastChatMessageMine() ? ChatGeneralLogic.CHAT_MSG_RECV : ChatGeneralLogic.CHAT_MSG_SYSTEM, p.GetYID(), p.GetMessage());
+					break;
+				case SyncCommunityHistoryChatReadPacket p:
+					List<ChatMsg> history = new List<ChatMsg>();
+					for (int i = 0; i < p.GetYIDs().Count; i++)
+						history.Add(new ChatMsg(p.GetYIDs()[i] == PlayerGeneralLogicV2.GetTempYID() ? ChatGeneralLogic.CHAT_MSG_RECV : ChatGeneralLogic.CHAT_MSG_SYSTEM, p.GetYIDs()[i], p.GetMessages()[i]));
+					ChatGeneralLogic.SetMessageListTosdk(history);
+					ChatGeneralLogic.ShowTragetNewFriendChatMessage();
+					break;
+				case BrocastTextReadPacket p:
+					// The broadcast goes into the room shown; the chat button shows it on its banner.
+					ChatGeneralLogic.AddChatMessage(ChatGeneralLogic.CHAT_MSG_FRIEND, 0, p.GetText());
+					break;
+				case CommunitySuggestReadPacket p:
+					CommunityGeneralLogic.ymd(p.GetCommunities());
+					if (UnityEngine.GameObject.FindWithTag("JoinCommunityBoxPageManager") != null)
+						UnityEngine.GameObject.FindWithTag("JoinCommunityBoxPageManager").GetComponent<MonoJoinCommunityBoxPageManager>().Refresh();
+					break;
+				case SearchCommunityReadPacket p:
+					// Mode 1 asked for the player's own community, with its members' progress.
+					if (p.GetMode() == 1 && p.GetCommunities().Count > 0)
+					{
+						CommunityGeneralLogic.yma(p.GetCommunities()[0]);
+						if (UnityEngine.GameObject.FindWithTag("CommunityRankBoxPageManager") != null)
+							UnityEngine.GameObject.FindWithTag("CommunityRankBoxPageManager").GetComponent<MonoCommunityRankBoxPageManager>().Refresh(3);
+					}
+					break;
+				case JoinCommunityReadPacket p:
+					PacketCallbackManager.SetMyCommunity(p.GetResult() == 0 ? p.GetCommunity() : null, p.GetResult() == 0);
+					break;
+				case CreateCommunityReadPacket p:
+					PacketCallbackManager.SetMyCommunity(p.GetResult() == 0 ? p.GetCommunity() : null, p.GetResult() == 0);
+					break;
+				case SetupCommunityReadPacket p:
+					PacketCallbackManager.SetMyCommunity(p.GetResult() == 0 ? p.GetCommunity() : null, p.GetResult() == 0);
+					break;
+				case SyncCommunityIDPacket p:
+					PacketCallbackManager.SetMyCommunity(p.GetCommunity(), true);
+					break;
+				case QuitCommunityReadPacket p:
+					PacketCallbackManager.SetMyCommunity(null, p.GetResult() == 0);
+					break;
+				case DismissCommunityReadPacket p:
+					PacketCallbackManager.SetMyCommunity(null, p.GetResult() == 0);
+					break;
+				case FireCommunityReadPacket p:
+					if (p.GetResult() == 0 && CommunityGeneralLogic.IsInCommunity())
+					{
+						CommunityGeneralLogic.GetCurrentCommunity().GetMemberList().RemoveAll(member => member.GetYID() == p.GetMemberId());
+						ChatGeneralLogic.DelGuildMember(p.GetMemberId());
+						PacketCallbackManager.RefreshMyCommunity();
+					}
+					break;
+				case GetCommunityRankListReadPacket p:
+					if (p.GetRankType() == 0)
+						CommunityGeneralLogic.yma(p.GetCommunities());
+					else
+						CommunityGeneralLogic.ymb(p.GetCommunities());
+					if (UnityEngine.GameObject.FindWithTag("CommunityRankBoxPageManager") != null)
+						UnityEngine.GameObject.FindWithTag("CommunityRankBoxPageManager").GetComponent<MonoCommunityRankBoxPageManager>().Refresh(p.GetRankType());
+					break;
+				case GetCommunityLevelFinishRankListReadPacket p:
+					CommunityGeneralLogic.ymc(p.GetCommunities());
+					if (UnityEngine.GameObject.FindWithTag("CommunityRankBoxPageManager") != null)
+						UnityEngine.GameObject.FindWithTag("CommunityRankBoxPageManager").GetComponent<MonoCommunityRankBoxPageManager>().Refresh(2);
+					break;
+				case GetCommunityLevelReadPacket p:
+					CommunityGeneralLogic.SetState(p.GetState());
+					CommunityGeneralLogic.SetCommunityLevelHard(p.GetLevelHard());
+					break;
+				case SetCommunityLevelHardReadPacket p:
+					if (p.GetResult() == 0)
+						CommunityGeneralLogic.SetCommunityLevelHard(p.GetLevelHard());
+					break;
+				case GetBadgeListReadPacket p:
+					PacketCallbackManager.SetBadgeBox(p.GetBadges());
+					break;
+				case ResetBadgeReadPacket p:
+					if (p.GetResult() == 0)
+						PacketCallbackManager.SetBadgeBox(p.GetBadges());
+					break;
+				case UpgradeBadgeReadPacket p:
+					if (p.GetResult() == 0)
+						PacketCallbackManager.UpgradeBadge(p.GetBadge());
+					else
+						RequestStatusManager.SetFinished(16, p.GetResult());
+					break;
+				case GetEmblemListReadPacket p:
+					EmblemGeneralLogic.yoz(p.GetEmblems());
+					break;
+				case SetEquipedEmblemReadPacket p:
+					if (p.GetResult() == 0)
+						EmblemGeneralLogic.apzu(p.GetEmblemId());
+					break;
+				case SyncTaskPacket p:
+					TaskGeneralLogic.SetTaskList(p.GetTasks());
+					PacketCallbackManager.RefreshTaskBox();
+					break;
+				case GetTaskAwardPacket p:
+					TaskGeneralLogic.SetTaskAwarded(p.GetId());
+					PacketCallbackManager.RefreshTaskBox();
+					break;
+				case SyncAchievementPacket p:
+					AchievementGeneralLogic.UpdateAchievements(p.GetInfoIds(), p.GetStatuses(), p.GetProgress());
+					break;
+				case SyncSerialLoginPacket p:
+					// The dialog's today is the zero-based day of the run of logins.
+					DailyBonusGeneralLogic.ynr(p.GetSerialLoginDays() - 1);
+					break;
+				case SyncStageBonusReadPacket p:
+					for (int i = 0; i < p.GetStageIds().Length; i++)
+						LanraRaGameDataV2.acqd().acqd("StageBonusStatus_" + p.GetStageIds()[i], p.GetStatuses()[i]);
+					LanraRaGameDataV2.acqd().arem();
+					break;
 				case GetFactionRankListReadPacket p:
 					FactionBattleGeneralLogic.SetRankListPacket(p);
 					// The rank box that asked for it (250) redraws its page from the list it now holds.
@@ -329,6 +493,83 @@ namespace QuavaVan
 						deepSeaRankBox.GetComponent<MonoDeepSeaRankBoxPageManager>().ShowRankList(p.RankType, p.RankPlayerItems);
 					break;
 			}
+		}
+
+		private static void RefreshFriendBox()
+		{
+			if (UnityEngine.GameObject.Find("FriendBoxPageManager") != null)
+				UnityEngine.GameObject.Find("FriendBoxPageManager").GetComponent<MonoFriendBoxPageManager>().Refresh();
+		}
+
+		/// <summary>
+		/// A player asked for by id: the friend box in its member view shows the player's detail,
+		/// elsewhere the friend detail dialog opens on it, as a tapped notification opens it.
+		/// </summary>
+		private static void ShowPlayerDetail(FriendItemV2 player)
+		{
+			if (UnityEngine.GameObject.Find("FriendBoxPageManager") != null)
+			{
+				UnityEngine.GameObject.Find("FriendBoxPageManager").GetComponent<MonoFriendBoxPageManager>().ShowFriendMemberDetail(player);
+			}
+			else if (UnityEngine.GameObject.FindWithTag("ViewFriendDetailDialog") == null)
+			{
+				UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("MenusV2/Friend/ViewFriendDetailDialog")).name = "ViewFriendDetailDialog";
+				UnityEngine.GameObject.FindWithTag("ViewFriendDetailDialog").GetComponent<MonoViewFriendDetailDialog>().Init(0, player, MonoViewFriendDetailDialog.FROM_NOTIFICATION);
+			}
+		}
+
+		/// <summary>
+		/// The player's community as a reply sets it (null: in none). A join or a new community
+		/// takes the join box's place with the player's community page; leaving it clears the
+		/// community chat.
+		/// </summary>
+		private static void SetMyCommunity(CommunityItem community, bool changed)
+		{
+			if (!changed)
+				return;
+			CommunityGeneralLogic.yma(community);
+			if (community == null)
+			{
+				ChatGeneralLogic.ClearGuildChat();
+				return;
+			}
+			if (UnityEngine.GameObject.FindWithTag("JoinCommunityBoxPageManager") != null)
+			{
+				UnityEngine.GameObject.FindWithTag("JoinCommunityBoxPageManager").GetComponent<MonoJoinCommunityBoxPageManager>().Destroy();
+				UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("MenusV2/Community/MyCommunityPageManager")).name = "MyCommunityPageManager";
+				UnityEngine.GameObject.FindWithTag("MyCommunityPageManager").GetComponent<MonoMyCommunityPageManager>().Init();
+				return;
+			}
+			PacketCallbackManager.RefreshMyCommunity();
+		}
+
+		private static void RefreshMyCommunity()
+		{
+			if (UnityEngine.GameObject.FindWithTag("MyCommunityPageManager") != null)
+				UnityEngine.GameObject.FindWithTag("MyCommunityPageManager").GetComponent<MonoMyCommunityPageManager>().Refresh();
+		}
+
+		private static void SetBadgeBox(List<BadgeItem> badges)
+		{
+			CommunityGeneralLogic.yma(badges);
+			CommunityGeneralLogic.ymb(badges.Count);
+			if (UnityEngine.GameObject.FindWithTag("BadgeBoxPageManager") != null)
+				UnityEngine.GameObject.FindWithTag("BadgeBoxPageManager").GetComponent<MonoBadgeBoxPageManager>().ReloadDisplay();
+		}
+
+		/// <summary>The upgraded badge takes the place of the one of its id in the badge box.</summary>
+		private static void UpgradeBadge(BadgeItem badge)
+		{
+			List<BadgeItem> badges = new List<BadgeItem>(CommunityGeneralLogic.GetBadgeBox());
+			badges.RemoveAll(item => item.GetBadgeMetaID() == badge.GetBadgeMetaID());
+			badges.Add(badge);
+			PacketCallbackManager.SetBadgeBox(badges);
+		}
+
+		private static void RefreshTaskBox()
+		{
+			if (UnityEngine.GameObject.Find("TaskBoxPageManager") != null)
+				UnityEngine.GameObject.Find("TaskBoxPageManager").GetComponent<MonoTaskBoxPageManager>().Refresh();
 		}
 
 		/// <summary>

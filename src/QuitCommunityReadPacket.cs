@@ -1,11 +1,12 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 114; no caller reads its body, so it is read as empty and any
-	/// bytes after the head are left.
+	/// The answer to leaving the community (command 114): its result, 0 when the player left.
 	/// </summary>
 	public class QuitCommunityReadPacket : BaseNormalPacket
 	{
+		private byte result;
+
 		public QuitCommunityReadPacket() : base(114)
 		{
 		}
@@ -17,6 +18,12 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			this.result = stream.ReadByte(0);
+		}
+
+		public byte GetResult()
+		{
+			return this.result;
 		}
 	}
 }

@@ -1,11 +1,15 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 134; no caller reads its body, so it is read as empty and any
-	/// bytes after the head are left.
+	/// The answer to a join request taken or refused (command 134): its result, 0 when done, and the
+	/// player's id.
 	/// </summary>
 	public class ReactCommunityJoinReadPacket : BaseNormalPacket
 	{
+		private byte result;
+
+		private int memberID;
+
 		public ReactCommunityJoinReadPacket() : base(134)
 		{
 		}
@@ -17,6 +21,18 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			this.result = stream.ReadByte(0);
+			this.memberID = stream.ReadInt(0);
+		}
+
+		public byte GetResult()
+		{
+			return this.result;
+		}
+
+		public int GetMemberId()
+		{
+			return this.memberID;
 		}
 	}
 }

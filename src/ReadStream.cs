@@ -42,5 +42,12 @@ namespace QuavaVan
 		public int afzs(int defaultValue) { return ReadInt(defaultValue); }
 
 		public DATA_STRING afzu(DATA_STRING defaultValue) { return ReadString(defaultValue); }
+
+		/// <summary>A string as the packets write it (length, then UTF-8 bytes), as text.</summary>
+		public string ReadText()
+		{
+			VAR_DATA_STRING text = ReadString(new VAR_DATA_STRING());
+			return new System.Text.UTF8Encoding().GetString(text.GetData(), 0, text.GetLength());
+		}
 	}
 }

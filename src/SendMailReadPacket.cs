@@ -1,11 +1,12 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 68; no caller reads its body, so it is read as empty and any bytes
-	/// after the head are left.
+	/// The answer to a mail sent (command 68): its result, 0 when the mail went out.
 	/// </summary>
 	public class SendMailReadPacket : BaseNormalPacket
 	{
+		private byte result;
+
 		public SendMailReadPacket() : base(68)
 		{
 		}
@@ -17,6 +18,12 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			this.result = stream.ReadByte(0);
+		}
+
+		public byte GetResult()
+		{
+			return this.result;
 		}
 	}
 }

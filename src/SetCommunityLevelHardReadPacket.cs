@@ -1,11 +1,15 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 181; no caller reads its body, so it is read as empty and any
-	/// bytes after the head are left.
+	/// The answer to the community level's difficulty set (command 181): its result, 0 when done, and the
+	/// difficulty, as SetCommunityLevelHardWritePacket wrote it.
 	/// </summary>
 	public class SetCommunityLevelHardReadPacket : BaseNormalPacket
 	{
+		private byte result;
+
+		private byte levelHard;
+
 		public SetCommunityLevelHardReadPacket() : base(181)
 		{
 		}
@@ -17,6 +21,18 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			this.result = stream.ReadByte(0);
+			this.levelHard = stream.ReadByte(0);
+		}
+
+		public byte GetResult()
+		{
+			return this.result;
+		}
+
+		public int GetLevelHard()
+		{
+			return this.levelHard;
 		}
 	}
 }

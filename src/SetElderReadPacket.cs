@@ -1,11 +1,14 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 120; no caller reads its body, so it is read as empty and any
-	/// bytes after the head are left.
+	/// The answer to a member made an elder (command 120): its result, 0 when done, and the member's id.
 	/// </summary>
 	public class SetElderReadPacket : BaseNormalPacket
 	{
+		private byte result;
+
+		private int memberID;
+
 		public SetElderReadPacket() : base(120)
 		{
 		}
@@ -17,6 +20,18 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			this.result = stream.ReadByte(0);
+			this.memberID = stream.ReadInt(0);
+		}
+
+		public byte GetResult()
+		{
+			return this.result;
+		}
+
+		public int GetMemberId()
+		{
+			return this.memberID;
 		}
 	}
 }

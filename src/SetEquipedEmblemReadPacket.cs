@@ -1,11 +1,15 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 208; no caller reads its body, so it is read as empty and any
-	/// bytes after the head are left.
+	/// The answer to an emblem equipped (command 208): its result, 0 when done, and the emblem's id, as
+	/// SetEquipedEmblemWritePacket named it.
 	/// </summary>
 	public class SetEquipedEmblemReadPacket : BaseNormalPacket
 	{
+		private byte result;
+
+		private int emblemID;
+
 		public SetEquipedEmblemReadPacket() : base(208)
 		{
 		}
@@ -17,6 +21,18 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			this.result = stream.ReadByte(0);
+			this.emblemID = stream.ReadInt(0);
+		}
+
+		public byte GetResult()
+		{
+			return this.result;
+		}
+
+		public int GetEmblemId()
+		{
+			return this.emblemID;
 		}
 	}
 }

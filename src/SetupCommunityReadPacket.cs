@@ -1,11 +1,15 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 124; no caller reads its body, so it is read as empty and any
-	/// bytes after the head are left.
+	/// The answer to the community's settings changed (command 124): the result, then the community as it
+	/// now is.
 	/// </summary>
 	public class SetupCommunityReadPacket : BaseNormalPacket
 	{
+		private byte result;
+
+		private CommunityItem community;
+
 		public SetupCommunityReadPacket() : base(124)
 		{
 		}
@@ -17,6 +21,20 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			this.result = stream.ReadByte(0);
+			if (this.result == 0)
+				this.community = CommunitySuggestReadPacket.ReadCommunity(stream, stream.ReadInt(0));
+		}
+
+		/// <summary>0 when it went through; the community follows only then.</summary>
+		public byte GetResult()
+		{
+			return this.result;
+		}
+
+		public CommunityItem GetCommunity()
+		{
+			return this.community;
 		}
 	}
 }

@@ -1,11 +1,12 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 165; no caller reads its body, so it is read as empty and any
-	/// bytes after the head are left.
+	/// A friend added on the server's side (command 165): the friend as the friend list reads one.
 	/// </summary>
 	public class SyncAdditionalFriendReadPacket : BaseNormalPacket
 	{
+		private FriendItemV2 friend;
+
 		public SyncAdditionalFriendReadPacket() : base(165)
 		{
 		}
@@ -17,6 +18,12 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			this.friend = QueryFriendListReadPacket.ReadFriend(stream);
+		}
+
+		public FriendItemV2 GetFriend()
+		{
+			return this.friend;
 		}
 	}
 }

@@ -1,11 +1,13 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 209; no caller reads its body, so it is read as empty and any
-	/// bytes after the head are left.
+	/// The days the player has logged in in a row (command 209): the daily bonus of the day is the one at
+	/// that count.
 	/// </summary>
 	public class SyncSerialLoginPacket : BaseNormalPacket
 	{
+		private int serialLoginDays;
+
 		public SyncSerialLoginPacket() : base(209)
 		{
 		}
@@ -17,6 +19,12 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			this.serialLoginDays = stream.ReadInt(0);
+		}
+
+		public int GetSerialLoginDays()
+		{
+			return this.serialLoginDays;
 		}
 	}
 }

@@ -1,11 +1,15 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 100; no caller reads its body, so it is read as empty and any
-	/// bytes after the head are left.
+	/// The stage bonuses (command 100): a count, then each stage's id and status (0 locked, 1 unlocked, 2
+	/// finished).
 	/// </summary>
 	public class SyncStageBonusReadPacket : BaseNormalPacket
 	{
+		private int[] stageIDs;
+
+		private byte[] statuses;
+
 		public SyncStageBonusReadPacket() : base(100)
 		{
 		}
@@ -17,6 +21,24 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			short count = stream.ReadShort(0);
+			this.stageIDs = new int[count];
+			this.statuses = new byte[count];
+			for (int i = 0; i < count; i++)
+			{
+				this.stageIDs[i] = stream.ReadInt(0);
+				this.statuses[i] = stream.ReadByte(0);
+			}
+		}
+
+		public int[] GetStageIds()
+		{
+			return this.stageIDs;
+		}
+
+		public byte[] GetStatuses()
+		{
+			return this.statuses;
 		}
 	}
 }

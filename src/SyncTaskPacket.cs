@@ -1,11 +1,15 @@
+using System.Collections.Generic;
+
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 150; no caller reads its body, so it is read as empty and any
-	/// bytes after the head are left.
+	/// The player's tasks (command 150): a count, then each task's id, name text, icon and status, in the
+	/// order TaskItem takes them.
 	/// </summary>
 	public class SyncTaskPacket : BaseNormalPacket
 	{
+		private List<TaskItem> tasks;
+
 		public SyncTaskPacket() : base(150)
 		{
 		}
@@ -17,6 +21,15 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			short count = stream.ReadShort(0);
+			this.tasks = new List<TaskItem>();
+			for (int i = 0; i < count; i++)
+				this.tasks.Add(new TaskItem(stream.ReadInt(0), stream.ReadInt(0), stream.ReadInt(0), stream.ReadByte(0)));
+		}
+
+		public List<TaskItem> GetTasks()
+		{
+			return this.tasks;
 		}
 	}
 }

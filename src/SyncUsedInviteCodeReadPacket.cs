@@ -1,11 +1,14 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 101; no caller reads its body, so it is read as empty and any
-	/// bytes after the head are left.
+	/// The player's invite code and how many players have used it (command 101).
 	/// </summary>
 	public class SyncUsedInviteCodeReadPacket : BaseNormalPacket
 	{
+		private string inviteCode;
+
+		private int invitedCount;
+
 		public SyncUsedInviteCodeReadPacket() : base(101)
 		{
 		}
@@ -17,6 +20,18 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			this.inviteCode = stream.ReadText();
+			this.invitedCount = stream.ReadInt(0);
+		}
+
+		public string GetInviteCode()
+		{
+			return this.inviteCode;
+		}
+
+		public int GetInvitedCount()
+		{
+			return this.invitedCount;
 		}
 	}
 }

@@ -13,6 +13,7 @@ namespace QuavaVan
         private const int FRAME_HEIGHT = 120;
         private const int ROW_HEIGHT = 0x87;
         private const int STATUS_NEW = 0;
+        private const int STATUS_DONE = 2;
 
         private GameObject _frame;
         private TaskItem _task;
@@ -45,6 +46,18 @@ namespace QuavaVan
         {
             CommonMenuUIData.SetLabelText(this._frame.transform.Find("TitleText"), this._task.GetNameId(), CommonMenuUIData.FontTitle, true);
             this._frame.transform.Find("NewMark").localScale = this._task.GetStatus() == STATUS_NEW ? Vector3.one : Vector3.zero;
+        }
+
+        /// <summary>
+        /// A tap on a done task takes its award; the task box drops the task once the reply marks it
+        /// taken.
+        /// </summary>
+        public override void OnTap()
+        {
+            if (this._task.GetStatus() == STATUS_DONE)
+            {
+                RequestStatusManager.GetTaskAwardRequest(this._task.GetId());
+            }
         }
 
         public void SetIcon(int iconId)

@@ -77,5 +77,24 @@ namespace QuavaVan
         {
             return tasks;
         }
+
+        /// <summary>The task list as the server's task sync gives it.</summary>
+        public static void SetTaskList(List<TaskItem> list)
+        {
+            tasks.Clear();
+            tasks.AddRange(list);
+        }
+
+        /// <summary>A task's award is taken: the task is done and taken (status 3).</summary>
+        public static void SetTaskAwarded(int taskId)
+        {
+            foreach (TaskItem task in tasks)
+            {
+                if (task.GetId() == taskId)
+                {
+                    task.SetStatus(3);
+                }
+            }
+        }
     }
 }

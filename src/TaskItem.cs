@@ -40,5 +40,10 @@ namespace QuavaVan
         {
             return this._status;
         }
+
+        public void SetStatus(int status)
+        {
+            this._status = status;
+        }
     }
 }
