@@ -3,6 +3,9 @@
 // scene objects that this class looks up by name as blank placeholders (the scene is not written),
 // runs frames through the engine stand-in's frame entry, and the log is printed as it goes. When the
 // code loads a scene whose starting class is known, the host starts that class, as the scene would.
+// It starts the game server's stand-in (stubs/GameServer) and points the program at it through
+// QUAVAVAN_SERVER_HOST, unless that setting is given, and plays the player who passes the title screen.
+// The tests start the program through Start and Frame (tests/Boot.cs).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -39,29 +42,74 @@ public static class Program
         { "MainMenu", "MonoMainMenuTab" },
     };
 
+    static string level;
+    static bool pressed;
+
     public static int Main(string[] args)
     {
         string name = "MonoGameEntry";
-        int frames = 60;
+        int frames = 150;
         for (int i = 0; i < args.Length; i++)
         {
             if (args[i] == "--frames" && i + 1 < args.Length) frames = int.Parse(args[++i]);
             else name = args[i];
         }
+        // The game server's stand-in, on this machine, unless the setting names a server.
+        GameServer server = null;
+        if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("QUAVAVAN_SERVER_HOST")))
+        {
+            server = new GameServer();
+            Environment.SetEnvironmentVariable("QUAVAVAN_SERVER_HOST", server.Host);
+            Console.WriteLine("game server stand-in at " + server.Host);
+        }
         if (!Start(name)) return 1;
-        string level = Application.loadedLevelName;
         for (int f = 0; f < frames; f++)
         {
-            StandIn.Frame(1f / 30f);
-            if (Application.loadedLevelName == level) continue;
-            level = Application.loadedLevelName;
-            Console.WriteLine("scene " + level + " loaded");
-            if (SceneClasses.TryGetValue(level, out string next)) Start(next);
+            Frame(1f / 30f);
+            System.Threading.Thread.Sleep(10);
         }
         Console.WriteLine("ran " + frames + " frames from " + name + "; scene: " + Application.loadedLevelName);
+        if (server != null)
+        {
+            Console.WriteLine("the game server stand-in received: " + string.Join(", ", server.Received));
+            server.Dispose();
+        }
         return 0;
     }
 
+    // One frame as the engine runs it, the player passing the title screen; a scene loaded by name starts its class.
+    public static void Frame(float deltaTime)
+    {
+        PassTitleScreen();
+        StandIn.Frame(deltaTime);
+        if (Application.loadedLevelName == level) return;
+        level = Application.loadedLevelName;
+        Console.WriteLine("scene " + level + " loaded");
+        if (SceneClasses.TryGetValue(level, out string next)) Start(next);
+    }
+
+    // The player on the title screen: agrees to the terms, picks the first server and touches to enter.
+    static void PassTitleScreen()
+    {
+        if (Application.loadedLevelName != "IndexMenu") return;
+        GameObject terms = GameObject.FindWithTag("UserTermsWindow"), serverBox = GameObject.FindWithTag("ServerBoxPageManager");
+        if (terms != null || serverBox != null)
+        {
+            Transform button = terms != null ? terms.transform.Find("AcceptButton") : serverBox.transform.Find("ScrollerView/ServerFrameButton(Clone)/ChooseButton");
+            Touch(button.position, (pressed = !pressed) ? TouchPhase.Began : TouchPhase.Ended);
+        }
+        else if (GameObject.FindWithTag("TouchToContinue") != null)
+            Touch(Vector3.zero, TouchPhase.Began);
+    }
+
+    // A touch on the screen's point where a menu object stands.
+    public static void Touch(Vector3 p, TouchPhase phase)
+    {
+        Vector2 at = new Vector2((p.x / QuavaVan.GlobalVars.GetRealWidth() + 0.5f) * Screen.width, (p.y / QuavaVan.GlobalVars.GetRealHeight() + 0.5f) * Screen.height);
+        Input.SetTouch(new Touch { position = at, phase = phase });
+    }
+
+    // Starts the named class on its carrier with the scene objects it finds by name, as its scene would.
     public static bool Start(string name)
     {
         Assembly game = Assembly.Load("QuavaVan");
@@ -77,6 +125,7 @@ public static class Program
         if (carrier != null) carrierObject.tag = carrier;
         if (type.Name == "MonoMainMenuTab") MainMenuTabBar(carrierObject);
         carrierObject.AddComponent(type);
+        level = Application.loadedLevelName;
         return true;
     }
 

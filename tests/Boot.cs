@@ -1,0 +1,90 @@
+using System;
+using System.Threading;
+using UnityEngine;
+
+namespace QuavaVan.Tests
+{
+    // The shared test boot: the game server's stand-in on this machine, the program pointed at it
+    // (QUAVAVAN_SERVER_HOST), started from MonoGameEntry and run as the host runs it (host/Program.cs),
+    // through the title screen and login to the MainMenu scene. A test sets reply bodies and pushes packets
+    // on Server, built with the client's own WriteStream (Body). Dispose stops it all.
+    //     using (Boot boot = new Boot()) { boot.Server.SetReply(192, Boot.Body(w => ...)); boot.ToMainMenu(); ... }
+    public sealed class Boot : IDisposable
+    {
+        public readonly GameServer Server = new GameServer();
+        readonly string setHost = Environment.GetEnvironmentVariable("QUAVAVAN_SERVER_HOST");
+
+        public Boot()
+        {
+            StandIn.Reset();
+            RequestStatusManager.ForceResetAllRequest();
+            Environment.SetEnvironmentVariable("QUAVAVAN_SERVER_HOST", Server.Host);
+        }
+
+        /// <summary>Starts the program at its entry scene, as the host does.</summary>
+        public void Start()
+        {
+            Assert(Program.Start("MonoGameEntry"), "MonoGameEntry did not start");
+        }
+
+        /// <summary>Starts the program and runs it through the title screen and login to the MainMenu scene.</summary>
+        public void ToMainMenu()
+        {
+            Start();
+            Assert(Until(() => Application.loadedLevelName == "MainMenu"), "the MainMenu scene was not reached; scene: " + Application.loadedLevelName);
+            Assert(MonoNetworkManagerV2.GetInstance().IsLogin(), "not logged in");
+        }
+
+        /// <summary>Runs frames as the host does until done holds, at most the given seconds; whether it holds.</summary>
+        public static bool Until(Func<bool> done, double seconds = 10)
+        {
+            for (DateTime end = DateTime.UtcNow.AddSeconds(seconds); !done() && DateTime.UtcNow < end; Thread.Sleep(5))
+                Program.Frame(1f / 30f);
+            return done();
+        }
+
+        /// <summary>Runs the given number of frames as the host does.</summary>
+        public static void Frames(int n)
+        {
+            for (int i = 0; i < n; i++)
+            {
+                Program.Frame(1f / 30f);
+                Thread.Sleep(5);
+            }
+        }
+
+        /// <summary>A tap (down, then up) on the point of the screen where a menu object stands.</summary>
+        public static void Tap(GameObject target)
+        {
+            Program.Touch(target.transform.position, TouchPhase.Began);
+            Frames(1);
+            Program.Touch(target.transform.position, TouchPhase.Ended);
+            Frames(1);
+        }
+
+        /// <summary>A packet body as the client's own WriteStream writes it.</summary>
+        public static byte[] Body(Action<WriteStream> write)
+        {
+            byte[] data = new byte[32768];
+            WriteStream stream = new WriteStream(data, (uint)data.Length);
+            write(stream);
+            Array.Resize(ref data, (int)stream.GetBufferLen());
+            return data;
+        }
+
+        static void Assert(bool holds, string message)
+        {
+            Xunit.Assert.True(holds, message);
+        }
+
+        public void Dispose()
+        {
+            if (GameObject.FindWithTag("NetworkManagerV2") != null)
+                MonoNetworkManagerV2.GetInstance().Destory();
+            Server.Dispose();
+            Environment.SetEnvironmentVariable("QUAVAVAN_SERVER_HOST", setHost);
+            RequestStatusManager.ForceResetAllRequest();
+            StandIn.Reset();
+        }
+    }
+}
