@@ -128,5 +128,15 @@ public class BossItem
     public int GetPlayerScore() { return playerScore; }
     public int GetPlayerScoreNum() { return playerScoreNum; }
     public int[] GetWorldBossRequestVersionList() { return requestVersions; }
+
+    /// <summary>The player's standing, which the world boss sync sends after the boss.</summary>
+    public void SetStanding(int fights, int group, int form, int score, int scoreNum, int[] versions) {
+        fightCount = fights;
+        groupId = group;
+        bossForm = form;
+        playerScore = score;
+        playerScoreNum = scoreNum;
+        requestVersions = versions;
+    }
 }
 }

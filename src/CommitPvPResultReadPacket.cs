@@ -1,11 +1,13 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 169; no caller reads its body, so it is read as empty and any
-	/// bytes after the head are left.
+	/// The reply to CommitPvPResultWritePacket (168), sent by the server as command 169: the
+	/// committed fight as the log holds it.
 	/// </summary>
 	public class CommitPvPResultReadPacket : BaseNormalPacket
 	{
+		private PvPLogItem fight;
+
 		public CommitPvPResultReadPacket() : base(169)
 		{
 		}
@@ -17,6 +19,12 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			this.fight = PvPLogItem.Read(stream);
+		}
+
+		public PvPLogItem GetFight()
+		{
+			return this.fight;
 		}
 	}
 }

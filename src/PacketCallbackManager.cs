@@ -486,6 +486,24 @@ namespace QuavaVan
 				case SignUpFactionReadPacket p:
 					FactionBattleGeneralLogic.SetFactionItems(FactionBattleGeneralLogic.GetFactionItems(), p.GetFactionID());
 					break;
+				case SyncWorldBossReadPacket p:
+					if (p.GetBossItem() != null)
+						WorldBossGeneralLogic.SetBossItem(p.GetBossItem());
+					break;
+				case SyncWorldBossRankReadPacket p:
+					WorldBossGeneralLogic.UpdateRankList(p.RankingType, p.RankDataVersion, p.RankPlayerItems);
+					UnityEngine.GameObject worldBossRankBox = UnityEngine.GameObject.FindWithTag("WorldBossRankBoxPageManager");
+					if (worldBossRankBox != null)
+						worldBossRankBox.GetComponent<MonoWorldBossRankBoxPageManager>().ShowRankList(p.RankingType, p.RankDataVersion, p.RankPlayerItems);
+					break;
+				case GetPvPLogReadPacket p:
+					PvPGeneralLogic.SetLog(p.GetFights());
+					PacketCallbackManager.RedrawPvPLog();
+					break;
+				case CommitPvPResultReadPacket p:
+					PvPGeneralLogic.AddLog(p.GetFight());
+					PacketCallbackManager.RedrawPvPLog();
+					break;
 				case GetDeepSeaRankReadPacket p:
 					DeepSeaGeneralLogic.yom(p.RankType, p.RankPlayerItems);
 					UnityEngine.GameObject deepSeaRankBox = UnityEngine.GameObject.FindWithTag("DeepSeaRankBoxPageManager");
@@ -570,6 +588,13 @@ namespace QuavaVan
 		{
 			if (UnityEngine.GameObject.Find("TaskBoxPageManager") != null)
 				UnityEngine.GameObject.Find("TaskBoxPageManager").GetComponent<MonoTaskBoxPageManager>().Refresh();
+		}
+
+		private static void RedrawPvPLog()
+		{
+			UnityEngine.GameObject pvpLog = UnityEngine.GameObject.Find("PvPLogBoxScroller");
+			if (pvpLog != null)
+				pvpLog.GetComponent<MonoPvPLogBoxManager>().Init();
 		}
 
 		/// <summary>
