@@ -1,8 +1,8 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Evolves one equipment into another with the given materials; the reply has the same command and
-	/// no body that is read.
+	/// Evolves one equipment into another with the given materials; the reply has the same command:
+	/// the evolved item (a bag sync's body) and the items used up, the one evolved among them.
 	/// </summary>
 	public class EquipmentEvoUpPacket : BaseNormalPacket
 	{
@@ -32,8 +32,19 @@ namespace QuavaVan
 				stream.WriteInt(this.materialIDs[i]);
 		}
 
+		public SyncPackDataPacket item = new SyncPackDataPacket();
+
 		public override void toRPacket(ReadStream stream)
 		{
+			this.item.toRPacket(stream);
+			this.materialIDs = new int[stream.ReadShort(0)];
+			for (int i = 0; i < this.materialIDs.Length; i++)
+				this.materialIDs[i] = stream.ReadInt(0);
+		}
+
+		public int[] GetMaterialIDs()
+		{
+			return this.materialIDs;
 		}
 	}
 }

@@ -44,11 +44,12 @@ namespace QuavaVan
         }
 
         /// <summary>
-        /// Wraps the given frame object, or makes one from the prefab when it is null.
+        /// Wraps the given frame object, or makes one from the prefab when it is null; the id is a
+        /// bag item's uid, whose item the frame shows.
         /// </summary>
         public EquipmentFrame(OnClickEquipmentFrame onClick, int id, GameObject frameObject)
         {
-            Build(onClick, id, null, frameObject);
+            Build(onClick, id, EquipmentGeneralLogic.GetEquipment(id), frameObject);
         }
 
         public EquipmentFrame(OnClickEquipmentFrame onClick, int id, EquipmentMetaBase meta, int fid = 0)

@@ -1266,7 +1266,8 @@ namespace QuavaVan
         // puts the current challenge first), the save after the server is told, and the weakest
         // owned item of a type as the default a suit falls back to.
         public static bool ytc(EquipmentMetaBase meta) { return HaveRedPointOfSuitShow(meta); }
-        public static bool ytd(EquipmentMetaBase meta) { return DoShowSuitRedPoint(meta); }
+        // Whether the item evolves: the detail page's evolve button asks it for the items the evolve box lists.
+        public static bool ytd(EquipmentMetaBase meta) { return CheckIfCanEvoUpEquipment(meta); }
         public static void yte() { _SortList(); }
         public static void aqby() { Save(); }
         public static int aqbv(int type) { return GetEquipIdByWeaponType(type); }

@@ -170,7 +170,7 @@ namespace QuavaVan
 		public int GetMaterialID() { return this.GetId(); }
 		public int EntityId() { return this.GetGid(); }
 		public int GetUID() { return this.GetGid(); }
-		public int dbID { get { return this.GetGid(); } }
+		public int dbID { get { return this.GetId(); } }
 		public int Level { get { return this.GetLevel(); } }
 		public int Lv { get { return this.GetLevel(); } }
 		public int getEquipLevel() { return this.GetLevel(); }
@@ -313,6 +313,7 @@ namespace QuavaVan
 		protected bool locked;
 
 		public bool IsLock() { return this.locked; }
+		public void SetLock(bool value) { this.locked = value; }
 		public bool IsProtected() { return this.locked; }
 		
 		/// <summary>

@@ -1,8 +1,8 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 74; no caller reads its body, so it is read as empty and any bytes
-	/// after the head are left.
+	/// Sent by the server as command 74 when the pack is expanded: the pack's new capacity and the
+	/// hard coins the player then holds.
 	/// </summary>
 	public class ExpandPackPacket : BaseNormalPacket
 	{
@@ -15,8 +15,14 @@ namespace QuavaVan
 			throw new MoleExceptions.InvalidStateException();
 		}
 
+		public int capacity;
+
+		public int hardCoin;
+
 		public override void toRPacket(ReadStream stream)
 		{
+			this.capacity = stream.ReadShort(0);
+			this.hardCoin = stream.ReadInt(0);
 		}
 	}
 }

@@ -230,7 +230,10 @@ namespace QuavaVan
         private static readonly DateTime Epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
         public static int GetCurrentUnixTimestamp() { return (int)(DateTime.UtcNow - Epoch).TotalSeconds; }
-        public static int GetServerTime() { return GetCurrentUnixTimestamp(); }
+        // How far the server's clock (its time sync) is ahead of this device's.
+        private static int serverTimeOffset;
+        public static void SetServerTime(int serverTime) { serverTimeOffset = serverTime - GetCurrentUnixTimestamp(); }
+        public static int GetServerTime() { return GetCurrentUnixTimestamp() + serverTimeOffset; }
         public static int auw() { return GetCurrentUnixTimestamp(); }
         public static DateTime TimeStampToDateTime(long timestamp) { return Epoch.AddSeconds(timestamp); }
         public static DateTime TimestampToDateTime(long timestamp) { return TimeStampToDateTime(timestamp); }

@@ -760,7 +760,7 @@ namespace QuavaVan
             // The page is still destroyed.
             if (_meta.GetItemType() == 8)
             {
-                RequestStatusManager.RequestEvolveStatus(_meta.dbID);
+                RequestStatusManager.RequestEvolveStatus(_meta.GetUID());
             }
             else if (_materialsDict.ContainsKey(_currEvolveIndex))
             {

@@ -803,6 +803,11 @@ namespace QuavaVan
 					packet = new InsideWorldChangeLineWritePacket();
 					break;
 				}
+				case 313:
+				{
+					packet = new UpdatePackItemProtectionPacket();
+					break;
+				}
 				case 280:
 				{
 					packet = new IAPReceiptWaitPacket();

@@ -118,9 +118,82 @@ namespace QuavaVan
 					}
 					PlayerGeneralLogicV2.aabq(p.GetCurSuit() + 1);
 					break;
+				case EquipmentPowerUpPacket p:
+					// The power-up page sent it and closed; its animation page goes on to the result page.
+					PacketCallbackManager.SyncPack(p.item);
+					PacketCallbackManager.RemoveItems(p.GetMaterialIDs());
+					if (UnityEngine.GameObject.FindWithTag("EquipmentPowerUpAniManager") == null)
+						UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadResource("MenusV2/Equipment/EquipmentPowerUpAniManager")).name = "EquipmentPowerUpAniManager";
+					UnityEngine.GameObject.FindWithTag("EquipmentPowerUpAniManager").GetComponent<MonoEquipmentPowerUpAniPageManager>().Init(p.GetEquipmentUID(), MonoEquipmentPowerUpAniPageManager.FROM_POWER_UP_TO_POWER_UP_ANI, p.expAddRatioType);
+					break;
+				case EquipmentEvoUpPacket p:
+					// The evolve page sent it and closed; its animation page goes on to the evolved item's show page.
+					PacketCallbackManager.RemoveItems(p.GetMaterialIDs());
+					PacketCallbackManager.SyncPack(p.item);
+					if (p.item.GetEquipments().Count > 0)
+					{
+						if (UnityEngine.GameObject.FindWithTag("EquipmentEvoUpAniManager") == null)
+							UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadResource("MenusV2/Equipment/EquipmentEvoUpAniManager")).name = "EquipmentEvoUpAniManager";
+						UnityEngine.GameObject.FindWithTag("EquipmentEvoUpAniManager").GetComponent<MonoEquipmentEvoUpAniPageManager>().Init(p.item.GetEquipments()[0].EntityId(), MonoEquipmentEvoUpAniPageManager.FROM_EVO_UP_TO_EVO_UP_ANI);
+					}
+					break;
+				case ExpandPackPacket p:
+					EquipmentGeneralLogic.SetRemainNum(p.capacity);
+					PlayerGeneralLogicV2.aabd(p.hardCoin);
+					PacketCallbackManager.RefreshBag();
+					break;
+				case UpdatePackItemProtectionPacket p:
+					if (EquipmentGeneralLogic.GetEquipment(p.GetEquipmentUID()) != null)
+						EquipmentGeneralLogic.GetEquipment(p.GetEquipmentUID()).SetLock(p.IsLocked());
+					PacketCallbackManager.RefreshBag();
+					break;
+				case GetDecomposeInfoReadPacket p:
+					// What breaking the item down gives, for the detail page's break down button to confirm.
+					if (p.GetRetCode() == (short)GetDecomposeInfoReadPacket.RetStats.Success)
+						CommonMenuUIData.jkr("MenusV2/Equipment/BreakDownEquipmentRewardDialog", "BreakDownEquipmentRewardDialog").GetComponent<MonoEquipmentBreakDownDialog>().Init(p);
+					break;
+				case DecomposeReadPacket p:
+					// The item is gone and its coins given; the items it gave came in the bag's sync.
+					if (p.GetRetCode() == (short)GetDecomposeInfoReadPacket.RetStats.Success)
+					{
+						EquipmentGeneralLogic.RemoveByEntityID(p.GetEquipmentId());
+						PlayerGeneralLogicV2.aabe(PlayerGeneralLogicV2.aabf() + p.GetCoinCount());
+						if (UnityEngine.GameObject.FindWithTag("BreakDownEquipmentRewardDialog") != null)
+							UnityEngine.GameObject.FindWithTag("BreakDownEquipmentRewardDialog").GetComponent<MonoEquipmentBreakDownDialog>().ShowAniPage(p);
+					}
+					break;
+				case QueryPlayerDataReadPacket p:
+					PlayerGeneralLogicV2.aaay(p.userId);
+					PlayerGeneralLogicV2.aaaz(p.level);
+					PlayerGeneralLogicV2.aaba(p.exp);
+					PlayerGeneralLogicV2.aabb(p.stamina);
+					PlayerGeneralLogicV2.aabc(p.staminaSeconds);
+					PlayerGeneralLogicV2.aabd(p.hardCoin);
+					PlayerGeneralLogicV2.aabe(p.softCoin);
+					PlayerGeneralLogicV2.aabt(p.friendPoint);
+					break;
+				case SyncTimePacket p:
+					GlobalVars.SetServerTime(p.serverTime);
+					break;
+				case SyncVIPReadPacket p:
+					VIPGeneralLogic.SetCurVIPLevel(p.vipLevel);
+					VIPGeneralLogic.SetCurAccumulatedXBuyAmount(p.accumulatedBuyAmount);
+					VIPGeneralLogic.SetCurRationPurchasedNum(p.rationPurchasedNum);
+					VIPGeneralLogic.SetNumOfBonusUntaken(p.bonusUntaken);
+					VIPGeneralLogic.SetSexOrderRefreshTimeUsed(p.orderRefreshUsed);
+					VIPGeneralLogic.SetNextSexOrderRefreshTime(p.nextOrderRefreshTime);
+					VIPGeneralLogic.SetNextXBuyID(p.nextBuyId);
+					VIPGeneralLogic.SetHardRevive(p.hardRevive);
+					break;
+				case RechargeStaminaPacket p:
+					PlayerGeneralLogicV2.aabb(p.stamina);
+					PlayerGeneralLogicV2.aabd(p.hardCoin);
+					break;
+				case PowerUpEventReadPacket p:
+					PowerUpEventGeneralLogic.SetEvent(p.doubleStarUsable, p.hintTextId, p.endTime);
+					break;
 				case SellPackItemPacket p:
-					for (int i = 0; i < p.GetItemIDs().Count; i++)
-						EquipmentGeneralLogic.RemoveByEntityID(p.GetItemIDs()[i]);
+					PacketCallbackManager.RemoveItems(p.GetItemIDs().ToArray());
 					PlayerGeneralLogicV2.aabe(p.GetSoftCoin());
 					PacketCallbackManager.RefreshBag();
 					break;
@@ -616,6 +689,12 @@ namespace QuavaVan
 			EquipmentGeneralLogic.SetRemainNum(p.GetPackTotalCount());
 			EquipmentGeneralLogic.yte();
 			PacketCallbackManager.RefreshBag();
+		}
+
+		private static void RemoveItems(int[] itemIDs)
+		{
+			for (int i = 0; i < itemIDs.Length; i++)
+				EquipmentGeneralLogic.RemoveByEntityID(itemIDs[i]);
 		}
 
 		/// <summary>The bag page, when open, shows the bag as it now is.</summary>

@@ -14,6 +14,13 @@ namespace QuavaVan
         // Unix seconds.
         private static int _eventEndTime = 0;
 
+        public static void SetEvent(bool doubleStarUsable, int hintTextId, int endTime)
+        {
+            _doubleStarUsable = doubleStarUsable;
+            _usablePackageHintTextId = hintTextId;
+            _eventEndTime = endTime;
+        }
+
         public static bool bDoubleStarUsable()
         {
             return _doubleStarUsable;

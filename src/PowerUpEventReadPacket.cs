@@ -1,8 +1,8 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 155; no caller reads its body, so it is read as empty and any
-	/// bytes after the head are left.
+	/// Sent by the server as command 155: the power-up event (PowerUpEventGeneralLogic): whether its
+	/// double-star materials can be used, its hint's text id and its end, in Unix seconds.
 	/// </summary>
 	public class PowerUpEventReadPacket : BaseNormalPacket
 	{
@@ -15,8 +15,17 @@ namespace QuavaVan
 			throw new MoleExceptions.InvalidStateException();
 		}
 
+		public bool doubleStarUsable;
+
+		public int hintTextId;
+
+		public int endTime;
+
 		public override void toRPacket(ReadStream stream)
 		{
+			this.doubleStarUsable = stream.ReadByte(0) != 0;
+			this.hintTextId = stream.ReadInt(0);
+			this.endTime = stream.ReadInt(0);
 		}
 	}
 }

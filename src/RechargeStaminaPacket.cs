@@ -1,7 +1,8 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Recharges the stamina; the reply has the same command.
+	/// Recharges the stamina; the reply has the same command and holds the stamina and the hard coins
+	/// (crystals) the player then has.
 	/// </summary>
 	public class RechargeStaminaPacket : BaseNormalPacket
 	{
@@ -13,8 +14,14 @@ namespace QuavaVan
 		{
 		}
 
+		public int stamina;
+
+		public int hardCoin;
+
 		public override void toRPacket(ReadStream stream)
 		{
+			this.stamina = stream.ReadShort(0);
+			this.hardCoin = stream.ReadInt(0);
 		}
 	}
 }

@@ -1,8 +1,8 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 29; no caller reads its body, so it is read as empty and any bytes
-	/// after the head are left.
+	/// Sent by the server as command 29: the server's time, in Unix seconds, which the game's time
+	/// (GlobalVars.GetServerTime) follows.
 	/// </summary>
 	public class SyncTimePacket : BaseNormalPacket
 	{
@@ -15,8 +15,11 @@ namespace QuavaVan
 			throw new MoleExceptions.InvalidStateException();
 		}
 
+		public int serverTime;
+
 		public override void toRPacket(ReadStream stream)
 		{
+			this.serverTime = stream.ReadInt(0);
 		}
 	}
 }

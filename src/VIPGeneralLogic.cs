@@ -145,6 +145,10 @@ namespace QuavaVan {
             return result;
         }
 
+        public static void SetHardRevive(int v) {
+            hard_revive_left = v;
+        }
+
         public static int GetHardRevive() {
             return hard_revive_left;
         }
