@@ -14,6 +14,7 @@ namespace QuavaVan.Tests
 		{
 			using (Boot boot = new Boot())
 			{
+				boot.Server.SetReply(75, Boot.Body(w => { w.WriteShort(5); w.WriteInt(0); })); // the stamina and crystals after it
 				boot.ToMainMenu();
 				Assert.Equal(new[] { 6, 1 }, boot.Server.Received.Take(2));
 
