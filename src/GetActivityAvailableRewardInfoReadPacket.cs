@@ -3,8 +3,8 @@ using System.Collections.Generic;
 namespace QuavaVan
 {
 	/// <summary>
-	/// The rewards of an activity that may be taken. The reward items are the game data's; the packet
-	/// sends none, so the list stays empty.
+	/// The rewards of an activity that may be taken, the reply to
+	/// GetActivityAvailableRewardInfoWritePacket (289): their count, then each reward line.
 	/// </summary>
 	public class GetActivityAvailableRewardInfoReadPacket : BaseNormalPacket
 	{
@@ -22,6 +22,10 @@ namespace QuavaVan
 		public override void toRPacket(ReadStream stream)
 		{
 			this.rewardItems = new List<RankRewardItem>();
+			for (int i = stream.ReadShort(0); i > 0; i--)
+			{
+				this.rewardItems.Add(RankRewardItem.Read(stream));
+			}
 		}
 
 		public List<RankRewardItem> RewardItems

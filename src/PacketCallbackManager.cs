@@ -357,6 +357,9 @@ namespace QuavaVan
 					break;
 				case GetActivityAvailableRewardInfoReadPacket p:
 					CarnivalGeneralLogic.SetAvailableRewards(p);
+					// The carnival status button asked for them (289): its panel opens on the map.
+					if (UnityEngine.GameObject.FindWithTag("MapPageManager") != null)
+						UnityEngine.GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadCarnivalStatusPanel();
 					break;
 				case QueryFriendListReadPacket p:
 					FriendGeneralLogicV2.SetFriendList(p.GetFriends());

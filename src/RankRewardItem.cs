@@ -86,6 +86,25 @@ namespace QuavaVan
             get { return this._rewardItems; }
         }
 
+        /// <summary>
+        /// Reads one reward line as a reply sends it: its number, kind, rank, points and level, then
+        /// its rewards, led by their count, each as RewardItem reads itself.
+        /// </summary>
+        public static RankRewardItem Read(ReadStream stream)
+        {
+            int no = stream.ReadInt(0);
+            int type = stream.ReadByte(0);
+            int rank = stream.ReadInt(0);
+            int point = stream.ReadInt(0);
+            int level = stream.ReadInt(0);
+            List<RewardItem> rewards = new List<RewardItem>();
+            for (int i = stream.ReadShort(0); i > 0; i--)
+            {
+                rewards.Add(RewardItem.FromStream(stream));
+            }
+            return new RankRewardItem(no, type, rank, point, level, rewards);
+        }
+
         // The kind under the names the events' logic reads it by.
         public int zca() { return GetCondition(); }
         public int GetItemType() { return GetCondition(); }
