@@ -107,6 +107,12 @@ namespace QuavaVan
             return false;
         }
 
+        /// <summary>The time the last chance was received, as the chance reply names it.</summary>
+        public static void SetLastReceiveTime(DateTime receiveTime)
+        {
+            mLastReceiveTime = receiveTime;
+        }
+
         public static void UpdateLastPlayTime()
         {
             mLastPlayTime = DateTime.Now;

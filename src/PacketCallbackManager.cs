@@ -580,6 +580,10 @@ namespace QuavaVan
 					PvPGeneralLogic.AddLog(p.GetFight());
 					PacketCallbackManager.RedrawPvPLog();
 					break;
+				case MapMiniGameChanceReadPacket p:
+					MapMiniGameGeneralLogic.SetHitCount(p.GetChance());
+					MapMiniGameGeneralLogic.SetLastReceiveTime(GlobalVars.TimestampToDateTime(p.GetLastReceiveTime()).ToLocalTime());
+					break;
 				case GetDeepSeaRankReadPacket p:
 					DeepSeaGeneralLogic.yom(p.RankType, p.RankPlayerItems);
 					UnityEngine.GameObject deepSeaRankBox = UnityEngine.GameObject.FindWithTag("DeepSeaRankBoxPageManager");
