@@ -70,6 +70,8 @@ namespace QuavaVan
       }
       else
       {
+        // No bundle sync here, so the text table is loaded now, as the sync's step would.
+        LocalizationGeneralLogicData.LoadTextMap();
         _canEnterIndex = true;
       }
     }
