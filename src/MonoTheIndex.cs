@@ -402,6 +402,11 @@ namespace QuavaVan
 			// advances at once.
 			if (GameObject.FindWithTag("ServerBoxPageManager") == null)
 			{
+				// On a first start the login button waits for the server list that the box loads.
+				if (m_LoginButton == null && TheBaseAccountManager.GetInstance().IsSupportAccountSys())
+				{
+					ShowLoginButton();
+				}
 				DoNextFunction();
 			}
 		}
