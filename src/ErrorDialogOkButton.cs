@@ -13,6 +13,8 @@ namespace QuavaVan
         public ErrorDialogOkButton(Transform tf) : base(tf, null)
         {
             this._button = tf;
+            // The touch point that other buttons read is withheld while an error dialog is up, this one included.
+            this.SetIsQTEButtonTrue();
         }
 
         public override void OnTap()
