@@ -64,7 +64,7 @@ namespace QuavaVan
         public static readonly int platformType = VersionInfo.PlatID.Gp;
         public static readonly int SelectChanel = 0;
         public static readonly int SELECT_PAY_CHANNEL = 0;
-        public static readonly int SELECT_BB_LEVEL = 1;
+        public static readonly int SELECT_BB_LEVEL = 21;
         public static readonly int atw = 1;
         public static readonly int GM_TYPE = 0;
         public static readonly int SERVER_INFO = 1;

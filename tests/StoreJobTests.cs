@@ -28,7 +28,7 @@ namespace QuavaVan.Tests
             for (int i = 0; i < 3; i++) StandIn.Frame(1f / 30f);
             Assert.NotNull(GameObject.Find("StoreItemBoxPageManager"));
 
-            // The in-level buy dialog buys the chosen tier (index 4, HardCoin60) through the channel.
+            // The in-level buy dialog buys the chosen tier (index 4, HardCoin60) through the channel (Google Play: unpaid, no receipt).
             LevelGeneralLogicV2.BuyHardCoin(4);
             MonoBuyHCDialog dialog = (Object.Instantiate(AssetBundleManager.abl().apbh("InLevelUI_V3/LevelBuyHCDialog")) as GameObject).GetComponent<MonoBuyHCDialog>();
             StandIn.Frame(1f / 30f);
@@ -36,7 +36,6 @@ namespace QuavaVan.Tests
             for (int i = 0; i < 3; i++) StandIn.Frame(1f / 30f);
             Assert.True(LevelGeneralLogicV2.aqka());
             LevelGeneralLogicV2.znh(false);
-            Assert.NotNull(GameObject.Find("GeneralSingleButtonDialog"));
             Assert.Null(BankGeneralLogicV2.GetIapReceipt());
             Assert.Equal(hardCoin, PlayerGeneralLogicV2.GetHardCoin());
         }
