@@ -72,6 +72,9 @@ namespace QuavaVan
 						manager.Connect();
 					}
 					break;
+				case RegisterReadPacket p:
+					RequestStatusManager.SetFinished(requestID, p.GetResult());
+					break;
 				case PlayerLoginPacket _:
 					// Logged in from the title screen: on to the scene set for after it, through the loading screen.
 					if (UnityEngine.GameObject.Find("IndexLoading") != null)

@@ -1,13 +1,16 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 4; no caller reads its body, so it is read as empty and any bytes
-	/// after the head are left.
+	/// Sent by the server as command 4, the reply to a register (request 10). It carries one result
+	/// byte: 0 for a success, else the error code that the account handler's refusal branch shows.
 	/// </summary>
 	public class RegisterReadPacket : BaseNormalPacket
 	{
+		private byte result;
+
 		public RegisterReadPacket() : base(4)
 		{
+			this.result = 0;
 		}
 
 		public override void toSPacket(WriteStream stream)
@@ -17,6 +20,12 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			this.result = stream.afzq(this.result);
+		}
+
+		public int GetResult()
+		{
+			return (int)this.result;
 		}
 	}
 }
