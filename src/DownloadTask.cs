@@ -46,13 +46,13 @@ namespace QuavaVan
 		public bool IsFinished { get; private set; }
 
 		/// <summary>
-		/// The server's address of the file: the bundle folder of this machine's game server
-		/// (GlobalVars.SERVER_HOST), under the package's folder when it has one.
+		/// The server's address of the file: the bundle folder on the game server's host (its HTTP
+		/// side, as the version files), under the package's folder when it has one.
 		/// </summary>
 		public string GetURL()
 		{
 			string package = string.IsNullOrEmpty(this._fileInfo.PackageName) ? string.Empty : this._fileInfo.PackageName + "/";
-			return "http://" + GlobalVars.SERVER_HOST + "/AssetBundles/" + package + this._fileInfo.FileName;
+			return "http://" + ServerGeneralLogic.aqrv() + "/AssetBundles/" + package + this._fileInfo.FileName;
 		}
 
 		public IEnumerator Download()
