@@ -35,9 +35,10 @@ namespace QuavaVan.Tests
         [Fact]
         public void EntryLoadsTheTitleScreenWhoseTermsAndServerBoxLeadToTheTouchToEnter()
         {
-            // A first start: the terms not yet agreed, no server list loaded.
+            // A first start: the terms not yet agreed, no server list loaded, the title screen not yet visited.
             PlayerPrefs.DeleteKey("Have_Agree_User_Terms");
             ServerGeneralLogicData.serverID = null;
+            typeof(MonoTheIndex).GetField("ONLY_AFTER_SPLASH", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, true);
             StartScene(typeof(MonoGameEntry), "MonoGameEntry", "IndexLogoIPhone5", "IndexLogoIPad");
             Frames(2);
             Assert.Equal("IndexMenu", Application.loadedLevelName);
