@@ -20,7 +20,7 @@ namespace QuavaVan
             }
         }
 
-        /// <summary>Makes the local profile: every missing saved value gets its default, the bank's, the VIP level's and the map's saved stages included, the pet explorers', and the stage info and achievement tables the map and task pages read.</summary>
+        /// <summary>Makes the local profile: every missing saved value gets its default, the bank's, the VIP level's and the map's saved stages included, the pet explorers', and the stage info and achievement tables the map and task pages read; the chat, community, emblem, daily bonus and sign-in, carnival, story, deep sea, world boss, tutorial and weak-guide logics start empty.</summary>
         public static void InitLocalCustomUser()
         {
             PlayerGeneralLogicV2.aaay();
@@ -30,6 +30,18 @@ namespace QuavaVan
             StageInfoGeneralLogicData.Load();
             AchievementGeneralLogic.Init();
             PetExplorerGeneralLogic.Load();
+            // The logics that the menus, their dialogs and the special modes read, each with its tables.
+            ChatGeneralLogic.InitLogicInfo();
+            CommunityGeneralLogic.yma();
+            EmblemGeneralLogic.yoz();
+            DailyBonusGeneralLogic.ynr();
+            DailySignInGeneralLogic.yob();
+            CarnivalGeneralLogic.InitLogicInfo();
+            AdditionalStoryGeneralLogic.Init();
+            DeepSeaGeneralLogic.yom();
+            WorldBossGeneralLogic.Init();
+            TutorialGeneralLogic.InitStatics();
+            WeakGuideGeneralLogic.InitStatics();
         }
 
         /// <summary>Loads the text and data tables again, after new data has arrived.</summary>
@@ -49,6 +61,11 @@ namespace QuavaVan
             CutInData.Load();
             MapGeneralLogicV2.zqn();
             RoleUVGeneralLogic.InitRoleConfig();
+            InsideWorldConfigData.Load();
+            StageBonusGeneralLogicData.Load();
+            StoryGeneralLogicData.Load();
+            TaskGeneralLogicData.Load();
+            WeaponAIGeneralLogicData.ParseLocalData();
         }
 
         public static void zak()

@@ -402,6 +402,8 @@ namespace QuavaVan
 			// advances at once.
 			if (GameObject.FindWithTag("ServerBoxPageManager") == null)
 			{
+				// The server is chosen: the game's tables load (after the box, which opens only while the server list is not loaded).
+				StartCoroutine(AssetBundleData.aaj(GlobalVars.aud));
 				// On a first start the login button waits for the server list that the box loads.
 				if (m_LoginButton == null && TheBaseAccountManager.GetInstance().IsSupportAccountSys())
 				{
