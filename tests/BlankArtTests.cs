@@ -33,5 +33,26 @@ namespace QuavaVan.Tests
                 Assert.Equal(GameObject.FindWithTag("EquipmentTopButtonScroller").transform, GameObject.Find(button).transform.parent);
             Assert.Equal(new Vector2(0.00390625f, 0.5078125f), GameObject.Find("EditTeam").transform.Find("ButtonUp").GetComponent<MeshFilter>().mesh.uv[0]);
         }
+
+        // The inside world's status panel, loaded by the map as its callers load it, wakes as its
+        // prefab carries it; its helper dialog fills the labels its prefab sets, and its world line
+        // choice lists the buttons its prefab holds: choosing another line asks to confirm.
+        [Fact]
+        public void TheInsideWorldPanelOpensItsHelperAndItsWorldLineChoice()
+        {
+            StartMainMenu();
+            GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadInsideWorldStatusPanel();
+            Frames(3);
+            MonoInsideWorldStatusPanel panel = GameObject.Find("InsideWorldStatusPanel(Clone)").GetComponent<MonoInsideWorldStatusPanel>();
+            panel.HelperButtonCallBack();
+            Assert.NotNull(GameObject.FindWithTag("HelperDialog").GetComponent<MonoHelperDialog>()._labelTitle.text);
+
+            panel.StartChangeWorldLine();
+            Frames(3);
+            GameObject line2 = GameObject.Find("SelectWorldLineManager").GetComponent<MonoSelectWorldLineManager>()._buttonSelectWorldLineList[1];
+            UIEventListener.Get(line2).onClick(line2);
+            Frames(3);
+            Assert.NotNull(GameObject.Find("SelectWorldLineAlertDialog"));
+        }
     }
 }
