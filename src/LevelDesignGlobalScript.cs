@@ -7,9 +7,12 @@ namespace QuavaVan
 	public class LevelDesignGlobalScript
 	{
 		/// <summary>
-		/// Community stages (250) are wave designs of the A kind, world boss stages (300, 310) the
-		/// world boss design, time attack (500) the time-driven design; every other level plays the
-		/// stage data of its level id with the B wave design.
+		/// By the level types the level's end page and the level manager read: community stages
+		/// (250) are wave designs of the A kind, world boss stages (300, 310) the world boss design,
+		/// run-run-run (500) its own, the haunted house (700, 701) its A and B designs, carnival
+		/// (750) the time-driven design, the faction battle's defence (801, scored by the servant's
+		/// final HP) and offence (802, scored by its design); every other level plays the stage data
+		/// of its level id with the B wave design.
 		/// </summary>
 		public static BaseLevelDesign GenerateLevelDesign()
 		{
@@ -25,7 +28,17 @@ namespace QuavaVan
 			case 310:
 				return new LevelDesignWorldBoss(levelId, levelType);
 			case 500:
+				return new LevelDesignRunRunRun(levelId, difficulty);
+			case 700:
+				return new LevelDesignHauntedHouseA(levelId, difficulty);
+			case 701:
+				return new LevelDesignHauntedHouseB(levelId, difficulty);
+			case 750:
 				return new LevelDesignTimeDriven(levelId, difficulty);
+			case 801:
+				return new LevelDesignFactionDefence(levelId, difficulty);
+			case 802:
+				return new LevelDesignFactionOffence(levelId, difficulty);
 			default:
 				return new LevelDesignV3B(levelId, difficulty);
 			}
