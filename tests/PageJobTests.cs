@@ -16,10 +16,8 @@ namespace QuavaVan.Tests
             Boot.Frames(2);
         }
 
-        // The game tables are loaded here until the start loads them on the login path (issue 17).
         static void ToMainMenu(Boot boot)
         {
-            GeneralLogicManagerV2.ReloadAllLogicManagerData();
             boot.ToMainMenu();
             Boot.Frames(3);
         }
