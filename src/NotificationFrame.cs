@@ -135,6 +135,10 @@ public class NotificationFrame : SimpleRectButtonBase, IVerticalScrollerFrame
         if (RequestStatusManager.isReturned()) {
             return;
         }
+        // A tap on one of the frame's buttons is that button's, not the frame's.
+        if ((_leftButton != null && _leftButton.IsInputInBoundary()) || (_rightButton != null && _rightButton.IsInputInBoundary())) {
+            return;
+        }
         if (isTap(TAP_OVERTIME_THRESHOLD, LONG_TAP_THRESHOLD, TAP_OVER_OFFSET, TAP_MOVE_THRESHOLD)) {
             int friendCharId = _notificationItem.getCharId();
             // Only positive char ids open a profile; zero or negative ids, such as server

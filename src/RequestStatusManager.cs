@@ -693,7 +693,8 @@ namespace QuavaVan
 
 		public static bool GetSendOrReceiveDataChangeByBool() { return RequestStatusManager.IsAnyRequestWaiting(); }
 
-		public static bool isReturned() { return !RequestStatusManager.IsAnyRequestWaiting(); }
+		// Whether a request's reply is still awaited (NotificationFrame ignores taps then).
+		public static bool isReturned() { return RequestStatusManager.IsAnyRequestWaiting(); }
 
 		public static void StartLevel(int challengeID, int stageID, bool isChallengeLevel, byte currentGear) { RequestStatusManager.StageBeginRequest(challengeID, stageID, isChallengeLevel, currentGear); }
 

@@ -186,14 +186,15 @@ namespace UnityEngine
         // A shipped "<path>.prefab" (JSON object) describes what only the prefab knows: "tag" gives its
         // tag; a key that names a component type adds that component when the prefab is loaded (so
         // Instantiate wakes it, as the engine does), with the field values it holds (a field or property
-        // name -> value); any other key names a child, described the same way.
+        // name -> value; for the Transform every object has, its place); any other key names a child,
+        // described the same way.
         internal static void ApplyPrefabFile(GameObject go, System.Text.Json.JsonElement file)
         {
             go.savedFields = file;
             foreach (System.Text.Json.JsonProperty p in file.EnumerateObject())
             {
                 if (p.Name == "tag") go.tag = p.Value.GetString();
-                else if (FindType(p.Name) is Type type) go.GetComponent(type);
+                else if (FindType(p.Name) is Type type && go.GetComponent(type) is Transform placed) SetSavedFields(placed);
                 else ApplyPrefabFile(go.transform.Find(p.Name).gameObject, p.Value);
             }
         }
