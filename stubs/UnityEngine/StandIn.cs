@@ -194,7 +194,7 @@ namespace UnityEngine
             foreach (System.Text.Json.JsonProperty p in file.EnumerateObject())
             {
                 if (p.Name == "tag") go.tag = p.Value.GetString();
-                else if (FindType(p.Name) is Type type && go.GetComponent(type) is Transform placed) SetSavedFields(placed);
+                else if (FindType(p.Name) is Type type) { if (go.GetComponent(type) is Transform placed) SetSavedFields(placed); }
                 else ApplyPrefabFile(go.transform.Find(p.Name).gameObject, p.Value);
             }
         }
