@@ -65,5 +65,48 @@ namespace QuavaVan.Tests
                 Assert.True(Boot.Until(() => PlayerGeneralLogicV2.GetCoins() == coins - 1));
             }
         }
+
+        // A pet mission as SyncPetMissionListPacket reads it (PetMissionInfo's order).
+        static void Mission(WriteStream w, short id)
+        {
+            w.WriteShort(0); w.WriteShort(id); w.WriteShort(0); w.WriteInt(0); w.WriteShort(0); w.WriteShort(0);
+            w.WriteInt(1); w.WriteInt(1); w.WriteInt(1); w.WriteInt(2500); w.WriteInt(10);
+        }
+
+        [Fact]
+        public void TheExplorerBoxListsTheServersMissionsAndAFinishedMissionsAwardShows()
+        {
+            using (Boot boot = new Boot())
+            {
+                ToMainMenu(boot);
+                // The server's missions (1 and 2 of the explorer table) and the player's running ones (none).
+                boot.Server.Push(233, Boot.Body(w => { w.WriteShort(2); Mission(w, 1); Mission(w, 2); }));
+                boot.Server.Push(234, Boot.Body(w => { w.WriteShort(0); w.WriteShort(0); }));
+                Boot.Frames(5);
+                // The task box opened on its explorer page, as the explorer pages' back buttons open it.
+                UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("MenusV2/Other/TaskAchiBoxPageMenuBar")).name = "TaskAchiBoxPageMenuBar";
+                GameObject.Find("TaskAchiBoxPageMenuBar").GetComponent<MonoTaskAchiBoxPageMenuBar>().Init(2);
+                Assert.True(Boot.Until(() => GameObject.Find("PetExplorerBoxPageManager") != null));
+                Assert.Equal(new[] { 1, 2 }, PetExplorerGeneralLogic.GetPetExplorerItemList().Select(e => e.id));
+                GameObject[] frames = UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.name == "PetExplorerFrameButton(Clone)").OrderByDescending(t => t.position.y).Select(t => t.gameObject).ToArray();
+                Assert.Equal(2, frames.Length);
+
+                // Both missions begin with pet 7001 and take no time; mission 1's award, once taken, is 100 mora and 50 exp.
+                for (int id = 1; id <= 2; id++)
+                {
+                    int mission = id;
+                    boot.Server.Push(236, Boot.Body(w => { w.WriteByte(0); w.WriteInt(mission); w.WriteInt(7001); w.WriteInt(0); w.WriteInt(0); w.WriteInt(5000); w.WriteInt(0); }));
+                    Assert.True(Boot.Until(() => PetExplorerGeneralLogic.GetPetExplorerItem(mission).IsAlreadyStarted()));
+                    Assert.True(PetExplorerGeneralLogic.GetPetExplorerItem(mission).isInUse);
+                }
+                boot.Server.SetReply(238, Boot.Body(w => { w.WriteInt(1); w.WriteInt(7001); w.WriteInt(0); w.WriteByte(5); w.WriteInt(100); w.WriteInt(50); w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); w.WriteShort(0); }));
+                Boot.Frames(10);
+                Boot.Tap(frames[0].transform.Find("BG").gameObject);
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("PetExplorerFinishPageManager") != null));
+                Assert.Contains(237, boot.Server.Received);
+                Assert.Equal(100, PetExplorerGeneralLogic.CurrentAward.GetMora());
+                Boot.Frames(10);
+            }
+        }
     }
 }
