@@ -26,8 +26,6 @@ namespace QuavaVan.Tests
 
         static void ToMainMenu(Boot boot)
         {
-            // The data tables, as the game loads them again after a long pause.
-            GeneralLogicManagerV2.ReloadAllLogicManagerData();
             boot.ToMainMenu();
             // The server's bag sync: an empty bag of 100 places.
             boot.Server.Push(59, Boot.Body(w => { w.WriteByte(1); w.WriteShort(100); w.WriteByte(0); }));
@@ -106,6 +104,26 @@ namespace QuavaVan.Tests
                 Assert.Contains(237, boot.Server.Received);
                 Assert.Equal(100, PetExplorerGeneralLogic.CurrentAward.GetMora());
                 Boot.Frames(10);
+            }
+        }
+
+        [Fact]
+        public void ADrawsReplyOpensTheEggAnimationOnTheDrawnItem()
+        {
+            using (Boot boot = new Boot())
+            {
+                ToMainMenu(boot);
+                // The draw at the low machine (tier 1) gives the shipped weapon (id 0) at level 1.
+                boot.Server.SetReply(63, Boot.Body(w => { w.WriteByte(1); w.WriteByte(0); w.WriteShort(1); w.WriteInt(0); w.WriteShort(1); }));
+                Boot.Tap(GameObject.FindWithTag("MainMenuTab").transform.Find("Tab2/TabUp").gameObject);
+                Boot.Frames(2);
+                Boot.Tap(GameObject.FindWithTag("MachinePageManager").transform.Find("LowMachine").gameObject);
+                GameObject dialog = GameObject.Find("LowMachineDialog");
+                Boot.Frames(30);
+                Boot.Tap(dialog.transform.Find("OkButton").gameObject);
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("EggMachineAniPageManager") != null));
+                Boot.Frames(10);
+                Assert.NotNull(GameObject.Find("EggMachine(Clone)"));
             }
         }
     }
