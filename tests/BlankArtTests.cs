@@ -5,7 +5,7 @@ namespace QuavaVan.Tests
 {
     // What only a prefab knows, shipped as <path>.prefab beside the blank art, as the screens that
     // need it open after login: the scripts a prefab carries, its tag, its meshes, its component
-    // fields and arrays.
+    // fields and arrays, its sprite lists.
     [Collection("StandIn")]
     public class BlankArtTests
     {
@@ -47,6 +47,24 @@ namespace QuavaVan.Tests
                 UIEventListener.Get(line2).onClick(line2);
                 Boot.Frames(3);
                 Assert.NotNull(GameObject.Find("SelectWorldLineAlertDialog"));
+            }
+        }
+
+        // The market, opened by the equipment bar's store button, shows on its normal tab's second
+        // tap the coin sprite (the fifth) that its coin icon's sprite list holds.
+        [Fact]
+        public void TheMarketShowsTheCoinSpriteItsIconLists()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.ToMainMenu();
+                Boot.Tap(GameObject.FindWithTag("MainMenuTab").transform.Find("Tab1/TabUp").gameObject);
+                Boot.Frames(3);
+                GameObject.Find("EquipmentTopBtnManager").GetComponent<MonoEquipmentTopButtonManager>().ChangeToStore();
+                Boot.Frames(10);
+                GameObject.Find("MarketPageManager").GetComponent<MonoMarketPageManager>().NormalMarketCallBack();
+                Boot.Frames(3);
+                Assert.Equal("Coin4", GameObject.Find("CoinDashboard(Clone)").transform.Find("CoinIcon").GetComponent<SpriteRenderer>().sprite.name);
             }
         }
     }
