@@ -126,5 +126,35 @@ namespace QuavaVan.Tests
                 Assert.NotNull(GameObject.Find("EggMachine(Clone)"));
             }
         }
+
+        // A pet as PetItem.fromReadStream reads it: pet 7001 at the given level.
+        static void Pet(WriteStream w, short level)
+        {
+            w.WriteShort(7001); w.WriteShort(level); w.WriteInt(0); w.WriteShort(100); w.WriteShort(0);
+            w.WriteByte(0); w.WriteByte(0); w.WriteByte(0); w.WriteByte(0); w.WriteShort(0);
+        }
+
+        [Fact]
+        public void FeedingAPetSetsTheLevelTheServersReplySays()
+        {
+            using (Boot boot = new Boot())
+            {
+                ToMainMenu(boot);
+                // The server's pet bag: pet 7001 at level 1.
+                boot.Server.Push(210, Boot.Body(w => { w.WriteByte((byte)PetPackSyncType.Full); w.WriteShort(1); Pet(w, 1); w.WriteShort(0); }));
+                Assert.True(Boot.Until(() => PetMeta.GetPetMeta(7001) != null));
+                Assert.Equal(1, PetMeta.GetPetMeta(7001).GetLevel());
+                // The feeding's reply: a small bonus, and the pet at level 3.
+                boot.Server.SetReply(216, Boot.Body(w => { w.WriteByte(0); w.WriteByte((byte)FeedPetEffectType.SmallBonus); w.WriteInt(10); w.WriteShort(1); Pet(w, 3); }));
+
+                // The pet's power-up page, opened as its detail page opens it, and its confirmed power-up.
+                UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("MenusV2/Equipment/EquipmentPowerUpPageManager")).name = "EquipmentPowerUpPageManager";
+                GameObject.Find("EquipmentPowerUpPageManager").GetComponent<MonoEquipmentPowerUpPageManager>().Init(7001, 1);
+                Boot.Frames(2);
+                GameObject.Find("EquipmentPowerUpPageManager").GetComponent<MonoEquipmentPowerUpPageManager>().ActPowerUp();
+                Assert.True(Boot.Until(() => PetMeta.GetPetMeta(7001).GetLevel() == 3));
+                Assert.True(RequestStatusManager.vku(25));
+            }
+        }
     }
 }
