@@ -1,0 +1,84 @@
+using System.Collections.Generic;
+using System.Text;
+using UnityEngine;
+using Xunit;
+
+namespace QuavaVan.Tests
+{
+    // The special modes as the map page opens them, fed by the server stand-in's syncs and replies.
+    [Collection("StandIn")]
+    public class SpecialModeTests
+    {
+        static void Text(WriteStream w, string text)
+        {
+            VAR_DATA_STRING s = new VAR_DATA_STRING();
+            byte[] bytes = Encoding.UTF8.GetBytes(text);
+            s.SetData(bytes, (short)bytes.Length);
+            w.WriteString(s);
+        }
+
+        // A rank row as the rank replies send it: uid, avatar, level, rank, point, info uid, chat ball, no pet, frame, name.
+        static void Row(WriteStream w, int uid, int rank, int point, string name)
+        {
+            w.WriteInt(uid); w.WriteShort(1); w.WriteByte(1); w.WriteInt(rank); w.WriteInt(point); w.WriteInt(0);
+            w.WriteShort(0); w.WriteShort(0); w.WriteShort(0);
+            w.WriteShort(0); w.WriteShort(0); w.WriteInt(0); w.WriteShort(0); w.WriteShort(0);
+            w.WriteByte(0); w.WriteByte(0); w.WriteByte(0); w.WriteByte(0); w.WriteShort(0);
+            Text(w, ""); Text(w, name);
+        }
+
+        static string Label(GameObject root, string path)
+        {
+            return root.transform.Find(path).GetComponent<TextMesh>() != null ? root.transform.Find(path).GetComponent<TextMesh>().text : root.transform.Find(path).GetComponent<UILabel>().text;
+        }
+
+        // The rank rows a rank box holds (its frames' objects, laid out under it).
+        static List<GameObject> Frames(GameObject box)
+        {
+            List<GameObject> rows = new List<GameObject>();
+            for (int i = 0; i < box.transform.childCount; i++)
+                if (box.transform.GetChild(i).name.StartsWith("RankPlayerFrameButton"))
+                    rows.Add(box.transform.GetChild(i).gameObject);
+            return rows;
+        }
+
+        [Fact]
+        public void TheInsideWorldPanelShowsTheSyncedScoreAndRankAndItsRankBoxListsTheRepliedRows()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.Server.SetReply(192, Boot.Body(w =>
+                {
+                    w.WriteShort(1); w.WriteShort(0); w.WriteByte(1); w.WriteInt(2); w.WriteShort(2);
+                    Row(w, 11, 1, 900, "First"); Row(w, 12, 2, 800, "Second");
+                }));
+                boot.ToMainMenu();
+                boot.Server.Push(187, Boot.Body(w =>
+                {
+                    w.WriteShort(1); w.WriteByte(1); w.WriteByte(0); w.WriteInt(0); w.WriteInt(0); w.WriteInt(5);
+                    w.WriteByte(1); w.WriteByte(0); w.WriteShort(0); w.WriteInt(4321);
+                    w.WriteShort(0); w.WriteShort(0); w.WriteShort(0);
+                }));
+                boot.Server.Push(243, Boot.Body(w => { w.WriteInt(7); w.WriteInt(50); }));
+                Assert.True(Boot.Until(() => InsideWorldGeneralLogic.GetMyWorldLineRank() == 7));
+
+                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadInsideWorldStatusPanel();
+                Boot.Frames(2);
+                GameObject panel = GameObject.Find("InsideWorldStatusPanel(Clone)");
+                Assert.EndsWith(":7", Label(panel, "RankLabel"));
+                Assert.EndsWith(":4321", Label(panel, "ScoreLabel"));
+
+                // Its rank button opens the rank box, which asks for world line 1's page; the reply's rows are listed.
+                // Blank art stands every button at the panel's centre; the award button stands aside, as the panel lays them out.
+                panel.transform.Find("ShowAwardButton").localPosition = new Vector3(300f, 0f, 0f);
+                Boot.Tap(panel.transform.Find("ShowRankButton").gameObject);
+                GameObject box = null;
+                Assert.True(Boot.Until(() => (box = GameObject.Find("InsideWorldRankBoxPageManager")) != null && Frames(box).Count == 2));
+                Assert.Contains(191, boot.Server.Received);
+                Assert.EndsWith(": 1", Label(Frames(box)[0], "RankText"));
+                Assert.EndsWith(": 900", Label(Frames(box)[0], "PointText"));
+                Assert.EndsWith(": 2", Label(Frames(box)[1], "RankText"));
+            }
+        }
+    }
+}
