@@ -12,32 +12,50 @@ namespace QuavaVan.Tests
     {
         public StoreJobTests() { StandIn.Reset(); }
 
+        // A text as the server writes it: its UTF-8 length, then its bytes.
+        static void Text(WriteStream w, string text)
+        {
+            VAR_DATA_STRING data = new VAR_DATA_STRING();
+            byte[] bytes = System.Text.Encoding.UTF8.GetBytes(text);
+            data.SetData(bytes, (short)bytes.Length);
+            w.WriteString(data);
+        }
+
+        // A product as GetStoreProductIDListReadPacket reads it: id, name, price, then its seven numbers.
+        static void Product(WriteStream w, string id, string price)
+        {
+            Text(w, id); Text(w, string.Empty); Text(w, price);
+            for (int i = 0; i < 7; i++) w.WriteInt(0);
+        }
+
         [Fact]
         public void StoreOpensAndAPurchaseStaysUnpaidAndGrantsNothing()
         {
-            GeneralLogicManagerV2.InitLocalCustomUser();
-            int hardCoin = PlayerGeneralLogicV2.GetHardCoin();
-            // Too few crystals for stamina: the screen sends for the product list and opens the bank.
-            MonoChargeStaminaPageManager stamina = new GameObject("ChargeStaminaPageManager").AddComponent<MonoChargeStaminaPageManager>();
-            stamina.Init(1);
-            stamina.ChargeStaminaCallBack();
-            StandIn.Frame(1f / 30f);
-            Assert.Null(GameObject.Find("StoreItemBoxPageManager"));
-            // The server's product list: ids with their prices.
-            BankGeneralLogicV2.MergeProductIIDList(new List<StoreItem> { new StoreItem("HardCoin60", string.Empty, "6", 0, 0, 0, 0, 0, 0, 0) }, new List<string> { "HardCoin60" });
-            for (int i = 0; i < 3; i++) StandIn.Frame(1f / 30f);
-            Assert.NotNull(GameObject.Find("StoreItemBoxPageManager"));
+            using (Boot boot = new Boot())
+            {
+                // The server's product list, its reply to the store's ask (308): two ids with their prices.
+                boot.Server.SetReply(76, Boot.Body(w => { w.WriteShort(2); Product(w, "HardCoin60", "6"); Product(w, "HardCoin330", "30"); }));
+                boot.ToMainMenu();
+                int hardCoin = PlayerGeneralLogicV2.GetHardCoin();
+                // Too few crystals for stamina: the screen sends for the product list and opens the bank.
+                MonoChargeStaminaPageManager stamina = new GameObject("ChargeStaminaPageManager").AddComponent<MonoChargeStaminaPageManager>();
+                stamina.Init(1);
+                stamina.ChargeStaminaCallBack();
+                Assert.True(Boot.Until(() => GameObject.Find("StoreItemBoxPageManager") != null));
+                Assert.Contains(308, boot.Server.Received);
+                Assert.Equal(new[] { "HardCoin60", "HardCoin330" }, BankGeneralLogicV2.GetStoreItemMergeListReference().ConvertAll(item => item.GetProductID()));
 
-            // The in-level buy dialog buys the chosen tier (index 4, HardCoin60) through the channel (Google Play: unpaid, no receipt).
-            LevelGeneralLogicV2.BuyHardCoin(4);
-            MonoBuyHCDialog dialog = (Object.Instantiate(AssetBundleManager.abl().apbh("InLevelUI_V3/LevelBuyHCDialog")) as GameObject).GetComponent<MonoBuyHCDialog>();
-            StandIn.Frame(1f / 30f);
-            dialog.OkCallBack();
-            for (int i = 0; i < 3; i++) StandIn.Frame(1f / 30f);
-            Assert.True(LevelGeneralLogicV2.aqka());
-            LevelGeneralLogicV2.znh(false);
-            Assert.Null(BankGeneralLogicV2.GetIapReceipt());
-            Assert.Equal(hardCoin, PlayerGeneralLogicV2.GetHardCoin());
+                // The in-level buy dialog buys the chosen tier (index 4, HardCoin60) through the channel (Google Play: unpaid, no receipt).
+                LevelGeneralLogicV2.BuyHardCoin(4);
+                MonoBuyHCDialog dialog = (Object.Instantiate(AssetBundleManager.abl().apbh("InLevelUI_V3/LevelBuyHCDialog")) as GameObject).GetComponent<MonoBuyHCDialog>();
+                Boot.Frames(1);
+                dialog.OkCallBack();
+                Boot.Frames(3);
+                Assert.True(LevelGeneralLogicV2.aqka());
+                LevelGeneralLogicV2.znh(false);
+                Assert.Null(BankGeneralLogicV2.GetIapReceipt());
+                Assert.Equal(hardCoin, PlayerGeneralLogicV2.GetHardCoin());
+            }
         }
 
         [Fact]
