@@ -80,5 +80,45 @@ namespace QuavaVan.Tests
                 Assert.EndsWith(": 2", Label(Frames(box)[1], "RankText"));
             }
         }
+
+        // A faction rank row as the faction rank list sends it: uid, level, VIP, society, rank, point, costume, role, emblem, society name, name.
+        static void FactionRow(WriteStream w, int uid, int rank, int point, string name)
+        {
+            w.WriteInt(uid); w.WriteShort(1); w.WriteByte(0); w.WriteInt(0); w.WriteInt(rank); w.WriteInt(point);
+            w.WriteShort(0); w.WriteShort(0); w.WriteShort(0);
+            Text(w, ""); Text(w, name);
+        }
+
+        [Fact]
+        public void TheFactionPanelShowsTheSyncedRankAndPointsAndItsRankBoxListsRowsWithTheirRankAndPoints()
+        {
+            using (Boot boot = new Boot())
+            {
+                // The rank list (251): the player's own row (white faction), two white rows, no black row.
+                boot.Server.SetReply(251, Boot.Body(w =>
+                {
+                    w.WriteByte(1); FactionRow(w, 99, 5, 100, "Me");
+                    w.WriteByte(2); FactionRow(w, 11, 1, 900, "First"); FactionRow(w, 12, 2, 800, "Second");
+                    w.WriteByte(0);
+                }));
+                boot.ToMainMenu();
+                boot.Server.Push(230, Boot.Body(w => { w.WriteByte(1); w.WriteInt(640); w.WriteInt(3); w.WriteByte(0); }));
+                boot.Server.Push(253, Boot.Body(w => { w.WriteInt(3); w.WriteInt(10); }));
+                Assert.True(Boot.Until(() => FactionBattleGeneralLogic.GetUserRank() == 3));
+
+                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadFactionBattleStatusPanel();
+                Boot.Frames(2);
+                GameObject panel = GameObject.Find("FactionBattleStatusPanel(Clone)");
+                Assert.EndsWith(":3", Label(panel, "RankLabel"));
+                Assert.EndsWith(":640", Label(panel, "ScoreLabel"));
+
+                panel.transform.Find("ShowAwardButton").localPosition = new Vector3(300f, 0f, 0f);
+                Boot.Tap(panel.transform.Find("ShowRankButton").gameObject);
+                GameObject box = null;
+                Assert.True(Boot.Until(() => (box = GameObject.Find("FactionBattleRankBoxPageManager")) != null && Frames(box).Count == 2));
+                Assert.EndsWith(": 1", Label(Frames(box)[0], "RankText"));
+                Assert.EndsWith(": 900", Label(Frames(box)[0], "PointText"));
+            }
+        }
     }
 }
