@@ -67,5 +67,24 @@ namespace QuavaVan.Tests
                 Assert.Equal("Coin4", GameObject.Find("CoinDashboard(Clone)").transform.Find("CoinIcon").GetComponent<SpriteRenderer>().sprite.name);
             }
         }
+
+        // An achievement that the server's second sync finds done pops up: the pop wakes as its
+        // prefab carries its script, moves in, stays and leaves.
+        [Fact]
+        public void AnAchievementDoneShowsItsPopWhichLeaves()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.ToMainMenu();
+                boot.Server.Push(91, Boot.Body(w => { w.WriteShort(1); w.WriteShort(1); w.WriteByte(0); w.WriteInt(0); }));
+                Boot.Frames(10);
+                boot.Server.Push(91, Boot.Body(w => { w.WriteShort(1); w.WriteShort(1); w.WriteByte(1); w.WriteInt(10); }));
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("AchievementPop") != null));
+                Boot.Frames(2);
+                Assert.True(MonoAchievementPop.IsAnimation());
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("AchievementPop") == null, 30));
+                Assert.False(MonoAchievementPop.IsAnimation());
+            }
+        }
     }
 }
