@@ -3,7 +3,8 @@
 // path as given; env STANDIN_DATA_PATH moves the Assets folder): Load of such a path gives a TextAsset
 // holding the file. Any other path is art, which is not here: Load gives a blank placeholder prefab, an
 // empty GameObject named after the path (see GameObject.isPlaceholder); a path in a fonts folder is a
-// font, so a blank Font; a path in an icons folder is a picture, so a blank Texture2D. A prefab whose
+// font, so a blank Font; a path in an icons folder or the players' texture folder is a picture, so a
+// blank Texture2D. A prefab whose
 // saved contents a job needs ships as "<path>.prefab" (JSON, see StandIn.ApplyPrefabFile): its tag, the
 // components it carries with their field values, and its children described the same way. A blank
 // prefab's tag is its name unless the file gives another.
@@ -32,11 +33,12 @@ namespace UnityEngine
             return asset;
         }
 
-        // A folder of icons (its name ends in "Icon", as "InLevelUI_V3/InLevelWeaponIcon/001") holds pictures.
+        // A folder of icons (its name ends in "Icon", as "InLevelUI_V3/InLevelWeaponIcon/001") holds pictures,
+        // and so does the players' texture folder ("Player/TextureAll/WeaponPart/pistol_1").
         static bool InIconFolder(string path)
         {
             int slash = path.LastIndexOf('/');
-            return slash > 0 && path.Substring(0, slash).EndsWith("Icon", StringComparison.Ordinal);
+            return slash > 0 && (path.Substring(0, slash).EndsWith("Icon", StringComparison.Ordinal) || path.Contains("/TextureAll/"));
         }
 
         static string FindDataFile(string pathWithoutExtension)
