@@ -1,4 +1,5 @@
-// Stand-in for the Facebook SDK's FB: a sign-in and sharing service not rebuilt; it answers as for a player who is not signed in.
+// Stand-in for the Facebook SDK's FB: a sign-in and sharing service not rebuilt; it answers as for a player who is not signed in,
+// and only a test's own call (SetSignInForTest) makes a sign-in answer signed in.
 using System.Collections.Generic;
 
 namespace Facebook
@@ -11,11 +12,21 @@ namespace Facebook
 
     public static class FB
     {
-        /// <summary>Always false: no player is signed in.</summary>
-        public static bool IsLoggedIn { get { return false; } }
+        static string testUserId;
+        static bool signedIn;
+
+        /// <summary>False unless a test's sign-in has been answered.</summary>
+        public static bool IsLoggedIn { get { return signedIn; } }
 
         /// <summary>Empty while no player is signed in.</summary>
-        public static string UserId { get { return string.Empty; } }
+        public static string UserId { get { return signedIn ? testUserId : string.Empty; } }
+
+        /// <summary>For tests only: the next sign-ins answer signed in as this user; null, cancelled again.</summary>
+        public static void SetSignInForTest(string userId)
+        {
+            testUserId = userId;
+            signedIn = signedIn && userId != null;
+        }
 
         /// <summary>Calls onInitComplete at once: the service is ready, with no player signed in.</summary>
         public static void Init(InitDelegate onInitComplete, HideUnityDelegate onHideUnity, string authResponse)
@@ -23,14 +34,16 @@ namespace Facebook
             if (onInitComplete != null) onInitComplete();
         }
 
-        /// <summary>Answers as a sign-in the player cancelled: no error, and still not signed in.</summary>
+        /// <summary>Answers as a sign-in the player cancelled (no error, and still not signed in), unless a test set a user.</summary>
         public static void Login(string scope, FacebookDelegate callback)
         {
+            signedIn = testUserId != null;
             if (callback != null) callback(new FBResult(null));
         }
 
         public static void Logout()
         {
+            signedIn = false;
         }
 
         public static void ActivateApp()
