@@ -39,10 +39,15 @@ namespace QuavaVan.Tests
 				boot.Start();
 				Assert.True(Boot.Until(() => GameObject.FindWithTag("ErrorDialog") != null));
 				Assert.False(MonoNetworkManagerV2.GetInstance().IsConnected());
+				// Its code line, from the text table's template.
+				string code = GameObject.Find("ErrorDialog/ErrorCodeText").GetComponent<TextMesh>().text;
+				Assert.StartsWith("Text10004 ", code);
+				Assert.NotEqual("Text10004 ", code);
 
-				// The dialog's retry connects again, asks where to connect and logs in there.
+				// A tap on the dialog's OK retries: it connects again, asks where to connect and logs in there.
 				System.Environment.SetEnvironmentVariable("QUAVAVAN_SERVER_HOST", boot.Server.Host);
-				GameObject.FindWithTag("ErrorDialog").GetComponent<MonoErrorDialog>().CallBack();
+				Boot.Frames(30);
+				Boot.Tap(GameObject.Find("ErrorDialog/OkButton"));
 				Assert.True(Boot.Until(() => MonoNetworkManagerV2.GetInstance().IsLogin()));
 				Assert.Equal(new[] { 6, 1 }, boot.Server.Received.Take(2));
 			}
