@@ -137,7 +137,7 @@ public static class Program
         {
             GameObject tab = StandIn.Placeholder("Tab" + i);
             tab.transform.parent = bar.transform;
-            tab.transform.localPosition = new Vector3((i - 2) * 200f, 50f - GlobalVars.GetScreenHeight() / 2f, 0f);
+            tab.transform.localPosition = new Vector3((i - 2) * 190f, 50f - GlobalVars.GetScreenHeight() / 2f, 0f);
         }
     }
 }

@@ -155,7 +155,9 @@ namespace QuavaVan
         public static int auv() { return GetScreenHeight(); }
         public static int GetWidth() { return GetScreenWidth(); }
         public static int GetHeight() { return GetScreenHeight(); }
-        public static int GetVirtualScreenWidth() { return GetScreenWidth(); }
+        // The width the menus are laid out in, the background's (960): a wider screen stretches it
+        // (GetBgWidthToScreenWidthScale), as the buttons' touch areas do.
+        public static int GetVirtualScreenWidth() { return 960; }
         public static int GetVirtualScreenHeight() { return GetScreenHeight(); }
         public static int GetActualResolutionWidth() { return GetScreenWidth(); }
         public static int GetActualResolutionHeight() { return GetScreenHeight(); }
