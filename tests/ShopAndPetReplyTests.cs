@@ -156,5 +156,41 @@ namespace QuavaVan.Tests
                 Assert.True(RequestStatusManager.vku(25));
             }
         }
+
+        [Fact]
+        public void APaidReceiptEndsAsTheServersCheckSays()
+        {
+            using (Boot boot = new Boot())
+            {
+                // The server's check of the receipt: a success (kind 1) of 60 crystals, named, with no heroes.
+                boot.Server.SetReply(73, Boot.Body(w =>
+                {
+                    w.WriteInt((1 << 28) | 60);
+                    VAR_DATA_STRING name = new VAR_DATA_STRING();
+                    name.SetData(System.Text.Encoding.UTF8.GetBytes("60"), 2);
+                    w.WriteString(name);
+                    w.WriteInt(60); w.WriteInt(6); w.WriteShort(0); w.WriteShort(0);
+                }));
+                ToMainMenu(boot);
+                int hardCoin = PlayerGeneralLogicV2.GetHardCoin();
+                TheBaseAccountManager googlePlay = new TheFacebookGooglePlayAccountManager("gameoneV3");
+                TheBaseAccountManager.GetInstance()._GetCallbackHandler().SetAccountManager(googlePlay);
+                try
+                {
+                    GooglePlayBilling.BillingClient.SetPaidForTest(true);
+                    googlePlay.Pay("HardCoin60", "60", 6f);
+                    Assert.True(Boot.Until(() => GameObject.Find("IAPSuccessDialog") != null));
+                    Assert.Contains(72, boot.Server.Received);
+                    // The receipt is ended; the crystals come with the server's own sync, not from the receipt.
+                    Assert.Null(BankGeneralLogicV2.GetIapReceipt());
+                    Assert.Equal(hardCoin, PlayerGeneralLogicV2.GetHardCoin());
+                }
+                finally
+                {
+                    GooglePlayBilling.BillingClient.SetPaidForTest(false);
+                    BankGeneralLogicV2.DeleteIapReceipt();
+                }
+            }
+        }
     }
 }

@@ -1,0 +1,118 @@
+using UnityEngine;
+using Xunit;
+
+namespace QuavaVan.Tests
+{
+    // The bag as the server's replies give it: the bag sync (59) fills it and names its capacity; the
+    // sell (304), power-up (61) and evolve (62) replies change it, from the pages that send them.
+    public class EquipmentReplyTests
+    {
+        // One item of a bag sync, as SyncPackDataPacket reads it: its type, item id, uid, level,
+        // then no master, favourite, lock or special properties.
+        static void Item(WriteStream w, int type, int mid, int uid, int level)
+        {
+            w.WriteByte((byte)type);
+            w.WriteInt(mid);
+            w.WriteInt(uid);
+            w.WriteShort((short)level);
+            w.WriteInt(0);
+            w.WriteByte(0);
+            w.WriteByte(0);
+            w.WriteByte(0);
+        }
+
+        // The bag sync's body: the kind (1 the whole bag, 4 changed items), the capacity, two pistols.
+        static void Pack(WriteStream w, int kind, int capacity, int uid1, int level1, int uid2, int level2)
+        {
+            w.WriteByte((byte)kind);
+            w.WriteShort((short)capacity);
+            w.WriteByte(2);
+            Item(w, 1, 1, uid1, level1);
+            Item(w, 1, 1, uid2, level2);
+        }
+
+        static void FillBag(Boot boot)
+        {
+            boot.ToMainMenu();
+            Boot.Frames(3);
+            boot.Server.Push(59, Boot.Body(w => Pack(w, 1, 30, 101, 1, 102, 1)));
+            Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetTotalNum() == 2));
+        }
+
+        [Fact]
+        public void TheBagSyncFillsTheBagAndSetsItsCapacity()
+        {
+            using (Boot boot = new Boot())
+            {
+                FillBag(boot);
+                Assert.NotNull(EquipmentGeneralLogic.GetEquipment(101));
+                Assert.Equal(1, EquipmentGeneralLogic.GetEquipment(102).GetId());
+                Assert.Equal(30, EquipmentGeneralLogic.GetEquipmentCap());
+                // Two items in a box of 30: the box is not full.
+                EquipmentGeneralLogic.CheckEquipmentBox();
+                Assert.Null(GameObject.FindWithTag("EquipmentBoxFullDialog"));
+
+                // A later sync of changed items replaces them, the others stay.
+                boot.Server.Push(59, Boot.Body(w => Pack(w, 4, 40, 101, 5, 103, 1)));
+                Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetTotalNum() == 3));
+                Assert.Equal(5, EquipmentGeneralLogic.GetEquipment(101).GetLevel());
+                Assert.Equal(40, EquipmentGeneralLogic.GetEquipmentCap());
+            }
+        }
+
+        [Fact]
+        public void ASellFromTheSellBoxTakesTheSoldItemsOutAndSetsTheCoins()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.Server.SetReply(304, Boot.Body(w => { w.WriteShort(1); w.WriteInt(101); w.WriteInt(777); }));
+                FillBag(boot);
+                MonoMainMenuTab tab = GameObject.FindWithTag("MainMenuTab").GetComponent<MonoMainMenuTab>();
+                tab.ChangeActiveTab(1);
+                Boot.Frames(3);
+                GameObject.Find("EquipmentTopBtnManager").GetComponent<MonoEquipmentTopButtonManager>().ChangeToSellMenu();
+                Boot.Frames(2);
+                MonoEquipmentBoxPageManager box = GameObject.Find("EquipmentBoxPageManager").GetComponent<MonoEquipmentBoxPageManager>();
+                box.EquipmentFrameButtonCallBack(101);
+                box.SellCallBack();
+                Boot.Frames(2);
+                GameObject.Find("SellEquipmentDialog").GetComponent<MonoSellEquipmentDialog>().ConfirmSellCallBack();
+
+                Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetTotalNum() == 1));
+                Assert.Null(EquipmentGeneralLogic.GetEquipment(101));
+                Assert.Equal(777, PlayerGeneralLogicV2.GetCoins());
+                Assert.Contains(304, boot.Server.Received);
+            }
+        }
+    
+
+        [Fact]
+        public void APowerUpSentFromThePowerUpPageChangesTheBagAndPlaysItsAnimation()
+        {
+            using (Boot boot = new Boot())
+            {
+                // The reply: pistol 101 powered up well (2), now level 3, pistol 102 used up.
+                boot.Server.SetReply(61, Boot.Body(w =>
+                {
+                    w.WriteInt(101);
+                    w.WriteByte(2);
+                    w.WriteByte(4); w.WriteShort(30); w.WriteByte(1); Item(w, 1, 1, 101, 3);
+                    w.WriteShort(1); w.WriteInt(102);
+                }));
+                FillBag(boot);
+                // The detail page's power-up button opens the page on the item; the material box adds the other.
+                Object.Instantiate(AssetBundleManager.GetInstance().LoadResource("MenusV2/Equipment/EquipmentPowerUpPageManager")).name = "EquipmentPowerUpPageManager";
+                MonoEquipmentPowerUpPageManager page = GameObject.Find("EquipmentPowerUpPageManager").GetComponent<MonoEquipmentPowerUpPageManager>();
+                page.Init(101, 1);
+                MonoEquipmentPowerUpPageManager.AddMaterial(102);
+                page.PowerUpCallBack();
+
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("EquipmentPowerUpAniManager") != null));
+                Assert.Null(EquipmentGeneralLogic.GetEquipment(102));
+                Assert.Equal(3, EquipmentGeneralLogic.GetEquipment(101).GetLevel());
+                // The animation goes on to the result page.
+                Assert.True(Boot.Until(() => GameObject.Find("EquipmentPowerUpResultPageManager") != null));
+            }
+        }
+    }
+}
