@@ -11,11 +11,11 @@ namespace QuavaVan.Tests
     public class ShopAndPetReplyTests
     {
         // An exchange item as ExchangeItem.GetFromStream reads it: a non-equipment good (kind 2)
-        // of the given price (its display item the shipped weapon, id 0).
+        // of the given price (its display item weapon 1).
         static void Good(WriteStream w, short id, int price)
         {
             w.WriteShort(id); w.WriteShort(id); w.WriteByte(0); w.WriteInt(1);
-            w.WriteShort(2); w.WriteInt(price); w.WriteShort(id); w.WriteInt(0); w.WriteByte(1); w.WriteByte(1); w.WriteByte(0);
+            w.WriteShort(2); w.WriteInt(price); w.WriteShort(id); w.WriteInt(1); w.WriteByte(1); w.WriteByte(1); w.WriteByte(0);
         }
 
         static GameObject[] Named(string name)
@@ -113,8 +113,8 @@ namespace QuavaVan.Tests
             using (Boot boot = new Boot())
             {
                 ToMainMenu(boot);
-                // The draw at the low machine (tier 1) gives the shipped weapon (id 0) at level 1.
-                boot.Server.SetReply(63, Boot.Body(w => { w.WriteByte(1); w.WriteByte(0); w.WriteShort(1); w.WriteInt(0); w.WriteShort(1); }));
+                // The draw at the low machine (tier 1) gives weapon 1 at level 1.
+                boot.Server.SetReply(63, Boot.Body(w => { w.WriteByte(1); w.WriteByte(0); w.WriteShort(1); w.WriteInt(1); w.WriteShort(1); }));
                 Boot.Tap(GameObject.FindWithTag("MainMenuTab").transform.Find("Tab2/TabUp").gameObject);
                 Boot.Frames(2);
                 Boot.Tap(GameObject.FindWithTag("MachinePageManager").transform.Find("LowMachine").gameObject);
