@@ -192,5 +192,21 @@ namespace QuavaVan.Tests
                 }
             }
         }
+
+        [Fact]
+        public void TheVIPAwardsReplyShowsTheAwardOnTheVIPPage()
+        {
+            using (Boot boot = new Boot())
+            {
+                ToMainMenu(boot);
+                Boot.Tap(GameObject.FindWithTag("MainMenuTab").transform.Find("Tab4/TabUp").gameObject);
+                Boot.Frames(2);
+                Boot.Tap(GameObject.FindWithTag("OtherTopButtonScroller").transform.Find("VIP/ButtonUp").gameObject);
+                Assert.True(Boot.Until(() => GameObject.Find("VIPDetailPageManager") != null));
+                // The server's answer to taking VIP level 1's award (its gift, item 1): taken.
+                boot.Server.Push(314, Boot.Body(w => { w.WriteByte(0); w.WriteByte(1); }));
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("EquipmentShowAniPageManager") != null));
+            }
+        }
     }
 }
