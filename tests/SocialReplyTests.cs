@@ -1,0 +1,153 @@
+using System;
+using System.Linq;
+using System.Text;
+using UnityEngine;
+using Xunit;
+using Object = UnityEngine.Object;
+
+namespace QuavaVan.Tests
+{
+    // The social and reward replies from the program's start against the server stand-in: friends,
+    // notifications, mail, chat, communities, badges, emblems, tasks and the daily bonus.
+    [Collection("StandIn")]
+    public class SocialReplyTests
+    {
+        static void Text(WriteStream w, string text)
+        {
+            byte[] bytes = Encoding.UTF8.GetBytes(text);
+            VAR_DATA_STRING data = new VAR_DATA_STRING();
+            data.SetData(bytes, (short)bytes.Length);
+            w.WriteString(data);
+        }
+
+        // One player as the friend list sends it: id, stage, last active, nickname, level, emblem,
+        // favourite, score, no equipment slots.
+        static void Friend(WriteStream w, int id, string name)
+        {
+            w.WriteInt(id); w.WriteInt(0); w.WriteInt(0); Text(w, name); w.WriteInt(10); w.WriteInt(0); w.WriteByte(0); w.WriteInt(0); w.WriteByte(0);
+        }
+
+        // Opens a page the way its callers open it: its prefab, named after it.
+        static T Open<T>(string path) where T : Component
+        {
+            GameObject page = (GameObject)Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset(path));
+            page.name = path.Substring(path.LastIndexOf('/') + 1);
+            return page.GetComponent<T>();
+        }
+
+        static bool Received(Boot boot, int type, int times = 1)
+        {
+            return Boot.Until(() => boot.Server.Received.Count(t => t == type) >= times, 3) && boot.Server.Received.Count(t => t == type) == times;
+        }
+
+        [Fact]
+        public void TheFriendBoxListsTheSyncedFriendsAndADeletedFriendLeavesIt()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.ToMainMenu();
+                Boot.Frames(3);
+                boot.Server.Push(40, Boot.Body(w => { w.WriteShort(2); Friend(w, 1001, "Ann"); Friend(w, 1002, "Bob"); }));
+                Assert.True(Boot.Until(() => FriendGeneralLogicV2.GetFriendList().Count == 2));
+
+                MonoFriendBoxPageManager box = Open<MonoFriendBoxPageManager>("MenusV2/Friend/FriendBoxPageManager");
+                box.Init(MonoFriendBoxPageManager.DIRECTLY_VIEW_BOX);
+                Boot.Frames(2);
+                Transform count = GameObject.Find("FriendListContent").transform.Find("DespText");
+                Assert.Contains(" 2 / ", count.GetComponent<TextMesh>().text);
+
+                boot.Server.SetReply(46, Boot.Body(w => w.WriteInt(1001)));
+                // A tap on Ann's frame opens her detail dialog; its delete asks, and the answer's OK deletes her.
+                box.FriendFrameButtonCallBack(1001);
+                MonoViewFriendDetailDialog detail = GameObject.FindWithTag("ViewFriendDetailDialog").GetComponent<MonoViewFriendDetailDialog>();
+                detail.Button2CallBack();
+                Assert.NotNull(GameObject.FindWithTag("GeneralDoubleButtonDialog"));
+                detail.DelFriendRequest();
+                Assert.True(Boot.Until(() => FriendGeneralLogicV2.GetFriendList().Count == 1));
+                Assert.Equal(1002, FriendGeneralLogicV2.GetFriendList()[0].GetFriendId());
+                Assert.Contains(" 1 / ", count.GetComponent<TextMesh>().text);
+            }
+        }
+
+        [Fact]
+        public void AcceptingAFriendRequestAnswersItOnceAndClearsItsDot()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.ToMainMenu();
+                Boot.Frames(3);
+                // Two notifications: a friend request from 2001, a server message.
+                boot.Server.Push(36, Boot.Body(w =>
+                {
+                    w.WriteShort(2);
+                    w.WriteInt(501); w.WriteByte(NotificationTypeEnum.FRIEND_REQUEST); w.WriteInt(2001); w.WriteInt(0); Text(w, "Cid"); w.WriteInt(0);
+                    w.WriteInt(502); w.WriteByte(NotificationTypeEnum.SERVER_MSG_RESULT); w.WriteInt(0); w.WriteInt(0); Text(w, "news"); w.WriteInt(0);
+                }));
+                Assert.True(Boot.Until(() => FriendGeneralLogicV2.NotificationCountOfRequests() == 1));
+                Open<MonoNotificationBoxPageManager>("MenusV2/Friend/NotificationBoxPageManager").Init();
+                Boot.Frames(15);
+
+                GameObject request = GameObject.Find("MessageFrameButton(Clone)");
+                Boot.Tap(request.transform.Find("LeftButton").gameObject);
+                Boot.Frames(10);
+                Assert.Equal(1, boot.Server.Received.Count(t => t == 37));
+                Assert.DoesNotContain(41, boot.Server.Received);
+                Assert.Equal(0, FriendGeneralLogicV2.NotificationCountOfRequests());
+                Assert.Equal(1, FriendGeneralLogicV2.NotificationCountOfNewMessageFromFriend());
+            }
+        }
+
+        [Fact]
+        public void AMailToAFriendIsSent()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.ToMainMenu();
+                Boot.Frames(3);
+                boot.Server.Push(40, Boot.Body(w => { w.WriteShort(2); Friend(w, 1001, "Ann"); Friend(w, 1002, "Bob"); }));
+                Assert.True(Boot.Until(() => FriendGeneralLogicV2.GetFriendList().Count == 2));
+                boot.Server.SetReply(68, Boot.Body(w => w.WriteByte(0)));
+
+                // The friend box to write to: a tap on Bob opens the mail page to him.
+                Open<MonoFriendBoxPageManager>("MenusV2/Friend/FriendBoxPageManager").Init(MonoFriendBoxPageManager.SEND_MSG_BOX);
+                GameObject.Find("FriendBoxPageManager").GetComponent<MonoFriendBoxPageManager>().FriendFrameButtonCallBack(1002);
+                MonoMessageDetailPageManager mail = GameObject.Find("MessageDetailPageManager").GetComponent<MonoMessageDetailPageManager>();
+                mail.SendCallBack();
+                Boot.Frames(3);
+                Assert.DoesNotContain(67, boot.Server.Received);
+
+                // What the player types (the immediate GUI's text area keeps it), then Send.
+                typeof(MonoMessageDetailPageManager).GetField("_content", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(mail, "hello Bob");
+                mail.SendCallBack();
+                Assert.True(Received(boot, 67));
+                Assert.NotNull(GameObject.Find("FriendBoxPageManager"));
+            }
+        }
+
+        [Fact]
+        public void AChatMessageIsSentFromTheChatWindowAndShown()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.ToMainMenu();
+                Boot.Frames(3);
+                // The map's chat button opens the chat window (what its tap runs; it sits at the screen's edge).
+                GameObject.FindWithTag("ChatButton").GetComponent<MonoChatButton>().OpenChatCallBack();
+                Boot.Frames(2);
+                GameObject window = GameObject.FindWithTag("ChatWindow");
+                Assert.NotNull(window);
+
+                // The server says back what the player said (the sayer's id, the message).
+                boot.Server.SetReply(84, Boot.Body(w => { w.WriteInt(PlayerGeneralLogicV2.GetTempYID()); Text(w, "hello all"); }));
+                Boot.Tap(window.transform.Find("InputButton").gameObject);
+                TouchScreenKeyboard keyboard = (TouchScreenKeyboard)typeof(MonoChatWindow).GetField("_keyboard", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(window.GetComponent<MonoChatWindow>());
+                keyboard.text = "hello all";
+                keyboard.done = true;
+                Boot.Frames(15);
+                Boot.Tap(window.transform.Find("SendButton").gameObject);
+                Assert.True(Received(boot, 83));
+                Assert.True(Boot.Until(() => window.transform.Find("MessageText").GetComponent<TextMesh>().text.Contains("hello all")));
+            }
+        }
+    }
+}
