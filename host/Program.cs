@@ -102,10 +102,11 @@ public static class Program
             Touch(Vector3.zero, TouchPhase.Began);
     }
 
-    // A touch on the screen's point where a menu object stands.
+    // A touch on the screen's point where a menu object stands (the menus' x is stretched to the
+    // screen's width, as the buttons' touch areas are).
     public static void Touch(Vector3 p, TouchPhase phase)
     {
-        Vector2 at = new Vector2((p.x / QuavaVan.GlobalVars.GetRealWidth() + 0.5f) * Screen.width, (p.y / QuavaVan.GlobalVars.GetRealHeight() + 0.5f) * Screen.height);
+        Vector2 at = new Vector2((p.x / QuavaVan.GlobalVars.GetRealWidth() * QuavaVan.GlobalVars.GetBgWidthToScreenWidthScale() + 0.5f) * Screen.width, (p.y / QuavaVan.GlobalVars.GetRealHeight() + 0.5f) * Screen.height);
         Input.SetTouch(new Touch { position = at, phase = phase });
     }
 
