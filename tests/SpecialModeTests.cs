@@ -120,5 +120,38 @@ namespace QuavaVan.Tests
                 Assert.EndsWith(": 900", Label(Frames(box)[0], "PointText"));
             }
         }
+
+        // A fight as the PvP log sends it: the rival, the rival's name, the result (1 won, 2 lost) and when.
+        static void Fight(WriteStream w, int rival, string name, byte result)
+        {
+            w.WriteInt(rival); Text(w, name); w.WriteByte(result); w.WriteInt(1700000000);
+        }
+
+        [Fact]
+        public void ThePvPMapListsTheFightsOfTheLogReply()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.Server.SetReply(171, Boot.Body(w => { w.WriteShort(2); Fight(w, 21, "Rival A", 1); Fight(w, 22, "Rival B", 2); }));
+                boot.ToMainMenu();
+                // The player's data: level 30, at which the PvP map opens.
+                boot.Server.Push(57, Boot.Body(w => { w.WriteInt(99); w.WriteShort(30); w.WriteInt(0); w.WriteShort(10); w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); }));
+                Assert.True(Boot.Until(() => PlayerGeneralLogicV2.GetPlayerLevel() == 30));
+
+                // The special map, paged with its arrows to the PvP map, which builds its log box and asks for the log.
+                MonoMapPageManager map = GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>();
+                map.Init((int)MapGeneralLogicDataV2.MapIndexType.SPECIAL_MAP);
+                for (int i = 0; i < 10 && MapGeneralLogicV2.GetMainWorldMapID() != 0x6a; i++)
+                {
+                    map.SpecialMapRightArrowCallBack();
+                    Boot.Frames(40);
+                }
+                GameObject log = null;
+                Assert.True(Boot.Until(() => (log = GameObject.Find("PvPLogBoxScroller")) != null && log.transform.childCount == 2));
+                Assert.Contains(170, boot.Server.Received);
+                Assert.StartsWith("Rival A", log.transform.GetChild(0).GetComponent<UILabel>().text);
+                Assert.StartsWith("Rival B", log.transform.GetChild(1).GetComponent<UILabel>().text);
+            }
+        }
     }
 }
