@@ -53,6 +53,7 @@ namespace QuavaVan.Tests
                     Row(w, 11, 1, 900, "First"); Row(w, 12, 2, 800, "Second");
                 }));
                 boot.ToMainMenu();
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
                 boot.Server.Push(187, Boot.Body(w =>
                 {
                     w.WriteShort(1); w.WriteByte(1); w.WriteByte(0); w.WriteInt(0); w.WriteInt(0); w.WriteInt(5);
@@ -102,6 +103,7 @@ namespace QuavaVan.Tests
                     w.WriteByte(0);
                 }));
                 boot.ToMainMenu();
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
                 boot.Server.Push(230, Boot.Body(w => { w.WriteByte(1); w.WriteInt(640); w.WriteInt(3); w.WriteByte(0); }));
                 boot.Server.Push(253, Boot.Body(w => { w.WriteInt(3); w.WriteInt(10); }));
                 Assert.True(Boot.Until(() => FactionBattleGeneralLogic.GetUserRank() == 3));
@@ -134,6 +136,7 @@ namespace QuavaVan.Tests
             {
                 boot.Server.SetReply(171, Boot.Body(w => { w.WriteShort(2); Fight(w, 21, "Rival A", 1); Fight(w, 22, "Rival B", 2); }));
                 boot.ToMainMenu();
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
                 // The player's data: level 30, at which the PvP map opens.
                 boot.Server.Push(57, Boot.Body(w => { w.WriteInt(99); w.WriteShort(30); w.WriteInt(0); w.WriteShort(10); w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); }));
                 Assert.True(Boot.Until(() => PlayerGeneralLogicV2.GetPlayerLevel() == 30));
