@@ -137,8 +137,8 @@ namespace QuavaVan.Tests
                 boot.Server.SetReply(171, Boot.Body(w => { w.WriteShort(2); Fight(w, 21, "Rival A", 1); Fight(w, 22, "Rival B", 2); }));
                 boot.ToMainMenu();
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
-                // The player's data: level 30, at which the PvP map opens.
-                boot.Server.Push(57, Boot.Body(w => { w.WriteInt(99); w.WriteShort(30); w.WriteInt(0); w.WriteShort(10); w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); }));
+                // The player's data: level 30, at which the PvP map opens (and 100 crystals and coins).
+                boot.Server.Push(57, Boot.Body(w => { w.WriteInt(99); w.WriteShort(30); w.WriteInt(0); w.WriteShort(10); w.WriteInt(0); w.WriteInt(100); w.WriteInt(100); w.WriteInt(0); }));
                 Assert.True(Boot.Until(() => PlayerGeneralLogicV2.GetPlayerLevel() == 30));
 
                 // The special map, paged with its arrows to the PvP map, which builds its log box and asks for the log.
