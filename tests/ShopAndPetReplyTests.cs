@@ -42,9 +42,9 @@ namespace QuavaVan.Tests
                 boot.Server.SetReply(220, Boot.Body(w => { w.WriteByte((byte)StoreType.OUTSOURCE); w.WriteShort(2); Good(w, 1, coins + 1); Good(w, 2, 1); }));
                 boot.Server.SetReply(298, Boot.Body(w => { w.WriteByte(1); w.WriteInt(coins - 1); w.WriteShort(2); Good(w, 1, coins + 1); Good(w, 2, 1); }));
                 Boot.Tap(GameObject.FindWithTag("MainMenuTab").transform.Find("Tab1/TabUp").gameObject);
+                Boot.Frames(2);
                 // The equipment bar's store button.
-                Assert.True(Boot.Until(() => GameObject.Find("EquipmentTopBtnManager") != null));
-                GameObject.Find("EquipmentTopBtnManager").GetComponent<MonoEquipmentTopButtonManager>().ChangeToStore();
+                Boot.Tap(GameObject.FindWithTag("EquipmentTopButtonScroller").transform.Find("Store/ButtonUp").gameObject);
                 Assert.True(Boot.Until(() => Named("ReceiveButton").Length == 2));
                 Assert.Equal(2, MarketGeneralLogic.GetItems().Count);
                 Boot.Frames(10);
