@@ -80,7 +80,9 @@ namespace QuavaVan
         public int apad() { return GetParticleType(); }
         public virtual void __nca358758f6d27e6cf4527293(UnityEngine.Vector3 position) { Spawn(position); }
         public virtual void Spawn(UnityEngine.Vector3 position) { Activate(position); }
-        public virtual void Recollect() { Deactivate(); }
+        // The repository recollects under the written name; a particle's own release (a shadow
+        // drops the target it followed) is written under the other.
+        public virtual void Recollect() { __n452ba1ddef80246c48be7690(); }
         public virtual void Clear() { Destroy(); }
         public virtual void __n452ba1ddef80246c48be7690() { Deactivate(); }
         public virtual void __ne77b9a9ae9e30b0dbdb6f510() { UpdateParticle(); }

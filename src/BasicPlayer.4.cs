@@ -359,6 +359,8 @@ namespace QuavaVan
             // Revive always sets sanity back up through the sanity heal (1f) before the buffs are
             // applied.
             __n0bc113ed7cda3d8c3e1f05e8(1f);
+            // The revived player stands with its full health (its death is its health at zero).
+            tio.acpr(tio.acpq());
             txh.kji();
             TickSkill();
             ResetTriggerState();

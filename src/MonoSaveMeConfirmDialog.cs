@@ -61,8 +61,10 @@ namespace QuavaVan
 
         public void DoRevive()
         {
-            // Order of steps: the level runs again, give back the lifebar button that Update
-            // kept disabled, clear the wait for the revive's hard coin, then close this dialog.
+            // Order of steps: the player rises and the level runs again, give back the lifebar
+            // button that Update kept disabled, clear the wait for the revive's hard coin, then
+            // close this dialog.
+            MonoBasicLevel.levelManager.arnl().arrm().Reborn();
             MonoBasicLevel.levelManager.ahbb();
             MonoBasicLevel.levelManager.GetLevelMainUI().EnableLifebarButton();
             LevelGeneralLogicV2.znh(false);

@@ -35,5 +35,80 @@ namespace QuavaVan.Tests
                 Assert.Equal(2, GameObject.FindGameObjectsWithTag("MapLevelButton").Length);
             }
         }
+    
+
+        // The begin reply's body, as LevelBeginPacket reads it: stage 1 in mode 0, two waves of the
+        // stage's first kind, no summons, event or encounters; the player's role 1 at level 1 with no
+        // gear of the friend, no pet.
+        static void StageOne(WriteStream w)
+        {
+            w.WriteShort(1); w.WriteByte(0); w.WriteByte(0);
+            w.WriteByte(2);
+            for (int i = 0; i < 2; i++) { w.WriteByte(0); w.WriteShort(0); w.WriteByte(0); }
+            w.WriteByte(0);
+            w.WriteShort(0); w.WriteShort(0); w.WriteShort(0); w.WriteShort(0);
+            w.WriteByte(0); w.WriteByte(0); w.WriteByte(0); w.WriteByte(0);
+            w.WriteInt(1); w.WriteShort(1);
+            for (int i = 0; i < 8; i++) w.WriteInt(0);
+            for (int i = 0; i < 14; i++) w.WriteShort(0);
+            w.WriteByte(0);
+            w.WriteInt(0); w.WriteInt(0);
+        }
+
+        // From the main menu, the bag and team synced (the pistol, uid 7), the fight asked for stage 1
+        // as the level's friend dialog asks (request 5): the map enters the level once the reply came.
+        static LevelManagerV2 EnterStageOne(Boot boot)
+        {
+            boot.Server.SetReply(65, Boot.Body(StageOne));
+            boot.ToMainMenu();
+            Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+            boot.Server.Push(59, Boot.Body(w =>
+            {
+                w.WriteByte(1); w.WriteShort(30); w.WriteByte(1);
+                w.WriteByte(1); w.WriteInt(1); w.WriteInt(7); w.WriteShort(1); w.WriteInt(0); w.WriteByte(0); w.WriteByte(0); w.WriteByte(0);
+            }));
+            boot.Server.Push(69, Boot.Body(w => { w.WriteInt(0); w.WriteInt(7); for (int i = 0; i < 6; i++) w.WriteInt(0); }));
+            Assert.True(Boot.Until(() => PlayerGeneralLogicV2.aqqb(7)));
+            MonoBasicLevel.levelManager = null; // a level an earlier test left
+            RequestStatusManager.StartLevel(1, 0, false, 0);
+            Assert.True(Boot.Until(() => MonoBasicLevel.levelManager != null && MonoBasicLevel.levelManager.arnl().arrm() != null, 20));
+            return MonoBasicLevel.levelManager;
+        }
+
+        [Fact]
+        public void TheBeginReplysStageIsThePlayedLevel()
+        {
+            using (Boot boot = new Boot())
+            {
+                LevelManagerV2 level = EnterStageOne(boot);
+                Assert.Equal("GameLevelScene", Application.loadedLevelName);
+                Assert.Equal(1, LevelGeneralLogicV2.GetLevelID());
+                Assert.IsType<LevelDesignV3B>(level.arng());
+                Assert.IsType<PlayerWithPistol>(level.arnl().arrm().apnl());
+            }
+        }
+    
+
+        [Fact]
+        public void ADeathBringsTheSaveMeDialogAndAPaidReviveRevives()
+        {
+            using (Boot boot = new Boot())
+            {
+                LevelManagerV2 level = EnterStageOne(boot);
+                BasicPlayer player = level.arnl().arrm();
+                Assert.True(Boot.Until(() => level.IsBattleStart()));
+                // Killed: the level offers the save-me dialog; its OK asks to confirm the paid revive,
+                // whose OK sends the revive request (71), and its reply revives.
+                player.ucq();
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("SaveMeDialog") != null));
+                GameObject.FindWithTag("SaveMeDialog").GetComponent<MonoSaveMeDialog>().OkCallBack();
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("SaveMeConfirmDialog") != null));
+                GameObject.FindWithTag("SaveMeConfirmDialog").GetComponent<MonoSaveMeConfirmDialog>().OkCallBack();
+                Assert.True(Boot.Until(() => !player.IsDead()));
+                Assert.Contains(71, boot.Server.Received);
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("SaveMeConfirmDialog") == null));
+                Assert.True(level.arog());
+            }
+        }
     }
 }
