@@ -56,11 +56,19 @@ namespace QuavaVan
         }
 
         /// <summary>
-        /// Each frame the tabs read the touch (a tap opens its tab) and refresh their badges.
+        /// Each frame the tabs read the touch (a tap opens its tab) and refresh their badges, and a
+        /// pending daily bonus opens its dialog.
         /// </summary>
         public void Update()
         {
             this._tabManager.Update();
+            // The day's login bonus that the server's serial login sync names is shown over the
+            // menu once; it is taken as shown when its dialog closes.
+            if (!DailyBonusGeneralLogic.apyt() && GameObject.FindWithTag("DailyBonusDialog") == null)
+            {
+                UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset(CommonMenuUIData.DailyBonusDialog)).name = "DailyBonusDialog";
+                GameObject.FindWithTag("DailyBonusDialog").GetComponent<MonoDailyBonusDialog>().Init(() => DailyBonusGeneralLogic.ynr(-1));
+            }
         }
 
         public UIAudioManager GetUIAudioManager()

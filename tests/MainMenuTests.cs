@@ -62,5 +62,19 @@ namespace QuavaVan.Tests
             }
             Assert.NotNull(GameObject.FindWithTag(scroller));
         }
+
+        // The server's serial login sync (209) names the day's bonus; the menu shows it on its calendar.
+        [Fact]
+        public void TheSerialLoginSyncOpensTheDailyBonusDialogOnTheMenu()
+        {
+            using Boot boot = new Boot();
+            StartMainMenu(boot);
+            Assert.Null(GameObject.FindWithTag("DailyBonusDialog"));
+            boot.Server.Push(209, Boot.Body(w => w.WriteInt(2)));
+            Assert.True(Boot.Until(() => GameObject.FindWithTag("DailyBonusDialog") != null));
+            Boot.Frames(3);
+            Assert.Null(GameObject.FindWithTag("ExceptionAlertDialog"));
+            Assert.Equal(1, DailyBonusGeneralLogic.apys());
+        }
     }
 }
