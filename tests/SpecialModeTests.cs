@@ -156,5 +156,47 @@ namespace QuavaVan.Tests
                 Assert.StartsWith("Rival B", log.transform.GetChild(1).GetComponent<UILabel>().text);
             }
         }
+
+        [Fact]
+        public void TheWorldBossPanelShowsTheSyncedBossScoreAndRankAndItsRankBoxListsTheRepliedRows()
+        {
+            using (Boot boot = new Boot())
+            {
+                // The player's own ranking (page 2) of the first boss level band: two rows.
+                boot.Server.SetReply(184, Boot.Body(w =>
+                {
+                    w.WriteInt(2); w.WriteInt(1); w.WriteShort(2);
+                    Row(w, 11, 1, 900, "First"); Row(w, 12, 2, 800, "Second");
+                }));
+                boot.ToMainMenu();
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+                // The boss of map 108, open, and the player's standing: score 5000; then the player's rank, 4.
+                boot.Server.Push(182, Boot.Body(w =>
+                {
+                    w.WriteInt(0); w.WriteByte(0); w.WriteByte(1); w.WriteByte(1); w.WriteShort(0);
+                    w.WriteInt(0); w.WriteInt(0); w.WriteInt(0);
+                    w.WriteShort(1); w.WriteInt(0); w.WriteShort(1); w.WriteInt(0); w.WriteShort(0);
+                    w.WriteShort(1); w.WriteShort(0); w.WriteInt(108);
+                    w.WriteInt(0); w.WriteInt(0); w.WriteByte(0); w.WriteInt(5000); w.WriteInt(0); w.WriteInt(0); w.WriteInt(0);
+                }));
+                boot.Server.Push(259, Boot.Body(w => { w.WriteInt(4); w.WriteInt(10); }));
+                Assert.True(Boot.Until(() => WorldBossGeneralLogic.HasBossItem() && WorldBossGeneralLogic.GetWorldBossUserRank() == 4));
+
+                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadWorldBossStatusPanel();
+                Boot.Frames(2);
+                GameObject panel = GameObject.Find("WorldBossPanel(Clone)");
+                Assert.EndsWith(":4", Label(panel, "RankLabel"));
+                Assert.EndsWith(":5000", Label(panel, "ScoreLabel"));
+
+                panel.transform.Find("ShowAwardButton").localPosition = new Vector3(300f, 0f, 0f);
+                Boot.Tap(panel.transform.Find("ShowRankButton").gameObject);
+                GameObject box = null;
+                Assert.True(Boot.Until(() => (box = GameObject.Find("WorldBossRankBoxPageManager")) != null && Frames(box).Count == 2));
+                Assert.Contains(183, boot.Server.Received);
+                Assert.EndsWith(": 1", Label(Frames(box)[0], "RankText"));
+                Assert.EndsWith(": 900", Label(Frames(box)[0], "PointText"));
+                Assert.EndsWith(": 2", Label(Frames(box)[1], "RankText"));
+            }
+        }
     }
 }
