@@ -198,5 +198,44 @@ namespace QuavaVan.Tests
                 Assert.EndsWith(": 2", Label(Frames(box)[1], "RankText"));
             }
         }
+
+        [Fact]
+        public void TheDeepSeaPanelShowsTheSyncedScoreAndRankAndItsRankBoxListsTheRepliedRows()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.Server.SetReply(261, Boot.Body(w =>
+                {
+                    w.WriteInt(1); w.WriteShort(2);
+                    Row(w, 11, 1, 900, "First"); Row(w, 12, 2, 800, "Second");
+                }));
+                boot.ToMainMenu();
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+                // The sea, open until a day from now, with 3210 of 10000 points; then the player's rank, 6.
+                int end = (int)System.DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds();
+                boot.Server.Push(257, Boot.Body(w =>
+                {
+                    w.WriteByte(1); w.WriteInt(end); w.WriteInt(0); w.WriteInt(3210); w.WriteInt(10000);
+                    w.WriteByte(0); w.WriteShort(0); w.WriteShort(0);
+                }));
+                boot.Server.Push(263, Boot.Body(w => { w.WriteInt(6); w.WriteInt(10); }));
+                Assert.True(Boot.Until(() => DeepSeaGeneralLogic.GetCurrDeepSeaScore() == 3210 && DeepSeaGeneralLogic.GetCurrDeepSeaRank() == 6));
+
+                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadDeepSeaStatusPanel();
+                Boot.Frames(2);
+                GameObject panel = GameObject.Find("DeepSeaStatusPanel(Clone)");
+                Assert.EndsWith(":6", Label(panel, "RankLabel"));
+                Assert.EndsWith(":3210", Label(panel, "ScoreLabel"));
+
+                panel.transform.Find("ShowAwardButton").localPosition = new Vector3(300f, 0f, 0f);
+                Boot.Tap(panel.transform.Find("ShowRankButton").gameObject);
+                GameObject box = null;
+                Assert.True(Boot.Until(() => (box = GameObject.Find("DeepSeaRankBoxPageManager")) != null && Frames(box).Count == 2));
+                Assert.Contains(260, boot.Server.Received);
+                Assert.EndsWith(": 1", Label(Frames(box)[0], "RankText"));
+                Assert.EndsWith(": 900", Label(Frames(box)[0], "PointText"));
+                Assert.EndsWith(": 2", Label(Frames(box)[1], "RankText"));
+            }
+        }
     }
 }
