@@ -239,6 +239,13 @@ namespace QuavaVan
 				case FeedPetReadPacket p:
 					RequestStatusManager.SetFinished(requestID, p.GetRetCode());
 					PetGeneralLogic.RefreshPetBag(p.GetPets());
+					// The power-up page sent it and closed; the fed pet's animation page shows the bonus rolled.
+					if (p.GetRetCode() == 0 && p.GetPets().Count > 0)
+					{
+						if (UnityEngine.GameObject.FindWithTag("EquipmentPowerUpAniManager") == null)
+							UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadResource("MenusV2/Equipment/EquipmentPowerUpAniManager")).name = "EquipmentPowerUpAniManager";
+						UnityEngine.GameObject.FindWithTag("EquipmentPowerUpAniManager").GetComponent<MonoEquipmentPowerUpAniPageManager>().Init(PetMeta.BaseEquipmentIDToUniqueID(p.GetPets()[0].GetPetID()), MonoEquipmentPowerUpAniPageManager.FROM_POWER_UP_TO_POWER_UP_ANI, 0, p.GetEffectType(), p.GetEffectValue());
+					}
 					break;
 				case EvoPetReadPacket p:
 					RequestStatusManager.SetFinished(requestID, p.GetRetCode());

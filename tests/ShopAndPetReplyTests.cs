@@ -154,6 +154,9 @@ namespace QuavaVan.Tests
                 GameObject.Find("EquipmentPowerUpPageManager").GetComponent<MonoEquipmentPowerUpPageManager>().ActPowerUp();
                 Assert.True(Boot.Until(() => PetMeta.GetPetMeta(7001).GetLevel() == 3));
                 Assert.True(RequestStatusManager.vku(25));
+                // The fed pet's power-up animation page opens.
+                Assert.NotNull(GameObject.FindWithTag("EquipmentPowerUpAniManager"));
+                Boot.Frames(10);
             }
         }
 
