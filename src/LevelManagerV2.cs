@@ -196,6 +196,8 @@ namespace QuavaVan
 			LevelGeneralLogicV2.zng((float)PetGeneralLogic.GetPetSkill0());
 			LevelGeneralLogicV2.aqjj();
 			LevelGeneralLogicV2.zob(DeepSeaGeneralLogic.yoo());
+			// The level's achievement progress, which its end sends, starts empty.
+			AchievementGeneralLogic.InitMissionProgress();
 		}
 
 		public void ahal() {

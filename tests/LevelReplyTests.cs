@@ -110,5 +110,32 @@ namespace QuavaVan.Tests
                 Assert.True(level.arog());
             }
         }
+    
+
+        [Fact]
+        public void AWonLevelsEndPageShowsTheFinishReplysRewards()
+        {
+            using (Boot boot = new Boot())
+            {
+                // The finish reply: 120 soft coins, 10 exp, no pet exp, no items won (their icons' art
+                // atlas is not here), then the player at level 1 with 10 exp, 620 soft and 5 hard coins.
+                boot.Server.SetReply(66, Boot.Body(w =>
+                {
+                    w.WriteInt(120); w.WriteInt(10); w.WriteInt(0);
+                    w.WriteByte(0);
+                    w.WriteShort(1); w.WriteInt(10); w.WriteInt(620); w.WriteInt(5);
+                }));
+                LevelManagerV2 level = EnterStageOne(boot);
+                Assert.True(Boot.Until(() => level.IsBattleStart()));
+                // The goal reached: the level ends won, goes back to the map and sends its finish.
+                level.ahak(true);
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("LevelEndPageManager") != null, 30));
+                Assert.Contains(66, boot.Server.Received);
+                Assert.Equal(120, LevelGeneralLogicV2.GetSoftCoinReward());
+                Assert.Equal(620, PlayerGeneralLogicV2.GetCoins());
+                // The page counts the coins won up to the reply's.
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("LevelEndPageManager").transform.Find("SoftCoinText").GetComponent<TextMesh>().text.Contains("120")));
+            }
+        }
     }
 }
