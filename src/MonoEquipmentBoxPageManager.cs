@@ -327,6 +327,10 @@ namespace QuavaVan
             {
                 GenerateTopBar();
             }
+            if (!withoutFilter)
+            {
+                GenerateFilterTab();
+            }
             Refresh();
         }
 
@@ -773,6 +777,33 @@ namespace QuavaVan
                 sortButton.name = "SortButton";
             }
             m_SortBtn = new SortButton(sortButton.transform, SortCallBack);
+        }
+
+        /// <summary>
+        /// The filter bar, built as the market builds its own: one tab a filter that shows some of
+        /// this scenario's kinds (all first), on the bar's children "Filter1", "Filter2" ...; a tap
+        /// refreshes the box with its filter. The current filter's tab starts open.
+        /// </summary>
+        private void GenerateFilterTab()
+        {
+            mainEquipmentChoose = (Instantiate(AssetBundleManager.GetInstance().LoadResourceSync("MenusV2/Equipment/EquipFilterTabManager")) as GameObject).transform;
+            mainEquipmentChoose.position = m_BackButton.GetTransform().position + new Vector3(520, -148, -150);
+            List<FILTER_TYPE> filters = new List<FILTER_TYPE>();
+            foreach (FILTER_TYPE filter in Enum.GetValues(typeof(FILTER_TYPE)))
+            {
+                if (GetListEquipmentKinds(filter).Length > 0)
+                {
+                    filters.Add(filter);
+                }
+            }
+            m_TopTabManager = new TabManagerBase(filters.Count);
+            SingleTabBase[] singleTabs = new SingleTabBase[filters.Count];
+            for (int i = 0; i < filters.Count; i++)
+            {
+                singleTabs[i] = new EquipFilterTab(filters[i], filter => Refresh(filter), mainEquipmentChoose.Find("Filter" + (i + 1) + "/TabUp"), mainEquipmentChoose.Find("Filter" + (i + 1) + "/TabDown"), i, m_TopTabManager);
+            }
+            m_TopTabManager.InitSingleTabArray(singleTabs);
+            m_TopTabManager.SwitchTag(Mathf.Max(0, filters.IndexOf(GetCurrentFilterType())));
         }
 
         private void RefreshDirectlyViewBox()

@@ -22,9 +22,33 @@ namespace QuavaVan.Tests
             Boot.Frames(3);
         }
 
-        static string Text(GameObject page, string path)
+        // The bag sync (59) of the whole bag: its capacity and two pistols (uids 101, 102).
+        static void FillBag(Boot boot)
         {
-            return page.transform.Find(path).GetComponent<TextMesh>().text;
+            boot.Server.Push(59, Boot.Body(w =>
+            {
+                w.WriteByte(1);
+                w.WriteShort(30);
+                w.WriteByte(2);
+                foreach (int uid in new[] { 101, 102 })
+                {
+                    w.WriteByte(1);
+                    w.WriteInt(1);
+                    w.WriteInt(uid);
+                    w.WriteShort(1);
+                    w.WriteInt(0);
+                    w.WriteByte(0);
+                    w.WriteByte(0);
+                    w.WriteByte(0);
+                }
+            }));
+            Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetTotalNum() == 2));
+        }
+
+        // The box's frames that show an item (an empty slot shows its empty sprite).
+        static int ItemFrames()
+        {
+            return Object.FindObjectsOfType<Transform>().Count(t => t.name == "EmptySprite" && t.localScale == Vector3.zero);
         }
 
         [Fact]
@@ -44,6 +68,29 @@ namespace QuavaVan.Tests
                 Boot.Frames(30); // the dialog scales in
                 Boot.Tap(dialog.transform.Find("OkButton").gameObject);
                 Assert.True(Boot.Until(() => boot.Server.Received.Contains(63)));
+            }
+        }
+
+        [Fact]
+        public void TheEquipmentBoxFiltersItsItemsByTheFilterTabTapped()
+        {
+            using (Boot boot = new Boot())
+            {
+                ToMainMenu(boot);
+                FillBag(boot);
+                TapTab(1);
+                // The bar's box button, as a tap on it calls it.
+                GameObject.Find("EquipmentTopBtnManager").GetComponent<MonoEquipmentTopButtonManager>().ChangeToBoxMenu();
+                Boot.Frames(2);
+                Assert.Equal(2, ItemFrames());
+                // The bar's tabs (all, weapons, costumes, skills) stand side by side, as its art lays them.
+                Transform bar = GameObject.Find("EquipFilterTabManager(Clone)").transform;
+                for (int i = 1; i <= 4; i++)
+                    bar.Find("Filter" + i).localPosition = new Vector3(i * 120 - 600, 0, 0);
+                Boot.Tap(bar.Find("Filter3/TabUp").gameObject);
+                Assert.Equal(0, ItemFrames());
+                Boot.Tap(bar.Find("Filter2/TabUp").gameObject);
+                Assert.Equal(2, ItemFrames());
             }
         }
     }
