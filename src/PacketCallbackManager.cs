@@ -447,6 +447,9 @@ namespace QuavaVan
 						if (UnityEngine.GameObject.FindWithTag("CommunityRankBoxPageManager") != null)
 							UnityEngine.GameObject.FindWithTag("CommunityRankBoxPageManager").GetComponent<MonoCommunityRankBoxPageManager>().Refresh(3);
 					}
+					// A search by id lists what it found on the search page.
+					else if (p.GetMode() == MonoSearchCommunityPageManager.SEARCH_BY_ID_MODE && UnityEngine.GameObject.FindWithTag("SearchCommunityPageManager") != null)
+						UnityEngine.GameObject.FindWithTag("SearchCommunityPageManager").GetComponent<MonoSearchCommunityPageManager>().SetSearchResult(p.GetCommunities());
 					break;
 				case JoinCommunityReadPacket p:
 					PacketCallbackManager.SetMyCommunity(p.GetResult() == 0 ? p.GetCommunity() : null, p.GetResult() == 0);

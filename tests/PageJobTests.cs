@@ -45,6 +45,23 @@ namespace QuavaVan.Tests
             Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetTotalNum() == 2));
         }
 
+        // The touch keyboard that a page opened: the player types the text and closes it.
+        static void Type(MonoBehaviour page, string text)
+        {
+            TouchScreenKeyboard keyboard = (TouchScreenKeyboard)page.GetType().GetField("_keyboard", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(page);
+            keyboard.text = text;
+            keyboard.done = true;
+            Boot.Frames(1);
+        }
+
+        static void Text(WriteStream w, string text)
+        {
+            VAR_DATA_STRING data = new VAR_DATA_STRING();
+            byte[] bytes = System.Text.Encoding.UTF8.GetBytes(text);
+            data.SetData(bytes, (short)bytes.Length);
+            w.WriteString(data);
+        }
+
         // The box's frames that show an item (an empty slot shows its empty sprite).
         static int ItemFrames()
         {
@@ -83,14 +100,56 @@ namespace QuavaVan.Tests
                 GameObject.Find("EquipmentTopBtnManager").GetComponent<MonoEquipmentTopButtonManager>().ChangeToBoxMenu();
                 Boot.Frames(2);
                 Assert.Equal(2, ItemFrames());
-                // The bar's tabs (all, weapons, costumes, skills) stand side by side, as its art lays them.
+                // The bar's tabs: all, weapons, costumes, skills.
                 Transform bar = GameObject.Find("EquipFilterTabManager(Clone)").transform;
-                for (int i = 1; i <= 4; i++)
-                    bar.Find("Filter" + i).localPosition = new Vector3(i * 120 - 600, 0, 0);
                 Boot.Tap(bar.Find("Filter3/TabUp").gameObject);
                 Assert.Equal(0, ItemFrames());
                 Boot.Tap(bar.Find("Filter2/TabUp").gameObject);
                 Assert.Equal(2, ItemFrames());
+            }
+        }
+
+        [Fact]
+        public void TheCommunitySearchListsTheCommunitiesFoundForTheIdTyped()
+        {
+            using (Boot boot = new Boot())
+            {
+                ToMainMenu(boot);
+                // The search reply (111, mode 0): two communities, each its id, name, declaration, ten
+                // numbers (level, members, most members ...) and no members listed.
+                boot.Server.SetReply(111, Boot.Body(w =>
+                {
+                    w.WriteByte(0);
+                    w.WriteShort(2);
+                    foreach (int id in new[] { 7, 8 })
+                    {
+                        w.WriteInt(id);
+                        Text(w, "Guild" + id);
+                        Text(w, "hi");
+                        for (int i = 0; i < 10; i++) w.WriteInt(i + 1);
+                        w.WriteShort(0);
+                    }
+                }));
+                // The friend tab's bar, whose search button opens the page.
+                TapTab(3);
+                Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("MenusV2/Community/SearchCommunityPageManager")).name = "SearchCommunityPageManager";
+                Boot.Frames(10);
+                GameObject page = GameObject.Find("SearchCommunityPageManager");
+                MonoSearchCommunityPageManager search = page.GetComponent<MonoSearchCommunityPageManager>();
+                // What is not an id is not asked for.
+                Boot.Tap(page.transform.Find("InputButton").gameObject);
+                Type(search, "abc");
+                Boot.Frames(10);
+                Boot.Tap(page.transform.Find("SearchButton").gameObject);
+                Boot.Frames(3);
+                Assert.DoesNotContain(110, boot.Server.Received);
+
+                Boot.Tap(page.transform.Find("InputButton").gameObject);
+                Type(search, "7");
+                Boot.Frames(10);
+                Boot.Tap(page.transform.Find("SearchButton").gameObject);
+                Assert.True(Boot.Until(() => Object.FindObjectsOfType<Transform>().Count(t => t.name == "NameText" && t.GetComponent<TextMesh>().text.StartsWith("Guild")) == 2));
+                Assert.Contains(110, boot.Server.Received);
             }
         }
     }
