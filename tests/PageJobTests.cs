@@ -132,7 +132,7 @@ namespace QuavaVan.Tests
                 }));
                 // The friend tab's bar, whose search button opens the page.
                 TapTab(3);
-                Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("MenusV2/Community/SearchCommunityPageManager")).name = "SearchCommunityPageManager";
+                GameObject.Find("FriendTopBtnManager").GetComponent<MonoFriendTopButtonManager>().ChangeToSearchCommunityMenu();
                 Boot.Frames(10);
                 GameObject page = GameObject.Find("SearchCommunityPageManager");
                 MonoSearchCommunityPageManager search = page.GetComponent<MonoSearchCommunityPageManager>();
