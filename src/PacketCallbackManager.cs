@@ -709,6 +709,9 @@ namespace QuavaVan
 			EquipmentGeneralLogic.SetRemainNum(p.GetPackTotalCount());
 			EquipmentGeneralLogic.yte();
 			PacketCallbackManager.RefreshBag();
+			// Items added (a level's drops, a draw, an award) may fill the box: the full-box notice shows.
+			if (p.GetPackType() == (int)SyncPackDataPacket.OP_TYPE.OPER_ADD)
+				EquipmentGeneralLogic.CheckEquipmentBox();
 		}
 
 		private static void RemoveItems(int[] itemIDs)

@@ -76,5 +76,27 @@ namespace QuavaVan.Tests
             Assert.Null(GameObject.FindWithTag("ExceptionAlertDialog"));
             Assert.Equal(1, DailyBonusGeneralLogic.apys());
         }
+
+        // A bag sync that adds items (a level's drops, a draw) checks the box: the full-box notice shows once the
+        // weapons reach its capacity, and not before.
+        [Fact]
+        public void ItemsAddedToTheBagUpToItsCapacityShowTheBoxFullDialog()
+        {
+            using Boot boot = new Boot();
+            StartMainMenu(boot);
+            static byte[] Pack(int kind, int capacity, int uid) => Boot.Body(w =>
+            {
+                w.WriteByte((byte)kind); w.WriteShort((short)capacity); w.WriteByte(1);
+                w.WriteByte(1); w.WriteInt(1); w.WriteInt(uid); w.WriteShort(1); w.WriteInt(0); w.WriteByte(0); w.WriteByte(0); w.WriteByte(0);
+            });
+            boot.Server.Push(59, Pack(1, 2, 101));
+            boot.Server.Push(59, Pack(2, 3, 102));
+            Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetTotalNum() == 2));
+            Boot.Frames(2);
+            Assert.Null(GameObject.FindWithTag("EquipmentBoxFullDialog"));
+            boot.Server.Push(59, Pack(2, 3, 103));
+            Assert.True(Boot.Until(() => GameObject.FindWithTag("EquipmentBoxFullDialog") != null));
+            Assert.NotNull(GameObject.FindWithTag("EquipmentBoxFullDialog").GetComponent<MonoEquipmentBoxFullDialog>());
+        }
     }
 }
