@@ -27,9 +27,10 @@ namespace QuavaVan.Tests
         static void ToMainMenu(Boot boot)
         {
             boot.ToMainMenu();
-            // The server's bag sync: an empty bag of 100 places.
+            // The server's player data (level 1, 10 stamina, no crystals, 90 coins) and bag sync (an empty bag of 100 places).
+            boot.Server.Push(57, Boot.Body(w => { w.WriteInt(1); w.WriteShort(1); w.WriteInt(0); w.WriteShort(10); w.WriteInt(0); w.WriteInt(0); w.WriteInt(90); w.WriteInt(0); }));
             boot.Server.Push(59, Boot.Body(w => { w.WriteByte(1); w.WriteShort(100); w.WriteByte(0); }));
-            Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetMaxPropNum() == 100));
+            Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetMaxPropNum() == 100 && PlayerGeneralLogicV2.GetCoins() == 90));
         }
 
         [Fact]

@@ -36,6 +36,9 @@ namespace QuavaVan.Tests
                 // The server's product list, its reply to the store's ask (308): two ids with their prices.
                 boot.Server.SetReply(76, Boot.Body(w => { w.WriteShort(2); Product(w, "HardCoin60", "6"); Product(w, "HardCoin330", "30"); }));
                 boot.ToMainMenu();
+                // The server's player data: level 1, 10 stamina, no crystals, 90 coins.
+                boot.Server.Push(57, Boot.Body(w => { w.WriteInt(1); w.WriteShort(1); w.WriteInt(0); w.WriteShort(10); w.WriteInt(0); w.WriteInt(0); w.WriteInt(90); w.WriteInt(0); }));
+                Assert.True(Boot.Until(() => PlayerGeneralLogicV2.GetHardCoin() == 0 && PlayerGeneralLogicV2.GetCoins() == 90));
                 int hardCoin = PlayerGeneralLogicV2.GetHardCoin();
                 // Too few crystals for stamina: the screen sends for the product list and opens the bank.
                 MonoChargeStaminaPageManager stamina = new GameObject("ChargeStaminaPageManager").AddComponent<MonoChargeStaminaPageManager>();
