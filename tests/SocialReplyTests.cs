@@ -149,5 +149,121 @@ namespace QuavaVan.Tests
                 Assert.True(Boot.Until(() => window.transform.Find("MessageText").GetComponent<TextMesh>().text.Contains("hello all")));
             }
         }
+
+        // A community as the community replies send it: id, name, declaration, level, badge, currency,
+        // name changes, experience, contribution, daily bonus count, three contributions, no members.
+        static void Community(WriteStream w, int id, string name)
+        {
+            w.WriteInt(id); Text(w, name); Text(w, "hi");
+            for (int i = 0; i < 10; i++) w.WriteInt(i == 0 ? 1 : 0);
+            w.WriteShort(0);
+        }
+
+        static GameObject[] Named(string name)
+        {
+            return Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).Where(g => g.name == name).ToArray();
+        }
+
+        [Fact]
+        public void TheJoinBoxListsTwoSuggestedCommunitiesAndJoiningOneSetsMyCommunity()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.ToMainMenu();
+                Boot.Frames(3);
+                boot.Server.SetReply(126, Boot.Body(w => { w.WriteShort(2); Community(w, 71, "Alpha"); Community(w, 72, "Beta"); }));
+                Open<MonoJoinCommunityBoxPageManager>("MenusV2/Community/JoinCommunityBoxPageManager").Init();
+                Assert.True(Boot.Until(() => Named("CommunityFrame(Clone)").Length == 2));
+                Assert.False(CommunityGeneralLogic.IsInCommunity());
+
+                Boot.Tap(Named("CommunityFrame(Clone)").First(f => f.transform.Find("NameText").GetComponent<TextMesh>().text == "Alpha"));
+                MonoViewCommunityDetailDialog detail = GameObject.FindWithTag("ViewCommunityDetailDialog").GetComponent<MonoViewCommunityDetailDialog>();
+                boot.Server.SetReply(109, Boot.Body(w => { w.WriteByte(0); Community(w, 71, "Alpha"); }));
+                Assert.True(Boot.Until(() => !CommunityGeneralLogic.IsJoinDirectRefuse()));
+                detail.JoinCallBack();
+                Assert.True(Boot.Until(() => CommunityGeneralLogic.IsInCommunity()));
+                Assert.Equal(71, CommunityGeneralLogic.GetCommunityId());
+                Assert.NotNull(GameObject.FindWithTag("MyCommunityPageManager"));
+            }
+        }
+
+        [Fact]
+        public void BadgesUpgradeAndResetAsTheRepliesSay()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.ToMainMenu();
+                Boot.Frames(3);
+                boot.Server.SetReply(147, Boot.Body(w => { w.WriteShort(2); w.WriteInt(1); w.WriteInt(1); w.WriteInt(2); w.WriteInt(3); }));
+                MonoNetworkManagerV2.GetInstance().SendPack(new GetBadgeListWritePacket());
+                Assert.True(Boot.Until(() => CommunityGeneralLogic.GetBadgeBox().Count == 2));
+
+                boot.Server.SetReply(143, Boot.Body(w => { w.WriteByte(0); w.WriteInt(1); w.WriteInt(2); }));
+                RequestStatusManager.SetIsDataChangeForBadgeUpgrade(1);
+                Assert.True(Boot.Until(() => CommunityGeneralLogic.GetBadgeBox().Exists(b => b.GetBadgeMetaID() == 1 && b.GetBadgeLevel() == 2)));
+                Assert.True(RequestStatusManager.GetIsDataChangeByInt(16));
+
+                boot.Server.SetReply(145, Boot.Body(w => { w.WriteByte(0); w.WriteShort(2); w.WriteInt(1); w.WriteInt(1); w.WriteInt(2); w.WriteInt(1); }));
+                MonoNetworkManagerV2.GetInstance().SendPack(new ResetBadgeWritePacket());
+                Assert.True(Boot.Until(() => CommunityGeneralLogic.GetBadgeBox().TrueForAll(b => b.GetBadgeLevel() == 1)));
+            }
+        }
+
+        [Fact]
+        public void AnEmblemIsEquippedAsTheReplySays()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.ToMainMenu();
+                Boot.Frames(3);
+                boot.Server.Push(205, Boot.Body(w => { w.WriteShort(2); w.WriteInt(3); w.WriteInt(4); }));
+                Assert.True(Boot.Until(() => EmblemGeneralLogic.GetEmblemBox().Count == 2));
+                boot.Server.SetReply(208, Boot.Body(w => { w.WriteByte(0); w.WriteInt(4); }));
+                EmblemGeneralLogic.SaveEmblemTemplateForCurPlayer(4, 0);
+                Assert.True(Boot.Until(() => EmblemGeneralLogic.GetCurEmblemId() == 4));
+            }
+        }
+
+        [Fact]
+        public void TheTaskBoxListsTwoTasksAndADoneTasksAwardIsTaken()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.ToMainMenu();
+                Boot.Frames(3);
+                // Task 11 is under way (1), task 12 done (2).
+                boot.Server.Push(150, Boot.Body(w => { w.WriteShort(2); w.WriteInt(11); w.WriteInt(0); w.WriteInt(1); w.WriteByte(1); w.WriteInt(12); w.WriteInt(0); w.WriteInt(1); w.WriteByte(2); }));
+                Assert.True(Boot.Until(() => TaskGeneralLogic.GetTaskList().Count == 2));
+                Open<MonoTaskBoxPageManager>("MenusV2/Other/TaskBoxPageManager").Init();
+                Boot.Frames(15);
+                GameObject[] frames = Named("TaskFrame(Clone)");
+                Assert.Equal(2, frames.Length);
+
+                boot.Server.SetReply(303, Boot.Body(w => w.WriteShort(12)));
+                Boot.Tap(frames.First(f => f.transform.position.y == frames.Min(g => g.transform.position.y)));
+                Boot.Tap(frames.First(f => f.transform.position.y == frames.Max(g => g.transform.position.y)));
+                Assert.True(Received(boot, 303));
+                Assert.True(Boot.Until(() => TaskGeneralLogic.GetTaskList().Find(t => t.GetId() == 12).GetStatus() == 3));
+                // The task box drops the taken task (its frame shrinks away).
+                Assert.True(Boot.Until(() => Named("TaskFrame(Clone)").Count(f => f.transform.localScale != Vector3.zero) == 1));
+            }
+        }
+
+        [Fact]
+        public void TheDailyBonusIsTaken()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.ToMainMenu();
+                Boot.Frames(3);
+                boot.Server.Push(209, Boot.Body(w => w.WriteInt(3)));
+                Assert.True(Boot.Until(() => DailyBonusGeneralLogic.apys() == 2));
+                MonoDailyBonusDialog dialog = Open<MonoDailyBonusDialog>(CommonMenuUIData.DailyBonusDialog);
+                Boot.Frames(3);
+                dialog.GetBonusCallBack();
+                Assert.True(Received(boot, 305));
+                Assert.True(Boot.Until(() => dialog.IsGetBonusAniPlaying() || dialog.IsGetBonusAniFinished()));
+            }
+        }
     }
 }
