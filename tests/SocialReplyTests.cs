@@ -256,9 +256,11 @@ namespace QuavaVan.Tests
             {
                 boot.ToMainMenu();
                 Boot.Frames(3);
+                // The serial login sync names the day; the main menu shows that day's bonus, whose button takes it.
                 boot.Server.Push(209, Boot.Body(w => w.WriteInt(3)));
-                Assert.True(Boot.Until(() => DailyBonusGeneralLogic.apys() == 2));
-                MonoDailyBonusDialog dialog = Open<MonoDailyBonusDialog>(CommonMenuUIData.DailyBonusDialog);
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("DailyBonusDialog") != null));
+                MonoDailyBonusDialog dialog = GameObject.FindWithTag("DailyBonusDialog").GetComponent<MonoDailyBonusDialog>();
+                Assert.Equal(2, DailyBonusGeneralLogic.apys());
                 Boot.Frames(3);
                 dialog.GetBonusCallBack();
                 Assert.True(Received(boot, 305));
