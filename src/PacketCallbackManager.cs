@@ -625,7 +625,8 @@ namespace QuavaVan
 			else if (UnityEngine.GameObject.FindWithTag("ViewFriendDetailDialog") == null)
 			{
 				UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("MenusV2/Friend/ViewFriendDetailDialog")).name = "ViewFriendDetailDialog";
-				UnityEngine.GameObject.FindWithTag("ViewFriendDetailDialog").GetComponent<MonoViewFriendDetailDialog>().Init(0, player, MonoViewFriendDetailDialog.FROM_NOTIFICATION);
+				// A player found by the friend search opens the dialog in its search mode.
+				UnityEngine.GameObject.FindWithTag("ViewFriendDetailDialog").GetComponent<MonoViewFriendDetailDialog>().Init(0, player, UnityEngine.GameObject.Find("FriendSearchPageManager") != null ? MonoViewFriendDetailDialog.FROM_SEARCH_FRIEND : MonoViewFriendDetailDialog.FROM_NOTIFICATION);
 			}
 		}
 

@@ -39,6 +39,8 @@ namespace QuavaVan
 		public static FriendItemV2 ReadFriend(ReadStream stream)
 		{
 			FriendItemV2 friend = new FriendItemV2(stream.ReadInt(0));
+			// The reply carries no comment (the detail dialog's leader line): none, not a null the dialog reads.
+			friend.SetComment(string.Empty);
 			friend.SetStage(stream.ReadInt(0));
 			friend.SetLastActiveTime(stream.ReadInt(0));
 			friend.SetNickname(stream.ReadText());

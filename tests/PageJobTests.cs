@@ -152,5 +152,49 @@ namespace QuavaVan.Tests
                 Assert.Contains(110, boot.Server.Received);
             }
         }
+
+        [Fact]
+        public void TheFriendSearchFindsThePlayerOfTheIdTypedAndOffersToAddThem()
+        {
+            using (Boot boot = new Boot())
+            {
+                ToMainMenu(boot);
+                // The player's data (42): id, stage, last active time, name, level, emblem, favourite, score, no equipment.
+                boot.Server.SetReply(42, Boot.Body(w =>
+                {
+                    w.WriteInt(42);
+                    w.WriteInt(1);
+                    w.WriteInt(0);
+                    Text(w, "Rival");
+                    w.WriteInt(5);
+                    w.WriteInt(1);
+                    w.WriteByte(0);
+                    w.WriteInt(100);
+                    w.WriteByte(0);
+                }));
+                TapTab(3);
+                GameObject.Find("FriendTopBtnManager").GetComponent<MonoFriendTopButtonManager>().ChangeToFriendSearchMenu();
+                Boot.Frames(10);
+                GameObject page = GameObject.Find("FriendSearchPageManager");
+                MonoFriendSearchPageManager search = page.GetComponent<MonoFriendSearchPageManager>();
+                // The player's own id is not searched for.
+                Boot.Tap(page.transform.Find("InputButton").gameObject);
+                Type(search, "" + PlayerGeneralLogicV2.GetPlayerId());
+                Boot.Frames(10);
+                Boot.Tap(page.transform.Find("SearchButton").gameObject);
+                Boot.Frames(3);
+                Assert.DoesNotContain(41, boot.Server.Received);
+
+                Boot.Tap(page.transform.Find("InputButton").gameObject);
+                Type(search, "42");
+                Boot.Frames(10);
+                Boot.Tap(page.transform.Find("SearchButton").gameObject);
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("ViewFriendDetailDialog") != null));
+                GameObject dialog = GameObject.FindWithTag("ViewFriendDetailDialog");
+                Boot.Frames(30); // the dialog scales in
+                Boot.Tap(dialog.transform.Find("Button1").gameObject);
+                Assert.True(Boot.Until(() => boot.Server.Received.Contains(33)));
+            }
+        }
     }
 }
