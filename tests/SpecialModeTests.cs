@@ -237,5 +237,47 @@ namespace QuavaVan.Tests
                 Assert.EndsWith(": 2", Label(Frames(box)[1], "RankText"));
             }
         }
+
+        // A reward line as RankRewardItem.Read reads it: id, kind (3: points), rank, points asked for, level, then its rewards (kind 2: gold, and the amount).
+        static void RewardLine(WriteStream w, int id, int point, int rewards)
+        {
+            w.WriteInt(id); w.WriteByte(3); w.WriteInt(0); w.WriteInt(point); w.WriteInt(0); w.WriteShort((short)rewards);
+            for (int i = 0; i < rewards; i++)
+            {
+                w.WriteShort(2); w.WriteInt(100); w.WriteShort(0); w.WriteInt(0); w.WriteByte(0); w.WriteByte(0); w.WriteByte(0);
+            }
+        }
+
+        [Fact]
+        public void TheCarnivalStatusButtonOpensItsPanelWithTheRepliedTopReward()
+        {
+            using (Boot boot = new Boot())
+            {
+                // The carnival's reward lines: the one for 1000 points, the top, holds two rewards.
+                boot.Server.SetReply(290, Boot.Body(w => { w.WriteShort(2); RewardLine(w, 1, 500, 1); RewardLine(w, 2, 1000, 2); }));
+                boot.ToMainMenu();
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+                // The carnival, open until a day from now with one stage opened an hour ago, and 120 points.
+                int end = (int)System.DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds();
+                int opened = (int)System.DateTimeOffset.UtcNow.AddHours(-1).ToUnixTimeSeconds();
+                boot.Server.Push(288, Boot.Body(w =>
+                {
+                    w.WriteByte(1); w.WriteInt(end); w.WriteInt(120); w.WriteByte(1); w.WriteInt(opened); w.WriteShort(0); w.WriteShort(0);
+                }));
+                Assert.True(Boot.Until(() => CarnivalGeneralLogic.GetCurPoint() == 120));
+
+                // The carnival map's status button asks for the reward lines; their reply opens the status panel.
+                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().Init((int)MapGeneralLogicDataV2.MapIndexType.CARNIVAL_MAP);
+                Boot.Frames(2);
+                // The button stands 60 from the screen's right edge, which the host's touch, stretched from the menus' layout width, overshoots, over the tabs' bar; it is tapped further in and up.
+                GameObject.Find("InsideWorldStatusButton(Clone)").transform.position = new Vector3(300f, 100f, 150f);
+                Boot.Tap(GameObject.Find("InsideWorldStatusButton(Clone)"));
+                GameObject panel = null;
+                Assert.True(Boot.Until(() => (panel = GameObject.Find("GeneralStatusPanel(Clone)")) != null));
+                Assert.Contains(289, boot.Server.Received);
+                Assert.EndsWith(":120", Label(panel, "RankLabel"));
+                Assert.Equal(2, panel.transform.Find("AwardTabManager/AwardBackground").childCount);
+            }
+        }
     }
 }
