@@ -533,6 +533,10 @@ namespace QuavaVan
 					// The dialog's today is the zero-based day of the run of logins.
 					DailyBonusGeneralLogic.ynr(p.GetSerialLoginDays() - 1);
 					break;
+				case OldPlayerReturnReadPacket p:
+					OldPlayerReturnGeneralLogic.SetActivityStatus(p.GetActivityStatus());
+					OldPlayerReturnGeneralLogic.SetReturnStepIDList(p.GetReturnStepIds());
+					break;
 				case SyncStageBonusReadPacket p:
 					for (int i = 0; i < p.GetStageIds().Length; i++)
 						LanraRaGameDataV2.acqd().acqd("StageBonusStatus_" + p.GetStageIds()[i], p.GetStatuses()[i]);
