@@ -504,6 +504,11 @@ namespace QuavaVan
                 base.transform.Find("StageActiveDespText").localScale = Vector3.zero;
                 this.MoveBasicButtonBack();
                 this.RefreshOctocatPage();
+                // While sign-up is open, a player who has chosen no side is asked to choose one.
+                if (FactionBattleGeneralLogic.GetClientFactionBattleStatus() == FactionBattleStatus.BATTLE_STATUS_SIGNUP_STARTED && FactionBattleGeneralLogic.GetSignedUpFactionID() == FactionID.FACTION_ID_NONE && GameObject.FindWithTag("FactionChooseDialog") == null)
+                {
+                    Instantiate(AssetBundleManager.GetInstance().GetSharedAsset("MenusV2/Map/FactionBattle/FactionChooseDialog")).name = "FactionChooseDialog";
+                }
             }
             else
             {

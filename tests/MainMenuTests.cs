@@ -98,5 +98,53 @@ namespace QuavaVan.Tests
             Assert.True(Boot.Until(() => GameObject.FindWithTag("EquipmentBoxFullDialog") != null));
             Assert.NotNull(GameObject.FindWithTag("EquipmentBoxFullDialog").GetComponent<MonoEquipmentBoxFullDialog>());
         }
+
+        // The faction sync (229): the battle's status, times, scores and level counts, then no winner.
+        static byte[] FactionSync(int status) => Boot.Body(w =>
+        {
+            w.WriteByte((byte)status); w.WriteShort(0); w.WriteInt(0); w.WriteInt(0);
+            w.WriteInt(0); w.WriteLong(0); w.WriteInt(0); w.WriteLong(0); w.WriteByte(0); w.WriteInt(0);
+            for (int i = 0; i < 6; i++) w.WriteShort(0);
+            w.WriteByte(0);
+        });
+
+        // While the faction battle's sign-up is open, the faction map (back from the faction's menu bar) asks a
+        // player of no side to choose one; a player who has a side is not asked.
+        [Fact]
+        public void TheFactionMapDuringSignUpOpensTheFactionChooseDialogForAPlayerOfNoSide()
+        {
+            using Boot boot = new Boot();
+            boot.Server.SetReply(251, Boot.Body(w => { w.WriteByte(0); w.WriteByte(0); w.WriteByte(0); }));
+            StartMainMenu(boot);
+            try
+            {
+                foreach (int side in new[] { 1, 0 })
+                {
+                    boot.Server.Push(230, Boot.Body(w => { w.WriteByte((byte)side); w.WriteInt(0); w.WriteInt(0); w.WriteByte(0); }));
+                    boot.Server.Push(229, FactionSync(1));
+                    Assert.True(Boot.Until(() => FactionBattleGeneralLogic.GetClientFactionBattleStatus() == FactionBattleStatus.BATTLE_STATUS_SIGNUP_STARTED && (int)FactionBattleGeneralLogic.GetSignedUpFactionID() == side));
+                    Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+                    GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadFactionBattleStatusPanel();
+                    Boot.Frames(2);
+                    GameObject panel = GameObject.Find("FactionBattleStatusPanel(Clone)");
+                    panel.transform.Find("ShowAwardButton").localPosition = new Vector3(300f, 0f, 0f);
+                    panel.transform.Find("StoryButton").localPosition = new Vector3(-300f, 0f, 0f);
+                    Boot.Tap(panel.transform.Find("ShowRankButton").gameObject);
+                    GameObject bar = null;
+                    Assert.True(Boot.Until(() => (bar = GameObject.Find("FactionBattleMenuBar")) != null));
+                    bar.GetComponent<MonoFactionBattleMenuBar>().BackCallBack();
+                    Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null && GameObject.Find("FactionBattleMenuBar") == null));
+                    Boot.Frames(3);
+                    Assert.True((GameObject.FindWithTag("FactionChooseDialog") != null) == (side == 0), "choose dialog for side " + side);
+                    Assert.Null(GameObject.FindWithTag("ExceptionAlertDialog"));
+                }
+            }
+            finally
+            {
+                // Later tests see no faction battle running.
+                boot.Server.Push(229, FactionSync(0));
+                Boot.Until(() => FactionBattleGeneralLogic.GetClientFactionBattleStatus() == FactionBattleStatus.BATTLE_STATUS_INVALID);
+            }
+        }
     }
 }
