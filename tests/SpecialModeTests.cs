@@ -279,5 +279,35 @@ namespace QuavaVan.Tests
                 Assert.Equal(2, panel.transform.Find("AwardTabManager/AwardBackground").childCount);
             }
         }
+
+        [Fact]
+        public void AMiniGameStartsOnItsMapWhenTheChanceReplyAllowsIt()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.ToMainMenu();
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+                MonoMapPageManager map = GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>();
+                // Level 4 of map 2 (the shaking game's map) cleared, and one chance, received long ago.
+                boot.Server.Push(140, Boot.Body(w => { w.WriteInt(1); w.WriteShort(1); w.WriteShort(4); w.WriteByte(2); w.WriteByte(0); w.WriteByte(0); w.WriteInt(0); }));
+                boot.Server.Push(163, Boot.Body(w => { w.WriteInt(1); w.WriteInt(0); }));
+                Assert.True(Boot.Until(() => MapMiniGameGeneralLogic.ShowDailyPlay()));
+
+                // The map paged to map 2 and opened again starts its game.
+                map.NormalMapRightArrowCallBack();
+                Boot.Frames(40);
+                Assert.Equal(2, MapGeneralLogicV2.GetCurMapIndex());
+                try
+                {
+                    map.Init((int)MapGeneralLogicDataV2.MapIndexType.NORMAL_MAP);
+                    Assert.Equal(2, MapMiniGameGeneralLogic.GetMinigameIx());
+                }
+                finally
+                {
+                    MapMiniGameGeneralLogic.SetMinigameIx(0);
+                    MapGeneralLogicV2.aqlf(1);
+                }
+            }
+        }
     }
 }
