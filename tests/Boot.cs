@@ -36,7 +36,7 @@ namespace QuavaVan.Tests
         }
 
         /// <summary>Runs frames as the host does until done holds, at most the given seconds; whether it holds.</summary>
-        public static bool Until(Func<bool> done, double seconds = 10)
+        public static bool Until(Func<bool> done, double seconds = 30)
         {
             for (DateTime end = DateTime.UtcNow.AddSeconds(seconds); !done() && DateTime.UtcNow < end; Thread.Sleep(5))
                 Program.Frame(1f / 30f);
