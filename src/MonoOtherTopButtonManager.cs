@@ -4,8 +4,8 @@ namespace QuavaVan
 {
     /// <summary>
     /// The "other" tab's top button bar, built as the equipment bar builds its own: a scroller with
-    /// one top button a page (emblems, VIP, the store's item box, the handbook, the account and the
-    /// appreciation pages). Each button tears down this bar before opening its page, whose back
+    /// one top button a page (emblems, VIP, the store's item box, the handbook, the account, the
+    /// appreciation and the settings pages). Each button tears down this bar before opening its page, whose back
     /// restores the bar; the tab and the account screens close it.
     /// </summary>
     public class MonoOtherTopButtonManager : MonoBehaviour
@@ -16,6 +16,7 @@ namespace QuavaVan
         public const int HANDBOOK_TEXT_ID = 10146;
         public const int ACCOUNT_TEXT_ID = 10520;
         public const int APPRECIATION_TEXT_ID = 10990;
+        public const int SETUP_TEXT_ID = 10521;
         // The VIP page and the item box reached from this bar go back to it.
         private const int FROM_OTHER_TOP = 5;
 
@@ -36,6 +37,7 @@ namespace QuavaVan
                 scroller.AddTopButton(new TopButton(ChangeToHandbookMenu, "MenusV2/Other/TopIcons/Handbook", HANDBOOK_TEXT_ID, "Handbook", 0));
                 scroller.AddTopButton(new TopButton(ChangeToAccountMenu, "MenusV2/Other/TopIcons/Account", ACCOUNT_TEXT_ID, "Account", 0));
                 scroller.AddTopButton(new TopButton(ChangeToAppreciationMenu, "MenusV2/Other/TopIcons/Appreciation", APPRECIATION_TEXT_ID, "Appreciation", 0));
+                scroller.AddTopButton(new TopButton(ChangeToSetupMenu, "MenusV2/Other/TopIcons/Setup", SETUP_TEXT_ID, "Setup", 0));
             }
         }
 
@@ -98,6 +100,15 @@ namespace QuavaVan
             if (GameObject.Find("AppreciationPageManager") == null)
             {
                 GameObject.Instantiate(AssetBundleManager.instance.getObject("MenusV2/Other/AppreciationPageManager")).name = "AppreciationPageManager";
+            }
+        }
+
+        public void ChangeToSetupMenu()
+        {
+            Destroy();
+            if (GameObject.Find("SetupPageManager") == null)
+            {
+                GameObject.Instantiate(AssetBundleManager.instance.getObject("MenusV2/Other/SetupPageManager")).name = "SetupPageManager";
             }
         }
 

@@ -65,6 +65,10 @@ namespace QuavaVan
             {
                 GameObject.Find("AppreciationPageManager").GetComponent<MonoAppreciationPageManager>().Destroy();
             }
+            if (GameObject.Find("SetupPageManager"))
+            {
+                GameObject.Find("SetupPageManager").GetComponent<MonoSetupPageManager>().Destroy();
+            }
             if (GameObject.FindWithTag("GeneralSingleButtonDialog"))
             {
                 GameObject.FindWithTag("GeneralSingleButtonDialog").GetComponent<MonoDialogBase>().Destroy();

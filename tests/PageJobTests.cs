@@ -10,13 +10,13 @@ namespace QuavaVan.Tests
     public class PageJobTests
     {
         // Taps the main menu's tab (0 map, 1 equipment, 2 machine, 3 friend, 4 other).
-        static void TapTab(int tab)
+        internal static void TapTab(int tab)
         {
             Boot.Tap(GameObject.FindWithTag("MainMenuTab").transform.Find("Tab" + tab + "/TabUp").gameObject);
             Boot.Frames(2);
         }
 
-        static void ToMainMenu(Boot boot)
+        internal static void ToMainMenu(Boot boot)
         {
             boot.ToMainMenu();
             Boot.Frames(3);
@@ -46,7 +46,7 @@ namespace QuavaVan.Tests
         }
 
         // The touch keyboard that a page opened: the player types the text and closes it.
-        static void Type(MonoBehaviour page, string text)
+        internal static void Type(MonoBehaviour page, string text)
         {
             TouchScreenKeyboard keyboard = (TouchScreenKeyboard)page.GetType().GetField("_keyboard", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(page);
             keyboard.text = text;
@@ -54,7 +54,7 @@ namespace QuavaVan.Tests
             Boot.Frames(1);
         }
 
-        static void Text(WriteStream w, string text)
+        internal static void Text(WriteStream w, string text)
         {
             VAR_DATA_STRING data = new VAR_DATA_STRING();
             byte[] bytes = System.Text.Encoding.UTF8.GetBytes(text);
