@@ -1,8 +1,8 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 74 when the pack is expanded: the pack's new capacity and the
-	/// hard coins the player then holds.
+	/// Asks the server to expand the pack (the expand dialog sends it, with no body); the reply has
+	/// the same command and holds the pack's new capacity and the hard coins the player then holds.
 	/// </summary>
 	public class ExpandPackPacket : BaseNormalPacket
 	{
@@ -12,7 +12,6 @@ namespace QuavaVan
 
 		public override void toSPacket(WriteStream stream)
 		{
-			throw new MoleExceptions.InvalidStateException();
 		}
 
 		public int capacity;

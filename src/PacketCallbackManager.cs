@@ -144,6 +144,8 @@ namespace QuavaVan
 					EquipmentGeneralLogic.SetRemainNum(p.capacity);
 					PlayerGeneralLogicV2.aabd(p.hardCoin);
 					PacketCallbackManager.RefreshBag();
+					if (UnityEngine.GameObject.FindWithTag("ExpandPackPageManager") != null)
+						UnityEngine.GameObject.FindWithTag("ExpandPackPageManager").GetComponent<MonoExpandPackPageManager>().Refresh();
 					break;
 				case UpdatePackItemProtectionPacket p:
 					if (EquipmentGeneralLogic.GetEquipment(p.GetEquipmentUID()) != null)

@@ -10,10 +10,12 @@ namespace QuavaVan
         public const int INVITE_CODE_REWARD = 50;
         public const int BADGE_LEVEL_PRICE = 10;
         public const int BADGE_RESET_PRICE_CAP = 500;
+        public const int EXPAND_PACK_COST = 10;
 
         public static int GetReviveCost() { return REVIVE_COST; }
         public static int GetFreshPrice() { return MARKET_REFRESH_COST; }
         public static int GetPetSynNeededMileage() { return PET_SYN_NEEDED_MILEAGE; }
+        public static int GetExpandPackCost() { return EXPAND_PACK_COST; }
 
         // The names callers use for the members above.
         public static int xog() { return GetReviveCost(); }

@@ -23,7 +23,7 @@ namespace QuavaVan.Tests
         }
 
         // The bag sync (59) of the whole bag: its capacity and two pistols (uids 101, 102).
-        static void FillBag(Boot boot)
+        internal static void FillBag(Boot boot)
         {
             boot.Server.Push(59, Boot.Body(w =>
             {
