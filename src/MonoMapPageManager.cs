@@ -1429,10 +1429,18 @@ namespace QuavaVan
             amdx = new GeneralFunctionButtonBase(amdw.transform, onExchange, 100, 100);
         }
 
+        /// <summary>
+        /// The world boss map's status and exchange buttons, and its page of boss buttons on the map
+        /// view (its level select root), which goes with the view.
+        /// </summary>
         private void ShowWorldBossUI()
         {
             ShowStatusButton(LoadWorldBossStatusPanel, 180);
             ShowExchangeButton(LoadWorldBossExchangePage);
+            amgb = Instantiate(AssetBundleManager.GetInstance().GetSharedAsset("MenusV2/Map/WorldBoss/WorldBossPageManager")) as GameObject;
+            amgb.name = "WorldBossPageManager";
+            amgb.transform.parent = amee.arvq();
+            amgb.transform.localPosition = Vector3.zero;
         }
 
         private void ShowCommunityUI()

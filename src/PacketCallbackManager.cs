@@ -584,6 +584,9 @@ namespace QuavaVan
 				case SyncWorldBossReadPacket p:
 					if (p.GetBossItem() != null)
 						WorldBossGeneralLogic.SetBossItem(p.GetBossItem());
+					// The world boss page, open on its map, shows the synced boss.
+					if (UnityEngine.GameObject.Find("WorldBossPageManager") != null)
+						UnityEngine.GameObject.Find("WorldBossPageManager").GetComponent<MonoWorldBossPageManager>().Refresh();
 					break;
 				case SyncWorldBossRankReadPacket p:
 					WorldBossGeneralLogic.UpdateRankList(p.RankingType, p.RankDataVersion, p.RankPlayerItems);

@@ -37,7 +37,8 @@ namespace QuavaVan
                 SetCantProcess();
                 return;
             }
-            this._levelMeta = MapGeneralLogicV2.GetLevelMetaData((short)(bossItem.GetBossLevel() + this._bossIndex));
+            // The boss's levels as the world boss design knows them: 1501-1503 the fox's, 1511-1513 the mirror's.
+            this._levelMeta = MapGeneralLogicV2.GetLevelMetaData((short)(1500 + this._bossIndex * 10 + bossItem.GetBossLevel()));
             this._button.transform.Find("ClosedMark").localScale = Vector3.zero;
             SetCanProcess();
         }

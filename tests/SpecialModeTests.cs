@@ -199,6 +199,49 @@ namespace QuavaVan.Tests
             }
         }
 
+        // The world boss sync (182): the boss at level 1, open or closed, and the player's standing (fights, group, form, score ...).
+        static byte[] BossSync(byte open, int score)
+        {
+            return Boot.Body(w =>
+            {
+                w.WriteInt(0); w.WriteByte(0); w.WriteByte(1); w.WriteByte(open); w.WriteShort(0);
+                w.WriteInt(0); w.WriteInt(0); w.WriteInt(0);
+                w.WriteShort(1); w.WriteInt(0); w.WriteShort(1); w.WriteInt(0); w.WriteShort(0);
+                w.WriteShort(1); w.WriteShort(0); w.WriteInt(108);
+                w.WriteInt(0); w.WriteInt(0); w.WriteByte(0); w.WriteInt(score); w.WriteInt(0); w.WriteInt(0); w.WriteInt(0);
+            });
+        }
+
+        [Fact]
+        public void TheWorldBossMapOpensItsPageWhoseTwoBossButtonsShowTheSyncedBossLevels()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.Server.SetReply(182, BossSync(1, 5000));
+                boot.ToMainMenu();
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+                // The boss is closed when the page opens; the page's own sync finds it open.
+                boot.Server.Push(182, BossSync(0, 5000));
+                Assert.True(Boot.Until(() => WorldBossGeneralLogic.HasBossItem() && !WorldBossGeneralLogic.GetBossItem().IsOpen()));
+
+                // The special map, paged with its arrows to the world boss map, opens the boss page, which asks for the boss (315).
+                MonoMapPageManager map = GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>();
+                map.Init((int)MapGeneralLogicDataV2.MapIndexType.SPECIAL_MAP);
+                for (int i = 0; i < 10 && MapGeneralLogicV2.GetMainWorldMapID() != 0x6c; i++)
+                {
+                    map.SpecialMapRightArrowCallBack();
+                    Boot.Frames(40);
+                }
+                GameObject page = null;
+                Assert.True(Boot.Until(() => (page = GameObject.Find("WorldBossPageManager")) != null && WorldBossGeneralLogic.GetBossItem().IsOpen()));
+                Assert.Contains(315, boot.Server.Received);
+                Boot.Frames(2);
+                // The fox's and the mirror's buttons are open on the boss's level 1: levels 1501 and 1511.
+                foreach (string button in new[] { "BossButtonFox", "BossButtonMirror" })
+                    Assert.Equal(Vector3.zero, page.transform.Find(button + "/ClosedMark").localScale);
+            }
+        }
+
         [Fact]
         public void TheDeepSeaPanelShowsTheSyncedScoreAndRankAndItsRankBoxListsTheRepliedRows()
         {
