@@ -1,16 +1,21 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace QuavaVan
 {
     /// <summary>
-    /// The store's item box: what the player bought and has not taken yet. Opened from the store,
-    /// the VIP page and the account manager; the scanior is the screen the back button returns to.
-    /// A purchase answered by the store closes it through BackCallBack.
+    /// The store's item box: the player's balance and the store's products, the free crystals' tile
+    /// first, then one tile a product of the server's product list, which it asks for again on each
+    /// visit. Opened from the other top menu, the VIP page and the account manager; the scanior is
+    /// the screen the back button returns to. A purchase answered by the store closes it through
+    /// BackCallBack.
     /// </summary>
     public class MonoStoreItemBoxPageManager : MonoBehaviour
     {
         private int _scanior;
         private BackButton _backButton;
+        private VerticalScrollerBase _scroller;
+        private List<StoreItemFrame> _frames = new List<StoreItemFrame>();
 
         public void Init(int scanior)
         {
@@ -19,15 +24,45 @@ namespace QuavaVan
             {
                 _backButton = new BackButton(transform.Find("BackButton"), BackCallBack);
             }
+            _scroller = new VerticalScrollerBase(transform.Find("ItemList"), GlobalVars.auv() / 2 - 230, -GlobalVars.auu() / 2, GlobalVars.auu() / 2, GlobalVars.auv() / 2 - 140, -GlobalVars.auv() / 2 + 20, 1f);
             Refresh();
+            MonoNetworkManagerV2.GetInstance().StartCoroutine(BankGeneralLogicV2.SendPacketForBuyItem(scanior, delegate { if (this != null) Refresh(); }));
         }
 
         /// <summary>
-        /// Shows the player's current balance; the box is built again on each visit.
+        /// Shows the player's current balance and a tile for each product the store holds; the box
+        /// is built again on each visit.
         /// </summary>
         public void Refresh()
         {
             CommonMenuUIData.SetupText(transform.Find("BalanceText"), string.Empty + PlayerGeneralLogicV2.aabe(), CommonMenuUIData.TEXT_SIZE_1, true);
+            ClearFrames();
+            AddFrame(new FreeStoreItemFrame());
+            foreach (StoreItem item in BankGeneralLogicV2.GetStoreItemMergeListReference())
+            {
+                AddFrame(new StoreItemFrame(item));
+            }
+        }
+
+        private void AddFrame(StoreItemFrame frame)
+        {
+            int y = 0;
+            foreach (StoreItemFrame added in _frames)
+            {
+                y += added.GetItemHeight();
+            }
+            _frames.Add(frame);
+            _scroller.AddFrame(frame, new Vector3(0f, y, 0f));
+        }
+
+        private void ClearFrames()
+        {
+            foreach (StoreItemFrame frame in _frames)
+            {
+                frame.Destroy();
+            }
+            _frames.Clear();
+            _scroller.Reset();
         }
 
         public void Update()
@@ -40,6 +75,18 @@ namespace QuavaVan
             if (_backButton != null)
             {
                 _backButton.Update();
+            }
+            if (GameObject.FindWithTag("FreeHardCoinDialog") != null || _scroller == null)
+            {
+                return;
+            }
+            _scroller.Tick();
+            if (!_scroller.IfRevised() && _scroller.CanRevise())
+            {
+                foreach (StoreItemFrame frame in _frames.ToArray())
+                {
+                    frame.Update();
+                }
             }
         }
 
@@ -62,6 +109,11 @@ namespace QuavaVan
                 _backButton.Destroy();
                 _backButton = null;
             }
+            if (_scroller != null)
+            {
+                ClearFrames();
+            }
+            StoreItemFrame.StoreClosedByRefresh();
             Object.Destroy(gameObject);
         }
     }

@@ -42,5 +42,87 @@ namespace QuavaVan.Tests
                 Assert.Equal(sound, !AudioGeneralLogicV2.IsSoundMute());
             }
         }
+
+        // A product as GetStoreProductIDListReadPacket reads it: id, name, price, then its seven numbers.
+        static void Product(WriteStream w, string id, string price)
+        {
+            PageJobTests.Text(w, id); PageJobTests.Text(w, string.Empty); PageJobTests.Text(w, price);
+            for (int i = 0; i < 7; i++) w.WriteInt(0);
+        }
+
+        // The store's tiles in their order: the free crystals' tile, then the products.
+        static Transform[] StoreTiles()
+        {
+            Transform list = GameObject.Find("StoreItemBoxPageManager").transform.Find("ItemList");
+            return Enumerable.Range(0, list.childCount).Select(list.GetChild).Where(t => t.name.StartsWith("StoreItemFrameButton")).ToArray();
+        }
+
+        // Opens the store from the other bar and waits until it is built again with the server's product list.
+        static void OpenStore(Boot boot, int tiles)
+        {
+            int asked = boot.Server.Received.Count(type => type == 308);
+            OtherBar().ChangeToStoreItemBoxMenu();
+            Assert.True(Boot.Until(() => boot.Server.Received.Count(type => type == 308) > asked));
+            Assert.True(Boot.Until(() => StoreTiles().Length == tiles));
+            Boot.Frames(5);
+        }
+
+        [Fact]
+        public void TheStoreListsTheServersProductsAndABuyGrantsNothingUnlessPaid()
+        {
+            using (Boot boot = new Boot())
+            {
+                // The server's product list (76): two products, the second with a price that is not a number.
+                boot.Server.SetReply(76, Boot.Body(w => { w.WriteShort(2); Product(w, "HardCoin60", "6"); Product(w, "HardCoin330", "n/a"); }));
+                PageJobTests.ToMainMenu(boot);
+                int hardCoin = PlayerGeneralLogicV2.GetHardCoin();
+                OpenStore(boot, 3);
+                Assert.Equal(new[] { "6", "n/a" }, StoreTiles().Skip(1).Select(t => t.Find("PriceText").GetComponent<TextMesh>().text));
+                // Billing answers unpaid: no receipt, nothing sent to the server, nothing granted.
+                Boot.Tap(StoreTiles()[1].Find("BuyButton").gameObject);
+                Boot.Frames(5);
+                Assert.Null(BankGeneralLogicV2.GetIapReceipt());
+                Assert.DoesNotContain(72, boot.Server.Received);
+                Assert.Equal(hardCoin, PlayerGeneralLogicV2.GetHardCoin());
+                try
+                {
+                    // Paid: the product whose price is not a number is not bought; the other's receipt goes to the server to check.
+                    GameObject.Find("StoreItemBoxPageManager").GetComponent<MonoStoreItemBoxPageManager>().BackCallBack();
+                    Boot.Frames(2);
+                    GooglePlayBilling.BillingClient.SetPaidForTest(true);
+                    OpenStore(boot, 3);
+                    Boot.Tap(StoreTiles()[2].Find("BuyButton").gameObject);
+                    Boot.Frames(5);
+                    Assert.Null(BankGeneralLogicV2.GetIapReceipt());
+                    Boot.Tap(StoreTiles()[1].Find("BuyButton").gameObject);
+                    Assert.True(Boot.Until(() => boot.Server.Received.Contains(72)));
+                    Assert.Equal(hardCoin, PlayerGeneralLogicV2.GetHardCoin());
+                }
+                finally
+                {
+                    GooglePlayBilling.BillingClient.SetPaidForTest(false);
+                    BankGeneralLogicV2.DeleteIapReceipt();
+                }
+            }
+        }
+
+        [Fact]
+        public void TheStoresFreeTileOpensTheFreeCrystalsDialogWhichLeadsToTheInviteCodePage()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.Server.SetReply(76, Boot.Body(w => w.WriteShort(0)));
+                PageJobTests.ToMainMenu(boot);
+                OpenStore(boot, 1);
+                Boot.Tap(StoreTiles()[0].Find("BuyButton").gameObject);
+                GameObject dialog = GameObject.FindWithTag("FreeHardCoinDialog");
+                Assert.NotNull(dialog);
+                Boot.Frames(30); // the dialog scales in
+                Boot.Tap(dialog.transform.Find("LeftButton").gameObject);
+                Assert.True(Boot.Until(() => GameObject.Find("InviteCodePageManager") != null));
+                Assert.Null(GameObject.Find("StoreItemBoxPageManager"));
+                Assert.Null(GameObject.Find("OtherTopBtnManager"));
+            }
+        }
     }
 }
