@@ -100,6 +100,12 @@ namespace QuavaVan
 			this.UpdateScrollerContent();
 		}
 	
+		/// <summary>The list again, from the rewards now held (their reply has come).</summary>
+		public void Refresh()
+		{
+			this.UpdateScrollerContent();
+		}
+	
 		private void UpdateScrollerContent()
 		{
 			// Row index counts only the items kept by the filter, so rows stay contiguous with no

@@ -373,6 +373,9 @@ namespace QuavaVan
 					if (UnityEngine.GameObject.FindWithTag("MapPageManager") != null)
 						UnityEngine.GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadCarnivalStatusPanel();
 					break;
+				case FetchRankInfoReadPacket p:
+					PacketCallbackManager.SetRankRewards(p.GetRankType(), p.GetRewards());
+					break;
 				case QueryFriendListReadPacket p:
 					FriendGeneralLogicV2.SetFriendList(p.GetFriends());
 					PacketCallbackManager.RefreshFriendBox();
@@ -611,6 +614,47 @@ namespace QuavaVan
 					UnityEngine.GameObject deepSeaRankBox = UnityEngine.GameObject.FindWithTag("DeepSeaRankBoxPageManager");
 					if (deepSeaRankBox != null)
 						deepSeaRankBox.GetComponent<MonoDeepSeaRankBoxPageManager>().ShowRankList(p.RankType, p.RankPlayerItems);
+					break;
+			}
+		}
+
+		/// <summary>
+		/// The reward lists that a reward page asked for by their rank kind go to the event's logic,
+		/// and the page that asked shows them (each asks again while it finds none).
+		/// </summary>
+		private static void SetRankRewards(RankInfoType type, Dictionary<int, List<RankRewardItem>> rewards)
+		{
+			UnityEngine.GameObject page;
+			switch (type)
+			{
+				case RankInfoType.Event:
+					CarnivalGeneralLogic.SetRankRewardsMap(rewards);
+					if ((page = UnityEngine.GameObject.Find("GeneralRewardBoxPageManager")) != null)
+						page.GetComponent<MonoGeneralRewardBoxPageManager>().Refresh();
+					break;
+				case RankInfoType.REWARD_INFO:
+					FactionBattleGeneralLogic.SetFactionLevelTable(rewards);
+					foreach (string name in new string[] { "FactionBattleRankRewardBoxPageManager", "FactionBattleScoreRewardBoxPageManager", "FactionBattleWinnerRewardBoxPageManager" })
+						if ((page = UnityEngine.GameObject.Find(name)) != null)
+							page.GetComponent<MonoFactionBattleRewardBoxPageManager>().Refresh();
+					break;
+				case RankInfoType.BattleRank:
+				case RankInfoType.rank:
+					InsideWorldGeneralLogic.SetRankRewardListDict(rewards);
+					if ((page = UnityEngine.GameObject.Find("InsideWorldRankRewardBoxPageManager")) != null)
+						page.GetComponent<MonoInsideWorldRewardBoxPageManager>().Init(MonoInsideWorldRewardBoxPageManager.RANK_REWARD_TYPE);
+					if ((page = UnityEngine.GameObject.Find("InsideWorldScoreRewardBoxPageManager")) != null)
+						page.GetComponent<MonoInsideWorldRewardBoxPageManager>().Init(MonoInsideWorldRewardBoxPageManager.SCORE_REWARD_TYPE);
+					break;
+				case RankInfoType.RunRunRun:
+					AdditionalStoryGeneralLogic.SetRankRewards(rewards);
+					if ((page = UnityEngine.GameObject.Find("RunRunRunRewardBoxPageManager")) != null)
+						page.GetComponent<MonoRunRunRunRewardBoxPageManager>().Refresh();
+					break;
+				case RankInfoType.WorldBossRewardList:
+					WorldBossGeneralLogic.SetWorldBossRankRewardItems(rewards);
+					if ((page = UnityEngine.GameObject.FindWithTag("WorldBossRewardBoxPageManager")) != null)
+						page.GetComponent<MonoWorldBossRewardBoxPageManager>().Refresh();
 					break;
 			}
 		}

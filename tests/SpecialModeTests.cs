@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using UnityEngine;
 using Xunit;
@@ -320,6 +321,37 @@ namespace QuavaVan.Tests
                 Assert.Contains(289, boot.Server.Received);
                 Assert.EndsWith(":120", Label(panel, "RankLabel"));
                 Assert.Equal(2, panel.transform.Find("AwardTabManager/AwardBackground").childCount);
+            }
+        }
+
+        [Fact]
+        public void TheCarnivalRewardBoxAsksForItsRewardLinesAndListsTheRepliedTwo()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.Server.SetReply(290, Boot.Body(w => { w.WriteShort(1); RewardLine(w, 1, 500, 1); }));
+                // The rank info reply (222) for the event's rewards (6): one group of two point lines.
+                boot.Server.SetReply(222, Boot.Body(w => { w.WriteByte((byte)RankInfoType.Event); w.WriteShort(1); w.WriteInt(1); w.WriteShort(2); RewardLine(w, 3, 500, 1); RewardLine(w, 4, 1000, 2); }));
+                boot.ToMainMenu();
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+                int end = (int)System.DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds();
+                int opened = (int)System.DateTimeOffset.UtcNow.AddHours(-1).ToUnixTimeSeconds();
+                boot.Server.Push(288, Boot.Body(w => { w.WriteByte(1); w.WriteInt(end); w.WriteInt(120); w.WriteByte(1); w.WriteInt(opened); w.WriteShort(0); w.WriteShort(0); }));
+                Assert.True(Boot.Until(() => CarnivalGeneralLogic.GetCurPoint() == 120));
+                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().Init((int)MapGeneralLogicDataV2.MapIndexType.CARNIVAL_MAP);
+                Boot.Frames(2);
+                GameObject.Find("InsideWorldStatusButton(Clone)").transform.position = new Vector3(300f, 100f, 150f);
+                Boot.Tap(GameObject.Find("InsideWorldStatusButton(Clone)"));
+                GameObject panel = null;
+                Assert.True(Boot.Until(() => (panel = GameObject.Find("GeneralStatusPanel(Clone)")) != null));
+
+                // The panel's reward button opens the reward box, which finds no lines and asks for them.
+                Boot.Tap(panel.transform.Find("Button2").gameObject);
+                GameObject box = null;
+                Assert.True(Boot.Until(() => (box = GameObject.Find("GeneralRewardBoxPageManager")) != null));
+                Assert.True(Boot.Until(() => CarnivalGeneralLogic.apwr(3).Count == 2));
+                Assert.Contains(221, boot.Server.Received);
+                Assert.Equal(2, box.GetComponentsInChildren<Transform>().Count(t => t.name.Contains("RewardFrame")));
             }
         }
 
