@@ -104,14 +104,14 @@ namespace QuavaVan
 
         /// <summary>
         /// Picks the first slot holding a positive weapon id. The array needs at least three
-        /// entries and at least one positive value, or the loop never ends.
+        /// entries; with no positive value (no weapon equipped) the figure holds no weapon.
         /// </summary>
         public void SetWeapons(int[] weaponArr, int weaponId)
         {
             _weapons = weaponArr;
             _weaponId = weaponId;
             _weaponIndex = 0;
-            while (_weapons[_weaponIndex] <= 0)
+            for (int tries = 0; (tries < 3) && (_weapons[_weaponIndex] <= 0); tries++)
             {
                 // Wraps over slots 0 to 2 only; later entries in the array are never shown.
                 _weaponIndex = (_weaponIndex + 1) % 3;
@@ -123,8 +123,11 @@ namespace QuavaVan
             (_figure.transform.Find("Player_Skin").renderer as SkinnedMeshRenderer).sharedMesh = meshCopy;
             _roleTexture = RoleUVGeneralLogic.aawr(_roleId, _weapons, _weaponId, true, false);
             RoleUVGeneralLogic.aawr(_roleId, _roleTexture, _figure);
-            RoleUVGeneralLogic.aawr(_roleId, _weapons[_weaponIndex], _figure, _roleTexture);
-            _figure.animation.Play(WeaponGeneralLogicV2.aaqy[_weapons[_weaponIndex]]);
+            if (_weapons[_weaponIndex] > 0)
+            {
+                RoleUVGeneralLogic.aawr(_roleId, _weapons[_weaponIndex], _figure, _roleTexture);
+                _figure.animation.Play(WeaponGeneralLogicV2.aaqy[_weapons[_weaponIndex]]);
+            }
             List<BaseCharacterFace> list = new List<BaseCharacterFace>();
             list.Add(new PlayerNormalFace(_roleId));
             // The face manager must be built on the cloned mesh set just above.
@@ -164,9 +167,13 @@ namespace QuavaVan
         public virtual void __nca358758f6d27e6cf4527293()
         {
             _weaponIndex = (_weaponIndex + 1) % 3;
-            while (_weapons[_weaponIndex] <= 0)
+            for (int tries = 0; (tries < 3) && (_weapons[_weaponIndex] <= 0); tries++)
             {
                 _weaponIndex = (_weaponIndex + 1) % 3;
+            }
+            if (_weapons[_weaponIndex] <= 0)
+            {
+                return;
             }
             RoleUVGeneralLogic.aawr(_roleId, _weapons[_weaponIndex], _figure, _roleTexture);
             _figure.animation.Play(WeaponGeneralLogicV2.aaqx[_weapons[_weaponIndex]]);

@@ -1,0 +1,53 @@
+using UnityEngine;
+using Xunit;
+
+namespace QuavaVan.Tests
+{
+    // Pages of the main menu that their callers open: the edit team page from the equipment bar.
+    [Collection("StandIn")]
+    public class MainMenuPagesTests
+    {
+        static GameObject StartMainMenu(Boot boot)
+        {
+            boot.ToMainMenu();
+            Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+            return GameObject.FindWithTag("MainMenuTab");
+        }
+
+        // A bag sync (59) of the whole bag with the given pistols (uids), of a capacity of 30.
+        static byte[] Bag(params int[] uids) => Boot.Body(w =>
+        {
+            w.WriteByte(1); w.WriteShort(30); w.WriteByte((byte)uids.Length);
+            foreach (int uid in uids) { w.WriteByte(1); w.WriteInt(1); w.WriteInt(uid); w.WriteShort(1); w.WriteInt(0); w.WriteByte(0); w.WriteByte(0); w.WriteByte(0); }
+        });
+
+        // The edit team page, opened by the equipment bar's button, shows the player's figure: with no
+        // weapon at all (a bag and team the server left empty) it holds none; with the weapon that the
+        // team sync (69) equips, it stands with that weapon.
+        [Fact]
+        public void TheEquipmentBarOpensTheEditTeamPageWithOrWithoutAWeapon()
+        {
+            using Boot boot = new Boot();
+            GameObject bar = StartMainMenu(boot);
+            string stand = WeaponGeneralLogicV2.aaqy[1];
+            foreach (bool armed in new[] { false, true })
+            {
+                boot.Server.Push(59, armed ? Bag(101) : Bag());
+                boot.Server.Push(69, Boot.Body(w => { foreach (int item in new[] { 0, armed ? 101 : 0, 0, 0, 0, 0, 0, 0 }) w.WriteInt(item); }));
+                Assert.True(Boot.Until(() => PlayerGeneralLogicV2.GetWeaponPosUIDs()[0] == (armed ? 101 : 0) && EquipmentGeneralLogic.GetTotalNum() == (armed ? 1 : 0)));
+                Boot.Tap(bar.transform.Find("Tab1/TabUp").gameObject);
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("EquipmentTopButtonScroller") != null), "bar " + armed);
+                Boot.Frames(5);
+                Boot.Tap(GameObject.FindWithTag("EquipmentTopButtonScroller").transform.Find("EditTeam/ButtonUp").gameObject);
+                Assert.True(Boot.Until(() => GameObject.Find("EquipmentEditTeamPageManager") != null), "page " + armed);
+                Boot.Frames(3);
+                GameObject figure = GameObject.Find("Player_AllInOne_V2(Clone)");
+                Assert.NotNull(figure);
+                Assert.Equal(armed, figure.animation.IsPlaying(stand));
+                Assert.Null(GameObject.FindWithTag("ExceptionAlertDialog"));
+                GameObject.Find("EquipmentEditTeamPageManager").GetComponent<MonoEquipmentEditTeamPageManager>().BackCallBack();
+                Assert.True(Boot.Until(() => GameObject.Find("Player_AllInOne_V2(Clone)") == null));
+            }
+        }
+    }
+}
