@@ -167,7 +167,8 @@ namespace QuavaVan
 		public int EquipID() { return this.GetId(); }
 		public int EquipId { get { return this.GetId(); } }
 		public int GetItemID() { return this.GetId(); }
-		public int GetMaterialID() { return this.GetId(); }
+		// An owned material's own id, which the evolve page records for its request and looks up by.
+		public int GetMaterialID() { return this.GetGid(); }
 		public int EntityId() { return this.GetGid(); }
 		public int GetUID() { return this.GetGid(); }
 		public int dbID { get { return this.GetId(); } }
@@ -181,7 +182,9 @@ namespace QuavaVan
 		public int yri() { return this.GetLevelProp(); }
 		public int yqx() { return this.GetLevelProp(); }
 		public void SetStar(int star) { this.SetLevelProp(star); }
-		public int SuitId() { return this.GetSeriesId(); }
+		// The table id the bag counts and finds items by: the evolve rows' materials and the
+		// handbook's acquired set (compared with yqm) are table ids.
+		public int SuitId() { return this.GetId(); }
 		public int yrg() { return this.GetSeriesId(); }
 		public int Rarity() { return this.GetRarity(); }
 		public int yqy() { return this.GetRarity(); }

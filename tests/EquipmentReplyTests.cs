@@ -114,5 +114,45 @@ namespace QuavaVan.Tests
                 Assert.True(Boot.Until(() => GameObject.Find("EquipmentPowerUpResultPageManager") != null));
             }
         }
+
+        [Fact]
+        public void AnEvolveFromTheEvolveBoxChangesTheBagAsItsReplySays()
+        {
+            using (Boot boot = new Boot())
+            {
+                // The reply: pistol 101 evolved into weapon 2 (uid 104); it and the materials 201, 202 used up.
+                boot.Server.SetReply(62, Boot.Body(w =>
+                {
+                    w.WriteByte(4); w.WriteShort(30); w.WriteByte(1); Item(w, 1, 2, 104, 1);
+                    w.WriteShort(3); w.WriteInt(101); w.WriteInt(201); w.WriteInt(202);
+                }));
+                boot.ToMainMenu();
+                Boot.Frames(3);
+                // Weapon 1 evolves with the materials 3001 and 3002 (EvolveData): the bag holds it and them.
+                boot.Server.Push(59, Boot.Body(w =>
+                {
+                    w.WriteByte(1); w.WriteShort(30); w.WriteByte(3);
+                    Item(w, 1, 1, 101, 1); Item(w, 4, 3001, 201, 1); Item(w, 4, 3002, 202, 1);
+                }));
+                Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetTotalNum() == 3));
+                // The equipment tab's evolve button opens the evolve box; the pistol's detail page, its evolve button the evolve page.
+                GameObject.FindWithTag("MainMenuTab").GetComponent<MonoMainMenuTab>().ChangeActiveTab(1);
+                Boot.Frames(3);
+                GameObject.Find("EquipmentTopBtnManager").GetComponent<MonoEquipmentTopButtonManager>().ChangeToEvoUpMenu();
+                Boot.Frames(2);
+                GameObject.Find("EquipmentBoxPageManager").GetComponent<MonoEquipmentBoxPageManager>().ViewEquipmentByUIDCallBack(101);
+                Boot.Frames(2);
+                GameObject.FindWithTag("EquipmentDetailPageManager").GetComponent<MonoEquipmentDetailPageManager>().FuncCallBack();
+                Boot.Frames(2);
+                // Both materials found in the bag: the page sends them with the pistol.
+                GameObject.Find("EquipmentEvoUpPageManager").GetComponent<MonoEquipmentEvoUpPageManager>().EvoUpCallBack();
+
+                Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetTotalNum() == 1));
+                Assert.Equal(2, EquipmentGeneralLogic.GetEquipment(104).GetId());
+                Assert.Null(EquipmentGeneralLogic.GetEquipment(201));
+                Assert.Contains(62, boot.Server.Received);
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("EquipmentEvoUpAniManager") != null));
+            }
+        }
     }
 }
