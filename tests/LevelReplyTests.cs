@@ -117,12 +117,14 @@ namespace QuavaVan.Tests
         {
             using (Boot boot = new Boot())
             {
-                // The finish reply: 120 soft coins, 10 exp, no pet exp, no items won (their icons' art
-                // atlas is not here), then the player at level 1 with 10 exp, 620 soft and 5 hard coins.
+                // The finish reply: 120 soft coins, 10 exp, no pet exp, two items won (weapon 2 and
+                // material 3001: id, kind, stars), then the player at level 1 with 10 exp, 620 soft and 5 hard coins.
                 boot.Server.SetReply(66, Boot.Body(w =>
                 {
                     w.WriteInt(120); w.WriteInt(10); w.WriteInt(0);
-                    w.WriteByte(0);
+                    w.WriteByte(2);
+                    w.WriteInt(2); w.WriteInt(1); w.WriteInt(1);
+                    w.WriteInt(3001); w.WriteInt(4); w.WriteInt(1);
                     w.WriteShort(1); w.WriteInt(10); w.WriteInt(620); w.WriteInt(5);
                 }));
                 LevelManagerV2 level = EnterStageOne(boot);
@@ -135,6 +137,13 @@ namespace QuavaVan.Tests
                 Assert.Equal(620, PlayerGeneralLogicV2.GetCoins());
                 // The page counts the coins won up to the reply's.
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("LevelEndPageManager").transform.Find("SoftCoinText").GetComponent<TextMesh>().text.Contains("120")));
+                // It shows the two items won, each with its icon from its atlas; the first, weapon 2, not owned, opens its show page.
+                Transform page = GameObject.FindWithTag("LevelEndPageManager").transform;
+                string[] icons = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(System.Linq.Enumerable.Where(
+                    System.Linq.Enumerable.Range(0, page.childCount), i => page.GetChild(i).name.StartsWith("EquipmentOnlyIconFrame")),
+                    i => page.GetChild(i).Find("Icon").renderer.sharedMaterial.name));
+                Assert.Equal(new[] { "AllEquipmentIcons", "AllEquipmentIcons6" }, icons);
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("EquipmentShowAniPageManager") != null, 20));
             }
         }
     }

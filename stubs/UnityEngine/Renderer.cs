@@ -10,7 +10,7 @@ namespace UnityEngine
         private int instancedFor;
         private readonly MaterialPropertyBlock block = new MaterialPropertyBlock();
         private static Texture2D blankArt;
-        private static Texture2D BlankArt { get { if (!blankArt) blankArt = new Texture2D(512, 512); return blankArt; } }
+        internal static Texture2D BlankArt { get { if (!blankArt) blankArt = new Texture2D(512, 512); return blankArt; } }
 
         public bool enabled { get; set; } = true;
 
