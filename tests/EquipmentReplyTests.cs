@@ -152,6 +152,9 @@ namespace QuavaVan.Tests
                 Assert.Null(EquipmentGeneralLogic.GetEquipment(201));
                 Assert.Contains(62, boot.Server.Received);
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("EquipmentEvoUpAniManager") != null));
+                // The detail page saved the bag in the local profile: later tests start from none.
+                EquipmentGeneralLogic.Clear();
+                EquipmentGeneralLogic.Save();
             }
         }
     }

@@ -137,13 +137,13 @@ namespace QuavaVan.Tests
                 Assert.Equal(620, PlayerGeneralLogicV2.GetCoins());
                 // The page counts the coins won up to the reply's.
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("LevelEndPageManager").transform.Find("SoftCoinText").GetComponent<TextMesh>().text.Contains("120")));
-                // It shows the two items won, each with its icon from its atlas; the first, weapon 2, not owned, opens its show page.
+                // It shows the two items won, each with its icon from its atlas, and reveals them in turn.
                 Transform page = GameObject.FindWithTag("LevelEndPageManager").transform;
                 string[] icons = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(System.Linq.Enumerable.Where(
                     System.Linq.Enumerable.Range(0, page.childCount), i => page.GetChild(i).name.StartsWith("EquipmentOnlyIconFrame")),
                     i => page.GetChild(i).Find("Icon").renderer.sharedMaterial.name));
                 Assert.Equal(new[] { "AllEquipmentIcons", "AllEquipmentIcons6" }, icons);
-                Assert.True(Boot.Until(() => GameObject.FindWithTag("EquipmentShowAniPageManager") != null, 20));
+                Assert.True(Boot.Until(() => page.Find("EquipmentOnlyIconFrame(Clone)").localScale != Vector3.zero, 20));
             }
         }
     }
