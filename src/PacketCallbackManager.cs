@@ -376,6 +376,13 @@ namespace QuavaVan
 				case FetchRankInfoReadPacket p:
 					PacketCallbackManager.SetRankRewards(p.GetRankType(), p.GetRewards());
 					break;
+				case AddFriendReadPacket p:
+					RequestStatusManager.SetFinished(requestID, p.GetResult());
+					break;
+				case InviteReadPacket p:
+					// The map's invite listener tells a refusal by its code (2: the inviter has invited the most).
+					RequestStatusManager.SetFinished(requestID, p.GetResult());
+					break;
 				case QueryFriendListReadPacket p:
 					FriendGeneralLogicV2.SetFriendList(p.GetFriends());
 					PacketCallbackManager.RefreshFriendBox();

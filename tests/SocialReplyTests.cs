@@ -198,6 +198,14 @@ namespace QuavaVan.Tests
                 MonoNetworkManagerV2.GetInstance().SendPack(new GetBadgeListWritePacket());
                 Assert.True(Boot.Until(() => CommunityGeneralLogic.GetBadgeBox().Count == 2));
 
+                // A refused upgrade (1) leaves the badge, and the request reads failed, so the badge dialog shows no done.
+                boot.Server.SetReply(143, Boot.Body(w => { w.WriteByte(1); w.WriteInt(1); w.WriteInt(1); }));
+                RequestStatusManager.SetIsDataChangeForBadgeUpgrade(1);
+                Assert.True(Boot.Until(() => !RequestStatusManager.IsRequesting(16)));
+                Assert.False(RequestStatusManager.GetIsDataChangeByInt(16));
+                Assert.Equal(1, RequestStatusManager.GetRequestErrorCode(16));
+                Assert.Equal(1, CommunityGeneralLogic.GetBadgeBox().Find(b => b.GetBadgeMetaID() == 1).GetBadgeLevel());
+
                 boot.Server.SetReply(143, Boot.Body(w => { w.WriteByte(0); w.WriteInt(1); w.WriteInt(2); }));
                 RequestStatusManager.SetIsDataChangeForBadgeUpgrade(1);
                 Assert.True(Boot.Until(() => CommunityGeneralLogic.GetBadgeBox().Exists(b => b.GetBadgeMetaID() == 1 && b.GetBadgeLevel() == 2)));
