@@ -55,8 +55,10 @@ namespace QuavaVan.Tests
             w.WriteInt(0); w.WriteInt(0);
         }
 
-        // From the main menu, the bag and team synced (the pistol, uid 7), the fight asked for stage 1
-        // as the level's friend dialog asks (request 5): the map enters the level once the reply came.
+        // From the main menu, the bag and team synced (the pistol, uid 7) and one friend (1001, a helper):
+        // a tap on stage 1's button on the map opens its detail page, whose fight button opens the helper
+        // box; the friend chosen, the helper dialog's fight asks for the stage (request 5), and the map
+        // enters the level once the reply came.
         static LevelManagerV2 EnterStageOne(Boot boot)
         {
             boot.Server.SetReply(65, Boot.Body(StageOne));
@@ -69,8 +71,23 @@ namespace QuavaVan.Tests
             }));
             boot.Server.Push(69, Boot.Body(w => { w.WriteInt(0); w.WriteInt(7); for (int i = 0; i < 6; i++) w.WriteInt(0); }));
             Assert.True(Boot.Until(() => PlayerGeneralLogicV2.aqqb(7)));
+            boot.Server.Push(40, Boot.Body(w =>
+            {
+                byte[] name = System.Text.Encoding.UTF8.GetBytes("Ann");
+                VAR_DATA_STRING text = new VAR_DATA_STRING();
+                text.SetData(name, (short)name.Length);
+                w.WriteShort(1);
+                w.WriteInt(1001); w.WriteInt(0); w.WriteInt(0); w.WriteString(text); w.WriteInt(10); w.WriteInt(0); w.WriteByte(0); w.WriteInt(0); w.WriteByte(0);
+            }));
+            Assert.True(Boot.Until(() => FriendGeneralLogicV2.GetFriendList().Count == 1));
             MonoBasicLevel.levelManager = null; // a level an earlier test left
-            RequestStatusManager.StartLevel(1, 0, false, 0);
+            Vector2 place = MapGeneralLogicV2.GetLevelMetaData(1).GetPosition();
+            Boot.Tap(System.Linq.Enumerable.First(GameObject.FindGameObjectsWithTag("MapLevelButton"),
+                b => b.transform.localPosition.x == place.x && b.transform.localPosition.y == place.y));
+            Assert.True(Boot.Until(() => GameObject.FindWithTag("LevelDetailPageManager") != null));
+            GameObject.FindWithTag("LevelDetailPageManager").GetComponent<MonoLevelDetailPageManager>().FightCallBack();
+            GameObject.Find("FriendBoxPageManager").GetComponent<MonoFriendBoxPageManager>().FriendFrameButtonCallBack(1001);
+            GameObject.FindWithTag("ViewFriendDetailDialog").GetComponent<MonoViewFriendDetailDialog>().Button1CallBack();
             Assert.True(Boot.Until(() => MonoBasicLevel.levelManager != null && MonoBasicLevel.levelManager.arnl().arrm() != null, 20));
             return MonoBasicLevel.levelManager;
         }
