@@ -86,6 +86,25 @@ namespace QuavaVan.Tests
         }
     
 
+        // The equipment tab's bar, one of its box pages (power-up, evolve) and the tapped item's detail page.
+        static MonoEquipmentDetailPageManager OpenDetail(System.Action<MonoEquipmentTopButtonManager> openBox, int uid)
+        {
+            GameObject.FindWithTag("MainMenuTab").GetComponent<MonoMainMenuTab>().ChangeActiveTab(1);
+            Boot.Frames(3);
+            openBox(GameObject.Find("EquipmentTopBtnManager").GetComponent<MonoEquipmentTopButtonManager>());
+            Boot.Frames(2);
+            GameObject.Find("EquipmentBoxPageManager").GetComponent<MonoEquipmentBoxPageManager>().ViewEquipmentByUIDCallBack(uid);
+            Boot.Frames(2);
+            return GameObject.FindWithTag("EquipmentDetailPageManager").GetComponent<MonoEquipmentDetailPageManager>();
+        }
+
+        // The detail page saved the bag in the local profile: later tests start from none.
+        static void ForgetSavedBag()
+        {
+            EquipmentGeneralLogic.Clear();
+            EquipmentGeneralLogic.Save();
+        }
+
         [Fact]
         public void APowerUpSentFromThePowerUpPageChangesTheBagAndPlaysItsAnimation()
         {
@@ -100,18 +119,24 @@ namespace QuavaVan.Tests
                     w.WriteShort(1); w.WriteInt(102);
                 }));
                 FillBag(boot);
-                // The detail page's power-up button opens the page on the item; the material box adds the other.
-                Object.Instantiate(AssetBundleManager.GetInstance().LoadResource("MenusV2/Equipment/EquipmentPowerUpPageManager")).name = "EquipmentPowerUpPageManager";
-                MonoEquipmentPowerUpPageManager page = GameObject.Find("EquipmentPowerUpPageManager").GetComponent<MonoEquipmentPowerUpPageManager>();
-                page.Init(101, 1);
-                MonoEquipmentPowerUpPageManager.AddMaterial(102);
-                page.PowerUpCallBack();
+                // The power-up box, pistol 101's detail page and its power-up button open the page on it;
+                // its empty material frame opens the material box, where pistol 102 is picked.
+                OpenDetail(bar => bar.ChangeToPowerUpMenu(), 101).FuncCallBack();
+                Boot.Frames(2);
+                GameObject.Find("EquipmentPowerUpPageManager").GetComponent<MonoEquipmentPowerUpPageManager>().AddOnCallBack(0);
+                Boot.Frames(2);
+                MonoEquipmentBoxPageManager box = GameObject.Find("EquipmentBoxPageManager").GetComponent<MonoEquipmentBoxPageManager>();
+                box.EquipmentFrameButtonCallBack(102);
+                box.BackCallBack();
+                Boot.Frames(2);
+                GameObject.Find("EquipmentPowerUpPageManager").GetComponent<MonoEquipmentPowerUpPageManager>().PowerUpCallBack();
 
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("EquipmentPowerUpAniManager") != null));
                 Assert.Null(EquipmentGeneralLogic.GetEquipment(102));
                 Assert.Equal(3, EquipmentGeneralLogic.GetEquipment(101).GetLevel());
                 // The animation goes on to the result page.
                 Assert.True(Boot.Until(() => GameObject.Find("EquipmentPowerUpResultPageManager") != null));
+                ForgetSavedBag();
             }
         }
 
@@ -135,14 +160,8 @@ namespace QuavaVan.Tests
                     Item(w, 1, 1, 101, 1); Item(w, 4, 3001, 201, 1); Item(w, 4, 3002, 202, 1);
                 }));
                 Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetTotalNum() == 3));
-                // The equipment tab's evolve button opens the evolve box; the pistol's detail page, its evolve button the evolve page.
-                GameObject.FindWithTag("MainMenuTab").GetComponent<MonoMainMenuTab>().ChangeActiveTab(1);
-                Boot.Frames(3);
-                GameObject.Find("EquipmentTopBtnManager").GetComponent<MonoEquipmentTopButtonManager>().ChangeToEvoUpMenu();
-                Boot.Frames(2);
-                GameObject.Find("EquipmentBoxPageManager").GetComponent<MonoEquipmentBoxPageManager>().ViewEquipmentByUIDCallBack(101);
-                Boot.Frames(2);
-                GameObject.FindWithTag("EquipmentDetailPageManager").GetComponent<MonoEquipmentDetailPageManager>().FuncCallBack();
+                // The evolve box, the pistol's detail page and its evolve button open the evolve page.
+                OpenDetail(bar => bar.ChangeToEvoUpMenu(), 101).FuncCallBack();
                 Boot.Frames(2);
                 // Both materials found in the bag: the page sends them with the pistol.
                 GameObject.Find("EquipmentEvoUpPageManager").GetComponent<MonoEquipmentEvoUpPageManager>().EvoUpCallBack();
@@ -152,9 +171,7 @@ namespace QuavaVan.Tests
                 Assert.Null(EquipmentGeneralLogic.GetEquipment(201));
                 Assert.Contains(62, boot.Server.Received);
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("EquipmentEvoUpAniManager") != null));
-                // The detail page saved the bag in the local profile: later tests start from none.
-                EquipmentGeneralLogic.Clear();
-                EquipmentGeneralLogic.Save();
+                ForgetSavedBag();
             }
         }
     }
