@@ -317,6 +317,11 @@ namespace QuavaVan
 					if (this.finishTextTime <= 0f && this.equipmentFrames != null && this.equipmentIndex < this.equipmentFrames.Count && this.equipmentFrames[this.equipmentIndex] != null)
 					{
 						this.equipmentFrames[this.equipmentIndex].GetPrefabRoot().localScale = Vector3.one * 0.8f;
+						// Each item found is shown on the show page as it appears (not when skipping), as the level's end shows its drops.
+						if (!this.isSkip)
+						{
+							CommonMenuUIData.jkr("MenusV2/Equipment/EquipmentShowAniPageManager", "EquipmentShowAniPageManager").GetComponent<MonoEquipmentShowAniPageManager>().Init(this.equipmentFrames[this.equipmentIndex].GetEquipmentID(), MonoEquipmentShowAniPageManager.FROM_PET_EXPLORER);
+						}
 						this.equipmentIndex++;
 						this.finishTextTime = this.stampShowTime;
 					}

@@ -3,7 +3,8 @@ using Xunit;
 
 namespace QuavaVan.Tests
 {
-    // Pages of the main menu that their callers open: the edit team page from the equipment bar.
+    // Pages of the main menu that their callers open: the edit team page from the equipment bar, the show page
+    // from the explorer's award.
     [Collection("StandIn")]
     public class MainMenuPagesTests
     {
@@ -48,6 +49,24 @@ namespace QuavaVan.Tests
                 GameObject.Find("EquipmentEditTeamPageManager").GetComponent<MonoEquipmentEditTeamPageManager>().BackCallBack();
                 Assert.True(Boot.Until(() => GameObject.Find("Player_AllInOne_V2(Clone)") == null));
             }
+        }
+
+        // A finished explorer mission's award (its reply 238) with a weapon found: the finish page shows the
+        // weapon on the show page as its frame appears, and goes on once the show page is gone.
+        [Fact]
+        public void AnExplorerAwardShowsTheFoundWeaponOnTheShowPage()
+        {
+            using Boot boot = new Boot();
+            StartMainMenu(boot);
+            boot.Server.Push(238, Boot.Body(w => { w.WriteInt(1); w.WriteInt(7001); w.WriteInt(0); w.WriteByte(5); w.WriteInt(100); w.WriteInt(50); w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); w.WriteShort(1); w.WriteShort(1); w.WriteShort(1); }));
+            Assert.True(Boot.Until(() => GameObject.FindWithTag("PetExplorerFinishPageManager") != null));
+            GameObject show = null;
+            Assert.True(Boot.Until(() => (show = GameObject.FindWithTag("EquipmentShowAniPageManager")) != null, 20));
+            Assert.Equal(1, typeof(MonoEquipmentShowAniPageManager).GetField("equipID", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(show.GetComponent<MonoEquipmentShowAniPageManager>()));
+            Assert.True(Boot.Until(() => GameObject.FindWithTag("EquipmentShowAniPageManager") == null));
+            Assert.NotNull(GameObject.FindWithTag("PetExplorerFinishPageManager"));
+            Assert.Null(GameObject.FindWithTag("ExceptionAlertDialog"));
+            GameObject.FindWithTag("PetExplorerFinishPageManager").GetComponent<MonoPetExplorerFinishPageManager>().Destroy();
         }
     }
 }
