@@ -214,6 +214,35 @@ namespace QuavaVan.Tests
         }
 
         [Fact]
+        public void TheWorldBossRewardBoxAsksForTheBossRewardsAndListsTheRepliedTwo()
+        {
+            using (Boot boot = new Boot())
+            {
+                // The rank info reply (222) for the boss rewards (11): the mirror boss's (1) two rank lines.
+                boot.Server.SetReply(222, Boot.Body(w =>
+                {
+                    w.WriteByte((byte)RankInfoType.WorldBossRewardList); w.WriteShort(1); w.WriteInt(WorldBossGeneralLogic.COIN_TYPE_MIRROR); w.WriteShort(2);
+                    RewardLine(w, 1, 0, 1, 1); RewardLine(w, 2, 0, 2, 2);
+                }));
+                boot.ToMainMenu();
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+                boot.Server.Push(182, BossSync(1, 5000));
+                Assert.True(Boot.Until(() => WorldBossGeneralLogic.HasBossItem()));
+
+                // The boss panel's award button opens the rank bar on its reward page, whose box asks for the rewards.
+                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadWorldBossStatusPanel();
+                Boot.Frames(2);
+                GameObject panel = GameObject.Find("WorldBossPanel(Clone)");
+                panel.transform.Find("ShowRankButton").localPosition = new Vector3(300f, 0f, 0f);
+                Boot.Tap(panel.transform.Find("ShowAwardButton").gameObject);
+                GameObject box = null;
+                Assert.True(Boot.Until(() => (box = GameObject.FindWithTag("WorldBossRewardBoxPageManager")) != null && WorldBossGeneralLogic.GetWorldBossRankRewardItems(WorldBossGeneralLogic.COIN_TYPE_MIRROR) != null));
+                Assert.Contains(221, boot.Server.Received);
+                Assert.True(Boot.Until(() => box.GetComponentsInChildren<Transform>().Count(t => t.name.Contains("RewardFrame")) == 2));
+            }
+        }
+
+        [Fact]
         public void TheWorldBossMapOpensItsPageWhoseTwoBossButtonsShowTheSyncedBossLevels()
         {
             using (Boot boot = new Boot())
@@ -283,9 +312,9 @@ namespace QuavaVan.Tests
         }
 
         // A reward line as RankRewardItem.Read reads it: id, kind (3: points), rank, points asked for, level, then its rewards (kind 2: gold, and the amount).
-        static void RewardLine(WriteStream w, int id, int point, int rewards)
+        static void RewardLine(WriteStream w, int id, int point, int rewards, byte kind = 3)
         {
-            w.WriteInt(id); w.WriteByte(3); w.WriteInt(0); w.WriteInt(point); w.WriteInt(0); w.WriteShort((short)rewards);
+            w.WriteInt(id); w.WriteByte(kind); w.WriteInt(0); w.WriteInt(point); w.WriteInt(0); w.WriteShort((short)rewards);
             for (int i = 0; i < rewards; i++)
             {
                 w.WriteShort(2); w.WriteInt(100); w.WriteShort(0); w.WriteInt(0); w.WriteByte(0); w.WriteByte(0); w.WriteByte(0);
