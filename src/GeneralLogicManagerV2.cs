@@ -20,7 +20,7 @@ namespace QuavaVan
             }
         }
 
-        /// <summary>Makes the local profile: every missing saved value gets its default, the bank's, the VIP level's and the map's saved stages included, the pet explorers', and the stage info and achievement tables the map and task pages read; the chat, community, emblem, daily bonus and sign-in, carnival, story, deep sea, world boss, tutorial and weak-guide logics start empty.</summary>
+        /// <summary>Makes the local profile: every missing saved value gets its default, the bank's, the VIP level's and the map's saved stages included, the pet explorers', and the stage info and achievement tables the map and task pages read; the chat, community, emblem, daily bonus and sign-in, carnival, story, deep sea, world boss, faction battle, tutorial and weak-guide logics start empty.</summary>
         public static void InitLocalCustomUser()
         {
             PlayerGeneralLogicV2.aaay();
@@ -40,6 +40,7 @@ namespace QuavaVan
             AdditionalStoryGeneralLogic.Init();
             DeepSeaGeneralLogic.yom();
             WorldBossGeneralLogic.Init();
+            FactionBattleGeneralLogic.ResetState();
             TutorialGeneralLogic.InitStatics();
             WeakGuideGeneralLogic.InitStatics();
         }

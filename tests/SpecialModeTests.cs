@@ -124,6 +124,36 @@ namespace QuavaVan.Tests
             }
         }
 
+        [Fact]
+        public void TheFactionRewardBoxAsksForTheRewardListsAndListsTheWinnersTwoRankLines()
+        {
+            using (Boot boot = new Boot())
+            {
+                // The rank info reply (222) for the faction rewards (7): the winners' rank rewards (1), two lines.
+                boot.Server.SetReply(222, Boot.Body(w =>
+                {
+                    w.WriteByte((byte)RankInfoType.REWARD_INFO); w.WriteShort(1); w.WriteInt((int)FactionRewardType.WIN_RANK); w.WriteShort(2);
+                    RewardLine(w, 1, 0, 1, 1); RewardLine(w, 2, 0, 2, 2);
+                }));
+                boot.ToMainMenu();
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+                boot.Server.Push(230, Boot.Body(w => { w.WriteByte(1); w.WriteInt(640); w.WriteInt(3); w.WriteByte(0); }));
+                boot.Server.Push(253, Boot.Body(w => { w.WriteInt(3); w.WriteInt(10); }));
+                Assert.True(Boot.Until(() => FactionBattleGeneralLogic.GetUserRank() == 3));
+
+                // The faction panel's award button opens the faction bar on its reward tab, whose box asks for the lists.
+                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadFactionBattleStatusPanel();
+                Boot.Frames(2);
+                GameObject panel = GameObject.Find("FactionBattleStatusPanel(Clone)");
+                panel.transform.Find("ShowRankButton").localPosition = new Vector3(300f, 0f, 0f);
+                Boot.Tap(panel.transform.Find("ShowAwardButton").gameObject);
+                GameObject box = null;
+                Assert.True(Boot.Until(() => (box = GameObject.Find("FactionBattleRankRewardBoxPageManager")) != null && FactionBattleGeneralLogic.GetRewardList(FactionRewardType.WIN_RANK) != null));
+                Assert.Contains(221, boot.Server.Received);
+                Assert.True(Boot.Until(() => box.GetComponentsInChildren<Transform>().Count(t => t.name.Contains("RewardFrame")) == 2));
+            }
+        }
+
         // A fight as the PvP log sends it: the rival, the rival's name, the result (1 won, 2 lost) and when.
         static void Fight(WriteStream w, int rival, string name, byte result)
         {
