@@ -5,7 +5,8 @@ using UnityEngine;
 namespace QuavaVan
 {
     /// <summary>
-    /// Page of suggested groups to join, with a back button that returns to the friend top menu.
+    /// Page of suggested groups to join, with a back button that returns to the friend top menu and a
+    /// create button that opens the set-up page on a community to make.
     /// </summary>
     public class MonoJoinCommunityBoxPageManager : MonoBehaviour
     {
@@ -26,6 +27,7 @@ namespace QuavaVan
         private VerticalScrollerBase menuScroller;
         private List<CommunityFrame> communityFrameList;
         private BackButton backButton;
+        private GeneralShortFunctionButton createButton;
         /// <summary>
         /// Static so the scroll offset survives closing and reopening this page.
         /// </summary>
@@ -48,6 +50,7 @@ namespace QuavaVan
             this.communityFrameList = new List<CommunityFrame>();
             GameObject buttonObject = UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset<GameObject>("MenusV2/General/BackButton")) as GameObject;
             this.backButton = new BackButton(buttonObject.transform, new Action(this.BackCallBack));
+            this.createButton = new GeneralShortFunctionButton(base.transform.Find("CreateButton"), new Action(this.CreateCommunityCallBack));
         }
 
         /// <summary>
@@ -124,6 +127,7 @@ namespace QuavaVan
             if (((GameObject.FindWithTag("ConnectionDialog") == null) && (GameObject.FindWithTag("ErrorDialog") == null)) && (((GameObject.FindWithTag("ExceptionAlertDialog") == null) && (GameObject.FindWithTag("GeneralSingleButtonDialog") == null)) && (((GameObject.FindWithTag("GeneralDoubleButtonDialog") == null) && (GameObject.FindWithTag("ViewCommunityDetailDialog") == null)))))
             {
                 this.backButton.TouchDetection();
+                this.createButton.Update();
                 if (this.menuScroller != null)
                 {
                     this.menuScroller.OnUpdate();
@@ -154,7 +158,18 @@ namespace QuavaVan
                 this.communityFrameList[i].Dispose();
             }
             this.backButton.DestroyBackButton();
+            this.createButton.Destroy();
             UnityEngine.Object.Destroy(base.gameObject);
+        }
+
+        /// <summary>
+        /// Opens the set-up page on a community to make, in this page's place.
+        /// </summary>
+        public void CreateCommunityCallBack()
+        {
+            this.Destroy();
+            UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset<GameObject>("MenusV2/Community/SetupCommunityPageManger")).name = "SetupCommunityPageManger";
+            GameObject.FindWithTag("SetupCommunityPageManger").GetComponent<MonoSetupCommunityPageManger>().Init(MonoSetupCommunityPageManger.CREATE_COMMUNITY, null, null);
         }
 
         public void AddCommunityFrame(CommunityFrame communityFrame)

@@ -6,7 +6,7 @@ namespace QuavaVan
 {
     /// <summary>
     /// The player's own group page: a detail frame at the top, a two-column member grid below it, a
-    /// member count label, and buttons for back and the group stage.
+    /// member count label, and buttons for back, the group stage and the group's settings.
     /// </summary>
     public class MonoMyCommunityPageManager : MonoBehaviour
     {
@@ -34,6 +34,7 @@ namespace QuavaVan
         private List<MemberFrame> memberFrameList;
         private BackButton backButton;
         private GeneralFunctionButtonBase jumpToCommunityStageButton;
+        private GeneralShortFunctionButton setupButton;
         private static float _CURRENT_POSITION_ = 0f;
 
         public void Awake()
@@ -60,6 +61,7 @@ namespace QuavaVan
             // button sits.
             obj3.transform.position = this.backButton.GetButtonTrans().position + new Vector3(2f, -74f, 0f);
             this.jumpToCommunityStageButton = new GeneralFunctionButtonBase(obj3.transform, new Action(this.JumpToCommunityStage), 100, 60);
+            this.setupButton = new GeneralShortFunctionButton(base.transform.Find("SetupButton"), new Action(this.SetupCommunityCallBack));
         }
 
         public void Init()
@@ -141,6 +143,7 @@ namespace QuavaVan
             {
                 this.backButton.TouchDetection();
                 this.jumpToCommunityStageButton.TouchDetection();
+                this.setupButton.Update();
                 if (this.menuScroller != null)
                 {
                     this.menuScroller.OnUpdate();
@@ -193,6 +196,7 @@ namespace QuavaVan
             }
             this.backButton.DestroyBackButton();
             this.jumpToCommunityStageButton.Destroy();
+            this.setupButton.Destroy();
             UnityEngine.Object.Destroy(base.gameObject);
             if (GameObject.Find("MemberListContent"))
             {
@@ -220,6 +224,21 @@ namespace QuavaVan
             int num2 = (this.memberFrameList.Count - 1) / 2;
             Vector3 framePosition = new Vector3((float) (-170 + (num * 410)), (float) (280 + (num2 * 0x87)), 0f);
             this.menuScroller.AddFrame(memberFrame, framePosition);
+        }
+
+        /// <summary>
+        /// Opens the set-up page on the player's community, in this page's place.
+        /// </summary>
+        public void SetupCommunityCallBack()
+        {
+            CommunityItem currentCommunity = CommunityGeneralLogic.GetCurrentCommunity();
+            if (currentCommunity == null)
+            {
+                return;
+            }
+            this.Destroy();
+            UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset<GameObject>("MenusV2/Community/SetupCommunityPageManger")).name = "SetupCommunityPageManger";
+            GameObject.FindWithTag("SetupCommunityPageManger").GetComponent<MonoSetupCommunityPageManger>().Init(MonoSetupCommunityPageManger.SETUP_COMMUNITY, currentCommunity, null);
         }
 
         public void MemberFrameButtonCallBack(MemberItem memberItem)

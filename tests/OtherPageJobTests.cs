@@ -124,5 +124,54 @@ namespace QuavaVan.Tests
                 Assert.Null(GameObject.Find("OtherTopBtnManager"));
             }
         }
+
+        [Fact]
+        public void TheCommunitySetupPageMakesACommunityFromTheJoinBoxAndChangesItFromItsPage()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.Server.SetReply(126, Boot.Body(w => w.WriteShort(0)));
+                // The answers: community 9 made, then its settings changed.
+                boot.Server.SetReply(107, Boot.Body(w => { w.WriteByte(0); SocialReplyTests.Community(w, 9, "Guild9"); }));
+                boot.Server.SetReply(124, Boot.Body(w => { w.WriteByte(0); SocialReplyTests.Community(w, 9, "Guild9b"); }));
+                PageJobTests.ToMainMenu(boot);
+                boot.Server.Push(112, Boot.Body(w => w.WriteInt(0))); // in no community
+                Assert.True(Boot.Until(() => !CommunityGeneralLogic.IsInCommunity()));
+                PageJobTests.TapTab(3);
+                GameObject.Find("FriendTopBtnManager").GetComponent<MonoFriendTopButtonManager>().ChangeToCommunityMenu();
+                Boot.Frames(3);
+                Boot.Tap(GameObject.FindWithTag("JoinCommunityBoxPageManager").transform.Find("CreateButton").gameObject);
+                GameObject page = GameObject.FindWithTag("SetupCommunityPageManger");
+                MonoSetupCommunityPageManger setup = page.GetComponent<MonoSetupCommunityPageManger>();
+                // A community without a name is not asked for.
+                Boot.Tap(page.transform.Find("OkButton").gameObject);
+                Boot.Frames(3);
+                Assert.DoesNotContain(106, boot.Server.Received);
+
+                Boot.Tap(page.transform.Find("NameButton").gameObject);
+                PageJobTests.Type(setup, "Guild9");
+                Boot.Tap(page.transform.Find("Permission1/TabUp").gameObject);
+                CommunityEditItem edit = (CommunityEditItem)typeof(MonoSetupCommunityPageManger).GetField("_communityEdit", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(setup);
+                Assert.Equal(1, edit.GetPermissionType());
+                Assert.Equal("Guild9", edit.GetName());
+                Boot.Frames(10);
+                Boot.Tap(page.transform.Find("OkButton").gameObject);
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("MyCommunityPageManager") != null));
+                Assert.Contains(106, boot.Server.Received);
+                Assert.Equal(9, CommunityGeneralLogic.GetCommunityId());
+
+                // The community's page opens the set-up page on it, whose OK sends its settings.
+                Boot.Tap(GameObject.FindWithTag("MyCommunityPageManager").transform.Find("SetupButton").gameObject);
+                page = GameObject.FindWithTag("SetupCommunityPageManger");
+                Assert.Equal("Guild9", page.transform.Find("NameText").GetComponent<TextMesh>().text);
+                Boot.Tap(page.transform.Find("NameButton").gameObject);
+                PageJobTests.Type(page.GetComponent<MonoSetupCommunityPageManger>(), "Guild9b");
+                Boot.Frames(10);
+                Boot.Tap(page.transform.Find("OkButton").gameObject);
+                Assert.True(Boot.Until(() => CommunityGeneralLogic.GetCurrentCommunity().GetName() == "Guild9b"));
+                Assert.Contains(123, boot.Server.Received);
+                Assert.NotNull(GameObject.FindWithTag("MyCommunityPageManager"));
+            }
+        }
     }
 }
