@@ -1,11 +1,13 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 175; no caller reads its body, so it is read as empty and any
-	/// bytes after the head are left.
+	/// The reply to GetInfiniteLevelRankAwardWritePacket (174), command 175: the award is taken, and
+	/// the player's crystals after it.
 	/// </summary>
 	public class GetInfiniteLevelRankAwardReadPacket : BaseNormalPacket
 	{
+		private int hardCoins;
+
 		public GetInfiniteLevelRankAwardReadPacket() : base(175)
 		{
 		}
@@ -17,6 +19,12 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			this.hardCoins = stream.ReadInt(this.hardCoins);
+		}
+
+		public int GetHardCoins()
+		{
+			return this.hardCoins;
 		}
 	}
 }

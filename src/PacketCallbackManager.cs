@@ -570,6 +570,32 @@ namespace QuavaVan
 				case GetWorldBossUserRankNumReadPacket p:
 					WorldBossGeneralLogic.SetWorldBossUserRankData(p);
 					break;
+				case SyncWorldBossExchangePacket p:
+					WorldBossGeneralLogic.SetWorldBossCoinCount(p.GetCoins(), p.GetCoinType());
+					WorldBossGeneralLogic.SetWorldBossExchangeItems(p.GetItems(), p.GetCoinType());
+					PacketCallbackManager.RedrawExchangePage();
+					break;
+				case GetAdditionalStoryExchangeReadPacket p:
+					AdditionalStoryGeneralLogic.SetStoryCoin(p.GetStoryType(), p.GetCoins());
+					AdditionalStoryGeneralLogic.SetExchangeItems(p.GetStoryType(), p.GetItems());
+					PacketCallbackManager.RedrawExchangePage();
+					break;
+				case GetAdditionalStoryRankReadPacket p:
+					AdditionalStoryGeneralLogic.SetRankRewards(p.GetRankRewards());
+					// The run-run-run reward box lists them if open.
+					if (UnityEngine.GameObject.Find("RunRunRunRewardBoxPageManager") != null)
+						UnityEngine.GameObject.Find("RunRunRunRewardBoxPageManager").GetComponent<MonoRunRunRunRewardBoxPageManager>().Refresh();
+					break;
+				case GetInfiniteLevelRankAwardReadPacket p:
+					PlayerGeneralLogicV2.aabd(p.GetHardCoins());
+					PlayerGeneralLogicV2.aqqi();
+					break;
+				case ResetInfiniteLevelReadPacket p:
+					PlayerGeneralLogicV2.aabe(p.GetSoftCoins());
+					MapGeneralLogicV2.zqn((short)p.GetLevelID()).zhs(0, 0);
+					if (UnityEngine.GameObject.Find("InsideWorldInfinitePanel") != null)
+						UnityEngine.GameObject.Find("InsideWorldInfinitePanel").GetComponent<MonoInsideWorldInfinitePanel>().OnReset();
+					break;
 				case SyncInsideWorldPacket p:
 					InsideWorldGeneralLogic.SetSyncInfo(p);
 					break;
@@ -749,6 +775,13 @@ namespace QuavaVan
 			UnityEngine.GameObject pvpLog = UnityEngine.GameObject.Find("PvPLogBoxScroller");
 			if (pvpLog != null)
 				pvpLog.GetComponent<MonoPvPLogBoxManager>().Init();
+		}
+
+		/// <summary>The exchange page, if open, draws the tab it shows again from the goods and coins held.</summary>
+		private static void RedrawExchangePage()
+		{
+			if (UnityEngine.GameObject.Find("ExchangePageManager") != null)
+				UnityEngine.GameObject.Find("ExchangePageManager").GetComponent<MonoExchangePageManager>().Init();
 		}
 
 		/// <summary>

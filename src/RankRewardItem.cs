@@ -71,9 +71,10 @@ namespace QuavaVan
             return this._level;
         }
 
+        /// <summary>What unlocks the line: its kind (1 and 2 ranks, 3 points), as the reward boxes sort lines by it.</summary>
         public int GetRankRewundUnlockid()
         {
-            return this._unlockId;
+            return this.GetCondition();
         }
 
         public List<RewardItem> GetRewardItems()

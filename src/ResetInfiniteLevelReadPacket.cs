@@ -1,11 +1,15 @@
 namespace QuavaVan
 {
 	/// <summary>
-	/// Sent by the server as command 173; no caller reads its body, so it is read as empty and any
-	/// bytes after the head are left.
+	/// The reply to ResetInfiniteLevelWritePacket (172), command 173: the infinite level that was
+	/// reset, and the player's coins after paying for it.
 	/// </summary>
 	public class ResetInfiniteLevelReadPacket : BaseNormalPacket
 	{
+		private int levelID;
+
+		private int softCoins;
+
 		public ResetInfiniteLevelReadPacket() : base(173)
 		{
 		}
@@ -17,6 +21,18 @@ namespace QuavaVan
 
 		public override void toRPacket(ReadStream stream)
 		{
+			this.levelID = stream.ReadInt(this.levelID);
+			this.softCoins = stream.ReadInt(this.softCoins);
+		}
+
+		public int GetLevelID()
+		{
+			return this.levelID;
+		}
+
+		public int GetSoftCoins()
+		{
+			return this.softCoins;
 		}
 	}
 }

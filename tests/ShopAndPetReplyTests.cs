@@ -12,13 +12,13 @@ namespace QuavaVan.Tests
     {
         // An exchange item as ExchangeItem.GetFromStream reads it: a non-equipment good (kind 2)
         // of the given price (its display item weapon 1).
-        static void Good(WriteStream w, short id, int price)
+        internal static void Good(WriteStream w, short id, int price)
         {
             w.WriteShort(id); w.WriteShort(id); w.WriteByte(0); w.WriteInt(1);
             w.WriteShort(2); w.WriteInt(price); w.WriteShort(id); w.WriteInt(1); w.WriteByte(1); w.WriteByte(1); w.WriteByte(0);
         }
 
-        static GameObject[] Named(string name)
+        internal static GameObject[] Named(string name)
         {
             // In the order they stand on the screen, left to right.
             return UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.name == name).OrderBy(t => t.position.x).Select(t => t.gameObject).ToArray();

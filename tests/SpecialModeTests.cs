@@ -231,7 +231,7 @@ namespace QuavaVan.Tests
         }
 
         // The world boss sync (182): the boss at level 1, open or closed, and the player's standing (fights, group, form, score ...).
-        static byte[] BossSync(byte open, int score)
+        static byte[] BossSync(byte open, int score, int coins = 0)
         {
             return Boot.Body(w =>
             {
@@ -239,7 +239,7 @@ namespace QuavaVan.Tests
                 w.WriteInt(0); w.WriteInt(0); w.WriteInt(0);
                 w.WriteShort(1); w.WriteInt(0); w.WriteShort(1); w.WriteInt(0); w.WriteShort(0);
                 w.WriteShort(1); w.WriteShort(0); w.WriteInt(108);
-                w.WriteInt(0); w.WriteInt(0); w.WriteByte(0); w.WriteInt(score); w.WriteInt(0); w.WriteInt(0); w.WriteInt(0);
+                w.WriteInt(0); w.WriteInt(0); w.WriteByte(0); w.WriteInt(score); w.WriteInt(0); w.WriteInt(coins); w.WriteInt(0);
             });
         }
 
@@ -299,6 +299,55 @@ namespace QuavaVan.Tests
                 // The fox's and the mirror's buttons are open on the boss's level 1: levels 1501 and 1511.
                 foreach (string button in new[] { "BossButtonFox", "BossButtonMirror" })
                     Assert.Equal(Vector3.zero, page.transform.Find(button + "/ClosedMark").localScale);
+            }
+        }
+
+        [Fact]
+        public void TheWorldBossExchangeButtonOpensTheFoxStoreAndAnExchangeLeavesTheRepliedCoins()
+        {
+            using (Boot boot = new Boot())
+            {
+                // The fox's store: two goods, of 6 and 3 coins; the exchange's reply (185): 2 fox coins left, one good.
+                boot.Server.SetReply(182, BossSync(1, 5000, 5));
+                boot.Server.SetReply(220, Boot.Body(w => { w.WriteByte((byte)StoreType.WorldBossFox); w.WriteShort(2); ShopAndPetReplyTests.Good(w, 1, 6); ShopAndPetReplyTests.Good(w, 2, 3); }));
+                boot.Server.SetReply(185, Boot.Body(w => { w.WriteByte(0); w.WriteInt(2); w.WriteShort(1); ShopAndPetReplyTests.Good(w, 1, 6); }));
+                boot.ToMainMenu();
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+                // 5 fox coins, and a bag of 100 places (an exchange needs room).
+                boot.Server.Push(182, BossSync(1, 5000, 5));
+                boot.Server.Push(59, Boot.Body(w => { w.WriteByte(1); w.WriteShort(100); w.WriteByte(0); }));
+                Assert.True(Boot.Until(() => WorldBossGeneralLogic.GetWorldBossCoin(0) == 5 && EquipmentGeneralLogic.GetMaxPropNum() == 100));
+
+                MonoMapPageManager map = GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>();
+                map.Init((int)MapGeneralLogicDataV2.MapIndexType.SPECIAL_MAP);
+                // (The map page builds itself over its first frames and takes no taps meanwhile.)
+                Boot.Frames(40);
+                for (int i = 0; i < 10 && MapGeneralLogicV2.GetMainWorldMapID() != 0x6c; i++)
+                {
+                    map.SpecialMapRightArrowCallBack();
+                    Boot.Frames(40);
+                }
+                // The exchange button stands 60 from the screen's right edge (see the carnival test); it is tapped further in and up.
+                GameObject button = GameObject.Find("InsideWorldExchangeButton(Clone)");
+                button.transform.position = new Vector3(300f, 100f, 150f);
+                GameObject.Find("InsideWorldStatusButton(Clone)").transform.position = new Vector3(-300f, 100f, 150f);
+                Boot.Tap(button);
+                Assert.True(Boot.Until(() => ShopAndPetReplyTests.Named("ReceiveButton").Length == 2));
+                Boot.Frames(10);
+
+                // Too few fox coins for the first good: a notice, and nothing is sent.
+                Boot.Tap(ShopAndPetReplyTests.Named("ReceiveButton")[0]);
+                Assert.NotNull(GameObject.FindWithTag("GeneralSingleButtonDialog"));
+                Boot.Frames(30);
+                GameObject.FindWithTag("GeneralSingleButtonDialog").GetComponent<MonoDialogBase>().Destroy();
+                Boot.Frames(60);
+                Assert.DoesNotContain(185, boot.Server.Received);
+
+                Boot.Tap(ShopAndPetReplyTests.Named("ReceiveButton")[1]);
+                Boot.Frames(30);
+                Boot.Tap(GameObject.FindWithTag("GeneralDoubleButtonDialog").transform.Find("LeftButton").gameObject);
+                Assert.True(Boot.Until(() => WorldBossGeneralLogic.GetWorldBossCoin(0) == 2 && ShopAndPetReplyTests.Named("ReceiveButton").Length == 1));
+                Assert.Contains(185, boot.Server.Received);
             }
         }
 
@@ -411,6 +460,37 @@ namespace QuavaVan.Tests
                 Assert.True(Boot.Until(() => CarnivalGeneralLogic.apwr(3).Count == 2));
                 Assert.Contains(221, boot.Server.Received);
                 Assert.Equal(2, box.GetComponentsInChildren<Transform>().Count(t => t.name.Contains("RewardFrame")));
+            }
+        }
+
+        [Fact]
+        public void TheRunRunRunRewardBoxListsTheStoriesRewardLinesWhenTheyCome()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.ToMainMenu();
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+                // The run-run-run story (0), open until a day from now, with 700 points.
+                int end = (int)System.DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds();
+                boot.Server.Push(225, Boot.Body(w => { w.WriteByte(0); w.WriteByte(1); w.WriteInt(end); w.WriteInt(700); w.WriteInt(0); w.WriteShort(0); w.WriteShort(0); }));
+                // (Asked before its first sync, the story's state throws.)
+                Assert.True(Boot.Until(() => { try { return AdditionalStoryGeneralLogic.IsStoryOpen(AdditionalStoryType.RunRunRun); } catch (KeyNotFoundException) { return false; } }));
+
+                // The run-run-run map's status button opens its panel, whose award button opens the reward box: no lines yet.
+                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().Init((int)MapGeneralLogicDataV2.MapIndexType.RUN_RUN_RUN_MAP);
+                Boot.Frames(2);
+                GameObject.Find("InsideWorldStatusButton(Clone)").transform.position = new Vector3(300f, 100f, 150f);
+                Boot.Tap(GameObject.Find("InsideWorldStatusButton(Clone)"));
+                GameObject panel = null;
+                Assert.True(Boot.Until(() => (panel = GameObject.Find("RunRunRunStatusPanel(Clone)")) != null));
+                panel.transform.Find("ReturnButton").localPosition = new Vector3(300f, 0f, 0f);
+                Boot.Tap(panel.transform.Find("ShowAwardButton").gameObject);
+                Assert.True(Boot.Until(() => GameObject.Find("RunRunRunRewardBoxPageManager") != null));
+                Assert.Empty(ShopAndPetReplyTests.Named("RewardFrame(Clone)"));
+
+                // The stories' reward lines (248): two score lines of the run-run-run story; the open box lists them.
+                boot.Server.Push(248, Boot.Body(w => { w.WriteShort(1); w.WriteByte(0); w.WriteShort(2); RewardLine(w, 1, 500, 1); RewardLine(w, 2, 1000, 1); }));
+                Assert.True(Boot.Until(() => ShopAndPetReplyTests.Named("RewardFrame(Clone)").Length == 2));
             }
         }
 
