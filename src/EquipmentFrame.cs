@@ -45,11 +45,12 @@ namespace QuavaVan
 
         /// <summary>
         /// Wraps the given frame object, or makes one from the prefab when it is null; the id is a
-        /// bag item's uid, whose item the frame shows.
+        /// bag item's uid, whose item the frame shows and, as a material slot, is matched by.
         /// </summary>
         public EquipmentFrame(OnClickEquipmentFrame onClick, int id, GameObject frameObject)
         {
-            Build(onClick, id, EquipmentGeneralLogic.GetEquipment(id), frameObject);
+            this._matchedMeta = EquipmentGeneralLogic.GetEquipment(id);
+            Build(onClick, id, this._matchedMeta, frameObject);
         }
 
         public EquipmentFrame(OnClickEquipmentFrame onClick, int id, EquipmentMetaBase meta, int fid = 0)

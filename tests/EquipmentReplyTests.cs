@@ -140,6 +140,24 @@ namespace QuavaVan.Tests
             }
         }
 
+        // The bag: pistol 101, which evolves with the materials 3001 and 3002 (EvolveData), and the given materials.
+        static MonoEquipmentEvoUpPageManager OpenEvolvePage(Boot boot, params int[] materials)
+        {
+            boot.ToMainMenu();
+            Boot.Frames(3);
+            boot.Server.Push(59, Boot.Body(w =>
+            {
+                w.WriteByte(1); w.WriteShort(30); w.WriteByte((byte)(1 + materials.Length));
+                Item(w, 1, 1, 101, 1);
+                for (int i = 0; i < materials.Length; i++) Item(w, 4, materials[i], 201 + i, 1);
+            }));
+            Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetTotalNum() == 1 + materials.Length));
+            // The evolve box, the pistol's detail page and its evolve button open the evolve page.
+            OpenDetail(bar => bar.ChangeToEvoUpMenu(), 101).FuncCallBack();
+            Boot.Frames(2);
+            return GameObject.Find("EquipmentEvoUpPageManager").GetComponent<MonoEquipmentEvoUpPageManager>();
+        }
+
         [Fact]
         public void AnEvolveFromTheEvolveBoxChangesTheBagAsItsReplySays()
         {
@@ -151,26 +169,31 @@ namespace QuavaVan.Tests
                     w.WriteByte(4); w.WriteShort(30); w.WriteByte(1); Item(w, 1, 2, 104, 1);
                     w.WriteShort(3); w.WriteInt(101); w.WriteInt(201); w.WriteInt(202);
                 }));
-                boot.ToMainMenu();
-                Boot.Frames(3);
-                // Weapon 1 evolves with the materials 3001 and 3002 (EvolveData): the bag holds it and them.
-                boot.Server.Push(59, Boot.Body(w =>
-                {
-                    w.WriteByte(1); w.WriteShort(30); w.WriteByte(3);
-                    Item(w, 1, 1, 101, 1); Item(w, 4, 3001, 201, 1); Item(w, 4, 3002, 202, 1);
-                }));
-                Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetTotalNum() == 3));
-                // The evolve box, the pistol's detail page and its evolve button open the evolve page.
-                OpenDetail(bar => bar.ChangeToEvoUpMenu(), 101).FuncCallBack();
-                Boot.Frames(2);
-                // Both materials found in the bag: the page sends them with the pistol.
-                GameObject.Find("EquipmentEvoUpPageManager").GetComponent<MonoEquipmentEvoUpPageManager>().EvoUpCallBack();
+                OpenEvolvePage(boot, 3001, 3002);
+                // Both materials found in the bag: a tap on the evolve button sends them with the pistol.
+                Boot.Tap(GameObject.Find("EvoUpButton").transform.Find("ButtonUp").gameObject);
 
                 Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetTotalNum() == 1));
                 Assert.Equal(2, EquipmentGeneralLogic.GetEquipment(104).GetId());
                 Assert.Null(EquipmentGeneralLogic.GetEquipment(201));
                 Assert.Contains(62, boot.Server.Received);
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("EquipmentEvoUpAniManager") != null));
+                ForgetSavedBag();
+            }
+        }
+
+        [Fact]
+        public void AnEvolveMissingAMaterialWarnsAndSendsNothing()
+        {
+            using (Boot boot = new Boot())
+            {
+                MonoEquipmentEvoUpPageManager page = OpenEvolvePage(boot, 3001);
+                // Material 3002 is not in the bag: the page warns, and its evolve button sends nothing.
+                Assert.Equal("Text10152", page.transform.Find("GeneralWarningText").GetComponent<TextMesh>().text);
+                Boot.Tap(GameObject.Find("EvoUpButton").transform.Find("ButtonUp").gameObject);
+                Boot.Frames(10);
+                Assert.DoesNotContain(62, boot.Server.Received);
+                Assert.NotNull(GameObject.Find("EquipmentEvoUpPageManager"));
                 ForgetSavedBag();
             }
         }
