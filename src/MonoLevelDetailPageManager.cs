@@ -163,8 +163,19 @@ namespace QuavaVan
             _staminaBeforeCharge = stamina;
         }
 
+        /// <summary>
+        /// A pet in battle that is not fully synced is first offered a full sync by the pet sync
+        /// dialog, whose enter button fights anyway (and clears the pet's sync-ready flag, so it is
+        /// not offered again until the flag is re-armed).
+        /// </summary>
         public virtual void FightCallBack()
         {
+            PetMeta pet = PetGeneralLogic.GetPetInBattleMeta();
+            if (pet != null && pet.aqaz() < pet.ysf() && PetGeneralLogic.GetPetHomePasserMGFlag())
+            {
+                CommonMenuUIData.jkr("MenusV2/Pet/PetSynNotEnoughDialog", "PetSynNotEnoughDialog").GetComponent<MonoPetSynNotEnoughDialog>().Init();
+                return;
+            }
             DoFightCallBack();
         }
 

@@ -4,7 +4,7 @@ using Xunit;
 namespace QuavaVan.Tests
 {
     // Pages of the main menu that their callers open: the edit team page from the equipment bar, the show page
-    // from the explorer's award.
+    // from the explorer's award, the pet sync dialog from the level detail's fight.
     [Collection("StandIn")]
     public class MainMenuPagesTests
     {
@@ -67,6 +67,48 @@ namespace QuavaVan.Tests
             Assert.NotNull(GameObject.FindWithTag("PetExplorerFinishPageManager"));
             Assert.Null(GameObject.FindWithTag("ExceptionAlertDialog"));
             GameObject.FindWithTag("PetExplorerFinishPageManager").GetComponent<MonoPetExplorerFinishPageManager>().Destroy();
+        }
+
+        // With a pet in battle that is not fully synced (pet 7001 at level 1, from the pet bag 210 and the
+        // pet change 212), the level detail's fight button opens the pet sync dialog; its enter button
+        // fights anyway (the helper choice opens) and the dialog is not offered again.
+        [Fact]
+        public void AFightWithAPetNotFullySyncedOffersThePetSyncDialog()
+        {
+            using Boot boot = new Boot();
+            StartMainMenu(boot);
+            boot.Server.Push(210, Boot.Body(w => { w.WriteByte((byte)PetPackSyncType.Full); w.WriteShort(1);
+                w.WriteShort(7001); w.WriteShort(1); w.WriteInt(0); w.WriteShort(100); w.WriteShort(0); w.WriteByte(0); w.WriteByte(0); w.WriteByte(0); w.WriteByte(0); w.WriteShort(0); w.WriteShort(0); }));
+            boot.Server.Push(212, Boot.Body(w => { w.WriteByte(0); w.WriteInt(7001); }));
+            try
+            {
+                Assert.True(Boot.Until(() => PetGeneralLogic.GetPetInBattleMeta() != null));
+                foreach (bool offered in new[] { true, false })
+                {
+                    Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null && GameObject.Find("FriendBoxPageManager") == null && !RequestStatusManager.apql()));
+                    Boot.Frames(10);
+                    Vector2 place = MapGeneralLogicV2.GetLevelMetaData(1).GetPosition();
+                    Boot.Tap(System.Linq.Enumerable.First(GameObject.FindGameObjectsWithTag("MapLevelButton"),
+                        b => b.transform.localPosition.x == place.x && b.transform.localPosition.y == place.y));
+                    GameObject detail = null;
+                    Assert.True(Boot.Until(() => (detail = GameObject.FindWithTag("LevelDetailPageManager")) != null));
+                    detail.GetComponent<MonoLevelDetailPageManager>().FightCallBack();
+                    Boot.Frames(2);
+                    MonoPetSynNotEnoughDialog dialog = GameObject.Find("PetSynNotEnoughDialog")?.GetComponent<MonoPetSynNotEnoughDialog>();
+                    Assert.Equal(offered, dialog != null);
+                    if (offered)
+                        UIEventListener.Get(dialog._buttonEnter).onClick(dialog._buttonEnter);
+                    Assert.True(Boot.Until(() => GameObject.Find("FriendBoxPageManager") != null));
+                    Assert.Null(GameObject.FindWithTag("ExceptionAlertDialog"));
+                    GameObject.Find("FriendBoxPageManager").GetComponent<MonoFriendBoxPageManager>().Destroy();
+                }
+            }
+            finally
+            {
+                // Later tests fight with no pet.
+                boot.Server.Push(212, Boot.Body(w => { w.WriteByte(0); w.WriteInt(0); }));
+                Boot.Until(() => PetGeneralLogic.GetPetInBattleMeta() == null);
+            }
         }
     }
 }
