@@ -100,6 +100,7 @@ namespace QuavaVan
             if (GameObject.Find("AppreciationPageManager") == null)
             {
                 GameObject.Instantiate(AssetBundleManager.instance.getObject("MenusV2/Other/AppreciationPageManager")).name = "AppreciationPageManager";
+                GameObject.Find("AppreciationPageManager").GetComponent<MonoAppreciationPageManager>().Init();
             }
         }
 

@@ -173,5 +173,29 @@ namespace QuavaVan.Tests
                 Assert.NotNull(GameObject.FindWithTag("MyCommunityPageManager"));
             }
         }
+
+        [Fact]
+        public void TheAppreciationPageListsTheTracksPlaysOneAndDownloadsThemAll()
+        {
+            using (Boot boot = new Boot())
+            {
+                PageJobTests.ToMainMenu(boot);
+                OtherBar().ChangeToAppreciationMenu();
+                Boot.Frames(3);
+                Transform list = GameObject.Find("AppreciationPageManager").transform.Find("ItemList");
+                // The frame that downloads them all, then the music list's two tracks.
+                Transform[] frames = Enumerable.Range(0, list.childCount).Select(list.GetChild).ToArray();
+                Assert.Equal(3, frames.Length);
+                Boot.Tap(frames[1].Find("PlayButton").gameObject);
+                Assert.Equal(Vector3.one, frames[1].Find("PauseButton").localScale);
+                Assert.Equal(Vector3.zero, frames[2].Find("PauseButton").localScale);
+                Assert.Contains(Object.FindObjectsOfType<AudioSource>(), source => source.isPlaying && !source.loop);
+                // The download of them all tells the server, and the page is built again when it ends.
+                Boot.Tap(frames[0].Find("DownloadButton").gameObject);
+                Assert.True(Boot.Until(() => boot.Server.Received.Contains(307)));
+                Assert.True(Boot.Until(() => frames[0] == null));
+                Assert.Equal(3, list.childCount);
+            }
+        }
     }
 }
