@@ -495,6 +495,37 @@ namespace QuavaVan.Tests
         }
 
         [Fact]
+        public void EachModesLevelTypeBuildsItsLevelDesignAsTheLevelStartAsksForIt()
+        {
+            StandIn.Reset();
+            GeneralLogicManagerV2.InitLocalCustomUser();
+            GeneralLogicManagerV2.ReloadAllLogicManagerData();
+            // Stage 1 entered as the begin reply enters it, its level (whose stage data ships) of each mode's level type in turn.
+            LevelMetaDataV2 stage = MapGeneralLogicDataV2.AllLevelMeta[1];
+            var designs = new (int type, System.Type design)[]
+            {
+                (10, typeof(LevelDesignV3B)), (250, typeof(LevelDesignV3A)), (300, typeof(LevelDesignWorldBoss)), (310, typeof(LevelDesignWorldBoss)),
+                (500, typeof(LevelDesignRunRunRun)), (700, typeof(LevelDesignHauntedHouseA)), (701, typeof(LevelDesignHauntedHouseB)),
+                (750, typeof(LevelDesignTimeDriven)), (801, typeof(LevelDesignFactionDefence)), (802, typeof(LevelDesignFactionOffence)),
+            };
+            try
+            {
+                foreach (var (type, design) in designs)
+                {
+                    MapGeneralLogicDataV2.AllLevelMeta[1] = new LevelMetaDataV2(1, type, 20001, 1, 1, "TEXT20001", Vector2.zero);
+                    LevelGeneralLogicV2.InitInfo(1, 0, 0, 2, new byte[2], new short[2], new byte[2], 0, null, null, 0, 0, 0, 0, false, null, null, false);
+                    LevelGeneralLogicV2.aqjm();
+                    Assert.IsType(design, LevelDesignGlobalScript.GenerateLevelDesign());
+                }
+            }
+            finally
+            {
+                MapGeneralLogicDataV2.AllLevelMeta[1] = stage;
+                StandIn.Reset();
+            }
+        }
+
+        [Fact]
         public void AMiniGameStartsOnItsMapWhenTheChanceReplyAllowsIt()
         {
             using (Boot boot = new Boot())
