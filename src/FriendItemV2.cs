@@ -64,6 +64,7 @@ namespace QuavaVan
 			this.baseToukaID = toukaID;
 			this.baseUID = 0;
 			this.baseName = string.Empty;
+			this.baseComment = string.Empty;
 			this.baseLevel = 0;
 			this.baseAdventureRank = 0;
 			this.baseIsOnline = false;

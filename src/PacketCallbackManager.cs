@@ -377,7 +377,14 @@ namespace QuavaVan
 					PacketCallbackManager.SetRankRewards(p.GetRankType(), p.GetRewards());
 					break;
 				case AddFriendReadPacket p:
+					// Answered in the result dialog that an add of a friend already listed shows
+					// (MonoViewFriendDetailDialog), which the map's after-level step waits on; the request is
+					// idle again, its code kept as its param.
 					RequestStatusManager.SetFinished(requestID, p.GetResult());
+					RequestStatusManager.ResetRequest(requestID);
+					UnityEngine.GameObject addResultDialog = UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().Load("MenusV2/General/GeneralSingleButtonDialog")) as UnityEngine.GameObject;
+					addResultDialog.name = "AddFriendRstDialog";
+					addResultDialog.GetComponent<MonoGeneralSingleButtonDialog>().Init(10098, 10116);
 					break;
 				case InviteReadPacket p:
 					// The map's invite listener tells a refusal by its code (2: the inviter has invited the most).

@@ -39,8 +39,8 @@ namespace QuavaVan.Tests
 
         // The begin reply's body, as LevelBeginPacket reads it: stage 1 in mode 0, two waves of the
         // stage's first kind, no summons, event or encounters; the player's role 1 at level 1 with no
-        // gear of the friend, no pet.
-        static void StageOne(WriteStream w)
+        // gear of the friend, the helper, no pet.
+        static void StageOne(WriteStream w, int helper)
         {
             w.WriteShort(1); w.WriteByte(0); w.WriteByte(0);
             w.WriteByte(2);
@@ -52,16 +52,16 @@ namespace QuavaVan.Tests
             for (int i = 0; i < 8; i++) w.WriteInt(0);
             for (int i = 0; i < 14; i++) w.WriteShort(0);
             w.WriteByte(0);
-            w.WriteInt(0); w.WriteInt(0);
+            w.WriteInt(helper); w.WriteInt(0);
         }
 
         // From the main menu, the bag and team synced (the pistol, uid 7) and one friend (1001, a helper):
         // a tap on stage 1's button on the map opens its detail page, whose fight button opens the helper
         // box; the friend chosen, the helper dialog's fight asks for the stage (request 5), and the map
         // enters the level once the reply came.
-        static LevelManagerV2 EnterStageOne(Boot boot)
+        static LevelManagerV2 EnterStageOne(Boot boot, int helper = 0)
         {
-            boot.Server.SetReply(65, Boot.Body(StageOne));
+            boot.Server.SetReply(65, Boot.Body(w => StageOne(w, helper)));
             boot.ToMainMenu();
             Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
             boot.Server.Push(59, Boot.Body(w =>
@@ -80,6 +80,11 @@ namespace QuavaVan.Tests
                 w.WriteInt(1001); w.WriteInt(0); w.WriteInt(0); w.WriteString(text); w.WriteInt(10); w.WriteInt(0); w.WriteByte(0); w.WriteInt(0); w.WriteByte(0);
             }));
             Assert.True(Boot.Until(() => FriendGeneralLogicV2.GetFriendList().Count == 1));
+            return PlayStageOneFromTheMap();
+        }
+
+        static LevelManagerV2 PlayStageOneFromTheMap()
+        {
             MonoBasicLevel.levelManager = null; // a level an earlier test left
             Vector2 place = MapGeneralLogicV2.GetLevelMetaData(1).GetPosition();
             Boot.Tap(System.Linq.Enumerable.First(GameObject.FindGameObjectsWithTag("MapLevelButton"),
@@ -161,6 +166,49 @@ namespace QuavaVan.Tests
                     i => page.GetChild(i).Find("Icon").renderer.sharedMaterial.name));
                 Assert.Equal(new[] { "AllEquipmentIcons", "AllEquipmentIcons6" }, icons);
                 Assert.True(Boot.Until(() => page.Find("EquipmentOnlyIconFrame(Clone)").localScale != Vector3.zero, 20));
+            }
+        }
+
+        // The helper (1002), not a friend, offered at the won level's end as the end page's back button
+        // offers him: the add (33, request 7) is answered in the add result dialog, the request idle again.
+        static void AddTheHelperAtTheEnd(Boot boot, LevelManagerV2 level, int adds)
+        {
+            Assert.True(Boot.Until(() => level.IsBattleStart()));
+            level.ahak(true);
+            Assert.True(Boot.Until(() => GameObject.FindWithTag("LevelEndPageManager") != null, 30));
+            Boot.Tap(GameObject.Find("BackButton(Clone)"));
+            Assert.True(Boot.Until(() => GameObject.FindWithTag("ViewFriendDetailDialog") != null));
+            // It names him as the team's leader (a helper built from the level has no leader's nickname).
+            Assert.True(Boot.Until(() => GameObject.Find("ViewFriendDetailDialog/NameText").GetComponent<TextMesh>().text.EndsWith("Text10118")));
+            GameObject.FindWithTag("ViewFriendDetailDialog").GetComponent<MonoViewFriendDetailDialog>().Button1CallBack();
+            Assert.True(Boot.Until(() => GameObject.Find("AddFriendRstDialog") != null));
+            Assert.Equal(adds, System.Linq.Enumerable.Count(boot.Server.Received, t => t == 33));
+            Assert.True(RequestStatusManager.vks(7));
+            Assert.Equal("Text10116", GameObject.Find("AddFriendRstDialog").transform.Find("DespText").GetComponent<TextMesh>().text);
+            Assert.True(Boot.Until(() => GameObject.Find("AddFriendRstDialog").GetComponent<MonoGeneralSingleButtonDialog>().IsActive()));
+            Boot.Tap(GameObject.Find("AddFriendRstDialog/OkButton"));
+            Assert.True(Boot.Until(() => GameObject.Find("AddFriendRstDialog") == null));
+            Boot.Frames(30); // the map's after-level steps, one a frame
+        }
+
+        [Fact]
+        public void AHelperAddedAtTheLevelsEndIsAnsweredAndTheMapGoesOn()
+        {
+            using (Boot boot = new Boot())
+            {
+                // The finish reply: nothing won, the player as the win test leaves him; the add friend reply: added (0).
+                boot.Server.SetReply(66, Boot.Body(w => { w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); w.WriteByte(0); w.WriteShort(1); w.WriteInt(10); w.WriteInt(620); w.WriteInt(5); }));
+                boot.Server.SetReply(34, Boot.Body(w => w.WriteByte(0)));
+                AddTheHelperAtTheEnd(boot, EnterStageOne(boot, 1002), 1);
+                // The map's after-level steps went on: it takes a level's tap again. Refused (2) the next time,
+                // the add is answered the same way and its code kept.
+                boot.Server.SetReply(34, Boot.Body(w => w.WriteByte(2)));
+                AddTheHelperAtTheEnd(boot, PlayStageOneFromTheMap(), 2);
+                Assert.Equal(2, RequestStatusManager.apqn(7));
+                Vector2 place = MapGeneralLogicV2.GetLevelMetaData(1).GetPosition();
+                Boot.Tap(System.Linq.Enumerable.First(GameObject.FindGameObjectsWithTag("MapLevelButton"),
+                    b => b.transform.localPosition.x == place.x && b.transform.localPosition.y == place.y));
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("LevelDetailPageManager") != null));
             }
         }
     }
