@@ -5,7 +5,8 @@ namespace QuavaVan
     /// <summary>
     /// Detail page of a role (equipment IDs from 4000 up, given here less 4000), opened from the
     /// egg machine animation (scaniors 2 to 5) and the VIP page (6). A page opened from the store
-    /// carries the store's scanior and page so the back button can return there.
+    /// carries the store's scanior and page so the back button can return there. It shows the role's
+    /// name, description and what it adds to the player (HP, experience), from the role table.
     /// </summary>
     public class MonoRoleDetailPageManager : MonoBehaviour
     {
@@ -24,6 +25,13 @@ namespace QuavaVan
             if (transform.Find("BackButton") != null)
             {
                 _backButton = new BackButton(transform.Find("BackButton"), BackCallBack);
+            }
+            if (_roleId >= 1 && _roleId <= RoleGeneralLogicData.xov)
+            {
+                CommonMenuUIData.SetLabelText(transform.Find("NameText"), RoleGeneralLogicData.xox[_roleId], CommonMenuUIData.TEXT_SIZE_1, true);
+                CommonMenuUIData.SetLabelText(transform.Find("DescriptionText"), RoleGeneralLogicData.xpa[_roleId], CommonMenuUIData.TEXT_SIZE_1, true);
+                CommonMenuUIData.SetupText(transform.Find("HPText"), "+" + RoleGeneralLogic.GetRoleBaseHPIncrease(_roleId));
+                CommonMenuUIData.SetupText(transform.Find("ExpText"), "+" + Mathf.RoundToInt(RoleGeneralLogic.GetExpBonus(_roleId) * 100) + "%");
             }
         }
 

@@ -3,9 +3,10 @@ namespace QuavaVan
     /// <summary>What a role adds to the player: HP and experience, from RoleGeneralLogicData.</summary>
     public class RoleGeneralLogic
     {
+        /// <summary>The HP a role adds, by its role id or its item's meta id (4001 up), as the team editor gives it.</summary>
         public static float aqre(int roleId)
         {
-            return RoleGeneralLogicData.hpBonus[roleId];
+            return RoleGeneralLogicData.hpBonus[EquipmentGeneralLogic.aqca(roleId)];
         }
 
         public static float GetExpBonus(int roleId)

@@ -61,5 +61,108 @@ namespace QuavaVan.Tests
                 SetHardCoins(boot, 0);
             }
         }
+
+        // The bag sync (59) of the whole bag: a pistol (uid 101) and two roles, 4001 and 4002 (uids 201, 202).
+        static void FillBagWithRoles(Boot boot)
+        {
+            boot.Server.Push(59, Boot.Body(w =>
+            {
+                w.WriteByte(1);
+                w.WriteShort(30);
+                w.WriteByte(3);
+                foreach (int[] item in new[] { new[] { 1, 101 }, new[] { 4001, 201 }, new[] { 4002, 202 } })
+                {
+                    w.WriteByte((byte)EquipmentMetaBase.GetTypeById(item[0]));
+                    w.WriteInt(item[0]);
+                    w.WriteInt(item[1]);
+                    w.WriteShort(1);
+                    w.WriteInt(0);
+                    w.WriteByte(0);
+                    w.WriteByte(0);
+                    w.WriteByte(0);
+                }
+            }));
+            Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetTotalNum() == 3));
+            boot.Server.Push(141, Team(201));
+            Assert.True(Boot.Until(() => PlayerGeneralLogicV2.aabn() == 201));
+        }
+
+        // The team sync (141): suit 0 holds the pistol and is led by the role of this uid.
+        static byte[] Team(int roleUid)
+        {
+            return Boot.Body(w =>
+            {
+                w.WriteByte(0);
+                w.WriteByte(1);
+                w.WriteByte(0);
+                w.WriteByte(8);
+                foreach (int uid in new[] { 0, 101, 0, 0, 0, 0, 0, roleUid })
+                    w.WriteInt(uid);
+            });
+        }
+
+        // Blank art puts the back buttons on the screen's centre, over the rows.
+        static void MoveBackButtonsAside()
+        {
+            foreach (Transform t in Object.FindObjectsOfType<Transform>().Where(t => t.name == "BackButton(Clone)"))
+                t.position = new Vector3(-500, 280, 0);
+        }
+
+        [Fact]
+        public void TheRoleBoxListsTheRolesAndTheOneTappedLeadsTheTeamSent()
+        {
+            using (Boot boot = new Boot())
+            {
+                PageJobTests.ToMainMenu(boot);
+                FillBagWithRoles(boot);
+                PageJobTests.TapTab(1);
+                GameObject.Find("EquipmentTopBtnManager").GetComponent<MonoEquipmentTopButtonManager>().ChangeToEditTeamMenu();
+                Boot.Frames(2);
+                // The team editor's role button, as a tap on it calls it.
+                GameObject.Find("EquipmentEditTeamPageManager").GetComponent<MonoEquipmentEditTeamPageManager>().RoleCallBack();
+                Boot.Frames(2);
+                GameObject box = GameObject.FindWithTag("RoleBoxPageManager");
+                // Two frames, the role leading the team marked; a tap on the other makes it lead.
+                Transform[] frames = box.GetComponentsInChildren<Transform>().Where(t => t.name.StartsWith("EquipmentFrame")).ToArray();
+                Assert.Equal(2, frames.Length);
+                Assert.Equal(1, frames.Count(f => f.Find("SelectedSprite").localScale == Vector3.one));
+                MoveBackButtonsAside();
+                Boot.Tap(frames.Single(f => f.Find("SelectedSprite").localScale != Vector3.one).gameObject);
+                Assert.Equal(202, PlayerGeneralLogicV2.aabn());
+                Assert.Equal(2, PlayerGeneralLogicV2.aabo());
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("RoleBoxPageManager") == null && GameObject.Find("EquipmentEditTeamPageManager") != null));
+                // The team editor's back sends the changed team, which the server confirms.
+                boot.Server.SetReply(141, Team(202));
+                GameObject.Find("EquipmentEditTeamPageManager").GetComponent<MonoEquipmentEditTeamPageManager>().BackCallBack();
+                Assert.True(Boot.Until(() => boot.Server.Received.Contains(141)));
+            }
+        }
+
+        [Fact]
+        public void TheRoleDrawnAtTheMachineShowsItsDetail()
+        {
+            using (Boot boot = new Boot())
+            {
+                PageJobTests.ToMainMenu(boot);
+                PageJobTests.FillBag(boot);
+                // The draw at the low machine (tier 1) gives role 4002.
+                boot.Server.SetReply(63, Boot.Body(w => { w.WriteByte(1); w.WriteByte(0); w.WriteShort(1); w.WriteInt(4002); w.WriteShort(1); }));
+                PageJobTests.TapTab(2);
+                Boot.Tap(GameObject.FindWithTag("MachinePageManager").transform.Find("LowMachine").gameObject);
+                GameObject dialog = GameObject.Find("LowMachineDialog");
+                Boot.Frames(30);
+                Boot.Tap(dialog.transform.Find("OkButton").gameObject);
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("EggMachineAniPageManager") != null));
+                Boot.Frames(10);
+                Boot.Tap(GameObject.Find("EggMachine(Clone)").transform.Find("All/Arrow").gameObject);
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("EquipmentShowAniPageManager") != null));
+                // A touch ends the item's show, and the role's detail page opens.
+                Boot.Tap(GameObject.Find("MainMenuTab"));
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("RoleDetailPageManager") != null));
+                Transform page = GameObject.FindWithTag("RoleDetailPageManager").transform;
+                Assert.Equal("+100", TextOf(page.Find("HPText")));
+                Assert.Equal("+5%", TextOf(page.Find("ExpText")));
+            }
+        }
     }
 }
