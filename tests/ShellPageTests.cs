@@ -23,6 +23,15 @@ namespace QuavaVan.Tests
             Assert.True(Boot.Until(() => PlayerGeneralLogicV2.GetHardCoin() == hardCoins));
         }
 
+        // The bag sync (59) of an empty bag, saved, as the tests after these find it (a team change sent
+        // saves the bag with the profile, which the next start loads).
+        static void EmptyBag(Boot boot)
+        {
+            boot.Server.Push(59, Boot.Body(w => { w.WriteByte(1); w.WriteShort(30); w.WriteByte(0); }));
+            Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetTotalNum() == 0));
+            EquipmentGeneralLogic.Save();
+        }
+
         [Fact]
         public void TheExpandPackPageBuysMoreBoxSpaceWithEnoughCrystals()
         {
@@ -59,6 +68,7 @@ namespace QuavaVan.Tests
                 Assert.True(Boot.Until(() => TextOf(page.Find("CapacityText")) == "2 / 40"));
                 Assert.Equal(90, PlayerGeneralLogicV2.GetHardCoin());
                 SetHardCoins(boot, 0);
+                EmptyBag(boot);
             }
         }
 
@@ -135,6 +145,7 @@ namespace QuavaVan.Tests
                 boot.Server.SetReply(141, Team(202));
                 GameObject.Find("EquipmentEditTeamPageManager").GetComponent<MonoEquipmentEditTeamPageManager>().BackCallBack();
                 Assert.True(Boot.Until(() => boot.Server.Received.Contains(141)));
+                EmptyBag(boot);
             }
         }
 
@@ -162,6 +173,7 @@ namespace QuavaVan.Tests
                 Transform page = GameObject.FindWithTag("RoleDetailPageManager").transform;
                 Assert.Equal("+100", TextOf(page.Find("HPText")));
                 Assert.Equal("+5%", TextOf(page.Find("ExpText")));
+                EmptyBag(boot);
             }
         }
     }
