@@ -441,8 +441,8 @@ namespace QuavaVan
         public static int aauk(byte coinType) { return GetWorldBossCoinCount(coinType); }
 
         public static int getRankLevelCycle(int bossLevel) { return WorldBossGeneralLogicData.getBossLevelCycle(bossLevel); }
-        /// <summary>The boss slot of a world boss level: 300 (the fox) is 0, 310 (the mirror) 1.</summary>
-        public static int GetBossIndex(int levelId) { return ConvertWorldBossToRankingType(levelId); }
+        /// <summary>The boss slot of a world boss level, by its level type: 300 (the fox's) is 0, 310 (the mirror's) 1.</summary>
+        public static int GetBossIndex(int levelId) { return ConvertWorldBossToRankingType(MapGeneralLogicV2.GetLevelMetaData((short)levelId).GetLevelType()); }
         /// <summary>The boss type (normal or mirror) whose rewards a ranking type lists.</summary>
         public static int GetBossRewardMode(int rankingType) { return ConvertRankingTypeToWorldBossType(rankingType); }
 

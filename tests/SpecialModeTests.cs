@@ -272,6 +272,18 @@ namespace QuavaVan.Tests
             }
         }
 
+        // The boss page explains the world boss on its first showing (a hint dialog, once a profile), which the player closes.
+        static void CloseBossHint()
+        {
+            Boot.Frames(2);
+            GameObject hint = GameObject.FindWithTag("GeneralSingleButtonDialog");
+            if (hint != null)
+            {
+                hint.GetComponent<MonoDialogBase>().Destroy();
+                Boot.Frames(30);
+            }
+        }
+
         [Fact]
         public void TheWorldBossMapOpensItsPageWhoseTwoBossButtonsShowTheSyncedBossLevels()
         {
@@ -299,6 +311,10 @@ namespace QuavaVan.Tests
                 // The fox's and the mirror's buttons are open on the boss's level 1: levels 1501 and 1511.
                 foreach (string button in new[] { "BossButtonFox", "BossButtonMirror" })
                     Assert.Equal(Vector3.zero, page.transform.Find(button + "/ClosedMark").localScale);
+                // A tap on the fox's button opens its level's detail.
+                CloseBossHint();
+                Boot.Tap(page.transform.Find("BossButtonFox").gameObject);
+                Assert.True(Boot.Until(() => GameObject.Find("WorldBossLevelDetailManager") != null));
             }
         }
 
@@ -327,6 +343,7 @@ namespace QuavaVan.Tests
                     map.SpecialMapRightArrowCallBack();
                     Boot.Frames(40);
                 }
+                CloseBossHint();
                 // The exchange button stands 60 from the screen's right edge (see the carnival test); it is tapped further in and up.
                 GameObject button = GameObject.Find("InsideWorldExchangeButton(Clone)");
                 button.transform.position = new Vector3(300f, 100f, 150f);
