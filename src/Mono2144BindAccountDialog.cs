@@ -1,16 +1,10 @@
-using UnityEngine;
-
 namespace QuavaVan
 {
 	/// <summary>
-	/// The 2144 channel's bind account dialog. When the player picks another server while it is open, its
-	/// "ChangeServerHint" line is shown: the account is to be bound on the new server.
+	/// The 2144 channel's bind account dialog: the bind account dialog, binding through that
+	/// channel's account manager, with the same "ChangeServerHint" line.
 	/// </summary>
-	public class Mono2144BindAccountDialog : MonoBehaviour
+	public class Mono2144BindAccountDialog : MonoBindAccountDialog
 	{
-		public void SetChangeServerHint()
-		{
-			base.transform.Find("ChangeServerHint").localScale = Vector3.one;
-		}
 	}
 }

@@ -1,3 +1,5 @@
+using System.Linq;
+using Facebook;
 using UnityEngine;
 using Xunit;
 
@@ -108,6 +110,44 @@ namespace QuavaVan.Tests
                 // Later tests fight with no pet.
                 boot.Server.Push(212, Boot.Body(w => { w.WriteByte(0); w.WriteInt(0); }));
                 Boot.Until(() => PetGeneralLogic.GetPetInBattleMeta() == null);
+            }
+        }
+
+        // The other bar's account page binds through its bind dialog: with no one signed in to the channel's
+        // sign-in (the Facebook stand-in) the bind asks the server nothing; signed in, the account is
+        // registered (3) and the server's answer (4) shows the bind's success.
+        [Fact]
+        public void TheAccountPagesBindDialogBindsOnlyASignedInAccount()
+        {
+            using Boot boot = new Boot();
+            GameObject bar = StartMainMenu(boot);
+            Boot.Tap(bar.transform.Find("Tab4/TabUp").gameObject);
+            Assert.True(Boot.Until(() => GameObject.FindWithTag("OtherTopButtonScroller") != null));
+            Boot.Frames(5);
+            Boot.Tap(GameObject.FindWithTag("OtherTopButtonScroller").transform.Find("Account/ButtonUp").gameObject);
+            GameObject page = null;
+            Assert.True(Boot.Until(() => (page = GameObject.Find("AccountPageManager")) != null));
+            boot.Server.SetReply(4, new byte[] { 0 });
+            try
+            {
+                foreach (bool signedIn in new[] { false, true })
+                {
+                    int registers = boot.Server.Received.Count(t => t == 3);
+                    FB.SetSignInForTest(signedIn ? "fb-user" : null);
+                    Boot.Frames(2);
+                    Boot.Tap(page.transform.Find("BindButton/ButtonUp").gameObject);
+                    GameObject dialog = null;
+                    Assert.True(Boot.Until(() => (dialog = GameObject.FindWithTag("BindAccountDialog")) != null));
+                    Boot.Frames(2);
+                    Boot.Tap(dialog.transform.Find("OkButton/DialogButtonUp").gameObject);
+                    Assert.True(Boot.Until(() => GameObject.FindWithTag("BindAccountDialog") == null));
+                    Assert.Equal(signedIn, Boot.Until(() => GameObject.Find("BindSuccessDialog") != null, signedIn ? 10 : 1));
+                    Assert.Equal(signedIn ? registers + 1 : registers, boot.Server.Received.Count(t => t == 3));
+                }
+            }
+            finally
+            {
+                FB.SetSignInForTest(null);
             }
         }
     }
