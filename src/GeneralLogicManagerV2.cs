@@ -58,6 +58,7 @@ namespace QuavaVan
             PossiveGeneralLogicV2.aadl();
             MaterialGeneralLogic.Init();
             EquipmentGeneralLogic.Init();
+            EquipBreakDownGeneralLogic.LoadEquipBreakDownData();
             PetGeneralLogic.Load();
             CutInData.Load();
             MapGeneralLogicV2.zqn();

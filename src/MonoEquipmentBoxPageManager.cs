@@ -763,6 +763,9 @@ namespace QuavaVan
                 case SELECT_EQUIP_TO_SELL:
                     selectEquipToSellFilter = filterType;
                     break;
+                case SELECT_EQUIP_TO_BREAK_DOWN:
+                    selectEquipToBreak = filterType;
+                    break;
                 default:
                     throw new MoleExceptions.InvalidStateException();
             }

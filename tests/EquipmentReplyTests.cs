@@ -197,5 +197,57 @@ namespace QuavaVan.Tests
                 ForgetSavedBag();
             }
         }
+
+        [Fact]
+        public void AProtectionFromTheDetailPageLocksTheItemAsItsReplySays()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.Server.SetReply(313, Boot.Body(w => { w.WriteByte(1); w.WriteInt(101); }));
+                FillBag(boot);
+                // The box, pistol 101's detail page and its protect button.
+                OpenDetail(bar => bar.ChangeToBoxMenu(), 101).FuncCallBack();
+                Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetEquipment(101).IsLock()));
+                Assert.False(EquipmentGeneralLogic.GetEquipment(102).IsLock());
+                Assert.NotNull(GameObject.Find("EquipmentBoxPageManager"));
+                ForgetSavedBag();
+            }
+        }
+
+        [Fact]
+        public void ABreakDownFromTheMarketTakesTheItemOutAndGivesItsCoins()
+        {
+            using (Boot boot = new Boot())
+            {
+                // What breaking pistol 101 down gives: 50 coins and two materials; then its reply: done, 50 coins.
+                boot.Server.SetReply(292, Boot.Body(w =>
+                {
+                    w.WriteShort(1); w.WriteInt(101); w.WriteInt(50); w.WriteByte(2);
+                    for (int i = 0; i < 2; i++) { w.WriteShort(0); w.WriteInt(1); w.WriteShort(4); w.WriteInt(3001 + i); w.WriteByte(1); w.WriteByte(4); w.WriteByte(0); }
+                }));
+                boot.Server.SetReply(294, Boot.Body(w => { w.WriteShort(1); w.WriteInt(101); w.WriteShort(0); w.WriteInt(50); w.WriteShort(0); }));
+                boot.Server.SetReply(220, Boot.Body(w => { w.WriteByte((byte)StoreType.OUTSOURCE); w.WriteShort(0); })); // the market's goods: none
+                FillBag(boot);
+                int coins = PlayerGeneralLogicV2.GetCoins();
+                // The equipment bar's store, its break down tab, pistol 101 and its detail page's break down button.
+                GameObject.FindWithTag("MainMenuTab").GetComponent<MonoMainMenuTab>().ChangeActiveTab(1);
+                Boot.Frames(3);
+                GameObject.Find("EquipmentTopBtnManager").GetComponent<MonoEquipmentTopButtonManager>().ChangeToStore();
+                Assert.True(Boot.Until(() => GameObject.Find("MarketPageManager") != null && System.Array.IndexOf(boot.Server.Received, 219) >= 0));
+                Boot.Frames(5);
+                GameObject.Find("MarketPageManager").GetComponent<MonoMarketPageManager>().BreakDownCallBack();
+                Boot.Frames(2);
+                GameObject.Find("EquipmentBoxPageManager").GetComponent<MonoEquipmentBoxPageManager>().EquipmentFrameButtonCallBack(101);
+                Boot.Frames(2);
+                GameObject.FindWithTag("EquipmentDetailPageManager").GetComponent<MonoEquipmentDetailPageManager>().FuncCallBack();
+                // The reply's rewards are shown for confirming; its OK breaks the pistol down.
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("BreakDownEquipmentRewardDialog") != null));
+                GameObject.FindWithTag("BreakDownEquipmentRewardDialog").GetComponent<MonoEquipmentBreakDownDialog>().OkCallBack();
+                Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetEquipment(101) == null));
+                Assert.Equal(coins + 50, PlayerGeneralLogicV2.GetCoins());
+                Assert.NotNull(EquipmentGeneralLogic.GetEquipment(102));
+                ForgetSavedBag();
+            }
+        }
     }
 }

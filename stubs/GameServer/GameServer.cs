@@ -18,7 +18,7 @@ public sealed class GameServer : IDisposable
     // The reply type the client reads for a request (its NetworkOperation.Unpack and PacketCallbackManager.RequestOf
     // pair them): most requests are answered by the next type (register 3 by 4), some by their own (login 1, sell
     // 304), a few by another; a request not listed is one-way.
-    static readonly int[] SameType = { 1, 5, 6, 58, 61, 62, 63, 65, 66, 71, 74, 75, 87, 102, 140, 141, 149, 160, 162, 164, 185, 186, 187, 189, 302, 303, 304, 305, 311, 314 };
+    static readonly int[] SameType = { 1, 5, 6, 58, 61, 62, 63, 65, 66, 71, 74, 75, 87, 102, 140, 141, 149, 160, 162, 164, 185, 186, 187, 189, 302, 303, 304, 305, 311, 313, 314 };
     static readonly int[] NextType = { 3, 33, 37, 41, 45, 51, 67, 72, 80, 83, 85, 99, 104, 106, 108, 110, 115, 119, 121, 123, 125, 128, 130, 133, 137, 142, 144, 146, 168, 170, 172, 174, 178, 180, 183, 191, 207, 211, 213, 215, 217, 219, 221, 231, 235, 237, 250, 260, 267, 273, 289, 291, 293, 295, 297, 299 };
     static readonly int[,] OtherType = { { 151, 150 }, { 308, 76 }, { 315, 182 }, { 316, 249 } };
     static readonly uint[] CrcTable = MakeCrcTable();
