@@ -24,16 +24,16 @@ namespace QuavaVan.Tests
             foreach (int uid in uids) { w.WriteByte(1); w.WriteInt(1); w.WriteInt(uid); w.WriteShort(1); w.WriteInt(0); w.WriteByte(0); w.WriteByte(0); w.WriteByte(0); }
         });
 
-        // The edit team page, opened by the equipment bar's button, shows the player's figure: with no
-        // weapon at all (a bag and team the server left empty) it holds none; with the weapon that the
-        // team sync (69) equips, it stands with that weapon.
+        // The edit team page, opened by the equipment bar's button, shows the player's figure: with the
+        // weapon that the team sync (69) equips, it stands with that weapon; with no weapon at all (a bag
+        // and team the server left empty, as later tests find them) it holds none.
         [Fact]
         public void TheEquipmentBarOpensTheEditTeamPageWithOrWithoutAWeapon()
         {
             using Boot boot = new Boot();
             GameObject bar = StartMainMenu(boot);
             string stand = WeaponGeneralLogicV2.aaqy[1];
-            foreach (bool armed in new[] { false, true })
+            foreach (bool armed in new[] { true, false })
             {
                 boot.Server.Push(59, armed ? Bag(101) : Bag());
                 boot.Server.Push(69, Boot.Body(w => { foreach (int item in new[] { 0, armed ? 101 : 0, 0, 0, 0, 0, 0, 0 }) w.WriteInt(item); }));
