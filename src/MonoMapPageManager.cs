@@ -1491,9 +1491,19 @@ namespace QuavaVan
             ShowBefallMask();
         }
 
+        /// <summary>
+        /// The inside world's infinite map (0xcd), once its run has started, shows the infinite
+        /// panel on the map view (the day's progress and difficulty, and its team, reset and help
+        /// buttons), which goes with the map view.
+        /// </summary>
         private void ShowFormulaInInsideWorld()
         {
-            RefreshInfiniteRankInfo();
+            if (GameObject.Find("InsideWorldInfinitePanel") == null)
+            {
+                GameObject panel = Instantiate(AssetBundleManager.GetInstance().LoadAsset("MenusV2/Map/InsideWorldInfinitePanel")) as GameObject;
+                panel.name = "InsideWorldInfinitePanel";
+                panel.transform.parent = this.amee.arvq();
+            }
         }
 
         /// <summary>
