@@ -5,7 +5,7 @@ namespace QuavaVan
 {
     /// <summary>
     /// The map screen's data: the static level table (Data/LevelMetaData: level, type, name text,
-    /// map, difficulty, name key and position on the map), the maps (Data/MapData: map id, name
+    /// map, difficulty, name key, position on the map and stamina cost), the maps (Data/MapData: map id, name
     /// and view path), the player levels that open each map, the server's level id offsets per
     /// difficulty slot and the level states the server sends. Maps below 100 are the normal maps,
     /// one page each; maps 100 to 199 are the special maps, paged in file order. Both tables are
@@ -97,6 +97,11 @@ namespace QuavaVan
             {
                 int level = int.Parse(fields[0]);
                 AllLevelMeta[level] = new LevelMetaDataV2(level, int.Parse(fields[1]), int.Parse(fields[2]), int.Parse(fields[3]), int.Parse(fields[4]), fields[5], new Vector2(float.Parse(fields[6]), float.Parse(fields[7])));
+                // The stamina a level costs in its first slot (MapGeneralLogicV2.aqle reads it).
+                if (fields.Length > 8)
+                {
+                    AllLevelMeta[level].SetStaminaBase(0, int.Parse(fields[8]));
+                }
             }
             MapPaths = new Dictionary<int, string>();
             MapNames = new Dictionary<int, string>();

@@ -164,12 +164,23 @@ namespace QuavaVan
         }
 
         /// <summary>
-        /// A pet in battle that is not fully synced is first offered a full sync by the pet sync
-        /// dialog, whose enter button fights anyway (and clears the pet's sync-ready flag, so it is
-        /// not offered again until the flag is re-armed).
+        /// A level that costs more stamina than the player has opens the stamina charge page over
+        /// this page instead; its charge shows here as the player's new stamina. A pet in battle
+        /// that is not fully synced is first offered a full sync by the pet sync dialog, whose
+        /// enter button fights anyway (and clears the pet's sync-ready flag, so it is not offered
+        /// again until the flag is re-armed).
         /// </summary>
         public virtual void FightCallBack()
         {
+            if (!_useSavedStamina && PlayerGeneralLogicV2.aabc() < MapGeneralLogicV2.aqle(_level, _levelMode))
+            {
+                if (GameObject.FindWithTag("ChargeStaminaPageManager") == null)
+                {
+                    UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset(CommonMenuUIData.ChargeStaminaDialog)).name = "ChargeStaminaPageManager";
+                    GameObject.FindWithTag("ChargeStaminaPageManager").GetComponent<MonoChargeStaminaPageManager>().Init(MonoChargeStaminaPageManager.FROM_LEVEL_DETAIL);
+                }
+                return;
+            }
             PetMeta pet = PetGeneralLogic.GetPetInBattleMeta();
             if (pet != null && pet.aqaz() < pet.ysf() && PetGeneralLogic.GetPetHomePasserMGFlag())
             {

@@ -146,5 +146,37 @@ namespace QuavaVan.Tests
                 Boot.Until(() => FactionBattleGeneralLogic.GetClientFactionBattleStatus() == FactionBattleStatus.BATTLE_STATUS_INVALID);
             }
         }
+
+        // A level that costs more stamina than the player has: the level detail's fight button opens the
+        // stamina charge page, whose buy sends the charge (75); its reply sets the stamina and crystals.
+        [Fact]
+        public void TheFightButtonShortOfStaminaOpensTheChargePageWhoseBuyChargesStamina()
+        {
+            using Boot boot = new Boot();
+            boot.Server.SetReply(75, Boot.Body(w => { w.WriteShort(31); w.WriteInt(10); }));
+            StartMainMenu(boot);
+            // The server's player data: level 1, no stamina, 20 crystals, 90 coins.
+            boot.Server.Push(57, Boot.Body(w => { w.WriteInt(1); w.WriteShort(1); w.WriteInt(0); w.WriteShort(0); w.WriteInt(0); w.WriteInt(20); w.WriteInt(90); w.WriteInt(0); }));
+            Assert.True(Boot.Until(() => PlayerGeneralLogicV2.aabc() == 0 && PlayerGeneralLogicV2.GetHardCoin() == 20));
+            Boot.Tap(GameObject.FindGameObjectsWithTag("MapLevelButton")[0]);
+            GameObject detail = null;
+            Assert.True(Boot.Until(() => (detail = GameObject.FindWithTag("LevelDetailPageManager")) != null));
+            // Its fight button sits at the bottom of the screen, over the tab bar's blank art: up and apart.
+            detail.transform.Find("BackButton").localPosition = new Vector3(-300f, 0f, 0f);
+            detail.transform.Find("FightButton").localPosition = Vector3.zero;
+            Assert.True(Boot.Until(() => !RequestStatusManager.Waiting()));
+            Boot.Tap(detail.transform.Find("FightButton").gameObject);
+            Assert.True(Boot.Until(() => GameObject.FindWithTag("ChargeStaminaPageManager") != null && GameObject.Find("ChargeStaminaDialog") != null
+                && GameObject.Find("ChargeStaminaDialog").GetComponent<MonoGeneralDoubleButtonDialog>().IsActive()));
+            Assert.Null(GameObject.Find("FriendBoxPageManager"));
+            GameObject dialog = GameObject.Find("ChargeStaminaDialog");
+            // The buy (its text 10070) is the dialog's left button, the cancel its right.
+            dialog.transform.Find("RightButton").localPosition = new Vector3(300f, 0f, 0f);
+            Boot.Tap(dialog.transform.Find("LeftButton").gameObject);
+            Assert.True(Boot.Until(() => PlayerGeneralLogicV2.aabc() == 31 && PlayerGeneralLogicV2.GetHardCoin() == 10));
+            Assert.Contains(75, boot.Server.Received);
+            Assert.True(Boot.Until(() => detail.transform.Find("StaminaText").GetComponent<TextMesh>().text == "31"));
+            Assert.Null(GameObject.FindWithTag("ChargeStaminaPageManager"));
+        }
     }
 }
