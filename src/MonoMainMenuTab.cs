@@ -57,7 +57,7 @@ namespace QuavaVan
 
         /// <summary>
         /// Each frame the tabs read the touch (a tap opens its tab) and refresh their badges, and a
-        /// pending daily bonus opens its dialog.
+        /// pending daily bonus, then the sign-in calendar, opens its dialog.
         /// </summary>
         public void Update()
         {
@@ -68,6 +68,13 @@ namespace QuavaVan
             {
                 UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset(CommonMenuUIData.DailyBonusDialog)).name = "DailyBonusDialog";
                 GameObject.FindWithTag("DailyBonusDialog").GetComponent<MonoDailyBonusDialog>().Init(() => DailyBonusGeneralLogic.ynr(-1));
+            }
+            // The sign-in calendar that the same sync counts follows once the bonus is closed; its
+            // count is cleared as it closes, so it shows once.
+            else if (DailySignInGeneralLogic.apyy() && GameObject.FindWithTag("DailySignInDialog") == null && GameObject.FindWithTag("DailyBonusDialog") == null)
+            {
+                UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("MenusV2/DailySignIn/DailySignInDialog")).name = "DailySignInDialog";
+                GameObject.FindWithTag("DailySignInDialog").GetComponent<MonoDailySignInDialog>().Init(DailySignInGeneralLogic.apza);
             }
         }
 

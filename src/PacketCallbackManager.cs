@@ -551,6 +551,11 @@ namespace QuavaVan
 				case SyncSerialLoginPacket p:
 					// The dialog's today is the zero-based day of the run of logins.
 					DailyBonusGeneralLogic.ynr(p.GetSerialLoginDays() - 1);
+					// The same run is the sign-in calendar's count (its days are the serial login
+					// awards), its window today and tomorrow.
+					DailySignInGeneralLogic.yob(p.GetSerialLoginDays());
+					DailySignInGeneralLogic.yob(DateTime.Now);
+					DailySignInGeneralLogic.yoc(DateTime.Now.AddDays(1));
 					break;
 				case OldPlayerReturnReadPacket p:
 					OldPlayerReturnGeneralLogic.SetActivityStatus(p.GetActivityStatus());

@@ -178,5 +178,32 @@ namespace QuavaVan.Tests
             Assert.True(Boot.Until(() => detail.transform.Find("StaminaText").GetComponent<TextMesh>().text == "31"));
             Assert.Null(GameObject.FindWithTag("ChargeStaminaPageManager"));
         }
+
+        // The serial login sync (209) also counts the sign-in calendar's days: once the day's bonus is taken and
+        // its dialog closed, the calendar shows the table's days with the synced ones taken, today and tomorrow's
+        // dates, and its confirm closes it for good.
+        [Fact]
+        public void TheSerialLoginSyncOpensTheSignInCalendarOnceTheDailyBonusIsClosed()
+        {
+            using Boot boot = new Boot();
+            StartMainMenu(boot);
+            boot.Server.Push(209, Boot.Body(w => w.WriteInt(2)));
+            Assert.True(Boot.Until(() => GameObject.FindWithTag("DailyBonusDialog") != null));
+            Assert.Null(GameObject.FindWithTag("DailySignInDialog"));
+            GameObject.FindWithTag("DailyBonusDialog").GetComponent<MonoDailyBonusDialog>().GetBonusCallBack();
+            GameObject dialog = null;
+            Assert.True(Boot.Until(() => (dialog = GameObject.FindWithTag("DailySignInDialog")) != null && dialog.GetComponent<MonoDailySignInDialog>().IsActive()));
+            Boot.Frames(2);
+            Transform[] days = Array.FindAll(dialog.GetComponentsInChildren<Transform>(), t => t.name.StartsWith("DailySignInItemView"));
+            Assert.Equal(7, days.Length);
+            Assert.Equal(2, Array.FindAll(days, t => t.Find("GettedMark").localScale != Vector3.one).Length);
+            DateTime tomorrow = DateTime.Now.AddDays(1);
+            Assert.EndsWith(" " + tomorrow.Month + " " + tomorrow.Day, dialog.transform.Find("TimeText").GetComponent<TextMesh>().text);
+            Boot.Tap(dialog.transform.Find("ConfirmButton").gameObject);
+            Assert.True(Boot.Until(() => GameObject.FindWithTag("DailySignInDialog") == null));
+            Boot.Frames(3);
+            Assert.Null(GameObject.FindWithTag("DailySignInDialog"));
+            Assert.False(DailySignInGeneralLogic.apyy());
+        }
     }
 }
