@@ -392,6 +392,8 @@ namespace QuavaVan
 					break;
 				case QueryFriendListReadPacket p:
 					FriendGeneralLogicV2.SetFriendList(p.GetFriends());
+					// The friend ranking is made again from the new friends when next shown.
+					FriendRankDataLogic.DestroyFriendRankList();
 					PacketCallbackManager.RefreshFriendBox();
 					break;
 				case SyncAdditionalFriendReadPacket p:

@@ -176,5 +176,38 @@ namespace QuavaVan.Tests
                 EmptyBag(boot);
             }
         }
+
+        [Fact]
+        public void TheInfiniteMapsFriendRankBoxListsTheFriendsAndThePlayerByLevel()
+        {
+            using (Boot boot = new Boot())
+            {
+                PageJobTests.ToMainMenu(boot);
+                // Two friends at level 10 and the player at 30.
+                boot.Server.Push(40, Boot.Body(w => { w.WriteShort(2); SocialReplyTests.Friend(w, 1001, "Ann"); SocialReplyTests.Friend(w, 1002, "Bob"); }));
+                boot.Server.Push(57, Boot.Body(w => { w.WriteInt(99); w.WriteShort(30); w.WriteInt(0); w.WriteShort(10); w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); }));
+                Assert.True(Boot.Until(() => FriendGeneralLogicV2.GetFriendList().Count == 2 && PlayerGeneralLogicV2.GetPlayerLevel() == 30));
+                // The special map, paged with its arrows to the infinite stage's map (105), past the world boss's
+                // map, which asks for the boss (closed).
+                boot.Server.SetReply(182, SpecialModeTests.BossSync(0, 0));
+                MonoMapPageManager map = GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>();
+                map.Init((int)MapGeneralLogicDataV2.MapIndexType.SPECIAL_MAP);
+                for (int i = 0; i < 10 && MapGeneralLogicV2.GetMainWorldMapID() != 0x69; i++)
+                {
+                    map.SpecialMapRightArrowCallBack();
+                    Boot.Frames(40);
+                }
+                // A first visit explains the infinite stage (saved as seen); its OK shows the ranks.
+                Boot.Frames(30);
+                if (GameObject.Find("InfiniteLevelHintDialog") != null)
+                    Boot.Tap(GameObject.Find("InfiniteLevelHintDialog").transform.Find("OkButton").gameObject);
+                GameObject box = null;
+                Assert.True(Boot.Until(() => (box = GameObject.Find("FriendRankBox")) != null));
+                Transform[] rows = box.GetComponentsInChildren<Transform>().Where(t => t.name.StartsWith("FriendRankFrame")).ToArray();
+                Assert.Equal(3, rows.Length);
+                Assert.Equal(new[] { "1", "2", "2" }, rows.Select(r => TextOf(r.Find("RankText"))));
+                Assert.Equal(new[] { "Ann", "Bob" }, rows.Skip(1).Select(r => TextOf(r.Find("NameText"))).OrderBy(n => n));
+            }
+        }
     }
 }

@@ -22,7 +22,7 @@ namespace QuavaVan.Tests
 
         // One player as the friend list sends it: id, stage, last active, nickname, level, emblem,
         // favourite, score, no equipment slots.
-        static void Friend(WriteStream w, int id, string name)
+        internal static void Friend(WriteStream w, int id, string name)
         {
             w.WriteInt(id); w.WriteInt(0); w.WriteInt(0); Text(w, name); w.WriteInt(10); w.WriteInt(0); w.WriteByte(0); w.WriteInt(0); w.WriteByte(0);
         }

@@ -231,7 +231,7 @@ namespace QuavaVan.Tests
         }
 
         // The world boss sync (182): the boss at level 1, open or closed, and the player's standing (fights, group, form, score ...).
-        static byte[] BossSync(byte open, int score, int coins = 0)
+        internal static byte[] BossSync(byte open, int score, int coins = 0)
         {
             return Boot.Body(w =>
             {
