@@ -851,8 +851,9 @@ namespace QuavaVan
         public static string aqfl() { return GetRewardEventFirstPurchaseHintMsg(); }
         // The map screen drags its inside world (mick) maps only while the inside world is on.
         public static bool isMick() { return GetOpenStatus(); }
-        // A run has started once the player holds a challenge.
-        public static bool HaveStart() { return GetUserChallengeNumber() > 0; }
+        // The infinite map's run has started once the player has reached one of its levels (the
+        // level sync opens it), as its infinite level button shows the largest one reached.
+        public static bool HaveStart() { return GetLargestLevelNo() > 0; }
         // The world line last dug into is the current one; its rank pages carry its number.
         public static int GetLastWorldDigID() { return GetCurrentWorldLine(); }
         public static int GetWorldID() { return GetCurrentWorldLine(); }

@@ -150,5 +150,44 @@ namespace QuavaVan.Tests
                 FB.SetSignInForTest(null);
             }
         }
+
+        // With the inside world open (its sync 187) and the infinite map's level 251 reached (the level sync
+        // 140), the inside world's infinite map (0xcd) shows the infinite panel; its team button opens the
+        // team editor, whose back brings the map and the panel back.
+        [Fact]
+        public void TheInsideWorldsInfiniteMapShowsTheInfinitePanel()
+        {
+            using Boot boot = new Boot();
+            StartMainMenu(boot);
+            // The inside world's sync: season 1, open or closed, world line 1, no levels, items or rewards.
+            static byte[] InsideWorld(bool open) => Boot.Body(w =>
+            {
+                w.WriteShort(1); w.WriteByte((byte)(open ? 1 : 0)); w.WriteByte(0); w.WriteInt(0); w.WriteInt(0); w.WriteInt(5);
+                w.WriteByte(1); w.WriteByte(0); w.WriteShort(0); w.WriteInt(0); w.WriteShort(0); w.WriteShort(0); w.WriteShort(0);
+            });
+            boot.Server.Push(187, InsideWorld(true));
+            boot.Server.Push(69, Boot.Body(w => { for (int i = 0; i < 8; i++) w.WriteInt(0); }));
+            boot.Server.Push(140, Boot.Body(w => { w.WriteInt(0); w.WriteShort(1); w.WriteShort(251); w.WriteByte(2); w.WriteByte(0); w.WriteByte(0); w.WriteInt(0); }));
+            Assert.True(Boot.Until(() => InsideWorldGeneralLogic.IsUnlock() && MapGeneralLogicV2.zqn((short)251).zhs(0) == 2));
+            MonoMapPageManager map = GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>();
+            map.Init((int)MapGeneralLogicDataV2.MapIndexType.INSIDE_WORLD_MAP);
+            Boot.Frames(40);
+            for (int i = 0; i < 10 && MapGeneralLogicV2.GetInsideWorldMapID() != 0xcd; i++)
+            {
+                Assert.Null(GameObject.Find("InsideWorldInfinitePanel"));
+                map.InsideWorldMapRightArrowCallBack();
+                Boot.Frames(40);
+            }
+            GameObject panel = null;
+            Assert.True(Boot.Until(() => (panel = GameObject.Find("InsideWorldInfinitePanel")) != null));
+            Boot.Tap(panel.transform.Find("Relative/ShortButtonLeft/ButtonUp").gameObject);
+            Assert.True(Boot.Until(() => GameObject.Find("EquipmentEditTeamPageManager") != null));
+            GameObject.Find("EquipmentEditTeamPageManager").GetComponent<MonoEquipmentEditTeamPageManager>().BackCallBack();
+            Assert.True(Boot.Until(() => GameObject.Find("InsideWorldInfinitePanel") != null && GameObject.Find("EquipmentEditTeamPageManager") == null));
+            Assert.Null(GameObject.FindWithTag("ExceptionAlertDialog"));
+            // Later tests find the inside world closed.
+            boot.Server.Push(187, InsideWorld(false));
+            Assert.True(Boot.Until(() => !InsideWorldGeneralLogic.IsUnlock()));
+        }
     }
 }
