@@ -209,5 +209,43 @@ namespace QuavaVan.Tests
                 Assert.Equal(new[] { "Ann", "Bob" }, rows.Skip(1).Select(r => TextOf(r.Find("NameText"))).OrderBy(n => n));
             }
         }
+
+        // The achievement sync (91): achievements 1 and 2, their statuses and progress.
+        static byte[] Achievements(byte status1, byte status2)
+        {
+            return Boot.Body(w => { w.WriteShort(2); w.WriteShort(1); w.WriteByte(status1); w.WriteInt(10); w.WriteShort(2); w.WriteByte(status2); w.WriteInt(3); });
+        }
+
+        [Fact]
+        public void TheAchievementPageListsTheAchievementsAndTakesAWaitingAward()
+        {
+            using (Boot boot = new Boot())
+            {
+                PageJobTests.ToMainMenu(boot);
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+                // Achievement 1 is done and its award waits (1), achievement 2 under way (0).
+                boot.Server.Push(91, Achievements(1, 0));
+                Assert.True(Boot.Until(() => AchievementGeneralLogic.GetUnclaimedCount() == 1));
+                // The map's task button opens the task and achievement bar; its achievement tab the page.
+                foreach (string button in new[] { "SwitchMapButton", "NoticeButton", "ButtonStageInfo" })
+                    GameObject.Find(button).transform.position = new Vector3(-500f, 280f, 0f);
+                Boot.Tap(GameObject.Find("TaskButton"));
+                Assert.True(Boot.Until(() => GameObject.Find("TaskAchiBoxPageMenuBar") != null));
+                GameObject.Find("TaskAchiBoxPageMenuBar").GetComponent<MonoTaskAchiBoxPageMenuBar>().AchiPageCallBack();
+                Boot.Frames(2);
+                GameObject page = GameObject.FindWithTag("AchievementBoxPageManager");
+                Transform[] rows = page.GetComponentsInChildren<Transform>().Where(t => t.name.StartsWith("AchievementFrame")).OrderByDescending(t => t.position.y).ToArray();
+                Assert.Equal(new[] { "10/10", "3/5" }, rows.Select(r => TextOf(r.Find("ProgressText"))));
+                Assert.Equal(Vector3.zero, rows[1].Find("GetButton").localScale);
+                Assert.Equal("1 / 2", TextOf(page.transform.Find("CountText")));
+                // The waiting award is taken; the sync that follows marks it taken.
+                boot.Server.SetReply(302, Boot.Body(w => w.WriteShort(1)));
+                MoveBackButtonsAside();
+                Boot.Tap(rows[0].Find("GetButton").gameObject);
+                Assert.True(Boot.Until(() => boot.Server.Received.Contains(302)));
+                boot.Server.Push(91, Achievements(2, 0));
+                Assert.True(Boot.Until(() => TextOf(page.transform.Find("CountText")) == "0 / 2"));
+            }
+        }
     }
 }
