@@ -694,7 +694,9 @@ namespace QuavaVan
 						page.GetComponent<MonoInsideWorldRewardBoxPageManager>().Init(MonoInsideWorldRewardBoxPageManager.SCORE_REWARD_TYPE);
 					break;
 				case RankInfoType.RunRunRun:
-					AdditionalStoryGeneralLogic.SetRankRewards(rewards);
+					// The box asks for its one list (id 1): the run-run-run story's lines, not story 1's (the haunted house).
+					if (rewards.ContainsKey(1))
+						AdditionalStoryGeneralLogic.SetRankRewards(new Dictionary<int, List<RankRewardItem>> { { (int)AdditionalStoryType.RunRunRun, rewards[1] } });
 					if ((page = UnityEngine.GameObject.Find("RunRunRunRewardBoxPageManager")) != null)
 						page.GetComponent<MonoRunRunRunRewardBoxPageManager>().Refresh();
 					break;

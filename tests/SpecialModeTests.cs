@@ -83,6 +83,25 @@ namespace QuavaVan.Tests
             }
         }
 
+        [Fact]
+        public void TheInsideWorldRewardBoxAsksForItsRankLinesAndListsTheRepliedTwo()
+        {
+            using (Boot boot = new Boot())
+            {
+                // The rank info reply (222) for the inside world's lines (8): world line 1's two rank lines.
+                boot.Server.SetReply(222, Boot.Body(w => { w.WriteByte((byte)RankInfoType.BattleRank); w.WriteShort(1); w.WriteInt(1); w.WriteShort(2); RewardLine(w, 1, 1, 1, 1); RewardLine(w, 2, 2, 1, 2); }));
+                boot.ToMainMenu();
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadInsideWorldStatusPanel();
+                Boot.Frames(2);
+                GameObject panel = GameObject.Find("InsideWorldStatusPanel(Clone)");
+                panel.transform.Find("ShowRankButton").localPosition = new Vector3(300f, 0f, 0f);
+                Boot.Tap(panel.transform.Find("ShowAwardButton").gameObject);
+                Assert.True(Boot.Until(() => GameObject.Find("InsideWorldRankRewardBoxPageManager") != null && ShopAndPetReplyTests.Named("RewardFrame(Clone)").Length == 2));
+                Assert.Contains(221, boot.Server.Received);
+            }
+        }
+
         // A faction rank row as the faction rank list sends it: uid, level, VIP, society, rank, point, costume, role, emblem, society name, name.
         static void FactionRow(WriteStream w, int uid, int rank, int point, string name)
         {
@@ -481,10 +500,11 @@ namespace QuavaVan.Tests
         }
 
         [Fact]
-        public void TheRunRunRunRewardBoxListsTheStoriesRewardLinesWhenTheyCome()
+        public void TheRunRunRunRewardBoxListsItsRankInfoLinesAndTheStoriesRewardLinesWhenTheyCome()
         {
             using (Boot boot = new Boot())
             {
+                boot.Server.SetReply(222, Boot.Body(w => { w.WriteByte((byte)RankInfoType.RunRunRun); w.WriteShort(1); w.WriteInt(1); w.WriteShort(2); RewardLine(w, 3, 500, 1); RewardLine(w, 4, 1000, 1); }));
                 boot.ToMainMenu();
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
                 // The run-run-run story (0), open until a day from now, with 700 points.
@@ -503,11 +523,13 @@ namespace QuavaVan.Tests
                 panel.transform.Find("ReturnButton").localPosition = new Vector3(300f, 0f, 0f);
                 Boot.Tap(panel.transform.Find("ShowAwardButton").gameObject);
                 Assert.True(Boot.Until(() => GameObject.Find("RunRunRunRewardBoxPageManager") != null));
-                Assert.Empty(ShopAndPetReplyTests.Named("RewardFrame(Clone)"));
-
-                // The stories' reward lines (248): two score lines of the run-run-run story; the open box lists them.
-                boot.Server.Push(248, Boot.Body(w => { w.WriteShort(1); w.WriteByte(0); w.WriteShort(2); RewardLine(w, 1, 500, 1); RewardLine(w, 2, 1000, 1); }));
+                // It asks for its lines (221, run-run-run's list 1); the rank info reply's two score lines are listed.
                 Assert.True(Boot.Until(() => ShopAndPetReplyTests.Named("RewardFrame(Clone)").Length == 2));
+                Assert.Contains(221, boot.Server.Received);
+
+                // The stories' reward lines (248): one score line of the run-run-run story; the open box lists it.
+                boot.Server.Push(248, Boot.Body(w => { w.WriteShort(1); w.WriteByte(0); w.WriteShort(1); RewardLine(w, 1, 500, 1); }));
+                Assert.True(Boot.Until(() => ShopAndPetReplyTests.Named("RewardFrame(Clone)").Length == 1));
             }
         }
 
