@@ -342,6 +342,7 @@ namespace QuavaVan
                     this.InitForDeepSeaMap();
                     break;
                 case (int)MapGeneralLogicDataV2.MapIndexType.PURCHASE_LEVEL_MAP:
+                    MapGeneralLogicV2.aqls();
                     this.InitForPurchaseLevelMap();
                     break;
                 case (int)MapGeneralLogicDataV2.MapIndexType.CARNIVAL_MAP:

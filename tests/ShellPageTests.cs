@@ -247,5 +247,39 @@ namespace QuavaVan.Tests
                 Assert.True(Boot.Until(() => TextOf(page.transform.Find("CountText")) == "0 / 2"));
             }
         }
+
+        [Fact]
+        public void ThePurchaseLevelBoxListsTheOfferedLevelsAndGoesBackToThePurchaseMap()
+        {
+            using (Boot boot = new Boot())
+            {
+                PageJobTests.ToMainMenu(boot);
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+                // The purchase list (270): two levels, each its id, entry point, crystal and coin prices, VIP level.
+                boot.Server.Push(270, Boot.Body(w =>
+                {
+                    w.WriteShort(2);
+                    foreach (int id in new[] { 31, 32 })
+                    {
+                        w.WriteInt(id); w.WriteInt(1); w.WriteInt(id + 10); w.WriteInt(id * 100); w.WriteInt(0);
+                    }
+                }));
+                Assert.True(Boot.Until(() => LevelPurchaseGeneralLogic.GetCanBePurchasedLevels() != null));
+                // The map's purchase button, as a tap on it calls it.
+                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadPurchaseLevelBoxPage();
+                Boot.Frames(2);
+                GameObject box = GameObject.Find("PurchaseLevelBoxPageManager");
+                Transform[] rows = box.GetComponentsInChildren<Transform>().Where(t => t.name.StartsWith("PurchaseLevelFrame")).OrderByDescending(t => t.position.y).ToArray();
+                Assert.Equal(new[] { "31", "32" }, rows.Select(r => TextOf(r.Find("LevelText"))));
+                Assert.Equal(new[] { "41", "42" }, rows.Select(r => TextOf(r.Find("HardCoinText"))));
+                // Its back returns to the map on its purchase level page.
+                Boot.Tap(box.transform.Find("BackButton").gameObject);
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null && GameObject.Find("PurchaseLevelBoxPageManager") == null));
+                Assert.True(MapGeneralLogicV2.aqll());
+                // The normal map again, as the tests after this one find it.
+                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().SwitchToNormalMap();
+                Boot.Frames(2);
+            }
+        }
     }
 }
