@@ -718,7 +718,8 @@ namespace QuavaVan
 
 		public static void SendExchangeItemExchangeRequest(int exchangeIndex, int isComprehensive) { RequestStatusManager.SyncWorldBossExchangeWritePacket(exchangeIndex, (byte)isComprehensive); }
 
-		public static void SendWorldBossExchangeItemExchangeRequest(int exchangeIndex) { RequestStatusManager.SyncWorldBossExchangeWritePacket(exchangeIndex, 0); }
+		// The exchange frame's inside world place (0): the inside world's exchange (189), which the exchange page waits on (20).
+		public static void SendWorldBossExchangeItemExchangeRequest(int exchangeIndex) { RequestStatusManager.SyncInsideWorldExchangeWritePacket(exchangeIndex); }
 
 		public static void SendAdditionalStoryExchange(int index) { RequestStatusManager.GetArcadeStoreAwardRequest(index); }
 

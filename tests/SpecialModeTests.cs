@@ -388,6 +388,50 @@ namespace QuavaVan.Tests
         }
 
         [Fact]
+        public void TheInsideWorldExchangeButtonOpensItsStoreAndAnExchangeSendsTheInsideWorldsExchange()
+        {
+            using (Boot boot = new Boot())
+            {
+                // The inside world's store: two goods, of 6 and 3 coins; the exchange's reply (189): the good and its count.
+                boot.Server.SetReply(220, Boot.Body(w => { w.WriteByte((byte)StoreType.Insideworld); w.WriteShort(2); ShopAndPetReplyTests.Good(w, 1, 6); ShopAndPetReplyTests.Good(w, 2, 3); }));
+                boot.Server.SetReply(189, Boot.Body(w => { w.WriteInt(2); w.WriteInt(1); }));
+                boot.ToMainMenu();
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+                // The inside world open with 5 coins, and a bag of 100 places.
+                boot.Server.Push(187, Boot.Body(w =>
+                {
+                    w.WriteShort(1); w.WriteByte(1); w.WriteByte(0); w.WriteInt(0); w.WriteInt(0); w.WriteInt(5);
+                    w.WriteByte(1); w.WriteByte(0); w.WriteShort(0); w.WriteInt(0); w.WriteShort(0); w.WriteShort(0); w.WriteShort(0);
+                }));
+                boot.Server.Push(59, Boot.Body(w => { w.WriteByte(1); w.WriteShort(100); w.WriteByte(0); }));
+                Assert.True(Boot.Until(() => InsideWorldGeneralLogic.GetHindranceCoin() == 5 && EquipmentGeneralLogic.GetMaxPropNum() == 100));
+
+                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().Init((int)MapGeneralLogicDataV2.MapIndexType.INSIDE_WORLD_MAP);
+                Boot.Frames(40);
+                GameObject button = GameObject.Find("InsideWorldExchangeButton(Clone)");
+                button.transform.position = new Vector3(300f, 100f, 150f);
+                GameObject.Find("InsideWorldStatusButton(Clone)").transform.position = new Vector3(-300f, 100f, 150f);
+                Boot.Tap(button);
+                Assert.True(Boot.Until(() => ShopAndPetReplyTests.Named("ReceiveButton").Length == 2));
+                Boot.Frames(10);
+
+                // Too few coins for the first good: a notice, and nothing is sent.
+                Boot.Tap(ShopAndPetReplyTests.Named("ReceiveButton")[0]);
+                Assert.NotNull(GameObject.FindWithTag("GeneralSingleButtonDialog"));
+                Boot.Frames(30);
+                GameObject.FindWithTag("GeneralSingleButtonDialog").GetComponent<MonoDialogBase>().Destroy();
+                Boot.Frames(60);
+
+                // The second is exchanged by the inside world's exchange (189, not the world boss's 185), whose reply the page waits for.
+                Boot.Tap(ShopAndPetReplyTests.Named("ReceiveButton")[1]);
+                Boot.Frames(30);
+                Boot.Tap(GameObject.FindWithTag("GeneralDoubleButtonDialog").transform.Find("LeftButton").gameObject);
+                Assert.True(Boot.Until(() => boot.Server.Received.Contains(189) && !RequestStatusManager.vkt(20)));
+                Assert.DoesNotContain(185, boot.Server.Received);
+            }
+        }
+
+        [Fact]
         public void TheDeepSeaPanelShowsTheSyncedScoreAndRankAndItsRankBoxListsTheRepliedRows()
         {
             using (Boot boot = new Boot())
