@@ -281,5 +281,41 @@ namespace QuavaVan.Tests
                 Boot.Frames(2);
             }
         }
+
+        [Fact]
+        public void ARewardLinesItemThatIsNoEquipmentShowsItsDetailAndItsBackReturnsToTheRewardBox()
+        {
+            using (Boot boot = new Boot())
+            {
+                // The run-run-run reward lines (222): two lines, each of one item of type 2 (no equipment).
+                boot.Server.SetReply(222, Boot.Body(w => { w.WriteByte((byte)RankInfoType.RunRunRun); w.WriteShort(1); w.WriteInt(1); w.WriteShort(2); SpecialModeTests.RewardLine(w, 3, 500, 1, 3, 2); SpecialModeTests.RewardLine(w, 4, 1000, 1, 3, 2); }));
+                PageJobTests.ToMainMenu(boot);
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+                int end = (int)System.DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds();
+                boot.Server.Push(225, Boot.Body(w => { w.WriteByte(0); w.WriteByte(1); w.WriteInt(end); w.WriteInt(700); w.WriteInt(0); w.WriteShort(0); w.WriteShort(0); }));
+                Assert.True(Boot.Until(() => { try { return AdditionalStoryGeneralLogic.IsStoryOpen(AdditionalStoryType.RunRunRun); } catch (System.Collections.Generic.KeyNotFoundException) { return false; } }));
+                // The run-run-run map's status panel's award button opens the reward box.
+                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().Init((int)MapGeneralLogicDataV2.MapIndexType.RUN_RUN_RUN_MAP);
+                Boot.Frames(2);
+                GameObject.Find("InsideWorldStatusButton(Clone)").transform.position = new Vector3(300f, 100f, 150f);
+                Boot.Tap(GameObject.Find("InsideWorldStatusButton(Clone)"));
+                GameObject panel = null;
+                Assert.True(Boot.Until(() => (panel = GameObject.Find("RunRunRunStatusPanel(Clone)")) != null));
+                panel.transform.Find("ReturnButton").localPosition = new Vector3(300f, 0f, 0f);
+                Boot.Tap(panel.transform.Find("ShowAwardButton").gameObject);
+                Assert.True(Boot.Until(() => ShopAndPetReplyTests.Named("RewardFrame(Clone)").Length == 2));
+                GameObject[] icons = ShopAndPetReplyTests.Named("NonEquipmentOnlyIconFrame(Clone)");
+                MoveBackButtonsAside();
+                Boot.Tap(icons.OrderByDescending(i => i.transform.position.y).First());
+                GameObject page = null;
+                Assert.True(Boot.Until(() => (page = GameObject.Find("NonEquipmentDetailPageManager")) != null));
+                // The page shows the item's icon of its type.
+                Transform icon = page.transform.Find("NonEquipmentOnlyIconFrame(Clone)");
+                Assert.Equal(Vector3.one, icon.Find("Icon/Type2").localScale);
+                Boot.Frames(10);
+                Boot.Tap(page.transform.Find("BackButton").gameObject);
+                Assert.True(Boot.Until(() => GameObject.Find("RunRunRunRewardBoxPageManager") != null && GameObject.Find("NonEquipmentDetailPageManager") == null));
+            }
+        }
     }
 }

@@ -470,13 +470,13 @@ namespace QuavaVan.Tests
             }
         }
 
-        // A reward line as RankRewardItem.Read reads it: id, kind (3: points), rank, points asked for, level, then its rewards (kind 2: gold, and the amount).
-        static void RewardLine(WriteStream w, int id, int point, int rewards, byte kind = 3)
+        // A reward line as RankRewardItem.Read reads it: id, kind (3: points), rank, points asked for, level, then its rewards (kind 2: gold, and the amount; the item type given, 0 by default).
+        internal static void RewardLine(WriteStream w, int id, int point, int rewards, byte kind = 3, byte itemType = 0)
         {
             w.WriteInt(id); w.WriteByte(kind); w.WriteInt(0); w.WriteInt(point); w.WriteInt(0); w.WriteShort((short)rewards);
             for (int i = 0; i < rewards; i++)
             {
-                w.WriteShort(2); w.WriteInt(100); w.WriteShort(0); w.WriteInt(0); w.WriteByte(0); w.WriteByte(0); w.WriteByte(0);
+                w.WriteShort(2); w.WriteInt(100); w.WriteShort(0); w.WriteInt(0); w.WriteByte(0); w.WriteByte(itemType); w.WriteByte(0);
             }
         }
 
