@@ -149,8 +149,8 @@ namespace QuavaVan
                 }
                 types[index] = 1;
                 // Each later item in a group overwrites the id and rarity, so the last item of the
-                // run wins.
-                ids[index] = decomposeReadPacket.GetItemIds()[i];
+                // run wins. The reply names bag items by uid; the show page builds them by kind.
+                ids[index] = current.yqm();
                 rarities[index] = current.yri();
                 counts[index]++;
                 previous = current;

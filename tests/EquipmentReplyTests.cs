@@ -225,7 +225,8 @@ namespace QuavaVan.Tests
                     w.WriteShort(1); w.WriteInt(101); w.WriteInt(50); w.WriteByte(2);
                     for (int i = 0; i < 2; i++) { w.WriteShort(0); w.WriteInt(1); w.WriteShort(4); w.WriteInt(3001 + i); w.WriteByte(1); w.WriteByte(4); w.WriteByte(0); }
                 }));
-                boot.Server.SetReply(294, Boot.Body(w => { w.WriteShort(1); w.WriteInt(101); w.WriteShort(0); w.WriteInt(50); w.WriteShort(0); }));
+                // The reply names the two pistols it gave by their uids (103, 104), which the bag's sync brought.
+                boot.Server.SetReply(294, Boot.Body(w => { w.WriteShort(1); w.WriteInt(101); w.WriteShort(0); w.WriteInt(50); w.WriteShort(2); w.WriteInt(103); w.WriteShort(1); w.WriteInt(104); w.WriteShort(1); }));
                 boot.Server.SetReply(220, Boot.Body(w => { w.WriteByte((byte)StoreType.OUTSOURCE); w.WriteShort(0); })); // the market's goods: none
                 FillBag(boot);
                 int coins = PlayerGeneralLogicV2.GetCoins();
@@ -242,10 +243,16 @@ namespace QuavaVan.Tests
                 GameObject.FindWithTag("EquipmentDetailPageManager").GetComponent<MonoEquipmentDetailPageManager>().FuncCallBack();
                 // The reply's rewards are shown for confirming; its OK breaks the pistol down.
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("BreakDownEquipmentRewardDialog") != null));
+                boot.Server.Push(59, Boot.Body(w => Pack(w, 4, 30, 103, 1, 104, 1)));
+                Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetTotalNum() == 4));
                 GameObject.FindWithTag("BreakDownEquipmentRewardDialog").GetComponent<MonoEquipmentBreakDownDialog>().OkCallBack();
                 Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetEquipment(101) == null));
                 Assert.Equal(coins + 50, PlayerGeneralLogicV2.GetCoins());
                 Assert.NotNull(EquipmentGeneralLogic.GetEquipment(102));
+                // The show page reveals the pistols' kind (1), not their uid.
+                GameObject show = null;
+                Assert.True(Boot.Until(() => (show = GameObject.FindWithTag("EquipmentShowAniPageManager")) != null, 20));
+                Assert.Equal(1, typeof(MonoEquipmentShowAniPageManager).GetField("equipID", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(show.GetComponent<MonoEquipmentShowAniPageManager>()));
                 ForgetSavedBag();
             }
         }
