@@ -3,8 +3,8 @@ using System.Collections.Generic;
 namespace QuavaVan
 {
 	/// <summary>
-	/// The player's rank in one additional story and the number of ranked players. The reward items are
-	/// the game data's; the packet sends none, so the list stays empty.
+	/// The player's rank in one additional story, the number of ranked players and the reward lines the
+	/// player has reached (a count, then each line), whose best points line the story's status panel shows.
 	/// </summary>
 	public class GetAdditionalStoryUserRankNumReadPacket : BaseNormalPacket
 	{
@@ -31,6 +31,8 @@ namespace QuavaVan
 			this.rank = stream.ReadInt(this.rank);
 			this.totalNum = stream.ReadInt(this.totalNum);
 			this.rewardItems = new List<RankRewardItem>();
+			for (int i = stream.ReadShort(0); i > 0; i--)
+				this.rewardItems.Add(RankRewardItem.Read(stream));
 		}
 
 		public AdditionalStoryType StoryType

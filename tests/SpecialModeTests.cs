@@ -578,6 +578,30 @@ namespace QuavaVan.Tests
         }
 
         [Fact]
+        public void TheRunRunRunPanelShowsTheSyncedScoreAndTheRewardsOfTheBestPointLineThePlayerReached()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.ToMainMenu();
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+                int end = (int)System.DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds();
+                boot.Server.Push(225, Boot.Body(w => { w.WriteByte(0); w.WriteByte(1); w.WriteInt(end); w.WriteInt(700); w.WriteInt(0); w.WriteShort(0); w.WriteShort(0); }));
+                // The player's run-run-run rank (3 of 10) and the two point lines reached: 500 (one reward) and 1000 (two).
+                boot.Server.Push(246, Boot.Body(w => { w.WriteByte(0); w.WriteInt(3); w.WriteInt(10); w.WriteShort(2); RewardLine(w, 1, 500, 1, 3, 2); RewardLine(w, 2, 1000, 2, 3, 2); }));
+                Assert.True(Boot.Until(() => AdditionalStoryGeneralLogic.GetPlayerRankRewardItem(AdditionalStoryType.RunRunRun) != null));
+
+                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().Init((int)MapGeneralLogicDataV2.MapIndexType.RUN_RUN_RUN_MAP);
+                Boot.Frames(2);
+                GameObject.Find("InsideWorldStatusButton(Clone)").transform.position = new Vector3(300f, 100f, 150f);
+                Boot.Tap(GameObject.Find("InsideWorldStatusButton(Clone)"));
+                GameObject panel = null;
+                Assert.True(Boot.Until(() => (panel = GameObject.Find("RunRunRunStatusPanel(Clone)")) != null));
+                Assert.EndsWith(":700", Label(panel, "ScoreLabel"));
+                Assert.Equal(2, panel.transform.Find("AwardTabManager/AwardBackground").childCount);
+            }
+        }
+
+        [Fact]
         public void EachModesLevelTypeBuildsItsLevelDesignAsTheLevelStartAsksForIt()
         {
             StandIn.Reset();
