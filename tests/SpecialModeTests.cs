@@ -602,6 +602,30 @@ namespace QuavaVan.Tests
         }
 
         [Fact]
+        public void TheHauntedHouseMapsStatusPanelShowsTheStorysSyncedCoins()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.ToMainMenu();
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+                // The haunted house story (1), open until a day from now, with 35 coins; its panel shows no score or rank, its coins.
+                int end = (int)System.DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds();
+                boot.Server.Push(225, Boot.Body(w => { w.WriteByte(1); w.WriteByte(1); w.WriteInt(end); w.WriteInt(700); w.WriteInt(35); w.WriteShort(0); w.WriteShort(0); }));
+                Assert.True(Boot.Until(() => { try { return AdditionalStoryGeneralLogic.GetStoryCoin(AdditionalStoryType.HauntedHouse) == 35; } catch (KeyNotFoundException) { return false; } }));
+
+                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().Init((int)MapGeneralLogicDataV2.MapIndexType.HAUNTED_HOUSE_MAP);
+                Boot.Frames(2);
+                // Its status button and exchange button, set apart and further in, as in the other status button tests.
+                GameObject.Find("InsideWorldExchangeButton(Clone)").transform.position = new Vector3(-300f, 100f, 150f);
+                GameObject.Find("InsideWorldStatusButton(Clone)").transform.position = new Vector3(300f, 100f, 150f);
+                Boot.Tap(GameObject.Find("InsideWorldStatusButton(Clone)"));
+                GameObject panel = null;
+                Assert.True(Boot.Until(() => (panel = GameObject.Find("HauntedHouseStatusPanel(Clone)")) != null));
+                Assert.EndsWith("X 35", Label(panel, "CoinLabel"));
+            }
+        }
+
+        [Fact]
         public void EachModesLevelTypeBuildsItsLevelDesignAsTheLevelStartAsksForIt()
         {
             StandIn.Reset();
