@@ -761,8 +761,9 @@ namespace QuavaVan
             else
             {
                 // An empty or missing list is reported as a failed reward data request, and
-                // nothing is drawn.
+                // nothing is drawn; the award groups 1-3 are asked for again (their reply refreshes the page).
                 RequestStatusManager.SetDataRequestFail(RankInfoType.REWARD_INFO);
+                RequestStatusManager.SendRequest(RankInfoType.REWARD_INFO, new int[] { 1, 2, 3 });
                 return;
             }
 

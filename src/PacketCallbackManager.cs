@@ -680,6 +680,15 @@ namespace QuavaVan
 						page.GetComponent<MonoGeneralRewardBoxPageManager>().Refresh();
 					break;
 				case RankInfoType.REWARD_INFO:
+					// The deep sea's reward pages ask under this kind too (its groups, filed by the lines' kinds): an open one asked.
+					if (UnityEngine.GameObject.Find("DeepSeaRankRewardBoxPageManager") != null || UnityEngine.GameObject.Find("DeepSeaRewardBoxPageManager") != null)
+					{
+						DeepSeaGeneralLogic.yom(rewards);
+						foreach (string name in new string[] { "DeepSeaRankRewardBoxPageManager", "DeepSeaRewardBoxPageManager" })
+							if ((page = UnityEngine.GameObject.Find(name)) != null)
+								page.GetComponent<MonoDeepSeaRewardBoxPageManager>().Refresh();
+						break;
+					}
 					FactionBattleGeneralLogic.SetFactionLevelTable(rewards);
 					foreach (string name in new string[] { "FactionBattleRankRewardBoxPageManager", "FactionBattleScoreRewardBoxPageManager", "FactionBattleWinnerRewardBoxPageManager" })
 						if ((page = UnityEngine.GameObject.Find(name)) != null)

@@ -470,6 +470,38 @@ namespace QuavaVan.Tests
             }
         }
 
+        [Fact]
+        public void TheDeepSeaRewardBoxAsksForItsRewardLinesAndListsTheRepliedTwoRankLines()
+        {
+            using (Boot boot = new Boot())
+            {
+                // The rank info reply (222) for the deep sea's reward groups (7): a rank line (kind 1), a rank band line (2) and a points line (3).
+                boot.Server.SetReply(222, Boot.Body(w =>
+                {
+                    w.WriteByte((byte)RankInfoType.REWARD_INFO); w.WriteShort(1); w.WriteInt(1); w.WriteShort(3);
+                    RewardLine(w, 1, 0, 1, 1); RewardLine(w, 2, 0, 2, 2); RewardLine(w, 3, 500, 1, 3);
+                }));
+                boot.ToMainMenu();
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+                int end = (int)System.DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds();
+                boot.Server.Push(257, Boot.Body(w =>
+                {
+                    w.WriteByte(1); w.WriteInt(end); w.WriteInt(0); w.WriteInt(3210); w.WriteInt(10000);
+                    w.WriteByte(0); w.WriteShort(0); w.WriteShort(0);
+                }));
+                Assert.True(Boot.Until(() => DeepSeaGeneralLogic.GetCurrDeepSeaScore() == 3210));
+
+                // The panel's award button opens the deep sea bar on its rank reward tab, whose box finds no lines and asks for them.
+                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadDeepSeaStatusPanel();
+                Boot.Frames(2);
+                GameObject panel = GameObject.Find("DeepSeaStatusPanel(Clone)");
+                panel.transform.Find("ShowRankButton").localPosition = new Vector3(300f, 0f, 0f);
+                Boot.Tap(panel.transform.Find("ShowAwardButton").gameObject);
+                Assert.True(Boot.Until(() => GameObject.Find("DeepSeaRankRewardBoxPageManager") != null && ShopAndPetReplyTests.Named("RewardFrame(Clone)").Length == 2));
+                Assert.Contains(221, boot.Server.Received);
+            }
+        }
+
         // A reward line as RankRewardItem.Read reads it: id, kind (3: points), rank, points asked for, level, then its rewards (kind 2: gold, and the amount; the item type given, 0 by default).
         internal static void RewardLine(WriteStream w, int id, int point, int rewards, byte kind = 3, byte itemType = 0)
         {
