@@ -3,8 +3,8 @@ using System.Collections.Generic;
 namespace QuavaVan
 {
 	/// <summary>
-	/// The player's world boss rank and the number of ranked players. The reward items are the game
-	/// data's; the packet sends none, so both lists stay empty.
+	/// The player's world boss rank, the number of ranked players, then the reward lines of the
+	/// player's rank and of the next rank (each a count, then each line), which the boss panel shows.
 	/// </summary>
 	public class GetWorldBossUserRankNumReadPacket : BaseNormalPacket
 	{
@@ -30,7 +30,11 @@ namespace QuavaVan
 			this.rank = stream.ReadInt(this.rank);
 			this.totalNum = stream.ReadInt(this.totalNum);
 			this.rewardItems = new List<RankRewardItem>();
+			for (int i = stream.ReadShort(0); i > 0; i--)
+				this.rewardItems.Add(RankRewardItem.Read(stream));
 			this.nextRewardItems = new List<RankRewardItem>();
+			for (int i = stream.ReadShort(0); i > 0; i--)
+				this.nextRewardItems.Add(RankRewardItem.Read(stream));
 		}
 
 		public int Rank

@@ -229,7 +229,8 @@ namespace QuavaVan.Tests
                     w.WriteShort(1); w.WriteShort(0); w.WriteInt(108);
                     w.WriteInt(0); w.WriteInt(0); w.WriteByte(0); w.WriteInt(5000); w.WriteInt(0); w.WriteInt(0); w.WriteInt(0);
                 }));
-                boot.Server.Push(259, Boot.Body(w => { w.WriteInt(4); w.WriteInt(10); }));
+                // With it the reward lines of rank 4 (two rewards) and of the next rank (one).
+                boot.Server.Push(259, Boot.Body(w => { w.WriteInt(4); w.WriteInt(10); w.WriteShort(1); RewardLine(w, 1, 0, 2, 1); w.WriteShort(1); RewardLine(w, 2, 0, 1, 1); }));
                 Assert.True(Boot.Until(() => WorldBossGeneralLogic.HasBossItem() && WorldBossGeneralLogic.GetWorldBossUserRank() == 4));
 
                 GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadWorldBossStatusPanel();
@@ -237,6 +238,8 @@ namespace QuavaVan.Tests
                 GameObject panel = GameObject.Find("WorldBossPanel(Clone)");
                 Assert.EndsWith(":4", Label(panel, "RankLabel"));
                 Assert.EndsWith(":5000", Label(panel, "ScoreLabel"));
+                // Its award tab shows the rewards of the player's rank.
+                Assert.Equal(2, panel.transform.Find("AwardTabManager/AwardBackground").childCount);
 
                 panel.transform.Find("ShowAwardButton").localPosition = new Vector3(300f, 0f, 0f);
                 Boot.Tap(panel.transform.Find("ShowRankButton").gameObject);
@@ -450,7 +453,8 @@ namespace QuavaVan.Tests
                     w.WriteByte(1); w.WriteInt(end); w.WriteInt(0); w.WriteInt(3210); w.WriteInt(10000);
                     w.WriteByte(0); w.WriteShort(0); w.WriteShort(0);
                 }));
-                boot.Server.Push(263, Boot.Body(w => { w.WriteInt(6); w.WriteInt(10); }));
+                // With it the reward lines of the player's standing: a rank line of two rewards and a points line.
+                boot.Server.Push(263, Boot.Body(w => { w.WriteInt(6); w.WriteInt(10); w.WriteShort(2); RewardLine(w, 1, 0, 2, 1); RewardLine(w, 2, 500, 1, 3); }));
                 Assert.True(Boot.Until(() => DeepSeaGeneralLogic.GetCurrDeepSeaScore() == 3210 && DeepSeaGeneralLogic.GetCurrDeepSeaRank() == 6));
 
                 GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadDeepSeaStatusPanel();
@@ -458,6 +462,8 @@ namespace QuavaVan.Tests
                 GameObject panel = GameObject.Find("DeepSeaStatusPanel(Clone)");
                 Assert.EndsWith(":6", Label(panel, "RankLabel"));
                 Assert.EndsWith(":3210", Label(panel, "ScoreLabel"));
+                // Its award tab shows the rank line's rewards.
+                Assert.Equal(2, panel.transform.Find("AwardTabManager/AwardBackground").childCount);
 
                 panel.transform.Find("ShowAwardButton").localPosition = new Vector3(300f, 0f, 0f);
                 Boot.Tap(panel.transform.Find("ShowRankButton").gameObject);
