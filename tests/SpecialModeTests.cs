@@ -340,6 +340,30 @@ namespace QuavaVan.Tests
             }
         }
 
+        // The map's exchange button opens its store of two goods; the first, too dear for the coins held, only
+        // brings a notice and sends nothing (the exchange, of the given type); the second is exchanged.
+        // (The exchange button stands 60 from the screen's right edge, see the carnival test: it is tapped further in and up.)
+        static void ExchangeTheSecondGoodOnceTheFirstIsRefused(Boot boot, int exchange)
+        {
+            GameObject button = GameObject.Find("InsideWorldExchangeButton(Clone)");
+            button.transform.position = new Vector3(300f, 100f, 150f);
+            GameObject.Find("InsideWorldStatusButton(Clone)").transform.position = new Vector3(-300f, 100f, 150f);
+            Boot.Tap(button);
+            Assert.True(Boot.Until(() => ShopAndPetReplyTests.Named("ReceiveButton").Length == 2));
+            Boot.Frames(10);
+
+            Boot.Tap(ShopAndPetReplyTests.Named("ReceiveButton")[0]);
+            Assert.NotNull(GameObject.FindWithTag("GeneralSingleButtonDialog"));
+            Boot.Frames(30);
+            GameObject.FindWithTag("GeneralSingleButtonDialog").GetComponent<MonoDialogBase>().Destroy();
+            Boot.Frames(60);
+            Assert.DoesNotContain(exchange, boot.Server.Received);
+
+            Boot.Tap(ShopAndPetReplyTests.Named("ReceiveButton")[1]);
+            Boot.Frames(30);
+            Boot.Tap(GameObject.FindWithTag("GeneralDoubleButtonDialog").transform.Find("LeftButton").gameObject);
+        }
+
         [Fact]
         public void TheWorldBossExchangeButtonOpensTheFoxStoreAndAnExchangeLeavesTheRepliedCoins()
         {
@@ -366,25 +390,7 @@ namespace QuavaVan.Tests
                     Boot.Frames(40);
                 }
                 CloseBossHint();
-                // The exchange button stands 60 from the screen's right edge (see the carnival test); it is tapped further in and up.
-                GameObject button = GameObject.Find("InsideWorldExchangeButton(Clone)");
-                button.transform.position = new Vector3(300f, 100f, 150f);
-                GameObject.Find("InsideWorldStatusButton(Clone)").transform.position = new Vector3(-300f, 100f, 150f);
-                Boot.Tap(button);
-                Assert.True(Boot.Until(() => ShopAndPetReplyTests.Named("ReceiveButton").Length == 2));
-                Boot.Frames(10);
-
-                // Too few fox coins for the first good: a notice, and nothing is sent.
-                Boot.Tap(ShopAndPetReplyTests.Named("ReceiveButton")[0]);
-                Assert.NotNull(GameObject.FindWithTag("GeneralSingleButtonDialog"));
-                Boot.Frames(30);
-                GameObject.FindWithTag("GeneralSingleButtonDialog").GetComponent<MonoDialogBase>().Destroy();
-                Boot.Frames(60);
-                Assert.DoesNotContain(185, boot.Server.Received);
-
-                Boot.Tap(ShopAndPetReplyTests.Named("ReceiveButton")[1]);
-                Boot.Frames(30);
-                Boot.Tap(GameObject.FindWithTag("GeneralDoubleButtonDialog").transform.Find("LeftButton").gameObject);
+                ExchangeTheSecondGoodOnceTheFirstIsRefused(boot, 185);
                 Assert.True(Boot.Until(() => WorldBossGeneralLogic.GetWorldBossCoin(0) == 2 && ShopAndPetReplyTests.Named("ReceiveButton").Length == 1));
                 Assert.Contains(185, boot.Server.Received);
             }
@@ -411,24 +417,8 @@ namespace QuavaVan.Tests
 
                 GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().Init((int)MapGeneralLogicDataV2.MapIndexType.INSIDE_WORLD_MAP);
                 Boot.Frames(40);
-                GameObject button = GameObject.Find("InsideWorldExchangeButton(Clone)");
-                button.transform.position = new Vector3(300f, 100f, 150f);
-                GameObject.Find("InsideWorldStatusButton(Clone)").transform.position = new Vector3(-300f, 100f, 150f);
-                Boot.Tap(button);
-                Assert.True(Boot.Until(() => ShopAndPetReplyTests.Named("ReceiveButton").Length == 2));
-                Boot.Frames(10);
-
-                // Too few coins for the first good: a notice, and nothing is sent.
-                Boot.Tap(ShopAndPetReplyTests.Named("ReceiveButton")[0]);
-                Assert.NotNull(GameObject.FindWithTag("GeneralSingleButtonDialog"));
-                Boot.Frames(30);
-                GameObject.FindWithTag("GeneralSingleButtonDialog").GetComponent<MonoDialogBase>().Destroy();
-                Boot.Frames(60);
-
                 // The second is exchanged by the inside world's exchange (189, not the world boss's 185), whose reply the page waits for.
-                Boot.Tap(ShopAndPetReplyTests.Named("ReceiveButton")[1]);
-                Boot.Frames(30);
-                Boot.Tap(GameObject.FindWithTag("GeneralDoubleButtonDialog").transform.Find("LeftButton").gameObject);
+                ExchangeTheSecondGoodOnceTheFirstIsRefused(boot, 189);
                 Assert.True(Boot.Until(() => boot.Server.Received.Contains(189) && !RequestStatusManager.vkt(20)));
                 Assert.DoesNotContain(185, boot.Server.Received);
             }
