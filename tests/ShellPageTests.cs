@@ -295,12 +295,7 @@ namespace QuavaVan.Tests
                 boot.Server.Push(225, Boot.Body(w => { w.WriteByte(0); w.WriteByte(1); w.WriteInt(end); w.WriteInt(700); w.WriteInt(0); w.WriteShort(0); w.WriteShort(0); }));
                 Assert.True(Boot.Until(() => { try { return AdditionalStoryGeneralLogic.IsStoryOpen(AdditionalStoryType.RunRunRun); } catch (System.Collections.Generic.KeyNotFoundException) { return false; } }));
                 // The run-run-run map's status panel's award button opens the reward box.
-                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().Init((int)MapGeneralLogicDataV2.MapIndexType.RUN_RUN_RUN_MAP);
-                Boot.Frames(2);
-                GameObject.Find("InsideWorldStatusButton(Clone)").transform.position = new Vector3(300f, 100f, 150f);
-                Boot.Tap(GameObject.Find("InsideWorldStatusButton(Clone)"));
-                GameObject panel = null;
-                Assert.True(Boot.Until(() => (panel = GameObject.Find("RunRunRunStatusPanel(Clone)")) != null));
+                GameObject panel = SpecialModeTests.OpenTheRunRunRunPanel();
                 panel.transform.Find("ReturnButton").localPosition = new Vector3(300f, 0f, 0f);
                 Boot.Tap(panel.transform.Find("ShowAwardButton").gameObject);
                 Assert.True(Boot.Until(() => ShopAndPetReplyTests.Named("RewardFrame(Clone)").Length == 2));

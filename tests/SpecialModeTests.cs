@@ -571,6 +571,18 @@ namespace QuavaVan.Tests
             }
         }
 
+        // The run-run-run map's status button opens its panel (the button set further in, as in the other status button tests).
+        internal static GameObject OpenTheRunRunRunPanel()
+        {
+            GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().Init((int)MapGeneralLogicDataV2.MapIndexType.RUN_RUN_RUN_MAP);
+            Boot.Frames(2);
+            GameObject.Find("InsideWorldStatusButton(Clone)").transform.position = new Vector3(300f, 100f, 150f);
+            Boot.Tap(GameObject.Find("InsideWorldStatusButton(Clone)"));
+            GameObject panel = null;
+            Assert.True(Boot.Until(() => (panel = GameObject.Find("RunRunRunStatusPanel(Clone)")) != null));
+            return panel;
+        }
+
         [Fact]
         public void TheRunRunRunRewardBoxListsItsRankInfoLinesAndTheStoriesRewardLinesWhenTheyCome()
         {
@@ -586,12 +598,7 @@ namespace QuavaVan.Tests
                 Assert.True(Boot.Until(() => { try { return AdditionalStoryGeneralLogic.IsStoryOpen(AdditionalStoryType.RunRunRun); } catch (KeyNotFoundException) { return false; } }));
 
                 // The run-run-run map's status button opens its panel, whose award button opens the reward box: no lines yet.
-                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().Init((int)MapGeneralLogicDataV2.MapIndexType.RUN_RUN_RUN_MAP);
-                Boot.Frames(2);
-                GameObject.Find("InsideWorldStatusButton(Clone)").transform.position = new Vector3(300f, 100f, 150f);
-                Boot.Tap(GameObject.Find("InsideWorldStatusButton(Clone)"));
-                GameObject panel = null;
-                Assert.True(Boot.Until(() => (panel = GameObject.Find("RunRunRunStatusPanel(Clone)")) != null));
+                GameObject panel = OpenTheRunRunRunPanel();
                 panel.transform.Find("ReturnButton").localPosition = new Vector3(300f, 0f, 0f);
                 Boot.Tap(panel.transform.Find("ShowAwardButton").gameObject);
                 Assert.True(Boot.Until(() => GameObject.Find("RunRunRunRewardBoxPageManager") != null));
@@ -618,12 +625,7 @@ namespace QuavaVan.Tests
                 boot.Server.Push(246, Boot.Body(w => { w.WriteByte(0); w.WriteInt(3); w.WriteInt(10); w.WriteShort(2); RewardLine(w, 1, 500, 1, 3, 2); RewardLine(w, 2, 1000, 2, 3, 2); }));
                 Assert.True(Boot.Until(() => AdditionalStoryGeneralLogic.GetPlayerRankRewardItem(AdditionalStoryType.RunRunRun) != null));
 
-                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().Init((int)MapGeneralLogicDataV2.MapIndexType.RUN_RUN_RUN_MAP);
-                Boot.Frames(2);
-                GameObject.Find("InsideWorldStatusButton(Clone)").transform.position = new Vector3(300f, 100f, 150f);
-                Boot.Tap(GameObject.Find("InsideWorldStatusButton(Clone)"));
-                GameObject panel = null;
-                Assert.True(Boot.Until(() => (panel = GameObject.Find("RunRunRunStatusPanel(Clone)")) != null));
+                GameObject panel = OpenTheRunRunRunPanel();
                 Assert.EndsWith(":700", Label(panel, "ScoreLabel"));
                 Assert.Equal(2, panel.transform.Find("AwardTabManager/AwardBackground").childCount);
             }
