@@ -18,7 +18,7 @@ namespace QuavaVan
         private GeneralShortFunctionButton _closeButton;
         private GeneralShortFunctionButton _friendRoomButton;
         private GeneralShortFunctionButton _communityRoomButton;
-        private TouchScreenKeyboard _keyboard;
+        private readonly KeyboardTyping _typing = new KeyboardTyping();
         private string _input = string.Empty;
         private int _shownCount = -1;
 
@@ -43,16 +43,7 @@ namespace QuavaVan
             {
                 return;
             }
-            if (this._keyboard != null)
-            {
-                this._input = this._keyboard.text;
-                CommonMenuUIData.SetLabelText(base.transform.Find("InputText"), this._input);
-                if (this._keyboard.done || !this._keyboard.active)
-                {
-                    this._keyboard = null;
-                }
-            }
-            else
+            if (!this._typing.Update())
             {
                 this._inputButton.Update();
                 this._sendButton.Update();
@@ -65,7 +56,13 @@ namespace QuavaVan
 
         public void OpenKeyboard()
         {
-            this._keyboard = TouchScreenKeyboard.Open(this._input, TouchScreenKeyboardType.Default, false, false, false, false);
+            this._typing.Open(this._input, TouchScreenKeyboardType.Default, false, this.ShowInput);
+        }
+
+        private void ShowInput(string text)
+        {
+            this._input = text;
+            CommonMenuUIData.SetLabelText(base.transform.Find("InputText"), this._input);
         }
 
         /// <summary>
@@ -79,8 +76,7 @@ namespace QuavaVan
                 return;
             }
             ChatGeneralLogic.SendChatMsg(this._input);
-            this._input = string.Empty;
-            CommonMenuUIData.SetLabelText(base.transform.Find("InputText"), this._input);
+            this.ShowInput(string.Empty);
         }
 
         public void ChangeRoom(int chatType)

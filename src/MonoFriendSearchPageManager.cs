@@ -14,7 +14,7 @@ namespace QuavaVan
         private BackButton backButton;
         private GeneralShortFunctionButton inputButton;
         private GeneralShortFunctionButton searchButton;
-        private TouchScreenKeyboard _keyboard;
+        private readonly KeyboardTyping _typing = new KeyboardTyping();
         private string _input = string.Empty;
 
         public void Awake()
@@ -32,14 +32,8 @@ namespace QuavaVan
             {
                 return;
             }
-            if (this._keyboard != null)
+            if (this._typing.Update())
             {
-                this._input = this._keyboard.text;
-                CommonMenuUIData.SetLabelText(base.transform.Find("InputText"), this._input);
-                if (this._keyboard.done || !this._keyboard.active)
-                {
-                    this._keyboard = null;
-                }
                 return;
             }
             this.backButton.TouchDetection();
@@ -49,7 +43,13 @@ namespace QuavaVan
 
         public void OpenKeyboard()
         {
-            this._keyboard = TouchScreenKeyboard.Open(this._input, TouchScreenKeyboardType.NumberPad, false, false, false, false);
+            this._typing.Open(this._input, TouchScreenKeyboardType.NumberPad, false, this.ShowInput);
+        }
+
+        private void ShowInput(string text)
+        {
+            this._input = text;
+            CommonMenuUIData.SetLabelText(base.transform.Find("InputText"), this._input);
         }
 
         /// <summary>

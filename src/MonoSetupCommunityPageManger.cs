@@ -28,8 +28,7 @@ namespace QuavaVan
         private GeneralShortFunctionButton _badgeButton;
         private GeneralShortFunctionButton _okButton;
         private TabManagerBase _permissionTabManager;
-        private TouchScreenKeyboard _keyboard;
-        private bool _isEditingName;
+        private readonly KeyboardTyping _typing = new KeyboardTyping();
 
         public void Awake()
         {
@@ -82,21 +81,8 @@ namespace QuavaVan
             {
                 return;
             }
-            if (_keyboard != null)
+            if (_typing.Update())
             {
-                if (_isEditingName)
-                {
-                    _communityEdit.SetName(_keyboard.text);
-                }
-                else
-                {
-                    _communityEdit.SetDeclaration(_keyboard.text);
-                }
-                Refresh();
-                if (_keyboard.done || !_keyboard.active)
-                {
-                    _keyboard = null;
-                }
                 return;
             }
             _backButton.TouchDetection();
@@ -109,14 +95,12 @@ namespace QuavaVan
 
         public void EditNameCallBack()
         {
-            _isEditingName = true;
-            _keyboard = TouchScreenKeyboard.Open(_communityEdit.GetName() ?? string.Empty, TouchScreenKeyboardType.Default, false, false, false, false);
+            _typing.Open(_communityEdit.GetName() ?? string.Empty, TouchScreenKeyboardType.Default, false, text => { _communityEdit.SetName(text); Refresh(); });
         }
 
         public void EditDeclarationCallBack()
         {
-            _isEditingName = false;
-            _keyboard = TouchScreenKeyboard.Open(_communityEdit.GetDeclaration() ?? string.Empty, TouchScreenKeyboardType.Default, false, true, false, false);
+            _typing.Open(_communityEdit.GetDeclaration() ?? string.Empty, TouchScreenKeyboardType.Default, true, text => { _communityEdit.SetDeclaration(text); Refresh(); });
         }
 
         /// <summary>

@@ -48,7 +48,9 @@ namespace QuavaVan.Tests
         // The touch keyboard that a page opened: the player types the text and closes it.
         internal static void Type(MonoBehaviour page, string text)
         {
-            TouchScreenKeyboard keyboard = (TouchScreenKeyboard)page.GetType().GetField("_keyboard", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(page);
+            const System.Reflection.BindingFlags Own = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            KeyboardTyping typing = (KeyboardTyping)page.GetType().GetField("_typing", Own).GetValue(page);
+            TouchScreenKeyboard keyboard = (TouchScreenKeyboard)typeof(KeyboardTyping).GetField("_keyboard", Own).GetValue(typing);
             keyboard.text = text;
             keyboard.done = true;
             Boot.Frames(1);

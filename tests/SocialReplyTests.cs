@@ -140,10 +140,8 @@ namespace QuavaVan.Tests
                 // The server says back what the player said (the sayer's id, the message).
                 boot.Server.SetReply(84, Boot.Body(w => { w.WriteInt(PlayerGeneralLogicV2.GetTempYID()); Text(w, "hello all"); }));
                 Boot.Tap(window.transform.Find("InputButton").gameObject);
-                TouchScreenKeyboard keyboard = (TouchScreenKeyboard)typeof(MonoChatWindow).GetField("_keyboard", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(window.GetComponent<MonoChatWindow>());
-                keyboard.text = "hello all";
-                keyboard.done = true;
-                Boot.Frames(15);
+                PageJobTests.Type(window.GetComponent<MonoChatWindow>(), "hello all");
+                Boot.Frames(14);
                 Boot.Tap(window.transform.Find("SendButton").gameObject);
                 Assert.True(Received(boot, 83));
                 Assert.True(Boot.Until(() => window.transform.Find("MessageText").GetComponent<TextMesh>().text.Contains("hello all")));
