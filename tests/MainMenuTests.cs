@@ -127,8 +127,6 @@ namespace QuavaVan.Tests
                     GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadFactionBattleStatusPanel();
                     Boot.Frames(2);
                     GameObject panel = GameObject.Find("FactionBattleStatusPanel(Clone)");
-                    panel.transform.Find("ShowAwardButton").localPosition = new Vector3(300f, 0f, 0f);
-                    panel.transform.Find("StoryButton").localPosition = new Vector3(-300f, 0f, 0f);
                     Boot.Tap(panel.transform.Find("ShowRankButton").gameObject);
                     GameObject bar = null;
                     Assert.True(Boot.Until(() => (bar = GameObject.Find("FactionBattleMenuBar")) != null));
@@ -171,7 +169,6 @@ namespace QuavaVan.Tests
             Assert.Null(GameObject.Find("FriendBoxPageManager"));
             GameObject dialog = GameObject.Find("ChargeStaminaDialog");
             // The buy (its text 10070) is the dialog's left button, the cancel its right.
-            dialog.transform.Find("RightButton").localPosition = new Vector3(300f, 0f, 0f);
             Boot.Tap(dialog.transform.Find("LeftButton").gameObject);
             Assert.True(Boot.Until(() => PlayerGeneralLogicV2.aabc() == 31 && PlayerGeneralLogicV2.GetHardCoin() == 10));
             Assert.Contains(75, boot.Server.Received);

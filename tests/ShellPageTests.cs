@@ -111,13 +111,6 @@ namespace QuavaVan.Tests
             });
         }
 
-        // Blank art puts the back buttons on the screen's centre, over the rows.
-        static void MoveBackButtonsAside()
-        {
-            foreach (Transform t in Object.FindObjectsOfType<Transform>().Where(t => t.name == "BackButton(Clone)"))
-                t.position = new Vector3(-500, 280, 0);
-        }
-
         [Fact]
         public void TheRoleBoxListsTheRolesAndTheOneTappedLeadsTheTeamSent()
         {
@@ -136,7 +129,6 @@ namespace QuavaVan.Tests
                 Transform[] frames = box.GetComponentsInChildren<Transform>().Where(t => t.name.StartsWith("EquipmentFrame")).ToArray();
                 Assert.Equal(2, frames.Length);
                 Assert.Equal(1, frames.Count(f => f.Find("SelectedSprite").localScale == Vector3.one));
-                MoveBackButtonsAside();
                 Boot.Tap(frames.Single(f => f.Find("SelectedSprite").localScale != Vector3.one).gameObject);
                 Assert.Equal(202, PlayerGeneralLogicV2.aabn());
                 Assert.Equal(2, PlayerGeneralLogicV2.aabo());
@@ -227,12 +219,9 @@ namespace QuavaVan.Tests
                 boot.Server.Push(91, Achievements(1, 0));
                 Assert.True(Boot.Until(() => AchievementGeneralLogic.GetUnclaimedCount() == 1));
                 // The map's task button opens the task and achievement bar; its achievement tab the page.
-                foreach (string button in new[] { "SwitchMapButton", "NoticeButton", "ButtonStageInfo" })
-                    GameObject.Find(button).transform.position = new Vector3(-500f, 280f, 0f);
                 Boot.Tap(GameObject.Find("TaskButton"));
                 Assert.True(Boot.Until(() => GameObject.Find("TaskAchiBoxPageMenuBar") != null));
-                GameObject.Find("TaskAchiBoxPageMenuBar").GetComponent<MonoTaskAchiBoxPageMenuBar>().AchiPageCallBack();
-                Boot.Frames(2);
+                Boot.Tap(GameObject.Find("TaskAchiBoxPageMenuBar").transform.Find("AchievementButton").gameObject);
                 GameObject page = GameObject.FindWithTag("AchievementBoxPageManager");
                 Transform[] rows = page.GetComponentsInChildren<Transform>().Where(t => t.name.StartsWith("AchievementFrame")).OrderByDescending(t => t.position.y).ToArray();
                 Assert.Equal(new[] { "10/10", "3/5" }, rows.Select(r => TextOf(r.Find("ProgressText"))));
@@ -240,7 +229,6 @@ namespace QuavaVan.Tests
                 Assert.Equal("1 / 2", TextOf(page.transform.Find("CountText")));
                 // The waiting award is taken; the sync that follows marks it taken.
                 boot.Server.SetReply(302, Boot.Body(w => w.WriteShort(1)));
-                MoveBackButtonsAside();
                 Boot.Tap(rows[0].Find("GetButton").gameObject);
                 Assert.True(Boot.Until(() => boot.Server.Received.Contains(302)));
                 boot.Server.Push(91, Achievements(2, 0));
@@ -296,11 +284,9 @@ namespace QuavaVan.Tests
                 Assert.True(Boot.Until(() => { try { return AdditionalStoryGeneralLogic.IsStoryOpen(AdditionalStoryType.RunRunRun); } catch (System.Collections.Generic.KeyNotFoundException) { return false; } }));
                 // The run-run-run map's status panel's award button opens the reward box.
                 GameObject panel = SpecialModeTests.OpenTheRunRunRunPanel();
-                panel.transform.Find("ReturnButton").localPosition = new Vector3(300f, 0f, 0f);
                 Boot.Tap(panel.transform.Find("ShowAwardButton").gameObject);
                 Assert.True(Boot.Until(() => ShopAndPetReplyTests.Named("RewardFrame(Clone)").Length == 2));
                 GameObject[] icons = ShopAndPetReplyTests.Named("NonEquipmentOnlyIconFrame(Clone)");
-                MoveBackButtonsAside();
                 Boot.Tap(icons.OrderByDescending(i => i.transform.position.y).First());
                 GameObject page = null;
                 Assert.True(Boot.Until(() => (page = GameObject.Find("NonEquipmentDetailPageManager")) != null));

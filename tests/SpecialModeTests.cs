@@ -71,8 +71,6 @@ namespace QuavaVan.Tests
                 Assert.EndsWith(":4321", Label(panel, "ScoreLabel"));
 
                 // Its rank button opens the rank box, which asks for world line 1's page; the reply's rows are listed.
-                // Blank art stands every button at the panel's centre; the award button stands aside, as the panel lays them out.
-                panel.transform.Find("ShowAwardButton").localPosition = new Vector3(300f, 0f, 0f);
                 Boot.Tap(panel.transform.Find("ShowRankButton").gameObject);
                 GameObject box = null;
                 Assert.True(Boot.Until(() => (box = GameObject.Find("InsideWorldRankBoxPageManager")) != null && Frames(box).Count == 2));
@@ -95,7 +93,6 @@ namespace QuavaVan.Tests
                 GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadInsideWorldStatusPanel();
                 Boot.Frames(2);
                 GameObject panel = GameObject.Find("InsideWorldStatusPanel(Clone)");
-                panel.transform.Find("ShowRankButton").localPosition = new Vector3(300f, 0f, 0f);
                 Boot.Tap(panel.transform.Find("ShowAwardButton").gameObject);
                 Assert.True(Boot.Until(() => GameObject.Find("InsideWorldRankRewardBoxPageManager") != null && ShopAndPetReplyTests.Named("RewardFrame(Clone)").Length == 2));
                 Assert.Contains(221, boot.Server.Received);
@@ -134,7 +131,6 @@ namespace QuavaVan.Tests
                 Assert.EndsWith(":3", Label(panel, "RankLabel"));
                 Assert.EndsWith(":640", Label(panel, "ScoreLabel"));
 
-                panel.transform.Find("ShowAwardButton").localPosition = new Vector3(300f, 0f, 0f);
                 Boot.Tap(panel.transform.Find("ShowRankButton").gameObject);
                 GameObject box = null;
                 Assert.True(Boot.Until(() => (box = GameObject.Find("FactionBattleRankBoxPageManager")) != null && Frames(box).Count == 2));
@@ -164,7 +160,6 @@ namespace QuavaVan.Tests
                 GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadFactionBattleStatusPanel();
                 Boot.Frames(2);
                 GameObject panel = GameObject.Find("FactionBattleStatusPanel(Clone)");
-                panel.transform.Find("ShowRankButton").localPosition = new Vector3(300f, 0f, 0f);
                 Boot.Tap(panel.transform.Find("ShowAwardButton").gameObject);
                 GameObject box = null;
                 Assert.True(Boot.Until(() => (box = GameObject.Find("FactionBattleRankRewardBoxPageManager")) != null && FactionBattleGeneralLogic.GetRewardList(FactionRewardType.WIN_RANK) != null));
@@ -241,7 +236,6 @@ namespace QuavaVan.Tests
                 // Its award tab shows the rewards of the player's rank.
                 Assert.Equal(2, panel.transform.Find("AwardTabManager/AwardBackground").childCount);
 
-                panel.transform.Find("ShowAwardButton").localPosition = new Vector3(300f, 0f, 0f);
                 Boot.Tap(panel.transform.Find("ShowRankButton").gameObject);
                 GameObject box = null;
                 Assert.True(Boot.Until(() => (box = GameObject.Find("WorldBossRankBoxPageManager")) != null && Frames(box).Count == 2));
@@ -285,7 +279,6 @@ namespace QuavaVan.Tests
                 GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadWorldBossStatusPanel();
                 Boot.Frames(2);
                 GameObject panel = GameObject.Find("WorldBossPanel(Clone)");
-                panel.transform.Find("ShowRankButton").localPosition = new Vector3(300f, 0f, 0f);
                 Boot.Tap(panel.transform.Find("ShowAwardButton").gameObject);
                 GameObject box = null;
                 Assert.True(Boot.Until(() => (box = GameObject.FindWithTag("WorldBossRewardBoxPageManager")) != null && WorldBossGeneralLogic.GetWorldBossRankRewardItems(WorldBossGeneralLogic.COIN_TYPE_MIRROR) != null));
@@ -455,7 +448,6 @@ namespace QuavaVan.Tests
                 // Its award tab shows the rank line's rewards.
                 Assert.Equal(2, panel.transform.Find("AwardTabManager/AwardBackground").childCount);
 
-                panel.transform.Find("ShowAwardButton").localPosition = new Vector3(300f, 0f, 0f);
                 Boot.Tap(panel.transform.Find("ShowRankButton").gameObject);
                 GameObject box = null;
                 Assert.True(Boot.Until(() => (box = GameObject.Find("DeepSeaRankBoxPageManager")) != null && Frames(box).Count == 2));
@@ -491,7 +483,6 @@ namespace QuavaVan.Tests
                 GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadDeepSeaStatusPanel();
                 Boot.Frames(2);
                 GameObject panel = GameObject.Find("DeepSeaStatusPanel(Clone)");
-                panel.transform.Find("ShowRankButton").localPosition = new Vector3(300f, 0f, 0f);
                 Boot.Tap(panel.transform.Find("ShowAwardButton").gameObject);
                 Assert.True(Boot.Until(() => GameObject.Find("DeepSeaRankRewardBoxPageManager") != null && ShopAndPetReplyTests.Named("RewardFrame(Clone)").Length == 2));
                 Assert.Contains(221, boot.Server.Received);
@@ -599,7 +590,6 @@ namespace QuavaVan.Tests
 
                 // The run-run-run map's status button opens its panel, whose award button opens the reward box: no lines yet.
                 GameObject panel = OpenTheRunRunRunPanel();
-                panel.transform.Find("ReturnButton").localPosition = new Vector3(300f, 0f, 0f);
                 Boot.Tap(panel.transform.Find("ShowAwardButton").gameObject);
                 Assert.True(Boot.Until(() => GameObject.Find("RunRunRunRewardBoxPageManager") != null));
                 // It asks for its lines (221, run-run-run's list 1); the rank info reply's two score lines are listed.
