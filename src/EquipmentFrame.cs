@@ -130,11 +130,26 @@ namespace QuavaVan
             this._viewEquipments(GetBaseEquipmentMID(), this._level, this._id);
         }
 
+        // The layers turned on or off, kept so that an object the recycling scroller hands over
+        // shows them too, and the scales the handed object had, given back with it.
+        private readonly Dictionary<string, bool> _layers = new Dictionary<string, bool>();
+        private readonly Dictionary<string, Vector3> _foundScales = new Dictionary<string, Vector3>();
+
         private void SetLayer(string path, bool shown)
         {
-            Transform layer = this.go.transform.Find(path);
+            this._layers[path] = shown;
+            ShowLayer(path, shown);
+        }
+
+        private void ShowLayer(string path, bool shown)
+        {
+            Transform layer = this.go != null ? this.go.transform.Find(path) : null;
             if (layer != null)
             {
+                if (!this._foundScales.ContainsKey(path))
+                {
+                    this._foundScales[path] = layer.localScale;
+                }
                 layer.localScale = shown ? Vector3.one : Vector3.zero;
             }
         }
@@ -393,11 +408,22 @@ namespace QuavaVan
         Vector3 IVerticalScrollerFrameV2.GetLocalPosition() { return this.go.transform.localPosition; }
         void IVerticalScrollerFrameV2.Hide() { this.go.transform.localScale = Vector3.zero; }
         void IVerticalScrollerFrameV2.Refresh() { Update(); }
-        // The tile owns its object for its whole life, so the scroller never recycles it.
-        bool IVerticalScrollerFrameV2.ShouldDisplay() { return true; }
+        // In the recycling scroller the tile shows itself on the object that the scroller hands
+        // over, placed in its container, while it is in view.
+        bool IVerticalScrollerFrameV2.ShouldDisplay() { return false; }
         void IVerticalScrollerFrameV2.OnFramePressing() { Update(); }
         void IVerticalScrollerFrameV2.OnFrameActive() { }
-        void IVerticalScrollerFrameV2.SetRelativePos(Vector3 position) { this._relativePos = position; }
+
+        /// <summary>
+        /// The tile joins the scroller's list at its place there: its own object is given up, as
+        /// the scroller hands it one of its own when the place comes into view.
+        /// </summary>
+        void IVerticalScrollerFrameV2.SetRelativePos(Vector3 position)
+        {
+            this._relativePos = position;
+            Destroy();
+            ((IVerticalScrollerFrameV2)this).SetTransform(null);
+        }
         Vector3 IVerticalScrollerFrameV2.GetRelativePos() { return this._relativePos; }
 
         GameObject IVerticalScrollerFrameV2.CreateNewInstance()
@@ -405,13 +431,25 @@ namespace QuavaVan
             return UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset(FRAME_PREFAB)) as GameObject;
         }
 
+        /// <summary>
+        /// The object handed over shows the tile's layers; one taken back gets its scales back.
+        /// </summary>
         void IVerticalScrollerFrameV2.SetTransform(Transform transform)
         {
-            this.go = transform != null ? transform.gameObject : null;
-            this.m_mainGO = this.go;
             if (this.go != null)
             {
-                base.CommonInit(this.go.transform, this.go.transform, FRAME_WIDTH, FRAME_HEIGHT);
+                foreach (KeyValuePair<string, Vector3> found in this._foundScales)
+                {
+                    this.go.transform.Find(found.Key).localScale = found.Value;
+                }
+            }
+            this._foundScales.Clear();
+            this.go = transform != null ? transform.gameObject : null;
+            this.m_mainGO = this.go;
+            base.CommonInit(transform, transform, FRAME_WIDTH, FRAME_HEIGHT);
+            foreach (KeyValuePair<string, bool> layer in this._layers)
+            {
+                ShowLayer(layer.Key, layer.Value);
             }
         }
     }

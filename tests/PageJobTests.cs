@@ -104,9 +104,12 @@ namespace QuavaVan.Tests
                 Assert.Equal(2, ItemFrames());
                 // The bar's tabs: all, weapons, costumes, skills.
                 Transform bar = GameObject.Find("EquipFilterTabManager(Clone)").transform;
+                // The list shows its frames as the box's scroller places them, the frame after.
                 Boot.Tap(bar.Find("Filter3/TabUp").gameObject);
+                Boot.Frames(1);
                 Assert.Equal(0, ItemFrames());
                 Boot.Tap(bar.Find("Filter2/TabUp").gameObject);
+                Boot.Frames(1);
                 Assert.Equal(2, ItemFrames());
             }
         }
