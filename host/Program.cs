@@ -102,8 +102,8 @@ public static class Program
             Touch(Vector3.zero, TouchPhase.Began);
     }
 
-    // A touch on the screen's point where a menu object stands (the menus' x is stretched to the
-    // screen's width, as the buttons' touch areas are).
+    // A touch on the screen's point where a menu object stands, mapped as the buttons' touch
+    // areas map it.
     public static void Touch(Vector3 p, TouchPhase phase)
     {
         Vector2 at = new Vector2((p.x / QuavaVan.GlobalVars.GetRealWidth() * QuavaVan.GlobalVars.GetBgWidthToScreenWidthScale() + 0.5f) * Screen.width, (p.y / QuavaVan.GlobalVars.GetRealHeight() + 0.5f) * Screen.height);
@@ -130,15 +130,16 @@ public static class Program
         return true;
     }
 
-    // The main menu's tab bar as the scene lays it out: five tabs side by side along the bottom of
-    // the screen, each with its two faces and its badge (blank art).
+    // The main menu's tab bar as the scene lays it out: five tabs one above the other along the
+    // right edge of the screen, beside the menus' 960-wide pages and above the map's bottom right
+    // buttons, each with its two faces and its badge (blank art).
     static void MainMenuTabBar(GameObject bar)
     {
         for (int i = 0; i < 5; i++)
         {
             GameObject tab = StandIn.Placeholder("Tab" + i);
             tab.transform.parent = bar.transform;
-            tab.transform.localPosition = new Vector3((i - 2) * 190f, 50f - GlobalVars.GetScreenHeight() / 2f, 0f);
+            tab.transform.localPosition = new Vector3((GlobalVars.GetScreenWidth() + GlobalVars.GetVirtualScreenWidth()) / 4f, 260f - i * 100f, 0f);
         }
     }
 }

@@ -155,8 +155,8 @@ namespace QuavaVan
         public static int auv() { return GetScreenHeight(); }
         public static int GetWidth() { return GetScreenWidth(); }
         public static int GetHeight() { return GetScreenHeight(); }
-        // The width the menus are laid out in, the background's (960): a wider screen stretches it
-        // (GetBgWidthToScreenWidthScale), as the buttons' touch areas do.
+        // The width the menus' pages are drawn in, the background's (960), in the middle of the
+        // layout's width (GetScreenWidth), which the screen shows whole.
         public static int GetVirtualScreenWidth() { return 960; }
         public static int GetVirtualScreenHeight() { return GetScreenHeight(); }
         public static int GetActualResolutionWidth() { return GetScreenWidth(); }
@@ -202,8 +202,12 @@ namespace QuavaVan
         public static float m_fScreenWidth { get { return GetScreenWidth(); } }
         public static float m_fScreenHeight { get { return GetScreenHeight(); } }
 
-        /// <summary>How much wider the layout is than the 960-unit background it was drawn for.</summary>
-        public static float GetBgWidthToScreenWidthScale() { return GetScreenWidth() / 960f; }
+        /// <summary>
+        /// How the layout's width stands to the width that the screen shows at the layout's height;
+        /// the touch areas' x fractions are scaled by it about the centre. It is 1 on a screen of the
+        /// layout's own shape (1136 by 640 for the 1136 layout), where the layout fills the screen.
+        /// </summary>
+        public static float GetBgWidthToScreenWidthScale() { return GetScreenWidth() * (float)Screen.height / (GetScreenHeight() * (float)Screen.width); }
         public static float apcc() { return GetBgWidthToScreenWidthScale(); }
         public static float GetScalingFactor() { return GetBgWidthToScreenWidthScale(); }
         public static float GetWidthScaleFactor() { return GetBgWidthToScreenWidthScale(); }

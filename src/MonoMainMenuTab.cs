@@ -11,7 +11,7 @@ namespace QuavaVan
     {
         private const int TAB_COUNT = 5;
         private const int MENU_MUSIC_CLIP = 1;
-        private const int TAB_WIDTH = 180;
+        private const int TAB_WIDTH = 88;
         private const int TAB_HEIGHT = 100;
 
         // Set when a level is left for the map, so the menu opens on the map at once.

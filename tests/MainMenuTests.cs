@@ -159,9 +159,6 @@ namespace QuavaVan.Tests
             Boot.Tap(GameObject.FindGameObjectsWithTag("MapLevelButton")[0]);
             GameObject detail = null;
             Assert.True(Boot.Until(() => (detail = GameObject.FindWithTag("LevelDetailPageManager")) != null));
-            // Its fight button sits at the bottom of the screen, over the tab bar's blank art: up and apart.
-            detail.transform.Find("BackButton").localPosition = new Vector3(-300f, 0f, 0f);
-            detail.transform.Find("FightButton").localPosition = Vector3.zero;
             Assert.True(Boot.Until(() => !RequestStatusManager.Waiting()));
             Boot.Tap(detail.transform.Find("FightButton").gameObject);
             Assert.True(Boot.Until(() => GameObject.FindWithTag("ChargeStaminaPageManager") != null && GameObject.Find("ChargeStaminaDialog") != null
