@@ -5,7 +5,9 @@ namespace QuavaVan
 {
 	/// <summary>
 	/// The socket client's service: hands each socket event on to the delegate set for it; an
-	/// event whose delegate is not set is dropped.
+	/// event whose delegate is not set is dropped. The disconnect is handed on by the main thread's
+	/// Update, after the packets that came before it, as they are: a close that the game asks for
+	/// (Logout) is taken after what it does in that frame.
 	/// </summary>
 	public class NetworkCallbackService : ISocketService
 	{
@@ -49,8 +51,9 @@ namespace QuavaVan
 
 		public void OnDisconnected(SocketConnector connector)
 		{
-			if (this.FOnDisconnectDelegate != null)
-				this.FOnDisconnectDelegate();
+			NetworkCallbackService.OnDisconnectDelegate disconnected = this.FOnDisconnectDelegate;
+			if (disconnected != null)
+				PacketCallbackManager.aftz().Later(() => disconnected());
 		}
 
 		public void OnException(SocketConnector connector, Exception exception)

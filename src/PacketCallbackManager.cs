@@ -6,13 +6,13 @@ namespace QuavaVan
 	/// <summary>
 	/// Packets come in on the socket's thread and wait here until the main thread's Update hands
 	/// them on: a reply finishes the request that waits for it, and the packets the game logic keeps go
-	/// to it.
+	/// to it. The link's disconnect waits here the same way, in turn with them (Later).
 	/// </summary>
 	public class PacketCallbackManager
 	{
 		private static PacketCallbackManager instance;
 
-		private readonly Queue<BaseNormalPacket> received = new Queue<BaseNormalPacket>();
+		private readonly Queue<object> received = new Queue<object>();
 
 		public static PacketCallbackManager aftz()
 		{
@@ -34,21 +34,31 @@ namespace QuavaVan
 				this.received.Enqueue(packet);
 		}
 
+		/// <summary>An action that the main thread's Update runs in turn with the packets.</summary>
+		public void Later(Action action)
+		{
+			lock (this.received)
+				this.received.Enqueue(action);
+		}
+
 		/// <summary>Hands on every waiting packet, in the order they came.</summary>
 		public void afua()
 		{
 			while (true)
 			{
-				BaseNormalPacket packet;
+				object item;
 				lock (this.received)
 				{
 					if (this.received.Count == 0)
 						return;
-					packet = this.received.Dequeue();
+					item = this.received.Dequeue();
 				}
 				try
 				{
-					this.Handle(packet);
+					if (item is Action action)
+						action();
+					else
+						this.Handle((BaseNormalPacket)item);
 				}
 				catch (Exception ex)
 				{
@@ -69,7 +79,8 @@ namespace QuavaVan
 					if (manager.SetNetAddrPort(p.GetAddress(), p.GetPort()))
 					{
 						manager.Logout(false);
-						manager.Connect();
+						// The old link's disconnect is handed on after this packet; the game's endpoint is connected after it.
+						PacketCallbackManager.aftz().Later(manager.Connect);
 					}
 					break;
 				case RegisterReadPacket p:

@@ -76,6 +76,8 @@ namespace QuavaVan.Tests
                     for (DateTime end = DateTime.UtcNow.AddSeconds(10); GameObject.Find("BindFailDialog") == null && DateTime.UtcNow < end; System.Threading.Thread.Sleep(5))
                         StandIn.Frame(1f / 30f);
                     Assert.NotNull(GameObject.Find("BindFailDialog"));
+                    // The reason of the reply's code 2, read before the title's logout resets it.
+                    Assert.Equal("Text10225", Text("BindFailDialog/DespText"));
                     Assert.Contains(3, boot.Server.Received);
                     Assert.Equal("IndexMenu", Application.loadedLevelName);
                 }
