@@ -125,6 +125,37 @@ namespace QuavaVan.Tests
         }
 
         [Fact]
+        public void AFriendsMessageOpensWithReplyWhoseComposerSendsTheMail()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.ToMainMenu();
+                Boot.Frames(3);
+                boot.Server.Push(40, Boot.Body(w => { w.WriteShort(2); Friend(w, 1001, "Ann"); Friend(w, 1002, "Bob"); }));
+                // Ann's message: its id, type, sender, index, text, time.
+                boot.Server.Push(36, Boot.Body(w => { w.WriteShort(1); w.WriteInt(601); w.WriteByte(NotificationTypeEnum.SERVER_MSG_RESULT); w.WriteInt(1001); w.WriteInt(0); Text(w, "hi"); w.WriteInt(0); }));
+                Assert.True(Boot.Until(() => FriendGeneralLogicV2.NotificationCountOfNewMessageFromFriend() == 1 && FriendGeneralLogicV2.GetFriendList().Count == 2));
+                PageJobTests.TapTab(3);
+                Boot.Tap(GameObject.FindWithTag("FriendTopButtonScroller").transform.Find("Notification/ButtonUp").gameObject);
+                Boot.Frames(15);
+
+                Boot.Tap(GameObject.Find("MessageFrameButton(Clone)").transform.Find("RightButton").gameObject);
+                Transform mail = GameObject.Find("MessageDetailPageManager").transform;
+                Assert.Equal("Ann", mail.Find("NameText").GetComponent<TextMesh>().text);
+                Assert.Equal("Text10102", mail.Find("Button2/ButtonText").GetComponent<TextMesh>().text);
+                Boot.Frames(10);
+                Boot.Tap(mail.Find("Button2").gameObject);
+                Assert.Equal("Text10120Ann", mail.Find("NameText").GetComponent<TextMesh>().text);
+                // What the player types (the immediate GUI's text area keeps it), then Send.
+                typeof(MonoMessageDetailPageManager).GetField("_content", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(mail.GetComponent<MonoMessageDetailPageManager>(), "hello Ann");
+                Boot.Frames(10);
+                Boot.Tap(mail.Find("Button3").gameObject);
+                Assert.True(Received(boot, 67));
+                Assert.NotNull(GameObject.Find("NotificationBoxPageManager"));
+            }
+        }
+
+        [Fact]
         public void AChatMessageIsSentFromTheChatWindowAndShown()
         {
             using (Boot boot = new Boot())
