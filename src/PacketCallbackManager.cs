@@ -14,6 +14,9 @@ namespace QuavaVan
 
 		private readonly Queue<object> received = new Queue<object>();
 
+		/// <summary>The add friend result dialog's text of each result of the reply: 0 the request sent, 1-7 its refusals (AddFriendReadPacket.ResultCode1-7).</summary>
+		private static readonly int[] AddFriendResultTextIds = new int[] { 10116, 10160, 10161, 10162, 10163, 10164, 10165, 10166 };
+
 		public static PacketCallbackManager aftz()
 		{
 			if (PacketCallbackManager.instance == null)
@@ -388,14 +391,14 @@ namespace QuavaVan
 					PacketCallbackManager.SetRankRewards(p.GetRankType(), p.GetRewards());
 					break;
 				case AddFriendReadPacket p:
-					// Answered in the result dialog that an add of a friend already listed shows
-					// (MonoViewFriendDetailDialog), which the map's after-level step waits on; the request is
-					// idle again, its code kept as its param.
+					// Answered in the add result dialog (as an add of a friend already listed is,
+					// MonoViewFriendDetailDialog), with the text of the reply's result, which the map's
+					// after-level step waits on; the request is idle again, its code kept as its param.
 					RequestStatusManager.SetFinished(requestID, p.GetResult());
 					RequestStatusManager.ResetRequest(requestID);
 					UnityEngine.GameObject addResultDialog = UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().Load("MenusV2/General/GeneralSingleButtonDialog")) as UnityEngine.GameObject;
 					addResultDialog.name = "AddFriendRstDialog";
-					addResultDialog.GetComponent<MonoGeneralSingleButtonDialog>().Init(10098, 10116);
+					addResultDialog.GetComponent<MonoGeneralSingleButtonDialog>().Init(10098, PacketCallbackManager.AddFriendResultTextIds[p.GetResult()]);
 					break;
 				case InviteReadPacket p:
 					// The map's invite listener tells a refusal by its code (2: the inviter has invited the most).

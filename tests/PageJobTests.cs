@@ -159,7 +159,7 @@ namespace QuavaVan.Tests
         }
 
         [Fact]
-        public void TheFriendSearchFindsThePlayerOfTheIdTypedAndOffersToAddThem()
+        public void TheFriendSearchFindsThePlayerOfTheIdTypedWhoseRefusedAddShowsItsRefusal()
         {
             using (Boot boot = new Boot())
             {
@@ -197,8 +197,12 @@ namespace QuavaVan.Tests
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("ViewFriendDetailDialog") != null));
                 GameObject dialog = GameObject.FindWithTag("ViewFriendDetailDialog");
                 Boot.Frames(30); // the dialog scales in
+                boot.Server.SetReply(34, new byte[] { 3 }); // refused, with the reply's result 3
                 Boot.Tap(dialog.transform.Find("Button1").gameObject);
                 Assert.True(Boot.Until(() => boot.Server.Received.Contains(33)));
+                // The add result dialog tells that refusal, not the text of a sent request (10116).
+                Assert.True(Boot.Until(() => GameObject.Find("AddFriendRstDialog") != null));
+                Assert.Equal("Text10162", GameObject.Find("AddFriendRstDialog/DespText").GetComponent<TextMesh>().text);
             }
         }
     }
