@@ -171,7 +171,7 @@ namespace QuavaVan.Tests
 
         // The helper (1002), not a friend, offered at the won level's end as the end page's back button
         // offers him: the add (33, request 7) is answered in the add result dialog, the request idle again.
-        static void AddTheHelperAtTheEnd(Boot boot, LevelManagerV2 level, int adds)
+        static void AddTheHelperAtTheEnd(Boot boot, LevelManagerV2 level, int adds, string text)
         {
             Assert.True(Boot.Until(() => level.IsBattleStart()));
             level.ahak(true);
@@ -184,7 +184,7 @@ namespace QuavaVan.Tests
             Assert.True(Boot.Until(() => GameObject.Find("AddFriendRstDialog") != null));
             Assert.Equal(adds, System.Linq.Enumerable.Count(boot.Server.Received, t => t == 33));
             Assert.True(RequestStatusManager.vks(7));
-            Assert.Equal("Text10116", GameObject.Find("AddFriendRstDialog").transform.Find("DespText").GetComponent<TextMesh>().text);
+            Assert.Equal(text, GameObject.Find("AddFriendRstDialog").transform.Find("DespText").GetComponent<TextMesh>().text);
             Assert.True(Boot.Until(() => GameObject.Find("AddFriendRstDialog").GetComponent<MonoGeneralSingleButtonDialog>().IsActive()));
             Boot.Tap(GameObject.Find("AddFriendRstDialog/OkButton"));
             Assert.True(Boot.Until(() => GameObject.Find("AddFriendRstDialog") == null));
@@ -199,11 +199,11 @@ namespace QuavaVan.Tests
                 // The finish reply: nothing won, the player as the win test leaves him; the add friend reply: added (0).
                 boot.Server.SetReply(66, Boot.Body(w => { w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); w.WriteByte(0); w.WriteShort(1); w.WriteInt(10); w.WriteInt(620); w.WriteInt(5); }));
                 boot.Server.SetReply(34, Boot.Body(w => w.WriteByte(0)));
-                AddTheHelperAtTheEnd(boot, EnterStageOne(boot, 1002), 1);
+                AddTheHelperAtTheEnd(boot, EnterStageOne(boot, 1002), 1, "Text10116");
                 // The map's after-level steps went on: it takes a level's tap again. Refused (2) the next time,
-                // the add is answered the same way and its code kept.
+                // the add is answered with that refusal's text and its code kept.
                 boot.Server.SetReply(34, Boot.Body(w => w.WriteByte(2)));
-                AddTheHelperAtTheEnd(boot, PlayStageOneFromTheMap(), 2);
+                AddTheHelperAtTheEnd(boot, PlayStageOneFromTheMap(), 2, "Text10161");
                 Assert.Equal(2, RequestStatusManager.apqn(7));
                 Vector2 place = MapGeneralLogicV2.GetLevelMetaData(1).GetPosition();
                 Boot.Tap(System.Linq.Enumerable.First(GameObject.FindGameObjectsWithTag("MapLevelButton"),
