@@ -159,5 +159,6 @@ namespace QuavaVan
         public static List<ExchangeItem> apvx(AdditionalStoryType pType) { return GetExchangeItems(pType); }
         public static RankRewardItem GetPlayerRankRewardItem(AdditionalStoryType pType) { return GetBestRankReward(pType); }
         public static bool IsStoryOpen(AdditionalStoryType pType) { return IsStoryActive(pType); }
+        public static bool HasStoryInfo(AdditionalStoryType pType) { return AdditionalStoryGeneralLogic.storyInfoDict.ContainsKey(pType); }
     }
 }

@@ -1,0 +1,82 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+namespace QuavaVan.Tests
+{
+    // The map's select-level page, opened by the map's switch button: an entry a mode's map, open as
+    // the server's syncs give the mode, and a back to the normal map.
+    [Collection("StandIn")]
+    public class SelectLevelTests
+    {
+        // The map's switch button opens the select-level page in place of the map.
+        static GameObject OpenSelectLevel()
+        {
+            Assert.True(Boot.Until(() => GameObject.Find("SwitchMapButton") != null));
+            Boot.Frames(40);
+            Boot.Tap(GameObject.Find("SwitchMapButton"));
+            GameObject page = null;
+            Assert.True(Boot.Until(() => (page = GameObject.Find("SelectLevelSroller(Clone)")) != null && GameObject.Find("SwitchMapButton") == null));
+            Boot.Frames(2);
+            return page;
+        }
+
+        static int End() { return (int)DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds(); }
+
+        // Each mode's entry, its sync of the mode's state, closed (0) or open (1), as the server pushes it (none: always open), and the first map id of its maps.
+        public static TheoryData<string, int, Func<byte, byte[]>, int> Modes()
+        {
+            return new TheoryData<string, int, Func<byte, byte[]>, int>
+            {
+                { "SpecialMapEntry", 0, null, 101 },
+                { "PurchaseLevelEntry", 0, null, 700 },
+                { "InsideWorldEntry", 187, open => Boot.Body(w => { w.WriteShort(1); w.WriteByte(open); w.WriteByte(0); w.WriteInt(End()); w.WriteInt(0); w.WriteInt(0); w.WriteByte(1); w.WriteByte(0); w.WriteShort(0); w.WriteInt(0); w.WriteShort(0); w.WriteShort(0); w.WriteShort(0); }), 200 },
+                { "RunRunRunEntry", 225, open => Boot.Body(w => { w.WriteByte(0); w.WriteByte(open); w.WriteInt(End()); w.WriteInt(0); w.WriteInt(0); w.WriteShort(0); w.WriteShort(0); }), 300 },
+                { "HauntedHouseEntry", 225, open => Boot.Body(w => { w.WriteByte(1); w.WriteByte(open); w.WriteInt(End()); w.WriteInt(0); w.WriteInt(0); w.WriteShort(0); w.WriteShort(0); }), 400 },
+                // The faction battle's sign-up (1); the player's faction sync (230) gives no side.
+                { "FactionBattleEntry", 229, open => Boot.Body(w => { w.WriteByte(open); for (int i = 0; i < 52; i++) w.WriteByte(0); }), 500 },
+                { "DeepSeaEntry", 257, open => Boot.Body(w => { w.WriteByte(open); w.WriteInt(End()); w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); w.WriteByte(0); w.WriteShort(0); w.WriteShort(0); }), 600 },
+                { "CarnivalEntry", 288, open => Boot.Body(w => { w.WriteByte(open); w.WriteInt(End()); w.WriteInt(0); w.WriteByte(1); w.WriteInt(0); w.WriteShort(0); w.WriteShort(0); }), 650 },
+            };
+        }
+
+        [Theory]
+        [MemberData(nameof(Modes))]
+        public void EachModesEntryOpensItsMapWhileTheModeIsOpenAndThePagesBackReturnsToTheNormalMap(string entry, int sync, Func<byte, byte[]> state, int mapId)
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.ToMainMenu();
+                if (entry == "FactionBattleEntry")
+                    boot.Server.Push(230, Boot.Body(w => { w.WriteByte(0); w.WriteInt(0); w.WriteInt(0); w.WriteByte(0); }));
+                if (sync != 0)
+                {
+                    boot.Server.Push(sync, state(0));
+                    Boot.Frames(20);
+                }
+                GameObject page = OpenSelectLevel();
+                // The mode closed, its entry shows its closed mark and a tap on it opens nothing.
+                Assert.Equal(sync != 0 ? Vector3.one : Vector3.zero, page.transform.Find(entry + "/ClosedMark").localScale);
+                Boot.Tap(page.transform.Find(entry).gameObject);
+                Boot.Frames(2);
+                Assert.Equal(sync != 0, GameObject.Find("SelectLevelSroller(Clone)") != null);
+                if (sync != 0)
+                {
+                    // The page's back returns to the normal map; the mode's sync opens it, and the page opened again shows it open.
+                    Boot.Tap(page.transform.Find("BackButton(Clone)").gameObject);
+                    Assert.True(Boot.Until(() => GameObject.Find("SelectLevelSroller(Clone)") == null && GameObject.Find("SwitchMapButton") != null));
+                    Assert.InRange(MapGeneralLogicV2.GetCurMapID(), 1, 100);
+                    boot.Server.Push(sync, state(1));
+                    Boot.Frames(20);
+                    page = OpenSelectLevel();
+                    Assert.Equal(Vector3.zero, page.transform.Find(entry + "/ClosedMark").localScale);
+                    Boot.Tap(page.transform.Find(entry).gameObject);
+                }
+                Assert.True(Boot.Until(() => GameObject.Find("SelectLevelSroller(Clone)") == null && GameObject.Find("MapView") != null));
+                Assert.InRange(MapGeneralLogicV2.GetCurMapID(), mapId, mapId + 49);
+                // The faction map asks a player of no side to choose one.
+                Assert.Equal(entry == "FactionBattleEntry", GameObject.FindWithTag("FactionChooseDialog") != null);
+            }
+        }
+    }
+}
