@@ -474,8 +474,12 @@ namespace QuavaVan
             UpButtonDisableImageEffect();
         }
 
+        /// <summary>
+        /// Grey look, and no touches are taken, as the look implies.
+        /// </summary>
         public void SetButtonToGrayButton()
         {
+            SetCantProcess();
             UpButtonDisableImageEffect();
         }
 

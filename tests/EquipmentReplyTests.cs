@@ -9,7 +9,7 @@ namespace QuavaVan.Tests
     {
         // One item of a bag sync, as SyncPackDataPacket reads it: its type, item id, uid, level,
         // then no master, favourite, lock or special properties.
-        static void Item(WriteStream w, int type, int mid, int uid, int level)
+        internal static void Item(WriteStream w, int type, int mid, int uid, int level)
         {
             w.WriteByte((byte)type);
             w.WriteInt(mid);
@@ -99,7 +99,7 @@ namespace QuavaVan.Tests
         }
 
         // The detail page saved the bag in the local profile: later tests start from none.
-        static void ForgetSavedBag()
+        internal static void ForgetSavedBag()
         {
             EquipmentGeneralLogic.Clear();
             EquipmentGeneralLogic.Save();

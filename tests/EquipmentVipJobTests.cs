@@ -1,0 +1,105 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace QuavaVan.Tests
+{
+    // The equipment and VIP jobs from the program's start: the bag synced (59) with pistols 101, 102 and the
+    // materials 201, 202 (kinds 3001, 3002), the player's coins from the player data (57).
+    [Collection("StandIn")]
+    public class EquipmentVipJobTests
+    {
+        static void Start(Boot boot, int coins)
+        {
+            boot.ToMainMenu();
+            Boot.Frames(3);
+            Coins(boot, coins);
+            boot.Server.Push(59, Boot.Body(w =>
+            {
+                w.WriteByte(1); w.WriteShort(30); w.WriteByte(4);
+                EquipmentReplyTests.Item(w, 1, 1, 101, 1); EquipmentReplyTests.Item(w, 1, 1, 102, 1);
+                EquipmentReplyTests.Item(w, 4, 3001, 201, 1); EquipmentReplyTests.Item(w, 4, 3002, 202, 1);
+            }));
+            Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetTotalNum() == 4 && PlayerGeneralLogicV2.GetCoins() == coins));
+        }
+
+        // The player data (57): level 1, 10 stamina, no crystals, the given coins.
+        static void Coins(Boot boot, int coins)
+        {
+            boot.Server.Push(57, Boot.Body(w => { w.WriteInt(1); w.WriteShort(1); w.WriteInt(0); w.WriteShort(10); w.WriteInt(0); w.WriteInt(0); w.WriteInt(coins); w.WriteInt(0); }));
+        }
+
+        // The equipment bar's button of the given name, tapped.
+        static void TapBar(string button)
+        {
+            Boot.Tap(GameObject.FindWithTag("MainMenuTab").transform.Find("Tab1/TabUp").gameObject);
+            Assert.True(Boot.Until(() => GameObject.FindWithTag("EquipmentTopButtonScroller") != null));
+            Boot.Frames(5);
+            Boot.Tap(GameObject.FindWithTag("EquipmentTopButtonScroller").transform.Find(button + "/ButtonUp").gameObject);
+            Boot.Frames(5);
+        }
+
+        // The frames that show an item (not an empty slot), top down, then left to right.
+        static GameObject[] Items() => Object.FindObjectsOfType<Transform>()
+            .Where(t => t.name == "EmptySprite" && t.localScale == Vector3.zero).Select(t => t.parent.gameObject)
+            .OrderByDescending(g => g.transform.position.y).ThenBy(g => g.transform.position.x).ToArray();
+
+        // A tap on the button of the given name once it has come in.
+        static void TapNamed(string name)
+        {
+            GameObject found = null;
+            Assert.True(Boot.Until(() => (found = GameObject.Find(name)) != null), name);
+            Boot.Frames(20);
+            Boot.Tap(found.transform.Find("ButtonUp").gameObject);
+            Boot.Frames(5);
+        }
+
+        // The power-up page's button sends nothing while greyed (no material, then too few coins for
+        // the material picked); with coins enough it sends the power-up (61), whose reply sets the level.
+        [Fact]
+        public void ThePowerUpButtonSendsOnlyWithAMaterialAndCoinsEnough()
+        {
+            using Boot boot = new Boot();
+            boot.Server.SetReply(61, Boot.Body(w =>
+            {
+                w.WriteInt(101); w.WriteByte(1);
+                w.WriteByte(4); w.WriteShort(30); w.WriteByte(1); EquipmentReplyTests.Item(w, 1, 1, 101, 2);
+                w.WriteShort(1); w.WriteInt(201);
+            }));
+            Start(boot, 0);
+            try
+            {
+                // The first material frame opens the material box, where material 201 (the first) may
+                // be picked; the box's back rebuilds the page.
+                void MaterialBox(bool pick)
+                {
+                    Boot.Tap(Object.FindObjectsOfType<Transform>().Where(t => t.name == "EquipmentFrame(Clone)").OrderBy(t => t.position.x).First().gameObject);
+                    Assert.True(Boot.Until(() => GameObject.Find("EquipmentBoxPageManager") != null));
+                    Boot.Frames(5);
+                    if (pick) Boot.Tap(Items()[0]);
+                    TapNamed("BackButton(Clone)");
+                }
+                // The power-up box, pistol 101 (the first) and its detail page's power-up button.
+                TapBar("Power-Up");
+                Boot.Tap(Items()[0]);
+                TapNamed("FunctionButton");
+                // No material, then too few coins (0): the greyed button sends nothing.
+                TapNamed("PowerUpButton(Clone)");
+                MaterialBox(true);
+                TapNamed("PowerUpButton(Clone)");
+                Boot.Frames(10);
+                Assert.DoesNotContain(61, boot.Server.Received);
+                Coins(boot, 100000);
+                Assert.True(Boot.Until(() => PlayerGeneralLogicV2.GetCoins() == 100000));
+                MaterialBox(false);
+                TapNamed("PowerUpButton(Clone)");
+                Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetEquipment(101).GetLevel() == 2));
+                Assert.Null(EquipmentGeneralLogic.GetEquipment(201));
+            }
+            finally
+            {
+                EquipmentReplyTests.ForgetSavedBag();
+            }
+        }
+    }
+}
