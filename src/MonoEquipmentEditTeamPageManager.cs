@@ -298,8 +298,9 @@ namespace QuavaVan
             ((pageTextGameObject.GetComponent("TextMesh") as TextMesh)).text = "" + PlayerGeneralLogicV2.aaca() + " / " + 6;
 
             // Every frame below indexes this array, including the check loop, which runs over all
-            // 8 frames. The returned array needs at least 8 entries.
-            int[] equipmentMIDs                                             = EquipmentGeneralLogic.GetWeaponMIDs(PlayerGeneralLogicV2.aqpd());
+            // 8 frames. The returned array needs at least 8 entries. The frames are keyed by the
+            // slots' bag uids, which their change and view callbacks look the items up by.
+            int[] equipmentMIDs                                             = PlayerGeneralLogicV2.aqpd();
 
             // Frames are rebuilt from the current equipmentGroupGameObject on every call. After a
             // page swap they bind to the new group, not the one sliding away.

@@ -101,5 +101,49 @@ namespace QuavaVan.Tests
                 EquipmentReplyTests.ForgetSavedBag();
             }
         }
+
+        // The edit team page's slot of the given name, tapped: it opens the slot's box.
+        static void TapSlot(string slot)
+        {
+            Assert.True(Boot.Until(() => GameObject.Find("EquipmentEditTeamPageManager") != null));
+            Boot.Frames(20);
+            Boot.Tap(GameObject.Find("EditTeamFrameGroup(Clone)").transform.Find(slot).gameObject);
+            Assert.True(Boot.Until(() => GameObject.Find("EquipmentBoxPageManager") != null), slot);
+            Boot.Frames(5);
+        }
+
+        // A new team (pistol 101 in its first slot, as the team's check puts the first weapon there):
+        // the edit team page's empty second slot takes pistol 102, picked in the slot's box and equipped
+        // by its detail page's button, as the team's power cap allows; the filled first slot opens its box
+        // too, whose back returns; the page's back sends the team (141).
+        [Fact]
+        public void TheEditTeamPageEquipsTwoWeaponsAndSendsTheTeam()
+        {
+            using Boot boot = new Boot();
+            boot.Server.SetReply(141, Boot.Body(w => { w.WriteByte(0); w.WriteByte(0); }));
+            Start(boot, 0);
+            boot.Server.Push(69, Boot.Body(w => { for (int i = 0; i < 8; i++) w.WriteInt(0); }));
+            try
+            {
+                Assert.True(Boot.Until(() => PlayerGeneralLogicV2.aqpd().All(uid => uid == 0)));
+                TapBar("EditTeam");
+                Assert.Equal(new[] { 101, 0, 0 }, PlayerGeneralLogicV2.GetWeaponPosUIDs());
+                TapSlot("WeaponFrame2");
+                Boot.Tap(Items()[1]);
+                TapNamed("FunctionButton");
+                Assert.Equal(new[] { 101, 102, 0 }, PlayerGeneralLogicV2.GetWeaponPosUIDs());
+                TapSlot("WeaponFrame1");
+                TapNamed("BackButton(Clone)");
+                Assert.True(Boot.Until(() => GameObject.Find("EquipmentEditTeamPageManager") != null));
+                TapNamed("BackButton(Clone)");
+                Assert.True(Boot.Until(() => boot.Server.Received.Contains(141)));
+                Assert.Null(GameObject.FindWithTag("ExceptionAlertDialog"));
+            }
+            finally
+            {
+                EquipmentReplyTests.ForgetSavedBag();
+            }
+        }
     }
 }
+
