@@ -200,6 +200,8 @@ namespace QuavaVan.Tests
                 boot.Server.SetReply(34, new byte[] { 3 }); // refused, with the reply's result 3
                 Boot.Tap(dialog.transform.Find("Button1").gameObject);
                 Assert.True(Boot.Until(() => boot.Server.Received.Contains(33)));
+                // The add alone: the search page stays (its view button, which closes the page, stands apart).
+                Assert.NotNull(GameObject.Find("FriendSearchPageManager"));
                 // The add result dialog tells that refusal, not the text of a sent request (10116).
                 Assert.True(Boot.Until(() => GameObject.Find("AddFriendRstDialog") != null));
                 Assert.Equal("Text10162", GameObject.Find("AddFriendRstDialog/DespText").GetComponent<TextMesh>().text);
