@@ -335,13 +335,9 @@ namespace QuavaVan.Tests
 
         // The map's exchange button opens its store of two goods; the first, too dear for the coins held, only
         // brings a notice and sends nothing (the exchange, of the given type); the second is exchanged.
-        // (The exchange button stands 60 from the screen's right edge, see the carnival test: it is tapped further in and up.)
         static void ExchangeTheSecondGoodOnceTheFirstIsRefused(Boot boot, int exchange)
         {
-            GameObject button = GameObject.Find("InsideWorldExchangeButton(Clone)");
-            button.transform.position = new Vector3(300f, 100f, 150f);
-            GameObject.Find("InsideWorldStatusButton(Clone)").transform.position = new Vector3(-300f, 100f, 150f);
-            Boot.Tap(button);
+            Boot.Tap(GameObject.Find("InsideWorldExchangeButton(Clone)"));
             Assert.True(Boot.Until(() => ShopAndPetReplyTests.Named("ReceiveButton").Length == 2));
             Boot.Frames(10);
 
@@ -520,8 +516,6 @@ namespace QuavaVan.Tests
                 // The carnival map's status button asks for the reward lines; their reply opens the status panel.
                 GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().Init((int)MapGeneralLogicDataV2.MapIndexType.CARNIVAL_MAP);
                 Boot.Frames(2);
-                // The button stands 60 from the screen's right edge, which the host's touch, stretched from the menus' layout width, overshoots, over the tabs' bar; it is tapped further in and up.
-                GameObject.Find("InsideWorldStatusButton(Clone)").transform.position = new Vector3(300f, 100f, 150f);
                 Boot.Tap(GameObject.Find("InsideWorldStatusButton(Clone)"));
                 GameObject panel = null;
                 Assert.True(Boot.Until(() => (panel = GameObject.Find("GeneralStatusPanel(Clone)")) != null));
@@ -547,7 +541,6 @@ namespace QuavaVan.Tests
                 Assert.True(Boot.Until(() => CarnivalGeneralLogic.GetCurPoint() == 120));
                 GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().Init((int)MapGeneralLogicDataV2.MapIndexType.CARNIVAL_MAP);
                 Boot.Frames(2);
-                GameObject.Find("InsideWorldStatusButton(Clone)").transform.position = new Vector3(300f, 100f, 150f);
                 Boot.Tap(GameObject.Find("InsideWorldStatusButton(Clone)"));
                 GameObject panel = null;
                 Assert.True(Boot.Until(() => (panel = GameObject.Find("GeneralStatusPanel(Clone)")) != null));
@@ -562,12 +555,11 @@ namespace QuavaVan.Tests
             }
         }
 
-        // The run-run-run map's status button opens its panel (the button set further in, as in the other status button tests).
+        // The run-run-run map's status button opens its panel.
         internal static GameObject OpenTheRunRunRunPanel()
         {
             GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().Init((int)MapGeneralLogicDataV2.MapIndexType.RUN_RUN_RUN_MAP);
             Boot.Frames(2);
-            GameObject.Find("InsideWorldStatusButton(Clone)").transform.position = new Vector3(300f, 100f, 150f);
             Boot.Tap(GameObject.Find("InsideWorldStatusButton(Clone)"));
             GameObject panel = null;
             Assert.True(Boot.Until(() => (panel = GameObject.Find("RunRunRunStatusPanel(Clone)")) != null));
@@ -635,9 +627,6 @@ namespace QuavaVan.Tests
 
                 GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().Init((int)MapGeneralLogicDataV2.MapIndexType.HAUNTED_HOUSE_MAP);
                 Boot.Frames(2);
-                // Its status button and exchange button, set apart and further in, as in the other status button tests.
-                GameObject.Find("InsideWorldExchangeButton(Clone)").transform.position = new Vector3(-300f, 100f, 150f);
-                GameObject.Find("InsideWorldStatusButton(Clone)").transform.position = new Vector3(300f, 100f, 150f);
                 Boot.Tap(GameObject.Find("InsideWorldStatusButton(Clone)"));
                 GameObject panel = null;
                 Assert.True(Boot.Until(() => (panel = GameObject.Find("HauntedHouseStatusPanel(Clone)")) != null));
