@@ -203,6 +203,7 @@ namespace QuavaVan
 					VIPGeneralLogic.SetNextSexOrderRefreshTime(p.nextOrderRefreshTime);
 					VIPGeneralLogic.SetNextXBuyID(p.nextBuyId);
 					VIPGeneralLogic.SetHardRevive(p.hardRevive);
+					VIPGeneralLogic.SetVIPBonusTakenFlag(p.bonusTakenFlags);
 					break;
 				case RechargeStaminaPacket p:
 					PlayerGeneralLogicV2.aabb(p.stamina);

@@ -3,7 +3,9 @@ namespace QuavaVan
 	/// <summary>
 	/// Sent by the server as command 157: the player's VIP state as VIPGeneralLogic keeps it: level,
 	/// amount bought, rations bought, daily bonuses untaken, order refreshes used and the next
-	/// refresh's time, the next buy's id and the revives left.
+	/// refresh's time, the next buy's id and the revives left; then a count and each VIP level's
+	/// bonus flag from level 1 on (2 when its award is taken), as VIPGeneralLogic.SetVIPBonusTakenFlag
+	/// takes them.
 	/// </summary>
 	public class SyncVIPReadPacket : BaseNormalPacket
 	{
@@ -24,6 +26,7 @@ namespace QuavaVan
 		public int nextOrderRefreshTime;
 		public int nextBuyId;
 		public int hardRevive;
+		public byte[] bonusTakenFlags;
 
 		public override void toRPacket(ReadStream stream)
 		{
@@ -35,6 +38,9 @@ namespace QuavaVan
 			this.nextOrderRefreshTime = stream.ReadInt(0);
 			this.nextBuyId = stream.ReadShort(0);
 			this.hardRevive = stream.ReadShort(0);
+			this.bonusTakenFlags = new byte[stream.ReadByte(0)];
+			for (int i = 0; i < this.bonusTakenFlags.Length; i++)
+				this.bonusTakenFlags[i] = stream.ReadByte(0);
 		}
 	}
 }

@@ -30,9 +30,9 @@ namespace QuavaVan
                     m_button = new GeneralShortFunctionButton(m_frame.transform.Find("ReceiveButton"), GetAward);
                     CommonMenuUIData.SetLocalizedUILabel(m_frame.transform.Find("ReceiveButton/ButtonText"), VIP_BUTTON_GET_GIFT, CommonMenuUIData.GeneralButtonText);
                     Object.Destroy(m_frame.transform.Find("TitleText").gameObject);
-                    // When HasRecievedBonus is false, the button is hidden and labelled as already
-                    // claimed. The later return skips the title text, which is destroyed above.
-                    if (!m_vibBonusItem.HasRecievedBonus())
+                    // A bonus already received hides the button, labelled as claimed. The later
+                    // return skips the title text, which is destroyed above.
+                    if (m_vibBonusItem.HasRecievedBonus())
                     {
                         this.m_button.BecomeHidden();
                         CommonMenuUIData.SetLocalizedUILabel(m_frame.transform.Find("ReceiveButton/ButtonText"), VIP_BUTTON_GOT_GIFT, CommonMenuUIData.GeneralButtonText);

@@ -5,7 +5,8 @@ using Xunit;
 namespace QuavaVan.Tests
 {
     // The equipment and VIP jobs from the program's start: the bag synced (59) with pistols 101, 102 and the
-    // materials 201, 202 (kinds 3001, 3002), the player's coins from the player data (57).
+    // materials 201, 202 (kinds 3001, 3002), the player's coins from the player data (57), the VIP state
+    // from the VIP sync (157).
     [Collection("StandIn")]
     public class EquipmentVipJobTests
     {
@@ -144,6 +145,53 @@ namespace QuavaVan.Tests
                 EquipmentReplyTests.ForgetSavedBag();
             }
         }
+
+        // The VIP sync (157): VIP level 1 (100 bought), and the award flags of levels 1 (as given; 2 taken) and 2.
+        static byte[] Vip(byte level1) => Boot.Body(w =>
+        {
+            w.WriteByte(1); w.WriteInt(100); w.WriteShort(0); w.WriteShort(0); w.WriteShort(0); w.WriteInt(0); w.WriteShort(0); w.WriteShort(0);
+            w.WriteByte(2); w.WriteByte(level1); w.WriteByte(0);
+        });
+
+        // The text of the VIP page's award button.
+        static string Award() => GameObject.Find("ReceiveButton").transform.Find("ButtonText").GetComponent<TextMesh>().text;
+
+        // The VIP page, opened by the other bar's VIP button, and its info bar.
+        static GameObject OpenVip()
+        {
+            Boot.Tap(GameObject.FindWithTag("MainMenuTab").transform.Find("Tab4/TabUp").gameObject);
+            Assert.True(Boot.Until(() => GameObject.FindWithTag("OtherTopButtonScroller") != null));
+            Boot.Frames(5);
+            Boot.Tap(GameObject.FindWithTag("OtherTopButtonScroller").transform.Find("VIP/ButtonUp").gameObject);
+            Assert.True(Boot.Until(() => GameObject.Find("VIPDetailPageManager") != null && GameObject.Find("VIPInfoBar") != null));
+            Boot.Frames(5);
+            return GameObject.Find("VIPInfoBar");
+        }
+
+        // The VIP page, opened by the other bar's VIP button, shows the player's VIP level (1, from the
+        // VIP sync) on its bar; level 1's award row takes the award (314), whose reply shows it. The
+        // server's sync then marks it taken: once the show ends, the award's detail page opens, whose back
+        // returns to the VIP page, where the award reads taken and takes no tap.
+        [Fact]
+        public void TheVipPageShowsThePlayersLevelAndTakesAReachedAwardOnce()
+        {
+            using Boot boot = new Boot();
+            boot.Server.SetReply(314, Boot.Body(w => { w.WriteByte(0); w.WriteByte(1); }));
+            boot.ToMainMenu();
+            boot.Server.Push(157, Vip(0));
+            Assert.True(Boot.Until(() => VIPGeneralLogic.VIPLevel() == 1));
+            Assert.Equal("VIP1", OpenVip().transform.Find("VIPLevelText").GetComponent<TextMesh>().text);
+            Assert.Equal("Text10197", Award());
+            TapNamed("ReceiveButton");
+            Assert.True(Boot.Until(() => GameObject.FindWithTag("EquipmentShowAniPageManager") != null));
+            Assert.Contains(314, boot.Server.Received);
+            boot.Server.Push(157, Vip(2));
+            Assert.True(Boot.Until(() => GameObject.FindWithTag("EquipmentDetailPageManager") != null, 60));
+            TapNamed("BackButton(Clone)");
+            Assert.True(Boot.Until(() => GameObject.Find("ReceiveButton") != null));
+            Assert.Equal("Text10344", Award());
+            TapNamed("ReceiveButton");
+            Assert.Single(boot.Server.Received, 314);
+        }
     }
 }
-

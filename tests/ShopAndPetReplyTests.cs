@@ -5,8 +5,8 @@ using Xunit;
 
 namespace QuavaVan.Tests
 {
-    // The server's replies for pets, the pet explorer, the egg machine, the market, the store and
-    // VIP, set on the server stand-in and read by the program from its start on the main menu.
+    // The server's replies for pets, the pet explorer, the egg machine, the market and the store,
+    // set on the server stand-in and read by the program from its start on the main menu.
     [Collection("StandIn")]
     public class ShopAndPetReplyTests
     {
@@ -194,22 +194,6 @@ namespace QuavaVan.Tests
                     GooglePlayBilling.BillingClient.SetPaidForTest(false);
                     BankGeneralLogicV2.DeleteIapReceipt();
                 }
-            }
-        }
-
-        [Fact]
-        public void TheVIPAwardsReplyShowsTheAwardOnTheVIPPage()
-        {
-            using (Boot boot = new Boot())
-            {
-                ToMainMenu(boot);
-                Boot.Tap(GameObject.FindWithTag("MainMenuTab").transform.Find("Tab4/TabUp").gameObject);
-                Boot.Frames(2);
-                Boot.Tap(GameObject.FindWithTag("OtherTopButtonScroller").transform.Find("VIP/ButtonUp").gameObject);
-                Assert.True(Boot.Until(() => GameObject.Find("VIPDetailPageManager") != null));
-                // The server's answer to taking VIP level 1's award (its gift, item 1): taken.
-                boot.Server.Push(314, Boot.Body(w => { w.WriteByte(0); w.WriteByte(1); }));
-                Assert.True(Boot.Until(() => GameObject.FindWithTag("EquipmentShowAniPageManager") != null));
             }
         }
     }
