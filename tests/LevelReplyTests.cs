@@ -58,12 +58,17 @@ namespace QuavaVan.Tests
         // From the main menu, the bag and team synced (the pistol, uid 7) and one friend (1001, a helper):
         // a tap on stage 1's button on the map opens its detail page, whose fight button opens the helper
         // box; the friend chosen, the helper dialog's fight asks for the stage (request 5), and the map
-        // enters the level once the reply came.
-        static LevelManagerV2 EnterStageOne(Boot boot, int helper = 0)
+        // enters the level once the reply came. A stage cleared before (by the level sync) has its pause button.
+        internal static LevelManagerV2 EnterStageOne(Boot boot, int helper = 0, bool cleared = false)
         {
             boot.Server.SetReply(65, Boot.Body(w => StageOne(w, helper)));
             boot.ToMainMenu();
             Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+            if (cleared)
+            {
+                boot.Server.Push(140, Boot.Body(w => { w.WriteInt(1); w.WriteShort(1); Level(w, 1, 2); }));
+                Assert.True(Boot.Until(() => MapGeneralLogicV2.zqn((short)1).zhs(0) == 2));
+            }
             boot.Server.Push(59, Boot.Body(w =>
             {
                 w.WriteByte(1); w.WriteShort(30); w.WriteByte(1);

@@ -162,9 +162,8 @@ namespace QuavaVan.Tests
             {
                 boot.ToMainMenu();
                 Boot.Frames(3);
-                // The map's chat button opens the chat window (what its tap runs; it sits at the screen's edge).
-                GameObject.FindWithTag("ChatButton").GetComponent<MonoChatButton>().OpenChatCallBack();
-                Boot.Frames(2);
+                // The map's chat button, at the screen's left edge, opens the chat window.
+                Boot.Tap(GameObject.FindWithTag("ChatButton").transform.Find("ButtonUp").gameObject);
                 GameObject window = GameObject.FindWithTag("ChatWindow");
                 Assert.NotNull(window);
 
