@@ -141,10 +141,10 @@ namespace QuavaVan
             return GlobalVars.BUNDLE_ID;
         }
 
-        /// <summary>The query a web view page is opened with: server, player and client version.</summary>
+        /// <summary>The parameters that a web view page's query ends with (after its own): server, player and client version.</summary>
         public static string GetWebViewRequestParam()
         {
-            return "?sid=" + curServerId + "&uid=" + LanraRaGameDataV2.acqd().arep("UserID") + "&ver=" + GlobalVars.GetDocVersionString();
+            return "sid=" + curServerId + "&uid=" + LanraRaGameDataV2.acqd().arep("UserID") + "&ver=" + GlobalVars.GetDocVersionString();
         }
     }
 }
