@@ -4,8 +4,9 @@ using UnityEngine;
 namespace QuavaVan
 {
     /// <summary>
-    /// The map's stage info button; a tap opens the stage info through the callback. It is
-    /// hidden, and takes no taps, while the map has no stage to tell of.
+    /// The map's stage info button; a tap opens the stage info through the callback. Its status
+    /// marker (the AttentionMark, as the map's notice and task buttons name theirs) is hidden while
+    /// the map has stage info to tell of; the button itself is hidden, and takes no taps, by Hide.
     /// </summary>
     public class StageInfoButton : GeneralFunctionButtonBase
     {
@@ -18,17 +19,24 @@ namespace QuavaVan
 
         public void StageStatusHide()
         {
-            this._father.localScale = Vector3.zero;
-            SetCantProcess();
+            this._father.Find("AttentionMark").localScale = Vector3.zero;
         }
 
         public void StageStatusShow()
         {
+            this._father.Find("AttentionMark").localScale = Vector3.one;
+        }
+
+        public void Hide()
+        {
+            this._father.localScale = Vector3.zero;
+            SetCantProcess();
+        }
+
+        public void Show()
+        {
             this._father.localScale = Vector3.one;
             SetCanProcess();
         }
-
-        public void Hide() { StageStatusHide(); }
-        public void Show() { StageStatusShow(); }
     }
 }
