@@ -1,3 +1,5 @@
+using UnityEngine;
+
 namespace QuavaVan
 {
     /// <summary>
@@ -12,9 +14,20 @@ namespace QuavaVan
         {
         }
 
-        /// <summary>The head of one's own community opens no dialog.</summary>
+        /// <summary>
+        /// The head of one's own community opens the detail dialog of the community's badge (at its
+        /// level in the badge box, once listed), whose view button asks for the badge list to view
+        /// them all (the badge box's back in its view mode opens this dialog again).
+        /// </summary>
         public override void OnTap()
         {
+            if (GameObject.FindWithTag("ViewBadgeDetailDialog") == null)
+            {
+                int badgeId = this._community.GetApplyMID();
+                BadgeItem badge = CommunityGeneralLogic.GetBadgeBox().Find(item => item.GetBadgeMetaID() == badgeId) ?? new BadgeItem(badgeId, 1);
+                UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("MenusV2/Community/ViewBadgeDetailDialog")).name = "ViewBadgeDetailDialog";
+                GameObject.FindWithTag("ViewBadgeDetailDialog").GetComponent<MonoViewBadgeDetailDialog>().Init(badge, this._community, null, MonoViewBadgeDetailDialog.FROM_MY_COMMUNITY);
+            }
         }
 
         public override string GetName()

@@ -104,9 +104,21 @@ namespace QuavaVan
         }
 
         /// <summary>
-        /// The badge box takes what is being edited and hands it back to this page on its back.
+        /// The badge box takes what is being edited and hands it back to this page on its back. A
+        /// community's own badges (their levels) are the server's: for one being changed the list is
+        /// asked for first (GetBadgeListWritePacket), and its reply opens the box (OpenBadgeBox).
         /// </summary>
         public void BadgeCallBack()
+        {
+            if (_setupScanior == SETUP_COMMUNITY)
+            {
+                MonoNetworkManagerV2.GetInstance().SendPack(new GetBadgeListWritePacket());
+                return;
+            }
+            OpenBadgeBox();
+        }
+
+        public void OpenBadgeBox()
         {
             Destroy();
             if (GameObject.FindWithTag("BadgeBoxPageManager") == null)

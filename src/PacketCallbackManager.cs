@@ -536,6 +536,7 @@ namespace QuavaVan
 					break;
 				case GetBadgeListReadPacket p:
 					PacketCallbackManager.SetBadgeBox(p.GetBadges());
+					PacketCallbackManager.OpenBadgeBox();
 					break;
 				case ResetBadgeReadPacket p:
 					if (p.GetResult() == 0)
@@ -793,6 +794,24 @@ namespace QuavaVan
 			CommunityGeneralLogic.ymb(badges.Count);
 			if (UnityEngine.GameObject.FindWithTag("BadgeBoxPageManager") != null)
 				UnityEngine.GameObject.FindWithTag("BadgeBoxPageManager").GetComponent<MonoBadgeBoxPageManager>().ReloadDisplay();
+		}
+
+		/// <summary>
+		/// The badge list asked for to open the badge box: by the set-up page's badge button (the box
+		/// to choose the badge of the community being changed), or by the view button of my community's
+		/// badge (MonoViewBadgeDetailDialog), whose dialog gives way to the box in its view mode.
+		/// </summary>
+		private static void OpenBadgeBox()
+		{
+			if (UnityEngine.GameObject.FindWithTag("BadgeBoxPageManager") != null)
+				return;
+			if (UnityEngine.GameObject.FindWithTag("SetupCommunityPageManger") != null)
+				UnityEngine.GameObject.FindWithTag("SetupCommunityPageManger").GetComponent<MonoSetupCommunityPageManger>().OpenBadgeBox();
+			else if (UnityEngine.GameObject.FindWithTag("ViewBadgeDetailDialog") != null && UnityEngine.GameObject.FindWithTag("MyCommunityPageManager") != null)
+			{
+				UnityEngine.GameObject.FindWithTag("ViewBadgeDetailDialog").GetComponent<MonoViewBadgeDetailDialog>().Destroy();
+				UnityEngine.GameObject.FindWithTag("MyCommunityPageManager").GetComponent<MonoMyCommunityPageManager>().ViewBadgeList();
+			}
 		}
 
 		/// <summary>The upgraded badge takes the place of the one of its id in the badge box.</summary>

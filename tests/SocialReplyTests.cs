@@ -180,10 +180,10 @@ namespace QuavaVan.Tests
 
         // A community as the community replies send it: id, name, declaration, level, badge, currency,
         // name changes, experience, contribution, daily bonus count, three contributions, no members.
-        internal static void Community(WriteStream w, int id, string name)
+        internal static void Community(WriteStream w, int id, string name, int badge = 0)
         {
             w.WriteInt(id); Text(w, name); Text(w, "hi");
-            for (int i = 0; i < 10; i++) w.WriteInt(i == 0 ? 1 : 0);
+            for (int i = 0; i < 10; i++) w.WriteInt(i == 0 ? 1 : i == 1 ? badge : 0);
             w.WriteShort(0);
         }
 
