@@ -5,11 +5,26 @@ namespace QuavaVan
     /// <summary>
     /// The account page of the "other" tab: the bound user name and phone number, and the bind
     /// button, which opens the bind account dialog. It is opened to bind an account and refreshed
-    /// when a bind succeeds.
+    /// when a bind succeeds; its back returns to the other tab's bar. Opened on the title screen
+    /// (the server box's change of server, ShowEnterInterface, which only makes it) it opens for
+    /// binding at once, so the server box finds its bind dialog to show the change of server.
     /// </summary>
     public class MonoAccountPageManager : MonoBehaviour
     {
         private GeneralLongFunctionButton bindButton;
+        private BackButton backButton;
+        private bool onTitleScreen;
+
+        public void Awake()
+        {
+            GameObject buttonObject = Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset<GameObject>("MenusV2/General/BackButton")) as GameObject;
+            backButton = new BackButton(buttonObject.transform, BackCallBack);
+            onTitleScreen = GameObject.Find("IndexLoading") != null;
+            if (onTitleScreen)
+            {
+                BindAccountCallBack();
+            }
+        }
 
         public void Init()
         {
@@ -31,9 +46,22 @@ namespace QuavaVan
             {
                 return;
             }
+            backButton.TouchDetection();
             if (bindButton != null)
             {
                 bindButton.Update();
+            }
+        }
+
+        /// <summary>
+        /// Back to the other tab's bar, made only if it is not there (on the title screen there is none).
+        /// </summary>
+        public void BackCallBack()
+        {
+            Destroy();
+            if (!onTitleScreen && GameObject.Find("OtherTopBtnManager") == null)
+            {
+                Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("MenusV2/Other/OtherTopBtnManager")).name = "OtherTopBtnManager";
             }
         }
 
@@ -60,6 +88,7 @@ namespace QuavaVan
 
         public void Destroy()
         {
+            backButton.DestroyBackButton();
             if (bindButton != null)
             {
                 bindButton.Destroy();

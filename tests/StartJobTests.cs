@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -84,6 +85,37 @@ namespace QuavaVan.Tests
                 finally
                 {
                     FB.SetSignInForTest(null);
+                }
+            }
+        }
+
+        // A server chosen on an earlier start, another chosen in the title screen's server box: the change
+        // of server opens the account page for binding, whose bind dialog tells of the change.
+        [Fact]
+        public void ChangingTheServerOnTheTitleOpensTheAccountPageWithItsBindDialog()
+        {
+            int chosen = ServerGeneralLogic.getCurrentServerID();
+            using (Boot boot = new Boot())
+            {
+                FirstStart();
+                ServerGeneralLogic.SetCurrentServer(1);
+                try
+                {
+                    boot.Start();
+                    Assert.True(Boot.Until(() => GameObject.FindWithTag("ServerBoxPageManager") != null));
+                    GameObject other = GameObject.FindObjectsOfType<Transform>().First(t => t.name == "ServerFrameButton(Clone)" && t.Find("NameText").GetComponent<TextMesh>().text == "Server 2").gameObject;
+                    foreach (TouchPhase phase in new[] { TouchPhase.Began, TouchPhase.Ended })
+                    {
+                        Program.Touch(other.transform.Find("ChooseButton").position, phase);
+                        StandIn.Frame(1f / 30f);
+                    }
+                    Assert.Equal(2, ServerGeneralLogic.getCurrentServerID());
+                    Assert.NotNull(GameObject.Find("AccountPageManager"));
+                    Assert.Equal(Vector3.one, GameObject.FindWithTag("BindAccountDialog").transform.Find("ChangeServerHint").localScale);
+                }
+                finally
+                {
+                    ServerGeneralLogic.SetCurrentServer(chosen);
                 }
             }
         }
