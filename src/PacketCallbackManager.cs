@@ -88,6 +88,10 @@ namespace QuavaVan
 					break;
 				case RegisterReadPacket p:
 					RequestStatusManager.SetFinished(requestID, p.GetResult());
+					// A bind that went through keeps the channel's account as the player's: the account
+					// page, the login button and the bind reminder read its name.
+					if (p.GetResult() == 0)
+						AccountGeneralLogic.SetUserName(TheBaseAccountManager.GetInstance().GetCurrentUID());
 					break;
 				case PlayerLoginPacket _:
 					// Logged in from the title screen: on to the scene set for after it, through the loading screen.

@@ -115,9 +115,10 @@ namespace QuavaVan.Tests
 
         // The other bar's account page binds through its bind dialog: with no one signed in to the channel's
         // sign-in (the Facebook stand-in) the bind asks the server nothing; signed in, the account is
-        // registered (3) and the server's answer (4) shows the bind's success.
+        // registered (3) and the server's answer (4) shows the bind's success, after which the page shows the
+        // account bound.
         [Fact]
-        public void TheAccountPagesBindDialogBindsOnlyASignedInAccount()
+        public void TheAccountPagesBindDialogBindsOnlyASignedInAccountAndShowsItsName()
         {
             using Boot boot = new Boot();
             GameObject bar = StartMainMenu(boot);
@@ -144,10 +145,16 @@ namespace QuavaVan.Tests
                     Assert.Equal(signedIn, Boot.Until(() => GameObject.Find("BindSuccessDialog") != null, signedIn ? 10 : 1));
                     Assert.Equal(signedIn ? registers + 1 : registers, boot.Server.Received.Count(t => t == 3));
                 }
+                // The bound account is kept: the success dialog's OK shows its name on the page.
+                Assert.True(Boot.Until(() => GameObject.Find("BindSuccessDialog").GetComponent<MonoGeneralSingleButtonDialog>().IsActive()));
+                Boot.Tap(GameObject.Find("BindSuccessDialog/OkButton"));
+                Assert.True(Boot.Until(() => page.transform.Find("UserNameText").GetComponent<TextMesh>().text == "fb-user"));
+                Assert.Equal("fb-user", AccountGeneralLogic.apve());
             }
             finally
             {
                 FB.SetSignInForTest(null);
+                PlayerPrefs.DeleteKey("UserName");
             }
         }
 
