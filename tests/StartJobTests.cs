@@ -20,6 +20,7 @@ namespace QuavaVan.Tests
         static void FirstStart()
         {
             ServerGeneralLogicData.serverID = null;
+            ((System.Collections.IList)typeof(ServerGeneralLogic).GetField("serverList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
             typeof(MonoTheIndex).GetField("ONLY_AFTER_SPLASH", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
         }
 
