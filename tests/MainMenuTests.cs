@@ -100,7 +100,7 @@ namespace QuavaVan.Tests
         }
 
         // The faction sync (229): the battle's status, times, scores and level counts, then no winner.
-        static byte[] FactionSync(int status) => Boot.Body(w =>
+        internal static byte[] FactionSync(int status) => Boot.Body(w =>
         {
             w.WriteByte((byte)status); w.WriteShort(0); w.WriteInt(0); w.WriteInt(0);
             w.WriteInt(0); w.WriteLong(0); w.WriteInt(0); w.WriteLong(0); w.WriteByte(0); w.WriteInt(0);
@@ -108,8 +108,9 @@ namespace QuavaVan.Tests
             w.WriteByte(0);
         });
 
-        // While the faction battle's sign-up is open, the faction map (back from the faction's menu bar) asks a
-        // player of no side to choose one; a player who has a side is not asked.
+        // While the faction battle's sign-up is open, the faction map (its entry on the select-level page; then
+        // back from the faction's menu bar, which its status panel's rank button opens) asks a player of no side
+        // to choose one; a player who has a side is not asked.
         [Fact]
         public void TheFactionMapDuringSignUpOpensTheFactionChooseDialogForAPlayerOfNoSide()
         {
@@ -123,14 +124,13 @@ namespace QuavaVan.Tests
                     boot.Server.Push(230, Boot.Body(w => { w.WriteByte((byte)side); w.WriteInt(0); w.WriteInt(0); w.WriteByte(0); }));
                     boot.Server.Push(229, FactionSync(1));
                     Assert.True(Boot.Until(() => FactionBattleGeneralLogic.GetClientFactionBattleStatus() == FactionBattleStatus.BATTLE_STATUS_SIGNUP_STARTED && (int)FactionBattleGeneralLogic.GetSignedUpFactionID() == side));
-                    Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
-                    GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadFactionBattleStatusPanel();
-                    Boot.Frames(2);
-                    GameObject panel = GameObject.Find("FactionBattleStatusPanel(Clone)");
+                    if (side == 1)
+                        SpecialModeTests.OpenModeMap("FactionBattleEntry");
+                    GameObject panel = SpecialModeTests.OpenStatusPanel("FactionBattleStatusPanel(Clone)");
                     Boot.Tap(panel.transform.Find("ShowRankButton").gameObject);
-                    GameObject bar = null;
-                    Assert.True(Boot.Until(() => (bar = GameObject.Find("FactionBattleMenuBar")) != null));
-                    bar.GetComponent<MonoFactionBattleMenuBar>().BackCallBack();
+                    Assert.True(Boot.Until(() => GameObject.Find("FactionBattleMenuBar") != null));
+                    Boot.Frames(10);
+                    Boot.Tap(GameObject.Find("BackButton(Clone)"));
                     Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null && GameObject.Find("FactionBattleMenuBar") == null));
                     Boot.Frames(3);
                     Assert.True((GameObject.FindWithTag("FactionChooseDialog") != null) == (side == 0), "choose dialog for side " + side);

@@ -10,7 +10,7 @@ namespace QuavaVan.Tests
     public class SelectLevelTests
     {
         // The map's switch button opens the select-level page in place of the map.
-        static GameObject OpenSelectLevel()
+        internal static GameObject OpenSelectLevel()
         {
             Assert.True(Boot.Until(() => GameObject.Find("SwitchMapButton") != null));
             Boot.Frames(40);

@@ -43,6 +43,35 @@ namespace QuavaVan.Tests
             return rows;
         }
 
+        // The map's switch button, then the mode's entry on the select-level page, opens the mode's map.
+        internal static void OpenModeMap(string entry)
+        {
+            Boot.Tap(SelectLevelTests.OpenSelectLevel().transform.Find(entry).gameObject);
+            Assert.True(Boot.Until(() => GameObject.Find("SelectLevelSroller(Clone)") == null && GameObject.Find("MapView") != null));
+            Boot.Frames(40);
+        }
+
+        // The special map (its entry), paged with its right arrow to the given map.
+        internal static void OpenSpecialMap(int mapId)
+        {
+            OpenModeMap("SpecialMapEntry");
+            for (int i = 0; i < 10 && MapGeneralLogicV2.GetMainWorldMapID() != mapId; i++)
+            {
+                Boot.Tap(GameObject.Find("RightArrowButton"));
+                Boot.Frames(40);
+            }
+        }
+
+        // A mode's map's status button opens its status panel, of the given name.
+        internal static GameObject OpenStatusPanel(string name)
+        {
+            Boot.Tap(GameObject.Find("InsideWorldStatusButton(Clone)"));
+            GameObject panel = null;
+            Assert.True(Boot.Until(() => (panel = GameObject.Find(name)) != null));
+            Boot.Frames(2);
+            return panel;
+        }
+
         [Fact]
         public void TheInsideWorldPanelShowsTheSyncedScoreAndRankAndItsRankBoxListsTheRepliedRows()
         {
@@ -64,9 +93,8 @@ namespace QuavaVan.Tests
                 boot.Server.Push(243, Boot.Body(w => { w.WriteInt(7); w.WriteInt(50); }));
                 Assert.True(Boot.Until(() => InsideWorldGeneralLogic.GetMyWorldLineRank() == 7));
 
-                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadInsideWorldStatusPanel();
-                Boot.Frames(2);
-                GameObject panel = GameObject.Find("InsideWorldStatusPanel(Clone)");
+                OpenModeMap("InsideWorldEntry");
+                GameObject panel = OpenStatusPanel("InsideWorldStatusPanel(Clone)");
                 Assert.EndsWith(":7", Label(panel, "RankLabel"));
                 Assert.EndsWith(":4321", Label(panel, "ScoreLabel"));
 
@@ -90,9 +118,8 @@ namespace QuavaVan.Tests
                 boot.Server.SetReply(222, Boot.Body(w => { w.WriteByte((byte)RankInfoType.BattleRank); w.WriteShort(1); w.WriteInt(1); w.WriteShort(2); RewardLine(w, 1, 1, 1, 1); RewardLine(w, 2, 2, 1, 2); }));
                 boot.ToMainMenu();
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
-                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadInsideWorldStatusPanel();
-                Boot.Frames(2);
-                GameObject panel = GameObject.Find("InsideWorldStatusPanel(Clone)");
+                OpenModeMap("InsideWorldEntry");
+                GameObject panel = OpenStatusPanel("InsideWorldStatusPanel(Clone)");
                 Boot.Tap(panel.transform.Find("ShowAwardButton").gameObject);
                 Assert.True(Boot.Until(() => GameObject.Find("InsideWorldRankRewardBoxPageManager") != null && ShopAndPetReplyTests.Named("RewardFrame(Clone)").Length == 2));
                 Assert.Contains(221, boot.Server.Received);
@@ -121,13 +148,14 @@ namespace QuavaVan.Tests
                 }));
                 boot.ToMainMenu();
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+                // The battle's sign-up (its map's entry open), the player's side (white) and points, and rank.
+                boot.Server.Push(229, MainMenuTests.FactionSync(1));
                 boot.Server.Push(230, Boot.Body(w => { w.WriteByte(1); w.WriteInt(640); w.WriteInt(3); w.WriteByte(0); }));
                 boot.Server.Push(253, Boot.Body(w => { w.WriteInt(3); w.WriteInt(10); }));
                 Assert.True(Boot.Until(() => FactionBattleGeneralLogic.GetUserRank() == 3));
 
-                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadFactionBattleStatusPanel();
-                Boot.Frames(2);
-                GameObject panel = GameObject.Find("FactionBattleStatusPanel(Clone)");
+                OpenModeMap("FactionBattleEntry");
+                GameObject panel = OpenStatusPanel("FactionBattleStatusPanel(Clone)");
                 Assert.EndsWith(":3", Label(panel, "RankLabel"));
                 Assert.EndsWith(":640", Label(panel, "ScoreLabel"));
 
@@ -152,14 +180,15 @@ namespace QuavaVan.Tests
                 }));
                 boot.ToMainMenu();
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+                // The battle's sign-up (its map's entry open), the player's side (white) and points, and rank.
+                boot.Server.Push(229, MainMenuTests.FactionSync(1));
                 boot.Server.Push(230, Boot.Body(w => { w.WriteByte(1); w.WriteInt(640); w.WriteInt(3); w.WriteByte(0); }));
                 boot.Server.Push(253, Boot.Body(w => { w.WriteInt(3); w.WriteInt(10); }));
                 Assert.True(Boot.Until(() => FactionBattleGeneralLogic.GetUserRank() == 3));
 
                 // The faction panel's award button opens the faction bar on its reward tab, whose box asks for the lists.
-                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadFactionBattleStatusPanel();
-                Boot.Frames(2);
-                GameObject panel = GameObject.Find("FactionBattleStatusPanel(Clone)");
+                OpenModeMap("FactionBattleEntry");
+                GameObject panel = OpenStatusPanel("FactionBattleStatusPanel(Clone)");
                 Boot.Tap(panel.transform.Find("ShowAwardButton").gameObject);
                 GameObject box = null;
                 Assert.True(Boot.Until(() => (box = GameObject.Find("FactionBattleRankRewardBoxPageManager")) != null && FactionBattleGeneralLogic.GetRewardList(FactionRewardType.WIN_RANK) != null));
@@ -215,22 +244,16 @@ namespace QuavaVan.Tests
                 }));
                 boot.ToMainMenu();
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
-                // The boss of map 108, open, and the player's standing: score 5000; then the player's rank, 4.
-                boot.Server.Push(182, Boot.Body(w =>
-                {
-                    w.WriteInt(0); w.WriteByte(0); w.WriteByte(1); w.WriteByte(1); w.WriteShort(0);
-                    w.WriteInt(0); w.WriteInt(0); w.WriteInt(0);
-                    w.WriteShort(1); w.WriteInt(0); w.WriteShort(1); w.WriteInt(0); w.WriteShort(0);
-                    w.WriteShort(1); w.WriteShort(0); w.WriteInt(108);
-                    w.WriteInt(0); w.WriteInt(0); w.WriteByte(0); w.WriteInt(5000); w.WriteInt(0); w.WriteInt(0); w.WriteInt(0);
-                }));
+                // The boss of map 108, open, and the player's standing: score 5000 (also the reply to the boss page's ask); then the player's rank, 4.
+                boot.Server.SetReply(182, BossSync(1, 5000));
+                boot.Server.Push(182, BossSync(1, 5000));
                 // With it the reward lines of rank 4 (two rewards) and of the next rank (one).
                 boot.Server.Push(259, Boot.Body(w => { w.WriteInt(4); w.WriteInt(10); w.WriteShort(1); RewardLine(w, 1, 0, 2, 1); w.WriteShort(1); RewardLine(w, 2, 0, 1, 1); }));
                 Assert.True(Boot.Until(() => WorldBossGeneralLogic.HasBossItem() && WorldBossGeneralLogic.GetWorldBossUserRank() == 4));
 
-                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadWorldBossStatusPanel();
-                Boot.Frames(2);
-                GameObject panel = GameObject.Find("WorldBossPanel(Clone)");
+                OpenSpecialMap(0x6c);
+                CloseBossHint();
+                GameObject panel = OpenStatusPanel("WorldBossPanel(Clone)");
                 Assert.EndsWith(":4", Label(panel, "RankLabel"));
                 Assert.EndsWith(":5000", Label(panel, "ScoreLabel"));
                 // Its award tab shows the rewards of the player's rank.
@@ -272,13 +295,14 @@ namespace QuavaVan.Tests
                 }));
                 boot.ToMainMenu();
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+                boot.Server.SetReply(182, BossSync(1, 5000));
                 boot.Server.Push(182, BossSync(1, 5000));
                 Assert.True(Boot.Until(() => WorldBossGeneralLogic.HasBossItem()));
 
                 // The boss panel's award button opens the rank bar on its reward page, whose box asks for the rewards.
-                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadWorldBossStatusPanel();
-                Boot.Frames(2);
-                GameObject panel = GameObject.Find("WorldBossPanel(Clone)");
+                OpenSpecialMap(0x6c);
+                CloseBossHint();
+                GameObject panel = OpenStatusPanel("WorldBossPanel(Clone)");
                 Boot.Tap(panel.transform.Find("ShowAwardButton").gameObject);
                 GameObject box = null;
                 Assert.True(Boot.Until(() => (box = GameObject.FindWithTag("WorldBossRewardBoxPageManager")) != null && WorldBossGeneralLogic.GetWorldBossRankRewardItems(WorldBossGeneralLogic.COIN_TYPE_MIRROR) != null));
@@ -369,15 +393,7 @@ namespace QuavaVan.Tests
                 boot.Server.Push(59, Boot.Body(w => { w.WriteByte(1); w.WriteShort(100); w.WriteByte(0); }));
                 Assert.True(Boot.Until(() => WorldBossGeneralLogic.GetWorldBossCoin(0) == 5 && EquipmentGeneralLogic.GetMaxPropNum() == 100));
 
-                MonoMapPageManager map = GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>();
-                map.Init((int)MapGeneralLogicDataV2.MapIndexType.SPECIAL_MAP);
-                // (The map page builds itself over its first frames and takes no taps meanwhile.)
-                Boot.Frames(40);
-                for (int i = 0; i < 10 && MapGeneralLogicV2.GetMainWorldMapID() != 0x6c; i++)
-                {
-                    map.SpecialMapRightArrowCallBack();
-                    Boot.Frames(40);
-                }
+                OpenSpecialMap(0x6c);
                 CloseBossHint();
                 ExchangeTheSecondGoodOnceTheFirstIsRefused(boot, 185);
                 Assert.True(Boot.Until(() => WorldBossGeneralLogic.GetWorldBossCoin(0) == 2 && ShopAndPetReplyTests.Named("ReceiveButton").Length == 1));
@@ -404,8 +420,7 @@ namespace QuavaVan.Tests
                 boot.Server.Push(59, Boot.Body(w => { w.WriteByte(1); w.WriteShort(100); w.WriteByte(0); }));
                 Assert.True(Boot.Until(() => InsideWorldGeneralLogic.GetHindranceCoin() == 5 && EquipmentGeneralLogic.GetMaxPropNum() == 100));
 
-                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().Init((int)MapGeneralLogicDataV2.MapIndexType.INSIDE_WORLD_MAP);
-                Boot.Frames(40);
+                OpenModeMap("InsideWorldEntry");
                 // The second is exchanged by the inside world's exchange (189, not the world boss's 185), whose reply the page waits for.
                 ExchangeTheSecondGoodOnceTheFirstIsRefused(boot, 189);
                 Assert.True(Boot.Until(() => boot.Server.Received.Contains(189) && !RequestStatusManager.vkt(20)));
@@ -436,9 +451,8 @@ namespace QuavaVan.Tests
                 boot.Server.Push(263, Boot.Body(w => { w.WriteInt(6); w.WriteInt(10); w.WriteShort(2); RewardLine(w, 1, 0, 2, 1); RewardLine(w, 2, 500, 1, 3); }));
                 Assert.True(Boot.Until(() => DeepSeaGeneralLogic.GetCurrDeepSeaScore() == 3210 && DeepSeaGeneralLogic.GetCurrDeepSeaRank() == 6));
 
-                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadDeepSeaStatusPanel();
-                Boot.Frames(2);
-                GameObject panel = GameObject.Find("DeepSeaStatusPanel(Clone)");
+                OpenModeMap("DeepSeaEntry");
+                GameObject panel = OpenStatusPanel("DeepSeaStatusPanel(Clone)");
                 Assert.EndsWith(":6", Label(panel, "RankLabel"));
                 Assert.EndsWith(":3210", Label(panel, "ScoreLabel"));
                 // Its award tab shows the rank line's rewards.
@@ -476,9 +490,8 @@ namespace QuavaVan.Tests
                 Assert.True(Boot.Until(() => DeepSeaGeneralLogic.GetCurrDeepSeaScore() == 3210));
 
                 // The panel's award button opens the deep sea bar on its rank reward tab, whose box finds no lines and asks for them.
-                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadDeepSeaStatusPanel();
-                Boot.Frames(2);
-                GameObject panel = GameObject.Find("DeepSeaStatusPanel(Clone)");
+                OpenModeMap("DeepSeaEntry");
+                GameObject panel = OpenStatusPanel("DeepSeaStatusPanel(Clone)");
                 Boot.Tap(panel.transform.Find("ShowAwardButton").gameObject);
                 Assert.True(Boot.Until(() => GameObject.Find("DeepSeaRankRewardBoxPageManager") != null && ShopAndPetReplyTests.Named("RewardFrame(Clone)").Length == 2));
                 Assert.Contains(221, boot.Server.Received);
@@ -514,11 +527,8 @@ namespace QuavaVan.Tests
                 Assert.True(Boot.Until(() => CarnivalGeneralLogic.GetCurPoint() == 120));
 
                 // The carnival map's status button asks for the reward lines; their reply opens the status panel.
-                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().Init((int)MapGeneralLogicDataV2.MapIndexType.CARNIVAL_MAP);
-                Boot.Frames(2);
-                Boot.Tap(GameObject.Find("InsideWorldStatusButton(Clone)"));
-                GameObject panel = null;
-                Assert.True(Boot.Until(() => (panel = GameObject.Find("GeneralStatusPanel(Clone)")) != null));
+                OpenModeMap("CarnivalEntry");
+                GameObject panel = OpenStatusPanel("GeneralStatusPanel(Clone)");
                 Assert.Contains(289, boot.Server.Received);
                 Assert.EndsWith(":120", Label(panel, "RankLabel"));
                 Assert.Equal(2, panel.transform.Find("AwardTabManager/AwardBackground").childCount);
@@ -539,11 +549,8 @@ namespace QuavaVan.Tests
                 int opened = (int)System.DateTimeOffset.UtcNow.AddHours(-1).ToUnixTimeSeconds();
                 boot.Server.Push(288, Boot.Body(w => { w.WriteByte(1); w.WriteInt(end); w.WriteInt(120); w.WriteByte(1); w.WriteInt(opened); w.WriteShort(0); w.WriteShort(0); }));
                 Assert.True(Boot.Until(() => CarnivalGeneralLogic.GetCurPoint() == 120));
-                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().Init((int)MapGeneralLogicDataV2.MapIndexType.CARNIVAL_MAP);
-                Boot.Frames(2);
-                Boot.Tap(GameObject.Find("InsideWorldStatusButton(Clone)"));
-                GameObject panel = null;
-                Assert.True(Boot.Until(() => (panel = GameObject.Find("GeneralStatusPanel(Clone)")) != null));
+                OpenModeMap("CarnivalEntry");
+                GameObject panel = OpenStatusPanel("GeneralStatusPanel(Clone)");
 
                 // The panel's reward button opens the reward box, which finds no lines and asks for them.
                 Boot.Tap(panel.transform.Find("Button2").gameObject);
@@ -558,12 +565,8 @@ namespace QuavaVan.Tests
         // The run-run-run map's status button opens its panel.
         internal static GameObject OpenTheRunRunRunPanel()
         {
-            GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().Init((int)MapGeneralLogicDataV2.MapIndexType.RUN_RUN_RUN_MAP);
-            Boot.Frames(2);
-            Boot.Tap(GameObject.Find("InsideWorldStatusButton(Clone)"));
-            GameObject panel = null;
-            Assert.True(Boot.Until(() => (panel = GameObject.Find("RunRunRunStatusPanel(Clone)")) != null));
-            return panel;
+            OpenModeMap("RunRunRunEntry");
+            return OpenStatusPanel("RunRunRunStatusPanel(Clone)");
         }
 
         [Fact]
@@ -625,11 +628,8 @@ namespace QuavaVan.Tests
                 boot.Server.Push(225, Boot.Body(w => { w.WriteByte(1); w.WriteByte(1); w.WriteInt(end); w.WriteInt(700); w.WriteInt(35); w.WriteShort(0); w.WriteShort(0); }));
                 Assert.True(Boot.Until(() => { try { return AdditionalStoryGeneralLogic.GetStoryCoin(AdditionalStoryType.HauntedHouse) == 35; } catch (KeyNotFoundException) { return false; } }));
 
-                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().Init((int)MapGeneralLogicDataV2.MapIndexType.HAUNTED_HOUSE_MAP);
-                Boot.Frames(2);
-                Boot.Tap(GameObject.Find("InsideWorldStatusButton(Clone)"));
-                GameObject panel = null;
-                Assert.True(Boot.Until(() => (panel = GameObject.Find("HauntedHouseStatusPanel(Clone)")) != null));
+                OpenModeMap("HauntedHouseEntry");
+                GameObject panel = OpenStatusPanel("HauntedHouseStatusPanel(Clone)");
                 Assert.EndsWith("X 35", Label(panel, "CoinLabel"));
             }
         }
