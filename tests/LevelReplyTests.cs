@@ -37,12 +37,12 @@ namespace QuavaVan.Tests
         }
     
 
-        // The begin reply's body, as LevelBeginPacket reads it: stage 1 in mode 0, two waves of the
+        // The begin reply's body, as LevelBeginPacket reads it: the stage (1 unless given) in mode 0, two waves of the
         // stage's first kind, no summons, event or encounters; the player's role 1 at level 1 with no
         // gear of the friend, the helper, no pet.
-        static void StageOne(WriteStream w, int helper)
+        internal static void Stage(WriteStream w, int level, int helper)
         {
-            w.WriteShort(1); w.WriteByte(0); w.WriteByte(0);
+            w.WriteShort((short)level); w.WriteByte(0); w.WriteByte(0);
             w.WriteByte(2);
             for (int i = 0; i < 2; i++) { w.WriteByte(0); w.WriteShort(0); w.WriteByte(0); }
             w.WriteByte(0);
@@ -61,7 +61,7 @@ namespace QuavaVan.Tests
         // enters the level once the reply came. A stage cleared before (by the level sync) has its pause button.
         internal static LevelManagerV2 EnterStageOne(Boot boot, int helper = 0, bool cleared = false)
         {
-            boot.Server.SetReply(65, Boot.Body(w => StageOne(w, helper)));
+            boot.Server.SetReply(65, Boot.Body(w => Stage(w, 1, helper)));
             boot.ToMainMenu();
             Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
             if (cleared)
@@ -69,6 +69,12 @@ namespace QuavaVan.Tests
                 boot.Server.Push(140, Boot.Body(w => { w.WriteInt(1); w.WriteShort(1); Level(w, 1, 2); }));
                 Assert.True(Boot.Until(() => MapGeneralLogicV2.zqn((short)1).zhs(0) == 2));
             }
+            SyncTheBagAndAFriend(boot);
+            return PlayLevelFromTheMap(1);
+        }
+
+        internal static void SyncTheBagAndAFriend(Boot boot, int friendLevel = 10)
+        {
             boot.Server.Push(59, Boot.Body(w =>
             {
                 w.WriteByte(1); w.WriteShort(30); w.WriteByte(1);
@@ -82,20 +88,25 @@ namespace QuavaVan.Tests
                 VAR_DATA_STRING text = new VAR_DATA_STRING();
                 text.SetData(name, (short)name.Length);
                 w.WriteShort(1);
-                w.WriteInt(1001); w.WriteInt(0); w.WriteInt(0); w.WriteString(text); w.WriteInt(10); w.WriteInt(0); w.WriteByte(0); w.WriteInt(0); w.WriteByte(0);
+                w.WriteInt(1001); w.WriteInt(0); w.WriteInt(0); w.WriteString(text); w.WriteInt(friendLevel); w.WriteInt(0); w.WriteByte(0); w.WriteInt(0); w.WriteByte(0);
             }));
             Assert.True(Boot.Until(() => FriendGeneralLogicV2.GetFriendList().Count == 1));
-            return PlayStageOneFromTheMap();
         }
 
-        static LevelManagerV2 PlayStageOneFromTheMap()
+        internal static LevelManagerV2 PlayLevelFromTheMap(int levelId)
         {
-            MonoBasicLevel.levelManager = null; // a level an earlier test left
-            Vector2 place = MapGeneralLogicV2.GetLevelMetaData(1).GetPosition();
+            Vector2 place = MapGeneralLogicV2.GetLevelMetaData((short)levelId).GetPosition();
             Boot.Tap(System.Linq.Enumerable.First(GameObject.FindGameObjectsWithTag("MapLevelButton"),
                 b => b.transform.localPosition.x == place.x && b.transform.localPosition.y == place.y));
             Assert.True(Boot.Until(() => GameObject.FindWithTag("LevelDetailPageManager") != null));
-            GameObject.FindWithTag("LevelDetailPageManager").GetComponent<MonoLevelDetailPageManager>().FightCallBack();
+            return FightWithTheHelper(GameObject.FindWithTag("LevelDetailPageManager").GetComponent<MonoLevelDetailPageManager>());
+        }
+
+        // The level detail's fight opens the helper box; the friend chosen, the helper dialog's fight asks for the level.
+        internal static LevelManagerV2 FightWithTheHelper(MonoLevelDetailPageManager detail)
+        {
+            MonoBasicLevel.levelManager = null; // a level an earlier test left
+            detail.FightCallBack();
             GameObject.Find("FriendBoxPageManager").GetComponent<MonoFriendBoxPageManager>().FriendFrameButtonCallBack(1001);
             GameObject.FindWithTag("ViewFriendDetailDialog").GetComponent<MonoViewFriendDetailDialog>().Button1CallBack();
             Assert.True(Boot.Until(() => MonoBasicLevel.levelManager != null && MonoBasicLevel.levelManager.arnl().arrm() != null, 20));
@@ -208,7 +219,7 @@ namespace QuavaVan.Tests
                 // The map's after-level steps went on: it takes a level's tap again. Refused (2) the next time,
                 // the add is answered with that refusal's text and its code kept.
                 boot.Server.SetReply(34, Boot.Body(w => w.WriteByte(2)));
-                AddTheHelperAtTheEnd(boot, PlayStageOneFromTheMap(), 2, "Text10161");
+                AddTheHelperAtTheEnd(boot, PlayLevelFromTheMap(1), 2, "Text10161");
                 Assert.Equal(2, RequestStatusManager.apqn(7));
                 Vector2 place = MapGeneralLogicV2.GetLevelMetaData(1).GetPosition();
                 Boot.Tap(System.Linq.Enumerable.First(GameObject.FindGameObjectsWithTag("MapLevelButton"),

@@ -10,7 +10,7 @@ namespace QuavaVan.Tests
     [Collection("StandIn")]
     public class SpecialModeTests
     {
-        static void Text(WriteStream w, string text)
+        internal static void Text(WriteStream w, string text)
         {
             VAR_DATA_STRING s = new VAR_DATA_STRING();
             byte[] bytes = Encoding.UTF8.GetBytes(text);
@@ -312,7 +312,7 @@ namespace QuavaVan.Tests
         }
 
         // The boss page explains the world boss on its first showing (a hint dialog, once a profile), which the player closes.
-        static void CloseBossHint()
+        internal static void CloseBossHint()
         {
             Boot.Frames(2);
             GameObject hint = GameObject.FindWithTag("GeneralSingleButtonDialog");

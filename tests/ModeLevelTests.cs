@@ -1,0 +1,164 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace QuavaVan.Tests
+{
+    // One level of each mode, started from its map as a player starts it (its level button, the detail's
+    // fight, a helper) and played to its end.
+    [Collection("StandIn")]
+    public class ModeLevelTests
+    {
+        // From the main menu, with the bag and a friend (of the given level) synced and the syncs pushed
+        // that open the mode, until the mode is open; the level's begin reply hands in the given level,
+        // and its finish reply (nothing won) ends it.
+        static MonoMapPageManager ToTheMap(Boot boot, int levelId, Func<bool> modeOpen, int friendLevel, params (int type, byte[] body)[] syncs)
+        {
+            boot.Server.SetReply(65, Boot.Body(w => LevelReplyTests.Stage(w, levelId, 0)));
+            boot.Server.SetReply(66, Boot.Body(w => { w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); w.WriteByte(0); w.WriteShort(1); w.WriteInt(10); w.WriteInt(620); w.WriteInt(5); }));
+            boot.ToMainMenu();
+            Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+            LevelReplyTests.SyncTheBagAndAFriend(boot, friendLevel);
+            foreach (var (type, body) in syncs) boot.Server.Push(type, body);
+            Assert.True(Boot.Until(() => { try { return modeOpen(); } catch (KeyNotFoundException) { return false; } }));
+            return GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>();
+        }
+
+        // The map switched to the mode's map, whose level button starts the level.
+        static LevelManagerV2 EnterFromItsMap(Boot boot, int levelId, Action<MonoMapPageManager> toMap, Func<bool> modeOpen, params (int type, byte[] body)[] syncs)
+        {
+            toMap(ToTheMap(boot, levelId, modeOpen, 10, syncs));
+            Boot.Frames(40);
+            return LevelReplyTests.PlayLevelFromTheMap(levelId);
+        }
+
+        // The special map paged with its arrows to the given map (the world boss page's hint, met on the way, closed).
+        static void ToTheSpecialMap(MonoMapPageManager map, int mapId)
+        {
+            map.SwitchToSpecialMap();
+            Boot.Frames(40);
+            for (int i = 0; i < 10 && MapGeneralLogicV2.GetMainWorldMapID() != mapId; i++)
+            {
+                map.SpecialMapRightArrowCallBack();
+                Boot.Frames(40);
+            }
+            SpecialModeTests.CloseBossHint();
+        }
+
+        // Played as a player plays: the stick held forward, and toward the goal once the level has set one
+        // (the stages' waves bring no enemy), until the level finishes; it sends its finish (or the given
+        // request) and goes back to the map.
+        static void PlayToTheEnd(Boot boot, LevelManagerV2 level, int sent = 66)
+        {
+            Assert.True(Boot.Until(() => level.IsBattleStart() || level.aros()));
+            try
+            {
+                for (int i = 0; i < 1500 && !level.aros(); i++)
+                {
+                    BaseArea goal = level.arnq().GetListArea().Find(area => area is BaseDestination);
+                    Vector3 to = goal != null ? goal.GetPosition() - level.arnl().arrm().GetPosition() : Vector3.right * 100f;
+                    Input.SetAxis("Horizontal", Mathf.Abs(to.x) < 10f ? 0f : Mathf.Sign(to.x));
+                    Input.SetAxis("Vertical", Mathf.Abs(to.z) < 10f ? 0f : Mathf.Sign(to.z));
+                    Boot.Frames(1);
+                }
+            }
+            finally
+            {
+                Input.SetAxis("Horizontal", 0f);
+                Input.SetAxis("Vertical", 0f);
+            }
+            Assert.True(level.aros());
+            Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null && boot.Server.Received.Contains(sent)));
+        }
+
+        // An additional story's sync (225): the story open until a day from now.
+        static (int, byte[]) StoryOpen(AdditionalStoryType story)
+        {
+            int end = (int)DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds();
+            return (225, Boot.Body(w => { w.WriteByte((byte)story); w.WriteByte(1); w.WriteInt(end); w.WriteInt(0); w.WriteInt(0); w.WriteShort(0); w.WriteShort(0); }));
+        }
+
+        [Fact]
+        public void ARunRunRunLevelStartsFromItsMapAndIsPlayedToItsEnd()
+        {
+            using (Boot boot = new Boot())
+            {
+                LevelManagerV2 level = EnterFromItsMap(boot, 501, map => map.SwitchToRunRunRunMap(),
+                    () => AdditionalStoryGeneralLogic.IsStoryOpen(AdditionalStoryType.RunRunRun), StoryOpen(AdditionalStoryType.RunRunRun));
+                Assert.IsType<LevelDesignRunRunRun>(level.arng());
+                PlayToTheEnd(boot, level);
+                Assert.Equal(300, MapGeneralLogicV2.GetCurMapID());
+            }
+        }
+
+        [Fact]
+        public void AHauntedHouseLevelStartsFromItsMapAndIsPlayedToItsEnd()
+        {
+            using (Boot boot = new Boot())
+            {
+                LevelManagerV2 level = EnterFromItsMap(boot, 701, map => map.SwitchToHauntedHouseMap(),
+                    () => AdditionalStoryGeneralLogic.IsStoryOpen(AdditionalStoryType.HauntedHouse), StoryOpen(AdditionalStoryType.HauntedHouse));
+                Assert.IsType<LevelDesignHauntedHouseA>(level.arng());
+                PlayToTheEnd(boot, level);
+                Assert.Equal(400, MapGeneralLogicV2.GetCurMapID());
+            }
+        }
+
+        [Fact]
+        public void ACarnivalLevelStartsFromItsMapAndIsPlayedToItsEnd()
+        {
+            using (Boot boot = new Boot())
+            {
+                // The carnival, open until a day from now with one stage opened an hour ago.
+                int end = (int)DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds();
+                int opened = (int)DateTimeOffset.UtcNow.AddHours(-1).ToUnixTimeSeconds();
+                LevelManagerV2 level = EnterFromItsMap(boot, 751, map => map.SwitchToCarnivalPage(), () => CarnivalGeneralLogic.GetTotalStages() == 1,
+                    (288, Boot.Body(w => { w.WriteByte(1); w.WriteInt(end); w.WriteInt(0); w.WriteByte(1); w.WriteInt(opened); w.WriteShort(0); w.WriteShort(0); })));
+                Assert.IsType<LevelDesignTimeDriven>(level.arng());
+                PlayToTheEnd(boot, level);
+                Assert.Equal(650, MapGeneralLogicV2.GetCurMapID());
+            }
+        }
+
+        [Fact]
+        public void AFactionBattleLevelStartsFromItsMapAndIsPlayedToItsEnd()
+        {
+            using (Boot boot = new Boot())
+            {
+                // The faction battle under way (2) for an hour, each faction's level 801.
+                LevelManagerV2 level = EnterFromItsMap(boot, 801, map => map.SwitchToFactionBattleMap(), () => FactionBattleGeneralLogic.GetStatus() == FactionBattleStatus.BATTLE_STATUS_BATTLE_STARTED,
+                    (229, Boot.Body(w =>
+                    {
+                        w.WriteByte(2); w.WriteShort(0); w.WriteInt(0); w.WriteInt(3600); w.WriteInt(0); w.WriteLong(0); w.WriteInt(0); w.WriteLong(0); w.WriteByte(0); w.WriteInt(0);
+                        w.WriteShort(801); w.WriteShort(0); w.WriteShort(801); w.WriteShort(0); w.WriteShort(0); w.WriteShort(0); w.WriteByte(0);
+                    })));
+                Assert.IsType<LevelDesignFactionDefence>(level.arng());
+                PlayToTheEnd(boot, level);
+                Assert.Equal(500, MapGeneralLogicV2.GetCurMapID());
+            }
+        }
+
+        [Fact]
+        public void AWorldBossLevelStartsFromTheBossPageAndIsPlayedToItsEnd()
+        {
+            using (Boot boot = new Boot())
+            {
+                // The fox open; its page's fox button opens its level's detail, whose fight starts level 1501,
+                // which ends when the boss's fight time (20 s) is up.
+                boot.Server.SetReply(182, SpecialModeTests.BossSync(1, 5000));
+                MonoMapPageManager map = ToTheMap(boot, 1501, () => WorldBossGeneralLogic.HasBossItem(), 10, (182, SpecialModeTests.BossSync(1, 5000)));
+                ToTheSpecialMap(map, 0x6c);
+                GameObject page = null;
+                Assert.True(Boot.Until(() => (page = GameObject.Find("WorldBossPageManager")) != null));
+                Boot.Tap(page.transform.Find("BossButtonFox").gameObject);
+                Assert.True(Boot.Until(() => GameObject.Find("WorldBossLevelDetailManager") != null));
+                LevelManagerV2 level = LevelReplyTests.FightWithTheHelper(GameObject.Find("WorldBossLevelDetailManager").GetComponent<MonoLevelDetailPageManager>());
+                Assert.IsType<LevelDesignWorldBoss>(level.arng());
+                PlayToTheEnd(boot, level);
+                Assert.Equal(0x6c, MapGeneralLogicV2.GetCurMapID());
+            }
+        }
+    }
+}
