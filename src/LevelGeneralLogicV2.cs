@@ -68,7 +68,7 @@ namespace QuavaVan
 
 		private static int[] TopMonstersId_1_To_3;
 
-		private static EncounterData[] MissionEncounterData;
+		private static EncounterData[] MissionEncounterData = new EncounterData[0];
 
 		private static bool needCheatCheck;
 
@@ -2029,7 +2029,12 @@ namespace QuavaVan
         /// <summary>Items that replace the level data's own items, each put in a random wave.</summary>
         private static int[] replacedItems = new int[0];
 
-        public static void SetLevelId(int p_levelId) { CurrentLevelID = p_levelId; }
+        // A level entered without the begin reply (a PvP fight): its type is read from the level metadata, as InitInfo reads it.
+        public static void SetLevelId(int p_levelId)
+        {
+            CurrentLevelID = p_levelId;
+            CurrentLevelType = MapGeneralLogicDataV2.AllLevelMeta[p_levelId].GetLevelType();
+        }
         public static bool aqhq() { return CurrentLevelID == PvPLevelId; }
         public static bool aqin() { return useStaminaSaved; }
         public static int zou() { return staminaCost; }
@@ -2163,9 +2168,17 @@ namespace QuavaVan
         public static int GetEventRank() { return eventRank; }
         public static int GetCarnivalRank() { return carnivalRank; }
         // The opponent or helper a friend fight is started with (the friend detail dialog sets it);
-        // the level end page names a helper who is not a friend by it.
+        // the level end page names a helper who is not a friend by it. Its id, level and gear (as its
+        // equipment slots hold them) stand as the level's ally until the begin reply gives them; a PvP
+        // fight has no begin reply, so its rival is this one (and its result is committed against it).
         private static string levelAnonName;
-        public static void SetLevelAnonInfo(int playerId, int level, int[] equipmentIds, string name) { levelAnonName = name; }
+        public static void SetLevelAnonInfo(int playerId, int level, int[] equipmentIds, string name)
+        {
+            levelAnonName = name;
+            int[] gear = new int[8];
+            Array.Copy(equipmentIds, gear, Math.Min(gear.Length, equipmentIds.Length));
+            InitPlayerAndPetInfo(PlayerCharacterType, level, gear, new int[7], new int[7], null, null, playerId, null);
+        }
         public static string GetHelperName() { return levelAnonName; }
         // The player's stamina count and profile border (equipped emblem) as the friend fight
         // started, kept with the level (nothing in the level reads them).

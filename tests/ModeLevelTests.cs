@@ -7,7 +7,7 @@ using Xunit;
 namespace QuavaVan.Tests
 {
     // One level of each mode, started from its map as a player starts it (its level button, the detail's
-    // fight, a helper) and played to its end.
+    // fight, a helper; the PvP map's rivals button and a rival) and played to its end.
     [Collection("StandIn")]
     public class ModeLevelTests
     {
@@ -158,6 +158,38 @@ namespace QuavaVan.Tests
                 Assert.IsType<LevelDesignWorldBoss>(level.arng());
                 PlayToTheEnd(boot, level);
                 Assert.Equal(0x6c, MapGeneralLogicV2.GetCurMapID());
+            }
+        }
+
+        [Fact]
+        public void APvPLevelStartsFromThePvPMapAndIsPlayedToItsEndAndCommitted()
+        {
+            using (Boot boot = new Boot())
+            {
+                // No fight logged yet; the committed fight's reply: the rival, won, now.
+                boot.Server.SetReply(171, Boot.Body(w => w.WriteShort(0)));
+                boot.Server.SetReply(169, Boot.Body(w => { w.WriteInt(1001); SpecialModeTests.Text(w, "Ann"); w.WriteByte(1); w.WriteInt(1700000000); }));
+                // A friend of level 30, a rival the PvP box lists; the player at level 30, at which the PvP map opens.
+                MonoMapPageManager map = ToTheMap(boot, 200, () => PlayerGeneralLogicV2.GetPlayerLevel() == 30, 30,
+                    (57, Boot.Body(w => { w.WriteInt(99); w.WriteShort(30); w.WriteInt(0); w.WriteShort(10); w.WriteInt(0); w.WriteInt(100); w.WriteInt(100); w.WriteInt(0); })));
+                ToTheSpecialMap(map, 0x6a);
+                // The PvP map's friends button opens the rivals box; the rival chosen, the dialog's fight enters
+                // the PvP level (200) with no request.
+                MonoBasicLevel.levelManager = null;
+                Boot.Tap(UnityEngine.Object.FindObjectsOfType<Transform>().First(t => t.name == "PvPLevelButton(Clone)" && t.localPosition.x == MapGeneralLogicDataV2.wzt[0]).gameObject);
+                Assert.True(Boot.Until(() => GameObject.Find("FriendBoxPageManager") != null));
+                GameObject.Find("FriendBoxPageManager").GetComponent<MonoFriendBoxPageManager>().FriendFrameButtonCallBack(1001);
+                GameObject.FindWithTag("ViewFriendDetailDialog").GetComponent<MonoViewFriendDetailDialog>().Button1CallBack();
+                Assert.True(Boot.Until(() => MonoBasicLevel.levelManager != null && MonoBasicLevel.levelManager.arnl().arrm() != null, 20));
+                LevelManagerV2 level = MonoBasicLevel.levelManager;
+                // Its type is its level's (10), whatever level was played before: its stage with the wave design.
+                Assert.True(level.arpf());
+                Assert.IsType<LevelDesignV3B>(level.arng());
+                Assert.DoesNotContain(65, boot.Server.Received);
+                PlayToTheEnd(boot, level, 168);
+                // The result is committed against the rival chosen, whose fight the log now lists; the PvP map shows the end.
+                Assert.Equal(1001, LevelGeneralLogicV2.znq());
+                Assert.True(Boot.Until(() => PvPGeneralLogic.GetLog().Exists(fight => fight.RivalId == 1001 && fight.Won) && GameObject.Find("PvPEndDialog") != null));
             }
         }
     }
