@@ -6,15 +6,16 @@ using Xunit;
 
 namespace QuavaVan.Tests
 {
-    // One level of each mode, started from its map as a player starts it (its level button, the detail's
-    // fight, a helper; the PvP map's rivals button and a rival) and played to its end.
+    // One level of each mode, started from its map (reached through the map's select-level page) as a player
+    // starts it (its level button, the detail's fight, a helper; the PvP map's rivals button and a rival) and
+    // played to its end.
     [Collection("StandIn")]
     public class ModeLevelTests
     {
         // From the main menu, with the bag and a friend (of the given level) synced and the syncs pushed
         // that open the mode, until the mode is open; the level's begin reply hands in the given level,
         // and its finish reply (nothing won) ends it.
-        static MonoMapPageManager ToTheMap(Boot boot, int levelId, Func<bool> modeOpen, int friendLevel, params (int type, byte[] body)[] syncs)
+        static void ToTheMap(Boot boot, int levelId, Func<bool> modeOpen, int friendLevel, params (int type, byte[] body)[] syncs)
         {
             boot.Server.SetReply(65, Boot.Body(w => LevelReplyTests.Stage(w, levelId, 0)));
             boot.Server.SetReply(66, Boot.Body(w => { w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); w.WriteByte(0); w.WriteShort(1); w.WriteInt(10); w.WriteInt(620); w.WriteInt(5); }));
@@ -23,25 +24,31 @@ namespace QuavaVan.Tests
             LevelReplyTests.SyncTheBagAndAFriend(boot, friendLevel);
             foreach (var (type, body) in syncs) boot.Server.Push(type, body);
             Assert.True(Boot.Until(() => { try { return modeOpen(); } catch (KeyNotFoundException) { return false; } }));
-            return GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>();
         }
 
-        // The map switched to the mode's map, whose level button starts the level.
-        static LevelManagerV2 EnterFromItsMap(Boot boot, int levelId, Action<MonoMapPageManager> toMap, Func<bool> modeOpen, params (int type, byte[] body)[] syncs)
+        // The map's switch button opens the select-level page, whose entry opens the mode's map.
+        static void ToTheModesMap(string entry)
         {
-            toMap(ToTheMap(boot, levelId, modeOpen, 10, syncs));
+            Boot.Tap(SelectLevelTests.OpenSelectLevel().transform.Find(entry).gameObject);
+            Assert.True(Boot.Until(() => GameObject.Find("SelectLevelSroller(Clone)") == null && GameObject.Find("MapView") != null));
             Boot.Frames(40);
+        }
+
+        // The mode's map, whose level button starts the level.
+        static LevelManagerV2 EnterFromItsMap(Boot boot, int levelId, string entry, Func<bool> modeOpen, params (int type, byte[] body)[] syncs)
+        {
+            ToTheMap(boot, levelId, modeOpen, 10, syncs);
+            ToTheModesMap(entry);
             return LevelReplyTests.PlayLevelFromTheMap(levelId);
         }
 
-        // The special map paged with its arrows to the given map (the world boss page's hint, met on the way, closed).
-        static void ToTheSpecialMap(MonoMapPageManager map, int mapId)
+        // The special map paged with its right arrow to the given map (the world boss page's hint, met on the way, closed).
+        static void ToTheSpecialMap(int mapId)
         {
-            map.SwitchToSpecialMap();
-            Boot.Frames(40);
+            ToTheModesMap("SpecialMapEntry");
             for (int i = 0; i < 10 && MapGeneralLogicV2.GetMainWorldMapID() != mapId; i++)
             {
-                map.SpecialMapRightArrowCallBack();
+                Boot.Tap(GameObject.Find("RightArrowButton"));
                 Boot.Frames(40);
             }
             SpecialModeTests.CloseBossHint();
@@ -85,7 +92,7 @@ namespace QuavaVan.Tests
         {
             using (Boot boot = new Boot())
             {
-                LevelManagerV2 level = EnterFromItsMap(boot, 501, map => map.SwitchToRunRunRunMap(),
+                LevelManagerV2 level = EnterFromItsMap(boot, 501, "RunRunRunEntry",
                     () => AdditionalStoryGeneralLogic.IsStoryOpen(AdditionalStoryType.RunRunRun), StoryOpen(AdditionalStoryType.RunRunRun));
                 Assert.IsType<LevelDesignRunRunRun>(level.arng());
                 PlayToTheEnd(boot, level);
@@ -98,7 +105,7 @@ namespace QuavaVan.Tests
         {
             using (Boot boot = new Boot())
             {
-                LevelManagerV2 level = EnterFromItsMap(boot, 701, map => map.SwitchToHauntedHouseMap(),
+                LevelManagerV2 level = EnterFromItsMap(boot, 701, "HauntedHouseEntry",
                     () => AdditionalStoryGeneralLogic.IsStoryOpen(AdditionalStoryType.HauntedHouse), StoryOpen(AdditionalStoryType.HauntedHouse));
                 Assert.IsType<LevelDesignHauntedHouseA>(level.arng());
                 PlayToTheEnd(boot, level);
@@ -114,7 +121,7 @@ namespace QuavaVan.Tests
                 // The carnival, open until a day from now with one stage opened an hour ago.
                 int end = (int)DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds();
                 int opened = (int)DateTimeOffset.UtcNow.AddHours(-1).ToUnixTimeSeconds();
-                LevelManagerV2 level = EnterFromItsMap(boot, 751, map => map.SwitchToCarnivalPage(), () => CarnivalGeneralLogic.GetTotalStages() == 1,
+                LevelManagerV2 level = EnterFromItsMap(boot, 751, "CarnivalEntry", () => CarnivalGeneralLogic.GetTotalStages() == 1,
                     (288, Boot.Body(w => { w.WriteByte(1); w.WriteInt(end); w.WriteInt(0); w.WriteByte(1); w.WriteInt(opened); w.WriteShort(0); w.WriteShort(0); })));
                 Assert.IsType<LevelDesignTimeDriven>(level.arng());
                 PlayToTheEnd(boot, level);
@@ -128,7 +135,7 @@ namespace QuavaVan.Tests
             using (Boot boot = new Boot())
             {
                 // The faction battle under way (2) for an hour, each faction's level 801.
-                LevelManagerV2 level = EnterFromItsMap(boot, 801, map => map.SwitchToFactionBattleMap(), () => FactionBattleGeneralLogic.GetStatus() == FactionBattleStatus.BATTLE_STATUS_BATTLE_STARTED,
+                LevelManagerV2 level = EnterFromItsMap(boot, 801, "FactionBattleEntry", () => FactionBattleGeneralLogic.GetStatus() == FactionBattleStatus.BATTLE_STATUS_BATTLE_STARTED,
                     (229, Boot.Body(w =>
                     {
                         w.WriteByte(2); w.WriteShort(0); w.WriteInt(0); w.WriteInt(3600); w.WriteInt(0); w.WriteLong(0); w.WriteInt(0); w.WriteLong(0); w.WriteByte(0); w.WriteInt(0);
@@ -148,8 +155,8 @@ namespace QuavaVan.Tests
                 // The fox open; its page's fox button opens its level's detail, whose fight starts level 1501,
                 // which ends when the boss's fight time (20 s) is up.
                 boot.Server.SetReply(182, SpecialModeTests.BossSync(1, 5000));
-                MonoMapPageManager map = ToTheMap(boot, 1501, () => WorldBossGeneralLogic.HasBossItem(), 10, (182, SpecialModeTests.BossSync(1, 5000)));
-                ToTheSpecialMap(map, 0x6c);
+                ToTheMap(boot, 1501, () => WorldBossGeneralLogic.HasBossItem(), 10, (182, SpecialModeTests.BossSync(1, 5000)));
+                ToTheSpecialMap(0x6c);
                 GameObject page = null;
                 Assert.True(Boot.Until(() => (page = GameObject.Find("WorldBossPageManager")) != null));
                 Boot.Tap(page.transform.Find("BossButtonFox").gameObject);
@@ -170,9 +177,9 @@ namespace QuavaVan.Tests
                 boot.Server.SetReply(171, Boot.Body(w => w.WriteShort(0)));
                 boot.Server.SetReply(169, Boot.Body(w => { w.WriteInt(1001); SpecialModeTests.Text(w, "Ann"); w.WriteByte(1); w.WriteInt(1700000000); }));
                 // A friend of level 30, a rival the PvP box lists; the player at level 30, at which the PvP map opens.
-                MonoMapPageManager map = ToTheMap(boot, 200, () => PlayerGeneralLogicV2.GetPlayerLevel() == 30, 30,
+                ToTheMap(boot, 200, () => PlayerGeneralLogicV2.GetPlayerLevel() == 30, 30,
                     (57, Boot.Body(w => { w.WriteInt(99); w.WriteShort(30); w.WriteInt(0); w.WriteShort(10); w.WriteInt(0); w.WriteInt(100); w.WriteInt(100); w.WriteInt(0); })));
-                ToTheSpecialMap(map, 0x6a);
+                ToTheSpecialMap(0x6a);
                 // The PvP map's friends button opens the rivals box; the rival chosen, the dialog's fight enters
                 // the PvP level (200) with no request.
                 MonoBasicLevel.levelManager = null;
