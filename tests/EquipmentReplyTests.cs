@@ -4,7 +4,8 @@ using Xunit;
 namespace QuavaVan.Tests
 {
     // The bag as the server's replies give it: the bag sync (59) fills it and names its capacity; the
-    // sell (304), power-up (61) and evolve (62) replies change it, from the pages that send them.
+    // power-up (61) and evolve (62) replies change it, from the pages that send them (the sell's and the
+    // break down's, tapped from their boxes, in EquipmentTapTests).
     public class EquipmentReplyTests
     {
         // One item of a bag sync, as SyncPackDataPacket reads it: its type, item id, uid, level,
@@ -59,32 +60,6 @@ namespace QuavaVan.Tests
                 Assert.Equal(40, EquipmentGeneralLogic.GetEquipmentCap());
             }
         }
-
-        [Fact]
-        public void ASellFromTheSellBoxTakesTheSoldItemsOutAndSetsTheCoins()
-        {
-            using (Boot boot = new Boot())
-            {
-                boot.Server.SetReply(304, Boot.Body(w => { w.WriteShort(1); w.WriteInt(101); w.WriteInt(777); }));
-                FillBag(boot);
-                MonoMainMenuTab tab = GameObject.FindWithTag("MainMenuTab").GetComponent<MonoMainMenuTab>();
-                tab.ChangeActiveTab(1);
-                Boot.Frames(3);
-                GameObject.Find("EquipmentTopBtnManager").GetComponent<MonoEquipmentTopButtonManager>().ChangeToSellMenu();
-                Boot.Frames(2);
-                MonoEquipmentBoxPageManager box = GameObject.Find("EquipmentBoxPageManager").GetComponent<MonoEquipmentBoxPageManager>();
-                box.EquipmentFrameButtonCallBack(101);
-                box.SellCallBack();
-                Boot.Frames(2);
-                GameObject.Find("SellEquipmentDialog").GetComponent<MonoSellEquipmentDialog>().ConfirmSellCallBack();
-
-                Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetTotalNum() == 1));
-                Assert.Null(EquipmentGeneralLogic.GetEquipment(101));
-                Assert.Equal(777, PlayerGeneralLogicV2.GetCoins());
-                Assert.Contains(304, boot.Server.Received);
-            }
-        }
-    
 
         // The equipment tab's bar, one of its box pages (power-up, evolve) and the tapped item's detail page.
         static MonoEquipmentDetailPageManager OpenDetail(System.Action<MonoEquipmentTopButtonManager> openBox, int uid)
@@ -210,49 +185,6 @@ namespace QuavaVan.Tests
                 Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetEquipment(101).IsLock()));
                 Assert.False(EquipmentGeneralLogic.GetEquipment(102).IsLock());
                 Assert.NotNull(GameObject.Find("EquipmentBoxPageManager"));
-                ForgetSavedBag();
-            }
-        }
-
-        [Fact]
-        public void ABreakDownFromTheMarketTakesTheItemOutAndGivesItsCoins()
-        {
-            using (Boot boot = new Boot())
-            {
-                // What breaking pistol 101 down gives: 50 coins and two materials; then its reply: done, 50 coins.
-                boot.Server.SetReply(292, Boot.Body(w =>
-                {
-                    w.WriteShort(1); w.WriteInt(101); w.WriteInt(50); w.WriteByte(2);
-                    for (int i = 0; i < 2; i++) { w.WriteShort(0); w.WriteInt(1); w.WriteShort(4); w.WriteInt(3001 + i); w.WriteByte(1); w.WriteByte(4); w.WriteByte(0); }
-                }));
-                // The reply names the two pistols it gave by their uids (103, 104), which the bag's sync brought.
-                boot.Server.SetReply(294, Boot.Body(w => { w.WriteShort(1); w.WriteInt(101); w.WriteShort(0); w.WriteInt(50); w.WriteShort(2); w.WriteInt(103); w.WriteShort(1); w.WriteInt(104); w.WriteShort(1); }));
-                boot.Server.SetReply(220, Boot.Body(w => { w.WriteByte((byte)StoreType.OUTSOURCE); w.WriteShort(0); })); // the market's goods: none
-                FillBag(boot);
-                int coins = PlayerGeneralLogicV2.GetCoins();
-                // The equipment bar's store, its break down tab, pistol 101 and its detail page's break down button.
-                GameObject.FindWithTag("MainMenuTab").GetComponent<MonoMainMenuTab>().ChangeActiveTab(1);
-                Boot.Frames(3);
-                GameObject.Find("EquipmentTopBtnManager").GetComponent<MonoEquipmentTopButtonManager>().ChangeToStore();
-                Assert.True(Boot.Until(() => GameObject.Find("MarketPageManager") != null && System.Array.IndexOf(boot.Server.Received, 219) >= 0));
-                Boot.Frames(5);
-                GameObject.Find("MarketPageManager").GetComponent<MonoMarketPageManager>().BreakDownCallBack();
-                Boot.Frames(2);
-                GameObject.Find("EquipmentBoxPageManager").GetComponent<MonoEquipmentBoxPageManager>().EquipmentFrameButtonCallBack(101);
-                Boot.Frames(2);
-                GameObject.FindWithTag("EquipmentDetailPageManager").GetComponent<MonoEquipmentDetailPageManager>().FuncCallBack();
-                // The reply's rewards are shown for confirming; its OK breaks the pistol down.
-                Assert.True(Boot.Until(() => GameObject.FindWithTag("BreakDownEquipmentRewardDialog") != null));
-                boot.Server.Push(59, Boot.Body(w => Pack(w, 4, 30, 103, 1, 104, 1)));
-                Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetTotalNum() == 4));
-                GameObject.FindWithTag("BreakDownEquipmentRewardDialog").GetComponent<MonoEquipmentBreakDownDialog>().OkCallBack();
-                Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetEquipment(101) == null));
-                Assert.Equal(coins + 50, PlayerGeneralLogicV2.GetCoins());
-                Assert.NotNull(EquipmentGeneralLogic.GetEquipment(102));
-                // The show page reveals the pistols' kind (1), not their uid.
-                GameObject show = null;
-                Assert.True(Boot.Until(() => (show = GameObject.FindWithTag("EquipmentShowAniPageManager")) != null, 20));
-                Assert.Equal(1, typeof(MonoEquipmentShowAniPageManager).GetField("equipID", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(show.GetComponent<MonoEquipmentShowAniPageManager>()));
                 ForgetSavedBag();
             }
         }

@@ -14,7 +14,141 @@ namespace QuavaVan.Tests
     {
         const BindingFlags Own = BindingFlags.NonPublic | BindingFlags.Instance;
 
+        // A tap on the box's frame of the item of this uid.
+        static void TapItem(int uid)
+        {
+            MonoEquipmentBoxPageManager box = GameObject.Find("EquipmentBoxPageManager").GetComponent<MonoEquipmentBoxPageManager>();
+            List<EquipmentFrame> frames = (List<EquipmentFrame>)typeof(MonoEquipmentBoxPageManager).GetField("m_EquipFrameList", Own).GetValue(box);
+            Boot.Tap(frames.First(f => f.GetKeyWord() == uid.ToString()).GetGameObject());
+            Boot.Frames(2);
+        }
+
         static void TapButton(GameObject button) => Boot.Tap(button.transform.Find("ButtonUp").gameObject);
+
+        // A tap on a dialog's button, once the dialog has scaled in; it closes the dialog, and the
+        // page under it takes taps again after 0.3 s, as a button takes no second tap before.
+        static void TapDialogButton(string dialog, string button)
+        {
+            Boot.Frames(30);
+            Boot.Tap(GameObject.Find(dialog).transform.Find(button + "/DialogButtonUp").gameObject);
+            Assert.True(Boot.Until(() => GameObject.Find(dialog) == null));
+            Boot.Frames(10);
+        }
+
+        // The box: its sort button opens the sort panel, whose tapped type alone sorts the box; its
+        // filter tabs (all, weapons, costumes, skills) filter it.
+        [Fact]
+        public void TheBoxsSortTypeAndFilterTabsEachDoTheirOwnJob()
+        {
+            using (Boot boot = new Boot())
+            {
+                TapLayoutTests.OpenBox(boot, "Box");
+                TapButton(GameObject.Find("SortButton"));
+                Assert.NotNull(GameObject.FindWithTag("SortPanel"));
+                TapButton(GameObject.Find("SortPanel").transform.Find("SortType2").gameObject);
+                Assert.Equal(EquipmentGeneralLogic.EQUIPMENT_UID_SORT_TYPE, EquipmentGeneralLogic.m_sortIndex);
+                Assert.Null(GameObject.FindWithTag("SortPanel"));
+                Assert.NotNull(GameObject.Find("EquipmentBoxPageManager"));
+
+                Transform bar = GameObject.Find("EquipFilterTabManager(Clone)").transform;
+                Boot.Tap(bar.Find("Filter3/TabUp").gameObject);
+                Boot.Frames(1);
+                Assert.Empty(TapLayoutTests.ItemFrames());
+                Boot.Tap(bar.Find("Filter2/TabUp").gameObject);
+                Boot.Frames(1);
+                Assert.Equal(2, TapLayoutTests.ItemFrames().Length);
+            }
+        }
+
+        // The power-up and evolve boxes: a tapped item's detail page offers the box's own job, whose
+        // button opens its page.
+        [Fact]
+        public void TheDetailPagesButtonOpensThePageOfItsBox()
+        {
+            using (Boot boot = new Boot())
+            {
+                PageJobTests.ToMainMenu(boot);
+                PageJobTests.FillBag(boot);
+                foreach ((string box, string page) in new[] { ("Power-Up", "EquipmentPowerUpPageManager"), ("Evo", "EquipmentEvoUpPageManager") })
+                {
+                    PageJobTests.TapTab(1);
+                    Boot.Tap(GameObject.FindWithTag("EquipmentTopButtonScroller").transform.Find(box + "/ButtonUp").gameObject);
+                    Assert.True(Boot.Until(() => TapLayoutTests.ItemFrames().Length == 2));
+                    TapItem(101);
+                    TapButton(GameObject.Find("FunctionButton"));
+                    Assert.True(Boot.Until(() => GameObject.Find(page) != null));
+                    Assert.Null(GameObject.FindWithTag("EquipmentDetailPageManager"));
+                    Assert.Null(GameObject.Find("EquipmentBoxPageManager"));
+                }
+                EquipmentReplyTests.ForgetSavedBag();
+            }
+        }
+
+        // The sell box: the sell bar's button asks to confirm selling the picked item; Cancel sells
+        // nothing, OK sells it.
+        [Fact]
+        public void TheSellDialogsCancelKeepsAndItsOkSellsThePickedItem()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.Server.SetReply(304, Boot.Body(w => { w.WriteShort(1); w.WriteInt(101); w.WriteInt(777); }));
+                TapLayoutTests.OpenBox(boot, "Sell");
+                TapItem(101);
+                Transform sell = GameObject.Find("EquipmentBoxSellContent").transform;
+                Assert.True(Boot.Until(() => sell.position.y == -320f));
+                foreach (string button in new[] { "CancelButton", "OkButton" })
+                {
+                    TapButton(sell.Find("ConfirmBtn").gameObject);
+                    Assert.NotNull(GameObject.Find("SellEquipmentDialog"));
+                    TapDialogButton("SellEquipmentDialog", button);
+                }
+                Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetTotalNum() == 1));
+                Assert.Null(EquipmentGeneralLogic.GetEquipment(101));
+                Assert.Equal(777, PlayerGeneralLogicV2.GetCoins());
+                Assert.Single(boot.Server.Received, type => type == 304);
+            }
+        }
+
+        // The market's break down tab: a tapped item's break down button shows what it gives (50 coins,
+        // two materials); Cancel closes that, OK breaks the item down and, on the reply, shows the
+        // pistol it gave by its kind (1), not its uid.
+        [Fact]
+        public void TheBreakDownDialogsCancelClosesAndItsOkLeadsToTheShowPage()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.Server.SetReply(292, Boot.Body(w =>
+                {
+                    w.WriteShort(1); w.WriteInt(101); w.WriteInt(50); w.WriteByte(2);
+                    for (int i = 0; i < 2; i++) { w.WriteShort(0); w.WriteInt(1); w.WriteShort(4); w.WriteInt(3001 + i); w.WriteByte(1); w.WriteByte(4); w.WriteByte(0); }
+                }));
+                boot.Server.SetReply(294, Boot.Body(w => { w.WriteShort(1); w.WriteInt(101); w.WriteShort(0); w.WriteInt(50); w.WriteShort(1); w.WriteInt(102); w.WriteShort(1); }));
+                boot.Server.SetReply(220, Boot.Body(w => { w.WriteByte((byte)StoreType.OUTSOURCE); w.WriteShort(0); })); // the market's goods: none
+                PageJobTests.ToMainMenu(boot);
+                PageJobTests.FillBag(boot);
+                int coins = PlayerGeneralLogicV2.GetCoins();
+                PageJobTests.TapTab(1);
+                Boot.Tap(GameObject.FindWithTag("EquipmentTopButtonScroller").transform.Find("Store/ButtonUp").gameObject);
+                Assert.True(Boot.Until(() => GameObject.Find("MarketPageManager") != null && boot.Server.Received.Contains(219)));
+                Boot.Frames(5);
+                Boot.Tap(GameObject.Find("EquipFilterTabManager(Clone)").transform.Find("Filter3/TabUp").gameObject);
+                Boot.Frames(2);
+                TapItem(101);
+                foreach (string button in new[] { "CancelButton", "OkButton" })
+                {
+                    TapButton(GameObject.Find("FunctionButton"));
+                    Assert.True(Boot.Until(() => GameObject.FindWithTag("BreakDownEquipmentRewardDialog") != null));
+                    TapDialogButton("BreakDownEquipmentRewardDialog", button);
+                }
+                Assert.Null(EquipmentGeneralLogic.GetEquipment(101));
+                Assert.Equal(coins + 50, PlayerGeneralLogicV2.GetCoins());
+                Assert.Single(boot.Server.Received, type => type == 293);
+                GameObject show = null;
+                Assert.True(Boot.Until(() => (show = GameObject.FindWithTag("EquipmentShowAniPageManager")) != null, 20));
+                Assert.Equal(1, typeof(MonoEquipmentShowAniPageManager).GetField("equipID", Own).GetValue(show.GetComponent<MonoEquipmentShowAniPageManager>()));
+                EquipmentReplyTests.ForgetSavedBag();
+            }
+        }
 
         // The emblem box: a tapped emblem's dialog; its first button only closes it, its second
         // equips the emblem.

@@ -64,12 +64,6 @@ namespace QuavaVan.Tests
             w.WriteString(data);
         }
 
-        // The box's frames that show an item (an empty slot shows its empty sprite).
-        static int ItemFrames()
-        {
-            return Object.FindObjectsOfType<Transform>().Count(t => t.name == "EmptySprite" && t.localScale == Vector3.zero);
-        }
-
         [Fact]
         public void TheMachinePageOpensATiersDrawDialogAndItsOkDraws()
         {
@@ -87,30 +81,6 @@ namespace QuavaVan.Tests
                 Boot.Frames(30); // the dialog scales in
                 Boot.Tap(dialog.transform.Find("OkButton").gameObject);
                 Assert.True(Boot.Until(() => boot.Server.Received.Contains(63)));
-            }
-        }
-
-        [Fact]
-        public void TheEquipmentBoxFiltersItsItemsByTheFilterTabTapped()
-        {
-            using (Boot boot = new Boot())
-            {
-                ToMainMenu(boot);
-                FillBag(boot);
-                TapTab(1);
-                // The bar's box button, as a tap on it calls it.
-                GameObject.Find("EquipmentTopBtnManager").GetComponent<MonoEquipmentTopButtonManager>().ChangeToBoxMenu();
-                Boot.Frames(2);
-                Assert.Equal(2, ItemFrames());
-                // The bar's tabs: all, weapons, costumes, skills.
-                Transform bar = GameObject.Find("EquipFilterTabManager(Clone)").transform;
-                // The list shows its frames as the box's scroller places them, the frame after.
-                Boot.Tap(bar.Find("Filter3/TabUp").gameObject);
-                Boot.Frames(1);
-                Assert.Equal(0, ItemFrames());
-                Boot.Tap(bar.Find("Filter2/TabUp").gameObject);
-                Boot.Frames(1);
-                Assert.Equal(2, ItemFrames());
             }
         }
 

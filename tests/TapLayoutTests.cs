@@ -20,14 +20,14 @@ namespace QuavaVan.Tests
         }
 
         // The box's frames that show an item, left to right.
-        static Transform[] ItemFrames()
+        internal static Transform[] ItemFrames()
         {
             return Object.FindObjectsOfType<Transform>().Where(t => t.name.StartsWith("EquipmentFrame") && t.gameObject.activeInHierarchy
                 && t.Find("EmptySprite").localScale == Vector3.zero).OrderBy(t => t.position.x).ToArray();
         }
 
         // The bag's two pistols (101, 102), then the equipment tab and its bar's button.
-        static void OpenBox(Boot boot, string button)
+        internal static void OpenBox(Boot boot, string button)
         {
             PageJobTests.ToMainMenu(boot);
             PageJobTests.FillBag(boot);
