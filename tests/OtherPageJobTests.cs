@@ -9,21 +9,13 @@ namespace QuavaVan.Tests
     [Collection("StandIn")]
     public class OtherPageJobTests
     {
-        // The other tab's bar, whose button opens the page.
-        static MonoOtherTopButtonManager OtherBar()
-        {
-            PageJobTests.TapTab(4);
-            return GameObject.Find("OtherTopBtnManager").GetComponent<MonoOtherTopButtonManager>();
-        }
-
         [Fact]
         public void TheSettingsPageSwitchesTheMusicAndTheSoundOffAndOnAndSavesThem()
         {
             using (Boot boot = new Boot())
             {
                 PageJobTests.ToMainMenu(boot);
-                OtherBar().ChangeToSetupMenu();
-                Boot.Frames(3);
+                PageJobTests.TapTopButton(4, "Setup");
                 Transform page = GameObject.Find("SetupPageManager").transform;
                 bool music = !AudioGeneralLogicV2.IsMusicMute(), sound = !AudioGeneralLogicV2.IsSoundMute();
                 Assert.Equal(music ? Vector3.one : Vector3.zero, page.Find("MusicButton/On").localScale);
@@ -61,7 +53,7 @@ namespace QuavaVan.Tests
         static void OpenStore(Boot boot, int tiles)
         {
             int asked = boot.Server.Received.Count(type => type == 308);
-            OtherBar().ChangeToStoreItemBoxMenu();
+            PageJobTests.TapTopButton(4, "StoreItemBox");
             Assert.True(Boot.Until(() => boot.Server.Received.Count(type => type == 308) > asked));
             Assert.True(Boot.Until(() => StoreTiles().Length == tiles));
             Boot.Frames(5);
@@ -87,8 +79,8 @@ namespace QuavaVan.Tests
                 try
                 {
                     // Paid: the product whose price is not a number is not bought; the other's receipt goes to the server to check.
-                    GameObject.Find("StoreItemBoxPageManager").GetComponent<MonoStoreItemBoxPageManager>().BackCallBack();
-                    Boot.Frames(2);
+                    Boot.Tap(GameObject.Find("StoreItemBoxPageManager").transform.Find("BackButton").gameObject);
+                    Assert.True(Boot.Until(() => GameObject.Find("StoreItemBoxPageManager") == null));
                     GooglePlayBilling.BillingClient.SetPaidForTest(true);
                     OpenStore(boot, 3);
                     Boot.Tap(StoreTiles()[2].Find("BuyButton").gameObject);
@@ -137,9 +129,7 @@ namespace QuavaVan.Tests
                 PageJobTests.ToMainMenu(boot);
                 boot.Server.Push(112, Boot.Body(w => w.WriteInt(0))); // in no community
                 Assert.True(Boot.Until(() => !CommunityGeneralLogic.IsInCommunity()));
-                PageJobTests.TapTab(3);
-                GameObject.Find("FriendTopBtnManager").GetComponent<MonoFriendTopButtonManager>().ChangeToCommunityMenu();
-                Boot.Frames(3);
+                PageJobTests.TapTopButton(3, "Community");
                 Boot.Tap(GameObject.FindWithTag("JoinCommunityBoxPageManager").transform.Find("CreateButton").gameObject);
                 GameObject page = GameObject.FindWithTag("SetupCommunityPageManger");
                 MonoSetupCommunityPageManger setup = page.GetComponent<MonoSetupCommunityPageManger>();
@@ -180,8 +170,7 @@ namespace QuavaVan.Tests
             using (Boot boot = new Boot())
             {
                 PageJobTests.ToMainMenu(boot);
-                OtherBar().ChangeToAppreciationMenu();
-                Boot.Frames(3);
+                PageJobTests.TapTopButton(4, "Appreciation");
                 Transform list = GameObject.Find("AppreciationPageManager").transform.Find("ItemList");
                 // The frame that downloads them all, then the music list's two tracks.
                 Transform[] frames = Enumerable.Range(0, list.childCount).Select(list.GetChild).ToArray();

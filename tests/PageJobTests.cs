@@ -16,6 +16,17 @@ namespace QuavaVan.Tests
             Boot.Frames(2);
         }
 
+        // Taps the main menu's tab (1 equipment, 3 friend, 4 other), then the button of that name on its bar.
+        internal static void TapTopButton(int tab, string button)
+        {
+            TapTab(tab);
+            GameObject bar = null;
+            Assert.True(Boot.Until(() => (bar = GameObject.FindWithTag(new[] { "", "Equipment", "", "Friend", "Other" }[tab] + "TopButtonScroller")) != null));
+            Boot.Frames(5);
+            Boot.Tap(bar.transform.Find(button + "/ButtonUp").gameObject);
+            Boot.Frames(3);
+        }
+
         internal static void ToMainMenu(Boot boot)
         {
             boot.ToMainMenu();
@@ -105,10 +116,8 @@ namespace QuavaVan.Tests
                         w.WriteShort(0);
                     }
                 }));
-                // The friend tab's bar, whose search button opens the page.
-                TapTab(3);
-                GameObject.Find("FriendTopBtnManager").GetComponent<MonoFriendTopButtonManager>().ChangeToSearchCommunityMenu();
-                Boot.Frames(10);
+                TapTopButton(3, "SearchCommunity");
+                Boot.Frames(7);
                 GameObject page = GameObject.Find("SearchCommunityPageManager");
                 MonoSearchCommunityPageManager search = page.GetComponent<MonoSearchCommunityPageManager>();
                 // What is not an id is not asked for.
@@ -147,9 +156,8 @@ namespace QuavaVan.Tests
                     w.WriteInt(100);
                     w.WriteByte(0);
                 }));
-                TapTab(3);
-                GameObject.Find("FriendTopBtnManager").GetComponent<MonoFriendTopButtonManager>().ChangeToFriendSearchMenu();
-                Boot.Frames(10);
+                TapTopButton(3, "FriendSearch");
+                Boot.Frames(7);
                 GameObject page = GameObject.Find("FriendSearchPageManager");
                 MonoFriendSearchPageManager search = page.GetComponent<MonoFriendSearchPageManager>();
                 // The player's own id is not searched for.
