@@ -27,11 +27,12 @@ namespace QuavaVan.Tests
         }
 
         // The map's switch opens the select-level page, its task button the task menu, its notice the notice
-        // board; a tap on one opens none of the others.
+        // board, its stage info the stage info's pages; a tap on one opens none of the others.
         [Theory]
         [InlineData("SwitchMapButton", "SelectLevelSroller")]
         [InlineData("TaskButton", "TaskAchiBoxPageMenuBar")]
         [InlineData("NoticeButton", "BroadcastWebView")]
+        [InlineData("ButtonStageInfo", "StageInfoDialog")]
         public void EachMapButtonOpensItsOwnPage(string button, string page)
         {
             using (Boot boot = new Boot())
@@ -156,34 +157,46 @@ namespace QuavaVan.Tests
             }
         }
 
-        // The badge box of a community being made (the join box's create, the set-up page's badge button): a
-        // badge's detail dialog closes by its back button alone, and its set button sets the badge.
+        // The badge box of the player's community (its page's set-up, the set-up page's badge button): a badge's
+        // detail dialog's upgrade only asks (its cancel closes the ask), its back only closes it, and its set sets
+        // the badge.
         [Fact]
-        public void TheBadgeDetailDialogsBackAndSetActAlone()
+        public void TheBadgeDetailDialogsUpgradeBackAndSetActAlone()
         {
             using (Boot boot = new Boot())
             {
-                boot.Server.SetReply(126, Suggested);
+                boot.Server.SetReply(147, Boot.Body(w => { w.WriteShort(2); w.WriteInt(1); w.WriteInt(1); w.WriteInt(2); w.WriteInt(1); }));
                 PageJobTests.ToMainMenu(boot);
-                boot.Server.Push(112, Boot.Body(w => w.WriteInt(0))); // in no community
-                Assert.True(Boot.Until(() => !CommunityGeneralLogic.IsInCommunity()));
+                boot.Server.Push(112, Boot.Body(w => SocialReplyTests.Community(w, 9, "Guild9")));
+                Assert.True(Boot.Until(() => CommunityGeneralLogic.IsInCommunity()));
                 TapFriendBar("Community");
-                Boot.Tap(GameObject.FindWithTag("JoinCommunityBoxPageManager").transform.Find("CreateButton").gameObject);
-                Boot.Frames(10);
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("MyCommunityPageManager") != null));
+                Boot.Tap(GameObject.FindWithTag("MyCommunityPageManager").transform.Find("SetupButton").gameObject);
                 Boot.Tap(GameObject.FindWithTag("SetupCommunityPageManger").transform.Find("BadgeButton").gameObject);
                 Assert.True(Boot.Until(() => ShopAndPetReplyTests.Named("BadgeFrame(Clone)").Length == 2));
                 GameObject badge = ShopAndPetReplyTests.Named("BadgeFrame(Clone)").OrderBy(f => f.transform.position.x).First();
-                foreach (string button in new[] { "BackButton(Clone)", "SetBadgeButton" })
+                foreach (string button in new[] { "UpgradeButton", "BackButton(Clone)", "SetBadgeButton" })
                 {
                     Boot.Frames(30);
-                    Boot.Tap(badge);
+                    if (GameObject.FindWithTag("ViewBadgeDetailDialog") == null)
+                        Boot.Tap(badge);
                     GameObject dialog = null;
                     Assert.True(Boot.Until(() => (dialog = GameObject.FindWithTag("ViewBadgeDetailDialog")) != null));
                     Boot.Frames(30);
-                    Boot.Tap(button == "SetBadgeButton" ? dialog.transform.Find(button).gameObject : GameObject.Find(button));
-                    Assert.True(Boot.Until(() => GameObject.FindWithTag("ViewBadgeDetailDialog") == null));
+                    Boot.Tap(button == "BackButton(Clone)" ? GameObject.Find(button) : dialog.transform.Find(button).gameObject);
+                    Boot.Frames(3);
+                    Assert.True((GameObject.FindWithTag("ViewBadgeDetailDialog") != null) == (button == "UpgradeButton"), button);
+                    Assert.True((GameObject.FindWithTag("GeneralDoubleButtonDialog") != null) == (button == "UpgradeButton"), button);
                     Assert.Equal(button == "SetBadgeButton" ? Vector3.one : Vector3.zero, badge.transform.Find("SelectedMark").localScale);
+                    if (button == "UpgradeButton")
+                    {
+                        Boot.Frames(30);
+                        Boot.Tap(GameObject.FindWithTag("GeneralDoubleButtonDialog").transform.Find("RightButton").gameObject);
+                    }
                 }
+                // Later tests find the player in no community.
+                boot.Server.Push(112, Boot.Body(w => w.WriteInt(0)));
+                Assert.True(Boot.Until(() => !CommunityGeneralLogic.IsInCommunity()));
             }
         }
     }
