@@ -1784,7 +1784,8 @@ namespace QuavaVan
 
 		public bool isStarted() { return this.arog(); }
 		public bool IsStarted() { return this.arog(); }
-		public bool IsBattleStart() { return this.arog(); }
+		// The battle has begun: the level is past its start (the intro, state 0), in whatever state now.
+		public bool IsBattleStart() { return !this.arnc(); }
 
 		// The countdown that opens a round once the level runs: it lasts as long as the PvP intro
 		// (stateDurations[8]) and is counted on the play time, so it goes only while the level runs.

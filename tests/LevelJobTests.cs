@@ -48,43 +48,5 @@ namespace QuavaVan.Tests
             Assert.All(enemies, npc => Assert.IsType<NPC_01>(npc));
             Assert.Equal(0, MonoBasicLevel.levelManager.arnm().GetToCreateNPCCount());
         }
-
-        [Fact]
-        public void ThePistolKillsTheWavesThatWalkUpAndReachingTheGoalWinsTheLevel()
-        {
-            EnterStageOne();
-            LevelManagerV2 level = MonoBasicLevel.levelManager;
-            List<BaseNPC> enemies = new List<BaseNPC>();
-            level.arnm().AddNPCCreateCallback(enemies.Add);
-            StandIn.Frame(1f / 30f);
-            BasicPlayer player = level.arnl().arrm();
-            // The debugger's invincibility (UIDebugger's //INVINCIBLE): the enemies' strikes are ignored.
-            player.ucm(true);
-            BaseArea goal = null;
-            // The enemies walk up to the player; while one stands at it, the fire button (its centre
-            // on the 1136x640 screen) is tapped, one frame down and one up.
-            for (int f = 0; f < 1500 && goal == null; f++)
-            {
-                if (level.arnm().GetLivingNPC().Exists(npc => !npc.IsDead() && Vector3.Distance(npc.GetPosition(), player.GetPosition()) < 20f))
-                    Input.SetTouch(new Touch { fingerId = 1, position = new Vector2(956, 83), phase = f % 2 == 0 ? TouchPhase.Began : TouchPhase.Ended });
-                StandIn.Frame(1f / 30f);
-                goal = level.arnq().GetListArea().Find(area => area is BaseDestination);
-            }
-            // Every enemy of both waves was shot dead, and with the waves cleared the design set the goal.
-            Assert.Equal(5, enemies.Count);
-            Assert.All(enemies, npc => Assert.True(npc.IsDead()));
-            Assert.NotNull(goal);
-
-            // The player reaches the goal once it has risen (its walk speed is not in the build):
-            // the level finishes won and shows its win dialog.
-            Vector3 at = goal.GetPosition();
-            for (int i = 0; i < 60 && !level.aros(); i++)
-            {
-                player.ucn(at.x, at.z);
-                StandIn.Frame(1f / 30f);
-            }
-            Assert.True(level.aros());
-            Assert.NotNull(GameObject.Find("WinDialog(Clone)"));
-        }
     }
 }

@@ -127,28 +127,104 @@ namespace QuavaVan.Tests
         }
     
 
+        // The player at play: the fire button (its centre on the 1136x640 screen) tapped, one frame down and
+        // one up, while an enemy stands within the player's reach; once the waves are gone and the goal is
+        // set, the move stick held toward it (the controller's key axes) until the level ends.
+        static void PlayToTheEnd(LevelManagerV2 level)
+        {
+            BasicPlayer player = level.arnl().arrm();
+            for (int f = 0; f < 3000 && !level.aros() && !level.arom(); f++)
+            {
+                if (level.arnm().GetLivingNPC().Exists(npc => !npc.IsDead() && Vector3.Distance(npc.GetPosition(), player.GetPosition()) < 45f))
+                    Input.SetTouch(new Touch { fingerId = 1, position = new Vector2(956, 83), phase = f % 2 == 0 ? TouchPhase.Began : TouchPhase.Ended });
+                BaseArea goal = level.arnq().GetListArea().Find(area => area is BaseDestination);
+                Vector3 way = goal == null ? Vector3.zero : goal.GetPosition() - player.GetPosition();
+                Input.SetAxis("Horizontal", Mathf.Abs(way.x) < 20f ? 0f : Mathf.Sign(way.x));
+                Input.SetAxis("Vertical", Mathf.Abs(way.z) < 20f ? 0f : Mathf.Sign(way.z));
+                Boot.Frames(1);
+            }
+            Input.SetAxis("Horizontal", 0f);
+            Input.SetAxis("Vertical", 0f);
+        }
+
         [Fact]
-        public void ADeathBringsTheSaveMeDialogAndAPaidReviveRevives()
+        public void ANewPlayerWinsStageOneWithTheStartingPistol()
+        {
+            using (Boot boot = new Boot())
+            {
+                LevelManagerV2 level = EnterStageOne(boot);
+                Assert.Equal(1, PlayerGeneralLogicV2.GetPlayerLevel());
+                PlayToTheEnd(level);
+                // Both waves shot dead and the goal reached: the level is won and shows its win dialog.
+                Assert.True(level.aros(), "the player fell");
+                Assert.False(level.arnl().arrm().IsDead());
+                Assert.True(Boot.Until(() => GameObject.Find("WinDialog(Clone)") != null));
+            }
+        }
+
+        // The player left to the enemies (no shot fired) until they fell it: the level offers the save-me dialog.
+        static MonoSaveMeDialog FallToTheEnemies(LevelManagerV2 level)
+        {
+            GameObject dialog = null;
+            Assert.True(Boot.Until(() => (dialog = GameObject.FindWithTag("SaveMeDialog")) != null, 90));
+            Assert.True(level.arom());
+            Assert.True(Boot.Until(() => dialog.GetComponent<MonoSaveMeDialog>().IsActive()));
+            return dialog.GetComponent<MonoSaveMeDialog>();
+        }
+
+        [Fact]
+        public void TheSaveMeDialogsOkRevivesOnlyWithTheCrystalsOfARevive()
         {
             using (Boot boot = new Boot())
             {
                 LevelManagerV2 level = EnterStageOne(boot);
                 BasicPlayer player = level.arnl().arrm();
-                Assert.True(Boot.Until(() => level.IsBattleStart()));
-                // Killed: the level offers the save-me dialog; its OK asks to confirm the paid revive,
-                // whose OK sends the revive request (71), and its reply revives.
-                player.ucq();
-                Assert.True(Boot.Until(() => GameObject.FindWithTag("SaveMeDialog") != null));
-                GameObject.FindWithTag("SaveMeDialog").GetComponent<MonoSaveMeDialog>().OkCallBack();
-                Assert.True(Boot.Until(() => GameObject.FindWithTag("SaveMeConfirmDialog") != null));
-                GameObject.FindWithTag("SaveMeConfirmDialog").GetComponent<MonoSaveMeConfirmDialog>().OkCallBack();
-                Assert.True(Boot.Until(() => !player.IsDead()));
-                Assert.Contains(71, boot.Server.Received);
-                Assert.True(Boot.Until(() => GameObject.FindWithTag("SaveMeConfirmDialog") == null));
-                Assert.True(level.arog());
+                MonoSaveMeDialog dialog = FallToTheEnemies(level);
+                // With no crystals (a revive costs 30) its OK does nothing: no confirm dialog, no revive asked.
+                Boot.Tap(dialog.transform.Find("OkButton/ButtonUp").gameObject);
+                Boot.Frames(10);
+                Assert.Null(GameObject.FindWithTag("SaveMeConfirmDialog"));
+                Assert.DoesNotContain(71, boot.Server.Received);
+                try
+                {
+                    // With 30 crystals (the server's player data), the dialog offered again takes the OK; the
+                    // confirm dialog's OK asks for the revive (71), and its reply revives the player.
+                    ShellPageTests.SetHardCoins(boot, 30);
+                    Assert.True(Boot.Until(() => GameObject.FindWithTag("SaveMeDialog") != null && GameObject.FindWithTag("SaveMeDialog") != dialog.gameObject));
+                    dialog = FallToTheEnemies(level);
+                    Boot.Tap(dialog.transform.Find("OkButton/ButtonUp").gameObject);
+                    GameObject confirm = null;
+                    Assert.True(Boot.Until(() => (confirm = GameObject.FindWithTag("SaveMeConfirmDialog")) != null));
+                    Assert.True(Boot.Until(() => confirm.GetComponent<MonoSaveMeConfirmDialog>().IsActive()));
+                    Boot.Tap(confirm.transform.Find("OkButton/ButtonUp").gameObject);
+                    Assert.True(Boot.Until(() => !player.IsDead() && level.arog()));
+                    Assert.Contains(71, boot.Server.Received);
+                    Assert.True(Boot.Until(() => GameObject.FindWithTag("SaveMeConfirmDialog") == null && GameObject.FindWithTag("SaveMeDialog") == null));
+                }
+                finally
+                {
+                    ShellPageTests.SetHardCoins(boot, 0);
+                }
             }
         }
-    
+
+        [Fact]
+        public void TheSaveMeDialogsCancelEndsTheLevel()
+        {
+            using (Boot boot = new Boot())
+            {
+                // The finish reply: nothing won, the player at level 1 with no exp, coins or crystals.
+                boot.Server.SetReply(66, Boot.Body(w => { w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); w.WriteByte(0); w.WriteShort(1); w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); }));
+                LevelManagerV2 level = EnterStageOne(boot);
+                MonoSaveMeDialog dialog = FallToTheEnemies(level);
+                Boot.Tap(dialog.transform.Find("CancelButton/ButtonUp").gameObject);
+                // The level ends lost: no revive is asked, and the level goes back to the map and sends its finish.
+                Assert.True(Boot.Until(() => level.aros()));
+                Assert.True(Boot.Until(() => System.Array.IndexOf(boot.Server.Received, 66) >= 0 && GameObject.FindWithTag("MapPageManager") != null, 30));
+                Assert.DoesNotContain(71, boot.Server.Received);
+                Boot.Frames(30); // the map's after-level steps, one a frame
+            }
+        }
 
         [Fact]
         public void AWonLevelsEndPageShowsTheFinishReplysRewards()

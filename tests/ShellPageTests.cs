@@ -16,7 +16,7 @@ namespace QuavaVan.Tests
         }
 
         // The player data sync (57) with these hard coins; the other values stay.
-        static void SetHardCoins(Boot boot, int hardCoins)
+        internal static void SetHardCoins(Boot boot, int hardCoins)
         {
             int softCoins = PlayerGeneralLogicV2.GetCoins();
             boot.Server.Push(57, Boot.Body(w => { w.WriteInt(1); w.WriteShort(1); w.WriteInt(0); w.WriteShort(10); w.WriteInt(0); w.WriteInt(hardCoins); w.WriteInt(softCoins); w.WriteInt(0); }));
