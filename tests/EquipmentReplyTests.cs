@@ -180,8 +180,11 @@ namespace QuavaVan.Tests
             {
                 boot.Server.SetReply(313, Boot.Body(w => { w.WriteByte(1); w.WriteInt(101); }));
                 FillBag(boot);
-                // The box, pistol 101's detail page and its protect button.
-                OpenDetail(bar => bar.ChangeToBoxMenu(), 101).FuncCallBack();
+                // The box, pistol 101's detail page (its title names the pistol, the weapon table's name text)
+                // and its protect button.
+                MonoEquipmentDetailPageManager detail = OpenDetail(bar => bar.ChangeToBoxMenu(), 101);
+                Assert.Equal("Text91101", GameObject.Find("EquipmentTitle(Clone)/NameText").GetComponent<TextMesh>().text);
+                detail.FuncCallBack();
                 Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetEquipment(101).IsLock()));
                 Assert.False(EquipmentGeneralLogic.GetEquipment(102).IsLock());
                 Assert.NotNull(GameObject.Find("EquipmentBoxPageManager"));

@@ -163,6 +163,8 @@ namespace QuavaVan.Tests
                 Boot.Tap(GameObject.Find("MainMenuTab"));
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("RoleDetailPageManager") != null));
                 Transform page = GameObject.FindWithTag("RoleDetailPageManager").transform;
+                Assert.Equal("Text91113", TextOf(page.Find("NameText")));
+                Assert.Equal("Text91114", TextOf(page.Find("DescriptionText")));
                 Assert.Equal("+100", TextOf(page.Find("HPText")));
                 Assert.Equal("+5%", TextOf(page.Find("ExpText")));
                 EmptyBag(boot);
@@ -224,6 +226,7 @@ namespace QuavaVan.Tests
                 Boot.Tap(GameObject.Find("TaskAchiBoxPageMenuBar").transform.Find("AchievementButton").gameObject);
                 GameObject page = GameObject.FindWithTag("AchievementBoxPageManager");
                 Transform[] rows = page.GetComponentsInChildren<Transform>().Where(t => t.name.StartsWith("AchievementFrame")).OrderByDescending(t => t.position.y).ToArray();
+                Assert.Equal(new[] { "Text91121", "Text91122" }, rows.Select(r => TextOf(r.Find("TitleText"))));
                 Assert.Equal(new[] { "10/10", "3/5" }, rows.Select(r => TextOf(r.Find("ProgressText"))));
                 Assert.Equal(Vector3.zero, rows[1].Find("GetButton").localScale);
                 Assert.Equal("1 / 2", TextOf(page.transform.Find("CountText")));
