@@ -2049,8 +2049,9 @@ namespace QuavaVan
             PvP = 0x6a,
         }
 
-        /// <summary>Whether the current level is on a normal map, an inside world (mick) map or a deep sea map.</summary>
-        public static bool IsMickOrDeepOrNormalMap() { return IsNormalLevel() || IsCurrentLevelSpecialType() || IsCurrentLevelFloatingLevel(); }
+        /// <summary>Whether the current map ends its levels on the level end page (the normal, special, inside world (mick),
+        /// deep sea and modes' maps): not the Caribbean and PvP maps, which end theirs with their own dialogs.</summary>
+        public static bool IsMickOrDeepOrNormalMap() { return MapGeneralLogicV2.GetCurMapID() != (int)MapType.CARIBBEAN && MapGeneralLogicV2.GetCurMapID() != (int)MapType.PvP; }
 
         /// <summary>A new level's rewards start at zero.</summary>
         public static void aqjm()

@@ -80,6 +80,15 @@ namespace QuavaVan.Tests
             Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null && boot.Server.Received.Contains(sent)));
         }
 
+        // The map shows the level's end page, which reveals the mode's result (the named part of the page) down to its rank.
+        static void TheEndPageShows(string result)
+        {
+            Assert.True(Boot.Until(() => GameObject.FindWithTag("LevelEndPageManager") != null, 20));
+            Transform page = GameObject.FindWithTag("LevelEndPageManager").transform;
+            Assert.True(Boot.Until(() => page.Find(result + "/RankLabelText").GetComponent<TextMesh>().text == "Text19950", 20));
+            Assert.Equal(Vector3.one, page.Find(result).localScale);
+        }
+
         // An additional story's sync (225): the story open until a day from now.
         static (int, byte[]) StoryOpen(AdditionalStoryType story)
         {
@@ -97,6 +106,7 @@ namespace QuavaVan.Tests
                 Assert.IsType<LevelDesignRunRunRun>(level.arng());
                 PlayToTheEnd(boot, level);
                 Assert.Equal(300, MapGeneralLogicV2.GetCurMapID());
+                TheEndPageShows("RunRunRunLevelResult");
             }
         }
 
@@ -110,6 +120,7 @@ namespace QuavaVan.Tests
                 Assert.IsType<LevelDesignHauntedHouseA>(level.arng());
                 PlayToTheEnd(boot, level);
                 Assert.Equal(400, MapGeneralLogicV2.GetCurMapID());
+                TheEndPageShows("HauntedHouseLevelResult");
             }
         }
 
@@ -126,6 +137,7 @@ namespace QuavaVan.Tests
                 Assert.IsType<LevelDesignTimeDriven>(level.arng());
                 PlayToTheEnd(boot, level);
                 Assert.Equal(650, MapGeneralLogicV2.GetCurMapID());
+                TheEndPageShows("CarnivalLevelResult");
             }
         }
 
@@ -144,6 +156,7 @@ namespace QuavaVan.Tests
                 Assert.IsType<LevelDesignFactionDefence>(level.arng());
                 PlayToTheEnd(boot, level);
                 Assert.Equal(500, MapGeneralLogicV2.GetCurMapID());
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("LevelEndPageManager") != null, 20));
             }
         }
 
