@@ -8,9 +8,10 @@ namespace QuavaVan
     /// </summary>
     public class FriendGeneralLogicV2
     {
-        public const int SORT_BY_LAST_ACTIVE = 0;
-        public const int SORT_BY_LEVEL = 1;
-        public const int SORT_BY_SCORE = 2;
+        // The friend box's sort types: 1 its default, 2 time, 3 power, 4 level.
+        public const int SORT_BY_LAST_ACTIVE = 2;
+        public const int SORT_BY_LEVEL = 4;
+        public const int SORT_BY_SCORE = 3;
         public static int sSortMode = SORT_BY_LAST_ACTIVE;
         private static readonly List<FriendItemV2> friends = new List<FriendItemV2>();
         private static readonly List<NotificationItemV2> notifications = new List<NotificationItemV2>();
@@ -201,6 +202,7 @@ namespace QuavaVan
         public static void SetSortMode(int sortMode)
         {
             sSortMode = sortMode;
+            friends.Sort(yzl);
         }
 
         // The names callers use for the members above.

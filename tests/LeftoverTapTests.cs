@@ -1,0 +1,51 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace QuavaVan.Tests
+{
+    // Taps where each stands, from the program's start, on the buttons that blank art put on one point and
+    // their prefab files now place apart: the friend box's sort panel, the faction choose dialog and the
+    // save-me dialog's buy buttons; each tap does its own button's job alone.
+    [Collection("StandIn")]
+    public class LeftoverTapTests
+    {
+        // A friend as the friend list sync (40) gives him: id, stage, last active time, name, level, emblem, favourite, score, no gear.
+        static void Friend(WriteStream w, int id, string name, int lastActive, int level)
+        {
+            w.WriteInt(id); w.WriteInt(0); w.WriteInt(lastActive); PageJobTests.Text(w, name); w.WriteInt(level); w.WriteInt(0); w.WriteByte(0); w.WriteInt(0); w.WriteByte(0);
+        }
+
+        // The friend box's names, in its order (rows top down, each left to right).
+        static string[] Names()
+        {
+            return ShopAndPetReplyTests.Named("FriendFrameButton(Clone)").OrderByDescending(f => f.transform.position.y).ThenBy(f => f.transform.position.x)
+                .Select(f => f.transform.Find("NameText").GetComponent<TextMesh>().text).ToArray();
+        }
+
+        // The friend box's sort button opens its short sort panel once; the tapped type alone sorts the box (level: the
+        // higher first; time: the latest active first) and closes the panel.
+        [Fact]
+        public void TheFriendBoxsSortTypeAloneSortsTheBox()
+        {
+            using (Boot boot = new Boot())
+            {
+                PageJobTests.ToMainMenu(boot);
+                boot.Server.Push(40, Boot.Body(w => { w.WriteShort(2); Friend(w, 1001, "Ann", 200, 5); Friend(w, 1002, "Bob", 100, 20); }));
+                Assert.True(Boot.Until(() => FriendGeneralLogicV2.GetFriendList().Count == 2));
+                PageJobTests.TapTopButton(3, "FriendBox");
+                Assert.Equal(new[] { "Ann", "Bob" }, Names());
+                foreach ((string type, string first) in new[] { ("SortType4", "Bob"), ("SortType2", "Ann") })
+                {
+                    Boot.Tap(GameObject.Find("SortButton/ButtonUp"));
+                    Assert.Single(GameObject.FindGameObjectsWithTag("SortPanel"));
+                    Boot.Tap(GameObject.FindWithTag("SortPanel").transform.Find(type + "/ButtonUp").gameObject);
+                    Boot.Frames(10); // a button takes no second tap within 0.3 s
+                    Assert.Null(GameObject.FindWithTag("SortPanel"));
+                    Assert.Equal(first, Names()[0]);
+                    Assert.Null(GameObject.FindWithTag("ViewFriendDetailDialog"));
+                }
+            }
+        }
+    }
+}
