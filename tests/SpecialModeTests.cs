@@ -311,14 +311,16 @@ namespace QuavaVan.Tests
             }
         }
 
-        // The boss page explains the world boss on its first showing (a hint dialog, once a profile), which the player closes.
+        // The boss page explains the world boss on its first showing (a hint dialog, once a profile), which the player closes by its OK.
         internal static void CloseBossHint()
         {
             Boot.Frames(2);
             GameObject hint = GameObject.FindWithTag("GeneralSingleButtonDialog");
             if (hint != null)
             {
-                hint.GetComponent<MonoDialogBase>().Destroy();
+                Boot.Frames(30); // the dialog scales in
+                Boot.Tap(hint.transform.Find("OkButton").gameObject);
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("GeneralSingleButtonDialog") == null));
                 Boot.Frames(30);
             }
         }
