@@ -122,7 +122,8 @@ namespace QuavaVan.Tests
         {
             using (Boot boot = new Boot())
             {
-                boot.Server.SetReply(126, Boot.Body(w => w.WriteShort(0)));
+                // The join box's two suggested communities (the list is kept once had, so every test gives the same).
+                boot.Server.SetReply(126, Boot.Body(w => { w.WriteShort(2); SocialReplyTests.Community(w, 71, "Alpha"); SocialReplyTests.Community(w, 72, "Beta"); }));
                 // The answers: community 9 made, then its settings changed.
                 boot.Server.SetReply(107, Boot.Body(w => { w.WriteByte(0); SocialReplyTests.Community(w, 9, "Guild9"); }));
                 boot.Server.SetReply(124, Boot.Body(w => { w.WriteByte(0); SocialReplyTests.Community(w, 9, "Guild9b"); }));
