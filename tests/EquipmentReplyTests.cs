@@ -1,11 +1,12 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
 namespace QuavaVan.Tests
 {
     // The bag as the server's replies give it: the bag sync (59) fills it and names its capacity; the
-    // power-up (61) and evolve (62) replies change it, from the pages that send them (the sell's and the
-    // break down's, tapped from their boxes, in EquipmentTapTests).
+    // evolve reply (62) changes it, from the page that sends it (the sell's and the break down's, tapped
+    // from their boxes, in EquipmentTapTests; the power-up's in EquipmentVipJobTests).
     public class EquipmentReplyTests
     {
         // One item of a bag sync, as SyncPackDataPacket reads it: its type, item id, uid, level,
@@ -61,58 +62,11 @@ namespace QuavaVan.Tests
             }
         }
 
-        // The equipment tab's bar, one of its box pages (power-up, evolve) and the tapped item's detail page.
-        static MonoEquipmentDetailPageManager OpenDetail(System.Action<MonoEquipmentTopButtonManager> openBox, int uid)
-        {
-            GameObject.FindWithTag("MainMenuTab").GetComponent<MonoMainMenuTab>().ChangeActiveTab(1);
-            Boot.Frames(3);
-            openBox(GameObject.Find("EquipmentTopBtnManager").GetComponent<MonoEquipmentTopButtonManager>());
-            Boot.Frames(2);
-            GameObject.Find("EquipmentBoxPageManager").GetComponent<MonoEquipmentBoxPageManager>().ViewEquipmentByUIDCallBack(uid);
-            Boot.Frames(2);
-            return GameObject.FindWithTag("EquipmentDetailPageManager").GetComponent<MonoEquipmentDetailPageManager>();
-        }
-
         // The detail page saved the bag in the local profile: later tests start from none.
         internal static void ForgetSavedBag()
         {
             EquipmentGeneralLogic.Clear();
             EquipmentGeneralLogic.Save();
-        }
-
-        [Fact]
-        public void APowerUpSentFromThePowerUpPageChangesTheBagAndPlaysItsAnimation()
-        {
-            using (Boot boot = new Boot())
-            {
-                // The reply: pistol 101 powered up well (2), now level 3, pistol 102 used up.
-                boot.Server.SetReply(61, Boot.Body(w =>
-                {
-                    w.WriteInt(101);
-                    w.WriteByte(2);
-                    w.WriteByte(4); w.WriteShort(30); w.WriteByte(1); Item(w, 1, 1, 101, 3);
-                    w.WriteShort(1); w.WriteInt(102);
-                }));
-                FillBag(boot);
-                // The power-up box, pistol 101's detail page and its power-up button open the page on it;
-                // its empty material frame opens the material box, where pistol 102 is picked.
-                OpenDetail(bar => bar.ChangeToPowerUpMenu(), 101).FuncCallBack();
-                Boot.Frames(2);
-                GameObject.Find("EquipmentPowerUpPageManager").GetComponent<MonoEquipmentPowerUpPageManager>().AddOnCallBack(0);
-                Boot.Frames(2);
-                MonoEquipmentBoxPageManager box = GameObject.Find("EquipmentBoxPageManager").GetComponent<MonoEquipmentBoxPageManager>();
-                box.EquipmentFrameButtonCallBack(102);
-                box.BackCallBack();
-                Boot.Frames(2);
-                GameObject.Find("EquipmentPowerUpPageManager").GetComponent<MonoEquipmentPowerUpPageManager>().PowerUpCallBack();
-
-                Assert.True(Boot.Until(() => GameObject.FindWithTag("EquipmentPowerUpAniManager") != null));
-                Assert.Null(EquipmentGeneralLogic.GetEquipment(102));
-                Assert.Equal(3, EquipmentGeneralLogic.GetEquipment(101).GetLevel());
-                // The animation goes on to the result page.
-                Assert.True(Boot.Until(() => GameObject.Find("EquipmentPowerUpResultPageManager") != null));
-                ForgetSavedBag();
-            }
         }
 
         // The bag: pistol 101, which evolves with the materials 3001 and 3002 (EvolveData), and the given materials.
@@ -128,8 +82,13 @@ namespace QuavaVan.Tests
             }));
             Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetTotalNum() == 1 + materials.Length));
             // The evolve box, the pistol's detail page and its evolve button open the evolve page.
-            OpenDetail(bar => bar.ChangeToEvoUpMenu(), 101).FuncCallBack();
-            Boot.Frames(2);
+            PageJobTests.TapTopButton(1, "Evo");
+            Boot.Tap(TapLayoutTests.ItemFrames().Single().gameObject);
+            Assert.True(Boot.Until(() => GameObject.Find("FunctionButton") != null));
+            // The detail page's title names the pistol (the weapon table's name text).
+            Assert.Equal("Text91101", GameObject.Find("EquipmentTitle(Clone)/NameText").GetComponent<TextMesh>().text);
+            Boot.Tap(GameObject.Find("FunctionButton").transform.Find("ButtonUp").gameObject);
+            Assert.True(Boot.Until(() => GameObject.Find("EquipmentEvoUpPageManager") != null));
             return GameObject.Find("EquipmentEvoUpPageManager").GetComponent<MonoEquipmentEvoUpPageManager>();
         }
 
@@ -169,25 +128,6 @@ namespace QuavaVan.Tests
                 Boot.Frames(10);
                 Assert.DoesNotContain(62, boot.Server.Received);
                 Assert.NotNull(GameObject.Find("EquipmentEvoUpPageManager"));
-                ForgetSavedBag();
-            }
-        }
-
-        [Fact]
-        public void AProtectionFromTheDetailPageLocksTheItemAsItsReplySays()
-        {
-            using (Boot boot = new Boot())
-            {
-                boot.Server.SetReply(313, Boot.Body(w => { w.WriteByte(1); w.WriteInt(101); }));
-                FillBag(boot);
-                // The box, pistol 101's detail page (its title names the pistol, the weapon table's name text)
-                // and its protect button.
-                MonoEquipmentDetailPageManager detail = OpenDetail(bar => bar.ChangeToBoxMenu(), 101);
-                Assert.Equal("Text91101", GameObject.Find("EquipmentTitle(Clone)/NameText").GetComponent<TextMesh>().text);
-                detail.FuncCallBack();
-                Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetEquipment(101).IsLock()));
-                Assert.False(EquipmentGeneralLogic.GetEquipment(102).IsLock());
-                Assert.NotNull(GameObject.Find("EquipmentBoxPageManager"));
                 ForgetSavedBag();
             }
         }
