@@ -25,28 +25,49 @@ namespace QuavaVan.Tests
             }
         }
 
-        // The inside world's status panel, loaded by the map as its callers load it, opens its helper
-        // dialog, which fills the labels its prefab sets, and its world line choice, which lists the
-        // buttons its prefab holds: choosing another line asks to confirm.
+        // The inside world's sync (187): season 1, open or closed, world line 1, no levels, items or rewards.
+        internal static byte[] InsideWorld(bool open) => Boot.Body(w =>
+        {
+            w.WriteShort(1); w.WriteByte((byte)(open ? 1 : 0)); w.WriteByte(0); w.WriteInt(0); w.WriteInt(0); w.WriteInt(5);
+            w.WriteByte(1); w.WriteByte(0); w.WriteShort(0); w.WriteInt(0); w.WriteShort(0); w.WriteShort(0); w.WriteShort(0);
+        });
+
+        // The inside world's map (open) shows its status panel, whose helper button opens the helper dialog,
+        // which fills the labels its prefab sets, and whose world line button asks to confirm: cancelled, the
+        // panel stays; confirmed, the world line choice opens, which lists the buttons its prefab holds:
+        // choosing another line asks to confirm.
         [Fact]
         public void TheInsideWorldPanelOpensItsHelperAndItsWorldLineChoice()
         {
             using (Boot boot = new Boot())
             {
                 boot.ToMainMenu();
-                Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
-                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadInsideWorldStatusPanel();
-                Boot.Frames(3);
-                MonoInsideWorldStatusPanel panel = GameObject.Find("InsideWorldStatusPanel(Clone)").GetComponent<MonoInsideWorldStatusPanel>();
-                panel.HelperButtonCallBack();
+                boot.Server.Push(187, InsideWorld(true));
+                Assert.True(Boot.Until(() => InsideWorldGeneralLogic.IsUnlock()));
+                SpecialModeTests.OpenModeMap("InsideWorldEntry");
+                GameObject panel = SpecialModeTests.OpenStatusPanel("InsideWorldStatusPanel(Clone)");
+                Boot.Tap(panel.transform.Find("HelperButton").gameObject);
                 Assert.NotNull(GameObject.FindWithTag("HelperDialog").GetComponent<MonoHelperDialog>()._labelTitle.text);
 
-                panel.StartChangeWorldLine();
+                // The confirm dialog's cancel (right) leaves the line; its OK (left) opens the choice.
+                foreach (string button in new[] { "RightButton", "LeftButton" })
+                {
+                    Boot.Frames(10);
+                    Boot.Tap(panel.transform.Find("ChangeWorldLineButton").gameObject);
+                    Assert.True(Boot.Until(() => GameObject.Find("ChangeWorldLineAlertDialog") != null));
+                    Boot.Frames(30);
+                    Boot.Tap(GameObject.Find("ChangeWorldLineAlertDialog").transform.Find(button).gameObject);
+                    Assert.True(Boot.Until(() => GameObject.Find("ChangeWorldLineAlertDialog") == null));
+                    Assert.Equal(button == "LeftButton", Boot.Until(() => GameObject.Find("SelectWorldLineManager") != null, 1));
+                }
                 Boot.Frames(3);
                 GameObject line2 = GameObject.Find("SelectWorldLineManager").GetComponent<MonoSelectWorldLineManager>()._buttonSelectWorldLineList[1];
                 UIEventListener.Get(line2).onClick(line2);
                 Boot.Frames(3);
                 Assert.NotNull(GameObject.Find("SelectWorldLineAlertDialog"));
+                // Later tests find the inside world closed.
+                boot.Server.Push(187, InsideWorld(false));
+                Assert.True(Boot.Until(() => !InsideWorldGeneralLogic.IsUnlock()));
             }
         }
 
@@ -58,11 +79,10 @@ namespace QuavaVan.Tests
             using (Boot boot = new Boot())
             {
                 boot.ToMainMenu();
-                Boot.Tap(GameObject.FindWithTag("MainMenuTab").transform.Find("Tab1/TabUp").gameObject);
-                Boot.Frames(3);
-                GameObject.Find("EquipmentTopBtnManager").GetComponent<MonoEquipmentTopButtonManager>().ChangeToStore();
+                PageJobTests.TapTopButton(1, "Store");
+                Assert.True(Boot.Until(() => GameObject.Find("MarketPageManager") != null));
                 Boot.Frames(10);
-                GameObject.Find("MarketPageManager").GetComponent<MonoMarketPageManager>().NormalMarketCallBack();
+                Boot.Tap(GameObject.Find("EquipFilterTabManager(Clone)").transform.Find("Filter1/TabUp").gameObject);
                 Boot.Frames(3);
                 Assert.Equal("Coin4", GameObject.Find("CoinDashboard(Clone)").transform.Find("CoinIcon").GetComponent<SpriteRenderer>().sprite.name);
             }
