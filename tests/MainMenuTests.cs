@@ -42,6 +42,7 @@ namespace QuavaVan.Tests
         public void EachTopButtonOpensItsPageWhoseBackRestoresTheBar(int tab, string scroller, string buttons)
         {
             using Boot boot = new Boot();
+            boot.Server.SetReply(76, Boot.Body(w => w.WriteShort(0))); // the store's product list: none
             GameObject bar = StartMainMenu(boot);
             Boot.Tap(bar.transform.Find("Tab" + tab + "/TabUp").gameObject);
             Boot.Frames(2);
@@ -55,10 +56,12 @@ namespace QuavaVan.Tests
                 Assert.True(GameObject.FindWithTag(scroller) == null, parts[0] + " takes the bar down");
                 GameObject page = GameObject.Find(parts[1]);
                 Assert.NotNull(page);
-                Component script = page.GetComponent("Mono" + parts[1]);
-                script.GetType().GetMethod("BackCallBack").Invoke(script, null);
-                Boot.Frames(2);
-                Assert.True(GameObject.Find(parts[1]) == null, parts[1] + " after its back");
+                // The page's back button (the shared one, or its own); an empty notification box offers instead
+                // a dialog, whose OK goes back.
+                Boot.Frames(30);
+                Boot.Tap(GameObject.FindWithTag("GeneralSingleButtonDialog")?.transform.Find("OkButton").gameObject ?? GameObject.Find("BackButton(Clone)") ?? page.transform.Find("BackButton").gameObject);
+                Assert.True(Boot.Until(() => GameObject.Find(parts[1]) == null), parts[1] + " after its back");
+                Boot.Frames(10);
             }
             Assert.NotNull(GameObject.FindWithTag(scroller));
         }
@@ -184,7 +187,8 @@ namespace QuavaVan.Tests
             boot.Server.Push(209, Boot.Body(w => w.WriteInt(2)));
             Assert.True(Boot.Until(() => GameObject.FindWithTag("DailyBonusDialog") != null));
             Assert.Null(GameObject.FindWithTag("DailySignInDialog"));
-            GameObject.FindWithTag("DailyBonusDialog").GetComponent<MonoDailyBonusDialog>().GetBonusCallBack();
+            Boot.Frames(30);
+            Boot.Tap(GameObject.FindWithTag("DailyBonusDialog").transform.Find("GetButton").gameObject);
             GameObject dialog = null;
             Assert.True(Boot.Until(() => (dialog = GameObject.FindWithTag("DailySignInDialog")) != null && dialog.GetComponent<MonoDailySignInDialog>().IsActive()));
             Boot.Frames(2);
