@@ -1113,6 +1113,11 @@ namespace QuavaVan
             UpdateButton(amdv);
             UpdateButton(amdx);
             UpdateButton(amdk);
+            // The faction choose dialog dims the map (GeneralFG) and brings only the buttons above ahead of it.
+            if (GameObject.FindWithTag("FactionChooseDialog") != null)
+            {
+                return;
+            }
             if (amdh != null)
             {
                 for (int i = 0; i < amdh.Count; i++)

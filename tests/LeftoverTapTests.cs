@@ -47,5 +47,52 @@ namespace QuavaVan.Tests
                 }
             }
         }
+        // The faction map asks a player of no side, while the sign-up is open, to choose one: a tap on White alone marks
+        // it; the level behind the dimmed map takes no tap; Join asks to confirm the side chosen, whose OK sends the
+        // sign-up (231), and its reply gives the player that side, all without an error.
+        [Fact]
+        public void TheFactionChooseDialogsSideAndJoinSignUpForTheSideChosen()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.Server.SetReply(232, Boot.Body(w => w.WriteByte((byte)FactionID.FACTION_ID_WHITE)));
+                PageJobTests.ToMainMenu(boot);
+                try
+                {
+                    boot.Server.Push(230, Boot.Body(w => { w.WriteByte(0); w.WriteInt(0); w.WriteInt(0); w.WriteByte(0); }));
+                    boot.Server.Push(229, MainMenuTests.FactionSync(1));
+                    Assert.True(Boot.Until(() => FactionBattleGeneralLogic.GetClientFactionBattleStatus() == FactionBattleStatus.BATTLE_STATUS_SIGNUP_STARTED));
+                    SpecialModeTests.OpenModeMap("FactionBattleEntry");
+                    Transform dialog = GameObject.FindWithTag("FactionChooseDialog").transform;
+                    Boot.Tap(dialog.Find("WhiteButton").gameObject);
+                    Boot.Frames(2);
+                    Assert.Equal(Vector3.one, dialog.Find("WhiteButton/SelectedMark").localScale);
+                    Assert.Equal(Vector3.zero, dialog.Find("BlackButton/SelectedMark").localScale);
+                    Boot.Tap(GameObject.FindWithTag("MapLevelButton"));
+                    Boot.Frames(10);
+                    Assert.Null(GameObject.FindWithTag("LevelDetailPageManager"));
+
+                    Boot.Tap(dialog.Find("JoinButton/ButtonUp").gameObject);
+                    GameObject confirm = null;
+                    Assert.True(Boot.Until(() => (confirm = GameObject.FindWithTag("GeneralDoubleButtonDialog")) != null));
+                    Assert.Contains(LocalizationGeneralLogicData.GetLocString(FactionBattleGeneralLogicData.sFactionNameLocalDic[FactionID.FACTION_ID_WHITE]),
+                        confirm.transform.Find("DespText").GetComponent<TextMesh>().text);
+                    Boot.Frames(30); // the dialog scales in
+                    Boot.Tap(confirm.transform.Find("LeftButton").gameObject);
+                    Assert.True(Boot.Until(() => FactionBattleGeneralLogic.GetSignedUpFactionID() == FactionID.FACTION_ID_WHITE));
+                    Boot.Frames(10);
+                    Assert.Single(boot.Server.Received, type => type == 231);
+                    Assert.Null(GameObject.FindWithTag("FactionChooseDialog"));
+                    Assert.Null(GameObject.Find("SelectLevelSroller(Clone)"));
+                    Assert.Null(GameObject.FindWithTag("ExceptionAlertDialog"));
+                }
+                finally
+                {
+                    // Later tests see no faction battle running.
+                    boot.Server.Push(229, MainMenuTests.FactionSync(0));
+                    Boot.Until(() => FactionBattleGeneralLogic.GetClientFactionBattleStatus() == FactionBattleStatus.BATTLE_STATUS_INVALID);
+                }
+            }
+        }
     }
 }
