@@ -203,8 +203,8 @@ namespace QuavaVan
         }
 
         /// <summary>
-        /// Spawns 4 groups. Each gets a random x in [200, 500) and a lane in [50, map range - 50),
-        /// with y derived from z.
+        /// Makes 4 containers (hp 32), their drops the ammo (0x10210100) and medic (0x10240100) packs listed.
+        /// Each gets a random x in [200, 500) and a lane in [50, map range - 50), with y derived from z.
         /// </summary>
         public void BoSsEscortNpcFormationBorn()
         {
@@ -213,8 +213,8 @@ namespace QuavaVan
                 int num2 = UnityEngine.Random.Range(200, 500);
                 int item = UnityEngine.Random.Range(50, MonoBasicLevel.levelManager.GetMaxZ() - 50);
                 List<int> monsters = new List<int>();
-                // For each group: 25% chance of 1–2 of the first monster type, 25% chance of one
-                // of the second type, 50% chance the list stays empty.
+                // For each container: 25% chance of 1–2 ammo packs, 25% chance of one medic pack,
+                // 50% chance the list stays empty.
                 if (UnityEngine.Random.value > 0.5f)
                 {
                     if (UnityEngine.Random.value > 0.5f)
@@ -231,7 +231,7 @@ namespace QuavaVan
                         monsters.Add(0x10240100);
                     }
                 }
-                int triggerId = this.TriggerNpcGroup(new Vector3((float)num2, item * LevelConstants.MOVE_ON_YZ_LINE_RATIO, (float)item), monsters, true, 32f);
+                int triggerId = MonoBasicLevel.levelManager.arnq().CreateStaticContainer(new Vector3((float)num2, item * LevelConstants.MOVE_ON_YZ_LINE_RATIO, (float)item), monsters, true, 32f);
             }
         }
 

@@ -166,7 +166,7 @@ namespace QuavaVan.Tests
             using (Boot boot = new Boot())
             {
                 // The fox open; its page's fox button opens its level's detail, whose fight starts level 1501,
-                // which ends when the boss's fight time (20 s) is up.
+                // which ends when the boss's fight time (40 s) is up; 30 s in, its first wave brings containers.
                 boot.Server.SetReply(182, SpecialModeTests.BossSync(1, 5000));
                 ToTheMap(boot, 1501, () => WorldBossGeneralLogic.HasBossItem(), 10, (182, SpecialModeTests.BossSync(1, 5000)));
                 ToTheSpecialMap(0x6c);
@@ -176,6 +176,7 @@ namespace QuavaVan.Tests
                 Assert.True(Boot.Until(() => GameObject.Find("WorldBossLevelDetailManager") != null));
                 LevelManagerV2 level = LevelReplyTests.FightWithTheHelper(GameObject.Find("WorldBossLevelDetailManager").GetComponent<MonoLevelDetailPageManager>());
                 Assert.IsType<LevelDesignWorldBoss>(level.arng());
+                Assert.True(Boot.Until(() => level.arnq().GetListContainer().Count > 0, 60));
                 PlayToTheEnd(boot, level);
                 Assert.Equal(0x6c, MapGeneralLogicV2.GetCurMapID());
             }
