@@ -3,7 +3,7 @@ namespace QuavaVan
     /// <summary>The fixed prices of the game's services, in hard coins unless named otherwise.</summary>
     public class PriceData
     {
-        public const int REVIVE_COST = 30;
+        public const int REVIVE_COST = 60;
         public const int STAMINA_CHARGE_COST = 10;
         public const int MARKET_REFRESH_COST = 20;
         public const int PET_SYN_NEEDED_MILEAGE = 100;

@@ -59,11 +59,12 @@ namespace QuavaVan.Tests
         // a tap on stage 1's button on the map opens its detail page, whose fight button opens the helper
         // box; the friend chosen, the helper dialog's fight asks for the stage (request 5), and the map
         // enters the level once the reply came. A stage cleared before (by the level sync) has its pause button.
-        internal static LevelManagerV2 EnterStageOne(Boot boot, int helper = 0, bool cleared = false)
+        internal static LevelManagerV2 EnterStageOne(Boot boot, int helper = 0, bool cleared = false, System.Action atMenu = null)
         {
             boot.Server.SetReply(65, Boot.Body(w => Stage(w, 1, helper)));
             boot.ToMainMenu();
             Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+            atMenu?.Invoke();
             if (cleared)
             {
                 boot.Server.Push(140, Boot.Body(w => { w.WriteInt(1); w.WriteShort(1); Level(w, 1, 2); }));
@@ -163,7 +164,7 @@ namespace QuavaVan.Tests
         }
 
         // The player left to the enemies (no shot fired) until they fell it: the level offers the save-me dialog.
-        static MonoSaveMeDialog FallToTheEnemies(LevelManagerV2 level)
+        internal static MonoSaveMeDialog FallToTheEnemies(LevelManagerV2 level)
         {
             GameObject dialog = null;
             Assert.True(Boot.Until(() => (dialog = GameObject.FindWithTag("SaveMeDialog")) != null, 90));
@@ -180,16 +181,16 @@ namespace QuavaVan.Tests
                 LevelManagerV2 level = EnterStageOne(boot);
                 BasicPlayer player = level.arnl().arrm();
                 MonoSaveMeDialog dialog = FallToTheEnemies(level);
-                // With no crystals (a revive costs 30) its OK does nothing: no confirm dialog, no revive asked.
+                // With no crystals (a revive costs 60) its OK does nothing: no confirm dialog, no revive asked.
                 Boot.Tap(dialog.transform.Find("OkButton/ButtonUp").gameObject);
                 Boot.Frames(10);
                 Assert.Null(GameObject.FindWithTag("SaveMeConfirmDialog"));
                 Assert.DoesNotContain(71, boot.Server.Received);
                 try
                 {
-                    // With 30 crystals (the server's player data), the dialog offered again takes the OK; the
+                    // With 60 crystals (the server's player data), the dialog offered again takes the OK; the
                     // confirm dialog's OK asks for the revive (71), and its reply revives the player.
-                    ShellPageTests.SetHardCoins(boot, 30);
+                    ShellPageTests.SetHardCoins(boot, 60);
                     Assert.True(Boot.Until(() => GameObject.FindWithTag("SaveMeDialog") != null && GameObject.FindWithTag("SaveMeDialog") != dialog.gameObject));
                     dialog = FallToTheEnemies(level);
                     Boot.Tap(dialog.transform.Find("OkButton/ButtonUp").gameObject);

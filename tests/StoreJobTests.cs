@@ -28,36 +28,65 @@ namespace QuavaVan.Tests
             for (int i = 0; i < 7; i++) w.WriteInt(0);
         }
 
+        // The server's product list, its reply to the store's ask (308): two ids with their prices.
+        static readonly byte[] Products = Boot.Body(w => { w.WriteShort(2); Product(w, "HardCoin60", "6"); Product(w, "HardCoin330", "30"); });
+
+        // A level's fight short of stamina opens the charge; its buy, with too few crystals, sends for the product
+        // list and opens the store, which has the server's two.
         [Fact]
-        public void StoreOpensAndAPurchaseStaysUnpaidAndGrantsNothing()
+        public void TheChargeWithTooFewCrystalsOpensTheStoreWithTheServersProducts()
         {
             using (Boot boot = new Boot())
             {
-                // The server's product list, its reply to the store's ask (308): two ids with their prices.
-                boot.Server.SetReply(76, Boot.Body(w => { w.WriteShort(2); Product(w, "HardCoin60", "6"); Product(w, "HardCoin330", "30"); }));
+                boot.Server.SetReply(76, Products);
                 boot.ToMainMenu();
-                // The server's player data: level 1, 10 stamina, no crystals, 90 coins.
-                boot.Server.Push(57, Boot.Body(w => { w.WriteInt(1); w.WriteShort(1); w.WriteInt(0); w.WriteShort(10); w.WriteInt(0); w.WriteInt(0); w.WriteInt(90); w.WriteInt(0); }));
-                Assert.True(Boot.Until(() => PlayerGeneralLogicV2.GetHardCoin() == 0 && PlayerGeneralLogicV2.GetCoins() == 90));
-                int hardCoin = PlayerGeneralLogicV2.GetHardCoin();
-                // Too few crystals for stamina: the screen sends for the product list and opens the bank.
-                MonoChargeStaminaPageManager stamina = new GameObject("ChargeStaminaPageManager").AddComponent<MonoChargeStaminaPageManager>();
-                stamina.Init(1);
-                stamina.ChargeStaminaCallBack();
+                // The server's player data: level 1, no stamina, no crystals, 90 coins.
+                boot.Server.Push(57, Boot.Body(w => { w.WriteInt(1); w.WriteShort(1); w.WriteInt(0); w.WriteShort(0); w.WriteInt(0); w.WriteInt(0); w.WriteInt(90); w.WriteInt(0); }));
+                Assert.True(Boot.Until(() => PlayerGeneralLogicV2.aabc() == 0 && PlayerGeneralLogicV2.GetCoins() == 90 && GameObject.FindWithTag("MapPageManager") != null));
+                Boot.Tap(GameObject.FindGameObjectsWithTag("MapLevelButton")[0]);
+                GameObject detail = null;
+                Assert.True(Boot.Until(() => (detail = GameObject.FindWithTag("LevelDetailPageManager")) != null && !RequestStatusManager.Waiting()));
+                Boot.Tap(detail.transform.Find("FightButton").gameObject);
+                GameObject charge = null;
+                Assert.True(Boot.Until(() => (charge = GameObject.Find("ChargeStaminaDialog")) != null && charge.GetComponent<MonoGeneralDoubleButtonDialog>().IsActive()));
+                Boot.Tap(charge.transform.Find("LeftButton").gameObject);
                 Assert.True(Boot.Until(() => GameObject.Find("StoreItemBoxPageManager") != null));
+                Assert.DoesNotContain(75, boot.Server.Received);
                 Assert.Contains(308, boot.Server.Received);
                 Assert.Equal(new[] { "HardCoin60", "HardCoin330" }, BankGeneralLogicV2.GetStoreItemMergeListReference().ConvertAll(item => item.GetProductID()));
+                // Later tests find the player with stamina (10).
+                ShellPageTests.SetHardCoins(boot, 0);
+                Assert.True(Boot.Until(() => PlayerGeneralLogicV2.aabc() == 10));
+            }
+        }
 
-                // The in-level buy dialog buys the chosen tier (index 4, HardCoin60) through the channel (Google Play: unpaid, no receipt).
-                LevelGeneralLogicV2.BuyHardCoin(4);
-                MonoBuyHCDialog dialog = (Object.Instantiate(AssetBundleManager.abl().apbh("InLevelUI_V3/LevelBuyHCDialog")) as GameObject).GetComponent<MonoBuyHCDialog>();
-                Boot.Frames(1);
-                dialog.OkCallBack();
-                Boot.Frames(3);
+        // In a level, felled with fewer crystals than a revive's 60 (a bank tier), the save-me dialog offers that
+        // tier; its buy opens the level's buy dialog, whose OK buys the tier (the store's product of the tier's id,
+        // once the store was seen) through the channel: Google Play answers unpaid, so no receipt, no crystals.
+        [Fact]
+        public void AFelledPlayersPurchaseInTheLevelStaysUnpaid()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.Server.SetReply(76, Products);
+                LevelManagerV2 level = LevelReplyTests.EnterStageOne(boot, atMenu: () =>
+                {
+                    PageJobTests.TapTopButton(4, "StoreItemBox");
+                    Assert.True(Boot.Until(() => BankGeneralLogicV2.GetStoreItemMergeListReference().Count == 2));
+                    PageJobTests.TapTab(0);
+                });
+                MonoSaveMeDialog saveMe = LevelReplyTests.FallToTheEnemies(level);
+                Boot.Tap(saveMe.transform.Find("Buy60HCButton/ButtonUp").gameObject);
+                Assert.Equal(4, LevelGeneralLogicV2.zpb()); // the tier of 60 crystals (HardCoin60)
+                GameObject buy = null;
+                Assert.True(Boot.Until(() => (buy = GameObject.Find("LevelBuyHCDialog(Clone)")) != null && buy.GetComponent<MonoBuyHCDialog>().IsActive()));
+                Boot.Tap(buy.transform.Find("OkButton/ButtonUp").gameObject);
+                Assert.True(Boot.Until(() => GameObject.Find("LevelBuyHCDialog(Clone)") == null));
                 Assert.True(LevelGeneralLogicV2.aqka());
-                LevelGeneralLogicV2.znh(false);
                 Assert.Null(BankGeneralLogicV2.GetIapReceipt());
-                Assert.Equal(hardCoin, PlayerGeneralLogicV2.GetHardCoin());
+                Assert.Equal(0, PlayerGeneralLogicV2.GetHardCoin());
+                // Unpaid, the level's wait for the crystals runs out and it is back at the save-me.
+                Assert.True(Boot.Until(() => !LevelGeneralLogicV2.aqka() && level.arom(), 60));
             }
         }
 
