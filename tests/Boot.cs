@@ -56,9 +56,11 @@ namespace QuavaVan.Tests
         /// <summary>A tap (down, then up) on the point of the screen where a menu object stands.</summary>
         public static void Tap(GameObject target)
         {
-            Program.Touch(target.transform.position, TouchPhase.Began);
+            // The finger lifts where it came down, even if the touch took the object away.
+            Vector3 at = target.transform.position;
+            Program.Touch(at, TouchPhase.Began);
             Frames(1);
-            Program.Touch(target.transform.position, TouchPhase.Ended);
+            Program.Touch(at, TouchPhase.Ended);
             Frames(1);
         }
 
