@@ -42,9 +42,7 @@ namespace QuavaVan.Tests
                 SetHardCoins(boot, 5);
                 // The reply (74): the new capacity and the crystals left.
                 boot.Server.SetReply(74, Boot.Body(w => { w.WriteShort(40); w.WriteInt(90); }));
-                PageJobTests.TapTab(1);
-                GameObject.Find("EquipmentTopBtnManager").GetComponent<MonoEquipmentTopButtonManager>().ChangeToExpandPackMenu();
-                Boot.Frames(2);
+                PageJobTests.TapTopButton(1, "ExpandPack");
                 Transform page = GameObject.FindWithTag("ExpandPackPageManager").transform;
                 Assert.Equal("2 / 30", TextOf(page.Find("CapacityText")));
                 Assert.Equal("" + PriceData.GetExpandPackCost(), TextOf(page.Find("PriceText")));
@@ -118,13 +116,14 @@ namespace QuavaVan.Tests
             {
                 PageJobTests.ToMainMenu(boot);
                 FillBagWithRoles(boot);
-                PageJobTests.TapTab(1);
-                GameObject.Find("EquipmentTopBtnManager").GetComponent<MonoEquipmentTopButtonManager>().ChangeToEditTeamMenu();
-                Boot.Frames(2);
-                // The team editor's role button, as a tap on it calls it.
-                GameObject.Find("EquipmentEditTeamPageManager").GetComponent<MonoEquipmentEditTeamPageManager>().RoleCallBack();
-                Boot.Frames(2);
-                GameObject box = GameObject.FindWithTag("RoleBoxPageManager");
+                // The team editor's role button opens the role box.
+                PageJobTests.TapTopButton(1, "EditTeam");
+                Assert.True(Boot.Until(() => GameObject.Find("RoleButton(Clone)") != null));
+                Boot.Frames(20);
+                Boot.Tap(GameObject.Find("RoleButton(Clone)"));
+                GameObject box = null;
+                Assert.True(Boot.Until(() => (box = GameObject.FindWithTag("RoleBoxPageManager")) != null));
+                Boot.Frames(5);
                 // Two frames, the role leading the team marked; a tap on the other makes it lead.
                 Transform[] frames = box.GetComponentsInChildren<Transform>().Where(t => t.name.StartsWith("EquipmentFrame")).ToArray();
                 Assert.Equal(2, frames.Length);
@@ -135,7 +134,8 @@ namespace QuavaVan.Tests
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("RoleBoxPageManager") == null && GameObject.Find("EquipmentEditTeamPageManager") != null));
                 // The team editor's back sends the changed team, which the server confirms.
                 boot.Server.SetReply(141, Team(202));
-                GameObject.Find("EquipmentEditTeamPageManager").GetComponent<MonoEquipmentEditTeamPageManager>().BackCallBack();
+                Boot.Frames(20);
+                Boot.Tap(GameObject.Find("BackButton(Clone)"));
                 Assert.True(Boot.Until(() => boot.Server.Received.Contains(141)));
                 EmptyBag(boot);
             }
@@ -181,16 +181,14 @@ namespace QuavaVan.Tests
                 boot.Server.Push(40, Boot.Body(w => { w.WriteShort(2); SocialReplyTests.Friend(w, 1001, "Ann"); SocialReplyTests.Friend(w, 1002, "Bob"); }));
                 boot.Server.Push(57, Boot.Body(w => { w.WriteInt(99); w.WriteShort(30); w.WriteInt(0); w.WriteShort(10); w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); }));
                 Assert.True(Boot.Until(() => FriendGeneralLogicV2.GetFriendList().Count == 2 && PlayerGeneralLogicV2.GetPlayerLevel() == 30));
-                // The special map, paged with its arrows to the infinite stage's map (105), past the world boss's
-                // map, which asks for the boss (closed).
+                // The special map, paged with its arrows to the infinite stage's map (105), past the PvP map, which
+                // asks for its log (none), and the world boss's map, which asks for the boss (closed) and explains it.
+                boot.Server.SetReply(171, Boot.Body(w => w.WriteShort(0)));
                 boot.Server.SetReply(182, SpecialModeTests.BossSync(0, 0));
-                MonoMapPageManager map = GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>();
-                map.Init((int)MapGeneralLogicDataV2.MapIndexType.SPECIAL_MAP);
-                for (int i = 0; i < 10 && MapGeneralLogicV2.GetMainWorldMapID() != 0x69; i++)
-                {
-                    map.SpecialMapRightArrowCallBack();
-                    Boot.Frames(40);
-                }
+                SpecialModeTests.OpenSpecialMap(0x6c);
+                SpecialModeTests.CloseBossHint();
+                Boot.Tap(GameObject.Find("RightArrowButton"));
+                Assert.True(Boot.Until(() => MapGeneralLogicV2.GetMainWorldMapID() == 0x69));
                 // A first visit explains the infinite stage (saved as seen); its OK shows the ranks.
                 Boot.Frames(30);
                 if (GameObject.Find("InfiniteLevelHintDialog") != null)
@@ -256,10 +254,11 @@ namespace QuavaVan.Tests
                     }
                 }));
                 Assert.True(Boot.Until(() => LevelPurchaseGeneralLogic.GetCanBePurchasedLevels() != null));
-                // The map's purchase button, as a tap on it calls it.
-                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().LoadPurchaseLevelBoxPage();
-                Boot.Frames(2);
-                GameObject box = GameObject.Find("PurchaseLevelBoxPageManager");
+                // The purchase button of the special map's first page (101).
+                SpecialModeTests.OpenSpecialMap(0x65);
+                Boot.Tap(GameObject.Find("PurchaseButton"));
+                GameObject box = null;
+                Assert.True(Boot.Until(() => (box = GameObject.Find("PurchaseLevelBoxPageManager")) != null));
                 Transform[] rows = box.GetComponentsInChildren<Transform>().Where(t => t.name.StartsWith("PurchaseLevelFrame")).OrderByDescending(t => t.position.y).ToArray();
                 Assert.Equal(new[] { "31", "32" }, rows.Select(r => TextOf(r.Find("LevelText"))));
                 Assert.Equal(new[] { "41", "42" }, rows.Select(r => TextOf(r.Find("HardCoinText"))));
@@ -267,9 +266,9 @@ namespace QuavaVan.Tests
                 Boot.Tap(box.transform.Find("BackButton").gameObject);
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null && GameObject.Find("PurchaseLevelBoxPageManager") == null));
                 Assert.True(MapGeneralLogicV2.aqll());
-                // The normal map again, as the tests after this one find it.
-                GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().SwitchToNormalMap();
-                Boot.Frames(2);
+                // The normal map again (the select-level page's back), as the tests after this one find it.
+                Boot.Tap(SelectLevelTests.OpenSelectLevel().transform.Find("BackButton(Clone)").gameObject);
+                Assert.True(Boot.Until(() => !MapGeneralLogicV2.aqll() && GameObject.Find("SwitchMapButton") != null));
             }
         }
 
