@@ -48,7 +48,8 @@ namespace QuavaVan.Tests
                 Assert.NotNull(figure);
                 Assert.Equal(armed, figure.animation.IsPlaying(stand));
                 Assert.Null(GameObject.FindWithTag("ExceptionAlertDialog"));
-                GameObject.Find("EquipmentEditTeamPageManager").GetComponent<MonoEquipmentEditTeamPageManager>().BackCallBack();
+                Boot.Frames(20);
+                Boot.Tap(GameObject.Find("BackButton(Clone)"));
                 Assert.True(Boot.Until(() => GameObject.Find("Player_AllInOne_V2(Clone)") == null));
             }
         }
@@ -68,7 +69,9 @@ namespace QuavaVan.Tests
             Assert.True(Boot.Until(() => GameObject.FindWithTag("EquipmentShowAniPageManager") == null));
             Assert.NotNull(GameObject.FindWithTag("PetExplorerFinishPageManager"));
             Assert.Null(GameObject.FindWithTag("ExceptionAlertDialog"));
-            GameObject.FindWithTag("PetExplorerFinishPageManager").GetComponent<MonoPetExplorerFinishPageManager>().Destroy();
+            // Its back goes on to the explorer's page.
+            Boot.Tap(GameObject.Find("BackButton(Clone)"));
+            Assert.True(Boot.Until(() => GameObject.FindWithTag("PetExplorerFinishPageManager") == null && GameObject.Find("PetExplorerBoxPageManager") != null));
         }
 
         // With a pet in battle that is not fully synced (pet 7001 at level 1, from the pet bag 210 and the
@@ -93,8 +96,8 @@ namespace QuavaVan.Tests
                     Boot.Tap(System.Linq.Enumerable.First(GameObject.FindGameObjectsWithTag("MapLevelButton"),
                         b => b.transform.localPosition.x == place.x && b.transform.localPosition.y == place.y));
                     GameObject detail = null;
-                    Assert.True(Boot.Until(() => (detail = GameObject.FindWithTag("LevelDetailPageManager")) != null));
-                    detail.GetComponent<MonoLevelDetailPageManager>().FightCallBack();
+                    Assert.True(Boot.Until(() => (detail = GameObject.FindWithTag("LevelDetailPageManager")) != null && !RequestStatusManager.Waiting()));
+                    Boot.Tap(detail.transform.Find("FightButton").gameObject);
                     Boot.Frames(2);
                     MonoPetSynNotEnoughDialog dialog = GameObject.Find("PetSynNotEnoughDialog")?.GetComponent<MonoPetSynNotEnoughDialog>();
                     Assert.Equal(offered, dialog != null);
@@ -102,7 +105,8 @@ namespace QuavaVan.Tests
                         UIEventListener.Get(dialog._buttonEnter).onClick(dialog._buttonEnter);
                     Assert.True(Boot.Until(() => GameObject.Find("FriendBoxPageManager") != null));
                     Assert.Null(GameObject.FindWithTag("ExceptionAlertDialog"));
-                    GameObject.Find("FriendBoxPageManager").GetComponent<MonoFriendBoxPageManager>().Destroy();
+                    Boot.Frames(20);
+                    Boot.Tap(GameObject.Find("BackButton(Clone)"));
                 }
             }
             finally
@@ -166,34 +170,27 @@ namespace QuavaVan.Tests
         {
             using Boot boot = new Boot();
             StartMainMenu(boot);
-            // The inside world's sync: season 1, open or closed, world line 1, no levels, items or rewards.
-            static byte[] InsideWorld(bool open) => Boot.Body(w =>
-            {
-                w.WriteShort(1); w.WriteByte((byte)(open ? 1 : 0)); w.WriteByte(0); w.WriteInt(0); w.WriteInt(0); w.WriteInt(5);
-                w.WriteByte(1); w.WriteByte(0); w.WriteShort(0); w.WriteInt(0); w.WriteShort(0); w.WriteShort(0); w.WriteShort(0);
-            });
-            boot.Server.Push(187, InsideWorld(true));
+            boot.Server.Push(187, BlankArtTests.InsideWorld(true));
             boot.Server.Push(69, Boot.Body(w => { for (int i = 0; i < 8; i++) w.WriteInt(0); }));
             boot.Server.Push(140, Boot.Body(w => { w.WriteInt(0); w.WriteShort(1); w.WriteShort(251); w.WriteByte(2); w.WriteByte(0); w.WriteByte(0); w.WriteInt(0); }));
             Assert.True(Boot.Until(() => InsideWorldGeneralLogic.IsUnlock() && MapGeneralLogicV2.zqn((short)251).zhs(0) == 2));
-            MonoMapPageManager map = GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>();
-            map.Init((int)MapGeneralLogicDataV2.MapIndexType.INSIDE_WORLD_MAP);
-            Boot.Frames(40);
+            SpecialModeTests.OpenModeMap("InsideWorldEntry");
             for (int i = 0; i < 10 && MapGeneralLogicV2.GetInsideWorldMapID() != 0xcd; i++)
             {
                 Assert.Null(GameObject.Find("InsideWorldInfinitePanel"));
-                map.InsideWorldMapRightArrowCallBack();
+                Boot.Tap(GameObject.Find("RightArrowButton"));
                 Boot.Frames(40);
             }
             GameObject panel = null;
             Assert.True(Boot.Until(() => (panel = GameObject.Find("InsideWorldInfinitePanel")) != null));
             Boot.Tap(panel.transform.Find("Relative/ShortButtonLeft/ButtonUp").gameObject);
             Assert.True(Boot.Until(() => GameObject.Find("EquipmentEditTeamPageManager") != null));
-            GameObject.Find("EquipmentEditTeamPageManager").GetComponent<MonoEquipmentEditTeamPageManager>().BackCallBack();
+            Boot.Frames(20);
+            Boot.Tap(GameObject.Find("BackButton(Clone)"));
             Assert.True(Boot.Until(() => GameObject.Find("InsideWorldInfinitePanel") != null && GameObject.Find("EquipmentEditTeamPageManager") == null));
             Assert.Null(GameObject.FindWithTag("ExceptionAlertDialog"));
             // Later tests find the inside world closed.
-            boot.Server.Push(187, InsideWorld(false));
+            boot.Server.Push(187, BlankArtTests.InsideWorld(false));
             Assert.True(Boot.Until(() => !InsideWorldGeneralLogic.IsUnlock()));
         }
     }
