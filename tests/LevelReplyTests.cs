@@ -101,18 +101,40 @@ namespace QuavaVan.Tests
             Boot.Tap(System.Linq.Enumerable.First(GameObject.FindGameObjectsWithTag("MapLevelButton"),
                 b => b.transform.localPosition.x == place.x && b.transform.localPosition.y == place.y));
             Assert.True(Boot.Until(() => GameObject.FindWithTag("LevelDetailPageManager") != null));
-            return FightWithTheHelper(GameObject.FindWithTag("LevelDetailPageManager").GetComponent<MonoLevelDetailPageManager>());
+            return FightWithTheHelper(GameObject.FindWithTag("LevelDetailPageManager"));
         }
 
-        // The level detail's fight opens the helper box; the friend chosen, the helper dialog's fight asks for the level.
-        internal static LevelManagerV2 FightWithTheHelper(MonoLevelDetailPageManager detail)
+        // The level detail's fight button opens the helper box; the friend chosen, the helper dialog's fight asks for the level.
+        internal static LevelManagerV2 FightWithTheHelper(GameObject detail)
         {
             MonoBasicLevel.levelManager = null; // a level an earlier test left
-            detail.FightCallBack();
-            GameObject.Find("FriendBoxPageManager").GetComponent<MonoFriendBoxPageManager>().FriendFrameButtonCallBack(1001);
-            GameObject.FindWithTag("ViewFriendDetailDialog").GetComponent<MonoViewFriendDetailDialog>().Button1CallBack();
+            Assert.True(Boot.Until(() => !RequestStatusManager.Waiting()));
+            Boot.Frames(10);
+            Boot.Tap(detail.transform.Find("FightButton").gameObject);
+            Assert.True(Boot.Until(() => GameObject.Find("FriendBoxPageManager") != null));
+            ChooseTheHelper();
             Assert.True(Boot.Until(() => MonoBasicLevel.levelManager != null && MonoBasicLevel.levelManager.arnl().arrm() != null, 20));
             return MonoBasicLevel.levelManager;
+        }
+
+        // In the open helper box, a tap on the friend's frame (Ann, 1001) opens the helper dialog, whose first button fights with him.
+        internal static void ChooseTheHelper()
+        {
+            GameObject ann = null;
+            Assert.True(Boot.Until(() => (ann = System.Linq.Enumerable.SingleOrDefault(ShopAndPetReplyTests.Named("FriendFrameButton(Clone)"),
+                f => f.transform.Find("NameText").GetComponent<TextMesh>().text == "Ann")) != null));
+            Boot.Frames(10);
+            Boot.Tap(ann);
+            TapHelperDialogsFirstButton();
+        }
+
+        // The helper dialog (a friend's or the level's helper), once scaled in, is answered by its first button (fight, or add).
+        static void TapHelperDialogsFirstButton()
+        {
+            GameObject dialog = null;
+            Assert.True(Boot.Until(() => (dialog = GameObject.FindWithTag("ViewFriendDetailDialog")) != null));
+            Boot.Frames(30); // the dialog scales in
+            Boot.Tap(dialog.transform.Find("Button1").gameObject);
         }
 
         [Fact]
@@ -280,7 +302,7 @@ namespace QuavaVan.Tests
             Assert.True(Boot.Until(() => GameObject.FindWithTag("ViewFriendDetailDialog") != null));
             // It names him as the team's leader (a helper built from the level has no leader's nickname).
             Assert.True(Boot.Until(() => GameObject.Find("ViewFriendDetailDialog/NameText").GetComponent<TextMesh>().text.EndsWith("Text10118")));
-            GameObject.FindWithTag("ViewFriendDetailDialog").GetComponent<MonoViewFriendDetailDialog>().Button1CallBack();
+            TapHelperDialogsFirstButton();
             Assert.True(Boot.Until(() => GameObject.Find("AddFriendRstDialog") != null));
             Assert.Equal(adds, System.Linq.Enumerable.Count(boot.Server.Received, t => t == 33));
             Assert.True(RequestStatusManager.vks(7));

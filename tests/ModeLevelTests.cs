@@ -174,7 +174,7 @@ namespace QuavaVan.Tests
                 Assert.True(Boot.Until(() => (page = GameObject.Find("WorldBossPageManager")) != null));
                 Boot.Tap(page.transform.Find("BossButtonFox").gameObject);
                 Assert.True(Boot.Until(() => GameObject.Find("WorldBossLevelDetailManager") != null));
-                LevelManagerV2 level = LevelReplyTests.FightWithTheHelper(GameObject.Find("WorldBossLevelDetailManager").GetComponent<MonoLevelDetailPageManager>());
+                LevelManagerV2 level = LevelReplyTests.FightWithTheHelper(GameObject.Find("WorldBossLevelDetailManager"));
                 Assert.IsType<LevelDesignWorldBoss>(level.arng());
                 Assert.True(Boot.Until(() => level.arnq().GetListContainer().Count > 0, 60));
                 PlayToTheEnd(boot, level);
@@ -199,8 +199,7 @@ namespace QuavaVan.Tests
                 MonoBasicLevel.levelManager = null;
                 Boot.Tap(UnityEngine.Object.FindObjectsOfType<Transform>().First(t => t.name == "PvPLevelButton(Clone)" && t.localPosition.x == MapGeneralLogicDataV2.wzt[0]).gameObject);
                 Assert.True(Boot.Until(() => GameObject.Find("FriendBoxPageManager") != null));
-                GameObject.Find("FriendBoxPageManager").GetComponent<MonoFriendBoxPageManager>().FriendFrameButtonCallBack(1001);
-                GameObject.FindWithTag("ViewFriendDetailDialog").GetComponent<MonoViewFriendDetailDialog>().Button1CallBack();
+                LevelReplyTests.ChooseTheHelper();
                 Assert.True(Boot.Until(() => MonoBasicLevel.levelManager != null && MonoBasicLevel.levelManager.arnl().arrm() != null, 20));
                 LevelManagerV2 level = MonoBasicLevel.levelManager;
                 // Its type is its level's (10), whatever level was played before: its stage with the wave design.

@@ -72,6 +72,13 @@ namespace QuavaVan.Tests
             return panel;
         }
 
+        // A tap on the status panel's award tab of that name shows that many rewards.
+        static void TapAwardTab(GameObject panel, string tab, int rewards)
+        {
+            Boot.Tap(panel.transform.Find("AwardTabManager/" + tab + "/TabUp").gameObject);
+            Assert.True(Boot.Until(() => panel.transform.Find("AwardTabManager/AwardBackground").childCount == rewards), tab);
+        }
+
         [Fact]
         public void TheInsideWorldPanelShowsTheSyncedScoreAndRankAndItsRankBoxListsTheRepliedRows()
         {
@@ -215,14 +222,8 @@ namespace QuavaVan.Tests
                 boot.Server.Push(57, Boot.Body(w => { w.WriteInt(99); w.WriteShort(30); w.WriteInt(0); w.WriteShort(10); w.WriteInt(0); w.WriteInt(100); w.WriteInt(100); w.WriteInt(0); }));
                 Assert.True(Boot.Until(() => PlayerGeneralLogicV2.GetPlayerLevel() == 30));
 
-                // The special map, paged with its arrows to the PvP map, which builds its log box and asks for the log.
-                MonoMapPageManager map = GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>();
-                map.Init((int)MapGeneralLogicDataV2.MapIndexType.SPECIAL_MAP);
-                for (int i = 0; i < 10 && MapGeneralLogicV2.GetMainWorldMapID() != 0x6a; i++)
-                {
-                    map.SpecialMapRightArrowCallBack();
-                    Boot.Frames(40);
-                }
+                // The special map, paged with its right arrow to the PvP map, which builds its log box and asks for the log.
+                OpenSpecialMap(0x6a);
                 GameObject log = null;
                 Assert.True(Boot.Until(() => (log = GameObject.Find("PvPLogBoxScroller")) != null && log.transform.childCount == 2));
                 Assert.Contains(170, boot.Server.Received);
@@ -256,8 +257,10 @@ namespace QuavaVan.Tests
                 GameObject panel = OpenStatusPanel("WorldBossPanel(Clone)");
                 Assert.EndsWith(":4", Label(panel, "RankLabel"));
                 Assert.EndsWith(":5000", Label(panel, "ScoreLabel"));
-                // Its award tab shows the rewards of the player's rank.
+                // Its award tabs show the rewards of the player's rank, and of the next rank, each where it stands.
                 Assert.Equal(2, panel.transform.Find("AwardTabManager/AwardBackground").childCount);
+                TapAwardTab(panel, "NextRankAwardTab", 1);
+                TapAwardTab(panel, "RankAwardTab", 2);
 
                 Boot.Tap(panel.transform.Find("ShowRankButton").gameObject);
                 GameObject box = null;
@@ -315,14 +318,17 @@ namespace QuavaVan.Tests
         internal static void CloseBossHint()
         {
             Boot.Frames(2);
-            GameObject hint = GameObject.FindWithTag("GeneralSingleButtonDialog");
-            if (hint != null)
-            {
-                Boot.Frames(30); // the dialog scales in
-                Boot.Tap(hint.transform.Find("OkButton").gameObject);
-                Assert.True(Boot.Until(() => GameObject.FindWithTag("GeneralSingleButtonDialog") == null));
-                Boot.Frames(30);
-            }
+            if (GameObject.FindWithTag("GeneralSingleButtonDialog") != null)
+                CloseNotice();
+        }
+
+        // The one-button dialog shown, closed by a tap on its OK.
+        static void CloseNotice()
+        {
+            Boot.Frames(30); // the dialog scales in
+            Boot.Tap(GameObject.FindWithTag("GeneralSingleButtonDialog").transform.Find("OkButton").gameObject);
+            Assert.True(Boot.Until(() => GameObject.FindWithTag("GeneralSingleButtonDialog") == null));
+            Boot.Frames(30);
         }
 
         [Fact]
@@ -337,14 +343,8 @@ namespace QuavaVan.Tests
                 boot.Server.Push(182, BossSync(0, 5000));
                 Assert.True(Boot.Until(() => WorldBossGeneralLogic.HasBossItem() && !WorldBossGeneralLogic.GetBossItem().IsOpen()));
 
-                // The special map, paged with its arrows to the world boss map, opens the boss page, which asks for the boss (315).
-                MonoMapPageManager map = GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>();
-                map.Init((int)MapGeneralLogicDataV2.MapIndexType.SPECIAL_MAP);
-                for (int i = 0; i < 10 && MapGeneralLogicV2.GetMainWorldMapID() != 0x6c; i++)
-                {
-                    map.SpecialMapRightArrowCallBack();
-                    Boot.Frames(40);
-                }
+                // The special map, paged with its right arrow to the world boss map, opens the boss page, which asks for the boss (315).
+                OpenSpecialMap(0x6c);
                 GameObject page = null;
                 Assert.True(Boot.Until(() => (page = GameObject.Find("WorldBossPageManager")) != null && WorldBossGeneralLogic.GetBossItem().IsOpen()));
                 Assert.Contains(315, boot.Server.Received);
@@ -369,9 +369,7 @@ namespace QuavaVan.Tests
 
             Boot.Tap(ShopAndPetReplyTests.Named("ReceiveButton")[0]);
             Assert.NotNull(GameObject.FindWithTag("GeneralSingleButtonDialog"));
-            Boot.Frames(30);
-            GameObject.FindWithTag("GeneralSingleButtonDialog").GetComponent<MonoDialogBase>().Destroy();
-            Boot.Frames(60);
+            CloseNotice();
             Assert.DoesNotContain(exchange, boot.Server.Received);
 
             Boot.Tap(ShopAndPetReplyTests.Named("ReceiveButton")[1]);
@@ -457,8 +455,10 @@ namespace QuavaVan.Tests
                 GameObject panel = OpenStatusPanel("DeepSeaStatusPanel(Clone)");
                 Assert.EndsWith(":6", Label(panel, "RankLabel"));
                 Assert.EndsWith(":3210", Label(panel, "ScoreLabel"));
-                // Its award tab shows the rank line's rewards.
+                // Its award tabs show the rank line's rewards, and the points line's, each where it stands.
                 Assert.Equal(2, panel.transform.Find("AwardTabManager/AwardBackground").childCount);
+                TapAwardTab(panel, "ScoreAwardTab", 1);
+                TapAwardTab(panel, "RankAwardTab", 2);
 
                 Boot.Tap(panel.transform.Find("ShowRankButton").gameObject);
                 GameObject box = null;
@@ -674,20 +674,23 @@ namespace QuavaVan.Tests
             {
                 boot.ToMainMenu();
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
-                MonoMapPageManager map = GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>();
                 // Level 4 of map 2 (the shaking game's map) cleared, and one chance, received long ago.
                 boot.Server.Push(140, Boot.Body(w => { w.WriteInt(1); w.WriteShort(1); w.WriteShort(4); w.WriteByte(2); w.WriteByte(0); w.WriteByte(0); w.WriteInt(0); }));
                 boot.Server.Push(163, Boot.Body(w => { w.WriteInt(1); w.WriteInt(0); }));
                 Assert.True(Boot.Until(() => MapMiniGameGeneralLogic.ShowDailyPlay()));
 
-                // The map paged to map 2 and opened again starts its game.
-                map.NormalMapRightArrowCallBack();
+                // The map paged to map 2 by its right arrow, then opened again by the map tab (after the equipment tab), starts its game.
+                Boot.Frames(40);
+                Boot.Tap(GameObject.Find("RightArrowButton"));
                 Boot.Frames(40);
                 Assert.Equal(2, MapGeneralLogicV2.GetCurMapIndex());
                 try
                 {
-                    map.Init((int)MapGeneralLogicDataV2.MapIndexType.NORMAL_MAP);
-                    Assert.Equal(2, MapMiniGameGeneralLogic.GetMinigameIx());
+                    Assert.Equal(0, MapMiniGameGeneralLogic.GetMinigameIx());
+                    PageJobTests.TapTab(1);
+                    Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") == null));
+                    PageJobTests.TapTab(0);
+                    Assert.True(Boot.Until(() => MapMiniGameGeneralLogic.GetMinigameIx() == 2));
                 }
                 finally
                 {
