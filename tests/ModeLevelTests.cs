@@ -26,31 +26,18 @@ namespace QuavaVan.Tests
             Assert.True(Boot.Until(() => { try { return modeOpen(); } catch (KeyNotFoundException) { return false; } }));
         }
 
-        // The map's switch button opens the select-level page, whose entry opens the mode's map.
-        static void ToTheModesMap(string entry)
-        {
-            Boot.Tap(SelectLevelTests.OpenSelectLevel().transform.Find(entry).gameObject);
-            Assert.True(Boot.Until(() => GameObject.Find("SelectLevelSroller(Clone)") == null && GameObject.Find("MapView") != null));
-            Boot.Frames(40);
-        }
-
-        // The mode's map, whose level button starts the level.
+        // The mode's map (the map's switch button, then its entry on the select-level page), whose level button starts the level.
         static LevelManagerV2 EnterFromItsMap(Boot boot, int levelId, string entry, Func<bool> modeOpen, params (int type, byte[] body)[] syncs)
         {
             ToTheMap(boot, levelId, modeOpen, 10, syncs);
-            ToTheModesMap(entry);
+            SpecialModeTests.OpenModeMap(entry);
             return LevelReplyTests.PlayLevelFromTheMap(levelId);
         }
 
-        // The special map paged with its right arrow to the given map (the world boss page's hint, met on the way, closed).
+        // The special map paged with its right arrow to the given map, the world boss page's hint closed.
         static void ToTheSpecialMap(int mapId)
         {
-            ToTheModesMap("SpecialMapEntry");
-            for (int i = 0; i < 10 && MapGeneralLogicV2.GetMainWorldMapID() != mapId; i++)
-            {
-                Boot.Tap(GameObject.Find("RightArrowButton"));
-                Boot.Frames(40);
-            }
+            SpecialModeTests.OpenSpecialMap(mapId);
             SpecialModeTests.CloseBossHint();
         }
 
@@ -190,6 +177,8 @@ namespace QuavaVan.Tests
                 // No fight logged yet; the committed fight's reply: the rival, won, now.
                 boot.Server.SetReply(171, Boot.Body(w => w.WriteShort(0)));
                 boot.Server.SetReply(169, Boot.Body(w => { w.WriteInt(1001); SpecialModeTests.Text(w, "Ann"); w.WriteByte(1); w.WriteInt(1700000000); }));
+                // The world boss page, where the special map opens if the player left it there, asks for the boss (a closed one).
+                boot.Server.SetReply(182, SpecialModeTests.BossSync(0, 0));
                 // A friend of level 30, a rival the PvP box lists; the player at level 30, at which the PvP map opens.
                 ToTheMap(boot, 200, () => PlayerGeneralLogicV2.GetPlayerLevel() == 30, 30,
                     (57, Boot.Body(w => { w.WriteInt(99); w.WriteShort(30); w.WriteInt(0); w.WriteShort(10); w.WriteInt(0); w.WriteInt(100); w.WriteInt(100); w.WriteInt(0); })));

@@ -51,15 +51,17 @@ namespace QuavaVan.Tests
             Boot.Frames(40);
         }
 
-        // The special map (its entry), paged with its right arrow to the given map.
+        // The special map (its entry), paged with its right arrow to the given map (the world boss page's hint, met on the way, closed).
         internal static void OpenSpecialMap(int mapId)
         {
             OpenModeMap("SpecialMapEntry");
             for (int i = 0; i < 10 && MapGeneralLogicV2.GetMainWorldMapID() != mapId; i++)
             {
+                CloseBossHint();
                 Boot.Tap(GameObject.Find("RightArrowButton"));
                 Boot.Frames(40);
             }
+            Assert.Equal(mapId, MapGeneralLogicV2.GetMainWorldMapID());
         }
 
         // A mode's map's status button opens its status panel, of the given name.
@@ -216,6 +218,8 @@ namespace QuavaVan.Tests
             using (Boot boot = new Boot())
             {
                 boot.Server.SetReply(171, Boot.Body(w => { w.WriteShort(2); Fight(w, 21, "Rival A", 1); Fight(w, 22, "Rival B", 2); }));
+                // The world boss page, where the special map opens if the player left it there, asks for the boss (a closed one).
+                boot.Server.SetReply(182, BossSync(0, 0));
                 boot.ToMainMenu();
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
                 // The player's data: level 30, at which the PvP map opens (and 100 crystals and coins).
