@@ -126,7 +126,9 @@ namespace QuavaVan.Tests
             boot.Server.Push(69, Boot.Body(w => { for (int i = 0; i < 8; i++) w.WriteInt(0); }));
             try
             {
-                Assert.True(Boot.Until(() => PlayerGeneralLogicV2.aqpd().All(uid => uid == 0)));
+                // The team synced empty; the team's check may put the first weapon in at once (a team an earlier
+                // test's level left in the profile's other suits makes it check against the bag already sorted).
+                Assert.True(Boot.Until(() => PlayerGeneralLogicV2.aqpd()[1] is 0 or 101 && PlayerGeneralLogicV2.aqpd().Skip(2).All(uid => uid == 0)));
                 TapBar("EditTeam");
                 Assert.Equal(new[] { 101, 0, 0 }, PlayerGeneralLogicV2.GetWeaponPosUIDs());
                 TapSlot("WeaponFrame2");

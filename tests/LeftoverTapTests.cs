@@ -94,5 +94,28 @@ namespace QuavaVan.Tests
                 }
             }
         }
+
+        // Felled in stage one without the 60 crystals of a revive, the save-me dialog's 330 buy alone opens the level's
+        // buy dialog for the next tier (5, not the 60's; the level not ended by the buy Cancel); the buy dialog's Cancel
+        // buys nothing and the level offers the save-me dialog again.
+        [Fact]
+        public void TheSaveMeDialogsNextTierBuyOpensItsPurchaseWhoseCancelBuysNothing()
+        {
+            using (Boot boot = new Boot())
+            {
+                LevelManagerV2 level = LevelReplyTests.EnterStageOne(boot);
+                GameObject saveMe = LevelReplyTests.FallToTheEnemies(level).gameObject;
+                Boot.Tap(saveMe.transform.Find("Buy300HCButton/ButtonUp").gameObject);
+                GameObject buy = null;
+                Assert.True(Boot.Until(() => (buy = GameObject.Find("LevelBuyHCDialog(Clone)")) != null && buy.GetComponent<MonoBuyHCDialog>().IsActive()));
+                Assert.EndsWith(BankGeneralLogicData.aprl()[5], buy.transform.Find("DespText").GetComponent<TextMesh>().text);
+                Assert.False(level.aros());
+                Boot.Tap(buy.transform.Find("CancelButton/ButtonUp").gameObject);
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("SaveMeDialog") != null && GameObject.FindWithTag("SaveMeDialog") != saveMe));
+                Assert.False(LevelGeneralLogicV2.aqka());
+                Assert.Null(BankGeneralLogicV2.GetIapReceipt());
+                Assert.DoesNotContain(71, boot.Server.Received);
+            }
+        }
     }
 }
