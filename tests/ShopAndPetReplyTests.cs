@@ -54,8 +54,9 @@ namespace QuavaVan.Tests
                 Boot.Tap(Named("ReceiveButton")[0]);
                 Assert.NotNull(GameObject.FindWithTag("GeneralSingleButtonDialog"));
                 Boot.Frames(30);
-                GameObject.FindWithTag("GeneralSingleButtonDialog").GetComponent<MonoDialogBase>().Destroy();
-                Boot.Frames(60);
+                Boot.Tap(GameObject.FindWithTag("GeneralSingleButtonDialog").transform.Find("OkButton").gameObject);
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("GeneralSingleButtonDialog") == null));
+                Boot.Frames(30);
                 Assert.DoesNotContain(297, boot.Server.Received);
 
                 Boot.Tap(Named("ReceiveButton")[1]);
@@ -82,9 +83,12 @@ namespace QuavaVan.Tests
                 boot.Server.Push(233, Boot.Body(w => { w.WriteShort(2); Mission(w, 1); Mission(w, 2); }));
                 boot.Server.Push(234, Boot.Body(w => { w.WriteShort(0); w.WriteShort(0); }));
                 Boot.Frames(5);
-                // The task box opened on its explorer page, as the explorer pages' back buttons open it.
-                UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("MenusV2/Other/TaskAchiBoxPageMenuBar")).name = "TaskAchiBoxPageMenuBar";
-                GameObject.Find("TaskAchiBoxPageMenuBar").GetComponent<MonoTaskAchiBoxPageMenuBar>().Init(2);
+                // The map's task button opens the task box, whose explorer tab opens the explorer page.
+                Assert.True(Boot.Until(() => GameObject.Find("TaskButton") != null));
+                Boot.Frames(40);
+                Boot.Tap(GameObject.Find("TaskButton"));
+                Assert.True(Boot.Until(() => GameObject.Find("TaskAchiBoxPageMenuBar") != null));
+                Boot.Tap(GameObject.Find("TaskAchiBoxPageMenuBar").transform.Find("PetExplorerButton").gameObject);
                 Assert.True(Boot.Until(() => GameObject.Find("PetExplorerBoxPageManager") != null));
                 Assert.Equal(new[] { 1, 2 }, PetExplorerGeneralLogic.GetPetExplorerItemList().Select(e => e.id));
                 GameObject[] frames = UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.name == "PetExplorerFrameButton(Clone)").OrderByDescending(t => t.position.y).Select(t => t.gameObject).ToArray();
