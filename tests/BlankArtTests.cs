@@ -61,9 +61,7 @@ namespace QuavaVan.Tests
                     Assert.Equal(button == "LeftButton", Boot.Until(() => GameObject.Find("SelectWorldLineManager") != null, 1));
                 }
                 Boot.Frames(3);
-                GameObject line2 = GameObject.Find("SelectWorldLineManager").GetComponent<MonoSelectWorldLineManager>()._buttonSelectWorldLineList[1];
-                UIEventListener.Get(line2).onClick(line2);
-                Boot.Frames(3);
+                Boot.Tap(GameObject.Find("SelectWorldLineManager").GetComponent<MonoSelectWorldLineManager>()._buttonSelectWorldLineList[1]);
                 Assert.NotNull(GameObject.Find("SelectWorldLineAlertDialog"));
                 // Later tests find the inside world closed.
                 boot.Server.Push(187, InsideWorld(false));

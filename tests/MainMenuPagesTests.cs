@@ -102,7 +102,10 @@ namespace QuavaVan.Tests
                     MonoPetSynNotEnoughDialog dialog = GameObject.Find("PetSynNotEnoughDialog")?.GetComponent<MonoPetSynNotEnoughDialog>();
                     Assert.Equal(offered, dialog != null);
                     if (offered)
-                        UIEventListener.Get(dialog._buttonEnter).onClick(dialog._buttonEnter);
+                    {
+                        Boot.Frames(10); // the dialog scales in
+                        Boot.Tap(dialog._buttonEnter);
+                    }
                     Assert.True(Boot.Until(() => GameObject.Find("FriendBoxPageManager") != null));
                     Assert.Null(GameObject.FindWithTag("ExceptionAlertDialog"));
                     Boot.Frames(20);
