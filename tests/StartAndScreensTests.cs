@@ -63,33 +63,34 @@ namespace QuavaVan.Tests
             Assert.Equal("IndexMenu", Application.loadedLevelName);
         }
 
-        // The map page, opened as the menus open it; its stage info dialog opens and goes back.
+        // The map page, as the main menu opens it: its stage info button opens the stage info dialog, whose next
+        // button shows the second of the two pages and whose back closes it, each alone; another tab closes the
+        // map with its objects.
         [Fact]
         public void MapPageOpensItsStageInfoDialogAndClosesWithItsObjects()
         {
-            StandIn.Placeholder("HUDCamera");
-            StandIn.Placeholder("GeneralFG");
-            GeneralLogicManagerV2.InitLocalCustomUser();
-            Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("MenusV2/Map/MapPageManager")).name = "MapPageManager";
-            MonoMapPageManager map = GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>();
-            map.Init((int)MapGeneralLogicDataV2.MapIndexType.NORMAL_MAP);
-            Frames(5);
-            Assert.NotNull(GameObject.Find("MapView"));
-            Assert.NotNull(GameObject.Find("ButtonStageInfo"));
+            using (Boot boot = new Boot())
+            {
+                boot.ToMainMenu();
+                Assert.True(Boot.Until(() => GameObject.Find("ButtonStageInfo") != null && GameObject.Find("MapView") != null));
+                Boot.Frames(40);
+                Boot.Tap(GameObject.Find("ButtonStageInfo"));
+                MonoStageInfoDialog dialog = null;
+                Assert.True(Boot.Until(() => (dialog = GameObject.Find("StageInfoDialog")?.GetComponent<MonoStageInfoDialog>()) != null && dialog.transform.localScale == Vector3.one));
+                Boot.Tap(dialog._buttonNextPage);
+                Boot.Frames(2);
+                Assert.True(dialog._buttonPrevPage.activeSelf);
+                Assert.False(dialog._buttonNextPage.activeSelf);
+                Assert.NotNull(GameObject.Find("StageInfoDialog"));
+                Boot.Tap(dialog._buttonBack);
+                Assert.True(Boot.Until(() => GameObject.Find("StageInfoDialog") == null));
+                Assert.NotNull(GameObject.Find("MapView"));
 
-            map.StageInfoCallBack();
-            Frames(10);
-            MonoStageInfoDialog dialog = GameObject.Find("StageInfoDialog").GetComponent<MonoStageInfoDialog>();
-            Assert.Equal(Vector3.one, dialog.transform.localScale);
-            UIEventListener.Get(dialog._buttonBack).onClick(dialog._buttonBack);
-            Frames(10);
-            Assert.Null(GameObject.Find("StageInfoDialog"));
-
-            map.Destroy();
-            Frames(1);
-            Assert.Null(GameObject.Find("MapPageManager"));
-            Assert.Null(GameObject.Find("MapView"));
-            Assert.Null(GameObject.Find("ButtonStageInfo"));
+                PageJobTests.TapTab(1);
+                Assert.True(Boot.Until(() => GameObject.Find("MapPageManager") == null));
+                Assert.Null(GameObject.Find("MapView"));
+                Assert.Null(GameObject.Find("ButtonStageInfo"));
+            }
         }
     }
 }
