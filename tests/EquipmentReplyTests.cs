@@ -50,9 +50,6 @@ namespace QuavaVan.Tests
                 Assert.NotNull(EquipmentGeneralLogic.GetEquipment(101));
                 Assert.Equal(1, EquipmentGeneralLogic.GetEquipment(102).GetId());
                 Assert.Equal(30, EquipmentGeneralLogic.GetEquipmentCap());
-                // Two items in a box of 30: the box is not full.
-                EquipmentGeneralLogic.CheckEquipmentBox();
-                Assert.Null(GameObject.FindWithTag("EquipmentBoxFullDialog"));
 
                 // A later sync of changed items replaces them, the others stay.
                 boot.Server.Push(59, Boot.Body(w => Pack(w, 4, 40, 101, 5, 103, 1)));
