@@ -3,8 +3,8 @@ using System.Collections.Generic;
 namespace QuavaVan
 {
 	/// <summary>
-	/// The player's faction battle rank and the number of ranked players. The reward items are the game
-	/// data's; the packet sends none, so the list stays empty.
+	/// The player's faction battle rank, the number of ranked players and the reward lines of the player's
+	/// standing (a count, then each line), whose rank and points lines the faction status panel shows.
 	/// </summary>
 	public class GetFactionBattleUserRankNumReadPacket : BaseNormalPacket
 	{
@@ -28,6 +28,8 @@ namespace QuavaVan
 			this.rank = stream.ReadInt(this.rank);
 			this.totalNum = stream.ReadInt(this.totalNum);
 			this.rewardItems = new List<RankRewardItem>();
+			for (int i = stream.ReadShort(0); i > 0; i--)
+				this.rewardItems.Add(RankRewardItem.Read(stream));
 		}
 
 		public int Rank

@@ -160,13 +160,18 @@ namespace QuavaVan.Tests
                 // The battle's sign-up (its map's entry open), the player's side (white) and points, and rank.
                 boot.Server.Push(229, MainMenuTests.FactionSync(1));
                 boot.Server.Push(230, Boot.Body(w => { w.WriteByte(1); w.WriteInt(640); w.WriteInt(3); w.WriteByte(0); }));
-                boot.Server.Push(253, Boot.Body(w => { w.WriteInt(3); w.WriteInt(10); }));
+                // With it the reward lines of the player's standing: a rank line of two rewards and a points line of one.
+                boot.Server.Push(253, Boot.Body(w => { w.WriteInt(3); w.WriteInt(10); w.WriteShort(2); RewardLine(w, 1, 0, 2, 1); RewardLine(w, 2, 500, 1, 3); }));
                 Assert.True(Boot.Until(() => FactionBattleGeneralLogic.GetUserRank() == 3));
 
                 OpenModeMap("FactionBattleEntry");
                 GameObject panel = OpenStatusPanel("FactionBattleStatusPanel(Clone)");
                 Assert.EndsWith(":3", Label(panel, "RankLabel"));
                 Assert.EndsWith(":640", Label(panel, "ScoreLabel"));
+                // Its award tabs show the rank line's rewards, and the points line's, each where it stands.
+                Assert.Equal(2, panel.transform.Find("AwardTabManager/AwardBackground").childCount);
+                TapAwardTab(panel, "ScoreAwardTab", 1);
+                TapAwardTab(panel, "RankAwardTab", 2);
 
                 Boot.Tap(panel.transform.Find("ShowRankButton").gameObject);
                 GameObject box = null;
@@ -192,7 +197,7 @@ namespace QuavaVan.Tests
                 // The battle's sign-up (its map's entry open), the player's side (white) and points, and rank.
                 boot.Server.Push(229, MainMenuTests.FactionSync(1));
                 boot.Server.Push(230, Boot.Body(w => { w.WriteByte(1); w.WriteInt(640); w.WriteInt(3); w.WriteByte(0); }));
-                boot.Server.Push(253, Boot.Body(w => { w.WriteInt(3); w.WriteInt(10); }));
+                boot.Server.Push(253, Boot.Body(w => { w.WriteInt(3); w.WriteInt(10); w.WriteShort(0); }));
                 Assert.True(Boot.Until(() => FactionBattleGeneralLogic.GetUserRank() == 3));
 
                 // The faction panel's award button opens the faction bar on its reward tab, whose box asks for the lists.
