@@ -478,10 +478,14 @@ public class WeaponGeneralLogicV2
         public static int aarx(int id, int lv, int weaponBaseType) { return GetWeaponStandardAmmoV2(id, lv, weaponBaseType); }
         public static string aquj(int id) { return GetWeaponShowPropDescribe(id); }
         public static float GetBaseWeaponAttributes(int id) { return GetWeaponShowPropBase(id); }
-        public static SafeList<string> wNameTable { get { return Name; } }
+        // The weapon's own key ("place_rpg_battery_3" ...), column 14, which the players and throwers read as aapf.
+        public static SafeList<string> wNameTable { get { return Desc; } }
         public static string[] weaponId { get { return WeaponID; } }
-        public static int[] ID_TO_WEAPON_TYPE_DICT { get { return Type; } }
-        public static int[] weaponTypes { get { return Type; } }
+        // Each weapon's type by its id, as a number: its type key's (column 10, aapb) place among the weapon
+        // types, as EquipmentMetaBase.GetWeaponTypeIndex gives it (pistol 0; slot 0, the fist, "near").
+        // Columns 15 and 16 (Type and Color) hold the weapon's name and description text ids (aapg, aaph).
+        public static int[] ID_TO_WEAPON_TYPE_DICT { get { int[] types = new int[WeaponID.Length]; for (int id = 0; id < types.Length; id++) { types[id] = EquipmentMetaBase.Create(id, 1).GetWeaponTypeIndex(); } return types; } }
+        public static int[] weaponTypes { get { return ID_TO_WEAPON_TYPE_DICT; } }
         public static string[] weaponIDList { get { return WeaponID; } }
         public static string[] basicWeapons { get { return WeaponID; } }
         public static int AllWeaponNum { get { return WeaponID.Length - 1; } }

@@ -256,6 +256,23 @@ namespace QuavaVan.Tests
             }
         }
 
+        // The inside world's weapon challenges (1: every equipped weapon of the asked type, 9: at least the asked
+        // number of them) read each weapon's type from its type key: the synced team's pistol is of the pistol
+        // type (0, the first of EquipmentMetaBase's weapon types), not of its name text's id (91101).
+        [Fact]
+        public void TheWeaponChallengesTakeTheEquippedPistolsType()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.ToMainMenu();
+                SyncTheBagAndAFriend(boot);
+                Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetEquipment(7) != null));
+                Assert.True(InsideWorldGeneralLogic.zdo(new InsideChallengeItem(1, 1, 0, 0, "", 0)));
+                Assert.True(InsideWorldGeneralLogic.zdo(new InsideChallengeItem(2, 9, 1, 0, "", 0)));
+                Assert.False(InsideWorldGeneralLogic.zdo(new InsideChallengeItem(3, 9, 1, 0, "", 1)));
+            }
+        }
+
         [Fact]
         public void AWonLevelsEndPageShowsTheFinishReplysRewards()
         {
