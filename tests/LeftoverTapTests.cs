@@ -117,5 +117,92 @@ namespace QuavaVan.Tests
                 Assert.DoesNotContain(71, boot.Server.Received);
             }
         }
+
+        // The machine tab's low machine opens its draw dialog: its Cancel closes it and draws nothing; its OK draws (63).
+        [Fact]
+        public void TheMachineDialogsCancelDrawsNothingAndItsOkDraws()
+        {
+            using (Boot boot = new Boot())
+            {
+                PageJobTests.ToMainMenu(boot);
+                PageJobTests.TapTab(2);
+                foreach (string button in new[] { "CancelButton", "OkButton" })
+                {
+                    Boot.Tap(GameObject.FindWithTag("MachinePageManager").transform.Find("LowMachine").gameObject);
+                    GameObject dialog = GameObject.Find("LowMachineDialog");
+                    Boot.Frames(30); // the dialog scales in
+                    Boot.Tap(dialog.transform.Find(button + "/DialogButtonUp").gameObject);
+                    Boot.Frames(10);
+                    Assert.Equal(button == "OkButton", boot.Server.Received.Contains(63));
+                    Assert.True(Boot.Until(() => GameObject.FindWithTag("MachineDialog") == null || button == "OkButton"));
+                }
+            }
+        }
+
+        // A mode's status panel's rank button opens the mode's rank bar: each of its tabs, tapped where it stands, opens
+        // its own page alone.
+        [Theory]
+        [InlineData("FactionBattleEntry", "FactionBattleStatusPanel(Clone)", "FactionBattleMenuBar",
+            "Button1:FactionBattleRankBoxPageManager,Button2:FactionBattleRankRewardBoxPageManager,Button3:FactionBattleScoreRewardBoxPageManager,Button4:FactionBattleWinnerRewardBoxPageManager")]
+        [InlineData("InsideWorldEntry", "InsideWorldStatusPanel(Clone)", "InsideWorldMenuBar",
+            "Button2:InsideWorldRankRewardBoxPageManager,Button3:InsideWorldScoreRewardBoxPageManager,Button1:InsideWorldRankBoxPageManager")]
+        [InlineData("DeepSeaEntry", "DeepSeaStatusPanel(Clone)", "DeepSeaMenuBar",
+            "Button2:DeepSeaRankRewardBoxPageManager,Button3:DeepSeaRewardBoxPageManager,Button1:DeepSeaRankBoxPageManager")]
+        public void EachTabOfAModesRankBarOpensItsOwnPage(string entry, string panelName, string bar, string tabs)
+        {
+            using (Boot boot = new Boot())
+            {
+                // The pages' asks answered: the rank lists, empty (inside world 192, faction 251 with the player's own row, deep sea 261),
+                // and the rewards (222: in each of the four groups a rank line, a rank band line and a points line; a reward tab
+                // that finds its lines empty asks again).
+                boot.Server.SetReply(192, Boot.Body(w => { w.WriteShort(1); w.WriteShort(0); w.WriteByte(1); w.WriteInt(2); w.WriteShort(0); }));
+                boot.Server.SetReply(251, Boot.Body(w =>
+                {
+                    w.WriteByte(1); w.WriteInt(99); w.WriteShort(1); w.WriteByte(0); w.WriteInt(0); w.WriteInt(1); w.WriteInt(0); // the player's own row
+                    w.WriteShort(0); w.WriteShort(0); w.WriteShort(0); PageJobTests.Text(w, ""); PageJobTests.Text(w, "Me");
+                    w.WriteByte(0); w.WriteByte(0);
+                }));
+                boot.Server.SetReply(261, Boot.Body(w => { w.WriteInt(1); w.WriteShort(0); }));
+                boot.Server.SetReply(222, Boot.Body(w =>
+                {
+                    w.WriteByte((byte)RankInfoType.REWARD_INFO); w.WriteShort(4);
+                    for (int group = 1; group <= 4; group++)
+                    {
+                        w.WriteInt(group); w.WriteShort(3);
+                        SpecialModeTests.RewardLine(w, 1, 0, 1, 1); SpecialModeTests.RewardLine(w, 2, 0, 2, 2); SpecialModeTests.RewardLine(w, 3, 500, 1, 3);
+                    }
+                }));
+                boot.ToMainMenu();
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+                if (entry == "DeepSeaEntry") // the deep sea open until tomorrow
+                    boot.Server.Push(257, Boot.Body(w => { w.WriteByte(1); w.WriteInt((int)System.DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds()); w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); w.WriteByte(0); w.WriteShort(0); w.WriteShort(0); }));
+                if (entry == "FactionBattleEntry") // the faction battle's sign-up, the player on the white side
+                {
+                    boot.Server.Push(230, Boot.Body(w => { w.WriteByte(1); w.WriteInt(0); w.WriteInt(0); w.WriteByte(0); }));
+                    boot.Server.Push(229, MainMenuTests.FactionSync(1));
+                }
+                try
+                {
+                    Boot.Frames(20);
+                    SpecialModeTests.OpenModeMap(entry);
+                    Boot.Tap(SpecialModeTests.OpenStatusPanel(panelName).transform.Find("ShowRankButton").gameObject);
+                    Assert.True(Boot.Until(() => GameObject.Find(bar) != null));
+                    string[] pages = tabs.Split(',').Select(t => t.Split(':')[1]).ToArray();
+                    foreach (string[] tab in tabs.Split(',').Select(t => t.Split(':')))
+                    {
+                        Boot.Frames(10);
+                        Assert.True(Boot.Until(() => !RequestStatusManager.Waiting() && GameObject.FindWithTag("ConnectionDialog") == null)); // the page's ask answered
+                        Boot.Tap(GameObject.Find(bar).transform.Find(tab[0]).gameObject);
+                        Assert.True(Boot.Until(() => pages.All(page => (GameObject.Find(page) != null) == (page == tab[1])), 5),
+                            string.Join(",", pages.Where(page => GameObject.Find(page) != null)) + " after a tap on " + tab[0]);
+                    }
+                }
+                finally
+                {
+                    boot.Server.Push(229, MainMenuTests.FactionSync(0));
+                    Boot.Until(() => FactionBattleGeneralLogic.GetClientFactionBattleStatus() == FactionBattleStatus.BATTLE_STATUS_INVALID);
+                }
+            }
+        }
     }
 }
