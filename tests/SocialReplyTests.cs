@@ -89,8 +89,11 @@ namespace QuavaVan.Tests
                 Boot.Frames(3);
                 Assert.DoesNotContain(67, boot.Server.Received);
                 Assert.NotNull(GameObject.Find("MessageDetailPageManager"));
-                // What the player types (the immediate GUI's text area keeps it), then Send.
-                typeof(MonoMessageDetailPageManager).GetField("_content", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(mail.GetComponent<MonoMessageDetailPageManager>(), "hello Ann");
+                // The player taps the text area (the page's middle) and types; the count left follows. Then Send.
+                Boot.Tap(mail.gameObject);
+                Input.SetInputString("hello Ann");
+                Boot.Frames(1);
+                Assert.Equal("Text10121 191", mail.Find("NumberText").GetComponent<TextMesh>().text);
                 Boot.Frames(10);
                 Boot.Tap(mail.Find("Button3").gameObject);
                 Assert.True(Received(boot, 67));

@@ -1,6 +1,6 @@
 // Stand-in for the engine's Input: there is no screen, keyboard or pad; touches, keys, buttons and axes
-// are what a test or the host gives (the stand-in-only Set* calls). Touches, key-ups and button
-// presses last one frame.
+// are what a test or the host gives (the stand-in-only Set* calls). Touches, key-ups, button
+// presses and typed text last one frame.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -13,6 +13,7 @@ namespace UnityEngine
         static readonly HashSet<string> buttonsDown = new HashSet<string>();
         static readonly HashSet<string> buttonsUp = new HashSet<string>();
         static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
+        internal static string inputString = string.Empty;
 
         public static Vector3 mousePosition { get; set; }
         public static Vector3 acceleration { get; set; }
@@ -44,6 +45,9 @@ namespace UnityEngine
         // Stand-in only: a button pressed or released for the next frame.
         public static void SetButton(string buttonName, bool down) { (down ? buttonsDown : buttonsUp).Add(buttonName); }
 
+        // Stand-in only: text the player types, read by the focused GUI text area in the next frame.
+        public static void SetInputString(string text) { inputString = text; }
+
         // Stand-in only: an axis value, kept until changed.
         public static void SetAxis(string axisName, float value) { axes[axisName] = value; }
 
@@ -53,6 +57,7 @@ namespace UnityEngine
             keysUp.Clear();
             buttonsDown.Clear();
             buttonsUp.Clear();
+            inputString = string.Empty;
         }
 
         internal static void Reset()

@@ -27,7 +27,7 @@ namespace UnityEngine
         }
 
         // Runs one frame: Start of new scripts, FixedUpdate, Update, Invoke, coroutines, LateUpdate,
-        // destroys and a level load asked for during the frame.
+        // OnGUI, destroys and a level load asked for during the frame.
         public static void Frame(float deltaTime)
         {
             Time.Advance(deltaTime);
@@ -43,6 +43,7 @@ namespace UnityEngine
             RunInvokes();
             RunCoroutines();
             CallAll("LateUpdate");
+            CallAll("OnGUI");
             RunDestroys();
             if (pendingLevel != null) LoadPendingLevel();
             Input.EndFrame();
@@ -63,6 +64,7 @@ namespace UnityEngine
             pendingLevelOperation = null;
             Time.Reset();
             Input.Reset();
+            GUI.Reset();
             Application.ResetLevel();
         }
 
