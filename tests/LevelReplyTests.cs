@@ -289,9 +289,8 @@ namespace QuavaVan.Tests
                     w.WriteShort(1); w.WriteInt(10); w.WriteInt(620); w.WriteInt(5);
                 }));
                 LevelManagerV2 level = EnterStageOne(boot);
-                Assert.True(Boot.Until(() => level.IsBattleStart()));
-                // The goal reached: the level ends won, goes back to the map and sends its finish.
-                level.ahak(true);
+                // Played to its goal: the level ends won, goes back to the map and sends its finish.
+                PlayToTheEnd(level);
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("LevelEndPageManager") != null, 30));
                 Assert.Contains(66, boot.Server.Received);
                 Assert.Equal(120, LevelGeneralLogicV2.GetSoftCoinReward());
@@ -312,8 +311,7 @@ namespace QuavaVan.Tests
         // offers him: the add (33, request 7) is answered in the add result dialog, the request idle again.
         static void AddTheHelperAtTheEnd(Boot boot, LevelManagerV2 level, int adds, string text)
         {
-            Assert.True(Boot.Until(() => level.IsBattleStart()));
-            level.ahak(true);
+            PlayToTheEnd(level);
             Assert.True(Boot.Until(() => GameObject.FindWithTag("LevelEndPageManager") != null, 30));
             Boot.Tap(GameObject.Find("BackButton(Clone)"));
             Assert.True(Boot.Until(() => GameObject.FindWithTag("ViewFriendDetailDialog") != null));
