@@ -19,7 +19,7 @@ namespace QuavaVan
 		protected const float SKILL_COOLDOWN = 20f;
 		private const int KIND_RANGE = 100;
 		private const int RADIUS = 30;
-		private const float ATTACK_PER_LEVEL = 10f;
+		public const float ATTACK_PER_LEVEL = 10f;
 		private const float CRITICAL_RATIO = 2f;
 
 		/// <summary>The state codes of the pet's animator.</summary>

@@ -25,7 +25,8 @@ namespace QuavaVan
         public const int EQUIPMENT_KIND_WEAPON = 1;
         public const int EQUIPMENT_KIND_COSTUME = 2;
         public const int EQUIPMENT_KIND_SKILL = 3;
-        public static readonly int[] EQUIPMENT_BOX_KINDS_WEAPON = new int[] { EQUIPMENT_KIND_WEAPON };
+        // The power-up box's kinds: the weapons and the pets (8), which its power-up page feeds.
+        public static readonly int[] EQUIPMENT_BOX_KINDS_WEAPON = new int[] { EQUIPMENT_KIND_WEAPON, 8 };
         public const int EQUIPMENT_KIND_MATERIAL = 4;
         public const int EQUIPMENT_KIND_PET = 9;
         public const int EQUIPMENT_KIND_COSTUME_CHIP = 10;

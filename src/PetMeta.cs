@@ -48,6 +48,26 @@ namespace QuavaVan
 			return 0;
 		}
 
+		/// <summary>The detail page's attack line: the attack the pet takes into a level at its level
+		/// (BasePet's); the pet table holds no attack, crit or rate of its own, so its crit rate stays
+		/// the base's 0 and its rate is 0, both shown as "-".</summary>
+		public override int GetDamage()
+		{
+			return (int)(BasePet.ATTACK_PER_LEVEL * Mathf.Max(GetLevel(), 1));
+		}
+
+		public override float GetFireRate()
+		{
+			return 0f;
+		}
+
+		/// <summary>The pet skill table holds no text of its own: a pet's skill tab names the skill's
+		/// kind (SkillTab's names) and has no description text (id 0).</summary>
+		public override int GetPropDescId(int rank)
+		{
+			return 0;
+		}
+
 		public PetItem GetMeta()
 		{
 			return item;

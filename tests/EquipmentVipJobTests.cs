@@ -46,7 +46,7 @@ namespace QuavaVan.Tests
             .OrderByDescending(g => g.transform.position.y).ThenBy(g => g.transform.position.x).ToArray();
 
         // A tap on the button of the given name once it has come in.
-        static void TapNamed(string name)
+        internal static void TapNamed(string name)
         {
             GameObject found = null;
             Assert.True(Boot.Until(() => (found = GameObject.Find(name)) != null), name);

@@ -132,36 +132,121 @@ namespace QuavaVan.Tests
             }
         }
 
-        // A pet as PetItem.fromReadStream reads it: pet 7001 at the given level.
-        static void Pet(WriteStream w, short level)
+        // A pet as PetItem.fromReadStream reads it: the given pet at the given level and exp.
+        static void Pet(WriteStream w, short id, short level, int exp = 0)
         {
-            w.WriteShort(7001); w.WriteShort(level); w.WriteInt(0); w.WriteShort(100); w.WriteShort(0);
+            w.WriteShort(id); w.WriteShort(level); w.WriteInt(exp); w.WriteShort(100); w.WriteShort(0);
             w.WriteByte(0); w.WriteByte(0); w.WriteByte(0); w.WriteByte(0); w.WriteShort(0);
         }
 
-        [Fact]
-        public void FeedingAPetSetsTheLevelTheServersReplySays()
+        // The player data (57) with 100 coins, a bag (59) of the pet food 3001 (uids 201, 202) and the
+        // pet bag (210): pets 7001, at level 1 with 10 of its 100 exp eaten, and 7002.
+        static void StartWithPets(Boot boot)
         {
-            using (Boot boot = new Boot())
-            {
-                ToMainMenu(boot);
-                // The server's pet bag: pet 7001 at level 1.
-                boot.Server.Push(210, Boot.Body(w => { w.WriteByte((byte)PetPackSyncType.Full); w.WriteShort(1); Pet(w, 1); w.WriteShort(0); }));
-                Assert.True(Boot.Until(() => PetMeta.GetPetMeta(7001) != null));
-                Assert.Equal(1, PetMeta.GetPetMeta(7001).GetLevel());
-                // The feeding's reply: a small bonus, and the pet at level 3.
-                boot.Server.SetReply(216, Boot.Body(w => { w.WriteByte(0); w.WriteByte((byte)FeedPetEffectType.SmallBonus); w.WriteInt(10); w.WriteShort(1); Pet(w, 3); }));
+            boot.Server.Push(57, Boot.Body(w => { w.WriteInt(1); w.WriteShort(1); w.WriteInt(0); w.WriteShort(10); w.WriteInt(0); w.WriteInt(0); w.WriteInt(100); w.WriteInt(0); }));
+            boot.Server.Push(59, Boot.Body(w => { w.WriteByte(1); w.WriteShort(30); w.WriteByte(2); EquipmentReplyTests.Item(w, 4, 3001, 201, 1); EquipmentReplyTests.Item(w, 4, 3001, 202, 1); }));
+            boot.Server.Push(210, Boot.Body(w => { w.WriteByte((byte)PetPackSyncType.Full); w.WriteShort(2); Pet(w, 7001, 1, 10); Pet(w, 7002, 1); w.WriteShort(0); }));
+            Assert.True(Boot.Until(() => PetMeta.GetPetMeta(7002) != null && EquipmentGeneralLogic.GetEquipment(202) != null && PlayerGeneralLogicV2.GetCoins() == 100));
+        }
 
-                // The pet's power-up page, opened as its detail page opens it, and its confirmed power-up.
-                UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("MenusV2/Equipment/EquipmentPowerUpPageManager")).name = "EquipmentPowerUpPageManager";
-                GameObject.Find("EquipmentPowerUpPageManager").GetComponent<MonoEquipmentPowerUpPageManager>().Init(7001, 1);
-                Boot.Frames(2);
-                GameObject.Find("EquipmentPowerUpPageManager").GetComponent<MonoEquipmentPowerUpPageManager>().ActPowerUp();
+        // The power-up box lists the two pets; the first's detail page's power-up button opens its power-up page, whose
+        // button sends nothing with no food picked; the food picked in the material box, it feeds the pet
+        // (215), and the server's reply sets its level.
+        [Fact]
+        public void FeedingAPetFromItsDetailPageSetsTheLevelTheServersReplySays()
+        {
+            using Boot boot = new Boot();
+            boot.ToMainMenu();
+            StartWithPets(boot);
+            // The feeding's reply: a small bonus, and the pet at level 3.
+            boot.Server.SetReply(216, Boot.Body(w => { w.WriteByte(0); w.WriteByte((byte)FeedPetEffectType.SmallBonus); w.WriteInt(10); w.WriteShort(1); Pet(w, 7001, 3); }));
+            try
+            {
+                PageJobTests.TapTopButton(1, "Power-Up");
+                Assert.True(Boot.Until(() => TapLayoutTests.ItemFrames().Length == 2));
+                Boot.Tap(TapLayoutTests.ItemFrames()[0].gameObject);
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("EquipmentDetailPageManager") != null));
+                EquipmentVipJobTests.TapNamed("FunctionButton");
+                Assert.True(Boot.Until(() => GameObject.Find("EquipmentPowerUpPageManager") != null));
+                Assert.Equal(7001, MonoEquipmentPowerUpPageManager.GetMainEquipmentUID());
+                EquipmentVipJobTests.TapNamed("PowerUpButton(Clone)");
+                Boot.Frames(10);
+                Assert.DoesNotContain(215, boot.Server.Received);
+                // The first material frame opens the material box, which lists the two foods; one picked,
+                // the box's back returns to the power-up page.
+                Boot.Tap(Named("EquipmentFrame(Clone)")[0]);
+                Assert.True(Boot.Until(() => TapLayoutTests.ItemFrames().Length == 2));
+                Boot.Tap(TapLayoutTests.ItemFrames()[0].gameObject);
+                EquipmentVipJobTests.TapNamed("BackButton(Clone)");
+                EquipmentVipJobTests.TapNamed("PowerUpButton(Clone)");
                 Assert.True(Boot.Until(() => PetMeta.GetPetMeta(7001).GetLevel() == 3));
+                Assert.Single(boot.Server.Received, type => type == 215);
                 Assert.True(RequestStatusManager.vku(25));
                 // The fed pet's power-up animation page opens.
                 Assert.NotNull(GameObject.FindWithTag("EquipmentPowerUpAniManager"));
                 Boot.Frames(10);
+            }
+            finally
+            {
+                EquipmentReplyTests.ForgetSavedBag();
+            }
+        }
+
+        // With no pet the pet box's button only tells so (its OK leaves the bar); with two, the box lists them
+        // and its detail page's buttons each do their own job: a skill tab shows its own skill, the sync
+        // button asks to confirm (cancel sends nothing, OK sends the full sync (213), whose reply sets the
+        // pet), and the back returns to the pet box.
+        [Fact]
+        public void ThePetBoxsPetDetailPagesButtonsEachDoTheirOwnJob()
+        {
+            using Boot boot = new Boot();
+            boot.ToMainMenu();
+            try
+            {
+                PageJobTests.TapTopButton(1, "PetBox");
+                Assert.NotNull(GameObject.FindWithTag("GeneralSingleButtonDialog"));
+                Boot.Frames(30);
+                Boot.Tap(GameObject.FindWithTag("GeneralSingleButtonDialog").transform.Find("OkButton").gameObject);
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("GeneralSingleButtonDialog") == null));
+                Assert.NotNull(GameObject.FindWithTag("EquipmentTopButtonScroller"));
+                Assert.Null(GameObject.Find("EquipmentBoxPageManager"));
+
+                StartWithPets(boot);
+                PageJobTests.TapTopButton(1, "PetBox");
+                Assert.True(Boot.Until(() => TapLayoutTests.ItemFrames().Length == 2));
+                Boot.Tap(TapLayoutTests.ItemFrames()[0].gameObject);
+                GameObject detail = null;
+                Assert.True(Boot.Until(() => (detail = GameObject.FindWithTag("EquipmentDetailPageManager")) != null));
+                Transform tabs = detail.transform.Find("SkillTabManger(Clone)");
+                Transform[] skills() => Enumerable.Range(0, tabs.childCount).Select(tabs.GetChild).Where(t => t.name == "SkillTab(Clone)").ToArray();
+                Assert.Equal(5, skills().Length);
+                Boot.Frames(10);
+                Boot.Tap(tabs.Find("Skill2/TabUp").gameObject);
+                Boot.Frames(2);
+                Assert.Equal(new[] { false, true, false, false, false }, skills().Select(t => t.localScale == Vector3.one));
+
+                // The full sync's reply: the pet at its top level, 10.
+                boot.Server.SetReply(214, Boot.Body(w => { w.WriteByte(0); w.WriteShort(1); Pet(w, 7001, 10); }));
+                foreach (string button in new[] { "RightButton", "LeftButton" })
+                {
+                    EquipmentVipJobTests.TapNamed("PetSynUpButton(Clone)");
+                    GameObject confirm = null;
+                    Assert.True(Boot.Until(() => (confirm = GameObject.FindWithTag("GeneralDoubleButtonDialog")) != null));
+                    Boot.Frames(30);
+                    Boot.Tap(confirm.transform.Find(button).gameObject);
+                    Assert.True(Boot.Until(() => GameObject.FindWithTag("GeneralDoubleButtonDialog") == null));
+                    Boot.Frames(10);
+                    Assert.Equal(button == "LeftButton", boot.Server.Received.Contains(213));
+                }
+                Assert.True(Boot.Until(() => PetMeta.GetPetMeta(7001).GetLevel() == 10));
+                Assert.Single(boot.Server.Received, type => type == 213);
+
+                EquipmentVipJobTests.TapNamed("BackButton(Clone)");
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("EquipmentDetailPageManager") == null && TapLayoutTests.ItemFrames().Length == 2));
+            }
+            finally
+            {
+                EquipmentReplyTests.ForgetSavedBag();
             }
         }
 
