@@ -59,6 +59,9 @@ namespace QuavaVan.Tests
             // The finger lifts where it came down, even if the touch took the object away.
             Vector3 at = target.transform.position;
             Program.Touch(at, TouchPhase.Began);
+            // A finger touches only the screen: what stands off it cannot be tapped.
+            Vector2 finger = Input.GetTouch(Input.touchCount - 1).position;
+            Assert(finger.x >= 0f && finger.x <= Screen.width && finger.y >= 0f && finger.y <= Screen.height, target.name + " stands off the screen");
             Frames(1);
             Program.Touch(at, TouchPhase.Ended);
             Frames(1);

@@ -84,8 +84,8 @@ namespace QuavaVan.Tests
             }
         }
 
-        // The sell box: the sell bar's button asks to confirm selling the picked item; Cancel sells
-        // nothing, OK sells it.
+        // The sell box: the sell bar's button asks to confirm selling the picked item; the dialog takes
+        // no tap while it scales in, then Cancel sells nothing, OK sells it, and it is gone.
         [Fact]
         public void TheSellDialogsCancelKeepsAndItsOkSellsThePickedItem()
         {
@@ -99,6 +99,8 @@ namespace QuavaVan.Tests
                 foreach (string button in new[] { "CancelButton", "OkButton" })
                 {
                     TapButton(sell.Find("ConfirmBtn").gameObject);
+                    // While it scales in, the dialog takes no tap.
+                    Boot.Tap(GameObject.Find("SellEquipmentDialog").transform.Find(button + "/DialogButtonUp").gameObject);
                     Assert.NotNull(GameObject.Find("SellEquipmentDialog"));
                     TapDialogButton("SellEquipmentDialog", button);
                 }

@@ -218,17 +218,22 @@ namespace QuavaVan.Tests
                 try
                 {
                     // With 60 crystals (the server's player data), the dialog offered again takes the OK; the
-                    // confirm dialog's OK asks for the revive (71), and its reply revives the player.
+                    // confirm dialog's Cancel only closes it (the level offers the save-me dialog again), its
+                    // OK asks for the revive (71), and its reply revives the player.
                     ShellPageTests.SetHardCoins(boot, 60);
-                    Assert.True(Boot.Until(() => GameObject.FindWithTag("SaveMeDialog") != null && GameObject.FindWithTag("SaveMeDialog") != dialog.gameObject));
-                    dialog = FallToTheEnemies(level);
-                    Boot.Tap(dialog.transform.Find("OkButton/ButtonUp").gameObject);
-                    GameObject confirm = null;
-                    Assert.True(Boot.Until(() => (confirm = GameObject.FindWithTag("SaveMeConfirmDialog")) != null));
-                    Assert.True(Boot.Until(() => confirm.GetComponent<MonoSaveMeConfirmDialog>().IsActive()));
-                    Boot.Tap(confirm.transform.Find("OkButton/ButtonUp").gameObject);
+                    foreach (string button in new[] { "CancelButton", "OkButton" })
+                    {
+                        Assert.True(Boot.Until(() => GameObject.FindWithTag("SaveMeDialog") != null && GameObject.FindWithTag("SaveMeDialog") != dialog.gameObject));
+                        dialog = FallToTheEnemies(level);
+                        Assert.DoesNotContain(71, boot.Server.Received);
+                        Boot.Tap(dialog.transform.Find("OkButton/ButtonUp").gameObject);
+                        GameObject confirm = null;
+                        Assert.True(Boot.Until(() => (confirm = GameObject.FindWithTag("SaveMeConfirmDialog")) != null));
+                        Assert.True(Boot.Until(() => confirm.GetComponent<MonoSaveMeConfirmDialog>().IsActive()));
+                        Boot.Tap(confirm.transform.Find(button + "/ButtonUp").gameObject);
+                    }
                     Assert.True(Boot.Until(() => !player.IsDead() && level.arog()));
-                    Assert.Contains(71, boot.Server.Received);
+                    Assert.Single(boot.Server.Received, type => type == 71);
                     Assert.True(Boot.Until(() => GameObject.FindWithTag("SaveMeConfirmDialog") == null && GameObject.FindWithTag("SaveMeDialog") == null));
                 }
                 finally
