@@ -8,8 +8,8 @@ namespace QuavaVan
     /// The map's select-level page ("MenusV2/Map/SelectLevel/SelectLevelSroller"), which the map's
     /// switch button puts in place of the map: an entry for each map the map page switches to,
     /// whose tap switches the map page to it, and a back button to the normal map. An entry whose
-    /// mode is closed, as its logic says, shows its closed mark and takes no taps. The map page
-    /// destroys the page with the map it clears.
+    /// mode is closed, as its logic says, shows its closed mark; its map shows the mode closed (its
+    /// foreground and hint). The map page destroys the page with the map it clears.
     /// </summary>
     public class MonoSelectLevelSroller : MonoBehaviour
     {
@@ -26,9 +26,9 @@ namespace QuavaVan
             // level page is never locked.
             this.AddEntry("SpecialMapEntry", map.SwitchToSpecialMap, true);
             this.AddEntry("InsideWorldEntry", map.SwitchToInsideWorldMap, InsideWorldGeneralLogic.IsUnlock());
-            this.AddEntry("RunRunRunEntry", map.SwitchToRunRunRunMap, IsStoryOpen(AdditionalStoryType.RunRunRun));
+            this.AddEntry("RunRunRunEntry", map.SwitchToRunRunRunMap, IsStoryOpen(AdditionalStoryType.RunRunRun), AdditionalStoryGeneralLogic.HasStoryInfo(AdditionalStoryType.RunRunRun));
             this.AddEntry("FactionBattleEntry", map.SwitchToFactionBattleMap, FactionBattleGeneralLogic.GetStatus() != FactionBattleStatus.NOTSEND);
-            this.AddEntry("HauntedHouseEntry", map.SwitchToHauntedHouseMap, IsStoryOpen(AdditionalStoryType.HauntedHouse));
+            this.AddEntry("HauntedHouseEntry", map.SwitchToHauntedHouseMap, IsStoryOpen(AdditionalStoryType.HauntedHouse), AdditionalStoryGeneralLogic.HasStoryInfo(AdditionalStoryType.HauntedHouse));
             this.AddEntry("DeepSeaEntry", map.SwitchToDeepSeaMap, DeepSeaGeneralLogic.IsDuringOpenTime());
             this.AddEntry("CarnivalEntry", map.SwitchToCarnivalPage, CarnivalGeneralLogic.IsOpen());
             this.AddEntry("PurchaseLevelEntry", map.SwitchToPurchaseLevelPage, true);
@@ -38,12 +38,15 @@ namespace QuavaVan
             this.backButton = new BackButton(backButtonObject.transform, new Action(map.SwitchToNormalMap));
         }
 
-        private void AddEntry(string name, Action switchTo, bool isOpen)
+        /// <summary>
+        /// A story the server has not synced yet takes no taps: its map reads the story's state.
+        /// </summary>
+        private void AddEntry(string name, Action switchTo, bool isOpen, bool canOpen = true)
         {
             Transform entry = base.transform.Find(name);
             GeneralFunctionButtonBase button = new GeneralFunctionButtonBase(entry, switchTo, ENTRY_WIDTH, ENTRY_HEIGHT);
             entry.Find("ClosedMark").localScale = isOpen ? Vector3.zero : Vector3.one;
-            if (!isOpen)
+            if (!canOpen)
             {
                 button.SetCantProcess();
             }

@@ -40,9 +40,22 @@ namespace QuavaVan.Tests
             };
         }
 
+        // The page shows the mode's entry closed or open, beside the special map's and purchase page's, always open;
+        // the entry tapped where it stands opens the mode's map, in the given range of map ids.
+        static void OpenMap(string entry, bool closed, int mapId)
+        {
+            GameObject page = OpenSelectLevel();
+            foreach (string open in new[] { "SpecialMapEntry", "PurchaseLevelEntry" })
+                Assert.Equal(Vector3.zero, page.transform.Find(open + "/ClosedMark").localScale);
+            Assert.Equal(closed ? Vector3.one : Vector3.zero, page.transform.Find(entry + "/ClosedMark").localScale);
+            Boot.Tap(page.transform.Find(entry).gameObject);
+            Assert.True(Boot.Until(() => GameObject.Find("SelectLevelSroller(Clone)") == null && GameObject.Find("MapView") != null));
+            Assert.InRange(MapGeneralLogicV2.GetCurMapID(), mapId, mapId + 49);
+        }
+
         [Theory]
         [MemberData(nameof(Modes))]
-        public void EachModesEntryOpensItsMapWhileTheModeIsOpenAndThePagesBackReturnsToTheNormalMap(string entry, int sync, Func<byte, byte[]> state, int mapId)
+        public void EachModesEntryOpensItsMapShowingTheModeClosedOrOpenAndThePagesBackReturnsToTheNormalMap(string entry, int sync, Func<byte, byte[]> state, int mapId)
         {
             using (Boot boot = new Boot())
             {
@@ -51,29 +64,21 @@ namespace QuavaVan.Tests
                     boot.Server.Push(230, Boot.Body(w => { w.WriteByte(0); w.WriteInt(0); w.WriteInt(0); w.WriteByte(0); }));
                 if (sync != 0)
                 {
+                    // The mode closed: its entry shows its closed mark and opens its map, which shows the mode closed
+                    // (its foreground and title, for the modes whose map reads their state); the map's switch and the
+                    // page's back return to the normal map.
                     boot.Server.Push(sync, state(0));
                     Boot.Frames(20);
-                }
-                GameObject page = OpenSelectLevel();
-                // The mode closed, its entry shows its closed mark and a tap on it opens nothing.
-                Assert.Equal(sync != 0 ? Vector3.one : Vector3.zero, page.transform.Find(entry + "/ClosedMark").localScale);
-                Boot.Tap(page.transform.Find(entry).gameObject);
-                Boot.Frames(2);
-                Assert.Equal(sync != 0, GameObject.Find("SelectLevelSroller(Clone)") != null);
-                if (sync != 0)
-                {
-                    // The page's back returns to the normal map; the mode's sync opens it, and the page opened again shows it open.
-                    Boot.Tap(page.transform.Find("BackButton(Clone)").gameObject);
+                    OpenMap(entry, true, mapId);
+                    if (sync != 257 && sync != 288)
+                        Assert.Equal(Vector3.one * 10f, GameObject.FindWithTag("MapPageManager").transform.Find("StageTitleText").localScale);
+                    Boot.Tap(OpenSelectLevel().transform.Find("BackButton(Clone)").gameObject);
                     Assert.True(Boot.Until(() => GameObject.Find("SelectLevelSroller(Clone)") == null && GameObject.Find("SwitchMapButton") != null));
                     Assert.InRange(MapGeneralLogicV2.GetCurMapID(), 1, 100);
                     boot.Server.Push(sync, state(1));
                     Boot.Frames(20);
-                    page = OpenSelectLevel();
-                    Assert.Equal(Vector3.zero, page.transform.Find(entry + "/ClosedMark").localScale);
-                    Boot.Tap(page.transform.Find(entry).gameObject);
                 }
-                Assert.True(Boot.Until(() => GameObject.Find("SelectLevelSroller(Clone)") == null && GameObject.Find("MapView") != null));
-                Assert.InRange(MapGeneralLogicV2.GetCurMapID(), mapId, mapId + 49);
+                OpenMap(entry, false, mapId);
                 // The faction map asks a player of no side to choose one.
                 Assert.Equal(entry == "FactionBattleEntry", GameObject.FindWithTag("FactionChooseDialog") != null);
             }
