@@ -1141,7 +1141,7 @@ namespace QuavaVan
         public Mesh hpbarInnerMesh;
         public float hpbarInnerWidthEnd;
         public float hpbarInnerWidthStart;
-        public int HPLimit;
+        public int HPLimit { get => (int)obb; set => obb = value; }
         public Vector3 HugArrayOffset;
         public virtual void IEnumeratorStart_State() { }
         public virtual bool IfAlive() { return false; }

@@ -1873,7 +1873,7 @@ namespace QuavaVan
         public static int aqie() { return GetCurrentDifficultyLevel(); }
         public static int aqij() { return GetCurrentLevelMode(); }
         public static int znq() { return GetFriendId(); }
-        public static int znr() { return GetCurrentHeroID(); }
+        public static int znr() { return GetPlayerLevel(); }
         // The ally's role item stands where the player's role item does (the armor id), and its
         // costume where the player's costume does (the main weapons, the costume tables).
         public static int znt() { return GetSupportRoleId(); }

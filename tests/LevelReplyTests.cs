@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -151,30 +152,45 @@ namespace QuavaVan.Tests
         }
     
 
-        // The player at play, as one plays: the nearest enemy on the screen (within half its width of the
-        // player) is faced (the move stick pushed toward it while the player faces away: the shot flies the
-        // way the player faces) and met in depth (the stick up or down), then the fire button (its centre on
+        // The player at play, as one plays: the nearest enemy is sought, and once on the screen (within half its
+        // width of the player) faced (the move stick pushed toward it while the player faces away: the shot flies
+        // the way the player faces) and met in depth (the stick up or down), then the fire button (its centre on
         // the 1136x640 screen) is tapped, one frame down and one up; once the waves are gone and the goal is
-        // set, the stick is held toward the goal (the controller's key axes) until the level ends.
-        static void PlayToTheEnd(LevelManagerV2 level)
+        // set, the stick is held toward the goal (the controller's key axes), and before it the given way
+        // (none: the player waits for the waves), until the level ends or the player falls, at most the given
+        // seconds. The enemies met alive are handed back.
+        internal static List<BaseNPC> PlayToTheEnd(LevelManagerV2 level, Vector3 onward = default(Vector3), double seconds = 120)
         {
             BasicPlayer player = level.arnl().arrm();
-            for (int f = 0; f < 3000 && !level.aros() && !level.arom(); f++)
+            List<BaseNPC> met = new List<BaseNPC>();
+            int f = 0;
+            try
             {
-                BaseNPC foe = level.arnm().GetLivingNPC().Where(npc => !npc.IsDead() && Mathf.Abs(npc.GetPosition().x - player.GetPosition().x) < GlobalVars.auu() / 2)
-                    .OrderBy(npc => Mathf.Abs(npc.GetPosition().x - player.GetPosition().x)).FirstOrDefault();
-                BaseArea goal = level.arnq().GetListArea().Find(area => area is BaseDestination);
-                Vector3 way = foe != null ? foe.GetPosition() - player.GetPosition() : goal == null ? Vector3.zero : goal.GetPosition() - player.GetPosition();
-                if (foe != null && (way.x < 0f) == ((ICollision)player).GetFacingDirection()) // true: facing left
-                    way.x = 0f;
-                if (foe != null && Mathf.Abs(way.x) < 20f && Mathf.Abs(way.z) < 20f)
-                    Input.SetTouch(new Touch { fingerId = 1, position = new Vector2(956, 83), phase = f % 2 == 0 ? TouchPhase.Began : TouchPhase.Ended });
-                Input.SetAxis("Horizontal", Mathf.Abs(way.x) < 20f ? 0f : Mathf.Sign(way.x));
-                Input.SetAxis("Vertical", Mathf.Abs(way.z) < 20f ? 0f : Mathf.Sign(way.z));
-                Boot.Frames(1);
+                Boot.Until(() =>
+                {
+                    if (level.aros() || level.arom())
+                        return true;
+                    BaseNPC foe = level.arnm().GetLivingNPC().Where(npc => !npc.IsDead()).OrderBy(npc => Mathf.Abs(npc.GetPosition().x - player.GetPosition().x)).FirstOrDefault();
+                    bool near = foe != null && Mathf.Abs(foe.GetPosition().x - player.GetPosition().x) < GlobalVars.auu() / 2;
+                    met.AddRange(level.arnm().GetLivingNPC().Where(npc => !npc.IsDead() && !met.Contains(npc)));
+                    BaseArea goal = level.arnq().GetListArea().Find(area => area is BaseDestination);
+                    Vector3 way = foe != null ? foe.GetPosition() - player.GetPosition() : goal == null ? onward : goal.GetPosition() - player.GetPosition();
+                    if (near && (way.x < 0f) == ((ICollision)player).GetFacingDirection()) // true: facing left
+                        way.x = 0f;
+                    if (near && Mathf.Abs(way.x) < 20f && Mathf.Abs(way.z) < 20f)
+                        Input.SetTouch(new Touch { fingerId = 1, position = new Vector2(956, 83), phase = f % 2 == 0 ? TouchPhase.Began : TouchPhase.Ended });
+                    Input.SetAxis("Horizontal", Mathf.Abs(way.x) < 20f ? 0f : Mathf.Sign(way.x));
+                    Input.SetAxis("Vertical", Mathf.Abs(way.z) < 20f ? 0f : Mathf.Sign(way.z));
+                    f++;
+                    return false;
+                }, seconds);
             }
-            Input.SetAxis("Horizontal", 0f);
-            Input.SetAxis("Vertical", 0f);
+            finally
+            {
+                Input.SetAxis("Horizontal", 0f);
+                Input.SetAxis("Vertical", 0f);
+            }
+            return met;
         }
 
         [Fact]

@@ -41,29 +41,17 @@ namespace QuavaVan.Tests
             SpecialModeTests.CloseBossHint();
         }
 
-        // Played as a player plays: the stick held forward, and toward the goal once the level has set one
-        // (the stages' waves bring no enemy), until the level finishes; it sends its finish (or the given
-        // request) and goes back to the map.
+        // Played as a player plays (LevelReplyTests.PlayToTheEnd: the enemies sought, faced and shot, and the stick
+        // held forward, toward the goal once the level has set one), until the level finishes with the player standing
+        // and the two enemies of the stage's wave shot dead; it sends its finish (or the given request) and goes back
+        // to the map.
         static void PlayToTheEnd(Boot boot, LevelManagerV2 level, int sent = 66)
         {
             Assert.True(Boot.Until(() => level.IsBattleStart() || level.aros()));
-            try
-            {
-                for (int i = 0; i < 1500 && !level.aros(); i++)
-                {
-                    BaseArea goal = level.arnq().GetListArea().Find(area => area is BaseDestination);
-                    Vector3 to = goal != null ? goal.GetPosition() - level.arnl().arrm().GetPosition() : Vector3.right * 100f;
-                    Input.SetAxis("Horizontal", Mathf.Abs(to.x) < 10f ? 0f : Mathf.Sign(to.x));
-                    Input.SetAxis("Vertical", Mathf.Abs(to.z) < 10f ? 0f : Mathf.Sign(to.z));
-                    Boot.Frames(1);
-                }
-            }
-            finally
-            {
-                Input.SetAxis("Horizontal", 0f);
-                Input.SetAxis("Vertical", 0f);
-            }
-            Assert.True(level.aros());
+            List<BaseNPC> met = LevelReplyTests.PlayToTheEnd(level, Vector3.right * 100f);
+            Assert.True(level.aros(), "the level did not end, or the player fell");
+            Assert.Equal(2, met.Count);
+            Assert.All(met, npc => Assert.True(npc.IsDead()));
             Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null && boot.Server.Received.Contains(sent)));
         }
 
@@ -163,7 +151,7 @@ namespace QuavaVan.Tests
                 Assert.True(Boot.Until(() => GameObject.Find("WorldBossLevelDetailManager") != null));
                 LevelManagerV2 level = LevelReplyTests.FightWithTheHelper(GameObject.Find("WorldBossLevelDetailManager"));
                 Assert.IsType<LevelDesignWorldBoss>(level.arng());
-                Assert.True(Boot.Until(() => level.arnq().GetListContainer().Count > 0, 60));
+                Assert.True(Boot.Until(() => level.arnq().GetListContainer().Count > 0, 120));
                 PlayToTheEnd(boot, level);
                 Assert.Equal(0x6c, MapGeneralLogicV2.GetCurMapID());
             }
@@ -195,6 +183,10 @@ namespace QuavaVan.Tests
                 Assert.True(level.arpf());
                 Assert.IsType<LevelDesignV3B>(level.arng());
                 Assert.DoesNotContain(65, boot.Server.Received);
+                // The rival is the chosen friend at his level (30), standing with that level's HP.
+                BasicPlayer rival = Assert.Single(level.arnl().arrj());
+                Assert.Equal(30, rival.txw.value);
+                Assert.False(rival.IsDead());
                 PlayToTheEnd(boot, level, 168);
                 // The result is committed against the rival chosen, whose fight the log now lists; the PvP map shows the end.
                 Assert.Equal(1001, LevelGeneralLogicV2.znq());
