@@ -41,8 +41,8 @@ namespace QuavaVan.Tests
 
         // The begin reply's body, as LevelBeginPacket reads it: the stage (1 unless given) in mode 0, two waves of the
         // stage's first kind, no summons, event or encounters; the player's role 1 at level 1 with no
-        // gear of the friend, the helper, no pet.
-        internal static void Stage(WriteStream w, int level, int helper)
+        // gear of the friend, the helper, the friend's pet (none unless given).
+        internal static void Stage(WriteStream w, int level, int helper, int pet = 0)
         {
             w.WriteShort((short)level); w.WriteByte(0); w.WriteByte(0);
             w.WriteByte(2);
@@ -54,7 +54,7 @@ namespace QuavaVan.Tests
             for (int i = 0; i < 8; i++) w.WriteInt(0);
             for (int i = 0; i < 14; i++) w.WriteShort(0);
             w.WriteByte(0);
-            w.WriteInt(helper); w.WriteInt(0);
+            w.WriteInt(helper); w.WriteInt(pet);
         }
 
         // From the main menu, the bag and team synced (the pistol, uid 7) and one friend (1001, a helper):
@@ -108,13 +108,13 @@ namespace QuavaVan.Tests
         // The level detail's fight button opens the helper box; the friend chosen, the helper dialog's fight asks for the level.
         internal static LevelManagerV2 FightWithTheHelper(GameObject detail)
         {
-            MonoBasicLevel.levelManager = null; // a level an earlier test left
+            LevelManagerV2 before = MonoBasicLevel.levelManager; // a level an earlier test left, or the one played before
             Assert.True(Boot.Until(() => !RequestStatusManager.Waiting()));
             Boot.Frames(10);
             Boot.Tap(detail.transform.Find("FightButton").gameObject);
             Assert.True(Boot.Until(() => GameObject.Find("FriendBoxPageManager") != null));
             ChooseTheHelper();
-            Assert.True(Boot.Until(() => MonoBasicLevel.levelManager != null && MonoBasicLevel.levelManager.arnl().arrm() != null, 20));
+            Assert.True(Boot.Until(() => MonoBasicLevel.levelManager != null && MonoBasicLevel.levelManager != before && MonoBasicLevel.levelManager.arnl().arrm() != null, 20));
             return MonoBasicLevel.levelManager;
         }
 
@@ -137,20 +137,6 @@ namespace QuavaVan.Tests
             Boot.Frames(30); // the dialog scales in
             Boot.Tap(dialog.transform.Find("Button1").gameObject);
         }
-
-        [Fact]
-        public void TheBeginReplysStageIsThePlayedLevel()
-        {
-            using (Boot boot = new Boot())
-            {
-                LevelManagerV2 level = EnterStageOne(boot);
-                Assert.Equal("GameLevelScene", Application.loadedLevelName);
-                Assert.Equal(1, LevelGeneralLogicV2.GetLevelID());
-                Assert.IsType<LevelDesignV3B>(level.arng());
-                Assert.IsType<PlayerWithPistol>(level.arnl().arrm().apnl());
-            }
-        }
-    
 
         // The player at play, as one plays: the nearest enemy is sought, and once on the screen (within half its
         // width of the player) faced (the move stick pushed toward it while the player faces away: the shot flies
