@@ -52,6 +52,7 @@ namespace QuavaVan
         {
             this._uiAudioManager.PlayAudioBGM();
             _showMapDirectly = false;
+            LevelPurchaseGeneralLogic.ResetForReturnToScene();
             this.ChangeActiveTab(0);
         }
 

@@ -705,7 +705,7 @@ namespace QuavaVan
             this.amee.GetTransform().position = new Vector3(0f, -80f, 200f);
             // The level list is deliberately empty and amef is forced true, so this page never
             // shows the locked layout. Its contents come from the server reply or from
-            // RefreshPurchaseLevelPage.
+            // UpdatePurchaseLevelPage.
             List<LevelMetaDataV2> allLevelList = new List<LevelMetaDataV2>();
             this.amef = true;
             if (this.amdu != null)
@@ -725,6 +725,7 @@ namespace QuavaVan
                 base.transform.Find("StageTitleText").localScale = Vector3.zero;
                 base.transform.Find("StageActiveDespText").localScale = Vector3.zero;
                 this.MoveBasicButtonBack();
+                this.ShowLevelPurchaseBtn();
                 // When a server round trip is pending, a stage request is sent and the cached
                 // purchase data is cleared, so the page waits for fresh data instead of drawing
                 // old data. The flag is reset so the request goes out once per entry.

@@ -235,6 +235,9 @@ namespace QuavaVan
 					break;
 				case LevelPurchaseStageReadPacket p:
 					LevelPurchaseGeneralLogic.Init(p);
+					// The purchase level page asked for it (267) as it opened: it shows the reply.
+					if (MapGeneralLogicV2.aqll() && UnityEngine.GameObject.FindWithTag("MapPageManager") != null)
+						UnityEngine.GameObject.FindWithTag("MapPageManager").GetComponent<MonoMapPageManager>().UpdatePurchaseLevelPage();
 					break;
 				case LevelPurchaseListReadPacket p:
 					LevelPurchaseGeneralLogic.Init(p);

@@ -53,6 +53,35 @@ namespace QuavaVan.Tests
             Assert.InRange(MapGeneralLogicV2.GetCurMapID(), mapId, mapId + 49);
         }
 
+        // The purchased level's stage (268): its battle (a level), spawn point 0, the times left and the step of all steps.
+        internal static byte[] Stage(int battle, int timesLeft, int step) { return Boot.Body(w => { w.WriteInt(battle); w.WriteInt(0); w.WriteInt(timesLeft); w.WriteInt(step); w.WriteInt(5); }); }
+
+        // The purchase entry opens the purchase level page, which asks for the purchased level (267) and shows the
+        // reply: a level with no time left (no purchase active) shows the unpurchased icon, one with times left its
+        // level's button; its purchase button counts the steps and opens the purchase level box.
+        [Fact]
+        public void ThePurchaseEntrysPageShowsTheServersPurchasedLevelAndItsButtonOpensThePurchaseBox()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.Server.SetReply(268, Stage(701, 0, 2));
+                boot.ToMainMenu();
+                Boot.Tap(OpenSelectLevel().transform.Find("PurchaseLevelEntry").gameObject);
+                Assert.True(Boot.Until(() => GameObject.Find("unpurchasedLevelIcon") != null));
+                GameObject button = GameObject.Find("PurchaseButton");
+                Assert.Equal("Text15101", ShellPageTests.TextOf(button.transform.Find("ButtonText")));
+                Assert.Equal("Text151112/5", ShellPageTests.TextOf(button.transform.Find("AdditionalText")));
+                // A stage of the bought level, pushed, refreshes the open page.
+                boot.Server.Push(268, Stage(701, 3, 3));
+                Assert.True(Boot.Until(() => GameObject.Find("unpurchasedLevelIcon") == null));
+                Assert.Equal("Text15102", ShellPageTests.TextOf(button.transform.Find("ButtonText")));
+                Assert.Equal("Text151113/5", ShellPageTests.TextOf(button.transform.Find("AdditionalText")));
+                Assert.Single(GameObject.Find("MapView").GetComponentsInChildren<Transform>(), t => t.name == "MapLevelButton(Clone)");
+                Boot.Tap(button);
+                Assert.True(Boot.Until(() => GameObject.Find("PurchaseLevelBoxPageManager") != null && GameObject.FindWithTag("MapPageManager") == null));
+            }
+        }
+
         [Theory]
         [MemberData(nameof(Modes))]
         public void EachModesEntryOpensItsMapShowingTheModeClosedOrOpenAndThePagesBackReturnsToTheNormalMap(string entry, int sync, Func<byte, byte[]> state, int mapId)

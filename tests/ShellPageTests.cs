@@ -10,7 +10,7 @@ namespace QuavaVan.Tests
     [Collection("StandIn")]
     public class ShellPageTests
     {
-        static string TextOf(Transform t)
+        internal static string TextOf(Transform t)
         {
             return t.GetComponent<TextMesh>().text;
         }
@@ -242,6 +242,8 @@ namespace QuavaVan.Tests
         {
             using (Boot boot = new Boot())
             {
+                // The purchase level page, which the box's back opens, asks for the purchased level: none.
+                boot.Server.SetReply(268, SelectLevelTests.Stage(0, 0, 0));
                 PageJobTests.ToMainMenu(boot);
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
                 // The purchase list (270): two levels, each its id, entry point, crystal and coin prices, VIP level.
