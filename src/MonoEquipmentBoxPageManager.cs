@@ -694,6 +694,7 @@ namespace QuavaVan
                                 return selectEquipToEquipCostumeFilter;
                             case EquipmentGeneralLogic.EQUIPMENT_KIND_SKILL:
                                 return selectEquipToEquipCostumeChipFilter;
+                            case 8: // the pet slot (item type 8) keeps the costume chips' record, which no slot opens
                             case EquipmentGeneralLogic.EQUIPMENT_KIND_COSTUME_CHIP:
                                 return selectEquipToEquipCloneFilter;
                             default:
@@ -749,6 +750,7 @@ namespace QuavaVan
                             case EquipmentGeneralLogic.EQUIPMENT_KIND_SKILL:
                                 selectEquipToEquipCostumeChipFilter = filterType;
                                 break;
+                            case 8: // the pet slot
                             case EquipmentGeneralLogic.EQUIPMENT_KIND_COSTUME_CHIP:
                                 selectEquipToEquipCloneFilter = filterType;
                                 break;
@@ -1602,6 +1604,7 @@ namespace QuavaVan
                             case EquipmentGeneralLogic.EQUIPMENT_KIND_SKILL:
                                 selectEquipToEquipCostumeChipTopValue[selectEquipToEquipCostumeChipFilter] = m_EquipmentVertScroll.GetCurrentScrollerThrottlePulledOffset();
                                 break;
+                            case 8: // the pet slot
                             case EquipmentGeneralLogic.EQUIPMENT_KIND_COSTUME_CHIP:
                                 selectEquipToEquipCloneTopValue[selectEquipToEquipCloneFilter] = m_EquipmentVertScroll.GetCurrentScrollerThrottlePulledOffset();
                                 break;
@@ -1659,6 +1662,7 @@ namespace QuavaVan
                             case EquipmentGeneralLogic.EQUIPMENT_KIND_SKILL:
                                 selectEquipToEquipCostumeChipTopValue[selectEquipToEquipCostumeChipFilter] = m_EquipmentVertScroll.SetCurrentScrollerThrottlePulledOffsetAndAdjust(selectEquipToEquipCostumeChipTopValue[selectEquipToEquipCostumeChipFilter]);
                                 break;
+                            case 8: // the pet slot
                             case EquipmentGeneralLogic.EQUIPMENT_KIND_COSTUME_CHIP:
                                 selectEquipToEquipCloneTopValue[selectEquipToEquipCloneFilter] = m_EquipmentVertScroll.SetCurrentScrollerThrottlePulledOffsetAndAdjust(selectEquipToEquipCloneTopValue[selectEquipToEquipCloneFilter]);
                                 break;

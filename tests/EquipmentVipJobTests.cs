@@ -104,7 +104,7 @@ namespace QuavaVan.Tests
         }
 
         // The edit team page's slot of the given name, tapped: it opens the slot's box.
-        static void TapSlot(string slot)
+        internal static void TapSlot(string slot)
         {
             Assert.True(Boot.Until(() => GameObject.Find("EquipmentEditTeamPageManager") != null));
             Boot.Frames(20);

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using QuavaVan;
 using UnityEngine;
 using Xunit;
@@ -47,6 +48,64 @@ namespace QuavaVan.Tests
                     Application.RegisterLogCallback(null);
                     EquipmentReplyTests.ForgetSavedBag();
                 }
+            }
+        }
+
+        // The bag, team and friend synced for stage 1, then the pet bag (210) with pets 7001 and 7002: the edit team
+        // page's empty pet slot opens the box of the two pets; 7002 picked and equipped by its detail page's button
+        // asks the server to change the pet (211), whose reply (212) sets it; stage 1, entered from the map, brings it.
+        [Fact]
+        public void ThePetChosenOnTheTeamPageIsSetByTheReplyAndComesIntoTheLevel()
+        {
+            using Boot boot = new Boot();
+            boot.Server.SetReply(212, Boot.Body(w => { w.WriteByte(0); w.WriteInt(7002); }));
+            boot.Server.SetReply(65, Boot.Body(w => LevelReplyTests.Stage(w, 1, 0)));
+            boot.ToMainMenu();
+            LevelReplyTests.SyncTheBagAndAFriend(boot);
+            boot.Server.Push(210, Boot.Body(w =>
+            {
+                w.WriteByte((byte)PetPackSyncType.Full); w.WriteShort(2);
+                foreach (short pet in new short[] { 7001, 7002 }) { w.WriteShort(pet); w.WriteShort(1); w.WriteInt(0); w.WriteShort(100); w.WriteShort(0); w.WriteInt(0); w.WriteShort(0); }
+                w.WriteShort(0);
+            }));
+            Assert.True(Boot.Until(() => PetMeta.GetPetMeta(7002) != null));
+            try
+            {
+                PageJobTests.TapTopButton(1, "EditTeam");
+                EquipmentVipJobTests.TapSlot("PetFrame");
+                Assert.True(Boot.Until(() => TapLayoutTests.ItemFrames().Length == 2));
+                Boot.Tap(TapLayoutTests.ItemFrames()[1].gameObject);
+                EquipmentVipJobTests.TapNamed("FunctionButton");
+                Assert.True(Boot.Until(() => boot.Server.Received.Contains(211) && !RequestStatusManager.Waiting()));
+                Assert.Equal(7002, PetGeneralLogic.GetPetRoleId());
+                Assert.Null(GameObject.FindWithTag("ExceptionAlertDialog"));
+                PageJobTests.TapTab(0);
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+                // Stage 1's fight: the new pet, not fully synced, makes its sync dialog come first; its enter fights anyway.
+                Vector2 place = MapGeneralLogicV2.GetLevelMetaData(1).GetPosition();
+                Boot.Tap(GameObject.FindGameObjectsWithTag("MapLevelButton").First(b => b.transform.localPosition.x == place.x && b.transform.localPosition.y == place.y));
+                GameObject detail = null;
+                LevelManagerV2 before = MonoBasicLevel.levelManager; // a level an earlier test left
+                Assert.True(Boot.Until(() => (detail = GameObject.FindWithTag("LevelDetailPageManager")) != null && !RequestStatusManager.Waiting()));
+                Boot.Frames(10);
+                Boot.Tap(detail.transform.Find("FightButton").gameObject);
+                MonoPetSynNotEnoughDialog dialog = null;
+                Assert.True(Boot.Until(() => (dialog = GameObject.Find("PetSynNotEnoughDialog")?.GetComponent<MonoPetSynNotEnoughDialog>()) != null));
+                Boot.Frames(10);
+                Boot.Tap(dialog._buttonEnter);
+                Assert.True(Boot.Until(() => GameObject.Find("FriendBoxPageManager") != null));
+                LevelReplyTests.ChooseTheHelper();
+                Assert.True(Boot.Until(() => MonoBasicLevel.levelManager != before && MonoBasicLevel.levelManager?.arnl().arri() != null, 20));
+                BasicPlayer player = MonoBasicLevel.levelManager.arnl().arri();
+                Assert.Equal(7002, PetManager.arre());
+                Assert.True(Vector3.Distance(Assert.Single(Object.FindObjectsOfType<MonoPet02Scripts>()).transform.position, player.GetPosition()) < 100f);
+            }
+            finally
+            {
+                // Later tests fight with no pet.
+                boot.Server.Push(212, Boot.Body(w => { w.WriteByte(0); w.WriteInt(0); }));
+                Boot.Until(() => PetGeneralLogic.GetPetInBattleMeta() == null);
+                EquipmentReplyTests.ForgetSavedBag();
             }
         }
     }
