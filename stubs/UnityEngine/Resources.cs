@@ -2,10 +2,10 @@
 // is "<app base directory>/Assets/Resources/<path>.<ext>" (ext .txt, .bytes, .json, .xml or .csv, or the
 // path as given; env STANDIN_DATA_PATH moves the Assets folder): Load of such a path gives a TextAsset
 // holding the file. Any other path is art, which is not here: Load gives a blank placeholder prefab, an
-// empty GameObject named after the path (see GameObject.isPlaceholder); a path in a fonts folder is a
-// font, so a blank Font; a path in an icons folder or the players' texture folder is a picture, so a
-// blank Texture2D; a path that ships a "<path>.mat" file (the engine's file kind of a material) is a
-// material, so a blank Material carrying a blank atlas-sized texture. A prefab whose
+// empty GameObject named after the path (see GameObject.isPlaceholder); a path that ships a "<path>.mat"
+// file (the engine's file kind of a material) is a material, so a blank Material carrying a blank
+// atlas-sized texture; another path in a fonts folder is a font, so a blank Font; a path in an icons
+// folder or the players' texture folder is a picture, so a blank Texture2D. A prefab whose
 // saved contents a job needs ships as "<path>.prefab" (JSON, see StandIn.ApplyPrefabFile): its tag, the
 // components it carries with their field values, and its children described the same way. A blank
 // prefab's tag is its name unless the file gives another.
@@ -28,8 +28,8 @@ namespace UnityEngine
             if (loaded.TryGetValue(path, out Object cached) && cached) return cached;
             string file = FindDataFile(Path.Combine(DataFolder, path));
             Object asset = file != null ? new TextAsset(File.ReadAllBytes(file), Path.GetFileNameWithoutExtension(file))
-                : path.StartsWith("Font", StringComparison.OrdinalIgnoreCase) ? new Font { name = path.Substring(path.LastIndexOf('/') + 1) }
                 : File.Exists(Path.Combine(DataFolder, path + ".mat")) ? new Material { name = path.Substring(path.LastIndexOf('/') + 1), mainTexture = Renderer.BlankArt }
+                : path.StartsWith("Font", StringComparison.OrdinalIgnoreCase) ? new Font { name = path.Substring(path.LastIndexOf('/') + 1) }
                 : InIconFolder(path) ? new Texture2D { name = path.Substring(path.LastIndexOf('/') + 1) } : (Object)Placeholder(path);
             loaded[path] = asset;
             return asset;
