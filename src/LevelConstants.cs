@@ -9,16 +9,15 @@ namespace QuavaVan
     public class LevelConstants
     {
         /// <summary>
-        /// The kinds an NPC command names; a kind and its modifiers are combined as flags (a
-        /// rubber water NPC is WATER | RUBBER), and 0 names none.
+        /// The kinds of NPC the designs spawn: a kind is the NPC's type id, as ExtCreateNPC reads
+        /// it. Placeholder values: every kind is the basic NPC (NPC_01) that the stages spawn.
         /// </summary>
-        [System.Flags]
         public enum NPCType
         {
-            DEFAULT_WHITE = 1,
-            WATER = 2,
-            GHOST = 4,
-            RUBBER = 8,
+            DEFAULT_WHITE = 805306624,
+            WATER = 805306624,
+            GHOST = 805306624,
+            RUBBER = 805306624,
         }
 
         /// <summary>The effects a level design spawns by id.</summary>

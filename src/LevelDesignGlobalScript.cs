@@ -12,7 +12,8 @@ namespace QuavaVan
 		/// run-run-run (500) its own, the haunted house (700, 701) its A and B designs, carnival
 		/// (750) the time-driven design, the faction battle's defence (801, scored by the servant's
 		/// final HP) and offence (802, scored by its design); every other level plays the stage data
-		/// of its level id with the B wave design.
+		/// of its level id with the B wave design. The PvP level (the one the level manager takes for
+		/// PvP) is the timed PvP arena, whose round target places the rival.
 		/// </summary>
 		public static BaseLevelDesign GenerateLevelDesign()
 		{
@@ -20,6 +21,10 @@ namespace QuavaVan
 			int levelType = LevelGeneralLogicV2.GetCurrentLevelType();
 			int difficulty = LevelGeneralLogicV2.GetCurrentDifficultyLevel();
 			SuperDebug.Log(10, "GenerateLevelDesign levelID=" + levelId + "; levelType=" + levelType + "; difficulty=" + difficulty);
+			if (LevelGeneralLogicV2.aqhq())
+			{
+				return new TestPvPLevel();
+			}
 			switch (levelType)
 			{
 			case 250:

@@ -162,9 +162,9 @@ namespace QuavaVan.Tests
         {
             using (Boot boot = new Boot())
             {
-                // No fight logged yet; the committed fight's reply: the rival, won, now.
+                // No fight logged yet; the committed fight's reply: the rival, lost, now.
                 boot.Server.SetReply(171, Boot.Body(w => w.WriteShort(0)));
-                boot.Server.SetReply(169, Boot.Body(w => { w.WriteInt(1001); SpecialModeTests.Text(w, "Ann"); w.WriteByte(1); w.WriteInt(1700000000); }));
+                boot.Server.SetReply(169, Boot.Body(w => { w.WriteInt(1001); SpecialModeTests.Text(w, "Ann"); w.WriteByte(0); w.WriteInt(1700000000); }));
                 // The world boss page, where the special map opens if the player left it there, asks for the boss (a closed one).
                 boot.Server.SetReply(182, SpecialModeTests.BossSync(0, 0));
                 // A friend of level 30, a rival the PvP box lists; the player at level 30, at which the PvP map opens.
@@ -179,18 +179,27 @@ namespace QuavaVan.Tests
                 LevelReplyTests.ChooseTheHelper();
                 Assert.True(Boot.Until(() => MonoBasicLevel.levelManager != null && MonoBasicLevel.levelManager.arnl().arrm() != null, 20));
                 LevelManagerV2 level = MonoBasicLevel.levelManager;
-                // Its type is its level's (10), whatever level was played before: its stage with the wave design.
+                // The PvP level is the timed PvP arena, whatever level was played before.
                 Assert.True(level.arpf());
-                Assert.IsType<LevelDesignV3B>(level.arng());
+                Assert.IsType<TestPvPLevel>(level.arng());
                 Assert.DoesNotContain(65, boot.Server.Received);
                 // The rival is the chosen friend at his level (30), standing with that level's HP.
                 BasicPlayer rival = Assert.Single(level.arnl().arrj());
                 Assert.Equal(30, rival.txw.value);
                 Assert.False(rival.IsDead());
-                PlayToTheEnd(boot, level, 168);
+                // The round's countdown brings out the arena's four NPC groups (one to four NPCs each).
+                Assert.True(Boot.Until(() => level.arnm().GetLivingNPC().Count > 0));
+                Assert.InRange(level.arnm().GetLivingNPC().Count, 4, 16);
+                // The player, left to the rival and the groups, falls before the round's time is up. The fight is
+                // lost, and its result committed (168).
+                BasicPlayer player = level.arnl().arrm();
+                Assert.True(Boot.Until(() => level.aros(), 120));
+                Assert.True(player.IsDead());
+                Assert.False(LevelGeneralLogicV2.aqjt());
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null && boot.Server.Received.Contains(168)));
                 // The result is committed against the rival chosen, whose fight the log now lists; the PvP map shows the end.
                 Assert.Equal(1001, LevelGeneralLogicV2.znq());
-                Assert.True(Boot.Until(() => PvPGeneralLogic.GetLog().Exists(fight => fight.RivalId == 1001 && fight.Won) && GameObject.Find("PvPEndDialog") != null));
+                Assert.True(Boot.Until(() => PvPGeneralLogic.GetLog().Exists(fight => fight.RivalId == 1001 && !fight.Won) && GameObject.Find("PvPEndDialog") != null));
             }
         }
     }
