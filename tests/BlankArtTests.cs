@@ -58,7 +58,7 @@ namespace QuavaVan.Tests
                     Boot.Frames(30);
                     Boot.Tap(GameObject.Find("ChangeWorldLineAlertDialog").transform.Find(button).gameObject);
                     Assert.True(Boot.Until(() => GameObject.Find("ChangeWorldLineAlertDialog") == null));
-                    Assert.Equal(button == "LeftButton", Boot.Until(() => GameObject.Find("SelectWorldLineManager") != null, 1));
+                    Assert.Equal(button == "LeftButton", Boot.Until(() => GameObject.Find("SelectWorldLineManager") != null, button == "LeftButton" ? 30 : 1));
                 }
                 Boot.Frames(3);
                 Boot.Tap(GameObject.Find("SelectWorldLineManager").GetComponent<MonoSelectWorldLineManager>()._buttonSelectWorldLineList[1]);
@@ -76,6 +76,7 @@ namespace QuavaVan.Tests
         {
             using (Boot boot = new Boot())
             {
+                boot.Server.SetReply(220, Boot.Body(w => { w.WriteByte((byte)StoreType.OUTSOURCE); w.WriteShort(0); })); // the market's goods: none
                 boot.ToMainMenu();
                 PageJobTests.TapTopButton(1, "Store");
                 Assert.True(Boot.Until(() => GameObject.Find("MarketPageManager") != null));

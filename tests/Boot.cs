@@ -39,8 +39,23 @@ namespace QuavaVan.Tests
         public static bool Until(Func<bool> done, double seconds = 30)
         {
             for (DateTime end = DateTime.UtcNow.AddSeconds(seconds); !done() && DateTime.UtcNow < end; Thread.Sleep(5))
-                Program.Frame(1f / 30f);
+                Frame();
             return done();
+        }
+
+        // The frames run, and the last one after which a request waited or the network manager's connecting notice stood.
+        static int frame, busyFrame;
+
+        static bool Busy()
+        {
+            return RequestStatusManager.Waiting() || GameObject.FindWithTag("ConnectionDialog") != null;
+        }
+
+        static void Frame()
+        {
+            Program.Frame(1f / 30f);
+            if (Busy()) busyFrame = frame;
+            frame++;
         }
 
         /// <summary>Runs the given number of frames as the host does.</summary>
@@ -48,7 +63,7 @@ namespace QuavaVan.Tests
         {
             for (int i = 0; i < n; i++)
             {
-                Program.Frame(1f / 30f);
+                Frame();
                 Thread.Sleep(5);
             }
         }
@@ -56,6 +71,11 @@ namespace QuavaVan.Tests
         /// <summary>A tap (down, then up) on the point of the screen where a menu object stands.</summary>
         public static void Tap(GameObject target)
         {
+            // A player waits for the server: the screens take no touch while a request waits or while the network
+            // manager's connecting notice stands (it comes at its check, every two seconds of wall time, if a request
+            // waits then, and goes at a later check), and they take the answer in the frames after. A loaded machine
+            // makes the answers slower than the frames.
+            Until(() => !Busy() && frame - busyFrame > 10, 20);
             // The finger lifts where it came down, even if the touch took the object away.
             Vector3 at = target.transform.position;
             Program.Touch(at, TouchPhase.Began);

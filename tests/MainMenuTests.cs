@@ -42,8 +42,15 @@ namespace QuavaVan.Tests
         public void EachTopButtonOpensItsPageWhoseBackRestoresTheBar(int tab, string scroller, string buttons)
         {
             using Boot boot = new Boot();
-            boot.Server.SetReply(76, Boot.Body(w => w.WriteShort(0))); // the store's product list: none
+            // The pages' asks answered, or the client waits on and its connecting notice, which comes at its next check
+            // (every two seconds of wall time), holds the page's back: the store's product list (none), the join box's
+            // suggested communities (as every test gives them) and the handbook (none).
+            boot.Server.SetReply(76, Boot.Body(w => w.WriteShort(0)));
+            boot.Server.SetReply(126, MapAndDialogTapTests.Suggested);
+            boot.Server.SetReply(102, Boot.Body(w => w.WriteShort(0)));
             GameObject bar = StartMainMenu(boot);
+            boot.Server.Push(112, Boot.Body(w => w.WriteInt(0))); // in no community, so the join box opens
+            Assert.True(Boot.Until(() => !CommunityGeneralLogic.IsInCommunity()));
             Boot.Tap(bar.transform.Find("Tab" + tab + "/TabUp").gameObject);
             Boot.Frames(2);
             foreach (string pair in buttons.Split(','))
@@ -159,6 +166,7 @@ namespace QuavaVan.Tests
             // The server's player data: level 1, no stamina, 20 crystals, 90 coins.
             boot.Server.Push(57, Boot.Body(w => { w.WriteInt(1); w.WriteShort(1); w.WriteInt(0); w.WriteShort(0); w.WriteInt(0); w.WriteInt(20); w.WriteInt(90); w.WriteInt(0); }));
             Assert.True(Boot.Until(() => PlayerGeneralLogicV2.aabc() == 0 && PlayerGeneralLogicV2.GetHardCoin() == 20));
+            Boot.Frames(10); // the map takes a tap once it ran its steps after a level, one a frame
             Boot.Tap(GameObject.FindGameObjectsWithTag("MapLevelButton")[0]);
             GameObject detail = null;
             Assert.True(Boot.Until(() => (detail = GameObject.FindWithTag("LevelDetailPageManager")) != null));

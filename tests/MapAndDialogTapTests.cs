@@ -16,7 +16,7 @@ namespace QuavaVan.Tests
         }
 
         // The join box's two suggested communities (the list is kept once had, so every test gives the same).
-        static readonly byte[] Suggested = Boot.Body(w => { w.WriteShort(2); SocialReplyTests.Community(w, 71, "Alpha"); SocialReplyTests.Community(w, 72, "Beta"); });
+        internal static readonly byte[] Suggested = Boot.Body(w => { w.WriteShort(2); SocialReplyTests.Community(w, 71, "Alpha"); SocialReplyTests.Community(w, 72, "Beta"); });
 
         // The friend tab, then a button of its top bar.
         static void TapFriendBar(string button)
@@ -148,7 +148,7 @@ namespace QuavaVan.Tests
                     Boot.Frames(30);
                     Boot.Tap(GameObject.FindWithTag("ViewCommunityDetailDialog").transform.Find(button).gameObject);
                     Assert.True(Boot.Until(() => GameObject.FindWithTag("ViewCommunityDetailDialog") == null));
-                    Assert.True(Boot.Until(() => boot.Server.Received.Contains(108), 2) == (button == "JoinButton"), button);
+                    Assert.True(Boot.Until(() => boot.Server.Received.Contains(108), button == "JoinButton" ? 30 : 2) == (button == "JoinButton"), button);
                 }
                 Assert.True(Boot.Until(() => CommunityGeneralLogic.IsInCommunity() && CommunityGeneralLogic.GetCommunityId() == 71));
                 // Later tests find the player in no community.

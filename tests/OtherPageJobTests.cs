@@ -55,7 +55,8 @@ namespace QuavaVan.Tests
             int asked = boot.Server.Received.Count(type => type == 308);
             PageJobTests.TapTopButton(4, "StoreItemBox");
             Assert.True(Boot.Until(() => boot.Server.Received.Count(type => type == 308) > asked));
-            Assert.True(Boot.Until(() => StoreTiles().Length == tiles));
+            // The list answered (the free tile stands before it; the answer lays the tiles out anew), then handled.
+            Assert.True(Boot.Until(() => !RequestStatusManager.Waiting() && StoreTiles().Length == tiles));
             Boot.Frames(5);
         }
 
