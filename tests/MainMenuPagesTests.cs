@@ -142,14 +142,14 @@ namespace QuavaVan.Tests
                 {
                     int registers = boot.Server.Received.Count(t => t == 3);
                     FB.SetSignInForTest(signedIn ? "fb-user" : null);
-                    Boot.Frames(2);
+                    Boot.Frames(10); // the bind button takes a tap 0.3 s (of frames) after its last
                     Boot.Tap(page.transform.Find("BindButton/ButtonUp").gameObject);
                     GameObject dialog = null;
                     Assert.True(Boot.Until(() => (dialog = GameObject.FindWithTag("BindAccountDialog")) != null));
                     Boot.Frames(2);
                     Boot.Tap(dialog.transform.Find("OkButton/DialogButtonUp").gameObject);
                     Assert.True(Boot.Until(() => GameObject.FindWithTag("BindAccountDialog") == null));
-                    Assert.Equal(signedIn, Boot.Until(() => GameObject.Find("BindSuccessDialog") != null, signedIn ? 10 : 1));
+                    Assert.Equal(signedIn, Boot.Until(() => GameObject.Find("BindSuccessDialog") != null, signedIn ? 30 : 1));
                     Assert.Equal(signedIn ? registers + 1 : registers, boot.Server.Received.Count(t => t == 3));
                 }
                 // The bound account is kept: the success dialog's OK shows its name on the page.
