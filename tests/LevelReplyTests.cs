@@ -99,6 +99,7 @@ namespace QuavaVan.Tests
         internal static LevelManagerV2 PlayLevelFromTheMap(int levelId)
         {
             Vector2 place = MapGeneralLogicV2.GetLevelMetaData((short)levelId).GetPosition();
+            Boot.Frames(10); // the map takes a tap once it ran its steps after a level, one a frame
             Boot.Tap(System.Linq.Enumerable.First(GameObject.FindGameObjectsWithTag("MapLevelButton"),
                 b => b.transform.localPosition.x == place.x && b.transform.localPosition.y == place.y));
             Assert.True(Boot.Until(() => GameObject.FindWithTag("LevelDetailPageManager") != null));

@@ -225,6 +225,7 @@ namespace QuavaVan.Tests
                 boot.Server.SetReply(171, Boot.Body(w => { w.WriteShort(2); Fight(w, 21, "Rival A", 1); Fight(w, 22, "Rival B", 2); }));
                 // The world boss page, where the special map opens if the player left it there, asks for the boss (a closed one).
                 boot.Server.SetReply(182, BossSync(0, 0));
+                PvPGeneralLogic.aaeq(0); // the log is asked for once in 300 s: an earlier test's ask, as a fresh start, is long past
                 boot.ToMainMenu();
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
                 // The player's data: level 30, at which the PvP map opens (and 100 crystals and coins).

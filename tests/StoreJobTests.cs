@@ -43,6 +43,7 @@ namespace QuavaVan.Tests
                 // The server's player data: level 1, no stamina, no crystals, 90 coins.
                 boot.Server.Push(57, Boot.Body(w => { w.WriteInt(1); w.WriteShort(1); w.WriteInt(0); w.WriteShort(0); w.WriteInt(0); w.WriteInt(0); w.WriteInt(90); w.WriteInt(0); }));
                 Assert.True(Boot.Until(() => PlayerGeneralLogicV2.aabc() == 0 && PlayerGeneralLogicV2.GetCoins() == 90 && GameObject.FindWithTag("MapPageManager") != null));
+                Boot.Frames(10); // the map takes a tap once it ran its steps after a level, one a frame
                 Boot.Tap(GameObject.FindGameObjectsWithTag("MapLevelButton")[0]);
                 GameObject detail = null;
                 Assert.True(Boot.Until(() => (detail = GameObject.FindWithTag("LevelDetailPageManager")) != null && !RequestStatusManager.Waiting()));
