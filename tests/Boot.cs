@@ -75,7 +75,7 @@ namespace QuavaVan.Tests
             // manager's connecting notice stands (it comes at its check, every two seconds of wall time, if a request
             // waits then, and goes at a later check), and they take the answer in the frames after. A loaded machine
             // makes the answers slower than the frames.
-            Until(() => !Busy() && frame - busyFrame > 10, 20);
+            Assert(Until(() => !Busy() && frame - busyFrame > 10, 20), "a request still waits for its reply (none came, or one the client cannot read), so the screens take no tap");
             // The finger lifts where it came down, even if the touch took the object away.
             Vector3 at = target.transform.position;
             Program.Touch(at, TouchPhase.Began);

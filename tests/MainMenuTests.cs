@@ -125,7 +125,8 @@ namespace QuavaVan.Tests
         public void TheFactionMapDuringSignUpOpensTheFactionChooseDialogForAPlayerOfNoSide()
         {
             using Boot boot = new Boot();
-            boot.Server.SetReply(251, Boot.Body(w => { w.WriteByte(0); w.WriteByte(0); w.WriteByte(0); }));
+            // The rank box's list (251), readable (the player's own row, no rows of either side), or the client waits on.
+            boot.Server.SetReply(251, Boot.Body(w => { w.WriteByte(0); SpecialModeTests.FactionRow(w, 99, 0, 0, "Me"); w.WriteByte(0); w.WriteByte(0); }));
             StartMainMenu(boot);
             try
             {

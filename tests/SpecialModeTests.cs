@@ -136,7 +136,7 @@ namespace QuavaVan.Tests
         }
 
         // A faction rank row as the faction rank list sends it: uid, level, VIP, society, rank, point, costume, role, emblem, society name, name.
-        static void FactionRow(WriteStream w, int uid, int rank, int point, string name)
+        internal static void FactionRow(WriteStream w, int uid, int rank, int point, string name)
         {
             w.WriteInt(uid); w.WriteShort(1); w.WriteByte(0); w.WriteInt(0); w.WriteInt(rank); w.WriteInt(point);
             w.WriteShort(0); w.WriteShort(0); w.WriteShort(0);
