@@ -79,8 +79,14 @@ namespace QuavaVan
             return result != 0 ? result : a.GetFriendId().CompareTo(b.GetFriendId());
         }
 
-        /// <summary>Marks the notifications of a type about one item as read.</summary>
+        /// <summary>Deletes the notifications of a type about one item (the message page's delete).</summary>
         public static void yzl(int notificationType, int contentId)
+        {
+            notifications.RemoveAll(item => item.GetType() == notificationType && (int)item.GetId() == contentId);
+        }
+
+        /// <summary>Marks the notifications of a type about one item as read.</summary>
+        public static void removeMessageDetailRedDot(int notificationType, int contentId)
         {
             foreach (NotificationItemV2 item in notifications)
             {
@@ -187,10 +193,20 @@ namespace QuavaVan
             notifications.AddRange(list);
         }
 
-        /// <summary>A notification answered on the server is gone from the list.</summary>
-        public static void RemoveNotification(int notificationId)
+        /// <summary>
+        /// A notification answered on the server is gone from the list: a friend request accepted (1) or
+        /// refused (2), named by its sender's id, or a friend result applied (3), named by its id.
+        /// </summary>
+        public static void RemoveNotification(byte answer, int id)
         {
-            notifications.RemoveAll(item => (int)item.GetId() == notificationId);
+            if (answer == 1 || answer == 2)
+            {
+                notifications.RemoveAll(item => item.GetType() == NotificationTypeEnum.FRIEND_REQUEST && item.GetSenderId() == id);
+            }
+            else if (answer == 3)
+            {
+                yzl(NotificationTypeEnum.FRIEND_RESULT, id);
+            }
         }
 
         public static void SetInviteInfo(string code, int count)
@@ -216,6 +232,5 @@ namespace QuavaVan
         public static FriendItemV2 GetPlayerItemWithPlayerId(int friendId) { return aqek(friendId); }
         public static FriendItemV2 GetLendOutOppoFriend(int friendId) { return aqek(friendId); }
         public static FriendItemV2 GetAnyFriendFightTeamDataByTeamId(int friendId) { return aqek(friendId); }
-        public static void removeMessageDetailRedDot(int notificationType, int contentId) { yzl(notificationType, contentId); }
     }
 }

@@ -15,6 +15,7 @@ namespace QuavaVan
         public const int INVITE_CODE_TEXT_ID = MonoInviteCodePageManager.INVITED_TITLE_TEXT_ID;
         public const int COMMUNITY_TEXT_ID = 10750;
         public const int SEARCH_COMMUNITY_TEXT_ID = 10751;
+        public const int SEND_MAIL_TEXT_ID = MonoMessageDetailPageManager.SEND_TEXT_ID;
 
         public void Awake()
         {
@@ -33,16 +34,31 @@ namespace QuavaVan
                 scroller.AddTopButton(new TopButton(ChangeToInviteCodeMenu, "MenusV2/Friend/TopIcons/InviteCode", INVITE_CODE_TEXT_ID, "InviteCode", 0));
                 scroller.AddTopButton(new TopButton(ChangeToCommunityMenu, "MenusV2/Friend/TopIcons/Community", COMMUNITY_TEXT_ID, "Community", 0));
                 scroller.AddTopButton(new TopButton(ChangeToSearchCommunityMenu, "MenusV2/Friend/TopIcons/SearchCommunity", SEARCH_COMMUNITY_TEXT_ID, "SearchCommunity", 0));
+                scroller.AddTopButton(new TopButton(ChangeToSendMailMenu, "MenusV2/Friend/TopIcons/SendMail", SEND_MAIL_TEXT_ID, "SendMail", 0));
             }
         }
 
         public void ChangeToFriendBoxMenu()
         {
+            ChangeToFriendBox(MonoFriendBoxPageManager.DIRECTLY_VIEW_BOX);
+        }
+
+        /// <summary>
+        /// The friend box to send mail: a tap on a friend opens the composer to that friend, and the
+        /// box's back restores this bar.
+        /// </summary>
+        public void ChangeToSendMailMenu()
+        {
+            ChangeToFriendBox(MonoFriendBoxPageManager.SEND_MSG_BOX);
+        }
+
+        private void ChangeToFriendBox(int boxMode)
+        {
             Destroy();
             if (GameObject.Find("FriendBoxPageManager") == null)
             {
                 GameObject.Instantiate(AssetBundleManager.instance.getObject("MenusV2/Friend/FriendBoxPageManager")).name = "FriendBoxPageManager";
-                GameObject.Find("FriendBoxPageManager").GetComponent<MonoFriendBoxPageManager>().Init(MonoFriendBoxPageManager.DIRECTLY_VIEW_BOX);
+                GameObject.Find("FriendBoxPageManager").GetComponent<MonoFriendBoxPageManager>().Init(boxMode);
             }
         }
 

@@ -431,8 +431,12 @@ namespace QuavaVan
 					break;
 				case QueryNotificationListReadPacket p:
 					FriendGeneralLogicV2.SetNotificationList(p.GetNotifications());
-					if (UnityEngine.GameObject.Find("NotificationBoxPageManager") != null)
-						UnityEngine.GameObject.Find("NotificationBoxPageManager").GetComponent<MonoNotificationBoxPageManager>().Refresh(false);
+					PacketCallbackManager.RefreshNotificationBox();
+					break;
+				case AnswerNotificationReadPacket p:
+					// The answered notification leaves the box, whose buttons would answer it again.
+					FriendGeneralLogicV2.RemoveNotification(p.GetAnswer(), p.GetId());
+					PacketCallbackManager.RefreshNotificationBox();
 					break;
 				case SyncUsedInviteCodeReadPacket p:
 					FriendGeneralLogicV2.SetInviteInfo(p.GetInviteCode(), p.GetInvitedCount());
@@ -828,6 +832,12 @@ namespace QuavaVan
 			badges.RemoveAll(item => item.GetBadgeMetaID() == badge.GetBadgeMetaID());
 			badges.Add(badge);
 			PacketCallbackManager.SetBadgeBox(badges);
+		}
+
+		private static void RefreshNotificationBox()
+		{
+			if (UnityEngine.GameObject.Find("NotificationBoxPageManager") != null)
+				UnityEngine.GameObject.Find("NotificationBoxPageManager").GetComponent<MonoNotificationBoxPageManager>().Refresh(false);
 		}
 
 		private static void RefreshTaskBox()

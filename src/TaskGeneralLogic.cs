@@ -78,11 +78,32 @@ namespace QuavaVan
             return tasks;
         }
 
-        /// <summary>The task list as the server's task sync gives it.</summary>
+        /// <summary>
+        /// The task list as the server's task sync gives it. A task already held keeps its item, which the
+        /// open task box's frames hold, and takes the synced status; one that became done (2) shows its pop.
+        /// </summary>
         public static void SetTaskList(List<TaskItem> list)
         {
+            List<TaskItem> synced = new List<TaskItem>();
+            foreach (TaskItem item in list)
+            {
+                TaskItem task = tasks.Find(held => held.GetId() == item.GetId());
+                if (task == null)
+                {
+                    task = item;
+                }
+                else
+                {
+                    if (task.GetStatus() < 2 && item.GetStatus() == 2)
+                    {
+                        MonoTaskPop.Add(task);
+                    }
+                    task.SetStatus(item.GetStatus());
+                }
+                synced.Add(task);
+            }
             tasks.Clear();
-            tasks.AddRange(list);
+            tasks.AddRange(synced);
         }
 
         /// <summary>A task's award is taken: the task is done and taken (status 3).</summary>

@@ -85,6 +85,39 @@ namespace QuavaVan.Tests
             }
         }
 
+        // Two tasks under way, the task box open: the task sync that finishes one (2) shows its pop-up, and a tap
+        // on its row takes its award (303) at once, whose reply takes the row away; a tap on the other takes nothing.
+        [Fact]
+        public void ATaskFinishedWhileItsBoxIsOpenIsClaimedAtOnceAndPopsUp()
+        {
+            using (Boot boot = new Boot())
+            {
+                PageJobTests.ToMainMenu(boot);
+                // Task 11 (named by text 10084), task 12 (text 10093); each its status.
+                byte[] Tasks(byte first) => Boot.Body(w => { w.WriteShort(2); w.WriteInt(11); w.WriteInt(10084); w.WriteInt(1); w.WriteByte(first); w.WriteInt(12); w.WriteInt(10093); w.WriteInt(1); w.WriteByte(1); });
+                boot.Server.Push(150, Tasks(1));
+                Assert.True(Boot.Until(() => TaskGeneralLogic.GetTaskList().Count == 2 && GameObject.FindWithTag("MapPageManager") != null));
+                Boot.Frames(40);
+                Boot.Tap(GameObject.Find("TaskButton"));
+                Assert.True(Boot.Until(() => ShopAndPetReplyTests.Named("TaskFrame(Clone)").Length == 2));
+                Assert.Null(GameObject.FindWithTag("TaskPop"));
+
+                boot.Server.Push(150, Tasks(2));
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("TaskPop") != null));
+                Assert.Equal("Text10084", GameObject.FindWithTag("TaskPop").transform.Find("TitleText").GetComponent<TextMesh>().text);
+                boot.Server.SetReply(303, Boot.Body(w => w.WriteShort(11)));
+                GameObject Row(string title) => ShopAndPetReplyTests.Named("TaskFrame(Clone)").Single(r => r.transform.Find("TitleText").GetComponent<TextMesh>().text == title);
+                Boot.Tap(Row("Text10084"));
+                // The taken task's row goes (scaled away).
+                Assert.True(Boot.Until(() => boot.Server.Received.Contains(303) && Row("Text10084").transform.localScale == Vector3.zero));
+                Boot.Frames(10);
+                Boot.Tap(Row("Text10093"));
+                Boot.Frames(10);
+                Assert.Equal(1, boot.Server.Received.Count(t => t == 303));
+                Assert.Null(GameObject.FindWithTag("ExceptionAlertDialog"));
+            }
+        }
+
         // The friend box from its top button: a tap on a friend's frame opens the friend's detail dialog and
         // leaves the box (the back button stands in its corner); the dialog's back closes it alone, its delete
         // asks, whose OK deletes the friend, and the box stays; the box's back closes it.

@@ -27,6 +27,37 @@ namespace QuavaVan.Tests
             w.WriteInt(id); w.WriteInt(0); w.WriteInt(0); Text(w, name); w.WriteInt(10); w.WriteInt(0); w.WriteByte(0); w.WriteInt(0); w.WriteByte(0);
         }
 
+        // The notification list (36): each notification's id, type, sender, index, text and time.
+        static byte[] Notifications(params (int id, byte type, int sender, string text)[] items)
+        {
+            return Boot.Body(w =>
+            {
+                w.WriteShort((short)items.Length);
+                foreach (var (id, type, sender, text) in items)
+                {
+                    w.WriteInt(id); w.WriteByte(type); w.WriteInt(sender); w.WriteInt(0); Text(w, text); w.WriteInt(0);
+                }
+            });
+        }
+
+        // The friend tab's notification box; its rows, and the row whose name reads so.
+        static GameObject[] Rows()
+        {
+            return ShopAndPetReplyTests.Named("MessageFrameButton(Clone)");
+        }
+
+        static GameObject Row(string name)
+        {
+            return Rows().Single(r => r.transform.Find("NameText").GetComponent<TextMesh>().text == name);
+        }
+
+        static void ToNotificationBox()
+        {
+            PageJobTests.TapTab(3);
+            Boot.Tap(GameObject.FindWithTag("FriendTopButtonScroller").transform.Find("Notification/ButtonUp").gameObject);
+            Boot.Frames(15);
+        }
+
         static bool Received(Boot boot, int type, int times = 1)
         {
             return Boot.Until(() => boot.Server.Received.Count(t => t == type) >= times, 3) && boot.Server.Received.Count(t => t == type) == times;
@@ -40,16 +71,9 @@ namespace QuavaVan.Tests
                 boot.ToMainMenu();
                 Boot.Frames(3);
                 // Two notifications: a friend request from 2001, a server message.
-                boot.Server.Push(36, Boot.Body(w =>
-                {
-                    w.WriteShort(2);
-                    w.WriteInt(501); w.WriteByte(NotificationTypeEnum.FRIEND_REQUEST); w.WriteInt(2001); w.WriteInt(0); Text(w, "Cid"); w.WriteInt(0);
-                    w.WriteInt(502); w.WriteByte(NotificationTypeEnum.SERVER_MSG_RESULT); w.WriteInt(0); w.WriteInt(0); Text(w, "news"); w.WriteInt(0);
-                }));
+                boot.Server.Push(36, Notifications((501, NotificationTypeEnum.FRIEND_REQUEST, 2001, "Cid"), (502, NotificationTypeEnum.SERVER_MSG_RESULT, 0, "news")));
                 Assert.True(Boot.Until(() => FriendGeneralLogicV2.NotificationCountOfRequests() == 1));
-                PageJobTests.TapTab(3);
-                Boot.Tap(GameObject.FindWithTag("FriendTopButtonScroller").transform.Find("Notification/ButtonUp").gameObject);
-                Boot.Frames(15);
+                ToNotificationBox();
 
                 GameObject request = GameObject.Find("MessageFrameButton(Clone)");
                 Boot.Tap(request.transform.Find("LeftButton").gameObject);
@@ -70,11 +94,9 @@ namespace QuavaVan.Tests
                 Boot.Frames(3);
                 boot.Server.Push(40, Boot.Body(w => { w.WriteShort(2); Friend(w, 1001, "Ann"); Friend(w, 1002, "Bob"); }));
                 // Ann's message: its id, type, sender, index, text, time.
-                boot.Server.Push(36, Boot.Body(w => { w.WriteShort(1); w.WriteInt(601); w.WriteByte(NotificationTypeEnum.SERVER_MSG_RESULT); w.WriteInt(1001); w.WriteInt(0); Text(w, "hi"); w.WriteInt(0); }));
+                boot.Server.Push(36, Notifications((601, NotificationTypeEnum.SERVER_MSG_RESULT, 1001, "hi")));
                 Assert.True(Boot.Until(() => FriendGeneralLogicV2.NotificationCountOfNewMessageFromFriend() == 1 && FriendGeneralLogicV2.GetFriendList().Count == 2));
-                PageJobTests.TapTab(3);
-                Boot.Tap(GameObject.FindWithTag("FriendTopButtonScroller").transform.Find("Notification/ButtonUp").gameObject);
-                Boot.Frames(15);
+                ToNotificationBox();
 
                 Boot.Tap(GameObject.Find("MessageFrameButton(Clone)").transform.Find("RightButton").gameObject);
                 Transform mail = GameObject.Find("MessageDetailPageManager").transform;
@@ -98,6 +120,94 @@ namespace QuavaVan.Tests
                 Boot.Tap(mail.Find("Button3").gameObject);
                 Assert.True(Received(boot, 67));
                 Assert.NotNull(GameObject.Find("NotificationBoxPageManager"));
+            }
+        }
+
+        [Fact]
+        public void AMessagesDeleteRemovesItFromTheBox()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.ToMainMenu();
+                Boot.Frames(3);
+                boot.Server.Push(40, Boot.Body(w => { w.WriteShort(2); Friend(w, 1001, "Ann"); Friend(w, 1002, "Bob"); }));
+                boot.Server.Push(36, Notifications((601, NotificationTypeEnum.SERVER_MSG_RESULT, 1001, "hi"), (602, NotificationTypeEnum.SERVER_MSG_RESULT, 1002, "yo")));
+                Assert.True(Boot.Until(() => FriendGeneralLogicV2.NotificationCountOfNewMessageFromFriend() == 2 && FriendGeneralLogicV2.GetFriendList().Count == 2));
+                ToNotificationBox();
+                Assert.Equal(2, Rows().Length);
+
+                Boot.Tap(Row("Ann").transform.Find("RightButton").gameObject);
+                Boot.Frames(10);
+                Boot.Tap(GameObject.Find("MessageDetailPageManager").transform.Find("Button1").gameObject);
+                Assert.True(Boot.Until(() => GameObject.Find("MessageDetailPageManager") == null && GameObject.Find("NotificationBoxPageManager") != null));
+                Boot.Frames(3);
+                Assert.Equal("Bob", Rows().Single().transform.Find("NameText").GetComponent<TextMesh>().text);
+                Assert.Equal(602, FriendGeneralLogicV2.aqeg().Single().getContentId());
+                Assert.Null(GameObject.FindWithTag("ExceptionAlertDialog"));
+            }
+        }
+
+        // Two friend requests: the one accepted, then the one refused, each leaves the box when its answer's
+        // reply (38) comes, and neither is answered twice.
+        [Fact]
+        public void AnAnsweredFriendRequestLeavesTheBoxOnItsReply()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.ToMainMenu();
+                Boot.Frames(3);
+                boot.Server.Push(36, Notifications((501, NotificationTypeEnum.FRIEND_REQUEST, 2001, "Cid"), (502, NotificationTypeEnum.FRIEND_REQUEST, 2002, "Dan")));
+                Assert.True(Boot.Until(() => FriendGeneralLogicV2.NotificationCountOfRequests() == 2));
+                ToNotificationBox();
+                Assert.Equal(2, Rows().Length);
+
+                foreach (var (name, sender, answer, button) in new[] { ("Cid", 2001, 1, "LeftButton"), ("Dan", 2002, 2, "RightButton") })
+                {
+                    boot.Server.SetReply(38, Boot.Body(w => { w.WriteInt(sender); w.WriteByte((byte)answer); }));
+                    Boot.Frames(10);
+                    Boot.Tap(Row(name).transform.Find(button).gameObject);
+                    Assert.True(Boot.Until(() => FriendGeneralLogicV2.aqeg().Count == 2 - answer && Rows().Length == 2 - answer));
+                    Boot.Frames(10);
+                    Assert.Equal(answer, boot.Server.Received.Count(t => t == 37));
+                }
+                Assert.Null(GameObject.FindWithTag("GeneralSingleButtonDialog"));
+                Assert.Null(GameObject.FindWithTag("ExceptionAlertDialog"));
+            }
+        }
+
+        // The friend top bar's send-mail button opens the friend box, whose friend opens the composer to that
+        // friend; its mail is sent (67) and the box comes back, whose back returns to the bar.
+        [Fact]
+        public void TheFriendBarsSendMailBoxSendsAMailToTheTappedFriend()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.Server.SetReply(68, Boot.Body(w => w.WriteByte(0)));
+                PageJobTests.ToMainMenu(boot);
+                boot.Server.Push(40, Boot.Body(w => { w.WriteShort(2); Friend(w, 1001, "Ann"); Friend(w, 1002, "Bob"); }));
+                Assert.True(Boot.Until(() => FriendGeneralLogicV2.GetFriendList().Count == 2));
+                PageJobTests.TapTopButton(3, "SendMail");
+                Assert.True(Boot.Until(() => GameObject.Find("FriendBoxPageManager") != null));
+                Assert.Null(GameObject.FindWithTag("FriendTopButtonScroller"));
+                GameObject[] friends = ShopAndPetReplyTests.Named("FriendFrameButton(Clone)");
+                Assert.Equal(2, friends.Length);
+
+                Boot.Frames(10);
+                Boot.Tap(friends.Single(f => f.transform.Find("NameText").GetComponent<TextMesh>().text == "Bob"));
+                Assert.True(Boot.Until(() => GameObject.Find("MessageDetailPageManager") != null));
+                Transform mail = GameObject.Find("MessageDetailPageManager").transform;
+                Assert.Equal("Text10186Bob", mail.Find("NameText").GetComponent<TextMesh>().text);
+                Assert.Null(GameObject.Find("FriendBoxPageManager"));
+                Boot.Tap(mail.gameObject);
+                Input.SetInputString("hello Bob");
+                Boot.Frames(10);
+                Boot.Tap(mail.Find("Button3").gameObject);
+                Assert.True(Received(boot, 67));
+                Assert.True(Boot.Until(() => GameObject.Find("FriendBoxPageManager") != null));
+                Boot.Frames(10);
+                Boot.Tap(GameObject.Find("BackButton(Clone)"));
+                Assert.True(Boot.Until(() => GameObject.Find("FriendBoxPageManager") == null && GameObject.FindWithTag("FriendTopButtonScroller") != null));
+                Assert.Null(GameObject.FindWithTag("ExceptionAlertDialog"));
             }
         }
 
