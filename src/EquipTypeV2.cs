@@ -8,7 +8,8 @@ namespace QuavaVan
         public const int ET_SKILL = EquipmentGeneralLogicData.TYPE_POSSIVE;
         public const int ET_GOODS = EquipmentGeneralLogicData.TYPE_AIRSHIP;
         public const int ET_PET = EquipmentGeneralLogicData.TYPE_PET;
-        public const int ET_EQUIPSKILL = 8;
+        // No item's id range gives 7 (EquipmentMetaBase.GetTypeById); 8 is the pets'.
+        public const int ET_EQUIPSKILL = 7;
         public const int ET_UNIVERSALSKILL = 9;
     }
 }

@@ -28,8 +28,8 @@ namespace QuavaVan
         public const int TYPE_CHARACTER = 2;
         public const int TYPE_POSSIVE = 3;
         public const int TYPE_AIRSHIP= 4;
-        public const int TYPE_PET = 5;
-        public const int TYPE_PET_CHIP = 6;
+        public const int TYPE_PET = 8;
+        public const int TYPE_PET_CHIP = 9;
         public const int TYPE_OTHER = 7;
 
         public const int CARD_BURST_II = 5;

@@ -62,7 +62,17 @@ namespace QuavaVan
 		}
 
 		/// <summary>The pet skill table holds no text of its own: a pet's skill tab names the skill's
-		/// kind (SkillTab's names) and has no description text (id 0).</summary>
+		/// kind (SkillTab's names) and has no name, title or description text (id 0).</summary>
+		public override string GetPropName(int rank)
+		{
+			return string.Empty;
+		}
+
+		public override int GetPropTitleId(int rank)
+		{
+			return 0;
+		}
+
 		public override int GetPropDescId(int rank)
 		{
 			return 0;

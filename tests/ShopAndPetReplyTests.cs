@@ -182,9 +182,37 @@ namespace QuavaVan.Tests
                 Assert.True(Boot.Until(() => PetMeta.GetPetMeta(7001).GetLevel() == 3));
                 Assert.Single(boot.Server.Received, type => type == 215);
                 Assert.True(RequestStatusManager.vku(25));
-                // The fed pet's power-up animation page opens.
+                // The fed pet's power-up animation page opens, and at its end the pet's result page, with its level
+                // and its synchronisation (its level of its top level, 10).
                 Assert.NotNull(GameObject.FindWithTag("EquipmentPowerUpAniManager"));
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("EquipmentPowerUpResultPageManager") != null));
+                Assert.True(Boot.Until(() => UnityEngine.Object.FindObjectsOfType<TextMesh>().Any(t => t.text == "Text100243 Text1002510")));
+                Assert.Contains(UnityEngine.Object.FindObjectsOfType<TextMesh>(), t => t.text == "Text10994 3 / 10");
+                Assert.Null(GameObject.FindWithTag("ExceptionAlertDialog"));
+            }
+            finally
+            {
+                EquipmentReplyTests.ForgetSavedBag();
+            }
+        }
+
+        // The pet bag's full sync (210) lists the pets the player holds: after two, one that lists only 7002 leaves
+        // the pet box with 7002 alone.
+        [Fact]
+        public void AFullPetSyncDropsAPetItNoLongerLists()
+        {
+            using Boot boot = new Boot();
+            boot.ToMainMenu();
+            StartWithPets(boot);
+            try
+            {
+                boot.Server.Push(210, Boot.Body(w => { w.WriteByte((byte)PetPackSyncType.Full); w.WriteShort(1); Pet(w, 7002, 1); w.WriteShort(0); }));
+                Assert.True(Boot.Until(() => PetMeta.GetPetMeta(7001) == null));
+                PageJobTests.TapTopButton(1, "PetBox");
+                Assert.True(Boot.Until(() => TapLayoutTests.ItemFrames().Length == 1));
                 Boot.Frames(10);
+                Assert.Single(TapLayoutTests.ItemFrames());
+                Assert.NotNull(PetMeta.GetPetMeta(7002));
             }
             finally
             {
