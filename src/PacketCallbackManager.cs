@@ -295,9 +295,14 @@ namespace QuavaVan
 						explorer.isInUse = p.GetPetID1() != 0 || p.GetPetID2() != 0;
 						explorer.SetBeginMissionInfo(p.GetPetID1(), p.GetPetID2(), p.GetCost(), p.GetSuccessRatio(), p.GetCritBonus());
 						PacketCallbackManager.RefreshPetExplorerBox();
+						// The detail page that sent it shows the mission running (its stop button).
+						if (UnityEngine.GameObject.Find("PetExplorerDetailPageManager") != null)
+							UnityEngine.GameObject.Find("PetExplorerDetailPageManager").GetComponent<MonoPetExplorerDetailPageManager>().Refresh();
 					}
 					break;
 				case PetMissionGetAwardReadPacket p:
+					if (p.IsRefused())
+						break;
 					PetExplorerGeneralLogic.CurrentAward = p.GetAward();
 					if (UnityEngine.GameObject.FindWithTag("PetExplorerFinishPageManager") == null)
 					{

@@ -402,7 +402,9 @@ namespace QuavaVan
         public List<RewardItem> aqnc() { return this.GetExploreAward(); }
         public int[] aqnh() { return this.GetPets(); }
         public void aqne() { this.ResetProgressRatio(); }
-        public bool zxr() { return this.HaveStartedLock(); }
+        // The detail page's three branches: a finished mission (zxu) collects, a running one (zxv)
+        // stops, and one open (zxr: the server lists it) and not started starts.
+        public bool zxr() { return this.IsValid(); }
         public bool IsAlreadyStarted() { return this.HaveStartedLock(); }
         public bool zxu() { return this.IsCompleted(); }
         public bool zxv() { return this.IsNotCompleteStartedLock(); }

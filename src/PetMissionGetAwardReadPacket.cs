@@ -9,6 +9,8 @@ namespace QuavaVan
 	{
 		private PetExplorerAward award;
 
+		private byte retCode;
+
 		public PetMissionGetAwardReadPacket() : base(238)
 		{
 		}
@@ -23,7 +25,7 @@ namespace QuavaVan
 			int missionID = stream.ReadInt(0);
 			int equipmentId1 = stream.ReadInt(0);
 			int equipmentId2 = stream.ReadInt(0);
-			byte retCode = stream.ReadByte((byte)0);
+			this.retCode = stream.ReadByte((byte)0);
 			int mora = stream.ReadInt(0);
 			int exp = stream.ReadInt(0);
 			int reserved = stream.ReadInt(0);
@@ -44,6 +46,13 @@ namespace QuavaVan
 		public PetExplorerAward GetAward()
 		{
 			return this.award;
+		}
+
+		/// <summary>An award given is 4 (no pet found), 5 or 6 (a pet found, or failed to be:
+		/// PetExplorerAward.GetPetExistType); a lower code is the server's refusal.</summary>
+		public bool IsRefused()
+		{
+			return this.retCode < 4;
 		}
 	}
 }

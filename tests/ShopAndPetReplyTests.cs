@@ -73,17 +73,28 @@ namespace QuavaVan.Tests
             w.WriteInt(1); w.WriteInt(1); w.WriteInt(1); w.WriteInt(2500); w.WriteInt(10);
         }
 
-        [Fact]
-        public void TheExplorerBoxListsTheServersMissionsAndAFinishedMissionsAwardShows()
+        // A mission's award as PetMissionGetAwardReadPacket reads it: the mission of pets 7001 and 7002, with the
+        // given result (4: no pet found; below 4 the server refuses it), 100 mora and 50 exp.
+        static byte[] Award(int mission, byte result)
         {
-            using (Boot boot = new Boot())
+            return Boot.Body(w => { w.WriteInt(mission); w.WriteInt(7001); w.WriteInt(7002); w.WriteByte(result); w.WriteInt(100); w.WriteInt(50); w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); w.WriteShort(0); });
+        }
+
+        // The server lists missions 1 and 2; from the map's task box, the explorer page's first mission, not started,
+        // opens its detail page, whose start button shows start. Each pet frame, tapped, opens the select page, whose
+        // first pet's select button fills it; the start, confirmed, sends the mission (235) with both pets, and the
+        // server's begin reply (236: two seconds) shows it running (stop). Finished, the page asks to collect its award
+        // (237): the server's refusal shows nothing, and the award, asked again, shows the finish page.
+        [Fact]
+        public void AMissionStartedWithTwoPetsRunsAndItsAwardShowsOnceFinished()
+        {
+            using Boot boot = new Boot();
+            boot.ToMainMenu();
+            StartWithPets(boot);
+            boot.Server.Push(233, Boot.Body(w => { w.WriteShort(2); Mission(w, 1); Mission(w, 2); }));
+            boot.Server.Push(234, Boot.Body(w => { w.WriteShort(0); w.WriteShort(0); }));
+            try
             {
-                ToMainMenu(boot);
-                // The server's missions (1 and 2 of the explorer table) and the player's running ones (none).
-                boot.Server.Push(233, Boot.Body(w => { w.WriteShort(2); Mission(w, 1); Mission(w, 2); }));
-                boot.Server.Push(234, Boot.Body(w => { w.WriteShort(0); w.WriteShort(0); }));
-                Boot.Frames(5);
-                // The map's task button opens the task box, whose explorer tab opens the explorer page.
                 Assert.True(Boot.Until(() => GameObject.Find("TaskButton") != null));
                 Boot.Frames(40);
                 Boot.Tap(GameObject.Find("TaskButton"));
@@ -93,22 +104,57 @@ namespace QuavaVan.Tests
                 Assert.Equal(new[] { 1, 2 }, PetExplorerGeneralLogic.GetPetExplorerItemList().Select(e => e.id));
                 GameObject[] frames = UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.name == "PetExplorerFrameButton(Clone)").OrderByDescending(t => t.position.y).Select(t => t.gameObject).ToArray();
                 Assert.Equal(2, frames.Length);
-
-                // Both missions begin with pet 7001 and take no time; mission 1's award, once taken, is 100 mora and 50 exp.
-                for (int id = 1; id <= 2; id++)
-                {
-                    int mission = id;
-                    boot.Server.Push(236, Boot.Body(w => { w.WriteByte(0); w.WriteInt(mission); w.WriteInt(7001); w.WriteInt(0); w.WriteInt(0); w.WriteInt(5000); w.WriteInt(0); }));
-                    Assert.True(Boot.Until(() => PetExplorerGeneralLogic.GetPetExplorerItem(mission).IsAlreadyStarted()));
-                    Assert.True(PetExplorerGeneralLogic.GetPetExplorerItem(mission).isInUse);
-                }
-                boot.Server.SetReply(238, Boot.Body(w => { w.WriteInt(1); w.WriteInt(7001); w.WriteInt(0); w.WriteByte(5); w.WriteInt(100); w.WriteInt(50); w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); w.WriteShort(0); }));
                 Boot.Frames(10);
                 Boot.Tap(frames[0].transform.Find("BG").gameObject);
+                GameObject detail = null;
+                string start() => detail.transform.Find("StartButton/ButtonText").GetComponent<TextMesh>().text;
+                Assert.True(Boot.Until(() => (detail = GameObject.Find("PetExplorerDetailPageManager")) != null));
+                Assert.Equal("Text14311", start());
+                int mission = PetExplorerGeneralLogic.GetSelectedId();
+                boot.Server.SetReply(236, Boot.Body(w => { w.WriteByte(0); w.WriteInt(mission); w.WriteInt(7001); w.WriteInt(7002); w.WriteInt(2); w.WriteInt(5000); w.WriteInt(0); }));
+                boot.Server.SetReply(238, Award(mission, 1));
+                foreach (string slot in new[] { "EquipmentFrame1", "EquipmentFrame2" })
+                {
+                    Boot.Frames(10);
+                    Boot.Tap(detail.transform.Find(slot).gameObject);
+                    Assert.True(Boot.Until(() => GameObject.Find("PetSelectBoxPageManager") != null));
+                    Boot.Frames(10);
+                    Boot.Tap(Named("SelectButton")[0].transform.Find("ButtonUp").gameObject);
+                    Assert.True(Boot.Until(() => (detail = GameObject.Find("PetExplorerDetailPageManager")) != null));
+                }
+                Boot.Frames(10);
+                Boot.Tap(detail.transform.Find("StartButton/ButtonUp").gameObject);
+                GameObject confirm = null;
+                Assert.True(Boot.Until(() => (confirm = GameObject.FindWithTag("GeneralDoubleButtonDialog")) != null));
+                Boot.Frames(30);
+                Boot.Tap(confirm.transform.Find("LeftButton").gameObject);
+                Assert.True(Boot.Until(() => start() == "Text14341"));
+                Assert.Single(boot.Server.Received, type => type == 235);
+                Assert.Equal(new[] { 7001, 7002 }, PetExplorerGeneralLogic.GetPetExplorerItem(mission).GetPets());
+
+                // Finished: the page's collect dialog, whose OK asks for the award; refused, then given.
+                foreach (int asked in new[] { 1, 2 })
+                {
+                    GameObject collect = null;
+                    Assert.True(Boot.Until(() => (collect = GameObject.FindWithTag("GeneralSingleButtonDialog")) != null));
+                    Boot.Frames(30);
+                    Boot.Tap(collect.transform.Find("OkButton").gameObject);
+                    Assert.True(Boot.Until(() => boot.Server.Received.Count(type => type == 237) == asked));
+                    if (asked == 1)
+                    {
+                        Boot.Frames(30);
+                        Assert.Null(GameObject.FindWithTag("PetExplorerFinishPageManager"));
+                        boot.Server.SetReply(238, Award(mission, 4));
+                    }
+                }
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("PetExplorerFinishPageManager") != null));
-                Assert.Contains(237, boot.Server.Received);
                 Assert.Equal(100, PetExplorerGeneralLogic.CurrentAward.GetMora());
                 Boot.Frames(10);
+                Assert.Null(GameObject.FindWithTag("ExceptionAlertDialog"));
+            }
+            finally
+            {
+                EquipmentReplyTests.ForgetSavedBag();
             }
         }
 
