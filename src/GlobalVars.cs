@@ -158,6 +158,8 @@ namespace QuavaVan
         // The width the menus' pages are drawn in, the background's (960), in the middle of the
         // layout's width (GetScreenWidth), which the screen shows whole.
         public static int GetVirtualScreenWidth() { return 960; }
+        // The menus' pages' width, which the VIP page's arrows stand in from.
+        public static int FRAME_WIDTH { get { return GetVirtualScreenWidth(); } }
         public static int GetVirtualScreenHeight() { return GetScreenHeight(); }
         public static int GetActualResolutionWidth() { return GetScreenWidth(); }
         public static int GetActualResolutionHeight() { return GetScreenHeight(); }
@@ -190,7 +192,6 @@ namespace QuavaVan
         public static int CONFIRM_WIDE { get { return GetScreenWidth(); } }
         public static int CONFIRM_HIGH { get { return GetScreenHeight(); } }
         public static int GUI_WIDTH { get { return GetScreenWidth(); } }
-        public static int FRAME_WIDTH { get { return GetScreenWidth(); } }
         public static int UI_WIDTH { get { return GetScreenWidth(); } }
         public static int UI_HEIGHT { get { return GetScreenHeight(); } }
         public static int ORIG_SCREEN_WIDTH { get { return GetScreenWidth(); } }

@@ -17,8 +17,8 @@ namespace QuavaVan
 
         public void Awake()
         {
-            GameObject buttonObject = Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset<GameObject>("MenusV2/General/BackButton")) as GameObject;
-            backButton = new BackButton(buttonObject.transform, BackCallBack);
+            // The page's own back, placed by its prefab below the title screen's server button.
+            backButton = new BackButton(transform.Find("BackButton"), BackCallBack);
             onTitleScreen = GameObject.Find("IndexLoading") != null;
             if (onTitleScreen)
             {

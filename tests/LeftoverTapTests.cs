@@ -6,7 +6,8 @@ namespace QuavaVan.Tests
 {
     // Taps where each stands, from the program's start, on the buttons that blank art put on one point and
     // their prefab files now place apart: the friend box's sort panel, the faction choose dialog and the
-    // save-me dialog's buy buttons; each tap does its own button's job alone.
+    // save-me dialog's buy buttons, the single-button dialog's OK and the account page's back; and the VIP
+    // page's arrows, clear of the tab column; each tap does its own button's job alone.
     [Collection("StandIn")]
     public class LeftoverTapTests
     {
@@ -201,6 +202,107 @@ namespace QuavaVan.Tests
                 {
                     boot.Server.Push(229, MainMenuTests.FactionSync(0));
                     Boot.Until(() => FactionBattleGeneralLogic.GetClientFactionBattleStatus() == FactionBattleStatus.BATTLE_STATUS_INVALID);
+                }
+            }
+        }
+
+        // The VIP page of a new player opens on level 1: its right arrow, 66 in from the 960-wide page's edge, alone turns
+        // to level 2, the last (its arrow hidden, the left one shown), and its left arrow back; no tab is opened.
+        [Fact]
+        public void TheVipPagesArrowsTurnItsLevelsAlone()
+        {
+            using (Boot boot = new Boot())
+            {
+                PageJobTests.ToMainMenu(boot);
+                PageJobTests.TapTopButton(4, "VIP");
+                Assert.True(Boot.Until(() => GameObject.Find("VIPInfoBar") != null));
+                Transform left = GameObject.Find("LeftArrow").transform, right = GameObject.Find("RightArrow").transform;
+                foreach ((Transform arrow, Transform shown) in new[] { (right, left), (left, right) })
+                {
+                    Boot.Frames(20); // the last page has slid in
+                    Boot.Tap(arrow.gameObject);
+                    Assert.True(Boot.Until(() => arrow.localScale == Vector3.zero && shown.localScale == Vector3.one, 5));
+                    Assert.NotNull(GameObject.Find("VIPDetailPageManager"));
+                    Assert.Null(GameObject.Find("FriendTopBtnManager"));
+                }
+                Assert.Null(GameObject.FindWithTag("ExceptionAlertDialog"));
+            }
+        }
+
+        // The edit team page's pet slot, with no pet (the bag and team that the server left empty), tells so: the notice's
+        // OK, tapped where it stands, closes it and leaves the team page, opening no slot's box.
+        [Fact]
+        public void ThePetSlotsNoticeOkReturnsToTheTeamPage()
+        {
+            using (Boot boot = new Boot())
+            {
+                PageJobTests.ToMainMenu(boot);
+                boot.Server.Push(59, MainMenuPagesTests.Bag());
+                boot.Server.Push(69, Boot.Body(w => { for (int slot = 0; slot < 8; slot++) w.WriteInt(0); }));
+                Assert.True(Boot.Until(() => PlayerGeneralLogicV2.GetWeaponPosUIDs().All(uid => uid == 0) && EquipmentGeneralLogic.GetTotalNum() == 0));
+                PageJobTests.TapTopButton(1, "EditTeam");
+                Assert.True(Boot.Until(() => GameObject.Find("EquipmentEditTeamPageManager") != null));
+                Boot.Frames(20);
+                Boot.Tap(GameObject.Find("EditTeamFrameGroup(Clone)").transform.Find("PetFrame").gameObject);
+                GameObject notice = null;
+                Assert.True(Boot.Until(() => (notice = GameObject.FindWithTag("GeneralSingleButtonDialog")) != null));
+                Boot.Frames(30); // the dialog scales in
+                Boot.Tap(notice.transform.Find("OkButton").gameObject);
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("GeneralSingleButtonDialog") == null));
+                Boot.Frames(10);
+                Assert.NotNull(GameObject.Find("EquipmentEditTeamPageManager"));
+                Assert.Null(GameObject.Find("EquipmentBoxPageManager"));
+                Assert.Null(GameObject.FindWithTag("ExceptionAlertDialog"));
+            }
+        }
+
+        // A tap on the title screen, where the host's frames would play the player: down, then up, a frame each.
+        static void TapOnTheTitle(GameObject target)
+        {
+            foreach (TouchPhase phase in new[] { TouchPhase.Began, TouchPhase.Ended })
+            {
+                Program.Touch(target.transform.position, phase);
+                StandIn.Frame(1f / 30f);
+            }
+        }
+
+        static bool UntilOnTheTitle(System.Func<bool> done)
+        {
+            for (System.DateTime end = System.DateTime.UtcNow.AddSeconds(10); !done() && System.DateTime.UtcNow < end; System.Threading.Thread.Sleep(5))
+                StandIn.Frame(1f / 30f);
+            return done();
+        }
+
+        // The account page that the title screen's change of server opens: once its bind dialog is cancelled, its back,
+        // tapped where it stands, closes it and opens no change-server dialog (the title's server button stands above it).
+        [Fact]
+        public void TheAccountPagesBackOnTheTitleClosesItAlone()
+        {
+            int chosen = ServerGeneralLogic.getCurrentServerID();
+            using (Boot boot = new Boot())
+            {
+                StartJobTests.FirstStart();
+                ServerGeneralLogic.SetCurrentServer(1);
+                try
+                {
+                    boot.Start();
+                    Assert.True(Boot.Until(() => GameObject.FindWithTag("ServerBoxPageManager") != null));
+                    TapOnTheTitle(UnityEngine.Object.FindObjectsOfType<Transform>().First(t => t.name == "ServerFrameButton(Clone)"
+                        && t.Find("NameText").GetComponent<TextMesh>().text == "Server 2").Find("ChooseButton").gameObject);
+                    GameObject dialog = GameObject.FindWithTag("BindAccountDialog");
+                    StandIn.Frame(1f / 30f);
+                    TapOnTheTitle(dialog.transform.Find("CancelButton/DialogButtonUp").gameObject);
+                    Assert.True(UntilOnTheTitle(() => GameObject.FindWithTag("BindAccountDialog") == null));
+                    StandIn.Frame(1f / 30f);
+                    TapOnTheTitle(GameObject.Find("AccountPageManager/BackButton"));
+                    Assert.True(UntilOnTheTitle(() => GameObject.Find("AccountPageManager") == null));
+                    Assert.Null(GameObject.Find("ChangeServerDialog"));
+                    Assert.Equal(2, ServerGeneralLogic.getCurrentServerID());
+                    Assert.Null(GameObject.FindWithTag("ExceptionAlertDialog"));
+                }
+                finally
+                {
+                    ServerGeneralLogic.SetCurrentServer(chosen);
                 }
             }
         }

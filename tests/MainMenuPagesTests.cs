@@ -18,7 +18,7 @@ namespace QuavaVan.Tests
         }
 
         // A bag sync (59) of the whole bag with the given pistols (uids), of a capacity of 30.
-        static byte[] Bag(params int[] uids) => Boot.Body(w =>
+        internal static byte[] Bag(params int[] uids) => Boot.Body(w =>
         {
             w.WriteByte(1); w.WriteShort(30); w.WriteByte((byte)uids.Length);
             foreach (int uid in uids) { w.WriteByte(1); w.WriteInt(1); w.WriteInt(uid); w.WriteShort(1); w.WriteInt(0); w.WriteByte(0); w.WriteByte(0); w.WriteByte(0); }

@@ -103,7 +103,7 @@ namespace QuavaVan.Tests
                 Assert.True(Boot.Until(() => GameObject.Find("AccountPageManager") != null));
                 Assert.Null(GameObject.FindWithTag("OtherTopButtonScroller"));
                 Boot.Frames(10);
-                Boot.Tap(GameObject.Find("BackButton(Clone)"));
+                Boot.Tap(GameObject.Find("AccountPageManager/BackButton"));
                 Assert.True(Boot.Until(() => GameObject.Find("AccountPageManager") == null && GameObject.FindWithTag("OtherTopButtonScroller") != null));
             }
         }

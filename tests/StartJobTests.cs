@@ -17,7 +17,7 @@ namespace QuavaVan.Tests
     public class StartJobTests
     {
         // A first start of the program: no server list loaded, the title screen not yet visited.
-        static void FirstStart()
+        internal static void FirstStart()
         {
             ServerGeneralLogicData.serverID = null;
             ((System.Collections.IList)typeof(ServerGeneralLogic).GetField("serverList", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Clear();
