@@ -1896,7 +1896,8 @@ namespace QuavaVan
         // The team the level's boss fights with is the helper's (friend or community member).
         public static int GetCurLevelTeamId() { return GetFriendId(); }
         public static List<InsideChallengeItem> GetInsideChallenges() { return GetInsideChallengeItems(); }
-        public static int GetChapterID() { return GetCurrentLevelID(); }
+        // The chapter is the level's map, from the level table.
+        public static int GetChapterID() { return MapGeneralLogicDataV2.AllLevelMeta[GetCurrentLevelID()].GetMapID(); }
         // The helper who joined the level, as the level end page offers to add them as a friend:
         // costume (slot 0), weapons (1 to 3), passives (4 to 6) and pet.
         public static int GetHelperPlayerID() { return GetFriendId(); }

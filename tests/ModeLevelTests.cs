@@ -14,11 +14,11 @@ namespace QuavaVan.Tests
     {
         // From the main menu, with the bag and a friend (of the given level) synced and the syncs pushed
         // that open the mode, until the mode is open; the level's begin reply hands in the given level,
-        // and its finish reply (nothing won) ends it.
+        // and its finish reply (120 coins and 10 EXP, no item) ends it.
         static void ToTheMap(Boot boot, int levelId, Func<bool> modeOpen, int friendLevel, params (int type, byte[] body)[] syncs)
         {
             boot.Server.SetReply(65, Boot.Body(w => LevelReplyTests.Stage(w, levelId, 0)));
-            boot.Server.SetReply(66, Boot.Body(w => { w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); w.WriteByte(0); w.WriteShort(1); w.WriteInt(10); w.WriteInt(620); w.WriteInt(5); }));
+            boot.Server.SetReply(66, Boot.Body(w => { w.WriteInt(120); w.WriteInt(10); w.WriteInt(0); w.WriteByte(0); w.WriteShort(1); w.WriteInt(10); w.WriteInt(620); w.WriteInt(5); }));
             boot.ToMainMenu();
             Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
             LevelReplyTests.SyncTheBagAndAFriend(boot, friendLevel);
@@ -55,13 +55,23 @@ namespace QuavaVan.Tests
             Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null && boot.Server.Received.Contains(sent)));
         }
 
-        // The map shows the level's end page, which reveals the mode's result (the named part of the page) down to its rank.
-        static void TheEndPageShows(string result)
+        // The map shows the level's end page: the finish reply's coins and EXP counted up, and the mode's result (the
+        // named part of the page, shown or, as the faction battle's points when there are none, hidden) down to its
+        // last text. The page's back button closes it, back on the mode's map, and no exception was logged.
+        static void TheEndPageShowsAndGoesBack(string result, Func<string, bool> text, int mapId, bool shown = true)
         {
             Assert.True(Boot.Until(() => GameObject.FindWithTag("LevelEndPageManager") != null, 20));
             Transform page = GameObject.FindWithTag("LevelEndPageManager").transform;
-            Assert.True(Boot.Until(() => page.Find(result + "/RankLabelText").GetComponent<TextMesh>().text == "Text19950", 20));
-            Assert.Equal(Vector3.one, page.Find(result).localScale);
+            Assert.True(Boot.Until(() => text(page.Find(result).GetComponent<TextMesh>().text), 20));
+            Assert.True(Boot.Until(() => page.Find("SoftCoinText").GetComponent<TextMesh>().text == "Text10046 120"
+                && page.Find("EXPText").GetComponent<TextMesh>().text == "Text10048 10"));
+            Assert.Equal(shown ? Vector3.one : Vector3.zero, page.Find(result.Split('/')[0]).localScale);
+            Boot.Tap(GameObject.Find("BackButton(Clone)"));
+            Assert.True(Boot.Until(() => GameObject.FindWithTag("LevelEndPageManager") == null));
+            Boot.Frames(30);
+            Assert.Equal(mapId, MapGeneralLogicV2.GetCurMapID());
+            Assert.NotNull(GameObject.Find("MapView"));
+            Assert.Null(GameObject.FindWithTag("ExceptionAlertDialog"));
         }
 
         // An additional story's sync (225): the story open until a day from now.
@@ -69,6 +79,37 @@ namespace QuavaVan.Tests
         {
             int end = (int)DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds();
             return (225, Boot.Body(w => { w.WriteByte((byte)story); w.WriteByte(1); w.WriteInt(end); w.WriteInt(0); w.WriteInt(0); w.WriteShort(0); w.WriteShort(0); }));
+        }
+
+        [Fact]
+        public void AnInsideWorldLevelStartsFromItsMapAndIsPlayedToItsEnd()
+        {
+            using (Boot boot = new Boot())
+            {
+                // The inside world open until a day from now, on world line 1.
+                int end = (int)DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds();
+                LevelManagerV2 level = EnterFromItsMap(boot, 201, "InsideWorldEntry", () => InsideWorldGeneralLogic.GetOpenStatus(),
+                    (187, Boot.Body(w => { w.WriteShort(1); w.WriteByte(1); w.WriteByte(0); w.WriteInt(end); w.WriteInt(0); w.WriteInt(0); w.WriteByte(1); w.WriteByte(0); w.WriteShort(0); w.WriteInt(0); w.WriteShort(0); w.WriteShort(0); w.WriteShort(0); })));
+                Assert.True(LevelGeneralLogicV2.IsInsideWorld());
+                PlayToTheEnd(boot, level);
+                Assert.Equal(200, MapGeneralLogicV2.GetCurMapID());
+                TheEndPageShowsAndGoesBack("InsideWorldLevelResult/CoinLabelText", t => t == "Text10924", 200);
+            }
+        }
+
+        [Fact]
+        public void ADeepSeaLevelStartsFromItsMapAndIsPlayedToItsEnd()
+        {
+            using (Boot boot = new Boot())
+            {
+                // The sea open until a day from now, with 3210 of 10000 points.
+                int end = (int)DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds();
+                LevelManagerV2 level = EnterFromItsMap(boot, 721, "DeepSeaEntry", () => DeepSeaGeneralLogic.GetCurrDeepSeaScore() == 3210,
+                    (257, Boot.Body(w => { w.WriteByte(1); w.WriteInt(end); w.WriteInt(0); w.WriteInt(3210); w.WriteInt(10000); w.WriteByte(0); w.WriteShort(0); w.WriteShort(0); })));
+                PlayToTheEnd(boot, level);
+                Assert.Equal(600, MapGeneralLogicV2.GetCurMapID());
+                TheEndPageShowsAndGoesBack("DeepSeaLevelResult/CompleteRatioLabelText", t => t == "Text14370", 600);
+            }
         }
 
         [Fact]
@@ -81,7 +122,7 @@ namespace QuavaVan.Tests
                 Assert.IsType<LevelDesignRunRunRun>(level.arng());
                 PlayToTheEnd(boot, level);
                 Assert.Equal(300, MapGeneralLogicV2.GetCurMapID());
-                TheEndPageShows("RunRunRunLevelResult");
+                TheEndPageShowsAndGoesBack("RunRunRunLevelResult/RankLabelText", t => t == "Text19950", 300);
             }
         }
 
@@ -95,7 +136,7 @@ namespace QuavaVan.Tests
                 Assert.IsType<LevelDesignHauntedHouseA>(level.arng());
                 PlayToTheEnd(boot, level);
                 Assert.Equal(400, MapGeneralLogicV2.GetCurMapID());
-                TheEndPageShows("HauntedHouseLevelResult");
+                TheEndPageShowsAndGoesBack("HauntedHouseLevelResult/RankLabelText", t => t == "Text19950", 400);
             }
         }
 
@@ -112,7 +153,7 @@ namespace QuavaVan.Tests
                 Assert.IsType<LevelDesignTimeDriven>(level.arng());
                 PlayToTheEnd(boot, level);
                 Assert.Equal(650, MapGeneralLogicV2.GetCurMapID());
-                TheEndPageShows("CarnivalLevelResult");
+                TheEndPageShowsAndGoesBack("CarnivalLevelResult/RankLabelText", t => t == "Text19950", 650);
             }
         }
 
@@ -131,30 +172,44 @@ namespace QuavaVan.Tests
                 Assert.IsType<LevelDesignFactionDefence>(level.arng());
                 PlayToTheEnd(boot, level);
                 Assert.Equal(500, MapGeneralLogicV2.GetCurMapID());
-                Assert.True(Boot.Until(() => GameObject.FindWithTag("LevelEndPageManager") != null, 20));
+                // No servant's HP is kept, so the faction's points are none and stay hidden.
+                TheEndPageShowsAndGoesBack("FactionBattlePointText", t => t.StartsWith("Text14284 : ") && t.EndsWith(">0</color>"), 500, false);
+            }
+        }
+
+        // The boss open; its page's button (the fox's or the mirror's) opens its level's detail, whose fight starts the
+        // level, which ends when the boss's fight time (40 s) is up; 30 s in, its first wave brings containers.
+        static void PlayTheWorldBossLevel(int levelId, string button)
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.Server.SetReply(182, SpecialModeTests.BossSync(1, 5000));
+                ToTheMap(boot, levelId, () => WorldBossGeneralLogic.HasBossItem(), 10, (182, SpecialModeTests.BossSync(1, 5000)));
+                ToTheSpecialMap(0x6c);
+                GameObject page = null;
+                Assert.True(Boot.Until(() => (page = GameObject.Find("WorldBossPageManager")) != null));
+                Boot.Tap(page.transform.Find(button).gameObject);
+                Assert.True(Boot.Until(() => GameObject.Find("WorldBossLevelDetailManager") != null));
+                LevelManagerV2 level = LevelReplyTests.FightWithTheHelper(GameObject.Find("WorldBossLevelDetailManager"));
+                Assert.IsType<LevelDesignWorldBoss>(level.arng());
+                Assert.Equal(levelId, LevelGeneralLogicV2.GetLevelID());
+                Assert.True(Boot.Until(() => level.arnq().GetListContainer().Count > 0, 120));
+                PlayToTheEnd(boot, level);
+                Assert.Equal(0x6c, MapGeneralLogicV2.GetCurMapID());
+                TheEndPageShowsAndGoesBack("WorldBossLevelResult/PointsText", t => t == "Text10844", 0x6c);
             }
         }
 
         [Fact]
-        public void AWorldBossLevelStartsFromTheBossPageAndIsPlayedToItsEnd()
+        public void AWorldBossFoxLevelStartsFromTheBossPageAndIsPlayedToItsEnd()
         {
-            using (Boot boot = new Boot())
-            {
-                // The fox open; its page's fox button opens its level's detail, whose fight starts level 1501,
-                // which ends when the boss's fight time (40 s) is up; 30 s in, its first wave brings containers.
-                boot.Server.SetReply(182, SpecialModeTests.BossSync(1, 5000));
-                ToTheMap(boot, 1501, () => WorldBossGeneralLogic.HasBossItem(), 10, (182, SpecialModeTests.BossSync(1, 5000)));
-                ToTheSpecialMap(0x6c);
-                GameObject page = null;
-                Assert.True(Boot.Until(() => (page = GameObject.Find("WorldBossPageManager")) != null));
-                Boot.Tap(page.transform.Find("BossButtonFox").gameObject);
-                Assert.True(Boot.Until(() => GameObject.Find("WorldBossLevelDetailManager") != null));
-                LevelManagerV2 level = LevelReplyTests.FightWithTheHelper(GameObject.Find("WorldBossLevelDetailManager"));
-                Assert.IsType<LevelDesignWorldBoss>(level.arng());
-                Assert.True(Boot.Until(() => level.arnq().GetListContainer().Count > 0, 120));
-                PlayToTheEnd(boot, level);
-                Assert.Equal(0x6c, MapGeneralLogicV2.GetCurMapID());
-            }
+            PlayTheWorldBossLevel(1501, "BossButtonFox");
+        }
+
+        [Fact]
+        public void AWorldBossMirrorLevelStartsFromTheBossPageAndIsPlayedToItsEnd()
+        {
+            PlayTheWorldBossLevel(1511, "BossButtonMirror");
         }
 
         [Fact]
