@@ -30,7 +30,9 @@ namespace QuavaVan
         public const int EQUIPMENT_KIND_MATERIAL = 4;
         public const int EQUIPMENT_KIND_PET = 9;
         public const int EQUIPMENT_KIND_COSTUME_CHIP = 10;
-        public static readonly int[] EQUIPMENT_BOX_KINDS_WEAPON_AND_COSTUME = new int[] { EQUIPMENT_KIND_WEAPON, EQUIPMENT_KIND_COSTUME };
+        // The evolve box's kinds: the weapons, costumes and the pets (8), which its evolve page and
+        // the detail page it opens take.
+        public static readonly int[] EQUIPMENT_BOX_KINDS_WEAPON_AND_COSTUME = new int[] { EQUIPMENT_KIND_WEAPON, EQUIPMENT_KIND_COSTUME, 8 };
         public static readonly int[] EQUIPMENT_BOX_KINDS_EQUIP = new int[] { EQUIPMENT_KIND_WEAPON, EQUIPMENT_KIND_COSTUME, EQUIPMENT_KIND_SKILL, EQUIPMENT_KIND_COSTUME_CHIP };
         public static readonly int[] EQUIPMENT_BOX_KINDS_MATERIAL = new int[] { EQUIPMENT_KIND_MATERIAL };
         public static readonly int[] EQUIPMENT_BOX_KINDS_COSTUMECHIP = new int[] { EQUIPMENT_KIND_COSTUME_CHIP };

@@ -273,7 +273,19 @@ namespace QuavaVan
 					break;
 				case EvoPetReadPacket p:
 					RequestStatusManager.SetFinished(requestID, p.GetRetCode());
-					PetGeneralLogic.RefreshPetBag(p.GetPets());
+					if (p.GetRetCode() == 0 && p.GetPets().Count > 0)
+					{
+						// The evolve page sent its pet (the animation page's source) and closed: the evolved
+						// pet takes its place, and the animation page turns the row's chips into it.
+						int source = MonoEquipmentEvoUpAniPageManager._sourceEquipmentID;
+						int row = MonoEquipmentEvoUpAniPageManager._sourceEquipmentEvolveIndex;
+						EquipmentMetaBase sourcePet = EquipmentMetaBase.Create(source, 1);
+						PacketCallbackManager.RemoveItems(new int[] { PetMeta.BaseEquipmentIDToUniqueID(source) });
+						PetGeneralLogic.RefreshPetBag(p.GetPets());
+						if (UnityEngine.GameObject.FindWithTag("EquipmentEvoUpAniManager") == null)
+							UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadResource("MenusV2/Equipment/EquipmentEvoUpAniManager")).name = "EquipmentEvoUpAniManager";
+						UnityEngine.GameObject.FindWithTag("EquipmentEvoUpAniManager").GetComponent<MonoEquipmentEvoUpAniPageManager>().Init(PetMeta.BaseEquipmentIDToUniqueID(p.GetPets()[0].GetPetID()), MonoEquipmentEvoUpAniPageManager.FROM_EVO_UP_TO_EVO_UP_ANI, sourcePet._SuitMaterialGroups()[row], sourcePet.GetEvolveMaterialFidLists()[row]);
+					}
 					break;
 				case FullPetSynReadPacket p:
 					RequestStatusManager.SetFinished(requestID, p.GetRetCode());

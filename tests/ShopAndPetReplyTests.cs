@@ -266,6 +266,42 @@ namespace QuavaVan.Tests
             }
         }
 
+        // Pet 7001 evolves into 7002 with the chip 8001 (PetEvolveData, EvolveData); the player holds 7001 and the chip.
+        // The evolve box lists the pet, whose detail page's evolve button opens its evolve page; its button sends the
+        // evolve (217), and the reply (218) gives pet 7002 in 7001's place.
+        [Fact]
+        public void APetEvolvesFromTheEvolveBoxAsTheReplySays()
+        {
+            using Boot boot = new Boot();
+            boot.ToMainMenu();
+            boot.Server.Push(210, Boot.Body(w => { w.WriteByte((byte)PetPackSyncType.Full); w.WriteShort(1); Pet(w, 7001, 1); w.WriteShort(1); w.WriteInt(8001); w.WriteInt(1); }));
+            boot.Server.SetReply(218, Boot.Body(w => { w.WriteByte(0); w.WriteShort(1); Pet(w, 7002, 1); }));
+            Assert.True(Boot.Until(() => PetMeta.GetPetMeta(7001) != null));
+            try
+            {
+                PageJobTests.TapTopButton(1, "Evo");
+                Assert.True(Boot.Until(() => TapLayoutTests.ItemFrames().Length == 1));
+                Boot.Tap(TapLayoutTests.ItemFrames()[0].gameObject);
+                EquipmentVipJobTests.TapNamed("FunctionButton");
+                Assert.True(Boot.Until(() => GameObject.Find("EquipmentEvoUpPageManager") != null));
+                Boot.Frames(10);
+                Boot.Tap(GameObject.Find("EvoUpButton").transform.Find("ButtonUp").gameObject);
+                Assert.True(Boot.Until(() => PetMeta.GetPetMeta(7002) != null));
+                Assert.Single(boot.Server.Received, type => type == 217);
+                Assert.Null(PetMeta.GetPetMeta(7001));
+                // The evolve animation turns into the evolved pet's show page, and that into its detail page.
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("EquipmentEvoUpAniManager") != null));
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("EquipmentShowAniPageManager") != null));
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("EquipmentDetailPageManager") != null));
+                Assert.Null(GameObject.FindWithTag("EquipmentEvoUpAniManager"));
+                Assert.Null(GameObject.FindWithTag("ExceptionAlertDialog"));
+            }
+            finally
+            {
+                EquipmentReplyTests.ForgetSavedBag();
+            }
+        }
+
         // With no pet the pet box's button only tells so (its OK leaves the bar); with two, the box lists them
         // and its detail page's buttons each do their own job: a skill tab shows its own skill, the sync
         // button asks to confirm (cancel sends nothing, OK sends the full sync (213), whose reply sets the
