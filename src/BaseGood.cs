@@ -180,6 +180,15 @@ namespace QuavaVan {
             return vwa == StateRemoved;
         }
 
+        /// <summary>
+        /// A good is active while it is valid and stands in the level, also on the frame it is taken:
+        /// the goods that give their effect after they disappeared (Ammo_01, Medic_01) still give it.
+        /// The manager drops a taken good at the end of the frame.
+        /// </summary>
+        public override bool __ne7cf46a078fed4fafd0b5e3a() {
+            return m_Enable && m_transform != null;
+        }
+
         public override void __nc555eab45d08845ae9f10d45() {
             base.__nc555eab45d08845ae9f10d45();
             if (pickupSound != null) {
@@ -232,8 +241,8 @@ namespace QuavaVan {
         }
 
         /// <summary>
-        /// Score is the configured value plus tkl when it is positive. tkm is added only for the
-        /// three listed ids.
+        /// The reach within which a player takes the good: its class's radius plus tkl when it is
+        /// positive. tkm is added only for the three listed ids.
         /// </summary>
         public override int __nca358758f6d27e6cf4527293() {
             int scoreChange = StaticObjectData.iwc(vvz);

@@ -379,13 +379,19 @@ namespace QuavaVan
                 __n2e8646699a09ccbf73a50181(true, false);
         }
 
-        /// <summary>Starts dying: state 3 with its duration, the die face, and the hit point bar gone.</summary>
+        /// <summary>
+        /// Starts dying: state 3 with its duration, the die face, and the hit point bar gone. Killed
+        /// by a hit, it drops its items; a form that hands them on to its next one (NPC_430's) dies
+        /// with byHit false.
+        /// </summary>
         public virtual void __n2e8646699a09ccbf73a50181(bool byHit, bool instant)
         {
             odp = STATE_DYING;
             odq = instant ? 0f : odo[STATE_DYING];
             if (odx != null)
                 odx.kji((int)ACTION.DIE);
+            if (byHit)
+                dropItems(byHit);
         }
 
         /// <summary>Knockback hook.</summary>
@@ -977,7 +983,22 @@ namespace QuavaVan
         public float dizzy_scale;
         public int dizzyDecreasePace;
         public float dizzyMax;
-        public virtual void dropItems(bool isCurPlayer) { }
+        /// <summary>
+        /// The items the NPC was created with (its drop list) drop where it stands, through the static
+        /// object manager as a container drops its own: one on the spot, several scattered within 100 of
+        /// it. They drop once.
+        /// </summary>
+        public virtual void dropItems(bool isCurPlayer)
+        {
+            if (toKillParams == null)
+                return;
+            for (int i = 0; i < toKillParams.Count; i++)
+            {
+                Vector2 offset = toKillParams.Count == 1 ? Vector2.zero : Random.insideUnitCircle * 100f;
+                MonoBasicLevel.levelManager.arnq().ahip(oar.position + new Vector3(offset.x, 0f, offset.y), toKillParams[i]);
+            }
+            toKillParams = null;
+        }
         public BasicPlayer dummy;
         public float DURATION_DIZZY_ANIM;
         public float DURATION_DIZZY_PARTICLE;

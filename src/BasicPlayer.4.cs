@@ -527,7 +527,7 @@ namespace QuavaVan
         }
 
         /// <summary>
-        /// The dead player's step, once a frame (FrameUpdate, Tick): once a second it fails the level
+        /// The dead player's step, once a frame (Tick): once a second it fails the level
         /// at the death limit and otherwise offers the save-me dialog (state 3); a revive counts down.
         /// </summary>
         public void TickDeath()

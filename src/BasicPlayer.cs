@@ -1429,7 +1429,7 @@ namespace QuavaVan {
 		public SafeFloat tzb = new SafeFloat(0);
 		public SafeFloat tze = new SafeFloat(0);
 		public int tzw;
-		public List<GameObject> tzx;
+		public List<GameObject> tzx = new List<GameObject>();
 		public float tzz;
 		public float uaa;
 		public bool uac;
@@ -1611,62 +1611,16 @@ namespace QuavaVan {
 		}
 
 		/// <summary>
-		/// The player's per-frame step: knockback, the halt and burn countdowns, the flashers, the
-		/// buffs, the face, an AI controller, the weapon in hand and the player's cooldowns.
+		/// What the player's frame (Tick) leaves to the end of it: the player's skill cooldowns and the
+		/// block window's clock.
 		/// </summary>
 		public void FrameUpdate()
 		{
-			float dt = Time.deltaTime;
-			// The death check of Tick, which nothing runs; it waits while the level is paused, as there.
-			if (!MonoBasicLevel.levelManager.IsPaused())
-			{
-				TickDeath();
-			}
-			ubs();
-			ucu();
-			ucw();
-			tij.mo();
-			tik.mo();
-			til.mo();
-			tim.mo();
-			tin.mo();
-			tiu.Update();
-			if (txh != null)
-			{
-				txh.__nbd4fc42a21f1f860a1030e6e();
-			}
-			EnemyPlayerController ai = txf as EnemyPlayerController;
-			if (ai != null && !apos())
-			{
-				ai.UpdateController();
-			}
-			if (!apos() && tir != null)
-			{
-				tir.__nc555eab45d08845ae9f10d45();
-			}
-			__n94190f0fcbf8b25e62422658();
-			UpdatePossiveSkills();
-			tqr -= dt;
-			tqn -= dt;
-			tsp -= dt;
+			TickSkill();
 			if (uag.value >= 0f)
 			{
-				uag.value += dt;
+				uag.value += Time.deltaTime;
 			}
-		}
-
-		/// <summary>One frame of each passive skill the player's gear gave it.</summary>
-		private void UpdatePossiveSkills()
-		{
-			if (txi != null) txi.Update();
-			if (txj != null) txj.Update();
-			if (txk != null) txk.Update();
-			if (txl != null) txl.Update();
-			if (txm != null) txm.Update();
-			if (txn != null) txn.Update();
-			if (txo != null) txo.Update();
-			if (txp != null) txp.Update();
-			if (txq != null) txq.update();
 		}
 
 		/// <summary>The wingmen passive skill, whose still timer the wingmen read.</summary>

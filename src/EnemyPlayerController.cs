@@ -203,15 +203,15 @@ namespace QuavaVan {
             return this.speedFactor;
         }
 
-        // The controller as the AI calls it: the player it drives, a weapon slot's button (slots 0
-        // to 2 are buttons 1 to 3) and the start that readies its buttons.
+        // The controller as the AI calls it: the player it drives, a weapon's button (the AI counts
+        // its weapons 1 to 3, as the buttons are) and the start that readies its buttons.
         public BasicPlayer getCharacterState() { return this.player; }
-        public void useWeapon(int slot) { this.PressButton(slot + 1); }
-        public void useWeapon(int slot, float chargeTime) { this.ChargeButton(slot + 1, chargeTime); }
+        public void useWeapon(int button) { this.PressButton(button); }
+        public void useWeapon(int button, float chargeTime) { this.ChargeButton(button, chargeTime); }
         /// <summary>Lets a charged shot go now: the buttons drop back to released.</summary>
         public void fireWeapon() { this.ResetButtons(); }
         public void agentMove(float horizontal, float vertical) { this.SetDirection(horizontal, vertical); }
-        public int getPlayerPoseState(int slot) { return this.__nbd4fc42a21f1f860a1030e6e(slot + 1); }
+        public int getPlayerPoseState(int button) { return this.__nbd4fc42a21f1f860a1030e6e(button); }
         public void agff() { this.ResetButtons(); }
     }
 }

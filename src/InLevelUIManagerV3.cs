@@ -1339,6 +1339,7 @@ public class InLevelUIManagerV3
         }
         // On expiry all timed-hint references are cleared, so the next Show* starts fresh.
         if (this.hintTimeLeft < 0f) {
+            this.hasTimedHint = false;
             this.hintBGFlasher = null;
             if (this.hintBG) {
                 UObject.Destroy(this.hintBG.gameObject);

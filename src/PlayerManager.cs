@@ -82,6 +82,7 @@ namespace QuavaVan
 		{
 			for (int i = 0; i < all.Count; i++)
 			{
+				all[i].Tick();
 				all[i].FrameUpdate();
 			}
 		}

@@ -71,7 +71,7 @@ namespace QuavaVan {
             if (basicPlayer != null) {
                 if (basicPlayer.__ne7cf46a078fed4fafd0b5e3a()) {
                     if (basicPlayer.uca()) {
-                        // While uca holds, the score is replaced by 650, and tud is then added on
+                        // While uca holds, the reach is replaced by 650, and tud is then added on
                         // top.
                         score = 650;
                     }

@@ -290,17 +290,14 @@ namespace QuavaVan
             return EntityClassifier.Is(classId, 0x25) || classId == EntityClassifier.run_coin01 ? 1 : 0;
         }
 
-        /// <summary>The score a good gives when picked up.</summary>
+        /// <summary>
+        /// A class's body radius: how near a player takes a good (BaseGood adds the player's pick-up
+        /// bonuses to it) and how near a blocker stops a move (CollisionManager.kju). No table holds
+        /// it: placeholder value, the static objects' reach.
+        /// </summary>
         public static int iwc(int classId)
         {
-            switch (classId)
-            {
-                case EntityClassifier.money_01: return 10;
-                case EntityClassifier.money_02: return 50;
-                case EntityClassifier.coin_01: return 10;
-                case EntityClassifier.run_coin01: return 1;
-                default: return 0;
-            }
+            return GetAttackRange(classId);
         }
 
         /// <summary>The containers a random treasure may be, bronze (tin) or gold (gift), and their odds.</summary>
@@ -316,12 +313,12 @@ namespace QuavaVan
         /// <summary>The coin points a small and a large money bag give; the same in every scene.</summary>
         public static float apgr(int sceneId)
         {
-            return iwc(EntityClassifier.money_01);
+            return 10f;
         }
 
         public static float apgs(int sceneId)
         {
-            return iwc(EntityClassifier.money_02);
+            return 50f;
         }
 
         /// <summary>A container's health.</summary>

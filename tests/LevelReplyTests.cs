@@ -145,8 +145,8 @@ namespace QuavaVan.Tests
         // the 1136x640 screen) is tapped, one frame down and one up; once the waves are gone and the goal is
         // set, the stick is held toward the goal (the controller's key axes), and before it the given way
         // (none: the player waits for the waves), until the level ends or the player falls, at most the given
-        // seconds. The enemies met alive are handed back.
-        internal static List<BaseNPC> PlayToTheEnd(LevelManagerV2 level, Vector3 onward = default(Vector3), double seconds = 120)
+        // seconds, or until the given end holds. The enemies met alive are handed back.
+        internal static List<BaseNPC> PlayToTheEnd(LevelManagerV2 level, Vector3 onward = default(Vector3), double seconds = 120, System.Func<bool> until = null)
         {
             BasicPlayer player = level.arnl().arrm();
             List<BaseNPC> met = new List<BaseNPC>();
@@ -155,7 +155,7 @@ namespace QuavaVan.Tests
             {
                 Boot.Until(() =>
                 {
-                    if (level.aros() || level.arom())
+                    if (level.aros() || level.arom() || (until != null && until()))
                         return true;
                     BaseNPC foe = level.arnm().GetLivingNPC().Where(npc => !npc.IsDead()).OrderBy(npc => Mathf.Abs(npc.GetPosition().x - player.GetPosition().x)).FirstOrDefault();
                     bool near = foe != null && Mathf.Abs(foe.GetPosition().x - player.GetPosition().x) < GlobalVars.auu() / 2;

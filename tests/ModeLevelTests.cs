@@ -231,6 +231,8 @@ namespace QuavaVan.Tests
                 MonoBasicLevel.levelManager = null;
                 Boot.Tap(UnityEngine.Object.FindObjectsOfType<Transform>().First(t => t.name == "PvPLevelButton(Clone)" && t.localPosition.x == MapGeneralLogicDataV2.wzt[0]).gameObject);
                 Assert.True(Boot.Until(() => GameObject.Find("FriendBoxPageManager") != null));
+                // The level's frames (the rival's, its gun fired dry and the hint that tells so among them) log no exception.
+                Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
                 LevelReplyTests.ChooseTheHelper();
                 Assert.True(Boot.Until(() => MonoBasicLevel.levelManager != null && MonoBasicLevel.levelManager.arnl().arrm() != null, 20));
                 LevelManagerV2 level = MonoBasicLevel.levelManager;
@@ -255,6 +257,8 @@ namespace QuavaVan.Tests
                 // The result is committed against the rival chosen, whose fight the log now lists; the PvP map shows the end.
                 Assert.Equal(1001, LevelGeneralLogicV2.znq());
                 Assert.True(Boot.Until(() => PvPGeneralLogic.GetLog().Exists(fight => fight.RivalId == 1001 && !fight.Won) && GameObject.Find("PvPEndDialog") != null));
+                Assert.Empty(errors());
+                Application.RegisterLogCallback(null);
             }
         }
     }

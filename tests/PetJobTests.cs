@@ -29,11 +29,12 @@ namespace QuavaVan.Tests
                 Application.RegisterLogCallback((message, stack, type) => { if (type == LogType.Exception && stack.Contains("Pet")) petErrors.Add(message + stack); });
                 try
                 {
-                    // The level made the helper's pet, with its model, beside the helper.
+                    // The level made the helper's pet, with its model, beside the helper (which its first frame brought
+                    // from its place left of the screen into the screen's lane).
                     BasicPlayer helper = LevelReplyTests.PlayLevelFromTheMap(1).arnl().arrk();
                     Transform pet = Assert.Single(Object.FindObjectsOfType<MonoPet01Scripts>()).transform;
                     Vector3 start = pet.position;
-                    Assert.True(Vector3.Distance(start, helper.GetPosition()) < 100f);
+                    Assert.True(Vector3.Distance(start, helper.GetPosition()) < 200f);
                     // The helper walks off with the stick held right; the pet's frames keep it within its jump-back distance (1000).
                     Input.SetAxis("Horizontal", 1f);
                     Boot.Frames(150);
@@ -98,7 +99,7 @@ namespace QuavaVan.Tests
                 Assert.True(Boot.Until(() => MonoBasicLevel.levelManager != before && MonoBasicLevel.levelManager?.arnl().arri() != null, 20));
                 BasicPlayer player = MonoBasicLevel.levelManager.arnl().arri();
                 Assert.Equal(7002, PetManager.arre());
-                Assert.True(Vector3.Distance(Assert.Single(Object.FindObjectsOfType<MonoPet02Scripts>()).transform.position, player.GetPosition()) < 100f);
+                Assert.True(Vector3.Distance(Assert.Single(Object.FindObjectsOfType<MonoPet02Scripts>()).transform.position, player.GetPosition()) < 200f);
             }
             finally
             {

@@ -1,0 +1,140 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace QuavaVan.Tests
+{
+    // The player's frame in stage 1 (BasicPlayer.Tick, which the level's player manager runs): the pistol's ammo,
+    // the items the killed enemies drop and the player picks up, and the level's lane. Stage 1 entered from the map
+    // as the player enters it (LevelReplyTests.EnterStageOne).
+    public class LevelPlayerFrameTests
+    {
+        const int Ammo = 270598400, Money = 270860544;
+
+        // The level's fire button (its centre on the 1136x640 screen) tapped, one frame down and one up, the given frames.
+        static void Fire(int frames)
+        {
+            for (int f = 0; f < frames; f++)
+            {
+                Input.SetTouch(new Touch { fingerId = 1, position = new Vector2(956, 83), phase = f % 2 == 0 ? TouchPhase.Began : TouchPhase.Ended });
+                Boot.Frames(1);
+            }
+        }
+
+        // The stick (the controller's key axes) held toward the place until the player took what lies there.
+        static bool WalkOnto(BasicPlayer player, Vector3 place, Func<bool> taken)
+        {
+            try
+            {
+                return Boot.Until(() =>
+                {
+                    Vector3 way = place - player.GetPosition();
+                    Input.SetAxis("Horizontal", Mathf.Abs(way.x) < 10f ? 0f : Mathf.Sign(way.x));
+                    Input.SetAxis("Vertical", Mathf.Abs(way.z) < 10f ? 0f : Mathf.Sign(way.z));
+                    return taken();
+                }, 10);
+            }
+            finally
+            {
+                Input.SetAxis("Horizontal", 0f);
+                Input.SetAxis("Vertical", 0f);
+            }
+        }
+
+        // The exceptions logged from now on (the log callback is the process's: the caller hands it back).
+        internal static Func<List<string>> CollectExceptions()
+        {
+            List<string> errors = new List<string>();
+            Application.RegisterLogCallback((message, stack, type) => { if (type == LogType.Exception) errors.Add(message + stack); });
+            return () => errors;
+        }
+
+        // The engine's random numbers seeded at the menu, so that the stage's drop table (Data/Levels/Common: money,
+        // ammo, a medic or nothing an enemy) gives the first wave's two enemies ammo and money. Both shot dead drop
+        // them where they fell. The pistol fired dry stays dry (its table gives it no ammo regen); the money walked
+        // onto is counted as the level's coins, the ammo walked onto refills a quarter of the magazine, and it fires again.
+        [Fact]
+        public void KilledEnemiesDropTheirItemsAndTheDryPistolFiresAgainOnTheAmmoPickedUp()
+        {
+            using (Boot boot = new Boot())
+            {
+                Func<List<string>> errors = CollectExceptions();
+                try
+                {
+                    LevelManagerV2 level = LevelReplyTests.EnterStageOne(boot, atMenu: () => UnityEngine.Random.seed = 24);
+                    BasicPlayer player = level.arnl().arrm();
+                    BasePlayerState pistol = player.apnl();
+                    List<BaseNPC> enemies = new List<BaseNPC>();
+                    level.arnm().AddNPCCreateCallback(enemies.Add);
+                    Assert.True(Boot.Until(() => enemies.Count >= 2));
+                    Assert.Equal(new[] { Ammo }, enemies[0].ody);
+                    Assert.Equal(new[] { Money }, enemies[1].ody);
+                    LevelReplyTests.PlayToTheEnd(level, until: () => enemies[0].IsDead() && enemies[1].IsDead());
+                    Assert.True(enemies[0].IsDead() && enemies[1].IsDead(), "the first wave was not shot");
+                    BaseGood ammo = null, money = null;
+                    Assert.True(Boot.Until(() => (ammo = level.arnq().GetListGood().FirstOrDefault(g => g.GetStaticObjectId() == Ammo)) != null
+                        && (money = level.arnq().GetListGood().FirstOrDefault(g => g.GetStaticObjectId() == Money)) != null));
+                    // Where each fell (its body slides on a little under the last hit's knockback).
+                    Assert.True(Vector3.Distance(ammo.__nbd4fc42a21f1f860a1030e6e(), enemies[0].GetPosition()) < 45f);
+                    Assert.True(Vector3.Distance(money.__nbd4fc42a21f1f860a1030e6e(), enemies[1].GetPosition()) < 45f);
+
+                    Assert.True(Boot.Until(() => { Fire(2); return pistol.__ndce37f3512b6337d27290436() == 0; }, 30), "not fired dry");
+                    Fire(60);
+                    Assert.Equal(0, pistol.__ndce37f3512b6337d27290436());
+                    float coins = level.arne().arpp();
+                    Assert.True(WalkOnto(player, money.__nbd4fc42a21f1f860a1030e6e(), () => level.arne().arpp() > coins), "the money was not taken");
+                    Assert.True(WalkOnto(player, ammo.__nbd4fc42a21f1f860a1030e6e(), () => pistol.__ndce37f3512b6337d27290436() > 0), "the ammo was not taken");
+                    Assert.Equal(7, pistol.__ndce37f3512b6337d27290436()); // a quarter of its 30 rounds
+
+                    Assert.DoesNotContain(level.arnq().GetListGood(), g => g == ammo || g == money);
+                    Fire(2);
+                    Assert.Equal(6, pistol.__ndce37f3512b6337d27290436());
+                    Assert.Empty(errors());
+                }
+                finally
+                {
+                    Application.RegisterLogCallback(null);
+                }
+            }
+        }
+
+        // The stick held down and left, then up and right, for three seconds each: the player stops at the lane's
+        // near and far edges (the level's depth bounds) and never walks off its left end.
+        [Fact]
+        public void ThePlayerStaysInsideTheLevelsLane()
+        {
+            using (Boot boot = new Boot())
+            {
+                Func<List<string>> errors = CollectExceptions();
+                try
+                {
+                    LevelManagerV2 level = LevelReplyTests.EnterStageOne(boot);
+                    BasicPlayer player = level.arnl().arrm();
+                    Assert.True(Boot.Until(() => level.IsBattleStart()));
+                    foreach (float way in new[] { -1f, 1f })
+                    {
+                        Input.SetAxis("Horizontal", way);
+                        Input.SetAxis("Vertical", way);
+                        for (int f = 0; f < 90; f++)
+                        {
+                            Boot.Frames(1);
+                            Vector3 at = player.GetPosition();
+                            Assert.InRange(at.z, level.GetMinZ(), level.GetMaxZ());
+                            Assert.True(at.x >= level.GetWalkRangeX(at).x, "left the lane at " + at);
+                        }
+                        Assert.Equal(way < 0f ? level.GetMinZ() : level.GetMaxZ(), player.GetPosition().z, 0);
+                    }
+                    Assert.Empty(errors());
+                }
+                finally
+                {
+                    Input.SetAxis("Horizontal", 0f);
+                    Input.SetAxis("Vertical", 0f);
+                    Application.RegisterLogCallback(null);
+                }
+            }
+        }
+    }
+}
