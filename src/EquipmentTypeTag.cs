@@ -4,6 +4,7 @@ namespace QuavaVan
     public enum EquipmentTypeTag
     {
         EquipmentChip = EquipmentGeneralLogicData.TYPE_PET_CHIP,
-        Emblem = EquipmentGeneralLogicData.TYPE_OTHER
+        // The item type of ids 5000-5999 (EquipmentMetaBase.GetTypeById).
+        Emblem = 6
     }
 }

@@ -11,11 +11,11 @@ namespace QuavaVan.Tests
     public class ShopAndPetReplyTests
     {
         // An exchange item as ExchangeItem.GetFromStream reads it: a non-equipment good (kind 2)
-        // of the given price (its display item weapon 1).
-        internal static void Good(WriteStream w, short id, int price)
+        // of the given price (its display item weapon 1), or of another kind and item (kind 1: equipment).
+        internal static void Good(WriteStream w, short id, int price, short kind = 2, int item = 1)
         {
             w.WriteShort(id); w.WriteShort(id); w.WriteByte(0); w.WriteInt(1);
-            w.WriteShort(2); w.WriteInt(price); w.WriteShort(id); w.WriteInt(1); w.WriteByte(1); w.WriteByte(1); w.WriteByte(0);
+            w.WriteShort(kind); w.WriteInt(price); w.WriteShort(id); w.WriteInt(item); w.WriteByte(1); w.WriteByte(1); w.WriteByte(0);
         }
 
         internal static GameObject[] Named(string name)
@@ -63,6 +63,29 @@ namespace QuavaVan.Tests
                 Boot.Frames(30);
                 Boot.Tap(GameObject.FindWithTag("GeneralDoubleButtonDialog").transform.Find("LeftButton").gameObject);
                 Assert.True(Boot.Until(() => PlayerGeneralLogicV2.GetCoins() == coins - 1));
+            }
+        }
+
+        // The market lists an emblem (5001, item type 6) and a weapon: the emblem's icon, tapped, opens the
+        // emblem detail dialog over the market, which stays open.
+        [Fact]
+        public void TheMarketsEmblemIconOpensTheEmblemDialogOverTheMarket()
+        {
+            using (Boot boot = new Boot())
+            {
+                ToMainMenu(boot);
+                boot.Server.SetReply(220, Boot.Body(w => { w.WriteByte((byte)StoreType.OUTSOURCE); w.WriteShort(2); Good(w, 1, 1, 1, 5001); Good(w, 2, 1, 1, 1); }));
+                Boot.Tap(GameObject.FindWithTag("MainMenuTab").transform.Find("Tab1/TabUp").gameObject);
+                Boot.Frames(2);
+                Boot.Tap(GameObject.FindWithTag("EquipmentTopButtonScroller").transform.Find("Store/ButtonUp").gameObject);
+                Assert.True(Boot.Until(() => Named("EquipmentOnlyIconFrame(Clone)").Length == 2));
+                Boot.Frames(10);
+                Boot.Tap(Named("EquipmentOnlyIconFrame(Clone)")[0]);
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("ViewEmblemDetailDialog") != null, 5));
+                Boot.Frames(10);
+                Assert.NotNull(GameObject.Find("MarketPageManager"));
+                Assert.Null(GameObject.Find("EquipmentDetailPageManager"));
+                Assert.Null(GameObject.FindWithTag("ExceptionAlertDialog"));
             }
         }
 
