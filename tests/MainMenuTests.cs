@@ -58,6 +58,8 @@ namespace QuavaVan.Tests
                 string[] parts = pair.Split(':');
                 GameObject buttonBar = GameObject.FindWithTag(scroller);
                 Assert.NotNull(buttonBar);
+                // Its label is its text from the text table (an id the table lacks gives an empty label).
+                Assert.StartsWith("Text", buttonBar.transform.Find(parts[0] + "/NameText").GetComponent<TextMesh>().text);
                 Boot.Tap(buttonBar.transform.Find(parts[0] + "/ButtonUp").gameObject);
                 Boot.Frames(2);
                 Assert.True(GameObject.FindWithTag(scroller) == null, parts[0] + " takes the bar down");
