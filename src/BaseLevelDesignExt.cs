@@ -1708,7 +1708,7 @@ namespace QuavaVan
 		protected int CreateNpc(int npcTypeID, int x, int z, bool skipBorn, List<int> eliteTypeList, List<int> dropList, List<int> equipmentTypeList, List<int> equipmentIDList, List<int> equipmentLevelList, int uniqueID)
 		{
 			bool isFacingLeft = x > this.GetPlayerPosition().x;
-			int runtimeId = MonoBasicLevel.levelManager.arnm().ahex(npcTypeID, x, z, isFacingLeft, null, dropList, eliteTypeList, null, null, skipBorn, 0);
+			int runtimeId = MonoBasicLevel.levelManager.arnm().ahex(npcTypeID, x, z, isFacingLeft, eliteTypeList, dropList, null, null, null, skipBorn, 0);
 			if (runtimeId != 0)
 			{
 				this._spawnedNpcIds.Add(runtimeId);
