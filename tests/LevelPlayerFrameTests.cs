@@ -86,11 +86,11 @@ namespace QuavaVan.Tests
                     float coins = level.arne().arpp();
                     Assert.True(WalkOnto(player, money.__nbd4fc42a21f1f860a1030e6e(), () => level.arne().arpp() > coins), "the money was not taken");
                     Assert.True(WalkOnto(player, ammo.__nbd4fc42a21f1f860a1030e6e(), () => pistol.__ndce37f3512b6337d27290436() > 0), "the ammo was not taken");
-                    Assert.Equal(7, pistol.__ndce37f3512b6337d27290436()); // a quarter of its 30 rounds
+                    Assert.Equal(10, pistol.__ndce37f3512b6337d27290436()); // a quarter of its 40 rounds
 
                     Assert.DoesNotContain(level.arnq().GetListGood(), g => g == ammo || g == money);
                     Fire(2);
-                    Assert.Equal(6, pistol.__ndce37f3512b6337d27290436());
+                    Assert.Equal(9, pistol.__ndce37f3512b6337d27290436());
                     Assert.Empty(errors());
                 }
                 finally
