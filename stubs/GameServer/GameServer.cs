@@ -91,16 +91,19 @@ public sealed class GameServer : IDisposable
             catch (SocketException) { return; }
             catch (ObjectDisposedException) { return; }
             lock (clients) clients.Add(client);
-            if (isGame) gameStream = client.GetStream();
+            // Dispose may close the client as soon as it is listed.
+            try { if (isGame) gameStream = client.GetStream(); }
+            catch (ObjectDisposedException) { return; }
             new Thread(() => Serve(client)) { IsBackground = true }.Start();
         }
     }
 
     void Serve(TcpClient client)
     {
-        NetworkStream stream = client.GetStream();
+        NetworkStream stream = null;
         try
         {
+            stream = client.GetStream();
             byte[] length = new byte[4];
             while (!stopped && ReadFully(stream, length))
             {
