@@ -62,6 +62,7 @@ namespace QuavaVan
             PetGeneralLogic.Load();
             CutInData.Load();
             MapGeneralLogicV2.zqn();
+            FloatLevelConfigData.Init();
             RoleUVGeneralLogic.InitRoleConfig();
             InsideWorldConfigData.Load();
             StageBonusGeneralLogicData.Load();

@@ -102,13 +102,20 @@ namespace QuavaVan.Tests
         {
             using (Boot boot = new Boot())
             {
-                // The sea open until a day from now, with 3210 of 10000 points.
+                // The sea open until a day from now, with 3210 of 10000 points. The begin reply (its layer's mode from
+                // the floating level table) and the level log no error and no exception.
+                List<string> errors = new List<string>();
+                Application.RegisterLogCallback((message, stack, type) => { if (type == LogType.Error || type == LogType.Exception) errors.Add(message + stack); });
                 int end = (int)DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds();
                 LevelManagerV2 level = EnterFromItsMap(boot, 721, "DeepSeaEntry", () => DeepSeaGeneralLogic.GetCurrDeepSeaScore() == 3210,
                     (257, Boot.Body(w => { w.WriteByte(1); w.WriteInt(end); w.WriteInt(0); w.WriteInt(3210); w.WriteInt(10000); w.WriteByte(0); w.WriteShort(0); w.WriteShort(0); })));
                 PlayToTheEnd(boot, level);
                 Assert.Equal(600, MapGeneralLogicV2.GetCurMapID());
+                // The end page's back offers the helper.
                 TheEndPageShowsAndGoesBack("DeepSeaLevelResult/CompleteRatioLabelText", t => t == "Text14370", 600);
+                Assert.NotNull(GameObject.FindWithTag("ViewFriendDetailDialog"));
+                Application.RegisterLogCallback(null);
+                Assert.Empty(errors);
             }
         }
 
