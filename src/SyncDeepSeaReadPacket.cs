@@ -93,20 +93,22 @@ namespace QuavaVan
 		}
 
 		/// <summary>
-		/// The share of MaxPoint that one target reached in one sub stage (1 to StageNum), or over all
-		/// sub stages when none is given; 0 for a target the server did not send.
+		/// The share of MaxPoint that a sub stage's points give, as the level end page passes them (the
+		/// sea's points at the level's start) and DeepSeaGeneralLogic.apzh reads them; when none is given,
+		/// the points one target reached over all sub stages, 0 for a target the server did not send.
 		/// </summary>
 		public float afdr(int id, int? subStage)
 		{
 			int[] points;
-			if (this.maxPoint <= 0 || !this.progress.TryGetValue(id, out points))
+			if (this.maxPoint <= 0)
+				return 0f;
+			if (subStage != null)
+				return (float)subStage.Value / (float)this.maxPoint;
+			if (!this.progress.TryGetValue(id, out points))
 				return 0f;
 			int point = 0;
 			for (int i = 0; i < points.Length; i++)
-			{
-				if (subStage == null || subStage.Value == i + 1)
-					point += points[i];
-			}
+				point += points[i];
 			return (float)point / (float)this.maxPoint;
 		}
 	}

@@ -111,8 +111,8 @@ namespace QuavaVan.Tests
                     (257, Boot.Body(w => { w.WriteByte(1); w.WriteInt(end); w.WriteInt(0); w.WriteInt(3210); w.WriteInt(10000); w.WriteByte(0); w.WriteShort(0); w.WriteShort(0); })));
                 PlayToTheEnd(boot, level);
                 Assert.Equal(600, MapGeneralLogicV2.GetCurMapID());
-                // The end page's back offers the helper.
-                TheEndPageShowsAndGoesBack("DeepSeaLevelResult/CompleteRatioLabelText", t => t == "Text14370", 600);
+                // The end page's complete ratio is the sync's points over its maximum; its back offers the helper.
+                TheEndPageShowsAndGoesBack("DeepSeaLevelResult/CompleteRatioNumText", t => t == "32%", 600);
                 Assert.NotNull(GameObject.FindWithTag("ViewFriendDetailDialog"));
                 Application.RegisterLogCallback(null);
                 Assert.Empty(errors);
