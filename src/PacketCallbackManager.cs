@@ -972,12 +972,15 @@ namespace QuavaVan
 
 		/// <summary>
 		/// Opens the egg animation page on a draw's items, tagged as the machine tab closes it: one
-		/// item alone, more as a chain. The tier picks the egg.
+		/// item alone, more as a chain. The tier picks the egg. It replaces the machine page, whose
+		/// frames would take the egg's taps, and which its ways back open again.
 		/// </summary>
 		private static void OpenEggMachineAni(int[] equipIDs, int[] levels, int tier)
 		{
 			if (equipIDs.Length == 0 || UnityEngine.GameObject.FindWithTag("EggMachineAniPageManager") != null)
 				return;
+			if (UnityEngine.GameObject.FindWithTag("MachinePageManager") != null)
+				UnityEngine.GameObject.FindWithTag("MachinePageManager").GetComponent<MonoMachinePageManager>().Destroy();
 			UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("MenusV2/Machine/EggMachineAniPageManager")).name = "EggMachineAniPageManager";
 			MonoEggMachineAniPageManager page = UnityEngine.GameObject.FindWithTag("EggMachineAniPageManager").GetComponent<MonoEggMachineAniPageManager>();
 			if (equipIDs.Length == 1)

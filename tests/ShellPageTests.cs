@@ -157,6 +157,8 @@ namespace QuavaVan.Tests
                 Boot.Tap(dialog.transform.Find("OkButton").gameObject);
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("EggMachineAniPageManager") != null));
                 Boot.Frames(10);
+                // The machine page is gone while the egg page stands, so the arrow's tap opens the show page alone.
+                Assert.Null(GameObject.FindWithTag("MachinePageManager"));
                 Boot.Tap(GameObject.Find("EggMachine(Clone)").transform.Find("All/Arrow").gameObject);
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("EquipmentShowAniPageManager") != null));
                 // A touch ends the item's show, and the role's detail page opens.
@@ -167,6 +169,11 @@ namespace QuavaVan.Tests
                 Assert.Equal("Text91114", TextOf(page.Find("DescriptionText")));
                 Assert.Equal("+100", TextOf(page.Find("HPText")));
                 Assert.Equal("+5%", TextOf(page.Find("ExpText")));
+                // Its back shows the machine page again, with no draw dialog open.
+                Boot.Tap(page.Find("BackButton").gameObject);
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("RoleDetailPageManager") == null && GameObject.FindWithTag("MachinePageManager") != null));
+                Boot.Frames(10);
+                Assert.Null(GameObject.FindWithTag("MachineDialog"));
                 EmptyBag(boot);
             }
         }
