@@ -463,6 +463,17 @@ namespace QuavaVan
 
         }
 
+        /// <summary>
+        /// Opens the page anew from the same entry, when a reply changed the team it shows.
+        /// </summary>
+        public void Reopen()
+        {
+            Destroy();
+            GameObject page = GameObject.Instantiate(AssetBundleManager.Instance.LoadAsset("MenusV2/Equipment/EquipmentEditTeamPageManager")) as GameObject;
+            page.name = "EquipmentEditTeamPageManager";
+            page.GetComponent<MonoEquipmentEditTeamPageManager>().Init(fromPage);
+        }
+
         public void LeftArrowCallBack()
         {
             // Presses are ignored while a slide or count-up is running. Otherwise a second group

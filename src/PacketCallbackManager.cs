@@ -257,8 +257,12 @@ namespace QuavaVan
 					break;
 				case ChangeCurPetReadPacket p:
 					RequestStatusManager.SetFinished(requestID, p.GetRetCode());
-					if (p.GetRetCode() == 0)
-						PetGeneralLogic.SetPetRoleId(p.GetCurPetID());
+					// The reply names the pet the server keeps, chosen or, refused, the one before; the team
+					// page, which shows the choice since it was sent, then shows that one again.
+					bool shown = p.GetCurPetID() == PetGeneralLogic.GetPetRoleId();
+					PetGeneralLogic.SetPetRoleId(p.GetCurPetID());
+					if (!shown && UnityEngine.GameObject.Find("EquipmentEditTeamPageManager") != null)
+						UnityEngine.GameObject.Find("EquipmentEditTeamPageManager").GetComponent<MonoEquipmentEditTeamPageManager>().Reopen();
 					break;
 				case FeedPetReadPacket p:
 					RequestStatusManager.SetFinished(requestID, p.GetRetCode());

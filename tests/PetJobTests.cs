@@ -54,12 +54,12 @@ namespace QuavaVan.Tests
 
         // The bag, team and friend synced for stage 1, then the pet bag (210) with pets 7001 and 7002: the edit team
         // page's empty pet slot opens the box of the two pets; 7002 picked and equipped by its detail page's button
-        // asks the server to change the pet (211), whose reply (212) sets it; stage 1, entered from the map, brings it.
+        // asks the server to change the pet (211), whose reply (212) sets it, refused the first time (the server keeps
+        // no pet, and the team page shows its slot empty again); stage 1, entered from the map, brings it.
         [Fact]
         public void ThePetChosenOnTheTeamPageIsSetByTheReplyAndComesIntoTheLevel()
         {
             using Boot boot = new Boot();
-            boot.Server.SetReply(212, Boot.Body(w => { w.WriteByte(0); w.WriteInt(7002); }));
             boot.Server.SetReply(65, Boot.Body(w => LevelReplyTests.Stage(w, 1, 0)));
             boot.ToMainMenu();
             LevelReplyTests.SyncTheBagAndAFriend(boot);
@@ -73,12 +73,19 @@ namespace QuavaVan.Tests
             try
             {
                 PageJobTests.TapTopButton(1, "EditTeam");
-                EquipmentVipJobTests.TapSlot("PetFrame");
-                Assert.True(Boot.Until(() => TapLayoutTests.ItemFrames().Length == 2));
-                Boot.Tap(TapLayoutTests.ItemFrames()[1].gameObject);
-                EquipmentVipJobTests.TapNamed("FunctionButton");
-                Assert.True(Boot.Until(() => boot.Server.Received.Contains(211) && !RequestStatusManager.Waiting()));
-                Assert.Equal(7002, PetGeneralLogic.GetPetRoleId());
+                foreach (byte code in new byte[] { 1, 0 })
+                {
+                    boot.Server.SetReply(212, Boot.Body(w => { w.WriteByte(code); w.WriteInt(code == 0 ? 7002 : 0); }));
+                    int sent = boot.Server.Received.Count(t => t == 211);
+                    EquipmentVipJobTests.TapSlot("PetFrame");
+                    Assert.True(Boot.Until(() => TapLayoutTests.ItemFrames().Length == 2));
+                    Boot.Tap(TapLayoutTests.ItemFrames()[1].gameObject);
+                    EquipmentVipJobTests.TapNamed("FunctionButton");
+                    Assert.True(Boot.Until(() => boot.Server.Received.Count(t => t == 211) > sent && !RequestStatusManager.Waiting()));
+                    Boot.Frames(5);
+                    Assert.Equal(code == 0 ? 7002 : 0, PetGeneralLogic.GetPetRoleId());
+                    Assert.Equal(code == 0 ? Vector3.zero : Vector3.one, GameObject.Find("EditTeamFrameGroup(Clone)").transform.Find("PetFrame/EmptySprite").localScale);
+                }
                 Assert.Null(GameObject.FindWithTag("ExceptionAlertDialog"));
                 PageJobTests.TapTab(0);
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
