@@ -998,6 +998,10 @@ namespace QuavaVan
             for (int i = 0; i < range.Count; i++)
             {
                 BaseGood baseGood = range[i] as BaseGood;
+                // A good taken this frame by a player ticked before this one stays active until the
+                // frame's end; it is taken only once, as the pet takes one only while not yet taken.
+                if (baseGood.__nab897fbdedfa502b2d839b6a())
+                    continue;
                 baseGood.OnPickedUp(this);
                 switch (baseGood.GetStaticObjectId())
                 {

@@ -55,6 +55,7 @@ namespace QuavaVan.Tests
         // ammo, a medic or nothing an enemy) gives the first wave's two enemies ammo and money. Both shot dead drop
         // them where they fell. The pistol fired dry stays dry (its table gives it no ammo regen); the money walked
         // onto is counted as the level's coins, the ammo walked onto refills a quarter of the magazine, and it fires again.
+        // The helper, who stands with the player and ticks after him, takes neither again (the bag gives 10 coins).
         [Fact]
         public void KilledEnemiesDropTheirItemsAndTheDryPistolFiresAgainOnTheAmmoPickedUp()
         {
@@ -84,9 +85,13 @@ namespace QuavaVan.Tests
                     Fire(60);
                     Assert.Equal(0, pistol.__ndce37f3512b6337d27290436());
                     float coins = level.arne().arpp();
+                    BasePlayerState helpersPistol = level.arnl().arrk().apnl();
+                    int helpersRounds = helpersPistol.__ndce37f3512b6337d27290436();
                     Assert.True(WalkOnto(player, money.__nbd4fc42a21f1f860a1030e6e(), () => level.arne().arpp() > coins), "the money was not taken");
                     Assert.True(WalkOnto(player, ammo.__nbd4fc42a21f1f860a1030e6e(), () => pistol.__ndce37f3512b6337d27290436() > 0), "the ammo was not taken");
                     Assert.Equal(10, pistol.__ndce37f3512b6337d27290436()); // a quarter of its 40 rounds
+                    Assert.Equal(coins + 10, level.arne().arpp());
+                    Assert.Equal(helpersRounds, helpersPistol.__ndce37f3512b6337d27290436());
 
                     Assert.DoesNotContain(level.arnq().GetListGood(), g => g == ammo || g == money);
                     Fire(2);
