@@ -12,8 +12,9 @@ namespace QuavaVan
 
 		private SafeInt petValue;
 
+		/// <summary>A chip's own id is the one its base id names (GetPetIDByMID), as a pet's is.</summary>
 		public PetChipMeta(int id, int count, int petValue)
-			: base(id, count)
+			: base(id, count, gid: GetPetIDByMID(id))
 		{
 			this.petValue = new SafeInt(petValue);
 		}
@@ -34,10 +35,11 @@ namespace QuavaVan
 			return baseId;
 		}
 
-		/// <summary>How many of the chip the player holds.</summary>
+		/// <summary>How many of the chip the player holds: the count itself, 0 for a chip not held (GetLevel
+		/// reads a level, never below 1).</summary>
 		public int GetPetID()
 		{
-			return GetLevel();
+			return level.value;
 		}
 
 		/// <summary>The id of the pet the chip is fitted to, 0 when it is free.</summary>

@@ -289,15 +289,16 @@ namespace QuavaVan.Tests
             }
         }
 
-        // Pet 7001 evolves into 7002 with the chip 8001 (PetEvolveData, EvolveData); the player holds 7001 and the chip.
-        // The evolve box lists the pet, whose detail page's evolve button opens its evolve page; its button sends the
-        // evolve (217), and the reply (218) gives pet 7002 in 7001's place.
+        // Pet 7001 evolves into 7002 with the chip 8001 (PetEvolveData, EvolveData). The evolve box lists the pet, whose
+        // detail page's evolve button opens its evolve page. With no chip, the page warns that a material is missing and
+        // its button sends nothing; back, a sync of two chips (8001, 8002) puts both in the bag, the page opened again
+        // finds the chip held and its button sends the evolve (217), and the reply (218) gives pet 7002 in 7001's place.
         [Fact]
         public void APetEvolvesFromTheEvolveBoxAsTheReplySays()
         {
             using Boot boot = new Boot();
             boot.ToMainMenu();
-            boot.Server.Push(210, Boot.Body(w => { w.WriteByte((byte)PetPackSyncType.Full); w.WriteShort(1); Pet(w, 7001, 1); w.WriteShort(1); w.WriteInt(8001); w.WriteInt(1); }));
+            boot.Server.Push(210, Boot.Body(w => { w.WriteByte((byte)PetPackSyncType.Full); w.WriteShort(1); Pet(w, 7001, 1); w.WriteShort(0); }));
             boot.Server.SetReply(218, Boot.Body(w => { w.WriteByte(0); w.WriteShort(1); Pet(w, 7002, 1); }));
             Assert.True(Boot.Until(() => PetMeta.GetPetMeta(7001) != null));
             try
@@ -305,6 +306,19 @@ namespace QuavaVan.Tests
                 PageJobTests.TapTopButton(1, "Evo");
                 Assert.True(Boot.Until(() => TapLayoutTests.ItemFrames().Length == 1));
                 Boot.Tap(TapLayoutTests.ItemFrames()[0].gameObject);
+                EquipmentVipJobTests.TapNamed("FunctionButton");
+                GameObject page = null;
+                Assert.True(Boot.Until(() => (page = GameObject.Find("EquipmentEvoUpPageManager")) != null));
+                Boot.Frames(10);
+                Assert.Equal("Text10152", page.transform.Find("GeneralWarningText").GetComponent<TextMesh>().text);
+                Boot.Tap(GameObject.Find("EvoUpButton").transform.Find("ButtonUp").gameObject);
+                Boot.Frames(10);
+                Assert.DoesNotContain(217, boot.Server.Received);
+
+                boot.Server.Push(210, Boot.Body(w => { w.WriteByte((byte)PetPackSyncType.Full); w.WriteShort(1); Pet(w, 7001, 1); w.WriteShort(2); w.WriteInt(8001); w.WriteInt(1); w.WriteInt(8002); w.WriteInt(2); }));
+                Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetEquipmentMeta(PetChipMeta.GetPetIDByMID(8001)) != null));
+                Assert.Equal(2, (EquipmentGeneralLogic.GetEquipmentMeta(PetChipMeta.GetPetIDByMID(8002)) as PetChipMeta).GetPetID());
+                EquipmentVipJobTests.TapNamed("BackButton(Clone)");
                 EquipmentVipJobTests.TapNamed("FunctionButton");
                 Assert.True(Boot.Until(() => GameObject.Find("EquipmentEvoUpPageManager") != null));
                 Boot.Frames(10);
