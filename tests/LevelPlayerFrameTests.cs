@@ -43,11 +43,12 @@ namespace QuavaVan.Tests
             }
         }
 
-        // The exceptions logged from now on (the log callback is the process's: the caller hands it back).
+        // The exceptions and errors (the packet handler's catch logs as an error) logged from now on (the log callback is
+        // the process's: the caller hands it back).
         internal static Func<List<string>> CollectExceptions()
         {
             List<string> errors = new List<string>();
-            Application.RegisterLogCallback((message, stack, type) => { if (type == LogType.Exception) errors.Add(message + stack); });
+            Application.RegisterLogCallback((message, stack, type) => { if (type == LogType.Exception || type == LogType.Error) errors.Add(message + stack); });
             return () => errors;
         }
 

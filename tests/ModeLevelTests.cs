@@ -86,14 +86,28 @@ namespace QuavaVan.Tests
         {
             using (Boot boot = new Boot())
             {
-                // The inside world open until a day from now, on world line 1.
+                // The inside world open until a day from now, on world line 1; its level 201 is on its second page (map 201),
+                // reached by the map's right arrow.
+                Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
                 int end = (int)DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds();
-                LevelManagerV2 level = EnterFromItsMap(boot, 201, "InsideWorldEntry", () => InsideWorldGeneralLogic.GetOpenStatus(),
+                ToTheMap(boot, 201, () => InsideWorldGeneralLogic.GetOpenStatus(), 10,
                     (187, Boot.Body(w => { w.WriteShort(1); w.WriteByte(1); w.WriteByte(0); w.WriteInt(end); w.WriteInt(0); w.WriteInt(0); w.WriteByte(1); w.WriteByte(0); w.WriteShort(0); w.WriteInt(0); w.WriteShort(0); w.WriteShort(0); w.WriteShort(0); })));
+                SpecialModeTests.OpenModeMap("InsideWorldEntry");
+                for (int i = 0; i < 10 && MapGeneralLogicV2.GetInsideWorldMapID() != 201; i++)
+                {
+                    Boot.Tap(GameObject.Find("RightArrowButton"));
+                    Boot.Frames(40);
+                }
+                LevelManagerV2 level = LevelReplyTests.PlayLevelFromTheMap(201);
                 Assert.True(LevelGeneralLogicV2.IsInsideWorld());
                 PlayToTheEnd(boot, level);
-                Assert.Equal(200, MapGeneralLogicV2.GetCurMapID());
-                TheEndPageShowsAndGoesBack("InsideWorldLevelResult/CoinLabelText", t => t == "Text10924", 200);
+                Assert.Equal(201, MapGeneralLogicV2.GetCurMapID());
+                // The page's title is the level's own name (before: the PvP level 200's, Text20200).
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("LevelEndPageManager") != null, 20));
+                Assert.Equal("Text20201", GameObject.FindWithTag("LevelEndPageManager").transform.Find("TitleText").GetComponent<TextMesh>().text);
+                TheEndPageShowsAndGoesBack("InsideWorldLevelResult/CoinLabelText", t => t == "Text10924", 201);
+                Assert.Empty(errors());
+                Application.RegisterLogCallback(null);
             }
         }
 
