@@ -5,7 +5,10 @@ namespace QuavaVan
 	/// by kind of level (records, kills, challenge and event values, the data collected), all written
 	/// in the order declared here; the reply has the same command and holds what the level end page
 	/// shows: the soft coin, exp and pet exp rewards, the items won (id, kind and stars of each),
-	/// then the player's level, exp, soft and hard coins after the level.
+	/// then the player's level, exp, soft and hard coins after the level, then the modes' results
+	/// that the level does not work out itself: the world boss's points, the inside world's rank
+	/// and coin, the run's time, the event's rank, the carnival's rank, the event's points, and an
+	/// additional story with its coin.
 	/// </summary>
 	public class LevelFinishPacket : BaseNormalPacket
 	{
@@ -169,6 +172,24 @@ namespace QuavaVan
 
 		public int hardCoin;
 
+		public int worldBossPoint;
+
+		public int insideWorldRank;
+
+		public int insideWorldCoin;
+
+		public int runTime;
+
+		public int eventRank;
+
+		public int carnivalRank;
+
+		public int eventPoint;
+
+		public AdditionalStoryType storyType;
+
+		public int storyCoin;
+
 		public override void toRPacket(ReadStream stream)
 		{
 			this.softCoinReward = stream.ReadInt(0);
@@ -188,6 +209,15 @@ namespace QuavaVan
 			this.playerExp = stream.ReadInt(0);
 			this.softCoin = stream.ReadInt(0);
 			this.hardCoin = stream.ReadInt(0);
+			this.worldBossPoint = stream.ReadInt(0);
+			this.insideWorldRank = stream.ReadInt(0);
+			this.insideWorldCoin = stream.ReadInt(0);
+			this.runTime = stream.ReadInt(0);
+			this.eventRank = stream.ReadInt(0);
+			this.carnivalRank = stream.ReadInt(0);
+			this.eventPoint = stream.ReadInt(0);
+			this.storyType = (AdditionalStoryType)stream.ReadByte((byte)0);
+			this.storyCoin = stream.ReadInt(0);
 		}
 	}
 }

@@ -2153,7 +2153,7 @@ namespace QuavaVan
         public static int GetCarnivalPoint() { return endlessValue; }
         public static int GetEventPoint() { return endlessScore; }
         // Results the level does not work out itself: the server's answer to the finish packet
-        // gives them, and they stay 0 (no rank) until something records them.
+        // gives them (0 is no rank).
         private static int petExpReward;
         private static int worldBossPoint;
         private static int insideWorldRank;
@@ -2169,6 +2169,12 @@ namespace QuavaVan
         public static int GetRunTime() { return runTime; }
         public static int GetEventRank() { return eventRank; }
         public static int GetCarnivalRank() { return carnivalRank; }
+        public static void SetWorldBossPoint(int p_value) { worldBossPoint = p_value; }
+        public static void SetInsideWorldRank(int p_value) { insideWorldRank = p_value; }
+        public static void SetInsideWorldCoin(int p_value) { insideWorldCoin = p_value; }
+        public static void SetRunTime(int p_value) { runTime = p_value; }
+        public static void SetEventRank(int p_value) { eventRank = p_value; }
+        public static void SetCarnivalRank(int p_value) { carnivalRank = p_value; }
         // The opponent or helper a friend fight is started with (the friend detail dialog sets it);
         // the level end page names a helper who is not a friend by it. Its id, level and gear (as its
         // equipment slots hold them) stand as the level's ally until the begin reply gives them; a PvP

@@ -120,6 +120,17 @@ namespace QuavaVan
 					PlayerGeneralLogicV2.aaba(p.playerExp);
 					PlayerGeneralLogicV2.aabe(p.softCoin);
 					PlayerGeneralLogicV2.aabd(p.hardCoin);
+					// The modes' results the level does not work out itself; the run-run-run's
+					// points are its own (the level's end records them for type 500).
+					LevelGeneralLogicV2.SetWorldBossPoint(p.worldBossPoint);
+					LevelGeneralLogicV2.SetInsideWorldRank(p.insideWorldRank);
+					LevelGeneralLogicV2.SetInsideWorldCoin(p.insideWorldCoin);
+					LevelGeneralLogicV2.SetRunTime(p.runTime);
+					LevelGeneralLogicV2.SetEventRank(p.eventRank);
+					LevelGeneralLogicV2.SetCarnivalRank(p.carnivalRank);
+					if (LevelGeneralLogicV2.GetStageType() != 500)
+						LevelGeneralLogicV2.znk(p.eventPoint);
+					LevelGeneralLogicV2.SetAdditionalStoryValue(p.storyType, p.storyCoin);
 					break;
 				case SyncLevelDataPacket p:
 					MapGeneralLogicV2.zqn(p.Type, p.IdArray, p.StatusArray, p.ProgressArray, p.EventIDArray, p.LeftTimeArray);

@@ -96,6 +96,14 @@ namespace QuavaVan.Tests
             Assert.True(Boot.Until(() => FriendGeneralLogicV2.GetFriendList().Count == 1));
         }
 
+        // The finish reply's (66) modes' results, after the player's coins: none (the world boss's points, the inside
+        // world's rank and coin, the run's time, the event's and the carnival's rank, the event's points, a story's coin).
+        internal static void NoModeResults(WriteStream w)
+        {
+            for (int i = 0; i < 7; i++) w.WriteInt(0);
+            w.WriteByte(0); w.WriteInt(0);
+        }
+
         internal static LevelManagerV2 PlayLevelFromTheMap(int levelId)
         {
             Vector2 place = MapGeneralLogicV2.GetLevelMetaData((short)levelId).GetPosition();
@@ -252,7 +260,7 @@ namespace QuavaVan.Tests
             using (Boot boot = new Boot())
             {
                 // The finish reply: nothing won, the player at level 1 with no exp, coins or crystals.
-                boot.Server.SetReply(66, Boot.Body(w => { w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); w.WriteByte(0); w.WriteShort(1); w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); }));
+                boot.Server.SetReply(66, Boot.Body(w => { w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); w.WriteByte(0); w.WriteShort(1); w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); NoModeResults(w); }));
                 LevelManagerV2 level = EnterStageOne(boot);
                 MonoSaveMeDialog dialog = FallToTheEnemies(level);
                 Boot.Tap(dialog.transform.Find("CancelButton/ButtonUp").gameObject);
@@ -287,7 +295,7 @@ namespace QuavaVan.Tests
             using (Boot boot = new Boot())
             {
                 // The finish reply: 120 soft coins, 10 exp, no pet exp, two items won (weapon 2 and
-                // material 3001: id, kind, stars), then the player at level 1 with 10 exp, 620 soft and 5 hard coins.
+                // material 3001: id, kind, stars), then the player at level 1 with 10 exp, 620 soft and 5 hard coins, no mode's result.
                 boot.Server.SetReply(66, Boot.Body(w =>
                 {
                     w.WriteInt(120); w.WriteInt(10); w.WriteInt(0);
@@ -295,6 +303,7 @@ namespace QuavaVan.Tests
                     w.WriteInt(2); w.WriteInt(1); w.WriteInt(1);
                     w.WriteInt(3001); w.WriteInt(4); w.WriteInt(1);
                     w.WriteShort(1); w.WriteInt(10); w.WriteInt(620); w.WriteInt(5);
+                    NoModeResults(w);
                 }));
                 LevelManagerV2 level = EnterStageOne(boot);
                 // Played to its goal: the level ends won, goes back to the map and sends its finish.
@@ -342,7 +351,7 @@ namespace QuavaVan.Tests
             using (Boot boot = new Boot())
             {
                 // The finish reply: nothing won, the player as the win test leaves him; the add friend reply: added (0).
-                boot.Server.SetReply(66, Boot.Body(w => { w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); w.WriteByte(0); w.WriteShort(1); w.WriteInt(10); w.WriteInt(620); w.WriteInt(5); }));
+                boot.Server.SetReply(66, Boot.Body(w => { w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); w.WriteByte(0); w.WriteShort(1); w.WriteInt(10); w.WriteInt(620); w.WriteInt(5); NoModeResults(w); }));
                 boot.Server.SetReply(34, Boot.Body(w => w.WriteByte(0)));
                 AddTheHelperAtTheEnd(boot, EnterStageOne(boot, 1002), 1, "Text10116");
                 // The map's after-level steps went on: it takes a level's tap again. Refused (2) the next time,

@@ -14,11 +14,18 @@ namespace QuavaVan.Tests
     {
         // From the main menu, with the bag and a friend (of the given level) synced and the syncs pushed
         // that open the mode, until the mode is open; the level's begin reply hands in the given level,
-        // and its finish reply (120 coins and 10 EXP, no item) ends it.
+        // and its finish reply (120 coins and 10 EXP, no item) ends it, with the modes' results: the world
+        // boss's 900 points, the inside world's rank 3 (A) and 7 coins, the run's time 95, the event's rank 2
+        // (B), the carnival's rank 4 (S), the event's 40 points and the haunted house's 6 coins.
         static void ToTheMap(Boot boot, int levelId, Func<bool> modeOpen, int friendLevel, params (int type, byte[] body)[] syncs)
         {
             boot.Server.SetReply(65, Boot.Body(w => LevelReplyTests.Stage(w, levelId, 0)));
-            boot.Server.SetReply(66, Boot.Body(w => { w.WriteInt(120); w.WriteInt(10); w.WriteInt(0); w.WriteByte(0); w.WriteShort(1); w.WriteInt(10); w.WriteInt(620); w.WriteInt(5); }));
+            boot.Server.SetReply(66, Boot.Body(w =>
+            {
+                w.WriteInt(120); w.WriteInt(10); w.WriteInt(0); w.WriteByte(0); w.WriteShort(1); w.WriteInt(10); w.WriteInt(620); w.WriteInt(5);
+                w.WriteInt(900); w.WriteInt(3); w.WriteInt(7); w.WriteInt(95); w.WriteInt(2); w.WriteInt(4); w.WriteInt(40);
+                w.WriteByte((byte)AdditionalStoryType.HauntedHouse); w.WriteInt(6);
+            }));
             boot.ToMainMenu();
             Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
             LevelReplyTests.SyncTheBagAndAFriend(boot, friendLevel);
@@ -57,12 +64,20 @@ namespace QuavaVan.Tests
 
         // The map shows the level's end page: the finish reply's coins and EXP counted up, and the mode's result (the
         // named part of the page, shown or, as the faction battle's points when there are none, hidden) down to its
-        // last text. The page's back button closes it, back on the mode's map, and no exception was logged.
-        static void TheEndPageShowsAndGoesBack(string result, Func<string, bool> text, int mapId, bool shown = true)
+        // last text, and the given rank's letter alone on its rank icon. The page's back button closes it, back on the
+        // mode's map, and no exception was logged.
+        static void TheEndPageShowsAndGoesBack(string result, Func<string, bool> text, int mapId, bool shown = true, string rank = null)
         {
             Assert.True(Boot.Until(() => GameObject.FindWithTag("LevelEndPageManager") != null, 20));
             Transform page = GameObject.FindWithTag("LevelEndPageManager").transform;
             Assert.True(Boot.Until(() => text(page.Find(result).GetComponent<TextMesh>().text), 20));
+            if (rank != null)
+            {
+                Transform icon = page.Find(result.Split('/')[0] + "/RankIcon");
+                Assert.True(Boot.Until(() => icon.localScale == Vector3.one, 20));
+                foreach (string letter in new[] { "C", "B", "A", "S" })
+                    Assert.Equal(letter == rank ? Vector3.one : Vector3.zero, icon.Find(letter).localScale);
+            }
             Assert.True(Boot.Until(() => page.Find("SoftCoinText").GetComponent<TextMesh>().text == "Text10046 120"
                 && page.Find("EXPText").GetComponent<TextMesh>().text == "Text10048 10"));
             Assert.Equal(shown ? Vector3.one : Vector3.zero, page.Find(result.Split('/')[0]).localScale);
@@ -72,6 +87,13 @@ namespace QuavaVan.Tests
             Assert.Equal(mapId, MapGeneralLogicV2.GetCurMapID());
             Assert.NotNull(GameObject.Find("MapView"));
             Assert.Null(GameObject.FindWithTag("ExceptionAlertDialog"));
+        }
+
+        // Whether the level's end page is up with the given text at the named place.
+        static bool TheEndPageReads(string path, string text)
+        {
+            GameObject page = GameObject.FindWithTag("LevelEndPageManager");
+            return page != null && page.transform.Find(path).GetComponent<TextMesh>().text == text;
         }
 
         // An additional story's sync (225): the story open until a day from now.
@@ -102,10 +124,9 @@ namespace QuavaVan.Tests
                 Assert.True(LevelGeneralLogicV2.IsInsideWorld());
                 PlayToTheEnd(boot, level);
                 Assert.Equal(201, MapGeneralLogicV2.GetCurMapID());
-                // The page's title is the level's own name (before: the PvP level 200's, Text20200).
-                Assert.True(Boot.Until(() => GameObject.FindWithTag("LevelEndPageManager") != null, 20));
-                Assert.Equal("Text20201", GameObject.FindWithTag("LevelEndPageManager").transform.Find("TitleText").GetComponent<TextMesh>().text);
-                TheEndPageShowsAndGoesBack("InsideWorldLevelResult/CoinLabelText", t => t == "Text10924", 201);
+                // The page's title is the level's own name (before: the PvP level 200's, Text20200); its rank and coin the reply's.
+                Assert.True(Boot.Until(() => TheEndPageReads("TitleText", "Text20201"), 20));
+                TheEndPageShowsAndGoesBack("InsideWorldLevelResult/CoinNumText", t => t == "x7", 201, rank: "A");
                 Assert.Empty(errors());
                 Application.RegisterLogCallback(null);
             }
@@ -131,12 +152,20 @@ namespace QuavaVan.Tests
         {
             using (Boot boot = new Boot())
             {
+                Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
                 LevelManagerV2 level = EnterFromItsMap(boot, 501, "RunRunRunEntry",
                     () => AdditionalStoryGeneralLogic.IsStoryOpen(AdditionalStoryType.RunRunRun), StoryOpen(AdditionalStoryType.RunRunRun));
                 Assert.IsType<LevelDesignRunRunRun>(level.arng());
                 PlayToTheEnd(boot, level);
                 Assert.Equal(300, MapGeneralLogicV2.GetCurMapID());
-                TheEndPageShowsAndGoesBack("RunRunRunLevelResult/RankLabelText", t => t == "Text19950", 300);
+                // The reply's time and rank; the points, counted up from 0.3 s after the time (2 s each), are the level's
+                // own (its run coins), not the reply's 40.
+                Assert.True(Boot.Until(() => TheEndPageReads("RunRunRunLevelResult/TimeNumText", "95"), 20));
+                Boot.Frames(30);
+                Assert.True(TheEndPageReads("RunRunRunLevelResult/PointNumText", level.arne().arqb().ToString()));
+                TheEndPageShowsAndGoesBack("RunRunRunLevelResult/TimeNumText", t => t == "95", 300, rank: "B");
+                Assert.Empty(errors());
+                Application.RegisterLogCallback(null);
             }
         }
 
@@ -145,12 +174,17 @@ namespace QuavaVan.Tests
         {
             using (Boot boot = new Boot())
             {
+                Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
                 LevelManagerV2 level = EnterFromItsMap(boot, 701, "HauntedHouseEntry",
                     () => AdditionalStoryGeneralLogic.IsStoryOpen(AdditionalStoryType.HauntedHouse), StoryOpen(AdditionalStoryType.HauntedHouse));
                 Assert.IsType<LevelDesignHauntedHouseA>(level.arng());
                 PlayToTheEnd(boot, level);
                 Assert.Equal(400, MapGeneralLogicV2.GetCurMapID());
-                TheEndPageShowsAndGoesBack("HauntedHouseLevelResult/RankLabelText", t => t == "Text19950", 400);
+                // The reply's points, coin and rank.
+                Assert.True(Boot.Until(() => TheEndPageReads("HauntedHouseLevelResult/CoinNumText", "X 6"), 20));
+                TheEndPageShowsAndGoesBack("HauntedHouseLevelResult/PointNumText", t => t == "40", 400, rank: "B");
+                Assert.Empty(errors());
+                Application.RegisterLogCallback(null);
             }
         }
 
@@ -159,6 +193,7 @@ namespace QuavaVan.Tests
         {
             using (Boot boot = new Boot())
             {
+                Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
                 // The carnival, open until a day from now with one stage opened an hour ago.
                 int end = (int)DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds();
                 int opened = (int)DateTimeOffset.UtcNow.AddHours(-1).ToUnixTimeSeconds();
@@ -167,7 +202,10 @@ namespace QuavaVan.Tests
                 Assert.IsType<LevelDesignTimeDriven>(level.arng());
                 PlayToTheEnd(boot, level);
                 Assert.Equal(650, MapGeneralLogicV2.GetCurMapID());
-                TheEndPageShowsAndGoesBack("CarnivalLevelResult/RankLabelText", t => t == "Text19950", 650);
+                // The reply's rank.
+                TheEndPageShowsAndGoesBack("CarnivalLevelResult/RankLabelText", t => t == "Text19950", 650, rank: "S");
+                Assert.Empty(errors());
+                Application.RegisterLogCallback(null);
             }
         }
 
@@ -197,6 +235,7 @@ namespace QuavaVan.Tests
         {
             using (Boot boot = new Boot())
             {
+                Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
                 boot.Server.SetReply(182, SpecialModeTests.BossSync(1, 5000));
                 ToTheMap(boot, levelId, () => WorldBossGeneralLogic.HasBossItem(), 10, (182, SpecialModeTests.BossSync(1, 5000)));
                 ToTheSpecialMap(0x6c);
@@ -210,7 +249,10 @@ namespace QuavaVan.Tests
                 Assert.True(Boot.Until(() => level.arnq().GetListContainer().Count > 0, 120));
                 PlayToTheEnd(boot, level);
                 Assert.Equal(0x6c, MapGeneralLogicV2.GetCurMapID());
-                TheEndPageShowsAndGoesBack("WorldBossLevelResult/PointsText", t => t == "Text10844", 0x6c);
+                // The reply's points.
+                TheEndPageShowsAndGoesBack("WorldBossLevelResult/PointsValueText", t => t == "900", 0x6c);
+                Assert.Empty(errors());
+                Application.RegisterLogCallback(null);
             }
         }
 

@@ -138,7 +138,7 @@ namespace QuavaVan.Tests
         {
             using Boot boot = new Boot();
             // The finish reply: nothing won, the player at level 1.
-            boot.Server.SetReply(66, Boot.Body(w => { w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); w.WriteByte(0); w.WriteShort(1); w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); }));
+            boot.Server.SetReply(66, Boot.Body(w => { w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); w.WriteByte(0); w.WriteShort(1); w.WriteInt(0); w.WriteInt(0); w.WriteInt(0); LevelReplyTests.NoModeResults(w); }));
             LevelManagerV2 level = LevelReplyTests.EnterStageOne(boot, cleared: true);
             Transform pause = GameObject.Find("PauseBtnUp").transform;
             // The level's controls zoom in as the battle starts, the pause button to x 544 of the 1136 screen.
