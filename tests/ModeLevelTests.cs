@@ -139,8 +139,7 @@ namespace QuavaVan.Tests
             {
                 // The sea open until a day from now, with 3210 of 10000 points. The begin reply (its layer's mode from
                 // the floating level table) and the level log no error and no exception.
-                List<string> errors = new List<string>();
-                Application.RegisterLogCallback((message, stack, type) => { if (type == LogType.Error || type == LogType.Exception) errors.Add(message + stack); });
+                Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
                 int end = (int)DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds();
                 LevelManagerV2 level = EnterFromItsMap(boot, 721, "DeepSeaEntry", () => DeepSeaGeneralLogic.GetCurrDeepSeaScore() == 3210,
                     (257, Boot.Body(w => { w.WriteByte(1); w.WriteInt(end); w.WriteInt(0); w.WriteInt(3210); w.WriteInt(10000); w.WriteByte(0); w.WriteShort(0); w.WriteShort(0); })));
@@ -149,8 +148,8 @@ namespace QuavaVan.Tests
                 // The end page's complete ratio is the sync's points over its maximum; its back offers the helper.
                 TheEndPageShowsAndGoesBack("DeepSeaLevelResult/CompleteRatioNumText", t => t == "32%", 600);
                 Assert.NotNull(GameObject.FindWithTag("ViewFriendDetailDialog"));
+                Assert.Empty(errors());
                 Application.RegisterLogCallback(null);
-                Assert.Empty(errors);
             }
         }
 
