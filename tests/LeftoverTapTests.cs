@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -136,6 +137,41 @@ namespace QuavaVan.Tests
                     Boot.Frames(10);
                     Assert.Equal(button == "OkButton", boot.Server.Received.Contains(63));
                     Assert.True(Boot.Until(() => GameObject.FindWithTag("MachineDialog") == null || button == "OkButton"));
+                }
+            }
+        }
+
+        // Each of the machine page's four tiers, tapped where it stands (the low one in the middle, the others by their
+        // OK buttons), opens its own draw dialog alone; the others' Cancel draws nothing, the mid tier's OK draws (63).
+        [Fact]
+        public void EachMachineTierOpensItsOwnDrawDialog()
+        {
+            using (Boot boot = new Boot())
+            {
+                System.Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
+                try
+                {
+                    PageJobTests.ToMainMenu(boot);
+                    PageJobTests.TapTab(2);
+                    Transform page = GameObject.FindWithTag("MachinePageManager").transform;
+                    string[] tiers = { "LowMachine", "HighMachine", "VipMachine", "MidMachine" };
+                    int[] types = { 1, 3, 4, 2 };
+                    for (int i = 0; i < tiers.Length; i++)
+                    {
+                        Boot.Tap(i == 0 ? page.Find(tiers[i]).gameObject : page.Find(tiers[i] + "/OkButton").gameObject);
+                        GameObject dialog = Object.FindObjectsOfType<MonoMachineDialog>().Single().gameObject;
+                        Assert.Equal(tiers[i] + "Dialog", dialog.name);
+                        Assert.Equal(Vector3.one, dialog.transform.Find("Type" + types[i]).localScale);
+                        Boot.Frames(30); // the dialog scales in
+                        Boot.Tap(dialog.transform.Find((types[i] == 2 ? "OkButton" : "CancelButton") + "/DialogButtonUp").gameObject);
+                        Assert.True(Boot.Until(() => GameObject.FindWithTag("MachineDialog") == null));
+                        Assert.Equal(types[i] == 2, Boot.Until(() => boot.Server.Received.Contains(63), types[i] == 2 ? 10 : 0.5));
+                    }
+                    Assert.Empty(errors());
+                }
+                finally
+                {
+                    Application.RegisterLogCallback(null);
                 }
             }
         }
