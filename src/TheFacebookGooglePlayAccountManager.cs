@@ -121,6 +121,7 @@ namespace QuavaVan {
 		{
 			SuperDebug.Log(DebugPrefix.Payment, "PayFinishedCallBack called with param: " + message);
 			if (string.IsNullOrEmpty(message)) {
+				StoreItemFrame.resetPurchaseState();
 				return;
 			}
 

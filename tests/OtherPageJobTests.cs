@@ -43,14 +43,14 @@ namespace QuavaVan.Tests
         }
 
         // The store's tiles in their order: the free crystals' tile, then the products.
-        static Transform[] StoreTiles()
+        internal static Transform[] StoreTiles()
         {
             Transform list = GameObject.Find("StoreItemBoxPageManager").transform.Find("ItemList");
             return Enumerable.Range(0, list.childCount).Select(list.GetChild).Where(t => t.name.StartsWith("StoreItemFrameButton")).ToArray();
         }
 
         // Opens the store from the other bar and waits until it is built again with the server's product list.
-        static void OpenStore(Boot boot, int tiles)
+        internal static void OpenStore(Boot boot, int tiles)
         {
             int asked = boot.Server.Received.Count(type => type == 308);
             PageJobTests.TapTopButton(4, "StoreItemBox");

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using GooglePlayBilling;
 using UnityEngine;
 using Xunit;
@@ -88,6 +90,39 @@ namespace QuavaVan.Tests
                 Assert.Equal(0, PlayerGeneralLogicV2.GetHardCoin());
                 // Unpaid, the level's wait for the crystals runs out and it is back at the save-me.
                 Assert.True(Boot.Until(() => !LevelGeneralLogicV2.aqka() && level.arom(), 60));
+            }
+        }
+
+        // In the store opened from the other bar, a buy that Google Play answers unpaid ends its purchase and grants
+        // nothing, so the page's next buy, paid, sends its receipt for the server's check (72).
+        [Fact]
+        public void AStoreBuyAnsweredUnpaidLetsTheNextBuyPaidSendItsReceipt()
+        {
+            using (Boot boot = new Boot())
+            {
+                Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
+                try
+                {
+                    boot.Server.SetReply(76, Products);
+                    PageJobTests.ToMainMenu(boot);
+                    int hardCoin = PlayerGeneralLogicV2.GetHardCoin();
+                    OtherPageJobTests.OpenStore(boot, 3);
+                    Boot.Tap(OtherPageJobTests.StoreTiles()[1].Find("BuyButton").gameObject);
+                    Boot.Frames(30); // the answer, and a button takes a tap at most every 0.3 seconds
+                    Assert.Null(BankGeneralLogicV2.GetIapReceipt());
+                    Assert.DoesNotContain(72, boot.Server.Received);
+                    Assert.Equal(hardCoin, PlayerGeneralLogicV2.GetHardCoin());
+                    BillingClient.SetPaidForTest(true);
+                    Boot.Tap(OtherPageJobTests.StoreTiles()[1].Find("BuyButton").gameObject);
+                    Assert.True(Boot.Until(() => boot.Server.Received.Contains(72)));
+                    Assert.Empty(errors());
+                }
+                finally
+                {
+                    Application.RegisterLogCallback(null);
+                    BillingClient.SetPaidForTest(false);
+                    BankGeneralLogicV2.DeleteIapReceipt();
+                }
             }
         }
 
