@@ -10,7 +10,22 @@ namespace A
 		/// One writer serves every instance, so lines from nested or overlapping timers all land in
 		/// the same file.
 		/// </summary>
-		private static StreamWriter logWriter = new StreamWriter("D:\\log.txt");
+		private static StreamWriter logWriter = OpenLogWriter();
+		private static StreamWriter OpenLogWriter()
+		{
+			try
+			{
+				return new StreamWriter("D:\\log.txt");
+			}
+			catch (IOException)
+			{
+				return StreamWriter.Null;
+			}
+			catch (UnauthorizedAccessException)
+			{
+				return StreamWriter.Null;
+			}
+		}
 		public readonly Stopwatch aorw;
 		public readonly string aorx;
 		private string additionalInfo;
