@@ -396,8 +396,8 @@ namespace QuavaVan
             this.mWaitForRemoveList.Add(item);
         }
         /// <summary>
-        /// If the item is not found the index equals Count and RemoveAt throws
-        /// ArgumentOutOfRangeException.
+        /// If the item is not in the list it is taken out of the add queue instead, cancelling its
+        /// add animation if that is running.
         /// </summary>
         public void ForceRemove(IVerticalScrollerFrame item)
         {
@@ -411,7 +411,25 @@ namespace QuavaVan
                     break;
                 }
             }            
-            this.ScrollerList.RemoveAt(index);
+            if (index < this.ScrollerList.Count)
+            {
+                this.ScrollerList.RemoveAt(index);
+            }
+            else
+            {
+                if (item == this.mAddFrame)
+                {
+                    if (mAddEffectTransform)
+                    {
+                        SetAddMeshShader();
+                    }
+                    this.mAddFrame = null;
+                    this.mAddTime = 0f;
+                    index = mAddNewFrameIndex;
+                }
+                item.GetTransform().localScale = Vector3.zero;
+                this.mWaitForAddList.Remove(item);
+            }
 
 
             for (itemPos = index; itemPos < this.ScrollerList.Count; itemPos++)
