@@ -36,7 +36,14 @@ namespace QuavaVan
         {
             // Distance is signed, so a leftward arrow accumulates negative values; the range check
             // uses the absolute value.
-            this._totalTraveled += this._speed * Time.deltaTime;
+            float step = this._speed * Time.deltaTime;
+            // A slow arrow that can never reach the travel limit is removed once its motion no
+            // longer adds to the distance travelled.
+            if (Time.deltaTime > 0f && this._totalTraveled + step == this._totalTraveled)
+            {
+                this.SetToDestory();
+            }
+            this._totalTraveled += step;
             this.transform.TranslateX(this._speed * Time.deltaTime);
             // Speed decays by half per second, scaled by frame time; at 60 fps each frame keeps
             // about 0.9917 of the speed.
