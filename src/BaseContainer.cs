@@ -201,7 +201,7 @@ namespace QuavaVan {
                     if (explodeSound.isPlaying) {
                         explodeSound.Pause();
                     }
-                } else if (explodeSound.time != 0f && !AudioGeneralLogicV2.apwa()) {
+                } else if (explodeSound.time != 0f && !explodeSound.isPlaying && !AudioGeneralLogicV2.apwa()) {
                     explodeSound.Play();
                 }
             }
