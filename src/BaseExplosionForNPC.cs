@@ -177,9 +177,9 @@ namespace QuavaVan {
 
         public override int GetDamageBelongID()
         {
-            // This throws if the attack was built with a null Attacker, even though GetAttackData
-            // allows a null one.
-            return Attacker.GetID();
+            // If the attack was built with a null Attacker, which GetAttackData allows, this falls
+            // back to the base ID.
+            return (Attacker != null) ? Attacker.GetID() : base.GetDamageBelongID();
         }
 
         public override IEntity GetAttacker()
