@@ -414,7 +414,7 @@ namespace QuavaVan
                      (npcHeroRawDeltaZ >= 0 &&
                       npcHeroRawDeltaX <= 0 &&
                       ((this.lockedOffsetRawVectorFromTarget.x >= 0 &&
-                        this.lockedOffsetRawVectorFromTarget.z >= 0 &&
+                        this.lockedOffsetRawVectorFromTarget.z <= 0 &&
                         npcHeroDistance <= this.minLockHeight) ||
                        npcHeroDistance >= this.minLockHeight))
                 )
