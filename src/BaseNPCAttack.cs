@@ -73,7 +73,7 @@ namespace QuavaVan
             this.m_Duration = duration;
 
             // Radius is set only for Range and Bar. Fan and Curve keep the default of 0, and
-            // GetAttackData then divides by it.
+            // GetAttackData then applies no distance falloff.
             switch (m_attackShapeData.GetShapeType())
             {
             case AttackShapeData.ShapeType.Range:
@@ -199,12 +199,12 @@ namespace QuavaVan
             float distX = opponentPos.x - gameObject.transform.position.x;
             float distZ = opponentPos.z - gameObject.transform.position.z;
             float dist = Mathf.Sqrt(distX * distX + distZ * distZ);
-            float attenuation = 1f - dist / Radius;
+            float attenuation = (Radius > 0f) ? 1f - dist / Radius : 1f;
 
             attenuation = (attenuation < 0) ? 0 : attenuation;
 
-            // Every shape type gets distance-scaled damage here. Only the Range case works the
-            // stagger falloff back in.
+            // Every shape type with a radius gets distance-scaled damage here. Only the Range case
+            // works the stagger falloff back in.
             float AttackPhy = (DirectAttackPhy - this.DirectAttackCrit) * attenuation + this.DirectAttackCrit;
 
             AttackData.AttackSource attackSrc = AttackData.AttackSource.None;
