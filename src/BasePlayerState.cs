@@ -1233,9 +1233,8 @@ namespace QuavaVan
                 // This knock-style move ignores collision and does not change facing or state.
                 endPos = (this.swy.tym.normalized * 250f * (1f - swy.tvv.value)) * Time.deltaTime;
                 TransformExtension.aopq(sxa, sxa.position.x + endPos.x);
-                // In this branch y follows endPos.x rather than z, unlike the main path, which
-                // uses z.
-                TransformExtension.aopr(sxa, sxa.position.y + endPos.x * LevelConstants.agxh);
+                // In this branch y follows endPos.z, the same as the main path.
+                TransformExtension.aopr(sxa, sxa.position.y + endPos.z * LevelConstants.agxh);
                 TransformExtension.aops(sxa, sxa.position.z + endPos.z);
                 return;
             }
@@ -1245,7 +1244,7 @@ namespace QuavaVan
             {
                 endPos = (this.swy.tym.normalized * 250f * (1f - swy.tvv.value)) * Time.deltaTime;
                 TransformExtension.aopq(sxa, sxa.position.x + endPos.x);
-                TransformExtension.aopr(sxa, sxa.position.y + endPos.x * LevelConstants.agxh);
+                TransformExtension.aopr(sxa, sxa.position.y + endPos.z * LevelConstants.agxh);
                 TransformExtension.aops(sxa, sxa.position.z + endPos.z);
                 if (endPos.x > 0f)
                 {
