@@ -197,7 +197,7 @@ namespace QuavaVan {
                     if (pickupSound.isPlaying) {
                         pickupSound.Pause();
                     }
-                } else if (pickupSound.time != 0f && !AudioGeneralLogicV2.apwa()) {
+                } else if (pickupSound.time != 0f && !pickupSound.isPlaying && !AudioGeneralLogicV2.apwa()) {
                     pickupSound.Play();
                 }
             }

@@ -216,7 +216,7 @@ namespace QuavaVan
                     _explodeAS.Pause();
                 }
             }
-            else if (_explodeAS.time != 0f)
+            else if (_explodeAS.time != 0f && !_explodeAS.isPlaying)
             {
                 if (!AudioGeneralLogicV2.apwa())
                 {

@@ -317,11 +317,11 @@ namespace QuavaVan
                     this.fxAudio.Pause();
                 }
             }
-            else if (this.fxAudio.time != 0f)
+            else if (this.fxAudio.time != 0f && !this.fxAudio.isPlaying)
             {
                 if (!AudioGeneralLogicV2.isEffectiveSoundMute())
                 {
-                    this.fxAudio.Play();
+                    this.fxAudio.UnPause();
                 }
             }
             // After the last bounce this block is skipped entirely. The projectile stops moving,

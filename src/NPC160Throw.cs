@@ -147,7 +147,7 @@ namespace QuavaVan
                     this.explodeClip.Pause();
                 }
             }
-            else if (this.explodeClip.time != 0f)
+            else if (this.explodeClip.time != 0f && !this.explodeClip.isPlaying)
             {
                 // 已暂停
                 if (!AudioGeneralLogicV2.IsMuted())

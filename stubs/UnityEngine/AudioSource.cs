@@ -40,6 +40,9 @@ namespace UnityEngine
 
         public void Pause() { Sync(); playing = false; }
 
+        // Goes on from where Pause left it.
+        public void UnPause() { Sync(); if (clip != null) playing = true; }
+
         public void Stop() { Sync(); playing = false; position = 0f; }
 
         // Nothing sounds, so every band holds silence.
