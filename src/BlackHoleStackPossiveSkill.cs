@@ -9,9 +9,9 @@ namespace QuavaVan {
         
         private static readonly SafeInt MAXSTACK = new SafeInt(10);
         /// <summary>
-        /// Static, so every instance shares the one countdown.
+        /// Per instance, so each owner has its own countdown.
         /// </summary>
-        private static readonly SafeFloat duration = new SafeFloat(0); // 范围内的生效时间
+        private readonly SafeFloat duration = new SafeFloat(0); // 范围内的生效时间
         
         private const string BlackHolePath = "Effect/PureParticle/Ring";
 
