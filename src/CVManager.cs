@@ -288,7 +288,7 @@ namespace QuavaVan
 						bool flag2 = this.ugd[i][j].time != 0f;
 						if (flag2)
 						{
-							this.PlayVoice(this.ugd[i], j);
+							this.ugd[i][j].UnPause();
 						}
 					}
 				}
