@@ -167,13 +167,13 @@ namespace QuavaVan
                     }
                 }
             }
-            // The freshly built list is stored under the same key so the guarded lookup above can
-            // return it.
+            // A copy of the freshly built list is stored under the same key so the guarded lookup
+            // above can return it.
             if (A.eq.arwt())
             {
                 if (GlobalVars.att)
                 {
-                    A.eq.aorq(A.er.aoru("CollisionManager:GetCollisionListWithExcept", includeTypes, excludeTypes), CollisionManager.collisionResults);
+                    A.eq.aorq(A.er.aoru("CollisionManager:GetCollisionListWithExcept", includeTypes, excludeTypes), new List<ICollision>(CollisionManager.collisionResults));
                 }
             }
             return CollisionManager.collisionResults;
@@ -718,7 +718,7 @@ namespace QuavaVan
                 float separation = Mathf.Sqrt(offsetX * offsetX + offsetZ * offsetZ);
                 float maxRange = Mathf.Max(npc.ogd(), npcs[i].ogd());
                 float minRange = Mathf.Min(npc.oge(), npcs[i].oge());
-                if (separation > maxRange || separation < minRange || npcs[i].__n025988bb70dbf30b6dc64ff8() != npc.__n025988bb70dbf30b6dc64ff8())
+                if (separation > maxRange || separation < minRange || separation == 0f || npcs[i].__n025988bb70dbf30b6dc64ff8() != npc.__n025988bb70dbf30b6dc64ff8())
                 {
                     continue;
                 }
