@@ -75,7 +75,7 @@ namespace QuavaVan
 
         /// <summary>
         /// Inverse of EncodeMemberList: four ints per member as id, flag, value, value. Slot 1 (the
-        /// 1/2 flag) is not read back; every decoded member's flag starts false. A trailing partial
+        /// 1/2 flag) is read back, with 1 meaning true. A trailing partial
         /// group is dropped by the integer division.
         /// </summary>
         private static List<MemberItem> DecodeMemberList(int[] data)
@@ -85,7 +85,7 @@ namespace QuavaVan
             for (int i = 0; i < data.Length / stride; i++)
             {
                 MemberItem member = new MemberItem(data[i * stride], string.Empty, 1, 3, 4001, 1001, 1, 0, 0, 0, 0, 0);
-                member.yki(false);
+                member.yki(data[(i * stride) + 1] == 1);
                 // Chooses the int overload of yki, which is different from the bool overload just
                 // above.
                 member.yki(data[(i * stride) + 2]);
@@ -195,8 +195,8 @@ namespace QuavaVan
                         // Once a sync has happened, members other than the local player whose ykk
                         // is not 1 or 2 default to flagged true, and take the cached flag when the
                         // id is known. Before the first sync, and for the player or ykk 1/2, the
-                        // flag is false. Decoded cache entries always carry false, so any cached
-                        // id resets the flag to false.
+                        // flag is false. Decoded cache entries carry their saved flag, so any cached
+                        // id restores the saved flag.
                         if ((HasSyncedMemberData() && (member.apxt() != uid)) && ((member.ykk() != 1) && (member.ykk() != 2)))
                         {
                             member.yki(true);
