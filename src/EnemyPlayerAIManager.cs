@@ -84,7 +84,7 @@ namespace QuavaVan
                     availableWeaponNum++;
                 }
             }
-            changeWeapon(availableWeaponNum);
+            changeWeapon(Mathf.Min(availableWeaponNum, 3));
             sortWeaponStrategy();
             interval = startInterval;
             fireDelayRestTime = 0;
@@ -146,7 +146,7 @@ namespace QuavaVan
             // truncates.
             if (sprayWeaponIndexes.Count > 0 &&
                 playerController.getCharacterState().getCurHP() / playerController.getCharacterState().getMaxHP() <
-                StateChangeTime && currentWeapon.weaponType != 3)
+                StateChangeTime && !sprayWeaponIndexes.Contains(currentWeaponIndex))
             {
                 n = sprayWeaponIndexes[UnityEngine.Random.Range(0, sprayWeaponIndexes.Count)];
                 changeWeapon(n);
@@ -274,7 +274,7 @@ namespace QuavaVan
                         {
                             if (!playerController.getCharacterState().ubw())
                             {
-                                blendTime = blendTime + Time.deltaTime;
+                                blendTime = blendTime + 0.15f;
                             }
                         }
                         if (blendTime > blendSpeartime)
