@@ -75,9 +75,8 @@ namespace QuavaVan
 			int[] array = args;
 			foreach (int num in array)
 			{
-				// Compares the flag bits of each argument against the whole entityTag, so this
-				// only matches when the caller passes a flag-only value.
-				if ((num & -268435456) == entityTag)
+				// Compares the flag bits of each argument against the flag bits of entityTag.
+				if ((num & -268435456) == (entityTag & -268435456))
 				{
 					return true;
 				}
