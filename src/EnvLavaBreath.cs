@@ -101,6 +101,8 @@ namespace QuavaVan
                         // The half-second gap is set only when collision is active at this spot;
                         // otherwise the check is tried again next frame.
                         _attackDelay = 0.5f;
+                    } else {
+                        _attackDelay = 0;
                     }
                 }
             }
