@@ -426,9 +426,9 @@ namespace QuavaVan
                 if (_equivalentMetaIds.ContainsKey(metaId) && _equivalentMetaIds[metaId].Count > 0)
                 {
                     // Leaves take their rarity from the tables; a node with successors takes the
-                    // maximum of its successors only, not its own table value. The caller merges
+                    // maximum of its own table value and its successors' values. The caller merges
                     // that with its own value through Mathf.Max.
-                    int maxRarity = 0;
+                    int maxRarity = GetOwnRarity(metaId);
                     for (int i = 0; i < _equivalentMetaIds[metaId].Count; i++)
                     {
                         maxRarity = Mathf.Max(maxRarity, RecursiveGetFinalRarity(_equivalentMetaIds[metaId][i]));
@@ -468,6 +468,20 @@ namespace QuavaVan
                 }
             }
             return _metaIdRarityDic[metaId];
+        }
+
+        private static int GetOwnRarity(int metaId)
+        {
+            EquipmentMetaBase meta = EquipmentMetaBase.Create(metaId, 1, 0, null, null, 0, 0, null, 0, 0, 0);
+            switch (meta.Type())
+            {
+                case TYPE_WEAPON: return WeaponGeneralLogicV2.WeaponRarity[metaId];
+                case TYPE_CHARACTER: return CostumeGeneralLogicV2.CostumeRarity[metaId - 1000];
+                case TYPE_POSSIVE: return PossiveGeneralLogicV2.PossiveRarity[metaId - 2000];
+                case TYPE_AIRSHIP: return MaterialGeneralLogic.MaterialRarity[metaId - 3000];
+                case TYPE_PET: return 0;
+                default: throw new InvalidStateException();
+            }
         }
 
         public static string GetAttributeName(int attributeId)
