@@ -110,7 +110,7 @@ namespace QuavaVan
                 throw new InvalidStateException(": can't set prop value when doing cross fading.");
             }
             TextMesh mesh = _contentText.GetComponent<TextMesh>();
-            mesh.text = string.Format("<color=#{0}>{1}</color> <color=#{2}>{3}</color><color=#{0}>{4}</color>", new object[] { CommonMenuUIData.jkq(CommonMenuUIData.jjp), _propName, CommonMenuUIData.jkq(CommonMenuUIData.jjs), (Mathf.Floor(propValue) * (_unitName != "%" ? 1 : 100)).ToString("0."), (_unitName != null) ? _unitName : string.Empty });
+            mesh.text = string.Format("<color=#{0}>{1}</color> <color=#{2}>{3}</color><color=#{0}>{4}</color>", new object[] { CommonMenuUIData.jkq(CommonMenuUIData.jjp), _propName, CommonMenuUIData.jkq(CommonMenuUIData.jjs), Mathf.Floor(propValue * (_unitName != "%" ? 1 : 100)).ToString("0."), (_unitName != null) ? _unitName : string.Empty });
         }
 
         /// <summary>
@@ -167,7 +167,9 @@ namespace QuavaVan
             this._isAnimating = false;
             this._isCrossFading = true;
             this._timer = 0f;
+            this._currentLevel = this._endLevel;
             this.ShowLevel(this._endLevel);
+            this.UpdateLevelAnimation();
         }
 
         /// <summary>
