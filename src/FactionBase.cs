@@ -150,6 +150,7 @@ namespace QuavaVan {
             _invincibleTimer = _invincibleTime;
 
             MonoBasicLevel.levelManager.GetFactionGeneralLogic().DecreaseCurHp(damageValue);
+            _hpBar.SetHPPercent(MonoBasicLevel.levelManager.GetFactionGeneralLogic().GetCurHp() / 100f);
             var ps = MonoBasicLevel.levelManager.GetShurikenParticleManager().GetParticle(_effectID, _transform.position + new Vector3(0, 130, -20));
             if (ps != null) {
                 // The hit effect turns to face the direction the attack came from.

@@ -20,5 +20,10 @@ namespace QuavaVan
         {
             this.curHp.value = Mathf.Max(0f, this.curHp.value - damage);
         }
+
+        public float GetCurHp()
+        {
+            return this.curHp.value;
+        }
     }
 }
