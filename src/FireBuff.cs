@@ -64,7 +64,7 @@ namespace QuavaVan
             {
                 // Literal matches ATTACK_IVAL; change both together.
                 atkTimer = 0.5f;
-                bool attackSucceed = player.AttackWithoutSkill(pendentPlayer, DataLogicV2.GenAttackData(new AttackData(pendentPlayer, damagePerSec, false == player.IsOnSpriteLeft(), false, 0f, 0f, AttackData.AttackFeature.FIRE, AttackData.AttackType.SLASH, AttackData.AttackSource.FIREARROW, AttackData.AttackRange.MIDDLE, AttackData.AttackMode.FIGHT, AttackData.AttackLevel.HEAVY)));
+                bool attackSucceed = player.AttackWithoutSkill(pendentPlayer, DataLogicV2.GenAttackData(new AttackData(pendentPlayer, damagePerSec * ATTACK_IVAL, false == player.IsOnSpriteLeft(), false, 0f, 0f, AttackData.AttackFeature.FIRE, AttackData.AttackType.SLASH, AttackData.AttackSource.FIREARROW, AttackData.AttackRange.MIDDLE, AttackData.AttackMode.FIGHT, AttackData.AttackLevel.HEAVY)));
             }
             if (burnParticlebd != null)
             {
