@@ -105,7 +105,7 @@ namespace QuavaVan
         {
             base.Activate(position, isFacingLeft);
             // Applied after base.Activate so the ground's size follows the latest ResizeScale.
-            this.instance.Find("Ground").localScale = Vector3.one * this.m_detectArea;
+            this.instance.Find("Ground").localScale = Vector3.one * (this.m_detectArea / Mathf.Abs(this.instance.localScale.x));
         }
     }
 }
