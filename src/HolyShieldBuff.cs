@@ -58,6 +58,10 @@ namespace QuavaVan
                 MonoBasicLevel.levelManager.GetShurikenManager().DestroyShrk(80, effectInstance);
                 effectInstance = null;
             }
+            if (player != null)
+            {
+                player.AddHolyShieldObiStatus(-1);
+            }
         }
     }
 }
