@@ -74,9 +74,8 @@ namespace QuavaVan
 
         protected override void _Update()
         {
-            // _elapsed counts distance in signed units. With a negative speed it goes negative and
-            // can never reach a positive range.
-            _elapsed += _init_speed * Time.deltaTime;
+            // _elapsed counts distance travelled in either direction, so it always grows toward range.
+            _elapsed += Mathf.Abs(_init_speed) * Time.deltaTime;
 
             //位置偏移 x轴
             TransformExtension.AbsPositionXAdd(charTransform, _init_speed * Time.deltaTime);
