@@ -1205,7 +1205,10 @@ public class InLevelUIManagerV3
         if (this.petHintShown) {
             this.StopPetHint();
         }
-        UObject.Destroy(this.hintBG.gameObject);
+        if (this.hintBG != null) {
+            UObject.Destroy(this.hintBG.gameObject);
+        }
+        this.hintBG = null;
         this.hintText = null;
     }
 
