@@ -35,12 +35,12 @@ namespace QuavaVan
         }
 
         /// <summary>
-        /// The result is cast to int, which truncates, so b is normally excluded: RangeInt(0, 10)
+        /// The result is rounded down, so b is normally excluded: RangeInt(0, 10)
         /// gives 0..9.
         /// </summary>
         public static int RangeInt(int a, int b)
         {
-            return (int)(mt19937.genrand() * (b - a) + a);
+            return (int)Math.Floor(mt19937.genrand() * (b - a) + a);
         }
 
         // The level designs call the generator under these names.

@@ -75,9 +75,11 @@ namespace QuavaVan.Tests
                     Assert.Equal(new[] { Money }, enemies[1].ody);
                     LevelReplyTests.PlayToTheEnd(level, until: () => enemies[0].IsDead() && enemies[1].IsDead());
                     Assert.True(enemies[0].IsDead() && enemies[1].IsDead(), "the first wave was not shot");
+                    // Each enemy's good is the one of its kind nearest to it (a second-wave enemy shot first drops its own).
                     BaseGood ammo = null, money = null;
-                    Assert.True(Boot.Until(() => (ammo = level.arnq().GetListGood().FirstOrDefault(g => g.GetStaticObjectId() == Ammo)) != null
-                        && (money = level.arnq().GetListGood().FirstOrDefault(g => g.GetStaticObjectId() == Money)) != null));
+                    Func<int, BaseNPC, BaseGood> dropOf = (kind, npc) => level.arnq().GetListGood().Where(g => g.GetStaticObjectId() == kind)
+                        .OrderBy(g => Vector3.Distance(g.__nbd4fc42a21f1f860a1030e6e(), npc.GetPosition())).FirstOrDefault();
+                    Assert.True(Boot.Until(() => (ammo = dropOf(Ammo, enemies[0])) != null && (money = dropOf(Money, enemies[1])) != null));
                     // Where each fell (its body slides on a little under the last hit's knockback).
                     Assert.True(Vector3.Distance(ammo.__nbd4fc42a21f1f860a1030e6e(), enemies[0].GetPosition()) < 45f);
                     Assert.True(Vector3.Distance(money.__nbd4fc42a21f1f860a1030e6e(), enemies[1].GetPosition()) < 45f);
