@@ -3048,16 +3048,18 @@ namespace QuavaVan
                         intCardStack.aazz();
                         for (int i = num2 - 1; i < num2 + num3 - 1; i++)
                         {
-                            this.normalNpcSeq[i] = this.normalNpcSeq[i] + intCardStack.aqwk();
+                            int num4 = intCardStack.aqwk();
+                            this.normalNpcSeq[i] = this.normalNpcSeq[i] + num4;
                             if (flag)
                             {
-                                if (intCardStack.aqwk() > 0)
+                                if (num4 > 0)
                                 {
-                                    if (i == 0)
+                                    int num5 = i;
+                                    if (num5 == 0)
                                     {
-                                        i = 1;
+                                        num5 = 1;
                                     }
-                                    this.encounterSeq[i - 1] = this.encounterSeq[i - 1] + 1;
+                                    this.encounterSeq[num5 - 1] = this.encounterSeq[num5 - 1] + 1;
                                 }
                             }
                         }
@@ -3182,9 +3184,6 @@ namespace QuavaVan
                     this.eliteNpcSeq[asInt - 1] = new List<int>();
                 }
                 this.eliteNpcSeq[asInt - 1].Add(npcNode["npcDefID"].AsInt);
-            }
-            else
-            {
                 if (npcNode.ContainsKey("delay"))
                 {
                     CreateNpcDelay item = new CreateNpcDelay(1, 1, npcNode["npcDefID"].AsInt, npcNode["delay"].AsFloat);
@@ -3194,6 +3193,9 @@ namespace QuavaVan
                     }
                     this.npcDelaySeq[asInt - 1].Add(item);
                 }
+            }
+            else
+            {
                 int asInt2 = npcNode["start"].AsInt;
                 int asInt3 = npcNode["range"].AsInt;
                 int asInt4 = npcNode["count"].AsInt;
@@ -3217,11 +3219,12 @@ namespace QuavaVan
                                 this.eliteNpcSeq[i].Add(npcNode["npcDefID"].AsInt);
                                 if (flag)
                                 {
-                                    if (i == 0)
+                                    int num2 = i;
+                                    if (num2 == 0)
                                     {
-                                        i = 1;
+                                        num2 = 1;
                                     }
-                                    this.encounterSeq[i - 1] = this.encounterSeq[i - 1] + 1;
+                                    this.encounterSeq[num2 - 1] = this.encounterSeq[num2 - 1] + 1;
                                 }
                             }
                         }
@@ -3240,14 +3243,18 @@ namespace QuavaVan
                     this.bossNpcSeq[asInt - 1] = new List<int>();
                 }
                 this.bossNpcSeq[asInt - 1].Add(npcNode["npcDefID"].AsInt);
-            }
-            else
-            {
                 if (npcNode.ContainsKey("delay"))
                 {
                     CreateNpcDelay item = new CreateNpcDelay(2, 1, npcNode["npcDefID"].AsInt, npcNode["delay"].AsFloat);
+                    if (this.npcDelaySeq[asInt - 1] == null)
+                    {
+                        this.npcDelaySeq[asInt - 1] = new List<CreateNpcDelay>();
+                    }
                     this.npcDelaySeq[asInt - 1].Add(item);
                 }
+            }
+            else
+            {
                 int asInt2 = npcNode["start"].AsInt;
                 int asInt3 = npcNode["range"].AsInt;
                 int asInt4 = npcNode["count"].AsInt;
@@ -3271,11 +3278,12 @@ namespace QuavaVan
                                 this.bossNpcSeq[i].Add(npcNode["npcDefID"].AsInt);
                                 if (flag)
                                 {
-                                    if (i == 0)
+                                    int num2 = i;
+                                    if (num2 == 0)
                                     {
-                                        i = 1;
+                                        num2 = 1;
                                     }
-                                    this.encounterSeq[i - 1] = this.encounterSeq[i - 1] + 1;
+                                    this.encounterSeq[num2 - 1] = this.encounterSeq[num2 - 1] + 1;
                                 }
                             }
                         }
