@@ -15,9 +15,9 @@ namespace QuavaVan
         public LevelDesignTimeDriven(int levelID, int param, bool usedForPlayerTest, bool enabledExtraLv)
             : base(levelID, param, usedForPlayerTest)
         {
-            // param is stored as extra difficulty as well as passed to the base, so
-            // __get_hardLevel adds it on top of the script value.
-            this.extraHardLvForTest = param;
+            // When test extras are enabled, param is stored as extra difficulty as well as
+            // passed to the base, so __get_hardLevel adds it on top of the script value.
+            this.extraHardLvForTest = enabledExtraLv ? param : 0;
             if (enabledExtraLv)
             {
                 this.createExtraScriptTestData();
