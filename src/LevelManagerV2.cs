@@ -932,7 +932,7 @@ namespace QuavaVan
 				// and arpy 9 give ratio 0.9, which earns the full award on a win. With progress
 				// 100, ratio 0.5, bonusAward 20, bonus 1 and multiplier 2, the payout is (50 + 20)
 				// * 2 = 140.
-				result = ((!won || ratio < 0.9) ? ((int)((progressAward * ratio + bonusAward * bonus) * multiplier)) : (fullAward * multiplier));
+				result = ((!won || ratio < 0.9f) ? ((int)((progressAward * ratio + bonusAward * bonus) * multiplier)) : (fullAward * multiplier));
 			}
 			else if (!this.arpf()) {
 				int baseGold = (int)(this.levelScorer.arpp() * this.playerManager.arrm().twl.value * this.levelDesign.__n7fac881506fcb40e1779538a());
@@ -984,7 +984,7 @@ namespace QuavaVan
 				float bonus = this.levelScorer.arpu();
 				// Same wave ratio and 0.9 threshold as the gold reward for levelType 250, but
 				// without a multiplier. A full result pays pvePointLimit.
-				result = ((!won || ratio < 0.9) ? ((int)(progressAward * ratio + bonusAward * bonus)) : pvePointLimit);
+				result = ((!won || ratio < 0.9f) ? ((int)(progressAward * ratio + bonusAward * bonus)) : pvePointLimit);
 			}
 			return result;
 		}
