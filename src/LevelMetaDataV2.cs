@@ -103,8 +103,8 @@ namespace QuavaVan
         }
 
         /// <summary>
-        /// Copies through the other object's getters, not its fields, so some values change on the
-        /// way.
+        /// Copies through the other object's getters, not its fields (the force state's base
+        /// aside), so some values change on the way.
         /// </summary>
         public LevelMetaDataV2(LevelMetaDataV2 other)
         {
@@ -134,10 +134,9 @@ namespace QuavaVan
             this.holyChallengeStatus_Level = new int[3];
             for (int i = 0; i < 3; i++)
             {
-                // GetForceState adds holyChallengeStatus_Level, so the copy stores the sum as its
-                // base; after a copy the level is counted twice. Example: forceState 1 and level 2
-                // becomes forceState 3, which then reads back as 5.
-                this.forceState[i] = other.GetForceState(i);
+                // GetForceState adds holyChallengeStatus_Level, so the stored base is copied
+                // directly and the level is counted once.
+                this.forceState[i] = other.forceState[i];
                 this.stars[i] = other.GetStars(i);
                 this.shareTextMapHash[i] = other.GetShareTextMapHash(i);
                 this.bestFaceLoveUid[i] = other.GetBestFaceLoveUidIndex0(i);
