@@ -93,6 +93,8 @@ namespace QuavaVan
             {
                 this.SetAlpha(this.objects[0], 1f);
             }
+            this.currentIndex = 0;
+            this.timer = 0f;
         }
     }
 }
