@@ -225,7 +225,7 @@ namespace QuavaVan
                     throw new InvalidStateException();
             }
 
-            if (EquipmentGeneralLogic.GetEquipmentCount(EquipmentGeneralLogic.EquipmentList) <= EquipmentGeneralLogic.GetEquipmentCap())
+            if (EquipmentGeneralLogic.GetEquipmentCount(EquipmentGeneralLogic.EquipmentList) < EquipmentGeneralLogic.GetEquipmentCap())
             {
                 // At most one machine dialog exists at a time; further presses are ignored while
                 // one is present.

@@ -127,6 +127,7 @@ namespace QuavaVan.Tests
             using (Boot boot = new Boot())
             {
                 PageJobTests.ToMainMenu(boot);
+                PageJobTests.FillBag(boot);
                 PageJobTests.TapTab(2);
                 foreach (string button in new[] { "CancelButton", "OkButton" })
                 {
@@ -152,6 +153,7 @@ namespace QuavaVan.Tests
                 try
                 {
                     PageJobTests.ToMainMenu(boot);
+                    PageJobTests.FillBag(boot);
                     PageJobTests.TapTab(2);
                     Transform page = GameObject.FindWithTag("MachinePageManager").transform;
                     string[] tiers = { "LowMachine", "HighMachine", "VipMachine", "MidMachine" };

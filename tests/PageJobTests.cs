@@ -34,12 +34,12 @@ namespace QuavaVan.Tests
         }
 
         // The bag sync (59) of the whole bag: its capacity and two pistols (uids 101, 102).
-        internal static void FillBag(Boot boot)
+        internal static void FillBag(Boot boot, int capacity = 30)
         {
             boot.Server.Push(59, Boot.Body(w =>
             {
                 w.WriteByte(1);
-                w.WriteShort(30);
+                w.WriteShort((short)capacity);
                 w.WriteByte(2);
                 foreach (int uid in new[] { 101, 102 })
                 {
@@ -81,6 +81,7 @@ namespace QuavaVan.Tests
             using (Boot boot = new Boot())
             {
                 ToMainMenu(boot);
+                FillBag(boot);
                 TapTab(2);
                 GameObject page = GameObject.FindWithTag("MachinePageManager");
                 // The low machine stands in the middle: a tap on it opens its draw dialog, whose OK draws.
@@ -183,6 +184,32 @@ namespace QuavaVan.Tests
                 // The add result dialog tells that refusal, not the text of a sent request (10116).
                 Assert.True(Boot.Until(() => GameObject.Find("AddFriendRstDialog") != null));
                 Assert.Equal("Text10162", GameObject.Find("AddFriendRstDialog/DespText").GetComponent<TextMesh>().text);
+            }
+        }
+
+        // With the bag at its capacity (two pistols in two places), a tap on the low machine shows the box-full
+        // notice, not the draw dialog.
+        [Fact]
+        public void TheMachineOfABagAtItsCapacityShowsTheBoxFullNotice()
+        {
+            using (Boot boot = new Boot())
+            {
+                System.Func<System.Collections.Generic.List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
+                try
+                {
+                    ToMainMenu(boot);
+                    FillBag(boot, 2);
+                    TapTab(2);
+                    Boot.Tap(GameObject.FindWithTag("MachinePageManager").transform.Find("LowMachine").gameObject);
+                    Boot.Frames(3);
+                    Assert.Null(GameObject.FindWithTag("MachineDialog"));
+                    Assert.NotNull(GameObject.FindWithTag("EquipmentBoxFullDialog"));
+                    Assert.Empty(errors());
+                }
+                finally
+                {
+                    Application.RegisterLogCallback(null);
+                }
             }
         }
     }
