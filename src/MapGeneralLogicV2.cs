@@ -1026,8 +1026,8 @@ namespace QuavaVan
 				// The small z offset keeps the copy from sitting at exactly the same depth as the
 				// icon it covers.
 				transform.localPosition = new Vector3(0f, 0f, 0.001f);
-				// The grey copy always shows cell 0 of the sheet, whatever the icon's own cell is.
-				transform.GetComponent<MeshFilter>().mesh.uv = MapGeneralLogicDataV2.apsj(0, width, height);
+				// The grey copy shows the same cell of the sheet as the icon it covers.
+				transform.GetComponent<MeshFilter>().mesh.uv = MapGeneralLogicDataV2.apsj(iconIndex, width, height);
 				transform.renderer.material.shader = Shader.Find("lanraRa/Both Side Vertex Lit UI With Color Effect");
 				transform.renderer.material.SetColor("_Color", new Color(1f, 1f, 1f, 230f / 255f));
 				transform.renderer.material.SetColor("_Emission", new Color(100f / 255f, 100f / 255f, 100f / 255f, 1f));
