@@ -91,10 +91,12 @@ namespace QuavaVan
             if (LanraRaGameDataV2.acqd().acqd("Last_Notify_Bind_Time"))
             {
                 var now = DateTime.Now;
-                // The time is stored with DateTime.ToString and parsed back with DateTime.Parse,
-                // so both use the current culture; a change of device locale between save and read
-                // can make the parse throw.
-                var lastTime = DateTime.Parse(LanraRaGameDataV2.acqd().arer("Last_Notify_Bind_Time"));
+                // The time is stored with DateTime.ToString and parsed back with DateTime.TryParse,
+                // so both use the current culture; a time that a change of device locale between
+                // save and read makes unreadable counts as none stored.
+                DateTime lastTime;
+                if (!DateTime.TryParse(LanraRaGameDataV2.acqd().arer("Last_Notify_Bind_Time"), out lastTime))
+                    return true;
                 return (now - lastTime).TotalSeconds > NOTIFY_BINDING_DURATION;
             }
             return true;

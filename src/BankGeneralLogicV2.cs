@@ -116,7 +116,10 @@ namespace QuavaVan
 
         public static void SetLastSalePromotionShowDay(bool isShow)
         {
-            System.DateTime lastShowTime = DateTime.Parse(LanraRaGameDataV2.GetInstance().GetString("Last_Show_Sale_Promotion_Time"));
+            // A time that a change of device locale since it was saved makes unreadable reads as
+            // DateTime.MinValue, the value first saved.
+            System.DateTime lastShowTime;
+            DateTime.TryParse(LanraRaGameDataV2.GetInstance().GetString("Last_Show_Sale_Promotion_Time"), out lastShowTime);
             sm_isCompleteLoadDataCache = (lastShowTime.Day == DateTime.Now.Day) ? false : isShow;
         }
 

@@ -67,9 +67,12 @@ namespace QuavaVan
             }
             else
             {
-                // DateTime.Parse reads back the string written by ToString on this device; a
-                // culture change between save and load can make this throw.
-                mLastPlayTime = DateTime.Parse(LanraRaGameDataV2.GetInstance().getString("MiniGameLastPlayedTime"));
+                // DateTime.TryParse reads back the string written by ToString on this device; if a
+                // culture change between save and load makes it unreadable, 1970 is used instead.
+                if (!DateTime.TryParse(LanraRaGameDataV2.GetInstance().getString("MiniGameLastPlayedTime"), out mLastPlayTime))
+                {
+                    mLastPlayTime = new DateTime(0x7b2, 1, 1);
+                }
             }
 
             if (!LanraRaGameDataV2.GetInstance().hasKey("MiniGameInProgressIx"))

@@ -961,11 +961,13 @@ namespace QuavaVan
 
         /// <summary>
         /// Parsing uses the current culture, matching how DateTime.ToString() wrote the value. A
-        /// change of device culture in between can make this throw.
+        /// time that a change of device culture in between makes unreadable reads as now, the
+        /// value first saved.
         /// </summary>
         public static DateTime aqpc()
         {
-            return DateTime.Parse(LanraRaGameDataV2.acqd().arer("Last_Stamina_Time"));
+            DateTime lastTime;
+            return DateTime.TryParse(LanraRaGameDataV2.acqd().arer("Last_Stamina_Time"), out lastTime) ? lastTime : DateTime.Now;
         }
 
         public static float aqpn()
