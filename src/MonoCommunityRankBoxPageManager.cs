@@ -336,7 +336,9 @@ namespace QuavaVan
             this.menuScroller.Clear();
             if (GameObject.Find("FinishCommunityNumContent"))
             {
-                UnityEngine.Object.Destroy(GameObject.Find("FinishCommunityNumContent"));
+                GameObject finishNumContent = GameObject.Find("FinishCommunityNumContent");
+                finishNumContent.SetActive(false);
+                UnityEngine.Object.Destroy(finishNumContent);
             }
         }
 
