@@ -23,7 +23,7 @@ namespace QuavaVan
 			{
 				// Copies the z rotation into the particles every frame so they turn with the
 				// finger.
-				fingerEffect.particleSystem.startRotation = fingerEffect.eulerAngles.z;
+				fingerEffect.particleSystem.startRotation = fingerEffect.eulerAngles.z * Mathf.Deg2Rad;
 			}
 		}
 	}
