@@ -1564,6 +1564,9 @@ namespace QuavaVan
                         Instantiate(AssetBundleManager.GetInstance().LoadResAtPath("MenusV2/Other/OtherTopBtnManager")).name = "OtherTopBtnManager";
                     }
                     break;
+                case SELECT_EQUIP_TO_BREAK_DOWN:
+                    // The market page stays open beneath this page, so closing this page returns to it.
+                    break;
                 default:
                     throw new MoleExceptions.InvalidStateException();
             }

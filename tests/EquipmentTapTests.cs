@@ -180,5 +180,31 @@ namespace QuavaVan.Tests
                 Assert.Single(boot.Server.Received, type => type == 207);
             }
         }
+
+        // The market's break down tab: its back closes the list and the market and brings back the
+        // equipment bar, with no exception or error logged.
+        [Fact]
+        public void TheBreakDownTabsBackClosesTheMarket()
+        {
+            using (Boot boot = new Boot())
+            {
+                boot.Server.SetReply(220, Boot.Body(w => { w.WriteByte((byte)StoreType.OUTSOURCE); w.WriteShort(0); })); // the market's goods: none
+                PageJobTests.ToMainMenu(boot);
+                PageJobTests.FillBag(boot);
+                System.Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
+                PageJobTests.TapTab(1);
+                Boot.Tap(GameObject.FindWithTag("EquipmentTopButtonScroller").transform.Find("Store/ButtonUp").gameObject);
+                Assert.True(Boot.Until(() => GameObject.Find("MarketPageManager") != null && boot.Server.Received.Contains(219)));
+                Boot.Frames(5);
+                Boot.Tap(GameObject.Find("EquipFilterTabManager(Clone)").transform.Find("Filter3/TabUp").gameObject);
+                Assert.True(Boot.Until(() => TapLayoutTests.ItemFrames().Length == 2));
+                Boot.Frames(10);
+                Boot.Tap(GameObject.Find("BackButton(Clone)"));
+                Assert.True(Boot.Until(() => GameObject.Find("MarketPageManager") == null && GameObject.Find("EquipmentTopBtnManager") != null));
+                Assert.Null(GameObject.Find("EquipmentBoxPageManager"));
+                Assert.Empty(errors());
+                EquipmentReplyTests.ForgetSavedBag();
+            }
+        }
     }
 }
