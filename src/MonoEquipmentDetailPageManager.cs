@@ -370,12 +370,13 @@ namespace QuavaVan
 
             // Type 6 shows only the emblem icon and its name. No level panel, skills, figure or
             // switch button is built for it. CreateFunctionButton looks for a child named
-            // "Figure", which only the other branch creates.
+            // "Figure", so the emblem icon takes that name.
             if (equipBase.yql() == 6)
             {
                 GameObject emblemIcon = Instantiate(AssetBundleManager.abl().apbh("MenusV2/Equipment/EmblemIcon")) as GameObject;
                 emblemIcon.transform.position = new Vector3(-245f, -50f, 150f);
                 emblemIcon.transform.parent = this.transform;
+                emblemIcon.name = "Figure";
 
                 Material badgeMaterial = AssetBundleManager.abl().apbh("MenusV2/VIP/VIPFrameBadge") as Material;
                 int textureWidth = badgeMaterial.mainTexture.width;
@@ -1051,6 +1052,12 @@ namespace QuavaVan
         /// </summary>
         public void BackCallBack()
         {
+            if (this.currentScanior == FROM_BREAK_DOWN_LIST
+                && (RequestStatusManager.vkt(34) || RequestStatusManager.vkt(35)))
+            {
+                return;
+            }
+
             Destroy();
 
             // Pets and pet chips go back to box page type 10 rather than type 1 when returning to
