@@ -423,7 +423,7 @@ namespace QuavaVan
             CancelHighLightEquipFrame();
             for (int i = 0; i < m_Equipments.Length; i++)
             {
-                m_Equipments[i].Dispose();
+                if (m_Equipments[i] != null) m_Equipments[i].Dispose();
             }
             m_Title.ajbw();
             m_Info.Dispose();
@@ -862,6 +862,7 @@ namespace QuavaVan
                     EquipmentMetaBase food = EquipmentGeneralLogic.getBaseEquipmentFromUID(id);
                     if (food == null) continue;
                     PetFeedDataItem item = PetFeedGeneralLogicData.GetPetFeedData(food.GetMID(), m_CurPoweredUpEquipment.GetMID());
+                    if (item == null) continue;
                     result += item.GetCost();
                 }
             }
