@@ -505,9 +505,9 @@ namespace QuavaVan
                     }
                 case EquipTypeV2.ET_PET:
                     {
-                        // Row 0 is the fixed header, so only rows 1 and 2 are rewritten, with
-                        // GetValue(1) and GetValue(2). Row 3 keeps its Init text.
-                        for (int i = 1; i < 3; i++)
+                        // Row 0 is the fixed header, so only rows 1 to 3 are rewritten, with
+                        // GetValue(1) to GetValue(3).
+                        for (int i = 1; i < 4; i++)
                         {
                             CommonMenuUIData.SetupText(this.m_upperPanel.GetItem(i), MonoEquipmentPowerUpResultPageManager.m_sourceEquip.GetValue(i), CommonMenuUIData.LightTextBgColor, true);
                         }
