@@ -245,7 +245,9 @@ namespace QuavaVan
                 this.rareTextAni.Find("Inner/P003").localScale = Vector3.zero;
                 this.rareTextAni.Find("Inner/P004").localScale = Vector3.zero;
                 this.rareTextAni.Find("Inner/P005").localScale = Vector3.zero;
-                this.rareTextAni.Find("Inner/P00" + rare).localScale = Vector3.one;
+                Transform rareCaption = this.rareTextAni.Find("Inner/P00" + rare);
+                if (rareCaption != null)
+                    rareCaption.localScale = Vector3.one;
                 // The caption sits slightly in front of the figure in Z so it draws over it.
                 this.rareTextAni.position = new Vector3(0, -150, this.figureParticle.position.z - 0.01f);
                 this.rareTextAni.transform.parent = transform;
