@@ -478,8 +478,8 @@ namespace QuavaVan
         }
 
         /// <summary>
-        /// Deep sea leaves _totalAwardCount at 0, does not set reward callbacks, and keeps the
-        /// three-button count from Awake.
+        /// Deep sea shows two reward tabs, sets the reward and first two button callbacks, and
+        /// keeps the three-button count from Awake.
         /// </summary>
         public void LoadDeepSeaParam()
         {
@@ -507,6 +507,11 @@ namespace QuavaVan
                 this._labelRankText = LocalizationGeneralLogicData.GetLocalizationDescription(14357) + ":" + DeepSeaGeneralLogic.DeepSeaRank;
                 this._labelLeftTimeText = LocalizationGeneralLogicData.GetLocalizationDescription(19977);
             }
+            this._totalAwardCount = 2;
+            this._reward1Callback = new Action(this.OnTabReward1Clicked);
+            this._reward2Callback = new Action(this.OnTabReward2Clicked);
+            this._buttonFunction1 = new Action(this.OnButtonReward1Clicked);
+            this._buttonFunction2 = new Action(this.OnButtonReward2Clicked);
         }
 
         private void OnButtonReward1Clicked()
