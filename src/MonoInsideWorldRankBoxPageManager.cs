@@ -182,7 +182,10 @@ namespace QuavaVan
         /// </summary>
         public void ShowRankList(int page,int worldLineID,List<RankPlayerItem> rankPlayerItems)
         {
-            scrollPositions[curRankWorldLineID] = scroller.GetScrollingPosition();
+            if (rankPlayerFrames.Count > 0)
+            {
+                scrollPositions[curRankWorldLineID] = scroller.GetScrollingPosition();
+            }
             for (int i = 0; i < rankPlayerFrames.Count; i++)
             {
                 rankPlayerFrames[i].Destroy();
