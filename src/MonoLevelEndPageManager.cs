@@ -687,9 +687,8 @@ namespace QuavaVan
                     base.transform.Find("LvUpText").localScale = Vector3.one * num7;
                 }
             }
-            // No zero guard here, unlike the pet bar and Start. A zero requirement makes this
-            // ratio non-finite.
-            float num8 = (float)num6 / (float)num2;
+            // A zero requirement draws the bar as full, as in the pet bar and Start.
+            float num8 = (num2 == 0) ? 1f : ((float)num6 / (float)num2);
             TransformExtension.SetRightPosX(base.transform.Find("EXPProgressBar/InnerRight"), this.progress_bar_left_pos + (this.progress_bar_right_pos - this.progress_bar_left_pos) * num8);
             TransformExtension.SetScaleX(base.transform.Find("EXPProgressBar/InnerMiddle"), this.progress_bar_middle_scale * num8);
         }
