@@ -185,6 +185,7 @@ namespace QuavaVan
             // Button3 is rescaled to one because an earlier read mode (see ReplyCallBack) may have
             // hidden it.
             base.transform.Find("Button3").localScale = Vector3.one;
+            base.transform.Find("NumberText").localScale = Vector3.one;
             this._mainButton = new GeneralLongFunctionButton(base.transform.Find("Button3"), new Action(this.SendCallBack));
             CommonMenuUIData.jkq(base.transform.Find("Button3/ButtonText"), 10103, CommonMenuUIData.jjr, true, new object[0]);
         }
