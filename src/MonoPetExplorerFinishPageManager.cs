@@ -525,9 +525,8 @@ namespace QuavaVan
 			if (base.transform.Find("PointText").localScale == Vector3.zero && this.finishTextTime <= 0f && this.stampIndex == 2)
 			{
 				int scorePoint = this.award.ScorePoint;
-				// The point row is shown only while fewer than two rows have used a slot in
-				// awardComeInternal.
-				if ((scorePoint > 0) && coinAwardCount < 2)
+				// The point row is shown only while a slot in awardComeInternal is still free.
+				if ((scorePoint > 0) && coinAwardCount < this.awardComeInternal.Length)
 				{
 					if (this.textNumIncrement != null)
 					{
