@@ -402,11 +402,11 @@ namespace QuavaVan
                 transform.Find("SocietyText").localScale = Vector3.zero;
             }
 
-            // Shown only when the numerical ID is non-empty. The label text appends GetUserID.
+            // Shown only when the numerical ID is non-empty. The label text appends GetNumericalID.
             if (!string.IsNullOrEmpty(friend.GetNumericalID()))
             {
                 CommonMenuUIData.FormatDialogText(transform.Find("NumericalIDText"),
-                    LocalizationGeneralLogicData.GetTextWithID(USER_NUMERICALID_TEXT_ID) + friend.GetUserID(),
+                    LocalizationGeneralLogicData.GetTextWithID(USER_NUMERICALID_TEXT_ID) + friend.GetNumericalID(),
                     CommonMenuUIData.COMMON_TEXT_MESH_WIDTH_LONG, false);
 
                 // Anchored to the bottom-right corner of the standard screen, inset by
