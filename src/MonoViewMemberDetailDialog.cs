@@ -98,10 +98,10 @@ namespace QuavaVan
             {
                 MemberItem self = CommunityGeneralLogic.yma(PlayerGeneralLogicV2.aqoz());
                 // If the viewer's own member record can't be found, Init stops before creating any
-                // button. Update then has nothing to tick, so the dialog stays on screen with no
-                // working controls.
+                // button and closes the dialog through Destroy, which also resets GeneralFG.
                 if (self == null)
                 {
+                    this.Destroy();
                     return;
                 }
                 Int32 selfPosition = self.ykk();
