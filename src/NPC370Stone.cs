@@ -150,9 +150,9 @@ namespace QuavaVan
             }
             else if (m_iCurStatus == StateBroken)
             {
-                // Broken advances to Destroyed only after the gauge is full and the break flash
-                // has ended.
-                if (Gauge.IsFull())
+                // Broken advances to Destroyed only after the gauge is full or the time has run
+                // out, and the break flash has ended.
+                if (Gauge.IsFull() || Health <= 0)
                 {
                     if (!StoneFlasher.IsFlashing())
                     {
