@@ -29,8 +29,8 @@ namespace QuavaVan
             Element = attackRatio;
             Damage = attackPercentage;
             Knockback = attackFloatingTime;
-            SlowDuration = attackSpeedDampRatio;
-            SlowAmount = attackSpeedDampTime;
+            SlowDuration = attackSpeedDampTime;
+            SlowAmount = attackSpeedDampRatio;
             IsFinishedFlag = false;
             // 62 s in all. RemainingTime above 60 is the arming phase and below 60 the active
             // phase. The 2 here matches DefaultDuration.
