@@ -163,10 +163,10 @@ namespace QuavaVan
             else
             {
                 this.transform.IncreaseLocalPositionX(m_Velocity_x * Time.deltaTime);
-                this.transform.IncreaseLocalPositionY(m_velocity_z * Time.deltaTime);
+                this.transform.IncreaseLocalPositionY(m_velocity_z * Time.deltaTime * LevelConstants.Z_Y_RATIO);
                 // During flight the depth velocity also drives Y, scaled by Z_Y_RATIO, so the
                 // pellet keeps its place on the projected ground.
-                this.transform.IncreaseLocalPositionZ(m_velocity_z * Time.deltaTime * LevelConstants.Z_Y_RATIO);
+                this.transform.IncreaseLocalPositionZ(m_velocity_z * Time.deltaTime);
 
                 // The shot sound plays once, on the first frame of the straight flight.
                 if (this.m_isHitSoundPlayed == false)
