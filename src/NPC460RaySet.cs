@@ -456,6 +456,17 @@ namespace QuavaVan
 			}
 			else
 			{
+				if (this.prism != null)
+				{
+					this.prism.Remove();
+					this.prism = null;
+				}
+				for (int i = 0; i < this.mirrors.Count; i++)
+				{
+					this.mirrors[i].Remove();
+				}
+				this.mirrors.Clear();
+				this.EndTurn();
 				for (int i = 0; i < this.rayLines.Count; i++)
 				{
 					this.rayLines[i].Remove();
