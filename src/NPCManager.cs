@@ -227,9 +227,9 @@ public class NPCManager {
             }
             
             // && binds tighter than ||, so this reads: needs removal without external trigger, or
-            // (not in battle and not in guide). When it holds, its range test overrides the result
-            // of the check above.
-            if (_listLivingNPCs[i].IsNeedToRemoveNoExternalTrigger() || !_listLivingNPCs[i].IsInBattle() && !_listLivingNPCs[i].IsInGuide()) {      //不触发外力无条件去除NPC的情况是：非战斗，或者没有向导
+            // (not in battle and not in guide). It applies only to NPCs outside the family checked
+            // above.
+            else if (_listLivingNPCs[i].IsNeedToRemoveNoExternalTrigger() || !_listLivingNPCs[i].IsInBattle() && !_listLivingNPCs[i].IsInGuide()) {      //不触发外力无条件去除NPC的情况是：非战斗，或者没有向导
                 
                 if (_listLivingNPCs[i].GetPosition().x >= levelLeftBound && _listLivingNPCs[i].GetPosition().x <= levelRightBound) {
 
@@ -300,9 +300,9 @@ public class NPCManager {
         }
 
         // Both edges close in by speed * deltaTime each frame. For example, min 0, max 1000, speed
-        // 100 at dt 0.02 gives 2 and 998. Once the edges meet or cross before the player leaves
+        // 100 at dt 0.02 gives 2 and 998. If the edges have crossed before the player leaves
         // the window, this throws.
-        if (_cameraMinPos < _cameraMaxPos) {
+        if (_cameraMinPos <= _cameraMaxPos) {
             _cameraMinPos        += _cameraMaxSpeed * UnityEngine.Time.deltaTime;
             _cameraMaxPos        -= _cameraMaxSpeed * UnityEngine.Time.deltaTime;
         } else {        //误差导致没有检测到移动终止
@@ -407,7 +407,7 @@ public class NPCManager {
             // frame give: now, now + 0.2s, now + 0.3s.
             if ((_nextCreateDelay += SINGLE_CREATE_DELAY) > SINGLE_CREATE_DELAY) {     // delta time type comparassion
 
-                ToCreateNPCMeta     toCreate       = new ToCreateNPCMeta(Time.time + _nextCreateDelay, npcId, xPos, yPos, isFacingLeft, _GenNPCId(), toKillSelectors, toKillParams, predifinedSkills, customNPCPosX, customNPCPosY, enableCustomBuff, extraSetting);
+                ToCreateNPCMeta     toCreate       = new ToCreateNPCMeta(Time.time + _nextCreateDelay, npcId, xPos, yPos, isFacingLeft, npcIdSetting, toKillSelectors, toKillParams, predifinedSkills, customNPCPosX, customNPCPosY, enableCustomBuff, extraSetting);
 
                 _lisToGreateNPCMeta.Add(toCreate);
                 _needToSortToCreateNPCList      = true;

@@ -31,5 +31,35 @@ namespace QuavaVan.Tests
                 Assert.All(enemies, npc => Assert.IsType<NPC_01>(npc));
             }
         }
+
+        // Three enemies asked for in one frame, as a wave asks: the first comes at once, the others are queued 0.1 s
+        // apart. A slow frame (a third of a second) brings both queued ones due together; each still comes under
+        // the id its caller was given, so a lookup by that id finds it.
+        [Fact]
+        public void EnemiesQueuedTogetherComeUnderTheIdsTheirCallerWasGiven()
+        {
+            using (Boot boot = new Boot())
+            {
+                System.Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
+                try
+                {
+                    LevelManagerV2 level = LevelReplyTests.EnterStageOne(boot);
+                    Assert.True(Boot.Until(() => level.IsBattleStart()));
+                    NPCManager npcs = level.arnm();
+                    Vector3 at = level.arnl().arrm().GetPosition();
+                    int[] ids = new int[3];
+                    for (int i = 0; i < ids.Length; i++)
+                        ids[i] = npcs.ahex(805306624, (int)at.x + 300, (int)at.z, true, null, null, 0);
+                    Program.Frame(0.35f);
+                    Assert.True(Boot.Until(() => npcs.GetToCreateNPCCount() == 0));
+                    Assert.All(ids, id => Assert.NotNull(npcs.ahex(id)));
+                    Assert.Empty(errors());
+                }
+                finally
+                {
+                    Application.RegisterLogCallback(null);
+                }
+            }
+        }
     }
 }
