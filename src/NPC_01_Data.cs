@@ -68,7 +68,7 @@ namespace QuavaVan
 			0.0f,
 			ALERTNESS
 		};
-		public static readonly int[] ALERT_WALK_CurveFrame = new int[1];
+		public static readonly int[] ALERT_WALK_CurveFrame = new int[] { 0, 1 };
 		/// <summary>
 		/// Sixteen corners make four frames, one for each entry in ALERT_EXIT_Curve_ANIM and
 		/// ALERT_EXIT_CurveFrame.
