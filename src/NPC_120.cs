@@ -37,15 +37,14 @@ namespace QuavaVan
         private int prevRenderLayer;
         protected float resetTimer;
         /// <summary>
-        /// skillInterval and skillCoolDownTime are static, so every instance shares them. Each
-        /// constructor call writes them, and the last writer wins, including the unique-only value
-        /// set below.
+        /// skillInterval is per instance, so the unique-only value set below affects only that
+        /// instance. skillCoolDownTime is static and shared; each constructor call writes it.
         /// </summary>
-        protected static float skillInterval;
+        protected float skillInterval;
         protected float skillTimer;
         protected static float skillCoolDownTime;
-        // The shared values above under the names NPC_250 uses.
-        protected static float qva { get { return skillInterval; } set { skillInterval = value; } }
+        // The values above under the names NPC_250 uses.
+        protected float qva { get { return skillInterval; } set { skillInterval = value; } }
         protected static float qvc { get { return skillCoolDownTime; } set { skillCoolDownTime = value; } }
         protected float skillExplodeTimer;
         protected float mulAtk;

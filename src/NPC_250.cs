@@ -45,7 +45,7 @@ namespace QuavaVan
             obh = 866f;
             obm = NPC_250_Data.apdz(stageID);
             odn = NPC_250_Data.dil(stageID);
-            NPC_120.qva = 5f;
+            this.qva = 5f;
             NPC_120.qvc = 1.66667f;
             qve = NPC_250_Data.die(stageID);
             qvf = NPC_250_Data.dif(stageID);
@@ -75,7 +75,7 @@ namespace QuavaVan
             {
                 // The special variant keeps its iwq value but never lets it fall below odo[4] + 1,
                 // which is 3 here; odo must be assigned first for this to read slot 4.
-                NPC_120.qva = UniqueNPCData.iwq[ofb] > odo[4] + 1 ? UniqueNPCData.iwq[ofb] : odo[4] + 1;
+                this.qva = UniqueNPCData.iwq[ofb] > odo[4] + 1 ? UniqueNPCData.iwq[ofb] : odo[4] + 1;
             }
 
             this.__naf6e7a8f6997348343d9e0e7(_born);
