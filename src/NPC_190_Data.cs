@@ -42,7 +42,7 @@ namespace QuavaVan
         /// </summary>
         public static readonly Vector2[] GUARD_UV_RECTS = new Vector2[] { new Vector2(0.34570312f, 0.3359375f), new Vector2(0.68359375f, 0.3359375f), new Vector2(0.34570312f, 0.6640625f), new Vector2(0.68359375f, 0.6640625f) };
         public static readonly float[] HIT_ANIMATE = new float[] { 0f, 0.1f };
-        public static readonly int[] HIT_ANIMATE_FRAMECOUNT = new int[] { 0 };
+        public static readonly int[] HIT_ANIMATE_FRAMECOUNT = new int[] { 0, 1 };
         /// <summary>
         /// There are two hit frames. The second frame is also used as idle frames two and four.
         /// </summary>
