@@ -73,11 +73,11 @@ namespace QuavaVan
             this.skillAnim = "NPC_120Act";
 
             float dieMotionVariation = UnityEngine.Random.value;
-            // Roll the death animation: below 0.1 gives Die3 (10%), below 0.55 gives Die_2 (45%),
+            // Roll the death animation: below 0.1 gives Die_3 (10%), below 0.55 gives Die_2 (45%),
             // and otherwise Die_1 (45%). This can be overridden to Die_2 in UpdateState when dying
             // is active-changed.
             if (dieMotionVariation < 0.1f)
-                this.dieAnimName = "NPC_120Die3";
+                this.dieAnimName = "NPC_120Die_3";
             else if (dieMotionVariation < 0.55)
                 this.dieAnimName = "NPC_120Die_2";
             else

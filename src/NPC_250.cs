@@ -23,7 +23,7 @@ namespace QuavaVan
             float type1 = UnityEngine.Random.value;
             if (type1 < 0.1f)
             {
-                quw = "NPC_120Die3";
+                quw = "NPC_120Die_3";
             }
             else if (type1 < 0.55f)
             {
