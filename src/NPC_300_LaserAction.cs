@@ -51,11 +51,11 @@ namespace QuavaVan
 
 		public void olw()
 		{
-			// Sets hitTimer to 0, but hitCount is also cleared, so ticks would resume. This only
+			// Sets hitTimer to 0 and hitCount to its limit, so no further ticks fire. This only
 			// holds while no start call follows.
 			this.laserDelay = 0f;
 			this.hitTimer = 0f;
-			this.hitCount = 0;
+			this.hitCount = 10;
 		}
 	}
 }
