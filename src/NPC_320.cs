@@ -605,9 +605,9 @@ namespace QuavaVan{
                     light_effect_game_object.renderer.material.SetColor("_Color", new Color(1, 1, 1, 0));
                 }
 
-                // If the head joint is absent, light_effect_game_object stays null and this
-                // constructor dereferences it.
-                if(highlightFlasher == null)
+                // If the head joint is absent, light_effect_game_object stays null and the
+                // flasher is not created.
+                if(highlightFlasher == null && light_effect_game_object)
                     highlightFlasher = new Flasher(light_effect_game_object.renderer, new Color(1, 1, 1, 1), highlightFlasherPara[0], highlightFlasherPara[1], highlightFlasherPara[2], 2, new Color(1, 1, 1, 0), highlightFlasherPara[3], true);
             }
 

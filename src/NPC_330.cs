@@ -63,8 +63,8 @@ namespace QuavaVan
             if (this.ring0 == null)
             {
                 Transform var = this.rootTransform.Find("BodyRoot/UpBody/Head/Front_Hair/Front_Hair_J");
-                // If the hair bone is absent, ring0 stays null and the Flasher below receives the
-                // renderer of a null object.
+                // If the hair bone is absent, ring0 stays null and the Flasher below is not
+                // created.
                 if (var != null)
                 {
                     this.ring0 = UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().var_3ef("Effect/Particle/NPCLightEffect")) as GameObject;
@@ -78,7 +78,7 @@ namespace QuavaVan
                     // Starts fully transparent so nothing shows until the flasher raises alpha.
                     this.ring0.renderer.material.SetColor("_Color", new Color(1f, 1f, 1f, 0f));
                 }
-                if (this.flasher == null)
+                if (this.flasher == null && this.ring0 != null)
                 {
                     this.flasher = new Flasher(this.ring0.renderer, new Color(1f, 1f, 1f, 1f), NPC_320.highlightFlasherPara[0], NPC_320.highlightFlasherPara[1], NPC_320.highlightFlasherPara[2], 2, new Color? (new Color(1f, 1f, 1f, 0f)), NPC_320.highlightFlasherPara[3], true);
                 }
