@@ -824,10 +824,10 @@ namespace QuavaVan
     protected string attack2StateName;
 
     /// <summary>
-    /// These laser fields are static, so each constructor writes them for every instance of this
-    /// class.
+    /// laserDamage and laserInterval are per instance. The other laser fields are static, so each
+    /// constructor writes them for every instance of this class.
     /// </summary>
-    protected static float laserDamage;
+    protected float laserDamage;
 
     protected static float laserThickness;
 
@@ -839,7 +839,7 @@ namespace QuavaVan
 
     public static float laserDepthRange;
 
-    public static float laserInterval;
+    public float laserInterval;
 
     public static float laserDuration;
 

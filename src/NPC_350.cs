@@ -26,12 +26,12 @@ namespace QuavaVan
             odl = 800f;
             odm = NPC_350_Data.efz(nextPlaceID);
             obc = 100;
-            NPC_340.laserDamage = NPC_350_Data.efw(nextPlaceID);
+            laserDamage = NPC_350_Data.efw(nextPlaceID);
             NPC_340.laserThickness = 40f;
             NPC_340.laserLength = 1100f;
             NPC_340.laserForce = 50f;
             NPC_340.laserDepthRange = 20f;
-            NPC_340.laserInterval = 3f;
+            laserInterval = 3f;
             NPC_340.laserDuration = 2f;
             odn = NPC_350_Data.ega(nextPlaceID);
             laserHitTimer = 0f;
@@ -47,8 +47,8 @@ namespace QuavaVan
             if (Has23())
             {
                 shieldLifeRate = UniqueNPCData.iyd(ofb);
-                NPC_340.laserInterval = UniqueNPCData.iwq[ofb];
-                NPC_340.laserDamage = UniqueNPCData.apgv(ofb);
+                laserInterval = UniqueNPCData.iwq[ofb];
+                laserDamage = UniqueNPCData.apgv(ofb);
             }
             // Built after Init and the Has23 override, so the scaled value shieldLifeRate * obs
             // uses the final shieldLifeRate.
