@@ -160,15 +160,18 @@ namespace QuavaVan
         if (this.shieldLife.GetValueRate() <= 0.5f && this.shieldStage == 0)
         {
           this.shieldStage = 1;
-          // This edits sharedMesh, so every renderer using this mesh shows the cracked decoration.
-          // Entries 68 to 71 are replaced by the four UVs in NPC_340_Data.shieldDecorateUVs.
-          Mesh skinMesh = (this.showRoot.transform.Find("NPC_Skin").renderer as SkinnedMeshRenderer).sharedMesh;
+          // This edits a copy of the mesh owned by this renderer, so other renderers sharing the
+          // original keep their look. Entries 68 to 71 are replaced by the four UVs in
+          // NPC_340_Data.shieldDecorateUVs.
+          SkinnedMeshRenderer skinRenderer = this.showRoot.transform.Find("NPC_Skin").renderer as SkinnedMeshRenderer;
+          Mesh skinMesh = UnityEngine.Object.Instantiate(skinRenderer.sharedMesh) as Mesh;
           Vector2[] array = skinMesh.uv;
           for (int i = 0; i < 4; i++)
           {
             array[68 + i] = NPC_340_Data.shieldDecorateUVs[i];
           }
           skinMesh.uv = array;
+          skinRenderer.sharedMesh = skinMesh;
         }
         if (this.glowTimer > 0f)
         {

@@ -106,9 +106,10 @@ namespace QuavaVan
                 if (shieldLife.GetPercentage() <= 0.5f && shieldStage == 0)
                 {
                     shieldStage = 1;
-                    // Writing sharedMesh changes the mesh asset itself, so every renderer sharing
-                    // it shows the new UVs.
-                    Mesh sharedMesh = (oap.transform.Find("NPC_Skin").GetComponent<Renderer>() as SkinnedMeshRenderer).sharedMesh;
+                    // The UVs are written into a copy of the mesh owned by this renderer, so other
+                    // renderers sharing the original asset keep their look.
+                    SkinnedMeshRenderer skinRenderer = oap.transform.Find("NPC_Skin").GetComponent<Renderer>() as SkinnedMeshRenderer;
+                    Mesh sharedMesh = UnityEngine.Object.Instantiate(skinRenderer.sharedMesh) as Mesh;
                     Vector2[] uv = sharedMesh.uv;
                     // Four UVs starting at index 68 are overwritten; the mesh must have at least
                     // 72 UVs, and efu at least 4 entries.
@@ -117,6 +118,7 @@ namespace QuavaVan
                         uv[68 + i] = NPC_350_Data.efu[i];
                     }
                     sharedMesh.uv = uv;
+                    skinRenderer.sharedMesh = sharedMesh;
                 }
                 if (glowTimer > 0f)
                 {
