@@ -426,8 +426,7 @@ namespace QuavaVan
         }
 
         /// <summary>
-        /// The new wind object is assigned only to the local parameter fx, so the caller's field is
-        /// never written.
+        /// The new wind object is assigned to the local parameter fx and stored in _extraSceneWind.
         /// </summary>
         private void InstantiateFX(SceneWindObject fx, string obj, float sortLayer, string parentPath, Vector3 offset)
         {
@@ -446,6 +445,7 @@ namespace QuavaVan
                 gameObject8.transform.position = new Vector3(parent.position.x + (!this.IsFacingRight() ? (-offset.x) : offset.x), parent.position.y + offset.y, parent.position.z + offset.z);
             }
             fx = new SceneWindObject(gameObject8);
+            this._extraSceneWind = fx;
             MonoBasicLevel.levelManager.getSceneInteractiveController().PushWindObject(fx);
         }
 
@@ -511,8 +511,8 @@ namespace QuavaVan
 
         public void LoadFireInBody()
         {
-            // This check only passes while _extraSceneWind is null, and InstantiateFX never sets
-            // that field.
+            // This check only passes while _extraSceneWind is null, and InstantiateFX sets that
+            // field.
             if (this._extraSceneWind == null)
             {
                 this.InstantiateFX(this._extraSceneWind, "Effect/PureParticle/NPC_370BossHandFireLand_Small", 10f, "BodyRoot/FrontBeforeFoot", new Vector3(0f, 0f, 0f));
