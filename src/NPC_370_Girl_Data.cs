@@ -175,7 +175,11 @@ namespace QuavaVan
 			0.1f
 		};
 
-		public static readonly int[] Indices2 = new int[1];
+		public static readonly int[] Indices2 = new int[]
+		{
+			0,
+			1
+		};
 
 		/// <summary>
 		/// Four frames of four UVs each, which match the four entries of Times3 and Indices3 by
