@@ -651,6 +651,7 @@ public class NPC_390: BaseNPCG, IWeaponAbuser {
         burstCooldownTimer = NPC_390_Data.fbs();
         burstDelay = 0;
         burstRemaining = 0;
+        burstRunning = false;
         // totalPressure has just been set to 0, and Log(0) is negative infinity, so the clamp
         // gives 0 and the timer starts at the full fbr() value.
         commonCooldownTimer = NPC_390_Data.fbr() * (1f - Mathf.Clamp(Mathf.Log(totalPressure) / Mathf.Log(100f),0f,0.5f));
