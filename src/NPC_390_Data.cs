@@ -190,7 +190,10 @@ namespace QuavaVan
             0.1f
         };
 
-        public static readonly int[] State1Frames = new int[1];
+        public static readonly int[] State1Frames = {
+            0,
+            1
+        };
 
         /// <summary>
         /// Four frames, sixteen corners, lining up with the four entries in State2Times and
