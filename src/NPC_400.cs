@@ -262,12 +262,12 @@ namespace QuavaVan
             }
             // Layer 1 is weighted fully only while running and is zero in every other state.
             animator.SetLayerWeight(1, currentState != Animator.StringToHash("BaseLayer.NPC_400Run") ? ((float)0) : ((float)1));
-            // Outside Run and Sprint, an Action_Status boss plays at speed 999 so the current clip
+            // Outside Run, Sprint and Die, an Action_Status boss plays at speed 999 so the current clip
             // finishes almost at once. Unless the boss is in Back_Status, the animator is then
             // sent back to 4 (a moveSpeed of 500) or 1 (any other speed).
             if (currentState != Animator.StringToHash("BaseLayer.NPC_400Run") )
             {
-                if (currentState != Animator.StringToHash("BaseLayer.NPC_400Sprint") )
+                if (currentState != Animator.StringToHash("BaseLayer.NPC_400Sprint") && currentState != Animator.StringToHash("BaseLayer.NPC_400Die"))
                 {
                     if (animatorStatus == Action_Status)
                     {
