@@ -436,7 +436,10 @@ namespace QuavaVan
         {
             base.OnChangeAIState(enterBattle, isCollide);
 
-            ResetBattle();
+            if (!enterBattle)
+            {
+                ResetBattle();
+            }
         }
 
         public override void OnAddBuff(int a, float b)
