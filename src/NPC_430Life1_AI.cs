@@ -116,8 +116,7 @@ namespace QuavaVan
             }
             var position = oiv.apiy().__nbd4fc42a21f1f860a1030e6e();
             // num and num2 are signed x and z offsets to the target, not absolute values. The "<
-            // 200" and "< 50" tests therefore also pass whenever the target lies on the negative
-            // side.
+            // 200" and "< 50" tests therefore compare their absolute values.
             var num = position.x - oiv.__nbd4fc42a21f1f860a1030e6e().x;
             var num2 = position.z - oiv.__nbd4fc42a21f1f860a1030e6e().z;
             var num3 = Mathf.Sqrt(num*num + num2*num2);
@@ -141,7 +140,7 @@ namespace QuavaVan
                         return;
                     }
                 }
-                if (num < 200f && num2 < 50f)
+                if (Mathf.Abs(num) < 200f && Mathf.Abs(num2) < 50f)
                 {
                     if (skillMap[4].__ne77b9a9ae9e30b0dbdb6f510())
                     {
