@@ -90,7 +90,7 @@ namespace QuavaVan
                         return;
                     }
                 }
-                if (num < 200f && num2 < 50f)
+                if (Mathf.Abs(num) < 200f && Mathf.Abs(num2) < 50f)
                 {
                     if (skillMap[4].__ne77b9a9ae9e30b0dbdb6f510())
                     {
