@@ -94,7 +94,7 @@ namespace QuavaVan
         /// </summary>
         public static readonly float[] HIT_BOX_DELAY_LIST_2 = new float[] { 0f, 0.1f };
 
-        public static readonly int[] HIT_BOX_IDX_LIST_2 = new int[1];
+        public static readonly int[] HIT_BOX_IDX_LIST_2 = new int[] { 0, 1 };
 
         public static readonly UnityEngine.Vector2[] HIT_BOX_LIST_3 = new UnityEngine.Vector2[]
         {
