@@ -857,12 +857,14 @@ public class NPC_480 : NPC_470
         if (xDir > 0f) {
             Vector3 ls = m_PhantomObj.transform.localScale;
             if (ls.x > 0f) {
-                m_PhantomObj.transform.ChangeScaleZ(- m_PhantomObj.transform.localScale.z);
+                ls.x = -ls.x;
+                m_PhantomObj.transform.localScale = ls;
             }
         } else if (xDir < 0f) {
             Vector3 ls = m_PhantomObj.transform.localScale;
             if (ls.x < 0f) {
-                m_PhantomObj.transform.ChangeScaleZ(m_PhantomObj.transform.localScale.z);
+                ls.x = -ls.x;
+                m_PhantomObj.transform.localScale = ls;
             }
         }
     }
