@@ -97,7 +97,7 @@ namespace QuavaVan
 			0.1f
 		};
 
-		public static readonly int[] DIE_FRAME_ARRAY = new int[1];
+		public static readonly int[] DIE_FRAME_ARRAY = new int[] { 0, 1 };
 
 		/// <summary>
 		/// Four frames, sixteen corners; the second and fourth frames repeat the same cell as the

@@ -96,7 +96,7 @@ namespace QuavaVan
 			0.1f
 		};
 
-		public static readonly int[] DIE_FRAME_ARRAY = new int[1];
+		public static readonly int[] DIE_FRAME_ARRAY = new int[] { 0, 1 };
 
 		/// <summary>
 		/// Four frames; the second and fourth share one cell, the third reuses the first frame of
