@@ -188,7 +188,7 @@ public class NotificationFrame : SimpleRectButtonBase, IVerticalScrollerFrame
     }
 
     public virtual void hideMark() {
-        _frame.transform.Find("BG").localScale = Vector3.zero;
+        _frame.transform.Find("NewMark").localScale = Vector3.zero;
     }
 
     public virtual int getFrameYSize() {
