@@ -112,7 +112,7 @@ namespace QuavaVan
             else if (_petExplorerItem.GetProgressCalPercent() < 1f)
             {
                 _thisObject.transform.Find("ProgressBar").localScale = Vector3.one;
-                TransformExtension.SetPosX(_thisObject.transform.Find("ProgressBar/InnerRight"), INNER_LEFT_ORI_X + (INNER_RIGHT_ORI_X - INNER_LEFT_ORI_X) * _petExplorerItem.GetProgressCalPercent());
+                TransformExtension.SetLocalPosX(_thisObject.transform.Find("ProgressBar/InnerRight"), INNER_LEFT_ORI_X + (INNER_RIGHT_ORI_X - INNER_LEFT_ORI_X) * _petExplorerItem.GetProgressCalPercent());
                 TransformExtension.SetSidePropScaleX(_thisObject.transform.Find("ProgressBar/InnerMiddle"), INNER_MIDDLE_ORI_X * _petExplorerItem.GetProgressCalPercent());
                 _thisObject.transform.Find("FinishedText").localScale = Vector3.zero;
                 if (_globalFlasher != null)
