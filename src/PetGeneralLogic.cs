@@ -424,11 +424,11 @@ namespace QuavaVan
 		}
 
 		/// <summary>
-		/// A non-zero role id that is not a pet makes CurrentPet null, and this dereferences it.
+		/// A non-zero role id that is not a pet makes CurrentPet null, and 0 is returned then.
 		/// </summary>
 		public static int GetPetSkill0()
 		{
-			if (_curRoleId != 0)
+			if (_curRoleId != 0 && CurrentPet != null)
 			{
 				return CurrentPet.Skill0;
 			}
@@ -438,7 +438,7 @@ namespace QuavaVan
 
 		public static int GetPetConcentration()
 		{
-			if (_curRoleId != 0)
+			if (_curRoleId != 0 && CurrentPet != null)
 			{
 				return CurrentPet.Concentration;
 			}

@@ -116,5 +116,45 @@ namespace QuavaVan.Tests
                 EquipmentReplyTests.ForgetSavedBag();
             }
         }
+
+        // The pet in battle (7001, as the server's pet change reply 212 names it) is gone from a later full pet bag sync
+        // (210: it evolved into 7002): stage 1, entered from the map, starts without it, its pet skill read as none.
+        [Fact]
+        public void APetInBattleGoneFromThePetBagLeavesTheLevelToStartWithoutIt()
+        {
+            using Boot boot = new Boot();
+            boot.Server.SetReply(65, Boot.Body(w => LevelReplyTests.Stage(w, 1, 0)));
+            boot.ToMainMenu();
+            LevelReplyTests.SyncTheBagAndAFriend(boot);
+            System.Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
+            void SyncPet(short pet)
+            {
+                boot.Server.Push(210, Boot.Body(w =>
+                {
+                    w.WriteByte((byte)PetPackSyncType.Full); w.WriteShort(1);
+                    w.WriteShort(pet); w.WriteShort(1); w.WriteInt(0); w.WriteShort(100); w.WriteShort(0); w.WriteInt(0); w.WriteShort(0);
+                    w.WriteShort(0);
+                }));
+                Assert.True(Boot.Until(() => PetMeta.GetPetMeta(pet) != null));
+            }
+            try
+            {
+                SyncPet(7001);
+                boot.Server.Push(212, Boot.Body(w => { w.WriteByte(0); w.WriteInt(7001); }));
+                Assert.True(Boot.Until(() => PetGeneralLogic.GetPetRoleId() == 7001));
+                SyncPet(7002);
+                Assert.Null(PetGeneralLogic.GetPetInBattleMeta());
+                LevelManagerV2 level = LevelReplyTests.PlayLevelFromTheMap(1);
+                Assert.True(Boot.Until(() => level.IsBattleStart()));
+                Assert.Empty(errors());
+            }
+            finally
+            {
+                Application.RegisterLogCallback(null);
+                boot.Server.Push(212, Boot.Body(w => { w.WriteByte(0); w.WriteInt(0); }));
+                Boot.Until(() => PetGeneralLogic.GetPetRoleId() == 0);
+                EquipmentReplyTests.ForgetSavedBag();
+            }
+        }
     }
 }
