@@ -563,7 +563,7 @@ namespace QuavaVan
                 bool flag2 = ((base5 != null) && (base5.yql() == 1)) || (weapons2[j] == 0);
                 base5 = EquipmentGeneralLogic.aqbo(weapons3[j]);
                 bool flag3 = ((base5 != null) && (base5.yql() == 1)) || (weapons3[j] == 0);
-                if ((flag || flag2) || flag3)
+                if (((flag && (weapons1[j] != 0)) || (flag2 && (weapons2[j] != 0))) || (flag3 && (weapons3[j] != 0)))
                 {
                     // At least one weapon UID is nonzero, so keep the valid ones and empty the
                     // invalid ones. If everything is empty, or nothing is valid, the suit falls

@@ -128,5 +128,32 @@ namespace QuavaVan.Tests
                 ForgetSavedBag();
             }
         }
+
+        // The equipped items' sync (69: costume, weapons 1 to 3, passives, role) first names both pistols, then only a
+        // weapon the bag does not hold (999): the suit takes the bag's pistol instead of going without a weapon.
+        [Fact]
+        public void AnEquippedWeaponTheBagDoesNotHoldGivesWayToTheBagsPistol()
+        {
+            using (Boot boot = new Boot())
+            {
+                FillBag(boot);
+                System.Func<System.Collections.Generic.List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
+                try
+                {
+                    foreach (int[] weapons in new[] { new[] { 101, 102 }, new[] { 999, 0 } })
+                    {
+                        boot.Server.Push(69, Boot.Body(w => { w.WriteInt(0); w.WriteInt(weapons[0]); w.WriteInt(weapons[1]); for (int i = 0; i < 5; i++) w.WriteInt(0); }));
+                        Assert.True(Boot.Until(() => PlayerGeneralLogicV2.aqpd()[2] == weapons[1]));
+                    }
+                    Assert.Contains(PlayerGeneralLogicV2.aqpd()[1], new[] { 101, 102 });
+                    Assert.Empty(errors());
+                }
+                finally
+                {
+                    Application.RegisterLogCallback(null);
+                    ForgetSavedBag();
+                }
+            }
+        }
     }
 }
