@@ -179,6 +179,7 @@ namespace QuavaVan
                 {
                     this.shootDuration -= Time.deltaTime;
                 }
+                this.allowShoot = false;
                 if (!MonoBasicLevel.levelManager.arnc())
                 {
                     if (!this.player.appo())

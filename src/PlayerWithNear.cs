@@ -291,6 +291,7 @@ namespace QuavaVan
                 this.attackLockTime -= Time.deltaTime;
             }
 
+            this.attackTriggered = false;
             if (!MonoBasicLevel.levelManager.arnc() && !this.swy.appo())
             {
                 this.UpdateAttack();

@@ -112,6 +112,7 @@ namespace QuavaVan
             // also skipped when arnc or the player's appo is true.
             if (!MonoBasicLevel.levelManager.arpa())
             {
+                this.firedThisFrame = false;
                 if (!MonoBasicLevel.levelManager.arnc() && !this.swy.appo())
                 {
                     this.UpdateFiring();

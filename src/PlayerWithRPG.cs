@@ -221,6 +221,7 @@ namespace QuavaVan
                 recoilTimer -= Time.deltaTime;
             }
 
+            hasFired = false;
             if (!MonoBasicLevel.levelManager.arnc())
             {
                 if (!player.appo())

@@ -184,6 +184,7 @@ namespace QuavaVan
 
             // Fire input is ignored while paused or fire-locked, but animation and firer ticking
             // still run.
+            this.justFired = false;
             if (!MonoBasicLevel.levelManager.arnc() && !this.player.appo()) this.HandleFire();
             this.PlayMotionAnimation();
             this.tge.nm();

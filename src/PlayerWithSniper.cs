@@ -244,6 +244,7 @@ namespace QuavaVan
             // above still run while paused.
             if (MonoBasicLevel.levelManager.IsPaused())
                 return;
+            _hasShot = false;
             if (!MonoBasicLevel.levelManager.arnc())
             {
                 if (!_entity.appo())

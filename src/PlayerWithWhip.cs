@@ -221,6 +221,7 @@ namespace QuavaVan
                 // Update order matters here. The lock timer ticks first, then the attack may
                 // restart the lock, then the state is forced to 1 before the animation reads it,
                 // so the swing frame already shows the locked state.
+                attackTriggered = false;
                 if (!MonoBasicLevel.levelManager.arnc() && !swy.appo())
                 {
                     UpdateAttack();
