@@ -80,8 +80,7 @@ namespace QuavaVan
         }
 
         /// <summary>
-        /// Finishes every entry at once but leaves them in the lists, so a later Update handles
-        /// them again.
+        /// Finishes every entry at once and removes them from the lists.
         /// </summary>
         public void __HandleAllPortEntitys()
         {
@@ -89,6 +88,12 @@ namespace QuavaVan
             {
                 __HandlePortEntity(i);
             }
+            _entityList.Clear();
+            _timeList.Clear();
+            _maxTimeList.Clear();
+            _fromPosList.Clear();
+            _toPosList.Clear();
+            _actionList.Clear();
         }
 
         public void __HandlePortEntity(int index)
