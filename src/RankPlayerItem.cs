@@ -104,12 +104,11 @@ namespace QuavaVan
 
         /// <summary>
         /// Integer percent with truncation, so 250 of 1000 gives 25; a max of 0 gives 0 and avoids
-        /// division by zero. achievementDamage*100 can overflow int once damage passes about 21
-        /// million.
+        /// division by zero. The product is computed in long so large damage does not overflow.
         /// </summary>
         public int GetAchievementDamagePercentage()
         {
-            return m_MaxAchievementDamage != 0 ? m_AchievementDamage * 100 / m_MaxAchievementDamage : 0;
+            return m_MaxAchievementDamage != 0 ? (int)((long)m_AchievementDamage * 100 / m_MaxAchievementDamage) : 0;
         }
 
         /// <summary>
