@@ -20,10 +20,9 @@ namespace QuavaVan
 		private const int Failed = 5;
 
 		/// <summary>
-		/// Reset walks ids 1 to 34 only, so ids 35 and 36 keep their status across
-		/// ForceResetAllRequest even though the arrays hold them.
+		/// Reset walks ids 1 to 36, covering every request id the arrays hold.
 		/// </summary>
-		private const int MaxRequestID = 34;
+		private const int MaxRequestID = 36;
 
 		public const int ACHIEVEMENT_REQUEST_ID = 1;
 
@@ -98,12 +97,11 @@ namespace QuavaVan
 		public const int GET_OLD_PLAYER_RETURN_REQUEST_ID = 36;
 
 		/// <summary>
-		/// Sized 35, so valid indexes are 0 to 34 and index 0 is never used by the request ids. Ids
-		/// 35 and 36 fall outside this array.
+		/// Sized 37, so valid indexes are 0 to 36 and index 0 is never used by the request ids.
 		/// </summary>
-		private static readonly int[] REQUEST_STATUS_LIST = new int[35];
+		private static readonly int[] REQUEST_STATUS_LIST = new int[37];
 
-		private static readonly int[] REQUEST_PARAM_LIST = new int[35];
+		private static readonly int[] REQUEST_PARAM_LIST = new int[37];
 
 		/// <summary>
 		/// Delegates to the forced reset, so the two entry points currently behave the same.
@@ -114,12 +112,11 @@ namespace QuavaVan
 		}
 
 		/// <summary>
-		/// Clears both status and parameter for ids 1 to 34, leaving slot 0 and any id at or above
-		/// 35 untouched.
+		/// Clears both status and parameter for ids 1 to 36, leaving slot 0 untouched.
 		/// </summary>
 		public static void ForceResetAllRequest()
 		{
-			for (int i = 1; i <= 34; i++)
+			for (int i = 1; i <= 36; i++)
 			{
 				RequestStatusManager.REQUEST_STATUS_LIST[i] = 0;
 				RequestStatusManager.REQUEST_PARAM_LIST[i] = 0;
@@ -127,8 +124,7 @@ namespace QuavaVan
 		}
 
 		/// <summary>
-		/// An id at or past the array end counts as ready, so ids 35 and 36 always report ready. A
-		/// negative id throws.
+		/// An id at or past the array end counts as ready. A negative id throws.
 		/// </summary>
 		public static bool IsReady(int requestID)
 		{
@@ -155,8 +151,8 @@ namespace QuavaVan
 		}
 
 		/// <summary>
-		/// Writes beyond the array are silently ignored, so the setters never throw for ids 35 and
-		/// 36; those ids simply keep no state.
+		/// Writes beyond the array are silently ignored, so the setters never throw for ids past
+		/// the array end; those ids simply keep no state.
 		/// </summary>
 		public static void ResetRequest(int requestID)
 		{
@@ -200,7 +196,7 @@ namespace QuavaVan
 		}
 
 		/// <summary>
-		/// Unlike the status setters, this has no bounds check; ids at or above 35 or below zero
+		/// Unlike the status setters, this has no bounds check; ids at or above 37 or below zero
 		/// throw.
 		/// </summary>
 		public static void SetRequestParam(int requestID, int param)
@@ -560,8 +556,7 @@ namespace QuavaVan
 		}
 
 		/// <summary>
-		/// Marks id 35, which lies outside the status array, so the call is ignored and no status
-		/// is tracked.
+		/// Marks id 35 as requesting.
 		/// </summary>
 		public static void DecomposeWritePacket(int id)
 		{
@@ -573,7 +568,7 @@ namespace QuavaVan
 		}
 
 		/// <summary>
-		/// Marks id 36, which lies outside the status array, so no status is tracked.
+		/// Marks id 36 as requesting.
 		/// </summary>
 		public static void GetOldPlayerReturnAwardWritePacket(int mailId)
 		{
