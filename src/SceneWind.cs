@@ -92,7 +92,8 @@ namespace QuavaVan
                 // slot i is checked next.
                 if (sceneWindObj == null || sceneWindObj.IsDestroy())
                 {
-                    sceneWindObj.OnTick();
+                    if (sceneWindObj != null)
+                        sceneWindObj.OnTick();
                     g_SceneWindObjects[i] = null;
                     g_SceneWindObjects.RemoveAt(i);
                     i--;
@@ -161,7 +162,8 @@ namespace QuavaVan
         {
             for (int i = 0; i < g_SceneWindObjects.Count; ++i)
             {
-                g_SceneWindObjects[i].SetWindForce(nowWindForce);
+                if (g_SceneWindObjects[i] != null)
+                    g_SceneWindObjects[i].SetWindForce(nowWindForce);
             }
         }
     }
