@@ -71,7 +71,7 @@ namespace QuavaVan
                 this.m_cellTextTrans[i] = newCell.Find("ContentText");
                 // Cells are stacked 36 units apart by index. Only the last cell of a large list
                 // with an experience bar sets m_expProgressBar.
-                newCell.SetLocalY(LIST_SPACING * i);
+                newCell.SetLocalY(-LIST_SPACING * i);
                 newCell.parent = this.m_staticList;
             }
         }
