@@ -144,6 +144,11 @@ namespace QuavaVan
                 this.particleSound.Stop();
                 UnityEngine.Object.Destroy(this.particleSound.gameObject);
             }
+            if (this.effectSound != null)
+            {
+                this.effectSound.Stop();
+                UnityEngine.Object.Destroy(this.effectSound.gameObject);
+            }
             base.__n064b59039fc2d97b04d82933();
         }
         public override int __ne77b9a9ae9e30b0dbdb6f510()
