@@ -88,8 +88,8 @@ namespace QuavaVan
             if(_EffectTransform != null)
             {
                 _EffectTransform.position = mBaseNPC.GetAvatarPosition();
-                // The sorting order grows by 2 every frame and is only reset in Destroy.
-                mOrderInLayer = mOrderInLayer + fxSortingBase * 1;
+                // The sorting order is held at the base value and reset in Destroy.
+                mOrderInLayer = fxSortingBase * 1;
                 _EffectTransform.SetOrderInLayer(mOrderInLayer);
 
             }
