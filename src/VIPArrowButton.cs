@@ -41,15 +41,15 @@ namespace QuavaVan
             base.OnGo();
             this.m_ArrowPageTransform.localScale = Vector3.one;
             // One prefab serves both sides. The left arrow is mirrored by negating the Z scale.
-            // Because it negates the current value, calling this twice in a row flips the left
-            // arrow back.
+            // The left arrow always gets a negative Z scale, so calling this repeatedly keeps it
+            // pointing the same way.
             if (m_ArrowPageTransform.name == "RightArrow")
             {
                 m_ArrowPageTransform.Find("Button").transform.SetScaleZ(m_ArrowPageTransform.Find("Button").transform.localScale.z);
             }
             else
             {
-                m_ArrowPageTransform.Find("Button").transform.SetScaleZ(-m_ArrowPageTransform.Find("Button").transform.localScale.z);
+                m_ArrowPageTransform.Find("Button").transform.SetScaleZ(-Mathf.Abs(m_ArrowPageTransform.Find("Button").transform.localScale.z));
             }
         }
 

@@ -195,5 +195,29 @@ namespace QuavaVan.Tests
             TapNamed("ReceiveButton");
             Assert.Single(boot.Server.Received, 314);
         }
+
+        // The VIP page opens on level 1, its left arrow hidden; the right arrow turns to level 2, where the
+        // left arrow shows again and still points left (its button mirrored by a negative z scale).
+        [Fact]
+        public void TheVipPagesLeftArrowStillPointsLeftWhenItShowsAgain()
+        {
+            using Boot boot = new Boot();
+            System.Func<System.Collections.Generic.List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
+            try
+            {
+                boot.ToMainMenu();
+                OpenVip();
+                Transform page = GameObject.Find("VIPDetailPageManager").transform;
+                Assert.Equal(Vector3.zero, page.Find("LeftArrow").localScale);
+                Boot.Tap(page.Find("RightArrow/Button/ButtonUp").gameObject);
+                Assert.True(Boot.Until(() => page.Find("LeftArrow").localScale == Vector3.one));
+                Assert.True(page.Find("LeftArrow/Button").localScale.z < 0f);
+                Assert.Empty(errors());
+            }
+            finally
+            {
+                Application.RegisterLogCallback(null);
+            }
+        }
     }
 }
