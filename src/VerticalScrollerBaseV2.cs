@@ -141,6 +141,10 @@ namespace QuavaVan
                     }
                 }
             }
+            else
+            {
+                this.m_isSwiping = false;
+            }
             // Upper and lower frame indices that should have objects, clamped to 0..Count-1. With
             // an empty frame list the clamp range is 0..-1, so both come out -1 and the visibility
             // loops do nothing.
