@@ -1,6 +1,7 @@
 namespace QuavaVan {
 
 using UnityEngine;
+using System.Globalization;
 
 public class WeakGuideGeneralLogicData {
     static public int TOTAL_NUM;
@@ -84,13 +85,13 @@ public class WeakGuideGeneralLogicData {
                 IS_HAVE_B[i] = int.Parse(row[9]) == 1;
                 if (IS_HAVE_B[i]) {
                     DETAIL_PARAM_B[i] = row[10];
-                    DETAIL_TIME_B[i] = float.Parse(row[11]);
+                    DETAIL_TIME_B[i] = float.Parse(row[11], CultureInfo.InvariantCulture);
                 }
 
                 IS_HAVE_C[i] = int.Parse(row[12]) == 1;
                 if (IS_HAVE_C[i]) {
-                    DETAIL_RATIO_C[i] = float.Parse(row[13]);
-                    DETAIL_WIDTH_C[i] = float.Parse(row[14]);
+                    DETAIL_RATIO_C[i] = float.Parse(row[13], CultureInfo.InvariantCulture);
+                    DETAIL_WIDTH_C[i] = float.Parse(row[14], CultureInfo.InvariantCulture);
                     DETAIL_DIRECTION_C[i] = row[15];
                 }
             }
