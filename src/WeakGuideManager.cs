@@ -175,6 +175,7 @@ namespace QuavaVan
 										} else {
 											DoWeakGuide (i);
 											SuperDebug.Log (SuperDebug.Module.Tutorial, "Doing Guide " + WeakGuideGeneralLogicData.WEAK_GUIDE_COMPLETE_CONDITION [indexOfCurrentWeakGuide]);
+											break;
 										}
 									}
 								}
