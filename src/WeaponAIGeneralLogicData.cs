@@ -2,6 +2,7 @@ namespace QuavaVan {
 
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 public class WeaponAIData {
@@ -50,11 +51,11 @@ public class WeaponAIGeneralLogicData {
             if (itemId > 0) {
                 WeaponAIData newData = new WeaponAIData();
                 newData.itemID = itemId;
-                newData.urgencyLowerLimit = float.Parse(row[1]);
-                newData.urgencyUpperLimit = float.Parse(row[2]);
-                newData.urgencySenseRange = float.Parse(row[3]);
-                newData.hateSenseRange = float.Parse(row[4]);
-                newData.enemySenseRange = float.Parse(row[5]);
+                newData.urgencyLowerLimit = float.Parse(row[1], CultureInfo.InvariantCulture);
+                newData.urgencyUpperLimit = float.Parse(row[2], CultureInfo.InvariantCulture);
+                newData.urgencySenseRange = float.Parse(row[3], CultureInfo.InvariantCulture);
+                newData.hateSenseRange = float.Parse(row[4], CultureInfo.InvariantCulture);
+                newData.enemySenseRange = float.Parse(row[5], CultureInfo.InvariantCulture);
                 // Any role text other than the three known ones throws, including one with a
                 // trailing '\r' or space.
                 newData.setType = StringToEnum(row[6]);
