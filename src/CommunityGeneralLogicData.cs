@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 namespace QuavaVan
@@ -250,12 +251,12 @@ namespace QuavaVan
 				{
 					CommunityGeneralLogicData.guildSkillTblEfName[i].Add(array3[10 + 7 * j]);
 					SafeList<float> safeList = new SafeList<float>();
-					safeList.Add(float.Parse(array3[10 + 7 * j + 1]));
-					safeList.Add(float.Parse(array3[10 + 7 * j + 2]));
-					safeList.Add(float.Parse(array3[10 + 7 * j + 3]));
-					safeList.Add(float.Parse(array3[10 + 7 * j + 4]));
-					safeList.Add(float.Parse(array3[10 + 7 * j + 5]));
-					safeList.Add(float.Parse(array3[10 + 7 * j + 6]));
+					safeList.Add(float.Parse(array3[10 + 7 * j + 1], CultureInfo.InvariantCulture));
+					safeList.Add(float.Parse(array3[10 + 7 * j + 2], CultureInfo.InvariantCulture));
+					safeList.Add(float.Parse(array3[10 + 7 * j + 3], CultureInfo.InvariantCulture));
+					safeList.Add(float.Parse(array3[10 + 7 * j + 4], CultureInfo.InvariantCulture));
+					safeList.Add(float.Parse(array3[10 + 7 * j + 5], CultureInfo.InvariantCulture));
+					safeList.Add(float.Parse(array3[10 + 7 * j + 6], CultureInfo.InvariantCulture));
 					CommunityGeneralLogicData.guildSkillTblEfValues[i].Add(safeList);
 				}
 			}
@@ -384,7 +385,7 @@ namespace QuavaVan
 				SafeList<float> formula = new SafeList<float>();
 				for (int j = 0; j < 6; j++)
 				{
-					formula.Add(float.Parse(array2[10 + j]));
+					formula.Add(float.Parse(array2[10 + j], CultureInfo.InvariantCulture));
 				}
 				CommunityGeneralLogicData.BadgeBuffMap[i] = new List<SafeList<float>>();
 				CommunityGeneralLogicData.BadgeBuffMap[i].Add(formula);

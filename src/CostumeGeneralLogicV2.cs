@@ -1,3 +1,4 @@
+using System.Globalization;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -94,10 +95,10 @@ namespace QuavaVan
                     ymr[num] = int.Parse(vs[3]);
                     yms[num] = int.Parse(vs[4]);
                     ymt[num] = int.Parse(vs[5]);
-                    ymu[num] = float.Parse(vs[6]);
-                    ymv[num] = float.Parse(vs[7]);
-                    ymw[num] = float.Parse(vs[8]);
-                    ymx[num] = float.Parse(vs[9]);
+                    ymu[num] = float.Parse(vs[6], CultureInfo.InvariantCulture);
+                    ymv[num] = float.Parse(vs[7], CultureInfo.InvariantCulture);
+                    ymw[num] = float.Parse(vs[8], CultureInfo.InvariantCulture);
+                    ymx[num] = float.Parse(vs[9], CultureInfo.InvariantCulture);
                     ymy[num] = vs[10];
                     ymz[num] = int.Parse(vs[11]);
                     yna[num] = int.Parse(vs[12]);
@@ -105,8 +106,8 @@ namespace QuavaVan
                     ync[num] = int.Parse(vs[14]);
                     // This field is read from column 56, out of order with its neighbours.
                     ynd[num] = int.Parse(vs[0x38]);
-                    yne[num] = float.Parse(vs[15]);
-                    ynf[num] = float.Parse(vs[0x10]);
+                    yne[num] = float.Parse(vs[15], CultureInfo.InvariantCulture);
+                    ynf[num] = float.Parse(vs[0x10], CultureInfo.InvariantCulture);
                     yng[num] = int.Parse(vs[0x11]);
                     ynh[num] = new SafeList<int>();
                     yni[num] = new List<SafeList<float>>();
@@ -116,16 +117,16 @@ namespace QuavaVan
                     {
                         ynh[num].Add(int.Parse(vs[0x12 + (7 * k)]));
                         SafeList<float> list = new SafeList<float>();
-                        list.Add(float.Parse(vs[(0x12 + (7 * k)) + 1]));
-                        list.Add(float.Parse(vs[(0x12 + (7 * k)) + 2]));
-                        list.Add(float.Parse(vs[(0x12 + (7 * k)) + 3]));
-                        list.Add(float.Parse(vs[(0x12 + (7 * k)) + 4]));
-                        list.Add(float.Parse(vs[(0x12 + (7 * k)) + 5]));
-                        list.Add(float.Parse(vs[(0x12 + (7 * k)) + 6]));
+                        list.Add(float.Parse(vs[(0x12 + (7 * k)) + 1], CultureInfo.InvariantCulture));
+                        list.Add(float.Parse(vs[(0x12 + (7 * k)) + 2], CultureInfo.InvariantCulture));
+                        list.Add(float.Parse(vs[(0x12 + (7 * k)) + 3], CultureInfo.InvariantCulture));
+                        list.Add(float.Parse(vs[(0x12 + (7 * k)) + 4], CultureInfo.InvariantCulture));
+                        list.Add(float.Parse(vs[(0x12 + (7 * k)) + 5], CultureInfo.InvariantCulture));
+                        list.Add(float.Parse(vs[(0x12 + (7 * k)) + 6], CultureInfo.InvariantCulture));
                         yni[num].Add(list);
                     }
                     ynj[num] = int.Parse(vs[0x35]);
-                    ynk[num] = float.Parse(vs[0x37]);
+                    ynk[num] = float.Parse(vs[0x37], CultureInfo.InvariantCulture);
                     // A semicolon list. Entries that are empty, unparsable or zero are dropped.
                     string[] vs2 = vs[0x39].Split(new char[]{';'});
                     ynl[num] = new SafeList<int>();

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 namespace QuavaVan
@@ -96,7 +97,7 @@ namespace QuavaVan
             foreach (string[] fields in ReadTable(LEVEL_ASSET_NAME))
             {
                 int level = int.Parse(fields[0]);
-                AllLevelMeta[level] = new LevelMetaDataV2(level, int.Parse(fields[1]), int.Parse(fields[2]), int.Parse(fields[3]), int.Parse(fields[4]), fields[5], new Vector2(float.Parse(fields[6]), float.Parse(fields[7])));
+                AllLevelMeta[level] = new LevelMetaDataV2(level, int.Parse(fields[1]), int.Parse(fields[2]), int.Parse(fields[3]), int.Parse(fields[4]), fields[5], new Vector2(float.Parse(fields[6], CultureInfo.InvariantCulture), float.Parse(fields[7], CultureInfo.InvariantCulture)));
                 // The stamina a level costs in its first slot (MapGeneralLogicV2.aqle reads it).
                 if (fields.Length > 8)
                 {

@@ -1,6 +1,7 @@
 namespace QuavaVan
 {
     using System;
+    using System.Globalization;
     using System.Runtime.CompilerServices;
     using UnityEngine;
 
@@ -80,10 +81,10 @@ namespace QuavaVan
                     MATERIAL_RANK_LEVEL[index] = int.Parse(items[3]);
                     MATERIAL_TYPE[index] = int.Parse(items[4]);
                     MATERIAL_TAG[index] = int.Parse(items[5]);
-                    MATERIAL_BUY_PRICE_A[index] = float.Parse(items[6]);
-                    MATERIAL_BUY_PRICE_B[index] = float.Parse(items[7]);
-                    MATERIAL_SELL_SILVER_A[index] = float.Parse(items[8]);
-                    MATERIAL_SELL_SILVER_B[index] = float.Parse(items[9]);
+                    MATERIAL_BUY_PRICE_A[index] = float.Parse(items[6], CultureInfo.InvariantCulture);
+                    MATERIAL_BUY_PRICE_B[index] = float.Parse(items[7], CultureInfo.InvariantCulture);
+                    MATERIAL_SELL_SILVER_A[index] = float.Parse(items[8], CultureInfo.InvariantCulture);
+                    MATERIAL_SELL_SILVER_B[index] = float.Parse(items[9], CultureInfo.InvariantCulture);
                     MATERIAL_RESTORE_RESIN[index] = int.Parse(items[10]);
                     MATERIAL_MAX_TRUSTSHIP_NUM[index] = int.Parse(items[11]);
                     MATERIAL_DEC_SILVER_COST[index] = int.Parse(items[12]);

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -529,7 +530,7 @@ namespace QuavaVan
             // Expects four '_'-separated floats: strength, then x, y and z. For example "2_1_0_0".
             // Fewer parts throw an index error, and non-numeric parts make float.Parse throw.
             string[] windInfo = str.Split(new char[] { '_' });
-            MonoBasicLevel.levelManager.getSceneInteractiveController().SetSpecialWind(float.Parse(windInfo[0]), new Vector3(float.Parse(windInfo[1]), float.Parse(windInfo[2]), float.Parse(windInfo[3])));
+            MonoBasicLevel.levelManager.getSceneInteractiveController().SetSpecialWind(float.Parse(windInfo[0], CultureInfo.InvariantCulture), new Vector3(float.Parse(windInfo[1], CultureInfo.InvariantCulture), float.Parse(windInfo[2], CultureInfo.InvariantCulture), float.Parse(windInfo[3], CultureInfo.InvariantCulture)));
         }
     }
 }

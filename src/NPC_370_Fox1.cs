@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 namespace QuavaVan
 {
     /// <summary>
@@ -316,13 +317,13 @@ namespace QuavaVan
             // Expects four '_'-separated floats: strength, then x, y and z; for example "2_1_0_1".
             // Fewer parts or text that is not a number throws an exception.
             string[] strValues = strRadius.Split(new char[]{'_'});
-            MonoBasicLevel.levelManager.GetCameraController().ShakeCamera(float.Parse(strValues[0]), new Vector3(float.Parse(strValues[1]), float.Parse(strValues[2]), float.Parse(strValues[3])));
+            MonoBasicLevel.levelManager.GetCameraController().ShakeCamera(float.Parse(strValues[0], CultureInfo.InvariantCulture), new Vector3(float.Parse(strValues[1], CultureInfo.InvariantCulture), float.Parse(strValues[2], CultureInfo.InvariantCulture), float.Parse(strValues[3], CultureInfo.InvariantCulture)));
         }
         public void ChangeWind(string str)
         {
             // Four '_'-separated floats, as NPC_370_Fox0 reads them: strength, then x, y and z.
             string[] windInfo = str.Split(new char[] { '_' });
-            MonoBasicLevel.levelManager.getSceneInteractiveController().SetSpecialWind(float.Parse(windInfo[0]), new Vector3(float.Parse(windInfo[1]), float.Parse(windInfo[2]), float.Parse(windInfo[3])));
+            MonoBasicLevel.levelManager.getSceneInteractiveController().SetSpecialWind(float.Parse(windInfo[0], CultureInfo.InvariantCulture), new Vector3(float.Parse(windInfo[1], CultureInfo.InvariantCulture), float.Parse(windInfo[2], CultureInfo.InvariantCulture), float.Parse(windInfo[3], CultureInfo.InvariantCulture)));
         }
     } 
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 namespace QuavaVan
@@ -20,7 +21,7 @@ namespace QuavaVan
             for (int i = 0; i < rows.Count; i++)
             {
                 string[] f = rows[i];
-                pets[i + 1] = new PetDataItem(int.Parse(f[0]), int.Parse(f[1]), int.Parse(f[2]), int.Parse(f[3]), int.Parse(f[4]), int.Parse(f[5]), int.Parse(f[6]), int.Parse(f[7]), int.Parse(f[8]), int.Parse(f[9]), int.Parse(f[10]), int.Parse(f[11]), int.Parse(f[12]), int.Parse(f[13]), float.Parse(f[14]), int.Parse(f[15]), float.Parse(f[16]), float.Parse(f[17]), int.Parse(f[18]), int.Parse(f[19]), int.Parse(f[20]), int.Parse(f[21]), int.Parse(f[22]), int.Parse(f[23]), int.Parse(f[24]), int.Parse(f[25]), int.Parse(f[26]), ParseIds(f[27]), int.Parse(f[28]));
+                pets[i + 1] = new PetDataItem(int.Parse(f[0]), int.Parse(f[1]), int.Parse(f[2]), int.Parse(f[3]), int.Parse(f[4]), int.Parse(f[5]), int.Parse(f[6]), int.Parse(f[7]), int.Parse(f[8]), int.Parse(f[9]), int.Parse(f[10]), int.Parse(f[11]), int.Parse(f[12]), int.Parse(f[13]), float.Parse(f[14], CultureInfo.InvariantCulture), int.Parse(f[15]), float.Parse(f[16], CultureInfo.InvariantCulture), float.Parse(f[17], CultureInfo.InvariantCulture), int.Parse(f[18]), int.Parse(f[19]), int.Parse(f[20]), int.Parse(f[21]), int.Parse(f[22]), int.Parse(f[23]), int.Parse(f[24]), int.Parse(f[25]), int.Parse(f[26]), ParseIds(f[27]), int.Parse(f[28]));
             }
             return pets;
         }

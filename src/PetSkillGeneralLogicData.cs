@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace QuavaVan
 {
@@ -18,7 +19,7 @@ namespace QuavaVan
             skills = new Dictionary<int, PetSkillDataItem>();
             foreach (string[] f in PetGeneralLogicData.ReadRows(ASSET_NAME))
             {
-                skills[int.Parse(f[0])] = new PetSkillDataItem(int.Parse(f[1]), int.Parse(f[2]), int.Parse(f[3]), ParseFloats(f[4]), ParseFloats(f[5]), ParseFloats(f[6]), float.Parse(f[7]), float.Parse(f[8]), float.Parse(f[9]), PetGeneralLogicData.ParseIds(f[10]), f[11]);
+                skills[int.Parse(f[0])] = new PetSkillDataItem(int.Parse(f[1]), int.Parse(f[2]), int.Parse(f[3]), ParseFloats(f[4]), ParseFloats(f[5]), ParseFloats(f[6]), float.Parse(f[7], CultureInfo.InvariantCulture), float.Parse(f[8], CultureInfo.InvariantCulture), float.Parse(f[9], CultureInfo.InvariantCulture), PetGeneralLogicData.ParseIds(f[10]), f[11]);
             }
         }
 
@@ -28,7 +29,7 @@ namespace QuavaVan
             float[] values = new float[parts.Length];
             for (int i = 0; i < parts.Length; i++)
             {
-                values[i] = float.Parse(parts[i]);
+                values[i] = float.Parse(parts[i], CultureInfo.InvariantCulture);
             }
             return values;
         }

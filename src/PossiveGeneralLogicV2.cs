@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 namespace QuavaVan
@@ -96,10 +97,10 @@ namespace QuavaVan
                 aacs[num] = int.Parse(vs[2]);
                 aact[num] = int.Parse(vs[3]);
                 aacu[num] = int.Parse(vs[4]);
-                aacv[num] = float.Parse(vs[5]);
-                aacw[num] = float.Parse(vs[6]);
-                aacx[num] = float.Parse(vs[7]);
-                aacy[num] = float.Parse(vs[8]);
+                aacv[num] = float.Parse(vs[5], CultureInfo.InvariantCulture);
+                aacw[num] = float.Parse(vs[6], CultureInfo.InvariantCulture);
+                aacx[num] = float.Parse(vs[7], CultureInfo.InvariantCulture);
+                aacy[num] = float.Parse(vs[8], CultureInfo.InvariantCulture);
                 aacz[num] = int.Parse(vs[9]);
                 aada[num] = int.Parse(vs[10]);
                 aadb[num] = int.Parse(vs[11]);
@@ -115,13 +116,13 @@ namespace QuavaVan
                     SafeList<float> list = new SafeList<float>();
                     for (int j = 1; j <= 6; j++)
                     {
-                        list.Add(float.Parse(vs[col + j]));
+                        list.Add(float.Parse(vs[col + j], CultureInfo.InvariantCulture));
                     }
                     aadg[num].Add(list);
                     col += 7;
                 }
                 aadh[num] = int.Parse(vs[col]);
-                aadi[num] = float.Parse(vs[col + 1]);
+                aadi[num] = float.Parse(vs[col + 1], CultureInfo.InvariantCulture);
                 aadk[num] = int.Parse(vs[col + 2]);
                 aadj[num] = new SafeList<int>();
                 if (vs.Length > col + 3)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text.RegularExpressions;
 
 namespace QuavaVan
@@ -1058,7 +1059,7 @@ namespace QuavaVan
             progressLevel.enemy_num = int.Parse(strs[3]);
             progressLevel.time = int.Parse(strs[4]);
             progressLevel.endless_time = int.Parse(strs[5]);
-            progressLevel.time_res_coeff = float.Parse(strs[6]);
+            progressLevel.time_res_coeff = float.Parse(strs[6], CultureInfo.InvariantCulture);
             progressLevel.explosive = int.Parse(strs[7]);
             Regex regex = new Regex(@"(\d+)-(\d+)");
             Match maValue = regex.Match(strs[8]);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 namespace QuavaVan
@@ -109,11 +110,11 @@ namespace QuavaVan
 	                haveFoucsZone[index] = int.Parse(strArray2[6]) == 1;
 	                if (haveFoucsZone[index])
 	                {
-	                    fingerX[index] = float.Parse(strArray2[7]);
-	                    fingerY[index] = float.Parse(strArray2[8]);
+	                    fingerX[index] = float.Parse(strArray2[7], CultureInfo.InvariantCulture);
+	                    fingerY[index] = float.Parse(strArray2[8], CultureInfo.InvariantCulture);
 	
-						fingerWidth[index] = float.Parse(strArray2[9]);
-	                   	fingerHeight[index] = float.Parse(strArray2[10]);
+						fingerWidth[index] = float.Parse(strArray2[9], CultureInfo.InvariantCulture);
+	                   	fingerHeight[index] = float.Parse(strArray2[10], CultureInfo.InvariantCulture);
 						
 	                }
 	
@@ -123,8 +124,8 @@ namespace QuavaVan
 	                    // The figure position is parsed as integers and stored as floats, while
 	                    // the offsets in columns 14-15 allow fractional values.
 	                    zoneFigure[index] = new Vector3(int.Parse(strArray2[12]), (float) int.Parse(strArray2[13]), 0f);
-	                   	zoneFigureX[index] = float.Parse(strArray2[14]);
-	                    zoneFigureY[index] = float.Parse(strArray2[15]);
+	                   	zoneFigureX[index] = float.Parse(strArray2[14], CultureInfo.InvariantCulture);
+	                    zoneFigureY[index] = float.Parse(strArray2[15], CultureInfo.InvariantCulture);
 	                }
 	
 	                haveZoneText[index] = int.Parse(strArray2[16]) == 1;

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 namespace QuavaVan
@@ -193,9 +194,8 @@ namespace QuavaVan
             SuccessRatioSpecialAttackExtra1 = new SafeList<float>(num2 + 1);
             SuccessRatioSpecialAttackExtra2 = new SafeList<float>(num2 + 1);
             GradeInitial = new SafeList<int>(num2 + 1);
-            // Each data line needs at least 46 tab-separated fields (0 to 45), and parsing uses
-            // the current culture. A short row or a malformed number throws and stops the load
-            // partway, leaving some lists filled.
+            // Each data line needs at least 46 tab-separated fields (0 to 45). A short row or a
+            // malformed number throws and stops the load partway, leaving some lists filled.
             for (int i = 1; i <= num2; i++)
             {
                 string[] strArray2 = strArray[i].Split(new char[] { '\t' });
@@ -207,44 +207,44 @@ namespace QuavaVan
                 ScoreReward[i] = int.Parse(strArray2[4]);
                 Proficiency[i] = int.Parse(strArray2[5]);
                 ItemReward[i] = int.Parse(strArray2[6]);
-                Attack[i] = float.Parse(strArray2[7]);
-                Defence[i] = float.Parse(strArray2[8]);
-                AttackSpeed[i] = float.Parse(strArray2[9]);
-                Hp[i] = float.Parse(strArray2[10]);
-                MoveSpeed[i] = float.Parse(strArray2[11]);
+                Attack[i] = float.Parse(strArray2[7], CultureInfo.InvariantCulture);
+                Defence[i] = float.Parse(strArray2[8], CultureInfo.InvariantCulture);
+                AttackSpeed[i] = float.Parse(strArray2[9], CultureInfo.InvariantCulture);
+                Hp[i] = float.Parse(strArray2[10], CultureInfo.InvariantCulture);
+                MoveSpeed[i] = float.Parse(strArray2[11], CultureInfo.InvariantCulture);
                 HomeRoom[i] = int.Parse(strArray2[12]);
-                AttackReaction[i] = float.Parse(strArray2[13]);
-                DefendReaction[i] = float.Parse(strArray2[14]);
-                ReactionReact[i] = float.Parse(strArray2[15]);
-                ReactionWave[i] = float.Parse(strArray2[16]);
-                ReactionFrost[i] = float.Parse(strArray2[0x11]);
-                ReactionSmash[i] = float.Parse(strArray2[0x12]);
-                ReactionStab[i] = float.Parse(strArray2[0x13]);
-                ReactionPierce[i] = float.Parse(strArray2[20]);
-                PropertyBlink[i] = float.Parse(strArray2[0x15]);
-                PropertyInvincible[i] = float.Parse(strArray2[0x16]);
-                EnergySpeedValueInBattle[i] = float.Parse(strArray2[0x17]);
-                EnergySpeedValueOutOfBattle[i] = float.Parse(strArray2[0x18]);
-                SuccessRatioAttackFront90[i] = float.Parse(strArray2[0x19]);
-                SuccessRatioAttackFront180[i] = float.Parse(strArray2[0x1a]);
-                SuccessRatioAttackBack[i] = float.Parse(strArray2[0x1b]);
-                SuccessRatioAttackUp[i] = float.Parse(strArray2[0x1c]);
-                SuccessRatioAttackDown[i] = float.Parse(strArray2[0x1d]);
-                SuccessRatioAttackLeft[i] = float.Parse(strArray2[30]);
-                SuccessRatioAttackRight[i] = float.Parse(strArray2[0x1f]);
-                SuccessRatioSpecialAttackFront90[i] = float.Parse(strArray2[0x20]);
-                SuccessRatioSpecialAttackFront180[i] = float.Parse(strArray2[0x21]);
-                SuccessRatioSpecialAttackBack[i] = float.Parse(strArray2[0x22]);
-                SuccessRatioSpecialAttackUp[i] = float.Parse(strArray2[0x23]);
-                SuccessRatioSpecialAttackDown[i] = float.Parse(strArray2[0x24]);
-                SuccessRatioSpecialAttackLeft[i] = float.Parse(strArray2[0x25]);
-                SuccessRatioSpecialAttackRight[i] = float.Parse(strArray2[0x26]);
-                SuccessRatioSpecialAttackFrontNear[i] = float.Parse(strArray2[0x27]);
-                SuccessRatioSpecialAttackFrontFar[i] = float.Parse(strArray2[40]);
-                SuccessRatioSpecialAttackNear[i] = float.Parse(strArray2[0x29]);
-                SuccessRatioSpecialAttackFar[i] = float.Parse(strArray2[0x2a]);
-                SuccessRatioSpecialAttackExtra1[i] = float.Parse(strArray2[0x2b]);
-                SuccessRatioSpecialAttackExtra2[i] = float.Parse(strArray2[0x2c]);
+                AttackReaction[i] = float.Parse(strArray2[13], CultureInfo.InvariantCulture);
+                DefendReaction[i] = float.Parse(strArray2[14], CultureInfo.InvariantCulture);
+                ReactionReact[i] = float.Parse(strArray2[15], CultureInfo.InvariantCulture);
+                ReactionWave[i] = float.Parse(strArray2[16], CultureInfo.InvariantCulture);
+                ReactionFrost[i] = float.Parse(strArray2[0x11], CultureInfo.InvariantCulture);
+                ReactionSmash[i] = float.Parse(strArray2[0x12], CultureInfo.InvariantCulture);
+                ReactionStab[i] = float.Parse(strArray2[0x13], CultureInfo.InvariantCulture);
+                ReactionPierce[i] = float.Parse(strArray2[20], CultureInfo.InvariantCulture);
+                PropertyBlink[i] = float.Parse(strArray2[0x15], CultureInfo.InvariantCulture);
+                PropertyInvincible[i] = float.Parse(strArray2[0x16], CultureInfo.InvariantCulture);
+                EnergySpeedValueInBattle[i] = float.Parse(strArray2[0x17], CultureInfo.InvariantCulture);
+                EnergySpeedValueOutOfBattle[i] = float.Parse(strArray2[0x18], CultureInfo.InvariantCulture);
+                SuccessRatioAttackFront90[i] = float.Parse(strArray2[0x19], CultureInfo.InvariantCulture);
+                SuccessRatioAttackFront180[i] = float.Parse(strArray2[0x1a], CultureInfo.InvariantCulture);
+                SuccessRatioAttackBack[i] = float.Parse(strArray2[0x1b], CultureInfo.InvariantCulture);
+                SuccessRatioAttackUp[i] = float.Parse(strArray2[0x1c], CultureInfo.InvariantCulture);
+                SuccessRatioAttackDown[i] = float.Parse(strArray2[0x1d], CultureInfo.InvariantCulture);
+                SuccessRatioAttackLeft[i] = float.Parse(strArray2[30], CultureInfo.InvariantCulture);
+                SuccessRatioAttackRight[i] = float.Parse(strArray2[0x1f], CultureInfo.InvariantCulture);
+                SuccessRatioSpecialAttackFront90[i] = float.Parse(strArray2[0x20], CultureInfo.InvariantCulture);
+                SuccessRatioSpecialAttackFront180[i] = float.Parse(strArray2[0x21], CultureInfo.InvariantCulture);
+                SuccessRatioSpecialAttackBack[i] = float.Parse(strArray2[0x22], CultureInfo.InvariantCulture);
+                SuccessRatioSpecialAttackUp[i] = float.Parse(strArray2[0x23], CultureInfo.InvariantCulture);
+                SuccessRatioSpecialAttackDown[i] = float.Parse(strArray2[0x24], CultureInfo.InvariantCulture);
+                SuccessRatioSpecialAttackLeft[i] = float.Parse(strArray2[0x25], CultureInfo.InvariantCulture);
+                SuccessRatioSpecialAttackRight[i] = float.Parse(strArray2[0x26], CultureInfo.InvariantCulture);
+                SuccessRatioSpecialAttackFrontNear[i] = float.Parse(strArray2[0x27], CultureInfo.InvariantCulture);
+                SuccessRatioSpecialAttackFrontFar[i] = float.Parse(strArray2[40], CultureInfo.InvariantCulture);
+                SuccessRatioSpecialAttackNear[i] = float.Parse(strArray2[0x29], CultureInfo.InvariantCulture);
+                SuccessRatioSpecialAttackFar[i] = float.Parse(strArray2[0x2a], CultureInfo.InvariantCulture);
+                SuccessRatioSpecialAttackExtra1[i] = float.Parse(strArray2[0x2b], CultureInfo.InvariantCulture);
+                SuccessRatioSpecialAttackExtra2[i] = float.Parse(strArray2[0x2c], CultureInfo.InvariantCulture);
                 // The last column is the grade the stats were authored for. The remake getters
                 // divide by that grade's table entry.
                 GradeInitial[i] = int.Parse(strArray2[0x2d]);

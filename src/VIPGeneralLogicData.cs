@@ -2,6 +2,7 @@ namespace QuavaVan {
 
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using System.Text.RegularExpressions;
 
@@ -180,11 +181,9 @@ public class VIPGeneralLogicData {
             buyExp[level] = int.Parse(bonusRow[12]);
             vitaminsLimit[level] = int.Parse(bonusRow[13]);
             useVitaminsLimit[level] = int.Parse(bonusRow[14]);
-            // float.Parse uses the current culture, so a comma-decimal locale reads these columns
-            // differently.
-            critRate[level] = float.Parse(bonusRow[15]);
-            critMultiRate[level] = float.Parse(bonusRow[16]);
-            healBonus[level] = float.Parse(bonusRow[17]);
+            critRate[level] = float.Parse(bonusRow[15], CultureInfo.InvariantCulture);
+            critMultiRate[level] = float.Parse(bonusRow[16], CultureInfo.InvariantCulture);
+            healBonus[level] = float.Parse(bonusRow[17], CultureInfo.InvariantCulture);
             friendPoint[level] = int.Parse(bonusRow[18]);
             autofightNum[level] = int.Parse(bonusRow[19]);
             sweepTowerNum[level] = int.Parse(bonusRow[20]);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 namespace QuavaVan
@@ -209,10 +210,10 @@ public class WeaponGeneralLogicV2
 				LinkNum[id] = int.Parse(cols[3]);
 				IsLock[id] = int.Parse(cols[4]);
 				IsEquip[id] = int.Parse(cols[5]);
-				EquipX[id] = float.Parse(cols[6]);
-				EquipY[id] = float.Parse(cols[7]);
-				EquipZ[id] = float.Parse(cols[8]);
-				EquipAngle[id] = float.Parse(cols[9]);
+				EquipX[id] = float.Parse(cols[6], CultureInfo.InvariantCulture);
+				EquipY[id] = float.Parse(cols[7], CultureInfo.InvariantCulture);
+				EquipZ[id] = float.Parse(cols[8], CultureInfo.InvariantCulture);
+				EquipAngle[id] = float.Parse(cols[9], CultureInfo.InvariantCulture);
 				Model[id] = cols[10];
 				Prefab[id] = cols[11];
 				Icon[id] = cols[12];
@@ -225,37 +226,37 @@ public class WeaponGeneralLogicV2
 				// ElementType comes from column 89, not next to Category; any change to the column
 				// layout has to keep this mapping.
 				ElementType[id] = int.Parse(cols[89]);
-				StandardInterval[id] = float.Parse(cols[19]);
+				StandardInterval[id] = float.Parse(cols[19], CultureInfo.InvariantCulture);
 				// Critical rate columns 20 to 23 are stored out of name order (2, 4, 1, 3); the
 				// stat getters below depend on this order.
-				CriticalRate2[id] = float.Parse(cols[20]);
-				CriticalRate4[id] = float.Parse(cols[21]);
-				CriticalRate1[id] = float.Parse(cols[22]);
-				CriticalRate3[id] = float.Parse(cols[23]);
-				InitialCriticalRate[id] = float.Parse(cols[24]);
-				AttackFaceRate[id] = float.Parse(cols[25]);
-				FirestoneGrowthValue[id] = float.Parse(cols[26]);
-				KillerGrowthValue[id] = float.Parse(cols[27]);
+				CriticalRate2[id] = float.Parse(cols[20], CultureInfo.InvariantCulture);
+				CriticalRate4[id] = float.Parse(cols[21], CultureInfo.InvariantCulture);
+				CriticalRate1[id] = float.Parse(cols[22], CultureInfo.InvariantCulture);
+				CriticalRate3[id] = float.Parse(cols[23], CultureInfo.InvariantCulture);
+				InitialCriticalRate[id] = float.Parse(cols[24], CultureInfo.InvariantCulture);
+				AttackFaceRate[id] = float.Parse(cols[25], CultureInfo.InvariantCulture);
+				FirestoneGrowthValue[id] = float.Parse(cols[26], CultureInfo.InvariantCulture);
+				KillerGrowthValue[id] = float.Parse(cols[27], CultureInfo.InvariantCulture);
 				DefaultSpecialAdd[id] = int.Parse(cols[28]);
 				OriginAtk[id] = int.Parse(cols[29]);
 				OriginDamage[id] = int.Parse(cols[30]);
-				HitJudgeX[id] = float.Parse(cols[31]);
-				HitJudgeY[id] = float.Parse(cols[32]);
-				HitJudgeZ[id] = float.Parse(cols[33]);
-				HitJudgeRadius[id] = float.Parse(cols[34]);
-				UpValue[id] = float.Parse(cols[35]);
-				DownValue[id] = float.Parse(cols[36]);
-				InitialSpeed[id] = float.Parse(cols[37]);
-				AccelerationSpeed[id] = float.Parse(cols[38]);
-				ExtraParam1[id] = float.Parse(cols[39]);
-				ExtraParam2[id] = float.Parse(cols[40]);
+				HitJudgeX[id] = float.Parse(cols[31], CultureInfo.InvariantCulture);
+				HitJudgeY[id] = float.Parse(cols[32], CultureInfo.InvariantCulture);
+				HitJudgeZ[id] = float.Parse(cols[33], CultureInfo.InvariantCulture);
+				HitJudgeRadius[id] = float.Parse(cols[34], CultureInfo.InvariantCulture);
+				UpValue[id] = float.Parse(cols[35], CultureInfo.InvariantCulture);
+				DownValue[id] = float.Parse(cols[36], CultureInfo.InvariantCulture);
+				InitialSpeed[id] = float.Parse(cols[37], CultureInfo.InvariantCulture);
+				AccelerationSpeed[id] = float.Parse(cols[38], CultureInfo.InvariantCulture);
+				ExtraParam1[id] = float.Parse(cols[39], CultureInfo.InvariantCulture);
+				ExtraParam2[id] = float.Parse(cols[40], CultureInfo.InvariantCulture);
 				AccPropType[id] = int.Parse(cols[41]);
-				MaxDistance[id] = float.Parse(cols[42]);
-				StorageTime[id] = float.Parse(cols[43]);
-				ExtraParam3[id] = float.Parse(cols[44]);
-				ExtraParam4[id] = float.Parse(cols[45]);
+				MaxDistance[id] = float.Parse(cols[42], CultureInfo.InvariantCulture);
+				StorageTime[id] = float.Parse(cols[43], CultureInfo.InvariantCulture);
+				ExtraParam3[id] = float.Parse(cols[44], CultureInfo.InvariantCulture);
+				ExtraParam4[id] = float.Parse(cols[45], CultureInfo.InvariantCulture);
 				OriginAmmoMax[id] = int.Parse(cols[46]);
-				AmmoMaxGrowth[id] = float.Parse(cols[47]);
+				AmmoMaxGrowth[id] = float.Parse(cols[47], CultureInfo.InvariantCulture);
 				// Each base property takes 7 columns from column 49: an id, then 3 base values and
 				// 3 per-level growths.
 				BaseAddCount[id] = int.Parse(cols[48]);
@@ -269,14 +270,14 @@ public class WeaponGeneralLogicV2
 					BaseAddID[id].Add(int.Parse(cols[col]));
 					SafeList<float> values = new SafeList<float>();
 					for (int k = 1; k <= 6; k++) {
-						values.Add(float.Parse(cols[col + k]));
+						values.Add(float.Parse(cols[col + k], CultureInfo.InvariantCulture));
 					}
 					BaseAddValue[id].Add(values);
 				}
 				
 				// Column 85 is not read.
 				FirestoneGetType[id] = int.Parse(cols[84]);
-				FirestoneGetValue[id] = float.Parse(cols[86]);
+				FirestoneGetValue[id] = float.Parse(cols[86], CultureInfo.InvariantCulture);
 				SkillText[id] = cols[87].Trim();
 				AmmoName[id] = cols[88].Trim();
 				SkillAdd[id] = int.Parse(cols[90]);
@@ -420,6 +421,9 @@ public class WeaponGeneralLogicV2
 	}
 	
     public static int[] GetAmmoLoadTypeID(int id) {
+        if(id == 0) {
+            return new int[0];
+        }
         return BaseAddID[id].ToArray();
     }
 	
