@@ -228,8 +228,8 @@ namespace QuavaVan
         /// <summary>
         /// Returns the 0-based rank whose percentage range holds the damage percentage, or
         /// rankCount when no damage was dealt or no range matches. When ranges overlap, the last
-        /// match wins. Example: 2500 damage on 10000 hp gives rate 25. accDamage * 100 can overflow
-        /// int once accDamage exceeds about 21.4 million.
+        /// match wins. Example: 2500 damage on 10000 hp gives rate 25. accDamage * 100 is computed
+        /// as a long.
         /// </summary>
         public static int calculateRankLevelCycle(int accDamage, int totalHp)
         {
@@ -244,7 +244,7 @@ namespace QuavaVan
             }
 
             // Integer division truncates, so 99.9 percent counts as 99.
-            var rate = accDamage * 100 / totalHp;
+            var rate = (long)accDamage * 100 / totalHp;
             var result = rankCount;
             for(var i = 0; i < rankCount; i++)
             {
