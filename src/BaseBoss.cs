@@ -94,7 +94,7 @@ namespace QuavaVan
                         m_entity.transform.localScale = Vector3.one*m_size;
                         if (!m_normalFaced)
                         {
-                            TransformExtension.SetLocalScaleZ(m_entity.transform, -m_entity.transform.localScale.z);
+                            TransformExtension.SetLocalScaleX(m_entity.transform, -m_entity.transform.localScale.z);
                         }
                     }
                 }
@@ -340,11 +340,11 @@ namespace QuavaVan
                 Vector3 tempScale = m_entity.transform.localScale;
                 if (tempScale.x < 0) {
                     if (m_HpBar != null) {
-                        TransformExtension.SetLocalScaleZ(m_HpBar.transform, -m_HpBar.transform.localScale.z);
+                        TransformExtension.SetLocalScaleX(m_HpBar.transform, -m_HpBar.transform.localScale.z);
                     }
                 } else if (m_entity.transform.localScale.x > 0) {
                     if (m_HpBar != null) {
-                        TransformExtension.SetLocalScaleZ(m_HpBar.transform, m_HpBar.transform.localScale.z); 
+                        TransformExtension.SetLocalScaleX(m_HpBar.transform, m_HpBar.transform.localScale.z); 
                     }
                 }
             }
@@ -614,12 +614,12 @@ namespace QuavaVan
             float _finalDz = dirZ*Time.deltaTime*(1 - (1 - GetSlowDownValue())*GetSlowDownRate())*(1 - m_moveSlowPercent);
             if (_xDistance > 0) {
                 if (m_entity.transform.localScale.x > 0) {
-                    TransformExtension.SetLocalScaleZ(m_entity.transform, -m_entity.transform.localScale.z);
+                    TransformExtension.SetLocalScaleX(m_entity.transform, -m_entity.transform.localScale.z);
                 }
             }
             else if (_xDistance < 0) {
                 if (m_entity.transform.localScale.x < 0) {
-                    TransformExtension.SetLocalScaleZ(m_entity.transform, m_entity.transform.localScale.z);
+                    TransformExtension.SetLocalScaleX(m_entity.transform, m_entity.transform.localScale.z);
                 }
             }
 

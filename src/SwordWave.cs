@@ -113,7 +113,7 @@ namespace QuavaVan
 			_removeeState = false;
 			if (_dirSpeed > 0f)
 			{
-				objectTransform.SetLocalScaleZ(0f - objectTransform.localScale.z);
+				objectTransform.SetLocalScaleX(0f - objectTransform.localScale.z);
 			}
 			_willBeAttacked = new HashSet<int>();
 			if (_swordWaveGradeMats == null)

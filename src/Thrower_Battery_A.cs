@@ -136,7 +136,7 @@ namespace QuavaVan
 			objectTransform.SetFaceAngle(FaceOffset);
 			objectTransform.position = posCast;
 			objectTransform.SetScale(posCast.z * LevelConstants.COORD_SCALE_DISTANCE_TO_LEVEL_SCALE_MAGIC);
-			objectTransform.SetLocalScaleZ((!castIsLeft) ? (0f - objectTransform.localScale.z) : objectTransform.localScale.z);
+			objectTransform.SetLocalScaleX((!castIsLeft) ? (0f - objectTransform.localScale.z) : objectTransform.localScale.z);
 			MonoBasicLevel.levelManager.GetEffectManager().pn(objectTransform.position);
 			shadowObj = MonoBasicLevel.levelManager.GetEffectManager().pl(objectTransform, 0.8f, false, 1f, 0f, 2f);
 			workingStatus = true;

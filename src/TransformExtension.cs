@@ -482,9 +482,6 @@ namespace QuavaVan
         public static void setFacing(this Transform transform, float value) { transform.aoqi(value); }
         public static void setForwardScaleX(this Transform transform, float value) { transform.aoqi(value); }
         public static void ChangeScaleZ(this Transform transform, float value) { transform.aoqk(value); }
-        // Its callers (the bosses, the sword wave, the battery) turn a facing with it: x from the z
-        // scale, as the other NPCs do with SetLocalScaleX(-localScale.z).
-        public static void SetLocalScaleZ(this Transform transform, float value) { transform.aoqi(value); }
         public static void SetScaleZ(this Transform transform, float value) { transform.aoqk(value); }
         public static void setScaleZ(this Transform transform, float value) { transform.aoqk(value); }
         public static void SetAngleX(this Transform transform, float value) { transform.aoqr(value); }
