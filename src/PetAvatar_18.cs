@@ -74,7 +74,7 @@ namespace QuavaVan
 					// The x scale sign follows the half of the lap, so the pet faces the way it
 					// moves.
 					float x = Mathf.Abs(transform.localScale.x) * ((!(this.timer > 2f)) ? -1f : 1f);
-					transform.ApplyYScale(x);
+					transform.SetLocalScaleX(x);
 				}
 			}
 		}

@@ -520,7 +520,6 @@ namespace QuavaVan
         public static void SetScale(this Transform transform, float value) { transform.localScale = new Vector3(value, value, value); }
         public static void MoveTo(this Transform transform, float value) { transform.aopr(value); }
         public static void IncreaseLocalPositionX(this Transform transform, float value) { transform.aoqc(value); }
-        public static void ApplyYScale(this Transform transform, float value) { transform.aoqi(value); }
         public static void ApplyYRotation(this Transform transform, float value) { transform.aoqs(value); }
         public static void SetLocalEulerAngleY(this Transform transform, float value) { transform.aoqs(value); }
         public static void SetYRotation(this Transform transform, float value) { transform.aoqs(value); }
