@@ -72,9 +72,6 @@ public class BaseBuff {
     public int __n2b4c342f5433ebe591a1da77() { return GetBuffID(); }
     public void __n68aa2e2ee5dff96e3355e6c7() { Remove(); }
     public bool __nab897fbdedfa502b2d839b6a() { return IsFinished(); }
-    public float __ndc0e9c3658a1a3ed1ec94274() { return GetRemainingTime(); }
-    public void __n4bf5122f344554c53bde2ebb(float duration) { SetDuration(duration); }
-    public void __n67586e98fad27da0b9968bc0(bool hidden) { SetHidden(hidden); }
 
     /// <summary>
     /// Infinite buffs keep their duration unchanged, so this stays false for them unless it starts

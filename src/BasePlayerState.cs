@@ -2250,7 +2250,7 @@ namespace QuavaVan
             return this.tab.value;
         }
 
-        public virtual float __ne1f45a611e007e297bc0ed3e()
+        public virtual float GetBaseATK()
         {
             return this.sxh.value;
         }
@@ -2926,7 +2926,6 @@ namespace QuavaVan
         public float GetSlowDuration() { return szs.value; }
         public float GetSlowRatio() { return szt.value; }
         public float GetAttackRatio() { return syh.value; }
-        public float GetBaseATK() { return __ne1f45a611e007e297bc0ed3e(); }
         public float GetLightningBlockRatio() { return 0f; }
 
         // Values a thrower copies from its state at the throw (BaseThrower) that no ability of the

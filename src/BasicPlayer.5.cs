@@ -96,7 +96,7 @@ namespace QuavaVan
             }
             // A hit coming from the side the player is not facing, while blocking is active, goes
             // to uda instead of normal damage.
-            if (a != __n1f18d650d205d71d934c3646() && __na3282ad884d8af48f6ae625f() == true)
+            if (a != __n1f18d650d205d71d934c3646() && isGuarding() == true)
             {
                 uda(b);
             }

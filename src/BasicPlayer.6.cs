@@ -34,7 +34,7 @@ namespace QuavaVan
 				bool flag = fromRight != facingRight;
 				// Frontal hits take one damage path only when the extra check also passes; every
 				// other hit takes the other path.
-				if (flag && __na3282ad884d8af48f6ae625f())
+				if (flag && isGuarding())
 				{
 					uda(totalDamage);
 				}

@@ -1788,7 +1788,7 @@ namespace QuavaVan {
 		}
 
 		/// <summary>Whether the player blocks frontal hits.</summary>
-		public bool __na3282ad884d8af48f6ae625f()
+		public bool isGuarding()
 		{
 			return tpg;
 		}
@@ -1978,7 +1978,6 @@ namespace QuavaVan {
 		public bool IsPlayer() { return true; }
 		public int GetEntityType() { return __ndbc1b4c900ffe48d575b5da5(); }
 		public bool IsHittable() { return __ne7cf46a078fed4fafd0b5e3a() && !ubw(); }
-		public bool isGuarding() { return __na3282ad884d8af48f6ae625f(); }
 		public Vector3 __Pos_XZ() { return __nbd4fc42a21f1f860a1030e6e(); }
 		/// <summary>Where the last NPC_150 or NPC_160 to be removed stood; each reports it as it goes.</summary>
 		public Vector3 lastKilledMeObject;

@@ -5,7 +5,7 @@ namespace QuavaVan
 	/// </summary>
 	public interface IAntiShieldee
 	{
-		void __nc34a0b4e6f1297c63e046fcd(AttackData p0);
-		bool __n31609426297325bdb28c86ab(bool p0);
+		void DamageShield(AttackData p0);
+		bool IsShieldBlocking(bool p0);
 	} // interface IAntiShieldee
 } // namespace QuavaVan

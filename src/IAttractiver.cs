@@ -5,6 +5,6 @@ namespace QuavaVan
 	/// </summary>
 	public interface IAttractiver
 	{
-		float __nd5ed949ae07bd0a886af07b6();
+		float getBreakChargingDecayDelay();
 	} // interface IAttractiver
 } // namespace QuavaVan

@@ -9,7 +9,5 @@ namespace QuavaVan {
 
         // The members above under the names the interactions call.
         bool __ndffc5883aeb580c84ea339b2() => IsIncubating();
-        bool __nd4742fc9b7592275e32b20f7() => CanIncubate();
-        void __n1caf79a37337b53c4f3ae0d0(float duration, float ratio) => StartIncubation(duration, ratio);
     }
 }

@@ -4,8 +4,5 @@ namespace QuavaVan {
     /// </summary>
     public interface IInstantKillee {
         float GetInstantKillResistance();
-
-        // The members above under the names the interactions call.
-        float __n60c2c15bacace4ea1abe2bcf() => GetInstantKillResistance();
     }
 }

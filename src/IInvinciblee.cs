@@ -6,8 +6,5 @@ namespace QuavaVan {
     public interface IInvinciblee {
         void SetInvincible(float duration);
         bool IsInvincible();
-
-        // The members above under the names the interactions call.
-        void __n6e708a45221ae89ebdacccf4(float duration) => SetInvincible(duration);
     }
 }

@@ -11,6 +11,5 @@ namespace QuavaVan {
 
         // The members above under the names the interactions call.
         bool __n988af319139bfea146ca2abd() => CanBreakKagami();
-        IEnumerator __nbe1f70063a010055d00f83bb(float delay, float damage, float radius, ICollision collision, IEntity source) => BreakKagami(delay, damage, radius, collision, source);
     }
 }

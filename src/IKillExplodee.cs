@@ -4,8 +4,5 @@ namespace QuavaVan {
     /// </summary>
     public interface IKillExplodee {
         void KillExplode(float damage, float radius, int count);
-
-        // The members above under the names the interactions call.
-        void __n781460f019e0c639245bc12d(float damage, float radius, int count) => KillExplode(damage, radius, count);
     }
 }

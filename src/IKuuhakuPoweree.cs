@@ -4,8 +4,5 @@ namespace QuavaVan {
     /// </summary>
     public interface IKuuhakuPoweree {
         void ApplyKuuhakuPower(ICollision collision, float ratio);
-
-        // The members above under the names the interactions call.
-        void __n47104c8d0f0d177fb9d0043f(ICollision collision, float ratio) => ApplyKuuhakuPower(collision, ratio);
     }
 }

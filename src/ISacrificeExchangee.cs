@@ -4,8 +4,5 @@ namespace QuavaVan {
     /// </summary>
     public interface ISacrificeExchangee {
         void SacrificeExchange(ICollision collision);
-
-        // The members above under the names the interactions call.
-        void __n226a3b139e7a2a44e03394f9(ICollision collision) => SacrificeExchange(collision);
     }
 }

@@ -10,6 +10,5 @@ namespace QuavaVan {
 
         // The members above under the names the interactions call.
         Vector3 __nbd4fc42a21f1f860a1030e6e() => GetPosition();
-        float __n753a2ca4ba0c16f088bf0e7a() => GetTransformResistance();
     }
 }

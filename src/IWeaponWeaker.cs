@@ -5,9 +5,5 @@ namespace QuavaVan {
     public interface IWeaponWeaker {
         float GetWeaponWeakRatio();
         float GetWeaponWeakDuration();
-
-        // The members above under the names the interactions call.
-        float __nc66ad816d403836c4ff26046() => GetWeaponWeakRatio();
-        float __ne5ac1aa9730d7514b541895e() => GetWeaponWeakDuration();
     }
 }

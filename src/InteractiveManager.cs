@@ -725,7 +725,7 @@ namespace QuavaVan
                 IProtectingee protectingee = b as IProtectingee;
                 if (protectinger != null && protectingee != null)
                 {
-                    protectingee.__na784a056866de4b77e188393(protectinger.__n6a8c6e8627af70589f2df105(), protectinger.__nead8c467f2ebbb42932541c7());
+                    protectingee.__na784a056866de4b77e188393(protectinger.GetProtectDuration(), protectinger.GetProtectRatio());
                 }
             }
             // 无敌施加者和无敌目标都不为空
@@ -735,7 +735,7 @@ namespace QuavaVan
                 IInvinciblee invinciblee = b as IInvinciblee;
                 if (invincibler != null && invinciblee != null)
                 {
-                    invinciblee.__n6e708a45221ae89ebdacccf4(invincibler.__nd8f7d74ec3a8f99d48818dd8());
+                    invinciblee.SetInvincible(invincibler.GetInvincibleDuration());
                 }
             }
             if (nyw(g, 76) && b != null && InteractiveManager.nyw(b.__ndbc1b4c900ffe48d575b5da5(), 76))
@@ -858,7 +858,7 @@ namespace QuavaVan
                 ISanHealthee sanHealthee = b as ISanHealthee;
                 if (sanHealther != null && sanHealthee != null)
                 {
-                    sanHealthee.__n0bc113ed7cda3d8c3e1f05e8(sanHealther.__n148cb51bf71e7b7f0d12300c());
+                    sanHealthee.__n0bc113ed7cda3d8c3e1f05e8(sanHealther.GetSanHealAmount());
                 }
             }
             if (InteractiveManager.nyw(g, 73) && b != null && InteractiveManager.nyw(b.__ndbc1b4c900ffe48d575b5da5(), 73))
@@ -927,7 +927,7 @@ namespace QuavaVan
                 // applied again.
                 if (imprisoner != null && imprisonee != null && !imprisonee.__nd2b626dae0c97499d0cc2bdc())
                 {
-                    imprisonee.__n57a811f1ed181bb2fd2786c1(imprisoner.__nb5fdf3f56ae63088b9030ed7(), imprisoner.__n764c8a3561c7cf261771b4e1());
+                    imprisonee.__n57a811f1ed181bb2fd2786c1(imprisoner.GetImprisonDuration(), imprisoner.CanBreakImprison());
                 }
             }
             // 拉取
@@ -937,8 +937,8 @@ namespace QuavaVan
                 IPullee pullee = b as IPullee;
                 if (puller != null && pullee != null)
                 {
-                    float num2 = puller.__nf18311a94c727d2335514851(pullee.__nbd4fc42a21f1f860a1030e6e());
-                    pullee.__n08c43fd39599ef0e88b68885(puller.__n4ef070ff15d956aa3f588420(), num2, puller.__n0a958ab6cf3ee6df451fd2db(), puller.__na04143e5d87a964f3c43def0());
+                    float num2 = puller.GetPullForce(pullee.__nbd4fc42a21f1f860a1030e6e());
+                    pullee.__n08c43fd39599ef0e88b68885(puller.GetPullDuration(), num2, puller.GetPullCenter(), puller.GetPullRadius());
                 }
             }
             if (nyw(g, 1) && b != null && nyw(b.__ndbc1b4c900ffe48d575b5da5(), 1))
@@ -983,7 +983,7 @@ namespace QuavaVan
                         IInstantKillee instantKillee = b as IInstantKillee;
                         // Chance = source value minus target resistance. For example, 0.3 - 0.1
                         // gives 20%.
-                        if (instantKiller != null && instantKillee != null && UnityEngine.Random.value < instantKiller.__n9eef1d31f476d5414aeb8817() - instantKillee.__n60c2c15bacace4ea1abe2bcf())
+                        if (instantKiller != null && instantKillee != null && UnityEngine.Random.value < instantKiller.__n9eef1d31f476d5414aeb8817() - instantKillee.GetInstantKillResistance())
                         {
                             attackData2.abgr(1f);
                             attackData2.abgp(AttackData.AttackLevel.Fatal);
@@ -1022,10 +1022,10 @@ namespace QuavaVan
                         {
                             // Same form as the ratio above. One stack is then added to the target
                             // through its method.
-                            float num4 = painKissAttacker.__n7e80fcd9a404d52be6cb6a0e() * painKissAttackee.__n8553b42f632bfb7fa1f436ce();
+                            float num4 = painKissAttacker.__n7e80fcd9a404d52be6cb6a0e() * painKissAttackee.GetPainKissCount();
                             attackData2.abgr(attackData2.aqxh() * (1f + num4));
                             int count = 1;
-                            painKissAttackee.__n69987d9dbeb0371cd9e95af4(count, painKissAttacker.__nb7b0c5dca5a8b7a81780b5e0());
+                            painKissAttackee.PainKissAttack(count, painKissAttacker.__nb7b0c5dca5a8b7a81780b5e0());
                         }
                     }
                     // 背刺
@@ -1110,7 +1110,7 @@ namespace QuavaVan
                             // the level manager that lasts the source's duration.
                             float value = attackData2.aqxh();
                             float duration = kagamiBreaker.__n616ce4aa8a5d46a317c452af();
-                            MonoBasicLevel.levelManager.ahaj.StartCoroutine(kagamiBreakee.__nbe1f70063a010055d00f83bb(value, duration, kagamiBreaker.__n9a3fbafcc66820020707730a(), a, kagamiBreaker.__n52b8ce9529783f5de541b487()));
+                            MonoBasicLevel.levelManager.ahaj.StartCoroutine(kagamiBreakee.BreakKagami(value, duration, kagamiBreaker.__n9a3fbafcc66820020707730a(), a, kagamiBreaker.__n52b8ce9529783f5de541b487()));
                         }
                     }
                     // 攻击目标收到伤害
@@ -1293,9 +1293,9 @@ namespace QuavaVan
                     // The shield-piercing damage is scaled by the source's multiplier before the
                     // target's check reads it.
                     attackData.abgr(attackData.aqxh() * antiShielder.__n0dcf836e8c7001d0faf4a4b2());
-                    if (antiShieldee.__n31609426297325bdb28c86ab(attackData.aqxi()))
+                    if (antiShieldee.IsShieldBlocking(attackData.aqxi()))
                     {
-                        antiShieldee.__nc34a0b4e6f1297c63e046fcd(attackData);
+                        antiShieldee.DamageShield(attackData);
                     }
                 }
             }
@@ -1348,9 +1348,9 @@ namespace QuavaVan
                         IIncubatoree incubatoree = b as IIncubatoree;
                         if (incubatorer != null && incubatoree != null)
                         {
-                            if (incubatoree.__ndffc5883aeb580c84ea339b2() || incubatoree.__nd4742fc9b7592275e32b20f7())
+                            if (incubatoree.__ndffc5883aeb580c84ea339b2() || incubatoree.CanIncubate())
                             {
-                                incubatoree.__n1caf79a37337b53c4f3ae0d0(incubatorer.__n7a45afc107896daa762b4939(), incubatorer.__n2bc88c94aea0ca2beb655111());
+                                incubatoree.StartIncubation(incubatorer.__n7a45afc107896daa762b4939(), incubatorer.__n2bc88c94aea0ca2beb655111());
                             }
                         }
                     }
@@ -1364,7 +1364,7 @@ namespace QuavaVan
                     ISacrificeExchangee sacrificeExchangee = b as ISacrificeExchangee;
                     if (sacrificeExchanger != null && sacrificeExchangee != null)
                     {
-                        sacrificeExchangee.__n226a3b139e7a2a44e03394f9(a);
+                        sacrificeExchangee.SacrificeExchange(a);
                     }
                 }
             }
@@ -1399,7 +1399,7 @@ namespace QuavaVan
                     IMortalStrikee mortalStrikee = b as IMortalStrikee;
                     if (mortalStriker != null && mortalStrikee != null)
                     {
-                        mortalStrikee.__n0d95dedc99951bc847fe9999(mortalStriker.__n6bd92ceb13f2f8646af0b964(), mortalStriker.__n66806e6bfd5c3974eb85ebbb());
+                        mortalStrikee.__n0d95dedc99951bc847fe9999(mortalStriker.GetMortalStrikeChance(), mortalStriker.GetMortalStrikeRatio());
                     }
                 }
 
@@ -1409,7 +1409,7 @@ namespace QuavaVan
                     IDeadlyPoisonee deadlyPoisonee = b as IDeadlyPoisonee;
                     if (deadlyPoisoner != null && deadlyPoisonee != null)
                     {
-                        deadlyPoisonee.__n373f49926f195fbfd091394b(deadlyPoisoner.__n59de9659aa68ef0274f5b310(), deadlyPoisoner.__n323b730f87b4e7cc0948351a(), deadlyPoisoner.__n52b8ce9529783f5de541b487());
+                        deadlyPoisonee.__n373f49926f195fbfd091394b(deadlyPoisoner.GetPoisonDecayRate(), deadlyPoisoner.GetPoisonStackRatio(), deadlyPoisoner.__n52b8ce9529783f5de541b487());
                     }
                 }
             }
@@ -1431,9 +1431,9 @@ namespace QuavaVan
                 {
                     ILureSetter lureSetter = a as ILureSetter;
                     ILureSettee lureSettee = b as ILureSettee;
-                    if (lureSetter != null && lureSettee != null && UnityEngine.Random.value < lureSetter.__n9bc23741223ce09509d6bc0f() - lureSettee.__n31bf9e1978b6a90511a0b7c3(sourceOnLeft))
+                    if (lureSetter != null && lureSettee != null && UnityEngine.Random.value < lureSetter.__n9bc23741223ce09509d6bc0f() - lureSettee.GetLureResistance(sourceOnLeft))
                     {
-                        lureSettee.__n1e663005acad0bb6b5e951ce(lureSetter.__n48986d85f8c0a0601ef7c44a(), lureSetter.__n662bb6846ad57116d123d130());
+                        lureSettee.SetLure(lureSetter.__n48986d85f8c0a0601ef7c44a(), lureSetter.__n662bb6846ad57116d123d130());
                     }
                 }
             }
@@ -1492,7 +1492,7 @@ namespace QuavaVan
                 {
                     IAttractiver attractiver = a as IAttractiver;
                     IAttractivee attractivee = b as IAttractivee;
-                    if (attractiver != null && attractivee != null && UnityEngine.Random.value < attractiver.__nd5ed949ae07bd0a886af07b6())
+                    if (attractiver != null && attractivee != null && UnityEngine.Random.value < attractiver.getBreakChargingDecayDelay())
                     {
                         attractivee.__nb54c26f3f5dd6a451639c64c(a);
                     }
@@ -1507,9 +1507,9 @@ namespace QuavaVan
                     // Needs the source's mode flag to match the target state: flag off requires a
                     // living target, flag on requires a dead one. The source's check on the
                     // target's value must also pass.
-                    if (summoner != null && summonee != null && (!summoner.__n433b4a8a8f6146424ec91f28() && b.__ne7cf46a078fed4fafd0b5e3a() || summoner.__n433b4a8a8f6146424ec91f28() && !b.__ne7cf46a078fed4fafd0b5e3a()) && summoner.__n18950c8fb8da7e567b5db7cd(summonee.__n376992cb6aa2daf180edb573(summoner.__n433b4a8a8f6146424ec91f28())))
+                    if (summoner != null && summonee != null && (!summoner.__n433b4a8a8f6146424ec91f28() && b.__ne7cf46a078fed4fafd0b5e3a() || summoner.__n433b4a8a8f6146424ec91f28() && !b.__ne7cf46a078fed4fafd0b5e3a()) && summoner.__n18950c8fb8da7e567b5db7cd(summonee.GetSummonResistance(summoner.__n433b4a8a8f6146424ec91f28())))
                     {
-                        summonee.__n63b8c59f34145c43420b9c35(summoner.__na768f894220cdae2ac798d95(), summoner.__n0c296b7a09a3625de8b2f018(), summoner.__n2981239c2245de27d531e29c());
+                        summonee.Summon(summoner.__na768f894220cdae2ac798d95(), summoner.__n0c296b7a09a3625de8b2f018(), summoner.__n2981239c2245de27d531e29c());
                         summoner.__n488dd18b3472bf98987028cf(summonee);
                     }
                 }
@@ -1608,7 +1608,7 @@ namespace QuavaVan
                     IKillExplodee killExplodee = b as IKillExplodee;
                     if (killExploder != null && killExplodee != null)
                     {
-                        killExplodee.__n781460f019e0c639245bc12d(killExploder.__n5e24b50a31417174455a31c1(), killExploder.__nc292bfe6d12ec9a0ff845649(), killExploder.__na768f894220cdae2ac798d95());
+                        killExplodee.KillExplode(killExploder.__n5e24b50a31417174455a31c1(), killExploder.__nc292bfe6d12ec9a0ff845649(), killExploder.__na768f894220cdae2ac798d95());
                     }
                 }
             }
@@ -1621,7 +1621,7 @@ namespace QuavaVan
                     ITransformee transformee = b as ITransformee;
                     // The spawn list and the type passed to ahex are fixed values. After spawning,
                     // both methods are called on the target when it is a BaseNPC.
-                    if (transformer != null && transformee != null && UnityEngine.Random.value < transformer.__n26c02866b1827f1ba1448496() - transformee.__n753a2ca4ba0c16f088bf0e7a())
+                    if (transformer != null && transformee != null && UnityEngine.Random.value < transformer.__n26c02866b1827f1ba1448496() - transformee.GetTransformResistance())
                     {
                         float num13 = transformee.__nbd4fc42a21f1f860a1030e6e().x;
                         float num14 = transformee.__nbd4fc42a21f1f860a1030e6e().z;
@@ -1664,9 +1664,9 @@ namespace QuavaVan
                     IWeaponWeakee weaponWeakee = b as IWeaponWeakee;
                     if (weaponWeaker != null && weaponWeakee != null)
                     {
-                        if (UnityEngine.Random.value < weaponWeaker.__nc66ad816d403836c4ff26046())
+                        if (UnityEngine.Random.value < weaponWeaker.GetWeaponWeakRatio())
                         {
-                            weaponWeakee.__n835caae41adc78fb8fd05768(weaponWeaker.__ne5ac1aa9730d7514b541895e());
+                            weaponWeakee.__n835caae41adc78fb8fd05768(weaponWeaker.GetWeaponWeakDuration());
                         }
                     }
                 }
@@ -1708,7 +1708,7 @@ namespace QuavaVan
                     {
                         if (UnityEngine.Random.value < kuuhakuPowerer.__n119ff5c74427f49a44cb3fac())
                         {
-                            kuuhakuPoweree.__n47104c8d0f0d177fb9d0043f(a, kuuhakuPowerer.__nab2491c3b754d3ba49e93fb0());
+                            kuuhakuPoweree.ApplyKuuhakuPower(a, kuuhakuPowerer.__nab2491c3b754d3ba49e93fb0());
                         }
                     }
                 }

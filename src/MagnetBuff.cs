@@ -35,7 +35,7 @@ namespace QuavaVan
             }
 
             mEffect.__n2b4c342f5433ebe591a1da77().position = jyz.__nbd4fc42a21f1f860a1030e6e() + EffectOffset;
-            float remainTime = __ndc0e9c3658a1a3ed1ec94274();
+            float remainTime = GetRemainingTime();
             // At expiry the effect is handed to zn and dropped, so the end hook has nothing left
             // to release.
             if (remainTime <= 0f)

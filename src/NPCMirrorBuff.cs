@@ -14,7 +14,7 @@ namespace QuavaVan
 
         protected override void OnUpdate()
         {
-            if (this.__ndc0e9c3658a1a3ed1ec94274() <= 0f)
+            if (this.GetRemainingTime() <= 0f)
             {
                 // Shatter calls the removal step directly, so the removal effects can run here and
                 // again when the buff is removed normally.

@@ -22,7 +22,7 @@ namespace QuavaVan
             this.m_HitBoxHeight = argHitBoxHeight;
             // Called with true in the constructor, so this base setting is in place before the
             // buff starts.
-            this.__n67586e98fad27da0b9968bc0(true);
+            this.SetHidden(true);
         }
 
         #region implemented abstract members of BaseBuff

@@ -355,7 +355,6 @@ namespace QuavaVan
       }
     }
 
-    public void __nc34a0b4e6f1297c63e046fcd(AttackData data) => DamageShield(data);
 
     public void DamageShield(AttackData data)
     {
@@ -366,7 +365,6 @@ namespace QuavaVan
       }
     }
 
-    public bool __n31609426297325bdb28c86ab(bool attackDir) => IsShieldBlocking(attackDir);
 
     public bool IsShieldBlocking(bool attackDir)
     {

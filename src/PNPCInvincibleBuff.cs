@@ -53,8 +53,8 @@ namespace QuavaVan
         {
             // Damage is taken from the buff's own value; e.g. 50 left and 80 damage gives -30, and
             // the buff ends.
-            float num = this.__ndc0e9c3658a1a3ed1ec94274() - realDmg;
-            this.__n4bf5122f344554c53bde2ebb(num);
+            float num = this.GetRemainingTime() - realDmg;
+            this.SetDuration(num);
             if (num <= 0f)
             {
                 this.__n68aa2e2ee5dff96e3355e6c7();

@@ -19,7 +19,7 @@ namespace QuavaVan
             mInvokeTimer = new SafeFloat(additionTime);
             mSpeed = new SafeFloat(spd);
             // The flag passed to this call is set true at construction.
-            __n67586e98fad27da0b9968bc0(true);
+            SetHidden(true);
         }
 
         protected override void OnUpdate()

@@ -299,7 +299,6 @@ namespace QuavaVan
         public void __ne492ba2583428d98c712a540(IAttackerV2 attacker) { this.onAttackerEnter(attacker); }
         public void __n13e645db6ab5483ac7a1529f(IAttackerV2 attacker) { this.onAttackerExit(attacker); }
         public bool __nccbc7e295b64b8522d1a9776(ICollision attackee, AttackData attackData) { return this.calculateDamage(attackee, attackData); }
-        public float __nd5ed949ae07bd0a886af07b6() { return this.getBreakChargingDecayDelay(); }
 
         public void onAttackerEnter(IAttackerV2 attacker)
         {
