@@ -621,7 +621,7 @@ namespace QuavaVan
         public virtual void __n6ae8e5e931fc9014ac7947e0(float b, AttackData.AttackType p1) { }
         public virtual void __n6aed3d9583fd4a13463ca873(float duration, NPCSheepBuff.SheepType sheepType) { }
         /// <summary>True while the NPC has a target that still takes part.</summary>
-        public virtual bool __n6ce59dd6d92067814f6e4f0a() => odv != null && odv.__ne7cf46a078fed4fafd0b5e3a();
+        public virtual bool HasMoveTarget() => odv != null && odv.__ne7cf46a078fed4fafd0b5e3a();
         public virtual bool __n6deee4c736ca38568070d985() { return false; }
         public virtual void __n6f6fd8e92a9e76e81324d5db() { }
         public virtual float __n75046585de3d1d05fdf793a3() { return 0; }
@@ -636,7 +636,7 @@ namespace QuavaVan
         /// <summary>Whether the NPC may attack: its target lives and stands within its reach (obe, depth scaled as the archer's reach).</summary>
         protected virtual bool __na3dd7964fff3953d5db8b671()
         {
-            if (!__n6ce59dd6d92067814f6e4f0a())
+            if (!HasMoveTarget())
                 return false;
             Vector3 d = odv.__nbd4fc42a21f1f860a1030e6e() - oar.position;
             return new Vector2(d.x, d.z * __n01ba4719c80b6fe911b091a7()).magnitude < obe + odv.__n452ba1ddef80246c48be7690();
@@ -663,7 +663,7 @@ namespace QuavaVan
             odq += Time.deltaTime;
             if (before * 100f < obd && odq * 100f >= obd)
                 __n1151f11ed415c0ac26da23db();
-            if (odq * 100f >= obc || !__n6ce59dd6d92067814f6e4f0a())
+            if (odq * 100f >= obc || !HasMoveTarget())
             {
                 __n48a107005a3501ec9657e995();
                 odp = 1;
@@ -1140,7 +1140,6 @@ namespace QuavaVan
         public virtual bool HasCombatTarget() { return false; }
         public virtual bool HasDied() { return false; }
         /// <summary>True while the NPC has a target that still takes part; it moves toward mMoveTargetPos, the target's position.</summary>
-        public virtual bool HasMoveTarget() => __n6ce59dd6d92067814f6e4f0a();
         public virtual bool HasSlipF() { return false; }
         public virtual bool HasSlipL() { return false; }
         public virtual bool HasSlipR() { return false; }

@@ -13,6 +13,6 @@ namespace QuavaVan
 	{
 		float __nfaed07d98482fa52db5fdef1();
 		float __n926b874b23287bf3dd1d8c10();
-		float __n9c7ab60687139eb2964970da();
+		float GetMulMaxHp();
 	}
 } // namespace QuavaVan

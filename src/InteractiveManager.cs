@@ -715,7 +715,7 @@ namespace QuavaVan
                 IFightingee fightingee = b as IFightingee;
                 if (fightinger != null && fightingee != null)
                 {
-                    fightingee.__n71e44ad13a62c1ea8c843189(fightinger.__nfaed07d98482fa52db5fdef1(), fightinger.__n926b874b23287bf3dd1d8c10(), fightinger.__n9c7ab60687139eb2964970da());
+                    fightingee.__n71e44ad13a62c1ea8c843189(fightinger.__nfaed07d98482fa52db5fdef1(), fightinger.__n926b874b23287bf3dd1d8c10(), fightinger.GetMulMaxHp());
                 }
             }
             // 守护
@@ -867,7 +867,7 @@ namespace QuavaVan
                 ISanHitee sanHitee = b as ISanHitee;
                 if (sanHiter != null && sanHitee != null)
                 {
-                    sanHitee.__n7845cbb5ec4799754c2dc06c(sanHiter.__nf4419dbf1274a2c4edf174d1());
+                    sanHitee.__n7845cbb5ec4799754c2dc06c(sanHiter.GetSanHitAmount());
                 }
             }
             if (InteractiveManager.nyw(g, 77) && b != null && InteractiveManager.nyw(b.__ndbc1b4c900ffe48d575b5da5(), 77))
@@ -876,7 +876,7 @@ namespace QuavaVan
                 IMindRobee mindRobee = b as IMindRobee;
                 if (mindRober != null && mindRobee != null)
                 {
-                    mindRober.__n86cf384458ee22739ac999ee(mindRober.__ncc3b39181a7b3677e834cc35());
+                    mindRober.SetMindRobCount(mindRober.GetMindRobCount());
                 }
             }
             if (InteractiveManager.nyw(g, 74) && b != null && InteractiveManager.nyw(b.__ndbc1b4c900ffe48d575b5da5(), 74))
@@ -1679,7 +1679,7 @@ namespace QuavaVan
                     IWeaponAbusee weaponAbusee = b as IWeaponAbusee;
                     if (weaponAbuser != null && weaponAbusee != null)
                     {
-                        weaponAbusee.__n0dd16990a6bfdafcbce408f4(weaponAbuser.__n616238c9d028757231fda4af(), weaponAbuser.__ncf8435d55f37385edef46d09());
+                        weaponAbusee.__n0dd16990a6bfdafcbce408f4(weaponAbuser.GetWeaponAbuseDuration(), weaponAbuser.GetWeaponAbuseRatio());
                     }
                 }
             }

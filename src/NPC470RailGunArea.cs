@@ -196,20 +196,18 @@ namespace QuavaVan
 			this.rail_gun_frezing = true;
 		}
 
-		public int __ncc3b39181a7b3677e834cc35()
+		public int GetMindRobCount()
 		{
 			return this.force;
 		}
 
-		public int GetMindRobCount() => __ncc3b39181a7b3677e834cc35();
-		public void SetMindRobCount(int count) => __n86cf384458ee22739ac999ee(count);
 
-		public void __n86cf384458ee22739ac999ee(int direction)
+		public void SetMindRobCount(int direction)
 		{
 			// The direction is passed on only if the owner implements IMindRober.
 			if (this.Owner != null && this.Owner is IMindRober)
 			{
-				(this.Owner as IMindRober).__n86cf384458ee22739ac999ee(direction);
+				(this.Owner as IMindRober).SetMindRobCount(direction);
 			}
 		}
 

@@ -365,7 +365,7 @@ public class NPC_10 : BaseNPC {
 
     #region 行为判定函数
     protected bool IsInNearAttackRange() {
-        if (!__n6ce59dd6d92067814f6e4f0a()) {
+        if (!HasMoveTarget()) {
             return false;
         }
         Vector3 targetPos = odv.__nbd4fc42a21f1f860a1030e6e();
@@ -382,7 +382,7 @@ public class NPC_10 : BaseNPC {
     }
 
     protected void UpdateNearAttack() {
-        if (!__n6ce59dd6d92067814f6e4f0a()) {
+        if (!HasMoveTarget()) {
             return;
         }
 
@@ -409,7 +409,7 @@ public class NPC_10 : BaseNPC {
             }
             // Exit radius (100) is larger than entry radius (90) and dash stop (65), so the archer
             // does not flicker between states at the edge.
-            if (!__n6ce59dd6d92067814f6e4f0a() || Vector2.Distance(
+            if (!HasMoveTarget() || Vector2.Distance(
                 new Vector2(0f, 0f), 
                 new Vector2(
                     targetPos.x - oar.position.x,
@@ -457,7 +457,7 @@ public class NPC_10 : BaseNPC {
         }
 
         Vector3 targetPos = oar.position;
-        if (__n6ce59dd6d92067814f6e4f0a()) {
+        if (HasMoveTarget()) {
             targetPos = odv.__nbd4fc42a21f1f860a1030e6e();
         }
         else if (__n025988bb70dbf30b6dc64ff8()) {
@@ -480,7 +480,7 @@ public class NPC_10 : BaseNPC {
     }
 
     protected bool CanBowAttack() {
-        if (!__n6ce59dd6d92067814f6e4f0a()) {
+        if (!HasMoveTarget()) {
             return false;
         }
         Vector3 targetPos = odv.__nbd4fc42a21f1f860a1030e6e();
@@ -503,7 +503,7 @@ public class NPC_10 : BaseNPC {
 
     #region 细节内容
     protected virtual void UpdateBowAttack() {
-        if (!__n6ce59dd6d92067814f6e4f0a()) {
+        if (!HasMoveTarget()) {
             return;
         }
         if (odq == odo[BOW_ATTACK]) {
@@ -601,7 +601,7 @@ public class NPC_10 : BaseNPC {
         int basic = (int)nearAttackExitRange;
         // Same reach as the close-strike exit check: 100 plus the target's extra range when there
         // is a target.
-        return basic + ((__n6ce59dd6d92067814f6e4f0a()) ? odv.__n452ba1ddef80246c48be7690() : 0);
+        return basic + ((HasMoveTarget()) ? odv.__n452ba1ddef80246c48be7690() : 0);
     }
 
     public override AttackData __n3b1b07a15d2ef91320f5ba77(ICollision target) {

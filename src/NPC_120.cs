@@ -629,7 +629,6 @@ namespace QuavaVan
         // The three getters above under the names IFightinger gives them.
         public float __nfaed07d98482fa52db5fdef1() { return GetMulAtk(); }
         public float __n926b874b23287bf3dd1d8c10() { return GetMulDef(); }
-        public float __n9c7ab60687139eb2964970da() { return GetMulMaxHp(); }
 
         public override int GetStrengthenState()
         {

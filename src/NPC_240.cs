@@ -92,7 +92,7 @@ namespace QuavaVan
         /// </summary>
         protected override void __n7eddc22b5fb2e3edcb7fbd4f()
         {
-            if (!__n6ce59dd6d92067814f6e4f0a())
+            if (!HasMoveTarget())
             {
                 return;
             }

@@ -330,7 +330,7 @@ namespace QuavaVan
 
 		protected override void __nbbd1748549b34a7a5d455ebf()
 		{
-			if (!this.__n6ce59dd6d92067814f6e4f0a())
+			if (!this.HasMoveTarget())
 			{
 				return;
 			}
@@ -401,7 +401,7 @@ namespace QuavaVan
 
 		protected bool CanNearAttack()
 		{
-			if (!this.__n6ce59dd6d92067814f6e4f0a() || this.__n430c0c4e4652189800774c57())
+			if (!this.HasMoveTarget() || this.__n430c0c4e4652189800774c57())
 			{
 				return false;
 			}
@@ -434,7 +434,7 @@ namespace QuavaVan
 
 		protected bool CanFarAttack()
 		{
-			if (!this.__n6ce59dd6d92067814f6e4f0a() || this.__n430c0c4e4652189800774c57())
+			if (!this.HasMoveTarget() || this.__n430c0c4e4652189800774c57())
 			{
 				return false;
 			}

@@ -322,7 +322,7 @@ namespace QuavaVan
 
 		protected override void __nbbd1748549b34a7a5d455ebf()
 		{
-			if (!this.__n6ce59dd6d92067814f6e4f0a())
+			if (!this.HasMoveTarget())
 			{
 				return;
 			}
@@ -384,7 +384,7 @@ namespace QuavaVan
 				return;
 			}
 			Vector3 vector = this.oar.position;
-			if (this.__n6ce59dd6d92067814f6e4f0a())
+			if (this.HasMoveTarget())
 			{
 				vector = this.odv.__nbd4fc42a21f1f860a1030e6e();
 			}

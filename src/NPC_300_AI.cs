@@ -40,7 +40,7 @@ namespace QuavaVan
 
 		protected override void __ne77b9a9ae9e30b0dbdb6f510()
 		{
-			Vector3 target = (!this.oiv.__n6ce59dd6d92067814f6e4f0a()) ? this.oiv.__nbd4fc42a21f1f860a1030e6e() : this.oiv.apiy().__nbd4fc42a21f1f860a1030e6e();
+			Vector3 target = (!this.oiv.HasMoveTarget()) ? this.oiv.__nbd4fc42a21f1f860a1030e6e() : this.oiv.apiy().__nbd4fc42a21f1f860a1030e6e();
 			this.oiv.oir(target);
 			this.oiv.oir(70f);
 		}
@@ -49,7 +49,7 @@ namespace QuavaVan
 		{
 			if (this.oiv.oit() == 13)
 			{
-				Vector3 target = (!this.oiv.__n6ce59dd6d92067814f6e4f0a()) ? this.oiv.__nbd4fc42a21f1f860a1030e6e() : this.oiv.apiy().__nbd4fc42a21f1f860a1030e6e();
+				Vector3 target = (!this.oiv.HasMoveTarget()) ? this.oiv.__nbd4fc42a21f1f860a1030e6e() : this.oiv.apiy().__nbd4fc42a21f1f860a1030e6e();
 				this.oiv.oir(target);
 				this.oiv.oir(125f);
 			}
@@ -108,7 +108,7 @@ namespace QuavaVan
 		private void ChooseAttack()
 		{
 			NPC_300 boss = this.oiv as NPC_300;
-			if (!boss.__n4e94a349ac855273f3075374() && !boss.__n05646391b345038aa5330b36() && !boss.__n25537ca1b3e6d7e7066c7690() && boss.__n6ce59dd6d92067814f6e4f0a())
+			if (!boss.__n4e94a349ac855273f3075374() && !boss.__n05646391b345038aa5330b36() && !boss.__n25537ca1b3e6d7e7066c7690() && boss.HasMoveTarget())
 			{
 				if ((double)this.globalCooldown >= 0.0)
 				{

@@ -31,7 +31,7 @@ namespace QuavaVan
 
 		private void TryClaw()
 		{
-			if (!this.oiw.__n6ce59dd6d92067814f6e4f0a())
+			if (!this.oiw.HasMoveTarget())
 			{
 				return;
 			}

@@ -32,7 +32,7 @@ namespace QuavaVan
 			// By default the shot aims 600 units ahead of the boss along its facing.
 			float targetX = this.oiw.__nbd4fc42a21f1f860a1030e6e().x + ((!this.oiw.__n1f18d650d205d71d934c3646()) ? 600f : -600f);
 			float targetZ = this.oiw.__nbd4fc42a21f1f860a1030e6e().z;
-			if (this.oiw.__n6ce59dd6d92067814f6e4f0a())
+			if (this.oiw.HasMoveTarget())
 			{
 				IAttackeeV2 target = this.oiw.apiy();
 				float dx = target.__nbd4fc42a21f1f860a1030e6e().x - this.oiw.apiw().position.x;

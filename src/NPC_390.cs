@@ -744,19 +744,17 @@ public class NPC_390: BaseNPCG, IWeaponAbuser {
         burstRemaining = 0;
     }
 
-    public float __n616238c9d028757231fda4af()
+    public float GetWeaponAbuseDuration()
     {
         return weaponRate;
     }
 
-    public float __ncf8435d55f37385edef46d09()
+    public float GetWeaponAbuseRatio()
     {
         return weaponDamage;
     }
 
     // The two values above under the names IWeaponAbuser declares.
-    public float GetWeaponAbuseDuration() { return __n616238c9d028757231fda4af(); }
-    public float GetWeaponAbuseRatio() { return __ncf8435d55f37385edef46d09(); }
 
 	public static int aplt() {
 		return aliveCount;

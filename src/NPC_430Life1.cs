@@ -647,9 +647,8 @@ namespace QuavaVan
         }
 
         // The amount below under the name ISanHiter declares.
-        public float GetSanHitAmount() { return __nf4419dbf1274a2c4edf174d1(); }
 
-        public virtual float __nf4419dbf1274a2c4edf174d1()
+        public virtual float GetSanHitAmount()
         {
             float result = this.pid.value;
             switch (this.pgo)

@@ -110,7 +110,7 @@ namespace QuavaVan
         {
             // Automatic choice is off in manual mode and when the check on oiv fails. The same
             // check guards the apiy() target lookups.
-            if (GlobalVars.aum || !oiv.__n6ce59dd6d92067814f6e4f0a())
+            if (GlobalVars.aum || !oiv.HasMoveTarget())
             {
                 return;
             }
@@ -162,7 +162,7 @@ namespace QuavaVan
             }
             else
             {
-                position = !oiv.__n6ce59dd6d92067814f6e4f0a()
+                position = !oiv.HasMoveTarget()
                                ? oiv.__nbd4fc42a21f1f860a1030e6e()
                                : oiv.apiy().__nbd4fc42a21f1f860a1030e6e();
             }

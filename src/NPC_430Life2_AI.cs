@@ -59,7 +59,7 @@ namespace QuavaVan
 
         protected override void ChooseSkill()
         {
-            if (GlobalVars.aum || !oiv.__n6ce59dd6d92067814f6e4f0a())
+            if (GlobalVars.aum || !oiv.HasMoveTarget())
             {
                 return;
             }
@@ -109,7 +109,7 @@ namespace QuavaVan
             }
             else
             {
-                position = !oiv.__n6ce59dd6d92067814f6e4f0a()
+                position = !oiv.HasMoveTarget()
                                ? oiv.__nbd4fc42a21f1f860a1030e6e()
                                : oiv.apiy().__nbd4fc42a21f1f860a1030e6e();
             }
@@ -146,7 +146,7 @@ namespace QuavaVan
             public override void __nbd4fc42a21f1f860a1030e6e()
             {
                 base.__nbd4fc42a21f1f860a1030e6e();
-                if (oiw.__n6ce59dd6d92067814f6e4f0a())
+                if (oiw.HasMoveTarget())
                 {
                     var vector = oiw.apiy().__nbd4fc42a21f1f860a1030e6e() - oiw.__nbd4fc42a21f1f860a1030e6e();
                     var position = oiw.apiy().__nbd4fc42a21f1f860a1030e6e();

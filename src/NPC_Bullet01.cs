@@ -328,7 +328,7 @@ namespace QuavaVan
         /// </summary>
         protected override void __nbbd1748549b34a7a5d455ebf()
         {
-            if (!this.__n6ce59dd6d92067814f6e4f0a())
+            if (!this.HasMoveTarget())
             {
                 return;
             }
@@ -456,7 +456,7 @@ namespace QuavaVan
 
         protected override bool __na3dd7964fff3953d5db8b671()
         {
-            if (!this.__n6ce59dd6d92067814f6e4f0a() || __n430c0c4e4652189800774c57())
+            if (!this.HasMoveTarget() || __n430c0c4e4652189800774c57())
             {
                 return false;
             }
