@@ -62,9 +62,9 @@ namespace QuavaVan
                             {
                                 if (previousStatus == 1 && achStatus[i] == 2)
                                 {
-                                    if (RequestStatusManager.vkt(1))
+                                    if (RequestStatusManager.IsRequesting(RequestStatusManager.ACHIEVEMENT_REQUEST_ID))
                                     {
-                                        RequestStatusManager.apqm(1);
+                                        RequestStatusManager.ResetRequest(RequestStatusManager.ACHIEVEMENT_REQUEST_ID);
                                         if (GameObject.FindWithTag("MainMenuTab"))
                                         {
                                             GameObject.FindWithTag("MainMenuTab").GetComponent<MonoMainMenuTab>().GetUIAudioManager().aicb(2);

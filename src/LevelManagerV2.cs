@@ -345,7 +345,7 @@ namespace QuavaVan
 						MonoNetworkManagerV2.GetInstance().Connect();
 					}
 					else if (this.arpf()) {
-						RequestStatusManager.apqp(6);
+						RequestStatusManager.SetRequesting(RequestStatusManager.LEVEL_END_REQUEST_ID);
 						if (this.pendingPvPResultPacket != null) {
 							MonoNetworkManagerV2.GetInstance().SendPack(this.pendingPvPResultPacket);
 							this.pendingPvPResultPacket = null;
@@ -367,7 +367,7 @@ namespace QuavaVan
 							this.pendingTaskPacket = null;
 						}
 						if (this.pendingFinishPacket != null) {
-							RequestStatusManager.vks(this.pendingFinishPacket);
+							RequestStatusManager.StageEndRequest(this.pendingFinishPacket);
 							this.pendingFinishPacket = null;
 						}
 					}

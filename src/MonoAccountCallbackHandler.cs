@@ -73,13 +73,13 @@ namespace QuavaVan
 			// Whether the index loading screen is present picks the dialog texts and whether the
 			// player is logged out first.
 			bool flag = GameObject.Find("IndexLoading") != null;
-			if (RequestStatusManager.IsShouldShowFinish(10))
+			if (RequestStatusManager.IsShouldShowFinish(RequestStatusManager.REGISTER_REQUEST_ID))
 			{
 				if (flag)
 				{
 					MonoNetworkManagerV2.GetInstance().Logout();
 				}
-				RequestStatusManager.SetRequestStatusWorked(10);
+				RequestStatusManager.SetRequestStatusWorked(RequestStatusManager.REGISTER_REQUEST_ID);
 				if (GameObject.FindWithTag("GeneralSingleButtonDialog") == null)
 				{
 					GameObject gameObject = UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("MenusV2/General/GeneralSingleButtonDialog")) as GameObject;
@@ -87,7 +87,7 @@ namespace QuavaVan
 					gameObject.name = "BindSuccessDialog";
 				}
 			}
-			else if (RequestStatusManager.IsShouldShowError(10))
+			else if (RequestStatusManager.IsShouldShowError(RequestStatusManager.REGISTER_REQUEST_ID))
 			{
 				if (flag)
 				{
@@ -95,11 +95,11 @@ namespace QuavaVan
 				}
 				// The status is marked worked before the dialog check, so a result that arrives
 				// while another dialog is open is dropped, not retried.
-				RequestStatusManager.SetRequestStatusWorked(10);
+				RequestStatusManager.SetRequestStatusWorked(RequestStatusManager.REGISTER_REQUEST_ID);
 				if (GameObject.FindWithTag("GeneralSingleButtonDialog") == null)
 				{
 					int param;
-					switch (RequestStatusManager.GetRequestErrorCode(10))
+					switch (RequestStatusManager.GetRequestErrorCode(RequestStatusManager.REGISTER_REQUEST_ID))
 					{
 					case 0:
 						param = ((!flag) ? MonoAccountCallbackHandler.ReticketInvalidError : 10386);
@@ -120,9 +120,9 @@ namespace QuavaVan
 					gameObject2.name = "BindFailDialog";
 				}
 			}
-			if (RequestStatusManager.IsShouldShowFinish(14))
+			if (RequestStatusManager.IsShouldShowFinish(RequestStatusManager.SYNC_PHONE_NUM_BONUS_REQUEST_ID))
 			{
-				RequestStatusManager.SetRequestStatusWorked(14);
+				RequestStatusManager.SetRequestStatusWorked(RequestStatusManager.SYNC_PHONE_NUM_BONUS_REQUEST_ID);
 				if (GameObject.FindWithTag("GeneralSingleButtonDialog") == null)
 				{
 					GameObject gameObject3 = UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("MenusV2/General/GeneralSingleButtonDialog")) as GameObject;
@@ -130,9 +130,9 @@ namespace QuavaVan
 					gameObject3.name = "BindSuccessDialog";
 				}
 			}
-			else if (RequestStatusManager.IsShouldShowError(14))
+			else if (RequestStatusManager.IsShouldShowError(RequestStatusManager.SYNC_PHONE_NUM_BONUS_REQUEST_ID))
 			{
-				RequestStatusManager.SetRequestStatusWorked(14);
+				RequestStatusManager.SetRequestStatusWorked(RequestStatusManager.SYNC_PHONE_NUM_BONUS_REQUEST_ID);
 				if (GameObject.FindWithTag("GeneralSingleButtonDialog") == null)
 				{
 					GameObject gameObject4 = UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("MenusV2/General/GeneralSingleButtonDialog")) as GameObject;

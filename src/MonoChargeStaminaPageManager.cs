@@ -103,7 +103,7 @@ namespace QuavaVan
 
 		public void Update()
 		{
-			if (GameObject.FindWithTag("ConnectionDialog") != null || (GameObject.FindWithTag("ErrorDialog") != null || (GameObject.FindWithTag("ExceptionAlertDialog") != null || RequestStatusManager.apql())))
+			if (GameObject.FindWithTag("ConnectionDialog") != null || (GameObject.FindWithTag("ErrorDialog") != null || (GameObject.FindWithTag("ExceptionAlertDialog") != null || RequestStatusManager.IsAnyRequestWaiting())))
 			{
 				return;
 			}

@@ -33,7 +33,7 @@ namespace QuavaVan
         {
             if (GameObject.FindWithTag("ConnectionDialog") != null || GameObject.FindWithTag("ErrorDialog") != null ||
                 GameObject.FindWithTag("ExceptionAlertDialog") != null || GameObject.FindWithTag("ViewMemberDetailDialog") != null ||
-                RequestStatusManager.apql())
+                RequestStatusManager.IsAnyRequestWaiting())
             {
                 return;
             }

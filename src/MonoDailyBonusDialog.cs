@@ -194,22 +194,22 @@ namespace QuavaVan {
             }
             else if (!RequestStatusManager.Waiting() && (((GameObject.FindWithTag("ConnectionDialog") == null) && (GameObject.FindWithTag("ErrorDialog") == null)) && (GameObject.FindWithTag("ExceptionAlertDialog") == null)))
             {
-                if (RequestStatusManager.IsFinished(3))
+                if (RequestStatusManager.IsFinished(RequestStatusManager.WEEKLY_BONUS_REQUEST_ID))
                 {
                     // Request slot 3 is marked done before the effect plays, so the finished state
                     // is handled in only one frame.
-                    RequestStatusManager.SetDone(3);
+                    RequestStatusManager.SetDone(RequestStatusManager.WEEKLY_BONUS_REQUEST_ID);
                     if (GameObject.FindWithTag("MainMenuTab"))
                     {
                         GameObject.FindWithTag("MainMenuTab").GetComponent<MonoMainMenuTab>().GetUIAudioManager().Play(2);
                     }
                     this.PlayGetBonusAni();
 
-                }else if(RequestStatusManager.IsException(3))
+                }else if(RequestStatusManager.IsException(RequestStatusManager.WEEKLY_BONUS_REQUEST_ID))
                 {
                     // On an exception the slot is cleared without playing the effect, so the
                     // button can be pressed again.
-                    RequestStatusManager.SetDone(3);
+                    RequestStatusManager.SetDone(RequestStatusManager.WEEKLY_BONUS_REQUEST_ID);
                 }
                 if (this._getButton != null)
                 {

@@ -83,7 +83,7 @@ namespace QuavaVan
         {
             // Ignores taps while request type 0x23 is still pending, so the request is not sent
             // twice.
-            if (!RequestStatusManager.vkt(0x23))
+            if (!RequestStatusManager.IsRequesting(0x23))
             {
                 // A full equipment box blocks the request and shows the full-box dialog. Its
                 // button closes this dialog and the detail page.
@@ -102,7 +102,7 @@ namespace QuavaVan
 
         public void CancelCallBack()
         {
-            if (!RequestStatusManager.vkt(0x23))
+            if (!RequestStatusManager.IsRequesting(0x23))
             {
                 this.DestroyDialog();
             }

@@ -1035,8 +1035,8 @@ namespace QuavaVan
                         // While request 34 or request 35 is still pending, the press is ignored
                         // and the page stays open. A successful request leaves the page in place
                         // as well, since this case does not destroy it.
-                        if (RequestStatusManager.vkt(34)
-                            || RequestStatusManager.vkt(35))
+                        if (RequestStatusManager.IsRequesting(RequestStatusManager.GET_PART_COMPOSE_REQUEST_ID)
+                            || RequestStatusManager.IsRequesting(RequestStatusManager.EXECUTE_PART_COMPOSE_REQUEST_ID))
                         {
                             return;
                         }
@@ -1053,7 +1053,7 @@ namespace QuavaVan
         public void BackCallBack()
         {
             if (this.currentScanior == FROM_BREAK_DOWN_LIST
-                && (RequestStatusManager.vkt(34) || RequestStatusManager.vkt(35)))
+                && (RequestStatusManager.IsRequesting(RequestStatusManager.GET_PART_COMPOSE_REQUEST_ID) || RequestStatusManager.IsRequesting(RequestStatusManager.EXECUTE_PART_COMPOSE_REQUEST_ID)))
             {
                 return;
             }
@@ -2262,8 +2262,8 @@ namespace QuavaVan
 
                 case FROM_BREAK_DOWN_LIST:
                     {
-                        if (RequestStatusManager.vkt(34)
-                            || RequestStatusManager.vkt(35))
+                        if (RequestStatusManager.IsRequesting(RequestStatusManager.GET_PART_COMPOSE_REQUEST_ID)
+                            || RequestStatusManager.IsRequesting(RequestStatusManager.EXECUTE_PART_COMPOSE_REQUEST_ID))
                         {
                             return;
                         }

@@ -287,7 +287,7 @@ namespace QuavaVan
             // Input and scrolling are handled only while no request of this kind is pending and
             // none of the listed dialogs are open, so taps do not pass through a dialog to the
             // grid.
-            if ((!RequestStatusManager.vkt(20) && (UnityEngine.GameObject.FindWithTag("ConnectionDialog") == null)) && ((UnityEngine.GameObject.FindWithTag("ErrorDialog") == null) && ((UnityEngine.GameObject.FindWithTag("ExceptionAlertDialog") == null) && ((UnityEngine.GameObject.FindWithTag("QuitConfirmDialog") == null) && ((UnityEngine.GameObject.FindWithTag("ViewFriendDetailDialog") == null) && ((UnityEngine.GameObject.FindWithTag("GeneralSingleButtonDialog") == null) && (UnityEngine.GameObject.FindWithTag("GeneralDoubleButtonDialog") == null)))))))
+            if ((!RequestStatusManager.IsRequesting(RequestStatusManager.SYNC_INSIDE_WORLD_EXCHANGE_REQUEST_ID) && (UnityEngine.GameObject.FindWithTag("ConnectionDialog") == null)) && ((UnityEngine.GameObject.FindWithTag("ErrorDialog") == null) && ((UnityEngine.GameObject.FindWithTag("ExceptionAlertDialog") == null) && ((UnityEngine.GameObject.FindWithTag("QuitConfirmDialog") == null) && ((UnityEngine.GameObject.FindWithTag("ViewFriendDetailDialog") == null) && ((UnityEngine.GameObject.FindWithTag("GeneralSingleButtonDialog") == null) && (UnityEngine.GameObject.FindWithTag("GeneralDoubleButtonDialog") == null)))))))
             {
                 for (int i = 0; i < this._exchangeFrames.Count; i++)
                 {
@@ -346,7 +346,7 @@ namespace QuavaVan
             }
             else
             {
-                RequestStatusManager.vks(storeType);
+                RequestStatusManager.SyncStoreInfoWritePacket(storeType);
                 // Set right after the request is sent, not when data arrives, so a second
                 // selection before the reply draws from whatever item list and coin count the
                 // logic classes hold at that moment.

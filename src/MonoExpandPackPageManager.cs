@@ -44,7 +44,7 @@ namespace QuavaVan
         {
             if (GameObject.FindWithTag("ConnectionDialog") != null || GameObject.FindWithTag("ErrorDialog") != null ||
                 GameObject.FindWithTag("ExceptionAlertDialog") != null || GameObject.Find("ExpandPackDialog") != null ||
-                RequestStatusManager.apql())
+                RequestStatusManager.IsAnyRequestWaiting())
             {
                 return;
             }

@@ -206,7 +206,7 @@ namespace QuavaVan
 			}
 			else if (source == 0)
 			{
-				RequestStatusManager.vks((RankInfoType)6, new int[]
+				RequestStatusManager.SyncRankInfoWritePacket((RankInfoType)6, new int[]
 				{
 				});
 			}

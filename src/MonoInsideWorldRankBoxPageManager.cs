@@ -136,7 +136,7 @@ namespace QuavaVan
         {
             // Input stops both while status 21 is pending (the rank request) and while any
             // blocking dialog exists.
-            if (RequestStatusManager.CheckStatus(21)
+            if (RequestStatusManager.CheckStatus(RequestStatusManager.SYNC_INSIDE_WORLD_RANK_REQUEST_ID)
                 || GameObject.FindWithTag("ConnectionDialog") != null
                 || GameObject.FindWithTag("ErrorDialog") != null
                 || GameObject.FindWithTag("ExceptionAlertDialog") != null

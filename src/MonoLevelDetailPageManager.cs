@@ -62,7 +62,7 @@ namespace QuavaVan
         {
             if (GameObject.FindWithTag("ConnectionDialog") != null || GameObject.FindWithTag("ErrorDialog") != null ||
                 GameObject.FindWithTag("ExceptionAlertDialog") != null || GameObject.FindWithTag("ChargeStaminaPageManager") != null ||
-                RequestStatusManager.apql())
+                RequestStatusManager.IsAnyRequestWaiting())
             {
                 return;
             }

@@ -348,8 +348,8 @@ namespace QuavaVan {
     /// request is pending, so input stays blocked.
     /// </summary>
     private bool UpdateStaminaCostListener() {
-      if (RequestStatusManager.vku(5)) {
-        RequestStatusManager.apqm(5);
+      if (RequestStatusManager.IsFinished(RequestStatusManager.LEVEL_START_REQUEST_ID)) {
+        RequestStatusManager.ResetRequest(RequestStatusManager.LEVEL_START_REQUEST_ID);
         if (UnityEngine.GameObject.FindWithTag("PlayerProps")) {
           int num = LevelGeneralLogicV2.zou();
           if (LevelGeneralLogicV2.aqin()) {
@@ -362,13 +362,13 @@ namespace QuavaVan {
             UnityEngine.GameObject.FindWithTag("PlayerProps").GetComponent<MonoPlayerProps>().PlaySoftCoinCost(num2);
           }
         }
-      } else if (RequestStatusManager.vkv(5)) {
-        RequestStatusManager.apqm(5);
+      } else if (RequestStatusManager.CheckIfFailed(RequestStatusManager.LEVEL_START_REQUEST_ID)) {
+        RequestStatusManager.ResetRequest(RequestStatusManager.LEVEL_START_REQUEST_ID);
       }
       // This lookup runs on every call with no null check, so a PlayerProps object must be present
       // whenever this listener runs.
       MonoPlayerProps component = UnityEngine.GameObject.FindWithTag("PlayerProps").GetComponent<MonoPlayerProps>();
-      return (((component.IsStaminaCostPlaying() || component.IsStaminaSavedCostPlaying()) || (RequestStatusManager.vkt(5) && RequestStatusManager.apql())));
+      return (((component.IsStaminaCostPlaying() || component.IsStaminaSavedCostPlaying()) || (RequestStatusManager.IsRequesting(RequestStatusManager.LEVEL_START_REQUEST_ID) && RequestStatusManager.IsAnyRequestWaiting())));
     }
     private void EnterLevelScene() {
       MonoFriendBoxPageManager.ResetFightCurScrollerPos();
@@ -406,8 +406,8 @@ namespace QuavaVan {
       string title = LocalizationGeneralLogicData.wvb(INVITE_TITLE_TEXT_ID);
       string despText = "";
       string btnName = LocalizationGeneralLogicData.wvb(10006);
-      if (RequestStatusManager.vku(9)) {
-        RequestStatusManager.apqm(9);
+      if (RequestStatusManager.IsFinished(RequestStatusManager.INVITE_REQUEST_ID)) {
+        RequestStatusManager.ResetRequest(RequestStatusManager.INVITE_REQUEST_ID);
         despText = LocalizationGeneralLogicData.wvb(SUCCESS_INVITE_DESP_TEXT_ID);
         UnityEngine.GameObject target = UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("MenusV2/General/GeneralSingleButtonDialog")) as UnityEngine.GameObject;
         target.name = "SuccessDialog";
@@ -416,11 +416,11 @@ namespace QuavaVan {
         target.transform.Find("TitleText").localScale = UnityEngine.Vector3.one * 6f;
         (target.transform.Find("TitleText").GetComponent("TextMesh") as UnityEngine.TextMesh).anchor = UnityEngine.TextAnchor.MiddleLeft;
         target.transform.Find("WarningText").localScale = UnityEngine.Vector3.one * 5f;
-      } else if (RequestStatusManager.vkv(9)) {
-        RequestStatusManager.apqm(9);
+      } else if (RequestStatusManager.CheckIfFailed(RequestStatusManager.INVITE_REQUEST_ID)) {
+        RequestStatusManager.ResetRequest(RequestStatusManager.INVITE_REQUEST_ID);
         // An error code of 2 selects the over-maximum message; every other failure code shows the
         // wrong-code message.
-        if (RequestStatusManager.apqn(9) == 2) {
+        if (RequestStatusManager.GetRequestParam(RequestStatusManager.INVITE_REQUEST_ID) == 2) {
           despText = LocalizationGeneralLogicData.wvb(FAIL_INVITE_OVER_MAX_DESP_TEXT_ID);
         } else {
           despText = LocalizationGeneralLogicData.wvb(FAIL_INVITE_WRONG_CODE_DESP_TEXT_ID);
@@ -435,7 +435,7 @@ namespace QuavaVan {
       }
       // Returns true while request 9 is not finished, so other listeners wait for the invite
       // result.
-      return !RequestStatusManager.vks(9);
+      return !RequestStatusManager.IsReady(RequestStatusManager.INVITE_REQUEST_ID);
     }
     public void JumpToNotificationCallBack() {
       if (UnityEngine.GameObject.FindWithTag("MainMenuTab")) {
@@ -453,7 +453,7 @@ namespace QuavaVan {
       // Result handling runs only when aqjp() and isMickDraging() are both true. The request slot is
       // cleared before the level-end page is created, so the page is shown once per reply.
       if (LevelGeneralLogicV2.aqjp() && this.isMickDraging()) {
-        if (RequestStatusManager.vku(6)) {
+        if (RequestStatusManager.IsFinished(RequestStatusManager.LEVEL_END_REQUEST_ID)) {
           int levelId = LevelGeneralLogicV2.aqhr();
           int missCount = LevelGeneralLogicV2.aqie();
           bool isCleared = LevelGeneralLogicV2.aqjl();
@@ -462,7 +462,7 @@ namespace QuavaVan {
           // amew is set only for a cleared run with no misses, where every other level on the map
           // is also cleared.
           this.amew = ((isCleared && (missCount == 0)) && this.AreAllLevelsCleared()) ? true : false;
-          RequestStatusManager.apqm(6);
+          RequestStatusManager.ResetRequest(RequestStatusManager.LEVEL_END_REQUEST_ID);
           this.amfh = ((LevelGeneralLogicV2.aqia() == 100) && (PlayerGeneralLogicV2.aack() > LevelGeneralLogicV2.zow())) ? true : false;
           LevelGeneralLogicV2.aqix();
           LevelGeneralLogicV2.aqip();
@@ -500,15 +500,15 @@ namespace QuavaVan {
               }
             }
           }
-        } else if (RequestStatusManager.vkv(6)) {
-          RequestStatusManager.apqm(6);
+        } else if (RequestStatusManager.CheckIfFailed(RequestStatusManager.LEVEL_END_REQUEST_ID)) {
+          RequestStatusManager.ResetRequest(RequestStatusManager.LEVEL_END_REQUEST_ID);
           LevelGeneralLogicV2.aqix();
           LevelGeneralLogicV2.aqip();
         }
       }
       // The next queued step runs only after request 6 is finished and the level-end page has
       // closed.
-      if ((UnityEngine.GameObject.FindWithTag("LevelEndPageManager") == null) && RequestStatusManager.vks(6)) {
+      if ((UnityEngine.GameObject.FindWithTag("LevelEndPageManager") == null) && RequestStatusManager.IsReady(RequestStatusManager.LEVEL_END_REQUEST_ID)) {
         this.DoNextFunction();
       }
     }
@@ -541,7 +541,7 @@ namespace QuavaVan {
       return false;
     }
     private void UpdateFriendDetailListener() {
-      if ((RequestStatusManager.vks(7) && !UnityEngine.GameObject.FindWithTag("ViewFriendDetailDialog")) && !UnityEngine.GameObject.FindWithTag("FriendDetailPageManager")) {
+      if ((RequestStatusManager.IsReady(RequestStatusManager.ADD_FRIEND_REQUEST_ID) && !UnityEngine.GameObject.FindWithTag("ViewFriendDetailDialog")) && !UnityEngine.GameObject.FindWithTag("FriendDetailPageManager")) {
         if (!UnityEngine.GameObject.FindWithTag("GeneralSingleButtonDialog") || UnityEngine.GameObject.FindWithTag("GeneralSingleButtonDialog").name != "AddFriendRstDialog") {
           this.DoNextFunction();
         }
@@ -575,8 +575,8 @@ namespace QuavaVan {
       return false;
     }
     public bool UpdateInsideWorldListener() {
-      if (RequestStatusManager.vku(0x13)) {
-        RequestStatusManager.apqm(0x13);
+      if (RequestStatusManager.IsFinished(0x13)) {
+        RequestStatusManager.ResetRequest(0x13);
         if (this.ameh) {
           if (UnityEngine.GameObject.FindWithTag("SelectWorldLineManager")) {
             UnityEngine.Object.Destroy(this.ameh);

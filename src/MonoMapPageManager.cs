@@ -361,7 +361,7 @@ namespace QuavaVan
             else
             {
                 functionIndex = pageFunctions.Length;
-                RequestStatusManager.AddRequestStatus(6);
+                RequestStatusManager.AddRequestStatus(RequestStatusManager.LEVEL_END_REQUEST_ID);
                 FriendGeneralLogicDataV2.GETTING_FRIENDS_FROM_SERVER = false;
             }
 
@@ -1069,7 +1069,7 @@ namespace QuavaVan
                 return;
             }
             if (GameObject.FindWithTag("ConnectionDialog") != null || GameObject.FindWithTag("ErrorDialog") != null ||
-                GameObject.FindWithTag("ExceptionAlertDialog") != null || RequestStatusManager.apql())
+                GameObject.FindWithTag("ExceptionAlertDialog") != null || RequestStatusManager.IsAnyRequestWaiting())
             {
                 return;
             }

@@ -332,7 +332,7 @@ namespace QuavaVan
     /// </summary>
     public void OnDisconnect()
     {
-      RequestStatusManager.vkt();
+      RequestStatusManager.ResetAllRequest();
       if (this.isLoggedIn)
       {
         this.serverAddress = ServerGeneralLogic.aqrv();
@@ -347,7 +347,7 @@ namespace QuavaVan
 
     public void OnException(string type)
     {
-      RequestStatusManager.vkt();
+      RequestStatusManager.ResetAllRequest();
       this.serverAddress = ServerGeneralLogic.aqrv();
       this.serverPort = ServerGeneralLogic.aqrw();
       this.hasConnInfo = false;

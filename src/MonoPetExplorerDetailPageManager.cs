@@ -606,7 +606,7 @@ namespace QuavaVan {
                 GameObject.FindWithTag("2144BindAccountDialog") != null ||
                 GameObject.FindWithTag("BindPhoneNumDialog") != null ||
                 GameObject.FindWithTag("PetExplorerFinishPageManager") != null ||
-                RequestStatusManager.apql()) {
+                RequestStatusManager.IsAnyRequestWaiting()) {
                 return;
             }
             this.backButton.UpdateDisplay();

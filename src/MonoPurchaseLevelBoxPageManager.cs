@@ -48,7 +48,7 @@ namespace QuavaVan
         public void Update()
         {
             if (GameObject.FindWithTag("ConnectionDialog") != null || GameObject.FindWithTag("ErrorDialog") != null ||
-                GameObject.FindWithTag("ExceptionAlertDialog") != null || RequestStatusManager.apql())
+                GameObject.FindWithTag("ExceptionAlertDialog") != null || RequestStatusManager.IsAnyRequestWaiting())
             {
                 return;
             }

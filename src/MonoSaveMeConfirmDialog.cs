@@ -133,14 +133,14 @@ namespace QuavaVan
 
             // Request 4 is polled every frame, even when the flag is not set. Both outcomes call
             // UpdateStatus(4), so a finished request triggers only one revive.
-            if (RequestStatusManager.CheckIfFinished(4))
+            if (RequestStatusManager.CheckIfFinished(RequestStatusManager.VERIFY_RELIVE_REQUEST_ID))
             {
-                RequestStatusManager.UpdateStatus(4);
+                RequestStatusManager.UpdateStatus(RequestStatusManager.VERIFY_RELIVE_REQUEST_ID);
                 this.DoRevive();
             }
-            else if (RequestStatusManager.CheckIfFailed(4))
+            else if (RequestStatusManager.CheckIfFailed(RequestStatusManager.VERIFY_RELIVE_REQUEST_ID))
             {
-                RequestStatusManager.UpdateStatus(4);
+                RequestStatusManager.UpdateStatus(RequestStatusManager.VERIFY_RELIVE_REQUEST_ID);
             }
 
             // This check sits after the polling, so a finished request still revives while a

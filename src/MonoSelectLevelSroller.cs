@@ -64,7 +64,7 @@ namespace QuavaVan
         public void Update()
         {
             if (this.backButton == null || GameObject.FindWithTag("ConnectionDialog") != null || GameObject.FindWithTag("ErrorDialog") != null ||
-                GameObject.FindWithTag("ExceptionAlertDialog") != null || RequestStatusManager.apql())
+                GameObject.FindWithTag("ExceptionAlertDialog") != null || RequestStatusManager.IsAnyRequestWaiting())
             {
                 return;
             }

@@ -220,7 +220,7 @@ namespace QuavaVan
                 || GameObject.FindWithTag("ExceptionAlertDialog") != null
                 || GameObject.FindWithTag("GeneralSingleButtonDialog") != null
                 || GameObject.FindWithTag("GeneralDoubleButtonDialog") != null
-                || RequestStatusManager.GetSendOrReceiveDataChangeByBool() || RequestStatusManager.GetSendStatusByInt(16))
+                || RequestStatusManager.GetSendOrReceiveDataChangeByBool() || RequestStatusManager.GetSendStatusByInt(RequestStatusManager.UPGRADE_BADGE_REQUEST_ID))
             {
                 return;
             }
@@ -228,9 +228,9 @@ namespace QuavaVan
 
             // The flag for request 16 is cleared first, so the completion dialog is shown only
             // once per change.
-            if (RequestStatusManager.GetIsDataChangeByInt(16))
+            if (RequestStatusManager.GetIsDataChangeByInt(RequestStatusManager.UPGRADE_BADGE_REQUEST_ID))
             {
-                RequestStatusManager.SetIsDataChangeByInt(16);
+                RequestStatusManager.SetIsDataChangeByInt(RequestStatusManager.UPGRADE_BADGE_REQUEST_ID);
 
                 if (GameObject.FindWithTag("GeneralSingleButtonDialog") == null)
                 {
@@ -244,7 +244,7 @@ namespace QuavaVan
                     TransformExtension.SetZ(obj.transform, -2f);
                 }
             }
-            else if (RequestStatusManager.GetReceiveStatusByInt(16))
+            else if (RequestStatusManager.GetReceiveStatusByInt(RequestStatusManager.UPGRADE_BADGE_REQUEST_ID))
             {
             }
 

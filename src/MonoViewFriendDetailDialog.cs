@@ -602,7 +602,7 @@ namespace QuavaVan
                         {
                             //跳过网络请求
 
-                            RequestStatusManager.EnterSkipNetworkRequestStatus(5);
+                            RequestStatusManager.EnterSkipNetworkRequestStatus(RequestStatusManager.LEVEL_START_REQUEST_ID);
 
                             // Otherwise it enters the skip-network request status and sets the PVP
                             // level id, instead of calling StartLevel.

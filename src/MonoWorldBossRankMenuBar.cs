@@ -96,7 +96,7 @@ namespace QuavaVan
 		{
 			// Request 17 pending blocks input as well, so the tabs cannot be switched while data
 			// is loading.
-			if (RequestStatusManager.CheckRequestPending(17) || 
+			if (RequestStatusManager.CheckRequestPending(RequestStatusManager.SYNC_NEW_WORLD_BOSS_RANK_REQUEST_ID) || 
 				GameObject.FindWithTag("ConnectionDialog") != null || GameObject.FindWithTag("ErrorDialog") != null || 				GameObject.FindWithTag("ExceptionAlertDialog") != null || GameObject.FindWithTag("ViewPlayerDetailDialog") != null || 				GameObject.FindWithTag("GeneralSingleButtonDialog") != null || GameObject.FindWithTag("GeneralDoubleButtonDialog") != null)
 			{
 				return;

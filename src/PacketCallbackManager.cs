@@ -589,7 +589,7 @@ namespace QuavaVan
 					if (p.GetResult() == 0)
 						PacketCallbackManager.UpgradeBadge(p.GetBadge());
 					else
-						RequestStatusManager.SetFinished(16, p.GetResult());
+						RequestStatusManager.SetFinished(RequestStatusManager.UPGRADE_BADGE_REQUEST_ID, p.GetResult());
 					break;
 				case GetEmblemListReadPacket p:
 					EmblemGeneralLogic.yoz(p.GetEmblems());

@@ -219,7 +219,7 @@ namespace QuavaVan
 			GetAchievementAwardPacket obj = new GetAchievementAwardPacket((short)achievementID);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(1);
+				RequestStatusManager.SetRequesting(RequestStatusManager.ACHIEVEMENT_REQUEST_ID);
 			}
 		}
 
@@ -232,7 +232,7 @@ namespace QuavaVan
 			GetTaskAwardPacket obj = new GetTaskAwardPacket((short)taskID);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(1);
+				RequestStatusManager.SetRequesting(RequestStatusManager.ACHIEVEMENT_REQUEST_ID);
 			}
 		}
 
@@ -248,7 +248,7 @@ namespace QuavaVan
 			}
 			if (MonoNetworkManagerV2.GetInstance().SendPack(sellPackItemPacket))
 			{
-				RequestStatusManager.SetRequesting(2);
+				RequestStatusManager.SetRequesting(RequestStatusManager.PACK_ITEM_SELL_REQUEST_ID);
 			}
 		}
 
@@ -257,7 +257,7 @@ namespace QuavaVan
 			GetDailyBonusPacket obj = new GetDailyBonusPacket();
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(3);
+				RequestStatusManager.SetRequesting(RequestStatusManager.WEEKLY_BONUS_REQUEST_ID);
 			}
 		}
 
@@ -268,7 +268,7 @@ namespace QuavaVan
 			VerifyPlayerRelivePacket obj = new VerifyPlayerRelivePacket(flag);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(4);
+				RequestStatusManager.SetRequesting(RequestStatusManager.VERIFY_RELIVE_REQUEST_ID);
 			}
 		}
 
@@ -279,7 +279,7 @@ namespace QuavaVan
 			LevelBeginPacket obj = new LevelBeginPacket((short)challengeID, (short)stageID, b, ids, currentGear);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(5);
+				RequestStatusManager.SetRequesting(RequestStatusManager.LEVEL_START_REQUEST_ID);
 			}
 		}
 
@@ -289,9 +289,9 @@ namespace QuavaVan
 		/// </summary>
 		public static void StageEndRequest(LevelFinishPacket packet)
 		{
-			if (MonoNetworkManagerV2.GetInstance().SendPack(packet) && RequestStatusManager.IsReady(6))
+			if (MonoNetworkManagerV2.GetInstance().SendPack(packet) && RequestStatusManager.IsReady(RequestStatusManager.LEVEL_END_REQUEST_ID))
 			{
-				RequestStatusManager.SetRequesting(6);
+				RequestStatusManager.SetRequesting(RequestStatusManager.LEVEL_END_REQUEST_ID);
 			}
 		}
 
@@ -300,7 +300,7 @@ namespace QuavaVan
 			AddFriendWritePacket obj = new AddFriendWritePacket(userID);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(7);
+				RequestStatusManager.SetRequesting(RequestStatusManager.ADD_FRIEND_REQUEST_ID);
 			}
 		}
 
@@ -309,7 +309,7 @@ namespace QuavaVan
 			RechargeStaminaPacket obj = new RechargeStaminaPacket();
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(8);
+				RequestStatusManager.SetRequesting(RequestStatusManager.RECHARGE_STAMINA_REQUEST_ID);
 			}
 		}
 
@@ -318,7 +318,7 @@ namespace QuavaVan
 			InviteWritePacket obj = new InviteWritePacket(friendIDStr);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(9);
+				RequestStatusManager.SetRequesting(RequestStatusManager.INVITE_REQUEST_ID);
 			}
 		}
 
@@ -327,7 +327,7 @@ namespace QuavaVan
 			RegisterWritePacket obj = new RegisterWritePacket((byte)type, id, pw);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(10);
+				RequestStatusManager.SetRequesting(RequestStatusManager.REGISTER_REQUEST_ID);
 			}
 		}
 
@@ -336,7 +336,7 @@ namespace QuavaVan
 			JoinChatRoomWritePacket obj = new JoinChatRoomWritePacket(chatRoomID);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(11);
+				RequestStatusManager.SetRequesting(RequestStatusManager.JOIN_CHAT_ROOM_REQUEST_ID);
 			}
 		}
 
@@ -345,7 +345,7 @@ namespace QuavaVan
 			ExchangeAdPointsWritePacket obj = new ExchangeAdPointsWritePacket();
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(12);
+				RequestStatusManager.SetRequesting(RequestStatusManager.EXCHANGE_AD_POINT_REQUEST_ID);
 			}
 		}
 
@@ -355,7 +355,7 @@ namespace QuavaVan
 			SyncStageBonusWritePacket obj = new SyncStageBonusWritePacket(difficulty + 100);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(13);
+				RequestStatusManager.SetRequesting(RequestStatusManager.SYNC_STAGE_BONUS_REQUEST_ID);
 			}
 		}
 
@@ -364,7 +364,7 @@ namespace QuavaVan
 			SyncPhoneNumWritePacket obj = new SyncPhoneNumWritePacket(phoneNum);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(14);
+				RequestStatusManager.SetRequesting(RequestStatusManager.SYNC_PHONE_NUM_BONUS_REQUEST_ID);
 			}
 		}
 
@@ -373,7 +373,7 @@ namespace QuavaVan
 			JoinCommunityChatRoomWritePacket obj = new JoinCommunityChatRoomWritePacket();
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(15);
+				RequestStatusManager.SetRequesting(RequestStatusManager.JOIN_COMMUNITY_CHAT_ROOM_REQUEST_ID);
 			}
 		}
 
@@ -382,7 +382,7 @@ namespace QuavaVan
 			UpgradeBadgeWritePacket obj = new UpgradeBadgeWritePacket(badgeID);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(16);
+				RequestStatusManager.SetRequesting(RequestStatusManager.UPGRADE_BADGE_REQUEST_ID);
 			}
 		}
 
@@ -391,7 +391,7 @@ namespace QuavaVan
 			SyncWorldBossRankWritePacket obj = new SyncWorldBossRankWritePacket(rankType);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(17);
+				RequestStatusManager.SetRequesting(RequestStatusManager.SYNC_NEW_WORLD_BOSS_RANK_REQUEST_ID);
 			}
 		}
 
@@ -403,7 +403,7 @@ namespace QuavaVan
 			SyncWorldBossExchangePacket obj = new SyncWorldBossExchangePacket(exchangeIndex);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(18);
+				RequestStatusManager.SetRequesting(RequestStatusManager.SYNC_NEW_WORLD_BOSS_EXCHANGE_REQUEST_ID);
 			}
 		}
 
@@ -412,7 +412,7 @@ namespace QuavaVan
 			SyncInsideWorldExchangePacket obj = new SyncInsideWorldExchangePacket(exchangeIndex);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(20);
+				RequestStatusManager.SetRequesting(RequestStatusManager.SYNC_INSIDE_WORLD_EXCHANGE_REQUEST_ID);
 			}
 		}
 
@@ -421,7 +421,7 @@ namespace QuavaVan
 			GetAdditionalStoryExchangeWritePacket obj = new GetAdditionalStoryExchangeWritePacket(AdditionalStoryType.ARCADE_STORE, index);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(30);
+				RequestStatusManager.SetRequesting(RequestStatusManager.EXCHANGE_ARCADE_STORE_REQUEST_ID);
 			}
 		}
 
@@ -430,7 +430,7 @@ namespace QuavaVan
 			InsideWorldChangeLineWritePacket obj = new InsideWorldChangeLineWritePacket(lineID);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(19);
+				RequestStatusManager.SetRequesting(RequestStatusManager.SYNC_INSIDE_WORLD_CHANGE_LINE_REQUEST_ID);
 			}
 		}
 
@@ -443,7 +443,7 @@ namespace QuavaVan
 			SyncInsideWorldRankWritePacket obj = new SyncInsideWorldRankWritePacket((short)areaID, (short)rankType, (byte)requestID);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(21);
+				RequestStatusManager.SetRequesting(RequestStatusManager.SYNC_INSIDE_WORLD_RANK_REQUEST_ID);
 			}
 		}
 
@@ -452,7 +452,7 @@ namespace QuavaVan
 			ChangeCurPetWritePacket obj = new ChangeCurPetWritePacket(curPetID);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(22);
+				RequestStatusManager.SetRequesting(RequestStatusManager.CHANGE_CUR_PET_REQUEST_ID);
 			}
 		}
 
@@ -461,7 +461,7 @@ namespace QuavaVan
 			FullPetSynWritePacket obj = new FullPetSynWritePacket(petID);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(23);
+				RequestStatusManager.SetRequesting(RequestStatusManager.FULL_PET_SYNC_REQUEST_ID);
 			}
 		}
 
@@ -470,7 +470,7 @@ namespace QuavaVan
 			EvoPetWritePacket obj = new EvoPetWritePacket(param);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(24);
+				RequestStatusManager.SetRequesting(RequestStatusManager.EVO_PET_REQUEST_ID);
 			}
 		}
 
@@ -479,7 +479,7 @@ namespace QuavaVan
 			FeedPetWritePacket obj = new FeedPetWritePacket(petGUID, itemIDArray);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(25);
+				RequestStatusManager.SetRequesting(RequestStatusManager.FEED_PET_REQUEST_ID);
 			}
 		}
 
@@ -488,7 +488,7 @@ namespace QuavaVan
 			FetchStoreInfoWritePacket obj = new FetchStoreInfoWritePacket(type);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(27);
+				RequestStatusManager.SetRequesting(RequestStatusManager.FETCH_STORE_INFO_REQUEST_ID);
 			}
 		}
 
@@ -497,7 +497,7 @@ namespace QuavaVan
 			FetchRankInfoWritePacket obj = new FetchRankInfoWritePacket(type, ids);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(26);
+				RequestStatusManager.SetRequesting(RequestStatusManager.FETCH_RANK_INFO_REQUEST_ID);
 			}
 		}
 
@@ -506,7 +506,7 @@ namespace QuavaVan
 			UseEggMachineChainPacket obj = new UseEggMachineChainPacket(type, mChainID);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(28);
+				RequestStatusManager.SetRequesting(RequestStatusManager.GET_MACHINE_CHAIN_REQUEST_ID);
 			}
 		}
 
@@ -515,7 +515,7 @@ namespace QuavaVan
 			UseEggMachinePacket obj = new UseEggMachinePacket(useTimes);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(29);
+				RequestStatusManager.SetRequesting(RequestStatusManager.NORMAL_MACHINE_USE_REQUEST_ID);
 			}
 		}
 
@@ -524,7 +524,7 @@ namespace QuavaVan
 			GetBlackMarketListWritePacket obj = new GetBlackMarketListWritePacket(isFree);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(31);
+				RequestStatusManager.SetRequesting(RequestStatusManager.GET_BLACK_MARKET_LIST_REQUEST_ID);
 			}
 		}
 
@@ -533,7 +533,7 @@ namespace QuavaVan
 			BlackMarketExchangeWritePacket obj = new BlackMarketExchangeWritePacket(index);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(32);
+				RequestStatusManager.SetRequesting(RequestStatusManager.EXCHANGE_BLACK_MARKET_REQUEST_ID);
 			}
 		}
 
@@ -542,7 +542,7 @@ namespace QuavaVan
 			BHStoreExchangeWritePacket obj = new BHStoreExchangeWritePacket(index);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(33);
+				RequestStatusManager.SetRequesting(RequestStatusManager.EXCHANGE_HORSE_RACE_REQUEST_ID);
 			}
 		}
 
@@ -551,7 +551,7 @@ namespace QuavaVan
 			GetDecomposeInfoWritePacket obj = new GetDecomposeInfoWritePacket(id);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(34);
+				RequestStatusManager.SetRequesting(RequestStatusManager.GET_PART_COMPOSE_REQUEST_ID);
 			}
 		}
 
@@ -563,7 +563,7 @@ namespace QuavaVan
 			DecomposeWritePacket obj = new DecomposeWritePacket(id);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(35);
+				RequestStatusManager.SetRequesting(RequestStatusManager.EXECUTE_PART_COMPOSE_REQUEST_ID);
 			}
 		}
 
@@ -575,7 +575,7 @@ namespace QuavaVan
 			OldPlayerReturnWritePacket obj = new OldPlayerReturnWritePacket(mailId);
 			if (MonoNetworkManagerV2.GetInstance().SendPack(obj))
 			{
-				RequestStatusManager.SetRequesting(36);
+				RequestStatusManager.SetRequesting(RequestStatusManager.GET_OLD_PLAYER_RETURN_REQUEST_ID);
 			}
 		}
 
@@ -592,28 +592,24 @@ namespace QuavaVan
 			}
 		}
 
-		public static bool vku(int requestID)
+		public static bool IsFinished(int requestID)
 		{
 			return requestID < RequestStatusManager.REQUEST_STATUS_LIST.Length && RequestStatusManager.REQUEST_STATUS_LIST[requestID] == 4;
 		}
 
 		/// <summary>Failed, timed out or excepted.</summary>
-		public static bool vkv(int requestID)
+		public static bool CheckIfFailed(int requestID)
 		{
 			return requestID < RequestStatusManager.REQUEST_STATUS_LIST.Length && RequestStatusManager.REQUEST_STATUS_LIST[requestID] >= 2 && RequestStatusManager.REQUEST_STATUS_LIST[requestID] != 4;
 		}
 
 		// The names the screens call these members under.
-		public static void vkt() { RequestStatusManager.ResetAllRequest(); }
-
-		public static bool vkt(int requestID) { return RequestStatusManager.IsRequesting(requestID); }
-
 		public static bool IsRequesting() { return RequestStatusManager.IsAnyRequestWaiting(); }
 
 		public static void ResetRequest() { RequestStatusManager.ResetAllRequest(); }
 
 		/// <summary>Marks the rank info request failed when the rank data came without entries.</summary>
-		public static void SetDataRequestFail(RankInfoType type) { RequestStatusManager.SetFinished(26, 1); }
+		public static void SetDataRequestFail(RankInfoType type) { RequestStatusManager.SetFinished(RequestStatusManager.FETCH_RANK_INFO_REQUEST_ID, 1); }
 
 		public static bool CheckStatus(int requestID) { return RequestStatusManager.IsRequesting(requestID); }
 
@@ -621,23 +617,15 @@ namespace QuavaVan
 
 		public static bool GetSendStatusByInt(int requestID) { return RequestStatusManager.IsRequesting(requestID); }
 
-		public static bool vks(int requestID) { return RequestStatusManager.IsReady(requestID); }
+		public static bool CheckIfFinished(int requestID) { return RequestStatusManager.IsFinished(requestID); }
 
-		public static bool IsFinished(int requestID) { return RequestStatusManager.vku(requestID); }
+		public static bool IsShouldShowFinish(int requestID) { return RequestStatusManager.IsFinished(requestID); }
 
-		public static bool CheckIfFinished(int requestID) { return RequestStatusManager.vku(requestID); }
+		public static bool GetReceiveStatusByInt(int requestID) { return RequestStatusManager.IsFinished(requestID); }
 
-		public static bool IsShouldShowFinish(int requestID) { return RequestStatusManager.vku(requestID); }
+		public static bool GetIsDataChangeByInt(int requestID) { return RequestStatusManager.IsFinished(requestID); }
 
-		public static bool GetReceiveStatusByInt(int requestID) { return RequestStatusManager.vku(requestID); }
-
-		public static bool GetIsDataChangeByInt(int requestID) { return RequestStatusManager.vku(requestID); }
-
-		public static bool CheckIfFailed(int requestID) { return RequestStatusManager.vkv(requestID); }
-
-		public static bool IsShouldShowError(int requestID) { return RequestStatusManager.vkv(requestID); }
-
-		public static void apqm(int requestID) { RequestStatusManager.ResetRequest(requestID); }
+		public static bool IsShouldShowError(int requestID) { return RequestStatusManager.CheckIfFailed(requestID); }
 
 		public static void SetDone(int requestID) { RequestStatusManager.ResetRequest(requestID); }
 
@@ -647,18 +635,13 @@ namespace QuavaVan
 
 		public static void SetIsDataChangeByInt(int requestID) { RequestStatusManager.ResetRequest(requestID); }
 
-		public static void apqp(int requestID) { RequestStatusManager.SetRequesting(requestID); }
-
 		public static void AddRequestStatus(int requestID) { RequestStatusManager.SetRequesting(requestID); }
 
 		/// <summary>Lets a screen go on as if request 5's reply had come, for a level played without the server.</summary>
 		public static void EnterSkipNetworkRequestStatus(int requestID) { RequestStatusManager.SetFinished(requestID, 0); }
 
-		public static int apqn(int requestID) { return RequestStatusManager.GetRequestParam(requestID); }
-
 		public static int GetRequestErrorCode(int requestID) { return RequestStatusManager.GetRequestParam(requestID); }
 
-		public static bool apql() { return RequestStatusManager.IsAnyRequestWaiting(); }
 
 		public static bool Waiting() { return RequestStatusManager.IsAnyRequestWaiting(); }
 
@@ -692,8 +675,6 @@ namespace QuavaVan
 		public static bool isReturned() { return RequestStatusManager.IsAnyRequestWaiting(); }
 
 		public static void StartLevel(int challengeID, int stageID, bool isChallengeLevel, byte currentGear) { RequestStatusManager.StageBeginRequest(challengeID, stageID, isChallengeLevel, currentGear); }
-
-		public static void vks(LevelFinishPacket packet) { RequestStatusManager.StageEndRequest(packet); }
 
 		public static void vkx() { RequestStatusManager.RechargeStaminaRequest(); }
 
@@ -740,13 +721,9 @@ namespace QuavaVan
 
 		public static void SendFetchPetFeedPacket(int petGUID, int[] itemIDArray) { RequestStatusManager.SyncPetFeedWritePacket(petGUID, itemIDArray); }
 
-		public static void vks(StoreType type) { RequestStatusManager.SyncStoreInfoWritePacket(type); }
-
 		public static void RequestOutsourceMarket(StoreType type) { RequestStatusManager.SyncStoreInfoWritePacket(type); }
 
 		public static void SendFetchStoreInfoPacket(StoreType type) { RequestStatusManager.SyncStoreInfoWritePacket(type); }
-
-		public static void vks(RankInfoType type, int[] ids) { RequestStatusManager.SyncRankInfoWritePacket(type, ids); }
 
 		public static void SendRequest(RankInfoType type, int[] ids) { RequestStatusManager.SyncRankInfoWritePacket(type, ids); }
 

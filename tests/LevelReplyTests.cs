@@ -337,7 +337,7 @@ namespace QuavaVan.Tests
             TapHelperDialogsFirstButton();
             Assert.True(Boot.Until(() => GameObject.Find("AddFriendRstDialog") != null));
             Assert.Equal(adds, System.Linq.Enumerable.Count(boot.Server.Received, t => t == 33));
-            Assert.True(RequestStatusManager.vks(7));
+            Assert.True(RequestStatusManager.IsReady(RequestStatusManager.ADD_FRIEND_REQUEST_ID));
             Assert.Equal(text, GameObject.Find("AddFriendRstDialog").transform.Find("DespText").GetComponent<TextMesh>().text);
             Assert.True(Boot.Until(() => GameObject.Find("AddFriendRstDialog").GetComponent<MonoGeneralSingleButtonDialog>().IsActive()));
             Boot.Tap(GameObject.Find("AddFriendRstDialog/OkButton"));
@@ -358,7 +358,7 @@ namespace QuavaVan.Tests
                 // the add is answered with that refusal's text and its code kept.
                 boot.Server.SetReply(34, Boot.Body(w => w.WriteByte(2)));
                 AddTheHelperAtTheEnd(boot, PlayLevelFromTheMap(1), 2, "Text10161");
-                Assert.Equal(2, RequestStatusManager.apqn(7));
+                Assert.Equal(2, RequestStatusManager.GetRequestParam(RequestStatusManager.ADD_FRIEND_REQUEST_ID));
                 Vector2 place = MapGeneralLogicV2.GetLevelMetaData(1).GetPosition();
                 Boot.Tap(System.Linq.Enumerable.First(GameObject.FindGameObjectsWithTag("MapLevelButton"),
                     b => b.transform.localPosition.x == place.x && b.transform.localPosition.y == place.y));

@@ -90,7 +90,7 @@ namespace QuavaVan.Tests
                 Assert.True(Boot.Until(() => PetGeneralLogic.GetPetInBattleMeta() != null));
                 foreach (bool offered in new[] { true, false })
                 {
-                    Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null && GameObject.Find("FriendBoxPageManager") == null && !RequestStatusManager.apql()));
+                    Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null && GameObject.Find("FriendBoxPageManager") == null && !RequestStatusManager.IsAnyRequestWaiting()));
                     Boot.Frames(10);
                     Vector2 place = MapGeneralLogicV2.GetLevelMetaData(1).GetPosition();
                     Boot.Tap(System.Linq.Enumerable.First(GameObject.FindGameObjectsWithTag("MapLevelButton"),

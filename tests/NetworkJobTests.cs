@@ -19,8 +19,8 @@ namespace QuavaVan.Tests
 				Assert.Equal(new[] { 6, 1 }, boot.Server.Received.Take(2));
 
 				RequestStatusManager.RechargeStaminaRequest();
-				Assert.True(RequestStatusManager.IsRequesting(8));
-				Assert.True(Boot.Until(() => RequestStatusManager.vku(8)));
+				Assert.True(RequestStatusManager.IsRequesting(RequestStatusManager.RECHARGE_STAMINA_REQUEST_ID));
+				Assert.True(Boot.Until(() => RequestStatusManager.IsFinished(RequestStatusManager.RECHARGE_STAMINA_REQUEST_ID)));
 				Assert.Contains(75, boot.Server.Received);
 			}
 		}

@@ -251,7 +251,7 @@ namespace QuavaVan.Tests
                 EquipmentVipJobTests.TapNamed("PowerUpButton(Clone)");
                 Assert.True(Boot.Until(() => PetMeta.GetPetMeta(7001).GetLevel() == 3));
                 Assert.Single(boot.Server.Received, type => type == 215);
-                Assert.True(RequestStatusManager.vku(25));
+                Assert.True(RequestStatusManager.IsFinished(RequestStatusManager.FEED_PET_REQUEST_ID));
                 // The fed pet's power-up animation page opens, and at its end the pet's result page, with its level
                 // and its synchronisation (its level of its top level, 10).
                 Assert.NotNull(GameObject.FindWithTag("EquipmentPowerUpAniManager"));

@@ -278,13 +278,13 @@ namespace QuavaVan.Tests
                     Boot.Tap(badge);
                     TapIn("ViewBadgeDetailDialog", "UpgradeButton");
                     TapIn("GeneralDoubleButtonDialog", "LeftButton");
-                    Assert.True(Boot.Until(() => boot.Server.Received.Count(t => t == 142) == 2 - refused && !RequestStatusManager.IsRequesting(16) && GameObject.FindWithTag("GeneralDoubleButtonDialog") == null));
+                    Assert.True(Boot.Until(() => boot.Server.Received.Count(t => t == 142) == 2 - refused && !RequestStatusManager.IsRequesting(RequestStatusManager.UPGRADE_BADGE_REQUEST_ID) && GameObject.FindWithTag("GeneralDoubleButtonDialog") == null));
                     Boot.Frames(3);
                     Assert.Equal(2 - refused, CommunityGeneralLogic.GetBadgeBox().Find(b => b.GetBadgeMetaID() == 1).GetBadgeLevel());
                     Assert.Equal(refused == 0, GameObject.FindWithTag("GeneralSingleButtonDialog") != null);
                     if (refused == 1)
                     {
-                        Assert.Equal(1, RequestStatusManager.GetRequestErrorCode(16));
+                        Assert.Equal(1, RequestStatusManager.GetRequestErrorCode(RequestStatusManager.UPGRADE_BADGE_REQUEST_ID));
                         boot.Server.SetReply(143, Boot.Body(w => { w.WriteByte(0); w.WriteInt(1); w.WriteInt(2); }));
                         Boot.Tap(GameObject.Find("BackButton(Clone)"));
                     }

@@ -433,7 +433,7 @@ namespace QuavaVan.Tests
                 OpenModeMap("InsideWorldEntry");
                 // The second is exchanged by the inside world's exchange (189, not the world boss's 185), whose reply the page waits for.
                 ExchangeTheSecondGoodOnceTheFirstIsRefused(boot, 189);
-                Assert.True(Boot.Until(() => boot.Server.Received.Contains(189) && !RequestStatusManager.vkt(20)));
+                Assert.True(Boot.Until(() => boot.Server.Received.Contains(189) && !RequestStatusManager.IsRequesting(RequestStatusManager.SYNC_INSIDE_WORLD_EXCHANGE_REQUEST_ID)));
                 Assert.DoesNotContain(185, boot.Server.Received);
             }
         }
