@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
+using System.Globalization;
 using MoleExceptions;
 using MiniJSON;
 
@@ -189,9 +190,9 @@ namespace QuavaVan
                         SAD_MAX_LEVEL[i].Add(int.Parse(fields[5 + 5 * slotOrder + 1]));
 
                         SafeList<float> thisGroupParam = new SafeList<float>();
-                        thisGroupParam.Add(float.Parse(fields[5 + 5 * slotOrder + 2]));
-                        thisGroupParam.Add(float.Parse(fields[5 + 5 * slotOrder + 3]));
-                        thisGroupParam.Add(float.Parse(fields[5 + 5 * slotOrder + 4]));
+                        thisGroupParam.Add(float.Parse(fields[5 + 5 * slotOrder + 2], CultureInfo.InvariantCulture));
+                        thisGroupParam.Add(float.Parse(fields[5 + 5 * slotOrder + 3], CultureInfo.InvariantCulture));
+                        thisGroupParam.Add(float.Parse(fields[5 + 5 * slotOrder + 4], CultureInfo.InvariantCulture));
                         SAD_PARAMS_PER_LEVEL[i].Add(thisGroupParam);
                     }
                     SAD_FEATURE[i] = fields[30];
