@@ -58,7 +58,7 @@ namespace QuavaVan
 			this.adIds[(int)this.count] = new DATA_STRING(40);
 			// The byte length is taken from the UTF-8 bytes, not from the string's character
 			// count. Multi-byte characters therefore use more of the 40-byte limit.
-			this.adIds[(int)this.count].adce(bytes, (short)bytes.Length);
+			this.adIds[(int)this.count].SetData(bytes, (short)bytes.Length);
 			this.adTypes[(int)this.count] = adType;
 			this.points[(int)this.count] = point;
 			this.count += 1;

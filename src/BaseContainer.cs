@@ -296,7 +296,7 @@ namespace QuavaVan {
         }
 
         public float __nd243d708714f4b44c7bcd4db() {
-            return health.acpo();
+            return health.GetCurrent();
         }
 
         public bool __n9b72cde5046c103643401df8() {
@@ -308,7 +308,7 @@ namespace QuavaVan {
 
         public void SelfDestruct() {
             // This passes 0 to the health object, which then counts as depleted for removal.
-            health.acpr(0f);
+            health.SetCur(0f);
         }
 
         public void SetSelfDestructTimer(float selfDestructTimer) {

@@ -433,15 +433,15 @@ public class BaseLevelDesign {
     #region Guidance
 
     public virtual void TurnOnControlGuidance () {
-        MonoBasicLevel.levelManager.arnj ().agpd ();
+        MonoBasicLevel.levelManager.arnj ().ShowStickTutorial ();
     }
 
     public virtual void TurnOffControlGuidance () {
-        MonoBasicLevel.levelManager.arnj ().agpf ();
+        MonoBasicLevel.levelManager.arnj ().HideStickTutorial ();
     }
 
     public virtual void TurnOnSlideGuidance () {
-        MonoBasicLevel.levelManager.arnj ().agph ();
+        MonoBasicLevel.levelManager.arnj ().ShowStickTutorial ();
     }
 
     /// <summary>
@@ -460,15 +460,15 @@ public class BaseLevelDesign {
     }
 
     public virtual void TurnOnGuideWin32 () {
-        MonoBasicLevel.levelManager.arnj ().agpi ();
+        MonoBasicLevel.levelManager.arnj ().ShowButtonTutorial ();
     }
 
     public virtual void TurnOnContinusChangeWin32 () {
-        MonoBasicLevel.levelManager.arnj ().agpl ();
+        MonoBasicLevel.levelManager.arnj ().ShowFriendButtonArrow ();
     }
 
     public virtual void TurnOnRadarGuide () {
-        MonoBasicLevel.levelManager.arnj ().agpo ();
+        MonoBasicLevel.levelManager.arnj ().TriggerGoArrow ();
     }
 
     public virtual void TurnOnAvoidDamageGuideWin32 (bool _showLeft) {
@@ -516,7 +516,7 @@ public class BaseLevelDesign {
     }
 
     public virtual void TurnOnGuideTextWin32 (string _textKey) {
-        MonoBasicLevel.levelManager.arnj ().agor (_textKey);
+        MonoBasicLevel.levelManager.arnj ().ShowTimedHint (_textKey);
     }
 
     public virtual void TurnOnHotGuidance (bool _enable) {
@@ -535,19 +535,19 @@ public class BaseLevelDesign {
     }
 
     public virtual void TurnOnSlidingGuideWin32 () {
-        MonoBasicLevel.levelManager.arnj ().agpx ();
+        MonoBasicLevel.levelManager.arnj ().ShowStickTutorial ();
     }
 
     public virtual void TurnOnRelicDetectorGuide () {
-        MonoBasicLevel.levelManager.arnj ().agpr ();
+        MonoBasicLevel.levelManager.arnj ().ShowButtonTutorial ();
     }
 
     public virtual void TurnOnPlasterGuide () {
-        MonoBasicLevel.levelManager.arnj ().agps ();
+        MonoBasicLevel.levelManager.arnj ().ShowButtonTutorial ();
     }
 
     public virtual void TurnOnRescueCooldownGuideText () {
-        MonoBasicLevel.levelManager.arnj ().agpt ();
+        MonoBasicLevel.levelManager.arnj ().ShowHpBarHint ();
     }
 
     public virtual void TurnOffRescueCooldownGuideText () {
@@ -555,7 +555,7 @@ public class BaseLevelDesign {
     }
 
     public virtual void TurnOnSlideGuidanceWin32 () {
-        MonoBasicLevel.levelManager.arnj ().agph ();
+        MonoBasicLevel.levelManager.arnj ().ShowStickTutorial ();
     }
 
     /// <summary>
@@ -565,7 +565,7 @@ public class BaseLevelDesign {
     }
 
     public virtual void TurnOffGuideWin32 () {
-        MonoBasicLevel.levelManager.arnj ().agoy ();
+        MonoBasicLevel.levelManager.arnj ().HideButtonTutorial ();
     }
 
     public virtual void TurnOffAllGuideWin32 () {
@@ -573,11 +573,11 @@ public class BaseLevelDesign {
     }
 
     public virtual void TurnOffRescueGuideWin32 () {
-        MonoBasicLevel.levelManager.arnj ().agpv ();
+        MonoBasicLevel.levelManager.arnj ().HideFriendButtonArrow ();
     }
 
     public virtual void TurnOffRescueMoveGuideWin32 () {
-        MonoBasicLevel.levelManager.arnj ().agpw ();
+        MonoBasicLevel.levelManager.arnj ().HideStickTutorial ();
     }
 
     #endregion

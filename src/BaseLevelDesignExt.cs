@@ -1995,10 +1995,6 @@ namespace QuavaVan
 
 		protected void aaza(List<string> commandList) { this.StartStateMachine(commandList); }
 
-		protected int aazb(int x, int z, List<int> dropList, bool isActive) { return this.ExtCreateStaticObject(x, z, dropList, isActive); }
-
-		protected int aazc(int x, int z, List<int> dropList, bool isActive) { return this.ExtCreateStaticObjectWithBronIgnored(x, z, dropList, isActive); }
-
 		protected void __n56b0b5c83946730ecf5ab1ec(int staticObjectId, int x, int z, bool isActive)
 		{
 			this.OnSpawnStaticObjectAddToAlive(this.CreateStaticObject(staticObjectId, x, z, null, isActive));

@@ -74,16 +74,6 @@ namespace QuavaVan
 			}
 		}
 
-		public void abdp()
-		{
-			this.PauseMetronome();
-		}
-
-		public void abdq()
-		{
-			this.ResumeMetronome();
-		}
-
 		public bool IsRunning()
 		{
 			return this._isRunning;

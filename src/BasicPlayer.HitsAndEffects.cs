@@ -350,7 +350,7 @@ namespace QuavaVan
 
         public float apnx()
         {
-            return tio.acpp();
+            return tio.GetCurChange();
         }
 
         public float apni()
@@ -360,12 +360,12 @@ namespace QuavaVan
 
         public float apnn()
         {
-            return tio.acpo();
+            return tio.GetCurrent();
         }
 
         public void uap(float a)
         {
-            tio.acpr(a);
+            tio.SetCur(a);
         }
 
         public float apnr()
@@ -851,7 +851,7 @@ namespace QuavaVan
             {
                 return;
             }
-            tio.acpr(0f);
+            tio.SetCur(0f);
             ubr();
         }
 
@@ -1098,7 +1098,7 @@ namespace QuavaVan
 
         public float apoy()
         {
-            return this.apov()/PlayerGeneralLogicV2.aace(
+            return this.apov()/PlayerGeneralLogicV2.GetBattleCharacteristicGap(
                 tzh,
                 txw.value);
         }

@@ -360,7 +360,7 @@ namespace QuavaVan
             // applied.
             __n0bc113ed7cda3d8c3e1f05e8(1f);
             // The revived player stands with its full health (its death is its health at zero).
-            tio.acpr(tio.acpq());
+            tio.SetCur(tio.acpq());
             txh.kji();
             TickSkill();
             ResetTriggerState();
@@ -816,7 +816,7 @@ namespace QuavaVan
             int id_sType = tir.apnc();
             lastSubType = id_sType;
             PlayerWithFist handPlayer2 = pwf as PlayerWithFist;
-            int hp = (int)tio.acpo();
+            int hp = (int)tio.GetCurrent();
             int maxHp = (int)tio.acpq();
             SyncHp(hp, maxHp);
             tir = pwf;
@@ -836,7 +836,7 @@ namespace QuavaVan
                     bool flag = true;
                     for(int i = 0; i < 3; i++)
                     {
-                        if(tio.acpo() >= tio.acpq() * 0.25)
+                        if(tio.GetCurrent() >= tio.acpq() * 0.25)
                         {
                             flag = false;
                             break;
@@ -1074,7 +1074,7 @@ namespace QuavaVan
             BasePlayerState basePlayerState = tis[id];
             // Sets HP to an absolute value by applying the difference, e.g. current 30 with target
             // 50 applies +20.
-            ChangeHP(howMuchAdd - (int)tio.acpo());
+            ChangeHP(howMuchAdd - (int)tio.GetCurrent());
         }
 
         private void Tick_Effect()
@@ -1374,7 +1374,7 @@ namespace QuavaVan
         /// <summary>The states share the player's health: the hand-over sets it, capped at the maximum.</summary>
         private void SyncHp(int hp, int maxHp)
         {
-            tio.acpr(Mathf.Min(hp, maxHp));
+            tio.SetCur(Mathf.Min(hp, maxHp));
         }
 
         /// <summary>Adds to (or, negative, takes from) the health the states share.</summary>

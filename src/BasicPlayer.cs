@@ -1906,7 +1906,7 @@ namespace QuavaVan {
 
 		// The player as the enemy player's AI reads it.
 		public BasePlayerState[] getEquipWeapon() { return apoa(); }
-		public float getCurHP() { return tio.acpo(); }
+		public float getCurHP() { return tio.GetCurrent(); }
 		public float getMaxHP() { return tio.acpq(); }
 		public bool getOrient() { return !__n1f18d650d205d71d934c3646(); }
 		public bool getInFire() { return tiu.apgz(8); }

@@ -275,7 +275,7 @@ public class CGFrame : IVerticalScrollerFrame {
         }
         if (downloadTask != null) {
             if (downloadTask.IsFinished) {
-                downloadTask.adu();
+                downloadTask.Save2BigBundle();
                 downloadTask = null;
                 OnDownloadFinished();
             } else if (downloadTask.WWW != null) {

@@ -66,6 +66,5 @@ namespace QuavaVan
 
     public int adcf() { return this.GetLength(); }
 
-    public void adce(byte[] data, short vlen) { this.SetData(data, vlen); }
   }
 }

@@ -28,11 +28,11 @@ namespace QuavaVan
         {
             // Field order must match the server layout exactly: short, int, short, int, short,
             // then pairs.
-            _retCode = stream.afzr(_retCode);
-            _equipmentId = stream.afzs(_equipmentId);
-            _materialId = stream.afzr(_materialId);
-            _coinCount = stream.afzs(_coinCount);
-            _itemCount = stream.afzr(_itemCount);
+            _retCode = stream.ReadShort(_retCode);
+            _equipmentId = stream.ReadInt(_equipmentId);
+            _materialId = stream.ReadShort(_materialId);
+            _coinCount = stream.ReadInt(_coinCount);
+            _itemCount = stream.ReadShort(_itemCount);
             // Arrays are sized by the sent count, but at most 100 pairs are read, so entries past
             // 100 stay zero and their bytes stay unread. A negative count throws when the arrays
             // are allocated.
@@ -40,8 +40,8 @@ namespace QuavaVan
             _itemNums = new short[_itemCount];
             for (int i = 0; (i < 100) && (i < _itemCount); i++)
             {
-                _itemIds[i] = stream.afzs(_itemIds[i]);
-                _itemNums[i] = stream.afzr(_itemNums[i]);
+                _itemIds[i] = stream.ReadInt(_itemIds[i]);
+                _itemNums[i] = stream.ReadShort(_itemNums[i]);
             }
         }
 

@@ -96,6 +96,5 @@ namespace QuavaVan
 			this._saved = true;
 		}
 
-		public void adu() { this.Save2BigBundle(); }
 	}
 }

@@ -16,7 +16,7 @@ namespace QuavaVan
         public void ypl(ReadStream rs)
         {
             this.ypi = rs.afzq(this.ypi);
-            this.ypj = rs.afzr(this.ypj);
+            this.ypj = rs.ReadShort(this.ypj);
             this.ypk = rs.afzq(this.ypk);
         }
 

@@ -45,7 +45,7 @@ namespace QuavaVan
 				bool flag2 = MonoBasicLevel.levelManager.arog();
 				if (flag2)
 				{
-					enemyPlayerController.agff();
+					enemyPlayerController.ResetButtons();
 				}
 			}
 			base.__nc555eab45d08845ae9f10d45();

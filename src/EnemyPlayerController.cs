@@ -212,6 +212,5 @@ namespace QuavaVan {
         public void fireWeapon() { this.ResetButtons(); }
         public void agentMove(float horizontal, float vertical) { this.SetDirection(horizontal, vertical); }
         public int getPlayerPoseState(int button) { return this.__nbd4fc42a21f1f860a1030e6e(button); }
-        public void agff() { this.ResetButtons(); }
     }
 }

@@ -991,7 +991,7 @@ namespace QuavaVan
 			switch (this.type.value)
 			{
 			case 1:
-				result = WeaponGeneralLogicV2.aarz(this.id.value, this.GetLevel());
+				result = WeaponGeneralLogicV2.GetWeaponStandardAmmoV2(this.id.value, this.GetLevel());
 				break;
 			default:
 				throw new MoleExceptions.InvalidStateException();
@@ -1006,7 +1006,7 @@ namespace QuavaVan
 			{
 			case 1:
 				// A multiplier of 0 in aapv is treated as 1, so the base damage is kept.
-				result = WeaponGeneralLogicV2.aary(this.id.value, this.GetLevel()) * ((WeaponGeneralLogicV2.aapv[this.id.value] == 0) ? 1 : WeaponGeneralLogicV2.aapv[this.id.value]);
+				result = WeaponGeneralLogicV2.GetWeaponStandardDamage(this.id.value, this.GetLevel()) * ((WeaponGeneralLogicV2.aapv[this.id.value] == 0) ? 1 : WeaponGeneralLogicV2.aapv[this.id.value]);
 				break;
 			default:
 				throw new MoleExceptions.InvalidStateException();
@@ -1549,7 +1549,7 @@ namespace QuavaVan
 					switch (index)
 					{
 					case 1:
-						text = LocalizationGeneralLogicData.wvb(10138) + " " + WeaponGeneralLogicV2.aasa(this.id.value, this.GetLevel());
+						text = LocalizationGeneralLogicData.wvb(10138) + " " + WeaponGeneralLogicV2.GetWeaponAmmoMaxV2(this.id.value, this.GetLevel());
 						break;
 					case 2:
 						text = LocalizationGeneralLogicData.wvb(10021) + " " + this.GetAmmo();
@@ -1559,7 +1559,7 @@ namespace QuavaVan
 						{
 							LocalizationGeneralLogicData.wvb(10139),
 							" ",
-							WeaponGeneralLogicV2.aasb(this.id.value, this.GetLevel()),
+							WeaponGeneralLogicV2.GetWeaponOriginAmmoTakenTypeCount(this.id.value, this.GetLevel()),
 							"s"
 						});
 						break;

@@ -25,9 +25,9 @@ namespace QuavaVan
 
         public override void toRPacket(ReadStream stream)
         {
-            _retCode = stream.afzr(_retCode);
-            _equipmentId = stream.afzs(_equipmentId);
-            _coinCount = stream.afzs(_coinCount);
+            _retCode = stream.ReadShort(_retCode);
+            _equipmentId = stream.ReadInt(_equipmentId);
+            _coinCount = stream.ReadInt(_coinCount);
             // The reward count is a single byte, so the server can send up to 255.
             _rewardCount = stream.afzq(_rewardCount);
             _rewards = new List<RewardItem>();

@@ -1686,33 +1686,19 @@ public class InLevelUIManagerV3
     public void agos(float duration, float factor, Vector3 from) { this.ScaleInsideWorldMask(duration, factor, from); }
 
     // The stage script's guides: each turns one of the tutorial pointers or hints on or off.
-    public void agpd() { this.ShowStickTutorial(); }
-    public void agpf() { this.HideStickTutorial(); }
-    public void agph() { this.ShowStickTutorial(); }
-    public void agpx() { this.ShowStickTutorial(); }
-    public void agpw() { this.HideStickTutorial(); }
     public void agqa(int time, int duration) { this.HideStickTutorial(); }
-    public void agpi() { this.ShowButtonTutorial(); }
-    public void agpr() { this.ShowButtonTutorial(); }
-    public void agps() { this.ShowButtonTutorial(); }
     public void agoq(bool showLeft) { this.ShowButtonTutorial(); }
     public void agoq(float showLeft) { this.ShowButtonTutorial(); }
     public void agoq(int index) { this.ShowButtonTutorial(); }
-    public void agoy() { this.HideButtonTutorial(); }
-    public void agpl() { this.ShowFriendButtonArrow(); }
     public void agos(bool showLeft) { this.ShowFriendButtonArrow(); }
     public void agos(int index, int count, float duration) { this.ShowFriendButtonArrow(); }
     public void agpz() { this.ShowFriendButtonArrow(); }
-    public void agpv() { this.HideFriendButtonArrow(); }
-    public void agpt() { this.ShowHpBarHint(); }
     public void agpu() { this.HideHpBarHint(); }
-    public void agpo() { this.TriggerGoArrow(); }
     public void agot(bool enableRadar) {
         if (enableRadar) {
             this.TriggerGoArrow();
         }
     }
-    public void agor(string textKey) { this.ShowTimedHint(textKey); }
     public void agoz() {
         if (this.hintBG != null) {
             this.HideHint();

@@ -127,7 +127,6 @@ namespace QuavaVan
         public int GetNext() { return PopIdx(); }
         public void Shuffle() { ReOrder(); }
         public string ToDebugString() { return GetCurrentOrder(); }
-        public void aazz() { ReOrder(); }
         public int aqwk() { return PopIdx(); }
     }
 }

@@ -175,11 +175,6 @@ namespace QuavaVan
 			return LDUtils.StringToIDAttrUtil(text);
 		}
 
-		public static int abbl(string text)
-		{
-			return LDUtils.StringToObjectIDUtil(text);
-		}
-
 		public static int abbj(JSONNode node)
 		{
 			return LDUtils.StringToObjectIDUtil(node.Value);

@@ -675,7 +675,7 @@ namespace QuavaVan
                         int[] array = new int[num7];
                         LDUtils.abbh(array, 0, num7, num5);
                         IntCardStack intCardStack = new IntCardStack(array);
-                        intCardStack.aazz();
+                        intCardStack.ReOrder();
                         for (int m = num6 - 1; m < num6 + num7 - 1; m++)
                         {
                             this.normalNpcSeq[m] = intCardStack.aqwk();
@@ -3045,7 +3045,7 @@ namespace QuavaVan
                         int[] array = new int[num3];
                         LDUtils.abbh(array, 0, num3, asInt);
                         IntCardStack intCardStack = new IntCardStack(array);
-                        intCardStack.aazz();
+                        intCardStack.ReOrder();
                         for (int i = num2 - 1; i < num2 + num3 - 1; i++)
                         {
                             int num4 = intCardStack.aqwk();
@@ -3095,7 +3095,7 @@ namespace QuavaVan
                     {
                         LDUtils.abbf(array, 0, asInt2, asInt3);
                         intCardStack = new IntCardStack(array);
-                        intCardStack.aazz();
+                        intCardStack.ReOrder();
                     }
                     else
                     {
@@ -3121,7 +3121,7 @@ namespace QuavaVan
                     int[] array = new int[asInt2];
                     LDUtils.abbh(array, 0, asInt2, asInt3);
                     IntCardStack intCardStack = new IntCardStack(array);
-                    intCardStack.aazz();
+                    intCardStack.ReOrder();
                     for (int i = asInt - 1; i < asInt + asInt2 - 1; i++)
                     {
                         this.staticFireSeq[i] = this.staticFireSeq[i] + intCardStack.aqwk();
@@ -3141,7 +3141,7 @@ namespace QuavaVan
                     int[] array = new int[asInt2];
                     LDUtils.abbh(array, 0, asInt2, asInt3);
                     IntCardStack intCardStack = new IntCardStack(array);
-                    intCardStack.aazz();
+                    intCardStack.ReOrder();
                     for (int i = asInt - 1; i < asInt + asInt2 - 1; i++)
                     {
                         this.wideFireSeq[i] = this.wideFireSeq[i] + intCardStack.aqwk();
@@ -3161,7 +3161,7 @@ namespace QuavaVan
                     int[] array = new int[asInt2];
                     LDUtils.abbh(array, 0, asInt2, asInt3);
                     IntCardStack intCardStack = new IntCardStack(array);
-                    intCardStack.aazz();
+                    intCardStack.ReOrder();
                     for (int i = asInt - 1; i < asInt + asInt2 - 1; i++)
                     {
                         this.fireLineSeq[i] = this.fireLineSeq[i] + intCardStack.aqwk();
@@ -3206,7 +3206,7 @@ namespace QuavaVan
                         int[] array = new int[asInt3];
                         LDUtils.abbh(array, 0, asInt3, asInt4);
                         IntCardStack intCardStack = new IntCardStack(array);
-                        intCardStack.aazz();
+                        intCardStack.ReOrder();
                         for (int i = asInt2 - 1; i < asInt2 + asInt3 - 1; i++)
                         {
                             int num = intCardStack.aqwk();
@@ -3265,7 +3265,7 @@ namespace QuavaVan
                         int[] array = new int[asInt3];
                         LDUtils.abbh(array, 0, asInt3, asInt4);
                         IntCardStack intCardStack = new IntCardStack(array);
-                        intCardStack.aazz();
+                        intCardStack.ReOrder();
                         for (int i = asInt2 - 1; i < asInt2 + asInt3 - 1; i++)
                         {
                             int num = intCardStack.aqwk();
@@ -3338,7 +3338,7 @@ namespace QuavaVan
         private void AddItems(JSONNode npcNode)
         {
             int asInt = npcNode["place"].AsInt;
-            int num = LDUtils.abbl(npcNode["id"].Value);
+            int num = LDUtils.StringToObjectIDUtil(npcNode["id"].Value);
             if (asInt > 0 && asInt <= this.numWaves)
             {
                 if (this.itemSeq[asInt - 1] == null)
@@ -3359,7 +3359,7 @@ namespace QuavaVan
                         int[] array = new int[asInt3];
                         LDUtils.abbh(array, 0, asInt3, asInt4);
                         IntCardStack intCardStack = new IntCardStack(array);
-                        intCardStack.aazz();
+                        intCardStack.ReOrder();
                         for (int i = asInt2 - 1; i < asInt2 + asInt3 - 1; i++)
                         {
                             int num2 = intCardStack.aqwk();

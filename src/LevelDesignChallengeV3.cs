@@ -358,7 +358,7 @@ namespace QuavaVan
             {
                 dropIDs.Add(270598400);
             }
-            this.aazb((int) x, (int) temp, dropIDs, true);
+            this.ExtCreateStaticObject((int) x, (int) temp, dropIDs, true);
         }
 
         protected void SpawnMedicContainer(bool isMedic, int posType)
@@ -372,7 +372,7 @@ namespace QuavaVan
             {
                 dropIDs.Add(270795008);
             }
-            this.aazb((int) x, (int) temp, dropIDs, true);
+            this.ExtCreateStaticObject((int) x, (int) temp, dropIDs, true);
         }
 
         protected void SpawnThief(int posType)
@@ -594,7 +594,7 @@ namespace QuavaVan
             float num2 = this.agbt();
             float temp = UnityEngine.Random.Range(num, num2);
             float x = this.GetSpawnX(posType);
-            this.aazb((int) x, (int) temp, null, true);
+            this.ExtCreateStaticObject((int) x, (int) temp, null, true);
         }
 
         protected void SpawnEmptyContainers(int posType, int index)

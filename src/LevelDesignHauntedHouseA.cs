@@ -60,7 +60,7 @@ namespace QuavaVan
             for (int i = 0; i < this.acjt.abyw(this.acju); i++)
             {
                 List<int> parameter = this.acjt.aqzu();
-                this.aazc(this.ardb(), UnityEngine.Random.Range(this.agbs(), this.agbt()), parameter, false);
+                this.ExtCreateStaticObjectWithBronIgnored(this.ardb(), UnityEngine.Random.Range(this.agbs(), this.agbt()), parameter, false);
             }
         }
 

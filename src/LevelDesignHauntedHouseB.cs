@@ -50,7 +50,7 @@ namespace QuavaVan
             {
                 List<int> parameter = this.acle.aqzu();
                 // Unlike the A stage, these spawns pass true as the final flag.
-                this.aazc(this.ardl(), UnityEngine.Random.Range(this.agbs(), this.agbt()), parameter, true);
+                this.ExtCreateStaticObjectWithBronIgnored(this.ardl(), UnityEngine.Random.Range(this.agbs(), this.agbt()), parameter, true);
             }
         }
 

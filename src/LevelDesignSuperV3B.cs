@@ -721,7 +721,7 @@ namespace QuavaVan
 			while (num < curData.abyw(curWave))
 			{
 				List<int> firelist = curData.aqzu();
-				int GetARandomPointInRigion = aazb(Get_80Location(), Random.Range(agbs(), agbt()), firelist, true);
+				int GetARandomPointInRigion = ExtCreateStaticObject(Get_80Location(), Random.Range(agbs(), agbt()), firelist, true);
 				num++;
 			}
 		}

@@ -157,7 +157,7 @@ namespace QuavaVan
         {
             for (int i = 0; i < this.acjt.abyw(this.acju); i++)
             {
-                base.aazb(this.ardb(), UnityEngine.Random.Range(this.agbs(), this.agbt()), this.acjt.aqzu(), true);
+                base.ExtCreateStaticObject(this.ardb(), UnityEngine.Random.Range(this.agbs(), this.agbt()), this.acjt.aqzu(), true);
             }
         }
 

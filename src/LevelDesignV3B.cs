@@ -308,13 +308,13 @@ namespace QuavaVan
 
         private void PauseUntilCleared()
         {
-            this.metronome.abdp();
+            this.metronome.PauseMetronome();
             NpcLeftCountTrigger trigger = base.aqwb(0, new Action(this.aclr));
         }
 
         public void aclr()
         {
-            this.metronome.abdq();
+            this.metronome.ResumeMetronome();
         }
 
         protected virtual void __n3b1b07a15d2ef91320f5ba77(NpcCreateInfoV3 info, int positionType)
@@ -448,7 +448,7 @@ namespace QuavaVan
             for (int i = 0; i < this.acle.abyw(this.aclf); i++)
             {
                 List<int> nheap = this.acle.aqzu();
-                base.aazb(this.ardl(), UnityEngine.Random.Range(this.agbs(), this.agbt()), nheap, true);
+                base.ExtCreateStaticObject(this.ardl(), UnityEngine.Random.Range(this.agbs(), this.agbt()), nheap, true);
             }
         }
 

@@ -222,13 +222,13 @@ namespace QuavaVan
 
         private void PauseUntilCleared()
         {
-            this.metronome.abdp();
+            this.metronome.PauseMetronome();
             NpcLeftCountTrigger trigger = base.aqwb(0, new Action(this.acnb));
         }
 
         public void acnb()
         {
-            this.metronome.abdq();
+            this.metronome.ResumeMetronome();
         }
 
         private void SpawnNpc(NpcCreateInfoV3 info, int positionType)
@@ -392,7 +392,7 @@ namespace QuavaVan
             for (int m = 0; m < this.acmg.abyw(this.waveIndex); m++)
             {
                 List<int> nheap = this.acmg.aqzu();
-                base.aazb(this.ardt(), UnityEngine.Random.Range(this.agbs(), this.agbt()), nheap, true);
+                base.ExtCreateStaticObject(this.ardt(), UnityEngine.Random.Range(this.agbs(), this.agbt()), nheap, true);
             }
             for (int n = 0; n < this.acmg.abyv(this.waveIndex); n++)
             {

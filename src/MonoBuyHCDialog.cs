@@ -74,12 +74,12 @@ namespace QuavaVan
       // float.
       foreach (StoreItem current in BankGeneralLogicV2.apwf())
       {
-        if (current.aajl() == BankGeneralLogicData.aprk()[index])
+        if (current.GetProductID() == BankGeneralLogicData.aprk()[index])
         {
           float result;
           if (float.TryParse(current.aqst(), out result))
           {
-            TheBaseAccountManager.la().__n68aa2e2ee5dff96e3355e6c7(current.aajl(), current.aajm(), result);
+            TheBaseAccountManager.la().__n68aa2e2ee5dff96e3355e6c7(current.GetProductID(), current.GetItemName(), result);
             LevelGeneralLogicV2.znh(true);
             this.Destroy();
             return;

@@ -337,7 +337,7 @@ namespace QuavaVan {
       if (UnityEngine.GameObject.FindWithTag("StoryDialog") != null) {
         return false;
       }
-      if (UnityEngine.Input.GetKeyUp(UnityEngine.KeyCode.Escape) && TutorialGeneralLogic.aanc()) {
+      if (UnityEngine.Input.GetKeyUp(UnityEngine.KeyCode.Escape) && TutorialGeneralLogic.TutorFinished()) {
         TheBaseAccountManager.la().__n9652595f37edd08c51dfa265();
       }
       return (UnityEngine.GameObject.FindWithTag("QuitConfirmDialog") != null);

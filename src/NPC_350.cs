@@ -168,7 +168,7 @@ namespace QuavaVan
         {
             NPC_350 nPC_ = base.Clone() as NPC_350;
             // The clone receives a value taken from this instance's shieldLife.
-            nPC_.GetShieldLife().acpr(shieldLife.acpo());
+            nPC_.GetShieldLife().SetCur(shieldLife.GetCurrent());
             return nPC_;
         }
     }

@@ -378,7 +378,7 @@ namespace QuavaVan
 		/// </summary>
 		public void doYearingAttack(bool isCurPlayer)
 		{
-			npcStatus.acpr(0f);
+			npcStatus.SetCur(0f);
 			beAttacked=false;
 			animationState=3;
 			animationCounter=_animSecond[3];

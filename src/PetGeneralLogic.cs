@@ -451,7 +451,6 @@ namespace QuavaVan
         public static int GetCurrentPetID() { return GetPetRoleId(); }
         public static PetMeta aqol() { return CurrentPet; }
         public static PetMeta GetPetInBattleMeta() { return CurrentPet; }
-        public static int aaaf() { return GetPetRoleId(); }
         public static void aqox(int petId) { SetPetRoleId(petId); }
         /// <summary>A pet's skill slots: one for each kind of pet skill.</summary>
         public static int zzu() { return System.Enum.GetValues(typeof(PetSkillDataItem.PET_SKILL_TYPE)).Length; }

@@ -433,14 +433,14 @@ namespace QuavaVan
 
         public static int aacd()
         {
-            return aace(aabo(), aqpm());
+            return GetBattleCharacteristicGap(aabo(), aqpm());
         }
 
         /// <summary>
         /// Adds the level table entry xlb[level] to the role's own value from RoleGeneralLogic. A
         /// level outside the table throws.
         /// </summary>
-        public static int aace(int roleIID, int level)
+        public static int GetBattleCharacteristicGap(int roleIID, int level)
         {
             return (int)(PlayerGeneralLogicDataV2.xlb[level] + RoleGeneralLogic.aaet(roleIID));
         }
@@ -464,7 +464,7 @@ namespace QuavaVan
             return num3;
         }
 
-        public static int aacf()
+        public static int CurTeamPower()
         {
             int[] numArray = aqpd();
             int num3 = 0;
@@ -1288,7 +1288,7 @@ namespace QuavaVan
         {
             if ((0 < uid) && (uid < 200))
             {
-                return (PetGeneralLogic.aaaf() == uid);
+                return (PetGeneralLogic.GetPetRoleId() == uid);
             }
             return (aqpu(uid).Count != 0);
         }
@@ -1493,7 +1493,6 @@ namespace QuavaVan
         // player's level), the level that opens an item's break targets, and how many teams
         // carry a weapon.
         public static HashSet<int> GetCurChallengeEquipIds() { return new HashSet<int>(aqpd()); }
-        public static int CurTeamPower() { return aacf(); }
         // An item away in a suit (a challenge team) can't be broken down.
         public static bool IsAvatarAdrift(int uid) { return aqpw(uid); }
         // The highest level the player has reached: levels only rise, so it is the current one.
@@ -1516,7 +1515,6 @@ namespace QuavaVan
             }
             return count;
         }
-        public static int GetBattleCharacteristicGap(int roleIID, int level) { return aace(roleIID, level); }
         public static int GetCostumeUID() { return GetCurrentCostumeUID(); }
         public static void ChangeEquipment(EquipmentMetaBase equipment, int newUID) { aaay(equipment, newUID); }
         public static int[] GetPetEquipIDs(int idx) { return aqpt(idx); }

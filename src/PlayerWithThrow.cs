@@ -377,8 +377,8 @@ namespace QuavaVan
 			float extraAttackSpeed = (WeaponGeneralLogicV2.aapu [weaponTableNumbers] + syq.value) * (1f + player.tlv.value);
 			float forwardSpeed = WeaponGeneralLogicV2.aaqf [weaponTableNumbers] * extraAttackSpeed;
 			float effectProb = WeaponGeneralLogicV2.aaqg [weaponTableNumbers];
-			float attackProgressTimes = WeaponGeneralLogicV2.aasa (weaponTableNumbers, weaponLevel.value);
-			float unForceTimes = WeaponGeneralLogicV2.aasb (weaponTableNumbers, weaponLevel.value);
+			float attackProgressTimes = WeaponGeneralLogicV2.GetWeaponAmmoMaxV2 (weaponTableNumbers, weaponLevel.value);
+			float unForceTimes = WeaponGeneralLogicV2.GetWeaponOriginAmmoTakenTypeCount (weaponTableNumbers, weaponLevel.value);
 			float forceTimes = WeaponGeneralLogicV2.GetForceObjectBySpikeTimes (weaponTableNumbers, weaponLevel.value);
 			float recoH = WeaponGeneralLogicV2.aapv [weaponTableNumbers];
 			float randomFireStepDeg = WeaponGeneralLogicV2.aaqe [weaponTableNumbers];

@@ -494,7 +494,7 @@ namespace QuavaVan
                     // The swap alternates between the two UV sets of the current skin on each 0.04
                     // s tick.
                     Vector2[] array = (!useAlternateUv) ? roleTexture.autoGunGrenadeDictionary[sxe.value] : roleTexture.nearGunGrenadeDictionary[sxe.value];
-                    RoleUVGeneralLogic.aawu(swy.apnp(), RoleUVGeneralLogic.GetWeaponIndex(swy.apnp(), WeaponGeneralLogicV2.aapc[sxe.value]), uv, array);
+                    RoleUVGeneralLogic.CalculateUvMap(swy.apnp(), RoleUVGeneralLogic.GetWeaponIndex(swy.apnp(), WeaponGeneralLogicV2.aapc[sxe.value]), uv, array);
                     useAlternateUv = !useAlternateUv;
                     ((SkinnedMeshRenderer)gameObject.transform.Find("Player_Skin").renderer).sharedMesh.uv = uv;
                 }

@@ -260,7 +260,7 @@ namespace QuavaVan
 
         public float __nd243d708714f4b44c7bcd4db()
         {
-            return mpq.acpo();
+            return mpq.GetCurrent();
         }
 
         public override Vector3 __nbd4fc42a21f1f860a1030e6e()

@@ -37,10 +37,6 @@ namespace QuavaVan
 
 		public byte afzq(byte defaultValue, short maxValue) { return ReadByte(defaultValue, maxValue); }
 
-		public short afzr(short defaultValue) { return ReadShort(defaultValue); }
-
-		public int afzs(int defaultValue) { return ReadInt(defaultValue); }
-
 		public DATA_STRING afzu(DATA_STRING defaultValue) { return ReadString(defaultValue); }
 
 		/// <summary>A string as the packets write it (length, then UTF-8 bytes), as text.</summary>

@@ -632,6 +632,5 @@ namespace QuavaVan
         public static RoleTexture aawr(int role_type, int[] body_id_array, int dye_id, bool isEnableCache, bool isShowEnv) { return UpdateBodyTexture(role_type, body_id_array, dye_id, isEnableCache, isShowEnv); }
         public static void aawr(int role_type, RoleTexture role_texture, GameObject go_player) { UpdateBodyUV(role_type, role_texture, go_player); }
         public static void aawr(int role_type, int weapon_parent, GameObject go_player, RoleTexture role_texture) { UpdateWeaponUV(role_type, weapon_parent, go_player, role_texture); }
-        public static void aawu(int role_type, int part_index, Vector2[] part_uv, Vector2[] uv_data_array) { CalculateUvMap(role_type, part_index, part_uv, uv_data_array); }
     }
 }

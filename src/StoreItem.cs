@@ -77,9 +77,7 @@ namespace QuavaVan
 
         // The fields under the names the bank and the buy dialog read them by.
         public string GetProductId() { return GetProductID(); }
-        public string aajl() { return GetProductID(); }
         public string GetProductName() { return GetItemName(); }
-        public string aajm() { return GetItemName(); }
         public string aqst() { return GetPrice(); }
         public string itemId { get { return GetProductID(); } }
 

@@ -79,8 +79,6 @@ namespace QuavaVan
 			return progress == TutorialGeneralLogicData.INT_TUTOR_FINISH;
 		}
 		
-		public static bool aanc () { return TutorFinished(); }
-
 		// The names the tutorial manager, gestures, map and level end use for the members above.
 		public static bool isManuallyShowTutorial;
 		public static int GetTutorialStep () { return GetCurTutorProgress(); }

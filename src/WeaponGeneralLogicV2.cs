@@ -498,8 +498,6 @@ public class WeaponGeneralLogicV2
         // The weapon table's columns and curves under the names EquipmentMetaBase uses: a
         // weapon's damage and ammo at a level, its rarity (in use and as the table gives it),
         // its property count, default property ids and property values.
-        public static int aary(int id, int lv) { return GetWeaponStandardDamage(id, lv); }
-        public static int aarz(int id, int lv) { return GetWeaponStandardAmmoV2(id, lv); }
         public static int[] aaot { get { return WeaponRarity; } }
         public static SafeList<int> aaqo { get { return BaseAddCount; } }
         public static SafeList<int>[] aaqp { get { return BaseAddID; } }
@@ -568,9 +566,7 @@ public class WeaponGeneralLogicV2
         public static int[] aarx(int id) { return GetShowNews(id); }
         public static float aque(int id, int lv) { return GetWeaponCriticalRateV2(id, lv); }
         public static float aqug(int id, int weaponBaseType) { return GetWeaponShowPropHoldV2(id, weaponBaseType); }
-        public static int aasa(int id, int lv) { return GetWeaponAmmoMaxV2(id, lv); }
-        public static int aasb(int id, int lv) { return GetWeaponOriginAmmoTakenTypeCount(id, lv); }
-        /// <summary>The throw weapon's second time curve, on the column pair after the placed weapon's time (aasb's 42 and 43): columns 44 and 45.</summary>
+        /// <summary>The throw weapon's second time curve, on the column pair after the placed weapon's time (GetWeaponOriginAmmoTakenTypeCount's 42 and 43): columns 44 and 45.</summary>
         public static float GetForceObjectBySpikeTimes(int id, int lv) { return ExtraParam3[id] + (lv - 1) * ExtraParam4[id]; }
         /// <summary>The weapon meta ids, 1 to AllWeaponNum; slot 0 is left unused.</summary>
         public static int[] AllWeaponId { get { int[] ids = new int[WeaponID.Length]; for (int i = 1; i < ids.Length; i++) { ids[i] = i; } return ids; } }

@@ -438,7 +438,6 @@ namespace QuavaVan
         public static bool HasCurBossItem() { return HasBossItem(); }
         public static bool NeedShowHintDialog() { return ValidFirstShow(); }
         public static void HintDialogSaved() { ClearFirstShow(); }
-        public static int aauk(byte coinType) { return GetWorldBossCoinCount(coinType); }
 
         public static int getRankLevelCycle(int bossLevel) { return WorldBossGeneralLogicData.getBossLevelCycle(bossLevel); }
         /// <summary>The boss slot of a world boss level, by its level type: 300 (the fox's) is 0, 310 (the mirror's) 1.</summary>

@@ -135,12 +135,9 @@ namespace QuavaVan
         // Short forms the callers use for the members above.
         public bool arek() => IsZero();
         public float acpn() => GetCurrent();
-        public float acpp() => GetCurChange();
         public float acpq() => GetLimit();
         public void acpq(float value) => Add(value);
         public void acpn(float value) => Sub(value);
-        public float acpo() => GetCurrent();
-        public void acpr(float value) => SetCur(value);
         public bool IsReachZero() => IsZero();
         public bool IsDead() => IsZero();
         public bool IsFull() => isFull();

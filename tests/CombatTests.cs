@@ -17,13 +17,13 @@ namespace QuavaVan.Tests
             XPer hp = new XPer(100f, true);
 
             hp.acpn(DataLogicV2.abif(null, Hit(-30f)));
-            Assert.Equal(100f, hp.acpo());
+            Assert.Equal(100f, hp.GetCurrent());
 
             hp.acpn(DataLogicV2.abif(null, Hit(60f)));
             Assert.False(hp.arek());
             hp.acpn(DataLogicV2.abif(null, Hit(60f)));
             Assert.True(hp.arek());
-            Assert.Equal(0f, hp.acpo());
+            Assert.Equal(0f, hp.GetCurrent());
         }
 
         [Fact]
