@@ -33,7 +33,7 @@ namespace QuavaVan
         /// Unloads every bundle but keeps loaded objects and the name maps, so bundles load again
         /// on the next request.
         /// </summary>
-        public void apbe()
+        public void UnLoadUnusedResources()
         {
             foreach (AssetBundleInfo assetBundleInfo in this.infosByBundle.Values)
             {
@@ -219,7 +219,6 @@ namespace QuavaVan
         public bool IsAssetExistInBundle(string assetName) { return apbg(assetName); }
         public bool ContainsKey(string assetName) { return apbg(assetName); }
         public AssetBundleInfo GetAssetBundleInfo(string assetName) { return abl(assetName); }
-        public void UnLoadUnusedResources() { apbe(); }
         public void Cleanup() { abn(); }
     }
 }

@@ -299,7 +299,6 @@ namespace QuavaVan
         public void agva(string name, bool loop, bool force) { this.Single(name, loop, force); }
         public void PlaySound(string name, bool loop, bool force) { this.Single(name, loop, force); }
         public void PlayOneShotAudioClip(string name, bool loop, bool force) { this.Single(name, loop, force); }
-        public void agvc(string name) { this.SinglePause(name); }
         public void ForceStopLoopingAudio(string name) { this.SingleStop(name); }
         public void PlaySound(int music_id, float time, bool loop) { this.LaunchMusic(music_id, time, loop); }
         public void StopCurrentBgm() { this.DeActiveAudio(); }

@@ -116,7 +116,6 @@ namespace QuavaVan
         public Transform getTransform() { return GetTransform(); }
         public Transform GetObject() { return GetTransform(); }
         public Transform go { get { return GetTransform(); } }
-        public void aodv() { DestroyFigure(); }
 		
 		/// <summary>
 		/// Returns the previous Z so the caller can restore it later.

@@ -370,7 +370,7 @@ public class BaseLevelDesign {
     }
 
     protected int GetGeneratedPointNum (int _presetId, int _indexInPreset, int _iNPCPointNum, int _iPositionRange, int _npcId) {
-        return MonoBasicLevel.levelManager.arnq ().ahiu (_presetId,
+        return MonoBasicLevel.levelManager.arnq ().CreateBossGood (_presetId,
                _indexInPreset,
                _iNPCPointNum,
                _iPositionRange,
@@ -507,7 +507,7 @@ public class BaseLevelDesign {
     /// Opens the rescue guide and then notifies the level manager. Both steps run on every call.
     /// </summary>
     public virtual void TurnOnRescueGuideWin32 () {
-        MonoBasicLevel.levelManager.arnj ().agpz ();
+        MonoBasicLevel.levelManager.arnj ().ShowFriendButtonArrow ();
         MonoBasicLevel.levelManager.ahbe ();
     }
 

@@ -127,7 +127,7 @@ public class CGFrame : IVerticalScrollerFrame {
         Texture2D image = AssetBundleManager.abl().apbi(meta.LocalFilePath) as Texture2D;
         // If the image fails to load, the viewer still opens, just without a picture.
         if (image != null) {
-            GeneralUIHelper.ahsq(appreciationFrame, image, 
+            GeneralUIHelper.CreateRect(appreciationFrame, image, 
                 FULL_IMAGE_WIDTH, FULL_IMAGE_HEIGHT);
         }
         appreciationFrame.transform.localScale = GlobalVars.apcg();
@@ -155,7 +155,7 @@ public class CGFrame : IVerticalScrollerFrame {
             // unchanged.
             if (Application.internetReachability == NetworkReachability.ReachableViaCarrierDataNetwork) {
                 if (bundleInfo.FileSize > 1048576) {
-                    GeneralUIHelper.ahss(new System.Action(BeginDownload), null);
+                    GeneralUIHelper.ShowUsingCarrierNetworkDialog(new System.Action(BeginDownload), null);
                     return;
                 }
             }
@@ -221,7 +221,7 @@ public class CGFrame : IVerticalScrollerFrame {
                     AssetBundleManager.abl().apbh(meta.
                         LocalFilePathForThumbnail) as Texture2D;
                 Transform thumbnailFrame = root.Find("CGThumbnail");
-                GeneralUIHelper.ahsq(thumbnailFrame.gameObject, 
+                GeneralUIHelper.CreateRect(thumbnailFrame.gameObject, 
                     thumbnail, THUMBNAIL_WIDTH, THUMBNAIL_HEIGHT);
                 // A pending task takes priority over an already cached image.
                 if (downloadTask != null) {

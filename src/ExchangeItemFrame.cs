@@ -437,8 +437,6 @@ namespace QuavaVan {
         }
 
         // The frame's calls under the names the exchange page uses.
-        public void ajvz() { DestroyFrame(); }
-        public void ajvy() { UpdateButtonsState(); }
         public int __ne7cf46a078fed4fafd0b5e3a() { return GetPerFrameHeight(); }
 
         // The scroller's frame contract, answered by this frame's own name, root and height.

@@ -116,7 +116,6 @@ namespace QuavaVan
 		}
 
 		// The members above under the names the infinite level button uses.
-		public static List<RankItem> alex() { return GetFriendRankList(); }
 		public static int artx() { return GetSelfRank(); }
 	}
 }

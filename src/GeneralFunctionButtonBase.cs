@@ -68,7 +68,6 @@ namespace QuavaVan
             return this._father;
         }
 
-        public Transform ahse() { return GetTransform(); }
         public Transform GetButton() { return GetTransform(); }
         public void ahsd() { Destroy(); }
 

@@ -159,8 +159,6 @@ namespace QuavaVan
 		public static void TransItemFromVisibleToRight() { DestroyPartVFXScale(); }
 		public static void UnBindMapDepthChange() { DestroyPartVFXScale(); }
 		public static void RemoveFrameMask() { DestroyPartVFXScale(); }
-		public static void ahss(Action ok, Action cancel) { ShowUsingCarrierNetworkDialog(ok, cancel); }
 		public static void YesOrNoAlert(Action ok, Action cancel) { ShowUsingCarrierNetworkDialog(ok, cancel); }
-		public static void ahsq(GameObject rectObj, Texture tex, int wide, int height) { CreateRect(rectObj, tex, wide, height); }
 	}
 }

@@ -1617,8 +1617,6 @@ public class InLevelUIManagerV3
         this.pauseGUI.transform.localScale = Vector3.zero;
     }
 
-    public void agqi() { this.ShowPauseBG(); }
-
     // The snapshot's hold: the snapshot button ignores taps while the detail pause is on, and a
     // capture's resume turns it off and puts the game speed back to normal (1).
     private bool detailPause;
@@ -1681,7 +1679,6 @@ public class InLevelUIManagerV3
     public void agoq(GameObject target, bool emit) { this.SetParticleEmit(target, emit); }
     public void agoq(bool flag, float scale) { this.CreateHeadText(flag, scale); }
     public void agoq(int textId, bool showLeft) { this.ShowHint(textId, !showLeft); }
-    public void agqk() { this.InitInsideWorldUI(); }
     public GameObject arkz() { return this.GetInsideWorldMask(); }
     public void agos(float duration, float factor, Vector3 from) { this.ScaleInsideWorldMask(duration, factor, from); }
 
@@ -1692,7 +1689,6 @@ public class InLevelUIManagerV3
     public void agoq(int index) { this.ShowButtonTutorial(); }
     public void agos(bool showLeft) { this.ShowFriendButtonArrow(); }
     public void agos(int index, int count, float duration) { this.ShowFriendButtonArrow(); }
-    public void agpz() { this.ShowFriendButtonArrow(); }
     public void agpu() { this.HideHpBarHint(); }
     public void agot(bool enableRadar) {
         if (enableRadar) {

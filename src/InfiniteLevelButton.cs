@@ -175,13 +175,13 @@ namespace QuavaVan {
 			// current
 			originalPosition = mapObj_.transform.position;
 			mapObj_.transform.addY (152f);
-			porter_.aogb (mapObj_, INFINITE_LEVEL_TIME, originalPosition, 0);
+			porter_.AddPort (mapObj_, INFINITE_LEVEL_TIME, originalPosition, 0);
 			// next level aboveground
 			for (int i = firstLevel_; i <= lastLevel_; ++i) {
 				if (levels_.ContainsKey (i)) {
 					originalPosition = levels_ [i].transform.position;
 					levels_ [i].transform.addY (152f);
-					porter_.aogb (levels_ [i], INFINITE_LEVEL_TIME, originalPosition, 0);
+					porter_.AddPort (levels_ [i], INFINITE_LEVEL_TIME, originalPosition, 0);
 				}
 			}
 			// first level underground
@@ -189,13 +189,13 @@ namespace QuavaVan {
 				GameObject tmpLevelObj = get_LevelInfoGameObject (_level - 3, _level);
 				originalPosition = tmpLevelObj.transform.position;
 				tmpLevelObj.transform.addY (152f);
-				porter_.aogb (tmpLevelObj, INFINITE_LEVEL_TIME, originalPosition, 1);
+				porter_.AddPort (tmpLevelObj, INFINITE_LEVEL_TIME, originalPosition, 1);
 			}
 			// last next level button aboveground
 			for (int i = 0; i < lastButtonNextInfiniteLevelButtons_.Count; ++i) {
 				originalPosition = lastButtonNextInfiniteLevelButtons_ [i].transform.position;
 				lastButtonNextInfiniteLevelButtons_ [i].transform.addY (152f);
-				porter_.aogb (lastButtonNextInfiniteLevelButtons_ [i], INFINITE_LEVEL_TIME, originalPosition, 0);
+				porter_.AddPort (lastButtonNextInfiniteLevelButtons_ [i], INFINITE_LEVEL_TIME, originalPosition, 0);
 			}
 			// first last next level button underground
 			GameObject firstLastLevelObj = UnityEngine.Object.Instantiate (
@@ -205,7 +205,7 @@ namespace QuavaVan {
 			firstLastLevelObj.transform.setPositionY (lastLevelPosition.y - INFINITE_LEVEL_BUTTON_HEIGHT);
 			originalPosition = firstLastLevelObj.transform.position;
 			firstLastLevelObj.transform.addY (152f);
-			porter_.aogb (firstLastLevelObj, INFINITE_LEVEL_TIME, originalPosition, 1);
+			porter_.AddPort (firstLastLevelObj, INFINITE_LEVEL_TIME, originalPosition, 1);
 		}
 		/// <summary>
 		/// Failed-run animation: everything starts 76*16 = 1216 units lower and rises back over
@@ -218,20 +218,20 @@ namespace QuavaVan {
 			// current
 			originalPosition = mapObj_.transform.position;
 			mapObj_.transform.subY (76f * 16);
-			porter_.aogb (mapObj_, INFINITE_LEVEL_RESET_TIME, originalPosition, 0);
+			porter_.AddPort (mapObj_, INFINITE_LEVEL_RESET_TIME, originalPosition, 0);
 			// next level aboveground
 			for (int i = firstLevel_; i <= lastLevel_; ++i) {
 				if (levels_.ContainsKey (i)) {
 					originalPosition = levels_ [i].transform.position;
 					levels_ [i].transform.subY (76f * 16);
-					porter_.aogb (levels_ [i], INFINITE_LEVEL_RESET_TIME, originalPosition, 0);
+					porter_.AddPort (levels_ [i], INFINITE_LEVEL_RESET_TIME, originalPosition, 0);
 				}
 			}
 			// last next level button aboveground
 			for (int i = 0; i < lastButtonNextInfiniteLevelButtons_.Count; ++i) {
 				originalPosition = lastButtonNextInfiniteLevelButtons_ [i].transform.position;
 				lastButtonNextInfiniteLevelButtons_ [i].transform.subY (76f * 16);
-				porter_.aogb (lastButtonNextInfiniteLevelButtons_ [i], INFINITE_LEVEL_RESET_TIME, originalPosition, 0);
+				porter_.AddPort (lastButtonNextInfiniteLevelButtons_ [i], INFINITE_LEVEL_RESET_TIME, originalPosition, 0);
 			}
 			// first last next level button underground
 			GameObject firstLastLevelObj = UnityEngine.Object.Instantiate (
@@ -242,7 +242,7 @@ namespace QuavaVan {
 			firstLastLevelObj.transform.setPositionY (lastLevelPosition.y + 608 * 2);
 			originalPosition = firstLastLevelObj.transform.position;
 			firstLastLevelObj.transform.subY (0f);
-			porter_.aogb (firstLastLevelObj, INFINITE_LEVEL_RESET_TIME, originalPosition, 1);
+			porter_.AddPort (firstLastLevelObj, INFINITE_LEVEL_RESET_TIME, originalPosition, 1);
 			// first first last next level button underground
 			GameObject firstFirstLastLevelObj = UnityEngine.Object.Instantiate (
 				AssetBundleManager.abl ().apbh ("MenusV2/Map/InfiniteStage/TowerMain")) as GameObject;
@@ -251,7 +251,7 @@ namespace QuavaVan {
 			firstFirstLastLevelObj.transform.setPositionY (firstLastLevelPosition.y + 608);
 			originalPosition = firstFirstLastLevelObj.transform.position;
 			firstFirstLastLevelObj.transform.subY (608f);
-			porter_.aogb (firstFirstLastLevelObj, INFINITE_LEVEL_RESET_TIME, originalPosition, 1);
+			porter_.AddPort (firstFirstLastLevelObj, INFINITE_LEVEL_RESET_TIME, originalPosition, 1);
 			// Set only after the animations are queued; the failure dialog waits until porter_
 			// reports no animation running.
 			isFailPlay_ = true;
@@ -328,7 +328,7 @@ namespace QuavaVan {
 		private bool checkIfGetInfiniteLevelRewardTips () {
 			if (PlayerGeneralLogicV2.aqpk())
 				return false;
-			List<RankItem> rankItems = FriendRankDataLogic.alex ();
+			List<RankItem> rankItems = FriendRankDataLogic.GetFriendRankList ();
 			if (rankItems.Count < 10) // not 10 friends
 				return false;
 			if (FriendRankDataLogic.artx () <= 3) // in rank range
@@ -432,7 +432,7 @@ namespace QuavaVan {
 				}
 			}
 			if (porter_ != null) {
-				porter_.aogc ();
+				porter_.__HandleAllPortEntitys ();
 				porter_ = null;
 			}
 		}

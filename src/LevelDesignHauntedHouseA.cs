@@ -69,7 +69,7 @@ namespace QuavaVan
             base.__nffe679bb831c95b67dc17819();
             if (this.mSanManager != null)
             {
-                this.mSanManager.ahhn();
+                this.mSanManager.Tick();
             }
         }
 

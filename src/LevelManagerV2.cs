@@ -410,7 +410,7 @@ namespace QuavaVan
 					this.SpawnPendingPatterns();
 					this.UpdateLeftBound();
 					this.playerManager.ahgo();
-					this.npcManager.ahfa();
+					this.npcManager.UpdateNPC();
 					this.petManager.ahfq();
 					this.dynamicObjectManager.agvv();
 					this.staticObjectManager.ahir();
@@ -427,7 +427,7 @@ namespace QuavaVan
 				case 2:
 				case 7:
 					this.uiManager.Update();
-					this.npcManager.ahfa();
+					this.npcManager.UpdateNPC();
 					this.petManager.ahfq();
 					this.staticObjectManager.ahir();
 					this.audioManager.MusicTransition();
@@ -437,7 +437,7 @@ namespace QuavaVan
 				case 9:
 					this.uiManager.Update();
 					this.playerManager.ahgo();
-					this.npcManager.ahfa();
+					this.npcManager.UpdateNPC();
 					this.petManager.ahfq();
 					this.staticObjectManager.ahir();
 					this.audioManager.MusicTransition();
@@ -446,7 +446,7 @@ namespace QuavaVan
 				case 4:
 					this.uiManager.Update();
 					this.playerManager.ahgo();
-					this.npcManager.ahfa();
+					this.npcManager.UpdateNPC();
 					this.petManager.ahfq();
 					this.staticObjectManager.ahir();
 					this.audioManager.MusicTransition();
@@ -532,7 +532,7 @@ namespace QuavaVan
 					this.UpdateReviveWait();
 					this.uiManager.Update();
 					this.playerManager.ahgo();
-					this.npcManager.ahfa();
+					this.npcManager.UpdateNPC();
 					this.petManager.ahfq();
 					this.staticObjectManager.ahir();
 					this.audioManager.MusicTransition();
@@ -544,7 +544,7 @@ namespace QuavaVan
 					}
 					this.uiManager.Update();
 					this.playerManager.ahgo();
-					this.npcManager.ahfa();
+					this.npcManager.UpdateNPC();
 					this.petManager.ahfq();
 					this.staticObjectManager.ahir();
 					this.levelCamera.ajn();
@@ -577,7 +577,7 @@ namespace QuavaVan
 				int[] recordTypes = LevelScorer.arpm();
 				int[] recordIds = LevelScorer.ahdb();
 				int[] recordValues = LevelScorer.ahdc();
-				int[] recordExtras = LevelScorer.ahdd();
+				int[] recordExtras = LevelScorer.GetNumAv();
 				int otherCount = 0;
 				List<byte> otherTypes = new List<byte>();
 				List<short> otherIds = new List<short>();
@@ -819,7 +819,7 @@ namespace QuavaVan
 		}
 
 		public void ahar() {
-			this.npcManager.ahfd();
+			this.npcManager.RestartFlowMachine();
 			this.staticObjectManager.ahis();
 		}
 
@@ -840,7 +840,7 @@ namespace QuavaVan
 			// stateDurations[5] first.
 			this.stateTimer = ((!won && !playerDown && !isEndless) ? 0f : LevelManagerV2.stateDurations[5]);
 			this.staticObjectManager.InvalidateAllPlayerDepArea(won);
-			this.levelScorer.ahde();
+			this.levelScorer.SetColor255Count();
 			this.uiManager.GetCombo().DebugLog();
 			if (won) {
 				this.playerManager.arrm().apny().ugl();
@@ -1016,7 +1016,7 @@ namespace QuavaVan
 		private int GetEndlessBonus(bool won) {
 			int result = 0;
 			if (won && this.levelType == 500) {
-				result = this.levelScorer.ahdh();
+				result = this.levelScorer.GetCritCnt();
 			}
 			return result;
 		}
@@ -1048,7 +1048,7 @@ namespace QuavaVan
 			this.levelDesign.__n58f7b0780592032e4d8602a3();
 			this.state = 5;
 			this.stateTimer = LevelManagerV2.stateDurations[5];
-			this.levelScorer.ahde();
+			this.levelScorer.SetColor255Count();
 			this.uiManager.GetCombo().DebugLog();
 			MonoBasicLevel.levelManager.arnj().HidePauseBG();
 			if (won) {

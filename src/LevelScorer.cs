@@ -404,15 +404,12 @@ namespace QuavaVan
         public static int[] arpm() { return GetCsobj(); }
         public static int[] ahdb() { return GetPowerCsobj(); }
         public static int[] ahdc() { return GetHandle(); }
-        public static int[] ahdd() { return GetNumAv(); }
         public void ahda(float point, bool isFail, BasicPlayer player) { this.SetColorChangePoint(point, isFail, player); }
         /// <summary>Time spent running the level; the finish packet sends it in whole seconds.</summary>
         public void ahdb(float deltaTime) { this.playTime.value += deltaTime; }
         /// <summary>Coins picked up in a run level.</summary>
         public void ahdb(int coins) { this.runCoinCount.value += coins; }
         public void ahdc(int c) { this.IncNpcHitCnt(c); }
-        public void ahde() { this.SetColor255Count(); }
-        public int ahdh() { return this.GetCritCnt(); }
         public int arpo() { return this.GetScore(); }
         public float arpp() { return this.GetScoreColor(); }
         public int arpr() { return this.GetNumEnemiesDefeat(); }

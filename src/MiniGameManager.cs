@@ -132,7 +132,7 @@ namespace QuavaVan
 						// Dropping the reference stops further taps on the fading object from
 						// being handled again.
 						resultObject = null;
-						altd();
+						FadeOutHint();
 					}
 				}
 			}
@@ -143,12 +143,12 @@ namespace QuavaVan
 			return resultDismissed;
 		}
 
-		public void altd()
+		public void FadeOutHint()
 		{
 			resultDismissed = true;
 		}
 
-		public void alte()
+		public void SetFinalTouchPos()
 		{
 			// Assumes a game is running; currentGame must be non-null here.
 			currentGame.__nca358758f6d27e6cf4527293();
@@ -235,7 +235,5 @@ namespace QuavaVan
 		// The games call the manager under these names.
 		public bool IsPressing(Transform target) { return alta(target); }
 		public Vector3 GetTouchPos(Transform target) { return aruc(target); }
-		public void FadeOutHint() { altd(); }
-		public void SetFinalTouchPos() { alte(); }
 	}
 }

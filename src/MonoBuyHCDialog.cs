@@ -53,7 +53,7 @@ namespace QuavaVan
       // Buttons are polled only while the level manager's aroo check passes.
       if (!MonoBasicLevel.levelManager.aroo())
         return;
-      MonoBasicLevel.levelManager.arnj().agqi();
+      MonoBasicLevel.levelManager.arnj().ShowPauseBG();
       if (this.m_OKButton != null)
         this.m_OKButton.__n452ba1ddef80246c48be7690();
       if (this.m_CancelButton == null)

@@ -404,9 +404,9 @@ namespace QuavaVan
                     // This right-aligns the property panel against the screen edge, 50 units in
                     // from the edge. Its top sits 38 units below the title, which is itself placed
                     // 460 units right and 5 units down from the back button.
-                    TransformExtension.aopq(this.propertyPanel.aoog(), GlobalVars.auu() / 2 - 50 - this.propertyPanel.arwq());
-                    TransformExtension.aopr(this.propertyPanel.aoog(), this.equipmentTitle.artb().position.y - 38f);
-                    TransformExtension.aops(this.propertyPanel.aoog(), 150f);
+                    TransformExtension.aopq(this.propertyPanel.GetTransform(), GlobalVars.auu() / 2 - 50 - this.propertyPanel.arwq());
+                    TransformExtension.aopr(this.propertyPanel.GetTransform(), this.equipmentTitle.artb().position.y - 38f);
+                    TransformExtension.aops(this.propertyPanel.GetTransform(), 150f);
                 }
 
                 // The level panel has the same top as the property panel and sits 235 units in
@@ -441,8 +441,8 @@ namespace QuavaVan
                             this.TryFullPetSyn,
                             50,
                             50);
-                        this.petSynButton.ahse().parent = this.levelPanel.aoog();
-                        this.petSynButton.ahse().localPosition = new Vector3(210f, -113f, -10f);
+                        this.petSynButton.GetTransform().parent = this.levelPanel.GetTransform();
+                        this.petSynButton.GetTransform().localPosition = new Vector3(210f, -113f, -10f);
                     }
                 }
                 else if (equipBase.yql() == 9 && equipBase is PetChipMeta)
@@ -469,9 +469,9 @@ namespace QuavaVan
                 }
 
                 // The level panel's x must be set before figureX is computed from it below.
-                TransformExtension.aopq(this.levelPanel.aoog(), GlobalVars.auu() / 2 - 235 - this.levelPanel.arwq());
-                TransformExtension.aopr(this.levelPanel.aoog(), this.equipmentTitle.artb().position.y - 38f);
-                TransformExtension.aops(this.levelPanel.aoog(), 150f);
+                TransformExtension.aopq(this.levelPanel.GetTransform(), GlobalVars.auu() / 2 - 235 - this.levelPanel.arwq());
+                TransformExtension.aopr(this.levelPanel.GetTransform(), this.equipmentTitle.artb().position.y - 38f);
+                TransformExtension.aops(this.levelPanel.GetTransform(), 150f);
 
                 switch (equipBase.yql())
                 {
@@ -493,7 +493,7 @@ namespace QuavaVan
                 // The figure is centred halfway between the left screen edge and the level panel.
                 // For example, if auu() returns 960 and the panel's x is 100, figureX is (-480 +
                 // 100) / 2 = -190.
-                float figureX = (-GlobalVars.auu() / 2 + this.levelPanel.aoog().position.x) / 2f;
+                float figureX = (-GlobalVars.auu() / 2 + this.levelPanel.GetTransform().position.x) / 2f;
 
                 switch (equipBase.yql())
                 {
@@ -614,7 +614,7 @@ namespace QuavaVan
                     case 8:
                     case 9:
                     case 10:
-                        smallText.position = this.levelPanel.aoog().position - new Vector3(150f, 20f, 0f);
+                        smallText.position = this.levelPanel.GetTransform().position - new Vector3(150f, 20f, 0f);
                         break;
                     default:
                         throw new MoleExceptions.InvalidStateException();
@@ -630,7 +630,7 @@ namespace QuavaVan
                         (Instantiate(AssetBundleManager.abl().apbh("MenusV2/General/SmallButton")) as GameObject).transform,
                         this.SwitchToPet);
                     // The switch button sits 93 units below the back button.
-                    this.switchPetButton.aiah().position = this.backButton.ahqz().position - new Vector3(0f, 93f, 0f);
+                    this.switchPetButton.GetTransform().position = this.backButton.ahqz().position - new Vector3(0f, 93f, 0f);
                 }
             }
 
@@ -665,7 +665,7 @@ namespace QuavaVan
                         {
                             this.CreateFunctionButton();
                             buttonTextID = equipmentToChange.yqn() != this.equipment.yqn() ? EQUIP_TEXT_ID : UNEQUIP_TEXT_ID;
-                            CommonMenuUIData.jkq(this.functionButton.ahse().Find("ButtonText"), buttonTextID, CommonMenuUIData.jjr, true);
+                            CommonMenuUIData.jkq(this.functionButton.GetTransform().Find("ButtonText"), buttonTextID, CommonMenuUIData.jjr, true);
                         }
 
                         break;
@@ -673,7 +673,7 @@ namespace QuavaVan
 
                 case 2:
                     this.CreateFunctionButton();
-                    CommonMenuUIData.jkq(this.functionButton.ahse().Find("ButtonText"), POWER_UP_TEXT_ID, CommonMenuUIData.jjr, true);
+                    CommonMenuUIData.jkq(this.functionButton.GetTransform().Find("ButtonText"), POWER_UP_TEXT_ID, CommonMenuUIData.jjr, true);
                     break;
 
                 case 3:
@@ -681,7 +681,7 @@ namespace QuavaVan
                     if (EquipmentGeneralLogic.ytd(this.equipment))
                     {
                         this.CreateFunctionButton();
-                        CommonMenuUIData.jkq(this.functionButton.ahse().Find("ButtonText"), EVO_UP_TEXT_ID, CommonMenuUIData.jjr, true);
+                        CommonMenuUIData.jkq(this.functionButton.GetTransform().Find("ButtonText"), EVO_UP_TEXT_ID, CommonMenuUIData.jjr, true);
                     }
 
                     break;
@@ -693,7 +693,7 @@ namespace QuavaVan
                         // The label matches the action the button will perform: unprotect when the
                         // item is already protected, protect otherwise.
                         buttonTextID = this.equipment != null && this.equipment.aqan() ? UNPROTECT_TEXT_ID : PROTECT_TEXT_ID;
-                        CommonMenuUIData.jkq(this.functionButton.ahse().Find("ButtonText"), buttonTextID, CommonMenuUIData.jjr, true);
+                        CommonMenuUIData.jkq(this.functionButton.GetTransform().Find("ButtonText"), buttonTextID, CommonMenuUIData.jjr, true);
                     }
 
                     break;
@@ -703,7 +703,7 @@ namespace QuavaVan
                     if (EquipmentGeneralLogic._ShowBreakDown(this.equipment))
                     {
                         this.CreateFunctionButton();
-                        CommonMenuUIData.jkq(this.functionButton.ahse().Find("ButtonText"), BREAK_DOWN_ID, CommonMenuUIData.jjr, true);
+                        CommonMenuUIData.jkq(this.functionButton.GetTransform().Find("ButtonText"), BREAK_DOWN_ID, CommonMenuUIData.jjr, true);
                     }
 
                     break;

@@ -144,10 +144,10 @@ namespace QuavaVan
         {
             for (int i = 0; i < this._exchangeFrames.Count; i++)
             {
-                this._exchangeFrames[i].ajvz();
+                this._exchangeFrames[i].DestroyFrame();
             }
             this._exchangeFrames.Clear();
-            this._scroller.aolb();
+            this._scroller.Reset();
         }
 
         public virtual void Destroy()
@@ -291,7 +291,7 @@ namespace QuavaVan
             {
                 for (int i = 0; i < this._exchangeFrames.Count; i++)
                 {
-                    this._exchangeFrames[i].ajvy();
+                    this._exchangeFrames[i].UpdateButtonsState();
                 }
                 this._backButton.__n452ba1ddef80246c48be7690();
                 this.UpdateScroller();

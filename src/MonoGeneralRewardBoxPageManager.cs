@@ -112,11 +112,11 @@ namespace QuavaVan
 				// every tick.
 				if (!scroller.arwe())
 				{
-					if (scroller.aola())
+					if (scroller.CanRevise())
 					{
 						for (int i = 0; i < frames.Count; i++)
 						{
-							frames[i].alnx();
+							frames[i].updateFrameViewV3();
 						}
 					}
 				}
@@ -190,10 +190,10 @@ namespace QuavaVan
 		{
 			for (int i = 0; i < frames.Count; i++)
 			{
-				frames[i].alnw();
+				frames[i].destroyFrame();
 			}
 			frames.Clear();
-			scroller.aolb();
+			scroller.Reset();
 			// An empty or missing list asks for rank info of type 6 instead of showing frames.
 			if (rewardItems != null && rewardItems.Count != 0)
 			{
@@ -229,7 +229,7 @@ namespace QuavaVan
 			// contiguous.
 			if (scroller.aokz(rankRewardFrame.__n1f18d650d205d71d934c3646()))
 			{
-				rankRewardFrame.alnw();
+				rankRewardFrame.destroyFrame();
 				return;
 			}
 			frames.Add(rankRewardFrame);
@@ -243,7 +243,7 @@ namespace QuavaVan
 		{
 			for (int i = 0; i < frames.Count; i++)
 			{
-				frames[i].alnw();
+				frames[i].destroyFrame();
 			}
 			frames.Clear();
 			Destroy(this.gameObject);

@@ -373,7 +373,7 @@ namespace QuavaVan {
     private void EnterLevelScene() {
       MonoFriendBoxPageManager.ResetFightCurScrollerPos();
       if (UnityEngine.GameObject.FindWithTag("MainMenuTab")) {
-        UnityEngine.GameObject.FindWithTag("MainMenuTab").GetComponent<MonoMainMenuTab>().GetUIAudioManager().aicf();
+        UnityEngine.GameObject.FindWithTag("MainMenuTab").GetComponent<MonoMainMenuTab>().GetUIAudioManager().StopAudioBGM();
       }
       WeakGuideManager.EndWeakGuide();
       MapGeneralLogicV2.zqm.Clear();
@@ -382,11 +382,11 @@ namespace QuavaVan {
       // chosen with equal chance.
       int num = UnityEngine.Random.Range(0, 3);
       if (num == 0) {
-        UnityEngine.GameObject.FindWithTag("MainMenuTab").GetComponent<MonoMainMenuTab>().GetUIAudioManager().aicc(0x11);
+        UnityEngine.GameObject.FindWithTag("MainMenuTab").GetComponent<MonoMainMenuTab>().GetUIAudioManager().PlayOneShot(0x11);
       } else if (num == 1) {
-        UnityEngine.GameObject.FindWithTag("MainMenuTab").GetComponent<MonoMainMenuTab>().GetUIAudioManager().aicc(0x12);
+        UnityEngine.GameObject.FindWithTag("MainMenuTab").GetComponent<MonoMainMenuTab>().GetUIAudioManager().PlayOneShot(0x12);
       } else {
-        UnityEngine.GameObject.FindWithTag("MainMenuTab").GetComponent<MonoMainMenuTab>().GetUIAudioManager().aicc(0x13);
+        UnityEngine.GameObject.FindWithTag("MainMenuTab").GetComponent<MonoMainMenuTab>().GetUIAudioManager().PlayOneShot(0x13);
       }
       // The target scene is recorded before the loading scene is opened, so the loading scene
       // knows which scene to load next.

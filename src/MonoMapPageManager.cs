@@ -1246,8 +1246,8 @@ namespace QuavaVan
             buildPage();
             float offset = fromLeft ? -TEXTURE_MAP_WIDTH : TEXTURE_MAP_WIDTH;
             amee.arvq().aopq(curPage.transform.position.x + offset);
-            amem.aogb(curPage, 0.5f, curPage.transform.position - new Vector3(offset, 0f, 0f), Porter.PORT_DISAPPEAR);
-            amem.aogb(amee.arvq().gameObject, 0.5f, amee.arvq().position - new Vector3(offset, 0f, 0f), Porter.PORT_MOVE_TO_TARGET);
+            amem.AddPort(curPage, 0.5f, curPage.transform.position - new Vector3(offset, 0f, 0f), Porter.PORT_DISAPPEAR);
+            amem.AddPort(amee.arvq().gameObject, 0.5f, amee.arvq().position - new Vector3(offset, 0f, 0f), Porter.PORT_MOVE_TO_TARGET);
             if (amfi != null)
             {
                 amfi.Stop();

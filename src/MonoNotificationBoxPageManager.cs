@@ -88,7 +88,7 @@ namespace QuavaVan
                 if (!this._scroller.aokz(string.Empty + list[i].aqdz() + list[i].yyq()))
                 {
                     NotificationFrame notificationFrame = new NotificationFrame(list[i]);
-                    notificationFrame.akmu(list[i].aqed());
+                    notificationFrame.loadIconTexture(list[i].aqed());
                     this.AddNotificationFrame(notificationFrame);
                 }
             }
@@ -117,10 +117,10 @@ namespace QuavaVan
             this.SaveScrollPosition();
             for (int i = 0; i < this._frames.Count; i++)
             {
-                this._frames[i].akmv();
+                this._frames[i].destroyNotificationFrame();
             }
             this._frames.Clear();
-            this._scroller.aolb();
+            this._scroller.Reset();
             this.Init(withHint);
         }
 
@@ -140,7 +140,7 @@ namespace QuavaVan
                 this._scroller.__nbd4fc42a21f1f860a1030e6e();
                 // Frames get input only when the scroller is not being dragged, so a scroll
                 // gesture does not count as a tap.
-                if (!this._scroller.arwe() && this._scroller.aola())
+                if (!this._scroller.arwe() && this._scroller.CanRevise())
                 {
                     for (int i = 0; i < this._frames.Count; i++)
                     {
@@ -163,7 +163,7 @@ namespace QuavaVan
             this.SaveScrollPosition();
             for (int i = 0; i < this._frames.Count; i++)
             {
-                this._frames[i].akmv();
+                this._frames[i].destroyNotificationFrame();
             }
             this._backButton.ahqy();
             try

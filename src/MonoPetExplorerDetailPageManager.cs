@@ -90,20 +90,20 @@ namespace QuavaVan {
             int width = (int) vector.x - PanelLeftMargin;
             int width_panel = GlobalVars.auu() / 2 - PanelGap - width;
             this.conditionPanel = new BaseStaticPanel(width_panel, 130, 30);
-            this.conditionPanel.aoog().parent = base.transform;
-            this.conditionPanel.aoog().aopq(width);
-            this.conditionPanel.aoog().aopr(169);
-            this.conditionPanel.aoog().aops(201);
+            this.conditionPanel.GetTransform().parent = base.transform;
+            this.conditionPanel.GetTransform().aopq(width);
+            this.conditionPanel.GetTransform().aopr(169);
+            this.conditionPanel.GetTransform().aops(201);
 
             this.petPanel = new BaseStaticPanel(width_panel, 217, 30);
-            this.petPanel.aoog().parent = base.transform;
-            this.petPanel.aoog().aopq(width);
-            this.petPanel.aoog().aopr(10);
-            this.petPanel.aoog().aops(201);
+            this.petPanel.GetTransform().parent = base.transform;
+            this.petPanel.GetTransform().aopq(width);
+            this.petPanel.GetTransform().aopr(10);
+            this.petPanel.GetTransform().aops(201);
 
             // The horizontal centre of the panels; the pet frames, start button and trait labels
             // are all positioned relative to it.
-            float xpos_leftpos_panel = this.conditionPanel.aoog().localPosition.x + this.conditionPanel.arwq() / 2;
+            float xpos_leftpos_panel = this.conditionPanel.GetTransform().localPosition.x + this.conditionPanel.arwq() / 2;
 
             CommonMenuUIData.jkq(
                 base.transform.Find("NameText"),
@@ -244,7 +244,7 @@ namespace QuavaVan {
                     true
                 );
                 this.startButton.UpdateEnableText();
-                this.startButton.ahse().aopz(this.conditionPanel.aoog().localPosition.x + this.conditionPanel.arwq() / 2);
+                this.startButton.GetTransform().aopz(this.conditionPanel.GetTransform().localPosition.x + this.conditionPanel.arwq() / 2);
 
                 base.transform.Find("ProcessText").localScale = Vector3.zero;
                 base.transform.Find("ExplorerTimeLeft").localScale = Vector3.zero;
@@ -255,7 +255,7 @@ namespace QuavaVan {
                     // Update no longer advances it and the success-rate text shows the fixed value
                     // from aqnw instead. It is never recreated, so later Refresh calls on this
                     // page skip the animated branch's rate display.
-                    this.successRateIncrement.aofl();
+                    this.successRateIncrement.AddToEndNums();
                     this.successRateIncrement = null;
                 }
                 this.startButton = new GeneralLongFunctionButton(
@@ -276,7 +276,7 @@ namespace QuavaVan {
                     true
                 );
                 this.startButton.UpdateEnableText();
-                this.startButton.ahse().aopz(this.conditionPanel.aoog().localPosition.x + this.conditionPanel.arwq() / 2);
+                this.startButton.GetTransform().aopz(this.conditionPanel.GetTransform().localPosition.x + this.conditionPanel.arwq() / 2);
 
                 base.transform.Find("ProcessText").localScale = Vector3.one * 8;
                 CommonMenuUIData.jkq(
@@ -334,7 +334,7 @@ namespace QuavaVan {
                     this.startButton.UpdateEnableText();
                 }
 
-                this.startButton.ahse().aopz(this.conditionPanel.aoog().localPosition.x + this.conditionPanel.arwq() / 2);
+                this.startButton.GetTransform().aopz(this.conditionPanel.GetTransform().localPosition.x + this.conditionPanel.arwq() / 2);
 
                 base.transform.Find("ProcessText").localScale = Vector3.zero;
                 base.transform.Find("ExplorerTimeLeft").localScale = Vector3.zero;
@@ -352,10 +352,10 @@ namespace QuavaVan {
             // to zero, but the panel is still used below for positioning.
             if (characterId.Length == 0) {
                 base.transform.Find("SuccessConditionText").localScale = Vector3.zero;
-                this.conditionPanel.aoog().localScale                  = Vector3.zero;
+                this.conditionPanel.GetTransform().localScale                  = Vector3.zero;
             }
 
-            float xpos_leftpos_panel = this.conditionPanel.aoog().localPosition.x + this.conditionPanel.arwq() / 2;
+            float xpos_leftpos_panel = this.conditionPanel.GetTransform().localPosition.x + this.conditionPanel.arwq() / 2;
 
             int[] num = new int[characterId.Length];
             // Labels are spread symmetrically around the panel centre in steps of a fifth of the
@@ -653,7 +653,7 @@ namespace QuavaVan {
         public void Destroy() {
             this.backButton.ahqy();
             if (this.successRateIncrement != null) {
-                this.successRateIncrement.aofl();
+                this.successRateIncrement.AddToEndNums();
                 this.successRateIncrement = null;
             }
             Object.Destroy(base.gameObject);

@@ -185,7 +185,7 @@ namespace QuavaVan
 		{
 			if (_figure != null)
 			{
-				_figure.aodv();
+				_figure.DestroyFigure();
 				_figure = null;
 			}
 			_index = index;
@@ -275,7 +275,7 @@ namespace QuavaVan
 			}
 			if (_figure != null)
 			{
-				_figure.aodv();
+				_figure.DestroyFigure();
 				_figure = null;
 			}
 			_textFigureDialog = null;

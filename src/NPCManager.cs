@@ -1189,9 +1189,7 @@ public class NPCManager {
     }
 
     // Short forms the callers use for the members above.
-    public void ahfa() { UpdateNPC(); }
     public void ahez() { InitLivingNPCs(); }
-    public void ahfd() { RestartFlowMachine(); }
     // A level design starts its NPC generation over: the spawn queue, window and id counter.
     public void ahfg() { Reset(); }
     public List<BaseNPC> arqq() { return GetLivingNPC(); }

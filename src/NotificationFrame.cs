@@ -294,8 +294,6 @@ public class NotificationFrame : SimpleRectButtonBase, IVerticalScrollerFrame
     }
 
     // The frame's calls under the names the notification box uses.
-    public void akmu(int friendIconId) { loadIconTexture(friendIconId); }
-    public void akmv() { destroyNotificationFrame(); }
 
     // The scroller's frame contract, answered by this frame's own name, root and height.
     string IVerticalScrollerFrame.GetName() { return getSortString(); }

@@ -388,7 +388,7 @@ namespace QuavaVan {
             float range = 2f
         ) {
             EnsureRepository(11);
-            BaseParticle particle = repositories[11].apaw();
+            BaseParticle particle = repositories[11].GetParticle();
             if (particle != null) {
                 ShadowParticle shadow = particle as ShadowParticle;
                 shadow.ze(
@@ -424,7 +424,7 @@ namespace QuavaVan {
             );
             BaseParticle
                 particle = repositories[3]
-                    .apaw();
+                    .GetParticle();
             if (particle != null) {
                 BasePreAnimatedParticle
                     effect =
@@ -436,7 +436,7 @@ namespace QuavaVan {
                 // The drops are spawned only when the main splash instance was obtained.
                 for (int count = (int)
                     Random.Range(0f, 2.4f), k = 0; k < count; k++) {
-                    particle = repositories[1].apaw();
+                    particle = repositories[1].GetParticle();
                     if (particle != null) {
                         BaseLiquidParticle drop = particle as BaseLiquidParticle;
                         drop.Launch(position, facing, 1, 0);
@@ -452,7 +452,7 @@ namespace QuavaVan {
         public void pl(Vector3 position) {
             EnsureRepository(2);
             EnsureRepository(1);
-            BaseParticle particle = repositories[2].apaw();
+            BaseParticle particle = repositories[2].GetParticle();
             if (particle != null) {
                 bool facing = false;
                 if (Random.value > 0.5) {
@@ -461,7 +461,7 @@ namespace QuavaVan {
                 BasePreAnimatedParticle effect = particle as BasePreAnimatedParticle;
                 effect.__nca358758f6d27e6cf4527293(position, facing);
                 for (int count = (int)Random.Range(0f, 2.4f), k = 0; k < count; k++) {
-                    particle = repositories[1].apaw();
+                    particle = repositories[1].GetParticle();
                     if (particle != null) {
                         facing = false;
                         if (Random.value > 0.5) {
@@ -483,26 +483,26 @@ namespace QuavaVan {
             EnsureRepository(1);
             EnsureRepository(4);
             EnsureRepository(5);
-            BaseParticle particle = repositories[2].apaw();
+            BaseParticle particle = repositories[2].GetParticle();
             if (particle != null) {
                 BasePreAnimatedParticle effect = particle as BasePreAnimatedParticle;
                 effect.__nca358758f6d27e6cf4527293(position, facing);
                 for (int dropCount = (int)Random.Range(6.2f, 14.2f), k = 0; k < dropCount; k++) {
-                    particle = repositories[1].apaw();
+                    particle = repositories[1].GetParticle();
                     if (particle != null) {
                         BaseLiquidParticle drop = particle as BaseLiquidParticle;
                         drop.Launch(position, facing, 2, 2);
                     }
                 }
                 for (int splashCount = (int)Random.Range(4.2f, 8.6f), k = 0; k < splashCount; k++) {
-                    particle = repositories[4].apaw();
+                    particle = repositories[4].GetParticle();
                     if (particle != null) {
                         BaseLiquidParticle splash = particle as BaseLiquidParticle;
                         splash.Launch(position, facing, 2, 2);
                     }
                 }
                 for (int pieceCount = (int)Random.Range(3.6f, 4.4f), k = 0; k < pieceCount; k++) {
-                    particle = repositories[5].apaw();
+                    particle = repositories[5].GetParticle();
                     if (particle != null) {
                         BaseSolidParticle piece = particle as BaseSolidParticle;
                         piece.aaf(position, facing, 1, 1);
@@ -517,7 +517,7 @@ namespace QuavaVan {
         /// </summary>
         public void pn(Vector3 position, bool facing) {
             EnsureRepository(7);
-            BaseParticle particle = repositories[7].apaw();
+            BaseParticle particle = repositories[7].GetParticle();
             if (particle != null) {
                 BornEffectParticle effect = particle as BornEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 1f);
@@ -542,7 +542,7 @@ namespace QuavaVan {
             BaseParticle
                 particle =
                     repositories[15]
-                        .apaw();
+                        .GetParticle();
             if (particle != null) {
                 FreezeExplodeEffectParticle effect = particle as FreezeExplodeEffectParticle;
                 // The explosion's z is set 10 units toward the camera, and its y is derived from
@@ -555,7 +555,7 @@ namespace QuavaVan {
             // The shards are spawned even when no explosion instance was available. Truncating
             // Random.Range(3.6f, 4.4f) gives 3 or 4.
             for (int count = (int)Random.Range(3.6f, 4.4f), k = 0; k < count; k++) {
-                particle = repositories[13].apaw();
+                particle = repositories[13].GetParticle();
                 if (particle != null) {
                     BaseSolidParticle piece = particle as BaseSolidParticle;
                     piece.aaf(
@@ -576,7 +576,7 @@ namespace QuavaVan {
             EnsureRepository(13);
             position.y += 110f;
             for (int count = (int)Random.Range(3.6f, 4.4f), k = 0; k < count; k++) {
-                BaseParticle particle = repositories[13].apaw();
+                BaseParticle particle = repositories[13].GetParticle();
                 if (particle != null) {
                     bool facing = false;
                     if (Random.value > 0.5) {
@@ -594,14 +594,14 @@ namespace QuavaVan {
         public void pn(Vector3 position) {
             EnsureRepository(8);
             EnsureRepository(6);
-            BaseParticle particle = repositories[8].apaw();
+            BaseParticle particle = repositories[8].GetParticle();
             if (particle != null) {
                 ContainerExplodeEffectParticle effect = particle as ContainerExplodeEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 10f);
                 effect.__nca358758f6d27e6cf4527293(spawnPosition, true);
                 position.y += 110f;
                 for (int count = (int)Random.Range(3.2f, 5.2f), k = 0; k < count; k++) {
-                    BaseSolidParticle piece = repositories[6].apaw() as BaseSolidParticle;
+                    BaseSolidParticle piece = repositories[6].GetParticle() as BaseSolidParticle;
                     if (piece != null) {
                         bool facing = false;
                         if (Random.value > 0.5f) {
@@ -629,14 +629,14 @@ namespace QuavaVan {
             BaseParticle
                 particle =
                     repositories[9]
-                        .apaw();
+                        .GetParticle();
             if (particle != null) {
                 BombExplodeEffectParticle bomb = particle as BombExplodeEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 8f);
                 bomb.SetEffectColor(2);
                 bomb.SetEffectScale(1f);
                 bomb.__nca358758f6d27e6cf4527293(spawnPosition, true);
-                TeslaExplodeEffectParticle tesla = repositories[17].apaw() as TeslaExplodeEffectParticle;
+                TeslaExplodeEffectParticle tesla = repositories[17].GetParticle() as TeslaExplodeEffectParticle;
                 if (tesla != null) {
                     spawnPosition = new Vector3(position.x, position.y, position.z - 10f);
                     tesla.__nca358758f6d27e6cf4527293(spawnPosition, true);
@@ -650,7 +650,7 @@ namespace QuavaVan {
         /// </summary>
         public void pl(Vector3 position, string induceType) {
             EnsureRepository(9);
-            BaseParticle particle = repositories[9].apaw();
+            BaseParticle particle = repositories[9].GetParticle();
             if (particle != null) {
                 BombExplodeEffectParticle bomb = particle as BombExplodeEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 8f);
@@ -704,7 +704,7 @@ namespace QuavaVan {
                     }
                 }
                 EnsureRepository(particleId);
-                DummyExplodeEffectParticle dummy = repositories[particleId].apaw() as DummyExplodeEffectParticle;
+                DummyExplodeEffectParticle dummy = repositories[particleId].GetParticle() as DummyExplodeEffectParticle;
                 if (dummy != null) {
                     spawnPosition = new Vector3(position.x, position.y, position.z - 10f);
                     dummy.__nca358758f6d27e6cf4527293(spawnPosition, true);
@@ -718,7 +718,7 @@ namespace QuavaVan {
         /// </summary>
         public void pp(Vector3 position) {
             EnsureRepository(9);
-            BaseParticle particle = repositories[9].apaw();
+            BaseParticle particle = repositories[9].GetParticle();
             if (particle != null) {
                 BombExplodeEffectParticle bomb = particle as BombExplodeEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 8f);
@@ -742,7 +742,7 @@ namespace QuavaVan {
             EnsureRepository(19);
             EnsureRepository(20);
             EnsureRepository(21);
-            BaseParticle particle = repositories[19].apaw();
+            BaseParticle particle = repositories[19].GetParticle();
             if (particle != null) {
                 NPCBombExplodeEffectParticle bomb = particle as NPCBombExplodeEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 10f);
@@ -751,7 +751,7 @@ namespace QuavaVan {
                 bomb.__nca358758f6d27e6cf4527293(spawnPosition, true);
                 position.y += 110f;
                 for (int pieceCount = (int)Random.Range(3.2f, 5.2f), k = 0; k < pieceCount; k++) {
-                    BaseSolidParticle piece = repositories[20].apaw() as BaseSolidParticle;
+                    BaseSolidParticle piece = repositories[20].GetParticle() as BaseSolidParticle;
                     if (piece != null) {
                         bool facing = false;
                         if (Random.value > 0.5f) {
@@ -761,7 +761,7 @@ namespace QuavaVan {
                     }
                 }
                 for (int dropCount = (int)Random.Range(3.2f, 5.2f), k = 0; k < dropCount; k++) {
-                    particle = repositories[21].apaw();
+                    particle = repositories[21].GetParticle();
                     if (particle != null) {
                         BaseLiquidParticle drop = particle as BaseLiquidParticle;
                         bool facing = false;
@@ -776,7 +776,7 @@ namespace QuavaVan {
 
         public void pr(Vector3 position) {
             EnsureRepository(19);
-            BaseParticle particle = repositories[19].apaw();
+            BaseParticle particle = repositories[19].GetParticle();
             if (particle != null) {
                 NPCBombExplodeEffectParticle bomb = particle as NPCBombExplodeEffectParticle;
                 // The bomb is drawn 60 units below the given point.
@@ -789,7 +789,7 @@ namespace QuavaVan {
 
         public void ps(Vector3 position) {
             EnsureRepository(19);
-            BaseParticle particle = repositories[19].apaw();
+            BaseParticle particle = repositories[19].GetParticle();
             if (particle != null) {
                 NPCBombExplodeEffectParticle bomb = particle as NPCBombExplodeEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 10f);
@@ -848,7 +848,7 @@ namespace QuavaVan {
             BaseParticle
                 particle =
                     repositories[9]
-                        .apaw();
+                        .GetParticle();
             if (particle != null) {
                 BombExplodeEffectParticle bomb = particle as BombExplodeEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 10f);
@@ -870,7 +870,7 @@ namespace QuavaVan {
                 // particle.
                 position.y += 110f;
                 for (int count = (int)Random.Range(3.2f, 5.2f), k = 0; k < count; k++) {
-                    BaseSolidParticle piece = repositories[6].apaw() as BaseSolidParticle;
+                    BaseSolidParticle piece = repositories[6].GetParticle() as BaseSolidParticle;
                     if (piece != null) {
                         bool facing = false;
                         if (Random.value > 0.5) {
@@ -884,7 +884,7 @@ namespace QuavaVan {
 
         public void pp(Vector3 position, bool facing) {
             EnsureRepository(10);
-            BaseParticle particle = repositories[10].apaw();
+            BaseParticle particle = repositories[10].GetParticle();
             if (particle != null) {
                 RPGSmokeEffectParticle smoke = particle as RPGSmokeEffectParticle;
                 // The smoke sits 1 unit behind the target along z, so it draws beneath it.
@@ -895,7 +895,7 @@ namespace QuavaVan {
 
         public void pq(Vector3 position, bool facing) {
             EnsureRepository(14);
-            BaseParticle particle = repositories[14].apaw();
+            BaseParticle particle = repositories[14].GetParticle();
             if (particle != null) {
                 FreezeSmokeEffectParticle smoke = particle as FreezeSmokeEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 1f);
@@ -918,7 +918,7 @@ namespace QuavaVan {
             EnsureRepository(
                 14
             );
-            BaseParticle particle = repositories[14].apaw();
+            BaseParticle particle = repositories[14].GetParticle();
             if (particle != null) {
                 FreezeSmokeEffectParticle smoke = particle as FreezeSmokeEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 1f);
@@ -936,7 +936,7 @@ namespace QuavaVan {
         /// </summary>
         public void ps(Vector3 position, bool facing, Vector2 rangeA, Vector2 rangeB, Vector2 rangeC, Vector2 rangeD, int modeA, int modeB) {
             EnsureRepository(12);
-            BaseSolidParticle shell = repositories[12].apaw() as BaseSolidParticle;
+            BaseSolidParticle shell = repositories[12].GetParticle() as BaseSolidParticle;
             if (shell != null) {
                 shell.aaf(
                     position,
@@ -953,7 +953,7 @@ namespace QuavaVan {
 
         public void pt(Vector3 position, bool facing) {
             EnsureRepository(15);
-            BaseParticle particle = repositories[15].apaw();
+            BaseParticle particle = repositories[15].GetParticle();
             if (particle != null) {
                 FreezeExplodeEffectParticle effect = particle as FreezeExplodeEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 10f);
@@ -999,7 +999,7 @@ namespace QuavaVan {
                 }
             }
             EnsureRepository(particleId);
-            BaseParticle particle = repositories[particleId].apaw();
+            BaseParticle particle = repositories[particleId].GetParticle();
             if (particle != null) {
                 SpraySmokeEffectParticle smoke = particle as SpraySmokeEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 5f);
@@ -1015,7 +1015,7 @@ namespace QuavaVan {
         public BossSelfElectEffectParticle pl(Transform boss, float duration) {
             EnsureRepository(22);
             Vector3 position = boss.position;
-            BaseParticle particle = repositories[22].apaw();
+            BaseParticle particle = repositories[22].GetParticle();
             if (particle != null) {
                 BossSelfElectEffectParticle effect = particle as BossSelfElectEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 10f);
@@ -1034,7 +1034,7 @@ namespace QuavaVan {
         public BossPlayerElectEffectParticle pl(Transform player) {
             EnsureRepository(23);
             Vector3 position = player.position;
-            BaseParticle particle = repositories[23].apaw();
+            BaseParticle particle = repositories[23].GetParticle();
             if (particle != null) {
                 BossPlayerElectEffectParticle effect = particle as BossPlayerElectEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 10f);
@@ -1047,7 +1047,7 @@ namespace QuavaVan {
         public void apat(Transform boss) {
             EnsureRepository(24);
             Vector3 position = boss.position;
-            BaseParticle particle = repositories[24].apaw();
+            BaseParticle particle = repositories[24].GetParticle();
             if (particle != null) {
                 BossSummonEffectParticle effect = particle as BossSummonEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 5f);
@@ -1058,7 +1058,7 @@ namespace QuavaVan {
         public void pm(Transform boss) {
             EnsureRepository(25);
             Vector3 position = boss.position;
-            BaseParticle particle = repositories[25].apaw();
+            BaseParticle particle = repositories[25].GetParticle();
             if (particle != null) {
                 BossSealEffectParticle effect = particle as BossSealEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 5f);
@@ -1069,7 +1069,7 @@ namespace QuavaVan {
         public void pn(Transform boss) {
             EnsureRepository(26);
             Vector3 position = boss.position;
-            BaseParticle particle = repositories[26].apaw();
+            BaseParticle particle = repositories[26].GetParticle();
             if (particle != null) {
                 BossTransformEffectParticle effect = particle as BossTransformEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 5f);
@@ -1079,7 +1079,7 @@ namespace QuavaVan {
 
         public void pu(Vector3 position, bool facing) {
             EnsureRepository(27);
-            BaseParticle particle = repositories[27].apaw();
+            BaseParticle particle = repositories[27].GetParticle();
             if (particle != null) {
                 ElectSniperEffectParticle effect = particle as ElectSniperEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 5f);
@@ -1095,7 +1095,7 @@ namespace QuavaVan {
         public NPCSummonedEffectParticle apau(Transform npc) {
             EnsureRepository(30);
             Vector3 position = npc.position;
-            BaseParticle particle = repositories[30].apaw();
+            BaseParticle particle = repositories[30].GetParticle();
             if (particle != null) {
                 NPCSummonedEffectParticle effect = particle as NPCSummonedEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 10f);
@@ -1116,7 +1116,7 @@ namespace QuavaVan {
         public NPCBlindEffectParticle apav(Transform npc) {
             EnsureRepository(31);
             Vector3 position = npc.position;
-            BaseParticle particle = repositories[31].apaw();
+            BaseParticle particle = repositories[31].GetParticle();
             if (particle != null) {
                 NPCBlindEffectParticle effect = particle as NPCBlindEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 10f);
@@ -1150,7 +1150,7 @@ namespace QuavaVan {
         public DecapitateEffectParticle apai(Vector3 position, bool facing) {
             EnsureRepository(40);
             Vector3 origin = position;
-            BaseParticle particle = repositories[40].apaw();
+            BaseParticle particle = repositories[40].GetParticle();
             if (particle != null) {
                 DecapitateEffectParticle effect = particle as DecapitateEffectParticle;
                 Vector3 spawnPosition = new Vector3(origin.x, origin.y, origin.z - 10f);
@@ -1162,7 +1162,7 @@ namespace QuavaVan {
         public InstantKillEffectParticle apaj(Vector3 position, bool facing) {
             EnsureRepository(32);
             Vector3 origin = position;
-            BaseParticle particle = repositories[32].apaw();
+            BaseParticle particle = repositories[32].GetParticle();
             if (particle != null) {
                 InstantKillEffectParticle effect = particle as InstantKillEffectParticle;
                 Vector3 spawnPosition = new Vector3(origin.x, origin.y, origin.z - 10f);
@@ -1174,7 +1174,7 @@ namespace QuavaVan {
         public WeaponDieExplodeEffectParticle apak(Vector3 position, bool facing) {
             EnsureRepository(35);
             Vector3 origin = position;
-            BaseParticle particle = repositories[35].apaw();
+            BaseParticle particle = repositories[35].GetParticle();
             if (particle != null) {
                 WeaponDieExplodeEffectParticle effect = particle as WeaponDieExplodeEffectParticle;
                 Vector3 spawnPosition = new Vector3(origin.x, origin.y, origin.z - 15f);
@@ -1185,7 +1185,7 @@ namespace QuavaVan {
 
         public void pv(Vector3 position, bool facing) {
             EnsureRepository(36);
-            BaseParticle particle = repositories[36].apaw();
+            BaseParticle particle = repositories[36].GetParticle();
             if (particle != null) {
                 NPC270FireSmokeParticle effect = particle as NPC270FireSmokeParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z + 1f);
@@ -1195,7 +1195,7 @@ namespace QuavaVan {
 
         public void pw(Vector3 position, bool facing) {
             EnsureRepository(37);
-            BaseParticle particle = repositories[37].apaw();
+            BaseParticle particle = repositories[37].GetParticle();
             if (particle != null) {
                 NPC290SwordEffectParticle effect = particle as NPC290SwordEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z + 1f);
@@ -1216,7 +1216,7 @@ namespace QuavaVan {
             BaseParticle
                 particle =
                     repositories[38]
-                        .apaw();
+                        .GetParticle();
             if (particle != null) {
                 BossLaserEffectParticle laser = particle as BossLaserEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z + 1f);
@@ -1228,7 +1228,7 @@ namespace QuavaVan {
 
         public void px(Vector3 position, bool facing) {
             EnsureRepository(39);
-            BaseParticle particle = repositories[39].apaw();
+            BaseParticle particle = repositories[39].GetParticle();
             if (particle != null) {
                 BossSpearEffectParticle effect = particle as BossSpearEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z + 1f);
@@ -1258,7 +1258,7 @@ namespace QuavaVan {
 
         public void pl(Vector3 position, Transform target) {
             EnsureRepository(41);
-            BaseParticle particle = repositories[41].apaw();
+            BaseParticle particle = repositories[41].GetParticle();
             if (particle != null) {
                 NPCSpringEffect spring = particle as NPCSpringEffect;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z + 1f);
@@ -1269,7 +1269,7 @@ namespace QuavaVan {
 
         public NPCLaserEffect pl(Vector3 position, bool facing, float length, Color color) {
             EnsureRepository(42);
-            BaseParticle particle = repositories[42].apaw();
+            BaseParticle particle = repositories[42].GetParticle();
             if (particle != null) {
                 NPCLaserEffect laser = particle as NPCLaserEffect;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z);
@@ -1283,7 +1283,7 @@ namespace QuavaVan {
             BaseParticle
                 particle =
                     repositories[49]
-                        .apaw();
+                        .GetParticle();
             if (particle != null) {
                 ReflexDamageEffectParticle effect = particle as ReflexDamageEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y + 100f, position.z - 5f);
@@ -1293,7 +1293,7 @@ namespace QuavaVan {
 
         public void py(Vector3 position, bool facing) {
             EnsureRepository(50);
-            BaseParticle particle = repositories[50].apaw();
+            BaseParticle particle = repositories[50].GetParticle();
             if (particle != null) {
                 GungnirEffectParticle effect = particle as GungnirEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z);
@@ -1301,9 +1301,9 @@ namespace QuavaVan {
             }
         }
 
-        public NPC420SpareEffectParticle apal(Vector3 position) {
+        public NPC420SpareEffectParticle CreateSpareEffect(Vector3 position) {
             EnsureRepository(51);
-            BaseParticle particle = repositories[51].apaw();
+            BaseParticle particle = repositories[51].GetParticle();
             if (particle != null) {
                 NPC420SpareEffectParticle effect = particle as NPC420SpareEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 5f);
@@ -1321,7 +1321,7 @@ namespace QuavaVan {
             BaseParticle
                 particle =
                     repositories[53]
-                        .apaw();
+                        .GetParticle();
             if (particle != null) {
                 NPC420TeleportEffectParticle effect = particle as NPC420TeleportEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z);
@@ -1334,7 +1334,7 @@ namespace QuavaVan {
             BaseParticle
                 particle =
                     repositories[57]
-                        .apaw();
+                        .GetParticle();
             if (particle != null) {
                 NPC420TeleportGroundEffectParticle effect = particle as NPC420TeleportGroundEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z);
@@ -1344,7 +1344,7 @@ namespace QuavaVan {
 
         public NPC420PlaceEffectParticle apam(Vector3 position) {
             EnsureRepository(52);
-            BaseParticle particle = repositories[52].apaw();
+            BaseParticle particle = repositories[52].GetParticle();
             if (particle != null) {
                 NPC420PlaceEffectParticle effect = particle as NPC420PlaceEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z);
@@ -1355,7 +1355,7 @@ namespace QuavaVan {
 
         public NPC420PlaceGroundEffectParticle apan(Vector3 position) {
             EnsureRepository(54);
-            BaseParticle particle = repositories[54].apaw();
+            BaseParticle particle = repositories[54].GetParticle();
             if (particle != null) {
                 NPC420PlaceGroundEffectParticle effect = particle as NPC420PlaceGroundEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 5f);
@@ -1366,7 +1366,7 @@ namespace QuavaVan {
 
         public void pz(Vector3 position) {
             EnsureRepository(55);
-            BaseParticle particle = repositories[55].apaw();
+            BaseParticle particle = repositories[55].GetParticle();
             if (particle != null) {
                 NPC420ThrowEffectParticle effect = particle as NPC420ThrowEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z);
@@ -1374,12 +1374,12 @@ namespace QuavaVan {
             }
         }
 
-        public NPC420ThrowGroundEffectParticle apao(Vector3 position) {
+        public NPC420ThrowGroundEffectParticle PlayNPC420Stone(Vector3 position) {
             EnsureRepository(56);
             BaseParticle
                 particle =
                     repositories[56]
-                        .apaw();
+                        .GetParticle();
             if (particle != null) {
                 NPC420ThrowGroundEffectParticle effect = particle as NPC420ThrowGroundEffectParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z);
@@ -1393,7 +1393,7 @@ namespace QuavaVan {
             BaseParticle
                 particle =
                     repositories[58]
-                        .apaw();
+                        .GetParticle();
             if (particle != null) {
                 NPC440FlyCutterParticle effect = particle as NPC440FlyCutterParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z - 5f);
@@ -1403,7 +1403,7 @@ namespace QuavaVan {
 
         public void qb(Vector3 position) {
             EnsureRepository(59);
-            BaseParticle particle = repositories[59].apaw();
+            BaseParticle particle = repositories[59].GetParticle();
             if (particle != null) {
                 RunCoinMagnetedParticle effect = particle as RunCoinMagnetedParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z);
@@ -1411,12 +1411,12 @@ namespace QuavaVan {
             }
         }
 
-        public NPC460MagicCircleParticle apap(Vector3 position) {
+        public NPC460MagicCircleParticle CreateNPC460MagicCircleParticle(Vector3 position) {
             EnsureRepository(60);
             BaseParticle
                 particle =
                     repositories[60]
-                        .apaw();
+                        .GetParticle();
             if (particle != null) {
                 NPC460MagicCircleParticle effect = particle as NPC460MagicCircleParticle;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z);
@@ -1430,7 +1430,7 @@ namespace QuavaVan {
             BaseParticle
                 particle =
                     repositories[61]
-                        .apaw();
+                        .GetParticle();
             if (particle != null) {
                 NPC480BladeUp effect = particle as NPC480BladeUp;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z);
@@ -1444,7 +1444,7 @@ namespace QuavaVan {
             BaseParticle
                 particle =
                     repositories[62]
-                        .apaw();
+                        .GetParticle();
             if (particle != null) {
                 NPC480BladeSweep effect = particle as NPC480BladeSweep;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z);
@@ -1458,7 +1458,7 @@ namespace QuavaVan {
             BaseParticle
                 particle =
                     repositories[63]
-                        .apaw();
+                        .GetParticle();
             if (particle != null) {
                 NPC480BladeImpact effect = particle as NPC480BladeImpact;
                 Vector3 spawnPosition = new Vector3(position.x, position.y, position.z);
@@ -1503,8 +1503,6 @@ namespace QuavaVan {
         public void createBulletCaseFlyWorldSfx(Vector3 position, bool facing, Vector2 a, Vector2 b, Vector2 c, Vector2 d, int e, int f) { ps(position, facing, a, b, c, d, e, f); }
         public BossSelfElectEffectParticle SpawnBossSelfElectEffect(Transform owner, float duration) { return pl(owner, duration); }
         public NPCLaserEffect SpawnLaserEffect(Vector3 position, bool facing, float length, Color color) { return pl(position, facing, length, color); }
-        public NPC420SpareEffectParticle CreateSpareEffect(Vector3 position) { return apal(position); }
-        public NPC460MagicCircleParticle CreateNPC460MagicCircleParticle(Vector3 position) { return apap(position); }
         public ShadowParticle CreateShadow(Transform owner, float length, bool facing, float a, float b, float c) { return pl(owner, length, facing, a, b, c); }
         public ShadowParticle PlayEffect(Transform owner, float length, bool facing, float a, float b, float c) { return pl(owner, length, facing, a, b, c); }
         public ShadowParticle PlaySurroundParticle(Transform owner, float length, bool facing, float a, float b, float c) { return pl(owner, length, facing, a, b, c); }
@@ -1527,7 +1525,6 @@ namespace QuavaVan {
         public void Despawn(int particleId, BaseShurikenParticle particle) { Shuriken().zk(particleId, particle); }
         public void DestroyShurikenParticle(int particleId, BaseShurikenParticle particle) { Shuriken().zk(particleId, particle); }
         public void PlayNPC420Flash(Vector3 position) { pz(position); }
-        public NPC420ThrowGroundEffectParticle PlayNPC420Stone(Vector3 position) { return apao(position); }
         public void RemoveShadow(Vector3 position) { pp(position); }
         /// <summary>A field attack flashes the whole screen, which the level's UI draws; the flash looks the same either way the caster faces.</summary>
         public void FlashScreen(bool facingRight) { MonoBasicLevel.levelManager.arnj().FlashScreen(); }

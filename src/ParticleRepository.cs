@@ -368,7 +368,6 @@ namespace QuavaVan
 			}
 		}
         // Short forms the particle manager uses for the members above.
-        public BaseParticle apaw() { return GetParticle(); }
         public void qh() { RecollectAll(); }
         public void qh(BaseParticle a) { Recollect(a); }
         public void qi() { Clear(); }

@@ -205,9 +205,9 @@ namespace QuavaVan
             if (Input.touchCount != 0)
             {
                 // Reads the phase of the newest touch, but the position comes from
-                // TutorialManager.aoaa().
+                // TutorialManager.GetValidTouchPosition().
                 Touch touch = Input.GetTouch(Input.touchCount - 1);
-                Vector2 touchPos = TutorialManager.aoaa();
+                Vector2 touchPos = TutorialManager.GetValidTouchPosition();
                 float ratioX = touchPos.x / ((float) Screen.width);
                 float ratioY = touchPos.y / ((float) Screen.height);
                 if ((((ratioX <= _touchRight) && (ratioX >= _touchLeft)) && (ratioY <= _touchTop)) && (ratioY >= _touchBottom))

@@ -113,12 +113,10 @@ namespace QuavaVan
         public bool arvx() { return HasPortEntityWorking(); }
         public bool IsMoving() { return HasPortEntityWorking(); }
         public bool IsPorterIsMoving() { return HasPortEntityWorking(); }
-        public void aogb(GameObject entity, float duration, Vector3 toPos, int action) { AddPort(entity, duration, toPos, action); }
         public void Move(GameObject entity, float duration, Vector3 toPos, int action) { AddPort(entity, duration, toPos, action); }
         public void UpdateAndApply(GameObject entity, float duration, Vector3 toPos, int action) { AddPort(entity, duration, toPos, action); }
         public void UpdateAndApply() { Update(); }
         public void Recalculate() { Update(); }
-        public void aogc() { __HandleAllPortEntitys(); }
         public void Destroy() { __HandleAllPortEntitys(); }
     }
 }

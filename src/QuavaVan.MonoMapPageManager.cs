@@ -29,8 +29,8 @@ namespace QuavaVan
         this.amee.arvq().aopq(curPage.transform.position.x - 1136f);
         // Both pages move the same 1136 units in 0.5s, so they stay side by side during the slide.
         // The last argument is 1 for the outgoing page and 0 for the incoming one.
-        this.amem.aogb(curPage, 0.5f, curPage.transform.position + new Vector3(1136f, 0f, 0f), 1);
-        this.amem.aogb(this.amee.arvq().gameObject, 0.5f, this.amee.arvq().position + new Vector3(1136f, 0f, 0f), 0);
+        this.amem.AddPort(curPage, 0.5f, curPage.transform.position + new Vector3(1136f, 0f, 0f), 1);
+        this.amem.AddPort(this.amee.arvq().gameObject, 0.5f, this.amee.arvq().position + new Vector3(1136f, 0f, 0f), 0);
         // The flasher drives a renderer on a panel of the previous page, so it is stopped and
         // released when the page changes.
         if (this.amfi != null)
@@ -54,8 +54,8 @@ namespace QuavaVan
         GameObject curPage = this.amee.arvq().gameObject;
         this.InitDeepSeaLevel();
         this.amee.arvq().aopq(curPage.transform.position.x + 1136f);
-        this.amem.aogb(curPage, 0.5f, curPage.transform.position - new Vector3(1136f, 0f, 0f), 1);
-        this.amem.aogb(this.amee.arvq().gameObject, 0.5f, this.amee.arvq().position - new Vector3(1136f, 0f, 0f), 0);
+        this.amem.AddPort(curPage, 0.5f, curPage.transform.position - new Vector3(1136f, 0f, 0f), 1);
+        this.amem.AddPort(this.amee.arvq().gameObject, 0.5f, this.amee.arvq().position - new Vector3(1136f, 0f, 0f), 0);
         if (this.amfi != null)
         {
           this.amfi.mp();
@@ -118,7 +118,7 @@ namespace QuavaVan
       }
       if (this.amee != null)
       {
-        this.amee.aodv();
+        this.amee.DestroyFigure();
       }
       if (this.amdl)
       {
@@ -189,7 +189,7 @@ namespace QuavaVan
       }
       if (this.amem != null)
       {
-        this.amem.aogc();
+        this.amem.__HandleAllPortEntitys();
         this.amem = null;
       }
       if (this.amep)
@@ -274,8 +274,8 @@ namespace QuavaVan
         GameObject curPage = this.amee.arvq().gameObject;
         this.InitFactionBattleLevel();
         this.amee.arvq().aopq(curPage.transform.position.x - 1136f);
-        this.amem.aogb(curPage, 0.5f, curPage.transform.position + new Vector3(1136f, 0f, 0f), 1);
-        this.amem.aogb(this.amee.arvq().gameObject, 0.5f, this.amee.arvq().position + new Vector3(1136f, 0f, 0f), 0);
+        this.amem.AddPort(curPage, 0.5f, curPage.transform.position + new Vector3(1136f, 0f, 0f), 1);
+        this.amem.AddPort(this.amee.arvq().gameObject, 0.5f, this.amee.arvq().position + new Vector3(1136f, 0f, 0f), 0);
         if (this.amfi != null)
         {
           this.amfi.mp();
@@ -296,8 +296,8 @@ namespace QuavaVan
         GameObject curPage = this.amee.arvq().gameObject;
         this.InitFactionBattleLevel();
         this.amee.arvq().aopq(curPage.transform.position.x + 1136f);
-        this.amem.aogb(curPage, 0.5f, curPage.transform.position - new Vector3(1136f, 0f, 0f), 1);
-        this.amem.aogb(this.amee.arvq().gameObject, 0.5f, this.amee.arvq().position - new Vector3(1136f, 0f, 0f), 0);
+        this.amem.AddPort(curPage, 0.5f, curPage.transform.position - new Vector3(1136f, 0f, 0f), 1);
+        this.amem.AddPort(this.amee.arvq().gameObject, 0.5f, this.amee.arvq().position - new Vector3(1136f, 0f, 0f), 0);
         if (this.amfi != null)
         {
           this.amfi.mp();
@@ -341,8 +341,8 @@ namespace QuavaVan
         GameObject curPage = this.amee.arvq().gameObject;
         this.InitHauntedHouseLevel();
         this.amee.arvq().aopq(curPage.transform.position.x - 1136f);
-        this.amem.aogb(curPage, 0.5f, curPage.transform.position + new Vector3(1136f, 0f, 0f), 1);
-        this.amem.aogb(this.amee.arvq().gameObject, 0.5f, this.amee.arvq().position + new Vector3(1136f, 0f, 0f), 0);
+        this.amem.AddPort(curPage, 0.5f, curPage.transform.position + new Vector3(1136f, 0f, 0f), 1);
+        this.amem.AddPort(this.amee.arvq().gameObject, 0.5f, this.amee.arvq().position + new Vector3(1136f, 0f, 0f), 0);
         if (this.amfi != null)
         {
           this.amfi.mp();
@@ -363,8 +363,8 @@ namespace QuavaVan
         GameObject curPage = this.amee.arvq().gameObject;
         this.InitHauntedHouseLevel();
         this.amee.arvq().aopq(curPage.transform.position.x + 1136f);
-        this.amem.aogb(curPage, 0.5f, curPage.transform.position - new Vector3(1136f, 0f, 0f), 1);
-        this.amem.aogb(this.amee.arvq().gameObject, 0.5f, this.amee.arvq().position - new Vector3(1136f, 0f, 0f), 0);
+        this.amem.AddPort(curPage, 0.5f, curPage.transform.position - new Vector3(1136f, 0f, 0f), 1);
+        this.amem.AddPort(this.amee.arvq().gameObject, 0.5f, this.amee.arvq().position - new Vector3(1136f, 0f, 0f), 0);
         if (this.amfi != null)
         {
           this.amfi.mp();
@@ -387,8 +387,8 @@ namespace QuavaVan
         // unlike the other arrow handlers.
         this.InitFactionBattleLevel();
         this.amee.arvq().aopq(curPage.transform.position.x - 1136f);
-        this.amem.aogb(curPage, 0.5f, curPage.transform.position + new Vector3(1136f, 0f, 0f), 1);
-        this.amem.aogb(this.amee.arvq().gameObject, 0.5f, this.amee.arvq().position + new Vector3(1136f, 0f, 0f), 0);
+        this.amem.AddPort(curPage, 0.5f, curPage.transform.position + new Vector3(1136f, 0f, 0f), 1);
+        this.amem.AddPort(this.amee.arvq().gameObject, 0.5f, this.amee.arvq().position + new Vector3(1136f, 0f, 0f), 0);
       }
     }
 
@@ -404,8 +404,8 @@ namespace QuavaVan
         GameObject curPage = this.amee.arvq().gameObject;
         this.InitFactionBattleLevel();
         this.amee.arvq().aopq(curPage.transform.position.x + 1136f);
-        this.amem.aogb(curPage, 0.5f, curPage.transform.position - new Vector3(1136f, 0f, 0f), 1);
-        this.amem.aogb(this.amee.arvq().gameObject, 0.5f, this.amee.arvq().position - new Vector3(1136f, 0f, 0f), 0);
+        this.amem.AddPort(curPage, 0.5f, curPage.transform.position - new Vector3(1136f, 0f, 0f), 1);
+        this.amem.AddPort(this.amee.arvq().gameObject, 0.5f, this.amee.arvq().position - new Vector3(1136f, 0f, 0f), 0);
       }
     }
 
@@ -471,8 +471,8 @@ namespace QuavaVan
         GameObject curPage = this.amee.arvq().gameObject;
         this.InitTravellingLevel();
         this.amee.arvq().aopq(curPage.transform.position.x + 1136f);
-        this.amem.aogb(curPage, 0.5f, curPage.transform.position - new Vector3(1136f, 0f, 0f), 1);
-        this.amem.aogb(this.amee.arvq().gameObject, 0.5f, this.amee.arvq().position - new Vector3(1136f, 0f, 0f), 0);
+        this.amem.AddPort(curPage, 0.5f, curPage.transform.position - new Vector3(1136f, 0f, 0f), 1);
+        this.amem.AddPort(this.amee.arvq().gameObject, 0.5f, this.amee.arvq().position - new Vector3(1136f, 0f, 0f), 0);
         if (this.amfi != null)
         {
           this.amfi.mp();
@@ -669,8 +669,8 @@ namespace QuavaVan
         GameObject curPage = this.amee.arvq().gameObject;
         this.InitCarnivalLevel();
         this.amee.arvq().aopq(curPage.transform.position.x - 1136f);
-        this.amem.aogb(curPage, 0.5f, curPage.transform.position + new Vector3(1136f, 0f, 0f), 1);
-        this.amem.aogb(this.amee.arvq().gameObject, 0.5f, this.amee.arvq().position + new Vector3(1136f, 0f, 0f), 0);
+        this.amem.AddPort(curPage, 0.5f, curPage.transform.position + new Vector3(1136f, 0f, 0f), 1);
+        this.amem.AddPort(this.amee.arvq().gameObject, 0.5f, this.amee.arvq().position + new Vector3(1136f, 0f, 0f), 0);
       }
     }
 
@@ -686,8 +686,8 @@ namespace QuavaVan
         GameObject curPage = this.amee.arvq().gameObject;
         this.InitCarnivalLevel();
         this.amee.arvq().aopq(curPage.transform.position.x + 1136f);
-        this.amem.aogb(curPage, 0.5f, curPage.transform.position - new Vector3(1136f, 0f, 0f), 1);
-        this.amem.aogb(this.amee.arvq().gameObject, 0.5f, this.amee.arvq().position - new Vector3(1136f, 0f, 0f), 0);
+        this.amem.AddPort(curPage, 0.5f, curPage.transform.position - new Vector3(1136f, 0f, 0f), 1);
+        this.amem.AddPort(this.amee.arvq().gameObject, 0.5f, this.amee.arvq().position - new Vector3(1136f, 0f, 0f), 0);
       }
     }
 

@@ -34,7 +34,7 @@ namespace QuavaVan
             if (MonoBasicLevel.levelManager.arpa())
             {
                 ShurikenParticleManager.zm(knf);
-                MonoBasicLevel.levelManager.arny().agvc("Audio/Sound/NPCEffect/SpringSound");
+                MonoBasicLevel.levelManager.arny().SinglePause("Audio/Sound/NPCEffect/SpringSound");
             }
             else
             {

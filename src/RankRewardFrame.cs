@@ -440,12 +440,10 @@ namespace QuavaVan
         public void CheckTouch() { updateFrameViewV3(); }
         public void TryLoadTexture() { updateFrameViewV3(); }
         public void OnScrollingEnd() { updateFrameViewV3(); }
-        public void alnx() { updateFrameViewV3(); }
         public void DestroyUI() { destroyFrame(); }
         public void Destroy() { destroyFrame(); }
         public void OnDestroy() { destroyFrame(); }
         public void RemoveTexture() { destroyFrame(); }
-        public void alnw() { destroyFrame(); }
         public string GetFrameKey() { return getGroupNameV3(); }
         public string GetKeyID() { return getGroupNameV3(); }
         public string GetHeightInScroller() { return getGroupNameV3(); }

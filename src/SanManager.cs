@@ -68,7 +68,7 @@ namespace QuavaVan {
             // table.
             this.effectTimer.value = 30f;
             if (this.screenEffectEnabled) {
-                MonoBasicLevel.levelManager.arnj().agqk();
+                MonoBasicLevel.levelManager.arnj().InitInsideWorldUI();
                 MonoBasicLevel.levelManager.arnj().arkz().GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, OverlayAlpha);
                 MonoBasicLevel.levelManager.arnj().agos(VignetteRangeMin, VignetteRangeMax, BaseVignetteScale * 4.6f);
             }
@@ -130,7 +130,6 @@ namespace QuavaVan {
         }
 
         // The level's classes call the manager under these names.
-        public void ahhn() { this.Tick(); }
         public float arrp() { return this.GetSan(); }
         public float arrr() { return this.GetSanRatio(); }
         public void arrs(float a) { this.ChangeSan(a); }

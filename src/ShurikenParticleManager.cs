@@ -449,7 +449,6 @@ namespace QuavaVan
 	    public BaseShurikenParticle Spawn(int particleId, Vector3 position) { return zk(particleId, position); }
 	    public void RecycleParticle(int particleId, BaseShurikenParticle reference) { zk(particleId, reference); }
 	    public void DestroyShrk(int particleId, BaseShurikenParticle reference) { zk(particleId, reference); }
-	    public BaseShurikenParticle GetParticle(int particleId) { return apax(particleId); }
 	    public BaseShurikenParticle GetParticle(int particleId, Vector3 position) { return zk(particleId, position); }
 	    public BaseShurikenParticle FetchParticle(int particleId, Vector3 position) { return zk(particleId, position); }
 	    public BaseShurikenParticle CreateShrk(int particleId, Vector3 position) { return zk(particleId, position); }
@@ -460,7 +459,7 @@ namespace QuavaVan
 	    public void Recycle(int particleId, BaseShurikenParticle reference) { zk(particleId, reference); }
 	    public void RecycleShurikenParticle(int particleId, BaseShurikenParticle reference) { zk(particleId, reference); }
 
-	    public BaseShurikenParticle apax(int particleId)
+	    public BaseShurikenParticle GetParticle(int particleId)
         {
 		    EnsureRepository(particleId);
 		    BaseShurikenParticle baseParticle = repositories[particleId].apaz();

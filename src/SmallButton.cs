@@ -17,11 +17,6 @@ namespace QuavaVan
             CommonMenuUIData.SetLabelText(tf.Find("ButtonText"), textId, CommonMenuUIData.FontTextButton, true);
         }
 
-        public Transform aiah()
-        {
-            return GetTransform();
-        }
-
         public void aiag()
         {
             Destroy();

@@ -1282,6 +1282,5 @@ namespace QuavaVan
 		public int ahir(int cid, int ex, int ey) { return CreateStaticArea(cid, ex, ey); }
 		public int ahis(int cid, int ex, int ey, bool is_drop, bool adjust_z) { return CreateItem(cid, ex, ey, is_drop, adjust_z); }
 		public int ahit(int cid, int ex, int ey) { return CreateBarrier(cid, ex, ey); }
-		public int ahiu(int cid, int ex, int ey, int cast_id, int ap_ey) { return CreateBossGood(cid, ex, ey, cast_id, ap_ey); }
 	}
 }

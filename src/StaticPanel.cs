@@ -201,7 +201,6 @@ namespace QuavaVan
         public ExpProgressBar SetProgressItem(float originalX, float originalY) { return AddItem(originalX, originalY); }
         public ExpProgressBar aoof(float originalX, float originalY) { return AddItem(originalX, originalY); }
         public ExpProgressBar SetItem(float originalX, float originalY) { return AddItem(originalX, originalY); }
-        public Transform aoog() { return GetTransform(); }
         public Transform GetObject() { return GetTransform(); }
         public Transform go { get { return GetTransform(); } }
         public GameObject GetReferGO() { return GetTransform().gameObject; }

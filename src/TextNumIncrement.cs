@@ -181,7 +181,6 @@ namespace QuavaVan
         public void CreateNumIncrementAnimatorFromCurrent(Transform transform, float duration, int startNum, int endNum, string formatString, Color color, bool outline) { AddTranscormNum(transform, duration, startNum, endNum, formatString, color, outline); }
         public void Increase(Transform transform, float duration, List<int> startNums, List<int> endNums, string formatString, Color color, bool outline) { AddTranscormNums(transform, duration, startNums, endNums, formatString, color, outline); }
         public void aofk() { Update(); }
-        public void aofl() { AddToEndNums(); }
         public bool IsIncreasing() { return HasTextIncrementWorking(); }
 
         /// <summary>

@@ -61,7 +61,6 @@ namespace QuavaVan
 		// Callers name the valid touch position by these forms.
 		public static Vector2 ScreenPointToTouchPoint() { return GetValidTouchPosition(); }
 		public static Vector2 GetTutorialTapPosition() { return GetValidTouchPosition(); }
-		public static Vector2 aoaa() { return GetValidTouchPosition(); }
 
 		public static Vector2 GetMousePosition()
 		{

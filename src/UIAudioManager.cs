@@ -175,7 +175,6 @@ namespace QuavaVan
          
         // The one-shot play under the names the menus call it by.
         public void aicb(int audioType) { PlayOneShot(audioType); }
-        public void aicc(int audioType) { PlayOneShot(audioType); }
         public void Play(int audioType) { PlayOneShot(audioType); }
         public void PlayAudio(int audioType) { PlayOneShot(audioType); }
         public void PlayButtonAudio(int audioType) { PlayOneShot(audioType); }
@@ -206,7 +205,6 @@ namespace QuavaVan
         public void PlayAudioBy(SpecialAudio audio) { PlayOneShot((int)audio); }
         public void PlayGeneralPressSfx() { PlayOneShot(0); }
         public void aicb() { ReloadMuteSettings(); }
-        public void aicf() { StopAudioBGM(); }
         public void Pause() { StopAudioBGM(); }
 
         public void PlayOneShotUIMenu(int audioType)

@@ -328,7 +328,6 @@ namespace QuavaVan
         public bool IsAutoScrolling() { return CanRevise(); }
         public bool HasMovedSinceLastEndMove() { return CanRevise(); }
         public bool NeedLoadFramePicture() { return CanRevise(); }
-        public bool aola() { return CanRevise(); }
         // The list's scroll position, to be kept and given back later.
         public float GetCurrentPos() { return GetCurTouchPos(); }
         public float GetCurrentPosition() { return GetCurTouchPos(); }
@@ -356,7 +355,6 @@ namespace QuavaVan
         public void ClearAllFrames() { Reset(); }
         public void ScrollerClearTargets() { Reset(); }
         public void ClearFrame() { Reset(); }
-        public void aolb() { Reset(); }
         // Whether a frame of that name is in the list already.
         public bool Contains(string name) { return HaveFrame(name); }
         public bool ContainsFrame(string name) { return HaveFrame(name); }
