@@ -109,7 +109,7 @@ namespace QuavaVan
 
             if (download)
             {
-                if (MiscData.apsx())
+                if (MiscData.IsCleanCacheOn())
                 {
                     // Uses the cache when the URL and version aag match, so raising aag forces a
                     // new download. Errors are only logged, and the next step runs anyway.

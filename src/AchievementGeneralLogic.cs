@@ -234,7 +234,6 @@ namespace QuavaVan
 		}
 
         // The names callers use for the members above.
-        public static Dictionary<int, SafeInt> apvo() { return GetMissionProgressDict(); }
         public static void ybx(int pValue, int pMissionId) { SetMissionProgress(pValue, pMissionId); }
 	}
 }

@@ -156,7 +156,6 @@ namespace QuavaVan
         // The names callers use for the members above.
         public static List<RankRewardItem> apvt(AdditionalStoryType pType) { return GetRankRewards(pType); }
         public static System.DateTime GetAdditionalStoryEndTime(AdditionalStoryType pType) { return GetEndTime(pType); }
-        public static List<ExchangeItem> apvx(AdditionalStoryType pType) { return GetExchangeItems(pType); }
         public static RankRewardItem GetPlayerRankRewardItem(AdditionalStoryType pType) { return GetBestRankReward(pType); }
         public static bool IsStoryOpen(AdditionalStoryType pType) { return IsStoryActive(pType); }
         public static bool HasStoryInfo(AdditionalStoryType pType) { return AdditionalStoryGeneralLogic.storyInfoDict.ContainsKey(pType); }

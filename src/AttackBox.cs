@@ -15,7 +15,7 @@ namespace QuavaVan
 		/// <summary>The entity type id of the nearest opponent within hit range; 0 when none is.</summary>
 		public int getEnemyID()
 		{
-			ICollision enemy = CollisionManager.kjs(owner, EntityData.nvl(owner.appd()), CollisionType.Hit);
+			ICollision enemy = CollisionManager.kjs(owner, EntityData.nvl(owner.IsAlly()), CollisionType.Hit);
 			return enemy == null ? 0 : enemy.GetEntityType();
 		}
 	}

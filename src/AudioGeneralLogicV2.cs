@@ -49,17 +49,17 @@ namespace QuavaVan
 			{
                 LanraRaGameDataV2.acqd().acqd(CV_MUTE_KEY, 2);
 			}
-			// A missing index or one at or past MiscData.apsq(type) is replaced by the type's
+			// A missing index or one at or past MiscData.GetAvatarCVNumber(type) is replaced by the type's
 			// default, keeping indexes within range.
-			if (!LanraRaGameDataV2.acqd().acqd("CV_1_INDEX") || LanraRaGameDataV2.acqd().arep("CV_1_INDEX") >= MiscData.apsq(1))
+			if (!LanraRaGameDataV2.acqd().acqd("CV_1_INDEX") || LanraRaGameDataV2.acqd().arep("CV_1_INDEX") >= MiscData.GetAvatarCVNumber(1))
 			{
 				LanraRaGameDataV2.acqd().acqd("CV_1_INDEX", AudioGeneralLogicV2.GetDefaultCvIndex(1));
 			}
-			if (!LanraRaGameDataV2.acqd().acqd("CV_2_INDEX") || LanraRaGameDataV2.acqd().arep("CV_2_INDEX") >= MiscData.apsq(2))
+			if (!LanraRaGameDataV2.acqd().acqd("CV_2_INDEX") || LanraRaGameDataV2.acqd().arep("CV_2_INDEX") >= MiscData.GetAvatarCVNumber(2))
 			{
 				LanraRaGameDataV2.acqd().acqd("CV_2_INDEX", AudioGeneralLogicV2.GetDefaultCvIndex(2));
 			}
-			if (!LanraRaGameDataV2.acqd().acqd("CV_3_INDEX") || LanraRaGameDataV2.acqd().arep("CV_3_INDEX") >= MiscData.apsq(3))
+			if (!LanraRaGameDataV2.acqd().acqd("CV_3_INDEX") || LanraRaGameDataV2.acqd().arep("CV_3_INDEX") >= MiscData.GetAvatarCVNumber(3))
 			{
 				LanraRaGameDataV2.acqd().acqd("CV_3_INDEX", AudioGeneralLogicV2.GetDefaultCvIndex(3));
 			}
@@ -192,7 +192,7 @@ namespace QuavaVan
 		}
 		private static int GetDefaultCvIndex(int type)
 		{
-			return MiscData.apsr(type);
+			return MiscData.GetAvatarDefaultCV(type);
 		}
 		public static bool IsCvAvailable(int type, int index)
 		{
@@ -237,8 +237,6 @@ namespace QuavaVan
         public static bool IsMute() { return IsMusicMute(); }
         public static bool isEffectiveSoundMute() { return IsSoundMute(); }
         public static bool isMute() { return IsMusicMute(); }
-        public static bool apwa() { return IsSoundMute(); }
-        public static bool apwb() { return IsBloodOff(); }
         public static bool isSoundEffectOff() { return IsSoundMute(); }
         public static bool IsSoundEffectOff() { return IsSoundMute(); }
         public static bool IsAudioMuted() { return IsSoundMute(); }

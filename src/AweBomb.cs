@@ -100,7 +100,7 @@ namespace QuavaVan
         protected void AttackReady()
         {
             // Hit layers depend on the master's side, as the player's own attacks search (nvl).
-            InteractiveManager.GetCollisionsWith(this, EntityData.nvl(this._master.appd()), new int[] { 1 });
+            InteractiveManager.GetCollisionsWith(this, EntityData.nvl(this._master.IsAlly()), new int[] { 1 });
         }
 
         protected void AttackProgress()

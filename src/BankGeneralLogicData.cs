@@ -784,7 +784,6 @@ namespace QuavaVan
 		public static List<StoreItem> GetKoreaStoreList() { return GetStoreItems(); }
 		public static string GetKoreaWriteDownName(string productId) { return GetProductName(productId); }
 		public static int GetProductTierPriceByID(int index) { return GetProductPriceByID(index); }
-		public static string[] aprk() { return GetProductIds(); }
 		public static string[] aprl() { return GetProductPrices(); }
 		public static int[] GetPriceConfig() { return GetProductCrystals(); }
 		public static int GetPriorCallCutIndex(int crystals) { return GetCrystalIndex(crystals); }

@@ -201,7 +201,7 @@ namespace QuavaVan {
                     if (explodeSound.isPlaying) {
                         explodeSound.Pause();
                     }
-                } else if (explodeSound.time != 0f && !explodeSound.isPlaying && !AudioGeneralLogicV2.apwa()) {
+                } else if (explodeSound.time != 0f && !explodeSound.isPlaying && !AudioGeneralLogicV2.IsSoundMute()) {
                     explodeSound.Play();
                 }
             }
@@ -283,7 +283,7 @@ namespace QuavaVan {
                 health.acpn(baseAttack);
                 if (health.arek()) {
                     PlayExplodeEffect();
-                    if (!AudioGeneralLogicV2.apwa() && explodeSound != null) {
+                    if (!AudioGeneralLogicV2.IsSoundMute() && explodeSound != null) {
                         explodeSound.Play();
                     }
                     if (vwd) {

@@ -168,7 +168,7 @@ namespace QuavaVan
 
         /// <summary>
         /// Creates the source on first use. A source that is already playing is not restarted, and
-        /// nothing plays while AudioGeneralLogicV2.apwa() is true. Looping is set after Play, so it
+        /// nothing plays while AudioGeneralLogicV2.IsSoundMute() is true. Looping is set after Play, so it
         /// only affects this playback onward.
         /// </summary>
         public void PlaySound(string soundName, bool loop = false)
@@ -179,7 +179,7 @@ namespace QuavaVan
                 component.loop = false;
                 soundSources.Add(soundName, component);
             }
-            if (AudioGeneralLogicV2.apwa() || soundSources[soundName].isPlaying)
+            if (AudioGeneralLogicV2.IsSoundMute() || soundSources[soundName].isPlaying)
                 return;
             soundSources[soundName].Play();
             soundSources[soundName].loop = loop;
@@ -253,7 +253,7 @@ namespace QuavaVan
             {
                 foreach (string key in soundSources.Keys)
                 {
-                    if (!AudioGeneralLogicV2.apwa() && (double)soundSources[key].time != 0.0 && !soundSources[key].isPlaying)
+                    if (!AudioGeneralLogicV2.IsSoundMute() && (double)soundSources[key].time != 0.0 && !soundSources[key].isPlaying)
                         soundSources[key].Play();
                 }
             }

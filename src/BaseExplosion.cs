@@ -260,7 +260,7 @@ namespace QuavaVan
                 isCritical = true;
             else
                 isCritical = false;
-            List<ICollision> collisionList = InteractiveManager.nyy((ICollision)this, EntityData.nvk(owner.appd()), targetLayers.ToArray());
+            List<ICollision> collisionList = InteractiveManager.nyy((ICollision)this, EntityData.nvk(owner.IsAlly()), targetLayers.ToArray());
             bool hitNpc = false;
             for (int index = 0; index < collisionList.Count; ++index)
             {

@@ -166,7 +166,7 @@ namespace QuavaVan {
         /// removed in every case.
         /// </summary>
         public virtual void OnPickedUp(BasicPlayer player) {
-            if (!AudioGeneralLogicV2.apwa()) {
+            if (!AudioGeneralLogicV2.IsSoundMute()) {
                 if (__ne7cf46a078fed4fafd0b5e3a()) {
                     if (pickupSound != null) {
                         pickupSound.Play();
@@ -197,7 +197,7 @@ namespace QuavaVan {
                     if (pickupSound.isPlaying) {
                         pickupSound.Pause();
                     }
-                } else if (pickupSound.time != 0f && !pickupSound.isPlaying && !AudioGeneralLogicV2.apwa()) {
+                } else if (pickupSound.time != 0f && !pickupSound.isPlaying && !AudioGeneralLogicV2.IsSoundMute()) {
                     pickupSound.Play();
                 }
             }

@@ -309,7 +309,7 @@ namespace QuavaVan
 		protected void rzl(int key, float delay)
 		{
 			AudioSource source;
-			if (ryo == null || !ryo.TryGetValue(key, out source) || AudioGeneralLogicV2.apwa())
+			if (ryo == null || !ryo.TryGetValue(key, out source) || AudioGeneralLogicV2.IsSoundMute())
 			{
 				return;
 			}
@@ -427,7 +427,7 @@ namespace QuavaVan
 			{
 				return new List<ICollision>();
 			}
-			return CollisionManager.kjs(center.x, center.z, EntityData.nvl(rxh.appd()), radius);
+			return CollisionManager.kjs(center.x, center.z, EntityData.nvl(rxh.IsAlly()), radius);
 		}
 
 		/// <summary>Where the pet aims: the enemy it keeps an eye on, or with none the point ahead of it at its reach.</summary>

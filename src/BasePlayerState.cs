@@ -974,7 +974,7 @@ namespace QuavaVan
                 // The render queue is raised to 3100 so the effect draws after the default
                 // transparent queue.
                 tbm.renderer.materials[0].renderQueue = 3100;
-                tbm.transform.parent = swy.apnw();
+                tbm.transform.parent = swy.GetPLHips();
                 tbm.transform.localPosition = new Vector3(0, 0f, 5f);
                 // The emitter starts off. The half-second timer turns it on only while the
                 // condition holds.
@@ -985,7 +985,7 @@ namespace QuavaVan
             {
                 tbr = GameObject.Instantiate(AssetBundleManager.abl().apbh("Effect/PureParticle/AttackUp1Particle")) as GameObject;
                 tbr.renderer.materials[0].renderQueue = 3100;
-                tbr.transform.parent = swy.apnw();
+                tbr.transform.parent = swy.GetPLHips();
                 tbr.transform.localPosition = new Vector3(0, 0f, 5f);
                 tbr.particleEmitter.emit = false;
                 tbs = 0.5f;
@@ -1240,7 +1240,7 @@ namespace QuavaVan
             }
             // This move also updates facing and marks the state as moving (2). Like the branch
             // above it skips collision resolution.
-            if (swy.udy() && swy.appd())
+            if (swy.udy() && swy.IsAlly())
             {
                 endPos = (this.swy.tym.normalized * 250f * (1f - swy.tvv.value)) * Time.deltaTime;
                 TransformExtension.aopq(sxa, sxa.position.x + endPos.x);
@@ -1560,9 +1560,9 @@ namespace QuavaVan
 
         protected void tgk(int a)
         {
-            if (!AudioGeneralLogicV2.apwa())
+            if (!AudioGeneralLogicV2.IsSoundMute())
             {
-                // Stops the sound at index a if it is playing. It does nothing while apwa() holds.
+                // Stops the sound at index a if it is playing. It does nothing while IsSoundMute() holds.
                 for (int i = 0; i < this.sxj.Count; i++)
                 {
                     if (this.sxj[i].isPlaying && i == a)
@@ -1576,7 +1576,7 @@ namespace QuavaVan
         protected void tgn(int a)
         {
 
-            if (!AudioGeneralLogicV2.apwa())
+            if (!AudioGeneralLogicV2.IsSoundMute())
             {
                 for (int i = 0; i < this.sxj.Count; i++)
                 {
@@ -1606,7 +1606,7 @@ namespace QuavaVan
                     switch (WeaponGeneralLogicV2.aapf[this.sxe.value])
                     {
                         case "elect_shot_1":
-                            if (!AudioGeneralLogicV2.apwa())
+                            if (!AudioGeneralLogicV2.IsSoundMute())
                             {
                                 this.electShootSound.Play();
                             }

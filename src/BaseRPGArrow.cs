@@ -88,8 +88,8 @@ namespace QuavaVan
         {
             // These are static, so every new arrow overwrites the camera-shake values that all
             // live arrows pass to ajp on explosion. The last arrow built wins.
-            _explodeFreqOffset = WeaponGeneralLogicDataV2.apuw(weapon);
-            _explodeSpeedOffset = 1.5f * WeaponGeneralLogicDataV2.apuy(weapon);
+            _explodeFreqOffset = WeaponGeneralLogicDataV2.getSkillCameraShakeRange(weapon);
+            _explodeSpeedOffset = 1.5f * WeaponGeneralLogicDataV2.getSkillCameraShakeTime(weapon);
             if (!defineBodySE)
             {
                 knf.position = pos;
@@ -218,7 +218,7 @@ namespace QuavaVan
             }
             else if (_explodeAS.time != 0f && !_explodeAS.isPlaying)
             {
-                if (!AudioGeneralLogicV2.apwa())
+                if (!AudioGeneralLogicV2.IsSoundMute())
                 {
                     _explodeAS.Play();
                 }
@@ -269,7 +269,7 @@ namespace QuavaVan
 
                 if (needToCommonHitBC)
                 {
-                    List<ICollision> entityList = InteractiveManager.nyy(this, EntityData.nvk(_player.appd()), _idList.ToArray());
+                    List<ICollision> entityList = InteractiveManager.nyy(this, EntityData.nvk(_player.IsAlly()), _idList.ToArray());
                     bool hitSomeNPC = false;
                     for (int index = 0; index < entityList.Count; ++index)
                     {
@@ -313,7 +313,7 @@ namespace QuavaVan
                 // Camera shake, sound and area effects run for both the black-hole and common
                 // paths.
                 MonoBasicLevel.levelManager.arnh().ajp(_explodeFreqOffset, _explodeSpeedOffset);
-                if (!AudioGeneralLogicV2.apwa())
+                if (!AudioGeneralLogicV2.IsSoundMute())
                 {
                     _explodeAS.Play();
                 }
@@ -423,7 +423,7 @@ namespace QuavaVan
             // Only the first entity overlapping on layer mask 3 is used. The arrow snaps to 1 unit
             // on whichever side of that entity it came from, so the effect shows at the contact
             // edge.
-            ICollision entity = CollisionManager.kjs(this, EntityData.nvk(_player.appd()), 3);
+            ICollision entity = CollisionManager.kjs(this, EntityData.nvk(_player.IsAlly()), 3);
             if (entity != null)
             {
                 Vector3 pos = knf.position;
@@ -455,7 +455,7 @@ namespace QuavaVan
         public override void __n42809720add7c9285d851b6b()
         {
             CreateHitEffect();
-            if (!AudioGeneralLogicV2.apwa())
+            if (!AudioGeneralLogicV2.IsSoundMute())
             {
                 _explodeAS.Play();
             }

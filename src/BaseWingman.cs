@@ -449,7 +449,7 @@ namespace QuavaVan
                 if (shootSound.isPlaying)
                     shootSound.Pause();
             }
-            else if (shootSound.time != 0f && !AudioGeneralLogicV2.apwa() && !shootSound.isPlaying)
+            else if (shootSound.time != 0f && !AudioGeneralLogicV2.IsSoundMute() && !shootSound.isPlaying)
             {
                 shootSound.Play();
             }
@@ -627,7 +627,7 @@ namespace QuavaVan
                 this.targetSearchTimer = targetSearchInterval;
                 if (MonoBasicLevel.levelManager.arpf())
                 {
-                    if (playerData.appd())
+                    if (playerData.IsAlly())
                         targetEnemy = MonoBasicLevel.levelManager.arnl().arrm();
                     else
                         targetEnemy = MonoBasicLevel.levelManager.arnl().arro();
@@ -725,7 +725,7 @@ namespace QuavaVan
             float direction = (!__n1f18d650d205d71d934c3646()) ? 1 : -1;
             float num = -500f * direction;
             velocity += new Vector2(num, 0f);
-            if (!AudioGeneralLogicV2.apwa())
+            if (!AudioGeneralLogicV2.IsSoundMute())
             {
                 shootSound.Play();
             }

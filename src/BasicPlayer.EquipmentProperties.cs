@@ -3063,7 +3063,7 @@ namespace QuavaVan
                 // the level's pet.
                 if (tjb)
                 {
-                    txo.apqh();
+                    txo.ActiveWingmen();
                 }
             }
             if (hasBlackHoleStack)

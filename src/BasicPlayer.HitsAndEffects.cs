@@ -289,7 +289,7 @@ namespace QuavaVan
             tie.position = a;
         }
 
-        public Transform apnw()
+        public Transform GetPLHips()
         {
             return tie;
         }
@@ -460,7 +460,7 @@ namespace QuavaVan
             return tib;
         }
 
-        public bool appd()
+        public bool IsAlly()
         {
             return tib == 1073742336;
         }
@@ -868,7 +868,7 @@ namespace QuavaVan
 
         public void ucr()
         {
-            tiu.apgy(67);
+            tiu.RemoveBuff(67);
         }
 
         public bool apph()
@@ -1184,7 +1184,7 @@ namespace QuavaVan
                     // is then re-armed from tqq.value even when buff id 56 is already present.
                     if (tqo.value > 0f && tqr <= 0f)
                     {
-                        if (!tiu.apgz(56))
+                        if (!tiu.HasBuff(56))
                         {
                             bool pos = tiu.jpd(new CriticalUpBuffer(this, tqo.value, 0f, tqp.value));
                         }
@@ -1281,7 +1281,7 @@ namespace QuavaVan
                             tyx = 8;
                             List<ICollision> collision3 = InteractiveManager.nyy(
                                 this,
-                                EntityData.nvm(appd()),
+                                EntityData.nvm(IsAlly()),
                                 new int[]
                                 {
                                     5
@@ -1342,7 +1342,7 @@ namespace QuavaVan
             tyx = 2;
             List<ICollision> collision = InteractiveManager.nyy(
                     this,
-                    EntityData.nvl(appd()),
+                    EntityData.nvl(IsAlly()),
                     new int[]
                     {
                         1
@@ -1367,7 +1367,7 @@ namespace QuavaVan
             tyx = 3;
             List<ICollision> collision = InteractiveManager.nyy(
                 this,
-                EntityData.nvl(appd()),
+                EntityData.nvl(IsAlly()),
                 new int[]
                 {
                     1

@@ -163,7 +163,7 @@ namespace QuavaVan
 		{
 			this.uae.particleSystem.Play();
 			// The particles always play; the sound is skipped when the audio check returns true.
-			bool flag = !AudioGeneralLogicV2.apwa();
+			bool flag = !AudioGeneralLogicV2.IsSoundMute();
 			if (flag)
 			{
 				this.uaf.Play();
@@ -204,7 +204,7 @@ namespace QuavaVan
 		{
 			// The buff store is cleared first, then each of the three extra states is ended only
 			// if it is active, and the purify buff is added last.
-			tiu.aphj();
+			tiu.RemoveDebuffs();
 			bool flag = apph();
 			if (flag)
 			{
@@ -383,7 +383,7 @@ namespace QuavaVan
 			// the player moves.
 			Vector3 center = this.__nbd4fc42a21f1f860a1030e6e();
 			AudioSource sound = null;
-			bool flag = !AudioGeneralLogicV2.apwa();
+			bool flag = !AudioGeneralLogicV2.IsSoundMute();
 			if (flag)
 			{
 				sound = (Object.Instantiate(AssetBundleManager.abl().apbh("Audio/Sound/Player/Weapons/AweBombPlane")) as GameObject).GetComponent<AudioSource>();
@@ -461,7 +461,7 @@ namespace QuavaVan
 
 		public bool appw()
 		{
-			return tiu.apgz(58);
+			return tiu.HasBuff(58);
 		}
 
 		public void uei(float ratio, float duration)
@@ -529,7 +529,7 @@ namespace QuavaVan
 		public void applyDeathMark(float duration, float damage)
 		{
 			Vector3 center = __nbd4fc42a21f1f860a1030e6e();
-			List<ICollision> marked = CollisionManager.kjs(center.x, center.z, EntityData.nvl(appd()), DEATH_MARK_RANGE);
+			List<ICollision> marked = CollisionManager.kjs(center.x, center.z, EntityData.nvl(IsAlly()), DEATH_MARK_RANGE);
 			MonoBasicLevel.levelManager.ahaj.StartCoroutine(DeathMarkFall(marked, duration, damage));
 		}
 

@@ -1516,7 +1516,6 @@ namespace QuavaVan {
 		public int GetFaction() { return __ndbc1b4c900ffe48d575b5da5(); }
 		public int GetAttackPerspective() { return __ndbc1b4c900ffe48d575b5da5(); }
 		public int __n2b4c342f5433ebe591a1da77() { return __ndbc1b4c900ffe48d575b5da5(); }
-		public bool IsAlly() { return appd(); }
 		public bool IsMainPlayer() { return isHost; }
 		public bool isMainPlayer { get { return isHost; } }
 		public bool IsFaceRight() { return __n1f18d650d205d71d934c3646(); }
@@ -1528,7 +1527,6 @@ namespace QuavaVan {
 		/// <summary>The transform the passive skills put their effects on (the one the untouchable, sword swirl and revive skills are built on).</summary>
 		public Transform GetSkillSpawnTransform() { return tie; }
 		public GameObject GetPLBody() { return apof(); }
-		public Transform GetPLHips() { return apnw(); }
 		public Renderer GetPLBodySkin() { return apof().GetComponentInChildren<SkinnedMeshRenderer>(); }
 		public BasePlayerState[] GetPlayerStates() { return apoa(); }
 		public BasePlayerState apnl() { return tir; }
@@ -1601,7 +1599,7 @@ namespace QuavaVan {
 		/// <summary>A player enters facing right; an enemy player faces left.</summary>
 		public bool IsEnterWithAnimation()
 		{
-			return !appd();
+			return !IsAlly();
 		}
 
 		/// <summary>Adds ammo to the weapon in hand.</summary>
@@ -1702,14 +1700,14 @@ namespace QuavaVan {
 		}
 
 		public void __n71e44ad13a62c1ea8c843189(float atkScale, float defScale, float duration) { tiu.jpd(new FightingBuff(this, atkScale, defScale, duration)); }
-		public bool __n864eaceabbeec03b16ec5ee4() { return tiu.apgz(15); }
+		public bool __n864eaceabbeec03b16ec5ee4() { return tiu.HasBuff(15); }
 		public void __nddc33e37775dda87f02e504e(float damagePerSec, float duration, int attackerId) { if (!apos()) tiu.jpd(new FireBuff(this, damagePerSec, duration, attackerId)); }
 		public void __n8d7f7d4d96368539325e532f(float ratio, float duration) { if (!apos()) tiu.jpd(new FragileBuff(this, ratio, duration)); }
-		public bool __n01570302732b5458e82bf2b3() { return tiu.apgz(11); }
+		public bool __n01570302732b5458e82bf2b3() { return tiu.HasBuff(11); }
 		public void __ndf5a59a3fc11519aaa5e9566(float duration) { if (!apos()) tiu.jpd(new FreezeBuff(this, duration)); }
-		public bool __n988af319139bfea146ca2abd() { return tiu.apgz(3); }
+		public bool __n988af319139bfea146ca2abd() { return tiu.HasBuff(3); }
 		public void __na784a056866de4b77e188393(float duration, float ratio) { tiu.jpd(new ProtectingBuff(trans, ratio, duration, false)); }
-		public bool IsProtected() { return tiu.apgz(16); }
+		public bool IsProtected() { return tiu.HasBuff(16); }
 
 		/// <summary>Damage the player takes because it is fragile, weak or frozen is taken as an attack.</summary>
 		public void __n537587babf76979b6002f99f(ICollision source, AttackData attack) { __nccbc7e295b64b8522d1a9776(source, attack); }
@@ -1909,7 +1907,7 @@ namespace QuavaVan {
 		public float getCurHP() { return tio.GetCurrent(); }
 		public float getMaxHP() { return tio.acpq(); }
 		public bool getOrient() { return !__n1f18d650d205d71d934c3646(); }
-		public bool getInFire() { return tiu.apgz(8); }
+		public bool getInFire() { return tiu.HasBuff(8); }
 
 		/// <summary>Ends any hold on the player's movement.</summary>
 		public void Mobilize()
@@ -1965,7 +1963,7 @@ namespace QuavaVan {
 		/// <summary>Whether the player cannot act: dead, frozen or imprisoned.</summary>
 		public bool appo()
 		{
-			return apos() || tiu.apgz(3) || tiu.jqc();
+			return apos() || tiu.HasBuff(3) || tiu.jqc();
 		}
 
 		/// <summary>Whether the player can fire.</summary>

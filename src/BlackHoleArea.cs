@@ -59,7 +59,7 @@ namespace QuavaVan
                 .GetComponent<AudioSource>();
             // Loops for the whole life; stopped and destroyed in the teardown override.
             sound.loop = true;
-            if (!AudioGeneralLogicV2.apwa())
+            if (!AudioGeneralLogicV2.IsSoundMute())
             {
                 sound.Play();
             }
@@ -80,7 +80,7 @@ namespace QuavaVan
                 if (sound.isPlaying)
                     sound.Pause();
             }
-            else if (sound.time != 0f && !AudioGeneralLogicV2.apwa())
+            else if (sound.time != 0f && !AudioGeneralLogicV2.IsSoundMute())
             {
                 if (!sound.isPlaying)
                     sound.Play();
@@ -97,10 +97,10 @@ namespace QuavaVan
                     // With an owner, type 36 hits count toward the owner's hit notice; the type 1
                     // query result is not used.
                     List<ICollision> enemyNotThatType = InteractiveManager.nyy(this,
-                        EntityData.nvl(this.playerData.appd()), new int[] { 36 });
+                        EntityData.nvl(this.playerData.IsAlly()), new int[] { 36 });
                     NotifyHit(enemyNotThatType);
                     List<ICollision> enemyType =
-                        InteractiveManager.nyy(this, EntityData.nvl(this.playerData.appd()), new int[] { 1 });
+                        InteractiveManager.nyy(this, EntityData.nvl(this.playerData.IsAlly()), new int[] { 1 });
                 }
                 else
                 {

@@ -130,7 +130,7 @@ public class CGFrame : IVerticalScrollerFrame {
             GeneralUIHelper.CreateRect(appreciationFrame, image, 
                 FULL_IMAGE_WIDTH, FULL_IMAGE_HEIGHT);
         }
-        appreciationFrame.transform.localScale = GlobalVars.apcg();
+        appreciationFrame.transform.localScale = GlobalVars.GetBgScaleVector();
     }
     
     private void OnImageTouched(bool downOrMove, TouchEventListener touchListener) {

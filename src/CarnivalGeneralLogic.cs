@@ -199,7 +199,6 @@ namespace QuavaVan
 		}
 
         // The names callers use for the members above.
-        public static List<RankRewardItem> apwr(int type) { return GetRankRewardsList(type); }
         public static bool IsCarnivalStoryScoreRewardFetched(int id) { return IsRewardGotByID(id); }
         // The carnival's ranking still runs while a stage is open or another is yet to open.
         public static bool IsCarnivalInRankLast() { return IsOpen() || HasNextStageUnopenTime(); }

@@ -573,8 +573,6 @@ namespace QuavaVan
 		}
 
         // The names callers use for the members above.
-        public static string apwx() { return GetLasetChatMsg(); }
-        public static bool apxb() { return HasSendChatMsg(); }
         /// <summary>The player level that chat needs, as the misc data sets it.</summary>
         public static int chatLevelRequired;
 	}

@@ -52,7 +52,7 @@ namespace QuavaVan
             {
                 return;
             }
-            foreach (ICollision target in this.AOECheck(EntityData.nvk(this.caster.appd())))
+            foreach (ICollision target in this.AOECheck(EntityData.nvk(this.caster.IsAlly())))
             {
                 if (this.hitTargets.Add(target))
                 {

@@ -1048,7 +1048,7 @@ namespace QuavaVan
         /// Returns the nearest candidate in the ring and cone. Starting just above maxRangeSq lets
         /// any in-range candidate win.
         /// </summary>
-        public static ICollision apia(ICollision source, float halfAngle, float minRange, float maxRange, int[] includeTypes)
+        public static ICollision FindInCone(ICollision source, float halfAngle, float minRange, float maxRange, int[] includeTypes)
         {
             if (source == null)
             {
@@ -1322,7 +1322,6 @@ namespace QuavaVan
         public static ICollision Raycast(ICollision source, float angle, int[] includeTypes) { return kjs(source, angle, includeTypes); }
         public static List<ICollision> Raycast(ICollision source, float angle, float range, int[] includeTypes) { return kjs(source, angle, range, includeTypes); }
         public static List<ICollision> RaycastAll(ICollision source, float angle, float range, int[] includeTypes) { return kjs(source, angle, range, includeTypes); }
-        public static ICollision FindInCone(ICollision source, float halfAngle, float minRange, float maxRange, int[] includeTypes) { return apia(source, halfAngle, minRange, maxRange, includeTypes); }
         public static List<ICollision> getCollisionsInRange(float x, float z, int[] includeTypes, float radius) { return kjs(x, z, includeTypes, radius); }
         public static float GetColliDistance(ICollision first, ICollision second) { return kjs(first, second); }
         public static void MoveToPointRequest(BaseNPC npc, UnityEngine.Vector3 target) { kjt(npc, target); }

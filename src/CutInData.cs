@@ -123,8 +123,6 @@ namespace QuavaVan
             }
         }
 
-        public static CutInInfo apco(int cutInID) { return GetCutInInfo(cutInID); }
-
         //通过CutInID获取CutIn相关数据
         public static CutInInfo GetCutInInfo(int cutInID)
         {

@@ -117,7 +117,7 @@ namespace QuavaVan
                             if (this.itemObject.transform.Find("EquipmentIcon") != null)
                             {
                                 this.itemObject.transform.Find("EquipmentIcon").GetComponent<Renderer>().material = EquipmentFrame.aiyn[zoomI];
-                                this.itemObject.transform.Find("EquipmentIcon").GetComponent<MeshFilter>().mesh.uv = EquipmentGeneralLogicData.aprw(iconIndex, width, height);
+                                this.itemObject.transform.Find("EquipmentIcon").GetComponent<MeshFilter>().mesh.uv = EquipmentGeneralLogicData.GetTextureUV(iconIndex, width, height);
                             }
                         }
                     }

@@ -109,7 +109,7 @@ namespace QuavaVan
 
         public static string ypa(int id, int vipLevel)
         {
-            return EmblemGeneralLogicData.aprn(id, vipLevel);
+            return EmblemGeneralLogicData.GetEmblemName(id, vipLevel);
         }
 
         public static int apzv()
@@ -119,7 +119,7 @@ namespace QuavaVan
 
         public static int apzw(int id, int vipLevel)
         {
-            return EmblemGeneralLogicData.apro(id, vipLevel);
+            return EmblemGeneralLogicData.GetEmblemNameTextId(id, vipLevel);
         }
 
         public static int ypc()

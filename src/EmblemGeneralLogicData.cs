@@ -154,8 +154,6 @@ namespace QuavaVan
         public static void wpa() { Init(); }
         // An emblem's name, name text, stamina and gold bonus and description, by emblem id and
         // the level it is read at, as EmblemGeneralLogic asks for them.
-        public static string aprn(int type, int asId) { return GetEmblemName(type, asId); }
-        public static int apro(int type, int asId) { return GetEmblemNameTextId(type, asId); }
         public static int wpc(int type, int asId) { return GetEmblemStamina(type, asId); }
         public static int wpd(int type, int asId) { return GetEmblemGold(type, asId); }
         // An emblem's row in the emblem table, which is also its cell in the emblem icon sheet.

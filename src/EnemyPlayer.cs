@@ -33,7 +33,7 @@ namespace QuavaVan
 			// between.
 			this.tyb = this.txz.uv[0].x;
 			this.tya = this.txz.uv[1].x;
-			this.txy.transform.position = this.apnw().position + new Vector3(0f, 240f, -0.5f);
+			this.txy.transform.position = this.GetPLHips().position + new Vector3(0f, 240f, -0.5f);
 		}
 
 		public override void __nc555eab45d08845ae9f10d45()
@@ -85,7 +85,7 @@ namespace QuavaVan
 				}
 				this.txz.uv = uv;
 				TransformExtension.aoqi(this.txy.transform, this.txy.transform.localScale.z);
-				this.txy.transform.position = this.apnw().position + new Vector3(0f, 240f, -0.5f);
+				this.txy.transform.position = this.GetPLHips().position + new Vector3(0f, 240f, -0.5f);
 			}
 		}
 	}

@@ -581,7 +581,7 @@ namespace QuavaVan
 		public static readonly int[] allLayers = new int[2] { 0x40000000, 0x30000000 };
 
 		/// <summary>
-		/// What a player's side searches, by whether the player is the duel's enemy player (appd:
+		/// What a player's side searches, by whether the player is the duel's enemy player (IsAlly:
 		/// 0x40000200): it meets the player's side as the enemies do (nvh); any other player meets
 		/// the enemies (0x30000000) and the enemy player. nvk, the weapons' targets, adds the static
 		/// objects; nvm is the enemies alone.
@@ -591,7 +591,7 @@ namespace QuavaVan
 		public static int[] nvm(bool enemyPlayer) { return enemyPlayer ? nvh : new int[] { 0x30000000 }; }
 		/// <summary>The opponents of a player of the given type, as nvl gives them.</summary>
 		public static int[] GetOpponentCamp(int playerType) { return nvl(playerType == 0x40000200); }
-		/// <summary>The opponents of a player, as nvl gives them; the buffs pass the player's IsAlly, which is appd.</summary>
+		/// <summary>The opponents of a player, as nvl gives them; the buffs pass the player's IsAlly, which is IsAlly.</summary>
 		public static int[] GetAllEnemyList(bool enemyPlayer) { return nvl(enemyPlayer); }
 
 		public static readonly int[] kSEffectReservedArgs = new int[13]

@@ -873,19 +873,12 @@ namespace QuavaVan
         public static SafeList<int> wqp { get { return MaxPassiveMulti; } }
         // A meta's skill, buff and effect ids: the evolve rows that start from it. Its tag ids
         // are a reading: the metas listed under its id as an attribute.
-        public static List<int> aprs(int metaId) { return GetMetaSameEquipPropID(metaId); }
-        public static List<int> apru(int metaId) { return GetSpecialEquip(metaId); }
-        public static List<int> aprv(int metaId) { return GetIDsByMetaId(metaId); }
-        public static List<int> aprx(int metaId) { return GetMetaIdsByAttributeId(metaId); }
         // Every meta id of the tables, the list EquipmentGeneralLogic builds its catalogue from.
         public static List<int> m_equipIdWeightList { get { return ALL_CHARACTER_META_IDS; } }
-        public static List<List<int>> aprt(int metaId) { return GetSlotMetaList(metaId); }
         public static Vector2[] GetIconUV(int metaId, int width, int height) { return GetTextureUV(metaId, width, height); }
-        public static Vector2[] aprw(int metaId, int width, int height) { return GetTextureUV(metaId, width, height); }
         public static string wrr(int attributeId) { return GetAttributeName(attributeId); }
         // An equipment property's title and description keys, its feature, and the id and name
         // columns of the property table, under the names EquipmentMetaBase uses.
-        public static string aprr(int attributeId) { return GetAttributeName(attributeId); }
         public static string wrq(int attributeId) { return GetAttributeSkin(attributeId); }
         public static string wrs(int skillID) { return GetSkillFeature(skillID); }
         public static int[] wqq { get { return SAD_ID; } }

@@ -1198,7 +1198,7 @@ namespace QuavaVan
 		/// </summary>
 		public virtual int GetPropTitleId(int rank)
 		{
-			string text = EquipmentGeneralLogicData.aprr(this.GetPropId(rank));
+			string text = EquipmentGeneralLogicData.GetAttributeName(this.GetPropId(rank));
 			int result;
 			if (!text.StartsWith("TEXT"))
 			{
@@ -1443,22 +1443,22 @@ namespace QuavaVan
 		
 		public virtual List<int> GetSkillIds()
 		{
-			return EquipmentGeneralLogicData.aprs(this.id.value);
+			return EquipmentGeneralLogicData.GetMetaSameEquipPropID(this.id.value);
 		}
 		
 		public virtual List<int> GetBuffIds()
 		{
-			return EquipmentGeneralLogicData.apru(this.id.value);
+			return EquipmentGeneralLogicData.GetSpecialEquip(this.id.value);
 		}
 		
 		public virtual List<int> GetEffectIds()
 		{
-			return EquipmentGeneralLogicData.aprv(this.id.value);
+			return EquipmentGeneralLogicData.GetIDsByMetaId(this.id.value);
 		}
 		
 		public virtual List<List<int>> GetSkillGroups()
 		{
-			return EquipmentGeneralLogicData.aprt(this.id.value);
+			return EquipmentGeneralLogicData.GetSlotMetaList(this.id.value);
 		}
 		
 		public virtual List<List<int>> GetExtraGroups()
@@ -1468,7 +1468,7 @@ namespace QuavaVan
 		
 		public virtual List<int> GetTagIds()
 		{
-			return EquipmentGeneralLogicData.aprx(this.id.value);
+			return EquipmentGeneralLogicData.GetMetaIdsByAttributeId(this.id.value);
 		}
 		
 		public int GetSortValue()

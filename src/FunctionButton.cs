@@ -303,7 +303,7 @@ namespace QuavaVan {
             this.StopNotify();
             // The sound plays only when the audio check returns false; the visual effect is shown
             // either way.
-            if (!AudioGeneralLogicV2.apwa()) {
+            if (!AudioGeneralLogicV2.IsSoundMute()) {
                 this.warnSound.Play();
             }
 

@@ -15,7 +15,7 @@ namespace QuavaVan
         {
             if (!LanraRaGameDataV2.acqd().acqd("UUID"))
             {
-                LanraRaGameDataV2.acqd().acqd("UUID", GlobalVars.apch());
+                LanraRaGameDataV2.acqd().acqd("UUID", GlobalVars.GetMACAddress());
                 LanraRaGameDataV2.acqd().arem();
             }
         }

@@ -209,15 +209,12 @@ namespace QuavaVan
         /// layout's own shape (1136 by 640 for the 1136 layout), where the layout fills the screen.
         /// </summary>
         public static float GetBgWidthToScreenWidthScale() { return GetScreenWidth() * (float)Screen.height / (GetScreenHeight() * (float)Screen.width); }
-        public static float apcc() { return GetBgWidthToScreenWidthScale(); }
         public static float GetScalingFactor() { return GetBgWidthToScreenWidthScale(); }
         public static float GetWidthScaleFactor() { return GetBgWidthToScreenWidthScale(); }
         public static Vector3 GetBgScaleVector() { return new Vector3(GetBgWidthToScreenWidthScale(), 1f, 1f); }
-        public static Vector3 apcg() { return GetBgScaleVector(); }
 
         // Device and version.
         public static string GetMACAddress() { return SystemInfo.deviceUniqueIdentifier; }
-        public static string apch() { return GetMACAddress(); }
         public static short apce() { return CLIENT_VERSION; }
         public static string GetVersion() { return "v" + BUILD_VERSION; }
         public static string GetVersionServerTest() { return GetVersion() + " test"; }

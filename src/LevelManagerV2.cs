@@ -693,7 +693,7 @@ namespace QuavaVan
 		#region Achievement and Task
 
 		private InLevelAchievementPacket BuildAchievementPacket() {
-			Dictionary<int, global::SafeInt> progress = AchievementGeneralLogic.apvo();
+			Dictionary<int, global::SafeInt> progress = AchievementGeneralLogic.GetMissionProgressDict();
 			List<short> ids = new List<short>();
 			List<int> values = new List<int>();
 			// Achievement table indices run from 1 to wkl inclusive. Only ids present in the
@@ -1381,11 +1381,11 @@ namespace QuavaVan
 		}
 
 		public SkinnedMeshRenderer arnz() {
-			return this.sceneManager.apqt();
+			return this.sceneManager.GetSkyObj();
 		}
 
 		public SceneWind aroa() {
-			return this.sceneManager.apqu();
+			return this.sceneManager.GetSceneWind();
 		}
 
 		#endregion

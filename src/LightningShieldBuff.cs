@@ -65,7 +65,7 @@ namespace QuavaVan
 				    });
                     // The result list is unused here; the sweep is done for its side effects on
                     // the hit targets.
-                    List<ICollision> list3 = InteractiveManager.nyy(this, EntityData.nvl(jyz.appd()), list.ToArray(), default(int?));
+                    List<ICollision> list3 = InteractiveManager.nyy(this, EntityData.nvl(jyz.IsAlly()), list.ToArray(), default(int?));
                 }
                 UpdateLightningBalls();
             }

@@ -45,7 +45,7 @@ namespace QuavaVan
             if (mInvokeTimer > mInvokeInterval)
             {
                 // The result list is unused; only the cast's side effects matter.
-                List<ICollision> list = InteractiveManager.nyy(this, EntityData.nvl(jyz.appd()), new[]
+                List<ICollision> list = InteractiveManager.nyy(this, EntityData.nvl(jyz.IsAlly()), new[]
                 {
                     56
                 }, null);

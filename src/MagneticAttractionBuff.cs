@@ -106,7 +106,7 @@ namespace QuavaVan
         {
             // Only BaseNPC results are handled; other collision results in the list are skipped.
             List<ICollision> list =
-                InteractiveManager.Attack(this, EntityData.nvm(jyz.appd()), 1, 3, 4, 5, 6, 7, 13);
+                InteractiveManager.Attack(this, EntityData.nvm(jyz.IsAlly()), 1, 3, 4, 5, 6, 7, 13);
             foreach (var current in list)
             {
                 if (current is BaseNPC)

@@ -43,7 +43,7 @@ namespace QuavaVan
             // advances time.
             if (mInvokeTimer > mInvokeInterval)
             {
-                InteractiveManager.nyy(this, EntityData.nvl(jyz.appd()), new[]
+                InteractiveManager.nyy(this, EntityData.nvl(jyz.IsAlly()), new[]
                 {
                     15
                 }, null);

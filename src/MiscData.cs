@@ -807,9 +807,6 @@ namespace QuavaVan
     }
 
         // The names callers use for the members above.
-    public static int apsq(int roleIID) { return GetAvatarCVNumber(roleIID); }
-    public static int apsr(int roleIID) { return GetAvatarDefaultCV(roleIID); }
-    public static bool apsx() { return IsCleanCacheOn(); }
     public static string getCutsceneAudioPath(int roleIID, int cvIndex) { return GetAvatarCVPath(roleIID, cvIndex); }
   }
 
@@ -1379,9 +1376,8 @@ namespace QuavaVan
     // trait table), the level of a normal skill slot (the table holds one for every slot), its
     // batteries (the table has no battery column, so none) and the equipment its frame shows (its
     // shield).
-    public int[] aptc() { return PetExplorerGeneralLogicData.GetPetCharacters(this.GetIID()); }
-    public int[] GetAttackType() { return this.aptc(); }
-    public int[] MonsterTypes { get { return this.aptc(); } }
+    public int[] GetAttackType() { return PetExplorerGeneralLogicData.GetPetCharacters(this.GetIID()); }
+    public int[] MonsterTypes { get { return this.GetAttackType(); } }
     public int GetNormalSkillLevel(int index) { return this.GetMaxNormalSkillLevel(); }
     public int GetBatteryNum() { return 0; }
     public int GetWeapon() { return this.GetShieldIID(); }

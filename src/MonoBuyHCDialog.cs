@@ -74,7 +74,7 @@ namespace QuavaVan
       // float.
       foreach (StoreItem current in BankGeneralLogicV2.apwf())
       {
-        if (current.GetProductID() == BankGeneralLogicData.aprk()[index])
+        if (current.GetProductID() == BankGeneralLogicData.GetProductIds()[index])
         {
           float result;
           if (float.TryParse(current.aqst(), out result))

@@ -87,13 +87,13 @@ namespace QuavaVan
 				return;
 			}
 			chatButton.__n452ba1ddef80246c48be7690();
-			if (!ChatGeneralLogic.apxb())
+			if (!ChatGeneralLogic.HasSendChatMsg())
 			{
 				// Only one broadcast banner at a time; the next message waits until the current
 				// one is gone.
 				if (!GameObject.FindWithTag("BoardCast"))
 				{
-					ShowBroadcast(ChatGeneralLogic.apwx());
+					ShowBroadcast(ChatGeneralLogic.GetLasetChatMsg());
 				}
 			}
 		}

@@ -772,7 +772,7 @@ namespace QuavaVan
                 result += "\n";
                 for (int i = 0; i < materialIndex.Count; ++i)
                 {
-                    result = (result + "\"" + LocalizationGeneralLogicData.GetStringByID(LocalizationGeneralLogicData.wve(EquipmentGeneralLogicData.aprr(materialIndex[i]))) + "\"");
+                    result = (result + "\"" + LocalizationGeneralLogicData.GetStringByID(LocalizationGeneralLogicData.wve(EquipmentGeneralLogicData.GetAttributeName(materialIndex[i]))) + "\"");
                     if (i < (materialIndex.Count - 1))
                     {
                         result += "\n";

@@ -371,7 +371,7 @@ namespace QuavaVan
 
         private void OnHauntedHouseTabSelected()
         {
-            this.LoadExchangeTab(StoreType.HauntedHouse, 3, this.GetEquipmentDetailScanior(), AdditionalStoryGeneralLogic.GetStoryCoin(AdditionalStoryType.HauntedHouse), AdditionalStoryGeneralLogic.apvx(AdditionalStoryType.HauntedHouse));
+            this.LoadExchangeTab(StoreType.HauntedHouse, 3, this.GetEquipmentDetailScanior(), AdditionalStoryGeneralLogic.GetStoryCoin(AdditionalStoryType.HauntedHouse), AdditionalStoryGeneralLogic.GetExchangeItems(AdditionalStoryType.HauntedHouse));
         }
     }
 }

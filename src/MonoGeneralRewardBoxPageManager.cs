@@ -157,7 +157,7 @@ namespace QuavaVan
 		private List<RankRewardItem> GetCarnivalRewards()
 		{
 			showBackButton = true;
-			return CarnivalGeneralLogic.apwr(3);
+			return CarnivalGeneralLogic.GetRankRewardsList(3);
 		}
 
 		private List<RankRewardItem> GetAdditionalStoryRewards()

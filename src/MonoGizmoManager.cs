@@ -145,7 +145,7 @@ namespace QuavaVan
         {
             MonoGizmoManager.PlayerHealthState state = new MonoGizmoManager.PlayerHealthState();
             state.acro = player;
-            this.StickTextToTransform(state.acro.apnw(), new Vector2(-25f, 0f), new Func<string>(state.acrp));
+            this.StickTextToTransform(state.acro.GetPLHips(), new Vector2(-25f, 0f), new Func<string>(state.acrp));
         }
 
         /// <summary>

@@ -316,7 +316,7 @@ namespace QuavaVan
       }
       else if (this.autoLogin)
       {
-        this.SendPack((BaseNormalPacket) new PlayerLoginPacket(this.uuid, this.platformType, this.clientVersion, this.deviceModel, AccountGeneralLogic.apve(), GlobalVars.apch()));
+        this.SendPack((BaseNormalPacket) new PlayerLoginPacket(this.uuid, this.platformType, this.clientVersion, this.deviceModel, AccountGeneralLogic.apve(), GlobalVars.GetMACAddress()));
         SuperDebug.Log(SuperDebug.SECTION.NETWORK, "Begin Login uuid=" + this.uuid);
       }
       AndroidJNI.DetachCurrentThread();

@@ -177,7 +177,7 @@ namespace QuavaVan
 			_npcContent.Find("LabelAttack").GetComponent<UILabel>().text = LocalizationGeneralLogicData.wvb(70006);
 			_npcContent.Find("LabelSpeed").GetComponent<UILabel>().text = LocalizationGeneralLogicData.wvb(70007);
 			int[] stats = _currentItem.apsa();
-			string figureName = _currentItem.aprz();
+			string figureName = _currentItem.GetName();
 			string text = LocalizationGeneralLogicData.wvb(_currentItem.wur());
 			// The second argument is the wrap length: 24 for NPC text, 32 for elite text, 50 for
 			// intro text.

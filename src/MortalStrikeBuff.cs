@@ -22,7 +22,7 @@ namespace QuavaVan
                 MonoBasicLevel.levelManager.arnt().zk(70, new Vector3(0f, 0f, 0f), null);
             if (mActionEffect != null)
             {
-                mActionEffect.__n2b4c342f5433ebe591a1da77().parent = jyz.apnw();
+                mActionEffect.__n2b4c342f5433ebe591a1da77().parent = jyz.GetPLHips();
                 mActionEffect.__n2b4c342f5433ebe591a1da77().localPosition = new Vector3(30f, 140f, -5f);
             }
         }

@@ -215,8 +215,8 @@ namespace QuavaVan
                     MonoBasicLevel.levelManager.arns().pp(this.entityRoot.position);
                     this.body_clip_start_position = 0.20000002f;
                     this.endEventT = 0f;
-                    // The explosion sound is skipped while apwa() is true.
-                    if (!AudioGeneralLogicV2.apwa())
+                    // The explosion sound is skipped while IsSoundMute() is true.
+                    if (!AudioGeneralLogicV2.IsSoundMute())
                     {
                         this.play_sound(ExplodeSound);
                     }

@@ -87,7 +87,7 @@ namespace QuavaVan
             NearSound.loop = false;
             FarSound = ((GameObject)GameObject.Instantiate(AssetBundleManager.abl().apbh("Audio/Sound/NPCEffect/FlySwordFarAttackElect"))).GetComponent<AudioSource>();
             FarSound.loop = false;
-            if (!AudioGeneralLogicV2.apwa())
+            if (!AudioGeneralLogicV2.IsSoundMute())
             {
                 NearSound.Play();
             }
@@ -116,14 +116,14 @@ namespace QuavaVan
                 // never started stays silent.
                 if (NearSound.time != 0f)
                 {
-                    if (!NearSound.isPlaying && !AudioGeneralLogicV2.apwa())
+                    if (!NearSound.isPlaying && !AudioGeneralLogicV2.IsSoundMute())
                     {
                         NearSound.Play();
                     }
                 }
                 if (FarSound.time != 0f)
                 {
-                    if (!FarSound.isPlaying && !AudioGeneralLogicV2.apwa())
+                    if (!FarSound.isPlaying && !AudioGeneralLogicV2.IsSoundMute())
                     {
                         FarSound.Play();
                     }
@@ -173,7 +173,7 @@ namespace QuavaVan
                 // hit.
                 if (!HitIds.Contains(id))
                 {
-                    if (!AudioGeneralLogicV2.apwa())
+                    if (!AudioGeneralLogicV2.IsSoundMute())
                     {
                         FarSound.Play();
                     }

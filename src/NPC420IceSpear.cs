@@ -73,7 +73,7 @@ namespace QuavaVan
             {
                 if (sound.time != 0f)
                 {
-                    if (!sound.isPlaying && !AudioGeneralLogicV2.apwa())
+                    if (!sound.isPlaying && !AudioGeneralLogicV2.IsSoundMute())
                     {
                         sound.Play();
                     }
@@ -104,7 +104,7 @@ namespace QuavaVan
                 if(!soundStarted)
                 {
                     soundStarted = true;
-                    if (!AudioGeneralLogicV2.apwa())
+                    if (!AudioGeneralLogicV2.IsSoundMute())
                     {
                         sound.Play();
                     }

@@ -58,7 +58,7 @@ namespace QuavaVan
             {
                 if (sound.time != 0f)
                 {
-                    if (!sound.isPlaying && !AudioGeneralLogicV2.apwa())
+                    if (!sound.isPlaying && !AudioGeneralLogicV2.IsSoundMute())
                     {
                         sound.Play();
                     }
@@ -106,7 +106,7 @@ namespace QuavaVan
             NPC420PlaceEffectParticle effect = MonoBasicLevel.levelManager.arns().apam(position);
             MonoBasicLevel.levelManager.arnh().ajp(0.4f, 15f);
 
-            if (!AudioGeneralLogicV2.apwa())
+            if (!AudioGeneralLogicV2.IsSoundMute())
             {
                 sound.Play();
             }

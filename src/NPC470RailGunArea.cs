@@ -67,7 +67,7 @@ namespace QuavaVan
 			this.IsCharged = true;
 			this.ChargeSound = ((GameObject)UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("Audio/Sound/NPC/NPC480/NPC480RailGun"))).GetComponent<AudioSource>();
 			this.ChargeSound.loop = true;
-			if (!AudioGeneralLogicV2.apwa())
+			if (!AudioGeneralLogicV2.IsSoundMute())
 			{
 				this.ChargeSound.Play();
 			}
@@ -103,7 +103,7 @@ namespace QuavaVan
 			}
 			else if(ChargeSound.time!=0)
 			{
-				if (!AudioGeneralLogicV2.apwa())
+				if (!AudioGeneralLogicV2.IsSoundMute())
 				{
 					if(!ChargeSound.isPlaying)
 					{

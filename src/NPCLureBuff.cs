@@ -28,7 +28,7 @@ namespace QuavaVan
             this.m_EffectTransform = buffEffectPrefab.transform;
             // The sound object is only created when this check is false, so the removal step must
             // tolerate a null source.
-            if (!AudioGeneralLogicV2.apwa())
+            if (!AudioGeneralLogicV2.IsSoundMute())
             {
                 this.m_SoundSource = (UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("Audio/Sound/WeaponEffect/Debuff")) as GameObject).GetComponent<AudioSource>();
                 this.m_SoundSource.loop = false;

@@ -37,7 +37,7 @@ namespace QuavaVan
             GameObject buffEffectPrefab = UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("Effect/PureParticle/SightBead")) as GameObject;
             buffEffectPrefab.renderer.materials[0].renderQueue = 3100;
             this.m_SightTransform = buffEffectPrefab.transform;
-            if (!AudioGeneralLogicV2.apwa())
+            if (!AudioGeneralLogicV2.IsSoundMute())
             {
                 this.m_SniperCountdownSoundSource = (UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("Audio/Sound/Player/Weapons/LureSniped")) as GameObject).GetComponent<AudioSource>();
                 this.m_SniperCountdownSoundSource.loop = false;

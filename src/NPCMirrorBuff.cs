@@ -35,7 +35,7 @@ namespace QuavaVan
             audioSrc.loop = false;
             // The sound object is created even when this check skips playback, and in that case it
             // is not destroyed here.
-            if (!AudioGeneralLogicV2.apwa())
+            if (!AudioGeneralLogicV2.IsSoundMute())
             {
                 audioSrc.Play();
                 UnityEngine.Object.Destroy(audioSrc.gameObject, audioSrc.clip.length);

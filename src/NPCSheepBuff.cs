@@ -156,7 +156,7 @@ namespace QuavaVan
                 this.m_SoundDelay -= Time.deltaTime;
                 if (this.m_SoundDelay < 0f && !this.m_SoundSource.isPlaying)
                 {
-                    if (!AudioGeneralLogicV2.apwa())
+                    if (!AudioGeneralLogicV2.IsSoundMute())
                     {
                         this.m_SoundSource.Play();
                     }

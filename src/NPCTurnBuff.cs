@@ -36,7 +36,7 @@ namespace QuavaVan
             {
                 this.m_SummonEffect.__n2b4c342f5433ebe591a1da77().localPosition = NPCData.apcv(this.jql.__ndbc1b4c900ffe48d575b5da5());
             }
-            if (!AudioGeneralLogicV2.apwa())
+            if (!AudioGeneralLogicV2.IsSoundMute())
             {
                 this.m_SoundSource = (UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("Audio/Sound/WeaponEffect/Summon")) as GameObject).GetComponent<AudioSource>();
                 this.m_SoundSource.loop = false;
@@ -99,7 +99,7 @@ namespace QuavaVan
             MonoBasicLevel.levelManager.arns().pn(this.jql.__nbd4fc42a21f1f860a1030e6e());
             AudioSource audioSrc = (UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("Audio/Sound/Player/Weapons/ThrowAbandon")) as GameObject).GetComponent<AudioSource>();
             audioSrc.loop = false;
-            if (!AudioGeneralLogicV2.apwa())
+            if (!AudioGeneralLogicV2.IsSoundMute())
             {
                 audioSrc.Play();
                 UnityEngine.Object.Destroy(audioSrc.gameObject, audioSrc.clip.length);

@@ -23,7 +23,7 @@ namespace QuavaVan
             GameObject buffEffectPrefab = UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("Effect/PureParticle/WeakParticle")) as GameObject;
             buffEffectPrefab.renderer.materials[0].renderQueue = 3100;
             this.m_EffectTransform = buffEffectPrefab.transform;
-            if (!AudioGeneralLogicV2.apwa())
+            if (!AudioGeneralLogicV2.IsSoundMute())
             {
                 this.m_SoundSource = (UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("Audio/Sound/WeaponEffect/Debuff")) as GameObject).GetComponent<AudioSource>();
                 this.m_SoundSource.loop = false;

@@ -128,7 +128,7 @@ public class NPC_10 : BaseNPC {
         if (__nd06c8c4e25bc1b0d9a54de5e()) {
             attackPower = odm;
             bowCooldown = UniqueNPCData.iwq[ofb];
-            arrowAttackPower = UniqueNPCData.apgv(ofb);
+            arrowAttackPower = UniqueNPCData.GetAttack(ofb);
         }
 
         // Sound order decides the indices SHOOT, SWORD_ATTACK and SWORD_ATTACK + 1 that are played

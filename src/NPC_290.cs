@@ -82,7 +82,7 @@ namespace QuavaVan
 			if (this.__nd06c8c4e25bc1b0d9a54de5e())
 			{
 				this.nzk = this.odm;
-				this.odm = UniqueNPCData.apgv(this.ofb);
+				this.odm = UniqueNPCData.GetAttack(this.ofb);
 				this.farAttackInterval = UniqueNPCData.iwq[this.ofb];
 			}
 			// Per-state timers indexed by odp. Entry 0 is the born countdown and entry 2 is the

@@ -48,7 +48,7 @@ namespace QuavaVan
             {
                 shieldLifeRate = UniqueNPCData.iyd(ofb);
                 laserInterval = UniqueNPCData.iwq[ofb];
-                laserDamage = UniqueNPCData.apgv(ofb);
+                laserDamage = UniqueNPCData.GetAttack(ofb);
             }
             // Built after Init and the Has23 override, so the scaled value shieldLifeRate * obs
             // uses the final shieldLifeRate.

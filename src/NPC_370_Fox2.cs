@@ -50,7 +50,7 @@ namespace QuavaVan
 
         public void playSoundByID_ClientOnly(int soundID)
         {
-            if (soundID >= 0 && soundID < oax.Count && !AudioGeneralLogicV2.apwa())
+            if (soundID >= 0 && soundID < oax.Count && !AudioGeneralLogicV2.IsSoundMute())
                 oax[soundID].Play();
         }
     }

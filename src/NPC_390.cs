@@ -101,7 +101,7 @@ public class NPC_390: BaseNPCG, IWeaponAbuser {
         if (this.__nd06c8c4e25bc1b0d9a54de5e())
         {
             this.lavaDamage = odm;
-			this.weaponDamage = UniqueNPCData.apgv(ofb);
+			this.weaponDamage = UniqueNPCData.GetAttack(ofb);
         }
         this.odo = new float[] { .67f, 0.0f, 0.0f, 3.4f, 3.4f, 3.4f };
         this.odo[2] = 2.5f;

@@ -256,7 +256,7 @@ namespace QuavaVan
                     position.z += -20f;
                     BaseShurikenParticle particle = MonoBasicLevel.levelManager.arnt().zl(0x3e, position);
                     InteractiveManager.nyy(this, EntityData.nvg, new int[] { 0x49 });
-                    this.oec.aphj();
+                    this.oec.RemoveDebuffs();
                     this.pgn = this.phe.value;
                 }
             }
@@ -501,7 +501,7 @@ namespace QuavaVan
             base.__n03b6dc6028b1952dd32c9d44();
             if (!this.oay.arek())
             {
-                if (this.oec.apgz(0x42))
+                if (this.oec.HasBuff(0x42))
                 {
                     this.pif.material.SetColor("_Color", new Color(0f, 0f, 0f, 220f / 255f));
                     this.pif.material.SetColor("_Emission", new Color(0f, 0.003921569f, 0.03529412f, 1f));

@@ -47,7 +47,7 @@ namespace QuavaVan
         /// <summary>Plays the boss's sound with the given index.</summary>
         public void ppf(int id)
         {
-            if (id >= 0 && id < oax.Count && !AudioGeneralLogicV2.apwa())
+            if (id >= 0 && id < oax.Count && !AudioGeneralLogicV2.IsSoundMute())
                 oax[id].Play();
         }
 

@@ -110,7 +110,7 @@ namespace QuavaVan
             if (this.__nd06c8c4e25bc1b0d9a54de5e())
             {
                 nzk = odm;
-                odm = UniqueNPCData.apgv(ofb);
+                odm = UniqueNPCData.GetAttack(ofb);
                 attackInterval = UniqueNPCData.iwq[ofb];
                 muzzleOffset *= 1.3f;
             }
@@ -539,7 +539,7 @@ namespace QuavaVan
             if (this.__nd06c8c4e25bc1b0d9a54de5e())
             {
                 nzk = odm;
-                odm = UniqueNPCData.apgv(ofb);
+                odm = UniqueNPCData.GetAttack(ofb);
                 attackInterval = UniqueNPCData.iwq[ofb];
                 muzzleOffset *= 1.3f;
             }

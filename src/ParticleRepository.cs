@@ -395,7 +395,7 @@ namespace QuavaVan
 			// keeps its own textures.
 			if (SPGeneralLogic.aqrf())
 			{
-				if (!AudioGeneralLogicV2.apwb() && GlobalVars.atw != 10)
+				if (!AudioGeneralLogicV2.IsBloodOff() && GlobalVars.atw != 10)
 				{
 					Texture2D mainTexture = AssetBundleManager.abl().apbh("Restrict/Blood_V2_05") as Texture2D;
 					Texture2D alphaTexture = AssetBundleManager.abl().apbh("Restrict/Blood_V2_05_Alpha") as Texture2D;
@@ -920,7 +920,7 @@ namespace QuavaVan
 					}
 					// Resumes only a sound that has time other than 0, so one never started in
 					// Spawn is not started here.
-					if (this.electSound.time != 0f && !AudioGeneralLogicV2.apwa() && !this.electSound.isPlaying)
+					if (this.electSound.time != 0f && !AudioGeneralLogicV2.IsSoundMute() && !this.electSound.isPlaying)
 					{
 						this.electSound.Play();
 					}
@@ -938,7 +938,7 @@ namespace QuavaVan
 		public override void Spawn(Vector3 pos, bool faceRight)
 		{
 			base.Spawn(pos, faceRight);
-			if (!AudioGeneralLogicV2.apwa())
+			if (!AudioGeneralLogicV2.IsSoundMute())
 			{
 				this.electSound.Play();
 			}

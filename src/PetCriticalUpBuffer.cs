@@ -22,8 +22,8 @@ namespace QuavaVan
 
         public override void Begin()
         {
-            // The sound plays only when apwa returns false.
-            if (!AudioGeneralLogicV2.apwa())
+            // The sound plays only when IsSoundMute returns false.
+            if (!AudioGeneralLogicV2.IsSoundMute())
             {
                 mAudioSource = (Object.Instantiate(
                     AssetBundleManager.abl().apbh("Audio/Sound/WeaponEffect/Debuff")) as GameObject).GetComponent<AudioSource>();

@@ -36,7 +36,7 @@ namespace QuavaVan
 			if (strikeTimer <= 0f)
 			{
 				strikeTimer += STRIKE_INTERVAL;
-				InteractiveManager.nyy(this, 180f, 0f, sightRange, EntityData.nvl(pet.GetMaster().appd()), new int[] { 1 });
+				InteractiveManager.nyy(this, 180f, 0f, sightRange, EntityData.nvl(pet.GetMaster().IsAlly()), new int[] { 1 });
 			}
 		}
 

@@ -68,11 +68,11 @@ namespace QuavaVan
 			string path = CutInData.GetCutInResourcePath(cutIn.CUT_IN_RESOURCE_ID);
 			GameObject picture = path.Length == 0 ? null : Object.Instantiate(AssetBundleManager.abl().apbh(path)) as GameObject;
 			SceneManager scene = MonoBasicLevel.levelManager.arob();
-			scene.apqw().ResetParameters(cutIn.COLOR, cutIn.CHANGE_TIME, ColorSliderTo.PRIORITY_USESKILL);
+			scene.GetColorSlider().ResetParameters(cutIn.COLOR, cutIn.CHANGE_TIME, ColorSliderTo.PRIORITY_USESKILL);
 			MonoBasicLevel.levelManager.arnh().ajp(cutIn.CAMERA_TIME, cutIn.CAMERA_RANGE);
 			yield return MonoBasicLevel.levelManager.arpk(cutIn.WAIT_TIME);
-			scene.apqw().ResetParameters(scene.apqv(), cutIn.RECOVER_TIME, ColorSliderTo.PRIORITY_USESKILL);
-			scene.apqw().RemovePriority();
+			scene.GetColorSlider().ResetParameters(scene.GetOrgColor(), cutIn.RECOVER_TIME, ColorSliderTo.PRIORITY_USESKILL);
+			scene.GetColorSlider().RemovePriority();
 			if (picture != null)
 			{
 				Object.Destroy(picture);

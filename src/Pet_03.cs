@@ -568,7 +568,7 @@ namespace QuavaVan
         public IEnumerator PlayInternalSubFSMCutIn()
         {
             MonoBasicLevel.levelManager.arnh().ajm(Color.black);
-            MonoBasicLevel.levelManager.arob().apqw().ResetParameters(new Color(0.1f, 0.1f, 0.1f, 0.2f), 0.4f, ColorSliderTo.PRIORITY_USESKILL);
+            MonoBasicLevel.levelManager.arob().GetColorSlider().ResetParameters(new Color(0.1f, 0.1f, 0.1f, 0.2f), 0.4f, ColorSliderTo.PRIORITY_USESKILL);
             float timer = 1f;
             while (timer > 0f)
             {
@@ -651,8 +651,8 @@ namespace QuavaVan
             UnityEngine.Object.Destroy(supportBladeObj);
             // Restoring colours must wait until the support blade is gone. The 0.8 s wait lets the
             // sound queued with a 0.4 s delay play first.
-            MonoBasicLevel.levelManager.arob().apqw().ResetParameters(MonoBasicLevel.levelManager.arob().apqv(), 0.5f, ColorSliderTo.PRIORITY_USESKILL);
-            MonoBasicLevel.levelManager.arob().apqw().RemovePriority();
+            MonoBasicLevel.levelManager.arob().GetColorSlider().ResetParameters(MonoBasicLevel.levelManager.arob().GetOrgColor(), 0.5f, ColorSliderTo.PRIORITY_USESKILL);
+            MonoBasicLevel.levelManager.arob().GetColorSlider().RemovePriority();
             MonoBasicLevel.levelManager.arnh().ajm(SceneData.BG_COLOR);
             yield break;
         }

@@ -518,7 +518,7 @@ namespace QuavaVan
             stormForm.transform.localPosition = new Vector3(0f, (float) (GlobalVars.GetDesignWidth() / 2), 1900f);
             this.rzl(11, 0f);
             MonoBasicLevel.levelManager.GetCameraControler().SetBGColor(Color.black);
-            MonoBasicLevel.levelManager.arob().apqw().ResetParameters(new Color(0.1f, 0.1f, 0.1f, 0f), 0.4f, ColorSliderTo.PRIORITY_USESKILL);
+            MonoBasicLevel.levelManager.arob().GetColorSlider().ResetParameters(new Color(0.1f, 0.1f, 0.1f, 0f), 0.4f, ColorSliderTo.PRIORITY_USESKILL);
             MonoBasicLevel.levelManager.GetCameraControler().Shake(4f, 2f);
             // Recorded before the zoom, so all the bolts aim at the area seen when the storm
             // began.
@@ -533,7 +533,7 @@ namespace QuavaVan
             }
             UnityEngine.Object.Destroy(stormForm);
             MonoBasicLevel.levelManager.GetCameraControler().Shake(0.2f, 15f);
-            MonoBasicLevel.levelManager.arob().apqw().ResetParameters(new Color(0.1f, 0.1f, 0.1f, 5f), 0.5f, ColorSliderTo.PRIORITY_USESKILL);
+            MonoBasicLevel.levelManager.arob().GetColorSlider().ResetParameters(new Color(0.1f, 0.1f, 0.1f, 5f), 0.5f, ColorSliderTo.PRIORITY_USESKILL);
             MonoBasicLevel.levelManager.GetLevelController().Shake(0.5f, STORM_GROUND_SHAKE_RANGE);
             for (int i = 0; i < 10; i++)
             {
@@ -555,8 +555,8 @@ namespace QuavaVan
                 }
                 yield return null;
             }
-            MonoBasicLevel.levelManager.arob().apqw().ResetParameters(MonoBasicLevel.levelManager.arob().apqv(), 0.5f, ColorSliderTo.PRIORITY_USESKILL);
-            MonoBasicLevel.levelManager.arob().apqw().RemovePriority();
+            MonoBasicLevel.levelManager.arob().GetColorSlider().ResetParameters(MonoBasicLevel.levelManager.arob().GetOrgColor(), 0.5f, ColorSliderTo.PRIORITY_USESKILL);
+            MonoBasicLevel.levelManager.arob().GetColorSlider().RemovePriority();
             MonoBasicLevel.levelManager.GetCameraControler().SetBGColor(SceneData.BG_COLOR);
         }
 

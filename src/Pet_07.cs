@@ -122,7 +122,7 @@ namespace QuavaVan
             ryf = 39;
             ryg = new Vector3(125f, 220f, -10f);
 
-            rxi = CutInData.apco(3);
+            rxi = CutInData.GetCutInInfo(3);
             rzc = this.rzr;
             
             // The prefab is static, so it is instantiated once and then shared by every Pet_07.
@@ -442,7 +442,7 @@ namespace QuavaVan
                         ruleFilter = new int[] { 1 };
                     }
                     List<ICollision> targets = InteractiveManager.nyw(this, 0f, 1600f,
-                        EntityData.nvk(rxh.appd()), ruleFilter);
+                        EntityData.nvk(rxh.IsAlly()), ruleFilter);
                     using (List<ICollision>.Enumerator enumerator = targets.GetEnumerator())
                     {
                         while (enumerator.MoveNext())
@@ -539,7 +539,7 @@ namespace QuavaVan
             laserTimeLeft = laserDuration.value;
             laserTickTimer = 0.2f;
             MonoBasicLevel.levelManager.arnh().ajp(laserDuration.value, 4f);
-            MonoBasicLevel.levelManager.arob().apqw().ResetParameters(new Color(0.1f, 0.1f, 0.1f, 0.1f), 0.6f,
+            MonoBasicLevel.levelManager.arob().GetColorSlider().ResetParameters(new Color(0.1f, 0.1f, 0.1f, 0.1f), 0.6f,
                 ColorSliderTo.PRIORITY_USESKILL);
             string path = "Pet/Skills/Laser/LaserStart";
             GameObject laserStart =
@@ -595,9 +595,9 @@ namespace QuavaVan
 
             // The tint, camera state and colour are restored only if the coroutine reaches its
             // end. Stopping it early leaves them applied.
-            MonoBasicLevel.levelManager.arob().apqw().ResetParameters(MonoBasicLevel.levelManager.arob().apqv(), 0.5f,
+            MonoBasicLevel.levelManager.arob().GetColorSlider().ResetParameters(MonoBasicLevel.levelManager.arob().GetOrgColor(), 0.5f,
                 ColorSliderTo.PRIORITY_USESKILL);
-            MonoBasicLevel.levelManager.arob().apqw().RemovePriority();
+            MonoBasicLevel.levelManager.arob().GetColorSlider().RemovePriority();
             MonoBasicLevel.levelManager.arnh().ajm(SceneData.inu);
             UnityEngine.Object.Destroy(rays);
             UnityEngine.Object.Destroy(raysInCamera);
@@ -707,7 +707,7 @@ namespace QuavaVan
             // The dash covers 600 units in 0.2 s, so the speed is 3000.
             float dashDistance = (!__n1f18d650d205d71d934c3646() ? 1 : -1)*600;
             // The dash enemy query's result is not used in this method.
-            List<ICollision> list = InteractiveManager.nyw(this, 0f, 600f, EntityData.nvk(rxh.appd()), ruleFilter);
+            List<ICollision> list = InteractiveManager.nyw(this, 0f, 600f, EntityData.nvk(rxh.IsAlly()), ruleFilter);
             MonoBasicLevel.levelManager.arnh().ajp(0.2f, 2f);
             Coroutine coroutine =
                 MonoBasicLevel.levelManager.ahaj.StartCoroutine(sfa(0.1f));

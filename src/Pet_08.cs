@@ -39,7 +39,7 @@ namespace QuavaVan
             this.ser = "Pet/Skills/Bomb/Pet08Bomb";
             this.ryf = 39;
             this.ryg = new Vector3(125, 220, -10);
-            this.rxi = CutInData.apco(3);
+            this.rxi = CutInData.GetCutInInfo(3);
             this.rzc = new System.Action(this.rzr);
 
             // The gun-fire effect is held in a static field shared by every Pet_07 and Pet_08, so

@@ -80,7 +80,7 @@ namespace QuavaVan
 			shn = __nbd4fc42a21f1f860a1030e6e();
 			if (rxh != null)
 			{
-				sgp = rxh.apnw().Find("Player_01 1/UpBody/Chest");
+				sgp = rxh.GetPLHips().Find("Player_01 1/UpBody/Chest");
 			}
 			rxj.GetComponent<MonoBasePetScripts>().InitState(this);
 			shm = new Dictionary<int, Pet09WingState>();

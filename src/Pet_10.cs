@@ -54,8 +54,8 @@ public class Pet_10
             ryg = new Vector3(0, 130, -10);
             shn = __nbd4fc42a21f1f860a1030e6e();
 
-            rxi = CutInData.apco(4);
-            sgp = rxh.apnw().Find("Player_01 1/UpBody/Chest");
+            rxi = CutInData.GetCutInInfo(4);
+            sgp = rxh.GetPLHips().Find("Player_01 1/UpBody/Chest");
 
             rxj.GetComponent<MonoPet10Scripts>().InitState(this);
             string wingFlashPath = "Pet/Skills/Wings/WingJumpFlash";

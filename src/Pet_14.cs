@@ -51,7 +51,7 @@ namespace QuavaVan
             // Facing offset applied to this actor; the three components differ from the Pet_15
             // family and are tuned for this model.
             actorForward = new Vector3(30f, 180f, -10f);
-            rxi = CutInData.apco(6);
+            rxi = CutInData.GetCutInInfo(6);
             m_PetObj.GetComponent<MonoPet14Scripts>().InitState(this);
         }
 

@@ -361,7 +361,7 @@ namespace QuavaVan
             if (m_Master.IsAlive()) {
                 Vector3 masterPos = m_Master.__nbd4fc42a21f1f860a1030e6e();
                 // Enemies are searched on the x/z plane around the master, not around the pet.
-                List<ICollision> collisionList = CollisionManager.getCollisionsInRange(masterPos.x, masterPos.z, EntityData.nvl(m_Master.appd()), m_SP_SpreadRange.value);
+                List<ICollision> collisionList = CollisionManager.getCollisionsInRange(masterPos.x, masterPos.z, EntityData.nvl(m_Master.IsAlly()), m_SP_SpreadRange.value);
                 for (int i = 0; i < collisionList.Count; i++) {
                     InteractiveManager.interact(this, collisionList[i], new int[]{ 17, 15, 16 });
                 }

@@ -59,7 +59,7 @@ namespace QuavaVan
 
 			ryg = new Vector3(30.0f, 230.0f, -10.0f);
 
-			rxi = CutInData.apco (1);
+			rxi = CutInData.GetCutInInfo (1);
 
             // Wires the scene script to this pet; petInstance must already be set by the base
             // constructor.

@@ -256,7 +256,7 @@ namespace QuavaVan
             ICollision found = null;
             // Candidates are taken within 400 units of the current target, filtered by the owning
             // player's value passed through EntityData.nvl.
-            List<ICollision> nearby = CollisionManager.kjs(this.targetPos.x, this.targetPos.z, EntityData.nvl((this.owner.__n52b8ce9529783f5de541b487() as BasicPlayer).appd()), 400f);
+            List<ICollision> nearby = CollisionManager.kjs(this.targetPos.x, this.targetPos.z, EntityData.nvl((this.owner.__n52b8ce9529783f5de541b487() as BasicPlayer).IsAlly()), 400f);
             List<ICollision> shuffled = new List<ICollision>();
             foreach (ICollision candidate in nearby)
             {

@@ -41,7 +41,7 @@ namespace QuavaVan
 			float step = speed * Time.deltaTime;
 			objectTransform.position = objectTransform.position + new Vector3(step, 0f, 0f);
 			flown += Mathf.Abs(step);
-			List<ICollision> hits = InteractiveManager.nyy(this, EntityData.nvl(owner.appd()), new int[] { 1 });
+			List<ICollision> hits = InteractiveManager.nyy(this, EntityData.nvl(owner.IsAlly()), new int[] { 1 });
 			if ((hits != null && hits.Count > 0) || flown >= range)
 			{
 				done = true;

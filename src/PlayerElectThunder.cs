@@ -33,7 +33,7 @@ namespace QuavaVan
 			if (!struck && timer >= STRIKE_DELAY)
 			{
 				struck = true;
-				InteractiveManager.nyy(this, 180f, 0f, radius, EntityData.nvl(owner.appd()), new int[] { 1 });
+				InteractiveManager.nyy(this, 180f, 0f, radius, EntityData.nvl(owner.IsAlly()), new int[] { 1 });
 			}
 		}
 

@@ -91,10 +91,10 @@ namespace QuavaVan
             // BOUNDARY_POS_X constants.
             _touchLeft = (((((float) GlobalVars.auu()) / 2f) + (-((float) BOUNDARY_POS_Y) / 2f)) + ((float) BOUNDARY_POS_Y_33_NEW_NEW)) / ((float) GlobalVars.auu());
             _touchRight = (((((float) GlobalVars.auu()) / 2f) + (((float) BOUNDARY_POS_Y) / 2f)) + ((float) BOUNDARY_POS_Y_33_NEW_NEW)) / ((float) GlobalVars.auu());
-            // Stretches the horizontal edges about the screen centre 0.5 by apcc(), so an apcc()
+            // Stretches the horizontal edges about the screen centre 0.5 by GetBgWidthToScreenWidthScale(), so an GetBgWidthToScreenWidthScale()
             // of 1 leaves them unchanged.
-            _touchLeft = ((_touchLeft - 0.5f) * GlobalVars.apcc()) + 0.5f;
-            _touchRight = ((_touchRight - 0.5f) * GlobalVars.apcc()) + 0.5f;
+            _touchLeft = ((_touchLeft - 0.5f) * GlobalVars.GetBgWidthToScreenWidthScale()) + 0.5f;
+            _touchRight = ((_touchRight - 0.5f) * GlobalVars.GetBgWidthToScreenWidthScale()) + 0.5f;
             // Must run after _figure exists, because it swaps the mesh and textures on it.
             SetWeapons(weaponArr, weaponId);
             (_figure.transform.Find("Player_Skin").renderer as SkinnedMeshRenderer).material.shader = Shader.Find("lanraRa/Both Side UI Vertex Lit");
@@ -185,7 +185,7 @@ namespace QuavaVan
         }
 
         /// <summary>
-        /// Draws the touch box in world units for debugging. It reverses the fraction and apcc()
+        /// Draws the touch box in world units for debugging. It reverses the fraction and GetBgWidthToScreenWidthScale()
         /// scaling from the constructor, and draws only while GlobalVars.aug is set.
         /// </summary>
         public void DrawTouchArea()
@@ -193,10 +193,10 @@ namespace QuavaVan
             if (GlobalVars.aug)
             {
                 Gizmos.color = Color.red;
-                Gizmos.DrawLine(new Vector3(((_touchLeft * GlobalVars.auu()) / GlobalVars.apcc()) - ((GlobalVars.auu() / GlobalVars.apcc()) / 2f), (_touchTop * GlobalVars.auv()) - (GlobalVars.auv() / 2), 0f), new Vector3(((_touchRight * GlobalVars.auu()) / GlobalVars.apcc()) - ((GlobalVars.auu() / GlobalVars.apcc()) / 2f), (_touchTop * GlobalVars.auv()) - (GlobalVars.auv() / 2), 0f));
-                Gizmos.DrawLine(new Vector3(((_touchLeft * GlobalVars.auu()) / GlobalVars.apcc()) - ((GlobalVars.auu() / GlobalVars.apcc()) / 2f), (_touchBottom * GlobalVars.auv()) - (GlobalVars.auv() / 2), 0f), new Vector3(((_touchRight * GlobalVars.auu()) / GlobalVars.apcc()) - ((GlobalVars.auu() / GlobalVars.apcc()) / 2f), (_touchBottom * GlobalVars.auv()) - (GlobalVars.auv() / 2), 0f));
-                Gizmos.DrawLine(new Vector3(((_touchLeft * GlobalVars.auu()) / GlobalVars.apcc()) - ((GlobalVars.auu() / GlobalVars.apcc()) / 2f), (_touchTop * GlobalVars.auv()) - (GlobalVars.auv() / 2), 0f), new Vector3(((_touchLeft * GlobalVars.auu()) / GlobalVars.apcc()) - ((GlobalVars.auu() / GlobalVars.apcc()) / 2f), (_touchBottom * GlobalVars.auv()) - (GlobalVars.auv() / 2), 0f));
-                Gizmos.DrawLine(new Vector3(((_touchRight * GlobalVars.auu()) / GlobalVars.apcc()) - ((GlobalVars.auu() / GlobalVars.apcc()) / 2f), (_touchTop * GlobalVars.auv()) - (GlobalVars.auv() / 2), 0f), new Vector3(((_touchRight * GlobalVars.auu()) / GlobalVars.apcc()) - ((GlobalVars.auu() / GlobalVars.apcc()) / 2f), (_touchBottom * GlobalVars.auv()) - (GlobalVars.auv() / 2), 0f));
+                Gizmos.DrawLine(new Vector3(((_touchLeft * GlobalVars.auu()) / GlobalVars.GetBgWidthToScreenWidthScale()) - ((GlobalVars.auu() / GlobalVars.GetBgWidthToScreenWidthScale()) / 2f), (_touchTop * GlobalVars.auv()) - (GlobalVars.auv() / 2), 0f), new Vector3(((_touchRight * GlobalVars.auu()) / GlobalVars.GetBgWidthToScreenWidthScale()) - ((GlobalVars.auu() / GlobalVars.GetBgWidthToScreenWidthScale()) / 2f), (_touchTop * GlobalVars.auv()) - (GlobalVars.auv() / 2), 0f));
+                Gizmos.DrawLine(new Vector3(((_touchLeft * GlobalVars.auu()) / GlobalVars.GetBgWidthToScreenWidthScale()) - ((GlobalVars.auu() / GlobalVars.GetBgWidthToScreenWidthScale()) / 2f), (_touchBottom * GlobalVars.auv()) - (GlobalVars.auv() / 2), 0f), new Vector3(((_touchRight * GlobalVars.auu()) / GlobalVars.GetBgWidthToScreenWidthScale()) - ((GlobalVars.auu() / GlobalVars.GetBgWidthToScreenWidthScale()) / 2f), (_touchBottom * GlobalVars.auv()) - (GlobalVars.auv() / 2), 0f));
+                Gizmos.DrawLine(new Vector3(((_touchLeft * GlobalVars.auu()) / GlobalVars.GetBgWidthToScreenWidthScale()) - ((GlobalVars.auu() / GlobalVars.GetBgWidthToScreenWidthScale()) / 2f), (_touchTop * GlobalVars.auv()) - (GlobalVars.auv() / 2), 0f), new Vector3(((_touchLeft * GlobalVars.auu()) / GlobalVars.GetBgWidthToScreenWidthScale()) - ((GlobalVars.auu() / GlobalVars.GetBgWidthToScreenWidthScale()) / 2f), (_touchBottom * GlobalVars.auv()) - (GlobalVars.auv() / 2), 0f));
+                Gizmos.DrawLine(new Vector3(((_touchRight * GlobalVars.auu()) / GlobalVars.GetBgWidthToScreenWidthScale()) - ((GlobalVars.auu() / GlobalVars.GetBgWidthToScreenWidthScale()) / 2f), (_touchTop * GlobalVars.auv()) - (GlobalVars.auv() / 2), 0f), new Vector3(((_touchRight * GlobalVars.auu()) / GlobalVars.GetBgWidthToScreenWidthScale()) - ((GlobalVars.auu() / GlobalVars.GetBgWidthToScreenWidthScale()) / 2f), (_touchBottom * GlobalVars.auv()) - (GlobalVars.auv() / 2), 0f));
             }
         }
 

@@ -143,7 +143,7 @@ namespace QuavaVan
             }
             if (!LanraRaGameDataV2.acqd().acqd("UUID"))
             {
-                LanraRaGameDataV2.acqd().acqd("UUID", GlobalVars.apch());
+                LanraRaGameDataV2.acqd().acqd("UUID", GlobalVars.GetMACAddress());
             }
             if (!LanraRaGameDataV2.acqd().acqd("Current_Infinite_Level_Point"))
             {

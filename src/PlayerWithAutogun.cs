@@ -85,8 +85,8 @@ namespace QuavaVan
             this.currentFireInterval = new SafeFloat(this.baseFireInterval.value);
             this.muzzleOffsetX = (int) WeaponGeneralLogicDataV2.xzf(weaponId).x;
             this.muzzleOffsetY = (int) WeaponGeneralLogicDataV2.xzf(weaponId).y;
-            this.shakeStrength = WeaponGeneralLogicDataV2.apuw(weaponId);
-            this.shakeDuration = 1.5f * WeaponGeneralLogicDataV2.apuy(weaponId);
+            this.shakeStrength = WeaponGeneralLogicDataV2.getSkillCameraShakeRange(weaponId);
+            this.shakeDuration = 1.5f * WeaponGeneralLogicDataV2.getSkillCameraShakeTime(weaponId);
             this.shellOffset = WeaponGeneralLogicV2.aarm[weaponId];
             this.shellRangeA = WeaponGeneralLogicV2.aarn[weaponId];
             this.shellRangeB = WeaponGeneralLogicV2.aaro[weaponId];
@@ -911,7 +911,7 @@ namespace QuavaVan
                 }
             }
             this.attackKind = 0;
-            List<ICollision> list = CollisionManager.kjt(this, angle, distance, EntityData.nvk(this.swy.appd()));
+            List<ICollision> list = CollisionManager.kjt(this, angle, distance, EntityData.nvk(this.swy.IsAlly()));
             bool hitTarget = false;
             // tgg records how many targets this flame shot hit.
             this.tgg.value = list.Count;
@@ -948,7 +948,7 @@ namespace QuavaVan
                 }
             }
             this.attackKind = 0;
-            List<ICollision> list = CollisionManager.kjt(this, angle, distance, EntityData.nvk(this.swy.appd()));
+            List<ICollision> list = CollisionManager.kjt(this, angle, distance, EntityData.nvk(this.swy.IsAlly()));
             bool hitTarget = false;
             foreach (ICollision collision in list)
             {
@@ -992,7 +992,7 @@ namespace QuavaVan
                 }
             }
             this.attackKind = 0;
-            ICollision target = CollisionManager.kjs(this, angle, EntityData.nvk(this.swy.appd()));
+            ICollision target = CollisionManager.kjs(this, angle, EntityData.nvk(this.swy.IsAlly()));
             float distance = GlobalVars.auu() * 2f;
             if (this.swy.__n1f18d650d205d71d934c3646())
             {
@@ -1057,7 +1057,7 @@ namespace QuavaVan
                     Vector3 npcPosition = npc.__nbd4fc42a21f1f860a1030e6e();
                     MonoBasicLevel.levelManager.arns().pl(npcPosition, false, 1, 1f);
                     this.attackKind = 2;
-                    List<ICollision> list = CollisionManager.kjs(npcPosition.x, npcPosition.z, EntityData.nvk(this.swy.appd()), 300f);
+                    List<ICollision> list = CollisionManager.kjs(npcPosition.x, npcPosition.z, EntityData.nvk(this.swy.IsAlly()), 300f);
                     for (int i = 0; i < list.Count; i++)
                     {
                         InteractiveManager.apis(this, list[i], new int[] { 1 });
@@ -1081,7 +1081,7 @@ namespace QuavaVan
                 {
                     this.attackKind = 1;
                     Vector3 targetPosition = target.__nbd4fc42a21f1f860a1030e6e();
-                    List<ICollision> list2 = CollisionManager.kjs(targetPosition.x, targetPosition.z, EntityData.nvk(this.swy.appd()), this.swy.tov.value);
+                    List<ICollision> list2 = CollisionManager.kjs(targetPosition.x, targetPosition.z, EntityData.nvk(this.swy.IsAlly()), this.swy.tov.value);
                     for (int i = 0; i < list2.Count; i++)
                     {
                         InteractiveManager.apis(this, list2[i], new int[] { 1 });

@@ -90,8 +90,8 @@ namespace QuavaVan
                     31, 33, 41 
                 });
             }
-            this.noise = WeaponGeneralLogicDataV2.apuw(data);
-            this.noiseAmount = 1.5f * WeaponGeneralLogicDataV2.apuy(data);
+            this.noise = WeaponGeneralLogicDataV2.getSkillCameraShakeRange(data);
+            this.noiseAmount = 1.5f * WeaponGeneralLogicDataV2.getSkillCameraShakeTime(data);
             AudioSource audioSource;
             if (this.sxg.value == 0)
             {
@@ -385,7 +385,7 @@ namespace QuavaVan
                     }
                     // The cone angle is converted from degrees to radians. The inner range is
                     // attackValue times hitMaxValue: 0.5*100 = 50.
-                    List<ICollision> ls = CollisionManager.nextAttackField(this, this.attackAngle.value * 0.017453292f, this.attackValue.value * this.hitMaxValue.value, this.hitMaxValue.value, EntityData.nvk(player.appd()));
+                    List<ICollision> ls = CollisionManager.nextAttackField(this, this.attackAngle.value * 0.017453292f, this.attackValue.value * this.hitMaxValue.value, this.hitMaxValue.value, EntityData.nvk(player.IsAlly()));
                     bool hasHitSth = false;
                     // The critical roll happens once per strike, so every target hit by that
                     // strike shares the same result.

@@ -98,8 +98,8 @@ namespace QuavaVan
             this.swingDelayTime = new SafeFloat(WeaponGeneralLogicV2.aaqd[weaponIndexForVisualFXInfo]);
             this.attackArcAngle = new SafeFloat(WeaponGeneralLogicV2.aaqe[weaponIndexForVisualFXInfo]);
             this.attackRangeFactor = new SafeFloat(WeaponGeneralLogicV2.aaqf[weaponIndexForVisualFXInfo]);
-            this.shakeStrength = WeaponGeneralLogicDataV2.apuw(weaponIndexForVisualFXInfo);
-            this.shakeDuration = 1.5f * WeaponGeneralLogicDataV2.apuy(weaponIndexForVisualFXInfo);
+            this.shakeStrength = WeaponGeneralLogicDataV2.getSkillCameraShakeRange(weaponIndexForVisualFXInfo);
+            this.shakeDuration = 1.5f * WeaponGeneralLogicDataV2.getSkillCameraShakeTime(weaponIndexForVisualFXInfo);
             this.spreadAngle = 0;
             // The knockback force is the weapon base plus an extra amount, then scaled by (1 +
             // bonus). For example, (10 + 2) * 1.5 = 18.
@@ -507,7 +507,7 @@ namespace QuavaVan
                             num2 = -3.14159274f - num2;
                         }
                     }
-                    List<ICollision> list = CollisionManager.kjs(this, this.attackArcAngle.value * 0.0174532924f, this.attackRangeFactor.value * this.attackRange.value, this.attackRange.value, EntityData.nvk(this.swy.appd()));
+                    List<ICollision> list = CollisionManager.kjs(this, this.attackArcAngle.value * 0.0174532924f, this.attackRangeFactor.value * this.attackRange.value, this.attackRange.value, EntityData.nvk(this.swy.IsAlly()));
                     bool flag = false;
                     bool flag2 = false;
                     // The critical result is stored on the instance, because the per-target

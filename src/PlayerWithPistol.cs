@@ -33,9 +33,9 @@ namespace QuavaVan
             this.spreadAngle = new global::SafeInt((int)(WeaponGeneralLogicV2.aapt[weaponId] * (1f - _player.tns.value)));
             this.muzzleOffsetX = (int)WeaponGeneralLogicDataV2.xzf(weaponId).x;
             this.muzzleOffsetY = (int)WeaponGeneralLogicDataV2.xzf(weaponId).y;
-            this.shakeStrength = WeaponGeneralLogicDataV2.apuw(weaponId);
+            this.shakeStrength = WeaponGeneralLogicDataV2.getSkillCameraShakeRange(weaponId);
             // Shake lasts one and a half times the table duration, e.g. 0.2 becomes 0.3.
-            this.shakeDuration = 1.5f * WeaponGeneralLogicDataV2.apuy(weaponId);
+            this.shakeDuration = 1.5f * WeaponGeneralLogicDataV2.getSkillCameraShakeTime(weaponId);
             this.electBulletSpeed = new global::SafeFloat(WeaponGeneralLogicV2.aapy[weaponId]);
             this.electBulletRange = new global::SafeFloat(WeaponGeneralLogicV2.aapx[weaponId]);
             this.shellOffset = WeaponGeneralLogicV2.aarm[weaponId];
@@ -367,7 +367,7 @@ namespace QuavaVan
                                     scaledAngle = -3.1415927f - scaledAngle;
                                 }
                             }
-                            ICollision collision = CollisionManager.kjs(this, angle, EntityData.nvk(this.swy.appd()));
+                            ICollision collision = CollisionManager.kjs(this, angle, EntityData.nvk(this.swy.IsAlly()));
                             // The default tracer reaches twice auu in the facing direction when
                             // nothing is hit.
                             float range = GlobalVars.auu() * 2f;
@@ -408,7 +408,7 @@ namespace QuavaVan
                                         position = collision.__nbd4fc42a21f1f860a1030e6e() - this.sxa.position;
                                         position = position.normalized * GlobalVars.auu() * 2f;
                                         range = !this.swy.__n1f18d650d205d71d934c3646() ? GlobalVars.auu() * 2 : -GlobalVars.auu() * 2;
-                                        List<ICollision> hits = CollisionManager.kjt(this, angle, !this.swy.__n1f18d650d205d71d934c3646() ? (GlobalVars.auu() * 2) : (-GlobalVars.auu() * 2), EntityData.nvk(this.swy.appd()));
+                                        List<ICollision> hits = CollisionManager.kjt(this, angle, !this.swy.__n1f18d650d205d71d934c3646() ? (GlobalVars.auu() * 2) : (-GlobalVars.auu() * 2), EntityData.nvk(this.swy.IsAlly()));
                                         this.tfw = true;
                                         using (List<ICollision>.Enumerator enumerator = hits.GetEnumerator())
                                         {

@@ -131,9 +131,9 @@ namespace QuavaVan
             firingOffsetX = (int) WeaponGeneralLogicDataV2.xzf(wType).x;
             firingOffsetY = (int) WeaponGeneralLogicDataV2.xzf(wType).y;
 
-            cameraQuakeDuration = WeaponGeneralLogicDataV2.apuw(wType);
+            cameraQuakeDuration = WeaponGeneralLogicDataV2.getSkillCameraShakeRange(wType);
             // The hit quake distance is scaled by 1.5; a table value of 2 gives 3.
-            cameraQuakeDistance = 1.5f * WeaponGeneralLogicDataV2.apuy(wType);
+            cameraQuakeDistance = 1.5f * WeaponGeneralLogicDataV2.getSkillCameraShakeTime(wType);
 
             // The emblem bonus is added before the charge-speed multiplier, so the bonus is scaled
             // too: (4 + 1) * (1 + 0.2) = 6.
@@ -520,7 +520,7 @@ namespace QuavaVan
                             beamTargetAngle = -3.1415927f - beamTargetAngle;
                         }
                     }
-                    ICollision nearestCollision = CollisionManager.kjs(this, rotationYAngle, EntityData.nvk(player.appd()));
+                    ICollision nearestCollision = CollisionManager.kjs(this, rotationYAngle, EntityData.nvk(player.IsAlly()));
                     float beamOffsetX = GlobalVars.GetBeamLength() * 2f;
                     if (player.__n1f18d650d205d71d934c3646())
                     {

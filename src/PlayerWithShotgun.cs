@@ -649,7 +649,7 @@ namespace QuavaVan
                         this.__n1f18d650d205d71d934c3646()
                             ? -GlobalVars.GetScreenWidth() * 2
                             : GlobalVars.GetScreenWidth() * 2,
-                        EntityData.nvk(this.player.appd()));
+                        EntityData.nvk(this.player.IsAlly()));
                     for (int j = 0; j < list2.Count; j++)
                     {
                         // A piercing pellet damages at most the first 4 targets the ray returns,
@@ -671,7 +671,7 @@ namespace QuavaVan
                         this.__n1f18d650d205d71d934c3646()
                             ? -GlobalVars.GetScreenWidth() * 2
                             : GlobalVars.GetScreenWidth() * 2,
-                        EntityData.nvk(this.player.appd()));
+                        EntityData.nvk(this.player.IsAlly()));
                     if (list2.Count > 0)
                     {
                         flag4 = true;
@@ -697,7 +697,7 @@ namespace QuavaVan
                 {
                     ICollision collision = CollisionManager.Raycast(this,
                         num4,
-                        EntityData.nvk(this.player.appd()));
+                        EntityData.nvk(this.player.IsAlly()));
                     if (collision != null)
                     {
                         list3.Add(collision);
@@ -873,7 +873,7 @@ namespace QuavaVan
 
             //方向射线碰撞
             ICollision collision = CollisionManager.Raycast(this, num5,
-                EntityData.nvk(this.player.appd()));
+                EntityData.nvk(this.player.IsAlly()));
             float num7 = GlobalVars.GetScreenWidth() * 2f;
             float num8;
             if (this.player.__n1f18d650d205d71d934c3646())
@@ -971,7 +971,7 @@ namespace QuavaVan
             // Only one target is picked inside a cone of spreadAngle, converted to radians.
             ICollision collision = CollisionManager.FindInCone(this, this.spreadAngle * 0.0174532924f, 20f,
                 num2,
-                EntityData.nvk(this.player.appd()));
+                EntityData.nvk(this.player.IsAlly()));
 
             MonoBasicLevel.levelManager.GetParticleManager().Play(11, new Vector3(x, y, z), 1);
 

@@ -656,9 +656,9 @@ namespace QuavaVan
                         // The targets are the classifications for this entity type plus any extra
                         // attack classifications. The extra one is added in the constructor when
                         // interaction 37 applies.
-                        int[] targetClassifications = new int[EntityData.nvk(_entity.appd()).Length + sxo.Count];
-                        EntityData.nvk(_entity.appd()).CopyTo(targetClassifications, 0);
-                        sxo.CopyTo(targetClassifications, EntityData.nvk(_entity.appd()).Length);
+                        int[] targetClassifications = new int[EntityData.nvk(_entity.IsAlly()).Length + sxo.Count];
+                        EntityData.nvk(_entity.IsAlly()).CopyTo(targetClassifications, 0);
+                        sxo.CopyTo(targetClassifications, EntityData.nvk(_entity.IsAlly()).Length);
                         List<ICollision> collisions = CollisionManager.Raycast(this, angle, range, targetClassifications);
                         if (__n218dce40be32f613cff79013(_tripleCritChance.value))
                         {

@@ -77,10 +77,10 @@ namespace QuavaVan
 			baseForce = new SafeFloat (WeaponGeneralLogicV2.aapu [weaponTableNo]);
 			traceFrameNumber = (int)WeaponGeneralLogicDataV2.xzf (weaponTableNo).x;
 			throwSparkFrameNumber = (int)WeaponGeneralLogicDataV2.xzf (weaponTableNo).y;
-			knockBackByThrowTimes = WeaponGeneralLogicDataV2.apuw (weaponTableNo);
+			knockBackByThrowTimes = WeaponGeneralLogicDataV2.getSkillCameraShakeRange (weaponTableNo);
 			// The damage knock-back ratio is scaled by 1.5 before it is passed to the screen
 			// shake.
-			knockBackByDamageTimes = 1.5f * WeaponGeneralLogicDataV2.apuy (weaponTableNo);
+			knockBackByDamageTimes = 1.5f * WeaponGeneralLogicDataV2.getSkillCameraShakeTime (weaponTableNo);
 			shootOffset = WeaponGeneralLogicV2.aarm [weaponTableNo];
 			forceMaxRatio = WeaponGeneralLogicV2.aarn [weaponTableNo];
 			traceForceMaxRatio = WeaponGeneralLogicV2.aaro [weaponTableNo];

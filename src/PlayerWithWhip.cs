@@ -83,8 +83,8 @@ namespace QuavaVan
             hitDelayTime = new SafeFloat(WeaponGeneralLogicV2.aaqd[pWeaponSkinType]);
             attackAngle = new SafeFloat(WeaponGeneralLogicV2.aaqe[pWeaponSkinType]);
             attackDepthRatio = new SafeFloat(WeaponGeneralLogicV2.aaqf[pWeaponSkinType]);
-            shakeAmount = WeaponGeneralLogicDataV2.apuw(pWeaponSkinType);
-            shakeTime = 1.5f * WeaponGeneralLogicDataV2.apuy(pWeaponSkinType);
+            shakeAmount = WeaponGeneralLogicDataV2.getSkillCameraShakeRange(pWeaponSkinType);
+            shakeTime = 1.5f * WeaponGeneralLogicDataV2.getSkillCameraShakeTime(pWeaponSkinType);
             spreadAngle = 0;
             // Knockback adds the skin's base value to syq and then scales by (1 + tlv). Example:
             // base 10, syq 2, tlv 0.5 gives 18.
@@ -436,7 +436,7 @@ namespace QuavaVan
                             spreadDepth = -3.14159274f - spreadDepth;
                         }
                     }
-                    List<ICollision> targets = CollisionManager.kjs(this, attackAngle.value * 0.0174532924f, attackDepthRatio.value * attackRange.value, attackRange.value, EntityData.nvk(swy.appd()));
+                    List<ICollision> targets = CollisionManager.kjs(this, attackAngle.value * 0.0174532924f, attackDepthRatio.value * attackRange.value, attackRange.value, EntityData.nvk(swy.IsAlly()));
                     bool hitTarget = false;
                     bool hitAny = false;
                     // A single critical roll is made per swing and stored in isCriticalHit. The

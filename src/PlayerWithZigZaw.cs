@@ -75,8 +75,8 @@ namespace QuavaVan
             attackAngle = new SafeFloat(WeaponGeneralLogicV2.aaqe[pWeaponSkinType]);
             attackDepthRatio = new SafeFloat(WeaponGeneralLogicV2.aaqf[pWeaponSkinType]);
             spreadAngle = 0;
-            shakeAmount = WeaponGeneralLogicDataV2.apuw(pWeaponSkinType);
-            shakeTime = 1.5f * WeaponGeneralLogicDataV2.apuy(pWeaponSkinType);
+            shakeAmount = WeaponGeneralLogicDataV2.getSkillCameraShakeRange(pWeaponSkinType);
+            shakeTime = 1.5f * WeaponGeneralLogicDataV2.getSkillCameraShakeTime(pWeaponSkinType);
             sxn.Add(1);
             if (MonoBasicLevel.levelManager.arpf())
             {
@@ -402,7 +402,7 @@ namespace QuavaVan
                         attackAngle.value * Mathf.Deg2Rad,
                         attackDepthRatio.value * attackRange.value,
                         attackRange.value, 
-                        EntityData.nvk(swy.appd()));
+                        EntityData.nvk(swy.IsAlly()));
                     bool hitTarget = false;
                     if (base.__n218dce40be32f613cff79013(criticalChance.value))
                     {

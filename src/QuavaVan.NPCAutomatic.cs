@@ -140,7 +140,7 @@ namespace QuavaVan
 
         protected void mpy(AudioSource source)
         {
-            if (AudioGeneralLogicV2.apwa() == false)
+            if (AudioGeneralLogicV2.IsSoundMute() == false)
             {
                 source.Play();
             }

@@ -47,7 +47,7 @@ namespace QuavaVan
             mqn(MonoBasicLevel.levelManager.arnk());
             MonoBasicLevel.levelManager.arns().pq(knf.position);
             MonoBasicLevel.levelManager.arnh().ajp(mqg, mqh);
-            if (AudioGeneralLogicV2.apwa() == false)
+            if (AudioGeneralLogicV2.IsSoundMute() == false)
             {
                 mqi.Play();
             }
@@ -74,7 +74,7 @@ namespace QuavaVan
             }
             else if (mqi.time != 0f)
             {
-                if (AudioGeneralLogicV2.apwa() == false)
+                if (AudioGeneralLogicV2.IsSoundMute() == false)
                 {
                     mqi.Play();
                 }

@@ -29,7 +29,7 @@ namespace QuavaVan
             mrb = (Object.Instantiate(AssetBundleManager.abl().apbh("Audio/Sound/Player/Weapons/ThrowBLoop")) as
                 GameObject).GetComponent<AudioSource>();
             mrb.loop = true;
-            if (AudioGeneralLogicV2.apwa() == false)
+            if (AudioGeneralLogicV2.IsSoundMute() == false)
             {
                 mrb.Play();
             }
@@ -53,7 +53,7 @@ namespace QuavaVan
             }
             else if (mrb.time != 0f)
             {
-                if (AudioGeneralLogicV2.apwa() == false)
+                if (AudioGeneralLogicV2.IsSoundMute() == false)
                 {
                     if (mrb.isPlaying == false)
                     {

@@ -50,7 +50,7 @@ namespace QuavaVan
                 knf.aopr(knf.position.z * LevelConstants.agxh);
                 MonoBasicLevel.levelManager.arns().pp(knf.position);
                 MonoBasicLevel.levelManager.arnh().ajp(msb, msc);
-                if (AudioGeneralLogicV2.apwa() == false)
+                if (AudioGeneralLogicV2.IsSoundMute() == false)
                 {
                     msd.Play();
                 }
@@ -84,7 +84,7 @@ namespace QuavaVan
             }
             else if (msd.time != 0f)
             {
-                if (AudioGeneralLogicV2.apwa() == false)
+                if (AudioGeneralLogicV2.IsSoundMute() == false)
                 {
                     msd.Play();
                 }

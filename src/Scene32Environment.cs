@@ -130,8 +130,8 @@ namespace QuavaVan
                         // Only sources stopped partway through a clip resume here. A source that
                         // was never started, or that finished, has time 0 and stays silent, so
                         // this never starts a sound on its own. Resuming is also held back while
-                        // apwa() is true.
-                        if (audio.time != 0f && AudioGeneralLogicV2.apwa() == false && !audio.isPlaying) audio.Play();
+                        // IsSoundMute() is true.
+                        if (audio.time != 0f && AudioGeneralLogicV2.IsSoundMute() == false && !audio.isPlaying) audio.Play();
                     }
                 }
             }
@@ -354,7 +354,7 @@ namespace QuavaVan
             // TV show sound, in the order of Scene32GetAudioLsit.
             if (index < _carnivalAudioSources.Count)
             {
-                if (!AudioGeneralLogicV2.apwa())
+                if (!AudioGeneralLogicV2.IsSoundMute())
                     _carnivalAudioSources[index].Play();
             }
         }

@@ -180,10 +180,6 @@ namespace QuavaVan
         // The level calls the scene under these names.
         public void vuf() { OnTick(); }
         public void vug() { DestroyScene(); }
-        public SkinnedMeshRenderer apqt() { return GetSkyObj(); }
-        public SceneWind apqu() { return GetSceneWind(); }
-        public Color apqv() { return GetOrgColor(); }
-        public ColorSliderTo apqw() { return GetColorSlider(); }
 
         // The merchants the level makes on this ground take ids one after another.
         private int m_MerchantID;

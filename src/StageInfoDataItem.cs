@@ -115,7 +115,6 @@ namespace QuavaVan
         public int wuu() { return GetRewardExp(); }
         public int wuv() { return GetRewardCoin(); }
         public int wuw() { return GetSceneId(); }
-        public string aprz() { return GetName(); }
         public int[] apsa()
         {
             string[] parts = description.Split(";"[0]);

@@ -64,8 +64,8 @@ namespace QuavaVan
 
         public Thrower_Battery_A(GameObject prototypeObject, int hashX, Vector3 posStart, bool isLeft, Vector2 createToposStart, Vector2 createDistance, Vector2 createToposEnd, int createTime, int hashZ, BasicPlayer player, float pFiringSpeed, int waveId, float vel, float pBulletDuration, float waveLenArg, float pBulletLength, float pAtk, float pAtk2, float pDuration, float pAttackUp2Time, int pGrade, BasePlayerState play_state) : base(prototypeObject, TagBits, hashX, posStart, isLeft, createToposStart, createDistance, createToposEnd, createTime, hashZ, player, false, -1f, THROW_FORMATION, "Audio/Sound/Player/Weapons/ThrowAExplode", pGrade, play_state, true)
 		{
-			mAttack = WeaponGeneralLogicDataV2.apuw(pGrade);
-			mAttackUp2 = 1.5f * WeaponGeneralLogicDataV2.apuy(pGrade);
+			mAttack = WeaponGeneralLogicDataV2.getSkillCameraShakeRange(pGrade);
+			mAttackUp2 = 1.5f * WeaponGeneralLogicDataV2.getSkillCameraShakeTime(pGrade);
             workingStatus = false;
             firingSpeed = pFiringSpeed;
             bulletVelocity = vel;
@@ -206,7 +206,7 @@ namespace QuavaVan
         public void ScanFootTarget()
         {
             ICollision tempList = null;
-            List<ICollision> detectedCollisions = CollisionManager.kjs(EntityData.nvk(owner.appd()));
+            List<ICollision> detectedCollisions = CollisionManager.kjs(EntityData.nvk(owner.IsAlly()));
             foreach (ICollision col in detectedCollisions)
             {
                 if (col.IsVariableValid())

@@ -81,8 +81,8 @@ namespace QuavaVan
         {
             // Screen shake for each shot is taken from the level tables: the timer is the level
             // increment, and the amplitude is 1.5 times the level's max hurt.
-            this.shootShakeTimer = WeaponGeneralLogicDataV2.apuw(level);
-            this.shootShakeAmplitude = 1.5f * WeaponGeneralLogicDataV2.apuy(level);
+            this.shootShakeTimer = WeaponGeneralLogicDataV2.getSkillCameraShakeRange(level);
+            this.shootShakeAmplitude = 1.5f * WeaponGeneralLogicDataV2.getSkillCameraShakeTime(level);
             this.targetType.Add(1);
             this.shootFlags = false;
             // This value becomes windupTimer in initComponents, so it serves as the turret's
@@ -350,7 +350,7 @@ namespace QuavaVan
         public void dischargeFireball()
         {
             ICollision neareastMonster = null;
-            List<ICollision> collisionList = CollisionManager.kjs(EntityData.nvk(this.owner.appd()));
+            List<ICollision> collisionList = CollisionManager.kjs(EntityData.nvk(this.owner.IsAlly()));
             using (List<ICollision>.Enumerator enumerator = collisionList.GetEnumerator())
             {
                 ICollision candidate;
@@ -426,7 +426,7 @@ namespace QuavaVan
                     num2 = -3.14159274f - num2;
                 }
             }
-            ICollision hitGround = CollisionManager.kjs(this, num, EntityData.nvk(this.owner.appd()));
+            ICollision hitGround = CollisionManager.kjs(this, num, EntityData.nvk(this.owner.IsAlly()));
             // Without a hit, the tracer runs a default length of two feet along the angle.
             float num3 = GlobalVars.getHorizontalUnitsPerFoot() * 2f;
             if (__n1f18d650d205d71d934c3646())
@@ -678,7 +678,7 @@ namespace QuavaVan
                 }
                 num3 = -1200f;
             }
-            List<ICollision> groundCollisionListForItem = CollisionManager.kjt(this, num, num3, EntityData.nvk(this.owner.appd()));
+            List<ICollision> groundCollisionListForItem = CollisionManager.kjt(this, num, num3, EntityData.nvk(this.owner.IsAlly()));
             bool flag = false;
             bool flag2 = false;
             int num4 = 0;

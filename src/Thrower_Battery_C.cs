@@ -58,8 +58,8 @@ namespace QuavaVan
 
 		public Thrower_Battery_C(UnityEngine.GameObject initData, int throwerType, UnityEngine.Vector3 position, bool isFaceRight, UnityEngine.Vector2 minVelocityRange, UnityEngine.Vector2 maxVelocityRange, UnityEngine.Vector2 impulseRange, int throwerSubType, int attackTypeID, BasicPlayer masterPlayer, float persistingTime, float damage, float damageMin, float effectiveRadius, float edgeImpact, float centerImpact, float criticalRate, int sessionId, BasePlayerState playerState)
 		{
-			this.shakeStrength = WeaponGeneralLogicDataV2.apuw(sessionId);
-			this.shakeDuration = 1.50f * WeaponGeneralLogicDataV2.apuy(sessionId);
+			this.shakeStrength = WeaponGeneralLogicDataV2.getSkillCameraShakeRange(sessionId);
+			this.shakeDuration = 1.50f * WeaponGeneralLogicDataV2.getSkillCameraShakeTime(sessionId);
 			this.maxDamage = damage;
 			this.minDamage = damageMin;
 			this.effectiveRadius = effectiveRadius;
@@ -141,7 +141,7 @@ namespace QuavaVan
 			// Set before the target query below so the radius getter reports effectiveRadius for
 			// this blast.
 			this.isFinalBlast = true;
-			List<ICollision> list = InteractiveManager.nyy(this, EntityData.nvk(this.owner.appd()), new int[] { 1 });
+			List<ICollision> list = InteractiveManager.nyy(this, EntityData.nvk(this.owner.IsAlly()), new int[] { 1 });
 			bool flag = false;
 			// Any NPC in the blast marks the hit; if it matches owner's apoh entity, owner.udb runs
 			// once and the scan stops at that entity.
@@ -169,7 +169,7 @@ namespace QuavaVan
 			}
 			this.PlayExplosionEffect();
 			MonoBasicLevel.levelManager.arnh().ajp(this.shakeStrength, this.shakeDuration);
-			if (!AudioGeneralLogicV2.apwa())
+			if (!AudioGeneralLogicV2.IsSoundMute())
 			{
 				this.audio.Play();
 			}
@@ -221,7 +221,7 @@ namespace QuavaVan
 			{
 				this.tickTimer = 2f;
 			}
-			if (!AudioGeneralLogicV2.apwa())
+			if (!AudioGeneralLogicV2.IsSoundMute())
 			{
 				this.placeSound.Play();
 			}
@@ -250,7 +250,7 @@ namespace QuavaVan
 				this.fieldEffect.position = this.knf.position + new UnityEngine.Vector3(0f, -100f, 0.1f);
 				this.fireSound = (UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("Audio/Sound/Player/Weapons/LastWorldFire")) as UnityEngine.GameObject).GetComponent<UnityEngine.AudioSource>();
 				this.fireSound.loop = false;
-				if (!AudioGeneralLogicV2.apwa())
+				if (!AudioGeneralLogicV2.IsSoundMute())
 				{
 					this.fireSound.Play();
 				}
@@ -326,7 +326,7 @@ namespace QuavaVan
 					// A random ID from idolShootTypes is picked each tick, so each curse tick
 					// applies one of four attack types.
 					int num1 = UnityEngine.Random.Range(0, Thrower_Battery_C.idolShootTypes.Length);
-					InteractiveManager.nyy(this, EntityData.nvm(this.owner.appd()), new int[] { Thrower_Battery_C.idolShootTypes[num1] });
+					InteractiveManager.nyy(this, EntityData.nvm(this.owner.IsAlly()), new int[] { Thrower_Battery_C.idolShootTypes[num1] });
 					break;
 				case "last_world":
 					this.FireLastWorld();
@@ -563,7 +563,7 @@ namespace QuavaVan
 		public void __n1b9182302d3fd5a06d908f10()
 		{
 			MonoBasicLevel.levelManager.arns().pn(this.knf.position);
-			if (!AudioGeneralLogicV2.apwa())
+			if (!AudioGeneralLogicV2.IsSoundMute())
 			{
 				this.audio.Play();
 			}

@@ -97,9 +97,9 @@ namespace QuavaVan {
         default:
           throw new MoleExceptions.InvalidStateException();
       }
-      this.explodeHealRange = WeaponGeneralLogicDataV2.apuw(skillId);
+      this.explodeHealRange = WeaponGeneralLogicDataV2.getSkillCameraShakeRange(skillId);
       // The shake time is stretched by half again for grenades. A time of 2 becomes 3.
-      this.explodeHealInterval = WeaponGeneralLogicDataV2.apuy(skillId) * 1.5f;
+      this.explodeHealInterval = WeaponGeneralLogicDataV2.getSkillCameraShakeTime(skillId) * 1.5f;
       this.ctor(startObj, 537920000, weaponId, startPos, isLeft, targetOffset, weaponSize, scaleSize, playerEffectId, directionFlag, player, true, -1f, 0.6f, bundleName, skillId, _playerState, true);
       // Action id 1 is the interaction filter for the damage query in Explode and for the black
       // hole's list. It is added after base.Init, so Init does not see it.
@@ -222,7 +222,7 @@ namespace QuavaVan {
         this.state = 1;
         // Assigning state 1 before this query makes the effect range report the explode range
         // during the hit. LaunchGrenadeExplode may have set state 2 just before.
-        List<ICollision> source = InteractiveManager.GetInteractiveValues(this, EntityData.nvk(this.owner.appd()), this.targetType.ToArray());
+        List<ICollision> source = InteractiveManager.GetInteractiveValues(this, EntityData.nvk(this.owner.IsAlly()), this.targetType.ToArray());
         bool bloomResistCheck = false;
         // The loop stops at the first NPC whose element reaction matches the owner's other
         // element. The bloom resist flag only sees NPCs up to that point.
@@ -320,7 +320,7 @@ namespace QuavaVan {
       // An early detonation on trap energy is only checked while bloom is not fully charged.
       if (!this.IsPowerImmense()) {
         if (this.weaponEffect.GetBloomReadyPercent() != 1f) {
-          ICollision energy = CollisionManager.kjs(this, EntityData.nvk(this.owner.appd()), 3);
+          ICollision energy = CollisionManager.kjs(this, EntityData.nvk(this.owner.IsAlly()), 3);
           if (energy != null) {
             this.posX = this.thing.position.x;
             // bloomCheck makes getAttackData scale damage by the bloom ready percent. This
@@ -478,7 +478,7 @@ namespace QuavaVan {
           BaseShurikenParticle _particle = MonoBasicLevel.levelManager.GetLevelShootEffectDataSource().CreateShootEffect(0x6a, this.GetPosition(), default(int?));
           this.state = 3;
           // The result is discarded. The call is made for its effect while state is 3.
-          InteractiveManager.GetInteractiveValues(this, EntityData.nvk(this.owner.appd()), new int[] { 1 });
+          InteractiveManager.GetInteractiveValues(this, EntityData.nvk(this.owner.IsAlly()), new int[] { 1 });
           if (!AudioGeneralLogicV2.IsSoundMuted()) {
             // The explode sound is created once, on the first unmuted hit, and reused after that.
             // UnInit destroys it.

@@ -58,10 +58,10 @@ namespace QuavaVan
                         forward, attackLayer, owner, false, -1f, 0.8f, "Audio/Sound/Player/Weapons/ThrowAExplode",
                         weaponType, fromState, false)
         {
-            this._explodeEffectStrength = WeaponGeneralLogicDataV2.apuw(weaponType);
+            this._explodeEffectStrength = WeaponGeneralLogicDataV2.getSkillCameraShakeRange(weaponType);
             // The screen-shake duration is stretched to 1.5 times the weapon's base explode effect
             // time.
-            this._explodeEffectTime = 1.5f * WeaponGeneralLogicDataV2.apuy(weaponType);
+            this._explodeEffectTime = 1.5f * WeaponGeneralLogicDataV2.getSkillCameraShakeTime(weaponType);
             this._brain_is3D = false;
             // The charge counts up from empty to breakChargeMax. Hits add their damage multiplier,
             // and reaching max triggers the explosion.
@@ -161,7 +161,7 @@ namespace QuavaVan
             this._statusLayer = STATUS_EXPLODE;
             List<ICollision> list = InteractiveManager.GetCollisions(
                     this,
-                    EntityData.nvk(this.owner.appd()),
+                    EntityData.nvk(this.owner.IsAlly()),
                     new int[]
                     {
                         1
@@ -287,7 +287,7 @@ namespace QuavaVan
             this._statusLayer = STATUS_IDLE;
             List<ICollision> list = InteractiveManager.GetCollisions(
                     this,
-                    EntityData.nvk(this.owner.appd()),
+                    EntityData.nvk(this.owner.IsAlly()),
                     new int[]
                     {
                         6

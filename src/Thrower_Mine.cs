@@ -98,14 +98,14 @@ namespace QuavaVan
                 default:
                     throw new MoleExceptions.InvalidStateException();
             }
-            this.shakeStrength = WeaponGeneralLogicDataV2.apuw(skillIndex);
+            this.shakeStrength = WeaponGeneralLogicDataV2.getSkillCameraShakeRange(skillIndex);
             // Shake lasts one and a half times the configured value, so 0.4 from the table gives
             // 0.6 seconds.
-            this.shakeDuration = 1.5f * WeaponGeneralLogicDataV2.apuy(skillIndex);
+            this.shakeDuration = 1.5f * WeaponGeneralLogicDataV2.getSkillCameraShakeTime(skillIndex);
 			// init must run before the flashers below, since they read thingObject and
 			// weaponModel, which are only usable after it.
 			this.ctor(projectile, quavaVanId, projectileId, direction, isPlayerControlX, videoInfo, createTimeInfo, destroyTimeInfo, activatedTimeScale, deadTimeScale, owner, false, 0.25f, 0.6f, audioAddress, skillIndex, playerState, true);
-            if (owner.appd())
+            if (owner.IsAlly())
             {
                 this.improveFlasher = new Flasher(this.thingObject.GetComponentInChildren<MeshRenderer>(), new Color(1f, 1f, 1f, 0f), 0.5f, 2f, 0.5f, 2, null, 0.2f, true);
                 // A repeat count of 999 keeps the glow going for the whole life of the mine in
@@ -139,7 +139,7 @@ namespace QuavaVan
             this.audio = ((GameObject)UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("Audio/Sound/Player/Weapons/ThrowAbandon"))).GetComponent<AudioSource>();
             this.audio.loop = false;
             MonoBasicLevel.levelManager.arns().pn(this.thing.position);
-            if (!AudioGeneralLogicV2.apwa())
+            if (!AudioGeneralLogicV2.IsSoundMute())
             {
                 this.audio.Play();
             }
@@ -160,7 +160,7 @@ namespace QuavaVan
             {
                 this.isCritical = false;
             }
-            List<ICollision> list = InteractiveManager.nyy(this, EntityData.nvk(this.owner.appd()), this.targetType.ToArray());
+            List<ICollision> list = InteractiveManager.nyy(this, EntityData.nvk(this.owner.IsAlly()), this.targetType.ToArray());
             bool flag = false;
             // flag is set if any hit entity is an NPC; the break below stops the scan at the first
             // NPC matching the owner's one, so NPCs after it are not counted.
@@ -238,7 +238,7 @@ namespace QuavaVan
                         break;
                 }
             }
-            if (!AudioGeneralLogicV2.apwa())
+            if (!AudioGeneralLogicV2.IsSoundMute())
             {
                 this.audio.Play();
             }
@@ -266,7 +266,7 @@ namespace QuavaVan
                     case "curse_bomb":
                         this.stalkerBeepAudio = ((GameObject)UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("Audio/Sound/Player/Weapons/StalkerWalk"))).GetComponent<AudioSource>();
                         this.stalkerBeepAudio.loop = true;
-                        if (!AudioGeneralLogicV2.apwa())
+                        if (!AudioGeneralLogicV2.IsSoundMute())
                         {
                             this.stalkerBeepAudio.Play();
                         }
@@ -388,7 +388,7 @@ namespace QuavaVan
         {
             // Resetting the timer here throttles searches even when nothing is found.
             this.targetRecheckTicker = 0.1f;
-            return CollisionManager.apia((ICollision)this, 180f, 0f, 800f, EntityData.nvk(this.owner.appd()));
+            return CollisionManager.FindInCone((ICollision)this, 180f, 0f, 800f, EntityData.nvk(this.owner.IsAlly()));
         }
         /// <summary>
         /// Returns true when an enemy block overlaps; the mine is first snapped 1 unit to the near
@@ -396,7 +396,7 @@ namespace QuavaVan
         /// </summary>
         private bool effect()
         {
-            ICollision block = CollisionManager.kjs(this, EntityData.nvk(this.owner.appd()), 3);
+            ICollision block = CollisionManager.kjs(this, EntityData.nvk(this.owner.IsAlly()), 3);
             if (block != null)
             {
                 Vector3 vector = this.thing.position;
@@ -446,7 +446,7 @@ namespace QuavaVan
                     throw new MoleExceptions.InvalidStateException();
             }
             MonoBasicLevel.levelManager.arnh().ajp(this.shakeStrength, this.shakeDuration);
-            if (!AudioGeneralLogicV2.apwa())
+            if (!AudioGeneralLogicV2.IsSoundMute())
             {
                 this.audio.Play();
             }

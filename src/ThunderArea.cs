@@ -53,7 +53,7 @@ namespace QuavaVan
             this.particle = MonoBasicLevel.levelManager.arnt().zk(35, pos);
             this.particleSound = ((GameObject)UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("Audio/Sound/Player/Weapons/BlackHole"))).GetComponent<AudioSource>();
             this.particleSound.loop = true;
-            if (!AudioGeneralLogicV2.apwa())
+            if (!AudioGeneralLogicV2.IsSoundMute())
             {
                 this.particleSound.Play();
             }
@@ -75,7 +75,7 @@ namespace QuavaVan
             }
             else if (this.particleSound.time != 0f)
             {
-                if (!AudioGeneralLogicV2.apwa())
+                if (!AudioGeneralLogicV2.IsSoundMute())
                 {
                     if (!this.particleSound.isPlaying)
                     {
@@ -91,7 +91,7 @@ namespace QuavaVan
                 // player.
                 if (this.owner is BasePet)
                 {
-                    List<ICollision> list = InteractiveManager.nyy(this, EntityData.nvl(((this.owner as BasePet).__n52b8ce9529783f5de541b487() as BasicPlayer).appd()), new int[]
+                    List<ICollision> list = InteractiveManager.nyy(this, EntityData.nvl(((this.owner as BasePet).__n52b8ce9529783f5de541b487() as BasicPlayer).IsAlly()), new int[]
 					{
 						1
 					});
@@ -101,7 +101,7 @@ namespace QuavaVan
                         {
                             if (this.effectSound != null)
                             {
-                                if (!AudioGeneralLogicV2.apwa())
+                                if (!AudioGeneralLogicV2.IsSoundMute())
                                 {
                                     this.effectSound.Play();
                                 }

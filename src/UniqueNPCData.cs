@@ -115,7 +115,6 @@ namespace QuavaVan
         public static SafeList<float> farAttackSpeeds { get { return AttackSpeed; } }
         public static SafeList<float> ID_MAXHP { get { return AttackSpeed; } }
         public static SafeList<float> damageLaserTime { get { return AttackSpeed; } }
-        public static float apgv(int index) { return GetAttack(index); }
         public static float getFarAttackPower(int index) { return GetAttack(index); }
         public static float getAttackValueFloor(int index) { return GetAttack(index); }
         public static float GetDamageLaser(int index) { return GetAttack(index); }

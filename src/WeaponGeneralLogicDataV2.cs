@@ -711,9 +711,7 @@ namespace QuavaVan
 
         // The names callers use for the members above.
         public static float GetShakeTime(int id) { return getSkillCameraShakeTime(id); }
-        public static float apuy(int id) { return getSkillCameraShakeTime(id); }
         public static float GetShakeDuration(int id) { return getSkillCameraShakeTime(id); }
-        public static float apuw(int id) { return getSkillCameraShakeRange(id); }
         public static float GetShakeAmount(int id) { return getSkillCameraShakeRange(id); }
         public static float GetShakeStrength(int id) { return getSkillCameraShakeRange(id); }
         public static Vector2 xzf(int id) { return getSkillShootOffset(id); }

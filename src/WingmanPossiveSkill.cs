@@ -126,6 +126,5 @@ namespace QuavaVan {
 
         public float uql { get { return stillTime; } set { stillTime = value; } }
         public void uqp(int wingmanIndex) { AddWingman(wingmanIndex); }
-        public void apqh() { ActiveWingmen(); }
     }
 }

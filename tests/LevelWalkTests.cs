@@ -25,14 +25,14 @@ namespace QuavaVan.Tests
                 Vector3 left = player.GetPosition();
                 Assert.True(left.x < start.x - 100f, "walked left: " + start + " -> " + left);
                 Assert.Equal(start.z, left.z, 3);
-                Assert.Equal(0f, player.apnw().localEulerAngles.y, 2);
+                Assert.Equal(0f, player.GetPLHips().localEulerAngles.y, 2);
 
                 // Held right, it walks back past where it stood and turns right; let go, it stands.
                 Input.SetAxis("Horizontal", 1f);
                 Boot.Frames(30);
                 Vector3 right = player.GetPosition();
                 Assert.True(right.x > start.x + 100f, "walked right: " + left + " -> " + right);
-                Assert.Equal(180f, player.apnw().localEulerAngles.y, 2);
+                Assert.Equal(180f, player.GetPLHips().localEulerAngles.y, 2);
                 Input.SetAxis("Horizontal", 0f);
                 Boot.Frames(1);
                 Vector3 still = player.GetPosition();

@@ -36,7 +36,7 @@ namespace QuavaVan.Tests
 			}
 			Assert.Equal(3, buff.updates);
 			Assert.Equal(1, buff.ends);
-			Assert.False(buffs.apgz(56));
+			Assert.False(buffs.HasBuff(56));
 		}
 
 		[Fact]
@@ -51,10 +51,10 @@ namespace QuavaVan.Tests
 			Assert.False(buffs.jpd(new CountingBuff(3f, 67)));
 			Assert.Equal(3f, buffs.jpd(67).GetDuration());
 			Assert.True(buffs.jpx());
-			buffs.aphj();
+			buffs.RemoveDebuffs();
 			Assert.False(buffs.jpx());
 			Assert.Equal(1, chaos.ends);
-			Assert.True(buffs.apgz(29));
+			Assert.True(buffs.HasBuff(29));
 		}
 
 		[Fact]

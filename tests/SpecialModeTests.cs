@@ -568,7 +568,7 @@ namespace QuavaVan.Tests
                 Boot.Tap(panel.transform.Find("Button2").gameObject);
                 GameObject box = null;
                 Assert.True(Boot.Until(() => (box = GameObject.Find("GeneralRewardBoxPageManager")) != null));
-                Assert.True(Boot.Until(() => CarnivalGeneralLogic.apwr(3).Count == 2));
+                Assert.True(Boot.Until(() => CarnivalGeneralLogic.GetRankRewardsList(3).Count == 2));
                 Assert.Contains(221, boot.Server.Received);
                 Assert.Equal(2, box.GetComponentsInChildren<Transform>().Count(t => t.name.Contains("RewardFrame")));
             }
