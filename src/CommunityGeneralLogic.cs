@@ -131,7 +131,7 @@ namespace QuavaVan
         {
             if (currentCommunity != null)
             {
-                yma(currentCommunity.apxq());
+                yma(currentCommunity.GetMemberList());
             }
         }
 
@@ -162,7 +162,7 @@ namespace QuavaVan
             return (currentCommunity != null);
         }
 
-        public static int apyb()
+        public static int GetCommunityId()
         {
             if (currentCommunity != null)
             {
@@ -186,7 +186,7 @@ namespace QuavaVan
             {
                 int uid = PlayerGeneralLogicV2.aqoz();
                 List<MemberItem> cacheMemberList = LoadCachedMemberList();
-                List<MemberItem> list = currentCommunity.apxq();
+                List<MemberItem> list = currentCommunity.GetMemberList();
                 using (List<MemberItem>.Enumerator enumerator = list.GetEnumerator())
                 {
                     while (enumerator.MoveNext())
@@ -254,7 +254,7 @@ namespace QuavaVan
         {
             if (currentCommunity != null)
             {
-                return currentCommunity.apxr(memberId);
+                return currentCommunity.GetMemberByYID(memberId);
             }
             return null;
         }
@@ -290,7 +290,7 @@ namespace QuavaVan
             return (communityListA != null);
         }
 
-        public static List<CommunityItem> apyd()
+        public static List<CommunityItem> GetCommunityList()
         {
             return communityListA;
         }
@@ -310,7 +310,7 @@ namespace QuavaVan
             return (communityListB != null);
         }
 
-        public static List<CommunityItem> apyg()
+        public static List<CommunityItem> GetLocalCommunityList()
         {
             return communityListB;
         }
@@ -330,7 +330,7 @@ namespace QuavaVan
             return (communityListC != null);
         }
 
-        public static List<CommunityItem> apyk()
+        public static List<CommunityItem> GetLevelFinishCommunityList()
         {
             return communityListC;
         }
@@ -350,7 +350,7 @@ namespace QuavaVan
             return (communityListD != null);
         }
 
-        public static List<CommunityItem> apym()
+        public static List<CommunityItem> GetRecommendedCommunityList()
         {
             return communityListD;
         }
@@ -361,11 +361,11 @@ namespace QuavaVan
             communityListDTime = DateTime.Now;
         }
 
-        public static int apyn()
+        public static int NewMessageCountFromMember()
         {
             if (currentCommunity != null)
             {
-                List<MemberItem> memberList = currentCommunity.apxq();
+                List<MemberItem> memberList = currentCommunity.GetMemberList();
                 int num = 0;
                 for (int i = 0; i < memberList.Count; i++)
                 {
@@ -387,7 +387,7 @@ namespace QuavaVan
         {
             if (currentCommunity != null)
             {
-                List<MemberItem> memberList = currentCommunity.apxq();
+                List<MemberItem> memberList = currentCommunity.GetMemberList();
                 for (int i = 0; i < memberList.Count; i++)
                 {
                     if (memberList[i].apxt() == num)
@@ -436,13 +436,13 @@ namespace QuavaVan
             return retBadges;
         }
 
-        public static void apyl()
+        public static void EnableGeneralFunctionDialogFG()
         {
             lastActionTime = DateTime.Now;
         }
 
         /// <summary>
-        /// True while within 3.6 s (single-precision value) of the last apyl call, i.e. the action
+        /// True while within 3.6 s (single-precision value) of the last EnableGeneralFunctionDialogFG call, i.e. the action
         /// is still cooling down.
         /// </summary>
         public static bool ymg()
@@ -466,7 +466,7 @@ namespace QuavaVan
         /// xom and caps at xon. For example, badges (price 5, level 3) and (price 2, level 1) give
         /// 10 before scaling.
         /// </summary>
-        public static int apyp()
+        public static int GetResetBadgePrice()
         {
             int badgesTotalPrice = 0;
             for (int i = 0; i < badgeBoxBadges.Count; i++)
@@ -477,7 +477,7 @@ namespace QuavaVan
         }
 
         /// <summary>
-        /// Sort order: ykk ascending, then yks descending, then apxw descending, then id ascending
+        /// Sort order: ykk ascending, then yks descending, then GetLv descending, then id ascending
         /// as a final tie-break, so the order is deterministic. Subtraction-based compares assume
         /// the values are small enough not to overflow.
         /// </summary>
@@ -493,7 +493,7 @@ namespace QuavaVan
             {
                 return num2;
             }
-            int num3 = -(member1.apxw() - member2.apxw());
+            int num3 = -(member1.GetLv() - member2.GetLv());
             if (num3 != 0)
             {
                 return num3;
@@ -515,7 +515,7 @@ namespace QuavaVan
         /// Returns a sorted copy, so the community's own list order is left untouched. Unknown sort
         /// types fall back to the default order.
         /// </summary>
-        public static List<MemberItem> apyi(int memberSortType)
+        public static List<MemberItem> GetMemberList(int memberSortType)
         {
             if (currentCommunity == null)
             {
@@ -536,7 +536,7 @@ namespace QuavaVan
                     descendFunc = new Comparison<MemberItem>(CompareMembers);
                     break;
             }
-            List<MemberItem> memberList = new List<MemberItem>(currentCommunity.apxq());
+            List<MemberItem> memberList = new List<MemberItem>(currentCommunity.GetMemberList());
             memberList.Sort(descendFunc);
             return memberList;
         }
@@ -582,30 +582,21 @@ namespace QuavaVan
         }
 
         // The names callers use for the members above.
-        public static List<MemberItem> GetMemberList(int memberSortType) { return apyi(memberSortType); }
         public static List<BadgeItem> GetBadgeDataList(bool replaceBadgeBox) { return yma(replaceBadgeBox); }
         public static bool IsInCommunity() { return apye(); }
         public static MemberItem GetMemberByID(int memberId) { return yma(memberId); }
         public static CommunityItem GetCurrentCommunity() { return apyc(); }
         public static bool HasMyHome() { return apye(); }
         public static CommunityItem GetMyHome() { return apyc(); }
-        public static int GetCommunityId() { return apyb(); }
         public static int GetCurrentGuildLevel() { return ymc(); }
         public static MemberItem GetMemberItemWithPublicMemberID(int memberId) { return yma(memberId); }
-        public static int NewMessageCountFromMember() { return apyn(); }
-        public static int GetResetBadgePrice() { return apyp(); }
         public static bool CheckExistedCommunityRankList() { return apyj(); }
-        public static List<CommunityItem> GetCommunityList() { return apyd(); }
         public static bool CheckExistedCommunityLocalRankList() { return ymd(); }
-        public static List<CommunityItem> GetLocalCommunityList() { return apyg(); }
         public static bool CheckExistedCommunityLevelFinishRankList() { return yme(); }
-        public static List<CommunityItem> GetLevelFinishCommunityList() { return apyk(); }
         public static bool CheckExistedCommunitySuggest() { return ymf(); }
-        public static List<CommunityItem> GetRecommendedCommunityList() { return apym(); }
         public static MemberItem OtherUserTeamExists(int memberId) { return yma(memberId); }
         // A join is refused while the last community action cools down; sending one starts it.
         public static bool IsJoinDirectRefuse() { return ymg(); }
-        public static void EnableGeneralFunctionDialogFG() { apyl(); }
         // The player's order (community), null without one.
         public static CommunityItem GetOrder() { return apyc(); }
         // How many communities finished the community level: the length of its finish rank list.

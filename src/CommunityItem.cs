@@ -258,9 +258,7 @@ namespace QuavaVan
 		public int GetIALC() { return this.GetBadgeMID(); }
 		public int GetBadgeUid() { return this.GetBadgeMID(); }
 		public int GetContribution() { return this.GetCrystalRock(); }
-		public List<MemberItem> apxq() { return this.GetMemberList(); }
 		public List<MemberItem> GetMemberMedalItemList() { return this.GetMemberList(); }
-		public MemberItem apxr(int yid) { return this.GetMemberByYID(yid); }
 		public int GetCurrentMember() { return this.GetMemberNum(); }
 		public int GetCommunityMemberCount() { return this.GetMemberNum(); }
 		public int GetCommunityMemberCountLimit() { return this.GetMaxMember(); }

@@ -14,7 +14,7 @@ namespace QuavaVan
             signInTimes = 0;
         }
 
-        public static int apyx()
+        public static int GetTodayBonus()
         {
             return signInTimes;
         }
@@ -64,7 +64,6 @@ namespace QuavaVan
 
         // The names the sign-in dialog uses: today's bonus is the sign-in count, and the window
         // runs from now to tom.
-        public static int GetTodayBonus() { return apyx(); }
         public static DateTime now { get { return apyz(); } }
         public static DateTime tom { get { return yoc(); } }
     }

@@ -57,7 +57,7 @@ namespace QuavaVan
             return true;
         }
 
-        public static List<RankPlayerItem> apzg(int idx)
+        public static List<RankPlayerItem> GetDeepSeaRankByType(int idx)
         {
             return rankPlayerLists[idx];
         }
@@ -70,7 +70,7 @@ namespace QuavaVan
             }
         }
 
-        public static int apzb()
+        public static int GetCurrDeepSeaRank()
         {
             if (userRankNumPacket == null)
             {
@@ -125,7 +125,7 @@ namespace QuavaVan
             return ((yom((int?) null) * 100f).ToString("f2") + "%");
         }
 
-        public static List<RankRewardItem> apzi(int idx)
+        public static List<RankRewardItem> GetServerRankAward(int idx)
         {
             if (rankRewardItems.ContainsKey(idx))
             {
@@ -137,7 +137,7 @@ namespace QuavaVan
         /// <summary>
         /// Throws if no sync packet has arrived yet; check apze first.
         /// </summary>
-        public static DateTime apzd()
+        public static DateTime GetWaitForNextTime()
         {
             return GlobalVars.aut(syncPacket.NextStageTime).ToLocalTime();
         }
@@ -147,7 +147,7 @@ namespace QuavaVan
             return ((syncPacket != null) && (syncPacket.NextStageTime != 0));
         }
 
-        public static DateTime apzk()
+        public static DateTime GetDeepSeaCloseDateTime()
         {
             return GlobalVars.aut(syncPacket.CurrentEndTime).ToLocalTime();
         }
@@ -177,7 +177,7 @@ namespace QuavaVan
             return minRank;
         }
 
-        public static RankRewardItem apzl()
+        public static RankRewardItem GetCurrScoreRewardDetail()
         {
             if (userRankNumPacket == null)
             {
@@ -194,7 +194,7 @@ namespace QuavaVan
             return maxPointt;
         }
 
-        public static int apzm()
+        public static int GetMapCount()
         {
             if (syncPacket == null)
             {
@@ -233,7 +233,7 @@ namespace QuavaVan
         /// Reports true while no sync exists, so rewards show as already received until data
         /// arrives.
         /// </summary>
-        public static bool apzo(int rewardId)
+        public static bool IsDeepSeaStoryScoreRewardFetched(int rewardId)
         {
             if (syncPacket == null)
             {
@@ -260,7 +260,7 @@ namespace QuavaVan
             return (syncPacket.Status == 1);
         }
 
-        public static int apzj(int subStage)
+        public static int GetDysHardLevelOfLayer(int subStage)
         {
             if (syncPacket == null)
             {
@@ -271,27 +271,18 @@ namespace QuavaVan
         }
 
         // The names callers use for the members above.
-        public static int GetDysHardLevelOfLayer(int subStage) { return apzj(subStage); }
         public static float GetCompleteRatio(int id, int? subStage = default) { return yom(id, subStage); }
-        public static List<RankRewardItem> GetServerRankAward(int idx) { return apzi(idx); }
-        public static List<RankPlayerItem> GetDeepSeaRankByType(int idx) { return apzg(idx); }
-        public static int GetCurrDeepSeaRank() { return apzb(); }
-        public static int DeepSeaRank { get { return apzb(); } }
+        public static int DeepSeaRank { get { return GetCurrDeepSeaRank(); } }
         public static int GetCurrDeepSeaScore() { return yoo(); }
         public static int DeepSeaTitlePoint { get { return yoo(); } }
         public static RankRewardItem GetCurrRankRewardDetail() { return apzf(); }
         public static RankRewardItem GetPersonalRankRewardItem() { return apzf(); }
-        public static RankRewardItem GetCurrScoreRewardDetail() { return apzl(); }
-        public static DateTime GetDeepSeaCloseDateTime() { return apzk(); }
-        public static DateTime DeepSeaEndTime { get { return apzk(); } }
-        public static DateTime GetWaitForNextTime() { return apzd(); }
+        public static DateTime DeepSeaEndTime { get { return GetDeepSeaCloseDateTime(); } }
         // The sea is open while the latest sync's status is 1.
         public static bool IsDuringOpenTime() { return apzn(); }
         public static bool IsInDeepSeaTime() { return apzn(); }
         public static bool IsInDeepSea() { return apzn(); }
-        public static int GetMapCount() { return apzm(); }
         public static void ClearDeepSeaRewardAndRankCache() { yon(); }
-        public static bool IsDeepSeaStoryScoreRewardFetched(int rewardId) { return apzo(rewardId); }
         // The page shows the sea's end time while it is open or a next stage is announced.
         public static bool IsDeepSeaEndInPageShow() { return apzn() || apze(); }
     }

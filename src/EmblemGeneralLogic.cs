@@ -77,7 +77,7 @@ namespace QuavaVan
             }
         }
 
-        public static int apzr()
+        public static int GetCurEmblemId()
         {
             return equipedEmblemId.value;
         }
@@ -114,10 +114,10 @@ namespace QuavaVan
 
         public static int apzv()
         {
-            return apzw(equipedEmblemId.value, VIPGeneralLogic.aqtw());
+            return GetEmblemId(equipedEmblemId.value, VIPGeneralLogic.aqtw());
         }
 
-        public static int apzw(int id, int vipLevel)
+        public static int GetEmblemId(int id, int vipLevel)
         {
             return EmblemGeneralLogicData.GetEmblemNameTextId(id, vipLevel);
         }
@@ -147,7 +147,7 @@ namespace QuavaVan
             return EmblemGeneralLogicData.wpb(subPropType, value);
         }
 
-        public static List<EmblemItem> apzt()
+        public static List<EmblemItem> GetEmblemBox()
         {
             if (emblemList == null)
             {
@@ -169,7 +169,7 @@ namespace QuavaVan
                 oldList = new Dictionary<int, bool>();
                 for (int i = 0; i < emblemList.Count; i++)
                 {
-                    oldList.Add(emblemList[i].yor(), emblemList[i].apzp());
+                    oldList.Add(emblemList[i].yor(), emblemList[i].CheckEmblemIsNew());
                 }
                 emblemList.Clear();
             }
@@ -197,8 +197,6 @@ namespace QuavaVan
         }
 
         // The names the emblem box, detail dialog and frame use for the members above.
-        public static int GetCurEmblemId() { return apzr(); }
-        public static List<EmblemItem> GetEmblemBox() { return apzt(); }
         public static EmblemItem GetEmblemItemByHash(int id) { return yoz(id); }
         public static EmblemItem GetEmblemItemInBoxWithId(int id) { return yoz(id); }
         public static void SaveEmblemTemplateForCurPlayer(int emblemID, int retry) { ypb(emblemID, retry); }
@@ -206,7 +204,6 @@ namespace QuavaVan
         // A ranked player's emblem: its name (the sprite's path) and its name text id at the player's level.
         public static string GetEmblemPath(int id, int level) { return ypa(id, level); }
         public static string GetEmblemImage(int id, int showRule) { return ypa(id, showRule); }
-        public static int GetEmblemId(int id, int level) { return apzw(id, level); }
         // A member's emblem as its row in the emblem table (a chapter emblem's row is its chapter).
         public static int GetEmblemLevel(int id, int showRule) { return EmblemGeneralLogicData.GetEmblemIconIndex(id, showRule); }
 
@@ -222,7 +219,7 @@ namespace QuavaVan
             {
                 for (int i = 0; i < emblemList.Count; i++)
                 {
-                    if (emblemList[i].apzp())
+                    if (emblemList[i].CheckEmblemIsNew())
                     {
                         num++;
                     }

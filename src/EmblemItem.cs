@@ -41,7 +41,7 @@ namespace QuavaVan
             this.isNew = isNew;
         }
 
-        public bool apzp()
+        public bool CheckEmblemIsNew()
         {
             return this.isNew;
         }
@@ -50,7 +50,6 @@ namespace QuavaVan
         public int GetId() { return this.yor(); }
         public string GetDesc(int vipLevel) { return this.yor(vipLevel); }
         public string GetEmblemTitle(int vipLevel) { return this.yor(vipLevel); }
-        public bool CheckEmblemIsNew() { return this.apzp(); }
         public int GetEmblemIconIndex(int vipLevel) { return EmblemGeneralLogicData.GetEmblemIconIndex(this.emblemId.value, vipLevel); }
     }
 }

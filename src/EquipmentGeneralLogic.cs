@@ -1187,7 +1187,6 @@ namespace QuavaVan
         public static int GetGradeValueFromEquipMetaGrade(int suitId) { return _TransfromToExcelSuitId(suitId); }
         public static int GetAVGEquipMetaGradeFromOwnerPlayerGrade(int equipSuitId) { return _ValidateEquipSuitId(equipSuitId); }
         public static int GetEquipMetaGradeFromFamePoint(int dressSuitId) { return _ValidateDressSuitId(dressSuitId); }
-        public static HashSet<int> aqbh() { return GetSelectedList(); }
         // The whole box, as the full-box checks count it against its volume.
         public static readonly int[] ysl = EQUIPMENT_BOX_KINDS_ALL;
         public static readonly int[] filterAll = EQUIPMENT_BOX_KINDS_ALL;
@@ -1249,8 +1248,6 @@ namespace QuavaVan
             return mids;
         }
         public static EquipmentMetaBase GetEquipmentMetaByMIDAndLevel(int id, int level) { return _GetByIdAndLevel(id, level); }
-        public static int[] aqbf() { return _EquipmentPowerInCurChallenge(); }
-        public static List<EquipmentMetaBase> aqbe() { return GetSortedList(); }
         public static EquipmentMetaBase getBaseEquipmentFromUID(int id) { return GetByIndex(id); }
         public static EquipmentMetaBase GetEquipmentMetaByEquipmentUID(int id) { return GetByIndex(id); }
         public static List<EquipmentMetaBase> GetAllNeedEquipmentMetasBoxedByKinds(int[] typeArr) { return _GetTypeList(typeArr); }

@@ -202,7 +202,6 @@ namespace QuavaVan
 		public int GetEquipNameId() { return this.GetNameId(); }
 		public int NameTextMapHash { get { return this.GetNameId(); } }
 		public int yqw() { return this.GetFigureId(); }
-		public int aqaq() { return this.GetFigureId(); }
 		public int GetFigureID() { return this.GetFigureId(); }
 		public int getFigId() { return this.GetFigureId(); }
 		public int getDetailModelID() { return this.GetFigureId(); }
@@ -222,7 +221,6 @@ namespace QuavaVan
 		public int GetMaxExpValue() { return this.GetLevelUpExp(); }
 		public int GetCumulativeExp() { return this.GetExp(); }
 		public float curExpRatio { get { return this.GetExpProgress(); } }
-		public float aqac() { return this.GetExpProgress(); }
 		public int GetLevelByExp(int count) { return this.GetLevelAfterExp(count); }
 		public float GetExpValue(EquipmentMetaBase enemyMeta) { return this.GetFeedValue(enemyMeta); }
 		public string GetValue(int index) { return this.GetStatText(index); }
@@ -237,17 +235,13 @@ namespace QuavaVan
 		public int __n1f18d650d205d71d934c3646(int rank) { return this.GetPropValue(rank); }
 		public int GetPropLevelMax(int rank) { return this.GetPropMaxLevel(rank); }
 		public int __nc555eab45d08845ae9f10d45(int rank) { return this.GetPropMaxLevel(rank); }
-		public string aqab(int rank) { return this.GetPropTitle(rank); }
 		public string GetTitle(int rank) { return this.GetPropTitle(rank); }
 		public string GetSkillTitle(int rank) { return this.GetPropTitle(rank); }
-		public string aqar(int rank) { return this.GetPropDescription(rank); }
 		public string GetDescrip(int rank) { return this.GetPropDescription(rank); }
 		public string GetPropDesc(int rank) { return this.GetPropDescription(rank); }
 		public string GetSkillDescription(int rank) { return this.GetPropDescription(rank); }
 		public int GetElement(int rank) { return this.GetPropElement(rank); }
-		public string aqat(int index) { return this.GetStatText(index); }
 		public int yqz() { return this.GetMaxLevel(); }
-		public bool aqan() { return this.IsLock(); }
 		public int CalcPromoteTotalValue() { return this.GetScore(); }
 		public int CalcExpTotalValue() { return this.GetScore(); }
 		public int GetPropShowLevel(int rank) { return this.GetPropValue(rank); }
@@ -269,8 +263,6 @@ namespace QuavaVan
 		public bool CanBeEvoluted() { return this.HasEvolve(); }
 		public EquipmentMode BaseType { get { return (EquipmentMode)this.GetItemType(); } }
 		// The detail page's name and short description under the figure.
-		public int aqai() { return this.GetNameId(); }
-		public string aqae() { return this.GetDescription(); }
 		public int GetRequireLevel() { return this.GetLevel(); }
 		public int GetRank() { return this.GetRarity(); }
 		public int[] GetPropType() { return this.GetPropIds(); }
@@ -612,7 +604,7 @@ namespace QuavaVan
 				result = RoleGeneralLogicData.xox[this.id.value - 4000];
 				break;
 			case 6:
-				result = EmblemGeneralLogic.apzw(this.id.value, 0);
+				result = EmblemGeneralLogic.GetEmblemId(this.id.value, 0);
 				break;
 			case 8:
 				result = PetGeneralLogic.zzo(this.id.value).xej();

@@ -1555,7 +1555,7 @@ public class InLevelUIManagerV3
                 int skillCount = equipmentMetaBase.yrd();
                 // At most two skill names, each followed by three spaces.
                 for (int i = 0; i < skillCount && i < 2; i++) {
-                    text = text + equipmentMetaBase.aqab(i) + "   ";
+                    text = text + equipmentMetaBase.GetPropTitle(i) + "   ";
                 }
                 this.ShowPetHint(text);
             } else if (this.petHintTimeLeft < this.petHintFadeTime) {

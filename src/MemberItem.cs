@@ -231,7 +231,6 @@ namespace QuavaVan
 		public string yki() { return this.GetMemberName(); }
 		public string GetName() { return this.GetMemberName(); }
 		public string GetPlayerNickname() { return this.GetMemberName(); }
-		public int apxw() { return this.GetLv(); }
 		public int GetLevel() { return this.GetLv(); }
 		public int GetPlayerLevel() { return this.GetLv(); }
 		public int GetMemberLevel() { return this.GetLv(); }
@@ -256,7 +255,6 @@ namespace QuavaVan
 		public void SetLastAddToWatingListTime(int time) { this._lastAddToWaitingListTime = time; }
 		public int GetLastAddToWatingListTime() { return this._lastAddToWaitingListTime; }
 		// The member's emblem title, and its VIP level, which is the rule its emblem is shown at.
-		public string apxx() { return this.GetEmblemImageName(); }
 		public int GetVIP() { return this.GetShowRule(); }
 		// Kept per member: its state in a list (1 pending, 2 member, 3 applying), its last activity
 		// (server seconds) and when its friend points were last fetched (ms).

@@ -276,11 +276,11 @@ namespace QuavaVan
                     line = this.propertyPanel.aoof(6f, 2f, 2f);
                     CommonMenuUIData.jkq(line, this.GetWeaponTypeName(equipBase.yqm()), CommonMenuUIData.jjs, true);
                     line = this.propertyPanel.aoof(6f, 2f, 2f);
-                    CommonMenuUIData.jkq(line, equipBase.aqat(1), CommonMenuUIData.jjp, true);
+                    CommonMenuUIData.jkq(line, equipBase.GetStatText(1), CommonMenuUIData.jjp, true);
                     line = this.propertyPanel.aoof(6f, 2f, 2f);
-                    CommonMenuUIData.jkq(line, equipBase.aqat(2), CommonMenuUIData.jjp, true);
+                    CommonMenuUIData.jkq(line, equipBase.GetStatText(2), CommonMenuUIData.jjp, true);
                     line = this.propertyPanel.aoof(6f, 2f, 2f);
-                    CommonMenuUIData.jkq(line, equipBase.aqat(3), CommonMenuUIData.jjp, true);
+                    CommonMenuUIData.jkq(line, equipBase.GetStatText(3), CommonMenuUIData.jjp, true);
 
                     // The star line goes on the property row that matches the kind of star bonus
                     // aquj returns. A "damage" bonus uses row 1 and an "ammo" bonus uses row 2.
@@ -351,11 +351,11 @@ namespace QuavaVan
                     line = this.propertyPanel.aoof(5.5f, 2f, 2f);
                     CommonMenuUIData.jkq(line, 10991, CommonMenuUIData.jjs, true);
                     line = this.propertyPanel.aoof(5.5f, 2f, 2f);
-                    CommonMenuUIData.jkq(line, equipBase.aqat(1), CommonMenuUIData.jjp, true);
+                    CommonMenuUIData.jkq(line, equipBase.GetStatText(1), CommonMenuUIData.jjp, true);
                     line = this.propertyPanel.aoof(5.5f, 2f, 2f);
-                    CommonMenuUIData.jkq(line, equipBase.aqat(2), CommonMenuUIData.jjp, true);
+                    CommonMenuUIData.jkq(line, equipBase.GetStatText(2), CommonMenuUIData.jjp, true);
                     line = this.propertyPanel.aoof(5.5f, 2f, 2f);
-                    CommonMenuUIData.jkq(line, equipBase.aqat(3), CommonMenuUIData.jjp, true);
+                    CommonMenuUIData.jkq(line, equipBase.GetStatText(3), CommonMenuUIData.jjp, true);
                     break;
 
                 case 9:
@@ -394,7 +394,7 @@ namespace QuavaVan
                 Transform emblemText = (Instantiate(AssetBundleManager.abl().apbh("MenusV2/General/GeneralWarningText")) as GameObject).transform;
                 emblemText.position = new Vector3(-237.5f, -190f, 150f);
                 emblemText.localScale = Vector3.one * 6f;
-                CommonMenuUIData.jkq(emblemText, equipBase.aqai(), CommonMenuUIData.jjs, true);
+                CommonMenuUIData.jkq(emblemText, equipBase.GetNameId(), CommonMenuUIData.jjs, true);
                 emblemText.parent = this.transform;
             }
             else
@@ -416,8 +416,8 @@ namespace QuavaVan
                 CommonMenuUIData.jkq(line, LocalizationGeneralLogicData.wvb(CURRENT_LV_TEXT_ID) + equipBase.yqo() + " " + LocalizationGeneralLogicData.wvb(MAX_LV_TEXT_ID) + equipBase.yqz(), CommonMenuUIData.jjp, true);
 
                 ExpProgressBar expBar = this.levelPanel.aoof(2f, 2f);
-                // aqac() fills the bar, and SetNextExpBarPercent(0f) is called on it right afterwards.
-                expBar.SetExpBarPercent(equipBase.aqac());
+                // GetExpProgress() fills the bar, and SetNextExpBarPercent(0f) is called on it right afterwards.
+                expBar.SetExpBarPercent(equipBase.GetExpProgress());
                 expBar.SetNextExpBarPercent(0f);
 
                 line = this.levelPanel.aoof(5.5f, 2f, 2f);
@@ -597,11 +597,11 @@ namespace QuavaVan
                 Transform warningText = (Instantiate(AssetBundleManager.abl().apbh("MenusV2/General/GeneralWarningText")) as GameObject).transform;
                 warningText.position = new Vector3(figureX, -190f, 150f);
                 warningText.localScale = Vector3.one * 6f;
-                CommonMenuUIData.jkq(warningText, equipBase.aqai(), CommonMenuUIData.jjs, true);
+                CommonMenuUIData.jkq(warningText, equipBase.GetNameId(), CommonMenuUIData.jjs, true);
                 warningText.parent = this.transform;
 
                 Transform smallText = (Instantiate(AssetBundleManager.abl().apbh("MenusV2/General/GeneralSmallText")) as GameObject).transform;
-                CommonMenuUIData.jkq(smallText, equipBase.aqae(), CommonMenuUIData.jjp, true);
+                CommonMenuUIData.jkq(smallText, equipBase.GetDescription(), CommonMenuUIData.jjp, true);
 
                 // The short description sits 150 units left of and 20 units below the level panel
                 // for every type that reaches this point. Any other type throws.
@@ -692,7 +692,7 @@ namespace QuavaVan
                         this.CreateFunctionButton();
                         // The label matches the action the button will perform: unprotect when the
                         // item is already protected, protect otherwise.
-                        buttonTextID = this.equipment != null && this.equipment.aqan() ? UNPROTECT_TEXT_ID : PROTECT_TEXT_ID;
+                        buttonTextID = this.equipment != null && this.equipment.IsLock() ? UNPROTECT_TEXT_ID : PROTECT_TEXT_ID;
                         CommonMenuUIData.jkq(this.functionButton.GetTransform().Find("ButtonText"), buttonTextID, CommonMenuUIData.jjr, true);
                     }
 
@@ -710,10 +710,10 @@ namespace QuavaVan
 
                 case 9:
                     {
-                        HashSet<int> handbookIDs = EquipmentGeneralLogic.aqbh();
+                        HashSet<int> handbookIDs = EquipmentGeneralLogic.GetSelectedList();
 
                         // The white foreground appears only for items whose mid is not in the set
-                        // returned by aqbh. It is destroyed in Destroy.
+                        // returned by GetSelectedList. It is destroyed in Destroy.
                         if (!handbookIDs.Contains(this.equipment.yqm()))
                         {
                             this.whiteForeground = Instantiate(AssetBundleManager.abl().apbh("MenusV2/General/WhiteFG")) as GameObject;
@@ -1002,7 +1002,7 @@ namespace QuavaVan
                     UpdatePackItemProtectionPacket packet;
 
                     // Performs the equip protection action based on the state.
-                    if (this.equipment.aqan())
+                    if (this.equipment.IsLock())
                     {
                         // Unprotect the equip.
                         packet = new UpdatePackItemProtectionPacket(0, this.equipment.yqn());
@@ -2333,7 +2333,7 @@ namespace QuavaVan
 
             for (int i = 0; i < skillCount && i < 2; i++)
             {
-                string skillTitle = equipBase.aqab(i);
+                string skillTitle = equipBase.GetPropTitle(i);
 
                 if (string.IsNullOrEmpty(skillTitle))
                 {
@@ -2349,7 +2349,7 @@ namespace QuavaVan
                 string description;
 
                 // Skills with a prop level above zero show a styled description plus the level
-                // pips. Other skills show the plain description from aqar.
+                // pips. Other skills show the plain description from GetPropDescription.
                 if (equipBase.__n1f18d650d205d71d934c3646(i) > 0)
                 {
                     description = equipBase.GetColoredPropDescription(i, equipBase.__n1f18d650d205d71d934c3646(i), CommonMenuUIData.jjp, CommonMenuUIData.jjz);
@@ -2358,7 +2358,7 @@ namespace QuavaVan
                 }
                 else
                 {
-                    description = equipBase.aqar(i);
+                    description = equipBase.GetPropDescription(i);
                     CommonMenuUIData.jkq(skillFrame.Find("DespText"), description, CommonMenuUIData.jjp, true);
                 }
 
@@ -2685,7 +2685,7 @@ namespace QuavaVan
 
             // Below the limit from ysf(), a confirm dialog (yes 10006, no 10040) leads to
             // ConfirmFullPetSyn. At or above the limit, only a notice is shown.
-            if (pet.aqaz() < pet.ysf())
+            if (pet.GetLevel() < pet.ysf())
             {
                 gameObjDialog = Instantiate(AssetBundleManager.abl().apbh("MenusV2/General/GeneralDoubleButtonDialog")) as GameObject;
                 gameObjDialog.GetComponent<MonoGeneralDoubleButtonDialog>().Init(10470
@@ -2721,10 +2721,10 @@ namespace QuavaVan
             // The "#(" and "#)" markers around the current value are turned into a colour tag when
             // the value is above the limit, and removed otherwise. For example, 12 / 10 shows 12
             // in the colour from jjz, while 8 / 10 shows plain text.
-            string homologyText = LocalizationGeneralLogicData.wvb(HOMOLOGY_TEXT_ID) + " #(" + pet.aqaz()
+            string homologyText = LocalizationGeneralLogicData.wvb(HOMOLOGY_TEXT_ID) + " #(" + pet.GetLevel()
                              + "#) / " + pet.ysf();
 
-            if (pet.aqaz() > pet.ysf())
+            if (pet.GetLevel() > pet.ysf())
             {
                 homologyText = homologyText.Replace("#(", string.Format("<color=#{0}>", CommonMenuUIData.jkq(CommonMenuUIData.jjz)));
                 homologyText = homologyText.Replace("#)", "</color>");

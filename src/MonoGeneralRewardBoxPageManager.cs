@@ -172,15 +172,15 @@ namespace QuavaVan
 			List<RankRewardItem> list = new List<RankRewardItem>();
 			if (rewardType == 2)
 			{
-				list = DeepSeaGeneralLogic.apzi(3);
+				list = DeepSeaGeneralLogic.GetServerRankAward(3);
 			}
 			else if (rewardType == 1)
 			{
-				List<RankRewardItem> list2 = DeepSeaGeneralLogic.apzi(1);
+				List<RankRewardItem> list2 = DeepSeaGeneralLogic.GetServerRankAward(1);
 				if (list2 != null)
 				{
 					list.AddRange(list2);
-					list.AddRange(DeepSeaGeneralLogic.apzi(2));
+					list.AddRange(DeepSeaGeneralLogic.GetServerRankAward(2));
 				}
 			}
 			return list;

@@ -551,7 +551,7 @@ namespace QuavaVan
         {
             // Remembered across panels through the static _currentTab.
             _currentTab = 1;
-            RankRewardItem rankRewardItem = DeepSeaGeneralLogic.apzl();
+            RankRewardItem rankRewardItem = DeepSeaGeneralLogic.GetCurrScoreRewardDetail();
             this.LoadAwardsRank(rankRewardItem);
         }
     }

@@ -140,12 +140,12 @@ namespace QuavaVan {
             this.petFrames   = new EquipmentFrame[2];
             this.petFrames[0] = new EquipmentFrame(
                 new OnClickEquipmentFrame(this.SelectPetToExploreLeft),
-                PetMeta.aqbc(this.petIds[0]),
+                PetMeta.GetEquipmentMetaId(this.petIds[0]),
                 base.transform.Find("EquipmentFrame1").gameObject
             );
             this.petFrames[1] = new EquipmentFrame(
                 new OnClickEquipmentFrame(this.SelectPetToExploreRight),
-                PetMeta.aqbc(this.petIds[1]),
+                PetMeta.GetEquipmentMetaId(this.petIds[1]),
                 base.transform.Find("EquipmentFrame2").gameObject
             );
             base.transform.Find("EquipmentFrame1").aopz(xpos_leftpos_panel - 90);

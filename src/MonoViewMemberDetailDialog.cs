@@ -108,11 +108,11 @@ namespace QuavaVan
                 // An empty title moves the name up by 40 units to take the empty title line. This
                 // offset is added to the current position, so calling Init twice would shift the
                 // name twice.
-                Single single = ((member.apxx().Length != 0) ? 0f : 40f);
+                Single single = ((member.GetEmblemImageName().Length != 0) ? 0f : 40f);
                 this.transform.Find("NameText").position += new Vector3(0f, single, 0f);
-                CommonMenuUIData.jkq(this.transform.Find("TitleText"), member.apxx(), CommonMenuUIData.jjs, true);
+                CommonMenuUIData.jkq(this.transform.Find("TitleText"), member.GetEmblemImageName(), CommonMenuUIData.jjs, true);
                 CommonMenuUIData.jkq(this.transform.Find("NameText"), member.yki(), CommonMenuUIData.jjr, true);
-                CommonMenuUIData.jkq(this.transform.Find("LevelText"), LocalizationGeneralLogicData.wvb(10024) + member.apxw(), CommonMenuUIData.jjr, false);
+                CommonMenuUIData.jkq(this.transform.Find("LevelText"), LocalizationGeneralLogicData.wvb(10024) + member.GetLv(), CommonMenuUIData.jjr, false);
                 CommonMenuUIData.jkq(this.transform.Find("IDText"), LocalizationGeneralLogicData.wvb(10112) + member.apxt(), CommonMenuUIData.jjr, true);
                 if (Vector3.zero != BUTTON_POSITION_MAP[selfPosition][0])
                 {
@@ -297,7 +297,7 @@ namespace QuavaVan
                     GameObject.FindWithTag("GeneralSingleButtonDialog").GetComponent<MonoGeneralSingleButtonDialog>().Init(10470, 10505, null);
                 }
             }
-            else if (member.apxw() < 10)
+            else if (member.GetLv() < 10)
             {
                 if (GameObject.FindWithTag("GeneralSingleButtonDialog") == null)
                 {

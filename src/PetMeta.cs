@@ -40,8 +40,6 @@ namespace QuavaVan
 			return EquipmentGeneralLogic.GetEquipment(BaseEquipmentIDToUniqueID(petId)) as PetMeta;
 		}
 
-		public static int aqbc(int petId) { return GetEquipmentMetaId(petId); }
-
 		/// <summary>A pet's property slots hold no property until the server's pet item names one (id 0, the unused row).</summary>
 		public override int GetDefaultPropId(int index)
 		{
@@ -140,7 +138,6 @@ namespace QuavaVan
 		public string GetSYNLevel() { return GetLevel().ToString(); }
 		public float GetSYNRatio() { return GetExpProgress(); }
 		public float GetMaxSYNLevel() { return GetMaxLevel(); }
-		public int aqaz() { return GetLevel(); }
 		public int ysf() { return GetMaxLevel(); }
 		public int GetExpTillNextLevel(int level) { return GetLevelUpExp(level); }
 

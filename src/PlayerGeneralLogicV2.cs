@@ -413,12 +413,12 @@ namespace QuavaVan
         }
 
         /// <summary>
-        /// Finds the maximum over suits 1 to 6 of the array from EquipmentGeneralLogic.aqbf().
+        /// Finds the maximum over suits 1 to 6 of the array from EquipmentGeneralLogic._EquipmentPowerInCurChallenge().
         /// Index 0 is skipped like everywhere else.
         /// </summary>
         public static int aacc()
         {
-            int[] numArray = EquipmentGeneralLogic.aqbf();
+            int[] numArray = EquipmentGeneralLogic._EquipmentPowerInCurChallenge();
             int num2 = 0;
             for (int i = 1; i <= 6; i++)
             {
@@ -495,7 +495,7 @@ namespace QuavaVan
                     numArray[i] = 0;
                     continue;
                 }
-                List<EquipmentMetaBase> list = EquipmentGeneralLogic.aqbe();
+                List<EquipmentMetaBase> list = EquipmentGeneralLogic.GetSortedList();
                 int index = 0;
                 while (index < list.Count)
                 {
