@@ -30,7 +30,7 @@ namespace QuavaVan
 					LevelMetaDataV2 levelMetaDataV = MapGeneralLogicV2.zqn((short)keyValuePair.Key);
 					if (levelMetaDataV != null)
 					{
-                        levelMetaDataV.aqhj((int)keyValuePair.Value.Evaluation);
+                        levelMetaDataV.SetEvaluation((int)keyValuePair.Value.Evaluation);
 					}
 				}
 			}

@@ -285,10 +285,10 @@ public class BaseLevelDesign {
 
     protected FactionBase GenerateFactionBase (FactionID _factionID) {
         // The base sits 300 units to the right of the reference X when the faction differs from
-        // the one returned by aqct, and 300 to the left otherwise.
+        // the one returned by GetSelectedFactionId, and 300 to the left otherwise.
         int m_PosX = (int)MonoBasicLevel.levelManager.arnh ().apbz ().x +
                       WARSHIP_OFFSET_X *
-                      (_factionID != FactionBattleGeneralLogic.aqct () ? 1 : -1);
+                      (_factionID != FactionBattleGeneralLogic.GetSelectedFactionId () ? 1 : -1);
         // Vertical middle of the play band. With the defaults, (80 + 720) / 2 = 400.
         int m_PosY = (m_BorderBottom + m_BorderUp) / 2;
         return MonoBasicLevel.levelManager.arnr ().agvv (m_PosX, m_PosY, _factionID);
@@ -925,18 +925,18 @@ public class BaseLevelDesign {
     }
 
     /// <summary>
-    /// Picks a random friend from those that fail the aqdu check and are not the current one. It
+    /// Picks a random friend from those that fail the IsSpecialStatus check and are not the current one. It
     /// returns null when none qualify.
     /// </summary>
     public static FriendItemV2 GetRandomFriend () {
-        List<FriendItemV2> list = FriendGeneralLogicV2.aqee ();
+        List<FriendItemV2> list = FriendGeneralLogicV2.GetFriendList ();
         int currentGirl = PlayerGeneralLogicV2.aqoz ();
 
         List<FriendItemV2> retList = new List<FriendItemV2> ();
 
         foreach (var item in list) {
-            if (!item.aqdu ()) {
-                if (item.aqdj () != currentGirl)
+            if (!item.IsSpecialStatus ()) {
+                if (item.GetFriendId () != currentGirl)
                     retList.Add (item);
             }
         }

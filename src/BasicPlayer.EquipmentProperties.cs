@@ -2758,7 +2758,7 @@ namespace QuavaVan
             }
             // tjb selects which pet is read. When it is set, the pet comes from the level logic
             // rather than from the pet logic.
-            pet = !tjb ? PetGeneralLogic.aqol() : LevelGeneralLogicV2.aqhw();
+            pet = !tjb ? PetGeneralLogic.aqol() : LevelGeneralLogicV2.GetPetMeta();
             // Pet skills are skipped entirely when there is no pet, or when arot() returns 500.
             if (pet != null && MonoBasicLevel.levelManager.arot() != 500)
             {
@@ -2855,11 +2855,11 @@ namespace QuavaVan
 
                                     case 8:
                                         {
-                                            // Applies only while aqbq(ysl) / yti() is at or below
+                                            // Applies only while GetNumByType(ysl) / yti() is at or below
                                             // the pet-derived threshold. For example, 3 / 10 = 0.3
                                             // against a threshold of 0.5 applies the value; 6 / 10
                                             // = 0.6 does not.
-                                            if ((float) EquipmentGeneralLogic.aqbq(EquipmentGeneralLogic.ysl) / (float) EquipmentGeneralLogic.yti() <= pet.__nef6cbd2161eaea7943ce8693(slot, 0, pet.yqo(), pet.__n1f18d650d205d71d934c3646(slot)))
+                                            if ((float) EquipmentGeneralLogic.GetNumByType(EquipmentGeneralLogic.ysl) / (float) EquipmentGeneralLogic.yti() <= pet.__nef6cbd2161eaea7943ce8693(slot, 0, pet.yqo(), pet.__n1f18d650d205d71d934c3646(slot)))
                                             {
                                                 tus.value = pet.ysd(slot, 1);
                                             }

@@ -1174,12 +1174,9 @@ namespace QuavaVan
         }
 
         // The names callers use for the members above.
-        public static EquipmentMetaBase aqbo(int id) { return GetByIndex(id); }
         public static EquipmentMetaBase GetEquipment(int id) { return GetByIndex(id); }
         public static EquipmentMetaBase GetEquipmentMeta(int id) { return GetByIndex(id); }
         public static List<EquipmentMetaBase> GetEquipmentList(int[] multiArr) { return _LoadEquipmentList(multiArr); }
-        public static int[] aqcd(int[] suitIds) { return _TransfromToExcelSuitIds(suitIds); }
-        public static int aqca(int suitId) { return _TransfromToExcelSuitId(suitId); }
         public static int CombineEquipmentID(int suitId, int slotType) { return _ValidateSuitId(suitId, slotType); }
         // A member's, friend's or notification's look is a role suit id (4001 and up) and a dress
         // suit id (1001 and up); their table indexes make its icon.
@@ -1191,7 +1188,6 @@ namespace QuavaVan
         public static readonly int[] ysl = EQUIPMENT_BOX_KINDS_ALL;
         public static readonly int[] filterAll = EQUIPMENT_BOX_KINDS_ALL;
         public static readonly int[] EquipmentList = EQUIPMENT_BOX_KINDS_ALL;
-        public static int aqbq(int[] typeArr) { return GetNumByType(typeArr); }
         public static int GetEquipmentCount(int[] typeArr) { return GetNumByType(typeArr); }
         public static int yti() { return GetRemainNum(); }
         public static int GetMaxPropNum() { return GetRemainNum(); }
@@ -1269,8 +1265,6 @@ namespace QuavaVan
         // Whether the item evolves: the detail page's evolve button asks it for the items the evolve box lists.
         public static bool ytd(EquipmentMetaBase meta) { return CheckIfCanEvoUpEquipment(meta); }
         public static void yte() { _SortList(); }
-        public static void aqby() { Save(); }
-        public static int aqbv(int type) { return GetEquipIdByWeaponType(type); }
         public static EquipmentMetaBase aqbu(int type) { return GetByIndex(GetEquipIdByWeaponType(type)); }
         // The pet logic refreshes a kind of item by clearing it and adding the items again; an item
         // only seen is recorded by its suit id in the acquired set.

@@ -1824,7 +1824,7 @@ namespace QuavaVan
 		
 		public int GetSeriesId()
 		{
-			return EquipmentGeneralLogic.aqca(this.id.value);
+			return EquipmentGeneralLogic._TransfromToExcelSuitId(this.id.value);
 		}
 		
 		public bool HasEvolve()

@@ -24,7 +24,7 @@ namespace QuavaVan
         private GameObject _root;
         private EquipmentMetaBase _meta;
 
-        public EquipmentTitle(int equipmentId) : this(EquipmentGeneralLogic.aqbo(equipmentId))
+        public EquipmentTitle(int equipmentId) : this(EquipmentGeneralLogic.GetByIndex(equipmentId))
         {
         }
 

@@ -483,8 +483,6 @@ namespace QuavaVan
         public static DateTime GetFactionBattleEndDate() { return GetBattleEndTime(); }
         public static FactionID GetSelfFactionID() { return GetSelectedFactionId(); }
         public static RankRewardItem GetRankRewardItem() { return GetTopRankReward(); }
-        public static Dictionary<FactionID, Dictionary<FactionLevelType, int>> aqcn() { return GetFactionLevelTable(); }
-        public static FactionID aqct() { return GetSelectedFactionId(); }
         public static FactionBattleStatus GetStatus() { return GetBattleStatus(); }
         public static DateTime GetStartBattleTime() { return GetBattleStartTime(); }
 

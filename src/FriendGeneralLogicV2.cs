@@ -20,7 +20,7 @@ namespace QuavaVan
         private static string inviteCode = string.Empty;
         private static int invitedCount;
 
-        public static List<FriendItemV2> aqee()
+        public static List<FriendItemV2> GetFriendList()
         {
             return friends;
         }
@@ -222,7 +222,6 @@ namespace QuavaVan
         }
 
         // The names callers use for the members above.
-        public static List<FriendItemV2> GetFriendList() { return aqee(); }
         public static FriendItemV2 GetFriend(int friendId) { return aqek(friendId); }
         public static FriendItemV2 getFriend(int friendId) { return aqek(friendId); }
         public static FriendItemV2 GetFriendByID(int friendId) { return aqek(friendId); }

@@ -558,7 +558,6 @@ namespace QuavaVan
 		}
 
 		// The names the friend box, frames, dialogs and level helpers use for the members above.
-		public int aqdj() { return this.GetFriendId(); }
 		public int GetFriendID() { return this.GetFriendId(); }
 		public int GetFriendUid() { return this.GetFriendId(); }
 		public int GetUserID() { return this.GetFriendId(); }
@@ -575,7 +574,6 @@ namespace QuavaVan
 		public int GetAvatarId() { return this.GetScore(); }
 		public string GetRemindText() { return this.GetLastActiveText(); }
 		public bool IsFavoriteFriend() { return this.GetIsFavorite(); }
-		public bool aqdu() { return this.IsSpecialStatus(); }
 		public bool DoesSetAsSpecialBest() { return this.IsSpecialStatus(); }
 		// The PvP friend box lists friends of the PvP level (30) and up.
 		public int GetPlayerFP() { return this.GetLevel(); }

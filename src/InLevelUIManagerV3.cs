@@ -309,7 +309,7 @@ public class InLevelUIManagerV3
         
         this.levelUIRoot = UObject.Instantiate(AssetBundleManager.abl().apbh("InLevelUI_V3/InLevelUI_V3")) as GameObject;
         this.BuildControllerResolution();
-        this.controllerSkillIds = EquipmentGeneralLogic.aqcd(PlayerGeneralLogicV2.aqpi());
+        this.controllerSkillIds = EquipmentGeneralLogic._TransfromToExcelSuitIds(PlayerGeneralLogicV2.aqpi());
         this.controller = new SimpleController(this.levelUIRoot, this.uiRoot, this.controllerSkillIds);
         this.mNewPlayer = isNewPlayer;
         this.mIsPVP = isLoginPVP;

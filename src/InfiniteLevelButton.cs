@@ -45,7 +45,7 @@ namespace QuavaVan {
 			porter_ = new Porter ();
 			// Shared by all instances and overwritten by each constructor, so the last one built
 			// sets the layout for every instance.
-			INFINITE_LEVEL_LAST_NORMAL_LEVEL = levelMetaData.aqgx (0) - 3;
+			INFINITE_LEVEL_LAST_NORMAL_LEVEL = levelMetaData.GetStars (0) - 3;
 			// The CN region lays floors out from a lower start with a negative line offset, so the
 			// whole column shifts down.
 			if (GlobalVars.aut () == GlobalVars.Region.CN) {
@@ -98,10 +98,10 @@ namespace QuavaVan {
 			} else if (_level == 1) {
 				firstLevel_ = _level - 1;
 				lastLevel_ = _level + 3;
-			} else if (_level < levelMetaData_.aqgx (0) - 2) {
+			} else if (_level < levelMetaData_.GetStars (0) - 2) {
 				firstLevel_ = _level - 2;
 				lastLevel_ = _level + 2;
-			} else if (_level == levelMetaData_.aqgx (0) - 2) {
+			} else if (_level == levelMetaData_.GetStars (0) - 2) {
 				firstLevel_ = _level - 2;
 				lastLevel_ = _level + 1;
 			} else {

@@ -209,7 +209,7 @@ namespace QuavaVan
         /// </summary>
         public static void LoadWorldData()
         {
-            if (!InsideWorldGeneralLogic.aqez())
+            if (!InsideWorldGeneralLogic.IsInsideWorldBuffOn())
             {
                 return;
             }
@@ -293,7 +293,7 @@ namespace QuavaVan
         /// </summary>
         public static void LoadChallengeData()
         {
-            if (!InsideWorldGeneralLogic.aqez())
+            if (!InsideWorldGeneralLogic.IsInsideWorldBuffOn())
             {
                 return;
             }
@@ -331,7 +331,7 @@ namespace QuavaVan
         /// </summary>
         public static void ApplyWorldData()
         {
-            int worldLineId = InsideWorldGeneralLogic.aqfg();
+            int worldLineId = InsideWorldGeneralLogic.GetCurrentWorldLine();
             Dictionary<int, LevelMetaDataV2> levels = MapGeneralLogicV2.aqkz();
             List<int> levelIds = MapGeneralLogicV2.aqkw();
             foreach (int levelId in levelIds)
@@ -344,15 +344,15 @@ namespace QuavaVan
                         InsideWorldMetaData source = FindWorldMetaData(worldLineId, level.zhh());
                         if (source != null)
                         {
-                            InsideWorldMetaData copy = InsideWorldMetaData.aqgh(level, source.zft(), worldLineId, source.zfv(), source.aqgj(), source.zfw());
+                            InsideWorldMetaData copy = InsideWorldMetaData.ReplaceOrNewInsideWorldMetaData(level, source.zft(), worldLineId, source.zfv(), source.GetChallengeIdList(), source.zfw());
                             copy.zfv(source.zfx());
-                            copy.zhh(0, source.aqgs(0));
+                            copy.zhh(0, source.GetForceState(0));
                             copy.zhh(source.zhk());
                             copy.zhi(source.zhl());
                             copy.zhj(0, source.zhj(0));
                             copy.zhh(source.aqgk());
-                            copy.zhh(0, source.aqgv(0));
-                            copy.zhh(source.aqgl());
+                            copy.zhh(0, source.GetPossibleStarTotalScore(0));
+                            copy.zhh(source.GetPosition());
                             copy.zfx(source.zfz());
                             copy.zfy(source.zga());
                             copy.zhl(0, source.zhl(0));
@@ -373,7 +373,7 @@ namespace QuavaVan
         /// </summary>
         public static void RestoreWorldData()
         {
-            int worldLineId = InsideWorldGeneralLogic.aqfg();
+            int worldLineId = InsideWorldGeneralLogic.GetCurrentWorldLine();
             Dictionary<int, LevelMetaDataV2> levels = MapGeneralLogicV2.aqkz();
             List<int> levelIds = MapGeneralLogicV2.aqkw();
             foreach (int levelId in levelIds)
@@ -386,7 +386,7 @@ namespace QuavaVan
                         InsideWorldMetaData source = FindWorldMetaData(worldLineId, level.zhh());
                         if (source != null)
                         {
-                            InsideWorldMetaData copy = InsideWorldMetaData.aqgh(source, source.zft(), worldLineId, source.zfv(), source.aqgj(), source.zfw());
+                            InsideWorldMetaData copy = InsideWorldMetaData.ReplaceOrNewInsideWorldMetaData(source, source.zft(), worldLineId, source.zfv(), source.GetChallengeIdList(), source.zfw());
                             copy.zhr(0, 0);
                             levels[level.zhh()] = copy;
                         }

@@ -191,7 +191,7 @@ namespace QuavaVan
                     }
                 }
             }
-            EncounterData[] array2 = LevelGeneralLogicV2.aqhu();
+            EncounterData[] array2 = LevelGeneralLogicV2.GetMissionMonsterEncounter();
             if (array2.Length > 0)
             {
                 this.encounterNpcData = JSON.Parse((AssetBundleData.aaj("Data/Levels/Encounter/EncounterNPCData") as TextAsset).text);

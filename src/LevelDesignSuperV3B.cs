@@ -178,7 +178,7 @@ namespace QuavaVan
 			{
 				_take2ndRight(curData.getKeyPointDropChance());
 			}
-			if (LevelGeneralLogicV2.aqie() == 1)
+			if (LevelGeneralLogicV2.GetCurrentDifficultyLevel() == 1)
 			{
 				agbj = MapGeneralLogicDataV2.drop_trigger.value;
 				agbk = MapGeneralLogicDataV2.drop_rate.value;

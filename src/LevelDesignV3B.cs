@@ -27,7 +27,7 @@ namespace QuavaVan
             SuperDebug.Log(10, "LD_V3B seed = " + seed);
             LDRandom.abav(seed);
             this.acle = new LDV3Data(this.aclo(levelId, hardLevel), true);
-            if (LevelGeneralLogicV2.aqie() == 1)
+            if (LevelGeneralLogicV2.GetCurrentDifficultyLevel() == 1)
             {
                 this.agbj = MapGeneralLogicDataV2.wzq.value;
                 this.agbk = MapGeneralLogicDataV2.wzr.value;

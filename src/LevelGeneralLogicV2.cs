@@ -1853,7 +1853,6 @@ namespace QuavaVan
 		}
 
         // The names callers use for the members above.
-        public static EncounterData[] aqhu() { return GetMissionMonsterEncounter(); }
         public static int GetPlayLevelType() { return GetCurrentLevelType(); }
         public static int GetLevelID() { return GetCurrentLevelID(); }
         public static int GetDifficulty() { return GetCurrentDifficultyLevel(); }
@@ -1864,14 +1863,10 @@ namespace QuavaVan
         public static int GetLevelType() { return GetCurrentLevelType(); }
         public static void znf(List<InsideChallengeItem> p_value) { SetInsideChallengeItems(p_value); }
         public static int GetCurrentLevel() { return GetCurrentLevelID(); }
-        public static List<InsideChallengeItem> aqhy() { return GetInsideChallengeItems(); }
         public static int GetLevelTypeByInstanceID() { return GetCurrentLevelType(); }
 
         // The level manager reads the level and the ally's gear under these names.
         public static int aqhr() { return GetCurrentLevelID(); }
-        public static int aqia() { return GetCurrentLevelType(); }
-        public static int aqie() { return GetCurrentDifficultyLevel(); }
-        public static int aqij() { return GetCurrentLevelMode(); }
         public static int znq() { return GetFriendId(); }
         public static int znr() { return GetPlayerLevel(); }
         // The ally's role item stands where the player's role item does (the armor id), and its
@@ -1880,11 +1875,9 @@ namespace QuavaVan
         public static int znu() { return GetFriendCostumeId(); }
         public static int znv() { return GetFriendCostumeLevel(); }
         public static int znw() { return GetFriendCostumeGrade(); }
-        public static int[] aqiw() { return GetHeroWeaponLevels(); }
         public static int[] aqja() { return GetHeroPossiveLevels(); }
         public static int[] aqje() { return GetHeroWeaponGrades(); }
         public static int[] aqjh() { return GetHeroPossiveGrades(); }
-        public static bool aqhz() { return IsTutorialLevel(); }
         // The level's three on-by-default switches (turned off by anything but 1) gate the
         // player's ratio damage, instant kill and evil king's eye properties, in that order.
         public static bool aqkc() { return GetNeedsForceToAat(); }
@@ -2229,11 +2222,5 @@ namespace QuavaVan
         public static int[] aqib() { return serverDropCounts; }
         public static int[] aqif() { return serverDropLevels; }
         public static int[] aqil() { return replacedItems; }
-        public static int[] aqio() { return GetHeroWeaponIDs(); }
-        public static int[] aqis() { return GetHeroPossiveIDs(); }
-        public static int[,] aqhv() { return GetHeroEquipmentGradeAmountAndIdRecord(); }
-        public static int[,] aqic() { return GetHeroEquipmentLevelAndIdRecord(); }
-        public static int[,] aqih() { return GetHeroEquipmentBreakThroughTimesAndIdRecord(); }
-        public static PetMeta aqhw() { return GetPetMeta(); }
 	}
 }

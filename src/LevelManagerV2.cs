@@ -130,9 +130,9 @@ namespace QuavaVan
 
 		public LevelManagerV2() {
 			levelId = LevelGeneralLogicV2.aqhr();
-			levelDifficulty = LevelGeneralLogicV2.aqie();
-			levelType = LevelGeneralLogicV2.aqia();
-			levelVariant = LevelGeneralLogicV2.aqij();
+			levelDifficulty = LevelGeneralLogicV2.GetCurrentDifficultyLevel();
+			levelType = LevelGeneralLogicV2.GetCurrentLevelType();
+			levelVariant = LevelGeneralLogicV2.GetCurrentLevelMode();
 			packetFlag = (byte)((!LevelGeneralLogicV2.aqin()) ? 0 : 1);
 			packetMode = (byte)LevelGeneralLogicV2.znj();
 			// The random source is reseeded from its own next value before the level design is
@@ -142,7 +142,7 @@ namespace QuavaVan
 			levelDesign = LevelDesignGlobalScript.GenerateLevelDesign();
 			lockLeftBound = levelDesign.__n4a35ad75f928b2364bae7003();
 			isPvP = LevelGeneralLogicV2.aqhq();
-			secondaryModeFlag = LevelGeneralLogicV2.aqhz();
+			secondaryModeFlag = LevelGeneralLogicV2.IsTutorialLevel();
 			levelScorer = new LevelScorer(LevelGeneralLogicV2.znn(), levelDesign.__nc3aefc14ee1131201d705d4d());
 			dataCollector = new LevelDataCollector();
 			levelCamera = new BasicCamera(levelDesign.agbo(), levelDesign.agbp(), levelDesign.agbq(), levelDesign.agbr());
@@ -207,7 +207,7 @@ namespace QuavaVan
 			bool withFriend = !this.arpf() && (FriendGeneralLogicV2.aqek(LevelGeneralLogicV2.znq()) != null || CommunityGeneralLogic.yma(LevelGeneralLogicV2.znq()) != null);
 			int characterId = PlayerGeneralLogicV2.aqpm();
 			int armorId = EquipmentGeneralLogic._TransfromToExcelSuitId(PlayerGeneralLogicV2.aabw());
-			int[] mainWeapons = EquipmentGeneralLogic.aqcd((!withFriend) ? new int[]
+			int[] mainWeapons = EquipmentGeneralLogic._TransfromToExcelSuitIds((!withFriend) ? new int[]
 			{
 				PlayerGeneralLogicV2.aabp()
 			} : new int[]
@@ -215,8 +215,8 @@ namespace QuavaVan
 				PlayerGeneralLogicV2.aabp(),
 				LevelGeneralLogicV2.znu()
 			});
-			int[] weaponIds = EquipmentGeneralLogic.aqcd(PlayerGeneralLogicV2.aqpi());
-			int[] pendantIds = EquipmentGeneralLogic.aqcd(PlayerGeneralLogicV2.aqpo());
+			int[] weaponIds = EquipmentGeneralLogic._TransfromToExcelSuitIds(PlayerGeneralLogicV2.aqpi());
+			int[] pendantIds = EquipmentGeneralLogic._TransfromToExcelSuitIds(PlayerGeneralLogicV2.aqpo());
 			int supportId = EquipmentGeneralLogic._TransfromToExcelSuitId(CommunityGeneralLogic.apyf());
 			int[] skillIds = (!withFriend) ? new int[]
 			{
@@ -239,7 +239,7 @@ namespace QuavaVan
 			};
 			int[] talentIds = PlayerGeneralLogicV2.aqqh();
 			int[] talentLevels = PlayerGeneralLogicV2.aqqk();
-			int[,] attributeTable = (!withFriend) ? PlayerGeneralLogicV2.aabj(null) : PlayerGeneralLogicV2.aabj(LevelGeneralLogicV2.aqhv());
+			int[,] attributeTable = (!withFriend) ? PlayerGeneralLogicV2.aabj(null) : PlayerGeneralLogicV2.aabj(LevelGeneralLogicV2.GetHeroEquipmentGradeAmountAndIdRecord());
 			int[,] bonusTable = PlayerGeneralLogicV2.aqpf();
 			int[,] extraTable = PlayerGeneralLogicV2.aqpl();
 			// In PvP the local player spawns 200 units deeper in z. The opponent spawns 50 units
@@ -256,18 +256,18 @@ namespace QuavaVan
 			}
 			characterId = LevelGeneralLogicV2.znr();
 			armorId = EquipmentGeneralLogic._TransfromToExcelSuitId(LevelGeneralLogicV2.znt());
-			mainWeapons = EquipmentGeneralLogic.aqcd(new int[]
+			mainWeapons = EquipmentGeneralLogic._TransfromToExcelSuitIds(new int[]
 			{
 				LevelGeneralLogicV2.znu()
 			});
-			weaponIds = EquipmentGeneralLogic.aqcd(LevelGeneralLogicV2.aqio());
-			pendantIds = EquipmentGeneralLogic.aqcd(LevelGeneralLogicV2.aqis());
+			weaponIds = EquipmentGeneralLogic._TransfromToExcelSuitIds(LevelGeneralLogicV2.GetHeroWeaponIDs());
+			pendantIds = EquipmentGeneralLogic._TransfromToExcelSuitIds(LevelGeneralLogicV2.GetHeroPossiveIDs());
 			supportId = 0;
 			skillIds = new int[]
 			{
 				LevelGeneralLogicV2.znv()
 			};
-			skillLevels = LevelGeneralLogicV2.aqiw();
+			skillLevels = LevelGeneralLogicV2.GetHeroWeaponLevels();
 			skillSlots = LevelGeneralLogicV2.aqja();
 			communityBonus = 0;
 			partnerIds = new int[]
@@ -276,9 +276,9 @@ namespace QuavaVan
 			};
 			talentIds = LevelGeneralLogicV2.aqje();
 			talentLevels = LevelGeneralLogicV2.aqjh();
-			attributeTable = LevelGeneralLogicV2.aqhv();
-			bonusTable = LevelGeneralLogicV2.aqic();
-			extraTable = LevelGeneralLogicV2.aqih();
+			attributeTable = LevelGeneralLogicV2.GetHeroEquipmentGradeAmountAndIdRecord();
+			bonusTable = LevelGeneralLogicV2.GetHeroEquipmentLevelAndIdRecord();
+			extraTable = LevelGeneralLogicV2.GetHeroEquipmentBreakThroughTimesAndIdRecord();
 			if (this.arpf()) {
 				playerIndex = this.playerManager.ahgn(characterId, armorId, mainWeapons, weaponIds, pendantIds, supportId, skillIds, skillLevels, skillSlots, communityBonus, partnerIds, talentIds, talentLevels, attributeTable, bonusTable, extraTable, TestPvPLevel.GetRoundTarget(), this.levelDesign.agby() - 50, true, 0);
 				this.playerManager.ahgn(playerIndex).__nc555eab45d08845ae9f10d45();
@@ -291,7 +291,7 @@ namespace QuavaVan
 				this.playerManager.ahgm(playerIndex).__nc555eab45d08845ae9f10d45();
 				weaponList.AddRange(weaponIds);
 				this.playerManager.arrn().uar(this.playerManager.arrn().__nbd4fc42a21f1f860a1030e6e());
-				int friendPetId = (LevelGeneralLogicV2.aqhw() != null) ? LevelGeneralLogicV2.aqhw().GetId() : 0;
+				int friendPetId = (LevelGeneralLogicV2.GetPetMeta() != null) ? LevelGeneralLogicV2.GetPetMeta().GetId() : 0;
 				if (friendPetId > 0 && MonoBasicLevel.levelManager.arot() != 500) {
 					this.petManager.ahfo(friendPetId, 0, 0, this.playerManager.arrk());
 				}
@@ -679,7 +679,7 @@ namespace QuavaVan
 
 		private int[] GetChallengeIds() {
 			List<int> ids = new List<int>();
-			List<InsideChallengeItem> challenges = LevelGeneralLogicV2.aqhy();
+			List<InsideChallengeItem> challenges = LevelGeneralLogicV2.GetInsideChallengeItems();
 			int i = 0;
 			while (i < challenges.Count) {
 				ids.Add(challenges[i].zbh());

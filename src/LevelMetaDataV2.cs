@@ -638,7 +638,6 @@ namespace QuavaVan
         public int zhk() { return this.GetLevelId(); }
         public int zhl() { return this.GetDifficulty(); }
         public string aqgk() { return this.GetIcon(); }
-        public Vector2 aqgl() { return this.GetPosition(); }
         public void zhh(int levelId) { this.SetLevelId(levelId); }
         public void zhi(int difficulty) { this.SetDifficulty(difficulty); }
         public void zhh(string icon) { this.SetIcon(icon); }
@@ -646,18 +645,12 @@ namespace QuavaVan
         public void SetLevelDifficulty(int difficulty) { this.SetDifficulty(difficulty); }
         public void SetPositionOnMap(Vector2 position) { this.SetPosition(position); }
         public void SetLevelType(int _levelType) { this.levelType = _levelType; }
-        public int aqgn() { return this.GetIconId(); }
-        public TimeSpan aqgm() { return this.GetLastChallengeLeftTime(); }
 
         // The per-slot values MapGeneralLogicV2 copies from the static table, getter and setter
         // paired as it pairs them, in the order the values are declared above.
-        public int aqgs(int i) { return this.GetForceState(i); }
         public void zhh(int i, int v) { this.SetForceState(i, v); }
-        public int aqgx(int i) { return this.GetStars(i); }
         public void zhi(int i, int v) { this.SetStars(i, v); }
-        public string aqgt(int i) { return this.GetShareTextMapHash(i); }
         public void zhh(int i, string v) { this.SetShareTextMapHash(i, v); }
-        public string aqgy(int i) { return this.GetBestFaceLoveUidIndex0(i); }
         public void zhi(int i, string v) { this.SetBestFaceLoveUid(i, v); }
         public int zhj(int i) { return this.GetBestFaceLoveDressIdIndex0(i); }
         public void zhj(int i, int v) { this.SetBestFaceLoveDressId(i, v); }
@@ -669,7 +662,6 @@ namespace QuavaVan
         public void zhn(int i, int v) { this.SetFMonsterSubFMonsterLevel(i, v); }
         public int zhp(int i) { return this.GetRoleNum(i); }
         public void zho(int i, int v) { this.SetRoleNum(i, v); }
-        public List<int> aqgv(int i) { return this.GetPossibleStarTotalScore(i); }
         public void zhh(int i, List<int> v) { this.SetPossibleStarTotalScore(i, v); }
         public int zhq(int i) { return this.GetChallengeTimes(i); }
         public void zhp(int i, int v) { this.SetChallengeTimes(i, v); }
@@ -703,10 +695,8 @@ namespace QuavaVan
         public void zhi(bool value) { this.movedOut = value; }
         public bool aqgq() { return this.movedOut; }
 
-        public void aqhh(int value) { this.topPoint = value; }
-        public void SetTopScore(int value) { this.aqhh(value); }
-        public void aqhj(int value) { this.evaluation = value; }
-        public void SetEvaluation(int value) { this.aqhj(value); }
+        public void SetTopScore(int value) { this.topPoint = value; }
+        public void SetEvaluation(int value) { this.evaluation = value; }
         // The rank the player's evaluation of the level reached (slot 0's; the other slots keep none).
         public int GetRankingIndexAt(int i) { return (i == 0) ? this.evaluation : 0; }
         // How the level is going against its enemies, as the running level tallies it.

@@ -57,7 +57,7 @@ namespace QuavaVan
         /// <summary>Where the two PvP buttons sit on the PvP map (x, y).</summary>
         public static readonly float[] wzt = new float[] { 400f, 736f };
         public static readonly float[] wzs = new float[] { 320f, 320f };
-        /// <summary>Gold and exp rates of a level under the patch rule (LevelGeneralLogicV2.aqie() == 1).</summary>
+        /// <summary>Gold and exp rates of a level under the patch rule (LevelGeneralLogicV2.GetCurrentDifficultyLevel() == 1).</summary>
         public static SafeFloat wzq = new SafeFloat(1f);
         public static SafeFloat wzr = new SafeFloat(1f);
         /// <summary>The extra drop chance and rate of the patch rule; none.</summary>

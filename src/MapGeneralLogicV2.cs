@@ -110,21 +110,21 @@ namespace QuavaVan
 					int num = levelMetaData.zhh();
 					// Each entry is a new LevelMetaDataV2 built from the static table. Server
 					// updates change this copy, not the entries in wyu.
-					dictionary.Add(num, new LevelMetaDataV2(levelMetaData.zhh(), levelMetaData.zhi(), levelMetaData.zhj(), levelMetaData.zhk(), levelMetaData.zhl(), levelMetaData.aqgk(), levelMetaData.aqgl()));
+					dictionary.Add(num, new LevelMetaDataV2(levelMetaData.zhh(), levelMetaData.zhi(), levelMetaData.zhj(), levelMetaData.zhk(), levelMetaData.zhl(), levelMetaData.aqgk(), levelMetaData.GetPosition()));
 					// All three slots are filled from the source table. The per-slot value set by
 					// zhs is reset to 0, and the flag, progress and crystal usage are cleared
 					// after the loop.
 					for(int i = 0; i < 3; i++)
 					{
-						dictionary[num].zhh(i, levelMetaData.aqgs(i));
-						dictionary[num].zhi(i, levelMetaData.aqgx(i));
-						dictionary[num].zhh(i, levelMetaData.aqgt(i));
-						dictionary[num].zhi(i, levelMetaData.aqgy(i));
+						dictionary[num].zhh(i, levelMetaData.GetForceState(i));
+						dictionary[num].zhi(i, levelMetaData.GetStars(i));
+						dictionary[num].zhh(i, levelMetaData.GetShareTextMapHash(i));
+						dictionary[num].zhi(i, levelMetaData.GetBestFaceLoveUidIndex0(i));
 						dictionary[num].zhj(i, levelMetaData.zhj(i));
 						dictionary[num].zhl(i, levelMetaData.zhl(i));
 						dictionary[num].zhn(i, levelMetaData.zhn(i));
 						dictionary[num].zho(i, levelMetaData.zhp(i));
-						dictionary[num].zhh(i, levelMetaData.aqgv(i));
+						dictionary[num].zhh(i, levelMetaData.GetPossibleStarTotalScore(i));
 						dictionary[num].zhp(i, levelMetaData.zhq(i));
 						dictionary[num].zhq(i, levelMetaData.zhr(i));
 						dictionary[num].zhs(i, 0);
@@ -523,12 +523,12 @@ namespace QuavaVan
 							{
 								// In mode 2 the level is also filtered by the inside-world value.
 								// In mode 5 only the faction's Normal or Special level is kept.
-								flag = levelMetaDataV.__nbd4fc42a21f1f860a1030e6e(InsideWorldGeneralLogic.aqfk());
+								flag = levelMetaDataV.__nbd4fc42a21f1f860a1030e6e(InsideWorldGeneralLogic.GetCurMainLevelReqLevDif());
 							}
 							else if(MapGeneralLogicV2.aqlh())
 							{
-								Dictionary<FactionID, Dictionary<FactionLevelType, int>> dictionary = FactionBattleGeneralLogic.aqcn();
-								FactionID fid = FactionBattleGeneralLogic.aqct();
+								Dictionary<FactionID, Dictionary<FactionLevelType, int>> dictionary = FactionBattleGeneralLogic.GetFactionLevelTable();
+								FactionID fid = FactionBattleGeneralLogic.GetSelectedFactionId();
 								flag = ((dictionary.ContainsKey(fid) && dictionary[fid].ContainsKey(FactionLevelType.Normal) && dictionary[fid][FactionLevelType.Normal] == levelMetaDataV.zhh()) || (dictionary.ContainsKey(fid) && dictionary[fid].ContainsKey(FactionLevelType.Special) && dictionary[fid][FactionLevelType.Special] == levelMetaDataV.zhh()));
 							}
 							if(flag)
@@ -929,7 +929,7 @@ namespace QuavaVan
 					LevelMetaDataV2 levelMetaDataV = MapGeneralLogicV2.levelMetaDataMap[current];
 					if(levelMetaDataV != null)
 					{
-						levelMetaDataV.aqhh(storyLevels[current].TopPoint);
+						levelMetaDataV.SetTopScore(storyLevels[current].TopPoint);
 					}
 				}
 			}

@@ -51,7 +51,7 @@ namespace QuavaVan
         {
             _decomposeInfo = getDecomposeInforeadPacket;
             CommonMenuUIData.jkq(_titleLabel.transform, 0x3a4b, CommonMenuUIData.jjp, false, new object[0]);
-            CommonMenuUIData.jkq(_despLabel.transform, 0x3a4c, CommonMenuUIData.jjp, false, new object[] { LocalizationGeneralLogicData.wvb(EquipmentGeneralLogic.aqbo(_decomposeInfo.GetEquipmentId()).yqu()) });
+            CommonMenuUIData.jkq(_despLabel.transform, 0x3a4c, CommonMenuUIData.jjp, false, new object[] { LocalizationGeneralLogicData.wvb(EquipmentGeneralLogic.GetByIndex(_decomposeInfo.GetEquipmentId()).yqu()) });
             _okButton = new GeneralDialogFunctionButton(base.transform.FindChild("OkButton"), new Action(this.OkCallBack));
             CommonMenuUIData.jkq(base.transform.FindChild("OkButton").FindChild("DialogButtonText"), 0x2716, CommonMenuUIData.jjr, false, new object[0]);
             _cancelButton = new GeneralDialogFunctionButton(base.transform.FindChild("CancelButton"), new Action(this.CancelCallBack));
@@ -87,7 +87,7 @@ namespace QuavaVan
             {
                 // A full equipment box blocks the request and shows the full-box dialog. Its
                 // button closes this dialog and the detail page.
-                if (EquipmentGeneralLogic.aqbq(EquipmentGeneralLogic.ysl) >= EquipmentGeneralLogic.yti())
+                if (EquipmentGeneralLogic.GetNumByType(EquipmentGeneralLogic.ysl) >= EquipmentGeneralLogic.yti())
                 {
                     GameObject fullDialog = CommonMenuUIData.jkr("MenusV2/General/EquipmentBoxFullDialog");
                     fullDialog.GetComponent<MonoEquipmentBoxFullDialog>().setButtonCallback(new Action(this.Destroy));
@@ -119,7 +119,7 @@ namespace QuavaVan
             EquipmentMetaBase current = null;
             for (int j = 0; j < decomposeReadPacket.GetItemCount(); j++)
             {
-                current = EquipmentGeneralLogic.aqbo(decomposeReadPacket.GetItemIds()[j]);
+                current = EquipmentGeneralLogic.GetByIndex(decomposeReadPacket.GetItemIds()[j]);
                 // Only neighbouring items are compared, so the same kind split by another kind
                 // counts as two groups.
                 if ((j == 0) || ((j > 0) && (previous.yqm() != current.yqm())))
@@ -139,7 +139,7 @@ namespace QuavaVan
             int index = 1;
             for (int i = 0; i < decomposeReadPacket.GetItemCount(); i++)
             {
-                current = EquipmentGeneralLogic.aqbo(decomposeReadPacket.GetItemIds()[i]);
+                current = EquipmentGeneralLogic.GetByIndex(decomposeReadPacket.GetItemIds()[i]);
                 if (i > 0)
                 {
                     if (previous.yqm() != current.yqm())
@@ -192,7 +192,7 @@ namespace QuavaVan
             }
             else
             {
-                meta = EquipmentGeneralLogic.aqbo(id);
+                meta = EquipmentGeneralLogic.GetByIndex(id);
             }
             return meta;
         }

@@ -204,7 +204,7 @@ namespace QuavaVan
             if (equipUID != 0)
             {
                 this.displayingSelfOne = true;
-                equipBase = EquipmentGeneralLogic.aqbo(equipUID);
+                equipBase = EquipmentGeneralLogic.GetByIndex(equipUID);
             }
             else if (equipMID != 0 || equipLevel != 0)
             {
@@ -2715,7 +2715,7 @@ namespace QuavaVan
 
             // The pet is reloaded from the player's pack by uid and replaces this.equipment, so
             // the other actions on the page use the fresh data.
-            PetMeta pet = EquipmentGeneralLogic.aqbo(equipment.yqn()) as PetMeta;
+            PetMeta pet = EquipmentGeneralLogic.GetByIndex(equipment.yqn()) as PetMeta;
             equipment = pet;
 
             // The "#(" and "#)" markers around the current value are turned into a colour tag when

@@ -110,7 +110,7 @@ public class MonoInsideWorldInfinitePanel : MonoBehaviour {
 
 			RefreshLevelInfo();
 
-			var i = InsideWorldGeneralLogic.aqfk();
+			var i = InsideWorldGeneralLogic.GetCurMainLevelReqLevDif();
 			// Only difficulties 1 to 3 have their own title text and sprite, indexed from zero;
 			// any other value shows the generic name.
 			if (i > 0 && i <= 3) {
@@ -247,7 +247,7 @@ public class MonoInsideWorldInfinitePanel : MonoBehaviour {
 				string tmpResetDespText = LocalizationGeneralLogicData.wvb (RESET_DESP_TITLE_ID);
 				Regex tmpRegex = new Regex ("#1");
 				// The reset cost for the current difficulty fills "#1" in the description.
-				int count = InsideWorldGeneralLogic.aqfo(InsideWorldGeneralLogic.aqfk());
+				int count = InsideWorldGeneralLogic.aqfo(InsideWorldGeneralLogic.GetCurMainLevelReqLevDif());
 				if (tmpRegex.IsMatch (tmpResetDespText)) {
 					tmpResetDespText = tmpRegex.Replace (tmpResetDespText, string.Empty 
 						+ count);

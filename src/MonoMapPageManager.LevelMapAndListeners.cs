@@ -153,19 +153,19 @@ namespace QuavaVan {
         while (num3 < result.Count) {
           // The first kept level closer than 10 units wins; num3 equal to result.Count means no
           // neighbour was found.
-          if (UnityEngine.Vector2.Distance(a[i].aqgl(), result[num3].aqgl()) < 10f) {
+          if (UnityEngine.Vector2.Distance(a[i].GetPosition(), result[num3].GetPosition()) < 10f) {
             break;
           }
           num3++;
         }
         if ((num3 < result.Count) && !a[i].aqhl()) {
           // A colliding level only replaces the kept one when it has aqhf(0) or aqhg(0) set, and
-          // either the kept one has neither flag or a lower aqgn() value. Otherwise the later
-          // level is dropped. For example, if the kept level has aqgn() 3 and the newcomer has 5
+          // either the kept one has neither flag or a lower GetIconId() value. Otherwise the later
+          // level is dropped. For example, if the kept level has GetIconId() 3 and the newcomer has 5
           // with aqhg(0) set, the newcomer takes the slot.
           if (a[i].aqhf(0) || a[i].aqhg(0)) {
             bool flag = !result[num3].aqhf(0) && !result[num3].aqhg(0);
-            bool flag2 = result[num3].aqgn() < a[i].aqgn();
+            bool flag2 = result[num3].GetIconId() < a[i].GetIconId();
             if (flag || flag2) {
               result[num3] = a[i];
             }
@@ -455,7 +455,7 @@ namespace QuavaVan {
       if (LevelGeneralLogicV2.aqjp() && this.isMickDraging()) {
         if (RequestStatusManager.IsFinished(RequestStatusManager.LEVEL_END_REQUEST_ID)) {
           int levelId = LevelGeneralLogicV2.aqhr();
-          int missCount = LevelGeneralLogicV2.aqie();
+          int missCount = LevelGeneralLogicV2.GetCurrentDifficultyLevel();
           bool isCleared = LevelGeneralLogicV2.aqjl();
           this.amff = isCleared;
           int num4 = LevelGeneralLogicV2.znz();
@@ -463,7 +463,7 @@ namespace QuavaVan {
           // is also cleared.
           this.amew = ((isCleared && (missCount == 0)) && this.AreAllLevelsCleared()) ? true : false;
           RequestStatusManager.ResetRequest(RequestStatusManager.LEVEL_END_REQUEST_ID);
-          this.amfh = ((LevelGeneralLogicV2.aqia() == 100) && (PlayerGeneralLogicV2.aack() > LevelGeneralLogicV2.zow())) ? true : false;
+          this.amfh = ((LevelGeneralLogicV2.GetCurrentLevelType() == 100) && (PlayerGeneralLogicV2.aack() > LevelGeneralLogicV2.zow())) ? true : false;
           LevelGeneralLogicV2.aqix();
           LevelGeneralLogicV2.aqip();
           if (UnityEngine.GameObject.FindWithTag("LevelEndPageManager") == null) {

@@ -69,7 +69,7 @@ namespace QuavaVan
             if (roleUID != PlayerGeneralLogicV2.aabn() && PlayerGeneralLogicV2.aabn() != 0)
             {
                 PlayerGeneralLogicV2.aaay(EquipmentGeneralLogic.GetEquipment(PlayerGeneralLogicV2.aabn()), roleUID);
-                PlayerGeneralLogicV2.aabo(EquipmentGeneralLogic.aqca(PlayerGeneralLogicV2.aabw()));
+                PlayerGeneralLogicV2.aabo(EquipmentGeneralLogic._TransfromToExcelSuitId(PlayerGeneralLogicV2.aabw()));
             }
             BackCallBack();
         }

@@ -240,7 +240,6 @@ namespace QuavaVan
 		}
 
 		// The names the notification box and its frames use for the members above.
-		public long aqdz() { return this.GetId(); }
 		public int getContentId() { return (int)this.GetId(); }
 		public byte yyq() { return this.GetType(); }
 		public byte getType() { return this.GetType(); }

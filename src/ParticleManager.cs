@@ -40,12 +40,12 @@ namespace QuavaVan {
             List<int> costumeIds = new List<int>();
             List<int> passiveIds = new List<int>();
             List<string> effectNames = new List<string>();
-            weaponIds.AddRange(EquipmentGeneralLogic.aqcd(PlayerGeneralLogicV2.aqpi()));
-            costumeIds.Add(EquipmentGeneralLogic.aqca(PlayerGeneralLogicV2.aabp()));
-            passiveIds.AddRange(EquipmentGeneralLogic.aqcd(PlayerGeneralLogicV2.aqpo()));
-            weaponIds.AddRange(EquipmentGeneralLogic.aqcd(LevelGeneralLogicV2.aqio()));
-            costumeIds.Add(EquipmentGeneralLogic.aqca(LevelGeneralLogicV2.znu()));
-            passiveIds.AddRange(EquipmentGeneralLogic.aqcd(LevelGeneralLogicV2.aqis()));
+            weaponIds.AddRange(EquipmentGeneralLogic._TransfromToExcelSuitIds(PlayerGeneralLogicV2.aqpi()));
+            costumeIds.Add(EquipmentGeneralLogic._TransfromToExcelSuitId(PlayerGeneralLogicV2.aabp()));
+            passiveIds.AddRange(EquipmentGeneralLogic._TransfromToExcelSuitIds(PlayerGeneralLogicV2.aqpo()));
+            weaponIds.AddRange(EquipmentGeneralLogic._TransfromToExcelSuitIds(LevelGeneralLogicV2.GetHeroWeaponIDs()));
+            costumeIds.Add(EquipmentGeneralLogic._TransfromToExcelSuitId(LevelGeneralLogicV2.znu()));
+            passiveIds.AddRange(EquipmentGeneralLogic._TransfromToExcelSuitIds(LevelGeneralLogicV2.GetHeroPossiveIDs()));
             // Ids of 0 or less, or ids past the end of the lookup table, are skipped instead of
             // indexed, so an empty or unknown slot loads nothing. The same guard is repeated for
             // costumes, passives and the weapon type pass.

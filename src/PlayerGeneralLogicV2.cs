@@ -457,7 +457,7 @@ namespace QuavaVan
             {
                 if (numArray[i] != 0)
                 {
-                    EquipmentMetaBase base2 = EquipmentGeneralLogic.aqbo(numArray[i]);
+                    EquipmentMetaBase base2 = EquipmentGeneralLogic.GetByIndex(numArray[i]);
                     num3 += base2.yqt();
                 }
             }
@@ -472,7 +472,7 @@ namespace QuavaVan
             {
                 if (numArray[i] != 0)
                 {
-                    EquipmentMetaBase base2 = EquipmentGeneralLogic.aqbo(numArray[i]);
+                    EquipmentMetaBase base2 = EquipmentGeneralLogic.GetByIndex(numArray[i]);
                     num3 += base2.yrh();
                 }
             }
@@ -534,16 +534,16 @@ namespace QuavaVan
         /// </summary>
         public static void aaay(int[] costumes, int[] weapons1, int[] weapons2, int[] weapons3, int[] passives1, int[] passives2, int[] passives3, int roleUID)
         {
-            int index = EquipmentGeneralLogic.aqbv(2);
+            int index = EquipmentGeneralLogic.GetEquipIdByWeaponType(2);
             for (int i = 1; i < costumes.Length; i++)
             {
-                EquipmentMetaBase base2 = EquipmentGeneralLogic.aqbo(costumes[i]);
+                EquipmentMetaBase base2 = EquipmentGeneralLogic.GetByIndex(costumes[i]);
                 if ((base2 == null) || (base2.yql() != 2))
                 {
                     costumes[i] = index;
                 }
             }
-            int num3 = EquipmentGeneralLogic.aqbv(1);
+            int num3 = EquipmentGeneralLogic.GetEquipIdByWeaponType(1);
             EquipmentMetaBase base3 = EquipmentGeneralLogic.aqbu(1);
             EquipmentMetaBase base4 = EquipmentGeneralLogic.aqbu(5);
             for (int j = 1; j < weapons1.Length; j++)
@@ -555,13 +555,13 @@ namespace QuavaVan
                     weapons1[j] = (base3 == null) ? 0 : base3.yqn();
                     weapons2[j] = (base4 == null) ? 0 : base4.yqn();
                 }
-                EquipmentMetaBase base5 = EquipmentGeneralLogic.aqbo(weapons1[j]);
+                EquipmentMetaBase base5 = EquipmentGeneralLogic.GetByIndex(weapons1[j]);
                 // An empty slot counts as valid here. Only a UID whose item is missing or of the
                 // wrong type is invalid.
                 bool flag = ((base5 != null) && (base5.yql() == 1)) || (weapons1[j] == 0);
-                base5 = EquipmentGeneralLogic.aqbo(weapons2[j]);
+                base5 = EquipmentGeneralLogic.GetByIndex(weapons2[j]);
                 bool flag2 = ((base5 != null) && (base5.yql() == 1)) || (weapons2[j] == 0);
-                base5 = EquipmentGeneralLogic.aqbo(weapons3[j]);
+                base5 = EquipmentGeneralLogic.GetByIndex(weapons3[j]);
                 bool flag3 = ((base5 != null) && (base5.yql() == 1)) || (weapons3[j] == 0);
                 if (((flag && (weapons1[j] != 0)) || (flag2 && (weapons2[j] != 0))) || (flag3 && (weapons3[j] != 0)))
                 {
@@ -591,7 +591,7 @@ namespace QuavaVan
             }
             for (int k2 = 1; k2 < passives1.Length; k2++)
             {
-                EquipmentMetaBase base6 = EquipmentGeneralLogic.aqbo(passives1[k2]);
+                EquipmentMetaBase base6 = EquipmentGeneralLogic.GetByIndex(passives1[k2]);
                 if ((base6 == null) || (base6.yql() != 3))
                 {
                     passives1[k2] = 0;
@@ -599,7 +599,7 @@ namespace QuavaVan
             }
             for (int l2 = 1; l2 < passives2.Length; l2++)
             {
-                EquipmentMetaBase base7 = EquipmentGeneralLogic.aqbo(passives2[l2]);
+                EquipmentMetaBase base7 = EquipmentGeneralLogic.GetByIndex(passives2[l2]);
                 if ((base7 == null) || (base7.yql() != 3))
                 {
                     passives2[l2] = 0;
@@ -607,15 +607,15 @@ namespace QuavaVan
             }
             for (int m = 1; m < passives3.Length; m++)
             {
-                EquipmentMetaBase base8 = EquipmentGeneralLogic.aqbo(passives3[m]);
+                EquipmentMetaBase base8 = EquipmentGeneralLogic.GetByIndex(passives3[m]);
                 if ((base8 == null) || (base8.yql() != 3))
                 {
                     passives3[m] = 0;
                 }
             }
-            if ((roleUID == 0) || (EquipmentGeneralLogic.aqbo(roleUID) == null))
+            if ((roleUID == 0) || (EquipmentGeneralLogic.GetByIndex(roleUID) == null))
             {
-                roleUID = EquipmentGeneralLogic.aqbv(5);
+                roleUID = EquipmentGeneralLogic.GetEquipIdByWeaponType(5);
             }
             PlayerPrefsX.SetIntArray("CostumeUID", costumes);
             PlayerPrefsX.SetIntArray("WeaponUID1", weapons1);
@@ -627,7 +627,7 @@ namespace QuavaVan
             LanraRaGameDataV2.acqd().acqd("RoleUID", roleUID);
             // Sets the role index from the role item's ID. When no role is equipped, aabw() gives
             // the fallback item ID.
-            aabo(EquipmentGeneralLogic.aqca(aabw()));
+            aabo(EquipmentGeneralLogic._TransfromToExcelSuitId(aabw()));
         }
 
         /// <summary>
@@ -668,7 +668,7 @@ namespace QuavaVan
                 MonoNetworkManagerV2.GetInstance().SendPack(pendingEquipPacket);
                 pendingEquipPacket = null;
                 aqpy();
-                EquipmentGeneralLogic.aqby();
+                EquipmentGeneralLogic.Save();
             }
         }
 
@@ -1135,37 +1135,37 @@ namespace QuavaVan
         /// </summary>
         public static int aabp()
         {
-            return (GetCurrentCostumeUID() == 0) ? 0 : EquipmentGeneralLogic.aqbo(GetCurrentCostumeUID()).yqm();
+            return (GetCurrentCostumeUID() == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(GetCurrentCostumeUID()).yqm();
         }
 
         private static int GetCurrentWeapon1ItemID()
         {
-            return (GetCurrentWeapon1UID() == 0) ? 0 : EquipmentGeneralLogic.aqbo(GetCurrentWeapon1UID()).yqm();
+            return (GetCurrentWeapon1UID() == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(GetCurrentWeapon1UID()).yqm();
         }
 
         private static int GetCurrentWeapon2ItemID()
         {
-            return (GetCurrentWeapon2UID() == 0) ? 0 : EquipmentGeneralLogic.aqbo(GetCurrentWeapon2UID()).yqm();
+            return (GetCurrentWeapon2UID() == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(GetCurrentWeapon2UID()).yqm();
         }
 
         private static int GetCurrentWeapon3ItemID()
         {
-            return (GetCurrentWeapon3UID() == 0) ? 0 : EquipmentGeneralLogic.aqbo(GetCurrentWeapon3UID()).yqm();
+            return (GetCurrentWeapon3UID() == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(GetCurrentWeapon3UID()).yqm();
         }
 
         private static int GetCurrentPassive1ItemID()
         {
-            return (GetCurrentPassive1UID() == 0) ? 0 : EquipmentGeneralLogic.aqbo(GetCurrentPassive1UID()).yqm();
+            return (GetCurrentPassive1UID() == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(GetCurrentPassive1UID()).yqm();
         }
 
         private static int GetCurrentPassive2ItemID()
         {
-            return (GetCurrentPassive2UID() == 0) ? 0 : EquipmentGeneralLogic.aqbo(GetCurrentPassive2UID()).yqm();
+            return (GetCurrentPassive2UID() == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(GetCurrentPassive2UID()).yqm();
         }
 
         private static int GetCurrentPassive3ItemID()
         {
-            return (GetCurrentPassive3UID() == 0) ? 0 : EquipmentGeneralLogic.aqbo(GetCurrentPassive3UID()).yqm();
+            return (GetCurrentPassive3UID() == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(GetCurrentPassive3UID()).yqm();
         }
 
         /// <summary>
@@ -1173,17 +1173,17 @@ namespace QuavaVan
         /// </summary>
         public static int aabw()
         {
-            return (aabn() == 0) ? 4001 : EquipmentGeneralLogic.aqbo(aabn()).yqm();
+            return (aabn() == 0) ? 4001 : EquipmentGeneralLogic.GetByIndex(aabn()).yqm();
         }
 
         private static int GetEquipmentLevel(int uid)
         {
-            return (uid == 0) ? 0 : EquipmentGeneralLogic.aqbo(uid).yqo();
+            return (uid == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(uid).yqo();
         }
 
         private static int GetEquipmentGrade(int uid)
         {
-            return (uid == 0) ? 0 : EquipmentGeneralLogic.aqbo(uid).yri();
+            return (uid == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(uid).yri();
         }
 
         public static int aabx()
@@ -1193,7 +1193,7 @@ namespace QuavaVan
 
         public static int aaby()
         {
-            return (GetCurrentCostumeUID() == 0) ? 0 : EquipmentGeneralLogic.aqbo(GetCurrentCostumeUID()).yqx();
+            return (GetCurrentCostumeUID() == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(GetCurrentCostumeUID()).yqx();
         }
 
         public static int aabz()
@@ -1392,7 +1392,7 @@ namespace QuavaVan
             // suit packet.
             if (equipment.yql() == 8)
             {
-                int petID = (newUID == 0) ? 0 : EquipmentGeneralLogic.aqbo(newUID).yqm();
+                int petID = (newUID == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(newUID).yqm();
                 RequestStatusManager.vli(petID);
                 PetGeneralLogic.aqox(petID);
             }
@@ -1411,7 +1411,7 @@ namespace QuavaVan
         /// </summary>
         public static int aacl()
         {
-            int costumeIndex = Mathf.Max(EquipmentGeneralLogic.aqca(aabp()), 1);
+            int costumeIndex = Mathf.Max(EquipmentGeneralLogic._TransfromToExcelSuitId(aabp()), 1);
             int roleIID = aabo();
             return ((roleIID - 1) * CostumeGeneralLogicV2.ymn) + costumeIndex;
         }
@@ -1434,7 +1434,7 @@ namespace QuavaVan
             int[,] numArray = new int[idArr.Length, 3];
             for (int i = 0; i < idArr.Length; i++)
             {
-                EquipmentMetaBase base2 = EquipmentGeneralLogic.aqbo(idArr[i]);
+                EquipmentMetaBase base2 = EquipmentGeneralLogic.GetByIndex(idArr[i]);
                 if (base2 != null)
                 {
                     for (int j = 0; j < base2.yrd(); j++)

@@ -797,10 +797,8 @@ namespace QuavaVan
         // The config table's enable switch, and the world line whose levels the map shows.
         public static void zdo(bool isOn) { SetInsideWorldBuffOn(isOn); }
         public static void zdp(bool isEffected) { SetBufferAttribEffectedByLevelDiff(isEffected); }
-        public static bool aqez() { return IsInsideWorldBuffOn(); }
         private static int _curWorldLine;
         public static int GetCurrentWorldLine() { return _curWorldLine; }
-        public static int aqfg() { return GetCurrentWorldLine(); }
         /// <summary>
         /// The weather of an inside world level (1 darkens the view around the player, 2 blows
         /// dust, 0 none): the INSIDE_INFINITE_ENV entry of the current world line's branch at the
@@ -844,7 +842,6 @@ namespace QuavaVan
             SetEndTimeFromEndTimeStamp(packet.CurrentEndTime);
         }
         public static int GetHindranceCoin() { return _insideWorldCoin; }
-        public static int aqfk() { return GetCurMainLevelReqLevDif(); }
         public static void InitCommonIDs() { Init(); }
         public static List<RankPlayerItem> GetRankPlayerListFromMonoBehaviour(int rankType, int dataType) { return GetPlayerRankingData(rankType, dataType); }
         public static DateTime GetWorldLineEndTime() { return GetCurLevelEndTime(); }

@@ -176,11 +176,9 @@ namespace QuavaVan
 
         // The names the config table uses, in the order the values are declared above: the
         // constructor's values, then the relive counts and score set after it.
-        public static InsideWorldMetaData aqgh(LevelMetaDataV2 levelMeta, int initLifeTime, int reliveCost, int scoreToConvInit, List<int> challengeIdList, int initialFreeRelive) { return ReplaceOrNewInsideWorldMetaData(levelMeta, initLifeTime, reliveCost, scoreToConvInit, challengeIdList, initialFreeRelive); }
         public int zft() { return GetInitLifeTime(); }
         public int zfu() { return GetReliveCost(); }
         public int zfv() { return GetScoreToConvInit(); }
-        public List<int> aqgj() { return GetChallengeIdList(); }
         public int zfw() { return GetInitialFreeRelive(); }
         public void zfv(int value) { SetMaxNumberOfReliveTimes(value); }
         public int zfx() { return GetMaxNumberOfReliveTimes(); }

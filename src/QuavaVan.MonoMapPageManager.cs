@@ -760,7 +760,7 @@ namespace QuavaVan
               {
                 activeDay = day - 1;
               }
-              TimeSpan leftDays = levelData.aqgm();
+              TimeSpan leftDays = levelData.GetLastChallengeLeftTime();
               // Only the Hours part of the remaining span is used, plus one, so 1 day 3 hours left
               // shows 4. Whole days are dropped here, unlike the 104 branch, which counts Days.
               num6 = leftDays.Hours + 1;
@@ -792,7 +792,7 @@ namespace QuavaVan
                   activeDay = 5;
                   break;
               }
-              num6 = levelData.aqgm().Days + 1;
+              num6 = levelData.GetLastChallengeLeftTime().Days + 1;
               multiStr = LocalizationGeneralLogicData.wvb(10174);
             }
           }

@@ -6,7 +6,7 @@ namespace QuavaVan
         /// <summary>The HP a role adds, by its role id or its item's meta id (4001 up), as the team editor gives it.</summary>
         public static float aqre(int roleId)
         {
-            return RoleGeneralLogicData.hpBonus[EquipmentGeneralLogic.aqca(roleId)];
+            return RoleGeneralLogicData.hpBonus[EquipmentGeneralLogic._TransfromToExcelSuitId(roleId)];
         }
 
         public static float GetExpBonus(int roleId)

@@ -128,12 +128,12 @@ namespace QuavaVan
 		    List<string> effectNames = new List<string>();
 		    // Gear ids are read from both the player and the level, so effects for either are
 		    // preloaded before play.
-		    weaponIds.AddRange(EquipmentGeneralLogic.aqcd(PlayerGeneralLogicV2.aqpi()));
-		    costumeIds.Add(EquipmentGeneralLogic.aqca(PlayerGeneralLogicV2.aabp()));
-		    passiveIds.AddRange(EquipmentGeneralLogic.aqcd(PlayerGeneralLogicV2.aqpo()));
-		    weaponIds.AddRange(EquipmentGeneralLogic.aqcd(LevelGeneralLogicV2.aqio()));
-		    costumeIds.Add(EquipmentGeneralLogic.aqca(LevelGeneralLogicV2.znu()));
-		    passiveIds.AddRange(EquipmentGeneralLogic.aqcd(LevelGeneralLogicV2.aqis()));
+		    weaponIds.AddRange(EquipmentGeneralLogic._TransfromToExcelSuitIds(PlayerGeneralLogicV2.aqpi()));
+		    costumeIds.Add(EquipmentGeneralLogic._TransfromToExcelSuitId(PlayerGeneralLogicV2.aabp()));
+		    passiveIds.AddRange(EquipmentGeneralLogic._TransfromToExcelSuitIds(PlayerGeneralLogicV2.aqpo()));
+		    weaponIds.AddRange(EquipmentGeneralLogic._TransfromToExcelSuitIds(LevelGeneralLogicV2.GetHeroWeaponIDs()));
+		    costumeIds.Add(EquipmentGeneralLogic._TransfromToExcelSuitId(LevelGeneralLogicV2.znu()));
+		    passiveIds.AddRange(EquipmentGeneralLogic._TransfromToExcelSuitIds(LevelGeneralLogicV2.GetHeroPossiveIDs()));
 		    for (int i = 0; i < weaponIds.Count; i++)
             {
 			    // Ids of 0 or less, and those past the table length, are skipped rather than

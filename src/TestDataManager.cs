@@ -10,12 +10,12 @@ namespace QuavaVan
     {
         public List<int> GetWeaponItemIdList()
         {
-            return new List<int>(EquipmentGeneralLogic.aqcd(PlayerGeneralLogicV2.aqpi()));
+            return new List<int>(EquipmentGeneralLogic._TransfromToExcelSuitIds(PlayerGeneralLogicV2.aqpi()));
         }
 
         public List<int> GetAvatarClothesIdList()
         {
-            return new List<int> { EquipmentGeneralLogic.aqca(PlayerGeneralLogicV2.aabp()) };
+            return new List<int> { EquipmentGeneralLogic._TransfromToExcelSuitId(PlayerGeneralLogicV2.aabp()) };
         }
     }
 }
