@@ -81,12 +81,12 @@ namespace QuavaVan
             Save();
         }
         /// <summary>
-        /// No reminder until TutorFinished and aqsd both pass, and never once a user name is stored;
+        /// No reminder until TutorFinished and isCurrentServer both pass, and never once a user name is stored;
         /// otherwise fires on first check and then at most every two hours.
         /// </summary>
         public static bool ShouldNotifyBind()
         {
-            if (!TutorialGeneralLogic.TutorFinished() || !ServerGeneralLogic.aqsd() || HasUserName())
+            if (!TutorialGeneralLogic.TutorFinished() || !ServerGeneralLogic.isCurrentServer() || HasUserName())
                 return false;
             if (LanraRaGameDataV2.acqd().acqd("Last_Notify_Bind_Time"))
             {

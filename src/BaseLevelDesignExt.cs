@@ -2000,10 +2000,6 @@ namespace QuavaVan
 			this.OnSpawnStaticObjectAddToAlive(this.CreateStaticObject(staticObjectId, x, z, null, isActive));
 		}
 
-		public NpcLeftCountTrigger aqwb(int countLeft, Action TriggerEvent) { return this.AddNpcLeftCountTrigger(countLeft, TriggerEvent); }
-
-		public NpcLeftCountTriggerV2 aqwc(int countLeft, Action TriggerEvent) { return this.AddNpcLeftCountTriggerV2(countLeft, TriggerEvent); }
-
 		protected Vector3 aqwe() { return this.GetPlayerPosition(); }
 
 		public float aqwf() { return this.GetLevelTime(); }

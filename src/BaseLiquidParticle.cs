@@ -21,7 +21,7 @@ namespace QuavaVan
             this.floorParticle.aops(-10000f);
             // Under this condition the drop and splash textures are swapped for alternate ones.
             // Only the listed clone names are handled; other templates keep their own textures.
-            if (SPGeneralLogic.aqrf() && (!AudioGeneralLogicV2.IsBloodOff() && (GlobalVars.atw != 10)))
+            if (SPGeneralLogic.IsKorea() && (!AudioGeneralLogicV2.IsBloodOff() && (GlobalVars.atw != 10)))
             {
                 Texture2D mainTexture = AssetBundleManager.abl().apbh("Restrict/Blood_V2_05") as Texture2D;
                 UnityEngine.Texture2D alphaTexture = AssetBundleManager.abl().apbh("Restrict/Blood_V2_05_Alpha") as UnityEngine.Texture2D;

@@ -450,9 +450,9 @@ namespace QuavaVan
                         sxt.value = WeaponGeneralLogicV2.aarx(sxe.value, sxf.value, mm, yy, (int)swg);
                         break;
                     case "ratio_damage":
-                        // ratio_damage only applies when aqkc() allows it. Otherwise neither the
+                        // ratio_damage only applies when GetNeedsForceToAat() allows it. Otherwise neither the
                         // code nor syh is set.
-                        if (LevelGeneralLogicV2.aqkc())
+                        if (LevelGeneralLogicV2.GetNeedsForceToAat())
                         {
                             sxn.Add(2);
                             syh.value = WeaponGeneralLogicV2.aarx(sxe.value, sxf.value, mm, yy, (int)swg);
@@ -508,9 +508,9 @@ namespace QuavaVan
                         szz.value = WeaponGeneralLogicV2.aarx(sxe.value, sxf.value, mm, yy, (int)swi);
                         break;
                     case "instant_kill":
-                        // instant_kill is gated the same way by aqke(). Note that code 24 can
+                        // instant_kill is gated the same way by GetNeedsMonsterStealthOnVisit(). Note that code 24 can
                         // still be added later from the player's tmk stat.
-                        if (LevelGeneralLogicV2.aqke())
+                        if (LevelGeneralLogicV2.GetNeedsMonsterStealthOnVisit())
                         {
                             sxn.Add(24);
                             tam.value = WeaponGeneralLogicV2.aarx(sxe.value, sxf.value, mm, yy, (int)swg);
@@ -1019,9 +1019,9 @@ namespace QuavaVan
             }
             if (this.tdj.value > 0f)
             {
-                if (LevelGeneralLogicV2.aqki())
+                if (LevelGeneralLogicV2.IsCurrentLevelSpecialType())
                 {
-                    // inside_power raises attack by tdj only when aqki() allows it. The result is
+                    // inside_power raises attack by tdj only when IsCurrentLevelSpecialType() allows it. The result is
                     // truncated, so 105 with tdj = 0.1 gives 115.
                     this.sxh.value = (int)(this.sxh.value * (1.0 + this.tdj.value));
                 }
@@ -1947,7 +1947,7 @@ namespace QuavaVan
             float final1 = num * an;
             bool isVecLeft = this.__na37473f76d4814e67eb34285(target);
             // Ratio damage is the incoming ratio times syh. syh stays 0 unless ratio_damage was
-            // accepted by aqkc() during construction, and then this attack deals ratio 0.
+            // accepted by GetNeedsForceToAat() during construction, and then this attack deals ratio 0.
             AttackData atk = DataLogicV2.abif(new AttackData(entity, final1, isVecLeft, false, 0f, 0f, AttackData.AttackFeature.HPAttack, AttackData.AttackType.Harf, AttackData.AttackSource.Bullet, AttackData.AttackRange.Reaching, AttackData.AttackMode.None, AttackData.AttackLevel.Normal));
 
             return atk;

@@ -577,10 +577,10 @@ namespace QuavaVan
 
                                     case 42:
                                         {
-                                            // The property only takes effect when aqkg() holds for
+                                            // The property only takes effect when GetNeedsAllMonstersPanicAfterAat() holds for
                                             // the current level. Otherwise it is silently ignored
                                             // and the buff flag stays false.
-                                            if (LevelGeneralLogicV2.aqkg())
+                                            if (LevelGeneralLogicV2.GetNeedsAllMonstersPanicAfterAat())
                                             {
                                                 tlu.value = UnityEngine.Mathf.Min(tlu.value, CostumeGeneralLogicV2.yno(costumeId, costumeLevel, propId, propRoll, 0));
                                                 hasEvilKingsEye = true;
@@ -664,9 +664,9 @@ namespace QuavaVan
 
                                     case 53:
                                         {
-                                            // Only applied when aqke() holds for the current
+                                            // Only applied when GetNeedsMonsterStealthOnVisit() holds for the current
                                             // level.
-                                            if (LevelGeneralLogicV2.aqke())
+                                            if (LevelGeneralLogicV2.GetNeedsMonsterStealthOnVisit())
                                             {
                                                 tmk.value = UnityEngine.Mathf.Max(CostumeGeneralLogicV2.yno(costumeId, costumeLevel, propId, propRoll, 0), tmk.value);
                                             }
@@ -1919,7 +1919,7 @@ namespace QuavaVan
 
                                     case 42:
                                         {
-                                            if (LevelGeneralLogicV2.aqkg())
+                                            if (LevelGeneralLogicV2.GetNeedsAllMonstersPanicAfterAat())
                                             {
                                                 tlu.value = UnityEngine.Mathf.Min(tlu.value, PossiveGeneralLogicV2.aadm(passiveId, passiveLevel, propId, propRoll, 0));
                                                 hasEvilKingsEye = true;
@@ -1996,7 +1996,7 @@ namespace QuavaVan
 
                                     case 53:
                                         {
-                                            if (LevelGeneralLogicV2.aqke())
+                                            if (LevelGeneralLogicV2.GetNeedsMonsterStealthOnVisit())
                                             {
                                                 tmk.value = UnityEngine.Mathf.Max(PossiveGeneralLogicV2.aadm(passiveId, passiveLevel, propId, propRoll, 0), tmk.value);
                                             }

@@ -52,7 +52,7 @@ namespace QuavaVan
 		public string GetURL()
 		{
 			string package = string.IsNullOrEmpty(this._fileInfo.PackageName) ? string.Empty : this._fileInfo.PackageName + "/";
-			return "http://" + ServerGeneralLogic.aqrv() + "/AssetBundles/" + package + this._fileInfo.FileName;
+			return "http://" + ServerGeneralLogic.getServerHost() + "/AssetBundles/" + package + this._fileInfo.FileName;
 		}
 
 		public IEnumerator Download()

@@ -253,7 +253,7 @@ namespace QuavaVan
 		public string GetPropFromLevel(int rank, int lv, Color c0, Color c1) { return this.GetColoredPropDescription(rank, lv, c0, c1); }
 		// A weapon's star bonus is read by its table id (the stat it raises) and its stars.
 		public int StarPropType { get { return this.GetId(); } }
-		public float StarRatio { get { return WeaponGeneralLogicV2.aqug(this.id.value, this.levelProp.value); } }
+		public float StarRatio { get { return WeaponGeneralLogicV2.GetWeaponShowPropHoldV2(this.id.value, this.levelProp.value); } }
 		public bool DoShowSuitRedPoint() { return EquipmentGeneralLogic.DoShowSuitRedPoint(this); }
 		// An item's count is kept as its level.
 		public int GetEquipmentNum() { return this.GetLevel(); }
@@ -430,34 +430,34 @@ namespace QuavaVan
 				switch (num)
 				{
 				case 1:
-					result = PetGeneralLogic.aqot(level).xga();
+					result = PetGeneralLogic.GetPetExp(level).xga();
 					break;
 				case 2:
-					result = PetGeneralLogic.aqot(level).xgb();
+					result = PetGeneralLogic.GetPetExp(level).xgb();
 					break;
 				case 3:
-					result = PetGeneralLogic.aqot(level).xgc();
+					result = PetGeneralLogic.GetPetExp(level).xgc();
 					break;
 				case 4:
-					result = PetGeneralLogic.aqot(level).xgd();
+					result = PetGeneralLogic.GetPetExp(level).xgd();
 					break;
 				case 5:
-					result = PetGeneralLogic.aqot(level).xge();
+					result = PetGeneralLogic.GetPetExp(level).xge();
 					break;
 				case 6:
-					result = PetGeneralLogic.aqot(level).xgf();
+					result = PetGeneralLogic.GetPetExp(level).xgf();
 					break;
 				case 7:
-					result = PetGeneralLogic.aqot(level).xgg();
+					result = PetGeneralLogic.GetPetExp(level).xgg();
 					break;
 				case 8:
-					result = PetGeneralLogic.aqot(level).xgh();
+					result = PetGeneralLogic.GetPetExp(level).xgh();
 					break;
 				case 9:
-					result = PetGeneralLogic.aqot(level).xgi();
+					result = PetGeneralLogic.GetPetExp(level).xgi();
 					break;
 				case 10:
-					result = PetGeneralLogic.aqot(level).xgj();
+					result = PetGeneralLogic.GetPetExp(level).xgj();
 					break;
 				}
 			}
@@ -610,7 +610,7 @@ namespace QuavaVan
 				result = PetGeneralLogic.zzo(this.id.value).xej();
 				break;
 			case 9:
-				result = PetGeneralLogic.aqos(this.id.value).xcv();
+				result = PetGeneralLogic.GetPetChip(this.id.value).xcv();
 				break;
 			case 10:
 				result = OperationMaterialGeneralLogic.zuo[this.id.value - 9000];
@@ -648,7 +648,7 @@ namespace QuavaVan
 				result = 0;
 				break;
 			case 9:
-				result = PetGeneralLogic.aqos(this.id.value).xcz();
+				result = PetGeneralLogic.GetPetChip(this.id.value).xcz();
 				break;
 			case 10:
 				result = 0;
@@ -686,7 +686,7 @@ namespace QuavaVan
 				result = PetGeneralLogic.zzo(this.id.value).xem();
 				break;
 			case 9:
-				result = PetGeneralLogic.aqos(this.id.value).xcy();
+				result = PetGeneralLogic.GetPetChip(this.id.value).xcy();
 				break;
 			case 10:
 				result = OperationMaterialGeneralLogic.zur[this.id.value - 9000];
@@ -724,7 +724,7 @@ namespace QuavaVan
 				result = PetGeneralLogic.zzo(this.id.value).xee();
 				break;
 			case 9:
-				result = PetGeneralLogic.aqos(this.id.value).xcs();
+				result = PetGeneralLogic.GetPetChip(this.id.value).xcs();
 				break;
 			case 10:
 				result = OperationMaterialGeneralLogic.zum[this.id.value - 9000];
@@ -839,7 +839,7 @@ namespace QuavaVan
 				result = PetGeneralLogic.zzo(this.id.value).xfc();
 				break;
 			case 9:
-				result = PetGeneralLogic.aqos(this.id.value).xcs();
+				result = PetGeneralLogic.GetPetChip(this.id.value).xcs();
 				break;
 			case 6:
 				result = this.GetRarity();
@@ -914,7 +914,7 @@ namespace QuavaVan
 				num = PetGeneralLogic.zzo(this.id.value).xek();
 				break;
 			case 9:
-				num = PetGeneralLogic.aqos(this.id.value).xcw();
+				num = PetGeneralLogic.GetPetChip(this.id.value).xcw();
 				break;
 			case 10:
 				num = OperationMaterialGeneralLogic.zup[this.id.value - 9000];
@@ -960,7 +960,7 @@ namespace QuavaVan
 				result = PetGeneralLogic.zzo(this.id.value).xel();
 				break;
 			case 9:
-				result = PetGeneralLogic.aqos(this.id.value).xcx();
+				result = PetGeneralLogic.GetPetChip(this.id.value).xcx();
 				break;
 			case 4:
 				result = MaterialGeneralLogic.zsz[this.id.value - 3000];
@@ -1018,7 +1018,7 @@ namespace QuavaVan
 				throw new MoleExceptions.InvalidStateException();
 			}
 			// Rounded to one decimal, for example 0.46 becomes 0.5.
-			float num = WeaponGeneralLogicV2.aque(this.id.value, this.GetLevel());
+			float num = WeaponGeneralLogicV2.GetWeaponCriticalRateV2(this.id.value, this.GetLevel());
 			return Mathf.Round(num * 10f) / 10f;
 		}
 		
@@ -1791,14 +1791,14 @@ namespace QuavaVan
 			{
 			case 1:
 			{
-				string text = WeaponGeneralLogicV2.aquj(this.id.value);
+				string text = WeaponGeneralLogicV2.GetWeaponShowPropDescribe(this.id.value);
 				switch (text)
 				{
 				case "damage":
-					result = this.GetDamage() * (1f + WeaponGeneralLogicV2.aqug(this.id.value, this.levelProp.value));
+					result = this.GetDamage() * (1f + WeaponGeneralLogicV2.GetWeaponShowPropHoldV2(this.id.value, this.levelProp.value));
 					break;
 				case "ammo":
-					result = (float)this.GetAmmo() * (1f + WeaponGeneralLogicV2.aqug(this.id.value, this.levelProp.value));
+					result = (float)this.GetAmmo() * (1f + WeaponGeneralLogicV2.GetWeaponShowPropHoldV2(this.id.value, this.levelProp.value));
 					break;
 				default:
 					throw new MoleExceptions.InvalidStateException();

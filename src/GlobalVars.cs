@@ -220,8 +220,8 @@ namespace QuavaVan
         public static string GetVersionServerTest() { return GetVersion() + " test"; }
         public static string GetDocVersionString() { return BUILD_VERSION + "." + CLIENT_VERSION; }
         // The version files are web pages on the server's host, not on its game socket's port.
-        public static string GetRemoteVersionConfigURL() { return "http://" + ServerGeneralLogic.aqrv() + "/version.txt"; }
-        public static string GetOfflineVersionConfigURL() { return "http://" + ServerGeneralLogic.aqrv() + "/offline_version.txt"; }
+        public static string GetRemoteVersionConfigURL() { return "http://" + ServerGeneralLogic.getServerHost() + "/version.txt"; }
+        public static string GetOfflineVersionConfigURL() { return "http://" + ServerGeneralLogic.getServerHost() + "/offline_version.txt"; }
 
         public static string GetServerAndClientVersionInfo(WWW remote, WWW offline)
         {

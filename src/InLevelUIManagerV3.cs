@@ -309,7 +309,7 @@ public class InLevelUIManagerV3
         
         this.levelUIRoot = UObject.Instantiate(AssetBundleManager.abl().apbh("InLevelUI_V3/InLevelUI_V3")) as GameObject;
         this.BuildControllerResolution();
-        this.controllerSkillIds = EquipmentGeneralLogic._TransfromToExcelSuitIds(PlayerGeneralLogicV2.aqpi());
+        this.controllerSkillIds = EquipmentGeneralLogic._TransfromToExcelSuitIds(PlayerGeneralLogicV2.GetEquippedWeaponIdsInList());
         this.controller = new SimpleController(this.levelUIRoot, this.uiRoot, this.controllerSkillIds);
         this.mNewPlayer = isNewPlayer;
         this.mIsPVP = isLoginPVP;
@@ -363,7 +363,7 @@ public class InLevelUIManagerV3
             this.pauseButton = new LevelPauseButton(this.levelUIRoot.transform.Find("PauseBtnUp"),
                 this.levelUIRoot.transform.Find("PauseBtnDown"));
         }
-        if (LevelGeneralLogicV2.aqki()) {
+        if (LevelGeneralLogicV2.IsCurrentLevelSpecialType()) {
             int insideWorldType = InsideWorldGeneralLogic.zdt(LevelGeneralLogicV2.aqhr());
             if (insideWorldType == 1) {
                 this.InitInsideWorldUI();

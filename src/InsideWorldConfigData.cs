@@ -228,7 +228,7 @@ namespace QuavaVan
             // lastLine is the last non-empty row; if the first line is empty it becomes -1 and no
             // rows are read.
             int lastLine = lineIndex - 1;
-            Dictionary<int, LevelMetaDataV2> levels = MapGeneralLogicV2.aqkz();
+            Dictionary<int, LevelMetaDataV2> levels = MapGeneralLogicV2.GetMetaDataDict();
             for (lineIndex = 1; lineIndex <= lastLine; lineIndex++)
             {
                 string[] columns = lines[lineIndex].Split("\t"[0]);
@@ -332,7 +332,7 @@ namespace QuavaVan
         public static void ApplyWorldData()
         {
             int worldLineId = InsideWorldGeneralLogic.GetCurrentWorldLine();
-            Dictionary<int, LevelMetaDataV2> levels = MapGeneralLogicV2.aqkz();
+            Dictionary<int, LevelMetaDataV2> levels = MapGeneralLogicV2.GetMetaDataDict();
             List<int> levelIds = MapGeneralLogicV2.aqkw();
             foreach (int levelId in levelIds)
             {
@@ -374,7 +374,7 @@ namespace QuavaVan
         public static void RestoreWorldData()
         {
             int worldLineId = InsideWorldGeneralLogic.GetCurrentWorldLine();
-            Dictionary<int, LevelMetaDataV2> levels = MapGeneralLogicV2.aqkz();
+            Dictionary<int, LevelMetaDataV2> levels = MapGeneralLogicV2.GetMetaDataDict();
             List<int> levelIds = MapGeneralLogicV2.aqkw();
             foreach (int levelId in levelIds)
             {

@@ -509,7 +509,7 @@ namespace QuavaVan
 			// After the final wave, the boss stage starts when the NPC count reaches zero.
 			if (curData.arag() == curWave)
 			{
-				var listener = aqwc(0, NpcLeftZeroBossLocation);
+				var listener = AddNpcLeftCountTriggerV2(0, NpcLeftZeroBossLocation);
 			}
 		}
 
@@ -518,7 +518,7 @@ namespace QuavaVan
 			// The wave metronome pauses until every NPC, the partner included, is gone, and then
 			// resumes.
 			mCoreTimeMetronome.PauseMetronome();
-			var num = aqwb(0,Create_a_Partner181);
+			var num = AddNpcLeftCountTrigger(0,Create_a_Partner181);
 		}
 
 		public void Create_a_Partner181()

@@ -111,7 +111,7 @@ namespace QuavaVan
             this.acju++;
             if (this.acju == this.acjt.arag() && this.__nca6c6588fa01171b20074034() < 0)
             {
-                base.aqwc(0, new Action(this.CreateFinalDestination));
+                base.AddNpcLeftCountTriggerV2(0, new Action(this.CreateFinalDestination));
             }
         }
 

@@ -260,7 +260,7 @@ namespace QuavaVan
             this.aclf++;
             if (this.acle.arag() == this.aclf)
             {
-                NpcLeftCountTriggerV2 arxd = this.aqwc(0, new Action(this.aclu));
+                NpcLeftCountTriggerV2 arxd = this.AddNpcLeftCountTriggerV2(0, new Action(this.aclu));
             }
         }
 
@@ -309,7 +309,7 @@ namespace QuavaVan
         private void PauseUntilCleared()
         {
             this.metronome.PauseMetronome();
-            NpcLeftCountTrigger trigger = base.aqwb(0, new Action(this.aclr));
+            NpcLeftCountTrigger trigger = base.AddNpcLeftCountTrigger(0, new Action(this.aclr));
         }
 
         public void aclr()

@@ -223,7 +223,7 @@ namespace QuavaVan
         private void PauseUntilCleared()
         {
             this.metronome.PauseMetronome();
-            NpcLeftCountTrigger trigger = base.aqwb(0, new Action(this.acnb));
+            NpcLeftCountTrigger trigger = base.AddNpcLeftCountTrigger(0, new Action(this.acnb));
         }
 
         public void acnb()

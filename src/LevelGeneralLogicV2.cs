@@ -655,7 +655,7 @@ namespace QuavaVan
 		/// <summary>The map the player chose the level on; mostly the same as the level's own.</summary>
 		public static int GetPeBarrierLevelTemplateID()
 		{
-			return MapGeneralLogicV2.aqkx();
+			return MapGeneralLogicV2.GetCurMapID();
 		}
 
 		public static int GetCurrentLevelType()
@@ -1875,15 +1875,8 @@ namespace QuavaVan
         public static int znu() { return GetFriendCostumeId(); }
         public static int znv() { return GetFriendCostumeLevel(); }
         public static int znw() { return GetFriendCostumeGrade(); }
-        public static int[] aqja() { return GetHeroPossiveLevels(); }
-        public static int[] aqje() { return GetHeroWeaponGrades(); }
-        public static int[] aqjh() { return GetHeroPossiveGrades(); }
         // The level's three on-by-default switches (turned off by anything but 1) gate the
         // player's ratio damage, instant kill and evil king's eye properties, in that order.
-        public static bool aqkc() { return GetNeedsForceToAat(); }
-        public static bool aqke() { return GetNeedsMonsterStealthOnVisit(); }
-        public static bool aqkg() { return GetNeedsAllMonstersPanicAfterAat(); }
-        public static bool aqki() { return IsCurrentLevelSpecialType(); }
         public static bool IsInsideWorld() { return IsCurrentLevelSpecialType(); }
         public static int GetStageType() { return GetCurrentLevelType(); }
         // The team the level's boss fights with is the helper's (friend or community member).

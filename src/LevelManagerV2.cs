@@ -215,8 +215,8 @@ namespace QuavaVan
 				PlayerGeneralLogicV2.aabp(),
 				LevelGeneralLogicV2.znu()
 			});
-			int[] weaponIds = EquipmentGeneralLogic._TransfromToExcelSuitIds(PlayerGeneralLogicV2.aqpi());
-			int[] pendantIds = EquipmentGeneralLogic._TransfromToExcelSuitIds(PlayerGeneralLogicV2.aqpo());
+			int[] weaponIds = EquipmentGeneralLogic._TransfromToExcelSuitIds(PlayerGeneralLogicV2.GetEquippedWeaponIdsInList());
+			int[] pendantIds = EquipmentGeneralLogic._TransfromToExcelSuitIds(PlayerGeneralLogicV2.GetEquippedMachineIdsInList());
 			int supportId = EquipmentGeneralLogic._TransfromToExcelSuitId(CommunityGeneralLogic.apyf());
 			int[] skillIds = (!withFriend) ? new int[]
 			{
@@ -268,14 +268,14 @@ namespace QuavaVan
 				LevelGeneralLogicV2.znv()
 			};
 			skillLevels = LevelGeneralLogicV2.GetHeroWeaponLevels();
-			skillSlots = LevelGeneralLogicV2.aqja();
+			skillSlots = LevelGeneralLogicV2.GetHeroPossiveLevels();
 			communityBonus = 0;
 			partnerIds = new int[]
 			{
 				LevelGeneralLogicV2.znw()
 			};
-			talentIds = LevelGeneralLogicV2.aqje();
-			talentLevels = LevelGeneralLogicV2.aqjh();
+			talentIds = LevelGeneralLogicV2.GetHeroWeaponGrades();
+			talentLevels = LevelGeneralLogicV2.GetHeroPossiveGrades();
 			attributeTable = LevelGeneralLogicV2.GetHeroEquipmentGradeAmountAndIdRecord();
 			bonusTable = LevelGeneralLogicV2.GetHeroEquipmentLevelAndIdRecord();
 			extraTable = LevelGeneralLogicV2.GetHeroEquipmentBreakThroughTimesAndIdRecord();
@@ -476,7 +476,7 @@ namespace QuavaVan
 							}
 							// levelType 10 may route to the asset update scene instead of the
 							// normal return scene.
-							if (this.levelType == 10 && SceneGeneralLogic.aqrm()) {
+							if (this.levelType == 10 && SceneGeneralLogic.IsInCCU()) {
 								SceneGeneralLogic.aagx("UpdatingAssets");
 							}
 							else {
@@ -709,7 +709,7 @@ namespace QuavaVan
 
 		private InLevelTaskPacket BuildTaskPacket() {
 			if (LevelGeneralLogicV2.aqjp() && LevelGeneralLogicV2.aqji()) {
-				int[] weapons = PlayerGeneralLogicV2.aqpi();
+				int[] weapons = PlayerGeneralLogicV2.GetEquippedWeaponIdsInList();
 				string weaponSeries = string.Empty;
 				bool sameSeries = true;
 				for (int i = 0; i < weapons.Length; i++) {
@@ -730,7 +730,7 @@ namespace QuavaVan
 				if (sameSeries) {
 					TaskGeneralLogic.aamt(1, 1013, this.levelId, 0, weaponSeries);
 				}
-				int[] pendants = PlayerGeneralLogicV2.aqpo();
+				int[] pendants = PlayerGeneralLogicV2.GetEquippedMachineIdsInList();
 				int pendantCount = 0;
 				for (int j = 0; j < pendants.Length; j++) {
 					int pendantId = pendants[j];
@@ -844,7 +844,7 @@ namespace QuavaVan
 			this.uiManager.GetCombo().DebugLog();
 			if (won) {
 				this.playerManager.arrm().apny().ugl();
-				bool fullClear = MapGeneralLogicV2.aqkz()[this.levelId].zhs(this.levelDifficulty) == 2;
+				bool fullClear = MapGeneralLogicV2.GetMetaDataDict()[this.levelId].zhs(this.levelDifficulty) == 2;
 				LevelGeneralLogicV2.znf(fullClear);
 				UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("InLevelUI_V3/WinDialog") as GameObject);
 				this.uiAudioManager.aicb(10);

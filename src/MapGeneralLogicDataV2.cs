@@ -98,7 +98,7 @@ namespace QuavaVan
             {
                 int level = int.Parse(fields[0]);
                 AllLevelMeta[level] = new LevelMetaDataV2(level, int.Parse(fields[1]), int.Parse(fields[2]), int.Parse(fields[3]), int.Parse(fields[4]), fields[5], new Vector2(float.Parse(fields[6], CultureInfo.InvariantCulture), float.Parse(fields[7], CultureInfo.InvariantCulture)));
-                // The stamina a level costs in its first slot (MapGeneralLogicV2.aqle reads it).
+                // The stamina a level costs in its first slot (MapGeneralLogicV2.CalculateLevelHPMaxNormalEvent reads it).
                 if (fields.Length > 8)
                 {
                     AllLevelMeta[level].SetStaminaBase(0, int.Parse(fields[8]));
@@ -260,7 +260,7 @@ namespace QuavaVan
         public static int GetCurLevelIndexInMap(int mapId)
         {
             LevelsInMapList = new List<LevelMetaDataV2>();
-            Dictionary<int, LevelMetaDataV2> levels = MapGeneralLogicV2.aqkz() ?? AllLevelMeta;
+            Dictionary<int, LevelMetaDataV2> levels = MapGeneralLogicV2.GetMetaDataDict() ?? AllLevelMeta;
             List<int> ids = new List<int>(levels.Keys);
             ids.Sort();
             foreach (int id in ids)

@@ -504,7 +504,7 @@ namespace QuavaVan
 
 		public static List<LevelMetaDataV2> aqkv()
 		{
-			int num = MapGeneralLogicV2.aqkx();
+			int num = MapGeneralLogicV2.GetCurMapID();
 			List<LevelMetaDataV2> list = new List<LevelMetaDataV2>();
 			if(MapGeneralLogicV2.levelMetaDataMap != null)
 			{
@@ -542,7 +542,7 @@ namespace QuavaVan
 			return list;
 		}
 
-		public static Dictionary<int, LevelMetaDataV2> aqkz()
+		public static Dictionary<int, LevelMetaDataV2> GetMetaDataDict()
 		{
 			return MapGeneralLogicV2.levelMetaDataMap;
 		}
@@ -554,15 +554,15 @@ namespace QuavaVan
 			return new List<int>(MapGeneralLogicV2.levelMetaDataMap.Keys);
 		}
 
-		public static int aqkx()
+		public static int GetCurMapID()
 		{
 			if(MapGeneralLogicV2.mapMode == 0)
 			{
-				return MapGeneralLogicV2.aqla();
+				return MapGeneralLogicV2.GetCurMapIndex();
 			}
 			if(MapGeneralLogicV2.mapMode == 1)
 			{
-				return MapGeneralLogicV2.aqlc();
+				return MapGeneralLogicV2.GetMainWorldMapID();
 			}
 			if(MapGeneralLogicV2.mapMode == 3)
 			{
@@ -592,12 +592,12 @@ namespace QuavaVan
 			return MapGeneralLogicV2.zqv();
 		}
 
-		public static int aqla()
+		public static int GetCurMapIndex()
 		{
 			return MapGeneralLogicV2.normalStageIndex;
 		}
 
-		public static int aqlc()
+		public static int GetMainWorldMapID()
 		{
 			return MapGeneralLogicDataV2.wzw(MapGeneralLogicV2.specialStageIndex);
 		}
@@ -650,7 +650,7 @@ namespace QuavaVan
 
 		public static void zqo(int index)
 		{
-			// The special stage is stored after conversion through wzv, and aqlc converts it back
+			// The special stage is stored after conversion through wzv, and GetMainWorldMapID converts it back
 			// through wzw.
 			MapGeneralLogicV2.specialStageIndex = MapGeneralLogicDataV2.wzv(index);
 			LanraRaGameDataV2.acqd().acqd("InSpecialStage", MapGeneralLogicV2.specialStageIndex);
@@ -839,7 +839,7 @@ namespace QuavaVan
 			return num;
 		}
 
-		public static int aqle(LevelMetaDataV2 levelMeta, int index)
+		public static int CalculateLevelHPMaxNormalEvent(LevelMetaDataV2 levelMeta, int index)
 		{
 			int num = levelMeta.zhl(index);
 			return MapGeneralLogicV2.ScaleByHalf(num, levelMeta.zhm() == 1);
@@ -1096,17 +1096,12 @@ namespace QuavaVan
         public static MapGeneralLogicDataV2.StageData GetMapDataByID(short mapId) { return MapGeneralLogicDataV2.stage_map[mapId]; }
         /// <summary>Whether the level's slot is open (the tutorial asks it of level 1, slot 0).</summary>
         public static bool HaveHeChengYu(int levelId, int index) { return zqy(levelId, index); }
-        public static Dictionary<int, LevelMetaDataV2> GetMetaDataDict() { return aqkz(); }
         public static void setLevelMapIconListImg(int iconIndex, Transform iconTransform, bool showGrey) { zqn(iconIndex, iconTransform, showGrey); }
-        /// <summary>A level's hit points in a mode: its base value, grown with its rank (zqo); during an event the halved value (aqle).</summary>
+        /// <summary>A level's hit points in a mode: its base value, grown with its rank (zqo); during an event the halved value (CalculateLevelHPMaxNormalEvent).</summary>
         public static int CalculateLevelHPMax(LevelMetaDataV2 levelMeta, int mode) { return zqo(levelMeta, mode); }
-        public static int CalculateLevelHPMaxNormalEvent(LevelMetaDataV2 levelMeta, int mode) { return aqle(levelMeta, mode); }
         public static LevelMetaDataV2 GetAdditionalStoryLevelMetaDataByID(short levelId) { return zqn(levelId); }
         public static LevelMetaDataV2 GetLevelMetaDataFromLevelUID(short levelId) { return zqn(levelId); }
         public static LevelMetaDataV2 GetLevelMetaDataById(short levelId) { return zqn(levelId); }
-        public static int GetCurMapID() { return aqkx(); }
-        public static int GetCurMapIndex() { return aqla(); }
-        public static int GetMainWorldMapID() { return aqlc(); }
         public static int GetInsideWorldMapID() { return zqv(); }
         public static int GetTravellingMapID() { return zqq(); }
         public static int GetHauntedHouseMapID() { return zqr(); }
@@ -1138,7 +1133,7 @@ namespace QuavaVan
         }
         // The map the player was on before a jump to another stage, kept for the way back.
         private static int lastMapIdBeforeEntering;
-        public static void SetLastMapIdBeforeEntering() { lastMapIdBeforeEntering = aqkx(); }
+        public static void SetLastMapIdBeforeEntering() { lastMapIdBeforeEntering = GetCurMapID(); }
         // Moves the map to a special stage, given by its map id (the community stage is 0x6b).
         public static void UpdateCurrentMapId(int mapId) { aqlk(); zqo(mapId); }
         /// <summary>

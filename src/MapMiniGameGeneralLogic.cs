@@ -328,9 +328,7 @@ namespace QuavaVan
 
         // The members above under the names the mini game manager, the pinball game and the
         // debugger use.
-        public static int aqlw() { return GetMinigameIx(); }
         public static void zru(int ix) { SetMinigameIx(ix); }
-        public static bool aqlv() { return ShowDailyPlay(); }
         public static void zrv() { UpdateLastPlayTime(); }
         public static int InitPinBouncesLeft(Transform l, Transform r) { return SetAwardCnt(l, r); }
         public static void GetPinBouncesLeft(Transform l, Transform r, int lIndex) { StoreAwardCnt(l, r, lIndex); }

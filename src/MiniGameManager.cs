@@ -50,7 +50,7 @@ namespace QuavaVan
 				currentGame = null;
 			}
 			bool start = false;
-			int activeGame = MapMiniGameGeneralLogic.aqlw();
+			int activeGame = MapMiniGameGeneralLogic.GetMinigameIx();
 			if (MapGeneralLogicV2.aqlb() || (MapGeneralLogicV2.aqln() || (MapGeneralLogicV2.aqld() || (MapGeneralLogicV2.aqlg() || MapGeneralLogicV2.aqlh()))))
 			{
 				start = false;
@@ -61,7 +61,7 @@ namespace QuavaVan
 			}
 			else if (activeGame == 0)
 			{
-				if (mapPageManager.IsCurrentStageActive() && miniGames.ContainsKey(gameId) && MapMiniGameGeneralLogic.aqlv())
+				if (mapPageManager.IsCurrentStageActive() && miniGames.ContainsKey(gameId) && MapMiniGameGeneralLogic.ShowDailyPlay())
 				{
 					activeGame = gameId;
 					// Records the newly started game id so later calls see it as active.

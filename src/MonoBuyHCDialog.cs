@@ -77,7 +77,7 @@ namespace QuavaVan
         if (current.GetProductID() == BankGeneralLogicData.GetProductIds()[index])
         {
           float result;
-          if (float.TryParse(current.aqst(), out result))
+          if (float.TryParse(current.GetPrice(), out result))
           {
             TheBaseAccountManager.la().__n68aa2e2ee5dff96e3355e6c7(current.GetProductID(), current.GetItemName(), result);
             LevelGeneralLogicV2.znh(true);

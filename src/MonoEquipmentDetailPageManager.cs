@@ -283,13 +283,13 @@ namespace QuavaVan
                     CommonMenuUIData.jkq(line, equipBase.GetStatText(3), CommonMenuUIData.jjp, true);
 
                     // The star line goes on the property row that matches the kind of star bonus
-                    // aquj returns. A "damage" bonus uses row 1 and an "ammo" bonus uses row 2.
+                    // GetWeaponShowPropDescribe returns. A "damage" bonus uses row 1 and an "ammo" bonus uses row 2.
                     // Any other kind throws, so a new bonus kind needs a row here.
                     if (equipBase.yri() > 0)
                     {
                         int starRow;
 
-                        switch (WeaponGeneralLogicV2.aquj(equipBase.yrj()))
+                        switch (WeaponGeneralLogicV2.GetWeaponShowPropDescribe(equipBase.yrj()))
                         {
                             case "damage":
                                 starRow = 1;
@@ -304,7 +304,7 @@ namespace QuavaVan
                         // The star text is created on that row first, and ajbg then fills in the
                         // bonus value for the current star count.
                         this.starText = new EquipmentStarText(this.propertyPanel.arwn(starRow), equipBase.yri());
-                        this.starText.ajbg(this.propertyPanel.arwn(starRow), WeaponGeneralLogicV2.aqug(equipBase.yrj(), equipBase.yri()));
+                        this.starText.ajbg(this.propertyPanel.arwn(starRow), WeaponGeneralLogicV2.GetWeaponShowPropHoldV2(equipBase.yrj(), equipBase.yri()));
                     }
 
                     break;

@@ -394,7 +394,7 @@ namespace QuavaVan
                     {
                         if (force || MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum() > 0)
                         {
-                            string displyType = WeaponGeneralLogicV2.aquj(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.StarPropType);
+                            string displyType = WeaponGeneralLogicV2.GetWeaponShowPropDescribe(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.StarPropType);
                             // The star property chooses which upper panel row the star text
                             // attaches to: 0 for damage and 1 for ammo. RefreshEquipDynData skips
                             // that row so the star text is not overwritten.
@@ -416,7 +416,7 @@ namespace QuavaVan
                                     throw new MoleExceptions.InvalidStateException();
                             }
                             this.m_starText = new EquipmentStarText(this.m_upperPanel.GetItemHolder(this.m_currPropIndex), MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum());
-                            this.m_starText.ajbg(this.m_upperPanel.GetItemHolder(this.m_currPropIndex), WeaponGeneralLogicV2.aqug(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.StarPropType, MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum()));
+                            this.m_starText.ajbg(this.m_upperPanel.GetItemHolder(this.m_currPropIndex), WeaponGeneralLogicV2.GetWeaponShowPropHoldV2(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.StarPropType, MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum()));
                             this.m_starText.ajbg(MonoEquipmentPowerUpResultPageManager.m_sourceEquip.getEquipStarNum(), this.m_targetEquip.getEquipStarNum(), starPropTypeIndex, WeaponGeneralLogicV2.GetWeaponShowPropBase(this.m_targetEquip.StarPropType), false, this.m_lowerPanel.GetItem(3));
                         }
                         break;

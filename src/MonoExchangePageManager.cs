@@ -361,12 +361,12 @@ namespace QuavaVan
 
         private void OnWorldBossFoxTabSelected()
         {
-            this.LoadExchangeTab(StoreType.WorldBossFox, 1, this.GetEquipmentDetailScanior(), WorldBossGeneralLogic.GetWorldBossCoinCount((byte) 0), WorldBossGeneralLogic.aqvh((byte) 0));
+            this.LoadExchangeTab(StoreType.WorldBossFox, 1, this.GetEquipmentDetailScanior(), WorldBossGeneralLogic.GetWorldBossCoinCount((byte) 0), WorldBossGeneralLogic.GetWorldBossExchangeItems((byte) 0));
         }
 
         private void OnWorldBossMirrorTabSelected()
         {
-            this.LoadExchangeTab(StoreType.WorldBossMirror, 2, this.GetEquipmentDetailScanior(), WorldBossGeneralLogic.GetWorldBossCoinCount((byte) 1), WorldBossGeneralLogic.aqvh((byte) 1));
+            this.LoadExchangeTab(StoreType.WorldBossMirror, 2, this.GetEquipmentDetailScanior(), WorldBossGeneralLogic.GetWorldBossCoinCount((byte) 1), WorldBossGeneralLogic.GetWorldBossExchangeItems((byte) 1));
         }
 
         private void OnHauntedHouseTabSelected()

@@ -172,7 +172,7 @@ namespace QuavaVan
         /// </summary>
         public virtual void FightCallBack()
         {
-            if (!_useSavedStamina && PlayerGeneralLogicV2.aabc() < MapGeneralLogicV2.aqle(_level, _levelMode))
+            if (!_useSavedStamina && PlayerGeneralLogicV2.aabc() < MapGeneralLogicV2.CalculateLevelHPMaxNormalEvent(_level, _levelMode))
             {
                 if (GameObject.FindWithTag("ChargeStaminaPageManager") == null)
                 {

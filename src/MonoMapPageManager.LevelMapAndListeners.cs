@@ -64,7 +64,7 @@ namespace QuavaVan {
       MonoNetworkManagerV2.GetInstance().SendPack(new GetActivityAvailableRewardInfoWritePacket(ActivityType.CarnivalActivity));
     }
     private void RefreshWorldNameLabel() {
-      CommonMenuUIData.jkq(this.amga.Find("Label"), MapGeneralLogicDataV2.wyt[MapGeneralLogicV2.aqkx()], CommonMenuUIData.jjs, true, new System.Object[0]);
+      CommonMenuUIData.jkq(this.amga.Find("Label"), MapGeneralLogicDataV2.wyt[MapGeneralLogicV2.GetCurMapID()], CommonMenuUIData.jjs, true, new System.Object[0]);
     }
     /// <summary>
     /// Depth 99.5 places these controls in front of objects at 100, such as the ink transition
@@ -256,10 +256,10 @@ namespace QuavaVan {
         System.Collections.Generic.List<SpecialLevelButtonBase> list2 = new System.Collections.Generic.List<SpecialLevelButtonBase>((this.amdi != null) ? this.amdi.ToArray() : new SpecialLevelButtonBase[0]);
         this.amdh = new System.Collections.Generic.List<LevelButtonV2>();
         this.amdi = new System.Collections.Generic.List<SpecialLevelButtonBase>();
-        // When amef is false, or in the aqlb mode with aqlc() equal to 0x6c, no buttons are
+        // When amef is false, or in the aqlb mode with GetMainWorldMapID() equal to 0x6c, no buttons are
         // created. All old buttons then fall through to disposal and the map is left empty.
-        if (this.amef && (!MapGeneralLogicV2.aqlb() || (MapGeneralLogicV2.aqlc() != 0x6c))) {
-          if (MapGeneralLogicV2.aqlb() && (MapGeneralLogicV2.aqlc() == 0x6a)) {
+        if (this.amef && (!MapGeneralLogicV2.aqlb() || (MapGeneralLogicV2.GetMainWorldMapID() != 0x6c))) {
+          if (MapGeneralLogicV2.aqlb() && (MapGeneralLogicV2.GetMainWorldMapID() == 0x6a)) {
             PvPLevelButton button = new PvPLevelButton(MapGeneralLogicDataV2.wzt[0], MapGeneralLogicDataV2.wzs[0], this.amee.arvq(), new OnClickPVPLevelButton(this.PvPLevelButtonCallBack), 1);
             this.amdi.Add(button);
             button = new PvPLevelButton(MapGeneralLogicDataV2.wzt[1], MapGeneralLogicDataV2.wzs[1], this.amee.arvq(), new OnClickPVPLevelButton(this.PvPLevelButtonCallBack), 2);
@@ -307,9 +307,9 @@ namespace QuavaVan {
                 if (!flag) {
                   System.Collections.Generic.List<LevelButtonV2> list4 = this.amdh;
                   // Reused buttons keep their original class and callback; only newly created
-                  // buttons receive b. In aqlb mode with aqlc() equal to 0x69, new buttons are
+                  // buttons receive b. In aqlb mode with GetMainWorldMapID() equal to 0x69, new buttons are
                   // InfiniteLevelButton.
-                  LevelButtonV2 newButton = (MapGeneralLogicV2.aqlb() && (MapGeneralLogicV2.aqlc() == 0x69)) ? new InfiniteLevelButton(b, data, this.amee.arvq()) : new LevelButtonV2(b, data, this.amee.arvq());
+                  LevelButtonV2 newButton = (MapGeneralLogicV2.aqlb() && (MapGeneralLogicV2.GetMainWorldMapID() == 0x69)) ? new InfiniteLevelButton(b, data, this.amee.arvq()) : new LevelButtonV2(b, data, this.amee.arvq());
                   list4.Add(newButton);
                 }
               }
@@ -394,7 +394,7 @@ namespace QuavaVan {
       UnityEngine.Application.LoadLevel("LoadingMenuV2");
     }
     private bool UpdateInviteCodeListener() {
-      if ((UnityEngine.GameObject.FindWithTag("InviteCodeInputDialog") == null) && TutorialGeneralLogic.aqts()) {
+      if ((UnityEngine.GameObject.FindWithTag("InviteCodeInputDialog") == null) && TutorialGeneralLogic.IsLeadByOfficalTutor()) {
         UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("MenusV2/Friend/InviteCodeInputDialog"));
       }
       // While the input dialog is open the listener reports busy, and server results wait until it

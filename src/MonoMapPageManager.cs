@@ -1024,7 +1024,7 @@ namespace QuavaVan
         /// </summary>
         private void InitLevelMetaBasicInfo()
         {
-            amdg = MapGeneralLogicV2.aqkz() == null ? 0 : MapGeneralLogicV2.aqkz().Count;
+            amdg = MapGeneralLogicV2.GetMetaDataDict() == null ? 0 : MapGeneralLogicV2.GetMetaDataDict().Count;
         }
 
         /// <summary>
@@ -1034,11 +1034,11 @@ namespace QuavaVan
         private List<LevelMetaDataV2> GetSpecificLevelMetaData(int mapId)
         {
             List<LevelMetaDataV2> levels = new List<LevelMetaDataV2>();
-            if (MapGeneralLogicV2.aqkz() != null)
+            if (MapGeneralLogicV2.GetMetaDataDict() != null)
             {
                 foreach (int levelId in MapGeneralLogicV2.aqkw())
                 {
-                    LevelMetaDataV2 level = MapGeneralLogicV2.aqkz()[levelId];
+                    LevelMetaDataV2 level = MapGeneralLogicV2.GetMetaDataDict()[levelId];
                     if (level != null && level.zhk() == mapId && level.zhs(0) != 5)
                     {
                         levels.Add(level);
@@ -1276,7 +1276,7 @@ namespace QuavaVan
         {
             if (amem != null && !amem.arvx())
             {
-                MapGeneralLogicV2.aqlf(StepPage(MapGeneralLogicV2.aqla(), left));
+                MapGeneralLogicV2.aqlf(StepPage(MapGeneralLogicV2.GetCurMapIndex(), left));
                 SlideToNewPage(InitNormalMapButtons, left);
             }
         }
@@ -1292,7 +1292,7 @@ namespace QuavaVan
         {
             if (amem != null && !amem.arvx())
             {
-                int page = StepPage(MapGeneralLogicDataV2.wzv(MapGeneralLogicV2.aqlc()), left);
+                int page = StepPage(MapGeneralLogicDataV2.wzv(MapGeneralLogicV2.GetMainWorldMapID()), left);
                 MapGeneralLogicV2.zqo(MapGeneralLogicDataV2.wzw(page));
                 SlideToNewPage(InitMainWorldLevel, left);
             }

@@ -42,7 +42,7 @@ namespace QuavaVan
     public void Awake()
     {
       SuperDebug.Log(SuperDebug.SECTION.NETWORK, "Network Module Start!!!");
-      this.serverAddress = ServerGeneralLogic.aqrv();
+      this.serverAddress = ServerGeneralLogic.getServerHost();
       this.serverPort = ServerGeneralLogic.aqrw();
       SuperDebug.Log(SuperDebug.SECTION.NETWORK, string.Format("Default server address :{0},port:{1}", (object) this.serverAddress, (object) this.serverPort));
       this.connectionStatus = MonoNetworkManagerV2.CONNECTION_STATUS.UNINITIALIZE;
@@ -335,7 +335,7 @@ namespace QuavaVan
       RequestStatusManager.ResetAllRequest();
       if (this.isLoggedIn)
       {
-        this.serverAddress = ServerGeneralLogic.aqrv();
+        this.serverAddress = ServerGeneralLogic.getServerHost();
         this.serverPort = ServerGeneralLogic.aqrw();
         this.hasConnInfo = false;
         this.isSending = false;
@@ -348,7 +348,7 @@ namespace QuavaVan
     public void OnException(string type)
     {
       RequestStatusManager.ResetAllRequest();
-      this.serverAddress = ServerGeneralLogic.aqrv();
+      this.serverAddress = ServerGeneralLogic.getServerHost();
       this.serverPort = ServerGeneralLogic.aqrw();
       this.hasConnInfo = false;
       this.isLoggedIn = false;
@@ -445,7 +445,7 @@ namespace QuavaVan
     public void SetUUID(string uuid)
     {
       this.uuid = uuid;
-      this.serverAddress = ServerGeneralLogic.aqrv();
+      this.serverAddress = ServerGeneralLogic.getServerHost();
       this.serverPort = ServerGeneralLogic.aqrw();
       this.hasConnInfo = false;
       this.isLoggedIn = false;
@@ -455,7 +455,7 @@ namespace QuavaVan
 
     public void Logout()
     {
-      this.serverAddress = ServerGeneralLogic.aqrv();
+      this.serverAddress = ServerGeneralLogic.getServerHost();
       this.serverPort = ServerGeneralLogic.aqrw();
       this.hasConnInfo = false;
       this.isLoggedIn = false;
@@ -468,7 +468,7 @@ namespace QuavaVan
     {
       if (clearFlag)
       {
-        this.serverAddress = ServerGeneralLogic.aqrv();
+        this.serverAddress = ServerGeneralLogic.getServerHost();
         this.serverPort = ServerGeneralLogic.aqrw();
         this.hasConnInfo = false;
         this.isLoggedIn = false;

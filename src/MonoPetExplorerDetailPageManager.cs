@@ -72,12 +72,12 @@ namespace QuavaVan {
 
         public void initForPetExplorerDetail(PetExplorerItem petExplorerItem, int[] pet_mids = null) {
             this.explorerItem = petExplorerItem;
-            // With no ids passed in, the pets come from the explorer item itself and aqne is then
+            // With no ids passed in, the pets come from the explorer item itself and ResetProgressRatio is then
             // called on it; ids passed in (for example when returning from the selection or detail
             // pages) are used as they stand.
             if (pet_mids == null) {
-                this.petIds = petExplorerItem.aqnh();
-                petExplorerItem.aqne();
+                this.petIds = petExplorerItem.GetPets();
+                petExplorerItem.ResetProgressRatio();
             } else {
                 this.petIds = pet_mids;
             }
@@ -107,13 +107,13 @@ namespace QuavaVan {
 
             CommonMenuUIData.jkq(
                 base.transform.Find("NameText"),
-                this.explorerItem.aqnf(),
+                this.explorerItem.GetNameText(),
                 CommonMenuUIData.jjs,
                 true
             );
             CommonMenuUIData.jkq(
                 base.transform.Find("DescriptionText"),
-                this.explorerItem.aqnk(),
+                this.explorerItem.GetLimitedExploreTicketText(),
                 CommonMenuUIData.jjp,
                 true
             );
@@ -159,7 +159,7 @@ namespace QuavaVan {
                 }
                 num++;
             }
-            List<RewardItem> list = this.explorerItem.aqnc();
+            List<RewardItem> list = this.explorerItem.GetExploreAward();
             // At most 4 rewards are shown because the layout has only Reward0 to Reward3. A reward
             // type of 1 is shown as an equipment icon, types 2 and above as non-equipment icons,
             // and anything below 1 gets no icon.
@@ -253,7 +253,7 @@ namespace QuavaVan {
                 if (this.successRateIncrement != null) {
                     // The count-up animation is stopped and dropped while the expedition runs, so
                     // Update no longer advances it and the success-rate text shows the fixed value
-                    // from aqnw instead. It is never recreated, so later Refresh calls on this
+                    // from GetSuccessRatioText instead. It is never recreated, so later Refresh calls on this
                     // page skip the animated branch's rate display.
                     this.successRateIncrement.AddToEndNums();
                     this.successRateIncrement = null;
@@ -271,7 +271,7 @@ namespace QuavaVan {
 
                 CommonMenuUIData.jkq(
                     base.transform.Find("SuccessRateText"),
-                    this.explorerItem.aqnw(),
+                    this.explorerItem.GetSuccessRatioText(),
                     CommonMenuUIData.jjs,
                     true
                 );
@@ -289,7 +289,7 @@ namespace QuavaVan {
                 base.transform.Find("ExplorerTimeLeft").localScale = Vector3.one * 8;
                 CommonMenuUIData.jkq(
                     base.transform.Find("ExplorerTimeLeft"),
-                    this.explorerItem.aqnu(),
+                    this.explorerItem.GetEndTimeInString(),
                     CommonMenuUIData.jjz,
                     true
                 );
@@ -305,7 +305,7 @@ namespace QuavaVan {
                     CommonMenuUIData.jjr,
                     true
                 );
-                int probability = this.explorerItem.aqno(); // 上限
+                int probability = this.explorerItem.GetProgressPerceint(); // 上限
                 int step        = PetExplorerGeneralLogic.zyp(
                     this.explorerItem,
                     this.petIds[0],
@@ -626,7 +626,7 @@ namespace QuavaVan {
             if (this.explorerItem.zxv()) {
                 CommonMenuUIData.jkq(
                     base.transform.Find("ExplorerTimeLeft"),
-                    this.explorerItem.aqnu(),
+                    this.explorerItem.GetEndTimeInString(),
                     CommonMenuUIData.jjz,
                     true
                 );

@@ -90,11 +90,11 @@ namespace QuavaVan
 		{
 			if (MapGeneralLogicV2.aqky())
 			{
-				_pages = StageInfoGeneralLogicData.xqx(MapGeneralLogicV2.aqla());
+				_pages = StageInfoGeneralLogicData.xqx(MapGeneralLogicV2.GetCurMapIndex());
 			}
 			else if (MapGeneralLogicV2.aqlb())
 			{
-				_pages = StageInfoGeneralLogicData.xqx(MapGeneralLogicV2.aqlc());
+				_pages = StageInfoGeneralLogicData.xqx(MapGeneralLogicV2.GetMainWorldMapID());
 			}
 			_scenario = scanior;
 			// Only the map scenario saves the foreground scale. Destroy restores the static value

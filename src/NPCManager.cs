@@ -100,11 +100,11 @@ public class NPCManager {
         bool            isFound     = false;    //该变量用于判断是否已经找到
 
         //读取当前场景冻身状态所需资源
-        weaponSets       = new List<int>(EquipmentGeneralLogic.GetEquipmentSet(PlayerGeneralLogicV2.aqpi()));
+        weaponSets       = new List<int>(EquipmentGeneralLogic.GetEquipmentSet(PlayerGeneralLogicV2.GetEquippedWeaponIdsInList()));
         // The costume getter yields a single id, so it is wrapped in a list to be scanned like the
         // other sets.
         costumeSets      = new List<int> {EquipmentGeneralLogic.GetCostumeId(PlayerGeneralLogicV2.aabp()) };
-        possiveSets      = new List<int>(EquipmentGeneralLogic.GetEquipmentSet(PlayerGeneralLogicV2.aqpo()));
+        possiveSets      = new List<int>(EquipmentGeneralLogic.GetEquipmentSet(PlayerGeneralLogicV2.GetEquippedMachineIdsInList()));
         
         //把所有状态放在一起，便于读取
         weaponSets.AddRange(EquipmentGeneralLogic.GetEquipmentSet(LevelGeneralLogicV2.GetWeaponSet()));

@@ -40,9 +40,9 @@ namespace QuavaVan {
             List<int> costumeIds = new List<int>();
             List<int> passiveIds = new List<int>();
             List<string> effectNames = new List<string>();
-            weaponIds.AddRange(EquipmentGeneralLogic._TransfromToExcelSuitIds(PlayerGeneralLogicV2.aqpi()));
+            weaponIds.AddRange(EquipmentGeneralLogic._TransfromToExcelSuitIds(PlayerGeneralLogicV2.GetEquippedWeaponIdsInList()));
             costumeIds.Add(EquipmentGeneralLogic._TransfromToExcelSuitId(PlayerGeneralLogicV2.aabp()));
-            passiveIds.AddRange(EquipmentGeneralLogic._TransfromToExcelSuitIds(PlayerGeneralLogicV2.aqpo()));
+            passiveIds.AddRange(EquipmentGeneralLogic._TransfromToExcelSuitIds(PlayerGeneralLogicV2.GetEquippedMachineIdsInList()));
             weaponIds.AddRange(EquipmentGeneralLogic._TransfromToExcelSuitIds(LevelGeneralLogicV2.GetHeroWeaponIDs()));
             costumeIds.Add(EquipmentGeneralLogic._TransfromToExcelSuitId(LevelGeneralLogicV2.znu()));
             passiveIds.AddRange(EquipmentGeneralLogic._TransfromToExcelSuitIds(LevelGeneralLogicV2.GetHeroPossiveIDs()));

@@ -393,7 +393,7 @@ namespace QuavaVan
 		{
 			// The texture swap below runs only when all three checks hold; otherwise the prefab
 			// keeps its own textures.
-			if (SPGeneralLogic.aqrf())
+			if (SPGeneralLogic.IsKorea())
 			{
 				if (!AudioGeneralLogicV2.IsBloodOff() && GlobalVars.atw != 10)
 				{

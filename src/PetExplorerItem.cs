@@ -388,20 +388,12 @@ namespace QuavaVan
         public int GetPetExplorerItemID() { return this.GetMissionID(); }
         public DateTime recoverTime { get { return this.GetMissionEndTimeInDateTime(); } }
         public string Title { get { return this.GetNameText(); } }
-        public string aqnf() { return this.GetNameText(); }
         public string GetExplorerNameText() { return this.GetNameText(); }
-        public string aqnk() { return this.GetLimitedExploreTicketText(); }
         public string GetExplorerTimeText() { return this.GetCostTimeText(); }
-        public string aqnu() { return this.GetEndTimeInString(); }
         public string GetTimeDiffText() { return this.GetEndTimeInString(); }
-        public string aqnw() { return this.GetSuccessRatioText(); }
         public string GetExplorerRate() { return this.GetSuccessRatioTextWithoutPercient(); }
-        public int aqno() { return this.GetProgressPerceint(); }
         public float GetProgressCalPercent() { return this.GetArgvsRatio(); }
         public int GetItemSubType() { return this.GetAdventureID(); }
-        public List<RewardItem> aqnc() { return this.GetExploreAward(); }
-        public int[] aqnh() { return this.GetPets(); }
-        public void aqne() { this.ResetProgressRatio(); }
         // The detail page's three branches: a finished mission (zxu) collects, a running one (zxv)
         // stops, and one open (zxr: the server lists it) and not started starts.
         public bool zxr() { return this.IsValid(); }

@@ -451,7 +451,6 @@ namespace QuavaVan
         public static int GetCurrentPetID() { return GetPetRoleId(); }
         public static PetMeta aqol() { return CurrentPet; }
         public static PetMeta GetPetInBattleMeta() { return CurrentPet; }
-        public static void aqox(int petId) { SetPetRoleId(petId); }
         /// <summary>A pet's skill slots: one for each kind of pet skill.</summary>
         public static int zzu() { return System.Enum.GetValues(typeof(PetSkillDataItem.PET_SKILL_TYPE)).Length; }
         public static void SetPetSynReady(bool flag) { SetPetHomePasserMGFlag(flag); }
@@ -462,8 +461,6 @@ namespace QuavaVan
         public static bool HasPet() { return CurrentPet != null; }
         public static int GetNormalSkillCount() { return 3; }
         public static PetDataItem zzo(int petId) { return GetPetData(petId); }
-        public static PetChipDataItem aqos(int petChipId) { return GetPetChip(petChipId); }
-        public static PetExpDataItem aqot(int level) { return GetPetExp(level); }
         // An item suits a pet when it is of the chip suit that the pet's row names.
         public static bool IsSuitMatch(int equipSuitId, int petId) { PetDataItem pet = GetPetData(petId); return (pet != null) && (pet.GetChipSuitID() == equipSuitId); }
         public static float zzp(int petId, int foodType) { return GetPetFeedExp(petId, foodType); }

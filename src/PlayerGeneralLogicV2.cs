@@ -1119,12 +1119,12 @@ namespace QuavaVan
             return LanraRaGameDataV2.acqd().arep("RoleIID");
         }
 
-        public static int[] aqpi()
+        public static int[] GetEquippedWeaponIdsInList()
         {
             return new int[] { GetCurrentWeapon1ItemID(), GetCurrentWeapon2ItemID(), GetCurrentWeapon3ItemID() };
         }
 
-        public static int[] aqpo()
+        public static int[] GetEquippedMachineIdsInList()
         {
             return new int[] { GetCurrentPassive1ItemID(), GetCurrentPassive2ItemID(), GetCurrentPassive3ItemID() };
         }
@@ -1252,7 +1252,7 @@ namespace QuavaVan
         /// Lists the suits that use uid. The role is shared, so a role UID reports only the current
         /// suit.
         /// </summary>
-        public static List<int> aqpu(int uid)
+        public static List<int> GetEquipedChallengeTeamIds(int uid)
         {
             List<int> list = new List<int>();
             int num2 = LanraRaGameDataV2.acqd().arep("RoleUID");
@@ -1290,7 +1290,7 @@ namespace QuavaVan
             {
                 return (PetGeneralLogic.GetPetRoleId() == uid);
             }
-            return (aqpu(uid).Count != 0);
+            return (GetEquipedChallengeTeamIds(uid).Count != 0);
         }
 
         /// <summary>
@@ -1394,7 +1394,7 @@ namespace QuavaVan
             {
                 int petID = (newUID == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(newUID).yqm();
                 RequestStatusManager.vli(petID);
-                PetGeneralLogic.aqox(petID);
+                PetGeneralLogic.SetPetRoleId(petID);
             }
             else
             {
@@ -1497,7 +1497,6 @@ namespace QuavaVan
         public static bool IsAvatarAdrift(int uid) { return aqpw(uid); }
         // The highest level the player has reached: levels only rise, so it is the current one.
         public static int GetPlayerMaxLevel() { return aqpm(); }
-        public static List<int> GetEquipedChallengeTeamIds(int uid) { return aqpu(uid); }
         public static int MaxTeamPower() { return PlayerGeneralLogicDataV2.levelWeightList[aqpm()]; }
         // The base max HP the level table gives the player's level.
         public static int GetBaseHPIncreaseByLevel() { return PlayerGeneralLogicDataV2.LevelMaxHP[aqpm()]; }
@@ -1559,19 +1558,17 @@ namespace QuavaVan
         // The equipped items as the inside world challenges check them: item ids of the three
         // weapons, of the three machines (passives), and all eight slots (costume, weapons,
         // machines, role).
-        public static int[] GetEquippedWeaponIdsInList() { return aqpi(); }
-        public static int[] GetEquippedMachineIdsInList() { return aqpo(); }
         public static int[] GetEquippedEquipmentIdsInList()
         {
-            int[] weapons = aqpi();
-            int[] machines = aqpo();
+            int[] weapons = GetEquippedWeaponIdsInList();
+            int[] machines = GetEquippedMachineIdsInList();
             return new int[] { aabp(), weapons[0], weapons[1], weapons[2], machines[0], machines[1], machines[2], aabw() };
         }
 
         /// <summary>The lowest level among the equipped machines, or 0 when none is equipped.</summary>
         public static int GetMinMachineLevel()
         {
-            int[] ids = aqpo();
+            int[] ids = GetEquippedMachineIdsInList();
             int[] levels = aqqc();
             int min = 0;
             for (int i = 0; i < ids.Length; i++)
@@ -1611,7 +1608,7 @@ namespace QuavaVan
         public static int GetMaxLevelDify()
         {
             int max = 0;
-            foreach (LevelMetaDataV2 level in MapGeneralLogicV2.aqkz().Values)
+            foreach (LevelMetaDataV2 level in MapGeneralLogicV2.GetMetaDataDict().Values)
             {
                 for (int i = max; i < 3; i++)
                 {

@@ -72,9 +72,9 @@ namespace QuavaVan
             this.moveHurtAnimation = WeaponGeneralLogicV2.aari[weaponId];
             this.moveReloadAnimation = WeaponGeneralLogicV2.aark[weaponId];
             this.dieAnimation = "All_Die";
-            // aque returns a rate and this line turns it into seconds per shot. A rate of 10 gives
+            // GetWeaponCriticalRateV2 returns a rate and this line turns it into seconds per shot. A rate of 10 gives
             // an interval of 0.1. A rate of zero would make the interval infinite.
-            this.baseFireInterval = new SafeFloat(1f / WeaponGeneralLogicV2.aque(weaponId, level));
+            this.baseFireInterval = new SafeFloat(1f / WeaponGeneralLogicV2.GetWeaponCriticalRateV2(weaponId, level));
             this.animationInterval = 0.1667f;
             this.criticalChance = new SafeFloat(WeaponGeneralLogicV2.aapr[weaponId]);
             this.attackRange = new SafeFloat(WeaponGeneralLogicV2.aaps[weaponId]);
@@ -139,7 +139,7 @@ namespace QuavaVan
             }
             if (this.tdj.value > 0f)
             {
-                if (LevelGeneralLogicV2.aqki())
+                if (LevelGeneralLogicV2.IsCurrentLevelSpecialType())
                 {
                     this.CreatePowerEffect();
                 }

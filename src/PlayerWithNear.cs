@@ -87,7 +87,7 @@ namespace QuavaVan
             // The attack interval in seconds is the inverse of the per-weapon rate, shortened by
             // the player's speed bonus. For example, a rate of 2 with a bonus of 0.25 gives 1 / 2
             // / 1.25 = 0.4 s. A rate of zero gives an infinite interval.
-            this.attackInterval = new SafeFloat(1f / WeaponGeneralLogicV2.aque(weaponIndexForVisualFXInfo, weaponSkinId) / (1f + player.tma.value));
+            this.attackInterval = new SafeFloat(1f / WeaponGeneralLogicV2.GetWeaponCriticalRateV2(weaponIndexForVisualFXInfo, weaponSkinId) / (1f + player.tma.value));
             this.attackAnimationLength = 0.333f;
             this.criticalChance = new SafeFloat(WeaponGeneralLogicV2.aapr[weaponIndexForVisualFXInfo]);
             this.hitAngle = new SafeFloat(WeaponGeneralLogicV2.aaps[weaponIndexForVisualFXInfo]);

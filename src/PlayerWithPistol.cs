@@ -25,7 +25,7 @@ namespace QuavaVan
             this.dieAnimation = "All_Die";
             // Shots per second become seconds per shot, e.g. a rate of 4 gives a 0.25 s interval;
             // a rate of zero would make this infinite.
-            this.fireInterval = new global::SafeFloat(1f / WeaponGeneralLogicV2.aque(weaponId, id));
+            this.fireInterval = new global::SafeFloat(1f / WeaponGeneralLogicV2.GetWeaponCriticalRateV2(weaponId, id));
             this.heavyShotChance = new global::SafeFloat(WeaponGeneralLogicV2.aapr[weaponId]);
             this.missChance = new global::SafeFloat(WeaponGeneralLogicV2.aaps[weaponId]);
             // The spread shrinks by the player's tns factor, e.g. a base of 10 degrees with tns

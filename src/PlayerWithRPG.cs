@@ -116,7 +116,7 @@ namespace QuavaVan
 
             // Stored as seconds between shots, the reciprocal of the table value; a table value of
             // 2 gives 0.5.
-            chargingSpeed = new global::SafeFloat(1f / WeaponGeneralLogicV2.aque(wType, elementType));
+            chargingSpeed = new global::SafeFloat(1f / WeaponGeneralLogicV2.GetWeaponCriticalRateV2(wType, elementType));
             
             recoilDuration = new global::SafeFloat(WeaponGeneralLogicV2.aaqb[wType]);
             blastRadius = new global::SafeFloat(WeaponGeneralLogicV2.aapr[wType]);

@@ -71,7 +71,7 @@ namespace QuavaVan
             this.dieAnimName = "All_Die";
             // The interval is the inverse of the fire rate: a rate of 4 gives 0.25 s between
             // shots.
-            this.fireInterval = new global::SafeFloat(1.0f / WeaponGeneralLogicV2.aque(skillId, level));
+            this.fireInterval = new global::SafeFloat(1.0f / WeaponGeneralLogicV2.GetWeaponCriticalRateV2(skillId, level));
             this.maxDamageRange = new global::SafeFloat(WeaponGeneralLogicV2.aapr[skillId]);
             this.minHitRange = new global::SafeFloat(WeaponGeneralLogicV2.aaps[skillId]);
             this.spreadAngle = WeaponGeneralLogicV2.OriginDamage[skillId];

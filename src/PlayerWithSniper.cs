@@ -82,7 +82,7 @@ namespace QuavaVan
             // cooldown spans 1 / fire rate seconds. Example: fire rate 0.5 and charge 1.2 give 2 -
             // 1.2 = 0.8 s of cooldown. A charge longer than the interval makes this negative, so
             // the cooldown gate passes at once.
-            _defaultCooldownTime = new SafeFloat(1f / WeaponGeneralLogicV2.aque(talentId, characterId) - WeaponGeneralLogicV2.StorageTime[talentId]);
+            _defaultCooldownTime = new SafeFloat(1f / WeaponGeneralLogicV2.GetWeaponCriticalRateV2(talentId, characterId) - WeaponGeneralLogicV2.StorageTime[talentId]);
             _chargeAniLength = 0.6f;
             _tripleCritChance = new SafeFloat(WeaponGeneralLogicV2.aapr[talentId]);
             _tripleCritDamage = new SafeFloat(WeaponGeneralLogicV2.aaps[talentId]);

@@ -68,7 +68,7 @@ namespace QuavaVan
 			ammunition = new SafeInt (WeaponGeneralLogicV2.GetWeaponStandardHoldV2 (weaponTableNo, levelNo), 1f);
 			// Cooldown is the inverse of the combat rating: a rating of 4 gives 0.25 seconds
 			// between shots. A rating of zero gives an infinite cooldown.
-			baseCoolDownTime = new SafeFloat (1f / WeaponGeneralLogicV2.aque (weaponTableNo, levelNo));
+			baseCoolDownTime = new SafeFloat (1f / WeaponGeneralLogicV2.GetWeaponCriticalRateV2 (weaponTableNo, levelNo));
 			attackSpeed = new SafeFloat (WeaponGeneralLogicV2.aapr [weaponTableNo]);
 			loadTime = new SafeFloat (WeaponGeneralLogicV2.aaps [weaponTableNo]);
 			// Energy restraint scales the charge down before truncation: a charge of 10 with

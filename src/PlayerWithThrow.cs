@@ -69,7 +69,7 @@ namespace QuavaVan
 			animationBackThrowAttackOut = WeaponGeneralLogicV2.aaqx [weaponTableNo];
 			animationBoostAttackOut = WeaponGeneralLogicV2.aark [weaponTableNo];
 			animationDie = "All_Die";
-			baseCoolDownTime = new SafeFloat (1f / WeaponGeneralLogicV2.aque (weaponTableNo, levelNo));
+			baseCoolDownTime = new SafeFloat (1f / WeaponGeneralLogicV2.GetWeaponCriticalRateV2 (weaponTableNo, levelNo));
 			attackSpeed = new SafeFloat (WeaponGeneralLogicV2.aapr [weaponTableNo]);
 			loadTime = new SafeFloat (WeaponGeneralLogicV2.aaps [weaponTableNo]);
 			energyIncreased = new SafeInt ((int)(WeaponGeneralLogicV2.aapt [weaponTableNo] * (1f - player.tns.value)));
@@ -346,7 +346,7 @@ namespace QuavaVan
 				// With random extra throws the damage multiplier becomes tfc
 				// instead of 1.
 				rand = tfc.value;
-				baseCoolDownTime = new SafeFloat (1f / WeaponGeneralLogicV2.aque (weaponTableNumbers, weaponLevel.value));
+				baseCoolDownTime = new SafeFloat (1f / WeaponGeneralLogicV2.GetWeaponCriticalRateV2 (weaponTableNumbers, weaponLevel.value));
 				attackSpeed = new SafeFloat (WeaponGeneralLogicV2.aapr [weaponTableNumbers]);
 				loadTime = new SafeFloat (WeaponGeneralLogicV2.aaps [weaponTableNumbers]);
 				energyIncreased = new SafeInt ((int)(WeaponGeneralLogicV2.aapt [weaponTableNumbers] * (1f - player.tns.value)));

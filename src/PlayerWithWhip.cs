@@ -72,7 +72,7 @@ namespace QuavaVan
             // The base rate from the weapon level is turned into seconds per swing and then
             // shortened by the player's speed bonus. Example: a rate of 2 and a bonus of 0.5 give
             // 1 / 2 / 1.5 ≈ 0.333 s.
-            attackInterval = new SafeFloat(1f / WeaponGeneralLogicV2.aque(pWeaponSkinType, pWeaponLevel) / (1f + pBasicPlayer.tma.value));
+            attackInterval = new SafeFloat(1f / WeaponGeneralLogicV2.GetWeaponCriticalRateV2(pWeaponSkinType, pWeaponLevel) / (1f + pBasicPlayer.tma.value));
             attackAnimationLength = 0.333f;
             criticalChance = new SafeFloat(WeaponGeneralLogicV2.aapr[pWeaponSkinType]);
             facingTolerance = new SafeFloat(WeaponGeneralLogicV2.aaps[pWeaponSkinType]);

@@ -67,7 +67,7 @@ namespace QuavaVan
             dieAnimation = "All_Die";
             // Seconds per hit, shortened by the player's speed bonus in the same way as the strike
             // weapon.
-            attackInterval = new SafeFloat(1f / WeaponGeneralLogicV2.aque(pWeaponSkinType, pWeaponLevel) / (1f + pBasicPlayer.tma.value));
+            attackInterval = new SafeFloat(1f / WeaponGeneralLogicV2.GetWeaponCriticalRateV2(pWeaponSkinType, pWeaponLevel) / (1f + pBasicPlayer.tma.value));
             attackAnimationLength = 0.1f;
             criticalChance = new SafeFloat(WeaponGeneralLogicV2.aapr[pWeaponSkinType]);
             facingTolerance = new SafeFloat(WeaponGeneralLogicV2.aaps[pWeaponSkinType]);

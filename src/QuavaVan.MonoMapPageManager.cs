@@ -717,12 +717,12 @@ namespace QuavaVan
       string multiStr = string.Empty;
       int num6 = 0;
       Regex regexCountDays = new Regex("#1");
-      if (MapGeneralLogicV2.aqlc() == 103)
+      if (MapGeneralLogicV2.GetMainWorldMapID() == 103)
       {
         weekDays = amfa;
         levelIds = amez;
       }
-      else if (MapGeneralLogicV2.aqlc() == 104)
+      else if (MapGeneralLogicV2.GetMainWorldMapID() == 104)
       {
         weekDays = amfc;
         levelIds = amfb;
@@ -734,7 +734,7 @@ namespace QuavaVan
         // slot 0 is never read.
         CommonMenuUIData.jkq(info.transform.Find("EventText" + i), weekDays[i], CommonMenuUIData.jjp, true, new object[0]);
         MapGeneralLogicV2.zqn(levelIds[i], info.transform.Find("Icon" + i), levelIds[i] == 42);
-        if (MapGeneralLogicV2.aqlc() == 103)
+        if (MapGeneralLogicV2.GetMainWorldMapID() == 103)
         {
           this.ameg.Add(new TouchEventListener(info.transform.Find("Icon" + i), 0x60, 0x60, null, new TouchEventListener.OnTouchCallBack(this.OnTouchWeekInfo)));
         }
@@ -746,7 +746,7 @@ namespace QuavaVan
           LevelMetaDataV2 levelData = this.amdh[0].arub();
           if (levelData != null)
           {
-            if (MapGeneralLogicV2.aqlc() == 103)
+            if (MapGeneralLogicV2.GetMainWorldMapID() == 103)
             {
               // Maps Monday..Saturday to 0..5 and Sunday to 5. Monday gives activeDay 0, so
               // "EventText0" is looked up and the null check below skips the write. Saturday and
@@ -766,7 +766,7 @@ namespace QuavaVan
               num6 = leftDays.Hours + 1;
               multiStr = LocalizationGeneralLogicData.wvb(10173);
             }
-            else if (MapGeneralLogicV2.aqlc() == 104)
+            else if (MapGeneralLogicV2.GetMainWorldMapID() == 104)
             {
               // Level ids 0x15, 0x16, 0x19, 0x1a and 0x1b pick rows 1 to 5. Any other id leaves
               // activeDay at 0, and then no row is rewritten.

@@ -19,12 +19,6 @@ namespace QuavaVan
             return IsKorea();
         }
 
-        /// <summary>The channel restricts blood: drops and splashes use the restricted textures.</summary>
-        public static bool aqrf()
-        {
-            return IsKorea();
-        }
-
         /// <summary>The channel's name, sent with the connection request.</summary>
         public static string aqrg()
         {

@@ -28,9 +28,5 @@ namespace QuavaVan
             return GlobalVars.RELEASEASSETBUNDLE && !AssetBundleData.apbb();
         }
 
-        public static bool aqrm()
-        {
-            return IsInCCU();
-        }
     }
 }

@@ -21,11 +21,11 @@ namespace QuavaVan
 
         public static string defaultDomainAddress
         {
-            get { return aqrv(); }
+            get { return getServerHost(); }
         }
 
         /// <summary>The server's host name or address.</summary>
-        public static string aqrv()
+        public static string getServerHost()
         {
             string host = GlobalVars.SERVER_HOST;
             int colon = host.LastIndexOf(':');
@@ -82,15 +82,10 @@ namespace QuavaVan
             return CurrentServerIndex() >= 0;
         }
 
-        public static bool aqsd()
-        {
-            return isCurrentServer();
-        }
-
         public static string GetCurrentServerName()
         {
             int index = CurrentServerIndex();
-            return index >= 0 ? ServerGeneralLogicData.serverShowName[index] : aqrv();
+            return index >= 0 ? ServerGeneralLogicData.serverShowName[index] : getServerHost();
         }
 
         public static bool ServerListLoaded()
@@ -120,20 +115,15 @@ namespace QuavaVan
             return serverList;
         }
 
-        public static string getServerHost()
-        {
-            return aqrv();
-        }
-
         public static string GetAPIHost()
         {
             int index = CurrentServerIndex();
-            return index >= 0 && !string.IsNullOrEmpty(ServerGeneralLogicData.serverWebViewIP[index]) ? ServerGeneralLogicData.serverWebViewIP[index] : aqrv();
+            return index >= 0 && !string.IsNullOrEmpty(ServerGeneralLogicData.serverWebViewIP[index]) ? ServerGeneralLogicData.serverWebViewIP[index] : getServerHost();
         }
 
         public static string GetGameAppServerURL()
         {
-            return "http://" + aqrv() + ":" + aqrw();
+            return "http://" + getServerHost() + ":" + aqrw();
         }
 
         public static string GetAppID()

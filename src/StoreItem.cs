@@ -78,7 +78,6 @@ namespace QuavaVan
         // The fields under the names the bank and the buy dialog read them by.
         public string GetProductId() { return GetProductID(); }
         public string GetProductName() { return GetItemName(); }
-        public string aqst() { return GetPrice(); }
         public string itemId { get { return GetProductID(); } }
 
         // The monthly card's days left and whether it can be bought again, which the Taiwan

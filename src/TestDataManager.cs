@@ -10,7 +10,7 @@ namespace QuavaVan
     {
         public List<int> GetWeaponItemIdList()
         {
-            return new List<int>(EquipmentGeneralLogic._TransfromToExcelSuitIds(PlayerGeneralLogicV2.aqpi()));
+            return new List<int>(EquipmentGeneralLogic._TransfromToExcelSuitIds(PlayerGeneralLogicV2.GetEquippedWeaponIdsInList()));
         }
 
         public List<int> GetAvatarClothesIdList()

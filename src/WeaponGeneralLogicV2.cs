@@ -480,7 +480,6 @@ public class WeaponGeneralLogicV2
         // A weapon's attack and ammo at a level and base type, as the weapon states ask them.
         public static int aarw(int id, int lv, int weaponBaseType) { return GetWeaponStandardHoldV2(id, lv, weaponBaseType); }
         public static int aarx(int id, int lv, int weaponBaseType) { return GetWeaponStandardAmmoV2(id, lv, weaponBaseType); }
-        public static string aquj(int id) { return GetWeaponShowPropDescribe(id); }
         public static float GetBaseWeaponAttributes(int id) { return GetWeaponShowPropBase(id); }
         // The weapon's own key ("place_rpg_battery_3" ...), column 14, which the players and throwers read as aapf.
         public static SafeList<string> wNameTable { get { return Desc; } }
@@ -564,8 +563,6 @@ public class WeaponGeneralLogicV2
         public static int aarw(int id, int lv) { return GetWeaponStandardAtk(id, lv); }
         public static float aarx(int id, int lv) { return GetWeaponStandardDamage(id, lv); }
         public static int[] aarx(int id) { return GetShowNews(id); }
-        public static float aque(int id, int lv) { return GetWeaponCriticalRateV2(id, lv); }
-        public static float aqug(int id, int weaponBaseType) { return GetWeaponShowPropHoldV2(id, weaponBaseType); }
         /// <summary>The throw weapon's second time curve, on the column pair after the placed weapon's time (GetWeaponOriginAmmoTakenTypeCount's 42 and 43): columns 44 and 45.</summary>
         public static float GetForceObjectBySpikeTimes(int id, int lv) { return ExtraParam3[id] + (lv - 1) * ExtraParam4[id]; }
         /// <summary>The weapon meta ids, 1 to AllWeaponNum; slot 0 is left unused.</summary>

@@ -428,7 +428,6 @@ namespace QuavaVan
         public static int GetWorldBossCoin(byte coinType) { return GetWorldBossCoinCount(coinType); }
         public static bool HasCurrentWorldBoss() { return HasBossItem(); }
         public static BossItem GetCurrentWorldBoss() { return GetBossItem(); }
-        public static List<ExchangeItem> aqvh(byte type) { return GetWorldBossExchangeItems(type); }
         public static BossItem GetCurBossItem() { return GetBossItem(); }
         public static RankRewardItem GetLastRankReward() { return GetCurrentUserRankReward(); }
         public static RankRewardItem GetNextRankReward() { return GetNextRewardItem(); }

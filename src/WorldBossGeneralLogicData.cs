@@ -376,7 +376,7 @@ namespace QuavaVan
         public static int GetFirstUnlockBossIdWithDifficulty(int difficulty)
         {
             int slot = Mathf.Max(difficulty, 1) - 1;
-            Dictionary<int, LevelMetaDataV2> levels = MapGeneralLogicV2.aqkz();
+            Dictionary<int, LevelMetaDataV2> levels = MapGeneralLogicV2.GetMetaDataDict();
             foreach (int levelId in new int[] { 300, 310 })
             {
                 if (levels.ContainsKey(levelId) && levels[levelId] != null && (levels[levelId].aqhg(slot) || levels[levelId].aqhf(slot)))

@@ -103,12 +103,12 @@ namespace QuavaVan.Tests
             PageJobTests.ToMainMenu(boot);
             Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
             Boot.Frames(40);
-            int page = MapGeneralLogicV2.aqla();
+            int page = MapGeneralLogicV2.GetCurMapIndex();
             Boot.Tap(GameObject.Find("RightArrowButton"));
-            Assert.True(Boot.Until(() => MapGeneralLogicV2.aqla() != page));
+            Assert.True(Boot.Until(() => MapGeneralLogicV2.GetCurMapIndex() != page));
             Boot.Frames(40);
             Boot.Tap(GameObject.Find("LeftArrowButton"));
-            Assert.True(Boot.Until(() => MapGeneralLogicV2.aqla() == page));
+            Assert.True(Boot.Until(() => MapGeneralLogicV2.GetCurMapIndex() == page));
             Boot.Frames(40);
             NoTabOpened();
 
