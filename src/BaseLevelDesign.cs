@@ -224,7 +224,7 @@ public class BaseLevelDesign {
                  float _fDuration,
                  float _fStartTime,
                  float _fProgressToStart) {
-        return MonoBasicLevel.levelManager.arnr ().armm (
+        return MonoBasicLevel.levelManager.arnr ().CreateBossElectThunder (
                    _iPosition,
                    _iForceLevel,
                    _fDuration,
@@ -764,7 +764,7 @@ public class BaseLevelDesign {
     }
 
     public List<BaseEquipment> GetDefaultEquipmentList () {
-        return MonoBasicLevel.levelManager.arnq ().arry ();
+        return MonoBasicLevel.levelManager.arnq ().GetListEquipping ();
     }
 
     public virtual void TurnOnHotDeploy () {

@@ -2000,12 +2000,6 @@ namespace QuavaVan
 			this.OnSpawnStaticObjectAddToAlive(this.CreateStaticObject(staticObjectId, x, z, null, isActive));
 		}
 
-		protected Vector3 aqwe() { return this.GetPlayerPosition(); }
-
-		public float aqwf() { return this.GetLevelTime(); }
-
-		public NpcHpRatioTrigger aqwj(int runtimeId) { return this.FindNpcHpRatioTrigger(runtimeId); }
-
 		// The stage's hazards.
 		protected EnvGas agbm(int x, int z, float duration) { return MonoBasicLevel.levelManager.arnr().agvv(x, z, duration); }
 

@@ -1760,9 +1760,9 @@ namespace QuavaVan
             if (this.tbs <= 0f)
             {
                 this.tbs = 0.5f;
-                // It emits only while arqv() is below tbo, the same condition as the less-enemy
+                // It emits only while GetAliveNPCNetCount() is below tbo, the same condition as the less-enemy
                 // attack bonus.
-                if ((this.tbp.value > 0f) && MonoBasicLevel.levelManager.arnm().arqv() < this.tbo.value && !this.swy.apos())
+                if ((this.tbp.value > 0f) && MonoBasicLevel.levelManager.arnm().GetAliveNPCNetCount() < this.tbo.value && !this.swy.apos())
                 {
                     this.tbr.transform.particleEmitter.emit = true;
                 }
@@ -2554,9 +2554,9 @@ namespace QuavaVan
         public virtual float __n080b7f877def42fe90731289()
         {
             float result;
-            // Only gives tbq while fewer than tbo counted entities remain per arqv(). Otherwise it
+            // Only gives tbq while fewer than tbo counted entities remain per GetAliveNPCNetCount(). Otherwise it
             // is 0. This is the same condition the tbr particle toggle uses.
-            if (this.tbq.value > 0f && MonoBasicLevel.levelManager.arnm().arqv() < this.tbo.value)
+            if (this.tbq.value > 0f && MonoBasicLevel.levelManager.arnm().GetAliveNPCNetCount() < this.tbo.value)
             {
                 result = this.tbq.value;
             }
@@ -2576,7 +2576,7 @@ namespace QuavaVan
             {
                 num *= 1f + this.tbl.value;
             }
-            if (this.tbp.value > 0f && MonoBasicLevel.levelManager.arnm().arqv() < this.tbo.value)
+            if (this.tbp.value > 0f && MonoBasicLevel.levelManager.arnm().GetAliveNPCNetCount() < this.tbo.value)
             {
                 num *= 1f + this.tbp.value;
             }

@@ -633,7 +633,7 @@ namespace QuavaVan
                         targetEnemy = MonoBasicLevel.levelManager.arnl().arro();
                 }
                 else
-                    targetEnemy = MonoBasicLevel.levelManager.arnm().arqt();
+                    targetEnemy = MonoBasicLevel.levelManager.arnm().GetRandomLivingNPC();
             }
 
             if (targetEnemy != null)

@@ -98,23 +98,23 @@ namespace QuavaVan
 
 		public void __n0bc113ed7cda3d8c3e1f05e8(float amount)
 		{
-			SanManager sanManager = MonoBasicLevel.levelManager.arno();
+			SanManager sanManager = MonoBasicLevel.levelManager.GetSanManager();
 			bool flag = sanManager != null;
 			if (flag)
 			{
-				sanManager.arrs(amount);
+				sanManager.ChangeSan(amount);
 			}
 		}
 
 		public void __n7845cbb5ec4799754c2dc06c(float amount)
 		{
-			SanManager sanManager = MonoBasicLevel.levelManager.arno();
+			SanManager sanManager = MonoBasicLevel.levelManager.GetSanManager();
 			bool flag = sanManager != null;
 			if (flag)
 			{
 				// This is the same call as the method above with the sign flipped, so a positive
 				// amount here moves the value the other way.
-				sanManager.arrs(-amount);
+				sanManager.ChangeSan(-amount);
 			}
 		}
 

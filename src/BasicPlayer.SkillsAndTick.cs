@@ -1409,7 +1409,7 @@ namespace QuavaVan
         /// <summary>The level's sanity, as the level's sanity manager reads it.</summary>
         private float GetSanity()
         {
-            return MonoBasicLevel.levelManager.arne().arqc();
+            return MonoBasicLevel.levelManager.arne().GetCurrHealth();
         }
 
         /// <summary>A gain of sanity in whole points; the fraction is dropped.</summary>

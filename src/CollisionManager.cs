@@ -82,7 +82,7 @@ namespace QuavaVan
             // includeTypes and does not match excludeTypes.
             if (EntityClassifier.nkr(805306368, includeTypes))
             {
-                List<BaseNPC> npcs = MonoBasicLevel.levelManager.arnm().arqq();
+                List<BaseNPC> npcs = MonoBasicLevel.levelManager.arnm().GetLivingNPC();
                 for (int i = 0; i < npcs.Count; i++)
                 {
                     BaseNPC baseNPC = npcs[i];
@@ -133,7 +133,7 @@ namespace QuavaVan
             }
             if (EntityClassifier.nkr(268435456, includeTypes))
             {
-                List<BaseStaticObject> staticObjects = MonoBasicLevel.levelManager.arnq().arrt();
+                List<BaseStaticObject> staticObjects = MonoBasicLevel.levelManager.arnq().GetObjectListMix();
                 for (int j = 0; j < staticObjects.Count; j++)
                 {
                     BaseStaticObject baseStaticObject = staticObjects[j];
@@ -515,7 +515,7 @@ namespace QuavaVan
                 velocityX = dx / distance * steerSpeed;
                 velocityZ = dz / distance * steerSpeed;
             }
-            List<BaseNPC> npcs = MonoBasicLevel.levelManager.arnm().arqq();
+            List<BaseNPC> npcs = MonoBasicLevel.levelManager.arnm().GetLivingNPC();
             for (int i = 0; i < npcs.Count; i++)
             {
                 if (npcs[i] == npc)
@@ -697,7 +697,7 @@ namespace QuavaVan
             float steerSpeed = 3f * npc.__ncb51b9fc96b6d21e3933df7e();
             float velocityX = dx / distance * steerSpeed * Time.deltaTime;
             float velocityZ = dz / distance * steerSpeed * Time.deltaTime;
-            List<BaseNPC> npcs = MonoBasicLevel.levelManager.arnm().arqq();
+            List<BaseNPC> npcs = MonoBasicLevel.levelManager.arnm().GetLivingNPC();
             for (int i = 0; i < npcs.Count; i++)
             {
                 if (npcs[i] == npc)

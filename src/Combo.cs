@@ -71,11 +71,11 @@ namespace QuavaVan {
             // No combo running: the first kill-count change starts one, counting every kill since
             // the last snapshot. For example, a snapshot of 4 and a current 6 start a combo of 2.
             if (this.comboKills.valueWithoutCheck == 0) {
-                if (this.lastKillNum.valueWithoutCheck != MonoBasicLevel.levelManager.arne().arpr()) {
+                if (this.lastKillNum.valueWithoutCheck != MonoBasicLevel.levelManager.arne().GetNumEnemiesDefeat()) {
                     int num = this.lastKillNum.value;
                     int num2 = this.comboKills.value;
-                    num2 = MonoBasicLevel.levelManager.arne().arpr() - num;
-                    num = MonoBasicLevel.levelManager.arne().arpr();
+                    num2 = MonoBasicLevel.levelManager.arne().GetNumEnemiesDefeat() - num;
+                    num = MonoBasicLevel.levelManager.arne().GetNumEnemiesDefeat();
                     this.lastKillNum.value = num;
                     this.comboKills.value = num2;
                     this.comboTimer = 3f;
@@ -84,7 +84,7 @@ namespace QuavaVan {
             else if (this.comboTimer <= 0f) {
                 int num = this.lastKillNum.value;
                 int num2 = this.comboKills.value;
-                num = MonoBasicLevel.levelManager.arne().arpr();
+                num = MonoBasicLevel.levelManager.arne().GetNumEnemiesDefeat();
                 num2 = 0;
                 this.lastKillNum.value = num;
                 this.comboKills.value = num2;
@@ -94,12 +94,12 @@ namespace QuavaVan {
                     -10000.0f
                 );
             }
-            else if (this.lastKillNum.valueWithoutCheck != MonoBasicLevel.levelManager.arne().arpr()) {
+            else if (this.lastKillNum.valueWithoutCheck != MonoBasicLevel.levelManager.arne().GetNumEnemiesDefeat()) {
                 int num = this.lastKillNum.value;
                 int num2 = this.comboKills.value;
                 int num3 = this.maxCombo.value;
-                num2 += MonoBasicLevel.levelManager.arne().arpr() - num;
-                num = MonoBasicLevel.levelManager.arne().arpr();
+                num2 += MonoBasicLevel.levelManager.arne().GetNumEnemiesDefeat() - num;
+                num = MonoBasicLevel.levelManager.arne().GetNumEnemiesDefeat();
                 if (num3 < num2) {
                     num3 = num2;
                     AchievementGeneralLogic.ybx(num3, 103);

@@ -212,12 +212,10 @@ namespace QuavaVan
 		/// <summary>
 		/// A boss's thunder at x, z with the given power, radius and stiff time.
 		/// </summary>
-		public BossElectThunder armm(int x, int z, float power, float radius, float stiffTime)
+		public BossElectThunder CreateBossElectThunder(int x, int z, float power, float radius, float stiffTime)
 		{
 			return this.Add(new BossElectThunder(LoadPrefab("DynamicObject/BossThunder"), x, z, 0, power, radius, stiffTime));
 		}
-
-		public BossElectThunder CreateBossElectThunder(int x, int z, float power, float radius, float stiffTime) => this.armm(x, z, power, radius, stiffTime);
 
 		/// <summary>
 		/// A boss's electric bullet, thunder and swirl at x, z, owned by the boss whose id is
@@ -326,7 +324,7 @@ namespace QuavaVan
 			{
 				int x = Random.Range(MonoBasicLevel.levelManager.aron(), MonoBasicLevel.levelManager.arop());
 				int z = Random.Range(MonoBasicLevel.levelManager.arof(), MonoBasicLevel.levelManager.aroh());
-				this.armm(x, z, 2500f, 100f, 120f);
+				this.CreateBossElectThunder(x, z, 2500f, 100f, 120f);
 			}
 		}
 

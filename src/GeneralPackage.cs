@@ -25,8 +25,8 @@ namespace QuavaVan
           this.packet.adhi(FStream);
           // The head is filled in after serialization because it is computed from the bytes just
           // written.
-          ProtocolHead.aeqn(FStream.arju(), maxsize, (int) FStream.arjv());
-          return (int) FStream.arjv();
+          ProtocolHead.aeqn(FStream.GetBuffer(), maxsize, (int) FStream.GetBufferLen());
+          return (int) FStream.GetBufferLen();
         }
       }
       catch (System.Exception ex)

@@ -566,7 +566,7 @@ public class InLevelUIManagerV3
         this.UpdateHeadTextFlash();
         this.UpdateInsideWorldMask();
         if (MonoBasicLevel.levelManager.arnc()) {
-        } else if (MonoBasicLevel.levelManager.aroi()) {
+        } else if (MonoBasicLevel.levelManager.isPauseDialog()) {
             // The exact comparison with Vector3.one means the zoom-out starts once from the
             // settled scale and is not restarted every frame of the state.
             if (this.uiRoot.localScale == Vector3.one) {
@@ -629,7 +629,7 @@ public class InLevelUIManagerV3
                     TransformExtension.aoqj(this.hintBG, 0f);
                 }
             }
-        } else if (MonoBasicLevel.levelManager.aroq()) {
+        } else if (MonoBasicLevel.levelManager.isQuitDialog()) {
             if (this.uiRoot.localScale == Vector3.one) {
                 this.StartZoomOut();
             }
@@ -812,9 +812,9 @@ public class InLevelUIManagerV3
             this.flashract_ammo_start.Update();
             this.flashract_ammo_end.Update();
         }
-        if (MonoBasicLevel.levelManager.arno() != null) {
+        if (MonoBasicLevel.levelManager.GetSanManager() != null) {
             if (this.sanAnimation != null) {
-                float san = MonoBasicLevel.levelManager.arno().arrp();
+                float san = MonoBasicLevel.levelManager.GetSanManager().GetSan();
                 if (san <= 0f) {
                     this.rightPart.gameObject.SetActive(false);
                     this.middlePart.gameObject.SetActive(false);
@@ -1374,7 +1374,7 @@ public class InLevelUIManagerV3
     /// vertically keeps its previous position.
     /// </summary>
     public void UpdateDestinationArrow() {
-        BaseDestination destination = MonoBasicLevel.levelManager.arnq().arrz();
+        BaseDestination destination = MonoBasicLevel.levelManager.arnq().GetDestination();
         if (destination != null) {
             Vector3 position = destination.__nbd4fc42a21f1f860a1030e6e();
             if (!MonoBasicLevel.levelManager.arnh().ajn(position)) {
@@ -1441,7 +1441,7 @@ public class InLevelUIManagerV3
 
     public void UpdateNpcArrows() {
         int num = 0;
-        List<BaseNPC> list = MonoBasicLevel.levelManager.arnm().arqs();
+        List<BaseNPC> list = MonoBasicLevel.levelManager.arnm().GetLivingNPCCopy();
         if (this.npcArrows == null) {
             this.npcArrows = new List<Transform>();
         }
@@ -1679,7 +1679,6 @@ public class InLevelUIManagerV3
     public void agoq(GameObject target, bool emit) { this.SetParticleEmit(target, emit); }
     public void agoq(bool flag, float scale) { this.CreateHeadText(flag, scale); }
     public void agoq(int textId, bool showLeft) { this.ShowHint(textId, !showLeft); }
-    public GameObject arkz() { return this.GetInsideWorldMask(); }
     public void agos(float duration, float factor, Vector3 from) { this.ScaleInsideWorldMask(duration, factor, from); }
 
     // The stage script's guides: each turns one of the tutorial pointers or hints on or off.

@@ -127,6 +127,5 @@ namespace QuavaVan
         public int GetNext() { return PopIdx(); }
         public void Shuffle() { ReOrder(); }
         public string ToDebugString() { return GetCurrentOrder(); }
-        public int aqwk() { return PopIdx(); }
     }
 }

@@ -48,8 +48,6 @@ namespace QuavaVan
 
         public static void abav(int _seed) { SetSeed(_seed); }
 
-        public static float aqwm() { return Value(); }
-
         public static float abaw(float a, float b) { return RangeFloat(a, b); }
 
         public static int abaw(int a, int b) { return RangeInt(a, b); }

@@ -678,7 +678,7 @@ namespace QuavaVan
                         intCardStack.ReOrder();
                         for (int m = num6 - 1; m < num6 + num7 - 1; m++)
                         {
-                            this.normalNpcSeq[m] = intCardStack.aqwk();
+                            this.normalNpcSeq[m] = intCardStack.PopIdx();
                         }
                         break;
                     }
@@ -3048,7 +3048,7 @@ namespace QuavaVan
                         intCardStack.ReOrder();
                         for (int i = num2 - 1; i < num2 + num3 - 1; i++)
                         {
-                            int num4 = intCardStack.aqwk();
+                            int num4 = intCardStack.PopIdx();
                             this.normalNpcSeq[i] = this.normalNpcSeq[i] + num4;
                             if (flag)
                             {
@@ -3104,7 +3104,7 @@ namespace QuavaVan
                     }
                     for (int i = asInt - 1; i < asInt + asInt2 - 1; i++)
                     {
-                        this.containerSeq[i] = this.containerSeq[i] + intCardStack.aqwk();
+                        this.containerSeq[i] = this.containerSeq[i] + intCardStack.PopIdx();
                     }
                 }
             }
@@ -3124,7 +3124,7 @@ namespace QuavaVan
                     intCardStack.ReOrder();
                     for (int i = asInt - 1; i < asInt + asInt2 - 1; i++)
                     {
-                        this.staticFireSeq[i] = this.staticFireSeq[i] + intCardStack.aqwk();
+                        this.staticFireSeq[i] = this.staticFireSeq[i] + intCardStack.PopIdx();
                     }
                 }
             }
@@ -3144,7 +3144,7 @@ namespace QuavaVan
                     intCardStack.ReOrder();
                     for (int i = asInt - 1; i < asInt + asInt2 - 1; i++)
                     {
-                        this.wideFireSeq[i] = this.wideFireSeq[i] + intCardStack.aqwk();
+                        this.wideFireSeq[i] = this.wideFireSeq[i] + intCardStack.PopIdx();
                     }
                 }
             }
@@ -3164,7 +3164,7 @@ namespace QuavaVan
                     intCardStack.ReOrder();
                     for (int i = asInt - 1; i < asInt + asInt2 - 1; i++)
                     {
-                        this.fireLineSeq[i] = this.fireLineSeq[i] + intCardStack.aqwk();
+                        this.fireLineSeq[i] = this.fireLineSeq[i] + intCardStack.PopIdx();
                     }
                 }
             }
@@ -3209,7 +3209,7 @@ namespace QuavaVan
                         intCardStack.ReOrder();
                         for (int i = asInt2 - 1; i < asInt2 + asInt3 - 1; i++)
                         {
-                            int num = intCardStack.aqwk();
+                            int num = intCardStack.PopIdx();
                             for (int j = 0; j < num; j++)
                             {
                                 if (this.eliteNpcSeq[i] == null)
@@ -3268,7 +3268,7 @@ namespace QuavaVan
                         intCardStack.ReOrder();
                         for (int i = asInt2 - 1; i < asInt2 + asInt3 - 1; i++)
                         {
-                            int num = intCardStack.aqwk();
+                            int num = intCardStack.PopIdx();
                             for (int j = 0; j < num; j++)
                             {
                                 if (this.bossNpcSeq[i] == null)
@@ -3362,7 +3362,7 @@ namespace QuavaVan
                         intCardStack.ReOrder();
                         for (int i = asInt2 - 1; i < asInt2 + asInt3 - 1; i++)
                         {
-                            int num2 = intCardStack.aqwk();
+                            int num2 = intCardStack.PopIdx();
                             for (int j = 0; j < num2; j++)
                             {
                                 if (this.itemSeq[i] == null)

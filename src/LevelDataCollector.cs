@@ -130,10 +130,6 @@ namespace QuavaVan
 
         public void UpdateBossHpBar(float dx, float dy, float damage) { this.CollectDamage(dx, dy, damage); }
 
-        public byte armt() { return this.NeedToCollect(); }
-
-        public LevelDataCollect[] armu() { return this.GetDataCollect(); }
-
         public byte NeedToCollect()
         {
             return (byte)(!LevelGeneralLogicV2.IsNormalLevel() ? 0 : 1);

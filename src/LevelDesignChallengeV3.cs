@@ -771,9 +771,9 @@ namespace QuavaVan
                 {
                     // When the roll beats _dropProp, the configured drop is swapped for a fallback
                     // ID: 0xbe2 about 20% of the time, otherwise 0xbe1.
-                    if (LDRandom.aqwm() > this._dropProp)
+                    if (LDRandom.Value() > this._dropProp)
                     {
-                        if (LDRandom.aqwm() < 0.2)
+                        if (LDRandom.Value() < 0.2)
                         {
                             this._dropID = 0xbe2;
                         }

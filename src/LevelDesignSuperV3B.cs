@@ -339,7 +339,7 @@ namespace QuavaVan
 		/// </summary>
 		public void NpcWaveRepetition()
 		{
-			SuperDebug.Log(10, "MetronomeCore0wave." + curWave + ": pos=" + aqwe().x);
+			SuperDebug.Log(10, "MetronomeCore0wave." + curWave + ": pos=" + GetPlayerPosition().x);
 			int i;
 			int posGenerateMethod;
 			for (i = 0; i < curData.abyx(curWave); ++i)
@@ -700,9 +700,9 @@ namespace QuavaVan
 
 		private void CreateLineFire(float fDirection)
 		{
-			Vector3 aimPosition = aqwe();
+			Vector3 aimPosition = GetPlayerPosition();
 			int x = (int)aimPosition.x + Random.Range(-100, 100);
-			int z = (int)aqwe().z + Random.Range(-50, 50);
+			int z = (int)GetPlayerPosition().z + Random.Range(-50, 50);
 			int num;
 			// A direction of zero or above gives -1, and a negative direction gives 1.
 			if (fDirection >= 0)
@@ -871,7 +871,7 @@ namespace QuavaVan
 					float y = NPC_80_Data.GetSwirlDamage(__na37473f76d4814e67eb34285());
 					float z = 100f;
 					float w = 160f;
-					int x = (int)(aqwe().x + Random.Range(-300, 300));
+					int x = (int)(GetPlayerPosition().x + Random.Range(-300, 300));
 					int npc023Y = Random.Range(agbs(), agbt());
 					BossElectSwirl mode =
 					MonoBasicLevel.levelManager.GetNpcModelFactory().GetBossElectSwirl(x, npc023Y, -1, y, z, w);

@@ -86,7 +86,7 @@ namespace QuavaVan
         /// </summary>
         public virtual void __n52b8ce9529783f5de541b487()
         {
-            SuperDebug.Log(10, "MetronomeCore0wave." + this.acju + ": pos=" + base.aqwe().x);
+            SuperDebug.Log(10, "MetronomeCore0wave." + this.acju + ": pos=" + base.GetPlayerPosition().x);
             this.__n9bc23741223ce09509d6bc0f();
             List<NpcCreateInfoV3> elites = this.acjt.arbq(this.acju);
             if (elites != null)
@@ -241,7 +241,7 @@ namespace QuavaVan
         /// </summary>
         protected Vector3 GetBehindOfPlayerRandomBornPos()
         {
-            return new Vector3(base.aqwe().x - UnityEngine.Random.Range(300, 600), 0f, UnityEngine.Random.Range(this.agbs(), this.agbt()));
+            return new Vector3(base.GetPlayerPosition().x - UnityEngine.Random.Range(300, 600), 0f, UnityEngine.Random.Range(this.agbs(), this.agbt()));
         }
 
         /// <summary>
@@ -266,7 +266,7 @@ namespace QuavaVan
         /// </summary>
         public int ardb()
         {
-            return (int)base.aqwe().x + UnityEngine.Random.Range(300, 600);
+            return (int)base.GetPlayerPosition().x + UnityEngine.Random.Range(300, 600);
         }
 
         /// <summary>

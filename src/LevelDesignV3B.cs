@@ -147,7 +147,7 @@ namespace QuavaVan
 
         public virtual void __n52b8ce9529783f5de541b487()
         {
-            SuperDebug.Log(10, "MetronomeCore0wave." + this.aclf + ": pos=" + base.aqwe().x);
+            SuperDebug.Log(10, "MetronomeCore0wave." + this.aclf + ": pos=" + base.GetPlayerPosition().x);
             this.FireLevelEvent9();
             // Regular NPCs come first. Each one takes its own skill list for this wave, and every
             // skill gets a preset of 0, so the two lists stay the same length. The spawn method

@@ -144,7 +144,7 @@ namespace QuavaVan
             float z = UnityEngine.Random.Range(MonoBasicLevel.levelManager.arof(), MonoBasicLevel.levelManager.aroh());
             // Random bolts deal 2500 damage per tier, for example 10000 at tier 4, with radius 100
             // and duration 120.
-            BossElectThunder thunder = MonoBasicLevel.levelManager.arnr().armm((int)x, (int)z, 2500f * GetThunderTier(this.agbf), 100f, 120f);
+            BossElectThunder thunder = MonoBasicLevel.levelManager.arnr().CreateBossElectThunder((int)x, (int)z, 2500f * GetThunderTier(this.agbf), 100f, 120f);
         }
 
         private void UpdateRandomThunder()
@@ -199,7 +199,7 @@ namespace QuavaVan
                 float z = player.__nbd4fc42a21f1f860a1030e6e().z + (Mathf.Sin(angle) * distance);
                 if ((z <= MonoBasicLevel.levelManager.aroh()) && (z >= MonoBasicLevel.levelManager.arof()))
                 {
-                    BossElectThunder thunder = MonoBasicLevel.levelManager.arnr().armm((int)x, (int)z, playerThunderDamage[GetThunderTier(this.agbf)], 100f, 120f);
+                    BossElectThunder thunder = MonoBasicLevel.levelManager.arnr().CreateBossElectThunder((int)x, (int)z, playerThunderDamage[GetThunderTier(this.agbf)], 100f, 120f);
                     return;
                 }
             }
@@ -357,7 +357,7 @@ namespace QuavaVan
 
         public void acmz()
         {
-            SuperDebug.Log(10, "MetronomeCore0wave." + this.waveIndex + ": pos=" + base.aqwe().x);
+            SuperDebug.Log(10, "MetronomeCore0wave." + this.waveIndex + ": pos=" + base.GetPlayerPosition().x);
             for (int i = 0; i < this.acmg.abyx(this.waveIndex); i++)
             {
                 NpcCreateInfoV3 info = this.acmg.araa();

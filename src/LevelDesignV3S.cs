@@ -58,9 +58,9 @@ namespace QuavaVan
                 {
                     // When the roll is above the drop chance, the configured drop is replaced by
                     // one of two fallback ids, the first with a 20% chance.
-                    if (LDRandom.aqwm() > this.dropChance)
+                    if (LDRandom.Value() > this.dropChance)
                     {
-                        if (LDRandom.aqwm() < 0.2)
+                        if (LDRandom.Value() < 0.2)
                         {
                             this.dropId = 0xbe2;
                         }

@@ -1054,7 +1054,7 @@ namespace QuavaVan
 		/// </summary>
 		public static bool randomLevelRouteLogic()
 		{
-			return LDRandom.aqwm() > 0.5f;
+			return LDRandom.Value() > 0.5f;
 		}
 
 		public static int[] GetNPCSelectKeys()

@@ -567,14 +567,14 @@ namespace QuavaVan
 			byte resultType = (byte)((!LevelGeneralLogicV2.aqji()) ? 1 : 2);
 			// The packet id is the level id plus a per-difficulty offset from
 			// MapGeneralLogicDataV2.wzp. levelDifficulty must be a valid index into that table.
-			LevelFinishPacket levelFinishPacket = new LevelFinishPacket((short)(this.levelId + MapGeneralLogicDataV2.wzp[this.levelDifficulty]), resultType, this.levelScorer.arpo(), this.packetFlag, (short)this.levelScorer.arqe(), this.packetMode);
+			LevelFinishPacket levelFinishPacket = new LevelFinishPacket((short)(this.levelId + MapGeneralLogicDataV2.wzp[this.levelDifficulty]), resultType, this.levelScorer.GetScore(), this.packetFlag, (short)this.levelScorer.arqe(), this.packetMode);
 			levelFinishPacket.aehk = LevelGeneralLogicV2.znq();
 			if (LevelGeneralLogicV2.aqji()) {
 				levelFinishPacket.aehh = LevelGeneralLogicV2.znx();
 				levelFinishPacket.aehi = LevelGeneralLogicV2.zny();
 				levelFinishPacket.aehj = (short)LevelGeneralLogicV2.znz();
-				int recordCount = LevelScorer.arpm().Length;
-				int[] recordTypes = LevelScorer.arpm();
+				int recordCount = LevelScorer.GetCsobj().Length;
+				int[] recordTypes = LevelScorer.GetCsobj();
 				int[] recordIds = LevelScorer.ahdb();
 				int[] recordValues = LevelScorer.ahdc();
 				int[] recordExtras = LevelScorer.GetNumAv();
@@ -622,8 +622,8 @@ namespace QuavaVan
 				levelFinishPacket.aeig = killCounts.ToArray();
 				if (this.levelType == 400) {
 					// A level design that is not a BaseLevelDesignExt reports 0. The float from
-					// aqwf() is truncated toward zero when cast to short.
-					levelFinishPacket.aehv = (short)((!(this.levelDesign is BaseLevelDesignExt)) ? 0f : ((this.levelDesign as BaseLevelDesignExt).aqwf()));
+					// GetLevelTime() is truncated toward zero when cast to short.
+					levelFinishPacket.aehv = (short)((!(this.levelDesign is BaseLevelDesignExt)) ? 0f : ((this.levelDesign as BaseLevelDesignExt).GetLevelTime()));
 					levelFinishPacket.aehw = (short)this.arpd();
 					levelFinishPacket.aehy = (short)this.levelScorer.arpp();
 					// The NPCData.bxl entry for this level's aroz() index is scaled by 1000.
@@ -656,8 +656,8 @@ namespace QuavaVan
 			levelFinishPacket.aeik = (short)LevelGeneralLogicV2.zod();
 			levelFinishPacket.aeil = (short)LevelGeneralLogicV2.zoe();
 			levelFinishPacket.aein = (short)LevelGeneralLogicV2.zof();
-			levelFinishPacket.aeio = this.dataCollector.armt();
-			levelFinishPacket.aeip = this.dataCollector.armu();
+			levelFinishPacket.aeio = this.dataCollector.NeedToCollect();
+			levelFinishPacket.aeip = this.dataCollector.GetDataCollect();
 			return levelFinishPacket;
 		}
 
@@ -954,7 +954,7 @@ namespace QuavaVan
 				}
 			}
 			else if (!this.arpf()) {
-				int baseExp = (int)(this.levelScorer.arps() * (1f + this.playerManager.arri().tkf.value));
+				int baseExp = (int)(this.levelScorer.GetScoreStep() * (1f + this.playerManager.arri().tkf.value));
 				// A loss halves the base exp, truncated. A win scales it by the design multiplier
 				// and adds the design's flat amount.
 				result = (!won) ? (int)(baseExp * 0.5f) : (int)(baseExp * this.levelDesign.__nc7b99f1c681eaad2096f54c0() + this.levelDesign.__nbeead77994cf573341ec17b5());
@@ -1008,7 +1008,7 @@ namespace QuavaVan
 		private int GetEndlessValue(bool won) {
 			int result = 0;
 			if (won && (this.levelType == 500 || this.levelType == 750)) {
-				result = this.levelScorer.arqd();
+				result = this.levelScorer.Getxcnt();
 			}
 			return result;
 		}
@@ -1032,7 +1032,7 @@ namespace QuavaVan
 		private int GetScorerResult(bool won) {
 			int result = 0;
 			if (this.levelType == 801) {
-				result = (int)this.levelScorer.arpz();
+				result = (int)this.levelScorer.GetServantFinalHp();
 			}
 			return result;
 		}
@@ -1158,7 +1158,7 @@ namespace QuavaVan
 			return this.state == 1;
 		}
 
-		public bool aroi() {
+		public bool isPauseDialog() {
 			return this.state == 2;
 		}
 
@@ -1174,7 +1174,7 @@ namespace QuavaVan
 			return this.state == 10;
 		}
 
-		public bool aroq() {
+		public bool isQuitDialog() {
 			return this.state == 4;
 		}
 
@@ -1282,7 +1282,7 @@ namespace QuavaVan
 			return this.petManager;
 		}
 
-		public SanManager arno() {
+		public SanManager GetSanManager() {
 			// Returns null unless the design is an ILHauntedHouse.
 			if (this.levelDesign != null && this.levelDesign is ILHauntedHouse) {
 				return (this.levelDesign as ILHauntedHouse).__nf54b6bd467e5893e66a69e5e();
@@ -1290,9 +1290,9 @@ namespace QuavaVan
 			return null;
 		}
 
-		public List<ICollision> arnp() {
+		public List<ICollision> getOtherNPCs() {
 			List<ICollision> collisions = new List<ICollision>();
-			List<BaseStaticObject> staticObjects = this.staticObjectManager.arsb();
+			List<BaseStaticObject> staticObjects = this.staticObjectManager.GetObjectListMix();
 			List<ICollision> dynamicObjects = this.dynamicObjectManager.arlh();
 			int i = 0;
 			for (i = 0; i < staticObjects.Count; i++) {
@@ -1364,7 +1364,7 @@ namespace QuavaVan
 			return this.networkView;
 		}
 
-		public MonoWeaponStaticData arnx() {
+		public MonoWeaponStaticData getLevelConfig() {
 			return this.weaponStaticData;
 		}
 
@@ -1520,7 +1520,7 @@ namespace QuavaVan
 				// exactly once, because it is removed right after its action is invoked.
 				if (this.pendingPatterns[index].ahek() < playerX) {
 					ToCreatePatternMeta toCreatePatternMeta = this.pendingPatterns[index];
-					toCreatePatternMeta.arqp().Invoke();
+					toCreatePatternMeta.GetCallback().Invoke();
 					this.pendingPatterns.RemoveAt(index);
 					// Step back after RemoveAt so the index++ below lands on the element that just
 					// shifted into this slot. Without it, the pattern right after a fired one
@@ -1709,7 +1709,6 @@ namespace QuavaVan
 		public BaseLevelDesign GetLevelLogic() { return this.arng(); }
 		public BaseLevelDesign GetLevelScriptActions() { return this.arng(); }
 		public BaseLevelDesign GetCurrentLevelConfig() { return this.arng(); }
-		public MonoWeaponStaticData getLevelConfig() { return this.arnx(); }
 		public BaseLevelDesign GetFactionCounter() { return this.arng(); }
 		private FactionGeneralLogic factionGeneralLogic;
 		/// <summary>The opposing faction's shared HP in this level, made on first use.</summary>
@@ -1736,10 +1735,6 @@ namespace QuavaVan
 
 		public SceneWind GetSceneWindObjectManager() { return this.aroa(); }
 		public SceneWind getSceneInteractiveController() { return this.aroa(); }
-
-		public SanManager GetSanManager() { return this.arno(); }
-
-		public List<ICollision> getOtherNPCs() { return this.arnp(); }
 
 		public int GetLevelId() { return this.aror(); }
 		public int getCurrentLevelID() { return this.aror(); }
@@ -1808,9 +1803,7 @@ namespace QuavaVan
 
 		public bool IsInDialog() { return this.arok(); }
 
-		public bool isPauseDialog() { return this.aroi(); }
-		// The quit dialog stands while the level is in state 4 (aroq), as InLevelUIManagerV3 shows it.
-		public bool isQuitDialog() { return this.aroq(); }
+		// The quit dialog stands while the level is in state 4 (isQuitDialog), as InLevelUIManagerV3 shows it.
 
 		public int GetMinZ() { return this.arof(); }
 		public int GetMoveArea_Lower() { return this.aroj(); }
@@ -1912,14 +1905,14 @@ namespace QuavaVan
 		public void RemoveSlowMotionCount() { this.slowMotionCount--; }
 
 		/// <summary>
-		/// Debug: marks every collision object of the level (arnp) at its position with its radius
+		/// Debug: marks every collision object of the level (getOtherNPCs) at its position with its radius
 		/// in the gizmo overlay, whose popups fade on their own.
 		/// </summary>
 		public void ShowCollider(bool show) {
 			if (!show) {
 				return;
 			}
-			foreach (ICollision collision in this.arnp()) {
+			foreach (ICollision collision in this.getOtherNPCs()) {
 				MonoGizmoManager.GetInstance().PopupTextAtWorld(collision.GetPosition(), "R" + collision.GetRadius());
 			}
 		}

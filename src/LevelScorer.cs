@@ -401,7 +401,6 @@ namespace QuavaVan
 
         public static void ahda() { PowerfulRecordClear(); }
         public static void ahdb(int csobj, int lvl, int hndl, int numav) { RecordPlayerGetPower(csobj, lvl, hndl, numav); }
-        public static int[] arpm() { return GetCsobj(); }
         public static int[] ahdb() { return GetPowerCsobj(); }
         public static int[] ahdc() { return GetHandle(); }
         public void ahda(float point, bool isFail, BasicPlayer player) { this.SetColorChangePoint(point, isFail, player); }
@@ -410,18 +409,11 @@ namespace QuavaVan
         /// <summary>Coins picked up in a run level.</summary>
         public void ahdb(int coins) { this.runCoinCount.value += coins; }
         public void ahdc(int c) { this.IncNpcHitCnt(c); }
-        public int arpo() { return this.GetScore(); }
         public float arpp() { return this.GetScoreColor(); }
-        public int arpr() { return this.GetNumEnemiesDefeat(); }
-        public float arps() { return this.GetScoreStep(); }
         public float arpu() { return this.CheckAllServantSummonSucceed() ? 1f : 0f; }
         public float arpx() { return this.GetScore(); }
         public float arpy() { return this.servantDefeatCount.value; }
-        public float arpz() { return this.GetServantFinalHp(); }
-        public float arqa(float val) { return this.UpdateCurHealth(val); }
         public int arqb() { return this.runCoinCount.value; }
-        public float arqc() { return this.GetCurrHealth(); }
-        public int arqd() { return this.Getxcnt(); }
         public float arqe() { return this.playTime.value; }
         public int getKillCount() { return this.GetNumEnemiesDefeat(); }
         /// <summary>The kills the stage asks for; no stage sets a kill goal, and 0 means none.</summary>

@@ -1192,14 +1192,10 @@ public class NPCManager {
     public void ahez() { InitLivingNPCs(); }
     // A level design starts its NPC generation over: the spawn queue, window and id counter.
     public void ahfg() { Reset(); }
-    public List<BaseNPC> arqq() { return GetLivingNPC(); }
-    public List<BaseNPC> arqs() { return GetLivingNPCCopy(); }
     public List<BaseNPC> GetValidNpcs() { return GetLivingNPC(); }
     public List<BaseNPC> getAllMonsterCreatureList() { return GetLivingNPC(); }
     public BaseNPC GetEntity(int npcId) { return GetLivingNPCById(npcId); }
     public BaseNPC GetEntityByID(int npcId) { return GetLivingNPCById(npcId); }
-    public BaseNPC arqt() { return GetRandomLivingNPC(); }
-    public int arqv() { return GetAliveNPCNetCount(); }
     public BaseNPC ahex(int npcId) { return GetLivingNPCById(npcId); }
     public BaseNPC ahex(System.Predicate<BaseNPC> condition) { return GetRandomLivingNPC(condition); }
     public int ahex(int npcId, int xPos, int yPos, bool isFacingLeft, List<int> toKillSelectors, List<int> toKillParams, int extraSetting) { return CreateNPC(npcId, xPos, yPos, isFacingLeft, toKillSelectors, toKillParams, extraSetting); }

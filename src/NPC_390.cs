@@ -673,7 +673,7 @@ public class NPC_390: BaseNPCG, IWeaponAbuser {
         {
             if (burstRemaining == burstWaveCount)
             {
-                List<BaseNPC> list = MonoBasicLevel.levelManager.arnm().arqq();
+                List<BaseNPC> list = MonoBasicLevel.levelManager.arnm().GetLivingNPC();
                 for (int i = 0; i < list.Count; i++)
                 {
                     BaseNPC baseNPC = list[i];
@@ -698,7 +698,7 @@ public class NPC_390: BaseNPCG, IWeaponAbuser {
                 // 0.5 and halves the cooldown; a pressure of 1 or less leaves it at the full
                 // value.
                 commonCooldownTimer = commonCooldown * (1f - Mathf.Clamp(Mathf.Log(totalPressure) / Mathf.Log(100f),0f,0.5f));
-                List<BaseNPC> list = MonoBasicLevel.levelManager.arnm().arqq();
+                List<BaseNPC> list = MonoBasicLevel.levelManager.arnm().GetLivingNPC();
                 for (int i = 0; i < list.Count; i++)
                 {
                     BaseNPC baseNPC2 = list[i];

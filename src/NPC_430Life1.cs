@@ -806,7 +806,7 @@ namespace QuavaVan
         public virtual void __nb90358ac0f060a0bf8d9b267()
         {
             int npcId = 0;
-            if (MonoBasicLevel.levelManager.arno() != null)
+            if (MonoBasicLevel.levelManager.GetSanManager() != null)
             {
                 // Both branches make the same call and skip arnm() only in the null check, so
                 // results match.
@@ -834,10 +834,10 @@ namespace QuavaVan
                 BaseLevelDesignExt ext = baseLevelDesign as BaseLevelDesignExt;
                 if (ext != null)
                 {
-                    NpcHpRatioTrigger trigger = ext.aqwj(this.__nce43ee4403938454977cd110());
+                    NpcHpRatioTrigger trigger = ext.FindNpcHpRatioTrigger(this.__nce43ee4403938454977cd110());
                     if (trigger != null)
                     {
-                        ext.aaza(npcId, trigger.aqwv(), trigger.aqww(), trigger.aqwx());
+                        ext.aaza(npcId, trigger.GetDropPercent(), trigger.GetNewNpcIds(), trigger.GetTriggerEvent());
                     }
                 }
             }

@@ -56,19 +56,5 @@ namespace QuavaVan
 			return this._triggerEvent;
 		}
 
-		public float aqwv()
-		{
-			return this.GetDropPercent();
-		}
-
-		public List<int> aqww()
-		{
-			return this.GetNewNpcIds();
-		}
-
-		public OnTriggerNPCHpRatioDrop aqwx()
-		{
-			return this.GetTriggerEvent();
-		}
 	}
 }

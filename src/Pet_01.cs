@@ -225,7 +225,7 @@ namespace QuavaVan
 				{
 					rxm = rxl;
 					// Searches from the owner's position, not the pet's.
-					ingredient = MonoBasicLevel.levelManager.arnq().arsc(rxh.__nbd4fc42a21f1f860a1030e6e(), 270860288);
+					ingredient = MonoBasicLevel.levelManager.arnq().SearchNearestBossGood(rxh.__nbd4fc42a21f1f860a1030e6e(), 270860288);
 				}
 			}
 			// Drops the good if it is farther from the owner than the allowed range.

@@ -453,11 +453,11 @@ namespace QuavaVan
                                 this.__n79c2a5503350b435a0038d95();
                                 if (this.tfs.value > 0f)
                                 {
-                                    if (MonoBasicLevel.levelManager.arno() != null)
+                                    if (MonoBasicLevel.levelManager.GetSanManager() != null)
                                     {
                                         if (Random.value < this.tfs.value)
                                         {
-                                            MonoBasicLevel.levelManager.arno().arrs(this.tft.value);
+                                            MonoBasicLevel.levelManager.GetSanManager().ChangeSan(this.tft.value);
                                         }
                                     }
                                 }
@@ -600,9 +600,9 @@ namespace QuavaVan
             float damage = this.sxh.value + (this.tfz.value * this.swy.__nd243d708714f4b44c7bcd4db());
             if (this.tfw)
             {
-                if (MonoBasicLevel.levelManager.arno() != null)
+                if (MonoBasicLevel.levelManager.GetSanManager() != null)
                 {
-                    damage += this.tfv.value * MonoBasicLevel.levelManager.arno().arrr();
+                    damage += this.tfv.value * MonoBasicLevel.levelManager.GetSanManager().GetSanRatio();
                 }
             }
             damage *= this.swy.appy(this.sxd + 1);

@@ -69,7 +69,7 @@ namespace QuavaVan {
             this.effectTimer.value = 30f;
             if (this.screenEffectEnabled) {
                 MonoBasicLevel.levelManager.arnj().InitInsideWorldUI();
-                MonoBasicLevel.levelManager.arnj().arkz().GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, OverlayAlpha);
+                MonoBasicLevel.levelManager.arnj().GetInsideWorldMask().GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, OverlayAlpha);
                 MonoBasicLevel.levelManager.arnj().agos(VignetteRangeMin, VignetteRangeMax, BaseVignetteScale * 4.6f);
             }
         }
@@ -130,20 +130,17 @@ namespace QuavaVan {
         }
 
         // The level's classes call the manager under these names.
-        public float arrp() { return this.GetSan(); }
-        public float arrr() { return this.GetSanRatio(); }
-        public void arrs(float a) { this.ChangeSan(a); }
 
         public float GetSanRatio() {
             return this.GetSan() / MaxSan;
         }
 
         public float GetSan() {
-            return MonoBasicLevel.levelManager.arne().arqc();
+            return MonoBasicLevel.levelManager.arne().GetCurrHealth();
         }
 
         public float SetSan(float a) {
-            return MonoBasicLevel.levelManager.arne().arqa(a);
+            return MonoBasicLevel.levelManager.arne().UpdateCurHealth(a);
         }
 
         public void ChangeSan(float a) {

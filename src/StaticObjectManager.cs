@@ -1264,11 +1264,6 @@ namespace QuavaVan
 		public void ahir() { UpdateLogic(); }
 		public void ahiq() { Destruct(); }
 		public void ahis() { InvalidateAll(); }
-		public List<BaseStaticObject> arsb() { return GetObjectListMix(); }
-		public List<BaseStaticObject> arrt() { return GetObjectListMix(); }
-		public List<BaseEquipment> arry() { return GetListEquipping(); }
-		public BaseDestination arrz() { return GetDestination(); }
-		public BaseGood arsc(Vector3 pos, int eid) { return SearchNearestBossGood(pos, eid); }
 		public bool arsd(int id) { return IsWooden(id); }
 		public BaseStaticObject ahip(int objectID) { return GetObjectByID(objectID); }
 		public int ahip(Vector3 pos, int cid) { return CreateGood(pos, cid); }

@@ -39,6 +39,5 @@ namespace QuavaVan
         // The level manager calls the pattern under these names.
         public static int ahek(ToCreatePatternMeta a, ToCreatePatternMeta b) { return CompareMetaByOccurTime(a, b); }
         public float ahek() { return this.GetOccurTime(); }
-        public Action arqp() { return this.GetCallback(); }
     }
 }

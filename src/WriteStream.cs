@@ -29,8 +29,5 @@ namespace QuavaVan
 
 		public void afzz(DATA_STRING val) { WriteString(val); }
 
-		public byte[] arju() { return GetBuffer(); }
-
-		public uint arjv() { return GetBufferLen(); }
 	}
 }
