@@ -107,8 +107,8 @@ public class AlertAni {
                 m_fBarTimer -= Time.deltaTime;
                 // On reset the method returns early, so bars do not also move in that frame.
                 if (m_fBarTimer <= 0) {
-                    bottomAlertBarTransform.aopq (-GlobalVars.auu () / 2);
-                    upAlertBarTransform.aopq (-GlobalVars.auu () / 2);
+                    bottomAlertBarTransform.aopq (-GlobalVars.GetScreenWidth () / 2);
+                    upAlertBarTransform.aopq (-GlobalVars.GetScreenWidth () / 2);
 
                     m_fBarTimer = _BAR_TIME;
                     return;
@@ -138,13 +138,13 @@ public class AlertAni {
         this.upAlertBarTransform.localScale = Vector3.one;
         this.bottomAlertBarTransform.localScale = Vector3.one;
 
-        this.bottomAlertBarTransform.aopq (-GlobalVars.auu () / 2);
-        this.upAlertBarTransform.aopq (-GlobalVars.auu () / 2);
+        this.bottomAlertBarTransform.aopq (-GlobalVars.GetScreenWidth () / 2);
+        this.upAlertBarTransform.aopq (-GlobalVars.GetScreenWidth () / 2);
 
         // Places the up bar flush with the top edge and the bottom bar with the bottom edge.
         // Example: a screen height of 720 gives Y of 327 and -327.
-        this.upAlertBarTransform.aopr (GlobalVars.auv () / 2 - _BAR_HEIGHT / 2);
-        this.bottomAlertBarTransform.aopr (-GlobalVars.auv () / 2 + _BAR_HEIGHT / 2);
+        this.upAlertBarTransform.aopr (GlobalVars.GetScreenHeight () / 2 - _BAR_HEIGHT / 2);
+        this.bottomAlertBarTransform.aopr (-GlobalVars.GetScreenHeight () / 2 + _BAR_HEIGHT / 2);
 
         m_fBarTimer = _BAR_TIME;
     }

@@ -151,7 +151,6 @@ namespace QuavaVan {
 		public bool IsSkillAvailable() { return _IsReady(); }
 		public bool __ne77b9a9ae9e30b0dbdb6f510() { return _IsReady(); }
 		public int GetID() { return GetSkillIndex(); }
-		public int ojb() { return GetSkillIndex(); }
 		public int GetSkillId() { return GetSkillIndex(); }
 		public int getSkillRuleID() { return GetSkillIndex(); }
 		public void UpdateAI() { OnUpdate(); }
@@ -161,7 +160,6 @@ namespace QuavaVan {
 		public Vector3 centerPos() { return m_BaseBoss.archorPos(); }
 		public float charge() { return GetRange(); }
 		public float _GetSelfCDTime() { return GetCD(); }
-		public float ojd() { return GetCD(); }
 		public float getMyWatingTimeAfterReleaseSkill() { return GetTimer(); }
 		public virtual void OnSkillReset() { ResetTimer(); }
 		public void ResetSkillCD() { OnSkillReset(); }

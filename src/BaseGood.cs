@@ -245,7 +245,7 @@ namespace QuavaVan {
         /// positive. tkm is added only for the three listed ids.
         /// </summary>
         public override int __nca358758f6d27e6cf4527293() {
-            int scoreChange = StaticObjectData.iwc(vvz);
+            int scoreChange = StaticObjectData.GetAttackRange(vvz);
             BasicPlayer basicPlayer = MonoBasicLevel.levelManager.arnk();
             if (basicPlayer != null) {
                 if (basicPlayer.__ne7cf46a078fed4fafd0b5e3a()) {
@@ -253,7 +253,7 @@ namespace QuavaVan {
                         scoreChange += basicPlayer.tkl.value;
                     }
                     if (basicPlayer.tkm.value > 0) {
-                        if (EntityClassifier.nkq(vvz, new int[] {
+                        if (EntityClassifier.EntityHasTag(vvz, new int[] {
                             270663680,
                             270860288,
                             270925824})) {

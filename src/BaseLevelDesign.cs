@@ -157,7 +157,7 @@ public class BaseLevelDesign {
     }
 
     protected bool GetUIOpen (int _iNPCId) {
-        return MonoBasicLevel.levelManager.arnq ().arsd (_iNPCId);
+        return MonoBasicLevel.levelManager.arnq ().IsWooden (_iNPCId);
     }
 
     protected EnvGas GenerateEnvGas (
@@ -1040,11 +1040,11 @@ public class BaseLevelDesign {
 
     // The camera's centre x limits and its lane.
     public virtual float agbo () {
-        return agbu () + GlobalVars.auu () / 2;
+        return agbu () + GlobalVars.GetScreenWidth () / 2;
     }
 
     public virtual float agbp () {
-        return agax - GlobalVars.auu () / 2;
+        return agax - GlobalVars.GetScreenWidth () / 2;
     }
 
     public virtual float agbq () {

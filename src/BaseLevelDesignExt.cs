@@ -2178,7 +2178,7 @@ namespace QuavaVan
 				this.Create32Linefirefinish();
 			}
 			int right = MonoBasicLevel.levelManager.arop();
-			int left = right - GlobalVars.auu();
+			int left = right - GlobalVars.GetScreenWidth();
 			int z = (this.agbs() + this.agbt()) / 2;
 			float duration = 3f * NPCData.bxk[this.__na37473f76d4814e67eb34285()];
 			for (int i = 0; i < count; i++)

@@ -117,7 +117,6 @@ namespace QuavaVan
         }
 
         public void __nca358758f6d27e6cf4527293() { DoUpdate(); }
-        public void rtq() { DestroySelf(); }
 
         public void DestroySelf()
         {

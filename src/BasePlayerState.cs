@@ -1620,7 +1620,7 @@ namespace QuavaVan
         {
             if (this.swy.apok() != null)
             {
-                this.swy.apok().upf();
+                this.swy.apok().Cancel();
             }
             MonoBasicLevel.levelManager.arnf().agyd(this.sxd);
         }

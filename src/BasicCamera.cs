@@ -240,7 +240,7 @@ namespace QuavaVan
 		/// </summary>
 		public Vector2 ajm(Vector3 worldPosition)
 		{
-			float halfWidth = GlobalVars.auu() / 2 - Mathf.Abs(worldPosition.z + 50f - this.maxZ) * WidthNarrowPerDepth;
+			float halfWidth = GlobalVars.GetScreenWidth() / 2 - Mathf.Abs(worldPosition.z + 50f - this.maxZ) * WidthNarrowPerDepth;
 			if (halfWidth < 0f)
 			{
 				halfWidth = 0f;

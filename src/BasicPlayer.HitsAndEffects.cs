@@ -140,7 +140,7 @@ namespace QuavaVan
                     uai = true;
                     if (collision2 != null && collision2.__ne7cf46a078fed4fafd0b5e3a() == true)
                     {
-                        if (EntityClassifier.nkq(collision2.__ndbc1b4c900ffe48d575b5da5(), new int[]
+                        if (EntityClassifier.EntityHasTag(collision2.__ndbc1b4c900ffe48d575b5da5(), new int[]
                                                                                                {
                                                                                                    805306368,
                                                                                                    1073741824
@@ -174,7 +174,7 @@ namespace QuavaVan
             }
             if (appk() == true)
             {
-                ucv();
+                Mobilize();
             }
             if (appl() == true)
             {
@@ -646,7 +646,7 @@ namespace QuavaVan
         {
             if (txm != null)
             {
-                txm.unh();
+                txm.Cast();
             }
         }
 
@@ -934,7 +934,7 @@ namespace QuavaVan
         /// Counts halt down each frame and clears it once the time goes negative. A value of -1
         /// marks it inactive, which is why appj() tests &gt;= 0.
         /// </summary>
-        private void ucu()
+        private void TickDebuffs()
         {
             if (tyd >= 0.0)
             {
@@ -960,7 +960,7 @@ namespace QuavaVan
             {
                 return;
             }
-            ucv();
+            Mobilize();
             __n465a2bc90d4b81f7bbea3071();
             tye = a * (1f - tjv.value);
             if (MonoBasicLevel.levelManager.arpf())
@@ -973,7 +973,7 @@ namespace QuavaVan
             tyf = MonoBasicLevel.levelManager.arns().pl(tie);
         }
 
-        public void ucv()
+        public void Mobilize()
         {
             tye = -1f;
             if (tyf != null)
@@ -988,7 +988,7 @@ namespace QuavaVan
             return tye >= 0f;
         }
 
-        private void ucw()
+        private void TickElement()
         {
             if (tye >= 0.0)
             {
@@ -1145,7 +1145,7 @@ namespace QuavaVan
                 // By C# precedence this reads ubw() || (classified match && tou.value > 0). While
                 // ubw() is true every hit returns true without damage; the listed attacker types
                 // are absorbed only while tou.value is positive.
-                if (ubw() || EntityClassifier.nkq(a.__ndbc1b4c900ffe48d575b5da5(), new int[]
+                if (ubw() || EntityClassifier.EntityHasTag(a.__ndbc1b4c900ffe48d575b5da5(), new int[]
                                                       {
                                                           536873472, 536872704, 536872960,
                                                           536877568, 536881920, 536876032
@@ -1240,7 +1240,7 @@ namespace QuavaVan
                 }
 
                 uar(flag2);
-                if (EntityClassifier.nkw(a.__ndbc1b4c900ffe48d575b5da5(), 536870912))
+                if (EntityClassifier.MatchAssignation(a.__ndbc1b4c900ffe48d575b5da5(), 536870912))
                 {
                     if (tig == null || tig.Count == 0)
                     {
@@ -1261,7 +1261,7 @@ namespace QuavaVan
                     tir.__n09514b4ba93fc62f6abf4853();
                     if (txn != null && uac == true)
                     {
-                        txn.upf();
+                        txn.Cancel();
                     }
 
                     tyu = true;
@@ -1349,7 +1349,7 @@ namespace QuavaVan
                     });
             foreach (ICollision collision2 in collision)
             {
-                if (EntityClassifier.nkw(collision2.__ndbc1b4c900ffe48d575b5da5(), 805306368))
+                if (EntityClassifier.MatchAssignation(collision2.__ndbc1b4c900ffe48d575b5da5(), 805306368))
                 {
                     AchievementGeneralLogic.AddMissionProgress(1, 120);
                     AchievementGeneralLogic.AddMissionProgress(1, 139);

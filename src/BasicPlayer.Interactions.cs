@@ -64,7 +64,7 @@ namespace QuavaVan
 					bool flag3 = this.txn != null && this.uac;
 					if (flag3)
 					{
-						this.txn.upf();
+						this.txn.Cancel();
 					}
 					tyu = true;
 					tyv++;
@@ -218,14 +218,14 @@ namespace QuavaVan
 			bool flag3 = appk();
 			if (flag3)
 			{
-				ucv();
+				Mobilize();
 			}
 			bool added = tiu.jpd(new PurifyBuff(duration, this));
 		}
 
 		public bool uec()
 		{
-			return tiu.jqj() || apph() || appj() || appk();
+			return tiu.HasDebuff() || apph() || appj() || appk();
 		}
 
 		public void __n835caae41adc78fb8fd05768(float ratio)

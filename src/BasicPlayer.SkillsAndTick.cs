@@ -1602,12 +1602,6 @@ namespace QuavaVan
             }
         }
 
-        /// <summary>The burn countdown.</summary>
-        private void TickElement()
-        {
-            ucw();
-        }
-
         /// <summary>An AI player works its weapon through its controller; the weapon's sanity gain follows.</summary>
         private void TickWeapon()
         {
@@ -1642,12 +1636,6 @@ namespace QuavaVan
         private void TickTalents()
         {
             Tick_VipBonus();
-        }
-
-        /// <summary>The halt countdown.</summary>
-        private void TickDebuffs()
-        {
-            ucu();
         }
 
         /// <summary>The player's skill cooldowns.</summary>

@@ -1909,12 +1909,6 @@ namespace QuavaVan {
 		public bool getOrient() { return !__n1f18d650d205d71d934c3646(); }
 		public bool getInFire() { return tiu.HasBuff(8); }
 
-		/// <summary>Ends any hold on the player's movement.</summary>
-		public void Mobilize()
-		{
-			ucv();
-		}
-
 		/// <summary>A weapon's hit that raised the attack of one weapon kind: the attack-up skill holds it for the given time.</summary>
 		public void uap(string weaponKind, float time, float attackUp)
 		{

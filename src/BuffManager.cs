@@ -167,7 +167,6 @@ namespace QuavaVan
 
 		public bool jpd(BaseBuff buff) { return AddBuff(buff); }
 		public BaseBuff jpd(int id) { return GetBuff(id); }
-		public bool jqj() { return HasDebuff(); }
 		public bool jqb() { return HasBuff(PURIFY_ID); }
 		public bool jqc() { return HasBuff(IMPRISON_ID); }
 		public bool jpx() { return HasBuff(CHAOS_ID); }

@@ -134,7 +134,7 @@ public class CGFrame : IVerticalScrollerFrame {
     }
     
     private void OnImageTouched(bool downOrMove, TouchEventListener touchListener) {
-        Object.Destroy(touchListener.arvt().gameObject);
+        Object.Destroy(touchListener.GetTransform().gameObject);
         GameObject.Find("AppreciationPageManager").GetComponent<MonoAppreciationPageManager>().SetCGTouchEventListener(null);
     }
 

@@ -77,10 +77,10 @@ namespace QuavaVan
                 }
             }
             CollisionManager.collisionResults.Clear();
-            // Each category is scanned only when nkr accepts its code against includeTypes. An
+            // Each category is scanned only when EntityHasTagFlag accepts its code against includeTypes. An
             // entity is added only if it passes __ne7cf46a078fed4fafd0b5e3a(), matches
             // includeTypes and does not match excludeTypes.
-            if (EntityClassifier.nkr(805306368, includeTypes))
+            if (EntityClassifier.EntityHasTagFlag(805306368, includeTypes))
             {
                 List<BaseNPC> npcs = MonoBasicLevel.levelManager.arnm().GetLivingNPC();
                 for (int i = 0; i < npcs.Count; i++)
@@ -88,9 +88,9 @@ namespace QuavaVan
                     BaseNPC baseNPC = npcs[i];
                     if (baseNPC.__ne7cf46a078fed4fafd0b5e3a())
                     {
-                        if (EntityClassifier.nkq(baseNPC.__ndbc1b4c900ffe48d575b5da5(), includeTypes))
+                        if (EntityClassifier.EntityHasTag(baseNPC.__ndbc1b4c900ffe48d575b5da5(), includeTypes))
                         {
-                            if (!EntityClassifier.nkq(baseNPC.__ndbc1b4c900ffe48d575b5da5(), excludeTypes))
+                            if (!EntityClassifier.EntityHasTag(baseNPC.__ndbc1b4c900ffe48d575b5da5(), excludeTypes))
                             {
                                 CollisionManager.collisionResults.Add(baseNPC);
                             }
@@ -98,7 +98,7 @@ namespace QuavaVan
                     }
                 }
             }
-            if (EntityClassifier.nkr(1073741824, includeTypes))
+            if (EntityClassifier.EntityHasTagFlag(1073741824, includeTypes))
             {
                 List<BasicPlayer> players = MonoBasicLevel.levelManager.arnl().arrf();
                 List<BasicPlayer> otherPlayers = MonoBasicLevel.levelManager.arnl().arrj();
@@ -108,9 +108,9 @@ namespace QuavaVan
                 {
                     if (basicPlayer.__ne7cf46a078fed4fafd0b5e3a())
                     {
-                        if (EntityClassifier.nkq(basicPlayer.__ndbc1b4c900ffe48d575b5da5(), includeTypes))
+                        if (EntityClassifier.EntityHasTag(basicPlayer.__ndbc1b4c900ffe48d575b5da5(), includeTypes))
                         {
-                            if (!EntityClassifier.nkq(basicPlayer.__ndbc1b4c900ffe48d575b5da5(), excludeTypes))
+                            if (!EntityClassifier.EntityHasTag(basicPlayer.__ndbc1b4c900ffe48d575b5da5(), excludeTypes))
                             {
                                 CollisionManager.collisionResults.Add(basicPlayer);
                             }
@@ -121,9 +121,9 @@ namespace QuavaVan
                 {
                     if (basicPlayer2.__ne7cf46a078fed4fafd0b5e3a())
                     {
-                        if (EntityClassifier.nkq(basicPlayer2.__ndbc1b4c900ffe48d575b5da5(), includeTypes))
+                        if (EntityClassifier.EntityHasTag(basicPlayer2.__ndbc1b4c900ffe48d575b5da5(), includeTypes))
                         {
-                            if (!EntityClassifier.nkq(basicPlayer2.__ndbc1b4c900ffe48d575b5da5(), excludeTypes))
+                            if (!EntityClassifier.EntityHasTag(basicPlayer2.__ndbc1b4c900ffe48d575b5da5(), excludeTypes))
                             {
                                 CollisionManager.collisionResults.Add(basicPlayer2);
                             }
@@ -131,7 +131,7 @@ namespace QuavaVan
                     }
                 }
             }
-            if (EntityClassifier.nkr(268435456, includeTypes))
+            if (EntityClassifier.EntityHasTagFlag(268435456, includeTypes))
             {
                 List<BaseStaticObject> staticObjects = MonoBasicLevel.levelManager.arnq().GetObjectListMix();
                 for (int j = 0; j < staticObjects.Count; j++)
@@ -139,9 +139,9 @@ namespace QuavaVan
                     BaseStaticObject baseStaticObject = staticObjects[j];
                     if (baseStaticObject.__ne7cf46a078fed4fafd0b5e3a())
                     {
-                        if (EntityClassifier.nkq(baseStaticObject.__ndbc1b4c900ffe48d575b5da5(), includeTypes))
+                        if (EntityClassifier.EntityHasTag(baseStaticObject.__ndbc1b4c900ffe48d575b5da5(), includeTypes))
                         {
-                            if (!EntityClassifier.nkq(baseStaticObject.__ndbc1b4c900ffe48d575b5da5(), excludeTypes))
+                            if (!EntityClassifier.EntityHasTag(baseStaticObject.__ndbc1b4c900ffe48d575b5da5(), excludeTypes))
                             {
                                 CollisionManager.collisionResults.Add(baseStaticObject);
                             }
@@ -149,7 +149,7 @@ namespace QuavaVan
                     }
                 }
             }
-            if (EntityClassifier.nkr(536870912, includeTypes))
+            if (EntityClassifier.EntityHasTagFlag(536870912, includeTypes))
             {
                 List<BaseDynamicObject> dynamicObjects = MonoBasicLevel.levelManager.arnr().arlg();
                 for (int k = 0; k < dynamicObjects.Count; k++)
@@ -157,9 +157,9 @@ namespace QuavaVan
                     BaseDynamicObject baseDynamicObject = dynamicObjects[k];
                     if (baseDynamicObject.__ne7cf46a078fed4fafd0b5e3a())
                     {
-                        if (EntityClassifier.nkq(baseDynamicObject.__ndbc1b4c900ffe48d575b5da5(), includeTypes))
+                        if (EntityClassifier.EntityHasTag(baseDynamicObject.__ndbc1b4c900ffe48d575b5da5(), includeTypes))
                         {
-                            if (!EntityClassifier.nkq(baseDynamicObject.__ndbc1b4c900ffe48d575b5da5(), excludeTypes))
+                            if (!EntityClassifier.EntityHasTag(baseDynamicObject.__ndbc1b4c900ffe48d575b5da5(), excludeTypes))
                             {
                                 CollisionManager.collisionResults.Add(baseDynamicObject);
                             }
@@ -482,11 +482,11 @@ namespace QuavaVan
             // A z of -10000 is the "no guide point" sentinel. Every later branch compares against
             // that exact value.
             Vector3 guidePoint = new Vector3(0f, 0f, -10000f);
-            if (EntityClassifier.nkw(npc.__ndbc1b4c900ffe48d575b5da5(), 805307392))
+            if (EntityClassifier.MatchAssignation(npc.__ndbc1b4c900ffe48d575b5da5(), 805307392))
             {
                 guidePoint = ((NPC_30)npc).aplo();
             }
-            else if (EntityClassifier.nkw(npc.__ndbc1b4c900ffe48d575b5da5(), 805308672))
+            else if (EntityClassifier.MatchAssignation(npc.__ndbc1b4c900ffe48d575b5da5(), 805308672))
             {
                 guidePoint = ((NPC_100)npc).aplo();
             }
@@ -501,11 +501,11 @@ namespace QuavaVan
             float steerSpeed = 3f * npc.__ncb51b9fc96b6d21e3933df7e();
             if (guidePoint.z != -10000f)
             {
-                if (EntityClassifier.nkw(npc.__ndbc1b4c900ffe48d575b5da5(), 805307392))
+                if (EntityClassifier.MatchAssignation(npc.__ndbc1b4c900ffe48d575b5da5(), 805307392))
                 {
                     steerSpeed = 3f * ((NPC_30)npc).res();
                 }
-                else if (EntityClassifier.nkw(npc.__ndbc1b4c900ffe48d575b5da5(), 805308672))
+                else if (EntityClassifier.MatchAssignation(npc.__ndbc1b4c900ffe48d575b5da5(), 805308672))
                 {
                     steerSpeed = 3f * ((NPC_100)npc).res();
                 }
@@ -596,11 +596,11 @@ namespace QuavaVan
             else
             {
                 float speedLimit = 0f;
-                if (EntityClassifier.nkw(npc.__ndbc1b4c900ffe48d575b5da5(), 805307392))
+                if (EntityClassifier.MatchAssignation(npc.__ndbc1b4c900ffe48d575b5da5(), 805307392))
                 {
                     speedLimit = ((NPC_30)npc).res();
                 }
-                else if (EntityClassifier.nkw(npc.__ndbc1b4c900ffe48d575b5da5(), 805308672))
+                else if (EntityClassifier.MatchAssignation(npc.__ndbc1b4c900ffe48d575b5da5(), 805308672))
                 {
                     speedLimit = ((NPC_100)npc).res();
                 }
@@ -611,7 +611,7 @@ namespace QuavaVan
                 }
             }
             // NPCs of type 805308160 skip the slide around blockers entirely.
-            if (!EntityClassifier.nkw(npc.__ndbc1b4c900ffe48d575b5da5(), 805308160))
+            if (!EntityClassifier.MatchAssignation(npc.__ndbc1b4c900ffe48d575b5da5(), 805308160))
             {
                 int[] blockerTypes = new int[]
                 {
@@ -624,14 +624,14 @@ namespace QuavaVan
                 // When a guided NPC stalls below 2 units on both axes, the sentinel guide point is
                 // passed to rer and the other rer calls run, so the next frame heads straight for
                 // target.
-                if (EntityClassifier.nkw(npc.__ndbc1b4c900ffe48d575b5da5(), 805307392) && Mathf.Abs(newVelocityX) < 2.0 && Mathf.Abs(newVelocityZ) < 2.0)
+                if (EntityClassifier.MatchAssignation(npc.__ndbc1b4c900ffe48d575b5da5(), 805307392) && Mathf.Abs(newVelocityX) < 2.0 && Mathf.Abs(newVelocityZ) < 2.0)
                 {
                     guidePoint.z = -10000f;
                     ((NPC_30)npc).rer(guidePoint);
                     ((NPC_30)npc).rer(((NPC_30)npc).rer());
                     ((NPC_30)npc).rer(false);
                 }
-                else if (EntityClassifier.nkw(npc.__ndbc1b4c900ffe48d575b5da5(), 805308672) && Mathf.Abs(newVelocityX) < 2.0 && Mathf.Abs(newVelocityZ) < 2.0)
+                else if (EntityClassifier.MatchAssignation(npc.__ndbc1b4c900ffe48d575b5da5(), 805308672) && Mathf.Abs(newVelocityX) < 2.0 && Mathf.Abs(newVelocityZ) < 2.0)
                 {
                     guidePoint.z = -10000f;
                     ((NPC_100)npc).rer(guidePoint);
@@ -708,7 +708,7 @@ namespace QuavaVan
                 {
                     continue;
                 }
-                if (!EntityClassifier.nkq(npcs[i].__ndbc1b4c900ffe48d575b5da5(), CollisionManager.separationNpcTypes))
+                if (!EntityClassifier.EntityHasTag(npcs[i].__ndbc1b4c900ffe48d575b5da5(), CollisionManager.separationNpcTypes))
                 {
                     continue;
                 }
@@ -786,7 +786,7 @@ namespace QuavaVan
         }
 
         /// <summary>
-        /// Casts twice GlobalVars.auu() along the facing. The range is negative when
+        /// Casts twice GlobalVars.GetScreenWidth() along the facing. The range is negative when
         /// __n1f18d650d205d71d934c3646() is true, because kjt adds range as the far bound on that
         /// side.
         /// </summary>
@@ -801,11 +801,11 @@ namespace QuavaVan
             int range;
             if (source.__n1f18d650d205d71d934c3646())
             {
-                range = -GlobalVars.auu() * 2;
+                range = -GlobalVars.GetScreenWidth() * 2;
             }
             else
             {
-                range = GlobalVars.auu() * 2;
+                range = GlobalVars.GetScreenWidth() * 2;
             }
             List<ICollision> hits = CollisionManager.kjt(origin, lineAngle, (float)range, includeTypes);
             if (hits.Count > 0)
@@ -1273,9 +1273,9 @@ namespace QuavaVan
             if (collision != null)
             {
                 Vector3 blockerPos = collision.__nbd4fc42a21f1f860a1030e6e();
-                // The gap is the planar distance minus the StaticObjectData.iwc value for the
+                // The gap is the planar distance minus the StaticObjectData.GetAttackRange value for the
                 // blocker type.
-                float gap = Vector2.Distance(new Vector2(blockerPos.x, collision.__nbd4fc42a21f1f860a1030e6e().z), new Vector2(source.__nbd4fc42a21f1f860a1030e6e().x, source.__nbd4fc42a21f1f860a1030e6e().z)) - (float)StaticObjectData.iwc(collision.__ndbc1b4c900ffe48d575b5da5());
+                float gap = Vector2.Distance(new Vector2(blockerPos.x, collision.__nbd4fc42a21f1f860a1030e6e().z), new Vector2(source.__nbd4fc42a21f1f860a1030e6e().x, source.__nbd4fc42a21f1f860a1030e6e().z)) - (float)StaticObjectData.GetAttackRange(collision.__ndbc1b4c900ffe48d575b5da5());
                 Vector2 planar = new Vector2(movement.x, movement.z);
                 float magnitude = planar.magnitude;
                 // Movement longer than the gap is scaled down to end at the gap. A gap of 3

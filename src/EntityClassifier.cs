@@ -118,9 +118,6 @@ namespace QuavaVan
 		}
 
 		// Short forms the callers use for the tests above.
-		public static bool nkw(int entityTag, int assignation) { return MatchAssignation(entityTag, assignation); }
-		public static bool nkq(int entityTag, int[] args) { return EntityHasTag(entityTag, args); }
-		public static bool nkr(int entityTag, int[] args) { return EntityHasTagFlag(entityTag, args); }
 		public static bool IsNPCFamilyByType(int entityTag, int assignation) { return MatchAssignation(entityTag, assignation); }
 		public static bool Check(int entityTag, int assignation) { return MatchAssignation(entityTag, assignation); }
 		public static bool HasFlag(int entityTag, int assignation) { return MatchAssignation(entityTag, assignation); }

@@ -116,12 +116,11 @@ namespace QuavaVan
             UnityEngine.Object.Destroy(this._root);
         }
 
-        public Transform artb()
+        public Transform GetObject()
         {
             return this._root.transform;
         }
 
         public Transform go { get { return this._root.transform; } }
-        public Transform GetObject() { return this.artb(); }
     }
 }

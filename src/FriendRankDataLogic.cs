@@ -116,6 +116,5 @@ namespace QuavaVan
 		}
 
 		// The members above under the names the infinite level button uses.
-		public static int artx() { return GetSelfRank(); }
 	}
 }

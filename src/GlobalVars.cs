@@ -151,8 +151,6 @@ namespace QuavaVan
 
         public static int GetScreenHeight() { return GetScreenMode() == ScreenMode.I_PAD ? 768 : 640; }
 
-        public static int auu() { return GetScreenWidth(); }
-        public static int auv() { return GetScreenHeight(); }
         public static int GetWidth() { return GetScreenWidth(); }
         public static int GetHeight() { return GetScreenHeight(); }
         // The width the menus' pages are drawn in, the background's (960), in the middle of the
@@ -238,7 +236,6 @@ namespace QuavaVan
         private static int serverTimeOffset;
         public static void SetServerTime(int serverTime) { serverTimeOffset = serverTime - GetCurrentUnixTimestamp(); }
         public static int GetServerTime() { return GetCurrentUnixTimestamp() + serverTimeOffset; }
-        public static int auw() { return GetCurrentUnixTimestamp(); }
         public static DateTime TimeStampToDateTime(long timestamp) { return Epoch.AddSeconds(timestamp); }
         public static DateTime TimestampToDateTime(long timestamp) { return TimeStampToDateTime(timestamp); }
         public static DateTime ConvertToDateTime(long timestamp) { return TimeStampToDateTime(timestamp); }

@@ -26,8 +26,8 @@ namespace QuavaVan {
             this.arrowTransform = this.arrowObject.transform;
             this.arrowTransform.localScale = Vector3.zero;
             // Horizontally the arrow sits 200 units left of the screen centre that
-            // GlobalVars.auu() gives, and 40 units up.
-            this.arrowTransform.position = new Vector3(GlobalVars.auu() / 2 - 200, 40, 0);
+            // GlobalVars.GetScreenWidth() gives, and 40 units up.
+            this.arrowTransform.position = new Vector3(GlobalVars.GetScreenWidth() / 2 - 200, 40, 0);
             this.showTimer = 0.0f;
             this.arrowObject.GetComponent<MeshRenderer>().material.shader = Shader.Find(
                 "lanraRa/Both Side Vertex Lit UI With Color Effect");

@@ -134,7 +134,6 @@ namespace QuavaVan
         public void nl(float x, float y, float z, float[] distances, float[] angles, UnityEngine.Vector3[] directions, bool facingRight) { Fire(x, y, z, distances, angles, directions, facingRight); }
         public void nl(float x, float y, float z, float distance, float angle, UnityEngine.Vector3 direction, bool facingRight) { Fire(x, y, z, distance, angle, direction, facingRight); }
         public void nl(float x, float y, float z, bool facingRight) { Fire(x, y, z, facingRight); }
-        public void nm() { Update(); }
 
         public void Update()
         {

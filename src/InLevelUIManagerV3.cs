@@ -1385,10 +1385,10 @@ public class InLevelUIManagerV3
                 Vector3 screenPosition = MonoBasicLevel.levelManager.arnh().apcb(position);
                 if (screenPosition.x < 0f) {
                     TransformExtension.aoqt(this.destinationArrow, -90f);
-                    this.destinationArrow.position = new Vector3(-GlobalVars.auu() / 2, position.y - GlobalVars.auv() / 2, 0f);
+                    this.destinationArrow.position = new Vector3(-GlobalVars.GetScreenWidth() / 2, position.y - GlobalVars.GetScreenHeight() / 2, 0f);
                 } else if (screenPosition.x > Screen.width) {
                     TransformExtension.aoqt(this.destinationArrow, 90f);
-                    this.destinationArrow.position = new Vector3(GlobalVars.auu() / 2, position.y - GlobalVars.auv() / 2, 0f);
+                    this.destinationArrow.position = new Vector3(GlobalVars.GetScreenWidth() / 2, position.y - GlobalVars.GetScreenHeight() / 2, 0f);
                 }
             } else if (this.destinationArrow != null) {
                 this.destinationArrow.localScale = Vector3.zero;
@@ -1431,10 +1431,10 @@ public class InLevelUIManagerV3
             Vector3 screenPosition = MonoBasicLevel.levelManager.arnh().apcb(new Vector3(position.x, position.z * LevelConstants.agxh, position.z));
             if (screenPosition.x < 0f) {
                 TransformExtension.aoqt(this.dynamicObjectArrows[j], -90f);
-                this.dynamicObjectArrows[j].position = new Vector3((float)(-GlobalVars.auu() / 2), position.z * LevelConstants.agxh + 100f - GlobalVars.auv() / 2, 0f);
+                this.dynamicObjectArrows[j].position = new Vector3((float)(-GlobalVars.GetScreenWidth() / 2), position.z * LevelConstants.agxh + 100f - GlobalVars.GetScreenHeight() / 2, 0f);
             } else if (screenPosition.x > Screen.width) {
                 TransformExtension.aoqt(this.dynamicObjectArrows[j], 90f);
-                this.dynamicObjectArrows[j].position = new Vector3(GlobalVars.auu() / 2, position.z * LevelConstants.agxh + 100f - GlobalVars.auv() / 2, 0f);
+                this.dynamicObjectArrows[j].position = new Vector3(GlobalVars.GetScreenWidth() / 2, position.z * LevelConstants.agxh + 100f - GlobalVars.GetScreenHeight() / 2, 0f);
             }
         }
     }
@@ -1484,10 +1484,10 @@ public class InLevelUIManagerV3
             Vector3 vector = MonoBasicLevel.levelManager.arnh().apcb(list[num].__nbd4fc42a21f1f860a1030e6e());
             if (vector.x < 0f) {
                 TransformExtension.aoqt(this.npcArrows[num], -90f);
-                this.npcArrows[num].position = new Vector3((float)(-GlobalVars.auu() / 2), list[num].__nbd4fc42a21f1f860a1030e6e().y + 100f - (float)(GlobalVars.auv() / 2), 0f);
+                this.npcArrows[num].position = new Vector3((float)(-GlobalVars.GetScreenWidth() / 2), list[num].__nbd4fc42a21f1f860a1030e6e().y + 100f - (float)(GlobalVars.GetScreenHeight() / 2), 0f);
             } else if (vector.x > (float)Screen.width) {
                 TransformExtension.aoqt(this.npcArrows[num], 90f);
-                this.npcArrows[num].position = new Vector3((float)(GlobalVars.auu() / 2), list[num].__nbd4fc42a21f1f860a1030e6e().y + 100f - (float)(GlobalVars.auv() / 2), 0f);
+                this.npcArrows[num].position = new Vector3((float)(GlobalVars.GetScreenWidth() / 2), list[num].__nbd4fc42a21f1f860a1030e6e().y + 100f - (float)(GlobalVars.GetScreenHeight() / 2), 0f);
             }
         }
     }

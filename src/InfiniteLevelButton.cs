@@ -331,7 +331,7 @@ namespace QuavaVan {
 			List<RankItem> rankItems = FriendRankDataLogic.GetFriendRankList ();
 			if (rankItems.Count < 10) // not 10 friends
 				return false;
-			if (FriendRankDataLogic.artx () <= 3) // in rank range
+			if (FriendRankDataLogic.GetSelfRank () <= 3) // in rank range
 				return true; 
 			return false;
 		}

@@ -100,11 +100,6 @@ namespace QuavaVan
             return this.levelMetaData_;
         }
 
-        public LevelMetaDataV2 arub()
-        {
-            return GetMetaData();
-        }
-
         public Transform alpq()
         {
             return this.mapObj_.transform;

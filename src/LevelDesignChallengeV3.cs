@@ -71,8 +71,8 @@ namespace QuavaVan
             this._rowCLevelAll = JSON.Parse(textAsset.text);
             SuperDebug.Log(LOG_LEVEL, string.Empty + str + " loaded. ");
             this.agbe = MapGeneralLogicDataV2.wzv(seed, groupID);
-            this.agav = SceneData.iol(this.agbe);
-            this.agau = SceneData.iom(this.agbe);
+            this.agav = SceneData.GetSceneDown(this.agbe);
+            this.agau = SceneData.GetSceneUp(this.agbe);
             this.InitChallengeRow();
             // Times use the same constants as _limitTime_01 (0x92e) and _spawnTimeLimit (-200).
             this.agax = this.agat = 0x92e;

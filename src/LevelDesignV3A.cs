@@ -41,8 +41,8 @@ namespace QuavaVan
             SuperDebug.Log(10, "LevelDesignV3A levelID=" + levelId + ";hardLevel(param)=" + hardLevel);
             this.acjt = new LDV3Data(path, true);
             this.agbe = this.acjt.arac();
-            this.agav = SceneData.iol(this.agbe);
-            this.agau = SceneData.iom(this.agbe);
+            this.agav = SceneData.GetSceneDown(this.agbe);
+            this.agau = SceneData.GetSceneUp(this.agbe);
             this.agbh = this.acjt.arak();
             this.agbb = true;
             this.agax = this.agat = this.__n064b59039fc2d97b04d82933();
@@ -250,7 +250,7 @@ namespace QuavaVan
         protected int GetInMapChallengeBornPosX()
         {
             int right = MonoBasicLevel.levelManager.arop();
-            return UnityEngine.Random.Range(right - GlobalVars.auu(), right);
+            return UnityEngine.Random.Range(right - GlobalVars.GetScreenWidth(), right);
         }
 
         /// <summary>

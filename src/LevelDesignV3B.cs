@@ -36,8 +36,8 @@ namespace QuavaVan
             // asks for it. Either one is enough.
             this.pauseUntilCleared = pauseOnClear || this.acle.arax();
             this.agbe = this.acle.arac();
-            this.agav = SceneData.iol(this.agbe);
-            this.agau = SceneData.iom(this.agbe);
+            this.agav = SceneData.GetSceneDown(this.agbe);
+            this.agau = SceneData.GetSceneUp(this.agbe);
             this.agbh = this.acle.arak();
             this.InitGatheredData();
             // The right border is fixed at 0x500 (1280). The value after it is one past the

@@ -39,8 +39,8 @@ namespace QuavaVan
             this.acmg = new LDV3Data(this.GetLevelPath(levelId, hardLevel));
             this.pauseUntilCleared = pauseOnClear;
             this.agbe = this.acmg.arac();
-            this.agav = SceneData.iol(this.agbe);
-            this.agau = SceneData.iom(this.agbe);
+            this.agav = SceneData.GetSceneDown(this.agbe);
+            this.agau = SceneData.GetSceneUp(this.agbe);
             this.agbh = this.acmg.arak();
             this.InitGatheredData();
             this.agax = this.agat = this.GetRightBorderX();

@@ -1263,15 +1263,15 @@ namespace QuavaVan
 		}
 
 		/// <summary>
-		/// The half screen width uses integer division, so an odd auu() loses half a unit. The
+		/// The half screen width uses integer division, so an odd GetScreenWidth() loses half a unit. The
 		/// result is truncated to int.
 		/// </summary>
 		public int aron() {
-			return (int)(this.levelCamera.apbz().x - (float)(GlobalVars.auu() / 2));
+			return (int)(this.levelCamera.apbz().x - (float)(GlobalVars.GetScreenWidth() / 2));
 		}
 
 		public int arop() {
-			return (int)(this.levelCamera.apbz().x + (float)(GlobalVars.auu() / 2));
+			return (int)(this.levelCamera.apbz().x + (float)(GlobalVars.GetScreenWidth() / 2));
 		}
 
 		public NPCManager arnm() {

@@ -112,6 +112,5 @@ namespace QuavaVan {
             return this.isCasting;
         }
 
-        public void unh() { Cast(); }
     }
 }

@@ -27,7 +27,7 @@ namespace QuavaVan
 			mapPageManager = mapPage;
 			miniGames = new Dictionary<int, BaseMiniGame>();
 			// Requires an object tagged "HUDCamera" when constructed; touches are projected
-			// through this camera in aruc.
+			// through this camera in GetTouchPos.
 			hudCamera = GameObject.FindWithTag("HUDCamera").GetComponent<Camera>();
 			miniGames[2] = new Map2ShakeGame(this);
 			miniGames[5] = new Map5BikerGame(this);
@@ -207,10 +207,10 @@ namespace QuavaVan
 		{
 			// Vector3.zero doubles as the "no hit" value, so a hit landing exactly on the world
 			// origin counts as a miss.
-			return aruc(target) != Vector3.zero;
+			return GetTouchPos(target) != Vector3.zero;
 		}
 
-		public Vector3 aruc(Transform target)
+		public Vector3 GetTouchPos(Transform target)
 		{
 			if (Input.touchCount == 0)
 			{
@@ -234,6 +234,5 @@ namespace QuavaVan
 
 		// The games call the manager under these names.
 		public bool IsPressing(Transform target) { return alta(target); }
-		public Vector3 GetTouchPos(Transform target) { return aruc(target); }
 	}
 }

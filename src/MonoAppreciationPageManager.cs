@@ -24,7 +24,7 @@ namespace QuavaVan
         {
             GameObject buttonObject = UnityEngine.Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset<GameObject>("MenusV2/General/BackButton")) as GameObject;
             _backButton = new BackButton(buttonObject.transform, new Action(BackCallBack));
-            _scroller = new VerticalScrollerBase(transform.Find("ItemList"), GlobalVars.auv() / 2 - 230, -GlobalVars.auu() / 2, GlobalVars.auu() / 2, GlobalVars.auv() / 2 - 140, -GlobalVars.auv() / 2 + 20, 1f);
+            _scroller = new VerticalScrollerBase(transform.Find("ItemList"), GlobalVars.GetScreenHeight() / 2 - 230, -GlobalVars.GetScreenWidth() / 2, GlobalVars.GetScreenWidth() / 2, GlobalVars.GetScreenHeight() / 2 - 140, -GlobalVars.GetScreenHeight() / 2 + 20, 1f);
         }
 
         public void Init()

@@ -62,8 +62,8 @@ namespace QuavaVan
 			}
 			// Pins the button to the bottom-left corner, 37 units in from each edge, e.g. a width
 			// of 640 gives x = -283.
-			transform.aopq(-GlobalVars.auu() / 2 + 37);
-			transform.aopr(-GlobalVars.auv() / 2 + 37);
+			transform.aopq(-GlobalVars.GetScreenWidth() / 2 + 37);
+			transform.aopr(-GlobalVars.GetScreenHeight() / 2 + 37);
 		}
 
 		public void Update()

@@ -73,7 +73,7 @@ namespace QuavaVan
                 EquipmentMetaBase meta = EquipmentMetaBase.yql(rewards[i].yuo(), rewards[i].yup(), 0, null, null, enhanceLevel, 0, level, 0, 0, count);
                 frames[i] = new EquipmentOnlyIconFrame(null, meta.yqm(), meta.yqo(), meta.yri(), rewards[i].yum(), 0.85f, 2);
                 ((EquipmentOnlyIconFrame) frames[i]).__ndbc1b4c900ffe48d575b5da5().parent = _rewardList.transform;
-                ((EquipmentOnlyIconFrame) frames[i]).__ndbc1b4c900ffe48d575b5da5().localPosition = new Vector3((frames[i].arvp() + 15f) * (i + 1) + offsetX, 0f, -0.01f);
+                ((EquipmentOnlyIconFrame) frames[i]).__ndbc1b4c900ffe48d575b5da5().localPosition = new Vector3((frames[i].GetButtonWidth() + 15f) * (i + 1) + offsetX, 0f, -0.01f);
                 ((EquipmentOnlyIconFrame) frames[i]).__ndbc1b4c900ffe48d575b5da5().localScale = Vector3.one * 0.88f;
                 ((EquipmentOnlyIconFrame) frames[i]).aizy();
             }

@@ -261,8 +261,8 @@ namespace QuavaVan
             this.equipmentTitle = new EquipmentTitle(equipBase);
             // The title is placed relative to the back button, so the back button from Awake must
             // already exist.
-            this.equipmentTitle.artb().position = this.backButton.ahqz().position;
-            this.equipmentTitle.artb().position += new Vector3(460f, -5f, 0f);
+            this.equipmentTitle.GetObject().position = this.backButton.ahqz().position;
+            this.equipmentTitle.GetObject().position += new Vector3(460f, -5f, 0f);
 
             Transform line;
 
@@ -303,8 +303,8 @@ namespace QuavaVan
 
                         // The star text is created on that row first, and ajbg then fills in the
                         // bonus value for the current star count.
-                        this.starText = new EquipmentStarText(this.propertyPanel.arwn(starRow), equipBase.yri());
-                        this.starText.ajbg(this.propertyPanel.arwn(starRow), WeaponGeneralLogicV2.GetWeaponShowPropHoldV2(equipBase.yrj(), equipBase.yri()));
+                        this.starText = new EquipmentStarText(this.propertyPanel.GetItemAt(starRow), equipBase.yri());
+                        this.starText.ajbg(this.propertyPanel.GetItemAt(starRow), WeaponGeneralLogicV2.GetWeaponShowPropHoldV2(equipBase.yrj(), equipBase.yri()));
                     }
 
                     break;
@@ -318,8 +318,8 @@ namespace QuavaVan
 
                     if (equipBase.yri() > 0)
                     {
-                        this.starText = new EquipmentStarText(this.propertyPanel.arwn(1), equipBase.yri());
-                        this.starText.ajbg(this.propertyPanel.arwn(1), CostumeGeneralLogicV2.apyq(equipBase.yrj(), equipBase.yri()));
+                        this.starText = new EquipmentStarText(this.propertyPanel.GetItemAt(1), equipBase.yri());
+                        this.starText.ajbg(this.propertyPanel.GetItemAt(1), CostumeGeneralLogicV2.apyq(equipBase.yrj(), equipBase.yri()));
                     }
 
                     break;
@@ -336,8 +336,8 @@ namespace QuavaVan
                         line = this.propertyPanel.aoof(6f, 2f, 2f);
                         // This empty line reserves row 1, which the star text below draws into.
                         CommonMenuUIData.jkq(line, string.Empty, CommonMenuUIData.jjp, true);
-                        this.starText = new EquipmentStarText(this.propertyPanel.arwn(1), equipBase.yri());
-                        this.starText.ajbh(this.propertyPanel.arwn(1), LocalizationGeneralLogicData.wvb(ADDITIONAL_ADD_TEXT_ID), "%", additionalPercent);
+                        this.starText = new EquipmentStarText(this.propertyPanel.GetItemAt(1), equipBase.yri());
+                        this.starText.ajbh(this.propertyPanel.GetItemAt(1), LocalizationGeneralLogicData.wvb(ADDITIONAL_ADD_TEXT_ID), "%", additionalPercent);
                     }
 
                     break;
@@ -404,8 +404,8 @@ namespace QuavaVan
                     // This right-aligns the property panel against the screen edge, 50 units in
                     // from the edge. Its top sits 38 units below the title, which is itself placed
                     // 460 units right and 5 units down from the back button.
-                    TransformExtension.aopq(this.propertyPanel.GetTransform(), GlobalVars.auu() / 2 - 50 - this.propertyPanel.arwq());
-                    TransformExtension.aopr(this.propertyPanel.GetTransform(), this.equipmentTitle.artb().position.y - 38f);
+                    TransformExtension.aopq(this.propertyPanel.GetTransform(), GlobalVars.GetScreenWidth() / 2 - 50 - this.propertyPanel.GetWidth());
+                    TransformExtension.aopr(this.propertyPanel.GetTransform(), this.equipmentTitle.GetObject().position.y - 38f);
                     TransformExtension.aops(this.propertyPanel.GetTransform(), 150f);
                 }
 
@@ -469,8 +469,8 @@ namespace QuavaVan
                 }
 
                 // The level panel's x must be set before figureX is computed from it below.
-                TransformExtension.aopq(this.levelPanel.GetTransform(), GlobalVars.auu() / 2 - 235 - this.levelPanel.arwq());
-                TransformExtension.aopr(this.levelPanel.GetTransform(), this.equipmentTitle.artb().position.y - 38f);
+                TransformExtension.aopq(this.levelPanel.GetTransform(), GlobalVars.GetScreenWidth() / 2 - 235 - this.levelPanel.GetWidth());
+                TransformExtension.aopr(this.levelPanel.GetTransform(), this.equipmentTitle.GetObject().position.y - 38f);
                 TransformExtension.aops(this.levelPanel.GetTransform(), 150f);
 
                 switch (equipBase.yql())
@@ -491,9 +491,9 @@ namespace QuavaVan
                 }
 
                 // The figure is centred halfway between the left screen edge and the level panel.
-                // For example, if auu() returns 960 and the panel's x is 100, figureX is (-480 +
+                // For example, if GetScreenWidth() returns 960 and the panel's x is 100, figureX is (-480 +
                 // 100) / 2 = -190.
-                float figureX = (-GlobalVars.auu() / 2 + this.levelPanel.GetTransform().position.x) / 2f;
+                float figureX = (-GlobalVars.GetScreenWidth() / 2 + this.levelPanel.GetTransform().position.x) / 2f;
 
                 switch (equipBase.yql())
                 {
@@ -829,13 +829,13 @@ namespace QuavaVan
 
             if (this.propertyPanel != null)
             {
-                this.propertyPanel.arwp();
+                this.propertyPanel.Dispose();
                 this.propertyPanel = null;
             }
 
             if (this.levelPanel != null)
             {
-                this.levelPanel.arwp();
+                this.levelPanel.Dispose();
                 this.levelPanel = null;
             }
 
@@ -2370,10 +2370,10 @@ namespace QuavaVan
                     TransformExtension.aopt(skillFrame.Find("ElementMark"), -195f);
                 }
 
-                TransformExtension.aopq(skillFrame, GlobalVars.auu() / 2 - 265);
+                TransformExtension.aopq(skillFrame, GlobalVars.GetScreenWidth() / 2 - 265);
                 // The first frame's y is 273 units below the title, and each later frame is 125
                 // units lower.
-                TransformExtension.aopr(skillFrame, this.equipmentTitle.artb().position.y - 273f - i * 125);
+                TransformExtension.aopr(skillFrame, this.equipmentTitle.GetObject().position.y - 273f - i * 125);
                 TransformExtension.aops(skillFrame, 150f);
                 skillFrame.parent = this.transform;
             }
@@ -2392,7 +2392,7 @@ namespace QuavaVan
 
             Transform tabRoot = (Instantiate(AssetBundleManager.abl().apbh("MenusV2/Equipment/SkillTabManger")) as GameObject).transform;
             tabRoot.parent = this.transform;
-            tabRoot.localPosition = new Vector3(GlobalVars.auu() / 2 - 264, this.equipmentTitle.artb().position.y - 348f, 150f);
+            tabRoot.localPosition = new Vector3(GlobalVars.GetScreenWidth() / 2 - 264, this.equipmentTitle.GetObject().position.y - 348f, 150f);
 
             // firstTab starts at skillCount, which means none found. It ends at the first tab
             // where ajuv() is true, or falls back to tab 0.

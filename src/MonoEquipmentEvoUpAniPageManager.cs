@@ -65,8 +65,8 @@ namespace QuavaVan
             }
             _meta = EquipmentMetaBase.yql(_sourceEquipmentID, 0, 0, null, null, 0, 0, null, 0, 0, 0);
             _title = new EquipmentTitle(_meta);
-            _title.artb().position = _backButton.ahqz().position;
-            _title.artb().position += new Vector3(460f, -5f, 0f);
+            _title.GetObject().position = _backButton.ahqz().position;
+            _title.GetObject().position += new Vector3(460f, -5f, 0f);
             // Only these types get a figure; any other type throws, leaving the ring and back
             // button already created.
             switch (_meta.yql())
@@ -80,14 +80,14 @@ namespace QuavaVan
                     {
                         BaseFigure figure = new BaseFigure(_meta.GetFigurePath(), 0, 0);
                         _figure = figure.arvq();
-                        _figure.position = new Vector3(0f, _title.artb().position.y - 200f, 0f);
+                        _figure.position = new Vector3(0f, _title.GetObject().position.y - 200f, 0f);
                         _figure.name = "Figure";
                         _figure.parent = base.transform;
                         break;
                     }
                 case 8:
                     {
-                        BasePetAvatar avatar = PetManager.ahfo(_meta as PetMeta, new Vector3(0f, _title.artb().position.y - 290f, 5f), null);
+                        BasePetAvatar avatar = PetManager.ahfo(_meta as PetMeta, new Vector3(0f, _title.GetObject().position.y - 290f, 5f), null);
                         _figure = avatar.GetPetTransform();
                         _figure.name = "Figure";
                         _figure.parent = base.transform;
@@ -98,7 +98,7 @@ namespace QuavaVan
                     throw new MoleExceptions.InvalidStateException();
             }
             GameObject.Find("GeneralFG").transform.localScale = CommonMenuUIData.jkp;
-            this._ring.position = new Vector3(0f, _title.artb().position.y - 200f, -1f);
+            this._ring.position = new Vector3(0f, _title.GetObject().position.y - 200f, -1f);
             if (_meta.yql() != 8)
             {
                 this.CreateMaterialFrames();

@@ -84,8 +84,8 @@ namespace QuavaVan
             this.effectType = effectType;
             this.effectValue = effectValue;
             equipmentTitle = new EquipmentTitle(this.equipID);
-            equipmentTitle.artb().position = backButton.GetTransform().position;
-            equipmentTitle.artb().position += new UnityEngine.Vector3(460f, -5f, 0f);
+            equipmentTitle.GetObject().position = backButton.GetTransform().position;
+            equipmentTitle.GetObject().position += new UnityEngine.Vector3(460f, -5f, 0f);
             // Only categories 1–4, 9 and 10 (figures) and 8 (pets) are supported. Any other
             // category throws.
             switch (meta.GetCategory())
@@ -98,14 +98,14 @@ namespace QuavaVan
                 case 10:
                     BaseFigure baseFigure = new BaseFigure(meta.GetFigurePath(), 0, 0);
                     figure = baseFigure.GetTransform();
-                    figure.position = new UnityEngine.Vector3(0f, equipmentTitle.artb().position.y - 200f, 0f);
+                    figure.position = new UnityEngine.Vector3(0f, equipmentTitle.GetObject().position.y - 200f, 0f);
                     figure.name = "Figure";
                     figure.parent = transform;
                     break;
                 case 8:
                     // The z value of 5 places the pet behind the ring (z -1) and the material
                     // frames.
-                    BasePetAvatar pet = PetManager.CreatePetAvatar(meta as PetMeta, new UnityEngine.Vector3(0f, equipmentTitle.artb().position.y - 290f, 5f), (PlayerFigureV2)null);
+                    BasePetAvatar pet = PetManager.CreatePetAvatar(meta as PetMeta, new UnityEngine.Vector3(0f, equipmentTitle.GetObject().position.y - 290f, 5f), (PlayerFigureV2)null);
                     figure = pet.GetPetTransform();
                     figure.name = "Figure";
                     figure.parent = transform;
@@ -118,7 +118,7 @@ namespace QuavaVan
                     throw new MoleExceptions.InvalidStateException();
             }
             UnityEngine.GameObject.Find("GeneralFG").transform.localScale = CommonMenuUIData.GeneralFGScale;
-            ring.position = new UnityEngine.Vector3(0f, equipmentTitle.artb().position.y - RING_RADIUS, -1f);
+            ring.position = new UnityEngine.Vector3(0f, equipmentTitle.GetObject().position.y - RING_RADIUS, -1f);
             // Keeps the sign of x, so a horizontally flipped figure stays flipped, and uses the z
             // scale as the uniform magnitude. For example, (-2, 2, 2) becomes (-2, 2, 2) and (3,
             // 3, 2) becomes (2, 2, 2).

@@ -81,22 +81,22 @@ namespace QuavaVan
             // for all.
             if (GlobalVars.aut() == 2)
             {
-                this._scroller = new VerticalScrollerBase(base.transform, (GlobalVars.auv() / 2) - 230, -GlobalVars.auu() / 2, GlobalVars.auu() / 2, (GlobalVars.auv() / 2) - 0x94, (-GlobalVars.auv() / 2) + 20, 1f);
+                this._scroller = new VerticalScrollerBase(base.transform, (GlobalVars.GetScreenHeight() / 2) - 230, -GlobalVars.GetScreenWidth() / 2, GlobalVars.GetScreenWidth() / 2, (GlobalVars.GetScreenHeight() / 2) - 0x94, (-GlobalVars.GetScreenHeight() / 2) + 20, 1f);
             }
             else if (GlobalVars.aut() == 3)
             {
-                this._scroller = new VerticalScrollerBase(base.transform, (GlobalVars.auv() / 2) - 230, -GlobalVars.auu() / 2, GlobalVars.auu() / 2, (GlobalVars.auv() / 2) - 0x8c, (-GlobalVars.auv() / 2) + 20, 1f);
+                this._scroller = new VerticalScrollerBase(base.transform, (GlobalVars.GetScreenHeight() / 2) - 230, -GlobalVars.GetScreenWidth() / 2, GlobalVars.GetScreenWidth() / 2, (GlobalVars.GetScreenHeight() / 2) - 0x8c, (-GlobalVars.GetScreenHeight() / 2) + 20, 1f);
             }
             else
             {
-                this._scroller = new VerticalScrollerBase(base.transform, (GlobalVars.auv() / 2) - 230, -GlobalVars.auu() / 2, GlobalVars.auu() / 2, (GlobalVars.auv() / 2) - 0x8c, (-GlobalVars.auv() / 2) + 20, 1f);
+                this._scroller = new VerticalScrollerBase(base.transform, (GlobalVars.GetScreenHeight() / 2) - 230, -GlobalVars.GetScreenWidth() / 2, GlobalVars.GetScreenWidth() / 2, (GlobalVars.GetScreenHeight() / 2) - 0x8c, (-GlobalVars.GetScreenHeight() / 2) + 20, 1f);
             }
             UnityEngine.GameObject obj2 = UnityEngine.Object.Instantiate<UnityEngine.GameObject>(AssetBundleManager.abl().apbh("MenusV2/General/BackButton") as UnityEngine.GameObject);
             this._backButton = new BackButton(obj2.transform, new Action(this.BackCallBack));
             this._coinDashboard = UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("MenusV2/Exchange/CoinDashboard")) as UnityEngine.GameObject;
             // Anchored at the bottom-right screen corner, half the screen width and height from
             // the centre.
-            this._coinDashboard.transform.position = new Vector3((float) (GlobalVars.auu() / 2), (float) (-GlobalVars.auv() / 2), 140f);
+            this._coinDashboard.transform.position = new Vector3((float) (GlobalVars.GetScreenWidth() / 2), (float) (-GlobalVars.GetScreenHeight() / 2), 140f);
             this._exchangeFrames = new List<ExchangeItemFrame>();
             this._dataSyncFlagDict = new Dictionary<int, bool>();
             this.InitSyncFlagDict();
@@ -265,7 +265,7 @@ namespace QuavaVan
 
         protected virtual void SaveCurrentScrollPosY()
         {
-            _scrollPosYDict[_currentTabIndex] = this._scroller.arwf();
+            _scrollPosYDict[_currentTabIndex] = this._scroller.GetCurTouchPos();
         }
 
         protected virtual void RestoreCurrentScrollPosY()

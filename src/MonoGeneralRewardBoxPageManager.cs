@@ -61,9 +61,9 @@ namespace QuavaVan
 		{
 			// A zero position is never stored, so an earlier non-zero value stays until
 			// ClearScrollPositions.
-			if (scroller.arwf() != 0f)
+			if (scroller.GetCurTouchPos() != 0f)
 			{
-				scrollPositions[rewardType] = scroller.arwf();
+				scrollPositions[rewardType] = scroller.GetCurTouchPos();
 			}
 		}
 
@@ -82,15 +82,15 @@ namespace QuavaVan
 			{
 				// The scroller spans the full screen width between a header of 108 units (100 on
 				// other devices) and a bottom margin of 20; the 190 value is TOP_RESTRICT.
-				scroller = new VerticalScrollerBase(this.transform, GlobalVars.auv() / 2 - 190, -GlobalVars.auu() / 2, GlobalVars.auu() / 2, GlobalVars.auv() / 2 - 108, -GlobalVars.auv() / 2 + 20, 1f);
+				scroller = new VerticalScrollerBase(this.transform, GlobalVars.GetScreenHeight() / 2 - 190, -GlobalVars.GetScreenWidth() / 2, GlobalVars.GetScreenWidth() / 2, GlobalVars.GetScreenHeight() / 2 - 108, -GlobalVars.GetScreenHeight() / 2 + 20, 1f);
 			}
 			else if (GlobalVars.aut() == 3)
 			{
-				scroller = new VerticalScrollerBase(this.transform, GlobalVars.auv() / 2 - 190, -GlobalVars.auu() / 2, GlobalVars.auu() / 2, GlobalVars.auv() / 2 - 100, -GlobalVars.auv() / 2 + 20, 1f);
+				scroller = new VerticalScrollerBase(this.transform, GlobalVars.GetScreenHeight() / 2 - 190, -GlobalVars.GetScreenWidth() / 2, GlobalVars.GetScreenWidth() / 2, GlobalVars.GetScreenHeight() / 2 - 100, -GlobalVars.GetScreenHeight() / 2 + 20, 1f);
 			}
 			else
 			{
-				scroller = new VerticalScrollerBase(this.transform, GlobalVars.auv() / 2 - 190, -GlobalVars.auu() / 2, GlobalVars.auu() / 2, GlobalVars.auv() / 2 - 100, -GlobalVars.auv() / 2 + 20, 1f);
+				scroller = new VerticalScrollerBase(this.transform, GlobalVars.GetScreenHeight() / 2 - 190, -GlobalVars.GetScreenWidth() / 2, GlobalVars.GetScreenWidth() / 2, GlobalVars.GetScreenHeight() / 2 - 100, -GlobalVars.GetScreenHeight() / 2 + 20, 1f);
 			}
 			frames = new List<RankRewardFrame>();
 		}
@@ -110,7 +110,7 @@ namespace QuavaVan
 				scroller.__nbd4fc42a21f1f860a1030e6e();
 				// Frames refresh only when the scroller reports a change and is not busy, not on
 				// every tick.
-				if (!scroller.arwe())
+				if (!scroller.IfRevised())
 				{
 					if (scroller.CanRevise())
 					{
@@ -258,7 +258,7 @@ namespace QuavaVan
 		{
 			if (scroller != null)
 			{
-				scroller.arwg();
+				scroller.Gizmos();
 			}
 		}
 

@@ -62,10 +62,10 @@ namespace QuavaVan
             GameObject gameObject = new GameObject("CommonText");
             gameObject.transform.parent = base.transform;
             gameObject.transform.localScale = Vector3.one * 14f;
-            // Integer division comes before the subtraction. If auu() returned 1280, x would be
+            // Integer division comes before the subtraction. If GetScreenWidth() returned 1280, x would be
             // 1280 / 2 - 40 = 600. With the MiddleRight anchor, the text ends there and grows
             // leftward.
-            gameObject.transform.localPosition = new Vector3((float)(GlobalVars.auu() / 2 - 40), 200f, 0f);
+            gameObject.transform.localPosition = new Vector3((float)(GlobalVars.GetScreenWidth() / 2 - 40), 200f, 0f);
             gameObject.layer = LayerMask.NameToLayer("HUDLayer");
             TextMesh textMesh = gameObject.AddComponent<TextMesh>();
             textMesh.anchor = TextAnchor.MiddleRight;

@@ -34,8 +34,8 @@ namespace QuavaVan {
         UnityEngine.Object.Destroy(this.amdw);
       }
       this.amdu = (UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("MenusV2/General/InsideWorldStatusButton")) as UnityEngine.GameObject);
-      this.amdu.transform.aopq((float)((GlobalVars.auu() / 2) - 60));
-      this.amdu.transform.aopr((float)(-GlobalVars.auv() / 2) + 50f);
+      this.amdu.transform.aopq((float)((GlobalVars.GetScreenWidth() / 2) - 60));
+      this.amdu.transform.aopr((float)(-GlobalVars.GetScreenHeight() / 2) + 50f);
       this.amdv = new GeneralFunctionButtonBase(this.amdu.transform, new System.Action(this.OnCarnivalStatusButtonClick), 100, 100);
       this.RebuildLevelButtons(levels, new LevelButtonV2.OnLevel(this.ChangeToCarnivalLevelDetail));
       // With such a level present, the foreground and stage texts are scaled to zero and the basic
@@ -190,7 +190,7 @@ namespace QuavaVan {
         try {
           while (enumerator.MoveNext()) {
             LevelButtonV2 current = enumerator.Current;
-            LevelMetaDataV2 meta = current.arub();
+            LevelMetaDataV2 meta = current.GetMetaData();
             if (meta != null) {
               if (!meta.aqhd(0) && !meta.aqhi(0)) {
                 if (current.alpq().Find("Mask") == null) {
@@ -294,7 +294,7 @@ namespace QuavaVan {
                 num12 = 0;
                 while (num12 < list.Count) {
                   item = list[num12];
-                  if ((item != null) && (data.zhh() == item.arub().zhh())) {
+                  if ((item != null) && (data.zhh() == item.GetMetaData().zhh())) {
                     flag = true;
                     this.amdh.Add(item);
                     // Removing the match keeps it from being disposed, and it also stops a second
@@ -480,8 +480,8 @@ namespace QuavaVan {
                 try {
                   while (enumerator.MoveNext()) {
                     LevelButtonV2 current = enumerator.Current;
-                    if ((current != null) && (current.arub() != null)) {
-                      if (current.arub().zhh() == levelId) {
+                    if ((current != null) && (current.GetMetaData() != null)) {
+                      if (current.GetMetaData().zhh() == levelId) {
                         this.amep = UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("MenusV2/Map/HardCoinMark")) as UnityEngine.GameObject;
                         this.amep.transform.localScale = UnityEngine.Vector3.zero;
                         this.amet = UnityEngine.GameObject.Find("PlayerProps/HardCoinIcon").transform.position;
@@ -522,11 +522,11 @@ namespace QuavaVan {
             current = enumerator.Current;
             if (current != null) {
               // Level id 0x191 is skipped and never counts against the all-cleared result.
-              if (current.arub().zhh() == 0x191) {
+              if (current.GetMetaData().zhh() == 0x191) {
                 continue;
               }
-              if (current.arub() != null) {
-                if (!current.arub().aqhg(0)) {
+              if (current.GetMetaData() != null) {
+                if (!current.GetMetaData().aqhg(0)) {
                   flag = false;
                   break;
                 }

@@ -81,8 +81,8 @@ namespace QuavaVan
             // Scales by height to fit the reference height. The leftover width is split as equal
             // side margins, e.g. screen 1136x640 with reference 960x640 gives scale 1 and offsetX
             // 88.
-            this._scale = (float)Screen.height * 1f / ((float)GlobalVars.auv() * 1f);
-            this._offsetX = ((float)Screen.width * 1f - (float)GlobalVars.auu() * this._scale) / 2f;
+            this._scale = (float)Screen.height * 1f / ((float)GlobalVars.GetScreenHeight() * 1f);
+            this._offsetX = ((float)Screen.width * 1f - (float)GlobalVars.GetScreenWidth() * this._scale) / 2f;
             if (GlobalVars.aut() == 2)
             {
                 this._textRect = TextRectType2;

@@ -66,8 +66,8 @@ namespace QuavaVan
       this.socketClient = new SocketClient(CallbackThreadType.CALLBACK_NEW_THREAD, (ISocketService) ServiceCallback, DelimiterType.DELIMITER_FIXED_NUMBER, (byte[]) null, 8192, 131072);
       this.socketClient.IdleCheckInterval = this._IdleCheckInterval;
       this.socketClient.IdleTimeOutValue = this._IdleTimeOutValue;
-      this.lastKeepAliveTime = GlobalVars.auw();
-      this.lastStatusCheckTime = GlobalVars.auw();
+      this.lastKeepAliveTime = GlobalVars.GetCurrentUnixTimestamp();
+      this.lastStatusCheckTime = GlobalVars.GetCurrentUnixTimestamp();
       this.uuid = PlayerGeneralLogicV2.aqpp();
       this.spInfo = string.Empty;
       this.errorCode = string.Empty;
@@ -82,12 +82,12 @@ namespace QuavaVan
     }
 
     /// <summary>
-    /// Keep-alive and status checks compare GlobalVars.auw() deltas against intervals in the same
+    /// Keep-alive and status checks compare GlobalVars.GetCurrentUnixTimestamp() deltas against intervals in the same
     /// unit, so changing one unit means changing both.
     /// </summary>
     public void Update()
     {
-      int tickCount = GlobalVars.auw();
+      int tickCount = GlobalVars.GetCurrentUnixTimestamp();
       PacketCallbackManager.aftz().afua();
       if (this.IsLogin() && tickCount - this.lastKeepAliveTime > this._keepAliveInterval)
       {

@@ -58,15 +58,15 @@ namespace QuavaVan
             {
                 // Scroller bounds are measured from the centre of the reference screen, e.g. a 640
                 // height with the 230 restriction gives a top edge of 320-230 = 90.
-                this._scroller = new VerticalScrollerBase(base.transform, GlobalVars.auv() / 2 - 230, -GlobalVars.auu() / 2, GlobalVars.auu() / 2, GlobalVars.auv() / 2 - 148, -GlobalVars.auv() / 2 + 20, 1f);
+                this._scroller = new VerticalScrollerBase(base.transform, GlobalVars.GetScreenHeight() / 2 - 230, -GlobalVars.GetScreenWidth() / 2, GlobalVars.GetScreenWidth() / 2, GlobalVars.GetScreenHeight() / 2 - 148, -GlobalVars.GetScreenHeight() / 2 + 20, 1f);
             }
             else if (GlobalVars.aut() == 3)
             {
-                this._scroller = new VerticalScrollerBase(base.transform, GlobalVars.auv() / 2 - 230, -GlobalVars.auu() / 2, GlobalVars.auu() / 2, GlobalVars.auv() / 2 - 140, -GlobalVars.auv() / 2 + 20, 1f);
+                this._scroller = new VerticalScrollerBase(base.transform, GlobalVars.GetScreenHeight() / 2 - 230, -GlobalVars.GetScreenWidth() / 2, GlobalVars.GetScreenWidth() / 2, GlobalVars.GetScreenHeight() / 2 - 140, -GlobalVars.GetScreenHeight() / 2 + 20, 1f);
             }
             else
             {
-                this._scroller = new VerticalScrollerBase(base.transform, GlobalVars.auv() / 2 - 230, -GlobalVars.auu() / 2, GlobalVars.auu() / 2, GlobalVars.auv() / 2 - 140, -GlobalVars.auv() / 2 + 20, 1f);
+                this._scroller = new VerticalScrollerBase(base.transform, GlobalVars.GetScreenHeight() / 2 - 230, -GlobalVars.GetScreenWidth() / 2, GlobalVars.GetScreenWidth() / 2, GlobalVars.GetScreenHeight() / 2 - 140, -GlobalVars.GetScreenHeight() / 2 + 20, 1f);
             }
             this._frames = new List<NotificationFrame>();
             GameObject gameObject = UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("MenusV2/General/BackButton")) as GameObject;
@@ -140,7 +140,7 @@ namespace QuavaVan
                 this._scroller.__nbd4fc42a21f1f860a1030e6e();
                 // Frames get input only when the scroller is not being dragged, so a scroll
                 // gesture does not count as a tap.
-                if (!this._scroller.arwe() && this._scroller.CanRevise())
+                if (!this._scroller.IfRevised() && this._scroller.CanRevise())
                 {
                     for (int i = 0; i < this._frames.Count; i++)
                     {
@@ -154,7 +154,7 @@ namespace QuavaVan
         {
             if (this._scroller != null)
             {
-                this._scroller.arwg();
+                this._scroller.Gizmos();
             }
         }
 
@@ -197,7 +197,7 @@ namespace QuavaVan
 
         private void SaveScrollPosition()
         {
-            MonoNotificationBoxPageManager.s_scrollPosition = this._scroller.arwf();
+            MonoNotificationBoxPageManager.s_scrollPosition = this._scroller.GetCurTouchPos();
         }
 
         private void RestoreScrollPosition()

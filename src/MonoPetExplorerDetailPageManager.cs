@@ -88,7 +88,7 @@ namespace QuavaVan {
             // rest of the left half of the screen minus the centre gap. Example: screen width 1280
             // and a title at x 220 give width 200 and panel width 1280/2 - 30 - 200 = 410.
             int width = (int) vector.x - PanelLeftMargin;
-            int width_panel = GlobalVars.auu() / 2 - PanelGap - width;
+            int width_panel = GlobalVars.GetScreenWidth() / 2 - PanelGap - width;
             this.conditionPanel = new BaseStaticPanel(width_panel, 130, 30);
             this.conditionPanel.GetTransform().parent = base.transform;
             this.conditionPanel.GetTransform().aopq(width);
@@ -103,7 +103,7 @@ namespace QuavaVan {
 
             // The horizontal centre of the panels; the pet frames, start button and trait labels
             // are all positioned relative to it.
-            float xpos_leftpos_panel = this.conditionPanel.GetTransform().localPosition.x + this.conditionPanel.arwq() / 2;
+            float xpos_leftpos_panel = this.conditionPanel.GetTransform().localPosition.x + this.conditionPanel.GetWidth() / 2;
 
             CommonMenuUIData.jkq(
                 base.transform.Find("NameText"),
@@ -244,7 +244,7 @@ namespace QuavaVan {
                     true
                 );
                 this.startButton.UpdateEnableText();
-                this.startButton.GetTransform().aopz(this.conditionPanel.GetTransform().localPosition.x + this.conditionPanel.arwq() / 2);
+                this.startButton.GetTransform().aopz(this.conditionPanel.GetTransform().localPosition.x + this.conditionPanel.GetWidth() / 2);
 
                 base.transform.Find("ProcessText").localScale = Vector3.zero;
                 base.transform.Find("ExplorerTimeLeft").localScale = Vector3.zero;
@@ -276,7 +276,7 @@ namespace QuavaVan {
                     true
                 );
                 this.startButton.UpdateEnableText();
-                this.startButton.GetTransform().aopz(this.conditionPanel.GetTransform().localPosition.x + this.conditionPanel.arwq() / 2);
+                this.startButton.GetTransform().aopz(this.conditionPanel.GetTransform().localPosition.x + this.conditionPanel.GetWidth() / 2);
 
                 base.transform.Find("ProcessText").localScale = Vector3.one * 8;
                 CommonMenuUIData.jkq(
@@ -334,7 +334,7 @@ namespace QuavaVan {
                     this.startButton.UpdateEnableText();
                 }
 
-                this.startButton.GetTransform().aopz(this.conditionPanel.GetTransform().localPosition.x + this.conditionPanel.arwq() / 2);
+                this.startButton.GetTransform().aopz(this.conditionPanel.GetTransform().localPosition.x + this.conditionPanel.GetWidth() / 2);
 
                 base.transform.Find("ProcessText").localScale = Vector3.zero;
                 base.transform.Find("ExplorerTimeLeft").localScale = Vector3.zero;
@@ -355,7 +355,7 @@ namespace QuavaVan {
                 this.conditionPanel.GetTransform().localScale                  = Vector3.zero;
             }
 
-            float xpos_leftpos_panel = this.conditionPanel.GetTransform().localPosition.x + this.conditionPanel.arwq() / 2;
+            float xpos_leftpos_panel = this.conditionPanel.GetTransform().localPosition.x + this.conditionPanel.GetWidth() / 2;
 
             int[] num = new int[characterId.Length];
             // Labels are spread symmetrically around the panel centre in steps of a fifth of the
@@ -369,19 +369,19 @@ namespace QuavaVan {
                 num[0] = 0;
                 break;
             case 2:
-                num[0] = -this.conditionPanel.arwq() / 10;
-                num[1] = this.conditionPanel.arwq() / 10;
+                num[0] = -this.conditionPanel.GetWidth() / 10;
+                num[1] = this.conditionPanel.GetWidth() / 10;
                 break;
             case 3:
-                num[0] = -this.conditionPanel.arwq() / 10 * 2;
+                num[0] = -this.conditionPanel.GetWidth() / 10 * 2;
                 num[1] = 0;
-                num[2] = this.conditionPanel.arwq() / 10 * 2;
+                num[2] = this.conditionPanel.GetWidth() / 10 * 2;
                 break;
             case 4:
-                num[0] = -this.conditionPanel.arwq() / 10 * 3;
-                num[1] = -this.conditionPanel.arwq() / 10;
-                num[2] = this.conditionPanel.arwq() / 10;
-                num[3] = this.conditionPanel.arwq() / 10 * 3;
+                num[0] = -this.conditionPanel.GetWidth() / 10 * 3;
+                num[1] = -this.conditionPanel.GetWidth() / 10;
+                num[2] = this.conditionPanel.GetWidth() / 10;
+                num[3] = this.conditionPanel.GetWidth() / 10 * 3;
                 break;
             }
 
@@ -659,10 +659,10 @@ namespace QuavaVan {
             Object.Destroy(base.gameObject);
             this.buttons.Clear();
             if (this.conditionPanel != null) {
-                this.conditionPanel.arwp();
+                this.conditionPanel.Dispose();
             }
             if (this.petPanel != null) {
-                this.petPanel.arwp();
+                this.petPanel.Dispose();
             }
         }
 

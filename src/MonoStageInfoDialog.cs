@@ -321,7 +321,7 @@ namespace QuavaVan
 			equipmentOnlyIconFrame.aizy();
 			equipmentOnlyIconFrame.aizy("lanraRa/Both Side Vertex Lit With Color Effect");
 			NGUIToolsEX.aofq(equipmentOnlyIconFrame.__ndbc1b4c900ffe48d575b5da5(), "Default");
-			NGUIToolsEX.aofq(equipmentOnlyIconFrame.__ndbc1b4c900ffe48d575b5da5().gameObject, equipmentOnlyIconFrame.arvp(), equipmentOnlyIconFrame.arvo(), ClickEquipmentCallBack);
+			NGUIToolsEX.aofq(equipmentOnlyIconFrame.__ndbc1b4c900ffe48d575b5da5().gameObject, equipmentOnlyIconFrame.GetButtonWidth(), equipmentOnlyIconFrame.GetButtonHeight(), ClickEquipmentCallBack);
 			// The list index is stored as the object name, and ClickEquipmentCallBack parses it
 			// back to look up the id.
 			equipmentOnlyIconFrame.__ndbc1b4c900ffe48d575b5da5().gameObject.name = index.ToString();

@@ -24,7 +24,7 @@ namespace QuavaVan
             {
                 _backButton = new BackButton(transform.Find("BackButton"), BackCallBack);
             }
-            _scroller = new VerticalScrollerBase(transform.Find("ItemList"), GlobalVars.auv() / 2 - 230, -GlobalVars.auu() / 2, GlobalVars.auu() / 2, GlobalVars.auv() / 2 - 140, -GlobalVars.auv() / 2 + 20, 1f);
+            _scroller = new VerticalScrollerBase(transform.Find("ItemList"), GlobalVars.GetScreenHeight() / 2 - 230, -GlobalVars.GetScreenWidth() / 2, GlobalVars.GetScreenWidth() / 2, GlobalVars.GetScreenHeight() / 2 - 140, -GlobalVars.GetScreenHeight() / 2 + 20, 1f);
             Refresh();
             MonoNetworkManagerV2.GetInstance().StartCoroutine(BankGeneralLogicV2.SendPacketForBuyItem(scanior, delegate { if (this != null) Refresh(); }));
         }

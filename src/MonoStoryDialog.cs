@@ -49,7 +49,7 @@ namespace QuavaVan
 		public void Awake()
 		{
 			_textFigureDialog = base.transform.Find("TextFigureDialog");
-			TransformExtension.aopr(_textFigureDialog, -GlobalVars.auv() / 2 + 170);
+			TransformExtension.aopr(_textFigureDialog, -GlobalVars.GetScreenHeight() / 2 + 170);
 			TransformExtension.aops(_textFigureDialog, -0.2f);
 			_comicDialog = base.transform.Find("ComicDialog");
 			_comicDialog.Find("FadeBG").transform.renderer.material.shader = Shader.Find("lanraRa/Both Side Vertex Lit UI With Color Effect");
@@ -160,7 +160,7 @@ namespace QuavaVan
 			{
 				return;
 			}
-			TutorialManager.arvi();
+			TutorialManager.ResumeFullScreenIfStepActive();
 			switch (_scenario)
 			{
 			case 1:

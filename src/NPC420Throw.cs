@@ -83,7 +83,7 @@ namespace QuavaVan
                 {
                     1
                 });
-            MonoBasicLevel.levelManager.GetFx().pz(transform.position);
+            MonoBasicLevel.levelManager.GetFx().PlayNPC420Flash(transform.position);
             if (AudioGeneralLogicV2.IsSoundEffectOff() == false)
             {
                 this.m_impactSound.Play();

@@ -125,13 +125,13 @@ namespace QuavaVan
                     bool flag = false;
                     for (int i = 0; i < list.Count; i++)
                     {
-                        if (EntityClassifier.nkw(list[i].__ndbc1b4c900ffe48d575b5da5(), 1073741824))
+                        if (EntityClassifier.MatchAssignation(list[i].__ndbc1b4c900ffe48d575b5da5(), 1073741824))
                         {
                             flag = true;
                             break;
                         }
                     }
-                    // The owner callback and attack sound need both a contact that passes the nkw
+                    // The owner callback and attack sound need both a contact that passes the MatchAssignation
                     // test and an owner of type NPC_460_Base.
                     if (flag && npc is NPC_460_Base)
                     {

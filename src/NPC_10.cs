@@ -332,7 +332,7 @@ public class NPC_10 : BaseNPC {
                         else if (CanBowAttack()) {
                             // The bow starts only when that check is false or the target lacks
                             // entity flag 1073741824.
-                            if (!__n025988bb70dbf30b6dc64ff8() || !EntityClassifier.nkw((odv as ICollision).__ndbc1b4c900ffe48d575b5da5(), 1073741824)) {
+                            if (!__n025988bb70dbf30b6dc64ff8() || !EntityClassifier.MatchAssignation((odv as ICollision).__ndbc1b4c900ffe48d575b5da5(), 1073741824)) {
                                 odp = BOW_ATTACK;
                                 odq = odo[BOW_ATTACK];
                             }

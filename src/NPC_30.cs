@@ -291,7 +291,7 @@ namespace QuavaVan
 						{
 							if (this.__na3dd7964fff3953d5db8b671() && this.attackCooldown < 0f)
 							{
-								if (!this.__n025988bb70dbf30b6dc64ff8() || !EntityClassifier.nkw((this.odv as ICollision).__ndbc1b4c900ffe48d575b5da5(), 1073741824))
+								if (!this.__n025988bb70dbf30b6dc64ff8() || !EntityClassifier.MatchAssignation((this.odv as ICollision).__ndbc1b4c900ffe48d575b5da5(), 1073741824))
 								{
 									this.dashTarget.z = -10000f;
 									this.dashCooldown = this.dashInterval;

@@ -339,7 +339,7 @@ namespace QuavaVan
 					this.oih.SetInteger("State", 1);
 				}
 			}
-			this.gunFirer.nm();
+			this.gunFirer.Update();
 		}
 
 		protected override void __nd888cef627ee1175f77b7e07()

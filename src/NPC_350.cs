@@ -46,7 +46,7 @@ namespace QuavaVan
             // laserDamage are replaced by entries keyed by ofb.
             if (Has23())
             {
-                shieldLifeRate = UniqueNPCData.iyd(ofb);
+                shieldLifeRate = UniqueNPCData.GetAttackSpeed(ofb);
                 laserInterval = UniqueNPCData.iwq[ofb];
                 laserDamage = UniqueNPCData.GetAttack(ofb);
             }

@@ -547,7 +547,7 @@ namespace QuavaVan
 
         public override void UseSkill(BaseBossSkill a)
         {
-            if (ExecUseSkill(a.GetID(), a.ojd()))
+            if (ExecUseSkill(a.GetID(), a.GetCD()))
             {
                 if (!mIsFalseBody)
                 {
@@ -1298,7 +1298,7 @@ namespace QuavaVan
             /// <summary>The firework leaves the stone that was hit.</summary>
             internal void PlayStoneEffect()
             {
-                MonoBasicLevel.levelManager.GetFx().pz(stoneEffectPos);
+                MonoBasicLevel.levelManager.GetFx().PlayNPC420Flash(stoneEffectPos);
             }
 
             /// <summary>The firework bursts on the boss.</summary>

@@ -224,7 +224,7 @@ namespace QuavaVan
         }
 
         /// <summary>
-        /// Per-frame upkeep: rush trails, a cooldown-limited reaction while oec.jqj() holds, a
+        /// Per-frame upkeep: rush trails, a cooldown-limited reaction while oec.HasDebuff() holds, a
         /// poison trail and a periodic spawn.
         /// </summary>
         protected void pil()
@@ -236,14 +236,14 @@ namespace QuavaVan
             }
             this.pig.Emit = this.pgj;
             this.pih.Emit = this.pgj;
-            // pgn is a cooldown; it must reach zero and jqj() must have held for 0.5 s in a row
+            // pgn is a cooldown; it must reach zero and HasDebuff() must have held for 0.5 s in a row
             // before the reaction fires again.
             if (this.pgn > 0f)
             {
                 this.pgn -= Time.deltaTime;
             }
             Vector3 position;
-            if (this.oec.jqj())
+            if (this.oec.HasDebuff())
             {
                 this.pgm += Time.deltaTime;
                 if (this.pgm >= 0.5f && this.pgn <= 0f)
@@ -262,7 +262,7 @@ namespace QuavaVan
             }
             else
             {
-                // Any frame without jqj() resets the 0.5 s hold timer.
+                // Any frame without HasDebuff() resets the 0.5 s hold timer.
                 this.pgm = 0f;
             }
             this.pgp -= Time.deltaTime;
@@ -396,10 +396,10 @@ namespace QuavaVan
 
         public override void __n22b41171273d13ac2bdb0b96(BaseBossSkill data)
         {
-            if (this.__n7ee0b50516caede857d357cd(data.ojb(), data.ojd()))
+            if (this.__n7ee0b50516caede857d357cd(data.GetSkillIndex(), data.GetCD()))
             {
                 data.__nbd4fc42a21f1f860a1030e6e();
-                this.__n24255ef5d941493b9978f3aa("State", data.ojb());
+                this.__n24255ef5d941493b9978f3aa("State", data.GetSkillIndex());
             }
         }
 
@@ -883,7 +883,7 @@ namespace QuavaVan
         /// </summary>
         protected override void __n6b7d56ef3c164c0c7c8228fd()
         {
-            if ((this.odv == null) || (!(this.odv as ICollision).__ne7cf46a078fed4fafd0b5e3a() || !EntityClassifier.nkw((this.odv as ICollision).__ndbc1b4c900ffe48d575b5da5(), 0x40000000)))
+            if ((this.odv == null) || (!(this.odv as ICollision).__ne7cf46a078fed4fafd0b5e3a() || !EntityClassifier.MatchAssignation((this.odv as ICollision).__ndbc1b4c900ffe48d575b5da5(), 0x40000000)))
             {
                 this.odv = MonoBasicLevel.levelManager.arnk();
             }

@@ -188,9 +188,9 @@ namespace QuavaVan
             {
                 if (oiv.__nfc0cd1c95f1e3e68be2e3669())
                 {
-                    // The lock grows by the skill's ojd() value. It is added only when the check
+                    // The lock grows by the skill's GetCD() value. It is added only when the check
                     // on oiv passes, so a refused cast costs no lock time.
-                    skillLockTimer.value += skillMap[skillId].ojd();
+                    skillLockTimer.value += skillMap[skillId].GetCD();
                     oiv.__n22b41171273d13ac2bdb0b96(skillMap[skillId]);
                 }
             }
@@ -200,7 +200,7 @@ namespace QuavaVan
         {
             // Assigns rather than adds, so any lock still running is replaced by skill 9's
             // duration, and no lock check or oiv check is made.
-            skillLockTimer.value = skillMap[9].ojd();
+            skillLockTimer.value = skillMap[9].GetCD();
             oiv.__n22b41171273d13ac2bdb0b96(skillMap[9]);
         }
     }

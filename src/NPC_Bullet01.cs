@@ -318,7 +318,7 @@ namespace QuavaVan
         protected override void __nca6c6588fa01171b20074034()
         {
             base.__nca6c6588fa01171b20074034();
-            gunFirer.nm();
+            gunFirer.Update();
         }
 
         /// <summary>

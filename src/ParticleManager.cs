@@ -349,7 +349,7 @@ namespace QuavaVan {
         public void pn() {
             for (int index = 1; index <= 63; index++) {
                 if (repositories[index] != null) {
-                    repositories[index].qi();
+                    repositories[index].Clear();
                     repositories[index] = null;
                 }
             }
@@ -365,7 +365,7 @@ namespace QuavaVan {
         /// No EnsureRepository call here, so the id's pool must already exist.
         /// </summary>
         public void po(int particleId) {
-            repositories[particleId].qj();
+            repositories[particleId].UpdateAll();
         }
 
         /// <summary>
@@ -1364,7 +1364,7 @@ namespace QuavaVan {
             return particle as NPC420PlaceGroundEffectParticle;
         }
 
-        public void pz(Vector3 position) {
+        public void PlayNPC420Flash(Vector3 position) {
             EnsureRepository(55);
             BaseParticle particle = repositories[55].GetParticle();
             if (particle != null) {
@@ -1524,7 +1524,6 @@ namespace QuavaVan {
         public void RecycleEffect(int particleId, BaseShurikenParticle particle) { Shuriken().zk(particleId, particle); }
         public void Despawn(int particleId, BaseShurikenParticle particle) { Shuriken().zk(particleId, particle); }
         public void DestroyShurikenParticle(int particleId, BaseShurikenParticle particle) { Shuriken().zk(particleId, particle); }
-        public void PlayNPC420Flash(Vector3 position) { pz(position); }
         public void RemoveShadow(Vector3 position) { pp(position); }
         /// <summary>A field attack flashes the whole screen, which the level's UI draws; the flash looks the same either way the caster faces.</summary>
         public void FlashScreen(bool facingRight) { MonoBasicLevel.levelManager.arnj().FlashScreen(); }

@@ -370,8 +370,6 @@ namespace QuavaVan
         // Short forms the particle manager uses for the members above.
         public void qh() { RecollectAll(); }
         public void qh(BaseParticle a) { Recollect(a); }
-        public void qi() { Clear(); }
-        public void qj() { UpdateAll(); }
         private BaseParticle[] particles;
 
         private static int nextParticleId = 0;
@@ -555,7 +553,6 @@ namespace QuavaVan
 		// the next, so an override under any of the names runs.
 		public static Transform Create(Transform anim_Transform, float scale) { return ApplyScale(anim_Transform, scale); }
 		public static Transform GetDefaultParams(Transform anim_Transform, float scale) { return ApplyScale(anim_Transform, scale); }
-		public static Transform qo(Transform anim_Transform, float scale) { return ApplyScale(anim_Transform, scale); }
 		public virtual void __nca358758f6d27e6cf4527293(Vector3 pos, bool faceRight) { Activate(pos, faceRight); }
 		public virtual void Activate(Vector3 pos, bool faceRight) { ResetParticle(pos, faceRight); }
 		public virtual void ResetParticle(Vector3 pos, bool faceRight) { Spawn(pos, faceRight); }

@@ -240,7 +240,7 @@ namespace QuavaVan
 
         protected override void __nca6c6588fa01171b20074034()
         {
-            gunFirer.nm();
+            gunFirer.Update();
 
             // The countdown only runs while a bomb exists. The lerp in sfa(BaseExplosion) reads
             // it, so if it stops, the bomb freezes in place.
@@ -561,9 +561,9 @@ namespace QuavaVan
             path = "Pet/Skills/KineticEnergy/Rays";
             GameObject rays = (UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh(path)) as GameObject);
             rays.transform.parent = MonoBasicLevel.levelManager.arnh().apby();
-            // The rays sit at half of GlobalVars.auv on y and 1900 deep, under the transform
+            // The rays sit at half of GlobalVars.GetScreenHeight on y and 1900 deep, under the transform
             // returned by apby.
-            rays.transform.localPosition = new Vector3(0f, (float) (GlobalVars.auv()/2), 1900f);
+            rays.transform.localPosition = new Vector3(0f, (float) (GlobalVars.GetScreenHeight()/2), 1900f);
             path = "Pet/Skills/KineticEnergy/RaysInCamera";
             GameObject raysInCamera = (UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh(path)) as GameObject);
             raysInCamera.transform.aops(100f);

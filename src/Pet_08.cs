@@ -107,7 +107,7 @@ namespace QuavaVan
         {
             // The firer is updated before the state check, so shots already queued keep going
             // during any state.
-            this.seq.nm();
+            this.seq.Update();
 
             if (this.sey != null)
             {

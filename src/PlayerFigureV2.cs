@@ -83,14 +83,14 @@ namespace QuavaVan
                 BOUNDARY_POS_Y = 280;
             }
             // Touch box edges as fractions of the screen: centre plus or minus half the box size,
-            // shifted by the offset, divided by the screen size. Example with auv() = 640 in the
+            // shifted by the offset, divided by the screen size. Example with GetScreenHeight() = 640 in the
             // else branch: (320 + 210 - 100) / 640 = 0.672 for the top edge.
-            _touchTop = (((((float) GlobalVars.auv()) / 2f) + (((float) BOUNDARY_POS_Y_33) / 2f)) + ((float) BOUNDARY_POS_Y_33_NEW)) / ((float) GlobalVars.auv());
-            _touchBottom = (((((float) GlobalVars.auv()) / 2f) + (-((float) BOUNDARY_POS_Y_33) / 2f)) + ((float) BOUNDARY_POS_Y_33_NEW)) / ((float) GlobalVars.auv());
+            _touchTop = (((((float) GlobalVars.GetScreenHeight()) / 2f) + (((float) BOUNDARY_POS_Y_33) / 2f)) + ((float) BOUNDARY_POS_Y_33_NEW)) / ((float) GlobalVars.GetScreenHeight());
+            _touchBottom = (((((float) GlobalVars.GetScreenHeight()) / 2f) + (-((float) BOUNDARY_POS_Y_33) / 2f)) + ((float) BOUNDARY_POS_Y_33_NEW)) / ((float) GlobalVars.GetScreenHeight());
             // The horizontal edges use BOUNDARY_POS_Y and BOUNDARY_POS_Y_33_NEW_NEW, not the
             // BOUNDARY_POS_X constants.
-            _touchLeft = (((((float) GlobalVars.auu()) / 2f) + (-((float) BOUNDARY_POS_Y) / 2f)) + ((float) BOUNDARY_POS_Y_33_NEW_NEW)) / ((float) GlobalVars.auu());
-            _touchRight = (((((float) GlobalVars.auu()) / 2f) + (((float) BOUNDARY_POS_Y) / 2f)) + ((float) BOUNDARY_POS_Y_33_NEW_NEW)) / ((float) GlobalVars.auu());
+            _touchLeft = (((((float) GlobalVars.GetScreenWidth()) / 2f) + (-((float) BOUNDARY_POS_Y) / 2f)) + ((float) BOUNDARY_POS_Y_33_NEW_NEW)) / ((float) GlobalVars.GetScreenWidth());
+            _touchRight = (((((float) GlobalVars.GetScreenWidth()) / 2f) + (((float) BOUNDARY_POS_Y) / 2f)) + ((float) BOUNDARY_POS_Y_33_NEW_NEW)) / ((float) GlobalVars.GetScreenWidth());
             // Stretches the horizontal edges about the screen centre 0.5 by GetBgWidthToScreenWidthScale(), so an GetBgWidthToScreenWidthScale()
             // of 1 leaves them unchanged.
             _touchLeft = ((_touchLeft - 0.5f) * GlobalVars.GetBgWidthToScreenWidthScale()) + 0.5f;
@@ -154,7 +154,7 @@ namespace QuavaVan
             UnityEngine.Object.Destroy(_figure);
             if (_pet != null)
             {
-                _pet.rtq();
+                _pet.DestroySelf();
                 _pet = null;
             }
         }
@@ -193,10 +193,10 @@ namespace QuavaVan
             if (GlobalVars.aug)
             {
                 Gizmos.color = Color.red;
-                Gizmos.DrawLine(new Vector3(((_touchLeft * GlobalVars.auu()) / GlobalVars.GetBgWidthToScreenWidthScale()) - ((GlobalVars.auu() / GlobalVars.GetBgWidthToScreenWidthScale()) / 2f), (_touchTop * GlobalVars.auv()) - (GlobalVars.auv() / 2), 0f), new Vector3(((_touchRight * GlobalVars.auu()) / GlobalVars.GetBgWidthToScreenWidthScale()) - ((GlobalVars.auu() / GlobalVars.GetBgWidthToScreenWidthScale()) / 2f), (_touchTop * GlobalVars.auv()) - (GlobalVars.auv() / 2), 0f));
-                Gizmos.DrawLine(new Vector3(((_touchLeft * GlobalVars.auu()) / GlobalVars.GetBgWidthToScreenWidthScale()) - ((GlobalVars.auu() / GlobalVars.GetBgWidthToScreenWidthScale()) / 2f), (_touchBottom * GlobalVars.auv()) - (GlobalVars.auv() / 2), 0f), new Vector3(((_touchRight * GlobalVars.auu()) / GlobalVars.GetBgWidthToScreenWidthScale()) - ((GlobalVars.auu() / GlobalVars.GetBgWidthToScreenWidthScale()) / 2f), (_touchBottom * GlobalVars.auv()) - (GlobalVars.auv() / 2), 0f));
-                Gizmos.DrawLine(new Vector3(((_touchLeft * GlobalVars.auu()) / GlobalVars.GetBgWidthToScreenWidthScale()) - ((GlobalVars.auu() / GlobalVars.GetBgWidthToScreenWidthScale()) / 2f), (_touchTop * GlobalVars.auv()) - (GlobalVars.auv() / 2), 0f), new Vector3(((_touchLeft * GlobalVars.auu()) / GlobalVars.GetBgWidthToScreenWidthScale()) - ((GlobalVars.auu() / GlobalVars.GetBgWidthToScreenWidthScale()) / 2f), (_touchBottom * GlobalVars.auv()) - (GlobalVars.auv() / 2), 0f));
-                Gizmos.DrawLine(new Vector3(((_touchRight * GlobalVars.auu()) / GlobalVars.GetBgWidthToScreenWidthScale()) - ((GlobalVars.auu() / GlobalVars.GetBgWidthToScreenWidthScale()) / 2f), (_touchTop * GlobalVars.auv()) - (GlobalVars.auv() / 2), 0f), new Vector3(((_touchRight * GlobalVars.auu()) / GlobalVars.GetBgWidthToScreenWidthScale()) - ((GlobalVars.auu() / GlobalVars.GetBgWidthToScreenWidthScale()) / 2f), (_touchBottom * GlobalVars.auv()) - (GlobalVars.auv() / 2), 0f));
+                Gizmos.DrawLine(new Vector3(((_touchLeft * GlobalVars.GetScreenWidth()) / GlobalVars.GetBgWidthToScreenWidthScale()) - ((GlobalVars.GetScreenWidth() / GlobalVars.GetBgWidthToScreenWidthScale()) / 2f), (_touchTop * GlobalVars.GetScreenHeight()) - (GlobalVars.GetScreenHeight() / 2), 0f), new Vector3(((_touchRight * GlobalVars.GetScreenWidth()) / GlobalVars.GetBgWidthToScreenWidthScale()) - ((GlobalVars.GetScreenWidth() / GlobalVars.GetBgWidthToScreenWidthScale()) / 2f), (_touchTop * GlobalVars.GetScreenHeight()) - (GlobalVars.GetScreenHeight() / 2), 0f));
+                Gizmos.DrawLine(new Vector3(((_touchLeft * GlobalVars.GetScreenWidth()) / GlobalVars.GetBgWidthToScreenWidthScale()) - ((GlobalVars.GetScreenWidth() / GlobalVars.GetBgWidthToScreenWidthScale()) / 2f), (_touchBottom * GlobalVars.GetScreenHeight()) - (GlobalVars.GetScreenHeight() / 2), 0f), new Vector3(((_touchRight * GlobalVars.GetScreenWidth()) / GlobalVars.GetBgWidthToScreenWidthScale()) - ((GlobalVars.GetScreenWidth() / GlobalVars.GetBgWidthToScreenWidthScale()) / 2f), (_touchBottom * GlobalVars.GetScreenHeight()) - (GlobalVars.GetScreenHeight() / 2), 0f));
+                Gizmos.DrawLine(new Vector3(((_touchLeft * GlobalVars.GetScreenWidth()) / GlobalVars.GetBgWidthToScreenWidthScale()) - ((GlobalVars.GetScreenWidth() / GlobalVars.GetBgWidthToScreenWidthScale()) / 2f), (_touchTop * GlobalVars.GetScreenHeight()) - (GlobalVars.GetScreenHeight() / 2), 0f), new Vector3(((_touchLeft * GlobalVars.GetScreenWidth()) / GlobalVars.GetBgWidthToScreenWidthScale()) - ((GlobalVars.GetScreenWidth() / GlobalVars.GetBgWidthToScreenWidthScale()) / 2f), (_touchBottom * GlobalVars.GetScreenHeight()) - (GlobalVars.GetScreenHeight() / 2), 0f));
+                Gizmos.DrawLine(new Vector3(((_touchRight * GlobalVars.GetScreenWidth()) / GlobalVars.GetBgWidthToScreenWidthScale()) - ((GlobalVars.GetScreenWidth() / GlobalVars.GetBgWidthToScreenWidthScale()) / 2f), (_touchTop * GlobalVars.GetScreenHeight()) - (GlobalVars.GetScreenHeight() / 2), 0f), new Vector3(((_touchRight * GlobalVars.GetScreenWidth()) / GlobalVars.GetBgWidthToScreenWidthScale()) - ((GlobalVars.GetScreenWidth() / GlobalVars.GetBgWidthToScreenWidthScale()) / 2f), (_touchBottom * GlobalVars.GetScreenHeight()) - (GlobalVars.GetScreenHeight() / 2), 0f));
             }
         }
 

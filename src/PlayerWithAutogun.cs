@@ -246,7 +246,7 @@ namespace QuavaVan
         public override void __n6ab26e5d14ad455b0508f428()
         {
             base.__n6ab26e5d14ad455b0508f428();
-            this.tge.nm();
+            this.tge.Update();
             this.UpdateFlameEffect();
             this.UpdateLaserEffect();
         }
@@ -297,7 +297,7 @@ namespace QuavaVan
                 this.UpdateFiring();
             }
             this.__nca6c6588fa01171b20074034();
-            this.tge.nm();
+            this.tge.Update();
         }
 
         public override int __n1347c120e654db31caff99d4()
@@ -934,7 +934,7 @@ namespace QuavaVan
         protected void FireLaser()
         {
             float angle = UnityEngine.Random.Range(-this.spreadAngle.value, this.spreadAngle.value) * 0.01745329f;
-            float distance = GlobalVars.auu() * 2f;
+            float distance = GlobalVars.GetScreenWidth() * 2f;
             if (this.swy.__n1f18d650d205d71d934c3646())
             {
                 distance = -distance;
@@ -993,7 +993,7 @@ namespace QuavaVan
             }
             this.attackKind = 0;
             ICollision target = CollisionManager.kjs(this, angle, EntityData.nvk(this.swy.IsAlly()));
-            float distance = GlobalVars.auu() * 2f;
+            float distance = GlobalVars.GetScreenWidth() * 2f;
             if (this.swy.__n1f18d650d205d71d934c3646())
             {
                 distance = -distance;

@@ -118,7 +118,7 @@ namespace QuavaVan
                     this.UpdateFiring();
                 }
                 this.UpdateAnimation();
-                this.tge.nm();
+                this.tge.Update();
             }
         }
 
@@ -368,9 +368,9 @@ namespace QuavaVan
                                 }
                             }
                             ICollision collision = CollisionManager.kjs(this, angle, EntityData.nvk(this.swy.IsAlly()));
-                            // The default tracer reaches twice auu in the facing direction when
+                            // The default tracer reaches twice GetScreenWidth in the facing direction when
                             // nothing is hit.
-                            float range = GlobalVars.auu() * 2f;
+                            float range = GlobalVars.GetScreenWidth() * 2f;
                             if (this.swy.__n1f18d650d205d71d934c3646())
                             {
                                 range = -range;
@@ -406,9 +406,9 @@ namespace QuavaVan
                                     if (Random.value < this.tfu.value)
                                     {
                                         position = collision.__nbd4fc42a21f1f860a1030e6e() - this.sxa.position;
-                                        position = position.normalized * GlobalVars.auu() * 2f;
-                                        range = !this.swy.__n1f18d650d205d71d934c3646() ? GlobalVars.auu() * 2 : -GlobalVars.auu() * 2;
-                                        List<ICollision> hits = CollisionManager.kjt(this, angle, !this.swy.__n1f18d650d205d71d934c3646() ? (GlobalVars.auu() * 2) : (-GlobalVars.auu() * 2), EntityData.nvk(this.swy.IsAlly()));
+                                        position = position.normalized * GlobalVars.GetScreenWidth() * 2f;
+                                        range = !this.swy.__n1f18d650d205d71d934c3646() ? GlobalVars.GetScreenWidth() * 2 : -GlobalVars.GetScreenWidth() * 2;
+                                        List<ICollision> hits = CollisionManager.kjt(this, angle, !this.swy.__n1f18d650d205d71d934c3646() ? (GlobalVars.GetScreenWidth() * 2) : (-GlobalVars.GetScreenWidth() * 2), EntityData.nvk(this.swy.IsAlly()));
                                         this.tfw = true;
                                         using (List<ICollision>.Enumerator enumerator = hits.GetEnumerator())
                                         {
@@ -587,7 +587,7 @@ namespace QuavaVan
         public override void __n6ab26e5d14ad455b0508f428()
         {
             base.__n6ab26e5d14ad455b0508f428();
-            this.tge.nm();
+            this.tge.Update();
         }
 
         public override int __n2b4c342f5433ebe591a1da77() => 

@@ -187,10 +187,10 @@ namespace QuavaVan
             this.justFired = false;
             if (!MonoBasicLevel.levelManager.arnc() && !this.player.appo()) this.HandleFire();
             this.PlayMotionAnimation();
-            this.tge.nm();
+            this.tge.Update();
             if (this.critGunFirer != null)
             {
-                this.critGunFirer.nm();
+                this.critGunFirer.Update();
             }
         }
 
@@ -537,10 +537,10 @@ namespace QuavaVan
             }
 
             base.__n6ab26e5d14ad455b0508f428();
-            this.tge.nm();
+            this.tge.Update();
             if (this.critGunFirer != null)
             {
-                this.critGunFirer.nm();
+                this.critGunFirer.Update();
             }
         }
 

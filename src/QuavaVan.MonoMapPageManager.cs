@@ -495,7 +495,7 @@ namespace QuavaVan
       if (this.amdh != null && this.amdh.Count > 0)
       {
         // The reset uses the level data of the first button. With no buttons, nothing is sent.
-        ResetInfiniteLevelWritePacket writePacket = new ResetInfiniteLevelWritePacket(this.amdh[0].arub().zhh());
+        ResetInfiniteLevelWritePacket writePacket = new ResetInfiniteLevelWritePacket(this.amdh[0].GetMetaData().zhh());
         MonoNetworkManagerV2.GetInstance().SendPack(writePacket);
       }
     }
@@ -548,7 +548,7 @@ namespace QuavaVan
       pvpLogBox.transform.parent = this.amee.arvq();
       CommonMenuUIData.jkq(pvpLogBox.transform.Find("TitleText"), PVP_LOG_TITLE_TEXT_ID, CommonMenuUIData.jjs, true, new object[0]);
       pvpLogBox.transform.Find("PvPLogBoxScroller").GetComponent<MonoPvPLogBoxManager>().Init();
-      int serverSec = GlobalVars.auw();
+      int serverSec = GlobalVars.GetCurrentUnixTimestamp();
       // The log is only requested from the server when more than 300 seconds have passed since the
       // stored time. The time is updated before sending, so a failed send still waits for the next
       // window.
@@ -743,7 +743,7 @@ namespace QuavaVan
       {
         if (this.amdh.Count > 0)
         {
-          LevelMetaDataV2 levelData = this.amdh[0].arub();
+          LevelMetaDataV2 levelData = this.amdh[0].GetMetaData();
           if (levelData != null)
           {
             if (MapGeneralLogicV2.GetMainWorldMapID() == 103)

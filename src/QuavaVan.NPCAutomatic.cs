@@ -110,7 +110,7 @@ namespace QuavaVan
             // The cached target is replaced by the level's default whenever it is gone, no longer
             // valid, or classified under 1073741824.
             if (mpj == null || (mpj as ICollision).__ne7cf46a078fed4fafd0b5e3a() == false ||
-                EntityClassifier.nkw((mpj as ICollision).__ndbc1b4c900ffe48d575b5da5(), 1073741824))
+                EntityClassifier.MatchAssignation((mpj as ICollision).__ndbc1b4c900ffe48d575b5da5(), 1073741824))
             {
                 mpj = MonoBasicLevel.levelManager.arnk();
             }

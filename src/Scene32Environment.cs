@@ -311,9 +311,9 @@ namespace QuavaVan
             TransformExtension.aoqt(_carnivalSmokeEnd.transform, 40f);
 
             _carnivalLaser = Object.Instantiate(AssetBundleManager.abl().apbh("Scene/32/CarnivalObjects/CarnivalLaser")) as GameObject;
-            // The laser starts 50 units above half of auv(), at the same depth of 4000 used by
+            // The laser starts 50 units above half of GetScreenHeight(), at the same depth of 4000 used by
             // TrySendRings.
-            _carnivalLaser.transform.position = new Vector3(0.0f, GlobalVars.auv() / 2 + 50.0f, 4000.0f);
+            _carnivalLaser.transform.position = new Vector3(0.0f, GlobalVars.GetScreenHeight() / 2 + 50.0f, 4000.0f);
             // Queue 1000 makes the trail draw before every other layer set in this class.
             _carnivalLaser.GetComponent<Trail>().TrailData.TrailMaterial.renderQueue = 1000;
 
@@ -725,8 +725,8 @@ namespace QuavaVan
                 return;
 
             _endRunningsCount1--;
-            float realW = GlobalVars.auu() / 2;
-            float realH = GlobalVars.auv() / 2;
+            float realW = GlobalVars.GetScreenWidth() / 2;
+            float realH = GlobalVars.GetScreenHeight() / 2;
 
             // Picks top or bottom with equal odds for the in-width case below.
             float direction = Random.value > 0.5f ? 1.0f : -1.0f;  //根据随机赋值生成1或-1的倍数变量

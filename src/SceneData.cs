@@ -46,7 +46,7 @@ namespace QuavaVan
         /// <summary>
         /// The lane's near depth in the scene.
         /// </summary>
-        public static int iol(int sceneId)
+        public static int GetSceneDown(int sceneId)
         {
             return LaneNear;
         }
@@ -54,19 +54,9 @@ namespace QuavaVan
         /// <summary>
         /// The lane's far depth in the scene.
         /// </summary>
-        public static int iom(int sceneId)
-        {
-            return LaneFar;
-        }
-
-        public static int GetSceneDown(int sceneId)
-        {
-            return iol(sceneId);
-        }
-
         public static int GetSceneUp(int sceneId)
         {
-            return iom(sceneId);
+            return LaneFar;
         }
 
         /// <summary>
@@ -92,7 +82,7 @@ namespace QuavaVan
 
         public static int GetMaxNpcBornX(int sceneId)
         {
-            return GlobalVars.auu();
+            return GlobalVars.GetScreenWidth();
         }
 
         /// <summary>

@@ -425,9 +425,6 @@ namespace QuavaVan
             return held >= minHoldTime && held <= longTapTime;
         }
 
-        public float arvp() { return GetButtonWidth(); }
-        public float arvo() { return GetButtonHeight(); }
-
         virtual public void SetBattleSkillButtonEnv()
         {
         }

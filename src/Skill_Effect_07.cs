@@ -9,10 +9,10 @@ namespace QuavaVan
     public class RPGSmokeEffectParticle : BasePreAnimatedParticle
     {
         /// <summary>
-        /// The base is built from qo with 0.75, and ql is then divided by PlaybackSpeed so a faster
+        /// The base is built from ApplyScale with 0.75, and ql is then divided by PlaybackSpeed so a faster
         /// playback shortens the lifetime in proportion; at speed 1 it is unchanged.
         /// </summary>
-        public RPGSmokeEffectParticle(Transform transform, int particleId, int pathFindingLayer) : base(BasePreAnimatedParticle.qo(transform, 0.75f), particleId, pathFindingLayer)
+        public RPGSmokeEffectParticle(Transform transform, int particleId, int pathFindingLayer) : base(BasePreAnimatedParticle.ApplyScale(transform, 0.75f), particleId, pathFindingLayer)
         {
 		    qk[ParticleData.hml[apad()]].speed = PlaybackSpeed;
 		    ql /= PlaybackSpeed;
@@ -73,7 +73,7 @@ namespace QuavaVan
     /// </summary>
     public class ReflexDamageEffectParticle : BasePreAnimatedParticle
     {
-        public ReflexDamageEffectParticle(Transform transform, int particleId, int pathFindingLayer) : base(BasePreAnimatedParticle.qo(transform, 0.5f), particleId, pathFindingLayer)
+        public ReflexDamageEffectParticle(Transform transform, int particleId, int pathFindingLayer) : base(BasePreAnimatedParticle.ApplyScale(transform, 0.5f), particleId, pathFindingLayer)
         {
 		    qk[ParticleData.hml[apad()]].speed = PlaybackSpeed;
 		    ql /= PlaybackSpeed;
@@ -123,7 +123,7 @@ namespace QuavaVan
     /// </summary>
     public class RunCoinMagnetedParticle : BasePreAnimatedParticle
     {
-        public RunCoinMagnetedParticle(Transform transform, int particleId, int pathFindingLayer) : base(BasePreAnimatedParticle.qo(transform, 1f), particleId, pathFindingLayer)
+        public RunCoinMagnetedParticle(Transform transform, int particleId, int pathFindingLayer) : base(BasePreAnimatedParticle.ApplyScale(transform, 1f), particleId, pathFindingLayer)
         {
 	    }
 	
@@ -178,7 +178,7 @@ namespace QuavaVan
     /// </summary>
     public class SpraySmokeEffectParticle : BasePreAnimatedParticle
     {
-        public SpraySmokeEffectParticle(Transform transform, int particleId, int pathFindingLayer) : base(BasePreAnimatedParticle.qo(transform, 2f), particleId, pathFindingLayer)
+        public SpraySmokeEffectParticle(Transform transform, int particleId, int pathFindingLayer) : base(BasePreAnimatedParticle.ApplyScale(transform, 2f), particleId, pathFindingLayer)
         {
 		    qk[ParticleData.hml[apad()]].speed = PlaybackSpeed;
 		    ql /= PlaybackSpeed;
@@ -226,7 +226,7 @@ namespace QuavaVan
     /// </summary>
     public class TeslaExplodeEffectParticle : BasePreAnimatedParticle
     {
-        public TeslaExplodeEffectParticle(Transform transform, int particleId, int pathFindingLayer) : base(BasePreAnimatedParticle.qo(transform, 0.75f), particleId, pathFindingLayer)
+        public TeslaExplodeEffectParticle(Transform transform, int particleId, int pathFindingLayer) : base(BasePreAnimatedParticle.ApplyScale(transform, 0.75f), particleId, pathFindingLayer)
         {
 		    qk[ParticleData.hml[apad()]].speed = PlaybackSpeed;
 		    ql /= PlaybackSpeed;

@@ -235,7 +235,6 @@ namespace QuavaVan {
             }
         }
 
-        public void upf() { Cancel(); }
     }
 
 }

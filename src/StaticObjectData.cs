@@ -290,16 +290,6 @@ namespace QuavaVan
             return EntityClassifier.Is(classId, 0x25) || classId == EntityClassifier.run_coin01 ? 1 : 0;
         }
 
-        /// <summary>
-        /// A class's body radius: how near a player takes a good (BaseGood adds the player's pick-up
-        /// bonuses to it) and how near a blocker stops a move (CollisionManager.kju). No table holds
-        /// it: placeholder value, the static objects' reach.
-        /// </summary>
-        public static int iwc(int classId)
-        {
-            return GetAttackRange(classId);
-        }
-
         /// <summary>The containers a random treasure may be, bronze (tin) or gold (gift), and their odds.</summary>
         public static readonly int[] GOLDITEM_ID = new int[] { EntityClassifier.container_static_tin, EntityClassifier.container_static_gift };
         public static readonly float[] RandWeight_BronzeOrGold = new float[] { 3f, 1f };

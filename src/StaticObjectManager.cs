@@ -1264,7 +1264,6 @@ namespace QuavaVan
 		public void ahir() { UpdateLogic(); }
 		public void ahiq() { Destruct(); }
 		public void ahis() { InvalidateAll(); }
-		public bool arsd(int id) { return IsWooden(id); }
 		public BaseStaticObject ahip(int objectID) { return GetObjectByID(objectID); }
 		public int ahip(Vector3 pos, int cid) { return CreateGood(pos, cid); }
 		public int ahip(int cid, string csv, float criti_value, float move_value) { return CreateScenePlot(cid, csv, criti_value, move_value); }

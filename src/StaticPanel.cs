@@ -204,14 +204,11 @@ namespace QuavaVan
         public Transform GetObject() { return GetTransform(); }
         public Transform go { get { return GetTransform(); } }
         public GameObject GetReferGO() { return GetTransform().gameObject; }
-        public int arwq() { return GetWidth(); }
         public int GetReferWidth() { return GetWidth(); }
         public int w { get { return GetWidth(); } }
-        public Transform arwn(int index) { return GetItemAt(index); }
         public Transform GetItemHolder(int index) { return GetItemAt(index); }
         public Transform GetItem(int index) { return GetItemTextAt(index); }
         public Transform GetItemT(int index) { return GetItemTextAt(index); }
-        public void arwp() { Dispose(); }
         public void Destroy() { Dispose(); }
     }
 

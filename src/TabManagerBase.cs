@@ -71,7 +71,7 @@ namespace QuavaVan
 		{
 			return aoph;
 		}
-		public SingleTabBase arws()
+		public SingleTabBase GetCurrentTab()
 		{
 			// Throws if no tab array has been set.
 			return aopg[aoph];
@@ -105,6 +105,5 @@ namespace QuavaVan
 		public void OnUpdate() { Update(); }
 		public void TouchInput() { Update(); }
 
-		public SingleTabBase GetCurrentTab() { return arws(); }
 	} // class TabManagerBase
 } // namespace QuavaVan

@@ -107,7 +107,6 @@ namespace QuavaVan
         public void MyUpdate() { CheckTouchUpdate(); }
         public void UpdateNGUIButton() { CheckTouchUpdate(); }
         public void DrawGizmos() { DrawDebug(); }
-        public Transform arvt() { return GetTransform(); }
 
         public Transform GetTransform()
         {

@@ -105,8 +105,6 @@ namespace QuavaVan
 			}
 		}
 
-		public static void arvi() { ResumeFullScreenIfStepActive(); }
-
 		public static bool IsClipReset ()
 		{
 			return isShowAllTutorialTouch;

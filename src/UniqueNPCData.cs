@@ -120,7 +120,6 @@ namespace QuavaVan
         public static float GetDamageLaser(int index) { return GetAttack(index); }
         public static float getBossHpRemain(int index) { return Hp[index]; }
         public static SafeList<float> aiming_radius { get { return AttackSpeed; } }
-        public static float iyd(int index) { return GetAttackSpeed(index); }
         public static float GetFragmentLifeRate(int index) { return GetAttackSpeed(index); }
         public static float getAITime(int index) { return GetAttackSpeed(index); }
         public static void Load()

@@ -313,7 +313,6 @@ namespace QuavaVan
         public bool IsPullDownIn() { return IfRevised(); }
         public bool IsTouching() { return IfRevised(); }
         public bool IsClicked() { return IfRevised(); }
-        public bool arwe() { return IfRevised(); }
         // Whether the last touch lies in the list's area: frames may take it.
         public bool IsTouched() { return CanRevise(); }
         public bool IsPressed() { return CanRevise(); }
@@ -337,7 +336,6 @@ namespace QuavaVan
         public float GetPosY() { return GetCurTouchPos(); }
         public float GetCurrentPosY() { return GetCurTouchPos(); }
         public float GetVerticalPosition() { return GetCurTouchPos(); }
-        public float arwf() { return GetCurTouchPos(); }
         // Moving the list to a kept position, clamped to its range.
         public float MoveDirectlyTo(float y) { return ScrollerTransform(y); }
         public float ScrollTo(float y) { return ScrollerTransform(y); }
@@ -394,6 +392,5 @@ namespace QuavaVan
         public void DrawRectangle() { Gizmos(); }
         public void DrawDebugLine() { Gizmos(); }
         public void DrawLime() { Gizmos(); }
-        public void arwg() { Gizmos(); }
     }
 }

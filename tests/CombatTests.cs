@@ -33,12 +33,12 @@ namespace QuavaVan.Tests
             const int archer = 805306880;
             const int player = 1073741824;
 
-            Assert.True(EntityClassifier.nkw(archer, npcFamily));
-            Assert.False(EntityClassifier.nkw(player, npcFamily));
-            Assert.True(EntityClassifier.nkq(archer, new[] { player, archer }));
-            Assert.False(EntityClassifier.nkq(archer, new[] { player }));
-            Assert.True(EntityClassifier.nkr(npcFamily, new[] { archer }));
-            Assert.False(EntityClassifier.nkr(player, new[] { archer }));
+            Assert.True(EntityClassifier.MatchAssignation(archer, npcFamily));
+            Assert.False(EntityClassifier.MatchAssignation(player, npcFamily));
+            Assert.True(EntityClassifier.EntityHasTag(archer, new[] { player, archer }));
+            Assert.False(EntityClassifier.EntityHasTag(archer, new[] { player }));
+            Assert.True(EntityClassifier.EntityHasTagFlag(npcFamily, new[] { archer }));
+            Assert.False(EntityClassifier.EntityHasTagFlag(player, new[] { archer }));
         }
 
         [Fact]

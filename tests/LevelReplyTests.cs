@@ -166,7 +166,7 @@ namespace QuavaVan.Tests
                     if (level.aros() || level.arom() || (until != null && until()))
                         return true;
                     BaseNPC foe = level.arnm().GetLivingNPC().Where(npc => !npc.IsDead()).OrderBy(npc => Mathf.Abs(npc.GetPosition().x - player.GetPosition().x)).FirstOrDefault();
-                    bool near = foe != null && Mathf.Abs(foe.GetPosition().x - player.GetPosition().x) < GlobalVars.auu() / 2;
+                    bool near = foe != null && Mathf.Abs(foe.GetPosition().x - player.GetPosition().x) < GlobalVars.GetScreenWidth() / 2;
                     met.AddRange(level.arnm().GetLivingNPC().Where(npc => !npc.IsDead() && !met.Contains(npc)));
                     BaseArea goal = level.arnq().GetListArea().Find(area => area is BaseDestination);
                     Vector3 way = foe != null ? foe.GetPosition() - player.GetPosition() : goal == null ? onward : goal.GetPosition() - player.GetPosition();
