@@ -369,7 +369,7 @@ namespace QuavaVan
                 {
                     continue;
                 }
-                string abilityKey = EquipmentGeneralLogicData.wrr(mm);
+                string abilityKey = EquipmentGeneralLogicData.GetAttributeName(mm);
                 this.abilityKeys.Add(abilityKey);
                 int yy = z[k];
                 // Abilities apply in slot order, and later slots overwrite fields shared with

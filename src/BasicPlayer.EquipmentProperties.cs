@@ -100,7 +100,7 @@ namespace QuavaVan
                         costumeId = costumeIds[slot];
                         costumeLevel = costumeLevels[slot];
                         propId = CostumeGeneralLogicV2.ynh[costumeIds[slot]][propIndex];
-                        propName = EquipmentGeneralLogicData.wrr(propId);
+                        propName = EquipmentGeneralLogicData.GetAttributeName(propId);
                         // costumeRolls must have at least as many columns as the costume with the
                         // most properties. Otherwise this index goes out of range.
                         propRoll = costumeRolls[slot, propIndex];
@@ -1472,7 +1472,7 @@ namespace QuavaVan
                         passiveId = passiveIds[slot];
                         passiveLevel = passiveLevels[slot];
                         propId = PossiveGeneralLogicV2.aadf[passiveIds[slot]][propIndex];
-                        propName = EquipmentGeneralLogicData.wrr(propId);
+                        propName = EquipmentGeneralLogicData.GetAttributeName(propId);
                         propRoll = passiveRolls[slot, propIndex];
                         propKey = propName;
                         if (propKey != null)
@@ -3056,7 +3056,7 @@ namespace QuavaVan
                     {
                         break;
                     }
-                    txo.uqp(wingmanIndex);
+                    txo.AddWingman(wingmanIndex);
                     wingmanIndex++;
                 }
                 // The extra wingman setup call runs only when tjb is set, the same flag that chose

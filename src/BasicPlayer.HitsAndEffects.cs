@@ -630,7 +630,7 @@ namespace QuavaVan
         {
             if (txj != null)
             {
-                txj.uqa();
+                txj.Cast();
             }
         }
 
@@ -638,7 +638,7 @@ namespace QuavaVan
         {
             if (txk != null)
             {
-                txk.upj();
+                txk.Cast();
             }
         }
 

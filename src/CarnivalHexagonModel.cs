@@ -69,7 +69,6 @@ namespace QuavaVan
 		}
 	
 		// The scene's script calls the model under these names.
-		public void vmu() { ToNormalState(); }
 		public void vmt() { ToStopState(); }
 		public void vmt(int count) { EmitParticle(count); }
 		public void vmt(Color color, int rate) { SetParticleAttribute(color, rate); }

@@ -289,7 +289,6 @@ namespace QuavaVan
 	
 		// The scene's script calls the model under these names.
 		public void vns(int[] lampIndexArray, float[] targetAngleArray, float[] speedArray) { SetLampState(lampIndexArray, targetAngleArray, speedArray); }
-		public void vnt(int[] lampIndexArray, float[] swingTimeArray, float[] speedArray) { SetLampSwing(lampIndexArray, swingTimeArray, speedArray); }
 		public void vns(int[] lampIndexArray, bool[] isLightArray) { SetLampLayout(lampIndexArray, isLightArray); }
 		public void vnu(float offTime, float onTime) { SetLampBlink(onTime, offTime); }
 		public void vns(Color color, float time) { SetLampColor(color, time); }

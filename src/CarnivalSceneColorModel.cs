@@ -213,6 +213,5 @@ namespace QuavaVan {
         public void voj(Color c, float t, bool restore) { changeColorTo2(c, t, restore); }
         public void voj(float s, float t, Color c1, Color c2, Color c3) { changeColorTo2(s, t, c1, c2, c3); }
         public void voj(float t) { stopScmo(t); }
-        public void vok(float t) { recoveryFromScmo(t); }
     }
 }

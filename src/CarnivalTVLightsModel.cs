@@ -169,6 +169,5 @@ namespace QuavaVan {
         }
     
         // The scene's script calls the model under this name.
-        public void vpd() { _play(); }
     }
 }

@@ -139,12 +139,12 @@ namespace QuavaVan
 
         public static int ypf(int id, int vipLevel)
         {
-            return EmblemGeneralLogicData.wpd(id, vipLevel);
+            return EmblemGeneralLogicData.GetEmblemGold(id, vipLevel);
         }
 
         public static string apzx(int subPropType, int value)
         {
-            return EmblemGeneralLogicData.wpb(subPropType, value);
+            return EmblemGeneralLogicData.GetEmblemDescription(subPropType, value);
         }
 
         public static List<EmblemItem> GetEmblemBox()

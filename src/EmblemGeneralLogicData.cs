@@ -155,10 +155,8 @@ namespace QuavaVan
         // An emblem's name, name text, stamina and gold bonus and description, by emblem id and
         // the level it is read at, as EmblemGeneralLogic asks for them.
         public static int wpc(int type, int asId) { return GetEmblemStamina(type, asId); }
-        public static int wpd(int type, int asId) { return GetEmblemGold(type, asId); }
         // An emblem's row in the emblem table, which is also its cell in the emblem icon sheet.
         public static int GetEmblemIconIndex(int type, int asId) { return GetIdx(type, asId); }
-        public static string wpb(int type, int asId) { return GetEmblemDescription(type, asId); }
         public static Vector2[] GetEmblemUv(int index, int texureSize, int iconSize) { return GetEmblemIconUV(index, texureSize, iconSize); }
 	}
 }

@@ -876,11 +876,8 @@ namespace QuavaVan
         // Every meta id of the tables, the list EquipmentGeneralLogic builds its catalogue from.
         public static List<int> m_equipIdWeightList { get { return ALL_CHARACTER_META_IDS; } }
         public static Vector2[] GetIconUV(int metaId, int width, int height) { return GetTextureUV(metaId, width, height); }
-        public static string wrr(int attributeId) { return GetAttributeName(attributeId); }
         // An equipment property's title and description keys, its feature, and the id and name
         // columns of the property table, under the names EquipmentMetaBase uses.
-        public static string wrq(int attributeId) { return GetAttributeSkin(attributeId); }
-        public static string wrs(int skillID) { return GetSkillFeature(skillID); }
         public static int[] wqq { get { return SAD_ID; } }
         public static string[] wqr { get { return SAD_NAME; } }
         public static string GetPropsName(int attributeId) { return GetAttributeName(attributeId); }

@@ -369,7 +369,7 @@ namespace QuavaVan
 				result = 0;
 				break;
 			case 8:
-				result = PetGeneralLogic.zzo(this.id.value).xep();
+				result = PetGeneralLogic.zzo(this.id.value).GetLvUpExp();
 				break;
 			case 9:
 				result = 0;
@@ -430,7 +430,7 @@ namespace QuavaVan
 				switch (num)
 				{
 				case 1:
-					result = PetGeneralLogic.GetPetExp(level).xga();
+					result = PetGeneralLogic.GetPetExp(level).GetLv();
 					break;
 				case 2:
 					result = PetGeneralLogic.GetPetExp(level).xgb();
@@ -607,10 +607,10 @@ namespace QuavaVan
 				result = EmblemGeneralLogic.GetEmblemId(this.id.value, 0);
 				break;
 			case 8:
-				result = PetGeneralLogic.zzo(this.id.value).xej();
+				result = PetGeneralLogic.zzo(this.id.value).GetNameTextKey();
 				break;
 			case 9:
-				result = PetGeneralLogic.GetPetChip(this.id.value).xcv();
+				result = PetGeneralLogic.GetPetChip(this.id.value).GetNameTextKey();
 				break;
 			case 10:
 				result = OperationMaterialGeneralLogic.zuo[this.id.value - 9000];
@@ -648,7 +648,7 @@ namespace QuavaVan
 				result = 0;
 				break;
 			case 9:
-				result = PetGeneralLogic.GetPetChip(this.id.value).xcz();
+				result = PetGeneralLogic.GetPetChip(this.id.value).GetSuitID();
 				break;
 			case 10:
 				result = 0;
@@ -683,10 +683,10 @@ namespace QuavaVan
 				result = EmblemGeneralLogic.ypd(this.id.value, 0);
 				break;
 			case 8:
-				result = PetGeneralLogic.zzo(this.id.value).xem();
+				result = PetGeneralLogic.zzo(this.id.value).GetAvatarSpriteID();
 				break;
 			case 9:
-				result = PetGeneralLogic.GetPetChip(this.id.value).xcy();
+				result = PetGeneralLogic.GetPetChip(this.id.value).GetSpriteID();
 				break;
 			case 10:
 				result = OperationMaterialGeneralLogic.zur[this.id.value - 9000];
@@ -721,10 +721,10 @@ namespace QuavaVan
 				result = EmblemGeneralLogic.ypf(this.id.value, 0);
 				break;
 			case 8:
-				result = PetGeneralLogic.zzo(this.id.value).xee();
+				result = PetGeneralLogic.zzo(this.id.value).GetQuality();
 				break;
 			case 9:
-				result = PetGeneralLogic.GetPetChip(this.id.value).xcs();
+				result = PetGeneralLogic.GetPetChip(this.id.value).GetQuality();
 				break;
 			case 10:
 				result = OperationMaterialGeneralLogic.zum[this.id.value - 9000];
@@ -836,10 +836,10 @@ namespace QuavaVan
 				result = 0;
 				break;
 			case 8:
-				result = PetGeneralLogic.zzo(this.id.value).xfc();
+				result = PetGeneralLogic.zzo(this.id.value).GetQuality();
 				break;
 			case 9:
-				result = PetGeneralLogic.GetPetChip(this.id.value).xcs();
+				result = PetGeneralLogic.GetPetChip(this.id.value).GetQuality();
 				break;
 			case 6:
 				result = this.GetRarity();
@@ -911,10 +911,10 @@ namespace QuavaVan
 			case 6:
 				return EmblemGeneralLogic.apzx(this.id.value, 0);
 			case 8:
-				num = PetGeneralLogic.zzo(this.id.value).xek();
+				num = PetGeneralLogic.zzo(this.id.value).GetDescTextKey();
 				break;
 			case 9:
-				num = PetGeneralLogic.GetPetChip(this.id.value).xcw();
+				num = PetGeneralLogic.GetPetChip(this.id.value).GetDescTextKey();
 				break;
 			case 10:
 				num = OperationMaterialGeneralLogic.zup[this.id.value - 9000];
@@ -960,7 +960,7 @@ namespace QuavaVan
 				result = PetGeneralLogic.zzo(this.id.value).xel();
 				break;
 			case 9:
-				result = PetGeneralLogic.GetPetChip(this.id.value).xcx();
+				result = PetGeneralLogic.GetPetChip(this.id.value).GetLockedSpriteID();
 				break;
 			case 4:
 				result = MaterialGeneralLogic.zsz[this.id.value - 3000];
@@ -1071,7 +1071,7 @@ namespace QuavaVan
 		
 		public virtual string GetPropName(int rank)
 		{
-			return EquipmentGeneralLogicData.wrr(this.GetDefaultPropId(rank));
+			return EquipmentGeneralLogicData.GetAttributeName(this.GetDefaultPropId(rank));
 		}
 		
 		/// <summary>
@@ -1205,7 +1205,7 @@ namespace QuavaVan
 		
 		public virtual int GetPropDescId(int rank)
 		{
-			string text = EquipmentGeneralLogicData.wrq(this.GetPropId(rank));
+			string text = EquipmentGeneralLogicData.GetAttributeSkin(this.GetPropId(rank));
 			int result;
 			if (!text.StartsWith("TEXT"))
 			{
@@ -1308,7 +1308,7 @@ namespace QuavaVan
 		/// </summary>
 		public int GetPropElement(int rank)
 		{
-			string text = EquipmentGeneralLogicData.wrs(this.GetPropId(rank));
+			string text = EquipmentGeneralLogicData.GetSkillFeature(this.GetPropId(rank));
 			int result;
 			if (text.StartsWith("elemental"))
 			{
@@ -1685,7 +1685,7 @@ namespace QuavaVan
 				result = 0;
 				break;
 			case 8:
-				result = PetGeneralLogic.zzo(this.id.value).xfd();
+				result = PetGeneralLogic.zzo(this.id.value).GetInitActiveSkillIID();
 				break;
 			case 9:
 				result = 0;

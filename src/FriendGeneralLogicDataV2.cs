@@ -98,6 +98,5 @@ namespace QuavaVan
         public static Vector2[] CalFriendsDresserIconUV(int iconIndex, int textureWidth, int textureHeight) { return GetIconUVs(iconIndex, textureWidth, textureHeight); }
         public static Vector2[] GetMultiCopyUV(int iconIndex, int textureWidth, int textureHeight) { return GetIconUVs(iconIndex, textureWidth, textureHeight); }
         public static Vector2[] GetUVForCostumeIcon(int iconIndex, int textureWidth, int textureHeight) { return GetIconUVs(iconIndex, textureWidth, textureHeight); }
-        public static Vector2[] wsz(int iconIndex, int textureWidth, int textureHeight) { return GetIconUVs(iconIndex, textureWidth, textureHeight); }
     }
 }

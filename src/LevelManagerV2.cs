@@ -398,7 +398,7 @@ namespace QuavaVan
 					this.particleManager.pl();
 					this.shurikenParticleManager.zk();
 					this.mixEffectManager.Update();
-					this.sceneManager.vuf();
+					this.sceneManager.OnTick();
 					this.audioManager.MusicTransition();
 					this.uiAudioManager.ReloadMuteSettings();
 					break;
@@ -418,7 +418,7 @@ namespace QuavaVan
 					this.particleManager.pl();
 					this.shurikenParticleManager.zk();
 					this.mixEffectManager.Update();
-					this.sceneManager.vuf();
+					this.sceneManager.OnTick();
 					this.audioManager.MusicTransition();
 					this.uiAudioManager.ReloadMuteSettings();
 					this.levelScorer.ahdb(Time.deltaTime);
@@ -493,7 +493,7 @@ namespace QuavaVan
 					this.particleManager.pl();
 					this.shurikenParticleManager.zk();
 					this.mixEffectManager.Update();
-					this.sceneManager.vuf();
+					this.sceneManager.OnTick();
 					this.audioManager.MusicTransition();
 					this.uiAudioManager.ReloadMuteSettings();
 					this.staticObjectManager.ahir();
@@ -505,7 +505,7 @@ namespace QuavaVan
 					this.particleManager.pl();
 					this.shurikenParticleManager.zk();
 					this.mixEffectManager.Update();
-					this.sceneManager.vuf();
+					this.sceneManager.OnTick();
 					this.audioManager.MusicTransition();
 					this.uiAudioManager.ReloadMuteSettings();
 					break;
@@ -524,7 +524,7 @@ namespace QuavaVan
 					this.particleManager.pl();
 					this.shurikenParticleManager.zk();
 					this.mixEffectManager.Update();
-					this.sceneManager.vuf();
+					this.sceneManager.OnTick();
 					this.audioManager.MusicTransition();
 					this.uiAudioManager.ReloadMuteSettings();
 					break;
@@ -548,7 +548,7 @@ namespace QuavaVan
 					this.petManager.ahfq();
 					this.staticObjectManager.ahir();
 					this.levelCamera.ajn();
-					this.sceneManager.vuf();
+					this.sceneManager.OnTick();
 					this.audioManager.MusicTransition();
 					this.uiAudioManager.ReloadMuteSettings();
 					break;
@@ -805,7 +805,7 @@ namespace QuavaVan
 		}
 
 		private void LeaveLevel() {
-			this.sceneManager.vug();
+			this.sceneManager.DestroyScene();
 			this.playerManager.ahgm();
 			this.particleManager.pn();
 			this.shurikenParticleManager.zl();

@@ -820,12 +820,6 @@ namespace QuavaVan
     public int MetaId { get { return this.GetIID(); } }
     // Under the names EquipmentMetaBase reads: rarity, name and description text keys, figure
     // (sprite) and group (suit); a chip's evolve id is a reading: its locked sprite's row.
-    public int xcs() { return this.GetQuality(); }
-    public int xcv() { return this.GetNameTextKey(); }
-    public int xcw() { return this.GetDescTextKey(); }
-    public int xcx() { return this.GetLockedSpriteID(); }
-    public int xcy() { return this.GetSpriteID(); }
-    public int xcz() { return this.GetSuitID(); }
 
     public PetChipDataItem(int IID, int nameTextKey, int descTextKey, int quality, int suitID, int spriteID, int lockedSpriteID, int addrMin, int addrMax)
     {
@@ -914,15 +908,8 @@ namespace QuavaVan
     // Under the names EquipmentMetaBase reads: rarity, name and description text keys, the pet it
     // evolves into (0 when none), figure (avatar sprite), level cap, exp curve, shown rarity and
     // skill.
-    public int xee() { return this.GetQuality(); }
-    public int xej() { return this.GetNameTextKey(); }
-    public int xek() { return this.GetDescTextKey(); }
     public int xel() { PetEvolveDataItem next = this.GetNextEvolvePetByItemID(); return (next == null) ? 0 : next.GetEvolvedPetIID(); }
-    public int xem() { return this.GetAvatarSpriteID(); }
     public int xeo() { return (int) this.GetMaxLevel(); }
-    public int xep() { return this.GetLvUpExp(); }
-    public int xfc() { return this.GetQuality(); }
-    public int xfd() { return this.GetInitActiveSkillIID(); }
 
     public PetDataItem(
         int IID,
@@ -1499,7 +1486,6 @@ namespace QuavaVan
   {
     // The level row's ten columns after its id, in order, as the exp curves 1 to 10 that
     // EquipmentMetaBase reads.
-    public int xga() { return this.GetLv(); }
     public int xgb() { return this.GetTotalExp(); }
     public int xgc() { return this.GetExpPre(); }
     public int xgd() { return this.GetMasterLv(); }

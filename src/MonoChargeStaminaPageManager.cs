@@ -97,7 +97,7 @@ namespace QuavaVan
 					// after the request.
 					GameObject.FindWithTag("LevelDetailPageManager").GetComponent<MonoLevelDetailPageManager>().SetStaminaBeforeCharge(PlayerGeneralLogicV2.aabc());
 				}
-				RequestStatusManager.vkx();
+				RequestStatusManager.RechargeStaminaRequest();
 			}
 		}
 

@@ -95,7 +95,7 @@ namespace QuavaVan
                 }
                 else
                 {
-                    RequestStatusManager.vlo(_decomposeInfo.GetEquipmentId());
+                    RequestStatusManager.DecomposeWritePacket(_decomposeInfo.GetEquipmentId());
                 }
             }
         }

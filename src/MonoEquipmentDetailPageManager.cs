@@ -1041,7 +1041,7 @@ namespace QuavaVan
                             return;
                         }
 
-                        RequestStatusManager.vln(equipment.yqn());
+                        RequestStatusManager.GetDecomposeInfoWritePacket(equipment.yqn());
                         break;
                     }
             }
@@ -2759,7 +2759,7 @@ namespace QuavaVan
         private void ConfirmFullPetSyn()
         {
             // The request is sent with the pet's mid from yqm(), not its uid.
-            RequestStatusManager.vlj(this.equipment.yqm());
+            RequestStatusManager.SyncPetFullPetWritePacket(this.equipment.yqm());
         }
 
         #endregion

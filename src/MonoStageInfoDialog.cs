@@ -128,7 +128,7 @@ namespace QuavaVan
 			// _currentPage has already changed.
 			if (page - 1 >= 0 && page - 1 < _pages.Count)
 			{
-				StageInfoType type = (StageInfoType)_pages[page - 1].wuq();
+				StageInfoType type = (StageInfoType)_pages[page - 1].GetStageType();
 				_currentItem = _pages[page - 1];
 				_buttonPrevPage.SetActive(true);
 				_buttonNextPage.SetActive(true);
@@ -178,10 +178,10 @@ namespace QuavaVan
 			_npcContent.Find("LabelSpeed").GetComponent<UILabel>().text = LocalizationGeneralLogicData.wvb(70007);
 			int[] stats = _currentItem.apsa();
 			string figureName = _currentItem.GetName();
-			string text = LocalizationGeneralLogicData.wvb(_currentItem.wur());
+			string text = LocalizationGeneralLogicData.wvb(_currentItem.GetDifficulty());
 			// The second argument is the wrap length: 24 for NPC text, 32 for elite text, 50 for
 			// intro text.
-			string text2 = LocalizationGeneralLogicData.wvb(_currentItem.wuv(), 24);
+			string text2 = LocalizationGeneralLogicData.wvb(_currentItem.GetRewardCoin(), 24);
 			SetStars(_npcContent.Find("LabelHP"), stats[0]);
 			SetStars(_npcContent.Find("LabelAttack"), stats[1]);
 			SetStars(_npcContent.Find("LabelSpeed"), stats[2]);
@@ -221,8 +221,8 @@ namespace QuavaVan
 				Object.Destroy(_eliteEffect2);
 				_eliteEffect2 = null;
 			}
-			string text = LocalizationGeneralLogicData.wvb(_currentItem.wur());
-			string text2 = LocalizationGeneralLogicData.wvb(_currentItem.wuv(), 32);
+			string text = LocalizationGeneralLogicData.wvb(_currentItem.GetDifficulty());
+			string text2 = LocalizationGeneralLogicData.wvb(_currentItem.GetRewardCoin(), 32);
 			_eliteSlot1.Find("LabelName").GetComponent<UILabel>().text = text;
 			_eliteSlot1.Find("LabelDesp").GetComponent<UIMultiLineLabel>().text = text2;
 			_eliteEffect1 = (Object.Instantiate(AssetBundleManager.abl().apbh("Effect/Elite/Elite" + EliteManager.aplg(_currentItem.wut()).ToString("000"))) as GameObject);
@@ -235,8 +235,8 @@ namespace QuavaVan
 				_eliteSlot2.localScale = Vector3.zero;
 				return;
 			}
-			string text3 = LocalizationGeneralLogicData.wvb(_currentItem.wus());
-			string text4 = LocalizationGeneralLogicData.wvb(_currentItem.wuw(), 32);
+			string text3 = LocalizationGeneralLogicData.wvb(_currentItem.GetRequiredLevel());
+			string text4 = LocalizationGeneralLogicData.wvb(_currentItem.GetSceneId(), 32);
 			_eliteSlot2.Find("LabelName").GetComponent<UILabel>().text = text3;
 			_eliteSlot2.Find("LabelDesp").GetComponent<UIMultiLineLabel>().text = text4;
 			_eliteEffect2 = (Object.Instantiate(AssetBundleManager.abl().apbh("Effect/Elite/Elite" + EliteManager.aplg(_currentItem.wuu()).ToString("000"))) as GameObject);
@@ -245,7 +245,7 @@ namespace QuavaVan
 
 		private void ShowRule()
 		{
-			string text = LocalizationGeneralLogicData.wvc(_currentItem.wur());
+			string text = LocalizationGeneralLogicData.wvc(_currentItem.GetDifficulty());
 			_ruleContent.Find("LabelContent").GetComponent<UIMultiLineLabel>().text = text;
 		}
 
@@ -265,9 +265,9 @@ namespace QuavaVan
 			// The string overload is required; StopCoroutine by name only stops coroutines that
 			// were started by name.
 			StopCoroutine("PlayDropItemTweenAlpha");
-			if (_currentItem.wuv() != 0)
+			if (_currentItem.GetRewardCoin() != 0)
 			{
-				string text = LocalizationGeneralLogicData.wvb(_currentItem.wuv(), 50);
+				string text = LocalizationGeneralLogicData.wvb(_currentItem.GetRewardCoin(), 50);
 				_introSlot1.Find("LabelDesp").GetComponent<UIMultiLineLabel>().text = text;
 			}
 			else
@@ -275,8 +275,8 @@ namespace QuavaVan
 				_introSlot1.localScale = Vector3.zero;
 				_introSlot2.localPosition = IntroOffset;
 			}
-			string text2 = LocalizationGeneralLogicData.wvb(_currentItem.wus());
-			string text3 = LocalizationGeneralLogicData.wvb(_currentItem.wuw(), 50);
+			string text2 = LocalizationGeneralLogicData.wvb(_currentItem.GetRequiredLevel());
+			string text3 = LocalizationGeneralLogicData.wvb(_currentItem.GetSceneId(), 50);
 			_introSlot2.Find("LabelName").GetComponent<UILabel>().text = text2;
 			_introSlot2.Find("LabelDesp").GetComponent<UIMultiLineLabel>().text = text3;
 			_dropItemIds = _currentItem.GetDropItemIds().ToArray();

@@ -237,7 +237,7 @@ namespace QuavaVan
             // first.
             Int32 width = this.iconObject.transform.Find("Icon").GetComponent<Renderer>().material.mainTexture.width;
             Int32 height = this.iconObject.transform.Find("Icon").GetComponent<Renderer>().material.mainTexture.height;
-            this.iconObject.transform.Find("Icon").GetComponent<MeshFilter>().mesh.uv = FriendGeneralLogicDataV2.wsz(iconIndex, width, height);
+            this.iconObject.transform.Find("Icon").GetComponent<MeshFilter>().mesh.uv = FriendGeneralLogicDataV2.GetIconUVs(iconIndex, width, height);
         }
         public void Update()
         {

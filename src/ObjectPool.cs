@@ -40,6 +40,5 @@ namespace QuavaVan
         // The same members under the names other callers use.
         public T Get(Func<T> create) => GetObject(create);
 
-        public void wgh(T item) => AddObject(item);
     }
 }

@@ -53,7 +53,7 @@ namespace QuavaVan {
                 if (weaponIds[index] > 0) {
                     if (weaponIds[index] < WeaponGeneralLogicV2.aaqo.length) {
                         for (int j = 0; j < WeaponGeneralLogicV2.aaqo[weaponIds[index]]; j++) {
-                            effectNames.Add(EquipmentGeneralLogicData.wrr(WeaponGeneralLogicV2.aaqp[weaponIds[index]][j]));
+                            effectNames.Add(EquipmentGeneralLogicData.GetAttributeName(WeaponGeneralLogicV2.aaqp[weaponIds[index]][j]));
                         }
                     }
                 }
@@ -62,7 +62,7 @@ namespace QuavaVan {
                 if (costumeIds[index] > 0) {
                     if (costumeIds[index] < CostumeGeneralLogicV2.yng.length) {
                         for (int j = 0; j < CostumeGeneralLogicV2.yng[costumeIds[index]]; j++) {
-                            effectNames.Add(EquipmentGeneralLogicData.wrr(CostumeGeneralLogicV2.ynh[costumeIds[index]][j]));
+                            effectNames.Add(EquipmentGeneralLogicData.GetAttributeName(CostumeGeneralLogicV2.ynh[costumeIds[index]][j]));
                         }
                     }
                 }
@@ -71,7 +71,7 @@ namespace QuavaVan {
                 if (passiveIds[index] > 0) {
                     if (passiveIds[index] < PossiveGeneralLogicV2.aade.length) {
                         for (int j = 0; j < PossiveGeneralLogicV2.aade[passiveIds[index]]; j++) {
-                            effectNames.Add(EquipmentGeneralLogicData.wrr(PossiveGeneralLogicV2.aadf[passiveIds[index]][j]));
+                            effectNames.Add(EquipmentGeneralLogicData.GetAttributeName(PossiveGeneralLogicV2.aadf[passiveIds[index]][j]));
                         }
                     }
                 }

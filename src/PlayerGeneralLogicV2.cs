@@ -1393,7 +1393,7 @@ namespace QuavaVan
             if (equipment.yql() == 8)
             {
                 int petID = (newUID == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(newUID).yqm();
-                RequestStatusManager.vli(petID);
+                RequestStatusManager.SyncPetChangeCurPetWritePacket(petID);
                 PetGeneralLogic.SetPetRoleId(petID);
             }
             else

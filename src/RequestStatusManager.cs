@@ -676,8 +676,6 @@ namespace QuavaVan
 
 		public static void StartLevel(int challengeID, int stageID, bool isChallengeLevel, byte currentGear) { RequestStatusManager.StageBeginRequest(challengeID, stageID, isChallengeLevel, currentGear); }
 
-		public static void vkx() { RequestStatusManager.RechargeStaminaRequest(); }
-
 		public static void ReceiveDailyBonus() { RequestStatusManager.WeeklyBonusRequest(); }
 
 		public static void SendSellEquipmentRequest(List<int> itemIDList) { RequestStatusManager.PackItemSellRequest(itemIDList); }
@@ -703,11 +701,7 @@ namespace QuavaVan
 
 		public static void SendGetEventRankREQ(int areaID, int rankType, int requestID) { RequestStatusManager.SyncInsideWorldRankWritePacket(areaID, rankType, requestID); }
 
-		public static void vli(int curPetID) { RequestStatusManager.SyncPetChangeCurPetWritePacket(curPetID); }
-
 		public static void SendFetchPetChangePetPacket(int curPetID) { RequestStatusManager.SyncPetChangeCurPetWritePacket(curPetID); }
-
-		public static void vlj(int petID) { RequestStatusManager.SyncPetFullPetWritePacket(petID); }
 
 		public static void FullPetSynRequest(int petID) { RequestStatusManager.SyncPetFullPetWritePacket(petID); }
 
@@ -743,8 +737,5 @@ namespace QuavaVan
 
 		public static void SendMarketRefreshExchangeItemRequest(int index) { RequestStatusManager.BHStoreExchangeWritePacket(index); }
 
-		public static void vln(int id) { RequestStatusManager.GetDecomposeInfoWritePacket(id); }
-
-		public static void vlo(int id) { RequestStatusManager.DecomposeWritePacket(id); }
 	}
 }

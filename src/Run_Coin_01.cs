@@ -60,7 +60,7 @@ namespace QuavaVan {
             if (vector.z == -10000f) {
                 return;
             }
-            this.pool.wgh(this);
+            this.pool.AddObject(this);
             // The coin is moved to the parking position after it goes back to the pool.
             vwg(0, -10000);
         }

@@ -407,7 +407,7 @@ namespace QuavaVan
                         }
                         else if (State == "showBack")
                         {
-                            _carnivalSceneColorModel.vok((float)actionInfo["UseTime"].AsFloat);
+                            _carnivalSceneColorModel.recoveryFromScmo((float)actionInfo["UseTime"].AsFloat);
                         }
                     }
                     break;
@@ -417,7 +417,7 @@ namespace QuavaVan
                         string State = (string)actionInfo["State"];
                         if (State == "followMusic")
                         {
-                            _carnivalTVLightModel.vpd();
+                            _carnivalTVLightModel._play();
                         }
                     }
                     break;
@@ -455,7 +455,7 @@ namespace QuavaVan
                                 speeds[i] = actionInfo["speed"][i].AsFloat;
                             }
 
-                            _carnivalLampsModel.vnt(lampID, cds, speeds);
+                            _carnivalLampsModel.SetLampSwing(lampID, cds, speeds);
                         }
                         else if (State == "normal2")
                         {
@@ -492,7 +492,7 @@ namespace QuavaVan
                         string State = (string)actionInfo["State"];
                         if (State == "play")
                         {
-                            _carnivalHexagonModel.vmu();
+                            _carnivalHexagonModel.ToNormalState();
                         }
                         else if (State == "stop")
                         {

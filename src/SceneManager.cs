@@ -178,8 +178,6 @@ namespace QuavaVan
         }
 
         // The level calls the scene under these names.
-        public void vuf() { OnTick(); }
-        public void vug() { DestroyScene(); }
 
         // The merchants the level makes on this ground take ids one after another.
         private int m_MerchantID;

@@ -144,7 +144,7 @@ namespace QuavaVan
                     {
 					    for (int j = 0; j < WeaponGeneralLogicV2.aaqo[weaponIds[i]]; j++)
                         {
-						    effectNames.Add(EquipmentGeneralLogicData.wrr(WeaponGeneralLogicV2.aaqp[weaponIds[i]][j]));
+						    effectNames.Add(EquipmentGeneralLogicData.GetAttributeName(WeaponGeneralLogicV2.aaqp[weaponIds[i]][j]));
 					    }
 				    }
 			    }
@@ -157,7 +157,7 @@ namespace QuavaVan
                     {
 					    for (int j = 0; j < CostumeGeneralLogicV2.yng[costumeIds[i]]; j++)
                         {
-						    effectNames.Add(EquipmentGeneralLogicData.wrr(CostumeGeneralLogicV2.ynh[costumeIds[i]][j]));
+						    effectNames.Add(EquipmentGeneralLogicData.GetAttributeName(CostumeGeneralLogicV2.ynh[costumeIds[i]][j]));
 					    }
 				    }
 			    }
@@ -170,7 +170,7 @@ namespace QuavaVan
                     {
 					    for (int j = 0; j < PossiveGeneralLogicV2.aade[passiveIds[i]]; j++)
                         {
-						    effectNames.Add(EquipmentGeneralLogicData.wrr(PossiveGeneralLogicV2.aadf[passiveIds[i]][j]));
+						    effectNames.Add(EquipmentGeneralLogicData.GetAttributeName(PossiveGeneralLogicV2.aadf[passiveIds[i]][j]));
 					    }
 				    }
 			    }

@@ -108,13 +108,8 @@ namespace QuavaVan
         // The stage info dialog's names for the columns in file order: the page kind, the two
         // name text ids, the two elite ids, the two description text ids, the figure and the
         // HP, attack and speed stars (';'-separated like the drops).
-        public int wuq() { return GetStageType(); }
-        public int wur() { return GetDifficulty(); }
-        public int wus() { return GetRequiredLevel(); }
         public int wut() { return GetStaminaCost(); }
         public int wuu() { return GetRewardExp(); }
-        public int wuv() { return GetRewardCoin(); }
-        public int wuw() { return GetSceneId(); }
         public int[] apsa()
         {
             string[] parts = description.Split(";"[0]);

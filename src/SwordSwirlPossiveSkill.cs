@@ -65,6 +65,5 @@ namespace QuavaVan {
         }
 
 
-        public void upj() { Cast(); }
     }
 }

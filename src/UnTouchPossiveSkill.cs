@@ -105,6 +105,5 @@ namespace QuavaVan {
             this.TouchEffect.localScale = Vector3.zero;
         }
 
-        public void uqa() { Cast(); }
     }
 }

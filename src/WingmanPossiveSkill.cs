@@ -125,6 +125,5 @@ namespace QuavaVan {
         }
 
         public float uql { get { return stillTime; } set { stillTime = value; } }
-        public void uqp(int wingmanIndex) { AddWingman(wingmanIndex); }
     }
 }
