@@ -234,6 +234,5 @@ namespace QuavaVan
 		}
 
         // The names callers use for the members above.
-        public static void ybx(int pValue, int pMissionId) { SetMissionProgress(pValue, pMissionId); }
 	}
 }

@@ -243,7 +243,6 @@ namespace QuavaVan
         public static bool IsMuteSpat() { return IsSoundMute(); }
         public static bool IsVioceDisabled() { return IsCvMute(); }
         public static int getCutsceneAudioTypeID(int leaderID) { return GetCvIndex(leaderID); }
-        public static bool ydd() { return IsCvMute(); }
         // Sound effects check these before playing: each is the sound effect mute setting.
         public static bool IsMuted() { return IsSoundMute(); }
         public static bool getisSoundOff() { return IsSoundMute(); }

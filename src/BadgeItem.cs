@@ -154,15 +154,13 @@ namespace QuavaVan
 		public int yid() { return this.GetBadgeMetaID(); }
 		public int GetID() { return this.GetBadgeMetaID(); }
 		public int GetBadgeId() { return this.GetBadgeMetaID(); }
-		public int yie() { return this.GetBadgeLevel(); }
 		public int GetLevel() { return this.GetBadgeLevel(); }
 		public int GetCname() { return this.GetBadgeNameID(); }
 		public int GetNameTextID() { return this.GetBadgeNameID(); }
 		public string GetCntt() { return this.GetBuffDescription(); }
 		// The badge's price per level above the first, which a badge box reset refunds.
-		public int yig() { return CommunityGeneralLogicData.BadgePriceList[this._index]; }
+		public int GetLvup() { return CommunityGeneralLogicData.BadgePriceList[this._index]; }
 		// The price is also what one level up costs.
-		public int GetLvup() { return this.yig(); }
 		// The community level the badge needs, and its icon, from the badge table.
 		public int GetReqd() { return CommunityGeneralLogicData.BadgeRequiredLevelList[this._index]; }
 		public int GetRequiredPlayerLevel() { return this.GetReqd(); }

@@ -2766,9 +2766,9 @@ namespace QuavaVan
                 for ( ; slot < PetGeneralLogic.zzu(); slot++)
                 {
                     petSkillType = pet.yse(slot);
-                    // Only skills of type 5 count, and only once the pet's yqo() has reached the
+                    // Only skills of type 5 count, and only once the pet's GetLevel() has reached the
                     // threshold ysd(slot) for that slot.
-                    if (petSkillType == 5 && pet.yqo() >= pet.ysd(slot))
+                    if (petSkillType == 5 && pet.GetLevel() >= pet.ysd(slot))
                     {
                         propName = pet.__ne77b9a9ae9e30b0dbdb6f510(slot);
                         propKey = propName;
@@ -2859,7 +2859,7 @@ namespace QuavaVan
                                             // the pet-derived threshold. For example, 3 / 10 = 0.3
                                             // against a threshold of 0.5 applies the value; 6 / 10
                                             // = 0.6 does not.
-                                            if ((float) EquipmentGeneralLogic.GetNumByType(EquipmentGeneralLogic.ysl) / (float) EquipmentGeneralLogic.yti() <= pet.__nef6cbd2161eaea7943ce8693(slot, 0, pet.yqo(), pet.__n1f18d650d205d71d934c3646(slot)))
+                                            if ((float) EquipmentGeneralLogic.GetNumByType(EquipmentGeneralLogic.ysl) / (float) EquipmentGeneralLogic.yti() <= pet.__nef6cbd2161eaea7943ce8693(slot, 0, pet.GetLevel(), pet.__n1f18d650d205d71d934c3646(slot)))
                                             {
                                                 tus.value = pet.ysd(slot, 1);
                                             }

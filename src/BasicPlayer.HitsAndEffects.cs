@@ -1071,7 +1071,7 @@ namespace QuavaVan
                     if (tzj[i] > 0)
                     {
                         var equipmentMeta = EquipmentMetaBase.yql(tzj[i], tzn[i], 0, null, null, 0, 0, null, 0, 0, 0);
-                        tzw += equipmentMeta.yqt();
+                        tzw += equipmentMeta.GetScore();
                     }
                 }
                 for (int i = 0; i < Mathf.Min(tzi.Length, 1); i ++)
@@ -1080,7 +1080,7 @@ namespace QuavaVan
                     {
                         var equipmentMeta = EquipmentMetaBase.yql(
                             tzi[i] + 1000, tzm[i], 0, null, null, 0, 0, null, 0, 0, 0);
-                        tzw += equipmentMeta.yqt();
+                        tzw += equipmentMeta.GetScore();
                     }
                 }
                 for (int i = 0; i < tzk.Length; i ++ )
@@ -1089,7 +1089,7 @@ namespace QuavaVan
                     {
                         var equipmentMeta = EquipmentMetaBase.yql(
                             tzk[i] + 2000, tzo[i], 0, null, null, 0, 0, null, 0, 0, 0);
-                        tzw += equipmentMeta.yqt();
+                        tzw += equipmentMeta.GetScore();
                     }
                 }
             }

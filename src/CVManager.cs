@@ -15,7 +15,7 @@ namespace QuavaVan
 		{
 			// When this check is true, no sources are created and every public method must return
 			// early or do nothing.
-			this.ufg = AudioGeneralLogicV2.ydd();
+			this.ufg = AudioGeneralLogicV2.IsCvMute();
 			bool flag = this.ufg;
 			if (!flag)
 			{

@@ -102,11 +102,11 @@ namespace QuavaVan {
                 num = MonoBasicLevel.levelManager.arne().GetNumEnemiesDefeat();
                 if (num3 < num2) {
                     num3 = num2;
-                    AchievementGeneralLogic.ybx(num3, 103);
-                    AchievementGeneralLogic.ybx(num3, 104);
-                    AchievementGeneralLogic.ybx(num3, 105);
-                    AchievementGeneralLogic.ybx(num3, 145);
-                    AchievementGeneralLogic.ybx(num3, 146);
+                    AchievementGeneralLogic.SetMissionProgress(num3, 103);
+                    AchievementGeneralLogic.SetMissionProgress(num3, 104);
+                    AchievementGeneralLogic.SetMissionProgress(num3, 105);
+                    AchievementGeneralLogic.SetMissionProgress(num3, 145);
+                    AchievementGeneralLogic.SetMissionProgress(num3, 146);
                 }
 
                 this.lastKillNum.value = num;

@@ -89,7 +89,7 @@ namespace QuavaVan
                 // Chooses the int overload of yki, which is different from the bool overload just
                 // above.
                 member.yki(data[(i * stride) + 2]);
-                member.ykj(data[(i * stride) + 3]);
+                member.SetLv(data[(i * stride) + 3]);
                 memberList.Add(member);
             }
             return memberList;
@@ -107,8 +107,8 @@ namespace QuavaVan
             {
                 data[i * stride] = memberList[i].apxt();
                 data[(i * stride) + 1] = memberList[i].apxu() ? 1 : 2;
-                data[(i * stride) + 2] = memberList[i].ykr();
-                data[(i * stride) + 3] = memberList[i].yku();
+                data[(i * stride) + 2] = memberList[i].GetPetNum();
+                data[(i * stride) + 3] = memberList[i].GetLv();
             }
             return data;
         }
@@ -166,7 +166,7 @@ namespace QuavaVan
         {
             if (currentCommunity != null)
             {
-                return (int) currentCommunity.yjc();
+                return (int) currentCommunity.GetID();
             }
             return 0;
         }
@@ -233,7 +233,7 @@ namespace QuavaVan
                                 MemberItem cacheMember = enumerator4.Current;
                                 if (member2.apxt() == cacheMember.apxt())
                                 {
-                                    member2.yki(cacheMember.ykr());
+                                    member2.yki(cacheMember.GetPetNum());
                                 }
                             }
                         }
@@ -445,7 +445,7 @@ namespace QuavaVan
         /// True while within 3.6 s (single-precision value) of the last EnableGeneralFunctionDialogFG call, i.e. the action
         /// is still cooling down.
         /// </summary>
-        public static bool ymg()
+        public static bool IsJoinDirectRefuse()
         {
             DateTime now = DateTime.Now;
             return ((now - lastActionTime).TotalSeconds <= 3.5999999046325684);
@@ -462,7 +462,7 @@ namespace QuavaVan
         }
 
         /// <summary>
-        /// Sums yig × (yie − 1) over the badge box, so level-1 badges add nothing, then scales by
+        /// Sums GetLvup × (GetBadgeLevel − 1) over the badge box, so level-1 badges add nothing, then scales by
         /// xom and caps at xon. For example, badges (price 5, level 3) and (price 2, level 1) give
         /// 10 before scaling.
         /// </summary>
@@ -471,13 +471,13 @@ namespace QuavaVan
             int badgesTotalPrice = 0;
             for (int i = 0; i < badgeBoxBadges.Count; i++)
             {
-                badgesTotalPrice += badgeBoxBadges[i].yig() * (badgeBoxBadges[i].yie() - 1);
+                badgesTotalPrice += badgeBoxBadges[i].GetLvup() * (badgeBoxBadges[i].GetBadgeLevel() - 1);
             }
             return Mathf.Min(PriceData.xon(), badgesTotalPrice * PriceData.xom());
         }
 
         /// <summary>
-        /// Sort order: ykk ascending, then yks descending, then GetLv descending, then id ascending
+        /// Sort order: ykk ascending, then GetContribute descending, then GetLv descending, then id ascending
         /// as a final tie-break, so the order is deterministic. Subtraction-based compares assume
         /// the values are small enough not to overflow.
         /// </summary>
@@ -488,7 +488,7 @@ namespace QuavaVan
             {
                 return num;
             }
-            int num2 = -(member1.yks() - member2.yks());
+            int num2 = -(member1.GetContribute() - member2.GetContribute());
             if (num2 != 0)
             {
                 return num2;
@@ -503,7 +503,7 @@ namespace QuavaVan
 
         private static int CompareMembersAlternate(MemberItem member1, MemberItem member2)
         {
-            int num = -(member1.ykv() - member2.ykv());
+            int num = -(member1.GetFightingPoint() - member2.GetFightingPoint());
             if (num != 0)
             {
                 return num;
@@ -596,7 +596,6 @@ namespace QuavaVan
         public static bool CheckExistedCommunitySuggest() { return ymf(); }
         public static MemberItem OtherUserTeamExists(int memberId) { return yma(memberId); }
         // A join is refused while the last community action cools down; sending one starts it.
-        public static bool IsJoinDirectRefuse() { return ymg(); }
         // The player's order (community), null without one.
         public static CommunityItem GetOrder() { return apyc(); }
         // How many communities finished the community level: the length of its finish rank list.

@@ -245,7 +245,6 @@ namespace QuavaVan
 		}
 
 		// The names the guild logic and screens use for the members above.
-		public long yjc() { return this.GetID(); }
 		public long GetCid() { return this.GetID(); }
 		public long GetCommunityId() { return this.GetID(); }
 		public int GetCommunityUid() { return (int)this.GetID(); }
@@ -263,6 +262,5 @@ namespace QuavaVan
 		public int GetCommunityMemberCount() { return this.GetMemberNum(); }
 		public int GetCommunityMemberCountLimit() { return this.GetMaxMember(); }
 		// Elders are the members with player flag 2.
-		public int yjm() { return this.GetMemberCountNotAtTheTime(); }
 	}
 }

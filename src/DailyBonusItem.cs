@@ -85,7 +85,7 @@ namespace QuavaVan
         public void SetEquipmentIcon()
         {
             EquipmentMetaBase item = EquipmentMetaBase.yql(this.info, 1, 0, null, null, 0, 0, null, 0, 0, 0);
-            Int32 iconIndex = item.yqw();
+            Int32 iconIndex = item.GetFigureId();
             // Equipment icons come in sheets of 441. Sheet 0 loads the unsuffixed asset name. For
             // example, index 442 gives sheet 1 and local index 1.
             Int32 zoomI = (iconIndex - 1) / 441;
@@ -123,7 +123,7 @@ namespace QuavaVan
                     }
                 }
             }
-            this.descText = LocalizationGeneralLogicData.wvb(item.yqu());
+            this.descText = LocalizationGeneralLogicData.wvb(item.GetNameId());
         }
 
         public override void OnTap()

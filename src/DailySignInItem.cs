@@ -54,7 +54,7 @@ namespace QuavaVan
                 if (this.rewardTypes[i] == 4)
                 {
                     EquipmentMetaBase equip = EquipmentMetaBase.yql(this.rewardValues[i], 1, 0, null, null, 0, 0, null, 0, 0, 0);
-                    str = str + LocalizationGeneralLogicData.wvb(equip.yqu()) + "\n";
+                    str = str + LocalizationGeneralLogicData.wvb(equip.GetNameId()) + "\n";
                 }
                 else
                 {

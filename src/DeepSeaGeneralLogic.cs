@@ -242,7 +242,7 @@ namespace QuavaVan
             return syncPacket.GotRewardInfo.Contains(rewardId);
         }
 
-        public static int yoo()
+        public static int GetCurrDeepSeaScore()
         {
             if (syncPacket == null)
             {
@@ -273,8 +273,7 @@ namespace QuavaVan
         // The names callers use for the members above.
         public static float GetCompleteRatio(int id, int? subStage = default) { return yom(id, subStage); }
         public static int DeepSeaRank { get { return GetCurrDeepSeaRank(); } }
-        public static int GetCurrDeepSeaScore() { return yoo(); }
-        public static int DeepSeaTitlePoint { get { return yoo(); } }
+        public static int DeepSeaTitlePoint { get { return GetCurrDeepSeaScore(); } }
         public static RankRewardItem GetCurrRankRewardDetail() { return apzf(); }
         public static RankRewardItem GetPersonalRankRewardItem() { return apzf(); }
         public static DateTime DeepSeaEndTime { get { return GetDeepSeaCloseDateTime(); } }

@@ -73,7 +73,7 @@ namespace QuavaVan
             }
             if (isResetEmblem)
             {
-                ypb(equipedEmblemId.value, 0);
+                SaveEmblemTemplateForCurPlayer(equipedEmblemId.value, 0);
             }
         }
 
@@ -95,7 +95,7 @@ namespace QuavaVan
             }
         }
 
-        public static void ypb(int emblemID, int retry)
+        public static void SaveEmblemTemplateForCurPlayer(int emblemID, int retry)
         {
             retryCount = retry;
             SetEquipedEmblemWritePacket pkt = new SetEquipedEmblemWritePacket(emblemID);
@@ -199,7 +199,6 @@ namespace QuavaVan
         // The names the emblem box, detail dialog and frame use for the members above.
         public static EmblemItem GetEmblemItemByHash(int id) { return yoz(id); }
         public static EmblemItem GetEmblemItemInBoxWithId(int id) { return yoz(id); }
-        public static void SaveEmblemTemplateForCurPlayer(int emblemID, int retry) { ypb(emblemID, retry); }
         public static void GetEmblemLogicFromLocalSave() { ypa(); }
         // A ranked player's emblem: its name (the sprite's path) and its name text id at the player's level.
         public static string GetEmblemPath(int id, int level) { return ypa(id, level); }

@@ -127,9 +127,6 @@ namespace QuavaVan
 
 		// The names callers use: the kind of item, its table id, its own (unique) id and level.
 		public int yql() { return this.GetItemType(); }
-		public int yqm() { return this.GetId(); }
-		public int yqn() { return this.GetGid(); }
-		public int yqo() { return this.GetLevel(); }
 
 		// The factory under the names the pages, frames and logic use.
 		public static EquipmentMetaBase yql(int id, int count = 1, byte propCount = 0, int[] ids = null, int[] values = null, byte levelProp = 0, int gid = 0, int? gtype = null, int level = 0, byte isSuit = 0, int petValue = 0) { return Create(id, count, propCount, ids, values, levelProp, gid, gtype, level, isSuit, petValue); }
@@ -159,7 +156,6 @@ namespace QuavaVan
 		public bool IsCharacter() { return this.GetItemType() == 5; }
 		public int Id() { return this.GetId(); }
 		public int ID { get { return this.GetId(); } }
-		public int yra() { return this.GetId(); }
 		public int yrj() { return this.GetId(); }
 		public int GetMID() { return this.GetId(); }
 		public int GetEquipmentMID() { return this.GetId(); }
@@ -181,14 +177,12 @@ namespace QuavaVan
 		public int GetStar() { return this.GetLevelProp(); }
 		public int getEquipStarNum() { return this.GetLevelProp(); }
 		public int yri() { return this.GetLevelProp(); }
-		public int yqx() { return this.GetLevelProp(); }
 		public void SetStar(int star) { this.SetLevelProp(star); }
 		// The table id the bag counts and finds items by: the evolve rows' materials and the
-		// handbook's acquired set (compared with yqm) are table ids.
+		// handbook's acquired set (compared with GetId) are table ids.
 		public int SuitId() { return this.GetId(); }
 		public int yrg() { return this.GetSeriesId(); }
 		public int Rarity() { return this.GetRarity(); }
-		public int yqy() { return this.GetRarity(); }
 		public int GetQuality() { return this.GetRarity(); }
 		public int GetQualityLevel() { return this.GetRarity(); }
 		public int GetRare() { return this.GetRarity(); }
@@ -196,12 +190,9 @@ namespace QuavaVan
 		public int EquipRank() { return this.GetWeaponTypeIndex(); }
 		public int Power() { return this.GetScore(); }
 		public int getEquipPower() { return this.GetScore(); }
-		public int yqt() { return this.GetScore(); }
-		public int yqu() { return this.GetNameId(); }
 		public int GetName() { return this.GetNameId(); }
 		public int GetEquipNameId() { return this.GetNameId(); }
 		public int NameTextMapHash { get { return this.GetNameId(); } }
-		public int yqw() { return this.GetFigureId(); }
 		public int GetFigureID() { return this.GetFigureId(); }
 		public int getFigId() { return this.GetFigureId(); }
 		public int getDetailModelID() { return this.GetFigureId(); }
@@ -209,14 +200,12 @@ namespace QuavaVan
 		public int GetIconID() { return this.GetFigureId(); }
 		public int GetIconId() { return this.GetFigureId(); }
 		public EquipmentMetaBase.EQUIPMENT_PARTICLES Particle { get { return this.GetParticles(); } }
-		public int yrc() { return this.GetDefense(); }
 		public int HealthVal { get { return this.GetDefense(); } }
 		public string CostText { get { return this.GetCostText(); } }
 		public int GetSellingPrice() { return this.GetCost(); }
 		public int GetSellValue() { return this.GetCost(); }
 		public int GetNextExp() { return this.GetExpToNextLevel(); }
 		public int NextExp { get { return this.GetExpToNextLevel(); } }
-		public int yqq() { return this.GetExpToNextLevel(); }
 		public int GetMaxExp() { return this.GetLevelUpExp(); }
 		public int GetMaxExpValue() { return this.GetLevelUpExp(); }
 		public int GetCumulativeExp() { return this.GetExp(); }
@@ -241,7 +230,6 @@ namespace QuavaVan
 		public string GetPropDesc(int rank) { return this.GetPropDescription(rank); }
 		public string GetSkillDescription(int rank) { return this.GetPropDescription(rank); }
 		public int GetElement(int rank) { return this.GetPropElement(rank); }
-		public int yqz() { return this.GetMaxLevel(); }
 		public int CalcPromoteTotalValue() { return this.GetScore(); }
 		public int CalcExpTotalValue() { return this.GetScore(); }
 		public int GetPropShowLevel(int rank) { return this.GetPropValue(rank); }
@@ -433,31 +421,31 @@ namespace QuavaVan
 					result = PetGeneralLogic.GetPetExp(level).GetLv();
 					break;
 				case 2:
-					result = PetGeneralLogic.GetPetExp(level).xgb();
+					result = PetGeneralLogic.GetPetExp(level).GetTotalExp();
 					break;
 				case 3:
-					result = PetGeneralLogic.GetPetExp(level).xgc();
+					result = PetGeneralLogic.GetPetExp(level).GetExpPre();
 					break;
 				case 4:
-					result = PetGeneralLogic.GetPetExp(level).xgd();
+					result = PetGeneralLogic.GetPetExp(level).GetMasterLv();
 					break;
 				case 5:
-					result = PetGeneralLogic.GetPetExp(level).xge();
+					result = PetGeneralLogic.GetPetExp(level).GetAdv2Exp();
 					break;
 				case 6:
-					result = PetGeneralLogic.GetPetExp(level).xgf();
+					result = PetGeneralLogic.GetPetExp(level).GetAdv1Exp();
 					break;
 				case 7:
-					result = PetGeneralLogic.GetPetExp(level).xgg();
+					result = PetGeneralLogic.GetPetExp(level).GetNormalExp();
 					break;
 				case 8:
-					result = PetGeneralLogic.GetPetExp(level).xgh();
+					result = PetGeneralLogic.GetPetExp(level).GetCLevel();
 					break;
 				case 9:
-					result = PetGeneralLogic.GetPetExp(level).xgi();
+					result = PetGeneralLogic.GetPetExp(level).GetCExp();
 					break;
 				case 10:
-					result = PetGeneralLogic.GetPetExp(level).xgj();
+					result = PetGeneralLogic.GetPetExp(level).GetCBonus();
 					break;
 				}
 			}

@@ -63,11 +63,11 @@ namespace QuavaVan
                 }
                 else
                 {
-                    CommonMenuUIData.jkq(this._root.transform.Find("NoText"), "No." + this._meta.yra(), CommonMenuUIData.jjr, false);
+                    CommonMenuUIData.jkq(this._root.transform.Find("NoText"), "No." + this._meta.GetId(), CommonMenuUIData.jjr, false);
                 }
-                CommonMenuUIData.jkq(this._root.transform.Find("NameText"), this._meta.yqu(), CommonMenuUIData.jjs, true, new object[0]);
-                int starCount = this._meta.yqx();
-                int maxStarCount = this._meta.yqy();
+                CommonMenuUIData.jkq(this._root.transform.Find("NameText"), this._meta.GetNameId(), CommonMenuUIData.jjs, true, new object[0]);
+                int starCount = this._meta.GetLevelProp();
+                int maxStarCount = this._meta.GetRarity();
                 // Filled stars come first, then empty ones up to the maximum, each 34 units
                 // further along.
                 for (int i = 0; i < maxStarCount; i++)
@@ -102,7 +102,7 @@ namespace QuavaVan
                 // otherwise it keeps its prefab scale.
                 if (this._meta.yql() == 1)
                 {
-                    if (DataLogicV2.abif(this._meta.yqm()) == AttackData.AttackFeature.Lightning)
+                    if (DataLogicV2.abif(this._meta.GetId()) == AttackData.AttackFeature.Lightning)
                     {
                         this._root.transform.Find("ElementMark").localScale = (Vector3.one * 0.9f);
                         CommonMenuUIData.jkq(this._root.transform.Find("ElementMark/ElementText"), 0x2aaf, CommonMenuUIData.jjr, true, new object[0]);

@@ -195,7 +195,7 @@ namespace QuavaVan
 			LevelGeneralLogicV2.zoa(PetGeneralLogic.GetPetInstanceId());
 			LevelGeneralLogicV2.zng((float)PetGeneralLogic.GetPetSkill0());
 			LevelGeneralLogicV2.aqjj();
-			LevelGeneralLogicV2.zob(DeepSeaGeneralLogic.yoo());
+			LevelGeneralLogicV2.zob(DeepSeaGeneralLogic.GetCurrDeepSeaScore());
 			// The level's achievement progress, which its end sends, starts empty.
 			AchievementGeneralLogic.InitMissionProgress();
 		}
@@ -797,7 +797,7 @@ namespace QuavaVan
 				this.stateTimer -= Time.deltaTime;
 				// Revive wait ends when the player's amount reaches the price or the timer runs
 				// out. The wait timer only counts down while aqka() holds.
-				if (PlayerGeneralLogicV2.aabe() >= PriceData.xog() || this.stateTimer <= 0f) {
+				if (PlayerGeneralLogicV2.aabe() >= PriceData.GetReviveCost() || this.stateTimer <= 0f) {
 					LevelGeneralLogicV2.znh(false);
 					this.ahbc();
 				}

@@ -234,18 +234,12 @@ namespace QuavaVan
 		public int GetLevel() { return this.GetLv(); }
 		public int GetPlayerLevel() { return this.GetLv(); }
 		public int GetMemberLevel() { return this.GetLv(); }
-		public void ykj(int lv) { this.SetLv(lv); }
-		public int yku() { return this.GetLv(); }
 		public void yki(int num) { this.SetPetNum(num); }
-		public int ykr() { return this.GetPetNum(); }
 		// The member's position in the guild: 1 leader, 2 elder, 3 member.
 		public int ykk() { return this.GetPlayerFlag(); }
 		public int GetTitle() { return this.GetPlayerFlag(); }
-		public int ykq() { return this.GetNickCardID(); }
-		public int yks() { return this.GetContribute(); }
 		public int GetWeekContribution() { return this.GetContribute(); }
 		public int GetTotalContribution() { return this.GetContribute(); }
-		public int ykv() { return this.GetFightingPoint(); }
 		public int GetMemberFP() { return this.GetFightingPoint(); }
 		public int GetProgress() { return this.GetPetStoryProgress(); }
 		public int GetAllianceOwnerBadge() { return this.GetEmblemLevel(); }

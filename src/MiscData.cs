@@ -1486,15 +1486,6 @@ namespace QuavaVan
   {
     // The level row's ten columns after its id, in order, as the exp curves 1 to 10 that
     // EquipmentMetaBase reads.
-    public int xgb() { return this.GetTotalExp(); }
-    public int xgc() { return this.GetExpPre(); }
-    public int xgd() { return this.GetMasterLv(); }
-    public int xge() { return this.GetAdv2Exp(); }
-    public int xgf() { return this.GetAdv1Exp(); }
-    public int xgg() { return this.GetNormalExp(); }
-    public int xgh() { return this.GetCLevel(); }
-    public int xgi() { return this.GetCExp(); }
-    public int xgj() { return this.GetCBonus(); }
     public PetExpDataItem(
         int IID,
         int lv,

@@ -51,7 +51,7 @@ namespace QuavaVan
         {
             _decomposeInfo = getDecomposeInforeadPacket;
             CommonMenuUIData.jkq(_titleLabel.transform, 0x3a4b, CommonMenuUIData.jjp, false, new object[0]);
-            CommonMenuUIData.jkq(_despLabel.transform, 0x3a4c, CommonMenuUIData.jjp, false, new object[] { LocalizationGeneralLogicData.wvb(EquipmentGeneralLogic.GetByIndex(_decomposeInfo.GetEquipmentId()).yqu()) });
+            CommonMenuUIData.jkq(_despLabel.transform, 0x3a4c, CommonMenuUIData.jjp, false, new object[] { LocalizationGeneralLogicData.wvb(EquipmentGeneralLogic.GetByIndex(_decomposeInfo.GetEquipmentId()).GetNameId()) });
             _okButton = new GeneralDialogFunctionButton(base.transform.FindChild("OkButton"), new Action(this.OkCallBack));
             CommonMenuUIData.jkq(base.transform.FindChild("OkButton").FindChild("DialogButtonText"), 0x2716, CommonMenuUIData.jjr, false, new object[0]);
             _cancelButton = new GeneralDialogFunctionButton(base.transform.FindChild("CancelButton"), new Action(this.CancelCallBack));
@@ -71,7 +71,7 @@ namespace QuavaVan
                 int? level = new int?(rewards[i].GetExcelId());
                 int count = rewards[i].yum();
                 EquipmentMetaBase meta = EquipmentMetaBase.yql(rewards[i].yuo(), rewards[i].yup(), 0, null, null, enhanceLevel, 0, level, 0, 0, count);
-                frames[i] = new EquipmentOnlyIconFrame(null, meta.yqm(), meta.yqo(), meta.yri(), rewards[i].yum(), 0.85f, 2);
+                frames[i] = new EquipmentOnlyIconFrame(null, meta.GetId(), meta.GetLevel(), meta.yri(), rewards[i].yum(), 0.85f, 2);
                 ((EquipmentOnlyIconFrame) frames[i]).__ndbc1b4c900ffe48d575b5da5().parent = _rewardList.transform;
                 ((EquipmentOnlyIconFrame) frames[i]).__ndbc1b4c900ffe48d575b5da5().localPosition = new Vector3((frames[i].GetButtonWidth() + 15f) * (i + 1) + offsetX, 0f, -0.01f);
                 ((EquipmentOnlyIconFrame) frames[i]).__ndbc1b4c900ffe48d575b5da5().localScale = Vector3.one * 0.88f;
@@ -110,7 +110,7 @@ namespace QuavaVan
 
         /// <summary>
         /// Builds the result animation. Slot 0 is coins (type 12), and each run of consecutive
-        /// items sharing yqm() becomes one slot with its count.
+        /// items sharing GetId() becomes one slot with its count.
         /// </summary>
         public void ShowAniPage(DecomposeReadPacket decomposeReadPacket)
         {
@@ -122,7 +122,7 @@ namespace QuavaVan
                 current = EquipmentGeneralLogic.GetByIndex(decomposeReadPacket.GetItemIds()[j]);
                 // Only neighbouring items are compared, so the same kind split by another kind
                 // counts as two groups.
-                if ((j == 0) || ((j > 0) && (previous.yqm() != current.yqm())))
+                if ((j == 0) || ((j > 0) && (previous.GetId() != current.GetId())))
                 {
                     groupCount++;
                 }
@@ -142,7 +142,7 @@ namespace QuavaVan
                 current = EquipmentGeneralLogic.GetByIndex(decomposeReadPacket.GetItemIds()[i]);
                 if (i > 0)
                 {
-                    if (previous.yqm() != current.yqm())
+                    if (previous.GetId() != current.GetId())
                     {
                         index++;
                     }
@@ -150,14 +150,14 @@ namespace QuavaVan
                 types[index] = 1;
                 // Each later item in a group overwrites the id and rarity, so the last item of the
                 // run wins. The reply names bag items by uid; the show page builds them by kind.
-                ids[index] = current.yqm();
+                ids[index] = current.GetId();
                 rarities[index] = current.yri();
                 counts[index]++;
                 previous = current;
             }
             EquipmentMetaBase materialMeta = EquipmentMetaBase.yql(decomposeReadPacket.GetMaterialId(), 1, 0, null, null, 0, 0, null, 0, 0, 0);
             GameObject go = CommonMenuUIData.jkr("MenusV2/Equipment/ShowEquipAniPage", "ShowEquipAniPage");
-            go.GetComponent<MonoShowEquipAniPageManager>().Init(0, 0, types, ids, levels, rarities, counts, true, 0x3a4d, new Action(this.ShowAniPageOver), 7, "Effect/PureParticle/Decompose", new object[] { LocalizationGeneralLogicData.wvb(materialMeta.yqu()) });
+            go.GetComponent<MonoShowEquipAniPageManager>().Init(0, 0, types, ids, levels, rarities, counts, true, 0x3a4d, new Action(this.ShowAniPageOver), 7, "Effect/PureParticle/Decompose", new object[] { LocalizationGeneralLogicData.wvb(materialMeta.GetNameId()) });
             // The dialog and detail page close at once; ShowAniPageOver opens the market page
             // after the animation ends.
             this.Destroy();

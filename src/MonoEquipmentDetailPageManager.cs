@@ -274,7 +274,7 @@ namespace QuavaVan
                 case 1:
                     this.propertyPanel = new BaseStaticPanel(170, 144, 36);
                     line = this.propertyPanel.aoof(6f, 2f, 2f);
-                    CommonMenuUIData.jkq(line, this.GetWeaponTypeName(equipBase.yqm()), CommonMenuUIData.jjs, true);
+                    CommonMenuUIData.jkq(line, this.GetWeaponTypeName(equipBase.GetId()), CommonMenuUIData.jjs, true);
                     line = this.propertyPanel.aoof(6f, 2f, 2f);
                     CommonMenuUIData.jkq(line, equipBase.GetStatText(1), CommonMenuUIData.jjp, true);
                     line = this.propertyPanel.aoof(6f, 2f, 2f);
@@ -314,7 +314,7 @@ namespace QuavaVan
                     line = this.propertyPanel.aoof(6f, 2f, 2f);
                     CommonMenuUIData.jkq(line, LocalizationGeneralLogicData.wvb(COSTUME_STAR_TITLE_TEXT_ID), CommonMenuUIData.jjp, true);
                     line = this.propertyPanel.aoof(6f, 2f, 2f);
-                    CommonMenuUIData.jkq(line, LocalizationGeneralLogicData.wvb(ADD_HP_TEXT_ID) + " " + equipBase.yrc(), CommonMenuUIData.jjp, true);
+                    CommonMenuUIData.jkq(line, LocalizationGeneralLogicData.wvb(ADD_HP_TEXT_ID) + " " + equipBase.GetDefense(), CommonMenuUIData.jjp, true);
 
                     if (equipBase.yri() > 0)
                     {
@@ -386,7 +386,7 @@ namespace QuavaVan
                 // Both meshes use the same badge texture. The UV rectangles come from the emblem
                 // index for the icon and from index 1 for the background, scaled to the texture's
                 // pixel size.
-                emblemIcon.transform.Find("Icon").GetComponent<MeshFilter>().mesh.uv = EmblemGeneralLogicData.wpa(equipBase.yqw(), textureWidth, textureHeight);
+                emblemIcon.transform.Find("Icon").GetComponent<MeshFilter>().mesh.uv = EmblemGeneralLogicData.wpa(equipBase.GetFigureId(), textureWidth, textureHeight);
                 emblemIcon.transform.Find("IconBG").localScale = Vector3.one;
                 emblemIcon.transform.Find("IconBG").renderer.material = badgeMaterial;
                 emblemIcon.transform.Find("IconBG").GetComponent<MeshFilter>().mesh.uv = EmblemGeneralLogicData.wpa(1, textureWidth, textureHeight);
@@ -413,7 +413,7 @@ namespace QuavaVan
                 // from the right edge, which places it to the left of the property panel.
                 this.levelPanel = new BaseStaticPanel(240, 144, 28);
                 line = this.levelPanel.aoof(5.5f, 2f, 2f);
-                CommonMenuUIData.jkq(line, LocalizationGeneralLogicData.wvb(CURRENT_LV_TEXT_ID) + equipBase.yqo() + " " + LocalizationGeneralLogicData.wvb(MAX_LV_TEXT_ID) + equipBase.yqz(), CommonMenuUIData.jjp, true);
+                CommonMenuUIData.jkq(line, LocalizationGeneralLogicData.wvb(CURRENT_LV_TEXT_ID) + equipBase.GetLevel() + " " + LocalizationGeneralLogicData.wvb(MAX_LV_TEXT_ID) + equipBase.GetMaxLevel(), CommonMenuUIData.jjp, true);
 
                 ExpProgressBar expBar = this.levelPanel.aoof(2f, 2f);
                 // GetExpProgress() fills the bar, and SetNextExpBarPercent(0f) is called on it right afterwards.
@@ -421,7 +421,7 @@ namespace QuavaVan
                 expBar.SetNextExpBarPercent(0f);
 
                 line = this.levelPanel.aoof(5.5f, 2f, 2f);
-                CommonMenuUIData.jkq(line, LocalizationGeneralLogicData.wvb(NEXT_EXP_TEXT_ID) + " " + equipBase.yqq(), CommonMenuUIData.jjp, true);
+                CommonMenuUIData.jkq(line, LocalizationGeneralLogicData.wvb(NEXT_EXP_TEXT_ID) + " " + equipBase.GetExpToNextLevel(), CommonMenuUIData.jjp, true);
 
                 // The sync line, sync bar and sync button appear only for the player's own pets. A
                 // friend's pet shows just level and experience.
@@ -539,7 +539,7 @@ namespace QuavaVan
                             && this.currentScanior != FROM_INSIDE_INFINITE_SELECT_EQUIP_TO_EQUIP
                             && this.currentScanior != FROM_INSIDE_INFINITE_SELECT_EQUIP_TO_EQUIP_VIA_MAP)
                         {
-                            int[] characterIDs = PetGeneralLogic.zzo((equipBase as PetMeta).yqm()).GetAttackType();
+                            int[] characterIDs = PetGeneralLogic.zzo((equipBase as PetMeta).GetId()).GetAttackType();
                             Transform[] characterIcons = new Transform[characterIDs.Length];
 
                             for (int i = 0; i < characterIDs.Length; i++)
@@ -623,7 +623,7 @@ namespace QuavaVan
                 smallText.parent = this.transform;
 
                 // Only pet chips get the switch button, and mid 8005 is left out.
-                if (equipBase.yql() == 9 && equipBase.yqm() != 8005)
+                if (equipBase.yql() == 9 && equipBase.GetId() != 8005)
                 {
                     this.switchPetButton = new SmallButton(
                         SWITCH_TO_PET_TEXT_ID,
@@ -664,7 +664,7 @@ namespace QuavaVan
                         if (EquipmentGeneralLogic.IsEquipInChallenge(this.equipment, equipmentToChange))
                         {
                             this.CreateFunctionButton();
-                            buttonTextID = equipmentToChange.yqn() != this.equipment.yqn() ? EQUIP_TEXT_ID : UNEQUIP_TEXT_ID;
+                            buttonTextID = equipmentToChange.GetGid() != this.equipment.GetGid() ? EQUIP_TEXT_ID : UNEQUIP_TEXT_ID;
                             CommonMenuUIData.jkq(this.functionButton.GetTransform().Find("ButtonText"), buttonTextID, CommonMenuUIData.jjr, true);
                         }
 
@@ -714,7 +714,7 @@ namespace QuavaVan
 
                         // The white foreground appears only for items whose mid is not in the set
                         // returned by GetSelectedList. It is destroyed in Destroy.
-                        if (!handbookIDs.Contains(this.equipment.yqm()))
+                        if (!handbookIDs.Contains(this.equipment.GetId()))
                         {
                             this.whiteForeground = Instantiate(AssetBundleManager.abl().apbh("MenusV2/General/WhiteFG")) as GameObject;
                             this.whiteForeground.transform.localScale = CommonMenuUIData.jkp;
@@ -896,13 +896,13 @@ namespace QuavaVan
 
                         // Pressing the button on the item already in the slot sends uid 0, which
                         // empties the slot. Otherwise the slot gets this item's uid.
-                        if (originalEquipment.yqn() == this.equipment.yqn())
+                        if (originalEquipment.GetGid() == this.equipment.GetGid())
                         {
                             PlayerGeneralLogicV2.aaay(originalEquipment, 0);
                         }
                         else
                         {
-                            PlayerGeneralLogicV2.aaay(originalEquipment, this.equipment.yqn());
+                            PlayerGeneralLogicV2.aaay(originalEquipment, this.equipment.GetGid());
 
                             // If original equipment is a costume, play a voice
                             if (GameObject.FindWithTag("MainMenuTab"))
@@ -969,7 +969,7 @@ namespace QuavaVan
 
                     GameObject.Find("EquipmentPowerUpPageManager")
                         .GetComponent<MonoEquipmentPowerUpPageManager>()
-                        .Init(this.equipment.yqn(), 1);
+                        .Init(this.equipment.GetGid(), 1);
 
                     break;
 
@@ -990,7 +990,7 @@ namespace QuavaVan
 
                     GameObject.Find("EquipmentEvoUpPageManager")
                         .GetComponent<MonoEquipmentEvoUpPageManager>()
-                        .Init(this.equipment.yqn(), 1, 0);
+                        .Init(this.equipment.GetGid(), 1, 0);
 
                     break;
 
@@ -1005,13 +1005,13 @@ namespace QuavaVan
                     if (this.equipment.IsLock())
                     {
                         // Unprotect the equip.
-                        packet = new UpdatePackItemProtectionPacket(0, this.equipment.yqn());
+                        packet = new UpdatePackItemProtectionPacket(0, this.equipment.GetGid());
                         bool flag = MonoNetworkManagerV2.GetInstance().SendPack(packet);
                     }
                     else
                     {
                         // Protect the equip.
-                        packet = new UpdatePackItemProtectionPacket(1, this.equipment.yqn());
+                        packet = new UpdatePackItemProtectionPacket(1, this.equipment.GetGid());
                         bool flag = MonoNetworkManagerV2.GetInstance().SendPack(packet);
                     }
 
@@ -1041,7 +1041,7 @@ namespace QuavaVan
                             return;
                         }
 
-                        RequestStatusManager.GetDecomposeInfoWritePacket(equipment.yqn());
+                        RequestStatusManager.GetDecomposeInfoWritePacket(equipment.GetGid());
                         break;
                     }
             }
@@ -2447,12 +2447,12 @@ namespace QuavaVan
                 }
                 else
                 {
-                    // A level-1 meta is built only to read yqz() for this pet. The pet page then
+                    // A level-1 meta is built only to read GetMaxLevel() for this pet. The pet page then
                     // opens at that level as a non-owned item, because the uid is 0.
                     EquipmentMetaBase petMeta = EquipmentMetaBase.yql(equipedPetID, 1, 0, null, null, 0, 0, null, 0, 0, 0);
                     GameObject equipmentDetailPageManager = Instantiate(AssetBundleManager.abl().apbh("MenusV2/Equipment/EquipmentDetailPageManager")) as GameObject;
                     equipmentDetailPageManager.name = "EquipmentDetailPageManager";
-                    equipmentDetailPageManager.GetComponent<MonoEquipmentDetailPageManager>().Init(equipedPetID, petMeta.yqz(), 0, MonoEquipmentDetailPageManager.FROM_PET_CHIP_DETAIL_PAGE);
+                    equipmentDetailPageManager.GetComponent<MonoEquipmentDetailPageManager>().Init(equipedPetID, petMeta.GetMaxLevel(), 0, MonoEquipmentDetailPageManager.FROM_PET_CHIP_DETAIL_PAGE);
                     // The chip and this page's source are stored so that the pet page's back
                     // button can rebuild this chip page. The other context is forwarded so that
                     // the chip page can go back further.
@@ -2715,7 +2715,7 @@ namespace QuavaVan
 
             // The pet is reloaded from the player's pack by uid and replaces this.equipment, so
             // the other actions on the page use the fresh data.
-            PetMeta pet = EquipmentGeneralLogic.GetByIndex(equipment.yqn()) as PetMeta;
+            PetMeta pet = EquipmentGeneralLogic.GetByIndex(equipment.GetGid()) as PetMeta;
             equipment = pet;
 
             // The "#(" and "#)" markers around the current value are turned into a colour tag when
@@ -2758,8 +2758,8 @@ namespace QuavaVan
 
         private void ConfirmFullPetSyn()
         {
-            // The request is sent with the pet's mid from yqm(), not its uid.
-            RequestStatusManager.SyncPetFullPetWritePacket(this.equipment.yqm());
+            // The request is sent with the pet's mid from GetId(), not its uid.
+            RequestStatusManager.SyncPetFullPetWritePacket(this.equipment.GetId());
         }
 
         #endregion

@@ -238,7 +238,7 @@ namespace QuavaVan
                 }
                 if ((this._remainingTime < 1f) && !_showStarted)
                 {
-                    this.ShowEquipment(EquipmentGeneralLogic.GetByIndex(_equipmentId).yqm());
+                    this.ShowEquipment(EquipmentGeneralLogic.GetByIndex(_equipmentId).GetId());
                 }
             }
         }

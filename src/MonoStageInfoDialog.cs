@@ -90,11 +90,11 @@ namespace QuavaVan
 		{
 			if (MapGeneralLogicV2.aqky())
 			{
-				_pages = StageInfoGeneralLogicData.xqx(MapGeneralLogicV2.GetCurMapIndex());
+				_pages = StageInfoGeneralLogicData.GetStageInfoItemsWithChapter(MapGeneralLogicV2.GetCurMapIndex());
 			}
 			else if (MapGeneralLogicV2.aqlb())
 			{
-				_pages = StageInfoGeneralLogicData.xqx(MapGeneralLogicV2.GetMainWorldMapID());
+				_pages = StageInfoGeneralLogicData.GetStageInfoItemsWithChapter(MapGeneralLogicV2.GetMainWorldMapID());
 			}
 			_scenario = scanior;
 			// Only the map scenario saves the foreground scale. Destroy restores the static value
@@ -407,7 +407,7 @@ namespace QuavaVan
 				if (GameObject.FindWithTag("ViewEmblemDetailDialog") == null)
 				{
 					Object.Instantiate(AssetBundleManager.abl().apbh("MenusV2/Emblem/ViewEmblemDetailDialog")).name = "ViewEmblemDetailDialog";
-					GameObject.FindWithTag("ViewEmblemDetailDialog").GetComponent<MonoViewEmblemDetailDialog>().Init(equipmentMetaBase.yqm(), 6);
+					GameObject.FindWithTag("ViewEmblemDetailDialog").GetComponent<MonoViewEmblemDetailDialog>().Init(equipmentMetaBase.GetId(), 6);
 					GameObject.FindWithTag("ViewEmblemDetailDialog").GetComponent<MonoViewEmblemDetailDialog>().SetStageInfoPage(_currentPage);
 				}
 			}

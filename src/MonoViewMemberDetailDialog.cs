@@ -211,7 +211,7 @@ namespace QuavaVan
             this.iconObject = UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("MenusV2/Friend/FriendIcon") as GameObject) as GameObject;
             this.iconObject.transform.position = ICON_POSITION;
             this.iconObject.transform.parent = base.transform;
-            Int32 iconIndex = member.ykq();
+            Int32 iconIndex = member.GetNickCardID();
             // Icon indices start at 1 and are split into sheets of CostumeGeneralLogicV2.ymn icons
             // each. For example, if ymn were 100, index 250 gives sheet 2 and local index 50.
             // Sheet 0 keeps the prefab's own material.
@@ -345,7 +345,7 @@ namespace QuavaVan
                     GameObject.FindWithTag("GeneralSingleButtonDialog").GetComponent<MonoGeneralSingleButtonDialog>().Init(10470, 10508, null);
                 }
             }
-            else if (community.yjm() >= 20)
+            else if (community.GetMemberCountNotAtTheTime() >= 20)
             {
                 if (GameObject.FindWithTag("GeneralSingleButtonDialog") == null)
                 {

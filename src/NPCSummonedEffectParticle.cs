@@ -25,11 +25,6 @@ namespace QuavaVan
             bounceEffect = new Bounce();
         }
 
-        /// <summary>
-        /// Starts the fade-out flash; the marker returns itself to the pool once the flash ends.
-        /// </summary>
-        public void yb() { BeginDisappear(); }
-
         public void BeginDisappear()
         {
             flasher.StartFlash(1);

@@ -76,7 +76,7 @@ namespace QuavaVan
             {
                 // Moved up to the NPC's parent so the effect is not destroyed along with the NPC.
                 transform.parent = transform.parent.parent;
-                this.m_SummonEffect.yb();
+                this.m_SummonEffect.BeginDisappear();
                 this.m_SummonEffect = null;
             }
         }

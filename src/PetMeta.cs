@@ -162,7 +162,6 @@ namespace QuavaVan
 		public float GetGrowthAttrValue(int slot, int col) { return GetSkillValue(slot, col); }
 		public float getLevelValue(int slot, int col) { return GetSkillValue(slot, col); }
 		public int yse(int slot) { return GetSkillType(slot); }
-		public int yqo() { return GetLevel(); }
 		public string __ne77b9a9ae9e30b0dbdb6f510(int slot) { return GetPropName(slot); }
 		public string GetGrowthAttrRule(int slot) { return GetPropName(slot); }
 		public string getLevelKey(int slot) { return GetPropName(slot); }

@@ -458,7 +458,7 @@ namespace QuavaVan
                 if (numArray[i] != 0)
                 {
                     EquipmentMetaBase base2 = EquipmentGeneralLogic.GetByIndex(numArray[i]);
-                    num3 += base2.yqt();
+                    num3 += base2.GetScore();
                 }
             }
             return num3;
@@ -499,12 +499,12 @@ namespace QuavaVan
                 int index = 0;
                 while (index < list.Count)
                 {
-                    if ((list[index].yqm() == itemIDs[i]) && (list[index].yqo() == levels[i]))
+                    if ((list[index].GetId() == itemIDs[i]) && (list[index].GetLevel() == levels[i]))
                     {
                         bool flag = false;
                         for (int j = 0; j < i; j++)
                         {
-                            if (list[index].yqn() == numArray[j])
+                            if (list[index].GetGid() == numArray[j])
                             {
                                 flag = true;
                                 break;
@@ -512,7 +512,7 @@ namespace QuavaVan
                         }
                         if (!flag)
                         {
-                            numArray[i] = list[index].yqn();
+                            numArray[i] = list[index].GetGid();
                             break;
                         }
                     }
@@ -552,8 +552,8 @@ namespace QuavaVan
                 // and the aqbu(5) item in weapon slot 2.
                 if (((weapons1[j] == 0) && (weapons2[j] == 0)) && (weapons3[j] == 0))
                 {
-                    weapons1[j] = (base3 == null) ? 0 : base3.yqn();
-                    weapons2[j] = (base4 == null) ? 0 : base4.yqn();
+                    weapons1[j] = (base3 == null) ? 0 : base3.GetGid();
+                    weapons2[j] = (base4 == null) ? 0 : base4.GetGid();
                 }
                 EquipmentMetaBase base5 = EquipmentGeneralLogic.GetByIndex(weapons1[j]);
                 // An empty slot counts as valid here. Only a UID whose item is missing or of the
@@ -1028,7 +1028,7 @@ namespace QuavaVan
         /// </summary>
         public static int[] aqpt(int idx)
         {
-            return new int[] { GetCostumeUIDAt(idx), GetWeapon1UIDAt(idx), GetWeapon2UIDAt(idx), GetWeapon3UIDAt(idx), GetPassive1UIDAt(idx), GetPassive2UIDAt(idx), GetPassive3UIDAt(idx), aabn(), (PetGeneralLogic.aqol() == null ? 0 : PetGeneralLogic.aqol().yqn()) };
+            return new int[] { GetCostumeUIDAt(idx), GetWeapon1UIDAt(idx), GetWeapon2UIDAt(idx), GetWeapon3UIDAt(idx), GetPassive1UIDAt(idx), GetPassive2UIDAt(idx), GetPassive3UIDAt(idx), aabn(), (PetGeneralLogic.aqol() == null ? 0 : PetGeneralLogic.aqol().GetGid()) };
         }
 
         private static int GetCostumeUIDAt(int idx)
@@ -1071,7 +1071,7 @@ namespace QuavaVan
         /// </summary>
         public static int[] aqpd()
         {
-            return new int[] { GetCurrentCostumeUID(), GetCurrentWeapon1UID(), GetCurrentWeapon2UID(), GetCurrentWeapon3UID(), GetCurrentPassive1UID(), GetCurrentPassive2UID(), GetCurrentPassive3UID(), aabn(), (PetGeneralLogic.aqol() == null ? 0 : PetGeneralLogic.aqol().yqn()) };
+            return new int[] { GetCurrentCostumeUID(), GetCurrentWeapon1UID(), GetCurrentWeapon2UID(), GetCurrentWeapon3UID(), GetCurrentPassive1UID(), GetCurrentPassive2UID(), GetCurrentPassive3UID(), aabn(), (PetGeneralLogic.aqol() == null ? 0 : PetGeneralLogic.aqol().GetGid()) };
         }
 
         private static int GetCurrentCostumeUID()
@@ -1135,37 +1135,37 @@ namespace QuavaVan
         /// </summary>
         public static int aabp()
         {
-            return (GetCurrentCostumeUID() == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(GetCurrentCostumeUID()).yqm();
+            return (GetCurrentCostumeUID() == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(GetCurrentCostumeUID()).GetId();
         }
 
         private static int GetCurrentWeapon1ItemID()
         {
-            return (GetCurrentWeapon1UID() == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(GetCurrentWeapon1UID()).yqm();
+            return (GetCurrentWeapon1UID() == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(GetCurrentWeapon1UID()).GetId();
         }
 
         private static int GetCurrentWeapon2ItemID()
         {
-            return (GetCurrentWeapon2UID() == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(GetCurrentWeapon2UID()).yqm();
+            return (GetCurrentWeapon2UID() == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(GetCurrentWeapon2UID()).GetId();
         }
 
         private static int GetCurrentWeapon3ItemID()
         {
-            return (GetCurrentWeapon3UID() == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(GetCurrentWeapon3UID()).yqm();
+            return (GetCurrentWeapon3UID() == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(GetCurrentWeapon3UID()).GetId();
         }
 
         private static int GetCurrentPassive1ItemID()
         {
-            return (GetCurrentPassive1UID() == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(GetCurrentPassive1UID()).yqm();
+            return (GetCurrentPassive1UID() == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(GetCurrentPassive1UID()).GetId();
         }
 
         private static int GetCurrentPassive2ItemID()
         {
-            return (GetCurrentPassive2UID() == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(GetCurrentPassive2UID()).yqm();
+            return (GetCurrentPassive2UID() == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(GetCurrentPassive2UID()).GetId();
         }
 
         private static int GetCurrentPassive3ItemID()
         {
-            return (GetCurrentPassive3UID() == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(GetCurrentPassive3UID()).yqm();
+            return (GetCurrentPassive3UID() == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(GetCurrentPassive3UID()).GetId();
         }
 
         /// <summary>
@@ -1173,12 +1173,12 @@ namespace QuavaVan
         /// </summary>
         public static int aabw()
         {
-            return (aabn() == 0) ? 4001 : EquipmentGeneralLogic.GetByIndex(aabn()).yqm();
+            return (aabn() == 0) ? 4001 : EquipmentGeneralLogic.GetByIndex(aabn()).GetId();
         }
 
         private static int GetEquipmentLevel(int uid)
         {
-            return (uid == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(uid).yqo();
+            return (uid == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(uid).GetLevel();
         }
 
         private static int GetEquipmentGrade(int uid)
@@ -1193,7 +1193,7 @@ namespace QuavaVan
 
         public static int aaby()
         {
-            return (GetCurrentCostumeUID() == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(GetCurrentCostumeUID()).yqx();
+            return (GetCurrentCostumeUID() == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(GetCurrentCostumeUID()).GetLevelProp();
         }
 
         public static int aabz()
@@ -1356,7 +1356,7 @@ namespace QuavaVan
             {
                 for (int i = start; i <= end; i++)
                 {
-                    if (suit[i] == equipment.yqn())
+                    if (suit[i] == equipment.GetGid())
                     {
                         suit[i] = newUID;
                         break;
@@ -1365,7 +1365,7 @@ namespace QuavaVan
             }
             else
             {
-                int oldUID = equipment.yqn();
+                int oldUID = equipment.GetGid();
                 int oldSlot = 0;
                 for (int i = start; i <= end; i++)
                 {
@@ -1392,7 +1392,7 @@ namespace QuavaVan
             // suit packet.
             if (equipment.yql() == 8)
             {
-                int petID = (newUID == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(newUID).yqm();
+                int petID = (newUID == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(newUID).GetId();
                 RequestStatusManager.SyncPetChangeCurPetWritePacket(petID);
                 PetGeneralLogic.SetPetRoleId(petID);
             }
@@ -1553,7 +1553,7 @@ namespace QuavaVan
         public static string UserID { get { return aqpj(); } }
 
         // The pets that go into a level with the player: the current pet, if any.
-        public static int[] GetSelectPetIDListBytes() { PetMeta pet = PetGeneralLogic.CurrentPet; return (pet == null) ? new int[0] : new int[] { pet.yqn() }; }
+        public static int[] GetSelectPetIDListBytes() { PetMeta pet = PetGeneralLogic.CurrentPet; return (pet == null) ? new int[0] : new int[] { pet.GetGid() }; }
 
         // The equipped items as the inside world challenges check them: item ids of the three
         // weapons, of the three machines (passives), and all eight slots (costume, weapons,

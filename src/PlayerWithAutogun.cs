@@ -83,8 +83,8 @@ namespace QuavaVan
             // leaves no spread.
             this.spreadAngle = new SafeInt((int) (WeaponGeneralLogicV2.aapt[weaponId] * (1f - player.tns.value)));
             this.currentFireInterval = new SafeFloat(this.baseFireInterval.value);
-            this.muzzleOffsetX = (int) WeaponGeneralLogicDataV2.xzf(weaponId).x;
-            this.muzzleOffsetY = (int) WeaponGeneralLogicDataV2.xzf(weaponId).y;
+            this.muzzleOffsetX = (int) WeaponGeneralLogicDataV2.getSkillShootOffset(weaponId).x;
+            this.muzzleOffsetY = (int) WeaponGeneralLogicDataV2.getSkillShootOffset(weaponId).y;
             this.shakeStrength = WeaponGeneralLogicDataV2.getSkillCameraShakeRange(weaponId);
             this.shakeDuration = 1.5f * WeaponGeneralLogicDataV2.getSkillCameraShakeTime(weaponId);
             this.shellOffset = WeaponGeneralLogicV2.aarm[weaponId];

@@ -31,8 +31,8 @@ namespace QuavaVan
             // The spread shrinks by the player's tns factor, e.g. a base of 10 degrees with tns
             // 0.3 gives (int)7 degrees; any fraction is truncated toward zero.
             this.spreadAngle = new global::SafeInt((int)(WeaponGeneralLogicV2.aapt[weaponId] * (1f - _player.tns.value)));
-            this.muzzleOffsetX = (int)WeaponGeneralLogicDataV2.xzf(weaponId).x;
-            this.muzzleOffsetY = (int)WeaponGeneralLogicDataV2.xzf(weaponId).y;
+            this.muzzleOffsetX = (int)WeaponGeneralLogicDataV2.getSkillShootOffset(weaponId).x;
+            this.muzzleOffsetY = (int)WeaponGeneralLogicDataV2.getSkillShootOffset(weaponId).y;
             this.shakeStrength = WeaponGeneralLogicDataV2.getSkillCameraShakeRange(weaponId);
             // Shake lasts one and a half times the table duration, e.g. 0.2 becomes 0.3.
             this.shakeDuration = 1.5f * WeaponGeneralLogicDataV2.getSkillCameraShakeTime(weaponId);

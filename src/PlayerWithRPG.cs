@@ -128,8 +128,8 @@ namespace QuavaVan
             burnDuration = new global::SafeFloat(WeaponGeneralLogicV2.aapx[wType]);
             splashDamage = new global::SafeFloat(WeaponGeneralLogicV2.aaqf[wType]);
 
-            firingOffsetX = (int) WeaponGeneralLogicDataV2.xzf(wType).x;
-            firingOffsetY = (int) WeaponGeneralLogicDataV2.xzf(wType).y;
+            firingOffsetX = (int) WeaponGeneralLogicDataV2.getSkillShootOffset(wType).x;
+            firingOffsetY = (int) WeaponGeneralLogicDataV2.getSkillShootOffset(wType).y;
 
             cameraQuakeDuration = WeaponGeneralLogicDataV2.getSkillCameraShakeRange(wType);
             // The hit quake distance is scaled by 1.5; a table value of 2 gives 3.

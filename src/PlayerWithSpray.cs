@@ -75,8 +75,8 @@ namespace QuavaVan
 			// restraint 0.25 gives 7.
 			energyIncreased = new SafeInt ((int)(WeaponGeneralLogicV2.aapt [weaponTableNo] * (1f - player.tns.value)));
 			baseForce = new SafeFloat (WeaponGeneralLogicV2.aapu [weaponTableNo]);
-			traceFrameNumber = (int)WeaponGeneralLogicDataV2.xzf (weaponTableNo).x;
-			throwSparkFrameNumber = (int)WeaponGeneralLogicDataV2.xzf (weaponTableNo).y;
+			traceFrameNumber = (int)WeaponGeneralLogicDataV2.getSkillShootOffset (weaponTableNo).x;
+			throwSparkFrameNumber = (int)WeaponGeneralLogicDataV2.getSkillShootOffset (weaponTableNo).y;
 			knockBackByThrowTimes = WeaponGeneralLogicDataV2.getSkillCameraShakeRange (weaponTableNo);
 			// The damage knock-back ratio is scaled by 1.5 before it is passed to the screen
 			// shake.

@@ -73,8 +73,8 @@ namespace QuavaVan
 			attackSpeed = new SafeFloat (WeaponGeneralLogicV2.aapr [weaponTableNo]);
 			loadTime = new SafeFloat (WeaponGeneralLogicV2.aaps [weaponTableNo]);
 			energyIncreased = new SafeInt ((int)(WeaponGeneralLogicV2.aapt [weaponTableNo] * (1f - player.tns.value)));
-			traceFrameNumber = (int)WeaponGeneralLogicDataV2.xzf (weaponTableNo).x;
-			throwSparkFrameNumber = (int)WeaponGeneralLogicDataV2.xzf (weaponTableNo).y;
+			traceFrameNumber = (int)WeaponGeneralLogicDataV2.getSkillShootOffset (weaponTableNo).x;
+			throwSparkFrameNumber = (int)WeaponGeneralLogicDataV2.getSkillShootOffset (weaponTableNo).y;
 			shootOffset = WeaponGeneralLogicDataV2.getSkillInitAngle (weaponTableNo);
 			forceMaxRatio = WeaponGeneralLogicDataV2.getSkillCrosshairSensitivity (weaponTableNo);
 			traceForceMaxRatio = WeaponGeneralLogicDataV2.getSkillCrosshairInitDistance (weaponTableNo);
@@ -350,8 +350,8 @@ namespace QuavaVan
 				attackSpeed = new SafeFloat (WeaponGeneralLogicV2.aapr [weaponTableNumbers]);
 				loadTime = new SafeFloat (WeaponGeneralLogicV2.aaps [weaponTableNumbers]);
 				energyIncreased = new SafeInt ((int)(WeaponGeneralLogicV2.aapt [weaponTableNumbers] * (1f - player.tns.value)));
-				traceFrameNumber = (int)WeaponGeneralLogicDataV2.xzf (weaponTableNumbers).x;
-				throwSparkFrameNumber = (int)WeaponGeneralLogicDataV2.xzf (weaponTableNumbers).y;
+				traceFrameNumber = (int)WeaponGeneralLogicDataV2.getSkillShootOffset (weaponTableNumbers).x;
+				throwSparkFrameNumber = (int)WeaponGeneralLogicDataV2.getSkillShootOffset (weaponTableNumbers).y;
 				shootOffset = WeaponGeneralLogicDataV2.getSkillInitAngle (weaponTableNumbers);
 				forceMaxRatio = WeaponGeneralLogicDataV2.getSkillCrosshairSensitivity (weaponTableNumbers);
 				traceForceMaxRatio = WeaponGeneralLogicDataV2.getSkillCrosshairInitDistance (weaponTableNumbers);

@@ -18,7 +18,6 @@ namespace QuavaVan
         public static int GetExpandPackCost() { return EXPAND_PACK_COST; }
 
         // The names callers use for the members above.
-        public static int xog() { return GetReviveCost(); }
         public static int xoh() { return STAMINA_CHARGE_COST; }
         public static int xol() { return INVITE_CODE_REWARD; }
         public static int xom() { return BADGE_LEVEL_PRICE; }

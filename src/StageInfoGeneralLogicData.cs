@@ -86,6 +86,5 @@ namespace QuavaVan
         }
 
         // The names callers use for the members above.
-        public static List<StageInfoDataItem> xqx(int chapter) { return GetStageInfoItemsWithChapter(chapter); }
     }
 }

@@ -714,7 +714,6 @@ namespace QuavaVan
         public static float GetShakeDuration(int id) { return getSkillCameraShakeTime(id); }
         public static float GetShakeAmount(int id) { return getSkillCameraShakeRange(id); }
         public static float GetShakeStrength(int id) { return getSkillCameraShakeRange(id); }
-        public static Vector2 xzf(int id) { return getSkillShootOffset(id); }
         public static Vector2 GetMuzzleOffset(int id) { return getSkillShootOffset(id); }
         public static string GetAnimPrefix(string weaponName) { return getWeaponType(weaponName); }
         public static Vector3 GetOffset(string weaponName) { return getWeaponInitAngle(weaponName); }
