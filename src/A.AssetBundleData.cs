@@ -122,7 +122,7 @@ namespace QuavaVan
                 }
             }
             // Runs whether or not anything was downloaded or the download failed.
-            GeneralLogicManagerV2.zak();
+            GeneralLogicManagerV2.ReloadAllLogicManagerData();
             yield break;
         }
 

@@ -94,7 +94,7 @@ namespace QuavaVan
             return GlobalVars.aut(AdditionalStoryGeneralLogic.storyInfoDict[pType].CurrentEndTime).ToLocalTime();
         }
         /// <summary>
-        /// Among the user's reward items with zca() == 3 it keeps the one with the highest zcb();
+        /// Among the user's reward items with GetCondition() == 3 it keeps the one with the highest GetMinPoint();
         /// ties keep the first. Null if the rank packet for this type never arrived or nothing
         /// matches.
         /// </summary>
@@ -107,11 +107,11 @@ namespace QuavaVan
             RankRewardItem result = null;
             foreach (RankRewardItem current in AdditionalStoryGeneralLogic.userRankDict[pType].RewardItems)
             {
-                if (current.zca() == 3)
+                if (current.GetCondition() == 3)
                 {
                     if (result != null)
                     {
-                        if (result.zcb() >= current.zcb())
+                        if (result.GetMinPoint() >= current.GetMinPoint())
                         {
                             continue;
                         }

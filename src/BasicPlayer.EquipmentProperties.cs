@@ -2765,7 +2765,7 @@ namespace QuavaVan
                 slot = 0;
                 for ( ; slot < PetGeneralLogic.zzu(); slot++)
                 {
-                    petSkillType = pet.yse(slot);
+                    petSkillType = pet.GetSkillType(slot);
                     // Only skills of type 5 count, and only once the pet's GetLevel() has reached the
                     // threshold ysd(slot) for that slot.
                     if (petSkillType == 5 && pet.GetLevel() >= pet.ysd(slot))
@@ -2855,11 +2855,11 @@ namespace QuavaVan
 
                                     case 8:
                                         {
-                                            // Applies only while GetNumByType(ysl) / yti() is at or below
+                                            // Applies only while GetNumByType(ysl) / GetRemainNum() is at or below
                                             // the pet-derived threshold. For example, 3 / 10 = 0.3
                                             // against a threshold of 0.5 applies the value; 6 / 10
                                             // = 0.6 does not.
-                                            if ((float) EquipmentGeneralLogic.GetNumByType(EquipmentGeneralLogic.ysl) / (float) EquipmentGeneralLogic.yti() <= pet.__nef6cbd2161eaea7943ce8693(slot, 0, pet.GetLevel(), pet.__n1f18d650d205d71d934c3646(slot)))
+                                            if ((float) EquipmentGeneralLogic.GetNumByType(EquipmentGeneralLogic.ysl) / (float) EquipmentGeneralLogic.GetRemainNum() <= pet.__nef6cbd2161eaea7943ce8693(slot, 0, pet.GetLevel(), pet.__n1f18d650d205d71d934c3646(slot)))
                                             {
                                                 tus.value = pet.ysd(slot, 1);
                                             }

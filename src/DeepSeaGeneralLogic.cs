@@ -158,7 +158,7 @@ namespace QuavaVan
         }
 
         /// <summary>
-        /// Among type 1 and 2 rewards, picks the one with the smallest zcc.
+        /// Among type 1 and 2 rewards, picks the one with the smallest GetRank.
         /// </summary>
         public static RankRewardItem apzf()
         {
@@ -169,7 +169,7 @@ namespace QuavaVan
             RankRewardItem minRank = null;
             foreach (RankRewardItem item in userRankNumPacket.RewardItems)
             {
-                if (((item.zca() == 1) || (item.zca() == 2)) && ((minRank == null) || (minRank.zcc() > item.zcc())))
+                if (((item.GetCondition() == 1) || (item.GetCondition() == 2)) && ((minRank == null) || (minRank.GetRank() > item.GetRank())))
                 {
                     minRank = item;
                 }
@@ -186,7 +186,7 @@ namespace QuavaVan
             RankRewardItem maxPointt = null;
             foreach (RankRewardItem item in userRankNumPacket.RewardItems)
             {
-                if ((item.zca() == 3) && ((maxPointt == null) || (maxPointt.zcb() < item.zcb())))
+                if ((item.GetCondition() == 3) && ((maxPointt == null) || (maxPointt.GetMinPoint() < item.GetMinPoint())))
                 {
                     maxPointt = item;
                 }
@@ -220,9 +220,9 @@ namespace QuavaVan
                     tmpRankItems.Sort(new Comparison<RankRewardItem>(RankRewardItem.zcf));
                     for (int i = 0; i < tmpRankItems.Count; i++)
                     {
-                        if ((((tmpRankItems[i].zca() == 1) || (tmpRankItems[i].zca() == 3)) || (tmpRankItems[i].zca() == 2)))
+                        if ((((tmpRankItems[i].GetCondition() == 1) || (tmpRankItems[i].GetCondition() == 3)) || (tmpRankItems[i].GetCondition() == 2)))
                         {
-                            rankRewardItems[tmpRankItems[i].zca()].Add(tmpRankItems[i]);
+                            rankRewardItems[tmpRankItems[i].GetCondition()].Add(tmpRankItems[i]);
                         }
                     }
                 }

@@ -1189,7 +1189,6 @@ namespace QuavaVan
         public static readonly int[] filterAll = EQUIPMENT_BOX_KINDS_ALL;
         public static readonly int[] EquipmentList = EQUIPMENT_BOX_KINDS_ALL;
         public static int GetEquipmentCount(int[] typeArr) { return GetNumByType(typeArr); }
-        public static int yti() { return GetRemainNum(); }
         public static int GetMaxPropNum() { return GetRemainNum(); }
         // Materials, costume chips and characters are kept as one stacked item each.
         public static bool CheckIsStackedItem(EquipmentMetaBase e) { int t = e.Type(); return t == EQUIPMENT_KIND_MATERIAL || t == EQUIPMENT_KIND_COSTUME_CHIP || t == 5; }
@@ -1261,10 +1260,7 @@ namespace QuavaVan
         // The suit-show and break checks, the re-sort after a suit change (the default order
         // puts the current challenge first), the save after the server is told, and the weakest
         // owned item of a type as the default a suit falls back to.
-        public static bool ytc(EquipmentMetaBase meta) { return HaveRedPointOfSuitShow(meta); }
         // Whether the item evolves: the detail page's evolve button asks it for the items the evolve box lists.
-        public static bool ytd(EquipmentMetaBase meta) { return CheckIfCanEvoUpEquipment(meta); }
-        public static void yte() { _SortList(); }
         public static EquipmentMetaBase aqbu(int type) { return GetByIndex(GetEquipIdByWeaponType(type)); }
         // The pet logic refreshes a kind of item by clearing it and adding the items again; an item
         // only seen is recorded by its suit id in the acquired set.
@@ -1521,18 +1517,14 @@ namespace QuavaVan
         public int GetRewardType() { return this.GetItemActive(); }
         public int getType() { return this.GetItemActive(); }
         public int RewardType { get { return this.GetItemActive(); } }
-        public int yus() { return this.GetItemActive(); }
         public int GetRewardAmount() { return this.GetNum(); }
         public int GetAmount() { return this.GetNum(); }
         public int GetNumber() { return this.GetNum(); }
         public int getBuyNum() { return this.GetNum(); }
-        public int yum() { return this.GetNum(); }
         public int GetRewardEquipmentId() { return this.GetIcon(); }
         public int getMetaID() { return this.GetIcon(); }
         public int ItemId { get { return this.GetIcon(); } }
-        public int yuo() { return this.GetIcon(); }
         public int ItemNum { get { return this.GetQuality(); } }
-        public int yup() { return this.GetQuality(); }
         // An equipment reward's level is its one-byte type field; it is a first get while the
         // handbook does not yet hold the equipment.
         public int Level { get { return this.GetItemType(); } }

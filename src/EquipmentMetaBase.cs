@@ -156,7 +156,6 @@ namespace QuavaVan
 		public bool IsCharacter() { return this.GetItemType() == 5; }
 		public int Id() { return this.GetId(); }
 		public int ID { get { return this.GetId(); } }
-		public int yrj() { return this.GetId(); }
 		public int GetMID() { return this.GetId(); }
 		public int GetEquipmentMID() { return this.GetId(); }
 		public int GetEquipmentID() { return this.GetId(); }
@@ -176,12 +175,10 @@ namespace QuavaVan
 		public int Star() { return this.GetLevelProp(); }
 		public int GetStar() { return this.GetLevelProp(); }
 		public int getEquipStarNum() { return this.GetLevelProp(); }
-		public int yri() { return this.GetLevelProp(); }
 		public void SetStar(int star) { this.SetLevelProp(star); }
 		// The table id the bag counts and finds items by: the evolve rows' materials and the
 		// handbook's acquired set (compared with GetId) are table ids.
 		public int SuitId() { return this.GetId(); }
-		public int yrg() { return this.GetSeriesId(); }
 		public int Rarity() { return this.GetRarity(); }
 		public int GetQuality() { return this.GetRarity(); }
 		public int GetQualityLevel() { return this.GetRarity(); }
@@ -213,7 +210,6 @@ namespace QuavaVan
 		public int GetLevelByExp(int count) { return this.GetLevelAfterExp(count); }
 		public float GetExpValue(EquipmentMetaBase enemyMeta) { return this.GetFeedValue(enemyMeta); }
 		public string GetValue(int index) { return this.GetStatText(index); }
-		public int yrd() { return this.GetPropCount(); }
 		public int GetSkillNum() { return this.GetPropCount(); }
 		public int GetSkillCount() { return this.GetPropCount(); }
 		public int GetMaxPropNum() { return this.GetPropCount(); }
@@ -278,7 +274,6 @@ namespace QuavaVan
 		}
 		// The kind of each evolve row; the evolve table holds only the plain kind, 1.
 		public List<int> GetEvolveTypes() { return this._BreakTargetIds().ConvertAll(target => 1); }
-		public int yrh() { return this.Power(); }
 		// A material's drop hint: its name text, and its description text (none for other kinds).
 		public int GetMaterialHintTitleTextID() { return this.GetNameId(); }
 		public int GetMaterialHintDescriptionTextID() { return (this.type.value == 4) ? MaterialGeneralLogic.zsy[this.id.value - 3000] : 0; }
@@ -748,7 +743,7 @@ namespace QuavaVan
 				}
 				else if (num <= 5)
 				{
-					if (EquipmentGeneralLogic.ytd(this) && !EquipmentGeneralLogic.ytc(this))
+					if (EquipmentGeneralLogic.CheckIfCanEvoUpEquipment(this) && !EquipmentGeneralLogic.HaveRedPointOfSuitShow(this))
 					{
 						result = EquipmentMetaBase.EQUIPMENT_PARTICLES.RAID_SPECIAL;
 					}
@@ -1373,7 +1368,7 @@ namespace QuavaVan
 			}
 			case 4:
 			{
-				float num = MaterialGeneralLogic.zte(this.id.value - 3000, this.GetLevel());
+				float num = MaterialGeneralLogic.GetSellPrice(this.id.value - 3000, this.GetLevel());
 				if (enemyMeta != null)
 				{
 					if (enemyMeta.GetItemType() == this.type.value)
@@ -1466,7 +1461,7 @@ namespace QuavaVan
 				num = PossiveGeneralLogicV2.aadl(this.id.value - 2000, this.GetLevel());
 				break;
 			case 4:
-				num = MaterialGeneralLogic.ztd(this.id.value - 3000, this.GetLevel());
+				num = MaterialGeneralLogic.GetBuyPrice(this.id.value - 3000, this.GetLevel());
 				break;
 			case 5:
 				num = 0;

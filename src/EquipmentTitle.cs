@@ -88,7 +88,7 @@ namespace QuavaVan
                 }
                 // The series id is zero-padded to three digits with a "P" prefix, so 7 loads icon
                 // "P007".
-                string seriesName = string.Empty + this._meta.yrg();
+                string seriesName = string.Empty + this._meta.GetSeriesId();
                 while (seriesName.Length < 3)
                 {
                     seriesName = "0" + seriesName;

@@ -71,11 +71,6 @@ namespace QuavaVan
             WeaponAIGeneralLogicData.ParseLocalData();
         }
 
-        public static void zak()
-        {
-            ReloadAllLogicManagerData();
-        }
-
         /// <summary>Writes the saved game data out; the app may be ended after this.</summary>
         public static void ClearAllLogicData()
         {

@@ -364,7 +364,7 @@ public class InLevelUIManagerV3
                 this.levelUIRoot.transform.Find("PauseBtnDown"));
         }
         if (LevelGeneralLogicV2.IsCurrentLevelSpecialType()) {
-            int insideWorldType = InsideWorldGeneralLogic.zdt(LevelGeneralLogicV2.aqhr());
+            int insideWorldType = InsideWorldGeneralLogic.GetCurWeatherType(LevelGeneralLogicV2.aqhr());
             if (insideWorldType == 1) {
                 this.InitInsideWorldUI();
             }
@@ -1552,7 +1552,7 @@ public class InLevelUIManagerV3
                 this.petHintShown = true;
                 string text = string.Empty;
                 EquipmentMetaBase equipmentMetaBase = EquipmentMetaBase.yql(LevelGeneralLogicV2.znu(), 1, 0, null, null, 0, 0, null, 0, 0, 0);
-                int skillCount = equipmentMetaBase.yrd();
+                int skillCount = equipmentMetaBase.GetPropCount();
                 // At most two skill names, each followed by three spaces.
                 for (int i = 0; i < skillCount && i < 2; i++) {
                     text = text + equipmentMetaBase.GetPropTitle(i) + "   ";

@@ -62,7 +62,7 @@ namespace QuavaVan {
 		}
 
 		public override void UpdateInfo () {
-			int _level = levelMetaData_.zht (0);
+			int _level = levelMetaData_.GetWinCount (0);
 			if (levelMetaData_.aqhg (0)) { // current
 				MapGeneralLogicV2.zqn (get_LevelType (_level), mapObj_.transform.Find ("MapIcons"), true);
 				UpButtonDisableImageEffect ();
@@ -171,7 +171,7 @@ namespace QuavaVan {
 		/// </summary>
 		public override void DoInMoveAnimation () {
 			Vector3 originalPosition;
-			int _level = levelMetaData_.zht (0);
+			int _level = levelMetaData_.GetWinCount (0);
 			// current
 			originalPosition = mapObj_.transform.position;
 			mapObj_.transform.addY (152f);
@@ -214,7 +214,7 @@ namespace QuavaVan {
 		/// </summary>
 		public void doOutMoveAnimation () {
 			Vector3 originalPosition;
-			int _level = levelMetaData_.zht (0);
+			int _level = levelMetaData_.GetWinCount (0);
 			// current
 			originalPosition = mapObj_.transform.position;
 			mapObj_.transform.subY (76f * 16);

@@ -116,7 +116,7 @@ namespace QuavaVan
             CanSeeLevel = root["CAN_SEE_LEVEL"].AsInt;
             UseLevelEncounter = root["USE_LEVEL_ENCOUNTER"].AsBool;
             InsideWorldGeneralLogic.zdo(isEnabled);
-            InsideWorldGeneralLogic.zdp(isEnabled);
+            InsideWorldGeneralLogic.SetBufferAttribEffectedByLevelDiff(isEnabled);
             // The stage map source array is fixed at GetMaxStageMapSourceIndex()+1 entries
             // whatever the JSON holds; SimpleJSON returns a missing entry as 0 from AsInt.
             int count = GetMaxStageMapSourceIndex() + 1;
@@ -280,7 +280,7 @@ namespace QuavaVan
                 metaData.zhh(mapPosition);
                 metaData.zhr(0, 0);
                 metaData.zfx(bgmId);
-                metaData.zfy(envId);
+                metaData.SetUserScore(envId);
                 metaData.zhk(0, maxStars);
                 worldMetaData.Add(metaData);
             }
@@ -344,7 +344,7 @@ namespace QuavaVan
                         InsideWorldMetaData source = FindWorldMetaData(worldLineId, level.zhh());
                         if (source != null)
                         {
-                            InsideWorldMetaData copy = InsideWorldMetaData.ReplaceOrNewInsideWorldMetaData(level, source.zft(), worldLineId, source.zfv(), source.GetChallengeIdList(), source.zfw());
+                            InsideWorldMetaData copy = InsideWorldMetaData.ReplaceOrNewInsideWorldMetaData(level, source.GetInitLifeTime(), worldLineId, source.zfv(), source.GetChallengeIdList(), source.GetInitialFreeRelive());
                             copy.zfv(source.zfx());
                             copy.zhh(0, source.GetForceState(0));
                             copy.zhh(source.zhk());
@@ -353,8 +353,8 @@ namespace QuavaVan
                             copy.zhh(source.aqgk());
                             copy.zhh(0, source.GetPossibleStarTotalScore(0));
                             copy.zhh(source.GetPosition());
-                            copy.zfx(source.zfz());
-                            copy.zfy(source.zga());
+                            copy.zfx(source.GetNumberOfExtraRelives());
+                            copy.SetUserScore(source.GetUserScore());
                             copy.zhl(0, source.zhl(0));
                             copy.zhk(0, source.zhk(0));
                             // Entries are replaced, not edited in place, so RestoreWorldData can
@@ -386,7 +386,7 @@ namespace QuavaVan
                         InsideWorldMetaData source = FindWorldMetaData(worldLineId, level.zhh());
                         if (source != null)
                         {
-                            InsideWorldMetaData copy = InsideWorldMetaData.ReplaceOrNewInsideWorldMetaData(source, source.zft(), worldLineId, source.zfv(), source.GetChallengeIdList(), source.zfw());
+                            InsideWorldMetaData copy = InsideWorldMetaData.ReplaceOrNewInsideWorldMetaData(source, source.GetInitLifeTime(), worldLineId, source.zfv(), source.GetChallengeIdList(), source.GetInitialFreeRelive());
                             copy.zhr(0, 0);
                             levels[level.zhh()] = copy;
                         }
@@ -404,7 +404,7 @@ namespace QuavaVan
         {
             foreach (InsideWorldMetaData metaData in worldMetaData)
             {
-                if (metaData.zfu() == worldLineId)
+                if (metaData.GetReliveCost() == worldLineId)
                 {
                     if (metaData.zhh() == levelId)
                     {

@@ -168,7 +168,7 @@ namespace QuavaVan
             for (int i = 0; i < 3; i++)
             {
                 this.slotStatus[i] = other.zhs(i);
-                this.slotScore[i] = other.zht(i);
+                this.slotScore[i] = other.GetWinCount(i);
             }
             this.progress = other.progress;
             this.crystalUsage = other.crystalUsage;
@@ -661,7 +661,6 @@ namespace QuavaVan
         public int zhn(int i) { return this.GetFMonsterSubFMonsterLevelIndex0(i); }
         public void zhn(int i, int v) { this.SetFMonsterSubFMonsterLevel(i, v); }
         public int zhp(int i) { return this.GetRoleNum(i); }
-        public void zho(int i, int v) { this.SetRoleNum(i, v); }
         public void zhh(int i, List<int> v) { this.SetPossibleStarTotalScore(i, v); }
         public int zhq(int i) { return this.GetChallengeTimes(i); }
         public void zhp(int i, int v) { this.SetChallengeTimes(i, v); }
@@ -670,7 +669,7 @@ namespace QuavaVan
 
         public int zhs(int i) { return this.slotStatus[i]; }
         public void zhr(int i, int status) { this.slotStatus[i] = status; }
-        public int zht(int i) { return this.slotScore[i]; }
+        public int GetWinCount(int i) { return this.slotScore[i]; }
         public void zhs(int i, int score) { this.slotScore[i] = score; }
         public void SetBestSummonCount(int i, int count) { this.zhs(i, count); }
         public void SetNextLevelSeries(int i, int status) { this.zhr(i, status); }
@@ -682,7 +681,6 @@ namespace QuavaVan
         public void aqhe(int value) { this.crystalUsage = value; }
         /// <summary>The progress the server keeps for slot 0; the other slots keep none.</summary>
         public int GetLocalProgress(int i) { return (i == 0) ? this.progress : 0; }
-        public int GetWinCount(int i) { return this.zht(i); }
         /// <summary>The progress the server keeps for the level (slot 0's).</summary>
         protected int GetNthProgressOfMapMeta() { return this.GetLocalProgress(0); }
         /// <summary>Whether the user's progress falls in a challenge level's reward block; only inside world levels have one.</summary>

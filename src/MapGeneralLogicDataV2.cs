@@ -272,7 +272,7 @@ namespace QuavaVan
             }
             for (int i = 0; i < LevelsInMapList.Count; i++)
             {
-                if (LevelsInMapList[i].zht(0) <= 0)
+                if (LevelsInMapList[i].GetWinCount(0) <= 0)
                 {
                     return i + 1;
                 }

@@ -123,7 +123,7 @@ namespace QuavaVan
 						dictionary[num].zhj(i, levelMetaData.zhj(i));
 						dictionary[num].zhl(i, levelMetaData.zhl(i));
 						dictionary[num].zhn(i, levelMetaData.zhn(i));
-						dictionary[num].zho(i, levelMetaData.zhp(i));
+						dictionary[num].SetRoleNum(i, levelMetaData.zhp(i));
 						dictionary[num].zhh(i, levelMetaData.GetPossibleStarTotalScore(i));
 						dictionary[num].zhp(i, levelMetaData.zhq(i));
 						dictionary[num].zhq(i, levelMetaData.zhr(i));
@@ -313,7 +313,7 @@ namespace QuavaVan
 			{
 				return;
 			}
-			// The branch checks below compare the stored zhs(index) and zht(index) against the
+			// The branch checks below compare the stored zhs(index) and GetWinCount(index) against the
 			// incoming values. They must run before zhr and zhs overwrite those values at the end
 			// of this method.
 			if(index == 0)
@@ -327,11 +327,11 @@ namespace QuavaVan
 				}
 				else if(levelMeta.zhi() == 100)
 				{
-					if(levelMeta.zht(index) < score)
+					if(levelMeta.GetWinCount(index) < score)
 					{
 						levelMeta.zhh(true);
 					}
-					else if(levelMeta.zht(index) > 0 && score == 0)
+					else if(levelMeta.GetWinCount(index) > 0 && score == 0)
 					{
 						levelMeta.zhi(true);
 					}
@@ -345,11 +345,11 @@ namespace QuavaVan
 				}
 				else if(levelMeta.aqhm())
 				{
-					if(levelMeta.zht(index) < score)
+					if(levelMeta.GetWinCount(index) < score)
 					{
 						levelMeta.zhh(true);
 					}
-					else if(levelMeta.zht(index) > 0 && score == 0)
+					else if(levelMeta.GetWinCount(index) > 0 && score == 0)
 					{
 						levelMeta.zhi(true);
 					}
@@ -445,8 +445,8 @@ namespace QuavaVan
 				}
 				levelMeta.aqhe(crystalUsage);
 				levelMeta.zfg((int)state);
-				levelMeta.zfh((int)score);
-				levelMeta.zfi(time);
+				levelMeta.SetOwnerSuccessDrop((int)score);
+				levelMeta.SetEndTime(time);
 			}
 			int num = MapGeneralLogicDataV2.wzv(state);
 			levelMeta.zhr(index, num);

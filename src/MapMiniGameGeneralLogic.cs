@@ -328,8 +328,6 @@ namespace QuavaVan
 
         // The members above under the names the mini game manager, the pinball game and the
         // debugger use.
-        public static void zru(int ix) { SetMinigameIx(ix); }
-        public static void zrv() { UpdateLastPlayTime(); }
         public static int InitPinBouncesLeft(Transform l, Transform r) { return SetAwardCnt(l, r); }
         public static void GetPinBouncesLeft(Transform l, Transform r, int lIndex) { StoreAwardCnt(l, r, lIndex); }
         public static void SyncPinball() { InitAngles(); }

@@ -144,7 +144,5 @@ namespace QuavaVan
         public static int[] zta { get { return MATERIAL_DEC_ITEM_NUM; } }
         public static int[] ztb { get { return MATERIAL_LEVEL_TO_MATERIAL_ID; } }
         public static SafeList<int> ztc { get { return MATERIAL_SELL_PRICE; } }
-        public static int ztd(int materialID, int lv) { return GetBuyPrice(materialID, lv); }
-        public static int zte(int materialID, int lv) { return GetSellPrice(materialID, lv); }
     }
 }

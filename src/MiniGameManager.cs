@@ -65,7 +65,7 @@ namespace QuavaVan
 				{
 					activeGame = gameId;
 					// Records the newly started game id so later calls see it as active.
-					MapMiniGameGeneralLogic.zru(activeGame);
+					MapMiniGameGeneralLogic.SetMinigameIx(activeGame);
 					start = true;
 				}
 				else
@@ -154,8 +154,8 @@ namespace QuavaVan
 			currentGame.__nca358758f6d27e6cf4527293();
 			currentGame = null;
 			// Resets the active game id to 0 so any game can start on the next stage.
-			MapMiniGameGeneralLogic.zru(0);
-			MapMiniGameGeneralLogic.zrv();
+			MapMiniGameGeneralLogic.SetMinigameIx(0);
+			MapMiniGameGeneralLogic.UpdateLastPlayTime();
 			SyncMiniGameResultPacket packet = new SyncMiniGameResultPacket();
 			bool sent = MonoNetworkManagerV2.GetInstance().SendPack(packet);
 		}

@@ -69,9 +69,9 @@ namespace QuavaVan
             {
                 byte enhanceLevel = (byte) rewards[i].GetItemType();
                 int? level = new int?(rewards[i].GetExcelId());
-                int count = rewards[i].yum();
-                EquipmentMetaBase meta = EquipmentMetaBase.yql(rewards[i].yuo(), rewards[i].yup(), 0, null, null, enhanceLevel, 0, level, 0, 0, count);
-                frames[i] = new EquipmentOnlyIconFrame(null, meta.GetId(), meta.GetLevel(), meta.yri(), rewards[i].yum(), 0.85f, 2);
+                int count = rewards[i].GetNum();
+                EquipmentMetaBase meta = EquipmentMetaBase.yql(rewards[i].GetIcon(), rewards[i].GetQuality(), 0, null, null, enhanceLevel, 0, level, 0, 0, count);
+                frames[i] = new EquipmentOnlyIconFrame(null, meta.GetId(), meta.GetLevel(), meta.GetLevelProp(), rewards[i].GetNum(), 0.85f, 2);
                 ((EquipmentOnlyIconFrame) frames[i]).__ndbc1b4c900ffe48d575b5da5().parent = _rewardList.transform;
                 ((EquipmentOnlyIconFrame) frames[i]).__ndbc1b4c900ffe48d575b5da5().localPosition = new Vector3((frames[i].GetButtonWidth() + 15f) * (i + 1) + offsetX, 0f, -0.01f);
                 ((EquipmentOnlyIconFrame) frames[i]).__ndbc1b4c900ffe48d575b5da5().localScale = Vector3.one * 0.88f;
@@ -87,7 +87,7 @@ namespace QuavaVan
             {
                 // A full equipment box blocks the request and shows the full-box dialog. Its
                 // button closes this dialog and the detail page.
-                if (EquipmentGeneralLogic.GetNumByType(EquipmentGeneralLogic.ysl) >= EquipmentGeneralLogic.yti())
+                if (EquipmentGeneralLogic.GetNumByType(EquipmentGeneralLogic.ysl) >= EquipmentGeneralLogic.GetRemainNum())
                 {
                     GameObject fullDialog = CommonMenuUIData.jkr("MenusV2/General/EquipmentBoxFullDialog");
                     fullDialog.GetComponent<MonoEquipmentBoxFullDialog>().setButtonCallback(new Action(this.Destroy));
@@ -151,7 +151,7 @@ namespace QuavaVan
                 // Each later item in a group overwrites the id and rarity, so the last item of the
                 // run wins. The reply names bag items by uid; the show page builds them by kind.
                 ids[index] = current.GetId();
-                rarities[index] = current.yri();
+                rarities[index] = current.GetLevelProp();
                 counts[index]++;
                 previous = current;
             }

@@ -285,11 +285,11 @@ namespace QuavaVan
                     // The star line goes on the property row that matches the kind of star bonus
                     // GetWeaponShowPropDescribe returns. A "damage" bonus uses row 1 and an "ammo" bonus uses row 2.
                     // Any other kind throws, so a new bonus kind needs a row here.
-                    if (equipBase.yri() > 0)
+                    if (equipBase.GetLevelProp() > 0)
                     {
                         int starRow;
 
-                        switch (WeaponGeneralLogicV2.GetWeaponShowPropDescribe(equipBase.yrj()))
+                        switch (WeaponGeneralLogicV2.GetWeaponShowPropDescribe(equipBase.GetId()))
                         {
                             case "damage":
                                 starRow = 1;
@@ -303,8 +303,8 @@ namespace QuavaVan
 
                         // The star text is created on that row first, and ajbg then fills in the
                         // bonus value for the current star count.
-                        this.starText = new EquipmentStarText(this.propertyPanel.GetItemAt(starRow), equipBase.yri());
-                        this.starText.ajbg(this.propertyPanel.GetItemAt(starRow), WeaponGeneralLogicV2.GetWeaponShowPropHoldV2(equipBase.yrj(), equipBase.yri()));
+                        this.starText = new EquipmentStarText(this.propertyPanel.GetItemAt(starRow), equipBase.GetLevelProp());
+                        this.starText.ajbg(this.propertyPanel.GetItemAt(starRow), WeaponGeneralLogicV2.GetWeaponShowPropHoldV2(equipBase.GetId(), equipBase.GetLevelProp()));
                     }
 
                     break;
@@ -316,10 +316,10 @@ namespace QuavaVan
                     line = this.propertyPanel.aoof(6f, 2f, 2f);
                     CommonMenuUIData.jkq(line, LocalizationGeneralLogicData.wvb(ADD_HP_TEXT_ID) + " " + equipBase.GetDefense(), CommonMenuUIData.jjp, true);
 
-                    if (equipBase.yri() > 0)
+                    if (equipBase.GetLevelProp() > 0)
                     {
-                        this.starText = new EquipmentStarText(this.propertyPanel.GetItemAt(1), equipBase.yri());
-                        this.starText.ajbg(this.propertyPanel.GetItemAt(1), CostumeGeneralLogicV2.apyq(equipBase.yrj(), equipBase.yri()));
+                        this.starText = new EquipmentStarText(this.propertyPanel.GetItemAt(1), equipBase.GetLevelProp());
+                        this.starText.ajbg(this.propertyPanel.GetItemAt(1), CostumeGeneralLogicV2.apyq(equipBase.GetId(), equipBase.GetLevelProp()));
                     }
 
                     break;
@@ -327,16 +327,16 @@ namespace QuavaVan
                 case 3:
                     // For type 3, the property panel exists only when the item has stars. With no
                     // stars, propertyPanel stays null and the later positioning step skips it.
-                    if (equipBase.yri() > 0)
+                    if (equipBase.GetLevelProp() > 0)
                     {
-                        float additionalPercent = PossiveGeneralLogicV2.aqqy(equipBase.yrj(), equipBase.yri());
+                        float additionalPercent = PossiveGeneralLogicV2.aqqy(equipBase.GetId(), equipBase.GetLevelProp());
                         this.propertyPanel = new BaseStaticPanel(170, 144, 36);
                         line = this.propertyPanel.aoof(6f, 2f, 2f);
                         CommonMenuUIData.jkq(line, LocalizationGeneralLogicData.wvb(SKILL_STAR_TITLE_TEXT_ID), CommonMenuUIData.jjp, true);
                         line = this.propertyPanel.aoof(6f, 2f, 2f);
                         // This empty line reserves row 1, which the star text below draws into.
                         CommonMenuUIData.jkq(line, string.Empty, CommonMenuUIData.jjp, true);
-                        this.starText = new EquipmentStarText(this.propertyPanel.GetItemAt(1), equipBase.yri());
+                        this.starText = new EquipmentStarText(this.propertyPanel.GetItemAt(1), equipBase.GetLevelProp());
                         this.starText.ajbh(this.propertyPanel.GetItemAt(1), LocalizationGeneralLogicData.wvb(ADDITIONAL_ADD_TEXT_ID), "%", additionalPercent);
                     }
 
@@ -462,10 +462,10 @@ namespace QuavaVan
                         CommonMenuUIData.jkq(line, LocalizationGeneralLogicData.wvb(70019) + " " + this.petChipDisplayNum, CommonMenuUIData.jjp, true);
                     }
                 }
-                else if (equipBase.yri() > 0)
+                else if (equipBase.GetLevelProp() > 0)
                 {
                     line = this.levelPanel.aoof(6f, 2f, 2f);
-                    CommonMenuUIData.jkq(line, LocalizationGeneralLogicData.wvb(STAR_LEVEL_TEXT_ID) + " +" + equipBase.yri(), CommonMenuUIData.jjs, true);
+                    CommonMenuUIData.jkq(line, LocalizationGeneralLogicData.wvb(STAR_LEVEL_TEXT_ID) + " +" + equipBase.GetLevelProp(), CommonMenuUIData.jjs, true);
                 }
 
                 // The level panel's x must be set before figureX is computed from it below.
@@ -677,8 +677,8 @@ namespace QuavaVan
                     break;
 
                 case 3:
-                    // The evolve button appears only when ytd allows it for this item.
-                    if (EquipmentGeneralLogic.ytd(this.equipment))
+                    // The evolve button appears only when CheckIfCanEvoUpEquipment allows it for this item.
+                    if (EquipmentGeneralLogic.CheckIfCanEvoUpEquipment(this.equipment))
                     {
                         this.CreateFunctionButton();
                         CommonMenuUIData.jkq(this.functionButton.GetTransform().Find("ButtonText"), EVO_UP_TEXT_ID, CommonMenuUIData.jjr, true);
@@ -2328,8 +2328,8 @@ namespace QuavaVan
         /// </summary>
         private void CreateSkillFrames(EquipmentMetaBase equipBase)
         {
-            // At most two frames are shown, even when yrd() reports more skills.
-            int skillCount = equipBase.yrd();
+            // At most two frames are shown, even when GetPropCount() reports more skills.
+            int skillCount = equipBase.GetPropCount();
 
             for (int i = 0; i < skillCount && i < 2; i++)
             {
@@ -2384,10 +2384,10 @@ namespace QuavaVan
         /// </summary>
         private void CreateSkillTabs(EquipmentMetaBase equipBase)
         {
-            int skillCount = equipBase.yrd();
+            int skillCount = equipBase.GetPropCount();
             this.skillTabManager = new TabManagerBase(skillCount);
             // The prefab is expected to hold "Skill1" to "SkillN" children, each with "TabUp" and
-            // "TabDown", for N = yrd(). Fewer children would pass null transforms to the tabs.
+            // "TabDown", for N = GetPropCount(). Fewer children would pass null transforms to the tabs.
             SingleTabBase[] tabs = new SingleTabBase[skillCount];
 
             Transform tabRoot = (Instantiate(AssetBundleManager.abl().apbh("MenusV2/Equipment/SkillTabManger")) as GameObject).transform;
@@ -2683,9 +2683,9 @@ namespace QuavaVan
             PetMeta pet = this.equipment as PetMeta;
             GameObject gameObjDialog = null;
 
-            // Below the limit from ysf(), a confirm dialog (yes 10006, no 10040) leads to
+            // Below the limit from GetMaxLevel(), a confirm dialog (yes 10006, no 10040) leads to
             // ConfirmFullPetSyn. At or above the limit, only a notice is shown.
-            if (pet.GetLevel() < pet.ysf())
+            if (pet.GetLevel() < pet.GetMaxLevel())
             {
                 gameObjDialog = Instantiate(AssetBundleManager.abl().apbh("MenusV2/General/GeneralDoubleButtonDialog")) as GameObject;
                 gameObjDialog.GetComponent<MonoGeneralDoubleButtonDialog>().Init(10470
@@ -2722,9 +2722,9 @@ namespace QuavaVan
             // the value is above the limit, and removed otherwise. For example, 12 / 10 shows 12
             // in the colour from jjz, while 8 / 10 shows plain text.
             string homologyText = LocalizationGeneralLogicData.wvb(HOMOLOGY_TEXT_ID) + " #(" + pet.GetLevel()
-                             + "#) / " + pet.ysf();
+                             + "#) / " + pet.GetMaxLevel();
 
-            if (pet.GetLevel() > pet.ysf())
+            if (pet.GetLevel() > pet.GetMaxLevel())
             {
                 homologyText = homologyText.Replace("#(", string.Format("<color=#{0}>", CommonMenuUIData.jkq(CommonMenuUIData.jjz)));
                 homologyText = homologyText.Replace("#)", "</color>");

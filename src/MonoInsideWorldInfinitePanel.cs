@@ -74,7 +74,7 @@ public class MonoInsideWorldInfinitePanel : MonoBehaviour {
 			if (next_level > 0) {
 				var meta = MapGeneralLogicV2.zqn((short)next_level);
 				if (meta != null) {
-					if (meta.zht(0) > 0) {
+					if (meta.GetWinCount(0) > 0) {
 						hasPassed = true;
 					}
 				}

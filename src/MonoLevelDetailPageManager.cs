@@ -182,7 +182,7 @@ namespace QuavaVan
                 return;
             }
             PetMeta pet = PetGeneralLogic.GetPetInBattleMeta();
-            if (pet != null && pet.GetLevel() < pet.ysf() && PetGeneralLogic.GetPetHomePasserMGFlag())
+            if (pet != null && pet.GetLevel() < pet.GetMaxLevel() && PetGeneralLogic.GetPetHomePasserMGFlag())
             {
                 CommonMenuUIData.jkr("MenusV2/Pet/PetSynNotEnoughDialog", "PetSynNotEnoughDialog").GetComponent<MonoPetSynNotEnoughDialog>().Init();
                 return;

@@ -85,7 +85,7 @@ namespace QuavaVan
             List<NotificationItemV2> list = FriendGeneralLogicV2.aqeg();
             for (int i = 0; i < list.Count; i++)
             {
-                if (!this._scroller.aokz(string.Empty + list[i].GetId() + list[i].yyq()))
+                if (!this._scroller.aokz(string.Empty + list[i].GetId() + list[i].GetType()))
                 {
                     NotificationFrame notificationFrame = new NotificationFrame(list[i]);
                     notificationFrame.loadIconTexture(list[i].aqed());

@@ -169,23 +169,23 @@ namespace QuavaVan {
                 RewardItem item   = list[i];
                 Transform  content = base.transform.Find("Reward" + i);
                 content.localScale = Vector3.one;
-                if (item.yus() == 1) {
+                if (item.GetItemActive() == 1) {
                     EquipmentOnlyIconFrame equipmentOnlyIconFrame = new EquipmentOnlyIconFrame(
                         new EquipmentOnlyIconFrame.OnEquipment(this.ViewEquipment),
-                        item.yuo(),
-                        item.yup()
+                        item.GetIcon(),
+                        item.GetQuality()
                     );
                     equipmentOnlyIconFrame.GetTransform().parent        = content;
                     equipmentOnlyIconFrame.GetTransform().localPosition = new Vector3(0f, 0f, -0.1f);
                     equipmentOnlyIconFrame.GetTransform().localScale    = Vector3.one * 0.75f;
                     equipmentOnlyIconFrame.aizy();
                     this.buttons.Add(equipmentOnlyIconFrame);
-                } else if (item.yus() >= 2) {
+                } else if (item.GetItemActive() >= 2) {
                     NonEquipmentOnlyIconFrame nonEquipmentOnlyIconFrame = new NonEquipmentOnlyIconFrame(
                         new NonEquipmentOnlyIconFrame.OnClick(this.ViewNonEquipment),
-                        item.yus(),
+                        item.GetItemActive(),
                         0.87f,
-                        item.yum(),
+                        item.GetNum(),
                         2
                     );
                     nonEquipmentOnlyIconFrame.GetTransform().parent        = content;
@@ -228,10 +228,10 @@ namespace QuavaVan {
 
             this.MarkSelectedPetCharacters();
 
-            // The three branches are decided by zxu, zxr and zxv on the explorer item; the order
-            // matters, because zxu is tested first here, so when zxu is true the not-dispatched
-            // branch runs even if zxv is also true.
-            if (this.explorerItem.zxu() || !this.explorerItem.zxr()) {
+            // The three branches are decided by IsCompleted, IsValid and IsNotCompleteStartedLock on the explorer item; the order
+            // matters, because IsCompleted is tested first here, so when IsCompleted is true the not-dispatched
+            // branch runs even if IsNotCompleteStartedLock is also true.
+            if (this.explorerItem.IsCompleted() || !this.explorerItem.IsValid()) {
                 /* 未派遣 */
                 this.startButton = new GeneralLongFunctionButton(
                     base.transform.Find("StartButton"),
@@ -248,7 +248,7 @@ namespace QuavaVan {
 
                 base.transform.Find("ProcessText").localScale = Vector3.zero;
                 base.transform.Find("ExplorerTimeLeft").localScale = Vector3.zero;
-            } else if (this.explorerItem.zxv()) {
+            } else if (this.explorerItem.IsNotCompleteStartedLock()) {
                 /* 探索中 */
                 if (this.successRateIncrement != null) {
                     // The count-up animation is stopped and dropped while the expedition runs, so
@@ -429,7 +429,7 @@ namespace QuavaVan {
         }
 
         public void SelectPetToExploreLeft(int equipmentId) {
-            if (this.explorerItem.zxv()) {
+            if (this.explorerItem.IsNotCompleteStartedLock()) {
                 /* 终止探险任务 */
                 if (GameObject.FindWithTag("GeneralDoubleButtonDialog") == null) {
                     GameObject gameObject = (GameObject) Instantiate(
@@ -441,7 +441,7 @@ namespace QuavaVan {
                     gameObject.name = "SelectPetAlertDialog";
                     gameObject.transform.aops(-2f);
                 }
-            } else if (this.explorerItem.zxu()) {
+            } else if (this.explorerItem.IsCompleted()) {
                 /* 领取探索奖励 */
                 return;
             } else {
@@ -450,7 +450,7 @@ namespace QuavaVan {
         }
 
         public void SelectPetToExploreRight(int equipmentId) {
-            if (this.explorerItem.zxv()) {
+            if (this.explorerItem.IsNotCompleteStartedLock()) {
                 /* 终止探险任务 */
                 if (GameObject.FindWithTag("GeneralDoubleButtonDialog") == null) {
                     GameObject gameObject = (GameObject) Instantiate(
@@ -462,7 +462,7 @@ namespace QuavaVan {
                     gameObject.name = "SelectPetAlertDialog";
                     gameObject.transform.aops(-2f);
                 }
-            } else if (this.explorerItem.zxu()) {
+            } else if (this.explorerItem.IsCompleted()) {
                 /* 领取探索奖励 */
                 return;
             } else {
@@ -476,7 +476,7 @@ namespace QuavaVan {
         /// the selection page which slot (left or right) is being changed.
         /// </summary>
         public void SelectPetToExploreLeftGo() {
-            if (this.explorerItem.zxv()) {
+            if (this.explorerItem.IsNotCompleteStartedLock()) {
                 this.SendStopExplore();
             }
 
@@ -497,7 +497,7 @@ namespace QuavaVan {
         }
 
         public void SelectPetToExploreRightGo() {
-            if (this.explorerItem.zxv()) {
+            if (this.explorerItem.IsNotCompleteStartedLock()) {
                 this.SendStopExplore();
             }
 
@@ -623,7 +623,7 @@ namespace QuavaVan {
                 this.buttons[j].UpdateDisplay();
                 j++;
             }
-            if (this.explorerItem.zxv()) {
+            if (this.explorerItem.IsNotCompleteStartedLock()) {
                 CommonMenuUIData.jkq(
                     base.transform.Find("ExplorerTimeLeft"),
                     this.explorerItem.GetEndTimeInString(),
@@ -631,10 +631,10 @@ namespace QuavaVan {
                     true
                 );
             }
-            // This runs every frame in which zxu holds and no blocking dialog exists. The new
+            // This runs every frame in which IsCompleted holds and no blocking dialog exists. The new
             // single-button dialog carries a tag checked above, so normally only one is created
             // before input is blocked again.
-            if (this.explorerItem.zxu()) {
+            if (this.explorerItem.IsCompleted()) {
                 GameObject gameObject = (GameObject) Instantiate(
                     AssetBundleManager.abl().apbh("MenusV2/General/GeneralSingleButtonDialog")
                 );

@@ -25,7 +25,7 @@ namespace QuavaVan
             this.m_Mark = UnityEngine.Object.Instantiate(AssetBundleManager.abl().apbh("Pet/Skills/ClockMagic/TimeStopMark")) as GameObject;
             this.m_Animator = this.m_Mark.GetComponent<Animator>();
             ShurikenParticleManager.zl(this.m_Mark.transform, 3100);
-            ShurikenParticleManager.zr(this.m_Mark.transform);
+            ShurikenParticleManager.SetMaterial(this.m_Mark.transform);
             this.m_HourHand = this.m_Mark.transform.Find("ClockRoot/ClockHour");
             this.m_MinuteHand = this.m_Mark.transform.Find("ClockRoot/ClockMin");
             this.m_Triggered = false;

@@ -241,7 +241,6 @@ namespace QuavaVan
 
 		// The names the notification box and its frames use for the members above.
 		public int getContentId() { return (int)this.GetId(); }
-		public byte yyq() { return this.GetType(); }
 		public byte getType() { return this.GetType(); }
 		public int getCharId() { return this.GetSenderId(); }
 		public string getOpponentName() { return this.GetSenderName(); }

@@ -909,7 +909,7 @@ namespace QuavaVan
 					EquipmentGeneralLogic.Add(items[i]);
 			}
 			EquipmentGeneralLogic.SetRemainNum(p.GetPackTotalCount());
-			EquipmentGeneralLogic.yte();
+			EquipmentGeneralLogic._SortList();
 			PacketCallbackManager.RefreshBag();
 			// Items added (a level's drops, a draw, an award) may fill the box: the full-box notice shows.
 			if (p.GetPackType() == (int)SyncPackDataPacket.OP_TYPE.OPER_ADD)

@@ -394,12 +394,9 @@ namespace QuavaVan
         public string GetExplorerRate() { return this.GetSuccessRatioTextWithoutPercient(); }
         public float GetProgressCalPercent() { return this.GetArgvsRatio(); }
         public int GetItemSubType() { return this.GetAdventureID(); }
-        // The detail page's three branches: a finished mission (zxu) collects, a running one (zxv)
-        // stops, and one open (zxr: the server lists it) and not started starts.
-        public bool zxr() { return this.IsValid(); }
+        // The detail page's three branches: a finished mission (IsCompleted) collects, a running one (IsNotCompleteStartedLock)
+        // stops, and one open (IsValid: the server lists it) and not started starts.
         public bool IsAlreadyStarted() { return this.HaveStartedLock(); }
-        public bool zxu() { return this.IsCompleted(); }
-        public bool zxv() { return this.IsNotCompleteStartedLock(); }
         public void RecieveAwards() { this.GetMissionAward(); }
 
         // Kept by PetExplorerGeneralLogic: whether the explorer is running, whether the server

@@ -138,7 +138,6 @@ namespace QuavaVan
 		public string GetSYNLevel() { return GetLevel().ToString(); }
 		public float GetSYNRatio() { return GetExpProgress(); }
 		public float GetMaxSYNLevel() { return GetMaxLevel(); }
-		public int ysf() { return GetMaxLevel(); }
 		public int GetExpTillNextLevel(int level) { return GetLevelUpExp(level); }
 
 		/// <summary>The skill in the given slot: its type, and its value col (0 or 1) at the pet's level of that skill.</summary>
@@ -161,7 +160,6 @@ namespace QuavaVan
 		public float GetSkillCoefficient(int slot, int col) { return GetSkillValue(slot, col); }
 		public float GetGrowthAttrValue(int slot, int col) { return GetSkillValue(slot, col); }
 		public float getLevelValue(int slot, int col) { return GetSkillValue(slot, col); }
-		public int yse(int slot) { return GetSkillType(slot); }
 		public string __ne77b9a9ae9e30b0dbdb6f510(int slot) { return GetPropName(slot); }
 		public string GetGrowthAttrRule(int slot) { return GetPropName(slot); }
 		public string getLevelKey(int slot) { return GetPropName(slot); }

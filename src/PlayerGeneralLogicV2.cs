@@ -473,7 +473,7 @@ namespace QuavaVan
                 if (numArray[i] != 0)
                 {
                     EquipmentMetaBase base2 = EquipmentGeneralLogic.GetByIndex(numArray[i]);
-                    num3 += base2.yrh();
+                    num3 += base2.Power();
                 }
             }
             return num3;
@@ -647,7 +647,7 @@ namespace QuavaVan
             int[] passives3 = PlayerPrefsX.GetIntArray("PossiveUID3");
             int roleUID = aabn();
             aaay(costumes, weapons1, weapons2, weapons3, passives1, passives2, passives3, roleUID);
-            EquipmentGeneralLogic.yte();
+            EquipmentGeneralLogic._SortList();
         }
 
         /// <summary>
@@ -1183,7 +1183,7 @@ namespace QuavaVan
 
         private static int GetEquipmentGrade(int uid)
         {
-            return (uid == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(uid).yri();
+            return (uid == 0) ? 0 : EquipmentGeneralLogic.GetByIndex(uid).GetLevelProp();
         }
 
         public static int aabx()
@@ -1402,7 +1402,7 @@ namespace QuavaVan
                 aabs(aaca());
                 MonoEquipmentEditTeamPageManager.EQUIPMENT_HAVE_CHANGED = true;
             }
-            EquipmentGeneralLogic.yte();
+            EquipmentGeneralLogic._SortList();
         }
 
         /// <summary>
@@ -1437,7 +1437,7 @@ namespace QuavaVan
                 EquipmentMetaBase base2 = EquipmentGeneralLogic.GetByIndex(idArr[i]);
                 if (base2 != null)
                 {
-                    for (int j = 0; j < base2.yrd(); j++)
+                    for (int j = 0; j < base2.GetPropCount(); j++)
                     {
                         numArray[i, j] = base2.__n1f18d650d205d71d934c3646(j);
                     }

@@ -60,8 +60,6 @@ namespace QuavaVan
         // (0 while no team holds it), the owner's success drop and the seconds left.
         public int zfg() { return GetOwnerTeamId(); }
         public void zfg(int state) { SetOwnerTeamId(state); }
-        public void zfh(int successDrop) { SetOwnerSuccessDrop(successDrop); }
-        public void zfi(int ts) { SetEndTime(ts); }
 
         /// <summary>
         /// Returns the remaining time, or zero once the end time has been reached or passed.

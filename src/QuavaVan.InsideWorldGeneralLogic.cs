@@ -796,7 +796,6 @@ namespace QuavaVan
         public static bool zdo(InsideChallengeItem item) { return IsChallengeSatisfy(item); }
         // The config table's enable switch, and the world line whose levels the map shows.
         public static void zdo(bool isOn) { SetInsideWorldBuffOn(isOn); }
-        public static void zdp(bool isEffected) { SetBufferAttribEffectedByLevelDiff(isEffected); }
         private static int _curWorldLine;
         public static int GetCurrentWorldLine() { return _curWorldLine; }
         /// <summary>
@@ -821,7 +820,6 @@ namespace QuavaVan
             }
             return 0;
         }
-        public static int zdt(int levelId) { return GetCurWeatherType(levelId); }
         public static bool GetOpenStatus() { return IsInsideWorldBuffOn(); }
         /// <summary>The inside world opens once it is switched on and the player has its minimum level.</summary>
         public static bool IsUnlock() { return GetOpenStatus() && PlayerGeneralLogicV2.GetPlayerLevel() >= InsideWorldConfigData.MinLevel; }

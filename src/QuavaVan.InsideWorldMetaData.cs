@@ -176,15 +176,9 @@ namespace QuavaVan
 
         // The names the config table uses, in the order the values are declared above: the
         // constructor's values, then the relive counts and score set after it.
-        public int zft() { return GetInitLifeTime(); }
-        public int zfu() { return GetReliveCost(); }
         public int zfv() { return GetScoreToConvInit(); }
-        public int zfw() { return GetInitialFreeRelive(); }
         public void zfv(int value) { SetMaxNumberOfReliveTimes(value); }
         public int zfx() { return GetMaxNumberOfReliveTimes(); }
         public void zfx(int value) { SetNumberOfExtraRelives(value); }
-        public int zfz() { return GetNumberOfExtraRelives(); }
-        public void zfy(int value) { SetUserScore(value); }
-        public int zga() { return GetUserScore(); }
     }
 }

@@ -107,16 +107,12 @@ namespace QuavaVan
         }
 
         // The kind under the names the events' logic reads it by.
-        public int zca() { return GetCondition(); }
         public int GetItemType() { return GetCondition(); }
         public int GetRankNumber() { return GetCondition(); }
         public int GetRewardType() { return GetCondition(); }
         public int GetCodeType() { return GetCondition(); }
 
-        public int zcc() { return GetRank(); }
-
         // The points asked for, under the names the events' logic reads them by.
-        public int zcb() { return GetMinPoint(); }
         public int GetMinLevelCount() { return GetMinPoint(); }
         public int GetCounts() { return GetMinPoint(); }
 

@@ -628,7 +628,6 @@ namespace QuavaVan
 	    public static void SetRenderQueue(Transform transform, int queue) { zl(transform, queue); }
 	    public static void SetParticleLayer(Transform transform, int queue) { zk(transform, queue); }
 	    public static void SetShurikenAlpha(Transform transform, float rate) { zk(transform, rate); }
-	    public static void SetMaterial(Transform transform) { zr(transform); }
 	    public static void SetMaterial(Transform transform, int renderQueue) { zk(transform, renderQueue); }
 
 	    public static void zl(Transform transform, int queue = 3100)
@@ -648,7 +647,7 @@ namespace QuavaVan
 	    /// Makes every renderer share the first renderer's material instance, destroying the
 	    /// instances the others held.
 	    /// </summary>
-	    public static void zr(Transform transform)
+	    public static void SetMaterial(Transform transform)
         {
 		    Material material = null;
 		    foreach (Component component in ((Component) transform).GetComponentsInChildren(typeof(Renderer), true))
