@@ -352,7 +352,7 @@ namespace QuavaVan
 				result = 0;
 				break;
 			case 8:
-				result = PetGeneralLogic.zzo(this.id.value).GetLvUpExp();
+				result = PetGeneralLogic.GetPetData(this.id.value).GetLvUpExp();
 				break;
 			case 9:
 				result = 0;
@@ -590,7 +590,7 @@ namespace QuavaVan
 				result = EmblemGeneralLogic.GetEmblemId(this.id.value, 0);
 				break;
 			case 8:
-				result = PetGeneralLogic.zzo(this.id.value).GetNameTextKey();
+				result = PetGeneralLogic.GetPetData(this.id.value).GetNameTextKey();
 				break;
 			case 9:
 				result = PetGeneralLogic.GetPetChip(this.id.value).GetNameTextKey();
@@ -666,7 +666,7 @@ namespace QuavaVan
 				result = EmblemGeneralLogic.ypd(this.id.value, 0);
 				break;
 			case 8:
-				result = PetGeneralLogic.zzo(this.id.value).GetAvatarSpriteID();
+				result = PetGeneralLogic.GetPetData(this.id.value).GetAvatarSpriteID();
 				break;
 			case 9:
 				result = PetGeneralLogic.GetPetChip(this.id.value).GetSpriteID();
@@ -704,7 +704,7 @@ namespace QuavaVan
 				result = EmblemGeneralLogic.ypf(this.id.value, 0);
 				break;
 			case 8:
-				result = PetGeneralLogic.zzo(this.id.value).GetQuality();
+				result = PetGeneralLogic.GetPetData(this.id.value).GetQuality();
 				break;
 			case 9:
 				result = PetGeneralLogic.GetPetChip(this.id.value).GetQuality();
@@ -819,7 +819,7 @@ namespace QuavaVan
 				result = 0;
 				break;
 			case 8:
-				result = PetGeneralLogic.zzo(this.id.value).GetQuality();
+				result = PetGeneralLogic.GetPetData(this.id.value).GetQuality();
 				break;
 			case 9:
 				result = PetGeneralLogic.GetPetChip(this.id.value).GetQuality();
@@ -857,7 +857,7 @@ namespace QuavaVan
 				result = 0;
 				break;
 			case 8:
-				result = PetGeneralLogic.zzo(this.id.value).xeo();
+				result = PetGeneralLogic.GetPetData(this.id.value).xeo();
 				break;
 			case 9:
 				result = 1;
@@ -894,7 +894,7 @@ namespace QuavaVan
 			case 6:
 				return EmblemGeneralLogic.apzx(this.id.value, 0);
 			case 8:
-				num = PetGeneralLogic.zzo(this.id.value).GetDescTextKey();
+				num = PetGeneralLogic.GetPetData(this.id.value).GetDescTextKey();
 				break;
 			case 9:
 				num = PetGeneralLogic.GetPetChip(this.id.value).GetDescTextKey();
@@ -940,7 +940,7 @@ namespace QuavaVan
 				result = PossiveGeneralLogicV2.aadb[this.id.value - 2000];
 				break;
 			case 8:
-				result = PetGeneralLogic.zzo(this.id.value).xel();
+				result = PetGeneralLogic.GetPetData(this.id.value).xel();
 				break;
 			case 9:
 				result = PetGeneralLogic.GetPetChip(this.id.value).GetLockedSpriteID();
@@ -1408,7 +1408,7 @@ namespace QuavaVan
 				result = 0f;
 				break;
 			case 9:
-				result = PetGeneralLogic.zzp(this.id.value, enemyMeta.GetId());
+				result = PetGeneralLogic.GetPetFeedExp(this.id.value, enemyMeta.GetId());
 				break;
 			default:
 				throw new MoleExceptions.InvalidStateException();
@@ -1668,7 +1668,7 @@ namespace QuavaVan
 				result = 0;
 				break;
 			case 8:
-				result = PetGeneralLogic.zzo(this.id.value).GetInitActiveSkillIID();
+				result = PetGeneralLogic.GetPetData(this.id.value).GetInitActiveSkillIID();
 				break;
 			case 9:
 				result = 0;

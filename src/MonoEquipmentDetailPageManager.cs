@@ -539,7 +539,7 @@ namespace QuavaVan
                             && this.currentScanior != FROM_INSIDE_INFINITE_SELECT_EQUIP_TO_EQUIP
                             && this.currentScanior != FROM_INSIDE_INFINITE_SELECT_EQUIP_TO_EQUIP_VIA_MAP)
                         {
-                            int[] characterIDs = PetGeneralLogic.zzo((equipBase as PetMeta).GetId()).GetAttackType();
+                            int[] characterIDs = PetGeneralLogic.GetPetData((equipBase as PetMeta).GetId()).GetAttackType();
                             Transform[] characterIcons = new Transform[characterIDs.Length];
 
                             for (int i = 0; i < characterIDs.Length; i++)

@@ -306,7 +306,7 @@ namespace QuavaVan {
                     true
                 );
                 int probability = this.explorerItem.GetProgressPerceint(); // 上限
-                int step        = PetExplorerGeneralLogic.zyp(
+                int step        = PetExplorerGeneralLogic.GetGoldPercent(
                     this.explorerItem,
                     this.petIds[0],
                     this.petIds[1]
@@ -412,7 +412,7 @@ namespace QuavaVan {
             HashSet<int> selectedCharacters = new HashSet<int>();
             for (int i = 0; i < this.petIds.Length; i++) {
                 if (this.petIds[i] != 0) {
-                    int[] petCharacters = PetGeneralLogic.zzo(this.petIds[i]).GetAttackType();
+                    int[] petCharacters = PetGeneralLogic.GetPetData(this.petIds[i]).GetAttackType();
                     for (int j = 0; j < petCharacters.Length; j++) {
                         selectedCharacters.Add(petCharacters[j]);
                     }

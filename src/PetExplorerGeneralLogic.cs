@@ -482,7 +482,6 @@ namespace QuavaVan
 
         // The names callers use for the members above.
         public static float GetAddRatio(PetExplorerItem explorer, int chipid) { return GetExpectedAward(explorer, chipid); }
-        public static int zyp(PetExplorerItem item, int chip, int level) { return GetGoldPercent(item, chip, level); }
         public static PetExplorerItem GetPetExplorerByID(int id) { return GetPetExplorerItem(id); }
         public static List<PetExplorerItem> GetPetExplorerItemList() { return GetInUsePetExplorerList(); }
         public static bool IsSaveOrRecoveryItem(PetExplorerItem item) { return IsInPop(item); }

@@ -460,10 +460,8 @@ namespace QuavaVan
         // three whose unlock levels a PetItem keeps.
         public static bool HasPet() { return CurrentPet != null; }
         public static int GetNormalSkillCount() { return 3; }
-        public static PetDataItem zzo(int petId) { return GetPetData(petId); }
         // An item suits a pet when it is of the chip suit that the pet's row names.
         public static bool IsSuitMatch(int equipSuitId, int petId) { PetDataItem pet = GetPetData(petId); return (pet != null) && (pet.GetChipSuitID() == equipSuitId); }
-        public static float zzp(int petId, int foodType) { return GetPetFeedExp(petId, foodType); }
         public static PetChipDataItem GetPetChipDataItem(int petChipId) { return GetPetChip(petChipId); }
         // The mileage a sync of a hundred percent costs: the full sync that PriceData prices.
         public static int GetMilePerHundredPercent() { return PriceData.GetPetSynNeededMileage(); }
