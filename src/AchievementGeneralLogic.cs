@@ -232,7 +232,5 @@ namespace QuavaVan
 		{
 			return AchievementGeneralLogic.missionProgressDict;
 		}
-
-        // The names callers use for the members above.
 	}
 }

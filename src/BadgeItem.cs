@@ -160,7 +160,6 @@ namespace QuavaVan
 		public string GetCntt() { return this.GetBuffDescription(); }
 		// The badge's price per level above the first, which a badge box reset refunds.
 		public int GetLvup() { return CommunityGeneralLogicData.BadgePriceList[this._index]; }
-		// The price is also what one level up costs.
 		// The community level the badge needs, and its icon, from the badge table.
 		public int GetReqd() { return CommunityGeneralLogicData.BadgeRequiredLevelList[this._index]; }
 		public int GetRequiredPlayerLevel() { return this.GetReqd(); }

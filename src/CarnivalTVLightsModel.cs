@@ -167,7 +167,5 @@ namespace QuavaVan {
         {
 
         }
-    
-        // The scene's script calls the model under this name.
     }
 }

@@ -595,7 +595,6 @@ namespace QuavaVan
         public static bool CheckExistedCommunityLevelFinishRankList() { return yme(); }
         public static bool CheckExistedCommunitySuggest() { return ymf(); }
         public static MemberItem OtherUserTeamExists(int memberId) { return yma(memberId); }
-        // A join is refused while the last community action cools down; sending one starts it.
         // The player's order (community), null without one.
         public static CommunityItem GetOrder() { return apyc(); }
         // How many communities finished the community level: the length of its finish rank list.

@@ -261,6 +261,5 @@ namespace QuavaVan
 		public int GetCurrentMember() { return this.GetMemberNum(); }
 		public int GetCommunityMemberCount() { return this.GetMemberNum(); }
 		public int GetCommunityMemberCountLimit() { return this.GetMaxMember(); }
-		// Elders are the members with player flag 2.
 	}
 }

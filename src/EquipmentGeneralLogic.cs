@@ -1260,7 +1260,6 @@ namespace QuavaVan
         // The suit-show and break checks, the re-sort after a suit change (the default order
         // puts the current challenge first), the save after the server is told, and the weakest
         // owned item of a type as the default a suit falls back to.
-        // Whether the item evolves: the detail page's evolve button asks it for the items the evolve box lists.
         public static EquipmentMetaBase aqbu(int type) { return GetByIndex(GetEquipIdByWeaponType(type)); }
         // The pet logic refreshes a kind of item by clearing it and adding the items again; an item
         // only seen is recorded by its suit id in the acquired set.

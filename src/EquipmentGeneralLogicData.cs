@@ -871,8 +871,6 @@ namespace QuavaVan
         public static SafeList<int> wqn { get { return MaxMainMulti; } }
         public static SafeList<int> wqo { get { return MaxStatMulti; } }
         public static SafeList<int> wqp { get { return MaxPassiveMulti; } }
-        // A meta's skill, buff and effect ids: the evolve rows that start from it. Its tag ids
-        // are a reading: the metas listed under its id as an attribute.
         // Every meta id of the tables, the list EquipmentGeneralLogic builds its catalogue from.
         public static List<int> m_equipIdWeightList { get { return ALL_CHARACTER_META_IDS; } }
         public static Vector2[] GetIconUV(int metaId, int width, int height) { return GetTextureUV(metaId, width, height); }

@@ -114,7 +114,5 @@ namespace QuavaVan
 			}
 			return friendRankList[i - 1].GetRank() + 1;
 		}
-
-		// The members above under the names the infinite level button uses.
 	}
 }

@@ -818,8 +818,6 @@ namespace QuavaVan
   {
     /// <summary>The item's meta id, which is its table id.</summary>
     public int MetaId { get { return this.GetIID(); } }
-    // Under the names EquipmentMetaBase reads: rarity, name and description text keys, figure
-    // (sprite) and group (suit); a chip's evolve id is a reading: its locked sprite's row.
 
     public PetChipDataItem(int IID, int nameTextKey, int descTextKey, int quality, int suitID, int spriteID, int lockedSpriteID, int addrMin, int addrMax)
     {

@@ -293,8 +293,6 @@ public class NotificationFrame : SimpleRectButtonBase, IVerticalScrollerFrame
         }
     }
 
-    // The frame's calls under the names the notification box uses.
-
     // The scroller's frame contract, answered by this frame's own name, root and height.
     string IVerticalScrollerFrame.GetName() { return getSortString(); }
     Transform IVerticalScrollerFrame.GetTransform() { return getFrameTransform(); }

@@ -129,8 +129,6 @@ namespace QuavaVan {
             }
         }
 
-        // The level's classes call the manager under these names.
-
         public float GetSanRatio() {
             return this.GetSan() / MaxSan;
         }

@@ -177,8 +177,6 @@ namespace QuavaVan
             return m_SceneEnv;
         }
 
-        // The level calls the scene under these names.
-
         // The merchants the level makes on this ground take ids one after another.
         private int m_MerchantID;
         public int GenerateNextMerchantID() { return ++m_MerchantID; }

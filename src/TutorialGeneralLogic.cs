@@ -60,6 +60,7 @@ namespace QuavaVan
 			}
 		}
 		
+		// A new player (not yet led into the tutorial) is asked for an invite code.
 		public static bool IsLeadByOfficalTutor ()
 		{
 			return progress == 0;
@@ -85,7 +86,6 @@ namespace QuavaVan
 		public static void SetTutorialStep (int step) { SetTutorProgress(step); }
 		public static bool IsTutorialFinished () { return TutorFinished(); }
 		public static bool IsInTraining () { return needTutor; }
-		// A new player (not yet led into the tutorial) is asked for an invite code.
 
 		/// <summary>
 		/// A finished tutorial step reaches its achievement (status 0 to 1) with its pop-up, as a
