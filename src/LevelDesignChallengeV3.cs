@@ -783,10 +783,10 @@ namespace QuavaVan
                         }
                     }
                 }
-                // The local drop type is set only in this branch. Server rewards use their own
-                // types, and _dropID is not cleared, so a nonzero value also places a local drop.
-                this._dropType = 270926080;
             }
+            // Server rewards use their own types, and _dropID is not cleared, so a nonzero value
+            // also places a local drop, of the local drop type.
+            this._dropType = 270926080;
             if (this._dropID != 0)
             {
                 vector = this.arch();

@@ -70,8 +70,8 @@ namespace QuavaVan
                         }
                     }
                 }
-                this.dropItemType = 0x10260100;
             }
+            this.dropItemType = 0x10260100;
             // This also runs after server drops if dropId is nonzero, so a second item can be
             // placed at the centre point.
             if (this.dropId != 0)
