@@ -155,12 +155,12 @@ namespace QuavaVan
 		public static readonly int[] SPAWN_FRAME_ARRAY1 = new int[1];
 
 		/// <summary>
-		/// Despite the name, this multiplies REENGAGE_COOLDOWN_DISTANCE (150) by the per-id
-		/// cooldown factor; a factor of 0.5 gives 75.
+		/// Multiplies REENGAGE_COOLDOWN_TIMER (1) by the per-id cooldown factor; a factor of 0.5
+		/// gives 0.5.
 		/// </summary>
 		public static float GetAttackCooldownAfterTime(int id)
 		{
-			return REENGAGE_COOLDOWN_DISTANCE * NPCData.cooldownTimes[id];
+			return REENGAGE_COOLDOWN_TIMER * NPCData.cooldownTimes[id];
 		}
 		public static int GetMultiAttackNumberByProficiency(int id)
 		{
