@@ -153,9 +153,9 @@ namespace QuavaVan
 
 		public static float GetAttackCooldownAfterTime(int id)
 		{
-			// Scales REENGAGE_COOLDOWN_DISTANCE (160) by the per-id cooldown factor; a factor of
-			// 0.5 gives 80.
-			return REENGAGE_COOLDOWN_DISTANCE * NPCData.cooldownTimes[id];
+			// Scales REENGAGE_COOLDOWN_TIMER (1) by the per-id cooldown factor; a factor of 0.5
+			// gives 0.5.
+			return REENGAGE_COOLDOWN_TIMER * NPCData.cooldownTimes[id];
 		}
 
 		public static float GetProficiencyIncTimer(int id)
