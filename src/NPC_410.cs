@@ -307,8 +307,9 @@ namespace QuavaVan
                 case 3:
                     this.UpdateDieEffect();
                     this.m_Countdown -= Time.deltaTime;
-                    // The death effect action 6 starts in the last 0.72 s of the die countdown. It
-                    // is re-requested every frame until all effect actions are complete.
+                    // The death effect, six blinks of the die flasher, starts in the last 0.72 s of
+                    // the die countdown, and only while it is not running, so it is not restarted
+                    // every frame.
                     if (this.m_Countdown <= 0.72f)
                     {
                         if (!this.dieFadeOut.IsFlashing())
