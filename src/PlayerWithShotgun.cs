@@ -746,7 +746,6 @@ namespace QuavaVan
                     }
                 }
 
-                flag3 = false;
                 // These are recomputed for each pellet before Interact runs, because
                 // GenerateAttackData reads isMaxLevelHit and extraHitCount while the hit is being
                 // applied.
