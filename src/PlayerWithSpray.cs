@@ -332,8 +332,8 @@ namespace QuavaVan
 						}
 					} else {
 						coolDownTime.value = baseCoolDownTime.value;
-						// Free bullets leave the counter at 0; otherwise it is set to 1 instead of
-						// being decremented.
+						// setCurCounter(int) counts down: a free bullet spends no round, any other
+						// shot one.
 						coolDownCounter.setCurCounter (isFreeBullet ? 0 : 1);
 						apnd ();
 
