@@ -952,6 +952,7 @@ namespace QuavaVan
                 int entityId = multiArr[i * 2];
                 EquipmentMetaBase item = EquipmentMetaBase._Create(0, 0, 0, null, null, 0, entityId, null, 0, 0, 0);
                 item.SetNewFlag(false);
+                item.SetLock(multiArr[(i * 2) + 1] == 1);
                 list.Add(item);
             }
             return list;

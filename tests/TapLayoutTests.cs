@@ -94,6 +94,45 @@ namespace QuavaVan.Tests
             EquipmentReplyTests.ForgetSavedBag();
         }
 
+        // An item locked on its detail page, which saves the bag when it is opened again, is still locked when
+        // the program starts again and loads the saved bag.
+        [Fact]
+        public void ALockedItemIsStillLockedAfterTheProgramStartsAgain()
+        {
+            int uid;
+            using (Boot boot = new Boot())
+            {
+                OpenBox(boot, "Box");
+                Boot.Tap(ItemFrames()[0].gameObject);
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("EquipmentDetailPageManager") != null));
+                uid = Shown(GameObject.FindWithTag("EquipmentDetailPageManager")).GetUID();
+                boot.Server.SetReply(313, Boot.Body(w => { w.WriteByte(1); w.WriteInt(uid); }));
+                Boot.Tap(GameObject.Find("FunctionButton"));
+                Assert.True(Boot.Until(() => EquipmentGeneralLogic.GetEquipment(uid).IsLock()));
+                PageJobTests.TapTab(1);
+                Boot.Tap(GameObject.FindWithTag("EquipmentTopButtonScroller").transform.Find("Box/ButtonUp").gameObject);
+                Assert.True(Boot.Until(() => ItemFrames().Length == 2));
+                Boot.Tap(ItemFrames()[0].gameObject);
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("EquipmentDetailPageManager") != null));
+            }
+            using (Boot boot = new Boot())
+            {
+                System.Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
+                try
+                {
+                    boot.ToMainMenu();
+                    Assert.True(EquipmentGeneralLogic.GetEquipment(uid).IsLock());
+                    Assert.False(EquipmentGeneralLogic.GetEquipment(203 - uid).IsLock());
+                    Assert.Empty(errors());
+                }
+                finally
+                {
+                    Application.RegisterLogCallback(null);
+                    EquipmentReplyTests.ForgetSavedBag();
+                }
+            }
+        }
+
         // The map's right and left arrows turn its page, its chat button (at the screen's left edge) opens the
         // chat window, and a level's fight button asks for the helper; none opens a tab.
         [Fact]
