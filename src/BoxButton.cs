@@ -32,13 +32,13 @@ namespace QuavaVan
         public override void Update()
         {
             base.Update();
-            // Once the flasher exists and time has run out, each frame calls Finish and returns,
-            // so the countdown and the flasher setup below never run again.
+            // Once the flasher exists and time has run out, each frame advances the flash and
+            // returns, so the countdown and the flasher setup below never run again.
             if (_highLighter != null)
             {
                 if (_time <= 0)
                 {
-                    _highLighter.Finish();
+                    _highLighter.Update();
                     return;
                 }
             }
