@@ -38,7 +38,7 @@ namespace QuavaVan
             Action<Vector3> onSplash,
             Action<BaseExplosion> onDestroyGameObject
             )
-            : base(prefab, level, pos, (BasicPlayer)null, Player, hitTypeList, DamagePhy, DamageCrit,
+            : base(prefab, level, pos, IDOwner, Player, hitTypeList, DamagePhy, DamageCrit,
                 Radius, DamageRatio, StaggerRatioMax, StaggerRatioMin, energyRecoveryRatioOnAttack, energyRecoveryRatioOnBeHit, splash, duration, AttackType,
                 onSplash, onDestroyGameObject)
         { }
