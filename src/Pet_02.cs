@@ -146,6 +146,7 @@ namespace QuavaVan
 			{
 				if (ryq == 201)
 				{
+					rzv();
 					__n67399f7b7b578ddfb367d6e7();
 					rzf = apmd();
 				}

@@ -352,8 +352,9 @@ namespace QuavaVan
             {
                 if (this.UpdatedFSM == 201)
                 {
-                    // Positions the pet and starts the super effects when the updated FSM reaches
-                    // 201 while the super animation is playing.
+                    // Positions the pet and starts the super effects, once, when the updated FSM
+                    // reaches 201 while the super animation is playing: the ask is taken up.
+                    this.rzv();
                     this.BeforeSuperAttack();
                     this.faceInterval = this.GetFaceInterval();
                 }

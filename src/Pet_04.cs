@@ -180,6 +180,7 @@ namespace QuavaVan
             {
                 if (this.UpdatedFSM == 201)
                 {
+                    this.rzv();
                     this.BeforeSuperAttack();
                     this.faceInterval = this.GetFaceInterval();
                 }

@@ -192,9 +192,10 @@ public class Pet_10
             }
             else if (cs.nameHash == Animator.StringToHash("BaseLayer.Pet_10Super"))
             {
-                // Super setup only runs when ryq equals 201.
+                // Super setup only runs when ryq equals 201, once: the super asked for is taken up.
                 if (ryq == 201)
                 {
+                    rzv();
                     __n67399f7b7b578ddfb367d6e7();
                     rzf = apmd();
                 }

@@ -210,9 +210,10 @@ namespace QuavaVan
                 animatorStateInfo.nameHash == Animator.StringToHash("BaseLayer.Pet_14Super2") ||
                 animatorStateInfo.nameHash == Animator.StringToHash("BaseLayer.Pet_14Super3")
             ) {
-                // The special skill is created only when the previous state was already Skill_SP,
-                // so the three Super states share one trigger path.
+                // The special skill is created once, when any of the three Super states is reached
+                // while the super is asked for; the ask is then taken up.
                 if (m_LastPetState == (int) PetState.Skill_SP) {
+                    rzv();
                     __n67399f7b7b578ddfb367d6e7();
                     m_LastSPSkillTime = getCurSkillLevel();
                 }

@@ -256,6 +256,7 @@ namespace QuavaVan
                 return;
             } else if (stateInfo.nameHash == Animator.StringToHash("BaseLayer.Pet_15Super")) {
                 if (m_LastPetState == (int) PetState.Skill_SP) {
+                    rzv();
                     __n67399f7b7b578ddfb367d6e7();
                     m_LastSPSkillTime = getCurSkillLevel();
                 }

@@ -146,9 +146,10 @@ namespace QuavaVan
                 m_CurState = (int) PetState.Skill_2;
                 return;
             } else if (stateInfo.nameHash == Animator.StringToHash("BaseLayer.Pet_16Super")) {
-                // The special skill fires only on a repeated Skill_SP state, matching the other
-                // pets.
+                // The special skill fires once, when the Super state is reached while the super is
+                // asked for; the ask is then taken up, as in the other pets.
                 if (m_LastPetState == (int) PetState.Skill_SP) {
+                    rzv();
                     __n67399f7b7b578ddfb367d6e7();
                     m_LastSPSkillTime = getCurSkillLevel();
                 }

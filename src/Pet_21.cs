@@ -136,6 +136,7 @@ namespace QuavaVan
 				// step.
 				if (this.ryq == 0xc9)
 				{
+					rzv();
 					__n67399f7b7b578ddfb367d6e7();
 					rzm(Pet_21_Data.ihh);
 					sse.kji(Pet_21_Data.ihh);
