@@ -1177,7 +1177,7 @@ namespace QuavaVan
         // The names callers use for the members above.
         public static EquipmentMetaBase GetEquipment(int id) { return GetByIndex(id); }
         public static EquipmentMetaBase GetEquipmentMeta(int id) { return GetByIndex(id); }
-        public static List<EquipmentMetaBase> GetEquipmentList(int[] multiArr) { return _LoadEquipmentList(multiArr); }
+        public static List<EquipmentMetaBase> GetEquipmentList(int[] typeArr) { return _GetTypeList(typeArr); }
         public static int CombineEquipmentID(int suitId, int slotType) { return _ValidateSuitId(suitId, slotType); }
         // A member's, friend's or notification's look is a role suit id (4001 and up) and a dress
         // suit id (1001 and up); their table indexes make its icon.
