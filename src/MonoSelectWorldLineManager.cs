@@ -33,15 +33,15 @@ namespace QuavaVan
             {
                 GameObject _buttonSelectWorldLine = _buttonSelectWorldLineList[i];
                 UIEventListener.Get(_buttonSelectWorldLine).onClick = SelectWorldLine;
-                // The current world's button takes its label from the CHANGING_WORLD_LINE ids, the
-                // others from the CURRENT_WORLD_LINE ids, as written.
+                // The current world's button takes its label from the CURRENT_WORLD_LINE ids, the
+                // others from the CHANGING_WORLD_LINE ids.
                 if (InsideWorldGeneralLogic.GetCurrentWorldLine() == i + 1)
                 {
-                    _buttonSelectWorldLine.transform.Find("WorldLineLabel").GetComponent<UILabel>().text = LocalizationGeneralLogicData.GetContentById(CHANGING_WORLD_LINE_TEXT_ID + i);
+                    _buttonSelectWorldLine.transform.Find("WorldLineLabel").GetComponent<UILabel>().text = LocalizationGeneralLogicData.GetContentById(CURRENT_WORLD_LINE_TEXT_ID + i);
                 }
                 else
                 {
-                    _buttonSelectWorldLine.transform.Find("WorldLineLabel").GetComponent<UILabel>().text = LocalizationGeneralLogicData.GetContentById(CURRENT_WORLD_LINE_TEXT_ID + i);
+                    _buttonSelectWorldLine.transform.Find("WorldLineLabel").GetComponent<UILabel>().text = LocalizationGeneralLogicData.GetContentById(CHANGING_WORLD_LINE_TEXT_ID + i);
                 }
             }
             for (int j = 0; j < _spriteWorldLineList.Length; j++)

@@ -34,8 +34,8 @@ namespace QuavaVan.Tests
 
         // The inside world's map (open) shows its status panel, whose helper button opens the helper dialog,
         // which fills the labels its prefab sets, and whose world line button asks to confirm: cancelled, the
-        // panel stays; confirmed, the world line choice opens, which lists the buttons its prefab holds:
-        // choosing another line asks to confirm.
+        // panel stays; confirmed, the world line choice opens, which lists the buttons its prefab holds,
+        // the current line's labelled as current: choosing another line asks to confirm.
         [Fact]
         public void TheInsideWorldPanelOpensItsHelperAndItsWorldLineChoice()
         {
@@ -61,6 +61,8 @@ namespace QuavaVan.Tests
                     Assert.Equal(button == "LeftButton", Boot.Until(() => GameObject.Find("SelectWorldLineManager") != null, button == "LeftButton" ? 30 : 1));
                 }
                 Boot.Frames(3);
+                // Line 1, the current one, is labelled as the current world line.
+                Assert.Equal(LocalizationGeneralLogicData.GetContentById(10866), GameObject.Find("SelectWorldLineManager").GetComponent<MonoSelectWorldLineManager>()._buttonSelectWorldLineList[0].transform.Find("WorldLineLabel").GetComponent<UILabel>().text);
                 Boot.Tap(GameObject.Find("SelectWorldLineManager").GetComponent<MonoSelectWorldLineManager>()._buttonSelectWorldLineList[1]);
                 Assert.NotNull(GameObject.Find("SelectWorldLineAlertDialog"));
                 // Later tests find the inside world closed.
