@@ -3,8 +3,8 @@ using UnityEngine;
 
 namespace QuavaVan {
     /// <summary>
-    /// Tab for one skill slot of an item; for pets it also owns a detail frame that is shown while
-    /// the tab is active.
+    /// Tab for one skill slot of an item; it owns a detail frame that is shown while the tab is
+    /// active.
     /// </summary>
     public class SkillTab : SingleTabBase {
         private const int tabWidth = 160;
@@ -49,8 +49,7 @@ namespace QuavaVan {
                 : base(tabFrame, tabBackground, tabWidth, tabHeight, index, manager, 0.1f, -0.1f) {
             this.equipment = equipment;
 
-            // Only pets get icons, names and a detail frame, so for other items detailFrame stays
-            // null.
+            // Only pets get icons and names; every item gets a detail frame.
             PetMeta pet = this.equipment as PetMeta;
             if (pet != null) {
                 int petSkillType = pet.GetSkillType(m_index);
@@ -62,13 +61,13 @@ namespace QuavaVan {
                     CommonMenuUIData.highlightColor, true);
                 CommonMenuUIData.TextSetting(m_onTab.Find("Name"), IconDescID[(PetSkillDataItem.PET_SKILL_TYPE)petSkillType],
                     CommonMenuUIData.highlightRedColor, true);
-
-                detailFrame = (Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("MenusV2/Equipment/SkillTab")) as GameObject).transform;
-                // The frame is placed under the tab pages' grandparent, so it sits beside the tabs
-                // rather than inside one page.
-                detailFrame.parent = m_offTab.parent.parent;
-                detailFrame.localPosition = new Vector3(0f, 13f, 0f);
             }
+
+            detailFrame = (Object.Instantiate(AssetBundleManager.GetInstance().LoadAsset("MenusV2/Equipment/SkillTab")) as GameObject).transform;
+            // The frame is placed under the tab pages' grandparent, so it sits beside the tabs
+            // rather than inside one page.
+            detailFrame.parent = m_offTab.parent.parent;
+            detailFrame.localPosition = new Vector3(0f, 13f, 0f);
         }
 
         /// <summary>
@@ -82,8 +81,6 @@ namespace QuavaVan {
 
             bool isActivated = IsSkillActivated();
             string name = equipment.GetPropName(m_index);
-            // Throws when detailFrame is null, which is the case for any non-pet item, even though
-            // the line above checks for null.
             CommonMenuUIData.TextSetting(detailFrame.Find("TitleText"), name, CommonMenuUIData.highlightRedColor, true);
 
             string desp;
