@@ -32,7 +32,7 @@ namespace QuavaVan
             this.m_Id = oppoPlayerId;
             m_FriendItem = FriendGeneralLogicV2.GetFriend(oppoPlayerId);
             // If neither lookup finds the friend, m_FriendItem stays null and the row shows the
-            // prefab's default texts. SetShowEx would then throw.
+            // prefab's default texts; it is marked as provider like any row that is no friend.
             if (m_FriendItem != null)
             {
                 m_IsProvider = false;
@@ -40,10 +40,7 @@ namespace QuavaVan
             else
             {
                 m_FriendItem = FriendGeneralLogicV2.GetLendOutOppoFriend(oppoPlayerId);
-                if (m_FriendItem != null)
-                {
-                    m_IsProvider = true;
-                }
+                m_IsProvider = true;
             }
 
             m_PageButtonGO = GameObject.Instantiate((AssetBundleManager.GetInstance().LoadAssetWith("MenusV2/Friend/FriendFrameButton") as GameObject)) as GameObject;
