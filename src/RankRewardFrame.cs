@@ -191,9 +191,7 @@ namespace QuavaVan
                         }
                         break;
                     case RankRewardFrame.Manjuu:
-                        // This test is strictly greater, unlike the other modes: a play count
-                        // equal to the rank leaves the button disabled.
-                        if (CarnivalGeneralLogic.GetCurPoint() > __rankRewardItem.GetRank()) {
+                        if (CarnivalGeneralLogic.GetCurPoint() >= __rankRewardItem.GetRank()) {
                             if(!CarnivalGeneralLogic.IsCarnivalStoryScoreRewardFetched(__rankRewardItem.GetNo())) {
                                 __frame.transform.Find("GetButton").localScale = Vector3.one;
                                 __getButton = new GeneralFunctionButtonBase(__frame.transform.Find("GetButton"), new Action(getButtonScriptV3), 100, 60);

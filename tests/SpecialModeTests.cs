@@ -574,6 +574,32 @@ namespace QuavaVan.Tests
             }
         }
 
+        // A point line whose rank the carnival's 120 points reach exactly is taken from the reward box.
+        [Fact]
+        public void TheCarnivalRewardBoxTakesTheLineWhoseRankThePointsReachExactly()
+        {
+            using (Boot boot = new Boot())
+            {
+                System.Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
+                boot.Server.SetReply(290, Boot.Body(w => { w.WriteShort(1); RewardLine(w, 1, 500, 1); }));
+                // The rank info reply (222) for the event's rewards: one point line (kind 3) of rank 120, no rewards.
+                boot.Server.SetReply(222, Boot.Body(w => { w.WriteByte((byte)RankInfoType.Event); w.WriteShort(1); w.WriteInt(1); w.WriteShort(1); w.WriteInt(3); w.WriteByte(3); w.WriteInt(120); w.WriteInt(0); w.WriteInt(0); w.WriteShort(0); }));
+                boot.ToMainMenu();
+                Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+                int end = (int)System.DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds();
+                int opened = (int)System.DateTimeOffset.UtcNow.AddHours(-1).ToUnixTimeSeconds();
+                boot.Server.Push(288, Boot.Body(w => { w.WriteByte(1); w.WriteInt(end); w.WriteInt(120); w.WriteByte(1); w.WriteInt(opened); w.WriteShort(0); w.WriteShort(0); }));
+                Assert.True(Boot.Until(() => CarnivalGeneralLogic.GetCurPoint() == 120));
+                OpenModeMap("CarnivalEntry");
+                Boot.Tap(OpenStatusPanel("GeneralStatusPanel(Clone)").transform.Find("Button2").gameObject);
+                Assert.True(Boot.Until(() => CarnivalGeneralLogic.GetRankRewardsList(3).Count == 1));
+                Boot.Frames(2);
+                Boot.Tap(GameObject.Find("RewardFrame(Clone)").transform.Find("GetButton").gameObject);
+                Assert.True(Boot.Until(() => boot.Server.Received.Contains(306)));
+                Assert.Empty(errors());
+            }
+        }
+
         // The run-run-run map's status button opens its panel.
         internal static GameObject OpenTheRunRunRunPanel()
         {
