@@ -9,6 +9,7 @@ namespace QuavaVan
     public class BaseFigure
     {
         private GameObject _go;
+        private Texture2D _alphaTexture;
 
         public BaseFigure(string spriteName, int width = 0, int height = 0)
         {
@@ -85,6 +86,7 @@ namespace QuavaVan
                     texture.Apply();
 
                     GCTools.Instance().Alloc2dMaterialTexture(_go.renderer.material, "_AlphaTex", alphaTextureName, texture);
+                    _alphaTexture = texture;
                 }
             }
             else
@@ -98,6 +100,14 @@ namespace QuavaVan
 
         public void DestroyFigure()
         {
+            // The figure's own mesh, material and 1x1 alpha texture are not freed with its object.
+            // The map page calls this again on a figure already destroyed.
+            if (_go)
+            {
+                GameObject.Destroy(_go.GetComponent<MeshFilter>().mesh);
+                GameObject.Destroy(_go.renderer.material);
+            }
+            GameObject.Destroy(_alphaTexture);
             GameObject.Destroy(_go);
         }
 

@@ -85,10 +85,14 @@ namespace QuavaVan.Tests
                 Boot.Tap(dialog._buttonBack);
                 Assert.True(Boot.Until(() => GameObject.Find("StageInfoDialog") == null));
                 Assert.NotNull(GameObject.Find("MapView"));
+                Mesh mesh = GameObject.Find("MapView").GetComponent<MeshFilter>().sharedMesh;
+                Material material = GameObject.Find("MapView").renderer.sharedMaterial;
 
                 PageJobTests.TapTab(1);
                 Assert.True(Boot.Until(() => GameObject.Find("MapPageManager") == null));
                 Assert.Null(GameObject.Find("MapView"));
+                // The map view's own mesh and material go with it.
+                Assert.True(mesh == null && material == null);
                 Assert.Null(GameObject.Find("ButtonStageInfo"));
             }
         }
