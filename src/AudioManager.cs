@@ -130,6 +130,11 @@ namespace QuavaVan
                 music_id = MiscData.BGMList[0].Id;
             }
             this.music_id = music_id;
+            // A launch during a running cross-fade drops the track that was fading in.
+            if (this.switch_timer > 0f)
+            {
+                Object.Destroy(this.switch_source);
+            }
             this.switch_source = UnityEngine.Object.Instantiate(AssetBundleManager.Instance.LoadResourceFromBundle(MiscData.GetBGMPath(this.music_id))) as GameObject;
             if (this.switch_source != null)
             {
