@@ -39,8 +39,8 @@ namespace QuavaVan
 		}
 
 		/// <summary>
-		/// Field 0 is the label. Each "key:value" field maps key to ":value", because Substring
-		/// keeps the colon. Example: "A|UserID:42" gives {"UserID": ":42"}. A field without a colon
+		/// Field 0 is the label. Each "key:value" field maps key to the text after its first colon.
+		/// Example: "A|UserID:42" gives {"UserID": "42"}. A field without a colon
 		/// becomes "param"+i. A repeated key throws from Dictionary.Add.
 		/// </summary>
 		private static void OnAddEvent( string eventType, string eventMsg)
@@ -51,7 +51,7 @@ namespace QuavaVan
 			for (int i = 1; i < arr.Length; i++) {
 				string[] temp = arr[i].Split(':');
 				if (temp.Length >= 2) {
-					param.Add (temp [0], arr [i].Substring (temp [0].Length));
+					param.Add (temp [0], arr [i].Substring (temp [0].Length + 1));
 				} else {
 					param.Add ("param" + i, arr [i]);
 				} 

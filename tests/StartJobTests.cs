@@ -144,6 +144,8 @@ namespace QuavaVan.Tests
                     Assert.StartsWith("GET /recorder?", received.Result);
                     Assert.Contains("a%20fault", received.Result);
                     Assert.NotNull(GameObject.FindWithTag("ExceptionAlertDialog"));
+                    // The analytics event carries the bare values of its key:value fields.
+                    Assert.Equal(PlayerGeneralLogicV2.GetMyID().ToString(), TalkingDataPlugin.events.Last(e => e.Key == "Exception").Value.Value["UserID"]);
                 }
             }
             finally
