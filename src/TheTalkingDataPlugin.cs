@@ -35,7 +35,7 @@ namespace QuavaVan
 		public static void LogEvent( string eventID, string eventMsg)
 		{
 			OnAddEvent ("Event", eventID + FieldSeparator + "UserID:" + PlayerGeneralLogicV2.GetMyID () + 
-			            FieldSeparator + "Info" + eventMsg);
+			            FieldSeparator + "Info:" + eventMsg);
 		}
 
 		/// <summary>
