@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using QuavaVan;
 using UnityEngine;
@@ -27,6 +29,35 @@ namespace QuavaVan.Tests
                 Assert.Contains(fly, objects.arlg());
                 Boot.Frames(40);
                 Assert.DoesNotContain(fly, objects.arlg());
+            }
+        }
+
+        // Stage 1 entered from the map, the battle begun: a wide fire zone (10 damage, lit for 5 s, 200 wide) laid over
+        // the player burns him each half second it is lit.
+        [Fact]
+        public void TheFireZonesBurnThePlayerStandingInThem()
+        {
+            using (Boot boot = new Boot())
+            {
+                LevelManagerV2 level = LevelReplyTests.EnterStageOne(boot);
+                // Collected from here, after the level's exception catcher has taken the log.
+                Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
+                try
+                {
+                    BasicPlayer player = level.arnl().arrm();
+                    DynamicObjectManager objects = level.GetDynamicObjectManager();
+                    Assert.True(Boot.Until(() => level.IsBattleStart()));
+                    float hp = player.xper.GetCurrent();
+                    Vector3 at = player.GetPosition();
+                    objects.Add(new WideFireArea(AssetBundleManager.abl().apbh("DynamicObject/ArrowFireArea") as GameObject, (int)at.x - 100, (int)at.z, 10f, 5f, 1f, 200f));
+                    Boot.Frames(20);
+                    Assert.Equal(hp - 20f, player.xper.GetCurrent());
+                    Assert.Empty(errors());
+                }
+                finally
+                {
+                    Application.RegisterLogCallback(null);
+                }
             }
         }
     }
