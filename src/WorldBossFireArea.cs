@@ -109,6 +109,8 @@ namespace QuavaVan
 			return 3.030303f;
 		}
 
+		public override AttackData __n3b1b07a15d2ef91320f5ba77(ICollision target) { return GenerateAttackData(target); }
+
 		public AttackData GenerateAttackData(ICollision target)
 		{
 			return DataLogicV2.LogicIF(new AttackData(_GetAttacker(), damage, !target.IsPlayer(), true, 0f, 0f, AttackData.AttackFeature.ATKFEA_NONE, AttackData.AttackType.ATKTPE_BLOW, AttackData.AttackSource.ATKSRC_THROW, AttackData.AttackRange.ATKRGE_THROW, AttackData.AttackMode.ATKMOD_SPCL, AttackData.AttackLevel.ATKLEL_LITE));

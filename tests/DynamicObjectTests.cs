@@ -33,7 +33,8 @@ namespace QuavaVan.Tests
         }
 
         // Stage 1 entered from the map, the battle begun: a wide fire zone (10 damage, lit for 5 s, 200 wide) laid over
-        // the player burns him each half second it is lit.
+        // the player burns him each half second it is lit, and so does the world boss's fire zone (10 damage) that the
+        // world boss level lays where he stands, once the first is gone.
         [Fact]
         public void TheFireZonesBurnThePlayerStandingInThem()
         {
@@ -49,9 +50,14 @@ namespace QuavaVan.Tests
                     Assert.True(Boot.Until(() => level.IsBattleStart()));
                     float hp = player.xper.GetCurrent();
                     Vector3 at = player.GetPosition();
-                    objects.Add(new WideFireArea(AssetBundleManager.abl().apbh("DynamicObject/ArrowFireArea") as GameObject, (int)at.x - 100, (int)at.z, 10f, 5f, 1f, 200f));
+                    WideFireArea wide = objects.Add(new WideFireArea(AssetBundleManager.abl().apbh("DynamicObject/ArrowFireArea") as GameObject, (int)at.x - 100, (int)at.z, 10f, 5f, 1f, 200f));
                     Boot.Frames(20);
                     Assert.Equal(hp - 20f, player.xper.GetCurrent());
+                    wide.RemoveMe();
+                    Boot.Frames(1);
+                    objects.agvv(10, (at.x - 250f - level.aroj()) / (level.arol() - level.aroj()));
+                    Boot.Frames(20);
+                    Assert.Equal(hp - 40f, player.xper.GetCurrent());
                     Assert.Empty(errors());
                 }
                 finally
