@@ -174,9 +174,11 @@ namespace QuavaVan
             base.DestroySelf();
         }
 
+        public override int __n2b4c342f5433ebe591a1da77() => GetWeaponId();
+
         public override int GetWeaponId()
         {
-            // The force value doubles as the weapon id.
+            // The force value doubles as the explosion's hit radius.
             return (int)this.weaponForce;
         }
 
@@ -184,6 +186,8 @@ namespace QuavaVan
         {
             return 1f;
         }
+
+        public override AttackData __n3b1b07a15d2ef91320f5ba77(ICollision collision) => CalAttackData(collision);
 
         public AttackData CalAttackData(ICollision collision)
         {

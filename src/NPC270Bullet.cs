@@ -240,10 +240,14 @@ namespace QuavaVan
         {
             this.dead = true;
         }
+        public override int __n2b4c342f5433ebe591a1da77() => GetWeaponId();
+
         public override int GetWeaponId()
         {
             return 100;
         }
+
+        public override AttackData __n3b1b07a15d2ef91320f5ba77(ICollision collision) => CalAttackData(collision);
 
         public AttackData CalAttackData(ICollision collision)
         {

@@ -205,6 +205,8 @@ namespace QuavaVan
             this.MarkForOldDestroy();
         }
 
+        public override int __n2b4c342f5433ebe591a1da77() => GetWeaponId();
+
         public override int GetWeaponId()
         {
             return 100;
@@ -214,6 +216,8 @@ namespace QuavaVan
         {
             return 0.8f;
         }
+
+        public override AttackData __n3b1b07a15d2ef91320f5ba77(ICollision collision) => CalAttackData(collision);
 
         public AttackData CalAttackData(ICollision collision)
         {

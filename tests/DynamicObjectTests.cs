@@ -66,5 +66,35 @@ namespace QuavaVan.Tests
                 }
             }
         }
+
+        // Stage 1 entered from the map, the battle begun: a bullet that the first enemy lobs (as NPC_300 fires it, 30
+        // attack) from 200 right of the player onto his place explodes there, hurts him and is dropped.
+        [Fact]
+        public void AnEnemysBulletExplodesOnThePlayerAndHurtsHim()
+        {
+            using (Boot boot = new Boot())
+            {
+                LevelManagerV2 level = LevelReplyTests.EnterStageOne(boot);
+                Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
+                try
+                {
+                    BasicPlayer player = level.arnl().arrm();
+                    List<BaseNPC> enemies = new List<BaseNPC>();
+                    level.arnm().AddNPCCreateCallback(enemies.Add);
+                    Assert.True(Boot.Until(() => level.IsBattleStart() && enemies.Count > 0));
+                    float hp = player.xper.GetCurrent();
+                    Vector3 at = player.GetPosition();
+                    NPC300Bullet bullet = level.GetDynamicObjectManager().arlq(at.x + 200f, 50f, at.z, 45f, (int)at.x, (int)at.z, 30f, 0f, enemies[0], false);
+                    Boot.Frames(30);
+                    Assert.Equal(hp - 30f, player.xper.GetCurrent());
+                    Assert.DoesNotContain(bullet, level.GetDynamicObjectManager().arlg());
+                    Assert.Empty(errors());
+                }
+                finally
+                {
+                    Application.RegisterLogCallback(null);
+                }
+            }
+        }
     }
 }
