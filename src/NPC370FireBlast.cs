@@ -142,6 +142,8 @@ namespace QuavaVan
              UnityEngine.Object.Destroy(StartAudio.gameObject, StartAudio.clip.length);
         }
 
+        public override int __n2b4c342f5433ebe591a1da77() => GetHitLimit();
+
         public override int GetHitLimit()
         {
             float fDamageRatio = 0;
@@ -172,6 +174,8 @@ namespace QuavaVan
         {
             return m_Owner;
         }
+        public override AttackData __n3b1b07a15d2ef91320f5ba77(ICollision target) => CreateAttackData(target);
+
         public AttackData CreateAttackData(ICollision target)
         {
             Vector3 targetPos = target.GetPosition();

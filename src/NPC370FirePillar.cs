@@ -269,6 +269,8 @@ namespace QuavaVan
         }
 
         #region AttackerSidedly
+        public override AttackData __n3b1b07a15d2ef91320f5ba77(ICollision target) => CreateAttackData(target);
+
         public AttackData CreateAttackData(ICollision target)
         {
             Vector3 targetPos = target.GetPosition();

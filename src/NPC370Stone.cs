@@ -209,6 +209,8 @@ namespace QuavaVan
             return HitPoints;
         }
 
+        public override int __n2b4c342f5433ebe591a1da77() => GetHitLimit();
+
         public override int GetHitLimit()
         {
             return MaxHitLimit;
@@ -218,6 +220,8 @@ namespace QuavaVan
         {
             return 1.0f;
         }
+
+        public override AttackData __n3b1b07a15d2ef91320f5ba77(ICollision target) => CreateAttackData(target);
 
         public AttackData CreateAttackData(ICollision target)
         {

@@ -68,9 +68,11 @@ namespace QuavaVan.Tests
         }
 
         // Stage 1 entered from the map, the battle begun: a bullet that the first enemy lobs (as NPC_300 fires it, 30
-        // attack) from 200 right of the player onto his place explodes there, hurts him and is dropped.
+        // attack) from 200 right of the player onto his place explodes there, hurts him and is dropped; then a stone of
+        // the fox's (0.5 s to break it) laid 300 right of him, left unbroken, explodes when its time is out and hurts
+        // him too (its attack is 1).
         [Fact]
-        public void AnEnemysBulletExplodesOnThePlayerAndHurtsHim()
+        public void AnEnemysBulletAndStoneExplodeAndHurtThePlayer()
         {
             using (Boot boot = new Boot())
             {
@@ -88,6 +90,11 @@ namespace QuavaVan.Tests
                     Boot.Frames(30);
                     Assert.Equal(hp - 30f, player.xper.GetCurrent());
                     Assert.DoesNotContain(bullet, level.GetDynamicObjectManager().arlg());
+                    NPC370Stone stone = level.GetDynamicObjectManager().CreateDynamicFX<NPC370Stone>(enemies[0], at.x + 300f, at.z, 0.5f, 50f, 100f, 0f, 0f, 0.2f);
+                    stone.SetState(NPC370Stone.StateActive);
+                    Boot.Frames(30);
+                    Assert.Equal(NPC370Stone.StateBroken, stone.GetState());
+                    Assert.Equal(hp - 31f, player.xper.GetCurrent());
                     Assert.Empty(errors());
                 }
                 finally
