@@ -42,15 +42,15 @@ namespace QuavaVan
 		public float AttackFactor;
 		protected static float COUNT_DOWN_TIME;
 		protected static float SHAKED_COEF;
-		public static float SHOOTING_FACTOR;
+		public float SHOOTING_FACTOR;
 		protected static float S_FAR_ATTACK_DIS;
 		protected static float S_NEAR_ATTACK_DIS;
 		/// <summary>The model's animation, under the name this enemy uses.</summary>
 		protected new Animation animationState { get { return oaq; } set { oaq = value; } }
-		// The shared values above under the names NPC_240 uses.
+		// The values above under the names NPC_240 uses.
 		protected static float qtu { get { return COUNT_DOWN_TIME; } set { COUNT_DOWN_TIME = value; } }
 		protected static float qtv { get { return SHAKED_COEF; } set { SHAKED_COEF = value; } }
-		protected static float qtw { get { return SHOOTING_FACTOR; } set { SHOOTING_FACTOR = value; } }
+		protected float qtw { get { return SHOOTING_FACTOR; } set { SHOOTING_FACTOR = value; } }
 		protected static float qtx { get { return S_FAR_ATTACK_DIS; } set { S_FAR_ATTACK_DIS = value; } }
 		protected static float qty { get { return S_NEAR_ATTACK_DIS; } set { S_NEAR_ATTACK_DIS = value; } }
 		protected float _farAttackCountDownTime;
@@ -576,8 +576,6 @@ namespace QuavaVan
 		{
 			base.adjustBossLifeAndScale(scaleX, scaleZ);
 			AttackFactor *= scaleZ;
-			// SHOOTING_FACTOR is static, so this scaling affects all NPC_110 instances and builds
-			// up with every call.
 			SHOOTING_FACTOR *= scaleZ;
 		}
 	}

@@ -51,7 +51,7 @@ namespace QuavaVan
             qts = 800f;
             qtt = NPC_240_Data.dgo(stageID);
             NPC_110.qtu = NPC_240_Data.dgq(stageID);qtv = 0.834f;
-            NPC_110.qtw = NPC_240_Data.dgr(stageID);
+            qtw = NPC_240_Data.dgr(stageID);
             NPC_110.qtx = 900f;
             NPC_110.qty = 300f;
             odn = NPC_240_Data.dgp(stageID);
@@ -146,14 +146,14 @@ namespace QuavaVan
                             MonoBasicLevel.levelManager.arnr().agvv(
                                 (int)oar.position.x + (int)qua.x, (int)qua.y, oar.position.z + qua.z, qub,
                                 (int)(targetPosition.x + spread.x), (int)(targetPosition.z + spread.z),
-                                NPC_110.qtw, (float)obq, this, oam);
+                                qtw, (float)obq, this, oam);
                         }
                         else
                         {
                             MonoBasicLevel.levelManager.arnr().agvv(
                                 (int)oar.position.x + (int)qua.x, (int)qua.y, oar.position.z + qua.z, qub,
                                 (int)(oar.position.x - NPC_110.qty + spread.x), (int)(oar.position.z + spread.z),
-                                NPC_110.qtw, (float)obq, this, oam);
+                                qtw, (float)obq, this, oam);
                         }
                     }
                     else
@@ -163,14 +163,14 @@ namespace QuavaVan
                             MonoBasicLevel.levelManager.arnr().agvv(
                                 oar.position.x - qua.x, qua.y, oar.position.z + qua.z, qub,
                                 (int)(targetPosition.x + spread.x), (int)(targetPosition.z + spread.z),
-                                NPC_110.qtw, (float)obq, this, oam);
+                                qtw, (float)obq, this, oam);
                         }
                         else
                         {
                             MonoBasicLevel.levelManager.arnr().agvv(
                                 oar.position.x - qua.x, qua.y, oar.position.z + qua.z, qub,
                                 (int)(oar.position.x + NPC_110.qty + spread.x), (int)(oar.position.z + spread.z),
-                                NPC_110.qtw, (float)obq, this, oam);
+                                qtw, (float)obq, this, oam);
                         }
                     }
                 }
