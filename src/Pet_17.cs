@@ -56,6 +56,7 @@ namespace QuavaVan
 			giftExplodeRadius_dyn.value = Pet_17_Data.GiftExplodeRadius;
 			giftHitForce_dyn.value = Pet_17_Data.GiftHitForce;
 			bigCatExplodeRadius_dyn.value = Pet_17_Data.BigCatExplodeRadius;
+			bigCatHitForce_dyn.value = Pet_17_Data.BigCatHitForce;
 
 			ryg = new Vector3(30.0f, 230.0f, -10.0f);
 

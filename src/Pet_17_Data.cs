@@ -25,6 +25,7 @@ namespace QuavaVan
 		public static float GiftExplodeRadius = 200f;
 		public static float GiftHitForce = 1f;
 		public static float BigCatExplodeRadius = 300f;
+		public static float BigCatHitForce = 1f;
 		public const int faceID = 5;
 		public const int BattleFaceId = 5;
 		public const int FaceUvSize = 1;
