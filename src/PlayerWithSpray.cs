@@ -144,6 +144,7 @@ namespace QuavaVan
 			if (MonoBasicLevel.levelManager.arpa ()) {
 				return;
 			}
+			alertSprayStance = false;
 			// Firing is blocked while firing is disabled or the player is invincible, but stance
 			// animations still update.
 			if (MonoBasicLevel.levelManager.arnc () == false) {

@@ -126,6 +126,7 @@ namespace QuavaVan
 			if (MonoBasicLevel.levelManager.arpa ()) {
 				return;
 			}
+			alertThrowStance = false;
 			if (MonoBasicLevel.levelManager.arnc () == false) {
 				if (!player.appo ()) {
 					Attack ();
