@@ -108,6 +108,7 @@ namespace QuavaVan
                     // it.
                     m_GameTimeLeft -= Time.deltaTime;
                     __n0c296b7a09a3625de8b2f018(m_GameTimeLeft);
+                    CheckSceneEvent();
                     if (m_GameTimeLeft <= 0)
                     {
                         SuperDebug.Log(19, "End");
