@@ -1046,7 +1046,7 @@ namespace QuavaVan
 			{
 
 				RefreshBossPosition();
-				OrbMissionAwardTimer = BossCreateMigFreq;
+				OrbMissionAwardTimer = BossMissionAwardFreq;
 			}
 
 		}
@@ -1105,9 +1105,8 @@ namespace QuavaVan
 			RefreshFront();
 			if (metronomeFlag)
 			{
-				// The sentinel -99999 means the timer has not started; the first orb waits
-				// BossMissionAwardFreq (4 seconds), then repeats every BossCreateMigFreq (0.032
-				// seconds).
+				// The sentinel -99999 means the timer has not started; the first orb, and each
+				// one after it, waits BossMissionAwardFreq (4 seconds).
 				if (OrbMissionAwardTimer < -99998)
 					OrbMissionAwardTimer = BossMissionAwardFreq;
 				BossMonstersCreate();
