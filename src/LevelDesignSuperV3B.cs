@@ -890,10 +890,9 @@ namespace QuavaVan
 					MonoBasicLevel.levelManager.GetSoundManager().PlaySound(
 						"Audio/Sound/NPC/NPC400/NPC400RadioSound", false, false);
 					BackMissle missle = MonoBasicLevel.levelManager.GetNpcModelFactory().agvv(true, NPC_400_Data.GetMissileDamage(__na37473f76d4814e67eb34285()));
-					// The int overload adds -1 or 0, so the interval only ever shrinks or stays
-					// the same.
-					mBossTimer402 += Random.Range(-1, 1);
-					mBossTimer = mBossTimer402;
+					// The int overload adds -1 or 0 to this wait alone; the interval stays as the
+					// stage data set it.
+					mBossTimer = mBossTimer402 + Random.Range(-1, 1);
 				}
 			}
 		}
