@@ -152,6 +152,8 @@ namespace QuavaVan.Tests
                 System.Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
                 try
                 {
+                    // The server's draw at the mid tier: done, one item.
+                    boot.Server.SetReply(63, Boot.Body(w => { w.WriteByte(2); w.WriteByte(0); w.WriteShort(1); w.WriteInt(4002); w.WriteShort(1); }));
                     PageJobTests.ToMainMenu(boot);
                     PageJobTests.FillBag(boot);
                     PageJobTests.TapTab(2);

@@ -48,7 +48,7 @@ namespace QuavaVan.Tests
         internal static Func<List<string>> CollectExceptions()
         {
             List<string> errors = new List<string>();
-            Application.RegisterLogCallback((message, stack, type) => { if (type == LogType.Exception || type == LogType.Error) errors.Add(message + stack); });
+            StandIn.Logged += (message, stack, type) => { if (type == LogType.Exception || type == LogType.Error) errors.Add(message + stack); };
             return () => errors;
         }
 

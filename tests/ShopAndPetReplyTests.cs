@@ -398,20 +398,22 @@ namespace QuavaVan.Tests
             }
         }
 
+        // The server's check of the receipt: a success (kind 1) of 60 crystals, named, with no heroes.
+        internal static readonly byte[] ReceiptCheck = Boot.Body(w =>
+        {
+            w.WriteInt((1 << 28) | 60);
+            VAR_DATA_STRING name = new VAR_DATA_STRING();
+            name.SetData(System.Text.Encoding.UTF8.GetBytes("60"), 2);
+            w.WriteString(name);
+            w.WriteInt(60); w.WriteInt(6); w.WriteShort(0); w.WriteShort(0);
+        });
+
         [Fact]
         public void APaidReceiptEndsAsTheServersCheckSays()
         {
             using (Boot boot = new Boot())
             {
-                // The server's check of the receipt: a success (kind 1) of 60 crystals, named, with no heroes.
-                boot.Server.SetReply(73, Boot.Body(w =>
-                {
-                    w.WriteInt((1 << 28) | 60);
-                    VAR_DATA_STRING name = new VAR_DATA_STRING();
-                    name.SetData(System.Text.Encoding.UTF8.GetBytes("60"), 2);
-                    w.WriteString(name);
-                    w.WriteInt(60); w.WriteInt(6); w.WriteShort(0); w.WriteShort(0);
-                }));
+                boot.Server.SetReply(73, ReceiptCheck);
                 ToMainMenu(boot);
                 int hardCoin = PlayerGeneralLogicV2.GetHardCoin();
                 TheBaseAccountManager googlePlay = new TheFacebookGooglePlayAccountManager("gameoneV3");

@@ -104,6 +104,7 @@ namespace QuavaVan.Tests
                 try
                 {
                     boot.Server.SetReply(76, Products);
+                    boot.Server.SetReply(73, ShopAndPetReplyTests.ReceiptCheck);
                     PageJobTests.ToMainMenu(boot);
                     int hardCoin = PlayerGeneralLogicV2.GetHardCoin();
                     OtherPageJobTests.OpenStore(boot, 3);

@@ -18,6 +18,7 @@ namespace UnityEngine
             string text = message == null ? "Null" : message.ToString();
             Console.WriteLine(type == LogType.Log ? text : type + ": " + text);
             if (stackTrace != null) Console.WriteLine(stackTrace);
+            if (StandIn.Logged != null) StandIn.Logged(text, stackTrace ?? "", type);
             Application.HandleLog(text, stackTrace ?? "", type);
         }
     }

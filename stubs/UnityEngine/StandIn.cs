@@ -19,6 +19,9 @@ namespace UnityEngine
         internal static string pendingLevel;
         internal static AsyncOperation pendingLevelOperation;
 
+        // Every log entry, whichever callback the program has registered with Application (for tests).
+        public static Action<string, string, LogType> Logged;
+
         sealed class InvokeEntry
         {
             public MonoBehaviour target;
@@ -66,6 +69,7 @@ namespace UnityEngine
             Input.Reset();
             GUI.Reset();
             Application.ResetLevel();
+            Logged = null;
         }
 
         // The phone sends the app to the background (true) or brings it back (false): OnApplicationPause
