@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using UnityEngine;
 
@@ -8,15 +9,19 @@ namespace QuavaVan.Tests
     // (QUAVAVAN_SERVER_HOST), started from MonoGameEntry and run as the host runs it (host/Program.cs),
     // through the title screen and login to the MainMenu scene. A test sets reply bodies and pushes packets
     // on Server, built with the client's own WriteStream (Body). Dispose stops it all.
+    // Dispose fails the test if the program logged an exception or error since the boot began (Logged).
     //     using (Boot boot = new Boot()) { boot.Server.SetReply(192, Boot.Body(w => ...)); boot.ToMainMenu(); ... }
     public sealed class Boot : IDisposable
     {
         public readonly GameServer Server = new GameServer();
         readonly string setHost = Environment.GetEnvironmentVariable("QUAVAVAN_SERVER_HOST");
+        // The exceptions and errors logged since the boot began, with their stacks.
+        public readonly List<string> Logged = new List<string>();
 
         public Boot()
         {
             StandIn.Reset();
+            StandIn.Logged += (message, stack, type) => { if (type == LogType.Exception || type == LogType.Error) Logged.Add(message + "\n" + stack); };
             RequestStatusManager.ForceResetAllRequest();
             Environment.SetEnvironmentVariable("QUAVAVAN_SERVER_HOST", Server.Host);
         }
@@ -110,6 +115,7 @@ namespace QuavaVan.Tests
             Environment.SetEnvironmentVariable("QUAVAVAN_SERVER_HOST", setHost);
             RequestStatusManager.ForceResetAllRequest();
             StandIn.Reset();
+            Assert(Logged.Count == 0, "the program logged:\n" + string.Join("\n", Logged));
         }
     }
 }

@@ -126,6 +126,7 @@ namespace QuavaVan.Tests
         {
             using (Boot boot = new Boot())
             {
+                boot.Server.SetReply(63, PageJobTests.LowMachineDraw);
                 PageJobTests.ToMainMenu(boot);
                 PageJobTests.FillBag(boot);
                 PageJobTests.TapTab(2);

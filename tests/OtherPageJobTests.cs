@@ -67,6 +67,7 @@ namespace QuavaVan.Tests
             {
                 // The server's product list (76): two products, the second with a price that is not a number.
                 boot.Server.SetReply(76, Boot.Body(w => { w.WriteShort(2); Product(w, "HardCoin60", "6"); Product(w, "HardCoin330", "n/a"); }));
+                boot.Server.SetReply(73, ShopAndPetReplyTests.ReceiptCheck);
                 PageJobTests.ToMainMenu(boot);
                 int hardCoin = PlayerGeneralLogicV2.GetHardCoin();
                 OpenStore(boot, 3);

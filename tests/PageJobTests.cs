@@ -75,11 +75,15 @@ namespace QuavaVan.Tests
             w.WriteString(data);
         }
 
+        // The server's draw at the low machine (tier 1): done, role 4002.
+        internal static readonly byte[] LowMachineDraw = Boot.Body(w => { w.WriteByte(1); w.WriteByte(0); w.WriteShort(1); w.WriteInt(4002); w.WriteShort(1); });
+
         [Fact]
         public void TheMachinePageOpensATiersDrawDialogAndItsOkDraws()
         {
             using (Boot boot = new Boot())
             {
+                boot.Server.SetReply(63, LowMachineDraw);
                 ToMainMenu(boot);
                 FillBag(boot);
                 TapTab(2);

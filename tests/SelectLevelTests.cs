@@ -88,6 +88,8 @@ namespace QuavaVan.Tests
         {
             using (Boot boot = new Boot())
             {
+                // The purchase level page asks for the purchased level (268): none.
+                boot.Server.SetReply(268, Stage(0, 0, 0));
                 boot.ToMainMenu();
                 if (entry == "FactionBattleEntry")
                     boot.Server.Push(230, Boot.Body(w => { w.WriteByte(0); w.WriteInt(0); w.WriteInt(0); w.WriteByte(0); }));

@@ -149,7 +149,7 @@ namespace QuavaVan.Tests
                 PageJobTests.ToMainMenu(boot);
                 PageJobTests.FillBag(boot);
                 // The draw at the low machine (tier 1) gives role 4002.
-                boot.Server.SetReply(63, Boot.Body(w => { w.WriteByte(1); w.WriteByte(0); w.WriteShort(1); w.WriteInt(4002); w.WriteShort(1); }));
+                boot.Server.SetReply(63, PageJobTests.LowMachineDraw);
                 PageJobTests.TapTab(2);
                 Boot.Tap(GameObject.FindWithTag("MachinePageManager").transform.Find("LowMachine").gameObject);
                 GameObject dialog = GameObject.Find("LowMachineDialog");

@@ -58,6 +58,9 @@ namespace QuavaVan.Tests
             Boot.Frames(15);
         }
 
+        // The server's reply to a mail sent (68): done.
+        static readonly byte[] MailSent = Boot.Body(w => w.WriteByte(0));
+
         static bool Received(Boot boot, int type, int times = 1)
         {
             return Boot.Until(() => boot.Server.Received.Count(t => t == type) >= times, 3) && boot.Server.Received.Count(t => t == type) == times;
@@ -75,6 +78,8 @@ namespace QuavaVan.Tests
                 Assert.True(Boot.Until(() => FriendGeneralLogicV2.NotificationCountOfRequests() == 1));
                 ToNotificationBox();
 
+                // The answer's reply (38): 2001's request accepted.
+                boot.Server.SetReply(38, Boot.Body(w => { w.WriteInt(2001); w.WriteByte(1); }));
                 GameObject request = GameObject.Find("MessageFrameButton(Clone)");
                 Boot.Tap(request.transform.Find("LeftButton").gameObject);
                 Boot.Frames(10);
@@ -90,6 +95,7 @@ namespace QuavaVan.Tests
         {
             using (Boot boot = new Boot())
             {
+                boot.Server.SetReply(68, MailSent);
                 boot.ToMainMenu();
                 Boot.Frames(3);
                 boot.Server.Push(40, Boot.Body(w => { w.WriteShort(2); Friend(w, 1001, "Ann"); Friend(w, 1002, "Bob"); }));
@@ -182,7 +188,7 @@ namespace QuavaVan.Tests
         {
             using (Boot boot = new Boot())
             {
-                boot.Server.SetReply(68, Boot.Body(w => w.WriteByte(0)));
+                boot.Server.SetReply(68, MailSent);
                 PageJobTests.ToMainMenu(boot);
                 boot.Server.Push(40, Boot.Body(w => { w.WriteShort(2); Friend(w, 1001, "Ann"); Friend(w, 1002, "Bob"); }));
                 Assert.True(Boot.Until(() => FriendGeneralLogicV2.GetFriendList().Count == 2));

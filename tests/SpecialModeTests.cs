@@ -143,18 +143,23 @@ namespace QuavaVan.Tests
             Text(w, ""); Text(w, name);
         }
 
+        // The rank list (251): the player's own row (white faction), two white rows, no black row. The client keeps
+        // the list it was given for the run, so each faction test that is asked for it gives this one.
+        static readonly byte[] FactionRankList = Boot.Body(w =>
+        {
+            w.WriteByte(1); FactionRow(w, 99, 5, 100, "Me");
+            w.WriteByte(2); FactionRow(w, 11, 1, 900, "First"); FactionRow(w, 12, 2, 800, "Second");
+            w.WriteByte(0);
+        });
+
         [Fact]
         public void TheFactionPanelShowsTheSyncedRankAndPointsAndItsRankBoxListsRowsWithTheirRankAndPoints()
         {
             using (Boot boot = new Boot())
             {
-                // The rank list (251): the player's own row (white faction), two white rows, no black row.
-                boot.Server.SetReply(251, Boot.Body(w =>
-                {
-                    w.WriteByte(1); FactionRow(w, 99, 5, 100, "Me");
-                    w.WriteByte(2); FactionRow(w, 11, 1, 900, "First"); FactionRow(w, 12, 2, 800, "Second");
-                    w.WriteByte(0);
-                }));
+                boot.Server.SetReply(251, FactionRankList);
+                // The rewards (222), which the faction bar asks for when it opens on the reward tab it was left on.
+                boot.Server.SetReply(222, FactionRewards);
                 boot.ToMainMenu();
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
                 // The battle's sign-up (its map's entry open), the player's side (white) and points, and rank.
@@ -181,17 +186,20 @@ namespace QuavaVan.Tests
             }
         }
 
+        // The rank info reply (222) for the faction rewards (7): the winners' rank rewards (1), two lines.
+        static readonly byte[] FactionRewards = Boot.Body(w =>
+        {
+            w.WriteByte((byte)RankInfoType.REWARD_INFO); w.WriteShort(1); w.WriteInt((int)FactionRewardType.WIN_RANK); w.WriteShort(2);
+            RewardLine(w, 1, 0, 1, 1); RewardLine(w, 2, 0, 2, 2);
+        });
+
         [Fact]
         public void TheFactionRewardBoxAsksForTheRewardListsAndListsTheWinnersTwoRankLines()
         {
             using (Boot boot = new Boot())
             {
-                // The rank info reply (222) for the faction rewards (7): the winners' rank rewards (1), two lines.
-                boot.Server.SetReply(222, Boot.Body(w =>
-                {
-                    w.WriteByte((byte)RankInfoType.REWARD_INFO); w.WriteShort(1); w.WriteInt((int)FactionRewardType.WIN_RANK); w.WriteShort(2);
-                    RewardLine(w, 1, 0, 1, 1); RewardLine(w, 2, 0, 2, 2);
-                }));
+                boot.Server.SetReply(222, FactionRewards);
+                boot.Server.SetReply(251, FactionRankList);
                 boot.ToMainMenu();
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
                 // The battle's sign-up (its map's entry open), the player's side (white) and points, and rank.
@@ -438,16 +446,29 @@ namespace QuavaVan.Tests
             }
         }
 
+        // The rank info reply (222) for the deep sea's reward groups (7): a rank line (kind 1), a rank band line (2) and a points line (3).
+        static readonly byte[] DeepSeaRewards = Boot.Body(w =>
+        {
+            w.WriteByte((byte)RankInfoType.REWARD_INFO); w.WriteShort(1); w.WriteInt(1); w.WriteShort(3);
+            RewardLine(w, 1, 0, 1, 1); RewardLine(w, 2, 0, 2, 2); RewardLine(w, 3, 500, 1, 3);
+        });
+
+        // The deep sea's rank list (261): two rows. The client keeps the list it was given for the run, so each deep
+        // sea test that is asked for it gives this one.
+        static readonly byte[] DeepSeaRankList = Boot.Body(w =>
+        {
+            w.WriteInt(1); w.WriteShort(2);
+            Row(w, 11, 1, 900, "First"); Row(w, 12, 2, 800, "Second");
+        });
+
         [Fact]
         public void TheDeepSeaPanelShowsTheSyncedScoreAndRankAndItsRankBoxListsTheRepliedRows()
         {
             using (Boot boot = new Boot())
             {
-                boot.Server.SetReply(261, Boot.Body(w =>
-                {
-                    w.WriteInt(1); w.WriteShort(2);
-                    Row(w, 11, 1, 900, "First"); Row(w, 12, 2, 800, "Second");
-                }));
+                boot.Server.SetReply(261, DeepSeaRankList);
+                // The rewards (222), which the deep sea bar asks for when it opens on the reward tab it was left on.
+                boot.Server.SetReply(222, DeepSeaRewards);
                 boot.ToMainMenu();
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
                 // The sea, open until a day from now, with 3210 of 10000 points; then the player's rank, 6.
@@ -485,12 +506,8 @@ namespace QuavaVan.Tests
         {
             using (Boot boot = new Boot())
             {
-                // The rank info reply (222) for the deep sea's reward groups (7): a rank line (kind 1), a rank band line (2) and a points line (3).
-                boot.Server.SetReply(222, Boot.Body(w =>
-                {
-                    w.WriteByte((byte)RankInfoType.REWARD_INFO); w.WriteShort(1); w.WriteInt(1); w.WriteShort(3);
-                    RewardLine(w, 1, 0, 1, 1); RewardLine(w, 2, 0, 2, 2); RewardLine(w, 3, 500, 1, 3);
-                }));
+                boot.Server.SetReply(222, DeepSeaRewards);
+                boot.Server.SetReply(261, DeepSeaRankList);
                 boot.ToMainMenu();
                 Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
                 int end = (int)System.DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds();

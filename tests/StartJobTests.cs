@@ -146,6 +146,8 @@ namespace QuavaVan.Tests
                     Assert.NotNull(GameObject.FindWithTag("ExceptionAlertDialog"));
                     // The analytics event carries the bare values of its key:value fields.
                     Assert.Equal(PlayerGeneralLogicV2.GetMyID().ToString(), TalkingDataPlugin.events.Last(e => e.Key == "Exception").Value.Value["UserID"]);
+                    // The exception was logged on purpose: Dispose is not to fail the test for it.
+                    boot.Logged.Clear();
                 }
             }
             finally
