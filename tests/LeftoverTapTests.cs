@@ -105,7 +105,8 @@ namespace QuavaVan.Tests
         {
             using (Boot boot = new Boot())
             {
-                LevelManagerV2 level = LevelReplyTests.EnterStageOne(boot);
+                // No crystals, whatever an earlier test left in the player's data.
+                LevelManagerV2 level = LevelReplyTests.EnterStageOne(boot, atMenu: () => ShellPageTests.SetHardCoins(boot, 0));
                 GameObject saveMe = LevelReplyTests.FallToTheEnemies(level).gameObject;
                 Boot.Tap(saveMe.transform.Find("Buy300HCButton/ButtonUp").gameObject);
                 GameObject buy = null;
