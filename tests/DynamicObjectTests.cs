@@ -41,29 +41,20 @@ namespace QuavaVan.Tests
             using (Boot boot = new Boot())
             {
                 LevelManagerV2 level = LevelReplyTests.EnterStageOne(boot);
-                // Collected from here, after the level's exception catcher has taken the log.
-                Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
-                try
-                {
-                    BasicPlayer player = level.arnl().arrm();
-                    DynamicObjectManager objects = level.GetDynamicObjectManager();
-                    Assert.True(Boot.Until(() => level.IsBattleStart()));
-                    float hp = player.xper.GetCurrent();
-                    Vector3 at = player.GetPosition();
-                    WideFireArea wide = objects.Add(new WideFireArea(AssetBundleManager.abl().apbh("DynamicObject/ArrowFireArea") as GameObject, (int)at.x - 100, (int)at.z, 10f, 5f, 1f, 200f));
-                    Boot.Frames(20);
-                    Assert.Equal(hp - 20f, player.xper.GetCurrent());
-                    wide.RemoveMe();
-                    Boot.Frames(1);
-                    objects.agvv(10, (at.x - 250f - level.aroj()) / (level.arol() - level.aroj()));
-                    Boot.Frames(20);
-                    Assert.Equal(hp - 40f, player.xper.GetCurrent());
-                    Assert.Empty(errors());
-                }
-                finally
-                {
-                    Application.RegisterLogCallback(null);
-                }
+                BasicPlayer player = level.arnl().arrm();
+                DynamicObjectManager objects = level.GetDynamicObjectManager();
+                Assert.True(Boot.Until(() => level.IsBattleStart()));
+                float hp = player.xper.GetCurrent();
+                Vector3 at = player.GetPosition();
+                WideFireArea wide = objects.Add(new WideFireArea(AssetBundleManager.abl().apbh("DynamicObject/ArrowFireArea") as GameObject, (int)at.x - 100, (int)at.z, 10f, 5f, 1f, 200f));
+                Boot.Frames(20);
+                Assert.Equal(hp - 20f, player.xper.GetCurrent());
+                wide.RemoveMe();
+                Boot.Frames(1);
+                objects.agvv(10, (at.x - 250f - level.aroj()) / (level.arol() - level.aroj()));
+                Boot.Frames(20);
+                Assert.Equal(hp - 40f, player.xper.GetCurrent());
+                Assert.Empty(boot.Logged);
             }
         }
 
@@ -77,30 +68,22 @@ namespace QuavaVan.Tests
             using (Boot boot = new Boot())
             {
                 LevelManagerV2 level = LevelReplyTests.EnterStageOne(boot);
-                Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
-                try
-                {
-                    BasicPlayer player = level.arnl().arrm();
-                    List<BaseNPC> enemies = new List<BaseNPC>();
-                    level.arnm().AddNPCCreateCallback(enemies.Add);
-                    Assert.True(Boot.Until(() => level.IsBattleStart() && enemies.Count > 0));
-                    float hp = player.xper.GetCurrent();
-                    Vector3 at = player.GetPosition();
-                    NPC300Bullet bullet = level.GetDynamicObjectManager().arlq(at.x + 200f, 50f, at.z, 45f, (int)at.x, (int)at.z, 30f, 0f, enemies[0], false);
-                    Boot.Frames(30);
-                    Assert.Equal(hp - 30f, player.xper.GetCurrent());
-                    Assert.DoesNotContain(bullet, level.GetDynamicObjectManager().arlg());
-                    NPC370Stone stone = level.GetDynamicObjectManager().CreateDynamicFX<NPC370Stone>(enemies[0], at.x + 300f, at.z, 0.5f, 50f, 100f, 0f, 0f, 0.2f);
-                    stone.SetState(NPC370Stone.StateActive);
-                    Boot.Frames(30);
-                    Assert.Equal(NPC370Stone.StateBroken, stone.GetState());
-                    Assert.Equal(hp - 31f, player.xper.GetCurrent());
-                    Assert.Empty(errors());
-                }
-                finally
-                {
-                    Application.RegisterLogCallback(null);
-                }
+                BasicPlayer player = level.arnl().arrm();
+                List<BaseNPC> enemies = new List<BaseNPC>();
+                level.arnm().AddNPCCreateCallback(enemies.Add);
+                Assert.True(Boot.Until(() => level.IsBattleStart() && enemies.Count > 0));
+                float hp = player.xper.GetCurrent();
+                Vector3 at = player.GetPosition();
+                NPC300Bullet bullet = level.GetDynamicObjectManager().arlq(at.x + 200f, 50f, at.z, 45f, (int)at.x, (int)at.z, 30f, 0f, enemies[0], false);
+                Boot.Frames(30);
+                Assert.Equal(hp - 30f, player.xper.GetCurrent());
+                Assert.DoesNotContain(bullet, level.GetDynamicObjectManager().arlg());
+                NPC370Stone stone = level.GetDynamicObjectManager().CreateDynamicFX<NPC370Stone>(enemies[0], at.x + 300f, at.z, 0.5f, 50f, 100f, 0f, 0f, 0.2f);
+                stone.SetState(NPC370Stone.StateActive);
+                Boot.Frames(30);
+                Assert.Equal(NPC370Stone.StateBroken, stone.GetState());
+                Assert.Equal(hp - 31f, player.xper.GetCurrent());
+                Assert.Empty(boot.Logged);
             }
         }
     }

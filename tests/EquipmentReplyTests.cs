@@ -137,7 +137,6 @@ namespace QuavaVan.Tests
             using (Boot boot = new Boot())
             {
                 FillBag(boot);
-                System.Func<System.Collections.Generic.List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
                 try
                 {
                     foreach (int[] weapons in new[] { new[] { 101, 102 }, new[] { 999, 0 } })
@@ -146,11 +145,10 @@ namespace QuavaVan.Tests
                         Assert.True(Boot.Until(() => PlayerGeneralLogicV2.aqpd()[2] == weapons[1]));
                     }
                     Assert.Contains(PlayerGeneralLogicV2.aqpd()[1], new[] { 101, 102 });
-                    Assert.Empty(errors());
+                    Assert.Empty(boot.Logged);
                 }
                 finally
                 {
-                    Application.RegisterLogCallback(null);
                     ForgetSavedBag();
                 }
             }

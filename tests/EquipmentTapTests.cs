@@ -191,7 +191,6 @@ namespace QuavaVan.Tests
                 boot.Server.SetReply(220, Boot.Body(w => { w.WriteByte((byte)StoreType.OUTSOURCE); w.WriteShort(0); })); // the market's goods: none
                 PageJobTests.ToMainMenu(boot);
                 PageJobTests.FillBag(boot);
-                System.Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
                 PageJobTests.TapTab(1);
                 Boot.Tap(GameObject.FindWithTag("EquipmentTopButtonScroller").transform.Find("Store/ButtonUp").gameObject);
                 Assert.True(Boot.Until(() => GameObject.Find("MarketPageManager") != null && boot.Server.Received.Contains(219)));
@@ -202,7 +201,7 @@ namespace QuavaVan.Tests
                 Boot.Tap(GameObject.Find("BackButton(Clone)"));
                 Assert.True(Boot.Until(() => GameObject.Find("MarketPageManager") == null && GameObject.Find("EquipmentTopBtnManager") != null));
                 Assert.Null(GameObject.Find("EquipmentBoxPageManager"));
-                Assert.Empty(errors());
+                Assert.Empty(boot.Logged);
                 EquipmentReplyTests.ForgetSavedBag();
             }
         }

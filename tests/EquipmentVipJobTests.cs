@@ -202,22 +202,14 @@ namespace QuavaVan.Tests
         public void TheVipPagesLeftArrowStillPointsLeftWhenItShowsAgain()
         {
             using Boot boot = new Boot();
-            System.Func<System.Collections.Generic.List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
-            try
-            {
-                boot.ToMainMenu();
-                OpenVip();
-                Transform page = GameObject.Find("VIPDetailPageManager").transform;
-                Assert.Equal(Vector3.zero, page.Find("LeftArrow").localScale);
-                Boot.Tap(page.Find("RightArrow/Button/ButtonUp").gameObject);
-                Assert.True(Boot.Until(() => page.Find("LeftArrow").localScale == Vector3.one));
-                Assert.True(page.Find("LeftArrow/Button").localScale.z < 0f);
-                Assert.Empty(errors());
-            }
-            finally
-            {
-                Application.RegisterLogCallback(null);
-            }
+            boot.ToMainMenu();
+            OpenVip();
+            Transform page = GameObject.Find("VIPDetailPageManager").transform;
+            Assert.Equal(Vector3.zero, page.Find("LeftArrow").localScale);
+            Boot.Tap(page.Find("RightArrow/Button/ButtonUp").gameObject);
+            Assert.True(Boot.Until(() => page.Find("LeftArrow").localScale == Vector3.one));
+            Assert.True(page.Find("LeftArrow/Button").localScale.z < 0f);
+            Assert.Empty(boot.Logged);
         }
     }
 }

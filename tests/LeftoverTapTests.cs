@@ -151,34 +151,26 @@ namespace QuavaVan.Tests
         {
             using (Boot boot = new Boot())
             {
-                System.Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
-                try
+                // The server's draw at the mid tier: done, one item.
+                boot.Server.SetReply(63, Boot.Body(w => { w.WriteByte(2); w.WriteByte(0); w.WriteShort(1); w.WriteInt(4002); w.WriteShort(1); }));
+                PageJobTests.ToMainMenu(boot);
+                PageJobTests.FillBag(boot);
+                PageJobTests.TapTab(2);
+                Transform page = GameObject.FindWithTag("MachinePageManager").transform;
+                string[] tiers = { "LowMachine", "HighMachine", "VipMachine", "MidMachine" };
+                int[] types = { 1, 3, 4, 2 };
+                for (int i = 0; i < tiers.Length; i++)
                 {
-                    // The server's draw at the mid tier: done, one item.
-                    boot.Server.SetReply(63, Boot.Body(w => { w.WriteByte(2); w.WriteByte(0); w.WriteShort(1); w.WriteInt(4002); w.WriteShort(1); }));
-                    PageJobTests.ToMainMenu(boot);
-                    PageJobTests.FillBag(boot);
-                    PageJobTests.TapTab(2);
-                    Transform page = GameObject.FindWithTag("MachinePageManager").transform;
-                    string[] tiers = { "LowMachine", "HighMachine", "VipMachine", "MidMachine" };
-                    int[] types = { 1, 3, 4, 2 };
-                    for (int i = 0; i < tiers.Length; i++)
-                    {
-                        Boot.Tap(i == 0 ? page.Find(tiers[i]).gameObject : page.Find(tiers[i] + "/OkButton").gameObject);
-                        GameObject dialog = Object.FindObjectsOfType<MonoMachineDialog>().Single().gameObject;
-                        Assert.Equal(tiers[i] + "Dialog", dialog.name);
-                        Assert.Equal(Vector3.one, dialog.transform.Find("Type" + types[i]).localScale);
-                        Boot.Frames(30); // the dialog scales in
-                        Boot.Tap(dialog.transform.Find((types[i] == 2 ? "OkButton" : "CancelButton") + "/DialogButtonUp").gameObject);
-                        Assert.True(Boot.Until(() => GameObject.FindWithTag("MachineDialog") == null));
-                        Assert.Equal(types[i] == 2, Boot.Until(() => boot.Server.Received.Contains(63), types[i] == 2 ? 10 : 0.5));
-                    }
-                    Assert.Empty(errors());
+                    Boot.Tap(i == 0 ? page.Find(tiers[i]).gameObject : page.Find(tiers[i] + "/OkButton").gameObject);
+                    GameObject dialog = Object.FindObjectsOfType<MonoMachineDialog>().Single().gameObject;
+                    Assert.Equal(tiers[i] + "Dialog", dialog.name);
+                    Assert.Equal(Vector3.one, dialog.transform.Find("Type" + types[i]).localScale);
+                    Boot.Frames(30); // the dialog scales in
+                    Boot.Tap(dialog.transform.Find((types[i] == 2 ? "OkButton" : "CancelButton") + "/DialogButtonUp").gameObject);
+                    Assert.True(Boot.Until(() => GameObject.FindWithTag("MachineDialog") == null));
+                    Assert.Equal(types[i] == 2, Boot.Until(() => boot.Server.Received.Contains(63), types[i] == 2 ? 10 : 0.5));
                 }
-                finally
-                {
-                    Application.RegisterLogCallback(null);
-                }
+                Assert.Empty(boot.Logged);
             }
         }
 

@@ -40,25 +40,17 @@ namespace QuavaVan.Tests
         {
             using (Boot boot = new Boot())
             {
-                System.Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
-                try
-                {
-                    LevelManagerV2 level = LevelReplyTests.EnterStageOne(boot);
-                    Assert.True(Boot.Until(() => level.IsBattleStart()));
-                    NPCManager npcs = level.arnm();
-                    Vector3 at = level.arnl().arrm().GetPosition();
-                    int[] ids = new int[3];
-                    for (int i = 0; i < ids.Length; i++)
-                        ids[i] = npcs.ahex(805306624, (int)at.x + 300, (int)at.z, true, null, null, 0);
-                    Program.Frame(0.35f);
-                    Assert.True(Boot.Until(() => npcs.GetToCreateNPCCount() == 0));
-                    Assert.All(ids, id => Assert.NotNull(npcs.ahex(id)));
-                    Assert.Empty(errors());
-                }
-                finally
-                {
-                    Application.RegisterLogCallback(null);
-                }
+                LevelManagerV2 level = LevelReplyTests.EnterStageOne(boot);
+                Assert.True(Boot.Until(() => level.IsBattleStart()));
+                NPCManager npcs = level.arnm();
+                Vector3 at = level.arnl().arrm().GetPosition();
+                int[] ids = new int[3];
+                for (int i = 0; i < ids.Length; i++)
+                    ids[i] = npcs.ahex(805306624, (int)at.x + 300, (int)at.z, true, null, null, 0);
+                Program.Frame(0.35f);
+                Assert.True(Boot.Until(() => npcs.GetToCreateNPCCount() == 0));
+                Assert.All(ids, id => Assert.NotNull(npcs.ahex(id)));
+                Assert.Empty(boot.Logged);
             }
         }
     }

@@ -43,15 +43,6 @@ namespace QuavaVan.Tests
             }
         }
 
-        // The exceptions and errors (the packet handler's catch logs as an error) logged from now on (the log callback is
-        // the process's: the caller hands it back).
-        internal static Func<List<string>> CollectExceptions()
-        {
-            List<string> errors = new List<string>();
-            StandIn.Logged += (message, stack, type) => { if (type == LogType.Exception || type == LogType.Error) errors.Add(message + stack); };
-            return () => errors;
-        }
-
         // The engine's random numbers seeded at the menu, so that the stage's drop table (Data/Levels/Common: money,
         // ammo, a medic or nothing an enemy) gives the first wave's two enemies ammo and money. Both shot dead drop
         // them where they fell. The pistol fired dry stays dry (its table gives it no ammo regen); the money walked
@@ -62,49 +53,41 @@ namespace QuavaVan.Tests
         {
             using (Boot boot = new Boot())
             {
-                Func<List<string>> errors = CollectExceptions();
-                try
-                {
-                    LevelManagerV2 level = LevelReplyTests.EnterStageOne(boot, atMenu: () => UnityEngine.Random.seed = 24);
-                    BasicPlayer player = level.arnl().arrm();
-                    BasePlayerState pistol = player.apnl();
-                    List<BaseNPC> enemies = new List<BaseNPC>();
-                    level.arnm().AddNPCCreateCallback(enemies.Add);
-                    Assert.True(Boot.Until(() => enemies.Count >= 2));
-                    Assert.Equal(new[] { Ammo }, enemies[0].ody);
-                    Assert.Equal(new[] { Money }, enemies[1].ody);
-                    LevelReplyTests.PlayToTheEnd(level, until: () => enemies[0].IsDead() && enemies[1].IsDead());
-                    Assert.True(enemies[0].IsDead() && enemies[1].IsDead(), "the first wave was not shot");
-                    // Each enemy's good is the one of its kind nearest to it (a second-wave enemy shot first drops its own).
-                    BaseGood ammo = null, money = null;
-                    Func<int, BaseNPC, BaseGood> dropOf = (kind, npc) => level.arnq().GetListGood().Where(g => g.GetStaticObjectId() == kind)
-                        .OrderBy(g => Vector3.Distance(g.__nbd4fc42a21f1f860a1030e6e(), npc.GetPosition())).FirstOrDefault();
-                    Assert.True(Boot.Until(() => (ammo = dropOf(Ammo, enemies[0])) != null && (money = dropOf(Money, enemies[1])) != null));
-                    // Where each fell (its body slides on a little under the last hit's knockback).
-                    Assert.True(Vector3.Distance(ammo.__nbd4fc42a21f1f860a1030e6e(), enemies[0].GetPosition()) < 45f);
-                    Assert.True(Vector3.Distance(money.__nbd4fc42a21f1f860a1030e6e(), enemies[1].GetPosition()) < 45f);
+                LevelManagerV2 level = LevelReplyTests.EnterStageOne(boot, atMenu: () => UnityEngine.Random.seed = 24);
+                BasicPlayer player = level.arnl().arrm();
+                BasePlayerState pistol = player.apnl();
+                List<BaseNPC> enemies = new List<BaseNPC>();
+                level.arnm().AddNPCCreateCallback(enemies.Add);
+                Assert.True(Boot.Until(() => enemies.Count >= 2));
+                Assert.Equal(new[] { Ammo }, enemies[0].ody);
+                Assert.Equal(new[] { Money }, enemies[1].ody);
+                LevelReplyTests.PlayToTheEnd(level, until: () => enemies[0].IsDead() && enemies[1].IsDead());
+                Assert.True(enemies[0].IsDead() && enemies[1].IsDead(), "the first wave was not shot");
+                // Each enemy's good is the one of its kind nearest to it (a second-wave enemy shot first drops its own).
+                BaseGood ammo = null, money = null;
+                Func<int, BaseNPC, BaseGood> dropOf = (kind, npc) => level.arnq().GetListGood().Where(g => g.GetStaticObjectId() == kind)
+                    .OrderBy(g => Vector3.Distance(g.__nbd4fc42a21f1f860a1030e6e(), npc.GetPosition())).FirstOrDefault();
+                Assert.True(Boot.Until(() => (ammo = dropOf(Ammo, enemies[0])) != null && (money = dropOf(Money, enemies[1])) != null));
+                // Where each fell (its body slides on a little under the last hit's knockback).
+                Assert.True(Vector3.Distance(ammo.__nbd4fc42a21f1f860a1030e6e(), enemies[0].GetPosition()) < 45f);
+                Assert.True(Vector3.Distance(money.__nbd4fc42a21f1f860a1030e6e(), enemies[1].GetPosition()) < 45f);
 
-                    Assert.True(Boot.Until(() => { Fire(2); return pistol.__ndce37f3512b6337d27290436() == 0; }, 30), "not fired dry");
-                    Fire(60);
-                    Assert.Equal(0, pistol.__ndce37f3512b6337d27290436());
-                    float coins = level.arne().arpp();
-                    BasePlayerState helpersPistol = level.arnl().arrk().apnl();
-                    int helpersRounds = helpersPistol.__ndce37f3512b6337d27290436();
-                    Assert.True(WalkOnto(player, money.__nbd4fc42a21f1f860a1030e6e(), () => level.arne().arpp() > coins), "the money was not taken");
-                    Assert.True(WalkOnto(player, ammo.__nbd4fc42a21f1f860a1030e6e(), () => pistol.__ndce37f3512b6337d27290436() > 0), "the ammo was not taken");
-                    Assert.Equal(10, pistol.__ndce37f3512b6337d27290436()); // a quarter of its 40 rounds
-                    Assert.Equal(coins + 10, level.arne().arpp());
-                    Assert.Equal(helpersRounds, helpersPistol.__ndce37f3512b6337d27290436());
+                Assert.True(Boot.Until(() => { Fire(2); return pistol.__ndce37f3512b6337d27290436() == 0; }, 30), "not fired dry");
+                Fire(60);
+                Assert.Equal(0, pistol.__ndce37f3512b6337d27290436());
+                float coins = level.arne().arpp();
+                BasePlayerState helpersPistol = level.arnl().arrk().apnl();
+                int helpersRounds = helpersPistol.__ndce37f3512b6337d27290436();
+                Assert.True(WalkOnto(player, money.__nbd4fc42a21f1f860a1030e6e(), () => level.arne().arpp() > coins), "the money was not taken");
+                Assert.True(WalkOnto(player, ammo.__nbd4fc42a21f1f860a1030e6e(), () => pistol.__ndce37f3512b6337d27290436() > 0), "the ammo was not taken");
+                Assert.Equal(10, pistol.__ndce37f3512b6337d27290436()); // a quarter of its 40 rounds
+                Assert.Equal(coins + 10, level.arne().arpp());
+                Assert.Equal(helpersRounds, helpersPistol.__ndce37f3512b6337d27290436());
 
-                    Assert.DoesNotContain(level.arnq().GetListGood(), g => g == ammo || g == money);
-                    Fire(2);
-                    Assert.Equal(9, pistol.__ndce37f3512b6337d27290436());
-                    Assert.Empty(errors());
-                }
-                finally
-                {
-                    Application.RegisterLogCallback(null);
-                }
+                Assert.DoesNotContain(level.arnq().GetListGood(), g => g == ammo || g == money);
+                Fire(2);
+                Assert.Equal(9, pistol.__ndce37f3512b6337d27290436());
+                Assert.Empty(boot.Logged);
             }
         }
 
@@ -115,7 +98,6 @@ namespace QuavaVan.Tests
         {
             using (Boot boot = new Boot())
             {
-                Func<List<string>> errors = CollectExceptions();
                 try
                 {
                     LevelManagerV2 level = LevelReplyTests.EnterStageOne(boot);
@@ -134,13 +116,12 @@ namespace QuavaVan.Tests
                         }
                         Assert.Equal(way < 0f ? level.GetMinZ() : level.GetMaxZ(), player.GetPosition().z, 0);
                     }
-                    Assert.Empty(errors());
+                    Assert.Empty(boot.Logged);
                 }
                 finally
                 {
                     Input.SetAxis("Horizontal", 0f);
                     Input.SetAxis("Vertical", 0f);
-                    Application.RegisterLogCallback(null);
                 }
             }
         }

@@ -110,7 +110,6 @@ namespace QuavaVan.Tests
             {
                 // The inside world open until a day from now, on world line 1; its level 201 is on its second page (map 201),
                 // reached by the map's right arrow.
-                Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
                 int end = (int)DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds();
                 ToTheMap(boot, 201, () => InsideWorldGeneralLogic.GetOpenStatus(), 10,
                     (187, Boot.Body(w => { w.WriteShort(1); w.WriteByte(1); w.WriteByte(0); w.WriteInt(end); w.WriteInt(0); w.WriteInt(0); w.WriteByte(1); w.WriteByte(0); w.WriteShort(0); w.WriteInt(0); w.WriteShort(0); w.WriteShort(0); w.WriteShort(0); })));
@@ -127,8 +126,7 @@ namespace QuavaVan.Tests
                 // The page's title is the level's own name (before: the PvP level 200's, Text20200); its rank and coin the reply's.
                 Assert.True(Boot.Until(() => TheEndPageReads("TitleText", "Text20201"), 20));
                 TheEndPageShowsAndGoesBack("InsideWorldLevelResult/CoinNumText", t => t == "x7", 201, rank: "A");
-                Assert.Empty(errors());
-                Application.RegisterLogCallback(null);
+                Assert.Empty(boot.Logged);
             }
         }
 
@@ -139,7 +137,6 @@ namespace QuavaVan.Tests
             {
                 // The sea open until a day from now, with 3210 of 10000 points. The begin reply (its layer's mode from
                 // the floating level table) and the level log no error and no exception.
-                Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
                 int end = (int)DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds();
                 LevelManagerV2 level = EnterFromItsMap(boot, 721, "DeepSeaEntry", () => DeepSeaGeneralLogic.GetCurrDeepSeaScore() == 3210,
                     (257, Boot.Body(w => { w.WriteByte(1); w.WriteInt(end); w.WriteInt(0); w.WriteInt(3210); w.WriteInt(10000); w.WriteByte(0); w.WriteShort(0); w.WriteShort(0); })));
@@ -148,8 +145,7 @@ namespace QuavaVan.Tests
                 // The end page's complete ratio is the sync's points over its maximum; its back offers the helper.
                 TheEndPageShowsAndGoesBack("DeepSeaLevelResult/CompleteRatioNumText", t => t == "32%", 600);
                 Assert.NotNull(GameObject.FindWithTag("ViewFriendDetailDialog"));
-                Assert.Empty(errors());
-                Application.RegisterLogCallback(null);
+                Assert.Empty(boot.Logged);
             }
         }
 
@@ -158,7 +154,6 @@ namespace QuavaVan.Tests
         {
             using (Boot boot = new Boot())
             {
-                Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
                 LevelManagerV2 level = EnterFromItsMap(boot, 501, "RunRunRunEntry",
                     () => AdditionalStoryGeneralLogic.IsStoryOpen(AdditionalStoryType.RunRunRun), StoryOpen(AdditionalStoryType.RunRunRun));
                 Assert.IsType<LevelDesignRunRunRun>(level.arng());
@@ -170,8 +165,7 @@ namespace QuavaVan.Tests
                 Boot.Frames(30);
                 Assert.True(TheEndPageReads("RunRunRunLevelResult/PointNumText", level.arne().arqb().ToString()));
                 TheEndPageShowsAndGoesBack("RunRunRunLevelResult/TimeNumText", t => t == "95", 300, rank: "B");
-                Assert.Empty(errors());
-                Application.RegisterLogCallback(null);
+                Assert.Empty(boot.Logged);
             }
         }
 
@@ -180,7 +174,6 @@ namespace QuavaVan.Tests
         {
             using (Boot boot = new Boot())
             {
-                Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
                 LevelManagerV2 level = EnterFromItsMap(boot, 701, "HauntedHouseEntry",
                     () => AdditionalStoryGeneralLogic.IsStoryOpen(AdditionalStoryType.HauntedHouse), StoryOpen(AdditionalStoryType.HauntedHouse));
                 Assert.IsType<LevelDesignHauntedHouseA>(level.arng());
@@ -189,8 +182,7 @@ namespace QuavaVan.Tests
                 // The reply's points, coin and rank.
                 Assert.True(Boot.Until(() => TheEndPageReads("HauntedHouseLevelResult/CoinNumText", "X 6"), 20));
                 TheEndPageShowsAndGoesBack("HauntedHouseLevelResult/PointNumText", t => t == "40", 400, rank: "B");
-                Assert.Empty(errors());
-                Application.RegisterLogCallback(null);
+                Assert.Empty(boot.Logged);
             }
         }
 
@@ -199,7 +191,6 @@ namespace QuavaVan.Tests
         {
             using (Boot boot = new Boot())
             {
-                Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
                 // The carnival, open until a day from now with one stage opened an hour ago.
                 int end = (int)DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds();
                 int opened = (int)DateTimeOffset.UtcNow.AddHours(-1).ToUnixTimeSeconds();
@@ -210,8 +201,7 @@ namespace QuavaVan.Tests
                 Assert.Equal(650, MapGeneralLogicV2.GetCurMapID());
                 // The reply's rank.
                 TheEndPageShowsAndGoesBack("CarnivalLevelResult/RankLabelText", t => t == "Text19950", 650, rank: "S");
-                Assert.Empty(errors());
-                Application.RegisterLogCallback(null);
+                Assert.Empty(boot.Logged);
             }
         }
 
@@ -241,7 +231,6 @@ namespace QuavaVan.Tests
         {
             using (Boot boot = new Boot())
             {
-                Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
                 boot.Server.SetReply(182, SpecialModeTests.BossSync(1, 5000));
                 ToTheMap(boot, levelId, () => WorldBossGeneralLogic.HasBossItem(), 10, (182, SpecialModeTests.BossSync(1, 5000)));
                 ToTheSpecialMap(0x6c);
@@ -257,8 +246,7 @@ namespace QuavaVan.Tests
                 Assert.Equal(0x6c, MapGeneralLogicV2.GetCurMapID());
                 // The reply's points.
                 TheEndPageShowsAndGoesBack("WorldBossLevelResult/PointsValueText", t => t == "900", 0x6c);
-                Assert.Empty(errors());
-                Application.RegisterLogCallback(null);
+                Assert.Empty(boot.Logged);
             }
         }
 
@@ -294,7 +282,6 @@ namespace QuavaVan.Tests
                 Boot.Tap(UnityEngine.Object.FindObjectsOfType<Transform>().First(t => t.name == "PvPLevelButton(Clone)" && t.localPosition.x == MapGeneralLogicDataV2.wzt[0]).gameObject);
                 Assert.True(Boot.Until(() => GameObject.Find("FriendBoxPageManager") != null));
                 // The level's frames (the rival's, its gun fired dry and the hint that tells so among them) log no exception.
-                Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
                 LevelReplyTests.ChooseTheHelper();
                 Assert.True(Boot.Until(() => MonoBasicLevel.levelManager != null && MonoBasicLevel.levelManager.arnl().arrm() != null, 20));
                 LevelManagerV2 level = MonoBasicLevel.levelManager;
@@ -319,8 +306,7 @@ namespace QuavaVan.Tests
                 // The result is committed against the rival chosen, whose fight the log now lists; the PvP map shows the end.
                 Assert.Equal(1001, LevelGeneralLogicV2.znq());
                 Assert.True(Boot.Until(() => PvPGeneralLogic.GetLog().Exists(fight => fight.RivalId == 1001 && !fight.Won) && GameObject.Find("PvPEndDialog") != null));
-                Assert.Empty(errors());
-                Application.RegisterLogCallback(null);
+                Assert.Empty(boot.Logged);
             }
         }
     }

@@ -198,22 +198,14 @@ namespace QuavaVan.Tests
         {
             using (Boot boot = new Boot())
             {
-                System.Func<System.Collections.Generic.List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
-                try
-                {
-                    ToMainMenu(boot);
-                    FillBag(boot, 2);
-                    TapTab(2);
-                    Boot.Tap(GameObject.FindWithTag("MachinePageManager").transform.Find("LowMachine").gameObject);
-                    Boot.Frames(3);
-                    Assert.Null(GameObject.FindWithTag("MachineDialog"));
-                    Assert.NotNull(GameObject.FindWithTag("EquipmentBoxFullDialog"));
-                    Assert.Empty(errors());
-                }
-                finally
-                {
-                    Application.RegisterLogCallback(null);
-                }
+                ToMainMenu(boot);
+                FillBag(boot, 2);
+                TapTab(2);
+                Boot.Tap(GameObject.FindWithTag("MachinePageManager").transform.Find("LowMachine").gameObject);
+                Boot.Frames(3);
+                Assert.Null(GameObject.FindWithTag("MachineDialog"));
+                Assert.NotNull(GameObject.FindWithTag("EquipmentBoxFullDialog"));
+                Assert.Empty(boot.Logged);
             }
         }
     }

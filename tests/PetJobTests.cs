@@ -126,7 +126,6 @@ namespace QuavaVan.Tests
             boot.Server.SetReply(65, Boot.Body(w => LevelReplyTests.Stage(w, 1, 0)));
             boot.ToMainMenu();
             LevelReplyTests.SyncTheBagAndAFriend(boot);
-            System.Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
             void SyncPet(short pet)
             {
                 boot.Server.Push(210, Boot.Body(w =>
@@ -146,11 +145,10 @@ namespace QuavaVan.Tests
                 Assert.Null(PetGeneralLogic.GetPetInBattleMeta());
                 LevelManagerV2 level = LevelReplyTests.PlayLevelFromTheMap(1);
                 Assert.True(Boot.Until(() => level.IsBattleStart()));
-                Assert.Empty(errors());
+                Assert.Empty(boot.Logged);
             }
             finally
             {
-                Application.RegisterLogCallback(null);
                 boot.Server.Push(212, Boot.Body(w => { w.WriteByte(0); w.WriteInt(0); }));
                 Boot.Until(() => PetGeneralLogic.GetPetRoleId() == 0);
                 EquipmentReplyTests.ForgetSavedBag();

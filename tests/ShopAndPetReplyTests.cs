@@ -443,29 +443,21 @@ namespace QuavaVan.Tests
         public void AMissionThatEndsWhileItsFrameFliesInLeavesTheExplorerPage()
         {
             using Boot boot = new Boot();
-            Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
-            try
-            {
-                boot.ToMainMenu();
-                boot.Server.Push(233, Boot.Body(w => { w.WriteShort(1); Mission(w, 2); }));
-                boot.Server.Push(234, Boot.Body(w => { w.WriteShort(0); w.WriteShort(0); }));
-                boot.Server.Push(234, Boot.Body(w => { w.WriteShort(1); w.WriteShort(1); w.WriteShort(1); w.WriteInt(60); }));
-                Assert.True(Boot.Until(() => PetExplorerGeneralLogic.GetPOPCount() > 0 && GameObject.Find("TaskButton") != null));
-                Boot.Frames(40);
-                Boot.Tap(GameObject.Find("TaskButton"));
-                Assert.True(Boot.Until(() => GameObject.Find("TaskAchiBoxPageMenuBar") != null));
-                Boot.Tap(GameObject.Find("TaskAchiBoxPageMenuBar").transform.Find("PetExplorerButton").gameObject);
-                Assert.True(Boot.Until(() => GameObject.Find("PetExplorerBoxPageManager") != null && PetExplorerGeneralLogic.GetPOPCount() == 0));
-                boot.Server.Push(234, Boot.Body(w => { w.WriteShort(0); w.WriteShort(0); }));
-                Assert.True(Boot.Until(() => !PetExplorerGeneralLogic.IsInPop(1)));
-                Boot.Frames(150);
-                Assert.Equal(1, Named("PetExplorerFrameButton(Clone)").Count(frame => frame.transform.localScale != Vector3.zero));
-                Assert.Empty(errors());
-            }
-            finally
-            {
-                Application.RegisterLogCallback(null);
-            }
+            boot.ToMainMenu();
+            boot.Server.Push(233, Boot.Body(w => { w.WriteShort(1); Mission(w, 2); }));
+            boot.Server.Push(234, Boot.Body(w => { w.WriteShort(0); w.WriteShort(0); }));
+            boot.Server.Push(234, Boot.Body(w => { w.WriteShort(1); w.WriteShort(1); w.WriteShort(1); w.WriteInt(60); }));
+            Assert.True(Boot.Until(() => PetExplorerGeneralLogic.GetPOPCount() > 0 && GameObject.Find("TaskButton") != null));
+            Boot.Frames(40);
+            Boot.Tap(GameObject.Find("TaskButton"));
+            Assert.True(Boot.Until(() => GameObject.Find("TaskAchiBoxPageMenuBar") != null));
+            Boot.Tap(GameObject.Find("TaskAchiBoxPageMenuBar").transform.Find("PetExplorerButton").gameObject);
+            Assert.True(Boot.Until(() => GameObject.Find("PetExplorerBoxPageManager") != null && PetExplorerGeneralLogic.GetPOPCount() == 0));
+            boot.Server.Push(234, Boot.Body(w => { w.WriteShort(0); w.WriteShort(0); }));
+            Assert.True(Boot.Until(() => !PetExplorerGeneralLogic.IsInPop(1)));
+            Boot.Frames(150);
+            Assert.Equal(1, Named("PetExplorerFrameButton(Clone)").Count(frame => frame.transform.localScale != Vector3.zero));
+            Assert.Empty(boot.Logged);
         }
     }
 }

@@ -597,7 +597,6 @@ namespace QuavaVan.Tests
         {
             using (Boot boot = new Boot())
             {
-                System.Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
                 boot.Server.SetReply(290, Boot.Body(w => { w.WriteShort(1); RewardLine(w, 1, 500, 1); }));
                 // The rank info reply (222) for the event's rewards: one point line (kind 3) of rank 120, no rewards.
                 boot.Server.SetReply(222, Boot.Body(w => { w.WriteByte((byte)RankInfoType.Event); w.WriteShort(1); w.WriteInt(1); w.WriteShort(1); w.WriteInt(3); w.WriteByte(3); w.WriteInt(120); w.WriteInt(0); w.WriteInt(0); w.WriteShort(0); }));
@@ -613,7 +612,7 @@ namespace QuavaVan.Tests
                 Boot.Frames(2);
                 Boot.Tap(GameObject.Find("RewardFrame(Clone)").transform.Find("GetButton").gameObject);
                 Assert.True(Boot.Until(() => boot.Server.Received.Contains(306)));
-                Assert.Empty(errors());
+                Assert.Empty(boot.Logged);
             }
         }
 

@@ -100,7 +100,6 @@ namespace QuavaVan.Tests
         {
             using (Boot boot = new Boot())
             {
-                Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
                 try
                 {
                     boot.Server.SetReply(76, Products);
@@ -116,11 +115,10 @@ namespace QuavaVan.Tests
                     BillingClient.SetPaidForTest(true);
                     Boot.Tap(OtherPageJobTests.StoreTiles()[1].Find("BuyButton").gameObject);
                     Assert.True(Boot.Until(() => boot.Server.Received.Contains(72)));
-                    Assert.Empty(errors());
+                    Assert.Empty(boot.Logged);
                 }
                 finally
                 {
-                    Application.RegisterLogCallback(null);
                     BillingClient.SetPaidForTest(false);
                     BankGeneralLogicV2.DeleteIapReceipt();
                 }

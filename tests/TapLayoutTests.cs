@@ -117,17 +117,15 @@ namespace QuavaVan.Tests
             }
             using (Boot boot = new Boot())
             {
-                System.Func<List<string>> errors = LevelPlayerFrameTests.CollectExceptions();
                 try
                 {
                     boot.ToMainMenu();
                     Assert.True(EquipmentGeneralLogic.GetEquipment(uid).IsLock());
                     Assert.False(EquipmentGeneralLogic.GetEquipment(203 - uid).IsLock());
-                    Assert.Empty(errors());
+                    Assert.Empty(boot.Logged);
                 }
                 finally
                 {
-                    Application.RegisterLogCallback(null);
                     EquipmentReplyTests.ForgetSavedBag();
                 }
             }
