@@ -537,6 +537,22 @@ namespace QuavaVan.Tests
             }
         }
 
+        // From the start to the carnival's map, the carnival open until a day from now with one stage opened an hour ago,
+        // and 120 points.
+        static void ToTheCarnivalMapAt120Points(Boot boot)
+        {
+            boot.ToMainMenu();
+            Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
+            int end = (int)System.DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds();
+            int opened = (int)System.DateTimeOffset.UtcNow.AddHours(-1).ToUnixTimeSeconds();
+            boot.Server.Push(288, Boot.Body(w =>
+            {
+                w.WriteByte(1); w.WriteInt(end); w.WriteInt(120); w.WriteByte(1); w.WriteInt(opened); w.WriteShort(0); w.WriteShort(0);
+            }));
+            Assert.True(Boot.Until(() => CarnivalGeneralLogic.GetCurPoint() == 120));
+            OpenModeMap("CarnivalEntry");
+        }
+
         [Fact]
         public void TheCarnivalStatusButtonOpensItsPanelWithTheRepliedTopReward()
         {
@@ -544,19 +560,8 @@ namespace QuavaVan.Tests
             {
                 // The carnival's reward lines: the one for 1000 points, the top, holds two rewards.
                 boot.Server.SetReply(290, Boot.Body(w => { w.WriteShort(2); RewardLine(w, 1, 500, 1); RewardLine(w, 2, 1000, 2); }));
-                boot.ToMainMenu();
-                Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
-                // The carnival, open until a day from now with one stage opened an hour ago, and 120 points.
-                int end = (int)System.DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds();
-                int opened = (int)System.DateTimeOffset.UtcNow.AddHours(-1).ToUnixTimeSeconds();
-                boot.Server.Push(288, Boot.Body(w =>
-                {
-                    w.WriteByte(1); w.WriteInt(end); w.WriteInt(120); w.WriteByte(1); w.WriteInt(opened); w.WriteShort(0); w.WriteShort(0);
-                }));
-                Assert.True(Boot.Until(() => CarnivalGeneralLogic.GetCurPoint() == 120));
-
+                ToTheCarnivalMapAt120Points(boot);
                 // The carnival map's status button asks for the reward lines; their reply opens the status panel.
-                OpenModeMap("CarnivalEntry");
                 GameObject panel = OpenStatusPanel("GeneralStatusPanel(Clone)");
                 Assert.Contains(289, boot.Server.Received);
                 Assert.EndsWith(":120", Label(panel, "RankLabel"));
@@ -572,13 +577,7 @@ namespace QuavaVan.Tests
                 boot.Server.SetReply(290, Boot.Body(w => { w.WriteShort(1); RewardLine(w, 1, 500, 1); }));
                 // The rank info reply (222) for the event's rewards (6): one group of two point lines.
                 boot.Server.SetReply(222, Boot.Body(w => { w.WriteByte((byte)RankInfoType.Event); w.WriteShort(1); w.WriteInt(1); w.WriteShort(2); RewardLine(w, 3, 500, 1); RewardLine(w, 4, 1000, 2); }));
-                boot.ToMainMenu();
-                Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
-                int end = (int)System.DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds();
-                int opened = (int)System.DateTimeOffset.UtcNow.AddHours(-1).ToUnixTimeSeconds();
-                boot.Server.Push(288, Boot.Body(w => { w.WriteByte(1); w.WriteInt(end); w.WriteInt(120); w.WriteByte(1); w.WriteInt(opened); w.WriteShort(0); w.WriteShort(0); }));
-                Assert.True(Boot.Until(() => CarnivalGeneralLogic.GetCurPoint() == 120));
-                OpenModeMap("CarnivalEntry");
+                ToTheCarnivalMapAt120Points(boot);
                 GameObject panel = OpenStatusPanel("GeneralStatusPanel(Clone)");
 
                 // The panel's reward button opens the reward box, which finds no lines and asks for them.
@@ -600,13 +599,7 @@ namespace QuavaVan.Tests
                 boot.Server.SetReply(290, Boot.Body(w => { w.WriteShort(1); RewardLine(w, 1, 500, 1); }));
                 // The rank info reply (222) for the event's rewards: one point line (kind 3) of rank 120, no rewards.
                 boot.Server.SetReply(222, Boot.Body(w => { w.WriteByte((byte)RankInfoType.Event); w.WriteShort(1); w.WriteInt(1); w.WriteShort(1); w.WriteInt(3); w.WriteByte(3); w.WriteInt(120); w.WriteInt(0); w.WriteInt(0); w.WriteShort(0); }));
-                boot.ToMainMenu();
-                Assert.True(Boot.Until(() => GameObject.FindWithTag("MapPageManager") != null));
-                int end = (int)System.DateTimeOffset.UtcNow.AddDays(1).ToUnixTimeSeconds();
-                int opened = (int)System.DateTimeOffset.UtcNow.AddHours(-1).ToUnixTimeSeconds();
-                boot.Server.Push(288, Boot.Body(w => { w.WriteByte(1); w.WriteInt(end); w.WriteInt(120); w.WriteByte(1); w.WriteInt(opened); w.WriteShort(0); w.WriteShort(0); }));
-                Assert.True(Boot.Until(() => CarnivalGeneralLogic.GetCurPoint() == 120));
-                OpenModeMap("CarnivalEntry");
+                ToTheCarnivalMapAt120Points(boot);
                 Boot.Tap(OpenStatusPanel("GeneralStatusPanel(Clone)").transform.Find("Button2").gameObject);
                 Assert.True(Boot.Until(() => CarnivalGeneralLogic.GetRankRewardsList(3).Count == 1));
                 Boot.Frames(2);
